@@ -1,0 +1,356 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using Suprema;
+using NorriVo.Core.DAL;
+using NorriVo.Core.Huella;
+using NorriVo.Core.Entidades;
+using System.Data;
+using NorriVo.Core.RecuperarCartera;
+
+namespace NorriVo.Core.BLL
+{
+    public partial class ConfiguracionBll
+    {
+        public eAppConfigurations getAppconfigurations(int cdgimnasio)
+        {
+            using (var cnx = instanciaOBJCn())
+            {
+                var DataAppConfiguration = new eAppConfigurations();
+                // FirstOrDefault takes one row per gym. If a gym has duplicate rows, which one
+                // comes back depends on the database's row order.
+                var parametrosConfigApp = (from x in cnx.AppConfiguration
+                                           where x.cdgimnasio == cdgimnasio
+                                           select x).FirstOrDefault();
+
+
+                if (parametrosConfigApp != null)
+                {
+                    DataAppConfiguration.hideObjectives = parametrosConfigApp.hideObjectives;
+
+                    DataAppConfiguration.showModuleTrainer = parametrosConfigApp.showModuleTrainer;
+                    DataAppConfiguration.textModuleTrainer = parametrosConfigApp.textModuleTrainer;
+
+                    DataAppConfiguration.showModuleHealth = parametrosConfigApp.showModuleHealth;
+                    DataAppConfiguration.textModuleHealth = parametrosConfigApp.textModuleHealth;
+
+                    DataAppConfiguration.showModuleClasses = parametrosConfigApp.showModuleClasses;
+                    DataAppConfiguration.textModuleClasses = parametrosConfigApp.textModuleClasses;
+
+                    DataAppConfiguration.showModuleAliances = parametrosConfigApp.showModuleAliances;
+                    DataAppConfiguration.textModuleAliances = parametrosConfigApp.textModuleAliances;
+
+                    DataAppConfiguration.showModuleAcademy = parametrosConfigApp.showModuleAcademy;
+                    DataAppConfiguration.textModuleAcademy = parametrosConfigApp.textModuleAcademy;
+
+                    DataAppConfiguration.bitRedirectAutoregisterWithoutAcademiaVirtual = parametrosConfigApp.bitRedirectAutoregisterWithoutAcademiaVirtual;
+
+                    if (parametrosConfigApp.imgToReplaceObjectives != null)
+                    {
+                        byte[] image = parametrosConfigApp.imgToReplaceObjectives.ToArray();
+                        if (image.Length != 0)
+                        {
+                            // Every stored image gets a jpg data-URI prefix, whatever its real
+                            // format. An empty array is skipped, so the property keeps its
+                            // default.
+                            DataAppConfiguration.imgToReplaceObjectives = "data:image/jpg;base64," + Convert.ToBase64String(image);
+                        }
+                    }
+
+                    if (parametrosConfigApp.imgAliancesCard != null)
+                    {
+                        byte[] image = parametrosConfigApp.imgAliancesCard.ToArray();
+                        if (image.Length != 0)
+                        {
+                            DataAppConfiguration.imgAliancesCard = "data:image/jpg;base64," + Convert.ToBase64String(image);
+                        }
+                    }
+                }
+                else
+                {
+                    // These defaults apply only when the gym has no AppConfiguration row: trainer,
+                    // classes and health are shown, while alliances, academy and redirect stay
+                    // off. The module titles are left unset in that case.
+                    DataAppConfiguration.showModuleTrainer = true;
+                    DataAppConfiguration.showModuleClasses = true;
+                    DataAppConfiguration.showModuleHealth = true;
+                    DataAppConfiguration.showModuleAliances = false;
+                    DataAppConfiguration.showModuleAcademy = false;
+                    DataAppConfiguration.hideObjectives = false;
+                    DataAppConfiguration.bitRedirectAutoregisterWithoutAcademiaVirtual = false;
+
+                }
+
+                return DataAppConfiguration;
+            }
+
+        }
+
+        public eVentanaAppReemplazo getNamesVentanasApp(int cdgimnasio)
+        {
+            using (var cnx = instanciaOBJCn())
+            {
+                var DataNamesVentanas = new eVentanaAppReemplazo();
+
+                var ventanaConfigApp = (from x in cnx.gim_ventanas_app_reemplazo
+                                        where x.cdgimnasio == cdgimnasio
+                                        select x).FirstOrDefault();
+
+                // With no row, the returned object keeps its default names, and no record is
+                // created.
+                if (ventanaConfigApp != null)
+                {
+                    DataNamesVentanas.nombreEsp = ventanaConfigApp.nombreEsp;
+                    DataNamesVentanas.nombreIng = ventanaConfigApp.nombreIng;
+                }
+
+                return DataNamesVentanas;
+            }
+        }
+        public eConfiguration getConfigurationDebitAccount(int cdgimnasio)
+
+        {
+            using (var cnx = instanciaOBJCn())
+            {
+
+                BankDebitAccountBll bankDebitAccountBll = new BankDebitAccountBll();
+
+                var dataInitial = (from c in cnx.tblConfiguracion
+                                   where c.cdgimnasio == cdgimnasio
+                                   select new eConfiguration
+                                   {
+                                       // The Convert.ToBoolean and null checks run inside the LINQ
+                                       // to SQL projection. Each nullable column falls back to
+                                       // false, "" or 0 instead of leaving null in the DTO.
+                                       debitAccount = Convert.ToBoolean(c.DebitAccount == null ? false : c.DebitAccount),
+                                       bank = bankDebitAccountBll.getBankByGym(cdgimnasio),
+                                       checkingAccount = Convert.ToBoolean(c.CheckingAccount == null ? false : c.CheckingAccount),
+                                       firstSelfRegistrationPayment = Convert.ToBoolean(c.FirstSelfRegistrationPayment == null ? false : c.FirstSelfRegistrationPayment),
+                                       messageAfterAccountRegistration = c.MessageAfterAccountRegistration == null ? "" : c.MessageAfterAccountRegistration,
+                                       agreementCode = c.AgreementCode,
+                                       accountTypesList = GetAccountTypes(cdgimnasio),
+                                       integrationWith = Convert.ToInt32(c.IntegrationWith == null ? 0 : c.IntegrationWith)
+                                   }).FirstOrDefault();
+
+                return dataInitial;
+
+            }
+
+        }
+
+        private List<EKeyValue> GetAccountTypes(int cdgimnasio)
+        {
+            Gym_Account_TypesBll gym_Account_TypesBll = new Gym_Account_TypesBll();
+            List<EKeyValue> accountTypesList = new List<EKeyValue>();
+            DataTable dtAccountTypes = new DataTable();
+            dtAccountTypes = gym_Account_TypesBll.GetSelectedAccountTypesByGym(cdgimnasio);
+            if (dtAccountTypes != null && dtAccountTypes.Rows.Count > 0)
+            {
+                foreach (DataRow drAccountType in dtAccountTypes.Rows)
+                {
+                    EKeyValue eKeyValue = new EKeyValue();
+                    // Only rows flagged isCheck become entries. Key and value come from the id and
+                    // account_type_description columns as text. A null table or one with no rows
+                    // gives an empty list, never null.
+                    if (Convert.ToBoolean(drAccountType["isCheck"]))
+                    {
+                        eKeyValue.key = drAccountType["id"].ToString();
+                        eKeyValue.value = drAccountType["account_type_description"].ToString();
+                        accountTypesList.Add(eKeyValue);
+                    }
+                }
+            }
+            return accountTypesList;
+
+        }
+
+        public eConfiguration getInitialConfiguration(int gymID)
+        {
+            using (var cnx = instanciaOBJCn())
+            {
+                var dataInitial = (from c in cnx.tblConfiguracion
+                                   where c.cdgimnasio == gymID
+                                   select new eConfiguration
+                                   {
+                                       cdgimnasio = c.cdgimnasio,
+                                       stayPlans = c.applyTermPlan == null ? false : Convert.ToBoolean(c.applyTermPlan),
+                                       creditInscription = c.applyCreditRegistrationPlan == null ? false : Convert.ToBoolean(c.applyCreditRegistrationPlan),
+                                       additionalDataSelfRegistration = c.bitAddDataAutoRegister == null ? false : Convert.ToBoolean(c.bitAddDataAutoRegister),
+                                       intLimitNumberDaysReports = c.intLimitNumberDaysReports == null ? 0 : Convert.ToInt32(c.intLimitNumberDaysReports)
+                                   }).FirstOrDefault();
+
+                return dataInitial;
+            }
+
+        }
+
+        public tblConfiguracion ParametrosConfigObj(int cdgimnasio)
+        {
+            using (var cnx = instanciaOBJCn())
+            {
+                var parametrosConfig = new tblConfiguracion();
+                // Ids of zero or below skip the query and return a new, unsaved tblConfiguracion
+                // with default fields. A positive id that matches no row returns null instead.
+                if (cdgimnasio > 0)
+                {
+                    parametrosConfig = (from configuracion in cnx.tblConfiguracion
+                                        where configuracion.cdgimnasio == cdgimnasio
+                                        select configuracion).FirstOrDefault();
+                    return parametrosConfig;
+                }
+                else
+                {
+                    return parametrosConfig;
+                }
+
+            }
+
+        }
+
+        public bool ValidarIdentificacionString(int cdgimnasio)
+        {
+            // This creates a second ConfiguracionBll for the given gym instead of using this
+            // instance.
+            ConfiguracionBll Configuracion = new ConfiguracionBll(cdgimnasio);
+            var configGimnasio = new tblConfiguracion();
+            configGimnasio = Configuracion.ParametrosConfigObj(cdgimnasio);
+            if (configGimnasio != null)
+            {
+                // If the gym has no row, or the column is null, the answer is false.
+                if (configGimnasio.bitIdentificacionString != null)
+                {
+                    // The value goes through ToString, so Convert.ToBoolean parses "True" or
+                    // "False".
+                    return Convert.ToBoolean(configGimnasio.bitIdentificacionString.ToString());
+                }
+                else
+                {
+                    return false;
+                }
+            }
+            else
+            {
+                return false;
+            }
+        }
+
+        /// <summary>
+        /// Update applyTermPlan and applyCreditRegistrationPlan
+        /// </summary>
+        /// <param name="conf"></param>
+        /// <returns></returns>
+        public bool Update(tblConfiguracion conf)
+        {
+            using (var cnx = instanciaOBJCn())
+            {
+                var configGimnasio = new tblConfiguracion();
+                // The match is by conf.cdgimnasio alone. Only the three plan and self-registration
+                // fields plus bits_replica are copied; the rest of conf is ignored.
+                configGimnasio = (from configuracion in cnx.tblConfiguracion
+                                  where configuracion.cdgimnasio == conf.cdgimnasio
+                                  select configuracion).FirstOrDefault();
+                if (configGimnasio != null)
+                {
+                    // Every save sets this thirty-character string of '1's, no matter which
+                    // settings changed; Update2 writes the same value.
+                    configGimnasio.bits_replica = "111111111111111111111111111111";
+                    configGimnasio.applyTermPlan = conf.applyTermPlan;
+                    configGimnasio.applyCreditRegistrationPlan = conf.applyCreditRegistrationPlan;
+                    configGimnasio.bitAddDataAutoRegister = conf.bitAddDataAutoRegister;
+                    cnx.SubmitChanges();
+                    return true;
+                }
+                else
+                {
+                    // A missing row is reported as false and nothing is inserted, unlike Update2.
+                    return false;
+                }
+            }
+
+
+
+
+        }
+        public bool Update2(tblConfiguracion conf)
+        {
+
+
+            using (var cnx = instanciaOBJCn())
+            {
+                var configGimnasio = new tblConfiguracion();
+                configGimnasio = (from configuracion in cnx.tblConfiguracion
+                                  where configuracion.cdgimnasio == conf.cdgimnasio
+                                  select configuracion).FirstOrDefault();
+                if (configGimnasio != null)
+                {
+
+                    // Every listed field is overwritten from conf, nulls included. Callers must
+                    // send the full set of current values, or the settings they leave out are
+                    // cleared.
+                    configGimnasio.bitOnlyBranchWeb = conf.bitOnlyBranchWeb;
+                    // applyTermPlan is set again further down from the same source. The two writes
+                    // agree, so removing either one leaves the result unchanged.
+                    configGimnasio.applyTermPlan = conf.applyTermPlan;
+                    configGimnasio.bitDataAuthorization = conf.bitDataAuthorization;
+                    configGimnasio.bitExigirAcudiente = conf.bitExigirAcudiente;
+                    configGimnasio.bitGuardarWsPRIVOTEC = conf.bitGuardarWsPRIVOTEC;
+                    configGimnasio.bitIdentificacionString = conf.bitIdentificacionString;
+                    configGimnasio.bitModoPRIVOTEC = conf.bitModoPRIVOTEC;
+                    configGimnasio.bitSolicitarPerfilCreditos = conf.bitSolicitarPerfilCreditos;
+                    configGimnasio.con_bitClientsFilter = conf.con_bitClientsFilter;
+                    configGimnasio.bool_modificado_replica = conf.bool_modificado_replica;
+                    configGimnasio.conf_modificado = conf.conf_modificado;
+                    configGimnasio.informarCreditosPendientes = conf.informarCreditosPendientes;
+                    configGimnasio.intAnosMayoriaEdad = conf.intAnosMayoriaEdad;
+                    configGimnasio.intDiasBloqueoCancelacionDA = conf.intDiasBloqueoCancelacionDA;
+                    configGimnasio.intTopeTiempoDiasCredito = conf.intTopeTiempoDiasCredito;
+                    configGimnasio.MostrarProductoIndividualFactImpresa = conf.MostrarProductoIndividualFactImpresa;
+                    configGimnasio.strContrasenaPRIVOTEC = conf.strContrasenaPRIVOTEC;
+                    configGimnasio.strMsgDataAuthorization = conf.strMsgDataAuthorization;
+                    configGimnasio.strMsgFingerprintAuthorization = conf.strMsgFingerprintAuthorization;
+                    configGimnasio.strUsuarioPRIVOTEC = conf.strUsuarioPRIVOTEC;
+                    configGimnasio.TamañoMaximoImgComprobantePago = conf.TamañoMaximoImgComprobantePago;
+                    configGimnasio.bits_replica = "111111111111111111111111111111";
+                    configGimnasio.applyTermPlan = conf.applyTermPlan;
+                    configGimnasio.applyCreditRegistrationPlan = conf.applyCreditRegistrationPlan;
+                    configGimnasio.bitAddDataAutoRegister = conf.bitAddDataAutoRegister;
+                    configGimnasio.intTimeCloseSessionRALTERO = conf.intTimeCloseSessionRALTERO;
+                    configGimnasio.bitSolicitudEncuestaMedicaPorPeriodos = conf.bitSolicitudEncuestaMedicaPorPeriodos;
+                    configGimnasio.intPeriodosEncuestaMedicaPorPeriodos = conf.intPeriodosEncuestaMedicaPorPeriodos;
+                    configGimnasio.bitFotoOBG = conf.bitFotoOBG;
+                    configGimnasio.bitNovedadOBG = conf.bitNovedadOBG;
+                    configGimnasio.bitEpsOBG = conf.bitEpsOBG;
+                    configGimnasio.bitEmailOBG = conf.bitEmailOBG;
+                    configGimnasio.bitTelefonoOBG = conf.bitTelefonoOBG;
+                    configGimnasio.bitCelularOBG = conf.bitCelularOBG;
+                    configGimnasio.bitDireccionOBG = conf.bitDireccionOBG;
+                    configGimnasio.bitBarrioOBG = conf.bitBarrioOBG;
+                    configGimnasio.bitValidateClientMail = conf.bitValidateClientMail;
+                    configGimnasio.str_LICENCEKEY_WACOM_STU_430 = conf.str_LICENCEKEY_WACOM_STU_430;
+
+
+                    configGimnasio.bitCobrarInscripcion_enel_debito_automatico = conf.bitCobrarInscripcion_enel_debito_automatico;
+                    configGimnasio.bitRecuperarCarteraDurante_el_debito_automatico = conf.bitRecuperarCarteraDurante_el_debito_automatico;
+                    configGimnasio.bit_Validar_ID_alfanumerica_unica_cliente = conf.bit_Validar_ID_alfanumerica_unica_cliente;
+
+
+
+
+                    cnx.SubmitChanges();
+                    return true;
+                }
+                else
+                {
+                    // When no row exists for conf.cdgimnasio, a new record is created from conf
+                    // instead, so this path also returns true. Update2 therefore never reports a
+                    // missing gym the way Update does.
+                    this.Insert(conf);
+
+                    return true;
+                }
+            }
+
+        }
+
+    }
+}

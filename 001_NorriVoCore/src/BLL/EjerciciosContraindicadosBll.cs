@@ -1,0 +1,97 @@
+using NorriVo.Core.DAL;
+using System.Linq;
+using System.Web;
+
+namespace NorriVo.Core.BLL
+{
+    /// <summary>
+    /// Exercises advised against after a medical consultation, stored one row per exercise.
+    /// </summary>
+    public class EjerciciosContraindicadosBll
+    {
+        private int _cdgimnasio = 0;
+        public EjerciciosContraindicadosBll()
+        {
+            _cdgimnasio = 0;
+        }
+        public EjerciciosContraindicadosBll(int cdgimnasio)
+        {
+            _cdgimnasio = cdgimnasio;
+        }
+        /// <summary>
+        /// A gym code of zero opens the default connection. Any other value opens the connection
+        /// for that gym.
+        /// </summary>
+        private AbstractEntityDataContext instanciaOBJCn()
+        {
+            if (_cdgimnasio == 0)
+            {
+                return new AbstractEntityDataContext();
+
+            }
+            else
+            {
+                return new AbstractEntityDataContext(_cdgimnasio);
+            }
+        }
+        /// <summary>
+        /// Insertar tabla Ejercicios Contraindacados
+        /// </summary>
+        /// <param name="entidad">Entidad a insertar</param>
+        public int insertarEjerciciosContraindocados(tblEjerciciosContraindicados entidad)
+        {
+            using (var context = instanciaOBJCn())
+            {
+                context.tblEjerciciosContraindicados.InsertOnSubmit(entidad);
+                context.SubmitChanges();
+                // SubmitChanges fills in the generated key, so the new id can be returned after
+                // the insert.
+                return entidad.intPkEjerciciosContraindicados;
+            }
+        }
+        /// <summary>
+        /// Insertar tabla Ejercicios Contraindacados
+        /// </summary>
+        /// <param name="entidad">Entidad a insertar</param>
+        public void insert(tblEjerciciosContraindicados entidad)
+        {
+            using (var context = instanciaOBJCn())
+            {
+                context.tblEjerciciosContraindicados.InsertOnSubmit(entidad);
+                context.SubmitChanges();                
+            }
+        }
+        /// <summary>
+        /// Elimina los ejercicios, para cuado se esta editando
+        /// </summary>
+        public void delete(int medicalConsultationID)
+        {
+            // This opens the default connection whatever gym code the instance holds. It is used
+            // to clear a consultation's list before saving the edited one.
+            using (AbstractEntityDataContext ctx = new AbstractEntityDataContext())
+            {
+                var resultado = ctx.tblEjerciciosContraindicados.Where(ec => ec.intFkConsulta == medicalConsultationID).ToList();
+                // All rows of the consultation are removed in one submit. With no rows, nothing is
+                // sent to the database.
+                if (resultado.Count > 0)
+                {
+                    foreach (var item in resultado)
+                    {
+                        ctx.tblEjerciciosContraindicados.DeleteOnSubmit(item);
+                    }
+                    ctx.SubmitChanges();
+                }
+                
+            }
+        }
+        /// <summary>
+        /// Groups an exercise with its muscle group and the contraindication row that refers to it.
+        /// </summary>
+        public struct ResultadoEjerciciosContraindicados
+        {
+            public tblEjercicios ejercicio;
+            public tblGruposMusculares grupoMuscular;
+            public tblEjerciciosContraindicados contraindicacion;
+        }
+    }
+}

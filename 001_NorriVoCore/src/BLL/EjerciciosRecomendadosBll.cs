@@ -1,0 +1,92 @@
+using NorriVo.Core.DAL;
+using System.Linq;
+using System.Web;
+
+namespace NorriVo.Core.BLL
+{
+    /// <summary>
+    /// Exercises recommended after a medical consultation, stored one row per exercise.
+    /// </summary>
+    public class EjerciciosRecomendadosBll
+    {
+        private int _cdgimnasio = 0;
+        public EjerciciosRecomendadosBll()
+        {
+            _cdgimnasio = 0;
+        }
+        public EjerciciosRecomendadosBll(int cdgimnasio)
+        {
+            _cdgimnasio = cdgimnasio;
+        }
+        /// <summary>
+        /// A gym code of zero opens the default connection. Any other value opens the connection
+        /// for that gym.
+        /// </summary>
+        private AbstractEntityDataContext instanciaOBJCn()
+        {
+            if (_cdgimnasio == 0)
+            {
+                return new AbstractEntityDataContext();
+
+            }
+            else
+            {
+                return new AbstractEntityDataContext(_cdgimnasio);
+            }
+        }
+        /// <summary>
+        /// Insertar tabla Ejercicios Recomendados
+        /// </summary>
+        /// <param name="entidad">Entidad a insertar</param>
+        public int insertarEjerciciosRecomendados(tblEjerciciosRecomendados entidad)
+        {
+            using (var context = instanciaOBJCn())
+            {
+                context.tblEjerciciosRecomendados.InsertOnSubmit(entidad);
+                context.SubmitChanges();
+                // The generated key is available only after SubmitChanges, so it is read last.
+                return entidad.intPkEjerciciosRecomendados;
+            }
+        }
+
+        public int insert(tblEjerciciosRecomendados entidad)
+        {
+            using (var context = instanciaOBJCn())
+            {
+                context.tblEjerciciosRecomendados.InsertOnSubmit(entidad);
+                context.SubmitChanges();
+                return entidad.intPkEjerciciosRecomendados;
+            }
+        }
+        /// <summary>
+        /// Elimina los ejercicios de la consulta medica
+        /// </summary>
+        public void delete(int medicalConsultationID)
+        {
+            // This opens the default connection whatever gym code the instance holds. All
+            // recommendations of the consultation are removed together.
+            using (AbstractEntityDataContext ctx = new AbstractEntityDataContext())
+            {
+                var resultado = ctx.tblEjerciciosRecomendados.Where(er => er.intFkConsulta == medicalConsultationID).ToList();
+                // Nothing is submitted when the consultation has no rows.
+                if (resultado.Count > 0)
+                {
+                    foreach (var item in resultado)
+                    {
+                        ctx.tblEjerciciosRecomendados.DeleteOnSubmit(item);
+                    }
+                    ctx.SubmitChanges();
+                }
+            }
+        }
+        /// <summary>
+        /// Groups an exercise with its muscle group and the recommendation row that refers to it.
+        /// </summary>
+        public struct ResultadoEjerciciosRecomendados
+        {
+            public tblEjercicios ejercicio;
+            public tblGruposMusculares grupoMuscular;
+            public tblEjerciciosRecomendados recomendacion;
+        }
+    }
+}

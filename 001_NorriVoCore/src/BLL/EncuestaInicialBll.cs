@@ -1,0 +1,361 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using NorriVo.Core.DAL;
+using System.Data;
+using NorriVo.Core.Loggin;
+using NorriVo.Core.Helpers;
+using NorriVo.Core.Entidades;
+
+namespace NorriVo.Core.BLL
+{
+    public class EncuestaInicialBll
+    {
+        Int32 _cdgimnasio = 0;
+
+        public EncuestaInicialBll()
+        {
+            _cdgimnasio = 0;
+        }
+        public EncuestaInicialBll(Int32 cdgimnasio)
+        {
+            _cdgimnasio = cdgimnasio;
+        }
+
+        /// <summary>
+        /// A gym code of 0 uses the default connection. Any other code uses the connection for that
+        /// gym.
+        /// </summary>
+        AbstractEntityDataContext instanciaOBJCn()
+        {
+            if (_cdgimnasio == 0)
+                return new AbstractEntityDataContext();
+            else
+                return new AbstractEntityDataContext(_cdgimnasio);
+            
+        }
+
+        public DataTable consultarAnamnesis(int cdgimnasio, int idSucursal, String idCliente)
+        {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+                // The inner join returns one row per recorded answer, so a questionnaire appears
+                // once for each answer it has. A questionnaire with no answers does not appear at
+                // all.
+                var datos = cn.tblEncuestaInicial.Join(cn.tblRespuestaAnamnesis, EI => EI.intPkEncuestaInicial, RA => RA.intFkEncuestaInicial, (EI, RA) => new { EI, RA })
+                            .Where(h => h.EI.intEmpresa == cdgimnasio && h.EI.intIdSucursal == idSucursal && h.EI.strIdCliente == idCliente)
+                            .Select(encuestainicial => new
+                                {
+                                    intPkEncuestaInicial = encuestainicial.EI.intPkEncuestaInicial,
+                                    intIdCliente = encuestainicial.EI.strIdCliente,
+                                    intIdSucursal = encuestainicial.EI.intIdSucursal,
+                                    intEmpresa = encuestainicial.EI.intEmpresa,
+                                    bitActivo = encuestainicial.EI.bitActivo,
+                                    strUsuarioCreacion = encuestainicial.EI.strUsuarioCreacion,
+                                    datFechaCreacion = encuestainicial.EI.datFechaCreacion
+                                }).ToList();
+
+                // ToList never returns null, so this always builds a table. An empty result gives
+                // an empty table, not null.
+                if (datos != null) {
+                    DataTable dt = Tools.LINQToDataTable(datos);
+                    return dt;
+                }                   
+                else
+                    return null;
+            }
+
+        }
+
+        public List<eSurvey> GetSurveyGym(int idGym) {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+                // Only active questions for the gym are listed here. The REST and DataTable
+                // listings below also include inactive ones.
+                return cn.tblAnamnesis.Where(anamnesis => anamnesis.intEmpresa == idGym && anamnesis.bitActivo == true).Select(anamnesis =>
+                    new eSurvey
+                    {
+                        intIdAnamnesis = anamnesis.intPkAnamnesis,                        
+                        strDescription = anamnesis.strDescripcion,
+                        bitAlert = anamnesis.bitGeneraAlerta
+                    }
+                ).ToList();
+            }
+        }
+
+
+        public tblEncuestaInicial consultarEncuesta(int cdgimnasio, int idEncuesta)
+        {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+                return cn.tblEncuestaInicial.FirstOrDefault(x => x.intEmpresa == cdgimnasio && x.intPkEncuestaInicial == idEncuesta);
+            }
+
+        }
+
+
+        public tblEncuestaInicial consultarEncuestaCliente(int cdgimnasio, string identificacion, int idsucursal)
+        {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+                // Returns an arbitrary matching questionnaire, not necessarily the latest, because
+                // the query has no ordering.
+                return cn.tblEncuestaInicial.FirstOrDefault(x => x.intEmpresa == cdgimnasio && x.strIdCliente == identificacion && x.intIdSucursal == idsucursal);
+            }
+
+        }
+
+        public List<eListaEncuestaRest> consultarEncuestaRest(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+                return cn.tblAnamnesis.Where(anamnesis => anamnesis.intEmpresa == cdgimnasio).Select(anamnesis =>
+                    new eListaEncuestaRest
+                    {
+                        codigopregunta = anamnesis.intPkAnamnesis.ToString(),
+                        descripcionpregunta = anamnesis.strDescripcion,
+                        generaalerta = anamnesis.bitGeneraAlerta.ToString()
+                    }
+                ).ToList();
+            }
+
+        }
+
+        public DataTable consultarEncuestaGimnasio(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+                var preguntas = cn.tblAnamnesis.Where(anamnesis => anamnesis.intEmpresa == cdgimnasio).Select(
+                    anamnesis => new
+                    {
+                        IdPregunta = anamnesis.intPkAnamnesis.ToString(),
+                        Pregunta = anamnesis.strDescripcion,
+                        GeneraAlerta = anamnesis.bitGeneraAlerta.ToString()
+                    }).ToList();
+
+                DataTable dt = Tools.LINQToDataTable(preguntas);
+                return dt;
+            }
+        }
+
+        public bool ConsultarSiRealizoUltimaEncuesta(int cdgimnasio, int idSucursal, String idCliente)
+        {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+
+                // Only a configuration with period-based requests switched on turns on the expiry
+                // check. Without one, any earlier questionnaire for this gym, branch and member
+                // counts as done, whatever its age.
+                tblConfiguracion objConfig = cn.tblConfiguracion.FirstOrDefault(x => x.cdgimnasio == cdgimnasio && x.bitSolicitudEncuestaMedicaPorPeriodos == true);
+
+                if (objConfig != null)
+                {
+                    // Sorting by creation date descending makes FirstOrDefault pick the member's
+                    // newest questionnaire for this gym and branch, or null when there is none.
+                    tblEncuestaInicial objLastRegister = cn.tblEncuestaInicial.OrderByDescending(x => x.datFechaCreacion).FirstOrDefault(
+                        x => x.intEmpresa == cdgimnasio && x.strIdCliente == idCliente && x.intIdSucursal == idSucursal);
+
+                    if (objLastRegister != null)
+                    {
+                        // The date test ignores the row being scanned and compares only the newest
+                        // questionnaire's date plus the configured number of days with the current
+                        // time. Any match therefore means that newest one has expired. Example:
+                        // created on day 1 with a 30-day period, it expires after day 31. Casting
+                        // the period to int throws if it has no value.
+                        tblEncuestaInicial objExpired = cn.tblEncuestaInicial.FirstOrDefault(
+                        x => x.intEmpresa == cdgimnasio && x.strIdCliente == idCliente && x.intIdSucursal == idSucursal && DateTime.Now > objLastRegister.datFechaCreacion.AddDays((int)objConfig.intPeriodosEncuestaMedicaPorPeriodos));
+
+                        if (objExpired == null)
+                            return true;
+                        else
+                            return false;
+                    }
+                    else
+                        return false;
+                }
+                else
+                {
+                    tblEncuestaInicial objLastRegister = cn.tblEncuestaInicial.FirstOrDefault(x => x.intEmpresa == cdgimnasio && x.strIdCliente == idCliente && x.intIdSucursal == idSucursal);
+
+                    if (objLastRegister != null)
+                        return true;
+                    else
+                        return false;
+                }
+            }
+        }
+
+        public List<EKeyValue> ConsultarHistorialEncuestas(int cdgimnasio, int idSucursal, String idCliente)
+        {
+            using(AbstractEntityDataContext objCn = instanciaOBJCn()){
+                // Only active questionnaires are listed, newest first. The date is turned into
+                // text inside the query, so its format is whatever the conversion produces.
+                return objCn.tblEncuestaInicial
+                .Where(anamnesis => anamnesis.intEmpresa == cdgimnasio && anamnesis.bitActivo == true 
+                        && anamnesis.strIdCliente == idCliente && anamnesis.intIdSucursal == idSucursal)
+                .OrderByDescending(anamnesis => anamnesis.datFechaCreacion)
+                .Select(anamnesis => 
+                                    new EKeyValue
+                                    {
+                                        key = anamnesis.intPkEncuestaInicial.ToString(),
+                                        value = anamnesis.datFechaCreacion.ToString()
+                                    }).ToList();
+            }
+        }
+
+        public List<EKeyValue> ConsultarHistorialEncuestasByGym(int cdgimnasio, String idCliente)
+        {
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
+            {
+                return objCn.tblEncuestaInicial
+                .Where(anamnesis => anamnesis.intEmpresa == cdgimnasio && anamnesis.bitActivo == true
+                        && anamnesis.strIdCliente == idCliente)
+                .OrderByDescending(anamnesis => anamnesis.datFechaCreacion)
+                .Select(anamnesis =>
+                                    new EKeyValue
+                                    {
+                                        key = anamnesis.intPkEncuestaInicial.ToString(),
+                                        value = anamnesis.datFechaCreacion.ToString()
+                                    }).ToList();
+            }
+        }
+
+        public tblEncuestaInicial consultarEncuestaClienteQuiosco(int cdgimnasio, string identificacion)
+        {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+                // Matches any branch of the gym and has no ordering, so a member with several
+                // questionnaires may get any one of them.
+                return cn.tblEncuestaInicial.FirstOrDefault(x => x.intEmpresa == cdgimnasio && x.strIdCliente == identificacion);
+            }
+
+        }
+
+        public int insertarEncuestaInicial(tblEncuestaInicial encuestaInicial)
+        {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+                cn.tblEncuestaInicial.InsertOnSubmit(encuestaInicial);
+                cn.SubmitChanges();
+                // After SubmitChanges, LINQ to SQL fills in the database-generated key, and that
+                // key is returned as the new questionnaire id.
+                return encuestaInicial.intPkEncuestaInicial;
+            }
+        }
+
+        public Boolean insertarRespuestasAnamnesis(int idEmpresa, String nombreUsuario, int idEncuesta, String encuesta, String preguntasAltoRiesgo)
+        {
+            try
+            {
+                using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+                {
+                    // An empty answer string gives no answers and returns false without inserting
+                    // anything. A null string throws here and triggers the cleanup in the catch
+                    // block.
+                    String[] respuestas = encuesta.Length > 0 ? encuesta.Split(',') : null;
+                    Boolean altoRiesgo = false;
+
+                    if (respuestas == null)
+                        return false;
+                    else
+                    {
+                        foreach (String item in respuestas)
+                        {
+                            // This is a plain substring test against the high-risk list, so a
+                            // short question id also matches inside longer ids. For example, "1"
+                            // is found in "12,15". The answer row records the high-risk flag, not
+                            // the member's own answer after the colon.
+                            altoRiesgo = preguntasAltoRiesgo.Contains(item.Split(':')[0]) ? true : false;
+
+
+                            tblRespuestaAnamnesis objRespuesta = new tblRespuestaAnamnesis();
+                            objRespuesta.intFkEncuestaInicial = idEncuesta;
+                            // Each item is expected to look like "questionId:answer". A
+                            // non-numeric id throws, and the catch block then removes the whole
+                            // questionnaire.
+                            objRespuesta.intFkAnamnesis =   Convert.ToInt32(item.Split(':')[0]);
+                            objRespuesta.bitRespuesta = altoRiesgo;
+                            objRespuesta.intEmpresa = idEmpresa;
+                            objRespuesta.datFechaCreacion = DateTime.Now;
+                            objRespuesta.strUsuarioCreacion = nombreUsuario;
+                            cn.tblRespuestaAnamnesis.InsertOnSubmit(objRespuesta);
+                        }
+
+                        // All answer rows are saved in a single SubmitChanges, so either every row
+                        // is written or none is.
+                        cn.SubmitChanges();
+
+                        return true;
+                    }
+                }
+            }
+            catch(Exception ex)
+            {
+                // Deletes the questionnaire header created by the caller so that a failed answer
+                // insert leaves no questionnaire without answers. The exception is then thrown
+                // again for the caller to handle.
+                eliminarEncuesta(idEmpresa, idEncuesta);
+                throw ex;
+            }
+
+        }
+
+        /// <summary>
+        /// Returns false whether or not a row was deleted, so the result cannot tell success from
+        /// not found.
+        /// </summary>
+        public bool eliminarEncuesta(int cdgimnasio, int idEncuesta)
+        {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+                tblEncuestaInicial obj = new tblEncuestaInicial();
+                obj = cn.tblEncuestaInicial.FirstOrDefault(x => x.intEmpresa == cdgimnasio && x.intPkEncuestaInicial == idEncuesta);
+
+                if (obj == null)
+                    return false;
+
+                cn.tblEncuestaInicial.DeleteOnSubmit(obj);
+                cn.SubmitChanges();
+
+                return false;
+            }
+        }
+
+
+        public bool ValidateSurvey(int idGym, int idBranch, string idClient)
+        {
+            using(AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+            // The lookup runs through a new instance bound to idGym, not through this instance's
+            // connection or the context opened above. A true result means at least one answer has
+            // been recorded.
+            EncuestaInicialBll objEncuestaInicialBll = new EncuestaInicialBll(idGym);
+            DataTable dtAncestry = new DataTable();
+            dtAncestry = objEncuestaInicialBll.consultarAnamnesis(idGym, idBranch, idClient);
+
+                if (dtAncestry != null && dtAncestry.Rows.Count > 0)
+                {                    
+                    return true;
+                }
+                else
+                    return false;
+            }
+        }
+
+
+        public bool ValidateRequiredSurveyApi(int idGym)
+        {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+                gim_gimnasio objGim= cn.gim_gimnasio.FirstOrDefault(x => x.cdgimnasio == idGym);
+                if(objGim!=null)
+                {
+                    // A missing value counts as not required, and so does a gym that is not found.
+                    return objGim.bitRequiredSurvey.HasValue && Convert.ToBoolean(objGim.bitRequiredSurvey);                    
+                }
+                return false;
+            }
+        }
+
+     }
+}

@@ -1,0 +1,156 @@
+using System.Collections.Generic;
+using System.Linq;
+using System.Linq.Expressions;
+using System.Web;
+using NorriVo.Core.DAL;
+using NorriVo.Core.EN;
+using NorriVo.Core.Helpers;
+using NorriVo.Core.Entidades;
+
+namespace NorriVo.Core.BLL
+{
+    /// <summary>
+    /// Replaces the exercise set of a template routine and logs the change. Every method uses the
+    /// default context, with no center-specific context.
+    /// </summary>
+    public class RutinaEjercicioBll
+    {
+
+        #region Estructuras
+
+        public struct ResultadoRutinaEjercicio
+        {
+            public tblRutinaEjercicio ejercicio;
+            public string nombreEjercicio;
+            public string nombreTipoEjercicio;
+            public int idGrupoMuscular;
+            public string nombreGrupoMuscular;
+            public string imagen;
+        }
+
+        #endregion
+
+        /// <summary>
+        /// Materialized with ToList before the context is disposed, so callers can enumerate it
+        /// afterwards.
+        /// </summary>
+        public List<tblRutinaEjercicio> ConsultarPorRutina(int idRutina)
+        {
+            using (AbstractEntityDataContext objCn = new AbstractEntityDataContext())
+            {
+                return objCn.tblRutinaEjercicio.Where(e => e.intFKRutina == idRutina).ToList();
+            }
+        }
+
+        public void Insertar(tblRutinaEjercicio ejercicio)
+        {
+            using (AbstractEntityDataContext objCn = new AbstractEntityDataContext())
+            {
+                objCn.tblRutinaEjercicio.InsertOnSubmit(ejercicio);
+                objCn.SubmitChanges();
+            }
+        }
+
+        /// <summary>
+        /// Replace-all: the old rows are captured, deleted, and then the new ones are inserted,
+        /// each in its own context and submit. There is no shared transaction, so a failure part
+        /// way leaves the routine partly rebuilt and no audit entry written. Items are inserted as
+        /// given, and their routine id is not set from idRutina.
+        /// </summary>
+        public void InsertarEjerciciosPorRutina(List<tblRutinaEjercicio> ejercicios, int idRutina, int cdgimnasio)
+        {
+            // Must run before the delete, or the "before" snapshot would be empty.
+            List<tblRutinaEjercicio> listaAntiguos = ConsultarPorRutina(idRutina);
+            EliminarPorRutina(idRutina);
+            foreach (tblRutinaEjercicio ejercicio in ejercicios)
+            {
+                Insertar(ejercicio);
+            }
+            // After the inserts, the "after" list holds the database-assigned keys, so the log can
+            // link old rows to new ones.
+            saveMovement(listaAntiguos, ejercicios, cdgimnasio);
+        }
+
+        /// <summary>
+        /// Copies the table rows into plain entities before serializing them, so only the listed
+        /// columns reach the audit JSON. Logged as a single "U" movement even when the lists are
+        /// empty.
+        /// </summary>
+        private void saveMovement(List<tblRutinaEjercicio> beforeList, List<tblRutinaEjercicio> afterList, int cdgimnasio)
+        {
+            List<etblRutinaEjercicio> beforeEntityList = new List<etblRutinaEjercicio>();
+            List<etblRutinaEjercicio> afterEntityList = new List<etblRutinaEjercicio>();
+            foreach (tblRutinaEjercicio item in beforeList)
+            {
+                etblRutinaEjercicio entity = new etblRutinaEjercicio()
+                {
+                    floPeso = item.floPeso,
+                    intCarga = item.intCarga,
+                    intCircuito = item.intCircuito,
+                    intDescanso = item.intDescanso,
+                    intDia = item.intDia,
+                    intEmpresa = item.intEmpresa,
+                    intFKEjercicio = item.intFKEjercicio,
+                    intFKRutina = item.intFKRutina,
+                    intFKTipoEjercicio = item.intFKTipoEjercicio,
+                    intPKRutinaEjercicio = item.intPKRutinaEjercicio,
+                    intPulso = item.intPulso,
+                    intRepeticiones = item.intRepeticiones,
+                    intSecuencia = item.intSecuencia,
+                    intSeries = item.intSeries,
+                    intTiempo = item.intTiempo,
+                    intVelocidad = item.intVelocidad,
+                    strIntensidad = item.strIntensidad
+                };
+                beforeEntityList.Add(entity);
+            }
+            foreach (tblRutinaEjercicio item in afterList)
+            {
+                etblRutinaEjercicio entity = new etblRutinaEjercicio()
+                {
+                    floPeso = item.floPeso,
+                    intCarga = item.intCarga,
+                    intCircuito = item.intCircuito,
+                    intDescanso = item.intDescanso,
+                    intDia = item.intDia,
+                    intEmpresa = item.intEmpresa,
+                    intFKEjercicio = item.intFKEjercicio,
+                    intFKRutina = item.intFKRutina,
+                    intFKTipoEjercicio = item.intFKTipoEjercicio,
+                    intPKRutinaEjercicio = item.intPKRutinaEjercicio,
+                    intPulso = item.intPulso,
+                    intRepeticiones = item.intRepeticiones,
+                    intSecuencia = item.intSecuencia,
+                    intSeries = item.intSeries,
+                    intTiempo = item.intTiempo,
+                    intVelocidad = item.intVelocidad,
+                    strIntensidad = item.strIntensidad
+                };
+                afterEntityList.Add(entity);
+            }
+
+            MovementsBll movimiento = new MovementsBll(cdgimnasio);
+            ConvertEntityToJSON<etblRutinaEjercicio> convertir = new ConvertEntityToJSON<etblRutinaEjercicio>();
+            string jsonAntiguo = convertir.GetJSONFromListEntity(beforeEntityList);
+            string jsonNuevo = convertir.GetJSONFromListEntity(afterEntityList);
+            movimiento.InsertMovement("tblRutinaEjercicio", "Ejercicios de rutinas", "U", cdgimnasio, jsonAntiguo, jsonNuevo);
+        }
+
+        /// <summary>
+        /// Loads the rows and deletes them in one submit. A routine with no exercises still submits
+        /// an empty change set.
+        /// </summary>
+        public void EliminarPorRutina(int idRutina)
+        {
+            using (AbstractEntityDataContext objCn = new AbstractEntityDataContext())
+            {
+                List<tblRutinaEjercicio> ejercicios = objCn.tblRutinaEjercicio.Where(e => e.intFKRutina == idRutina).ToList();
+                foreach (tblRutinaEjercicio ejercicio in ejercicios)
+                {
+                    objCn.tblRutinaEjercicio.DeleteOnSubmit(ejercicio);
+                }
+                objCn.SubmitChanges();
+            }
+        }
+    }
+}

@@ -1,0 +1,8 @@
+namespace NorriVo.Core.BLL
+{
+    public class listRiesgosEspalda
+    {
+        public int id { get; set; }
+        public string Descripcion { get; set; }
+    }
+}

@@ -1,0 +1,21 @@
+using System;
+namespace NorriVo.Core.Entidades
+{
+    /// <summary>
+    /// Lower hip risk catalogue entry, scoped to one company through intEmpresa.
+    /// </summary>
+    public class eLowerHipRisk
+    {
+        public int intPkRiesgoCaderaInferior;
+        public string strDescripcion;
+        public int intEmpresa;
+        public bool bitActivo;
+        public string strUsuarioCreacion;
+        public DateTime datFechaCreacion;
+        public string strUsuarioModificacion;
+        /// <summary>
+        /// Nullable, unlike the creation date, so an entry can exist with no modification date.
+        /// </summary>
+        public DateTime? datFechaModificacion;
+    }
+}

@@ -1,0 +1,19 @@
+using NorriVo.Core;
+using NorriVo.Core.BLL;
+using NorriVo.Core.EL;
+using System.Web.UI;
+using System.Web.Services;
+using System.Web.Script.Services;
+
+namespace Solnotra.NorriVo.AppCode.Pagos
+{
+	/// <summary>
+	/// Has no fields or methods, and the constructor does no work.
+	/// </summary>
+	public class Transaccion
+	{
+		public Transaccion()
+		{
+		}
+	}
+}

@@ -1,0 +1,6 @@
+namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
+{
+    public partial class PAYU : IPaymentGateway
+    {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Solnotra.NorriVo.Cliente {
+    
+    
+    public partial class Cliente_TestPay {
+    }
+}

@@ -1,0 +1,6 @@
+namespace Solnotra.NorriVo.Cliente.ControlesUsuario.Dralatix {
+    
+    
+    public partial class Cliente_ControlesUsuario_Dralatix_ReferirAmigoUC {
+    }
+}

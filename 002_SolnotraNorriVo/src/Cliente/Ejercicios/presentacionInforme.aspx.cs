@@ -1,0 +1,40 @@
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using Microsoft.Reporting.WebForms;
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+namespace Solnotra.NorriVo.Cliente.Ejercicios
+{
+    public partial class presentacionInforme : System.Web.UI.Page
+    {
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!IsPostBack)
+            {
+                this.generarReporte();
+            }
+        }
+
+        private void generarReporte()
+        {
+            string cdGimnasio = Request.QueryString.GetValues("cdGimnasio")[0];
+            string cedula = Request.QueryString.GetValues("cedula")[0];
+            string plan = Request.QueryString.GetValues("plan")[0];
+            string fechaDesde = Request.QueryString.GetValues("fechaDesde")[0];
+            string fechaHasta = Request.QueryString.GetValues("fechaHasta")[0];
+            string ejercicio = Request.QueryString.GetValues("ejercicio")[0];
+
+            RegistroEntrenamientoBll registroBLL = new RegistroEntrenamientoBll();
+            rpvMostrarReporte.LocalReport.ReportPath = Server.MapPath("~/Informes/Reportes/rptRegistroEntrenamiento.rdlc");
+
+            rpvMostrarReporte.LocalReport.DataSources.Clear();
+            ReportDataSource equipoReporte = new ReportDataSource("dsRegistroEntre", registroBLL.ListaRegistroByGym(Int32.Parse(cdGimnasio), cedula, plan, fechaDesde, fechaHasta, ejercicio));
+            rpvMostrarReporte.LocalReport.DataSources.Add(equipoReporte);
+
+            rpvMostrarReporte.LocalReport.Refresh();
+        }
+    }
+}

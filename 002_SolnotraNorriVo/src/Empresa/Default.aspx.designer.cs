@@ -1,0 +1,7 @@
+namespace Solnotra.NorriVo.Empresa
+{
+    public partial class Default
+    {
+        protected global::System.Web.UI.WebControls.Label lblMensaje;
+    }
+}

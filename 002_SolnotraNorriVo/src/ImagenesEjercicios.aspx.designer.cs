@@ -1,0 +1,16 @@
+public partial class Admin_ImagenesEjercicios
+{
+    protected global::System.Web.UI.WebControls.HiddenField hdMensajeError;
+    protected global::System.Web.UI.WebControls.HiddenField hdEjercicios;
+    protected global::System.Web.UI.WebControls.HiddenField hdidedit;
+    protected global::System.Web.UI.WebControls.HiddenField hdImagenAnterior;
+    protected global::System.Web.UI.WebControls.TextBox txtDescripcionMaestroAnterior;
+    protected global::System.Web.UI.WebControls.TextBox txtDescripcionMaestro;
+    protected global::System.Web.UI.WebControls.DropDownList ddlTipoEjercicio;
+    protected global::System.Web.UI.WebControls.TextBox txtGimnasioId;
+    protected global::System.Web.UI.WebControls.TextBox txtGimnasioNombre;
+    protected global::System.Web.UI.WebControls.FileUpload file_Imagen;
+    protected global::System.Web.UI.WebControls.TextBox label_imagen;
+    protected global::System.Web.UI.WebControls.LinkButton btnGuardarMaestro;
+    protected global::System.Web.UI.WebControls.LinkButton btnActualizarMaestro;
+}

@@ -1,0 +1,73 @@
+using System;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+
+using NorriVo.Core.DLL;
+using NorriVo.Core.BLL;
+using NorriVo.Core;
+using NorriVo.Core.Session;
+using NorriVo.Core.Helpers;
+
+namespace Solnotra.NorriVo.Informes.Formularios
+{
+    public partial class FacturasPorTurno : Page
+    {
+        /// <summary>
+        /// The theme has to be set in PreInit; ASP.NET rejects a Theme change once the page reaches
+        /// Init.
+        /// </summary>
+        protected void Page_PreInit(object sender, EventArgs e)
+        {
+            ObjSession objSession = new ObjSession();
+            this.Theme = objSession.Seleccionar_Tema();
+        }
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            // Any postback, including the button click, runs the report before the click handler
+            // does.
+            if (IsPostBack)
+            {
+                CargarReporte();
+            }
+        }
+        protected void btnConSultar_Click(object sender, EventArgs e)
+        {
+            CargarReporte();
+        }
+
+        //eventos adicionales
+        private void CargarReporte()
+        {
+            try
+            {
+                ltrlMensaje.Text = string.Empty;
+                if (string.IsNullOrEmpty(txtFechaDesde.Text) == true)
+                {
+                    ltrlMensaje.Text = Tools.CrearMensajeHtml(true, "Seleccione la fecha desde");
+                    return;
+                }
+                if (string.IsNullOrEmpty(txtFechaHasta.Text) == true)
+                {
+                    ltrlMensaje.Text = Tools.CrearMensajeHtml(true, "Seleccione la fecha hasta");
+                    return;
+                }
+
+                ObjSession objSesion = new ObjSession();
+                objSesion = (ObjSession)Session["Empleado"];
+
+                // Convert.ToDateTime uses the server culture; a parse failure is caught and shown.
+                DateTime fechaDesde = Convert.ToDateTime(txtFechaDesde.Text);
+                DateTime fechaHasta = Convert.ToDateTime(txtFechaHasta.Text);
+
+                // The dates go into the URL as DateTime.ToString() in the server culture without
+                // encoding.
+                Response.Redirect("vistaInformes.aspx?FechaDesde=" + fechaDesde + "&fechaHasta=" + fechaHasta + "&Sucursal=" + objSesion.IdSucursal + "&cdgimnasio="+objSesion.cdgimnasio+"&tipo=1", true);
+            }
+            catch (Exception ex)
+            {
+                ltrlMensaje.Text = Tools.CrearMensajeHtml(true, ex.Message);
+            }
+        }
+    }
+}

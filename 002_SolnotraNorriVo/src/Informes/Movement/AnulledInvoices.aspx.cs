@@ -1,0 +1,245 @@
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using NorriVo.Core.Entidades;
+using NorriVo.Core.Session;
+using Solnotra.NorriVo.AppCode;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Web.Services;
+using System.Web.UI;
+
+
+namespace Solnotra.NorriVo.Informes.Movement
+{
+    public class AnnulledInvoices : Page
+    {
+        public string ListEmpresa = "";
+        public string ConfiguradoSuc = "";
+        public string diasReporte = "31";
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            if (!RegistrarSesion.ValidarSiHaySesion()) return;
+
+            ObjSession objSesion = new ObjSession();
+            objSesion = (ObjSession)Session["Empleado"];
+            if (!IsPostBack)
+            {
+                if (objSesion != null)
+                {
+
+                    DataTable dt = new DataTable("dtSuc");
+                    int idsucursal_usuario_e = objSesion.intSucursal_Permitida;
+                    int cdgimnasio = objSesion.cdgimnasio;
+                    string IdentificacionUsuario = objSesion.IdentificacionUsuario;
+                    bool accesoSucursal = false;
+
+                    // LIMITAR CANT DE DIAS PARA CONSULTAR INFORMES
+                    tblConfiguracion config = new tblConfiguracion();
+                    ConfiguracionBll ConfigurBLL = new ConfiguracionBll(cdgimnasio);
+                    config = ConfigurBLL.GetConfiguration(cdgimnasio);
+                    if (config != null) 
+                    {
+                        if (config.intLimitNumberDaysReports != null) 
+                        {
+                            diasReporte = (config.intLimitNumberDaysReports == null) ? "31" : config.intLimitNumberDaysReports.ToString();
+                        }
+                    }
+
+                    // VALIDAR SI EXISTEN SUCURSALES CONFIGURADAS 
+                    SucursalesIngresoUsrBll ConsultaSucurUser = new SucursalesIngresoUsrBll(cdgimnasio);
+                    List<User_Branches_Entry> listaSucursalesUsr = new List<User_Branches_Entry>();
+                    if (idsucursal_usuario_e > 0)
+                    {
+                        listaSucursalesUsr = ConsultaSucurUser.List_User_Branches_Entry(cdgimnasio, IdentificacionUsuario);
+                        if (listaSucursalesUsr.Count > 0)
+                        {
+                            accesoSucursal = true;
+                        }
+                    }
+
+                    if (accesoSucursal)
+                    {
+                        ConfiguradoSuc = "SI";
+                        dt = ConsultaSucurUser.TablaSucursalIngresoUsuario(cdgimnasio, IdentificacionUsuario, "EmpresaSucursal", "", 0, false, 0, 0);
+                        ListEmpresa = "<option value='' selected='selected'>Seleccione</option>";
+                        if (dt != null && dt.Rows.Count > 0)
+                        {
+                            for (int i = 0; i < dt.Rows.Count; i++)
+                            {
+                                var descripcion = dt.Rows[i]["DESCRIPCION"].ToString();
+                                var idempresa = dt.Rows[i]["ID"].ToString();
+                                ListEmpresa += "<option value='" + idempresa + "'>" + descripcion + "</option>";
+                            }
+                        }
+                    }
+                    else
+                    {
+                        EmpresasBll GyMBll = new EmpresasBll();
+                        List<gim_empresas> lisEmpresas = GyMBll.ListsRazonSocialGym(objSesion.cdgimnasio);
+                        ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
+                        foreach (var item in lisEmpresas)
+                        {
+                            ListEmpresa += "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                        }
+                    }
+
+                }
+            }
+        }
+
+        /// <summary>
+        /// Carga los Comerciales para el dropdownList
+        /// </summary>
+        /// <param name="ddlName"> Nombre de los DropDownList que se deasean inicializar </param>
+        /// <returns>Retorna la lista de los vendedores </returns>
+        [WebMethod]
+        public static List<DropDownInfoEntityString> GetDropDownInformation(string ddlName)
+        {
+
+            ObjSession objSesion = new ObjSession();
+            objSesion = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
+
+            if (objSesion == null)
+            {
+                throw new Exception("DeadSession");
+            }
+
+            switch (ddlName)
+            {
+                case "Seller":
+                    return GetlistSeller(objSesion.cdgimnasio);
+                default:
+                    return null;
+            }
+        }
+
+        /// <summary>
+        /// Lista los vendedores
+        /// </summary>
+        /// <param name="cdgimnasio"> Código del gimnasio </param>
+        /// <returns>lista de vendedores </returns>
+        public static List<DropDownInfoEntityString> GetlistSeller(int cdgimnasio)
+        {
+            Funciones funcion = new Funciones();
+            var resultado = new List<DropDownInfoEntityString>();
+
+            EmpleadosBll GimProMem = new EmpleadosBll(cdgimnasio);
+            resultado = GimProMem.GetDropDownListInfo(cdgimnasio);
+            var ListSenderOrdenda = resultado.OrderBy(o => o.Description).ToList();
+
+            return ListSenderOrdenda;
+
+        }
+
+
+        /// <summary>
+        /// Carga las sucursales dependiendo el nit de la empresa seleccionada por el usuario
+        /// </summary>
+        /// <param name="nit"> Nit de la empresa </param>
+        /// <returns>lista de las sucursales filtradas por nit </returns>
+        [WebMethod]
+        public static List<DropDownInfoEntityString> CargarSucursales(string nit)
+        {
+
+            ObjSession objSesion = new ObjSession();
+            objSesion = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
+
+            if (objSesion == null)
+            {
+                throw new Exception("DeadSession");
+            }
+
+            List<DropDownInfoEntityString> result = new List<DropDownInfoEntityString>();
+            var resultado = new List<DropDownInfoEntityString>();
+
+            // SE COMPRUEBA SI ES ADMINISTRADOR O USUARIO CON ROLES LIMITADOS
+            DataTable dt = new DataTable("dtSuc");
+            int idsucursal_usuario_e = objSesion.intSucursal_Permitida;
+            int cdgimnasio = objSesion.cdgimnasio;
+            string IdentificacionUsuario = objSesion.IdentificacionUsuario;
+            bool accesoSucursal = false;
+
+            SucursalesIngresoUsrBll ConsultaSucurUser = new SucursalesIngresoUsrBll(cdgimnasio);
+            List<User_Branches_Entry> listaSucursalesUsr = new List<User_Branches_Entry>();
+            if (idsucursal_usuario_e > 0)
+            {
+                listaSucursalesUsr = ConsultaSucurUser.List_User_Branches_Entry(cdgimnasio, IdentificacionUsuario);
+                if (listaSucursalesUsr.Count > 0)
+                {
+                    accesoSucursal = true;
+                }
+            }
+
+            if (accesoSucursal)
+            {
+                dt = ConsultaSucurUser.TablaSucursalIngresoUsuario(cdgimnasio, IdentificacionUsuario, "SucursalesIngreso", nit.Trim(), 0, false, 0, 0);
+                if (dt != null && dt.Rows.Count > 0)
+                {
+                    for (int i = 0; i < dt.Rows.Count; i++)
+                    {
+                        DropDownInfoEntityString nvo = new DropDownInfoEntityString();
+                        nvo.Description = dt.Rows[i]["DESCRIPCION"].ToString();
+                        nvo.Value = dt.Rows[i]["ID"].ToString();
+                        result.Add(nvo);
+                    }
+                }
+                resultado = result.OrderBy(o => o.Description).ToList();
+            }
+            else
+            {
+                SucursalesBll GyMBll = new SucursalesBll();
+                result = GyMBll.GetDropDownListInfoNit(objSesion.cdgimnasio, nit);
+                resultado = result.OrderBy(o => o.Description).ToList();
+            }
+            return resultado;
+        }
+
+
+        [WebMethod]
+        public static List<eGeneralReports> LoadDataReport(int branchId, DateTime startDate, DateTime endDate, string ddlcomercialEmpleado)
+        {
+
+            ObjSession objSesion = new ObjSession();
+            InformeBll reportBll = new InformeBll();
+            List<eGeneralReports> report = new List<eGeneralReports>();
+
+            objSesion = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
+
+            if (objSesion == null)
+            {
+                throw new Exception("Debe Iniciar Sesión.");
+            }
+
+            if ((string.IsNullOrEmpty(startDate.ToString())) || (string.IsNullOrEmpty(endDate.ToString())))
+            {
+                throw new Exception("Debe ingresar un rango de fechas para poder consultar las facturas anuladas.");
+            }
+
+            if (startDate > endDate)
+            {
+                throw new Exception("La Fecha de Inicio debe ser menor o igual que la Fecha Fin, por favor verifique e intente nuevo.");
+            }
+
+            report = reportBll.GetAnnulledInvoices(objSesion.cdgimnasio, branchId, startDate, endDate, ddlcomercialEmpleado, objSesion.IdentificacionUsuario);
+
+            return report;
+        }
+
+        /// <summary>
+        /// Obtiene el símbolo de moneda del usuario en sesión
+        /// </summary>
+        /// <returns>Símbolo de la moneda configurada</returns>
+        [WebMethod]
+        public static string SimboloMoneda()
+        {
+            ObjSession objSesion = new ObjSession();
+            objSesion = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
+            if (objSesion == null) throw new Exception("DeadSession");
+            return objSesion.strSimboloMoneda;
+        }
+
+    }
+}

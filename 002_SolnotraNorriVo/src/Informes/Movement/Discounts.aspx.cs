@@ -1,0 +1,248 @@
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using NorriVo.Core.Entidades;
+using NorriVo.Core.Session;
+using Solnotra.NorriVo.AppCode;
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using System.Web.Services;
+
+namespace Solnotra.NorriVo.Informes.Movement
+{
+    public partial class Discounts : System.Web.UI.Page
+    {
+        public string ListEmpresa = "";
+        public string ConfiguradoSuc = "";
+        public string diasReporte = "31";
+
+        protected void Page_Load(object sender, EventArgs e)
+        {
+            ObjSession formsLogin = new ObjSession();
+            formsLogin = (ObjSession)Session["Empleado"];
+
+            #region CARGA DE LA PAGINA
+            if (!IsPostBack)
+            {
+
+                if (formsLogin != null)
+                {
+                    //CARGA DE LAS SUCURSALES
+                    DataTable dtSucursal = new DataTable("dtSuc");
+                    int sucursalPermitida = formsLogin.intSucursal_Permitida;
+                    int cdgimnasio = formsLogin.cdgimnasio;
+                    string strusuario = formsLogin.IdentificacionUsuario;
+                    bool ConSucursal = false;
+                    tblConfiguracion obj = new tblConfiguracion();
+                    ConfiguracionBll rule = new ConfiguracionBll(cdgimnasio);
+                    obj = rule.GetConfiguration(cdgimnasio);
+                    if (obj != null)
+                    {
+                        if (obj.intLimitNumberDaysReports != null)
+                        {
+                            diasReporte = obj.intLimitNumberDaysReports == null ? "31" : obj.intLimitNumberDaysReports.ToString();
+                        }
+                    }
+
+                    SucursalesIngresoUsrBll objUserSucur = new SucursalesIngresoUsrBll(cdgimnasio);
+
+                    List<User_Branches_Entry> ListaSuc = new List<User_Branches_Entry>();
+
+                    if (sucursalPermitida > 0)
+                    {
+
+                        ListaSuc = objUserSucur.List_User_Branches_Entry(cdgimnasio, strusuario);
+
+                        if (ListaSuc.Count > 0)
+                        {
+                            ConSucursal = true;
+                        }
+                    }
+
+
+                    if (ConSucursal)
+                    {
+
+                        ConfiguradoSuc = "SI";
+                        dtSucursal = objUserSucur.TablaSucursalIngresoUsuario(cdgimnasio, strusuario, "EmpresaSucursal", "", 0, false, 0, 0);
+
+                        ListEmpresa = "<option value='' selected='selected'>Seleccione</option>";
+
+
+                        if (dtSucursal != null && dtSucursal.Rows.Count > 0)
+                        {
+
+                            for (int i = 0; i < dtSucursal.Rows.Count; i++)
+                            {
+                                string descripcionSucursal = dtSucursal.Rows[i]["DESCRIPCION"].ToString();
+                                string idSucursal = dtSucursal.Rows[i]["ID"].ToString();
+                                ListEmpresa = ListEmpresa + "<option value='" + idSucursal + "'>" + descripcionSucursal + "</option>";
+                            }
+
+                        }
+
+                    }
+                    else
+                    {
+                        EmpresasBll empresa = new EmpresasBll();
+                        List<gim_empresas> listEmpresas = empresa.ListsRazonSocialGym(formsLogin.cdgimnasio);
+                        ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
+                        foreach (gim_empresas item in listEmpresas)
+                        {
+                            ListEmpresa = ListEmpresa + "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                        }
+
+                    }
+                }
+            }
+            #endregion
+        }
+
+        [WebMethod]
+        public static List<DropDownInfoEntityString> CargarSucursales(string nit)
+        {
+            ObjSession session = new ObjSession();
+            session = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
+
+            if (session == null)
+            {
+                throw new Exception("DeadSession");
+            }
+
+            List<DropDownInfoEntityString> list = new List<DropDownInfoEntityString>();
+            List<DropDownInfoEntityString> listas = new List<DropDownInfoEntityString>();
+
+
+            DataTable dtSucursal = new DataTable("dtSuc");
+
+            int sucursalPermitida = session.intSucursal_Permitida;
+            int cdgimnasio = session.cdgimnasio;
+            string strusuario = session.IdentificacionUsuario;
+
+            bool ConSucursal = false;
+
+            SucursalesIngresoUsrBll objUserSucur = new SucursalesIngresoUsrBll(cdgimnasio);
+            List<User_Branches_Entry> ListaSuc = new List<User_Branches_Entry>();
+
+            if (sucursalPermitida > 0)
+            {
+
+                ListaSuc = objUserSucur.List_User_Branches_Entry(cdgimnasio, strusuario);
+
+                if (ListaSuc.Count > 0)
+                {
+                    ConSucursal = true;
+                }
+            }
+
+            if (ConSucursal)
+            {
+
+                dtSucursal = objUserSucur.TablaSucursalIngresoUsuario(cdgimnasio, strusuario, "SucursalesIngreso", nit.Trim(), 0, false, 0, 0);
+
+                if (dtSucursal != null && dtSucursal.Rows.Count > 0)
+                {
+
+                    for (int i = 0; i < dtSucursal.Rows.Count; i++)
+                    {
+
+                        DropDownInfoEntityString objsucursal = new DropDownInfoEntityString();
+                        objsucursal.Description = dtSucursal.Rows[i]["DESCRIPCION"].ToString();
+                        objsucursal.Value = dtSucursal.Rows[i]["ID"].ToString();
+                        list.Add(objsucursal);
+                    }
+
+                }
+
+
+                listas = list.OrderBy(o => o.Description).ToList();
+
+            }
+            else
+            {
+
+                SucursalesBll objBranches = new SucursalesBll();
+                list = objBranches.GetDropDownListInfoNit(session.cdgimnasio, nit);
+
+                listas = list.OrderBy(o => o.Description).ToList();
+
+            }
+
+            return listas;
+
+        }
+
+        [WebMethod]
+        public static List<eGeneralReports> LoadDataReport(int branchId, DateTime startDate, DateTime endDate, string company, string ddlcomercialEmpleado)
+        {
+            ObjSession session = new ObjSession();
+
+            List<eGeneralReports> result = new List<eGeneralReports>();
+            session = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
+
+            if (session == null)
+            {
+
+                throw new Exception("Debe Iniciar Sesión.");
+
+            }
+
+            InformeBll report = new InformeBll(session.cdgimnasio);
+
+            if (string.IsNullOrEmpty(startDate.ToString()) || string.IsNullOrEmpty(endDate.ToString()))
+            {
+                throw new Exception("Debe ingresar un rango de fechas para poder consultar los descuentos asignados.");
+            }
+
+            if (startDate > endDate)
+            {
+                throw new Exception("La Fecha de Inicio debe ser menor o igual que la Fecha Fin, por favor verifique e intente nuevo.");
+            }
+
+
+            result = report.GetDiscounts(session.cdgimnasio, branchId, startDate, endDate, company, ddlcomercialEmpleado, session.IdentificacionUsuario);
+
+            return result;
+        }
+
+        [WebMethod]
+        public static List<DropDownInfoEntityString> GetDropDownInformation(string ddlName)
+        {
+            ObjSession session = new ObjSession();
+            session = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
+
+            if (session == null)
+            {
+                throw new Exception("DeadSession");
+            }
+
+            switch (ddlName)
+            {
+                case "Seller":
+                    return GetlistSeller(session.cdgimnasio);
+                default:
+                    return null;
+            }
+        }
+
+        //VENDEDORES / COMERCIALES
+        public static List<DropDownInfoEntityString> GetlistSeller(int cdgimnasio)
+        {
+            Funciones fn = new Funciones();
+
+            List<DropDownInfoEntityString> list = new List<DropDownInfoEntityString>();
+            EmpleadosBll empleados = new EmpleadosBll(cdgimnasio);
+
+            list = empleados.GetDropDownListInfo(cdgimnasio);
+
+            List<DropDownInfoEntityString> listas = list.OrderBy(o => o.Description).ToList();
+
+            return listas;
+
+        }
+    }
+}

@@ -1,0 +1,11 @@
+using System.Web;
+
+namespace Solnotra.NorriVo
+{
+    public class InformesInfNotificaciones
+    {
+        public InformesInfNotificaciones()
+        {
+        }
+    }
+}

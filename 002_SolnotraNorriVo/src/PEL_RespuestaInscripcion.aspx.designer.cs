@@ -1,0 +1,4 @@
+public partial class PEL_RespuestaInscripcion
+{
+    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+}

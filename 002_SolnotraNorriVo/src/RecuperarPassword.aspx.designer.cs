@@ -1,0 +1,11 @@
+namespace Solnotra.NorriVo
+{
+    public partial class RecuperarPassword
+    {
+        protected global::System.Web.UI.WebControls.Label lblMensaje;
+        protected global::System.Web.UI.WebControls.TextBox txt_Password;
+        protected global::System.Web.UI.WebControls.TextBox txt_PasswordConf;
+        protected global::System.Web.UI.WebControls.Button btnCancelar;
+        protected global::System.Web.UI.WebControls.Button btnGuardar;
+    }
+}

@@ -1,0 +1,69 @@
+namespace Solnotra.NorriVo.wsMelleTia {
+    [System.Diagnostics.DebuggerStepThrough()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="GuardarHuellaTSW", WrapperNamespace="http://www.elnonor.com.co/", IsWrapped=true)]
+    public class GuardarHuellaTSWRequest {
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.elnonor.com.co/", Order=0)]
+        public string strConexion;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.elnonor.com.co/", Order=1)]
+        public int intIdEmpleado;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.elnonor.com.co/", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] binHuella;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.elnonor.com.co/", Order=3)]
+        public int ptjCalidad;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.elnonor.com.co/", Order=4)]
+        public int intDedo;
+
+        public GuardarHuellaTSWRequest() {
+        }
+
+        public GuardarHuellaTSWRequest(string strConexion, int intIdEmpleado, byte[] binHuella, int ptjCalidad, int intDedo) {
+            this.strConexion = strConexion;
+            this.intIdEmpleado = intIdEmpleado;
+            this.binHuella = binHuella;
+            this.ptjCalidad = ptjCalidad;
+            this.intDedo = intDedo;
+        }
+    }
+
+    [System.Diagnostics.DebuggerStepThrough()]
+    [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
+    [System.ComponentModel.EditorBrowsableAttribute(System.ComponentModel.EditorBrowsableState.Advanced)]
+    [System.ServiceModel.MessageContractAttribute(WrapperName="ActualizarHuellaTSW", WrapperNamespace="http://www.elnonor.com.co/", IsWrapped=true)]
+    public class ActualizarHuellaTSWRequest {
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.elnonor.com.co/", Order=0)]
+        public string strConexion;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.elnonor.com.co/", Order=1)]
+        public int intIdEmpleado;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.elnonor.com.co/", Order=2)]
+        [System.Xml.Serialization.XmlElementAttribute(DataType="base64Binary")]
+        public byte[] binHuella;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.elnonor.com.co/", Order=3)]
+        public int ptjCalidad;
+
+        [System.ServiceModel.MessageBodyMemberAttribute(Namespace="http://www.elnonor.com.co/", Order=4)]
+        public int intDedo;
+
+        public ActualizarHuellaTSWRequest() {
+        }
+
+        public ActualizarHuellaTSWRequest(string strConexion, int intIdEmpleado, byte[] binHuella, int ptjCalidad, int intDedo) {
+            this.strConexion = strConexion;
+            this.intIdEmpleado = intIdEmpleado;
+            this.binHuella = binHuella;
+            this.ptjCalidad = ptjCalidad;
+            this.intDedo = intDedo;
+        }
+    }
+}
