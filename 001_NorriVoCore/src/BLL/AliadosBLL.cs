@@ -509,7 +509,7 @@ namespace NorriVo.Core.BLL
 
                 //movement
                 MovementsBll _oMovementsBLL = new MovementsBll(_AliadosCategoria.cdgimnasio.Value);
-                Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.AliadosCategoria> _oConvertEntityToJSON = new Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.AliadosCategoria>();
+                NorriVo.Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.AliadosCategoria> _oConvertEntityToJSON = new NorriVo.Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.AliadosCategoria>();
 
                 string jsonNew = string.Empty;
                 string jsonActual = _oConvertEntityToJSON.GetJSONFromEntity(_AliadosCategoria);
@@ -604,7 +604,7 @@ namespace NorriVo.Core.BLL
 
                 //movement
                 MovementsBll _oMovementsBLL = new MovementsBll(_Aliados.cdgimnasio.Value);
-                Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.Aliados> _oConvertEntityToJSON = new Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.Aliados>();
+                NorriVo.Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.Aliados> _oConvertEntityToJSON = new NorriVo.Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.Aliados>();
 
                 string jsonNew = string.Empty;
                 string jsonActual = _oConvertEntityToJSON.GetJSONFromEntity(_Aliados);
@@ -671,7 +671,7 @@ namespace NorriVo.Core.BLL
 
                 //movement
                 MovementsBll _oMovementsBLL = new MovementsBll(_AliadosCategoria.cdgimnasio.Value);
-                Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.AliadosCategoria> _oConvertEntityToJSON = new Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.AliadosCategoria>();
+                NorriVo.Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.AliadosCategoria> _oConvertEntityToJSON = new NorriVo.Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.AliadosCategoria>();
 
                 string jsonOld = _oConvertEntityToJSON.GetJSONFromEntity(_AliadosCategoria);
 
@@ -719,7 +719,7 @@ namespace NorriVo.Core.BLL
 
                 //movement
                 MovementsBll _oMovementsBLL = new MovementsBll((int)_Aliados.cdgimnasio.Value);
-                Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.Aliados> _oConvertEntityToJSON = new Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.Aliados>();
+                NorriVo.Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.Aliados> _oConvertEntityToJSON = new NorriVo.Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.Aliados>();
 
                 string jsonOld = _oConvertEntityToJSON.GetJSONFromEntity(_Aliados);
 

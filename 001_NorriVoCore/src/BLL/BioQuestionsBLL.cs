@@ -6,11 +6,8 @@ using NorriVo.Core.Entidades;
 using NorriVo.Core.Util;
 using ClosedXML.Excel;
 using System.Data;
-using iTextSharp.text;
-using iTextSharp.tool.xml;
 using NorriVo.Core.Helpers;
 using System.Net.Mail;
-using NorriVo.Core.BLL.PhysicalAssessment;
 
 namespace NorriVo.Core.BLL
 {

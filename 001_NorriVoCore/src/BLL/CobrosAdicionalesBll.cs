@@ -275,7 +275,7 @@ namespace NorriVo.Core.BLL
         /// <param name="fechaInicial">fecha inicial del informe</param>
         /// <param name="fechaFinal">fecha final del informe</param>
         /// <returns>lista de informe de movimientos</returns>
-        public List<Core.Entidades.eInformeDeMovimientosDeCobrosAdicionales> GetinformeMovimientosCobrosAdicionales(string cobroAdicional, string tipoMovimiento, DateTime fechaInicial, DateTime fechaFinal)
+        public List<NorriVo.Core.Entidades.eInformeDeMovimientosDeCobrosAdicionales> GetinformeMovimientosCobrosAdicionales(string cobroAdicional, string tipoMovimiento, DateTime fechaInicial, DateTime fechaFinal)
         {
             // When a date's text in the current culture equals this literal, the range is widened
             // to run from 2000-01-01 to 2050-12-12. The match depends on the culture's date
@@ -290,7 +290,7 @@ namespace NorriVo.Core.BLL
                 {
                     fechaFinal = DateTime.Parse("2050-12-12");
                 }
-                List<Core.Entidades.eInformeDeMovimientosDeCobrosAdicionales> lista = new List<Core.Entidades.eInformeDeMovimientosDeCobrosAdicionales>();
+                List<NorriVo.Core.Entidades.eInformeDeMovimientosDeCobrosAdicionales> lista = new List<NorriVo.Core.Entidades.eInformeDeMovimientosDeCobrosAdicionales>();
                 AbstractEntityDataContext _context = new AbstractEntityDataContext();
                 string sqlCnn = _context.Connection.ConnectionString;
                 SqlConnection objSQLConnection = new SqlConnection(sqlCnn);
@@ -313,7 +313,7 @@ namespace NorriVo.Core.BLL
                     {
                         foreach (DataRow fila in respuesta.Rows)
                         {
-                            Core.Entidades.eInformeDeMovimientosDeCobrosAdicionales informe = new Core.Entidades.eInformeDeMovimientosDeCobrosAdicionales();
+                            NorriVo.Core.Entidades.eInformeDeMovimientosDeCobrosAdicionales informe = new NorriVo.Core.Entidades.eInformeDeMovimientosDeCobrosAdicionales();
                             informe.Nro = fila["nro"].ToString();
                             informe.Detalle = fila["detalle"].ToString();
                             informe.Sucursal = fila["suc"].ToString();
@@ -349,41 +349,41 @@ namespace NorriVo.Core.BLL
         /// <summary>
         /// Lista de cobros adicionales para el despleagable de productos
         /// </summary>
-        public List<Core.Entidades.DropDownInfoEntityString> GetDropDownListInfo(int cdgimnasio,int idSucursal)
+        public List<NorriVo.Core.Entidades.DropDownInfoEntityString> GetDropDownListInfo(int cdgimnasio,int idSucursal)
         {
             using (AbstractEntityDataContext objcn = this.instanciaOBJCn())
             {
-                List<Core.Entidades.DropDownInfoEntityString> result = objcn.gim_cobros_adicionales
+                List<NorriVo.Core.Entidades.DropDownInfoEntityString> result = objcn.gim_cobros_adicionales
                     .Where(cobro => cobro.cdgimnasio == cdgimnasio && cobro.cobro_adi_sucursal == idSucursal)
                     .OrderBy(cobro => cobro.nro_cobro)
-                    .Select(cobro => new Core.Entidades.DropDownInfoEntityString() { Description = cobro.detalle_cobro, Value = cobro.nro_cobro.ToString() }).Distinct().ToList();
+                    .Select(cobro => new NorriVo.Core.Entidades.DropDownInfoEntityString() { Description = cobro.detalle_cobro, Value = cobro.nro_cobro.ToString() }).Distinct().ToList();
 
                 return result;
             }
         }
 
-        public List<Core.Entidades.DropDownInfoEntityStringWithState> GetDropDownListInfoWithState(int cdgimnasio)
+        public List<NorriVo.Core.Entidades.DropDownInfoEntityStringWithState> GetDropDownListInfoWithState(int cdgimnasio)
         {
             using (AbstractEntityDataContext objcn = this.instanciaOBJCn())
             {
-                List<Core.Entidades.DropDownInfoEntityStringWithState> result = objcn.gim_cobros_adicionales
+                List<NorriVo.Core.Entidades.DropDownInfoEntityStringWithState> result = objcn.gim_cobros_adicionales
                     .Where(ac => ac.cdgimnasio == cdgimnasio && ac.cobro_adi_bitestado == true)
                     .OrderBy(ac => ac.detalle_cobro)
-                    .Select(ac => new Core.Entidades.DropDownInfoEntityStringWithState() { Description = ac.detalle_cobro, Value = ac.nro_cobro.ToString(), activo = (bool)ac.cobro_adi_bitestado }).Distinct().ToList();
+                    .Select(ac => new NorriVo.Core.Entidades.DropDownInfoEntityStringWithState() { Description = ac.detalle_cobro, Value = ac.nro_cobro.ToString(), activo = (bool)ac.cobro_adi_bitestado }).Distinct().ToList();
 
                 return result;
             }
         }
 
-        public List<Core.Entidades.DropDownInfoEntityString3> GetCobroAdicionalParaCuotadeAdministracion(int gymId)
+        public List<NorriVo.Core.Entidades.DropDownInfoEntityString3> GetCobroAdicionalParaCuotadeAdministracion(int gymId)
         {
             using (AbstractEntityDataContext objcn = this.instanciaOBJCn())
             {
-                List<Core.Entidades.DropDownInfoEntityString3> result = objcn.gim_cobros_adicionales
+                List<NorriVo.Core.Entidades.DropDownInfoEntityString3> result = objcn.gim_cobros_adicionales
                     .Where(ca => ca.cdgimnasio == gymId && ca.cobro_adi_bitestado == true)
                     .Where(ca => ca.cdgimnasio == gymId && ca.cobro_adi_bitestado == true)
                     .OrderBy(ca => ca.detalle_cobro)
-                    .Select(ca => new Core.Entidades.DropDownInfoEntityString3()
+                    .Select(ca => new NorriVo.Core.Entidades.DropDownInfoEntityString3()
                     {
                         Value = ca.nro_cobro.ToString(),
                         Description = ca.detalle_cobro,
@@ -696,18 +696,18 @@ namespace NorriVo.Core.BLL
         /// same number, branch and gym. A charge matched by several configuration rows appears once
         /// for each of them.
         /// </summary>
-        public List<Core.Entidades.EKeyValue> GetAdditionalCashingAdmin(int gymId)
+        public List<NorriVo.Core.Entidades.EKeyValue> GetAdditionalCashingAdmin(int gymId)
         {
             using (AbstractEntityDataContext objcn = new AbstractEntityDataContext())
             {
-                List<Core.Entidades.EKeyValue> result = new List<Core.Entidades.EKeyValue>();
+                List<NorriVo.Core.Entidades.EKeyValue> result = new List<NorriVo.Core.Entidades.EKeyValue>();
 
                 result = (from ac in objcn.gim_cobros_adicionales
                           join cac in objcn.ConfigDetailAdditionalCashingToAdmin on ac.nro_cobro equals cac.nro_cobro
                           where ac.cobro_adi_sucursal == cac.cobro_adi_sucursal && 
                                 ac.cdgimnasio == cac.cdgimnasio &&
                                 ac.cdgimnasio == gymId && ac.cobro_adi_bitestado == true
-                          select new Core.Entidades.EKeyValue
+                          select new NorriVo.Core.Entidades.EKeyValue
                           {
                               key = ac.nro_cobro.ToString(),
                               value = ac.detalle_cobro.ToString()

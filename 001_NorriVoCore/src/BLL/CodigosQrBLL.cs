@@ -105,7 +105,7 @@ namespace NorriVo.Core.BLL
                     throw new Exception("No se encontró el código QR.");
                 }
                 var _objBLLMovements = new MovementsBll(qr.cdgimnasio);
-                var _convert = new Core.Helpers.ConvertEntityToJSON<gim_codigosQr>();
+                var _convert = new NorriVo.Core.Helpers.ConvertEntityToJSON<gim_codigosQr>();
                 var _register = new MovementsTables
                 {
                     Date = DateTime.Now,

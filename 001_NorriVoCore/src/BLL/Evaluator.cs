@@ -1,7 +1,4 @@
 using NorriVo.Core.BLL;
-using NorriVo.Core.BLL.ConsultationPurpose;
-using NorriVo.Core.BLL.ExternalCause;
-using NorriVo.Core.BLL.TypeConsultation;
 using NorriVo.Core.Entidades;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Request;
 using Suprema;
 using System;
 using System.Collections.Generic;

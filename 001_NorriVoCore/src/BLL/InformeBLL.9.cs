@@ -4,7 +4,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Web;
 using System.Web.UI;
-using static NorriVo.Core.DAL.Informe;
 
 namespace NorriVo.Core.BLL
 {

@@ -1,7 +1,4 @@
-using GenerarErrores;
-using NorriVo.Core.Constantes;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Enumeradores;
 using NorriVo.Core.Helpers;
 using Suprema;
 using System;

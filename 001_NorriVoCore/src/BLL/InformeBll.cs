@@ -10,7 +10,7 @@ using NorriVo.Core.Helpers;
 
 namespace NorriVo.Core.BLL
 {
-    public  class InformeBll
+    public  partial class InformeBll
     {
         int _cdgimnasio = 0;
         public InformeBll(int cdgimnasio)

@@ -1,4 +1,3 @@
-using NorriVo.Core.Common;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Helpers;
 using System;

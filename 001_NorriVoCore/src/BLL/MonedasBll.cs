@@ -6,8 +6,6 @@ using System.Collections.Generic;
 using System.Data.Linq;
 using System.Linq;
 using System.Transactions;
-using System.Linq.Dynamic;
-using NorriVo.Core.Entidades.Constants;
 
 namespace NorriVo.Core.BLL
 {

@@ -1,6 +1,6 @@
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Entidades.eMovement;
+using static NorriVo.Core.Entidades.eMovement;
 using NorriVo.Core.Session;
 using Newtonsoft.Json;
 using System;

@@ -1,7 +1,5 @@
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Entidades.Consultas;
-using NorriVo.Core.Util;
 using System;
 using System.Collections.Generic;
 using System.Data;

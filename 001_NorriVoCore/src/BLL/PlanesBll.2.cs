@@ -8,10 +8,8 @@ using System.Linq;
 using System.Security.Cryptography;
 using System.Web;
 using System.Web.UI;
-using Sylato.BasesComunes;
 using System.Data.Linq;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Resources;
 using NorriVo.Core.DAL;
 
 #endregion

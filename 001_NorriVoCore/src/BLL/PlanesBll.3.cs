@@ -1,6 +1,5 @@
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.AlleNor.Util;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -4,7 +4,6 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 
-using NorriVo.Core.Helpers.Report;
 
 namespace NorriVo.Core.BLL
 {

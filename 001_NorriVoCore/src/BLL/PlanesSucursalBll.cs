@@ -1,6 +1,5 @@
 using NorriVo.Core.DAL;
 using NorriVo.Core.Helpers;
-using NorriVo.Core.Model.ObjectResponse.Historials;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -1,7 +1,6 @@
 using System;
 using System.Collections.Generic;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Funciones.Funciones;
 using System.Data.Sql;
 using System.Data.SqlClient;
 using System.Net.Http;

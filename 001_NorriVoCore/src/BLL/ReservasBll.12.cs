@@ -7,7 +7,6 @@ using System.Threading;
 using System.Data.Linq;
 using NorriVo.Core.Helpers;
 using System.Data;
-using NorriVo.Core.ProxyTypes;
 using Newtonsoft.Json;
 using System.Globalization;
 

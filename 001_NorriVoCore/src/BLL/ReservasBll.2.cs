@@ -1,6 +1,5 @@
 using System.Linq;
 using System.Data;
-using NorriVo.Core.Entities;
 using NorriVo.Core.DAL;
 using System.Web.Configuration;
 using System.Data.Linq;

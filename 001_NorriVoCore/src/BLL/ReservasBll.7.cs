@@ -3,7 +3,6 @@ using System;
 using System.Collections.Generic;
 using System.Net.Http;
 using System.Xml.Serialization;
-using NorriVo.Core.DTO;
 namespace NorriVo.Core.BLL
 {
     public partial class ReservasBll

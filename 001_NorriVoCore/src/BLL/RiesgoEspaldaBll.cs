@@ -5,7 +5,6 @@ using System.Data.Linq;
 using System.Linq.Expressions;
 using System.Web;
 using NorriVo.Core.DAL;
-using NorriVo.Core.EN;
 using NorriVo.Core.Helpers;
 
 namespace NorriVo.Core.BLL

@@ -3,7 +3,6 @@ using System.Linq;
 using System.Linq.Expressions;
 using System.Web;
 using NorriVo.Core.DAL;
-using NorriVo.Core.EN;
 using NorriVo.Core.Helpers;
 using NorriVo.Core.Entidades;
 

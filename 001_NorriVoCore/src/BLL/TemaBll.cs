@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Helpers;
-using ClassConversion = NorriVo.Core.BLL.Utils.ClassConversion;
 
 namespace NorriVo.Core.BLL
 {

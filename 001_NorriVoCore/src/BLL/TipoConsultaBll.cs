@@ -7,7 +7,7 @@ using System.Data;
 using System.Data.Linq;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Helpers;
-using NorriVoCore.Helpers;
+using NorriVo.Core.Helpers;
 
 namespace NorriVo.Core.BLL
 {

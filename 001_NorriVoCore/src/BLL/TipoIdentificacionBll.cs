@@ -4,11 +4,9 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
 using NorriVo.Core.BLL;
-using NorriVo.Core.BLL.Utils;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.Helpers;
-using ClassConversion = NorriVo.Core.BLL.Utils.ClassConversion;
 
 namespace NorriVo.Core.BLL
 {

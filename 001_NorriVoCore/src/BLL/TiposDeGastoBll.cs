@@ -6,7 +6,7 @@ using NorriVo.Core.BLL;
 using System.Web;
 using NorriVo.Core.Helpers;
 using System.Web.Security;
-using NorriVoCore.Helpers;
+using NorriVo.Core.Helpers;
 
 namespace NorriVo.Core.BLL
 {

@@ -1,7 +1,7 @@
 using NorriVo.Core.DAL;
 using System.Linq;
 using System.Web;
-using NorriVoCore.Helpers;
+using NorriVo.Core.Helpers;
 
 namespace NorriVo.Core.BLL
 {

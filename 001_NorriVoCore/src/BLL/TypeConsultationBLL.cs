@@ -1,4 +1,4 @@
-using NorriVoCore.Helpers;
+using NorriVo.Core.Helpers;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using System.Collections.Generic;

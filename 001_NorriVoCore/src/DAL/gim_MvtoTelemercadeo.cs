@@ -63,6 +63,58 @@ namespace NorriVo.Core.DAL
 		private System.Nullable<int> _intconsecutivoxgestion;
 		
 		private int _cdgimnasio;
+    #region Extensibility Method Definitions
+    partial void OnCreated();
+    partial void OnIntIDChanging(int value);
+    partial void OnIntIDChanged();
+    partial void Onfkintfuetel_codigoChanging(int value);
+    partial void Onfkintfuetel_codigoChanged();
+    partial void OnfkfloatIDClienteChanging(double value);
+    partial void OnfkfloatIDClienteChanged();
+    partial void OndtmFechaChanging(System.DateTime value);
+    partial void OndtmFechaChanged();
+    partial void Onfkintstattel_codigoChanging(System.Nullable<int> value);
+    partial void Onfkintstattel_codigoChanged();
+    partial void Onfkintstatftel_codigoChanging(System.Nullable<int> value);
+    partial void Onfkintstatftel_codigoChanged();
+    partial void Onfkintlineatel_codigoChanging(System.Nullable<int> value);
+    partial void Onfkintlineatel_codigoChanged();
+    partial void Onfkintpla_interesChanging(System.Nullable<int> value);
+    partial void Onfkintpla_interesChanged();
+    partial void Onfloatpla_interesvalorChanging(System.Nullable<double> value);
+    partial void Onfloatpla_interesvalorChanged();
+    partial void OndtmFCitaEfectivaChanging(System.Nullable<System.DateTime> value);
+    partial void OndtmFCitaEfectivaChanged();
+    partial void OnfkintFactVendidaChanging(System.Nullable<int> value);
+    partial void OnfkintFactVendidaChanged();
+    partial void Onfkintpla_vendidoChanging(System.Nullable<int> value);
+    partial void Onfkintpla_vendidoChanged();
+    partial void Onfloatpla_vendidovalorChanging(System.Nullable<double> value);
+    partial void Onfloatpla_vendidovalorChanged();
+    partial void Onfkintdetatel_codigoChanging(System.Nullable<int> value);
+    partial void Onfkintdetatel_codigoChanged();
+    partial void Onfkintconclutel_codigoChanging(System.Nullable<int> value);
+    partial void Onfkintconclutel_codigoChanged();
+    partial void OnfkfloatcomercialChanging(double value);
+    partial void OnfkfloatcomercialChanged();
+    partial void OnfkfloatusuarioChanging(double value);
+    partial void OnfkfloatusuarioChanged();
+    partial void OnstrObservacionesChanging(string value);
+    partial void OnstrObservacionesChanged();
+    partial void OnbitEfectivaChanging(System.Nullable<bool> value);
+    partial void OnbitEfectivaChanged();
+    partial void Onmvtotelem_modificadoChanging(int value);
+    partial void Onmvtotelem_modificadoChanged();
+    partial void Onbool_modificado_replicaChanging(bool value);
+    partial void Onbool_modificado_replicaChanged();
+    partial void OnintconsecutivoxgestionChanging(System.Nullable<int> value);
+    partial void OnintconsecutivoxgestionChanged();
+    partial void OncdgimnasioChanging(int value);
+    partial void OncdgimnasioChanged();
+    partial void OndtmFCitaComPromChanging(System.Nullable<System.DateTime> value);
+    partial void OndtmFCitaComPromChanged();
+    #endregion
+		
 
 		/// <summary>
 		/// No field is set here, so a new row starts with 0, null, false and DateTime.MinValue

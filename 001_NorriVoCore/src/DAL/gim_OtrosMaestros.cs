@@ -25,6 +25,22 @@ namespace NorriVo.Core.DAL
 		private string _otro_strDescipcion;
 		
 		private int _cdgimnasio;
+    #region Extensibility Method Definitions
+    partial void OnCreated();
+    partial void Onotro_intIdOtrosChanging(int value);
+    partial void Onotro_intIdOtrosChanged();
+    partial void Onotro_strTablaMaestroChanging(string value);
+    partial void Onotro_strTablaMaestroChanged();
+    partial void Onotro_FKintCodigoMestroChanging(int value);
+    partial void Onotro_FKintCodigoMestroChanged();
+    partial void Onotro_FKstrIdentificacionChanging(string value);
+    partial void Onotro_FKstrIdentificacionChanged();
+    partial void Onotro_strDescipcionChanging(string value);
+    partial void Onotro_strDescipcionChanged();
+    partial void OncdgimnasioChanging(int value);
+    partial void OncdgimnasioChanged();
+    #endregion
+		
 
 		/// <summary>
 		/// The three NOT NULL strings start null here and must all be assigned before insert.

@@ -25,6 +25,22 @@ namespace NorriVo.Core.DAL
 		private int _cdgimnasio;
 		
 		private string _bits_replica;
+    #region Extensibility Method Definitions
+    partial void OnCreated();
+    partial void Onniving_codigoChanging(int value);
+    partial void Onniving_codigoChanged();
+    partial void Onniving_rangoChanging(string value);
+    partial void Onniving_rangoChanged();
+    partial void Onniving_modificadoChanging(System.Nullable<int> value);
+    partial void Onniving_modificadoChanged();
+    partial void Onbool_modificado_replicaChanging(System.Nullable<bool> value);
+    partial void Onbool_modificado_replicaChanged();
+    partial void OncdgimnasioChanging(int value);
+    partial void OncdgimnasioChanged();
+    partial void Onbits_replicaChanging(string value);
+    partial void Onbits_replicaChanged();
+    #endregion
+		
 
 		/// <summary>
 		/// niving_rango starts null, but its column is NOT NULL, so it must be set before insert.

@@ -35,6 +35,32 @@ namespace NorriVo.Core.DAL
 		private int _cdgimnasio;
 		
 		private string _bits_replica;
+    #region Extensibility Method Definitions
+    partial void OnCreated();
+    partial void OnPag_numeroChanging(int value);
+    partial void OnPag_numeroChanged();
+    partial void OnPag_fechaChanging(System.Nullable<System.DateTime> value);
+    partial void OnPag_fechaChanged();
+    partial void Onpag_valorChanging(System.Nullable<double> value);
+    partial void Onpag_valorChanged();
+    partial void Onpag_usuarioChanging(System.Nullable<double> value);
+    partial void Onpag_usuarioChanged();
+    partial void Onpag_sedeChanging(System.Nullable<int> value);
+    partial void Onpag_sedeChanged();
+    partial void Onpag_forma_pagoChanging(System.Nullable<int> value);
+    partial void Onpag_forma_pagoChanged();
+    partial void Onpag_sucursalChanging(int value);
+    partial void Onpag_sucursalChanged();
+    partial void Onpag_modificadoChanging(int value);
+    partial void Onpag_modificadoChanged();
+    partial void Onbool_modificado_replicaChanging(System.Nullable<bool> value);
+    partial void Onbool_modificado_replicaChanged();
+    partial void OncdgimnasioChanging(int value);
+    partial void OncdgimnasioChanged();
+    partial void Onbits_replicaChanging(string value);
+    partial void Onbits_replicaChanged();
+    #endregion
+		
 
 		/// <summary>
 		/// bits_replica is NOT NULL but starts null, and the three key members start at 0, so all

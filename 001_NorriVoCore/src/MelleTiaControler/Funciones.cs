@@ -10,7 +10,6 @@ using NorriVo.Core.Controller;
 using NorriVo.Core.MelleTiaController;
 using System.Web.Configuration;
 using System.Configuration;
-using NorriVo.Core.Core.Utilitarios;
 
 namespace NorriVo.Core.MelleTiaControler
 {

@@ -65,7 +65,7 @@ namespace NorriVo.Core.MelleTiaControler
         {
             try
             {
-                return objdDetalleMovimientos.ListarPorIdElnoNor(objeDetalleMovimientos);
+                return objdDetalleMovimientos.ListarPorIdSolnotraAvance(objeDetalleMovimientos);
             }
             catch (Exception ex)
             {
@@ -90,7 +90,7 @@ namespace NorriVo.Core.MelleTiaControler
         {
             try
             {
-                return objdDetalleMovimientos.ListarElnoNor();
+                return objdDetalleMovimientos.ListarSolnotraAvance();
             }
             catch (Exception ex)
             {

@@ -165,7 +165,7 @@ namespace NorriVo.Core.Session
         /// <param name="Usuario"></param>
         /// <param name="cdgimnasio"></param>
         /// <returns></returns>
-        public bool terminoRegistroAllenor(string usuario, int cdgimnasio)
+        public bool terminoRegistroGymsoft(string usuario, int cdgimnasio)
         {
             // Returns true once any step numbered 1 is recorded for the user, whatever other steps
             // exist.

@@ -4,7 +4,8 @@ namespace NorriVo.Core.wsServicio_InicioSesion_CountryClub
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.ServiceModel", "4.0.0.0")]
     public partial class wsApp1SoapClient : System.ServiceModel.ClientBase<wsApp1Soap>, wsApp1Soap
     {
-        public wsApp1SoapClient()
+        public wsApp1SoapClient() : 
+                base(GetDefaultBinding(), GetDefaultEndpointAddress())
         {
         }
 

@@ -1,0 +1,90 @@
+using System;
+using System.Data.Linq;
+using System.Data.Linq.Mapping;
+using System.ComponentModel;
+
+namespace NorriVo.Core.DAL
+{
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.Anthropometry")]
+	public partial class Anthropometry : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private int _FinalAge;
+		
+		private int _InitialAge;
+		
+    #region Extensibility Method Definitions
+    partial void OnCreated();
+    partial void OnFinalAgeChanging(int value);
+    partial void OnFinalAgeChanged();
+    partial void OnInitialAgeChanging(int value);
+    partial void OnInitialAgeChanged();
+    #endregion
+		
+		public Anthropometry()
+		{
+			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FinalAge", DbType="Int NOT NULL")]
+		public int FinalAge
+		{
+			get
+			{
+				return this._FinalAge;
+			}
+			set
+			{
+				if ((this._FinalAge != value))
+				{
+					this.OnFinalAgeChanging(value);
+					this.SendPropertyChanging();
+					this._FinalAge = value;
+					this.SendPropertyChanged("FinalAge");
+					this.OnFinalAgeChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_InitialAge", DbType="Int NOT NULL")]
+		public int InitialAge
+		{
+			get
+			{
+				return this._InitialAge;
+			}
+			set
+			{
+				if ((this._InitialAge != value))
+				{
+					this.OnInitialAgeChanging(value);
+					this.SendPropertyChanging();
+					this._InitialAge = value;
+					this.SendPropertyChanged("InitialAge");
+					this.OnInitialAgeChanged();
+				}
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+}

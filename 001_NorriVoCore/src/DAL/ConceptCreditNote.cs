@@ -1,0 +1,66 @@
+using System;
+using System.Data.Linq;
+using System.Data.Linq.Mapping;
+using System.ComponentModel;
+
+namespace NorriVo.Core.DAL
+{
+	[global::System.Data.Linq.Mapping.TableAttribute(Name="dbo.ConceptCreditNote")]
+	public partial class ConceptCreditNote : INotifyPropertyChanging, INotifyPropertyChanged
+	{
+		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
+		
+		private int _ConceptCreditNoteID;
+		
+    #region Extensibility Method Definitions
+    partial void OnCreated();
+    partial void OnConceptCreditNoteIDChanging(int value);
+    partial void OnConceptCreditNoteIDChanged();
+    #endregion
+		
+		public ConceptCreditNote()
+		{
+			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ConceptCreditNoteID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int ConceptCreditNoteID
+		{
+			get
+			{
+				return this._ConceptCreditNoteID;
+			}
+			set
+			{
+				if ((this._ConceptCreditNoteID != value))
+				{
+					this.OnConceptCreditNoteIDChanging(value);
+					this.SendPropertyChanging();
+					this._ConceptCreditNoteID = value;
+					this.SendPropertyChanged("ConceptCreditNoteID");
+					this.OnConceptCreditNoteIDChanged();
+				}
+			}
+		}
+		
+		public event PropertyChangingEventHandler PropertyChanging;
+		
+		public event PropertyChangedEventHandler PropertyChanged;
+		
+		protected virtual void SendPropertyChanging()
+		{
+			if ((this.PropertyChanging != null))
+			{
+				this.PropertyChanging(this, emptyChangingEventArgs);
+			}
+		}
+		
+		protected virtual void SendPropertyChanged(String propertyName)
+		{
+			if ((this.PropertyChanged != null))
+			{
+				this.PropertyChanged(this, new PropertyChangedEventArgs(propertyName));
+			}
+		}
+	}
+}

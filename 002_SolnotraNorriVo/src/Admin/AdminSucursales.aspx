@@ -1,0 +1,18 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Admin.master" Inherits="AdminSucursales" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:Label ID="Label1" runat="server"></asp:Label>
+<asp:Label ID="lblMensaje" runat="server"></asp:Label>
+<asp:TextBox ID="txt_Nombre" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Direccion" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Telefono" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Capacidad" runat="server"></asp:TextBox>
+<asp:DropDownList ID="ddl_Gimansio" runat="server" OnSelectedIndexChanged="ddl_Gimansio_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
+<asp:DropDownList ID="ddl_DianWeb" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddl_Estado" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txt_IdSucMSW" runat="server"></asp:TextBox>
+<asp:Button ID="btn_Guardar" runat="server" Text="Guardar" OnClick="btn_Guardar_Click"></asp:Button>
+<asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
+<asp:Button ID="btn_Filtrar" runat="server" Text="Filtrar" OnClick="btn_Filtrar_Click"></asp:Button>
+<asp:GridView ID="grv_Sucursales" runat="server" OnSelectedIndexChanging="grv_Sucursales_SelectedIndexChanging"></asp:GridView>
+<asp:SqlDataSource ID="sds_Sucursales" runat="server"></asp:SqlDataSource>
+</asp:Content>

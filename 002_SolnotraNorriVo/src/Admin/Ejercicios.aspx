@@ -1,0 +1,16 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Admin.master" Inherits="Admin_Ejercicios" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hdEjercicios" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hdidedit" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hdVideoAnterior" runat="server"></asp:HiddenField>
+<asp:TextBox ID="txtDescripcionMaestroAnterior" runat="server"></asp:TextBox>
+<asp:TextBox ID="txtDescripcionMaestro" runat="server"></asp:TextBox>
+<asp:DropDownList ID="ddlTipoEjercicio" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txtGimnasioId" runat="server"></asp:TextBox>
+<asp:TextBox ID="txtGimnasioNombre" runat="server"></asp:TextBox>
+<asp:FileUpload ID="file_video" runat="server"></asp:FileUpload>
+<asp:TextBox ID="label_video" runat="server"></asp:TextBox>
+<asp:LinkButton ID="btnGuardarMaestro" runat="server" Text="Guardar Maestro"></asp:LinkButton>
+<asp:LinkButton ID="btnActualizarMaestro" runat="server" Text="Actualizar Maestro"></asp:LinkButton>
+</asp:Content>

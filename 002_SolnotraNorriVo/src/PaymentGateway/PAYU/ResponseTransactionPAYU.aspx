@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="PaymentGateway_PAYU_ResponseTransactionPAYU" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>NorriVo</title>
+</head>
+<body>
+<form runat="server">
+</form>
+</body>
+</html>

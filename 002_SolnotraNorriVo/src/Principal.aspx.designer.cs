@@ -1,0 +1,4 @@
+public partial class Admin_Principal
+{
+    protected global::System.Web.UI.WebControls.HiddenField hdMensajeError;
+}

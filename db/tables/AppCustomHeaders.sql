@@ -1,0 +1,7 @@
+-- dbo.AppCustomHeaders: mapped by AppCustomHeaders (001_NorriVoCore/src/DAL/AppCustomHeaders.cs)
+CREATE TABLE [dbo].[AppCustomHeaders] (
+    [cdgimnasio] INT NOT NULL,
+    [IdTemplate] INT NOT NULL,
+    CONSTRAINT [PK_AppCustomHeaders] PRIMARY KEY ([cdgimnasio], [IdTemplate])
+);
+GO

@@ -1,0 +1,14 @@
+-- dbo.LogEmailSending: mapped by LogEmailSending (001_NorriVoCore/src/DAL/LogEmailSending.cs)
+CREATE TABLE [dbo].[LogEmailSending] (
+    [cdgimnasio] INT NOT NULL,
+    [clientEmail] NVARCHAR(MAX) NULL,
+    [clientId] NVARCHAR(MAX) NULL,
+    [contractType] INT NOT NULL,
+    [dateSending] DATETIME NOT NULL,
+    [emailType] NVARCHAR(MAX) NULL,
+    [invoiceId] INT NOT NULL,
+    [planId] INT NOT NULL,
+    [strContract] NVARCHAR(MAX) NULL,
+    [template] NVARCHAR(MAX) NULL
+);
+GO

@@ -1,0 +1,5 @@
+-- dbo.NoveltyByVersion: mapped by NoveltyByVersion (001_NorriVoCore/src/DAL/NoveltyByVersion.cs)
+CREATE TABLE [dbo].[NoveltyByVersion] (
+    [versionId] INT NOT NULL
+);
+GO

@@ -1,0 +1,33 @@
+-- dbo.PEL_SUSCRIPCION_MERCADO_PAGO: mapped by PEL_SUSCRIPCION_MERCADO_PAGO (001_NorriVoCore/src/DAL/PEL_SUSCRIPCION_MERCADO_PAGO.cs)
+CREATE TABLE [dbo].[PEL_SUSCRIPCION_MERCADO_PAGO] (
+    [bitCambiodeFechadeIniciodelPlanVigente] BIT NOT NULL,
+    [bitCambiodeFechadeVencimientodelPlanVigente] BIT NOT NULL,
+    [bitCambiodelPlandelCliente] BIT NOT NULL,
+    [bitCambiodelTipodeIvadelaResolucionDIAN] BIT NOT NULL,
+    [bitCambiodeSucursal] BIT NOT NULL,
+    [bitCambioPorcentajedelPreciodelPlan] BIT NOT NULL,
+    [bitCambioPorcentajeIvadelaResolucionDIAN] BIT NOT NULL,
+    [bitCambioPreciodelPlan] BIT NOT NULL,
+    [bitCancelarSuscripcion] BIT NOT NULL,
+    [bitCobrodeCuotadeAdministracion] BIT NOT NULL,
+    [bitEstado] BIT NOT NULL,
+    [bitNuevoValorDelaSuscrpcion] BIT NOT NULL,
+    [bitRetirodeCliente] BIT NOT NULL,
+    [cdgimnasio] INT NOT NULL,
+    [FechaAnulacion] DATETIME NOT NULL,
+    [FechaCreacion] DATETIME NOT NULL,
+    [FechaProximoPago] DATETIME NOT NULL,
+    [FechaUltimoReintento] DATETIME NOT NULL,
+    [ID] INT IDENTITY(1,1) NOT NULL,
+    [Identificacion] NVARCHAR(MAX) NULL,
+    [intIdPaymentGatewayId] INT NULL,
+    [intIdPlan] INT NOT NULL,
+    [intIdResolucionDIAN] INT NOT NULL,
+    [intIdSucursal] INT NOT NULL,
+    [intReintentos] INT NOT NULL,
+    [MotivoAnulacion] NVARCHAR(MAX) NULL,
+    [strJSON] NVARCHAR(MAX) NULL,
+    [strTokenUtilizado] NVARCHAR(MAX) NULL,
+    CONSTRAINT [PK_PEL_SUSCRIPCION_MERCADO_PAGO] PRIMARY KEY ([ID])
+);
+GO

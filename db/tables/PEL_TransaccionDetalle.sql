@@ -1,0 +1,31 @@
+-- dbo.PEL_TransaccionDetalle: mapped by PEL_TransaccionDetalle (001_NorriVoCore/src/DAL/PEL_TransaccionDetalle.cs)
+CREATE TABLE [dbo].[PEL_TransaccionDetalle] (
+    [bits_replica] NVARCHAR(MAX) NULL,
+    [cdgimnasio] INT NOT NULL,
+    [det_dcmCommissionValueDA_CI] DECIMAL(18,2) NULL,
+    [det_dcmCommissionValueDA_SI] DECIMAL(18,2) NULL,
+    [det_dcmValor_CI] DECIMAL(18,2) NOT NULL,
+    [det_dcmValor_SI] DECIMAL(18,2) NOT NULL,
+    [det_dcmValorAdi_CI] DECIMAL(18,2) NOT NULL,
+    [det_dcmValorAdi_SI] DECIMAL(18,2) NOT NULL,
+    [det_dcmValorAdmin_CI] DECIMAL(18,2) NULL,
+    [det_dcmValorAdmin_SI] DECIMAL(18,2) NULL,
+    [det_dtmFechaInicio] DATETIME NOT NULL,
+    [det_intAdminCashingId] INT NULL,
+    [det_intIdPlan] INT NOT NULL,
+    [det_intIdSucursal] INT NOT NULL,
+    [det_modificado] INT NOT NULL,
+    [det_strCodigoConvenio] NVARCHAR(MAX) NULL,
+    [det_strCodigoPromoActividad] NVARCHAR(MAX) NULL,
+    [det_strCodigoPromoCampana] NVARCHAR(MAX) NULL,
+    [det_strCodigoReferido] NVARCHAR(MAX) NULL,
+    [det_strCorreoMembresia] NVARCHAR(MAX) NULL,
+    [det_strIdentificacion] NVARCHAR(100) NOT NULL,
+    [det_strIdentificacionMemb] NVARCHAR(MAX) NULL,
+    [det_strNombrePlan] NVARCHAR(MAX) NULL,
+    [det_strNombreSucursal] NVARCHAR(MAX) NULL,
+    [det_strTipoCompra] NVARCHAR(MAX) NULL,
+    [FK_strReferencia] NVARCHAR(100) NOT NULL,
+    CONSTRAINT [PK_PEL_TransaccionDetalle] PRIMARY KEY ([det_intIdPlan], [det_strIdentificacion], [FK_strReferencia])
+);
+GO

@@ -1,0 +1,5 @@
+-- dbo.SalesConsolidatedConcepts: mapped by SalesConsolidatedConcepts (001_NorriVoCore/src/DAL/SalesConsolidatedConcepts.cs)
+CREATE TABLE [dbo].[SalesConsolidatedConcepts] (
+    [type] NVARCHAR(MAX) NULL
+);
+GO

@@ -1,0 +1,21 @@
+-- dbo.TMPTBLEJERCICIOE28_2: mapped by TMPTBLEJERCICIOE28_2 (001_NorriVoCore/src/DAL/TMPTBLEJERCICIOE28_2.cs)
+CREATE TABLE [dbo].[TMPTBLEJERCICIOE28_2] (
+    [intPkEjercicio] INT IDENTITY(1,1) NOT NULL,
+    [intFkGrupoMuscular] INT NULL,
+    [strDescripcion] NVARCHAR(200) NOT NULL,
+    [intEmpresa] INT NOT NULL,
+    [bitActivo] BIT NOT NULL,
+    [strUsuarioCreacion] NVARCHAR(50) NOT NULL,
+    [datFechaCreacion] DATETIME NOT NULL,
+    [strUsuarioModificacion] NVARCHAR(50) NULL,
+    [datFechaModificacion] DATETIME NULL,
+    [intFKMaquina] INT NULL,
+    [intFKVideoEjercicio] INT NULL,
+    [intFKImagenEjercicio] INT NULL,
+    [strTipoEjercicio] NVARCHAR(50) NULL,
+    [strObservacion] NVARCHAR(MAX) NULL,
+    [strUbicacionGim] NVARCHAR(100) NULL,
+    [strTips] VARCHAR(MAX) NULL,
+    [intTipoMedicion] INT NULL
+);
+GO

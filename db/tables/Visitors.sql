@@ -1,0 +1,30 @@
+-- dbo.Visitors: mapped by Visitors (001_NorriVoCore/src/DAL/Visitors.cs)
+CREATE TABLE [dbo].[Visitors] (
+    [bitCarnetCOVID19] BIT NOT NULL,
+    [bitCortesia] BIT NOT NULL,
+    [bits_replica] NVARCHAR(MAX) NULL,
+    [cdgimnasio] INT NOT NULL,
+    [imgCarnetCOVID19] VARBINARY(MAX) NULL,
+    [vis_bitModified] BIT NOT NULL,
+    [vis_CreatedUser] NVARCHAR(MAX) NULL,
+    [vis_dtmDateBorn] DATETIME NOT NULL,
+    [vis_dtmRegisterDate] DATETIME NOT NULL,
+    [vis_EntryFingerprint] BIT NOT NULL,
+    [vis_imgPhoto] VARBINARY(MAX) NULL,
+    [vis_intBranch] INT NOT NULL,
+    [vis_intEPS] INT NOT NULL,
+    [vis_intGenre] INT NOT NULL,
+    [vis_intPK] INT NOT NULL,
+    [vis_intTypeId] INT NOT NULL,
+    [vis_ModifiedDate] DATETIME NOT NULL,
+    [vis_ModifiedUser] NVARCHAR(MAX) NULL,
+    [vis_strAddress] NVARCHAR(MAX) NULL,
+    [vis_strEmail] NVARCHAR(MAX) NULL,
+    [vis_strFirstLastName] NVARCHAR(MAX) NULL,
+    [vis_strName] NVARCHAR(MAX) NULL,
+    [vis_strPhone] NVARCHAR(MAX) NULL,
+    [vis_strSecondLastName] NVARCHAR(MAX) NULL,
+    [vis_strVisitorId] NVARCHAR(MAX) NULL,
+    CONSTRAINT [PK_Visitors] PRIMARY KEY ([vis_intPK])
+);
+GO

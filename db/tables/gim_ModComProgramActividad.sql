@@ -1,0 +1,33 @@
+-- dbo.gim_ModComProgramActividad: mapped by gim_ModComProgramActividad (001_NorriVoCore/src/DAL/DAL.2.cs)
+CREATE TABLE [dbo].[gim_ModComProgramActividad] (
+    [IntID] INT IDENTITY(1,1) NOT NULL,
+    [cdgimnasio] INT NOT NULL,
+    [cli_identifi] VARCHAR(15) NOT NULL,
+    [dtmfechaCreacion] DATETIME NOT NULL,
+    [intprioridad] INT NOT NULL,
+    [inttipoActividad] INT NOT NULL,
+    [strObjetivo] NVARCHAR(MAX) NULL,
+    [dtmfechaComprom] DATETIME NOT NULL,
+    [inttiempoActividad] INT NOT NULL,
+    [intalerta] INT NULL,
+    [emp_identifi] VARCHAR(15) NOT NULL,
+    [estado] INT NOT NULL,
+    [strresultado] NVARCHAR(MAX) NULL,
+    [bitrenueva] BIT NOT NULL,
+    [strrazonRenueva] NVARCHAR(MAX) NULL,
+    [intposponerAlerta] INT NULL,
+    [bitAutomatico] BIT NOT NULL,
+    [intPlantillaAutom] INT NULL,
+    [bitenvioAlerta] BIT NULL,
+    [dtmEnvioAlerta] DATETIME NULL,
+    [bitenvioEmailAutom] BIT NULL,
+    [dtmEnvioEmailAutom] DATETIME NULL,
+    [intPeriodicidad] INT NULL,
+    [dtmPosponerAlerta] DATETIME NULL,
+    [intSucursal] INT NOT NULL,
+    [cam_id] INT NULL,
+    [strNombreActividad] VARCHAR(MAX) NULL,
+    [tipo_categoria] VARCHAR(MAX) NULL,
+    CONSTRAINT [PK_gim_ModComProgramActividad] PRIMARY KEY ([IntID])
+);
+GO

@@ -1,0 +1,30 @@
+-- dbo.gim_dian: mapped by gim_dian (001_NorriVoCore/src/DAL/NorriVo.cs)
+CREATE TABLE [dbo].[gim_dian] (
+    [dia_codigo] INT NOT NULL,
+    [dia_desde_numero] INT NOT NULL,
+    [dia_hasta_numero] INT NOT NULL,
+    [dia_resolucion] VARCHAR(500) NULL,
+    [dia_numero_inicio] INT NOT NULL,
+    [dia_numero_actual] INT NOT NULL,
+    [dia_prefijo] VARCHAR(50) NULL,
+    [dia_regimen] VARCHAR(500) NULL,
+    [dia_iva] BIT NOT NULL,
+    [dia_iva_por] INT NOT NULL,
+    [dia_iva_incluido] BIT NOT NULL,
+    [dia_imprimirresolucion] BIT NULL,
+    [dia_mensaje1] VARCHAR(200) NULL,
+    [dia_mensaje2] VARCHAR(200) NULL,
+    [dia_mensaje3] VARCHAR(200) NULL,
+    [dia_modificado] INT NULL,
+    [bool_modificado_replica] BIT NULL,
+    [cdgimnasio] INT NOT NULL,
+    [dia_bitventaonline] BIT NULL,
+    [bits_replica] VARCHAR(50) NOT NULL,
+    [ResolutionNumber] VARCHAR(MAX) NULL,
+    [InitialDate] DATETIME NULL,
+    [FinalDate] DATETIME NULL,
+    [InvoiceNumber] VARCHAR(50) NULL,
+    [tipoFacturaImpresion] VARCHAR(MAX) NULL,
+    CONSTRAINT [PK_gim_dian] PRIMARY KEY ([dia_codigo], [cdgimnasio])
+);
+GO

@@ -1,0 +1,12 @@
+-- dbo.gim_portionTypes: mapped by gim_portionTypes (001_NorriVoCore/src/DAL/DAL.cs)
+CREATE TABLE [dbo].[gim_portionTypes] (
+    [PK_Numero] INT IDENTITY(1,1) NOT NULL,
+    [Descripcion] VARCHAR(300) NULL,
+    [modificado] INT NULL,
+    [bool_modificado_replica] BIT NULL,
+    [cdgimnasio] INT NOT NULL,
+    [bits_replica] VARCHAR(50) NOT NULL,
+    [bit_state] BIT NULL,
+    CONSTRAINT [PK_gim_portionTypes] PRIMARY KEY ([PK_Numero], [cdgimnasio])
+);
+GO

@@ -1,0 +1,13 @@
+-- dbo.tblAntecedentesFamiliares: mapped by tblAntecedentesFamiliares (001_NorriVoCore/src/DAL/tblAntecedentesFamiliares.cs)
+CREATE TABLE [dbo].[tblAntecedentesFamiliares] (
+    [intPkAntecedenteFamiliar] INT IDENTITY(1,1) NOT NULL,
+    [strDescripcion] NVARCHAR(200) NOT NULL,
+    [intEmpresa] INT NOT NULL,
+    [bitActivo] BIT NOT NULL,
+    [strUsuarioCreacion] NVARCHAR(50) NOT NULL,
+    [datFechaCreacion] DATETIME NOT NULL,
+    [strUsuarioModificacion] NVARCHAR(50) NULL,
+    [datFechaModificacion] DATETIME NULL,
+    CONSTRAINT [PK_tblAntecedentesFamiliares] PRIMARY KEY ([intPkAntecedenteFamiliar])
+);
+GO

@@ -1,0 +1,33 @@
+-- dbo.tblCumplimientoMetas: mapped by tblCumplimientoMetas (001_NorriVoCore/src/DAL/tblCumplimientoMetas.cs)
+CREATE TABLE [dbo].[tblCumplimientoMetas] (
+    [intpkIdRegistro] INT IDENTITY(1,1) NOT NULL,
+    [fltVentasPpto] FLOAT NOT NULL,
+    [fltVentasReal] FLOAT NOT NULL,
+    [intPorRetenPpto] INT NOT NULL,
+    [intPorRetenReal] INT NOT NULL,
+    [intClienActPpto] INT NOT NULL,
+    [intClienActReal] INT NOT NULL,
+    [intPorPropClienPpto] INT NOT NULL,
+    [intPorPropClienReal] INT NOT NULL,
+    [intActividadesPpto] INT NOT NULL,
+    [intActividadesReal] INT NOT NULL,
+    [intCdGimnasio] INT NOT NULL,
+    [intSucGym] INT NOT NULL,
+    [intAno] INT NOT NULL,
+    [intMes] INT NOT NULL,
+    [intCumpleañosMes] INT NOT NULL,
+    [intAniversariosMes] INT NOT NULL,
+    [intDiasDeProfesionesMes] INT NOT NULL,
+    [intFechasEspecialesMes] INT NOT NULL,
+    [intProspectosSinCompra] INT NOT NULL,
+    [intClientesPlanSinAsistir] INT NOT NULL,
+    [intClientesSinPlanVigente] INT NOT NULL,
+    [intClientesNuevos] INT NOT NULL,
+    [intClientesRenovados] INT NOT NULL,
+    [intClientesContinuos] INT NOT NULL,
+    [intPlanVencerseMes] INT NOT NULL,
+    [intMasCliente] INT NOT NULL,
+    [strIdComercial] VARCHAR(15) NOT NULL,
+    CONSTRAINT [PK_tblCumplimientoMetas] PRIMARY KEY ([intpkIdRegistro])
+);
+GO

@@ -1,0 +1,30 @@
+-- dbo.tblDocumentosSoporte: mapped by tblDocumentosSoporte (001_NorriVoCore/src/DAL/db_allenorDataClasses.designer.cs)
+CREATE TABLE [dbo].[tblDocumentosSoporte] (
+    [intPkIdDocumentoSoporte] INT IDENTITY(1,1) NOT NULL,
+    [strRazonSocial] VARCHAR(MAX) NOT NULL,
+    [dtmFechaGeneracion] DATETIME NOT NULL,
+    [dtmFechaVencimiento] DATETIME NULL,
+    [intNumeracion] INT NOT NULL,
+    [strPrefijo] VARCHAR(MAX) NOT NULL,
+    [intResolucion] BIGINT NOT NULL,
+    [intFkIdFormaPago] INT NOT NULL,
+    [dtmFechaPagoCredito] DATETIME NULL,
+    [intFkIdMetodoPago] INT NOT NULL,
+    [intFkIdProveedor] INT NOT NULL,
+    [strTipoDocumento] VARCHAR(MAX) NOT NULL,
+    [strDocumento] VARCHAR(MAX) NOT NULL,
+    [strNotas] VARCHAR(MAX) NOT NULL,
+    [intFkIdMoneda] INT NOT NULL,
+    [fltTotalizadoBruto] FLOAT NOT NULL,
+    [fltSubTotal] FLOAT NOT NULL,
+    [fltCargosAplicados] FLOAT NOT NULL,
+    [fltTotalBasesImponibles] FLOAT NOT NULL,
+    [fltTotalPagado] FLOAT NOT NULL,
+    [fltTotalDescuentos] FLOAT NOT NULL,
+    [cdgimnasio] INT NOT NULL,
+    [intFkIdSucursal] INT NOT NULL,
+    [strEstado] VARCHAR(50) NOT NULL,
+    [bitRepresentacionGrafica] BIT NOT NULL,
+    CONSTRAINT [PK_tblDocumentosSoporte] PRIMARY KEY ([intPkIdDocumentoSoporte])
+);
+GO

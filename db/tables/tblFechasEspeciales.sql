@@ -1,0 +1,10 @@
+-- dbo.tblFechasEspeciales: mapped by tblFechasEspeciales (001_NorriVoCore/src/DAL/tblFechasEspeciales.cs)
+CREATE TABLE [dbo].[tblFechasEspeciales] (
+    [cdGimnasio] INT NOT NULL,
+    [dtmFechaEspecial] DATETIME NOT NULL,
+    [intAno] SMALLINT NOT NULL,
+    [intidTipoFecha] SMALLINT NOT NULL,
+    [intpkIdFechaEspecial] INT NOT NULL,
+    CONSTRAINT [PK_tblFechasEspeciales] PRIMARY KEY ([intpkIdFechaEspecial])
+);
+GO

@@ -1,0 +1,13 @@
+-- dbo.tblRiesgoCaderaInferior: mapped by tblRiesgoCaderaInferior (001_NorriVoCore/src/DAL/CorporativoWebDataContext.designer.cs)
+CREATE TABLE [dbo].[tblRiesgoCaderaInferior] (
+    [intPkRiesgoCaderaInferior] INT IDENTITY(1,1) NOT NULL,
+    [strDescripcion] NVARCHAR(200) NOT NULL,
+    [intEmpresa] INT NOT NULL,
+    [bitActivo] BIT NOT NULL,
+    [strUsuarioCreacion] NVARCHAR(50) NOT NULL,
+    [datFechaCreacion] DATETIME NOT NULL,
+    [strUsuarioModificacion] NVARCHAR(50) NULL,
+    [datFechaModificacion] DATETIME NULL,
+    CONSTRAINT [PK_tblRiesgoCaderaInferior] PRIMARY KEY ([intPkRiesgoCaderaInferior])
+);
+GO

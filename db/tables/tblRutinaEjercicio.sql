@@ -1,0 +1,22 @@
+-- dbo.tblRutinaEjercicio: mapped by tblRutinaEjercicio (001_NorriVoCore/src/DAL/tblRutinaEjercicio.cs)
+CREATE TABLE [dbo].[tblRutinaEjercicio] (
+    [intPKRutinaEjercicio] INT IDENTITY(1,1) NOT NULL,
+    [intFKRutina] INT NOT NULL,
+    [intFKEjercicio] INT NOT NULL,
+    [intFKTipoEjercicio] INT NOT NULL,
+    [intEmpresa] INT NOT NULL,
+    [intDia] INT NOT NULL,
+    [intSecuencia] INT NOT NULL,
+    [intCircuito] INT NOT NULL,
+    [intTiempo] INT NULL,
+    [strIntensidad] VARCHAR(255) NULL,
+    [intPulso] VARCHAR(50) NULL,
+    [intSeries] INT NULL,
+    [intRepeticiones] INT NULL,
+    [intCarga] VARCHAR(50) NULL,
+    [floPeso] FLOAT NULL,
+    [intVelocidad] INT NULL,
+    [intDescanso] INT NULL,
+    CONSTRAINT [PK_tblRutinaEjercicio] PRIMARY KEY ([intPKRutinaEjercicio])
+);
+GO
