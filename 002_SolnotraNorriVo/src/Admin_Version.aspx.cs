@@ -5,13 +5,13 @@ using System.Web.Security;
 using System.Web.Services;
 using NorriVo.Core;
 using NorriVo.Core.BLL;
-using NorriVo.Core.SPResults;
+// using NorriVo.Core.SPResults;  (namespace not in the project; nothing here uses it)
 using NorriVo.Core.Entidades;
 using System.Data;
 using System.Web.UI.WebControls;
 using System.Collections.Generic;
 using NorriVo.Core.Session;
-using NorriVo.Core.Comun;
+// using NorriVo.Core.Comun;  (namespace not in the project; nothing here uses it)
 
 public partial class Admin_Version : System.Web.UI.Page
 {

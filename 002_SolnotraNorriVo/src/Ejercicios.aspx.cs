@@ -9,7 +9,7 @@ using NorriVo.Core.Session;
 using System.Web.Services;
 using System.Data;
 using Solnotra.NorriVo.AppCode;
-using NorriVo.Core.Funciones;
+// using NorriVo.Core.Funciones;  (namespace not in the project; nothing here uses it)
 using Newtonsoft.Json;
 
 public partial class Admin_Ejercicios : System.Web.UI.Page

@@ -16,7 +16,7 @@ using System.Data.OleDb;
 using NorriVo.Core.Session;
 using System.Data.SqlClient;
 using NorriVo.Core;
-using NorriVo.BLL;
+// using NorriVo.BLL;  (namespace not in the project; nothing here uses it)
 public partial class Admin_ImagenesEjercicios : System.Web.UI.Page
 {
     private ObjSession session_Adm = new ObjSession();

@@ -1,6 +1,6 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.ServicesWrapper;
+// using NorriVo.Core.ServicesWrapper;  (namespace not in the project; nothing here uses it)
 using NorriVo.Core.Session;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,7 @@
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using OpenpayLib;
+// using OpenpayLib;  (namespace not in the project; nothing here uses it)
 using Solnotra.NorriVo.AppCode;
 
 public partial class PEL_RespuestaInscripcion : System.Web.UI.Page

@@ -12,7 +12,7 @@ using Solnotra.NorriVo.AppCode.Pagos;
 using System.Threading.Tasks;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Wompi;
 using NorriVo.Core;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Bancolombia;
+// using Solnotra.NorriVo.AppCode.PaymentGateway_.Bancolombia;  (namespace not in the project; nothing here uses it)
 
 namespace Solnotra.NorriVo
 {

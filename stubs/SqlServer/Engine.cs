@@ -35,6 +35,8 @@ namespace SqlServerStandIn
                         2627 => "Violation of UNIQUE KEY constraint '" + p.ConstraintName + "'. Cannot insert duplicate key in object 'dbo." + p.TableName + "'. " + p.Detail,
                         547 => "The statement conflicted with the FOREIGN KEY constraint \"" + p.ConstraintName + "\". " + p.MessageText + ". " + p.Detail,
                         515 => "Cannot insert the value NULL into column '" + p.ColumnName + "', table 'dbo." + p.TableName + "'; column does not allow nulls.",
+                        208 => Regex.Replace(p.MessageText, "^relation \"(.*)\" does not exist$", "Invalid object name '$1'."),
+                        207 => Regex.Replace(p.MessageText, "^column (.*) does not exist$", "Invalid column name $1."),
                         _ => p.MessageText + (p.Detail != null ? " (" + p.Detail + ")" : "")
                     };
                     return new TsqlException(msg, n);
@@ -50,6 +52,8 @@ namespace SqlServerStandIn
         public readonly ConcurrentDictionary<string, ProcedureStatementBody> Procs = new ConcurrentDictionary<string, ProcedureStatementBody>();
         public readonly ConcurrentDictionary<string, string> Case = new ConcurrentDictionary<string, string>();
         public List<string> Pending; // foreign keys and late defaults while loading
+        public readonly ConcurrentDictionary<string, bool> Tiny = new ConcurrentDictionary<string, bool>(); // table.column declared TINYINT
+        public readonly ConcurrentDictionary<string, bool> TinyOids = new ConcurrentDictionary<string, bool>();
     }
 
     sealed class Var { public string PgType; public object Value = DBNull.Value; }
@@ -271,8 +275,27 @@ namespace SqlServerStandIn
             using var r = c.ExecuteReader();
             var names = new List<string>(); var types = new List<Type>(); var pgt = new List<string>();
             for (int i = 0; i < r.FieldCount; i++) { names.Add(r.GetName(i)); types.Add(r.GetFieldType(i)); pgt.Add(r.GetDataTypeName(i)); }
+            List<(int i, uint oid, short att)> shorts = null;
+            if (!db.Tiny.IsEmpty && types.Contains(typeof(short)))
+            {
+                var schema = r.GetColumnSchema();
+                shorts = Enumerable.Range(0, types.Count).Where(i => types[i] == typeof(short) && schema[i].TableOID != 0)
+                    .Select(i => (i, schema[i].TableOID, (short)(schema[i].ColumnAttributeNumber ?? 0))).ToList();
+            }
             var rows = new List<object[]>();
             while (r.Read()) { var row = new object[r.FieldCount]; r.GetValues(row); rows.Add(row); }
+            r.Close();
+            // TINYINT columns are smallint on PostgreSQL: the client is told byte for the columns the tables declare TINYINT.
+            foreach (var (i, oid, att) in shorts ?? new List<(int, uint, short)>())
+            {
+                var key = oid + "." + att;
+                if (!db.TinyOids.TryGetValue(key, out bool tiny))
+                {
+                    using var q = new NpgsqlCommand("SELECT c.relname || '.' || a.attname FROM pg_attribute a JOIN pg_class c ON c.oid = a.attrelid WHERE a.attrelid = " + oid + " AND a.attnum = " + att, pg, tx);
+                    db.TinyOids[key] = tiny = q.ExecuteScalar() is string n && db.Tiny.ContainsKey(n);
+                }
+                if (tiny) types[i] = typeof(byte);
+            }
             return (names, types, pgt, rows);
         });
 
@@ -615,6 +638,7 @@ namespace SqlServerStandIn
                 default: throw new NotSupportedException("The stand-in does not support " + st.GetType().Name + ": " + Translator.Text(st));
             }
             foreach (var kv in tr.Case) db.Case.TryAdd(kv.Key, kv.Value);
+            foreach (var t in tr.Tiny) db.Tiny[t] = true;
             foreach (var d in tr.Deferred)
                 if (db.Pending != null) db.Pending.Add(d); else NonQuery(d, tr, sc);
         }

@@ -16,6 +16,21 @@ using Npgsql;
 
 namespace SqlServerStandIn
 {
+    static class Seq
+    {
+        public static IEnumerable<List<T>> GroupAdjacent<T>(this IEnumerable<T> xs, Func<T, string> key)
+        {
+            List<T> cur = null; string k = null;
+            foreach (var x in xs)
+            {
+                var kx = key(x);
+                if (cur == null || kx != k) { if (cur != null) yield return cur; cur = new List<T>(); k = kx; }
+                cur.Add(x);
+            }
+            if (cur != null) yield return cur;
+        }
+    }
+
     sealed class Server
     {
         readonly Dictionary<string, Database> dbs = new Dictionary<string, Database>(StringComparer.OrdinalIgnoreCase);
@@ -76,7 +91,7 @@ namespace SqlServerStandIn
 
             using var s = new Session(this, db);
             int ok = 0, failed = 0;
-            foreach (var group in ScriptGroups(dir))
+            foreach (var group in ScriptGroups(dir, name))
             {
                 // Batches of one group that fail (an object they need comes later in the group) are tried again.
                 var todo = group.SelectMany(f => Batches(f)).ToList();
@@ -104,9 +119,39 @@ namespace SqlServerStandIn
             Console.Error.WriteLine("sqlserver: " + name + ": loaded " + ok + " batches from " + dir + (failed > 0 ? ", " + failed + " failed" : "") + ", " + db.Procs.Count + " procedures");
         }
 
-        /// <summary>db/ scripts in load order: files in the folder itself, tables, views, the other folders, seed last.</summary>
-        static IEnumerable<List<string>> ScriptGroups(string dir)
+        /// <summary>db/ scripts in load order. With db/load-order.txt: the list of the database's "[database NAME]" section, in
+        /// groups by folder, db/procedures/*.sql before the first seed/ script unless the section names procedures itself.
+        /// Without it: files in the folder itself, tables, views, the other folders, seed last.</summary>
+        static IEnumerable<List<string>> ScriptGroups(string dir, string dbName)
         {
+            var order = Path.Combine(dir, "load-order.txt");
+            if (File.Exists(order))
+            {
+                List<string> list = null;
+                foreach (var raw in File.ReadAllLines(order))
+                {
+                    var line = raw.Trim();
+                    if (line.Length == 0 || line.StartsWith("#")) continue;
+                    var m = Regex.Match(line, @"^\[database\s+(.+)\]$", RegexOptions.IgnoreCase);
+                    if (m.Success) { if (list != null) break; if (m.Groups[1].Value.Trim().Equals(dbName, StringComparison.OrdinalIgnoreCase)) list = new List<string>(); continue; }
+                    list?.Add(line);
+                }
+                if (list != null)
+                {
+                    var procDir = Path.Combine(dir, "procedures");
+                    if (!list.Any(l => l.StartsWith("procedures/")) && Directory.Exists(procDir))
+                    {
+                        var procs = Directory.GetFiles(procDir, "*.sql", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal)
+                            .Select(f => Path.GetRelativePath(dir, f).Replace('\\', '/'));
+                        int at = list.FindIndex(l => l.StartsWith("seed/"));
+                        list.InsertRange(at < 0 ? list.Count : at, procs);
+                    }
+                    foreach (var g in list.GroupAdjacent(l => l.Split('/')[0]))
+                        yield return g.Select(l => Path.Combine(dir, l)).Where(f => { if (File.Exists(f)) return true; Console.Error.WriteLine("sqlserver: " + dbName + ": missing " + f); return false; }).ToList();
+                    yield break;
+                }
+                Console.Error.WriteLine("sqlserver: " + dbName + ": no [database " + dbName + "] section in " + order + "; loading by folders");
+            }
             IEnumerable<string> Files(string d) => Directory.GetFiles(d, "*.sql", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal);
             int Rank(string d) => Path.GetFileName(d).ToLowerInvariant() switch
             {
@@ -149,7 +194,7 @@ CREATE OPERATOR <> (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = tsql_bool_
 CREATE OPERATOR = (LEFTARG = integer, RIGHTARG = boolean, FUNCTION = tsql_int_eq_bool);
 CREATE OPERATOR <> (LEFTARG = integer, RIGHTARG = boolean, FUNCTION = tsql_int_ne_bool);
 CREATE FUNCTION len(text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT length(rtrim($1))$$;
-CREATE FUNCTION datalength(text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT octet_length($1)$$;
+CREATE FUNCTION datalength(text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT 2 * char_length($1)$$; -- as NVARCHAR (LINQ to SQL: DATALENGTH(@p) / 2)
 CREATE FUNCTION datalength(bytea) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT octet_length($1)$$;
 CREATE FUNCTION charindex(text, text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT strpos($2, $1)$$;
 CREATE FUNCTION charindex(text, text, integer) RETURNS integer LANGUAGE sql IMMUTABLE AS

@@ -20,6 +20,8 @@ namespace SqlServerStandIn
         public readonly Dictionary<string, string> Case = new Dictionary<string, string>();
         /// <summary>Foreign keys of CREATE TABLE, added after the load (ALTER TABLE ... ADD ...).</summary>
         public readonly List<string> Deferred = new List<string>();
+        /// <summary>table.column (lower case) of the columns declared TINYINT.</summary>
+        public readonly List<string> Tiny = new List<string>();
         public Func<int> TranCount = () => 0;
 
         static NotSupportedException No(TSqlFragment f) =>
@@ -118,6 +120,7 @@ namespace SqlServerStandIn
                 case StringLiteral s: return "'" + s.Value.Replace("'", "''") + "'";
                 case NullLiteral _: return "NULL";
                 case DefaultLiteral _: return "DEFAULT";
+                case IdentifierLiteral idl: return "'" + idl.Value.Replace("'", "''") + "'";
                 case BinaryLiteral b: return "'\\x" + b.Value.Substring(2) + "'::bytea";
                 case VariableReference v: return Var(v.Name);
                 case GlobalVariableExpression g:
@@ -151,13 +154,19 @@ namespace SqlServerStandIn
                 case ConvertCall cv: return Convert(cv.DataType, cv.Parameter, cv.Style);
                 case TryConvertCall tv: return Convert(tv.DataType, tv.Parameter, tv.Style);
                 case SearchedCaseExpression sc:
-                    return "CASE" + string.Concat(sc.WhenClauses.Select(w => " WHEN " + Bool(w.WhenExpression) + " THEN " + Expr(w.ThenExpression)))
-                        + (sc.ElseExpression != null ? " ELSE " + Expr(sc.ElseExpression) : "") + " END";
+                    {
+                        var r = Results(sc.WhenClauses.Select(w => w.ThenExpression).Append(sc.ElseExpression ?? new NullLiteral()));
+                        return "CASE" + string.Concat(sc.WhenClauses.Select((w, i) => " WHEN " + Bool(w.WhenExpression) + " THEN " + r[i]))
+                            + (sc.ElseExpression != null ? " ELSE " + r[r.Count - 1] : "") + " END";
+                    }
                 case SimpleCaseExpression ce:
-                    return "CASE " + Expr(ce.InputExpression) + string.Concat(ce.WhenClauses.Select(w => " WHEN " + Expr(w.WhenExpression) + " THEN " + Expr(w.ThenExpression)))
-                        + (ce.ElseExpression != null ? " ELSE " + Expr(ce.ElseExpression) : "") + " END";
-                case IIfCall ii: return "CASE WHEN " + Bool(ii.Predicate) + " THEN " + Expr(ii.ThenExpression) + " ELSE " + Expr(ii.ElseExpression) + " END";
-                case CoalesceExpression co: return "COALESCE(" + string.Join(", ", co.Expressions.Select(Expr)) + ")";
+                    {
+                        var r = Results(ce.WhenClauses.Select(w => w.ThenExpression).Append(ce.ElseExpression ?? new NullLiteral()));
+                        return "CASE " + Expr(ce.InputExpression) + string.Concat(ce.WhenClauses.Select((w, i) => " WHEN " + Expr(w.WhenExpression) + " THEN " + r[i]))
+                            + (ce.ElseExpression != null ? " ELSE " + r[r.Count - 1] : "") + " END";
+                    }
+                case IIfCall ii: { var r = Results(new[] { ii.ThenExpression, ii.ElseExpression }); return "CASE WHEN " + Bool(ii.Predicate) + " THEN " + r[0] + " ELSE " + r[1] + " END"; }
+                case CoalesceExpression co: return "COALESCE(" + string.Join(", ", Results(co.Expressions)) + ")";
                 case NullIfExpression ni: return "NULLIF(" + Expr(ni.FirstExpression) + ", " + Expr(ni.SecondExpression) + ")";
                 case ScalarSubquery sq: return "(" + Query(sq.QueryExpression) + ")";
                 case LeftFunctionCall lf: return "left(" + string.Join(", ", lf.Parameters.Select(Expr)) + ")";
@@ -168,6 +177,16 @@ namespace SqlServerStandIn
             }
             throw No(e);
         }
+
+        /// <summary>Result expressions of ISNULL/COALESCE/CASE/IIF: where one of them is not a literal, integer literals go as
+        /// untyped literals ('0'), so that PostgreSQL takes the type of the others (a BIT column with 0 or 1, as on SQL Server).</summary>
+        List<string> Results(IEnumerable<ScalarExpression> xs)
+        {
+            var l = xs.ToList();
+            bool mixed = l.Any(x => !(Strip(x) is Literal) && !(x is UnaryExpression));
+            return l.Select(x => mixed && Strip(x) is IntegerLiteral il ? "'" + il.Value + "'" : Expr(x)).ToList();
+        }
+        static ScalarExpression Strip(ScalarExpression x) => x is ParenthesisExpression p ? Strip(p.Expression) : x;
 
         static readonly Dictionary<int, string> DateStyles = new Dictionary<int, string>
         {
@@ -204,7 +223,7 @@ namespace SqlServerStandIn
             if (f.CallTarget != null && !(f.CallTarget is MultiPartIdentifierCallTarget)) throw No(f);
             switch (name)
             {
-                case "ISNULL": return "COALESCE(" + All() + ")";
+                case "ISNULL": return "COALESCE(" + string.Join(", ", Results(ps)) + ")";
                 case "GETDATE": case "SYSDATETIME": case "CURRENT_TIMESTAMP": return "LOCALTIMESTAMP(3)";
                 case "GETUTCDATE": case "SYSUTCDATETIME": return "CAST(now() AT TIME ZONE 'utc' AS timestamp(3))";
                 case "SYSDATETIMEOFFSET": return "now()";
@@ -234,8 +253,9 @@ namespace SqlServerStandIn
                 case "SQUARE": return "power(" + A(0) + ", 2)";
                 case "ATN2": return "atan2(" + All() + ")";
             }
-            if (DateParts.Contains(name) && ps.Count > 0 && ps[0] is ColumnReferenceExpression dp)
-                return name.ToLowerInvariant() + "('" + dp.MultiPartIdentifier.Identifiers[0].Value.ToLowerInvariant() + "'"
+            string part = ps.Count > 0 ? (ps[0] as ColumnReferenceExpression)?.MultiPartIdentifier.Identifiers[0].Value ?? (ps[0] as IdentifierLiteral)?.Value : null;
+            if (DateParts.Contains(name) && part != null)
+                return name.ToLowerInvariant() + "('" + part.ToLowerInvariant() + "'"
                     + string.Concat(ps.Skip(1).Select(p => ", " + Expr(p))) + ")";
             return f.FunctionName.Value.ToLowerInvariant() + "(" + distinct + All() + ")" + over;
         }
@@ -535,6 +555,8 @@ namespace SqlServerStandIn
             string col = Id(c.ColumnIdentifier);
             if (c.ComputedColumnExpression != null) throw No(c);
             var sb = new StringBuilder(col + " " + PgType(c.DataType));
+            if (c.DataType is SqlDataTypeReference st && st.SqlDataTypeOption == SqlDataTypeOption.TinyInt)
+                Tiny.Add(table.Trim('"') + "." + c.ColumnIdentifier.Value.ToLowerInvariant());
             if (c.IdentityOptions != null)
             {
                 sb.Append(" GENERATED BY DEFAULT AS IDENTITY");

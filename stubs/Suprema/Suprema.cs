@@ -66,3 +66,12 @@ namespace com.suprema.BioMini
         public bool IsConnected { get { return false; } }
     }
 }
+
+// A further Suprema namespace that a site file names in a using directive without using any type from it: one
+// internal marker so that the namespace exists.
+namespace Supremacpl.Core
+{
+    internal static class NamespaceMarker
+    {
+    }
+}

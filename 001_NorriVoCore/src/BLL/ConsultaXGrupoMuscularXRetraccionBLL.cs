@@ -2,6 +2,7 @@ using System;
 using System.Linq;
 using NorriVo.Core.DAL;
 using System.Data;
+using System.Collections.Generic;
 
 namespace NorriVo.Core.BLL
 {
@@ -90,5 +91,55 @@ namespace NorriVo.Core.BLL
             }
         }
 
+
+        /// <summary>
+        /// The retractions noted in the consultation, one row per muscle group and retraction,
+        /// with the muscle group's name. The "id" column is the row id that Elimnar deletes by.
+        /// </summary>
+        public DataTable consultarRegistros(int idconsulta)
+        {
+            using (AbstractEntityDataContext ctx = instanciaOBJCn())
+            {
+                var query =
+                    from CR in ctx.tblConsultaXGrupoMuscularXRetracciones
+                    join G in ctx.tblGruposMusculares on CR.intFKGrupoMuscular equals G.intPkGrupoMuscular
+                    where CR.intFKConsulta == idconsulta
+                    select new
+                    {
+                        id = CR.intPKConsultaXGrupoMuscularXRetracciones,
+                        idconsulta = CR.intFKConsulta,
+                        idgrupomuscular = CR.intFKGrupoMuscular,
+                        grupomuscular = G.strDescripcion,
+                        idretraccion = CR.intFKRetraccion
+                    };
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(query);
+                dt.TableName = "ConsultaXGrupoMuscularXRetraccion";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The same rows as consultarRegistros, as a list for the app.
+        /// </summary>
+        public List<Object> consultarRetraccionesApp(int idconsulta)
+        {
+            using (AbstractEntityDataContext ctx = instanciaOBJCn())
+            {
+                var query =
+                    (from CR in ctx.tblConsultaXGrupoMuscularXRetracciones
+                     join G in ctx.tblGruposMusculares on CR.intFKGrupoMuscular equals G.intPkGrupoMuscular
+                     where CR.intFKConsulta == idconsulta
+                     orderby CR.intFKGrupoMuscular, CR.intFKRetraccion
+                     select new
+                     {
+                         id = CR.intPKConsultaXGrupoMuscularXRetracciones,
+                         idconsulta = CR.intFKConsulta,
+                         idgrupomuscular = CR.intFKGrupoMuscular,
+                         grupomuscular = G.strDescripcion,
+                         idretraccion = CR.intFKRetraccion
+                     }).ToList();
+                return query.Cast<Object>().ToList();
+            }
+        }
     }
 }

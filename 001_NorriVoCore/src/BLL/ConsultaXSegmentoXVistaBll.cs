@@ -94,5 +94,61 @@ namespace NorriVo.Core.BLL
                 return true;
             }
         }
+
+        /// <summary>
+        /// The body segments noted in the consultation, one row each with the segment and view
+        /// names. The "id" column is the row id that Elimnar deletes by.
+        /// </summary>
+        public DataTable consultarRegistros(int idconsulta)
+        {
+            using (AbstractEntityDataContext idbContext = this.instanciaOBJCn())
+            {
+                var query =
+                    from CS in idbContext.tblConsultaXSegmentosXVistas
+                    join S in idbContext.tblSegmentosCorporales on CS.intFKSegmento equals S.intPKSegmentoCorporal
+                    join V in idbContext.tblVistas on CS.intFKVista equals V.intPKVista
+                    where CS.intFKConsulta == idconsulta
+                    select new
+                    {
+                        id = CS.intPKConsultaXSegmentosXVistas,
+                        idconsulta = CS.intFKConsulta,
+                        idsegmento = CS.intFKSegmento,
+                        segmento = S.strDescripcion,
+                        idvista = CS.intFKVista,
+                        vista = V.strDescripcion,
+                        descripcion = CS.strDescripcion
+                    };
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(query);
+                dt.TableName = "ConsultaXSegmentoXVista";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The same rows as consultarRegistros, as a list for the app.
+        /// </summary>
+        public System.Collections.Generic.List<Object> consultarVistaApp(int idconsulta)
+        {
+            using (AbstractEntityDataContext idbContext = this.instanciaOBJCn())
+            {
+                var query =
+                    (from CS in idbContext.tblConsultaXSegmentosXVistas
+                     join S in idbContext.tblSegmentosCorporales on CS.intFKSegmento equals S.intPKSegmentoCorporal
+                     join V in idbContext.tblVistas on CS.intFKVista equals V.intPKVista
+                     where CS.intFKConsulta == idconsulta
+                     orderby CS.intFKSegmento, CS.intFKVista
+                     select new
+                     {
+                         id = CS.intPKConsultaXSegmentosXVistas,
+                         idconsulta = CS.intFKConsulta,
+                         idsegmento = CS.intFKSegmento,
+                         segmento = S.strDescripcion,
+                         idvista = CS.intFKVista,
+                         vista = V.strDescripcion,
+                         descripcion = CS.strDescripcion
+                     }).ToList();
+                return query.Cast<Object>().ToList();
+            }
+        }
     }
 }

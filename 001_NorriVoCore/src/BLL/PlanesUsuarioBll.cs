@@ -24,6 +24,273 @@ namespace NorriVo.Core.BLL
         }
         #endregion
 
+        #region metodos
+
+        /// <summary>
+        /// The current plan is the one expiring soonest among those not yet expired, compared
+        /// against the current time and not the date. Annulled invoices, plan 999 and invoices
+        /// bought and expiring the same day are left out. Returns null if the client has nothing
+        /// active.
+        /// </summary>
+        public gim_planes_usuario GetPlanActualDelCliente(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                gim_planes_usuario planUsuario = context.gim_planes_usuario
+                    .Where(pu => pu.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                        && pu.cdgimnasio == cdgimnasio
+                        && pu.plusu_est_anulada != true
+                        && pu.plusu_codigo_plan != 999
+                        && Convert.ToDateTime(pu.plusu_fecha_compra).Date != Convert.ToDateTime(pu.plusu_fecha_vcto).Date
+                        && pu.plusu_fecha_vcto >= DateTime.Now)
+                    .OrderBy(pu => pu.plusu_fecha_vcto).FirstOrDefault();
+
+                return planUsuario;
+            }
+        }
+
+        /// <summary>
+        /// Same selection as GetPlanActualDelCliente, projected into eInvoiceOrCourtesy with
+        /// receipt type "F" (invoice). The start and expiry dates are cast directly, so the row
+        /// needs both.
+        /// </summary>
+        public eInvoiceOrCourtesy GetPlanActualDelClienteEntity(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                eInvoiceOrCourtesy planUsuario = context.gim_planes_usuario
+                    .Where(pu => pu.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                        && pu.cdgimnasio == cdgimnasio
+                        && pu.plusu_est_anulada != true
+                        && pu.plusu_codigo_plan != 999
+                        && Convert.ToDateTime(pu.plusu_fecha_compra).Date != Convert.ToDateTime(pu.plusu_fecha_vcto).Date
+                        && pu.plusu_fecha_vcto >= DateTime.Now)
+                    .OrderBy(pu => pu.plusu_fecha_vcto).Select(pu => new eInvoiceOrCourtesy
+                    {
+                        invoiceId = pu.cdplusu,
+                        numeroFact = pu.plusu_numero_fact,
+                        planCode = pu.plusu_codigo_plan,
+                        datetimeInitialDate = (DateTime)pu.plusu_fecha_inicio,
+                        datetimeFinalDate = (DateTime)pu.plusu_fecha_vcto,
+                        dianCode = pu.plusu_fkdia_codigo,
+                        resolution = "",
+                        receiptType = "F"
+                    }).FirstOrDefault();
+
+                return planUsuario;
+            }
+        }
+
+        /// <summary>
+        /// Latest non-annulled plan by expiry that has not been marked avisado. There is no date
+        /// filter, so an expired plan can be returned.
+        /// </summary>
+        public gim_planes_usuario GetUltimoPlanDelCliente(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                gim_planes_usuario planUsuario = context.gim_planes_usuario
+                    .Where(pu => pu.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                        && pu.cdgimnasio == cdgimnasio
+                        && pu.plusu_est_anulada != true
+                        && pu.plusu_codigo_plan != 999
+                        && pu.plusu_avisado != true)
+                    .OrderByDescending(pu => pu.plusu_fecha_vcto).FirstOrDefault();
+
+                return planUsuario;
+            }
+        }
+
+        public gim_planes_usuario GetPlanUsuarioByCdplusu(int cdplusu)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                gim_planes_usuario plusu = context.gim_planes_usuario.FirstOrDefault(p => p.cdplusu == cdplusu);
+                return plusu;
+            }
+        }
+
+        /// <summary>
+        /// Active plans that still have tickets left: expiry compared against the current time and
+        /// a total ticket count above 0. Soonest expiry first.
+        /// </summary>
+        public List<gim_planes_usuario> GetListaPlanesUsuariosVigentes(string identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                List<gim_planes_usuario> plus = context.gim_planes_usuario
+                    .Where(pu => pu.plusu_identifi_cliente.Trim() == identificacion.Trim()
+                        && pu.cdgimnasio == cdgimnasio
+                        && pu.plusu_est_anulada != true
+                        && pu.plusu_codigo_plan != 999
+                        && Convert.ToDateTime(pu.plusu_fecha_compra).Date != Convert.ToDateTime(pu.plusu_fecha_vcto).Date
+                        && pu.plusu_fecha_vcto >= DateTime.Now
+                        && pu.plusu_intcantidadtotaltiquetes > 0).OrderBy(pu => pu.plusu_fecha_vcto).ToList();
+                return plus;
+            }
+        }
+
+        /// <summary>
+        /// Plan history of one client in the gym, oldest purchase first. Only rows whose plan code
+        /// exists in gim_planes for the same gym are returned.
+        /// </summary>
+        public List<object> GetHistorialPlanes(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                var listaHistorialPlanes = (from plusu in db.gim_planes_usuario
+                                            from plan in db.gim_planes
+                                            where plusu.plusu_identifi_cliente.Trim() == Identificacion.Trim() && plusu.cdgimnasio == cdgimnasio
+                                            && plan.pla_codigo == plusu.plusu_codigo_plan && plan.cdgimnasio == cdgimnasio
+                                            orderby plusu.plusu_fecha_compra
+                                            select new
+                                            {
+                                                NombrePlan = plan.pla_descripc,
+                                                FechaCompra = plusu.plusu_fecha_compra,
+                                                FechaInicio = plusu.plusu_fecha_inicio,
+                                                FechaVencimiento = plusu.plusu_fecha_vcto,
+                                                Valor = plusu.plusu_valor,
+                                                NumFactura = plusu.plusu_numero_fact,
+                                                TipoCompra = (Convert.ToBoolean(plusu.plusu_bitregistroonline) == true ? "COMPRA ONLINE" : "COMPRA PRESENCIAL")
+                                            }).ToList<object>();
+                return listaHistorialPlanes;
+            }
+        }
+
+        /// <summary>
+        /// The client's non-annulled invoices of plan idPlan (at most one row, the latest bought).
+        /// An empty table means the client never bought that plan, which is how a plan's
+        /// prerequisite is checked.
+        /// </summary>
+        public DataTable TablaPlanesCliente(int cdgimnasio, string Identificacion, int idPlan)
+        {
+            FuncionesGenerales fg = new FuncionesGenerales();
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                var planes = (from pu in context.gim_planes_usuario
+                              where pu.plusu_identifi_cliente.Trim() == Identificacion.Trim() && pu.cdgimnasio == cdgimnasio
+                              && pu.plusu_codigo_plan == idPlan && pu.plusu_est_anulada != true
+                              orderby pu.plusu_fecha_compra descending
+                              select new
+                              {
+                                  cdplusu = pu.cdplusu,
+                                  factura = pu.plusu_numero_fact,
+                                  plan = pu.plusu_codigo_plan,
+                                  fecha_compra = pu.plusu_fecha_compra,
+                                  fecha_ini = pu.plusu_fecha_inicio,
+                                  fecha_venc = pu.plusu_fecha_vcto
+                              }).Take(1).ToList();
+
+                DataTable dt = fg.LINQToDataTable(planes);
+                dt.TableName = "tblPrerequisito";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The client's current paid plan (same selection as GetPlanActualDelCliente) as a table
+        /// with the columns plan, factura, facturaid, fecha_ini, fecha_venc, fecha_compra, valor
+        /// (value plus VAT), idsucursal and iddian; empty when the client has no active plan.
+        /// </summary>
+        public DataTable dtPlanActivoActual(string Identificacion, int cdgimnasio)
+        {
+            FuncionesGenerales fg = new FuncionesGenerales();
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                var planActual = (from pu in context.gim_planes_usuario
+                                  join plan in context.gim_planes on pu.plusu_codigo_plan equals plan.pla_codigo
+                                  where pu.plusu_identifi_cliente.Trim() == Identificacion.Trim() && pu.cdgimnasio == cdgimnasio
+                                  && plan.cdgimnasio == cdgimnasio && pu.plusu_est_anulada != true
+                                  && pu.plusu_codigo_plan != 999
+                                  && Convert.ToDateTime(pu.plusu_fecha_compra).Date != Convert.ToDateTime(pu.plusu_fecha_vcto).Date
+                                  && pu.plusu_fecha_vcto >= DateTime.Now
+                                  orderby pu.plusu_fecha_vcto
+                                  select new
+                                  {
+                                      plan = plan.pla_descripc,
+                                      factura = pu.plusu_numero_fact,
+                                      facturaid = pu.cdplusu,
+                                      fecha_ini = pu.plusu_fecha_inicio,
+                                      fecha_venc = pu.plusu_fecha_vcto,
+                                      fecha_compra = pu.plusu_fecha_compra,
+                                      valor = (pu.plusu_valor + pu.plusu_valor_iva),
+                                      idsucursal = pu.plusu_sucursal,
+                                      iddian = pu.plusu_fkdia_codigo
+                                  }).Take(1).ToList();
+
+                DataTable dt = fg.LINQToDataTable(planActual);
+                dt.TableName = "tbl";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The client's current courtesy (gim_planes_usuario_especiales), with the same selection
+        /// and columns as dtPlanActivoActual; empty when the client has no active courtesy.
+        /// </summary>
+        public DataTable dtPlanActivoActualCortesia(string Identificacion, int cdgimnasio)
+        {
+            FuncionesGenerales fg = new FuncionesGenerales();
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                var cortesiaActual = (from pu in context.gim_planes_usuario_especiales
+                                      join plan in context.gim_planes on pu.plusu_codigo_plan equals plan.pla_codigo
+                                      where pu.plusu_identifi_cliente.Trim() == Identificacion.Trim() && pu.cdgimnasio == cdgimnasio
+                                      && plan.cdgimnasio == cdgimnasio && pu.plusu_est_anulada != true
+                                      && pu.plusu_codigo_plan != 999
+                                      && Convert.ToDateTime(pu.plusu_fecha_compra).Date != Convert.ToDateTime(pu.plusu_fecha_vcto).Date
+                                      && pu.plusu_fecha_vcto >= DateTime.Now
+                                      orderby pu.plusu_fecha_vcto
+                                      select new
+                                      {
+                                          plan = plan.pla_descripc,
+                                          factura = pu.plusu_numero_fact,
+                                          facturaid = pu.cdplusuesp,
+                                          fecha_ini = pu.plusu_fecha_inicio,
+                                          fecha_venc = pu.plusu_fecha_vcto,
+                                          fecha_compra = pu.plusu_fecha_compra,
+                                          valor = (pu.plusu_valor + pu.plusu_valor_iva),
+                                          idsucursal = pu.plusu_sucursal,
+                                          iddian = pu.plusu_fkdia_codigo
+                                      }).Take(1).ToList();
+
+                DataTable dt = fg.LINQToDataTable(cortesiaActual);
+                dt.TableName = "tbl";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// Runs procedure spInvoices with the given action for one client of the gym (for example
+        /// "GetPendingCreditsByRegistration": the client's credits still to be paid, with their
+        /// date in cre_fecha). planId narrows the action to one plan where it uses it; 0 means any.
+        /// </summary>
+        public DataSet GetInvoicesByClient(int gymId, string clientId, string action, int planId)
+        {
+            using (AbstractEntityDataContext dcx = this.instanciaOBJCn())
+            {
+                string strcnx = dcx.Connection.ConnectionString;
+                using (SqlConnection cnx = new SqlConnection(strcnx))
+                {
+                    SqlCommand cmd = new SqlCommand("spInvoices", cnx);
+                    cmd.CommandTimeout = 0;
+                    cmd.CommandType = CommandType.StoredProcedure;
+                    cmd.Parameters.AddWithValue("@gymId", gymId);
+                    cmd.Parameters.AddWithValue("@clientId", clientId);
+                    cmd.Parameters.AddWithValue("@planId", planId);
+                    cmd.Parameters.AddWithValue("@action", action);
+                    SqlDataAdapter da = new SqlDataAdapter(cmd);
+                    DataSet ds = new DataSet();
+                    da.Fill(ds);
+                    da.Dispose();
+                    cmd.Dispose();
+                    return ds;
+                }
+            }
+        }
+
+        #endregion
+
         #region private Methods
         private AbstractEntityDataContext instanciaOBJCn()
         {

@@ -137,6 +137,54 @@ namespace NorriVo.Core.BLL
                 return db.gim_reservas.FirstOrDefault(p => p.cdreserva.Equals(cdreserva));
             }
         }
+        /// <summary>
+        /// The client's reservations from today on that are not cancelled ("Anulada"), soonest
+        /// first, as a table: cdreserva, cdclase, nombre_clase, cdhorario_clase, fecha_clase,
+        /// estado, cdplusu, tipo_Corte_Fact ("Factura" or courtesy), tiq_vigentes_al_reservar and
+        /// tiquetesTotales (0 here; the callers fill it from the plan).
+        /// </summary>
+        public DataTable GetMisReservasTiquetes(string Idenfiticacion, int cdgimnasio)
+        {
+            return GetMisReservasTiquetes2(Idenfiticacion, cdgimnasio, 0);
+        }
+
+        /// <summary>
+        /// As GetMisReservasTiquetes, only for the classes scheduled at branch sucursal (the
+        /// schedule's sede); 0 means every branch.
+        /// </summary>
+        public DataTable GetMisReservasTiquetes2(string Idenfiticacion, int cdgimnasio, int sucursal)
+        {
+            using (var db = instanciaOBJCn())
+            {
+                DateTime hoy = DateTime.Today;
+                var reservas = (from r in db.gim_reservas
+                                join hc in db.gim_horarios_clase on r.cdhorario_clase equals hc.cdhorario_clase
+                                join cl in db.gim_clases on r.cdclase equals cl.cdclase
+                                where r.IdentificacionCliente == Idenfiticacion && r.cdgimnasio == cdgimnasio
+                                && cl.cdgimnasio == cdgimnasio && r.estado != "Anulada" && r.fecha_clase >= hoy
+                                && (sucursal == 0 || hc.sede == sucursal)
+                                orderby r.fecha_clase
+                                select new
+                                {
+                                    cdreserva = r.cdreserva,
+                                    cdclase = r.cdclase,
+                                    nombre_clase = cl.nombre,
+                                    cdhorario_clase = r.cdhorario_clase,
+                                    fecha_clase = r.fecha_clase,
+                                    estado = r.estado,
+                                    cdplusu = r.cdplusu,
+                                    tipo_Corte_Fact = r.tipo_Corte_Fact,
+                                    tiq_vigentes_al_reservar = r.tiq_vigentes_al_reservar,
+                                    tiquetesTotales = 0
+                                }).ToList();
+
+                FuncionesGenerales fg = new FuncionesGenerales();
+                DataTable dt = fg.LINQToDataTable(reservas);
+                dt.TableName = "MisReservasTiquetes";
+                return dt;
+            }
+        }
+
         public List<vw_ListaMisReservas> GetMisReservas(string Idenfiticacion, int cdgimnasio)
         {
             using (var db = instanciaOBJCn())

@@ -101,6 +101,56 @@ namespace NorriVo.Core.BLL
             }
         }
 
+        /// <summary>
+        /// The exercises of client routine idRutina, by day and sequence, each with its exercise
+        /// name, exercise type name, muscle group, observation, place in the gym, tips, measuring
+        /// type (TipoIntensidad) and the file names of its image and video (empty when it has
+        /// none).
+        /// </summary>
+        public List<ResultadoRutinaEjercicioClienteMedia> ObtenerEjerciciosPorRutinaAPI(int idRutina)
+        {
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
+            {
+                var datos = (from rec in objCn.tblRutinaEjercicioCliente
+                             from e in objCn.tblEjercicios.Where(x => x.intPkEjercicio == rec.intFKEjercicio)
+                             from t in objCn.tblRutinaTipoEjercicio.Where(x => x.intPKRutinaTipoEjercicio == rec.intFKTipoEjercicio).DefaultIfEmpty()
+                             from g in objCn.tblGruposMusculares.Where(x => x.intPkGrupoMuscular == e.intFkGrupoMuscular).DefaultIfEmpty()
+                             from i in objCn.tblImagenEjercicio.Where(x => x.intPKImagenEjercicio == e.intFKImagenEjercicio).DefaultIfEmpty()
+                             from v in objCn.tblVideosEjercicios.Where(x => x.intPKVideoEjercicio == e.intFKVideoEjercicio).DefaultIfEmpty()
+                             where rec.intFKRutina == idRutina
+                             orderby rec.intDia, rec.intSecuencia
+                             select new
+                             {
+                                 rec,
+                                 nombreEjercicio = e.strDescripcion,
+                                 nombreTipoEjercicio = t == null ? "" : t.strNombre,
+                                 idGrupoMuscular = g == null ? 0 : g.intPkGrupoMuscular,
+                                 nombreGrupoMuscular = g == null ? "" : g.strDescripcion,
+                                 observacion = e.strObservacion,
+                                 ubicacion = e.strUbicacionGim,
+                                 UrlImagen = i == null ? "" : i.strNombreArchivo,
+                                 UrlVideo = v == null ? "" : v.strNombreArchivo,
+                                 Tips = e.strTips,
+                                 TipoIntensidad = e.intTipoMedicion
+                             }).ToList();
+
+                return datos.Select(d => new ResultadoRutinaEjercicioClienteMedia
+                {
+                    ejercicio = d.rec,
+                    nombreEjercicio = d.nombreEjercicio,
+                    nombreTipoEjercicio = d.nombreTipoEjercicio,
+                    idGrupoMuscular = d.idGrupoMuscular,
+                    nombreGrupoMuscular = d.nombreGrupoMuscular,
+                    observacion = d.observacion,
+                    ubicacion = d.ubicacion,
+                    UrlImagen = d.UrlImagen,
+                    UrlVideo = d.UrlVideo,
+                    Tips = d.Tips,
+                    TipoIntensidad = d.TipoIntensidad
+                }).ToList();
+            }
+        }
+
         public void Insertar(tblRutinaEjercicioCliente ejercicio)
         {
             using (AbstractEntityDataContext objCn = instanciaOBJCn())

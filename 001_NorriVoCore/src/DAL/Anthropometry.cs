@@ -10,12 +10,24 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private int _AnthropometryID;
+		
+		private decimal _ConstantC;
+		
+		private decimal _ConstantM;
+		
 		private int _FinalAge;
 		
 		private int _InitialAge;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OnAnthropometryIDChanging(int value);
+    partial void OnAnthropometryIDChanged();
+    partial void OnConstantCChanging(decimal value);
+    partial void OnConstantCChanged();
+    partial void OnConstantMChanging(decimal value);
+    partial void OnConstantMChanged();
     partial void OnFinalAgeChanging(int value);
     partial void OnFinalAgeChanged();
     partial void OnInitialAgeChanging(int value);
@@ -25,6 +37,66 @@ namespace NorriVo.Core.DAL
 		public Anthropometry()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_AnthropometryID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int AnthropometryID
+		{
+			get
+			{
+				return this._AnthropometryID;
+			}
+			set
+			{
+				if ((this._AnthropometryID != value))
+				{
+					this.OnAnthropometryIDChanging(value);
+					this.SendPropertyChanging();
+					this._AnthropometryID = value;
+					this.SendPropertyChanged("AnthropometryID");
+					this.OnAnthropometryIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ConstantC", DbType="Decimal(18,2) NOT NULL")]
+		public decimal ConstantC
+		{
+			get
+			{
+				return this._ConstantC;
+			}
+			set
+			{
+				if ((this._ConstantC != value))
+				{
+					this.OnConstantCChanging(value);
+					this.SendPropertyChanging();
+					this._ConstantC = value;
+					this.SendPropertyChanged("ConstantC");
+					this.OnConstantCChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ConstantM", DbType="Decimal(18,2) NOT NULL")]
+		public decimal ConstantM
+		{
+			get
+			{
+				return this._ConstantM;
+			}
+			set
+			{
+				if ((this._ConstantM != value))
+				{
+					this.OnConstantMChanging(value);
+					this.SendPropertyChanging();
+					this._ConstantM = value;
+					this.SendPropertyChanged("ConstantM");
+					this.OnConstantMChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FinalAge", DbType="Int NOT NULL")]

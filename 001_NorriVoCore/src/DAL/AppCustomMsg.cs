@@ -10,10 +10,22 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private string _Value_en;
+		
+		private string _Value_es;
+		
+		private string _Variable;
+		
 		private int _cdgimnasio;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OnValue_enChanging(string value);
+    partial void OnValue_enChanged();
+    partial void OnValue_esChanging(string value);
+    partial void OnValue_esChanged();
+    partial void OnVariableChanging(string value);
+    partial void OnVariableChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
     #endregion
@@ -21,6 +33,66 @@ namespace NorriVo.Core.DAL
 		public AppCustomMsg()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Value_en", DbType="NVarChar(MAX)")]
+		public string Value_en
+		{
+			get
+			{
+				return this._Value_en;
+			}
+			set
+			{
+				if ((this._Value_en != value))
+				{
+					this.OnValue_enChanging(value);
+					this.SendPropertyChanging();
+					this._Value_en = value;
+					this.SendPropertyChanged("Value_en");
+					this.OnValue_enChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Value_es", DbType="NVarChar(MAX)")]
+		public string Value_es
+		{
+			get
+			{
+				return this._Value_es;
+			}
+			set
+			{
+				if ((this._Value_es != value))
+				{
+					this.OnValue_esChanging(value);
+					this.SendPropertyChanging();
+					this._Value_es = value;
+					this.SendPropertyChanged("Value_es");
+					this.OnValue_esChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Variable", DbType="NVarChar(MAX)")]
+		public string Variable
+		{
+			get
+			{
+				return this._Variable;
+			}
+			set
+			{
+				if ((this._Variable != value))
+				{
+					this.OnVariableChanging(value);
+					this.SendPropertyChanging();
+					this._Variable = value;
+					this.SendPropertyChanged("Variable");
+					this.OnVariableChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL", IsPrimaryKey=true)]

@@ -12,12 +12,16 @@ namespace NorriVo.Core.DAL
 		
 		private int _Id;
 		
+		private string _TemplateUrl;
+		
 		private string _Title;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
     partial void OnIdChanging(int value);
     partial void OnIdChanged();
+    partial void OnTemplateUrlChanging(string value);
+    partial void OnTemplateUrlChanged();
     partial void OnTitleChanging(string value);
     partial void OnTitleChanged();
     #endregion
@@ -43,6 +47,26 @@ namespace NorriVo.Core.DAL
 					this._Id = value;
 					this.SendPropertyChanged("Id");
 					this.OnIdChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TemplateUrl", DbType="NVarChar(MAX)")]
+		public string TemplateUrl
+		{
+			get
+			{
+				return this._TemplateUrl;
+			}
+			set
+			{
+				if ((this._TemplateUrl != value))
+				{
+					this.OnTemplateUrlChanging(value);
+					this.SendPropertyChanging();
+					this._TemplateUrl = value;
+					this.SendPropertyChanged("TemplateUrl");
+					this.OnTemplateUrlChanged();
 				}
 			}
 		}

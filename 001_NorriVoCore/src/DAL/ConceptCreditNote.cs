@@ -12,10 +12,14 @@ namespace NorriVo.Core.DAL
 		
 		private int _ConceptCreditNoteID;
 		
+		private string _Description;
+		
     #region Extensibility Method Definitions
     partial void OnCreated();
     partial void OnConceptCreditNoteIDChanging(int value);
     partial void OnConceptCreditNoteIDChanged();
+    partial void OnDescriptionChanging(string value);
+    partial void OnDescriptionChanged();
     #endregion
 		
 		public ConceptCreditNote()
@@ -39,6 +43,26 @@ namespace NorriVo.Core.DAL
 					this._ConceptCreditNoteID = value;
 					this.SendPropertyChanged("ConceptCreditNoteID");
 					this.OnConceptCreditNoteIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Description", DbType="NVarChar(MAX)")]
+		public string Description
+		{
+			get
+			{
+				return this._Description;
+			}
+			set
+			{
+				if ((this._Description != value))
+				{
+					this.OnDescriptionChanging(value);
+					this.SendPropertyChanging();
+					this._Description = value;
+					this.SendPropertyChanged("Description");
+					this.OnDescriptionChanged();
 				}
 			}
 		}

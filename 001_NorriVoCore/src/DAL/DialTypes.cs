@@ -10,10 +10,14 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private int _PK_DialTypeId;
+		
 		private string _description;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OnPK_DialTypeIdChanging(int value);
+    partial void OnPK_DialTypeIdChanged();
     partial void OndescriptionChanging(string value);
     partial void OndescriptionChanged();
     #endregion
@@ -21,6 +25,26 @@ namespace NorriVo.Core.DAL
 		public DialTypes()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PK_DialTypeId", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int PK_DialTypeId
+		{
+			get
+			{
+				return this._PK_DialTypeId;
+			}
+			set
+			{
+				if ((this._PK_DialTypeId != value))
+				{
+					this.OnPK_DialTypeIdChanging(value);
+					this.SendPropertyChanging();
+					this._PK_DialTypeId = value;
+					this.SendPropertyChanged("PK_DialTypeId");
+					this.OnPK_DialTypeIdChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_description", DbType="NVarChar(MAX)")]

@@ -124,13 +124,13 @@ namespace NorriVo.Core.DAL
 		
 		private System.Nullable<double> _HipWaistRelationship;
 		
-		private string _Hours;
-		
 		private string _HourTraining;
 		
-		private System.Nullable<double> _IleocrestalFold;
+		private string _Hours;
 		
 		private System.Nullable<double> _IMC;
+		
+		private System.Nullable<double> _IleocrestalFold;
 		
 		private System.Nullable<double> _KBasalCalories;
 		
@@ -366,14 +366,14 @@ namespace NorriVo.Core.DAL
     partial void OnHipPerimeterChanged();
     partial void OnHipWaistRelationshipChanging(System.Nullable<double> value);
     partial void OnHipWaistRelationshipChanged();
-    partial void OnHoursChanging(string value);
-    partial void OnHoursChanged();
     partial void OnHourTrainingChanging(string value);
     partial void OnHourTrainingChanged();
-    partial void OnIleocrestalFoldChanging(System.Nullable<double> value);
-    partial void OnIleocrestalFoldChanged();
+    partial void OnHoursChanging(string value);
+    partial void OnHoursChanged();
     partial void OnIMCChanging(System.Nullable<double> value);
     partial void OnIMCChanged();
+    partial void OnIleocrestalFoldChanging(System.Nullable<double> value);
+    partial void OnIleocrestalFoldChanged();
     partial void OnKBasalCaloriesChanging(System.Nullable<double> value);
     partial void OnKBasalCaloriesChanged();
     partial void OnLateralSuprailiacFoldChanging(System.Nullable<double> value);
@@ -1657,26 +1657,6 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Hours", DbType="NVarChar(MAX)")]
-		public string Hours
-		{
-			get
-			{
-				return this._Hours;
-			}
-			set
-			{
-				if ((this._Hours != value))
-				{
-					this.OnHoursChanging(value);
-					this.SendPropertyChanging();
-					this._Hours = value;
-					this.SendPropertyChanged("Hours");
-					this.OnHoursChanged();
-				}
-			}
-		}
-		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_HourTraining", DbType="NVarChar(MAX)")]
 		public string HourTraining
 		{
@@ -1697,22 +1677,22 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IleocrestalFold", DbType="Float")]
-		public System.Nullable<double> IleocrestalFold
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Hours", DbType="NVarChar(MAX)")]
+		public string Hours
 		{
 			get
 			{
-				return this._IleocrestalFold;
+				return this._Hours;
 			}
 			set
 			{
-				if ((this._IleocrestalFold != value))
+				if ((this._Hours != value))
 				{
-					this.OnIleocrestalFoldChanging(value);
+					this.OnHoursChanging(value);
 					this.SendPropertyChanging();
-					this._IleocrestalFold = value;
-					this.SendPropertyChanged("IleocrestalFold");
-					this.OnIleocrestalFoldChanged();
+					this._Hours = value;
+					this.SendPropertyChanged("Hours");
+					this.OnHoursChanged();
 				}
 			}
 		}
@@ -1733,6 +1713,26 @@ namespace NorriVo.Core.DAL
 					this._IMC = value;
 					this.SendPropertyChanged("IMC");
 					this.OnIMCChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IleocrestalFold", DbType="Float")]
+		public System.Nullable<double> IleocrestalFold
+		{
+			get
+			{
+				return this._IleocrestalFold;
+			}
+			set
+			{
+				if ((this._IleocrestalFold != value))
+				{
+					this.OnIleocrestalFoldChanging(value);
+					this.SendPropertyChanging();
+					this._IleocrestalFold = value;
+					this.SendPropertyChanged("IleocrestalFold");
+					this.OnIleocrestalFoldChanged();
 				}
 			}
 		}

@@ -10,10 +10,14 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private int _order;
+		
 		private string _type;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OnorderChanging(int value);
+    partial void OnorderChanged();
     partial void OntypeChanging(string value);
     partial void OntypeChanged();
     #endregion
@@ -21,6 +25,26 @@ namespace NorriVo.Core.DAL
 		public SalesConsolidatedConcepts()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_order", DbType="Int NOT NULL")]
+		public int order
+		{
+			get
+			{
+				return this._order;
+			}
+			set
+			{
+				if ((this._order != value))
+				{
+					this.OnorderChanging(value);
+					this.SendPropertyChanging();
+					this._order = value;
+					this.SendPropertyChanged("order");
+					this.OnorderChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_type", DbType="NVarChar(MAX)")]

@@ -10,13 +10,17 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private int _FK_TerminalTypeId;
+		
+		private string _Zonas;
+		
 		private string _bits_replica;
 		
 		private int _cdgimnasio;
 		
-		private int _FK_TerminalTypeId;
-		
 		private string _name;
+		
+		private string _snTerminal;
 		
 		private bool _state;
 		
@@ -42,18 +46,20 @@ namespace NorriVo.Core.DAL
 		
 		private string _ter_strPort;
 		
-		private string _Zonas;
-		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OnFK_TerminalTypeIdChanging(int value);
+    partial void OnFK_TerminalTypeIdChanged();
+    partial void OnZonasChanging(string value);
+    partial void OnZonasChanged();
     partial void Onbits_replicaChanging(string value);
     partial void Onbits_replicaChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
-    partial void OnFK_TerminalTypeIdChanging(int value);
-    partial void OnFK_TerminalTypeIdChanged();
     partial void OnnameChanging(string value);
     partial void OnnameChanged();
+    partial void OnsnTerminalChanging(string value);
+    partial void OnsnTerminalChanged();
     partial void OnstateChanging(bool value);
     partial void OnstateChanged();
     partial void Onter_bitCardModeChanging(bool value);
@@ -78,13 +84,51 @@ namespace NorriVo.Core.DAL
     partial void Onter_strIpAddressChanged();
     partial void Onter_strPortChanging(string value);
     partial void Onter_strPortChanged();
-    partial void OnZonasChanging(string value);
-    partial void OnZonasChanged();
     #endregion
 		
 		public Terminal()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FK_TerminalTypeId", DbType="Int NOT NULL")]
+		public int FK_TerminalTypeId
+		{
+			get
+			{
+				return this._FK_TerminalTypeId;
+			}
+			set
+			{
+				if ((this._FK_TerminalTypeId != value))
+				{
+					this.OnFK_TerminalTypeIdChanging(value);
+					this.SendPropertyChanging();
+					this._FK_TerminalTypeId = value;
+					this.SendPropertyChanged("FK_TerminalTypeId");
+					this.OnFK_TerminalTypeIdChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Zonas", DbType="NVarChar(MAX)")]
+		public string Zonas
+		{
+			get
+			{
+				return this._Zonas;
+			}
+			set
+			{
+				if ((this._Zonas != value))
+				{
+					this.OnZonasChanging(value);
+					this.SendPropertyChanging();
+					this._Zonas = value;
+					this.SendPropertyChanged("Zonas");
+					this.OnZonasChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bits_replica", DbType="NVarChar(MAX)")]
@@ -127,26 +171,6 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FK_TerminalTypeId", DbType="Int NOT NULL")]
-		public int FK_TerminalTypeId
-		{
-			get
-			{
-				return this._FK_TerminalTypeId;
-			}
-			set
-			{
-				if ((this._FK_TerminalTypeId != value))
-				{
-					this.OnFK_TerminalTypeIdChanging(value);
-					this.SendPropertyChanging();
-					this._FK_TerminalTypeId = value;
-					this.SendPropertyChanged("FK_TerminalTypeId");
-					this.OnFK_TerminalTypeIdChanged();
-				}
-			}
-		}
-		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_name", DbType="NVarChar(MAX)")]
 		public string name
 		{
@@ -163,6 +187,26 @@ namespace NorriVo.Core.DAL
 					this._name = value;
 					this.SendPropertyChanged("name");
 					this.OnnameChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_snTerminal", DbType="NVarChar(MAX)")]
+		public string snTerminal
+		{
+			get
+			{
+				return this._snTerminal;
+			}
+			set
+			{
+				if ((this._snTerminal != value))
+				{
+					this.OnsnTerminalChanging(value);
+					this.SendPropertyChanging();
+					this._snTerminal = value;
+					this.SendPropertyChanged("snTerminal");
+					this.OnsnTerminalChanged();
 				}
 			}
 		}
@@ -403,26 +447,6 @@ namespace NorriVo.Core.DAL
 					this._ter_strPort = value;
 					this.SendPropertyChanged("ter_strPort");
 					this.Onter_strPortChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Zonas", DbType="NVarChar(MAX)")]
-		public string Zonas
-		{
-			get
-			{
-				return this._Zonas;
-			}
-			set
-			{
-				if ((this._Zonas != value))
-				{
-					this.OnZonasChanging(value);
-					this.SendPropertyChanging();
-					this._Zonas = value;
-					this.SendPropertyChanged("Zonas");
-					this.OnZonasChanged();
 				}
 			}
 		}

@@ -14,12 +14,16 @@ namespace NorriVo.Core.DAL
 		
 		private int _cdgimnasio;
 		
+		private int _cons_id;
+		
     #region Extensibility Method Definitions
     partial void OnCreated();
     partial void Onbits_replicaChanging(string value);
     partial void Onbits_replicaChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
+    partial void Oncons_idChanging(int value);
+    partial void Oncons_idChanged();
     #endregion
 		
 		public gim_EmpleadosConsecutivo()
@@ -47,7 +51,7 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL", IsPrimaryKey=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
 		public int cdgimnasio
 		{
 			get
@@ -63,6 +67,26 @@ namespace NorriVo.Core.DAL
 					this._cdgimnasio = value;
 					this.SendPropertyChanged("cdgimnasio");
 					this.OncdgimnasioChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cons_id", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int cons_id
+		{
+			get
+			{
+				return this._cons_id;
+			}
+			set
+			{
+				if ((this._cons_id != value))
+				{
+					this.Oncons_idChanging(value);
+					this.SendPropertyChanging();
+					this._cons_id = value;
+					this.SendPropertyChanged("cons_id");
+					this.Oncons_idChanged();
 				}
 			}
 		}

@@ -10,49 +10,33 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private int _cdgimnasio;
-		
 		private string _CodigoInterfacesContable;
+		
+		private int _MaestroInterfacesContablesID;
 		
 		private string _Parametro;
 		
 		private string _ValorParametro;
 		
+		private int _cdgimnasio;
+		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OncdgimnasioChanging(int value);
-    partial void OncdgimnasioChanged();
     partial void OnCodigoInterfacesContableChanging(string value);
     partial void OnCodigoInterfacesContableChanged();
+    partial void OnMaestroInterfacesContablesIDChanging(int value);
+    partial void OnMaestroInterfacesContablesIDChanged();
     partial void OnParametroChanging(string value);
     partial void OnParametroChanged();
     partial void OnValorParametroChanging(string value);
     partial void OnValorParametroChanged();
+    partial void OncdgimnasioChanging(int value);
+    partial void OncdgimnasioChanged();
     #endregion
 		
 		public gim_MaestroInterfacesContables()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL", IsPrimaryKey=true)]
-		public int cdgimnasio
-		{
-			get
-			{
-				return this._cdgimnasio;
-			}
-			set
-			{
-				if ((this._cdgimnasio != value))
-				{
-					this.OncdgimnasioChanging(value);
-					this.SendPropertyChanging();
-					this._cdgimnasio = value;
-					this.SendPropertyChanged("cdgimnasio");
-					this.OncdgimnasioChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CodigoInterfacesContable", DbType="NVarChar(100) NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
@@ -71,6 +55,26 @@ namespace NorriVo.Core.DAL
 					this._CodigoInterfacesContable = value;
 					this.SendPropertyChanged("CodigoInterfacesContable");
 					this.OnCodigoInterfacesContableChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MaestroInterfacesContablesID", DbType="Int NOT NULL")]
+		public int MaestroInterfacesContablesID
+		{
+			get
+			{
+				return this._MaestroInterfacesContablesID;
+			}
+			set
+			{
+				if ((this._MaestroInterfacesContablesID != value))
+				{
+					this.OnMaestroInterfacesContablesIDChanging(value);
+					this.SendPropertyChanging();
+					this._MaestroInterfacesContablesID = value;
+					this.SendPropertyChanged("MaestroInterfacesContablesID");
+					this.OnMaestroInterfacesContablesIDChanged();
 				}
 			}
 		}
@@ -111,6 +115,26 @@ namespace NorriVo.Core.DAL
 					this._ValorParametro = value;
 					this.SendPropertyChanged("ValorParametro");
 					this.OnValorParametroChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL", IsPrimaryKey=true)]
+		public int cdgimnasio
+		{
+			get
+			{
+				return this._cdgimnasio;
+			}
+			set
+			{
+				if ((this._cdgimnasio != value))
+				{
+					this.OncdgimnasioChanging(value);
+					this.SendPropertyChanging();
+					this._cdgimnasio = value;
+					this.SendPropertyChanged("cdgimnasio");
+					this.OncdgimnasioChanged();
 				}
 			}
 		}

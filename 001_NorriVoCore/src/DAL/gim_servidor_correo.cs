@@ -16,15 +16,7 @@ namespace NorriVo.Core.DAL
 		
 		private System.Nullable<int> _int_codigoPFM;
 		
-		private string _sc_bitInactivo;
-		
-		private bool _sc_bool_modificado;
-		
-		private string _sc_intContEnvios;
-		
-		private string _sc_intLimiteEnvioMasivo;
-		
-		private string _sc_intPriority;
+		private string _sc_ModCom_confenv_MAIL_URL;
 		
 		private string _sc_ModCom_confenv_MAIL_apiKey;
 		
@@ -40,8 +32,6 @@ namespace NorriVo.Core.DAL
 		
 		private string _sc_ModCom_confenv_MAIL_pwd;
 		
-		private string _sc_ModCom_confenv_MAIL_URL;
-		
 		private System.Nullable<int> _sc_ModCom_confenv_SMS_codigopais;
 		
 		private string _sc_ModCom_confenv_SMS_login;
@@ -54,9 +44,19 @@ namespace NorriVo.Core.DAL
 		
 		private string _sc_ServidorSMTP;
 		
-		private string _sc_txtRemitente;
-		
 		private string _sc_Usuario;
+		
+		private string _sc_bitInactivo;
+		
+		private bool _sc_bool_modificado;
+		
+		private string _sc_intContEnvios;
+		
+		private string _sc_intLimiteEnvioMasivo;
+		
+		private string _sc_intPriority;
+		
+		private string _sc_txtRemitente;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
@@ -66,16 +66,8 @@ namespace NorriVo.Core.DAL
     partial void OncdgimnasioChanged();
     partial void Onint_codigoPFMChanging(System.Nullable<int> value);
     partial void Onint_codigoPFMChanged();
-    partial void Onsc_bitInactivoChanging(string value);
-    partial void Onsc_bitInactivoChanged();
-    partial void Onsc_bool_modificadoChanging(bool value);
-    partial void Onsc_bool_modificadoChanged();
-    partial void Onsc_intContEnviosChanging(string value);
-    partial void Onsc_intContEnviosChanged();
-    partial void Onsc_intLimiteEnvioMasivoChanging(string value);
-    partial void Onsc_intLimiteEnvioMasivoChanged();
-    partial void Onsc_intPriorityChanging(string value);
-    partial void Onsc_intPriorityChanged();
+    partial void Onsc_ModCom_confenv_MAIL_URLChanging(string value);
+    partial void Onsc_ModCom_confenv_MAIL_URLChanged();
     partial void Onsc_ModCom_confenv_MAIL_apiKeyChanging(string value);
     partial void Onsc_ModCom_confenv_MAIL_apiKeyChanged();
     partial void Onsc_ModCom_confenv_MAIL_loginChanging(string value);
@@ -90,8 +82,6 @@ namespace NorriVo.Core.DAL
     partial void Onsc_ModCom_confenv_MAIL_packageIdChanged();
     partial void Onsc_ModCom_confenv_MAIL_pwdChanging(string value);
     partial void Onsc_ModCom_confenv_MAIL_pwdChanged();
-    partial void Onsc_ModCom_confenv_MAIL_URLChanging(string value);
-    partial void Onsc_ModCom_confenv_MAIL_URLChanged();
     partial void Onsc_ModCom_confenv_SMS_codigopaisChanging(System.Nullable<int> value);
     partial void Onsc_ModCom_confenv_SMS_codigopaisChanged();
     partial void Onsc_ModCom_confenv_SMS_loginChanging(string value);
@@ -104,10 +94,20 @@ namespace NorriVo.Core.DAL
     partial void Onsc_PuertoChanged();
     partial void Onsc_ServidorSMTPChanging(string value);
     partial void Onsc_ServidorSMTPChanged();
-    partial void Onsc_txtRemitenteChanging(string value);
-    partial void Onsc_txtRemitenteChanged();
     partial void Onsc_UsuarioChanging(string value);
     partial void Onsc_UsuarioChanged();
+    partial void Onsc_bitInactivoChanging(string value);
+    partial void Onsc_bitInactivoChanged();
+    partial void Onsc_bool_modificadoChanging(bool value);
+    partial void Onsc_bool_modificadoChanged();
+    partial void Onsc_intContEnviosChanging(string value);
+    partial void Onsc_intContEnviosChanged();
+    partial void Onsc_intLimiteEnvioMasivoChanging(string value);
+    partial void Onsc_intLimiteEnvioMasivoChanged();
+    partial void Onsc_intPriorityChanging(string value);
+    partial void Onsc_intPriorityChanged();
+    partial void Onsc_txtRemitenteChanging(string value);
+    partial void Onsc_txtRemitenteChanged();
     #endregion
 		
 		public gim_servidor_correo()
@@ -175,102 +175,22 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_bitInactivo", DbType="NVarChar(MAX)")]
-		public string sc_bitInactivo
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_ModCom_confenv_MAIL_URL", DbType="NVarChar(MAX)")]
+		public string sc_ModCom_confenv_MAIL_URL
 		{
 			get
 			{
-				return this._sc_bitInactivo;
+				return this._sc_ModCom_confenv_MAIL_URL;
 			}
 			set
 			{
-				if ((this._sc_bitInactivo != value))
+				if ((this._sc_ModCom_confenv_MAIL_URL != value))
 				{
-					this.Onsc_bitInactivoChanging(value);
+					this.Onsc_ModCom_confenv_MAIL_URLChanging(value);
 					this.SendPropertyChanging();
-					this._sc_bitInactivo = value;
-					this.SendPropertyChanged("sc_bitInactivo");
-					this.Onsc_bitInactivoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_bool_modificado", DbType="Bit NOT NULL")]
-		public bool sc_bool_modificado
-		{
-			get
-			{
-				return this._sc_bool_modificado;
-			}
-			set
-			{
-				if ((this._sc_bool_modificado != value))
-				{
-					this.Onsc_bool_modificadoChanging(value);
-					this.SendPropertyChanging();
-					this._sc_bool_modificado = value;
-					this.SendPropertyChanged("sc_bool_modificado");
-					this.Onsc_bool_modificadoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_intContEnvios", DbType="NVarChar(MAX)")]
-		public string sc_intContEnvios
-		{
-			get
-			{
-				return this._sc_intContEnvios;
-			}
-			set
-			{
-				if ((this._sc_intContEnvios != value))
-				{
-					this.Onsc_intContEnviosChanging(value);
-					this.SendPropertyChanging();
-					this._sc_intContEnvios = value;
-					this.SendPropertyChanged("sc_intContEnvios");
-					this.Onsc_intContEnviosChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_intLimiteEnvioMasivo", DbType="NVarChar(MAX)")]
-		public string sc_intLimiteEnvioMasivo
-		{
-			get
-			{
-				return this._sc_intLimiteEnvioMasivo;
-			}
-			set
-			{
-				if ((this._sc_intLimiteEnvioMasivo != value))
-				{
-					this.Onsc_intLimiteEnvioMasivoChanging(value);
-					this.SendPropertyChanging();
-					this._sc_intLimiteEnvioMasivo = value;
-					this.SendPropertyChanged("sc_intLimiteEnvioMasivo");
-					this.Onsc_intLimiteEnvioMasivoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_intPriority", DbType="NVarChar(MAX)")]
-		public string sc_intPriority
-		{
-			get
-			{
-				return this._sc_intPriority;
-			}
-			set
-			{
-				if ((this._sc_intPriority != value))
-				{
-					this.Onsc_intPriorityChanging(value);
-					this.SendPropertyChanging();
-					this._sc_intPriority = value;
-					this.SendPropertyChanged("sc_intPriority");
-					this.Onsc_intPriorityChanged();
+					this._sc_ModCom_confenv_MAIL_URL = value;
+					this.SendPropertyChanged("sc_ModCom_confenv_MAIL_URL");
+					this.Onsc_ModCom_confenv_MAIL_URLChanged();
 				}
 			}
 		}
@@ -415,26 +335,6 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_ModCom_confenv_MAIL_URL", DbType="NVarChar(MAX)")]
-		public string sc_ModCom_confenv_MAIL_URL
-		{
-			get
-			{
-				return this._sc_ModCom_confenv_MAIL_URL;
-			}
-			set
-			{
-				if ((this._sc_ModCom_confenv_MAIL_URL != value))
-				{
-					this.Onsc_ModCom_confenv_MAIL_URLChanging(value);
-					this.SendPropertyChanging();
-					this._sc_ModCom_confenv_MAIL_URL = value;
-					this.SendPropertyChanged("sc_ModCom_confenv_MAIL_URL");
-					this.Onsc_ModCom_confenv_MAIL_URLChanged();
-				}
-			}
-		}
-		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_ModCom_confenv_SMS_codigopais", DbType="Int")]
 		public System.Nullable<int> sc_ModCom_confenv_SMS_codigopais
 		{
@@ -555,26 +455,6 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_txtRemitente", DbType="NVarChar(MAX)")]
-		public string sc_txtRemitente
-		{
-			get
-			{
-				return this._sc_txtRemitente;
-			}
-			set
-			{
-				if ((this._sc_txtRemitente != value))
-				{
-					this.Onsc_txtRemitenteChanging(value);
-					this.SendPropertyChanging();
-					this._sc_txtRemitente = value;
-					this.SendPropertyChanged("sc_txtRemitente");
-					this.Onsc_txtRemitenteChanged();
-				}
-			}
-		}
-		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_Usuario", DbType="NVarChar(MAX)")]
 		public string sc_Usuario
 		{
@@ -591,6 +471,126 @@ namespace NorriVo.Core.DAL
 					this._sc_Usuario = value;
 					this.SendPropertyChanged("sc_Usuario");
 					this.Onsc_UsuarioChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_bitInactivo", DbType="NVarChar(MAX)")]
+		public string sc_bitInactivo
+		{
+			get
+			{
+				return this._sc_bitInactivo;
+			}
+			set
+			{
+				if ((this._sc_bitInactivo != value))
+				{
+					this.Onsc_bitInactivoChanging(value);
+					this.SendPropertyChanging();
+					this._sc_bitInactivo = value;
+					this.SendPropertyChanged("sc_bitInactivo");
+					this.Onsc_bitInactivoChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_bool_modificado", DbType="Bit NOT NULL")]
+		public bool sc_bool_modificado
+		{
+			get
+			{
+				return this._sc_bool_modificado;
+			}
+			set
+			{
+				if ((this._sc_bool_modificado != value))
+				{
+					this.Onsc_bool_modificadoChanging(value);
+					this.SendPropertyChanging();
+					this._sc_bool_modificado = value;
+					this.SendPropertyChanged("sc_bool_modificado");
+					this.Onsc_bool_modificadoChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_intContEnvios", DbType="NVarChar(MAX)")]
+		public string sc_intContEnvios
+		{
+			get
+			{
+				return this._sc_intContEnvios;
+			}
+			set
+			{
+				if ((this._sc_intContEnvios != value))
+				{
+					this.Onsc_intContEnviosChanging(value);
+					this.SendPropertyChanging();
+					this._sc_intContEnvios = value;
+					this.SendPropertyChanged("sc_intContEnvios");
+					this.Onsc_intContEnviosChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_intLimiteEnvioMasivo", DbType="NVarChar(MAX)")]
+		public string sc_intLimiteEnvioMasivo
+		{
+			get
+			{
+				return this._sc_intLimiteEnvioMasivo;
+			}
+			set
+			{
+				if ((this._sc_intLimiteEnvioMasivo != value))
+				{
+					this.Onsc_intLimiteEnvioMasivoChanging(value);
+					this.SendPropertyChanging();
+					this._sc_intLimiteEnvioMasivo = value;
+					this.SendPropertyChanged("sc_intLimiteEnvioMasivo");
+					this.Onsc_intLimiteEnvioMasivoChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_intPriority", DbType="NVarChar(MAX)")]
+		public string sc_intPriority
+		{
+			get
+			{
+				return this._sc_intPriority;
+			}
+			set
+			{
+				if ((this._sc_intPriority != value))
+				{
+					this.Onsc_intPriorityChanging(value);
+					this.SendPropertyChanging();
+					this._sc_intPriority = value;
+					this.SendPropertyChanged("sc_intPriority");
+					this.Onsc_intPriorityChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_txtRemitente", DbType="NVarChar(MAX)")]
+		public string sc_txtRemitente
+		{
+			get
+			{
+				return this._sc_txtRemitente;
+			}
+			set
+			{
+				if ((this._sc_txtRemitente != value))
+				{
+					this.Onsc_txtRemitenteChanging(value);
+					this.SendPropertyChanging();
+					this._sc_txtRemitente = value;
+					this.SendPropertyChanged("sc_txtRemitente");
+					this.Onsc_txtRemitenteChanged();
 				}
 			}
 		}

@@ -10,19 +10,19 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private bool _bitAcumularPuntosXfactura;
-		
-		private bool _bitAcumularPuntosXIngresos;
-		
 		private int _CantidadDineroXFactura;
 		
 		private int _CantidadPuntosXFactura;
 		
 		private int _CantidadPuntosXIngreso;
 		
-		private int _cdgimnasio;
-		
 		private System.Nullable<bool> _Estado;
+		
+		private bool _bitAcumularPuntosXIngresos;
+		
+		private bool _bitAcumularPuntosXfactura;
+		
+		private int _cdgimnasio;
 		
 		private System.Nullable<System.DateTime> _fechaFinal;
 		
@@ -40,20 +40,20 @@ namespace NorriVo.Core.DAL
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnbitAcumularPuntosXfacturaChanging(bool value);
-    partial void OnbitAcumularPuntosXfacturaChanged();
-    partial void OnbitAcumularPuntosXIngresosChanging(bool value);
-    partial void OnbitAcumularPuntosXIngresosChanged();
     partial void OnCantidadDineroXFacturaChanging(int value);
     partial void OnCantidadDineroXFacturaChanged();
     partial void OnCantidadPuntosXFacturaChanging(int value);
     partial void OnCantidadPuntosXFacturaChanged();
     partial void OnCantidadPuntosXIngresoChanging(int value);
     partial void OnCantidadPuntosXIngresoChanged();
-    partial void OncdgimnasioChanging(int value);
-    partial void OncdgimnasioChanged();
     partial void OnEstadoChanging(System.Nullable<bool> value);
     partial void OnEstadoChanged();
+    partial void OnbitAcumularPuntosXIngresosChanging(bool value);
+    partial void OnbitAcumularPuntosXIngresosChanged();
+    partial void OnbitAcumularPuntosXfacturaChanging(bool value);
+    partial void OnbitAcumularPuntosXfacturaChanged();
+    partial void OncdgimnasioChanging(int value);
+    partial void OncdgimnasioChanged();
     partial void OnfechaFinalChanging(System.Nullable<System.DateTime> value);
     partial void OnfechaFinalChanged();
     partial void OnfechaInicioChanging(System.DateTime value);
@@ -73,46 +73,6 @@ namespace NorriVo.Core.DAL
 		public tblConfiguracion_Programa_Puntos()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitAcumularPuntosXfactura", DbType="Bit NOT NULL")]
-		public bool bitAcumularPuntosXfactura
-		{
-			get
-			{
-				return this._bitAcumularPuntosXfactura;
-			}
-			set
-			{
-				if ((this._bitAcumularPuntosXfactura != value))
-				{
-					this.OnbitAcumularPuntosXfacturaChanging(value);
-					this.SendPropertyChanging();
-					this._bitAcumularPuntosXfactura = value;
-					this.SendPropertyChanged("bitAcumularPuntosXfactura");
-					this.OnbitAcumularPuntosXfacturaChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitAcumularPuntosXIngresos", DbType="Bit NOT NULL")]
-		public bool bitAcumularPuntosXIngresos
-		{
-			get
-			{
-				return this._bitAcumularPuntosXIngresos;
-			}
-			set
-			{
-				if ((this._bitAcumularPuntosXIngresos != value))
-				{
-					this.OnbitAcumularPuntosXIngresosChanging(value);
-					this.SendPropertyChanging();
-					this._bitAcumularPuntosXIngresos = value;
-					this.SendPropertyChanged("bitAcumularPuntosXIngresos");
-					this.OnbitAcumularPuntosXIngresosChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CantidadDineroXFactura", DbType="Int NOT NULL")]
@@ -175,26 +135,6 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
-		public int cdgimnasio
-		{
-			get
-			{
-				return this._cdgimnasio;
-			}
-			set
-			{
-				if ((this._cdgimnasio != value))
-				{
-					this.OncdgimnasioChanging(value);
-					this.SendPropertyChanging();
-					this._cdgimnasio = value;
-					this.SendPropertyChanged("cdgimnasio");
-					this.OncdgimnasioChanged();
-				}
-			}
-		}
-		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Estado", DbType="Bit")]
 		public System.Nullable<bool> Estado
 		{
@@ -211,6 +151,66 @@ namespace NorriVo.Core.DAL
 					this._Estado = value;
 					this.SendPropertyChanged("Estado");
 					this.OnEstadoChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitAcumularPuntosXIngresos", DbType="Bit NOT NULL")]
+		public bool bitAcumularPuntosXIngresos
+		{
+			get
+			{
+				return this._bitAcumularPuntosXIngresos;
+			}
+			set
+			{
+				if ((this._bitAcumularPuntosXIngresos != value))
+				{
+					this.OnbitAcumularPuntosXIngresosChanging(value);
+					this.SendPropertyChanging();
+					this._bitAcumularPuntosXIngresos = value;
+					this.SendPropertyChanged("bitAcumularPuntosXIngresos");
+					this.OnbitAcumularPuntosXIngresosChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitAcumularPuntosXfactura", DbType="Bit NOT NULL")]
+		public bool bitAcumularPuntosXfactura
+		{
+			get
+			{
+				return this._bitAcumularPuntosXfactura;
+			}
+			set
+			{
+				if ((this._bitAcumularPuntosXfactura != value))
+				{
+					this.OnbitAcumularPuntosXfacturaChanging(value);
+					this.SendPropertyChanging();
+					this._bitAcumularPuntosXfactura = value;
+					this.SendPropertyChanged("bitAcumularPuntosXfactura");
+					this.OnbitAcumularPuntosXfacturaChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
+		public int cdgimnasio
+		{
+			get
+			{
+				return this._cdgimnasio;
+			}
+			set
+			{
+				if ((this._cdgimnasio != value))
+				{
+					this.OncdgimnasioChanging(value);
+					this.SendPropertyChanging();
+					this._cdgimnasio = value;
+					this.SendPropertyChanged("cdgimnasio");
+					this.OncdgimnasioChanged();
 				}
 			}
 		}

@@ -10,6 +10,8 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private int _Puntos;
+		
 		private int _cdgimnasio;
 		
 		private bool _estado;
@@ -18,10 +20,10 @@ namespace NorriVo.Core.DAL
 		
 		private int _idProgramaPuntos;
 		
-		private int _Puntos;
-		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OnPuntosChanging(int value);
+    partial void OnPuntosChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
     partial void OnestadoChanging(bool value);
@@ -30,13 +32,31 @@ namespace NorriVo.Core.DAL
     partial void OnidCobroAdicionalChanged();
     partial void OnidProgramaPuntosChanging(int value);
     partial void OnidProgramaPuntosChanged();
-    partial void OnPuntosChanging(int value);
-    partial void OnPuntosChanged();
     #endregion
 		
 		public tblConfiguracion_Programa_Puntos_CobrosAdicionales_Det()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Puntos", DbType="Int NOT NULL")]
+		public int Puntos
+		{
+			get
+			{
+				return this._Puntos;
+			}
+			set
+			{
+				if ((this._Puntos != value))
+				{
+					this.OnPuntosChanging(value);
+					this.SendPropertyChanging();
+					this._Puntos = value;
+					this.SendPropertyChanged("Puntos");
+					this.OnPuntosChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
@@ -115,26 +135,6 @@ namespace NorriVo.Core.DAL
 					this._idProgramaPuntos = value;
 					this.SendPropertyChanged("idProgramaPuntos");
 					this.OnidProgramaPuntosChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Puntos", DbType="Int NOT NULL")]
-		public int Puntos
-		{
-			get
-			{
-				return this._Puntos;
-			}
-			set
-			{
-				if ((this._Puntos != value))
-				{
-					this.OnPuntosChanging(value);
-					this.SendPropertyChanging();
-					this._Puntos = value;
-					this.SendPropertyChanged("Puntos");
-					this.OnPuntosChanged();
 				}
 			}
 		}

@@ -12,6 +12,8 @@ namespace NorriVo.Core.DAL
 		
 		private int _intFKArticulacion;
 		
+		private int _intFKConsulta;
+		
 		private int _intPKConsultaXArticulaciones;
 		
 		private EntityRef<tblArticulaciones> _tblArticulaciones;
@@ -20,6 +22,8 @@ namespace NorriVo.Core.DAL
     partial void OnCreated();
     partial void OnintFKArticulacionChanging(int value);
     partial void OnintFKArticulacionChanged();
+    partial void OnintFKConsultaChanging(int value);
+    partial void OnintFKConsultaChanged();
     partial void OnintPKConsultaXArticulacionesChanging(int value);
     partial void OnintPKConsultaXArticulacionesChanged();
     #endregion
@@ -50,6 +54,26 @@ namespace NorriVo.Core.DAL
 					this._intFKArticulacion = value;
 					this.SendPropertyChanged("intFKArticulacion");
 					this.OnintFKArticulacionChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_intFKConsulta", DbType="Int NOT NULL")]
+		public int intFKConsulta
+		{
+			get
+			{
+				return this._intFKConsulta;
+			}
+			set
+			{
+				if ((this._intFKConsulta != value))
+				{
+					this.OnintFKConsultaChanging(value);
+					this.SendPropertyChanging();
+					this._intFKConsulta = value;
+					this.SendPropertyChanged("intFKConsulta");
+					this.OnintFKConsultaChanged();
 				}
 			}
 		}

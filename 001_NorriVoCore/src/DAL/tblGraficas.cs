@@ -12,6 +12,8 @@ namespace NorriVo.Core.DAL
 		
 		private bool _bitActivo;
 		
+		private bool _bitRendimiento;
+		
 		private int _intPKGrafica;
 		
 		private string _strDescripcion;
@@ -20,6 +22,8 @@ namespace NorriVo.Core.DAL
     partial void OnCreated();
     partial void OnbitActivoChanging(bool value);
     partial void OnbitActivoChanged();
+    partial void OnbitRendimientoChanging(bool value);
+    partial void OnbitRendimientoChanged();
     partial void OnintPKGraficaChanging(int value);
     partial void OnintPKGraficaChanged();
     partial void OnstrDescripcionChanging(string value);
@@ -47,6 +51,26 @@ namespace NorriVo.Core.DAL
 					this._bitActivo = value;
 					this.SendPropertyChanged("bitActivo");
 					this.OnbitActivoChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitRendimiento", DbType="Bit NOT NULL")]
+		public bool bitRendimiento
+		{
+			get
+			{
+				return this._bitRendimiento;
+			}
+			set
+			{
+				if ((this._bitRendimiento != value))
+				{
+					this.OnbitRendimientoChanging(value);
+					this.SendPropertyChanging();
+					this._bitRendimiento = value;
+					this.SendPropertyChanged("bitRendimiento");
+					this.OnbitRendimientoChanged();
 				}
 			}
 		}

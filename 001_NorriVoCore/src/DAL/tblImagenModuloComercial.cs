@@ -12,12 +12,16 @@ namespace NorriVo.Core.DAL
 		
 		private int _cdgimnasio;
 		
+		private int _intPKImagenModuloComercial;
+		
 		private string _strUrlImagen;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
+    partial void OnintPKImagenModuloComercialChanging(int value);
+    partial void OnintPKImagenModuloComercialChanged();
     partial void OnstrUrlImagenChanging(string value);
     partial void OnstrUrlImagenChanged();
     #endregion
@@ -43,6 +47,26 @@ namespace NorriVo.Core.DAL
 					this._cdgimnasio = value;
 					this.SendPropertyChanged("cdgimnasio");
 					this.OncdgimnasioChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_intPKImagenModuloComercial", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int intPKImagenModuloComercial
+		{
+			get
+			{
+				return this._intPKImagenModuloComercial;
+			}
+			set
+			{
+				if ((this._intPKImagenModuloComercial != value))
+				{
+					this.OnintPKImagenModuloComercialChanging(value);
+					this.SendPropertyChanging();
+					this._intPKImagenModuloComercial = value;
+					this.SendPropertyChanged("intPKImagenModuloComercial");
+					this.OnintPKImagenModuloComercialChanged();
 				}
 			}
 		}

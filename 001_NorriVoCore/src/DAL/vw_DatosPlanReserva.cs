@@ -14,6 +14,8 @@ namespace NorriVo.Core.DAL
 		
 		private System.Nullable<System.DateTime> _plusu_fecha_inicio;
 		
+		private System.DateTime _plusu_fecha_vcto;
+		
 		private string _plusu_identifi_cliente;
 		
 		private int _plusu_intcantidadtotaltiquetes;
@@ -26,6 +28,8 @@ namespace NorriVo.Core.DAL
     partial void OncdgimnasioChanged();
     partial void Onplusu_fecha_inicioChanging(System.Nullable<System.DateTime> value);
     partial void Onplusu_fecha_inicioChanged();
+    partial void Onplusu_fecha_vctoChanging(System.DateTime value);
+    partial void Onplusu_fecha_vctoChanged();
     partial void Onplusu_identifi_clienteChanging(string value);
     partial void Onplusu_identifi_clienteChanged();
     partial void Onplusu_intcantidadtotaltiquetesChanging(int value);
@@ -75,6 +79,26 @@ namespace NorriVo.Core.DAL
 					this._plusu_fecha_inicio = value;
 					this.SendPropertyChanged("plusu_fecha_inicio");
 					this.Onplusu_fecha_inicioChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_plusu_fecha_vcto", DbType="DateTime NOT NULL")]
+		public System.DateTime plusu_fecha_vcto
+		{
+			get
+			{
+				return this._plusu_fecha_vcto;
+			}
+			set
+			{
+				if ((this._plusu_fecha_vcto != value))
+				{
+					this.Onplusu_fecha_vctoChanging(value);
+					this.SendPropertyChanging();
+					this._plusu_fecha_vcto = value;
+					this.SendPropertyChanged("plusu_fecha_vcto");
+					this.Onplusu_fecha_vctoChanged();
 				}
 			}
 		}

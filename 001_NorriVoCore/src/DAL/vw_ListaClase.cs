@@ -12,10 +12,14 @@ namespace NorriVo.Core.DAL
 		
 		private int _cdgimnasio;
 		
+		private string _nombre;
+		
     #region Extensibility Method Definitions
     partial void OnCreated();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
+    partial void OnnombreChanging(string value);
+    partial void OnnombreChanged();
     #endregion
 		
 		public vw_ListaClase()
@@ -39,6 +43,26 @@ namespace NorriVo.Core.DAL
 					this._cdgimnasio = value;
 					this.SendPropertyChanged("cdgimnasio");
 					this.OncdgimnasioChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_nombre", DbType="NVarChar(MAX)")]
+		public string nombre
+		{
+			get
+			{
+				return this._nombre;
+			}
+			set
+			{
+				if ((this._nombre != value))
+				{
+					this.OnnombreChanging(value);
+					this.SendPropertyChanging();
+					this._nombre = value;
+					this.SendPropertyChanged("nombre");
+					this.OnnombreChanged();
 				}
 			}
 		}

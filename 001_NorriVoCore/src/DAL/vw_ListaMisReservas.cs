@@ -10,6 +10,8 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private string _IdentificacionCliente;
+		
 		private int _cdgimnasio;
 		
 		private int _cdreserva;
@@ -34,9 +36,7 @@ namespace NorriVo.Core.DAL
 		
 		private System.DateTime _fecha_clase;
 		
-		private string _IdentificacionCliente;
-		
-		private int _intensidad;
+		private string _intensidad;
 		
 		private int _megas_utilizadas;
 		
@@ -52,6 +52,8 @@ namespace NorriVo.Core.DAL
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OnIdentificacionClienteChanging(string value);
+    partial void OnIdentificacionClienteChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
     partial void OncdreservaChanging(int value);
@@ -76,9 +78,7 @@ namespace NorriVo.Core.DAL
     partial void OnestadoImpresoChanged();
     partial void Onfecha_claseChanging(System.DateTime value);
     partial void Onfecha_claseChanged();
-    partial void OnIdentificacionClienteChanging(string value);
-    partial void OnIdentificacionClienteChanged();
-    partial void OnintensidadChanging(int value);
+    partial void OnintensidadChanging(string value);
     partial void OnintensidadChanged();
     partial void Onmegas_utilizadasChanging(int value);
     partial void Onmegas_utilizadasChanged();
@@ -97,6 +97,26 @@ namespace NorriVo.Core.DAL
 		public vw_ListaMisReservas()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdentificacionCliente", DbType="NVarChar(MAX)")]
+		public string IdentificacionCliente
+		{
+			get
+			{
+				return this._IdentificacionCliente;
+			}
+			set
+			{
+				if ((this._IdentificacionCliente != value))
+				{
+					this.OnIdentificacionClienteChanging(value);
+					this.SendPropertyChanging();
+					this._IdentificacionCliente = value;
+					this.SendPropertyChanged("IdentificacionCliente");
+					this.OnIdentificacionClienteChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
@@ -339,28 +359,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdentificacionCliente", DbType="NVarChar(MAX)")]
-		public string IdentificacionCliente
-		{
-			get
-			{
-				return this._IdentificacionCliente;
-			}
-			set
-			{
-				if ((this._IdentificacionCliente != value))
-				{
-					this.OnIdentificacionClienteChanging(value);
-					this.SendPropertyChanging();
-					this._IdentificacionCliente = value;
-					this.SendPropertyChanged("IdentificacionCliente");
-					this.OnIdentificacionClienteChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_intensidad", DbType="Int NOT NULL")]
-		public int intensidad
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_intensidad", DbType="NVarChar(MAX)")]
+		public string intensidad
 		{
 			get
 			{

@@ -6,7 +6,7 @@ using System.Net.Mail;
 using System.Configuration;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Helper;
+using NorriVo.Core.Helpers;
 using NorriVo.Core.MelleTiaControler;
 
 namespace Solnotra.NorriVo.AppCode

@@ -8,12 +8,12 @@ using System.Configuration;
 using System.Collections.Generic;
 using MSCaptcha;
 using System.Data;
-using Solnotra.NorriVo.wsMasterGym;
+// using Solnotra.NorriVo.wsMasterGym;  (service reference / namespace not in the project; nothing here uses it)
 using System.IO;
 using System.Web.Security;
 using System.Web.Configuration;
 using System.Web.UI;
-using Solnotra.NorriVo.wsSGI;
+// using Solnotra.NorriVo.wsSGI;  (service reference / namespace not in the project; nothing here uses it)
 using Solnotra.NorriVo.wsMelleTia;
 using System.Web.UI.WebControls;
 using System.Data.OleDb;
@@ -25,7 +25,7 @@ using System.Linq;
 using ClosedXML.Excel;
 using System.Net.Http;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.BLL.OAuthenticationSolnotraPay;
+// using NorriVo.Core.BLL.OAuthenticationSolnotraPay;  (service reference / namespace not in the project; nothing here uses it)
 
 namespace Solnotra.NorriVo.AppCode
 {

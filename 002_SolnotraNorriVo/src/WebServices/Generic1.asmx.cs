@@ -1,7 +1,7 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.wsSupremaMatcherVersionHuella;
+// using NorriVo.Core.wsSupremaMatcherVersionHuella;  (namespace not in the project; nothing here uses it)
 using Solnotra.NorriVo;
 using Solnotra.NorriVo.wsMelleTia;
 using System;
@@ -12,15 +12,15 @@ using System.Web;
 using System.Web.Script.Serialization;
 using System.Web.Services;
 using System.Web.Services.Protocols;
-using NorriVo.Core.EF;
-using NorriVo.Core.Resources;
+// using NorriVo.Core.EF;  (namespace not in the project; nothing here uses it)
+// using NorriVo.Core.Resources;  (namespace not in the project; nothing here uses it)
 using System.Web.UI;
-using NorriVo.Core.Encrypt;
+// using NorriVo.Core.Encrypt;  (namespace not in the project; nothing here uses it)
 using System.Configuration;
 using NorriVo.Core.Session;
 using System.Data.SqlClient;
 using System.Web.Security;
-using NorriVo.Core.Accountactivitydetail;
+// using NorriVo.Core.Accountactivitydetail;  (namespace not in the project; nothing here uses it)
 
 namespace Solnotra.NorriVo.WebServices
 {

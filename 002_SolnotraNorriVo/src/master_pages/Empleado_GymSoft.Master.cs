@@ -2,7 +2,7 @@ using NorriVo.Core;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Session;
 using Newtonsoft.Json;
-using Solnotra.NorriVo.Helper;
+// using Solnotra.NorriVo.Helper;  (namespace not in the project; nothing here uses it)
 using Solnotra.NorriVo.wsMelleTia;
 using System;
 using System.Collections.Generic;

@@ -1,5 +1,5 @@
-using Solnotra.NorriVo.Clases;
-using Solnotra.NorriVo.AuxiliaresCliente;
+// using Solnotra.NorriVo.Clases;  (namespace not in the project; nothing here uses it)
+// using Solnotra.NorriVo.AuxiliaresCliente;  (namespace not in the project; nothing here uses it)
 using System;
 using System.Collections.Generic;
 using System.Web;

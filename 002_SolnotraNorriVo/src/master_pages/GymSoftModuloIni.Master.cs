@@ -5,7 +5,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Util;
+// using NorriVo.Core.Util;  (namespace not in the project; nothing here uses it)
 using Solnotra.NorriVo.AppCode;
 
 

@@ -1,6 +1,6 @@
 using System;
-using NorriVo.Core.DAO;
-using NorriVo.Core.EL;
+// using NorriVo.Core.DAO;  (namespace not in the project; nothing here uses it)
+// using NorriVo.Core.EL;  (namespace not in the project; nothing here uses it)
 using NorriVo.Core.BLL;
 
 namespace Solnotra.NorriVo.AppCode.Pagos

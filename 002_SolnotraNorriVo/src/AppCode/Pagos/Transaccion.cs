@@ -1,6 +1,6 @@
 using NorriVo.Core;
 using NorriVo.Core.BLL;
-using NorriVo.Core.EL;
+// using NorriVo.Core.EL;  (namespace not in the project; nothing here uses it)
 using System.Web.UI;
 using System.Web.Services;
 using System.Web.Script.Services;

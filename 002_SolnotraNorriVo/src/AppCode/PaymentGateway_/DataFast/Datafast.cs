@@ -1,10 +1,10 @@
-using NorriVo.Core.AccesoDatos;
+// using NorriVo.Core.AccesoDatos;  (namespace not in the project; nothing here uses it)
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.DataAccess;
+// using NorriVo.Core.DataAccess;  (namespace not in the project; nothing here uses it)
 using NorriVo.Core.Entidades;
 using Solnotra.NorriVo.AppCode.Pagos;
-using Solnotra.NorriVo.AppCode.Transacciones;
+// using Solnotra.NorriVo.AppCode.Transacciones;  (namespace not in the project; nothing here uses it)
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.DataFastC;
 using System;
 using System.Collections.Generic;

@@ -1,16 +1,16 @@
-using DataBase;
+// using DataBase;  (namespace not in the project; nothing here uses it)
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Models.Request.PaymentBasicDebit.Response;
+// using NorriVo.Models.Request.PaymentBasicDebit.Response;  (namespace not in the project; nothing here uses it)
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PaymentBasicDebit.Request;
+// using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PaymentBasicDebit.Request;  (namespace not in the project; nothing here uses it)
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PAYU;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay;
-using Solnotra.NorriVo.BLL;
-using Solnotra.NorriVo.Controller;
-using Solnotra.NorriVo.DAL;
-using Solnotra.NorriVo.Utils;
+// using Solnotra.NorriVo.BLL;  (namespace not in the project; nothing here uses it)
+// using Solnotra.NorriVo.Controller;  (namespace not in the project; nothing here uses it)
+// using Solnotra.NorriVo.DAL;  (namespace not in the project; nothing here uses it)
+// using Solnotra.NorriVo.Utils;  (namespace not in the project; nothing here uses it)
 using System;
 using System.Collections.Generic;
 using System.Data.Linq;

@@ -7,7 +7,7 @@ using System.Xml;
 using System.IO;
 using Newtonsoft.Json;
 using NorriVo.Core.Entidades;
-using Solnotra.NorriVo.AppCode.Ops.Funciones;
+// using Solnotra.NorriVo.AppCode.Ops.Funciones;  (namespace not in the project; nothing here uses it)
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay;

@@ -2,7 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using System.Web;
-using Solnotra.NorriVo.AppCode.PaymentGateway;
+// using Solnotra.NorriVo.AppCode.PaymentGateway;  (namespace not in the project; nothing here uses it)
 using NorriVo.Core.Entidades;
 using System.Net;
 using Newtonsoft.Json;

@@ -1,8 +1,8 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using Newtonsoft.Json;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.BankExperts;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.Encuesta;
+// using Solnotra.NorriVo.AppCode.PaymentGateway_.BankExperts;  (namespace not in the project; nothing here uses it)
+// using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.Encuesta;  (namespace not in the project; nothing here uses it)
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PAYU;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay;
 using System;
