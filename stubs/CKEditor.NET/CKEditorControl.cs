@@ -4,6 +4,7 @@
 using System;
 using System.Collections.Specialized;
 using System.ComponentModel;
+using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
@@ -29,6 +30,33 @@ namespace CKEditor.NET
 
         public event EventHandler TextChanged;
 
+        /// <summary>Name of the hidden field the submit script sets to "1" when it has encoded the text.</summary>
+        private string EncodedFlagName
+        {
+            get { return UniqueID + "$encoded"; }
+        }
+
+        protected override void OnPreRender(EventArgs e)
+        {
+            base.OnPreRender(e);
+            if (Page == null) return;
+            string script =
+                "(function(){var t=document.getElementById('" + ClientID + "');" +
+                "var f=document.getElementsByName('" + EncodedFlagName + "')[0];" +
+                "if(t&&f&&f.value!=='1'){t.value=t.value.replace(/&/g,'&amp;').replace(/</g,'&lt;').replace(/>/g,'&gt;');f.value='1';}})();";
+            Page.ClientScript.RegisterOnSubmitStatement(typeof(CKEditorControl), "CKEditorEncode:" + ClientID, script);
+        }
+
+        protected override void Render(HtmlTextWriter writer)
+        {
+            base.Render(writer);
+            writer.AddAttribute(HtmlTextWriterAttribute.Type, "hidden");
+            writer.AddAttribute(HtmlTextWriterAttribute.Name, EncodedFlagName);
+            writer.AddAttribute(HtmlTextWriterAttribute.Value, "0");
+            writer.RenderBeginTag(HtmlTextWriterTag.Input);
+            writer.RenderEndTag();
+        }
+
         protected override void AddAttributesToRender(HtmlTextWriter writer)
         {
             writer.AddAttribute(HtmlTextWriterAttribute.Name, UniqueID);
@@ -49,6 +77,7 @@ namespace CKEditor.NET
         {
             string posted = postCollection[postDataKey];
             if (posted == null || !Enabled) return false;
+            if (postCollection[EncodedFlagName] == "1") posted = HttpUtility.HtmlDecode(posted);
             if (posted == Text) return false;
             Text = posted;
             return true;

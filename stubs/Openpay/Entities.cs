@@ -67,3 +67,11 @@ namespace Openpay.Entities.Request
         public Customer Customer { get; set; }
     }
 }
+
+namespace Openpay.Entities.Request
+{
+    /// <summary>A document attached to a request. The site names this type in a using alias only; it has no members here.</summary>
+    public class Document
+    {
+    }
+}

@@ -2,7 +2,7 @@
 // serve here. It stands in for the billing service without any network: customers and cards are kept in memory,
 // and every charge is answered as declined (Status "failed") unless a test's own code sets
 // OpenpayStandIn.ChargeStatus. A redirect charge (Confirm "false" with a RedirectUrl) gets the RedirectUrl back
-// as its payment page, with the charge id, so the payer lands at once on the site's answer page.
+// as its payment page, so the payer lands at once on the site's answer page, which looks the charge up.
 using System;
 using System.Collections.Concurrent;
 using Openpay.Entities;
@@ -142,7 +142,7 @@ namespace Openpay
             if (string.Equals(request.Confirm, "false", StringComparison.OrdinalIgnoreCase) && !string.IsNullOrEmpty(request.RedirectUrl))
             {
                 charge.PaymentMethod.Type = "redirect";
-                charge.PaymentMethod.Url = request.RedirectUrl + (request.RedirectUrl.Contains("?") ? "&" : "?") + "id=" + charge.Id;
+                charge.PaymentMethod.Url = request.RedirectUrl;
             }
             Store.Charges[charge.Id] = charge;
             return charge;

@@ -100,7 +100,7 @@ namespace SqlServerStandIn
         // ---------------- requests ----------------
         public void Batch(string sql, TokenWriter output)
         {
-            w = output; depth = 0;
+            w = output; depth = 0; tryDepth = 0;
             try { RunText(sql, new Scope()); w?.Done(0xFD, 0, 0, 0); }
             catch (Exception e) { Error(e, null); w?.Done(0xFD, 2, 0, 0); }
         }
@@ -109,7 +109,7 @@ namespace SqlServerStandIn
 
         public void Rpc(string proc, List<RpcParam> ps, TokenWriter output)
         {
-            w = output; depth = 1;
+            w = output; depth = 1; tryDepth = 0;
             var outs = new List<(RpcParam p, object v)>();
             try
             {
@@ -451,14 +451,15 @@ namespace SqlServerStandIn
                     return Flow.Return;
                 case TryCatchStatement tc:
                     {
-                        int savedDepth = depth; long mark = w?.Buf.Length ?? 0;
-                        try { return Run(tc.TryStatements.Statements, sc); }
+                        int savedDepth = depth, savedTry = tryDepth;
+                        try { tryDepth++; return Run(tc.TryStatements.Statements, sc); }
                         catch (Exception e) when (!(e is OutOfMemoryException))
                         {
-                            depth = savedDepth;
+                            depth = savedDepth; tryDepth = savedTry;
                             var t = TsqlException.Of(e); errMsg = t.Message; errNum = t.Number; error = t.Number; caught = t;
                             return Run(tc.CatchStatements.Statements, sc);
                         }
+                        finally { tryDepth = savedTry; }
                     }
                 case RaiseErrorStatement re:
                     {
@@ -468,8 +469,11 @@ namespace SqlServerStandIn
                         int ai = 0;
                         msg = Regex.Replace(msg, @"%[-+ 0#]*\d*(?:\.\d+)?[hl]?[sdiuxXo]", m => ai < args.Count ? Convert.ToString(args[ai++], CultureInfo.InvariantCulture) : m.Value);
                         int sev = Convert.ToInt32(Eval(re.SecondParameter, sc));
-                        if (sev > 10) throw new TsqlException(msg, first is string ? 50000 : Convert.ToInt32(first), Math.Min(sev, 16));
-                        w?.Message(false, 50000, sev, msg, "", 1);
+                        int num = first is string ? 50000 : Convert.ToInt32(first);
+                        // As on SQL Server, RAISERROR does not end the batch: outside TRY the error goes to the client and the next statement runs.
+                        if (sev > 10 && tryDepth > 0) throw new TsqlException(msg, num, Math.Min(sev, 16));
+                        if (sev > 10) { error = num; if (w == null) throw new TsqlException(msg, num, Math.Min(sev, 16)); }
+                        w?.Message(sev > 10, num, Math.Min(sev, 16), msg, "", 1);
                         return Flow.Next;
                     }
                 case ThrowStatement th:
@@ -546,6 +550,7 @@ namespace SqlServerStandIn
         }
 
         readonly HashSet<string> savepoints = new HashSet<string>();
+        int tryDepth;
         readonly Dictionary<string, (SelectStatement, Scope)> cursorQueries = new Dictionary<string, (SelectStatement, Scope)>(StringComparer.OrdinalIgnoreCase);
 
         static string Target(TableReference t) => t is NamedTableReference n ? "\"" + Translator.Lower(n.SchemaObject) + "\"" : null;
@@ -594,7 +599,7 @@ namespace SqlServerStandIn
                 case AlterTableAlterColumnStatement ac:
                     {
                         string table = tr.Obj(ac.SchemaObjectName), col = tr.Id(ac.ColumnIdentifier);
-                        if (ac.DataType != null) NonQuery("ALTER TABLE " + table + " ALTER COLUMN " + col + " TYPE " + Translator.PgType(ac.DataType), tr, sc);
+                        if (ac.DataType != null) NonQuery("ALTER TABLE " + table + " ALTER COLUMN " + col + " TYPE " + Translator.ColumnType(ac.DataType), tr, sc);
                         if (ac.AlterTableAlterColumnOption == AlterTableAlterColumnOption.NoOptionDefined && ac.DataType != null)
                         {
                             bool notNull = Translator.Text(ac).IndexOf("NOT NULL", StringComparison.OrdinalIgnoreCase) >= 0;

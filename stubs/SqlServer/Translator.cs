@@ -90,6 +90,14 @@ namespace SqlServerStandIn
             if (t is UserDataTypeReference u && u.Name.BaseIdentifier.Value.Equals("sysname", StringComparison.OrdinalIgnoreCase)) return "varchar(128)";
             throw No(t);
         }
+        /// <summary>Type of a table column: strings compare case-insensitively, as under SQL Server's default collation
+        /// (SQL_Latin1_General_CP1_CI_AS), through the ICU collation tsql_ci.</summary>
+        public static string ColumnType(DataTypeReference t)
+        {
+            var pg = PgType(t);
+            return pg == "text" || pg.StartsWith("varchar") || pg.StartsWith("char") ? pg + " COLLATE tsql_ci" : pg;
+        }
+
         /// <summary>Type for CAST/CONVERT: strings without a length are unbounded.</summary>
         static string CastType(DataTypeReference t)
         {
@@ -252,6 +260,9 @@ namespace SqlServerStandIn
                 case "STRING_AGG": return "string_agg(" + A(0) + ", " + A(1) + ")";
                 case "SQUARE": return "power(" + A(0) + ", 2)";
                 case "ATN2": return "atan2(" + All() + ")";
+                case "REPLACE": case "CHARINDEX": case "PATINDEX": case "STUFF":
+                    // substring searches: PostgreSQL does them only under a deterministic collation
+                    return name.ToLowerInvariant() + "(" + string.Join(", ", ps.Select(p => "(" + Expr(p) + ") COLLATE \"default\"")) + ")";
             }
             string part = ps.Count > 0 ? (ps[0] as ColumnReferenceExpression)?.MultiPartIdentifier.Identifiers[0].Value ?? (ps[0] as IdentifierLiteral)?.Value : null;
             if (DateParts.Contains(name) && part != null)
@@ -294,7 +305,7 @@ namespace SqlServerStandIn
                     return Expr(ip.Expression) + (ip.NotDefined ? " NOT IN (" : " IN (")
                         + (ip.Subquery != null ? Query(ip.Subquery.QueryExpression) : string.Join(", ", ip.Values.Select(Expr))) + ")";
                 case LikePredicate l:
-                    return "CAST(" + Expr(l.FirstExpression) + " AS text)" + (l.NotDefined ? " NOT ILIKE " : " ILIKE ") + Expr(l.SecondExpression)
+                    return "CAST(" + Expr(l.FirstExpression) + " AS text) COLLATE \"default\"" + (l.NotDefined ? " NOT ILIKE " : " ILIKE ") + Expr(l.SecondExpression)
                         + (l.EscapeExpression != null ? " ESCAPE " + Expr(l.EscapeExpression) : "");
                 case BooleanTernaryExpression t:
                     return Expr(t.FirstExpression) + (t.TernaryExpressionType == BooleanTernaryExpressionType.NotBetween ? " NOT BETWEEN " : " BETWEEN ")
@@ -503,6 +514,35 @@ namespace SqlServerStandIn
                 }
         }
 
+        /// <summary>UPDATE/DELETE ... FROM where the target is one table of a FROM of inner joins: PostgreSQL's own form
+        /// (UPDATE t AS a SET ... FROM the other tables WHERE the join conditions). Null where the FROM has outer joins.</summary>
+        string JoinForm(FromClause from, string alias, out string rest, out string conds)
+        {
+            rest = conds = null;
+            var tables = new List<TableReference>(); var on = new List<BooleanExpression>();
+            bool Walk(TableReference r)
+            {
+                switch (r)
+                {
+                    case QualifiedJoin j when j.QualifiedJoinType == QualifiedJoinType.Inner:
+                        if (!Walk(j.FirstTableReference) || !Walk(j.SecondTableReference)) return false; on.Add(j.SearchCondition); return true;
+                    case UnqualifiedJoin u when u.UnqualifiedJoinType == UnqualifiedJoinType.CrossJoin:
+                        return Walk(u.FirstTableReference) && Walk(u.SecondTableReference);
+                    case JoinParenthesisTableReference p: return Walk(p.Join);
+                    case NamedTableReference _: case VariableTableReference _: case QueryDerivedTable _: tables.Add(r); return true;
+                }
+                return false;
+            }
+            foreach (var r in from.TableReferences) if (!Walk(r)) return null;
+            var target = tables.OfType<TableReferenceWithAlias>().FirstOrDefault(t =>
+                (t.Alias?.Value ?? (t as NamedTableReference)?.SchemaObject.BaseIdentifier.Value ?? "").Equals(alias, StringComparison.OrdinalIgnoreCase));
+            if (target == null || target is QueryDerivedTable) return null;
+            tables.Remove(target);
+            rest = tables.Count > 0 ? string.Join(", ", tables.Select(Table)) : null;
+            conds = on.Count > 0 ? string.Join(" AND ", on.Select(b => "(" + Bool(b) + ")")) : null;
+            return Table(target);
+        }
+
         public string Update(UpdateStatement s)
         {
             var u = s.UpdateSpecification;
@@ -523,6 +563,12 @@ namespace SqlServerStandIn
             string where = u.WhereClause != null ? Bool(u.WhereClause.SearchCondition) : null;
             if (u.FromClause == null)
                 return "UPDATE " + table + " SET " + sets + (where != null ? " WHERE " + where : "") + Output(u.OutputClause);
+            var jt = JoinForm(u.FromClause, alias, out var rest, out var conds);
+            if (jt != null)
+            {
+                var w = string.Join(" AND ", new[] { conds, where != null ? "(" + where + ")" : null }.Where(x => x != null));
+                return "UPDATE " + jt + " SET " + sets + (rest != null ? " FROM " + rest : "") + (w.Length > 0 ? " WHERE " + w : "");
+            }
             return "UPDATE " + table + " AS \"__u\" SET " + sets + " FROM " + From(u.FromClause.TableReferences)
                 + " WHERE \"__u\".ctid = " + Id(alias) + ".ctid" + (where != null ? " AND (" + where + ")" : "");
         }
@@ -535,6 +581,12 @@ namespace SqlServerStandIn
             string where = d.WhereClause != null ? Bool(d.WhereClause.SearchCondition) : null;
             if (d.FromClause == null)
                 return "DELETE FROM " + table + (where != null ? " WHERE " + where : "") + Output(d.OutputClause);
+            var jt = JoinForm(d.FromClause, alias, out var rest, out var conds);
+            if (jt != null)
+            {
+                var w = string.Join(" AND ", new[] { conds, where != null ? "(" + where + ")" : null }.Where(x => x != null));
+                return "DELETE FROM " + jt + (rest != null ? " USING " + rest : "") + (w.Length > 0 ? " WHERE " + w : "");
+            }
             return "DELETE FROM " + table + " AS \"__u\" USING " + From(d.FromClause.TableReferences)
                 + " WHERE \"__u\".ctid = " + Id(alias) + ".ctid" + (where != null ? " AND (" + where + ")" : "");
         }
@@ -554,7 +606,7 @@ namespace SqlServerStandIn
         {
             string col = Id(c.ColumnIdentifier);
             if (c.ComputedColumnExpression != null) throw No(c);
-            var sb = new StringBuilder(col + " " + PgType(c.DataType));
+            var sb = new StringBuilder(col + " " + ColumnType(c.DataType));
             if (c.DataType is SqlDataTypeReference st && st.SqlDataTypeOption == SqlDataTypeOption.TinyInt)
                 Tiny.Add(table.Trim('"') + "." + c.ColumnIdentifier.Value.ToLowerInvariant());
             if (c.IdentityOptions != null)

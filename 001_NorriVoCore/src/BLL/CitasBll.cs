@@ -693,6 +693,39 @@ namespace NorriVo.Core.BLL
             }
         }
 
+        /// <summary>
+        /// The branch's appointments still to come (neither attended nor cancelled, starting after
+        /// now), soonest first, with the professional's name, in the layout of
+        /// ConsultarUltimaCitaPendienteAR plus the appointment id and the patient.
+        /// </summary>
+        public DataTable ConsultarCitasPendientesAR(int idSucursal, int idEmpresa)
+        {
+            using (AbstractEntityDataContext _dbo = instanciaOBJCn())
+            {
+                var query = from cita in _dbo.tblCitas
+                            join prof in _dbo.gim_empleados
+                            on cita.strIdentificacionEmpleado equals prof.emp_identifi
+                            where cita.intIdSucursal == idSucursal && cita.intEmpresa == idEmpresa &&
+                                cita.bitAtendida == false && cita.bitCancelada == false &&
+                                Convert.ToDateTime(cita.datFechaCita) + cita.timHoraInicialCita > DateTime.Now
+                            orderby cita.datFechaCita, cita.timHoraInicialCita
+                            select new
+                            {
+                                IdCita = cita.intPkCita,
+                                IdPaciente = cita.strIdentificacionPaciente,
+                                FechaCita = Convert.ToDateTime(cita.datFechaCita) + cita.timHoraInicialCita,
+                                HoraIncioCita = cita.timHoraInicialCita,
+                                HoraFinCita = cita.timHoraFinalCita,
+                                NombresMedico = prof.emp_nombre + " " + prof.emp_primer_apellido + " " + prof.emp_segundo_apellido,
+                                IdProfesional = prof.emp_identifi
+                            };
+
+                DataTable dtbReturn = new FuncionesGenerales().LINQToDataTable(query.ToList());
+                dtbReturn.TableName = "CitasPendientes";
+                return dtbReturn;
+            }
+        }
+
         public DataTable ConsultarCitasPendientes(int idEmpresa, int idSucursal)
         {
             CitasBll objCitas = new CitasBll(idEmpresa);

@@ -86,6 +86,36 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// The merchant settings of one gym, listed as get() lists them (with the payment-method
+        /// description).
+        /// </summary>
+        public List<eDataCommerce> getByGym(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext dataContext = instanciaOBJCn())
+            {
+                List<eDataCommerce> lista = dataContext.DataCommerce.Where(d => d.cdgimnasio == cdgimnasio).Join(dataContext.gim_metodos_pago, d => d.PaymentMethodID, m => m.mp_id, (d, m) => new eDataCommerce
+                {
+                    accountID = d.AccountID,
+                    branchID = d.BranchID,
+                    cdgimnasio = d.cdgimnasio,
+                    dataCommerceID = d.DataCommerceID,
+                    identifier = d.Identifier,
+                    maximumValue = Convert.ToDecimal(d.MaximumValue),
+                    merchantID = d.MerchantID,
+                    paymentMethodID = d.PaymentMethodID,
+                    paymentMethodName = m.mp_descripcion,
+                    transactionalKey = d.TransactionalKey,
+                    dateCreation = d.DateCreation,
+                    dateModify = d.DateModify,
+                    userCreation = d.UserCreation,
+                    userModify = d.UserModify
+                }).ToList();
+
+                return lista;
+            }
+        }
+
+        /// <summary>
         /// Builds the management screen data. A missing gym throws. A gym without a gateway returns
         /// only withPaymentGateway = false and leaves the other properties unset.
         /// </summary>

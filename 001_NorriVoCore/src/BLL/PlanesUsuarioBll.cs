@@ -289,6 +289,73 @@ namespace NorriVo.Core.BLL
             }
         }
 
+        /// <summary>
+        /// Data for the purchase contract of invoice invoiceId of client clientId at branch
+        /// branchId: client details, plan name, purchase and start dates, plan value (with VAT),
+        /// inscription value (the price of the plan's inscription plan, 0 when it has none),
+        /// branch name, payment forms of the invoice and the gym's contract text (contract type
+        /// 1). Online purchases (paid by card through the web) show the payment forms as card
+        /// type, with the client as card holder. Returns null when no such non-annulled invoice
+        /// exists.
+        /// </summary>
+        public eDataToDownloadContract GetDataContract(int gymId, int branchId, int invoiceId, string clientId)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                gim_planes_usuario factura = db.gim_planes_usuario.FirstOrDefault(pu => pu.cdgimnasio == gymId
+                    && pu.plusu_sucursal == branchId
+                    && pu.plusu_numero_fact == invoiceId
+                    && pu.plusu_identifi_cliente.Trim() == clientId.Trim()
+                    && pu.plusu_est_anulada != true);
+                if (factura == null)
+                    return null;
+
+                gim_clientes cliente = db.gim_clientes.FirstOrDefault(c => c.cdgimnasio == gymId && c.cli_identifi.Trim() == clientId.Trim());
+                gim_planes plan = db.gim_planes.FirstOrDefault(pl => pl.cdgimnasio == gymId && pl.pla_codigo == factura.plusu_codigo_plan);
+                gim_sucursales sucursal = db.gim_sucursales.FirstOrDefault(su => su.cdgimnasio == gymId && su.suc_intpkIdentificacion == branchId);
+                gim_contrato contrato = db.gim_contrato.FirstOrDefault(co => co.cdgimnasio == gymId && co.int_fkTipoContrato == 1);
+
+                double valorInscripcion = 0;
+                if (plan != null && plan.pla_planinscripcion != null && plan.pla_planinscripcion != 0)
+                {
+                    gim_planes planInscripcion = db.gim_planes.FirstOrDefault(pl => pl.cdgimnasio == gymId && pl.pla_codigo == plan.pla_planinscripcion);
+                    if (planInscripcion != null)
+                        valorInscripcion = Convert.ToDouble(planInscripcion.pla_valor);
+                }
+
+                List<string> formasPago = (from det in db.gim_detalle_factura
+                                           join fp in db.gim_formas_pago on det.det_codigo_pago equals fp.pag_codigo
+                                           where det.cdgimnasio == gymId && fp.cdgimnasio == gymId
+                                           && det.det_factura == invoiceId && det.det_sucursal == branchId
+                                           && det.det_fkdia_codigo == factura.plusu_fkdia_codigo
+                                           select fp.pag_descrip).Distinct().ToList();
+
+                string nombreCliente = cliente == null ? "" :
+                    (cliente.cli_nombres + " " + cliente.cli_primer_apellido + " " + cliente.cli_segundo_apellido).Trim();
+                bool esTarjeta = factura.plusu_bitregistroonline == true;
+
+                return new eDataToDownloadContract
+                {
+                    clientName = nombreCliente,
+                    clientId = factura.plusu_identifi_cliente.Trim(),
+                    clientAddress = cliente == null ? "" : cliente.cli_direccio,
+                    clientTelephone = cliente == null ? "" : cliente.cli_telefono,
+                    clientCelular = cliente == null ? "" : cliente.cli_celular,
+                    clientMail = cliente == null ? "" : cliente.cli_mail,
+                    planType = plan == null ? "" : plan.pla_descripc,
+                    buyDate = factura.plusu_fecha_compra == null ? "" : factura.plusu_fecha_compra.Value.ToString("dd/MM/yyyy"),
+                    startDate = factura.plusu_fecha_inicio == null ? "" : factura.plusu_fecha_inicio.Value.ToString("dd/MM/yyyy"),
+                    inscriptionValue = valorInscripcion,
+                    planValue = Convert.ToDouble(factura.plusu_valor ?? 0) + Convert.ToDouble(factura.plusu_valor_iva ?? 0),
+                    branchName = sucursal == null ? "" : sucursal.suc_strNombre,
+                    cardType = string.Join(", ", formasPago),
+                    cardHolder = esTarjeta ? nombreCliente : "",
+                    contract = contrato == null ? "" : contrato.cont_texto,
+                    isCardType = esTarjeta
+                };
+            }
+        }
+
         #endregion
 
         #region private Methods

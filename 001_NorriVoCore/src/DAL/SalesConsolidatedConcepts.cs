@@ -10,12 +10,40 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private string _concept;
+		
+		private string _description;
+		
+		private System.Nullable<bool> _detailByPlan;
+		
+		private System.Nullable<bool> _globalAffiliate;
+		
+		private int _idConcept;
+		
+		private System.Nullable<int> _idDetail;
+		
+		private System.Nullable<int> _idGoal;
+		
 		private int _order;
 		
 		private string _type;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OnconceptChanging(string value);
+    partial void OnconceptChanged();
+    partial void OndescriptionChanging(string value);
+    partial void OndescriptionChanged();
+    partial void OndetailByPlanChanging(System.Nullable<bool> value);
+    partial void OndetailByPlanChanged();
+    partial void OnglobalAffiliateChanging(System.Nullable<bool> value);
+    partial void OnglobalAffiliateChanged();
+    partial void OnidConceptChanging(int value);
+    partial void OnidConceptChanged();
+    partial void OnidDetailChanging(System.Nullable<int> value);
+    partial void OnidDetailChanged();
+    partial void OnidGoalChanging(System.Nullable<int> value);
+    partial void OnidGoalChanged();
     partial void OnorderChanging(int value);
     partial void OnorderChanged();
     partial void OntypeChanging(string value);
@@ -25,6 +53,146 @@ namespace NorriVo.Core.DAL
 		public SalesConsolidatedConcepts()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_concept", DbType="NVarChar(MAX)")]
+		public string concept
+		{
+			get
+			{
+				return this._concept;
+			}
+			set
+			{
+				if ((this._concept != value))
+				{
+					this.OnconceptChanging(value);
+					this.SendPropertyChanging();
+					this._concept = value;
+					this.SendPropertyChanged("concept");
+					this.OnconceptChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_description", DbType="NVarChar(MAX)")]
+		public string description
+		{
+			get
+			{
+				return this._description;
+			}
+			set
+			{
+				if ((this._description != value))
+				{
+					this.OndescriptionChanging(value);
+					this.SendPropertyChanging();
+					this._description = value;
+					this.SendPropertyChanged("description");
+					this.OndescriptionChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_detailByPlan", DbType="Bit")]
+		public System.Nullable<bool> detailByPlan
+		{
+			get
+			{
+				return this._detailByPlan;
+			}
+			set
+			{
+				if ((this._detailByPlan != value))
+				{
+					this.OndetailByPlanChanging(value);
+					this.SendPropertyChanging();
+					this._detailByPlan = value;
+					this.SendPropertyChanged("detailByPlan");
+					this.OndetailByPlanChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_globalAffiliate", DbType="Bit")]
+		public System.Nullable<bool> globalAffiliate
+		{
+			get
+			{
+				return this._globalAffiliate;
+			}
+			set
+			{
+				if ((this._globalAffiliate != value))
+				{
+					this.OnglobalAffiliateChanging(value);
+					this.SendPropertyChanging();
+					this._globalAffiliate = value;
+					this.SendPropertyChanged("globalAffiliate");
+					this.OnglobalAffiliateChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idConcept", DbType="Int NOT NULL")]
+		public int idConcept
+		{
+			get
+			{
+				return this._idConcept;
+			}
+			set
+			{
+				if ((this._idConcept != value))
+				{
+					this.OnidConceptChanging(value);
+					this.SendPropertyChanging();
+					this._idConcept = value;
+					this.SendPropertyChanged("idConcept");
+					this.OnidConceptChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idDetail", DbType="Int")]
+		public System.Nullable<int> idDetail
+		{
+			get
+			{
+				return this._idDetail;
+			}
+			set
+			{
+				if ((this._idDetail != value))
+				{
+					this.OnidDetailChanging(value);
+					this.SendPropertyChanging();
+					this._idDetail = value;
+					this.SendPropertyChanged("idDetail");
+					this.OnidDetailChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idGoal", DbType="Int")]
+		public System.Nullable<int> idGoal
+		{
+			get
+			{
+				return this._idGoal;
+			}
+			set
+			{
+				if ((this._idGoal != value))
+				{
+					this.OnidGoalChanging(value);
+					this.SendPropertyChanging();
+					this._idGoal = value;
+					this.SendPropertyChanged("idGoal");
+					this.OnidGoalChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_order", DbType="Int NOT NULL")]

@@ -12,9 +12,13 @@ namespace NorriVo.Core.DAL
 		
 		private int _intFKArticulacion;
 		
+		private bool _bitLimitacion;
+		
 		private int _intFKConsulta;
 		
 		private int _intPKConsultaXArticulaciones;
+		
+		private string _strObservaciones;
 		
 		private EntityRef<tblArticulaciones> _tblArticulaciones;
 		
@@ -22,10 +26,14 @@ namespace NorriVo.Core.DAL
     partial void OnCreated();
     partial void OnintFKArticulacionChanging(int value);
     partial void OnintFKArticulacionChanged();
+    partial void OnbitLimitacionChanging(bool value);
+    partial void OnbitLimitacionChanged();
     partial void OnintFKConsultaChanging(int value);
     partial void OnintFKConsultaChanged();
     partial void OnintPKConsultaXArticulacionesChanging(int value);
     partial void OnintPKConsultaXArticulacionesChanged();
+    partial void OnstrObservacionesChanging(string value);
+    partial void OnstrObservacionesChanged();
     #endregion
 		
 		public tblConsultaXArticulaciones()
@@ -54,6 +62,26 @@ namespace NorriVo.Core.DAL
 					this._intFKArticulacion = value;
 					this.SendPropertyChanged("intFKArticulacion");
 					this.OnintFKArticulacionChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitLimitacion", DbType="Bit NOT NULL")]
+		public bool bitLimitacion
+		{
+			get
+			{
+				return this._bitLimitacion;
+			}
+			set
+			{
+				if ((this._bitLimitacion != value))
+				{
+					this.OnbitLimitacionChanging(value);
+					this.SendPropertyChanging();
+					this._bitLimitacion = value;
+					this.SendPropertyChanged("bitLimitacion");
+					this.OnbitLimitacionChanged();
 				}
 			}
 		}
@@ -94,6 +122,26 @@ namespace NorriVo.Core.DAL
 					this._intPKConsultaXArticulaciones = value;
 					this.SendPropertyChanged("intPKConsultaXArticulaciones");
 					this.OnintPKConsultaXArticulacionesChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_strObservaciones", DbType="NVarChar(MAX)")]
+		public string strObservaciones
+		{
+			get
+			{
+				return this._strObservaciones;
+			}
+			set
+			{
+				if ((this._strObservaciones != value))
+				{
+					this.OnstrObservacionesChanging(value);
+					this.SendPropertyChanging();
+					this._strObservaciones = value;
+					this.SendPropertyChanged("strObservaciones");
+					this.OnstrObservacionesChanged();
 				}
 			}
 		}

@@ -7,7 +7,6 @@ using NorriVo.Core.Session;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using Solnotra.NorriVo.AppCode;
-using NorriVo.Core.Log.Logger;
 using System.Drawing;
 using System.Data;
 

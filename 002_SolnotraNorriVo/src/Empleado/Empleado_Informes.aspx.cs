@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorriVo.Core.Session;
 using NorriVo.Core.BLL;
-using NorriVo.Core.Enum;
 using NorriVo.Core.DAL;
 
 namespace Solnotra.NorriVo.Empleado

@@ -1,7 +1,6 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Session;
-using NorriVo.Core.Serialize;
 using Solnotra.NorriVo.AppCode;
 using System;
 using System.Collections.Generic;

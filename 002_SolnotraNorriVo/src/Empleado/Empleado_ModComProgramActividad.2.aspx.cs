@@ -4,13 +4,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data.SqlClient;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Utility;
-using Solnotra.NorriVo.Clases;
-using NorriVo.Core.Models;
 using Newtonsoft.Json;
 using System.Net.Mail;
-using CodeEngine.Framework.QueryBuilder.Enums;
-using NorriVo.Core.Models.Carrusel;
 namespace Solnotra.NorriVo.Empleado
 {
     public partial class Empleado_ModComProgramActividad : System.Web.UI.Page

@@ -8,9 +8,6 @@ using System.Web.UI.WebControls;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Enums;
-using NorriVo.Core.Function;
-using NorriVo.Core.Paginacion;
 using NorriVo.Core.Session;
 
 namespace Solnotra.NorriVo.Empleado

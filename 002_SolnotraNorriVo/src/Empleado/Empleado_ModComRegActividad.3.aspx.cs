@@ -1,9 +1,5 @@
 using NorriVo.Core.BLL;
-using NorriVo.Core.BusContext.Utils;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Utils;
-using NorriVo.Core.Web.Helpers.Auth;
-using NorriVo.Core.Web.Helpers.Service;
 using Newtonsoft.Json.Linq;
 using System;
 using System.Web.Services;

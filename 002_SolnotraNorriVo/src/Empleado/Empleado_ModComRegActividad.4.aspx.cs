@@ -5,8 +5,6 @@ using System.Web.Script.Serialization;
 using NorriVo.Core.DAL;
 using System.Drawing.Imaging;
 using System.Web.UI;
-using NorriVo.Core.Service.Middleware.Models;
-using Solnotra.NorriVo.Common;
 
 namespace Solnotra.NorriVo.Empleado
 {

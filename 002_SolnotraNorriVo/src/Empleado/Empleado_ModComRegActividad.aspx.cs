@@ -1,6 +1,5 @@
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using Solnotra.NorriVo.Code;
 using System;
 using System.Collections.Generic;
 using System.Data;

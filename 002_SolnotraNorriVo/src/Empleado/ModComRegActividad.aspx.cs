@@ -6,12 +6,8 @@ using System.Web.UI.WebControls;
 
 using NorriVo.Core.Entidades;
 using NorriVo.Core;
-using NorriVo.Core.Management;
-using NorriVo.Core.BLL.Importar;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using Solnotra.NorriVo.Helpers;
-using Solnotra.NorriVo.Code;
 using NorriVo.Core.Session;
 namespace Solnotra.NorriVo.Empleado
 {

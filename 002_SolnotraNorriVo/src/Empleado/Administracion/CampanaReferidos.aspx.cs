@@ -1,6 +1,5 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Global;
 using NorriVo.Core.Session;
 using Solnotra.NorriVo.AppCode;
 using System;

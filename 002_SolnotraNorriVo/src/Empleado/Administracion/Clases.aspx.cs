@@ -1,10 +1,6 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Entidades.Pagos;
-using NorriVo.Core.Global;
 using NorriVo.Core.Session;
-using NorriVo.Core.Vistas.Administracion;
-using NorriVo.Core.Vistas.Clientes;
 using NorriVo.Core.Vistas.Empleado;
 using Solnotra.NorriVo.AppCode;
 using System;

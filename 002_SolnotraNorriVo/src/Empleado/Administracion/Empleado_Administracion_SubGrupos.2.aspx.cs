@@ -17,7 +17,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
     /// Member subgroup page; data moves through static WebMethods scoped to the gym stored in the
     /// "Empleado" session.
     /// </summary>
-    public class Empleado_Administracion_SubGrupos : System.Web.UI.Page
+    public partial class Empleado_Administracion_SubGrupos : System.Web.UI.Page
     {
         protected HiddenField hdMensajeError;
         protected HiddenField hdEjercicios;

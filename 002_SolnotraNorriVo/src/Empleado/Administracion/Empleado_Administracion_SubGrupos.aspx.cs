@@ -4,8 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorriVo.Core.Session;
 using System.Configuration;
-using NorriVo.App.Utils;
-using Solnotra.NorriVo.Utils;
 using System.Web.Services;
 
 namespace Solnotra.NorriVo.Empleado.Administracion

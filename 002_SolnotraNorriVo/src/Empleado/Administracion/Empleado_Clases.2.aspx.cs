@@ -1,8 +1,5 @@
-using NorriVo.Controller;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Security;
 using NorriVo.Core.Session;
-using NorriVo.Core.Support;
 using Newtonsoft.Json;
 using Suprema;
 using Suprema.UFMatcher;
@@ -16,15 +13,8 @@ using System.Web;
 using System.Web.Services;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using static NorriVo.Core.Support.Constanst;
-using SolnotraWebFunctions.SolnotraFunctions;
-using SolnotraWebFunctions.SolnotraFunctions.Model;
-using SolnotraWebFunctions.SolnotraFunctions.Model.Input;
-using SolnotraWebFunctions.SolnotraFunctions.Model.Output;
-using NorriVo.Core.Extramodel;
 using System.Data.SqlClient;
 using System.Web.Script.Serialization;
-using static Solnotra.NorriVo.Empleado.Administracion.Administracion_PlanesEntre;
 
 namespace Solnotra.NorriVo.Empleado.Administracion
 {

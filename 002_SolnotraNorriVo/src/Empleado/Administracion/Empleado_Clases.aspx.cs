@@ -12,8 +12,6 @@ using System.Data;
 using System.Data.SqlClient;
 using System.Web.Configuration;
 using NorriVo.Core.Session;
-using NorriVo.Core.DAL_TableAdapters;
-using NorriVo.Core.SibLiveService;
 
 namespace Solnotra.NorriVo.Empleado.Administracion
 {

@@ -1,10 +1,5 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using Solnotra.NorriVo.Core;
-using Solnotra.NorriVo.Core.BLL;
-using Solnotra.NorriVo.Core.Enums;
-using Solnotra.NorriVo.Empleado.General;
-using Solnotra.NorriVo.Helpers.Reports;
 using System;
 using System.Data.SqlClient;
 using System.Web;
@@ -13,10 +8,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using NorriVo.Core.Session;
-using Solnotra.NorriVo.Core.BLL.identity;
 using Newtonsoft.Json;
-using Solnotra.NorriVo.Core.DAA;
-using Solnotra.NorriVo.Core.Entities;
 
 namespace Solnotra.NorriVo.Empleado.Administracion
 {

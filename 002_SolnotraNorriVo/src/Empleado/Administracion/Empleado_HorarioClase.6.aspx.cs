@@ -7,11 +7,8 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorriVo.Core.DAL;
 using NorriVo.Core.BLL;
-using Solnotra.NorriVo.Utils;
 using MSCaptcha;
-using Solnotra.NorriVo.Negocios.Utils;
 using NorriVo.Core.Session;
-using NorriVo.Core.Utilidades;
 using Convert = System.Convert;
 
 namespace Solnotra.NorriVo.Empleado.Administracion

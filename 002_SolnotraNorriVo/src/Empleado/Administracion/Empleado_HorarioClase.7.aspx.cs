@@ -6,12 +6,10 @@ using Microsoft.Reporting.WebForms;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using System.Data.SqlClient;
-using NorriVo.Core.Security;
 using NorriVo.Core.Session;
 using System.Web.Services;
 using System.Web.SessionState;
 using System.Web.Configuration;
-using NorriVo.Core.Utilities;
 
 namespace Solnotra.NorriVo.Empleado.Administracion
 {

@@ -1,5 +1,3 @@
-using NorriVo.Clases.Administracion;
-using NorriVo.Clases.General;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using System.Data.SqlClient;
 using System.Net.Mail;
 using System.Collections.Generic;
 using System.Linq;
-using NorriVo.Core.Tipos;
 using NorriVo.Core.DAL;
 
 namespace Solnotra.NorriVo.Empleado.Administracion

@@ -7,7 +7,6 @@ using System.Collections.Generic;
 using System.IO;
 using System.Web;
 using System.Web.Services;
-using NorriVo.Core.Util;
 using System.Data;
 using System.Drawing.Imaging;
 using System.Drawing;

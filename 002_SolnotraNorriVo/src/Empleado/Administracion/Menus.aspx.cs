@@ -2,7 +2,6 @@ using System;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using Solnotra.NorriVo.AppCode;
-using NorriVo.Core.Funciones;
 using Newtonsoft.Json;
 using System.Collections.Generic;
 using System.Web.Services;

@@ -6,8 +6,6 @@ using System.Web.UI.WebControls;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Entidades.Enums;
-using NorriVo.Core.Services;
 using NorriVo.Core.MelleTiaControler;
 using NorriVo.Core.Session;
 

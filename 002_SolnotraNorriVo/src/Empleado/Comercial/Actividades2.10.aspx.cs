@@ -1,5 +1,4 @@
 using NorriVo.Core.BLL;
-using NorriVo.Core.CAL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.Session;

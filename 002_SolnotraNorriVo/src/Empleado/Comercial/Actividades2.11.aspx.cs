@@ -8,28 +8,9 @@ using System.Web.Script.Serialization;
 using System.Web.Services;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using NorriVo.App.BLL.Actividades;
-using NorriVo.App.BLL.GoogleRecaptcha;
-using NorriVo.App.BLL.Login;
-using NorriVo.App.BLL.Maestros;
-using NorriVo.App.BLL.Parametros;
-using NorriVo.App.BLL.Planes;
-using NorriVo.App.BLL.Seguridad;
-using NorriVo.App.BLL.SeguridadCentro;
-using NorriVo.Core.Control;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Email;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Encriptar;
-using NorriVo.Core.Funciones;
-using NorriVo.Core.Seguridad;
-using NorriVo.Core.Seguridad.Objetos;
-using NorriVo.Core.Templates;
 using NorriVo.Core.Session;
-using Solnotra.NorriVo.App.BLL.Actividades;
-using Solnotra.NorriVo.App.BLL.Comercial;
-using static Solnotra.NorriVo.App.BLL.Actividades.bActivCampania;
-using static Solnotra.NorriVo.App.BLL.Actividades.bActiviSeguimiento;
 
 namespace Solnotra.NorriVo.Empleado.Comercial
 {

@@ -5,10 +5,7 @@ using System.Web.SessionState;
 using System.Web.Script.Serialization;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Dto;
 using System.Xml.XPath;
-using NorriVo.Core.Utility;
-using WebSolucion.clases;
  
 namespace Solnotra.NorriVo.Empleado.Comercial
 {

@@ -5,7 +5,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.Services;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Scripts;
 using NorriVo.Core.BLL;
 using System.Data;
 using System.Web.Script;
@@ -15,9 +14,6 @@ using NorriVo.Core;
 using System.Web.UI.HtmlControls;
 using ClosedXML.Excel;
 using NorriVo.Core.Session;
-using NorriVo.Core.Enum;
-using Solnotra.NorriVo.Utility;
-using MetodosWcfServices;
 using System.ServiceModel;
 using System.Data.Linq;
 

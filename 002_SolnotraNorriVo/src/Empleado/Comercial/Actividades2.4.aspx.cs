@@ -2,8 +2,6 @@ using NorriVo.Core;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using Solnotra.NorriVo.Controls;
-using Solnotra.NorriVo.Funciones;
 using System.Collections.Generic;
 
 namespace Solnotra.NorriVo.Empleado.Comercial

@@ -1,8 +1,6 @@
 using System;
 using System.Web.Script.Serialization;
-using NorriVo.Core.BL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.DLO;
 using Suprema;
 
 namespace Solnotra.NorriVo.Empleado.Comercial

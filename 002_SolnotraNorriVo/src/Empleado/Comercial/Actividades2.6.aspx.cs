@@ -1,9 +1,5 @@
-using NorriVo.Clases.Comun;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Empleado.GRH;
-using NorriVo.Recursos.basica;
-using NorriVo.Recursos.Clases;
 using Newtonsoft.Json;
 using Suprema;
 using System.Collections.Generic;

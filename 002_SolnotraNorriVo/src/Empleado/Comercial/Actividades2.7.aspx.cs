@@ -1,8 +1,6 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Enterprise;
 using Newtonsoft.Json;
-using Solnotra.NorriVo.util;
 using System;
 using System.Data;
 using System.Linq;

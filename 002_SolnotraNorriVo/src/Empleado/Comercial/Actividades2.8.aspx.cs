@@ -1,7 +1,5 @@
 using NorriVo.Core.DAL;
 using Newtonsoft.Json;
-using Solnotra.NorriVo.Afiliado.Utility;
-using Solnotra.NorriVo.Empleado.Utility;
 using System;
 using System.Net.Mail;
 using System.Web.Services;

@@ -7,14 +7,10 @@ using Microsoft.Reporting.WebForms;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo;
-using NorriVo.App_Code;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using WebMail;
 using System.Reflection;
-using NorriVo.Clases;
 using System.Data.SqlClient;
-using MADAPP.MasterAdmin.BLL;
 using System.Linq.Expressions;
 
 

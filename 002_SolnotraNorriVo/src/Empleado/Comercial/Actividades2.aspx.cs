@@ -11,19 +11,9 @@ using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using Solnotra.NorriVo.AppCode;
 using System.Data.Linq;
-using NorriVo.Core.SendingEmailsEntity;
-using NorriVo.Core.SendingEmailsBLL;
-using NorriVo.Core.SendingSMSEntity;
-using NorriVo.Core.SendingSMSBLL;
-using NorriVo.Core.SendingWhatsAppEntity;
-using NorriVo.Core.SendingWhatsAppBLL;
 using System.Web.UI.WebControls;
 using System.Web.UI;
 
-using NorriVo.Core.Entidades.Openpay;
-using NorriVo.Core.BLL.Openpay;
-using NorriVo.Core.DAL.Openpay;
-using NorriVo.Core.Tools.Openpay;
 
 namespace Solnotra.NorriVo.Empleado.Comercial
 {
@@ -195,37 +185,6 @@ namespace Solnotra.NorriVo.Empleado.Comercial
         #endregion
 
         #region Filtro
-
-        public partial class datosFiltrados
-        {
-            // S:String I:Integer DT:datetime
-            public String strCodigo { set; get; }
-            public String strFecha { set; get; }
-            public String strActividad { set; get; }
-            public String strEstado { set; get; }
-            public String strTipoCliente { set; get; }
-            public String strIdentificacion { set; get; }
-            public String strCliente { set; get; }
-            public String strTelefono { set; get; }
-            public String strCelular { set; get; }
-            public String strEmail { set; get; }
-            public String strResponsable { set; get; }
-            public String strFechaCreacion { set; get; }
-            public String strColorFila { set; get; }
-            public Int32 inttipoActividad { set; get; }
-            public Int32 intIDResponsable { set; get; }
-            public Int32 IDEnc { set; get; }
-            public Boolean boolHistorial { set; get; }
-            public string strResultado { set; get; }
-
-            public string CodigoPromocional_CodPro { set; get; }
-            public string FechaFinal_CodPro { set; get; }
-            public string FechaInicia_CodPro { set; get; }
-            public string PorcentajeDescuento_CodPro { set; get; }
-            public string ValorDescuento_CodPro { set; get; }
-            public string Estado_CodPro { set; get; }
-            
-        }
 
         private static List<datosFiltrados> filtrarActividades(int idActividad, int cdgimnasio)
         {

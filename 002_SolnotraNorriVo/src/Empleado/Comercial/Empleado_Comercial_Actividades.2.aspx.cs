@@ -4,21 +4,16 @@ using System.Net.Http.Headers;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Solnotra.NorriVo.NorriVoArg;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using NorriVo.Core.DAL;
 using Newtonsoft.Json.Converters;
-using NorriVo.UI.WebUserControls;
-using NorriVo.CommonModules;
 using System.Net.Mail;
 using System.Security.Cryptography;
-using Configuracion = NorriVo.Core.DAL.Empleado_Configuracion;
 using System.Web.Services;
 using NorriVo.Core.BLL;
 using System.Resources;
 using System.Globalization;
-using Solnotra.NorriVo.NorriVoArg.Clases;
 
 namespace Solnotra.NorriVo.Empleado.Comercial
 {

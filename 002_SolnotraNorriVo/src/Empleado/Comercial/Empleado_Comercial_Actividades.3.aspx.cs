@@ -8,7 +8,6 @@ using NorriVo.Core.Entidades;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using System.Net.Mail;
-using NorriVo.Core.SmsTwilio;
 using NorriVo.Core;
 using NorriVo.Core.Session;
 

@@ -1,7 +1,6 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using Newtonsoft.Json;
-using Solnotra.NorriVo.BO;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -2,7 +2,6 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using MSCaptcha;
 using Newtonsoft.Json;
-using Solnotra.NorriVo.Traitify;
 using System;
 using System.Data;
 using System.Data.SqlClient;

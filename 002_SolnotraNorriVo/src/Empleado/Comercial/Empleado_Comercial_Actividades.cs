@@ -6,7 +6,6 @@ using System.Web.Services;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Ent = NorriVo.Core.Entidades;
-using Ser = NorriVo.Core.Servicio;
 using Newtonsoft.Json;
 using System.Web.UI.HtmlControls;
 using System.Web.Services.Description;

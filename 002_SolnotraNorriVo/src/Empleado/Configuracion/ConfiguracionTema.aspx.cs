@@ -12,7 +12,6 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
     using System.IO;
 
     using Solnotra.NorriVo.AppCode;
-    using Solnotra.NorriVo.AppCode.Objetos;
 
     public partial class Empleado_Configuracion_ConfiguracionTema : System.Web.UI.Page
     {

@@ -1,7 +1,6 @@
 using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Gimnasio;
 using NorriVo.Core.Session;
 using System;
 using System.Collections.Generic;

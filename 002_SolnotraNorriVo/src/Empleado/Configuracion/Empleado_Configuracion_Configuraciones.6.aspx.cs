@@ -9,20 +9,15 @@ using System.Web.UI.WebControls;
 using Suprema;
 
 using NorriVo.Core;
-using NorriVo.Core.Seguridad;
 
-using NorriVoReportViewer;
-using NorriVo.Reportes.Paginas;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using System.IO.Compression;
 using Newtonsoft.Json;
-using NorriVo.Core.Herramientas;
 using NorriVo.Core.Session;
 
 using Openpay.Entities.Request;
-using Solnotra.NorriVo.Empleado.Entrenamiento;
 using DAL = NorriVo.Core.DAL;
 
 namespace Solnotra.NorriVo.Empleado.Configuracion

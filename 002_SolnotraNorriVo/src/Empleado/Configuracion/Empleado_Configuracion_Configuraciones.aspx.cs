@@ -1,9 +1,6 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Security;
-using NorriVo.Core.SOLNOTRALibrary.Web;
-using NorriVo.Core.Utilidades;
 using System;
 using System.Collections.Generic;
 using System.Linq;
@@ -12,7 +9,6 @@ using System.Configuration;
 using System.Data;
 using Microsoft.Reporting.WebForms;
 using NorriVo.Core.Session;
-using static NorriVo.Core.IntegracionWS.IntegracionWS;
 
 namespace Solnotra.NorriVo.Empleado.Configuracion
 {

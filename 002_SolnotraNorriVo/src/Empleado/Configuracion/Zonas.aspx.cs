@@ -7,13 +7,11 @@ using NorriVo.Core.Entidades;
 using NorriVo.Core.Session;
 using System.Collections.Generic;
 using Newtonsoft.Json;
-using NorriVo.Core.Utils.SearchPatterns;
 using NorriVo.Core.BLL;
-using NorriVo.Core.Entidades.eZonas;
+using static NorriVo.Core.Entidades.eZonas;
 using System.Web.Script.Services;
 using System.Web.UI.HtmlControls;
 using System.Web.Configuration;
-using NorriVo.Core.Entidades.eIngresos;
 
 namespace Solnotra.NorriVo.Empleado.Configuracion
 {

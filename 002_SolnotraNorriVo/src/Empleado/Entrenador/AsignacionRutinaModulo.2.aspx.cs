@@ -2,7 +2,6 @@ using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web;
-using Solnotra.NorriVo.Utils;
 using System.Web.Services;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
@@ -13,10 +12,6 @@ using System.Web.UI.HtmlControls;
 using System.Linq.Expressions;
 using System.Data.SqlClient;
 using ClosedXML.Excel;
-using NorriVo.Core.Model.PETICIONES;
-using NorriVo.Core.Model.RESPUESTAS.SISTEMA;
-using NorriVo.Core.Model.RESPUESTAS;
-using NorriVo.Core.Model;
 
 namespace Solnotra.NorriVo.Empleado.Entrenador
 {

@@ -5,13 +5,9 @@ using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Net.NetworkInformation;
 using NorriVo.Core.DAL;
-using NorriVo.Core.BusinessObject;
-using NorriVo.Core.Controls;
-using NorriVo.Core.ApiAppsPanel;
 using System.Net.Http;
 using Newtonsoft.Json;
 using System.Net.Http.Headers;
-using Solnotra.NorriVo.Core.Utilidades;
 namespace Solnotra.NorriVo.Empleado.Entrenador
 {
 public partial class Empleado_Entrenador_AsignacionRutinaModulo : System.Web.UI.Page

@@ -7,7 +7,6 @@ using Solnotra.NorriVo.AppCode;
 
 using NorriVo.Core.DAL;
 using NorriVo.Core.BLL;
-using NorriVo.Core.LOG;
 
 using System.Web.UI.HtmlControls;
 using System.Security.AccessControl;
@@ -17,7 +16,6 @@ using System.Net.Mail;
 using System.Net.Http;
 using System.Net.Http.Headers;
 using Microsoft.Reporting.WebForms;
-using NorriVo.Core.BLL.ReportsBLL;
 namespace Solnotra.NorriVo.Empleado.Entrenador
 {
     public partial class Empleado_Entrenador_AsignacionRutinaModulo : System.Web.UI.Page

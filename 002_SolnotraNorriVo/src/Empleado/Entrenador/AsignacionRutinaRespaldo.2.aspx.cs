@@ -1,7 +1,6 @@
 using System;
 using System.Web.UI;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Managers;
 
 namespace Solnotra.NorriVo.Empleado.Entrenador
 {

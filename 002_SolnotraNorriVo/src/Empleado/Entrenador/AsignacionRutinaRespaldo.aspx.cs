@@ -1,6 +1,5 @@
 namespace Solnotra.NorriVo.Empleado.Entrenador
 {
-    using Solnotra.NorriVo.Util;
 
     using global::NorriVo.Core.BLL;
     using global::NorriVo.Core.DAL;

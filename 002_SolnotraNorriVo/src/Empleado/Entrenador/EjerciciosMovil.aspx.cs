@@ -1,6 +1,5 @@
 using NorriVo.Core.Session;
 using Newtonsoft.Json.Linq;
-using Solnotra.NorriVo.Utils;
 using System;
 using System.Configuration;
 using System.Web;

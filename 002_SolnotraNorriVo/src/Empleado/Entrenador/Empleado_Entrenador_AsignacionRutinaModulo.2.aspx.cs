@@ -1,6 +1,5 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Database;
 using NorriVo.Core.Session;
 using System;
 using System.Collections.Generic;
@@ -10,8 +9,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Data;
 using Solnotra.NorriVo.AppCode;
-using NorriVo.App.Utils;
-using Solnotra.NorriVo.Utils;
 
 
 namespace Solnotra.NorriVo.Empleado.Entrenador

@@ -2,7 +2,6 @@ using NorriVo.Core;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Session;
-using NorriVo.Core.Utilities;
 using Solnotra.NorriVo.AppCode;
 using System;
 using System.Collections.Generic;

@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.Services;
 
-using NorriVo.Core.Seguridad;
 using NorriVo.Core.Session;
 using NorriVo.Core.BLL;
 

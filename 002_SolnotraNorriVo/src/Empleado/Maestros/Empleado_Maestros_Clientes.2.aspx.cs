@@ -1,7 +1,6 @@
 using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Modelos;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -7,7 +7,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorriVo.Core.DAL;
 using System.Data.Linq.SqlClient;
-using NorriVo.Core.Util;
 using NorriVo.Core.Entidades;
 
 namespace Solnotra.NorriVo.Empleado.Maestros

@@ -11,12 +11,9 @@ using System.Web.Services;
 using System.Drawing;
 using System.IO;
 using Solnotra.NorriVo.wsMelleTia;
-using Solnotra.NorriVo.wsTigoMoney;
-using NorriVo.Core.Entidades.Enums;
 using Solnotra.NorriVo.AppCode;
 using Newtonsoft.Json;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.DI;
 
 namespace Solnotra.NorriVo.Empleado.Maestros
 {

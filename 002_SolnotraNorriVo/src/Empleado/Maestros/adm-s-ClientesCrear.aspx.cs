@@ -12,7 +12,6 @@ using NorriVo.Core.Entidades;
 using System.IO;
 using System.Net.Mail;
 using System.Net;
-using NorriVo.Core.Utils;
 
 namespace Solnotra.NorriVo.Empleado.Maestros
 {

@@ -1,5 +1,4 @@
 using Newtonsoft.Json;
-using Solnotra.NorriVo.Empleado.Principal.Catalogos.Oferta;
 using NorriVo.Core.DAL;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Session;

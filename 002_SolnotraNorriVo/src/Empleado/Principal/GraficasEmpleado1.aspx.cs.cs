@@ -11,7 +11,6 @@ using System.Web.UI.WebControls.WebParts;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Security;
 using NorriVo.Core.Session;
 
 namespace Solnotra.NorriVo.Empleado.Principal

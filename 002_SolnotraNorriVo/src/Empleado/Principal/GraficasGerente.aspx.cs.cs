@@ -9,7 +9,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Security;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.Session;
 using System.Data;

@@ -10,7 +10,6 @@ using System.Web.UI;
 using System.Web.Services;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Helpers;
-using NorriVo.Core.VTO;
 
 
 namespace Solnotra.NorriVo.Empleado.Reservas

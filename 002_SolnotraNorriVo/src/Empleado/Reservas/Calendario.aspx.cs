@@ -16,17 +16,10 @@ using Newtonsoft.Json.Linq;
 using System.Data.Linq;
 using System.Net.Mail;
 using System.Runtime.CompilerServices;
-using BusinessRules;
 using System.Runtime.Remoting;
 using System.Security.Cryptography;
-using Encryption;
-using NorriVo.Core.Tools;
-using NorriVo.Core.LOG;
-using NorriVo.Core.Afiliados;
 using ClosedXML.Excel;
 using System.Timers;
-using NorriVo.Core.Tools.MercadoPago;
-using NorriVo.Core.Tools.MercadoPago.DTO;
 
 
 namespace Solnotra.NorriVo.Empleado.Reservas

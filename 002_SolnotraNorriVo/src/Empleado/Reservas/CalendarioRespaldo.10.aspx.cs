@@ -1,7 +1,6 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Helpers;
-using NorriVo.Core.Modelo;
 using NorriVo.Core.Session;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode;

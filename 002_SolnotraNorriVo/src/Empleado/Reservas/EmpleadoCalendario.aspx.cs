@@ -1,6 +1,4 @@
-using NorriVo.Core.AppCode.Services;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Models;
 using Solnotra.NorriVo.Empleado;
 using System;
 using System.Collections.Generic;

@@ -1,7 +1,6 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.Session;
-using NorriVo.Core.VO;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -12,19 +12,11 @@ namespace Solnotra.NorriVo.Empleado.Reservas
     using global::NorriVo.Core.Entidades;
     using System.Data.SqlClient;
     using global::NorriVo.Core.DAL;
-    using global::NorriVo.Core.Entidades.Utilities;
     using Newtonsoft.Json;
     using Newtonsoft.Json.Linq;
     using Solnotra.NorriVo;
     using System.Web.Services;
     using System.Timers;
-    using global::NorriVo.Core.BLL.Payuzz.Cliente;
-    using global::NorriVo.Core.BLL.Payuzz.Token;
-    using global::NorriVo.Core.BLL.Payuzz.Prereserva;
-    using global::NorriVo.Core.Payuzz.Cliente;
-    using global::NorriVo.Core.Payuzz.Token;
-    using global::NorriVo.Core.Payuzz.Prereserva;
-    using global::NorriVo.Core.Payuzz;
 
     public partial class Empleado_Calendario : System.Web.UI.Page
     {

@@ -6,9 +6,7 @@ using System.Web;
 using System.Web.UI;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Models;
 using Newtonsoft.Json;
-using Solnotra.NorriVo.Clases;
 
 namespace Solnotra.NorriVo.Empleado.Reservas
 {

@@ -1,7 +1,5 @@
 using NorriVo.Core.BLL;
-using NorriVo.Core.DAl;
 using NorriVo.Core.DAL;
-using Solnotra.NorriVo.App_Code;
 using System;
 using System.Web;
 using System.Web.Script.Serialization;

@@ -1,8 +1,6 @@
 using Microsoft.Ajax.Utilities;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode;
-using Solnotra.NorriVo.AppCode.Entidades;
-using Solnotra.NorriVo.AppCode.Reservas.Web_service_Reservas;
 using Suprema;
 using System;
 using System.Collections.Generic;
@@ -14,7 +12,6 @@ using System.Web.Services;
 using System.Web.Script.Serialization;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using Solnotra.NorriVo.Administracion.Core.DAL.Transacciones.Huellas;
 using System.Data.SqlTypes;
 
 

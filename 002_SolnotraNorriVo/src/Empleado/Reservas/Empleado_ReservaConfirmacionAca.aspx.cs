@@ -1,6 +1,5 @@
 using AjaxControlToolkit;
 using Solnotra.NorriVo.AppCode;
-using Solnotra.NorriVo.empleado;
 using System;
 using System.Linq;
 using System.Security.Cryptography;

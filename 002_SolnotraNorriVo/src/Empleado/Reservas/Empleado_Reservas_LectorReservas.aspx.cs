@@ -19,7 +19,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
         /// Código de reservas, permite almacenar la lista de códigos
         /// mediante la sesión
         /// </summary>
-        public List<NorriVo.Core.Helpers.eLectorReseva> Codigos
+        public List<global::NorriVo.Core.Helpers.eLectorReseva> Codigos
         {
             // Holds the list of codes in session so it survives postbacks; the cast accepts null,
             // which the getter then replaces with a new list.

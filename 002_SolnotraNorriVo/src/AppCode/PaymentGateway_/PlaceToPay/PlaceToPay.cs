@@ -14,7 +14,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
     /// gateway API and maps the reply. The contador field is shared by every method, so one
     /// instance must not serve overlapping calls.
     /// </summary>
-    public class PlaceToPay : IPaymentGateway
+    public partial class PlaceToPay : IPaymentGateway
     {
         Funciones fun = new Funciones();
         /// <summary>

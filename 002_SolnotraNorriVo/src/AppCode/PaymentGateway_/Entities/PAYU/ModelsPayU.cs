@@ -98,4 +98,40 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PAYU
         public string cookie { get; set; }
         public string userAgent { get; set; }
     }
+
+    // PayU answers the site reads.
+
+    /// <summary>PayU's answer to SUBMIT_TRANSACTION: the code and the transaction's outcome.</summary>
+    public class answerCollectPayU
+    {
+        public string code { get; set; }
+        public string error { get; set; }
+        public transactionResponsePayU transactionResponse { get; set; }
+    }
+
+    public class transactionResponsePayU
+    {
+        public string orderId { get; set; }
+        public string transactionId { get; set; }
+        public string state { get; set; }
+        public string paymentNetworkResponseCode { get; set; }
+        public string paymentNetworkResponseErrorMessage { get; set; }
+        public string trazabilityCode { get; set; }
+        public string authorizationCode { get; set; }
+        public string pendingReason { get; set; }
+        public string responseCode { get; set; }
+        public string errorCode { get; set; }
+        public string responseMessage { get; set; }
+        public string transactionDate { get; set; }
+        public string transactionTime { get; set; }
+        public string operationDate { get; set; }
+    }
+
+    /// <summary>PayU's answer to a reporting query (ORDER_DETAIL_BY_REFERENCE, TRANSACTION_RESPONSE_DETAIL).</summary>
+    public class TransactionInformationPayU
+    {
+        public string code { get; set; }
+        public string error { get; set; }
+        public object result { get; set; }
+    }
 }
