@@ -19,6 +19,8 @@ as_pg() { if [ "$(id -u)" = 0 ]; then runuser -u postgres -- "$@"; else "$@"; fi
 
 if [ "${NV_NOBUILD:-}" != 1 ]; then
   dotnet build "$PROJ" -c Release -nologo -v q -clp:NoSummary >&2
+elif [ ! -f "$OUT/SqlServerStandIn.dll" ]; then
+  OUT=$ROOT/stubs/SqlServer/bin/Debug/net10.0   # built by someone else with the default configuration
 fi
 
 # Database names: the Initial Catalogs of web.config (one database each), unless NV_DBS names them.

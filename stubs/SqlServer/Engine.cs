@@ -50,6 +50,8 @@ namespace SqlServerStandIn
     {
         public string Name, ConnStr;
         public readonly ConcurrentDictionary<string, ProcedureStatementBody> Procs = new ConcurrentDictionary<string, ProcedureStatementBody>();
+        public readonly ConcurrentDictionary<string, FunctionStatementBody> Funcs = new ConcurrentDictionary<string, FunctionStatementBody>();
+        public readonly ConcurrentDictionary<string, TableDefinition> TableTypes = new ConcurrentDictionary<string, TableDefinition>();
         public readonly ConcurrentDictionary<string, string> Case = new ConcurrentDictionary<string, string>();
         public List<string> Pending; // foreign keys and late defaults while loading
         public readonly ConcurrentDictionary<string, bool> Tiny = new ConcurrentDictionary<string, bool>(); // table.column declared TINYINT
@@ -63,9 +65,10 @@ namespace SqlServerStandIn
         public readonly Dictionary<string, Var> Vars = new Dictionary<string, Var>();
         public readonly List<string> Drops = new List<string>();
         public int? Ret;
+        public object RetValue = DBNull.Value;
     }
 
-    sealed class Arg { public string Name; public object Value; public bool Output; public Action<object> SetBack; }
+    sealed class Arg { public string Name; public object Value; public bool Output, Default; public Action<object> SetBack; }
 
     enum Flow { Next, Break, Continue, Return }
 
@@ -116,7 +119,7 @@ namespace SqlServerStandIn
                 var args = new List<Arg>();
                 foreach (var p in ps)
                 {
-                    var a = new Arg { Name = p.Name.Length > 0 ? p.Name.TrimStart('@').ToLowerInvariant() : null, Value = p.Value, Output = p.Output };
+                    var a = new Arg { Name = p.Name.Length > 0 ? p.Name.TrimStart('@').ToLowerInvariant() : null, Value = p.Value, Output = p.Output, Default = p.Default };
                     var rp = p;
                     if (p.Output) { outs.Add((p, p.Value)); int i = outs.Count - 1; a.SetBack = v => outs[i] = (rp, v); }
                     args.Add(a);
@@ -153,7 +156,19 @@ namespace SqlServerStandIn
         }
 
         // ---------------- parsing ----------------
+        static readonly ConcurrentDictionary<string, IList<TSqlStatement>> parsed = new ConcurrentDictionary<string, IList<TSqlStatement>>();
+
+        /// <summary>Parsed batches, kept for the texts that come again (LINQ to SQL sends the same few many times).</summary>
         public static IList<TSqlStatement> Parse(string sql)
+        {
+            if (parsed.TryGetValue(sql, out var hit)) return hit;
+            var r = ParseNew(sql);
+            if (parsed.Count > 5000) parsed.Clear();
+            parsed[sql] = r;
+            return r;
+        }
+
+        static IList<TSqlStatement> ParseNew(string sql)
         {
             var parser = new TSql160Parser(true);
             var frag = parser.Parse(new StringReader(sql), out var errors);
@@ -175,7 +190,41 @@ namespace SqlServerStandIn
         }
 
         // ---------------- PostgreSQL access ----------------
-        Translator Tr() => new Translator { TranCount = () => tranCount };
+        Translator Tr(Scope sc = null) => new Translator { TranCount = () => tranCount, Udf = sc == null ? null : (f => Udf(f, sc)) };
+
+        int udfSeq;
+        /// <summary>A call of a T-SQL scalar function (CREATE FUNCTION, or a procedure mapped as composable): run by the
+        /// interpreter before the statement, its value going to PostgreSQL as a parameter. Its arguments cannot name columns.</summary>
+        string Udf(FunctionCall f, Scope sc)
+        {
+            string key = f.FunctionName.Value.ToLowerInvariant();
+            if (!db.Funcs.TryGetValue(key, out var body) && !db.Procs.ContainsKey(key)) return null;
+            var args = f.Parameters.Select(p => new Arg { Value = p is DefaultLiteral ? DBNull.Value : Eval(p, sc), Default = p is DefaultLiteral }).ToList();
+            object result;
+            if (body != null)
+            {
+                var fs = new Scope();
+                for (int i = 0; i < body.Parameters.Count; i++)
+                {
+                    var p = body.Parameters[i];
+                    var v = new Var { PgType = Translator.PgType(p.DataType) };
+                    v.Value = i < args.Count && !(f.Parameters[i] is DefaultLiteral) ? Coerce(args[i].Value, v.PgType) : p.Value != null ? Coerce(Eval(p.Value, fs), v.PgType) : DBNull.Value;
+                    fs.Vars[p.VariableName.Value.TrimStart('@').ToLowerInvariant()] = v;
+                }
+                if (!(body.ReturnType is ScalarFunctionReturnType rt)) throw new NotSupportedException("table-valued function " + key);
+                int saved = depth; depth++;
+                try { Run(body.StatementList.Statements, fs); } finally { depth = saved; DropAll(fs); }
+                result = Coerce(fs.RetValue, Translator.PgType(rt.DataType));
+            }
+            else
+            {
+                var savedCap = capture; capture = new List<List<object[]>>(); int saved = depth; depth++;
+                try { result = CallProc(key, args, false); } finally { capture = savedCap; depth = saved; }
+            }
+            string name = "__udf" + (++udfSeq);
+            sc.Vars[name] = new Var { PgType = result is string || result == DBNull.Value ? "text" : TypeOf(result), Value = result };
+            return name;
+        }
 
         void Raw(string sql) { using var c = new NpgsqlCommand(sql, pg, tx); c.ExecuteNonQuery(); }
 
@@ -308,16 +357,39 @@ namespace SqlServerStandIn
             w.Done(depth > 0 ? 0xFF : 0xFD, st, curCmd, withCount && !nocount ? count : 0);
         }
 
+        List<List<object[]>> capture; // INSERT ... EXEC: the rows the procedure returns
+
+        Flow InsertExec(InsertStatement ie, ExecuteInsertSource xs, Translator tr, Scope sc)
+        {
+            var cap = new List<List<object[]>>(); var saved = capture; capture = cap;
+            try { Execute(new ExecuteStatement { ExecuteSpecification = xs.Execute }, sc); }
+            finally { capture = saved; }
+            var spec = ie.InsertSpecification;
+            string target = spec.Target is NamedTableReference nt ? tr.Obj(nt.SchemaObject) : tr.Id(((VariableTableReference)spec.Target).Variable.Name);
+            string cols = spec.Columns.Count > 0 ? " (" + string.Join(", ", spec.Columns.Select(c => tr.Id(c.MultiPartIdentifier.Identifiers.Last()))) + ")" : "";
+            long n = 0;
+            foreach (var row in cap.SelectMany(r => r))
+            {
+                var t2 = Tr(); var s2 = new Scope();
+                for (int k = 0; k < row.Length; k++) { t2.Vars.Add("__c" + k); s2.Vars["__c" + k] = new Var { PgType = row[k] is string || row[k] == DBNull.Value ? "text" : TypeOf(row[k]), Value = row[k] }; }
+                n += NonQuery("INSERT INTO " + target + cols + " VALUES (" + string.Join(", ", Enumerable.Range(0, row.Length).Select(k => "@__c" + k)) + ")", t2, s2);
+            }
+            rowCount = n; error = 0;
+            Done(0xC3, n, true);
+            return Flow.Next;
+        }
+
         void SendRows(Translator tr, (List<string> names, List<Type> types, List<string> pgTypes, List<object[]> rows) res, int curCmd)
         {
             rowCount = res.rows.Count;
+            if (capture != null) { capture.Add(res.rows); return; }
             if (w == null) return;
             var names = new List<string>(); var types = new List<TypeDesc>();
             for (int i = 0; i < res.names.Count; i++)
             {
                 string n = tr.Names != null && tr.Names.Count == res.names.Count ? tr.Names[i] : res.names[i];
                 if (n == res.names[i])
-                    n = n == "?column?" ? "" : tr.Case.TryGetValue(n, out var x) ? x : db.Case.TryGetValue(n, out var y) ? y : n;
+                    n = n == "?column?" ? "" : db.Case.TryGetValue(n, out var y) ? y : tr.Case.TryGetValue(n, out var x) ? x : n;
                 names.Add(n);
                 int col = i;
                 types.Add(TypeDesc.For(res.types[i], res.pgTypes[i], res.rows.Select(r => r[col])));
@@ -342,14 +414,14 @@ namespace SqlServerStandIn
                 case VariableReference v when sc.Vars.TryGetValue(v.Name.TrimStart('@').ToLowerInvariant(), out var var): return var.Value;
                 case UnaryExpression u when u.UnaryExpressionType == UnaryExpressionType.Negative && u.Expression is IntegerLiteral il: return -int.Parse(il.Value, CultureInfo.InvariantCulture);
             }
-            var tr = Tr();
+            var tr = Tr(sc);
             var res = Read("SELECT " + tr.Expr(e), tr, sc);
             return res.rows.Count > 0 ? res.rows[0][0] : DBNull.Value;
         }
 
         bool Test(BooleanExpression b, Scope sc)
         {
-            var tr = Tr();
+            var tr = Tr(sc);
             var res = Read("SELECT CASE WHEN " + tr.Bool(b) + " THEN 1 ELSE 0 END", tr, sc);
             return Convert.ToInt32(res.rows[0][0]) == 1;
         }
@@ -370,7 +442,7 @@ namespace SqlServerStandIn
 
         Flow Run(TSqlStatement st, Scope sc)
         {
-            var tr = Tr();
+            var tr = Tr(sc);
             switch (st)
             {
                 case SelectStatement s:
@@ -398,6 +470,7 @@ namespace SqlServerStandIn
                         SendRows(tr, Read(sql, tr, sc), 0xC1); error = 0;
                         return Flow.Next;
                     }
+                case InsertStatement ie when ie.InsertSpecification.InsertSource is ExecuteInsertSource xs: return InsertExec(ie, xs, tr, sc);
                 case InsertStatement i: return Dml(tr, tr.Insert(i), 0xC3, sc, i.InsertSpecification.OutputClause != null, Target(i.InsertSpecification.Target));
                 case UpdateStatement u: return Dml(tr, tr.Update(u), 0xC5, sc, u.UpdateSpecification.OutputClause != null, null);
                 case DeleteStatement d: return Dml(tr, tr.Delete(d), 0xC4, sc, d.DeleteSpecification.OutputClause != null, null);
@@ -405,6 +478,7 @@ namespace SqlServerStandIn
                 case DeclareVariableStatement dv:
                     foreach (var el in dv.Declarations)
                     {
+                        if (el is DeclareVariableElement dt0 && TableTypeVar(dt0.VariableName.Value, dt0.DataType, sc, null)) continue;
                         if (el is DeclareVariableElement de && de.DataType != null)
                         {
                             var v = new Var { PgType = Translator.PgType(de.DataType) };
@@ -447,7 +521,11 @@ namespace SqlServerStandIn
                 case ContinueStatement _: return Flow.Continue;
                 case BeginEndBlockStatement be: return Run(be.StatementList.Statements, sc);
                 case ReturnStatement rs:
-                    if (rs.Expression != null) sc.Ret = Convert.ToInt32(Eval(rs.Expression, sc) is var rv && rv != DBNull.Value ? rv : 0);
+                    if (rs.Expression != null)
+                    {
+                        sc.RetValue = Eval(rs.Expression, sc);
+                        try { sc.Ret = sc.RetValue == DBNull.Value ? 0 : Convert.ToInt32(sc.RetValue, CultureInfo.InvariantCulture); } catch (FormatException) { }
+                    }
                     return Flow.Return;
                 case TryCatchStatement tc:
                     {
@@ -503,6 +581,13 @@ namespace SqlServerStandIn
                         if (ii.IsOn) identityInsert[t] = t; else { identityInsert.Remove(t); ResyncIdentity(t); }
                         return Flow.Next;
                     }
+                case SetCommandStatement scs when scs.Commands.OfType<GeneralSetCommand>().Any(c => c.CommandType == GeneralSetCommandType.DateFormat):
+                    {
+                        var f = scs.Commands.OfType<GeneralSetCommand>().First(c => c.CommandType == GeneralSetCommandType.DateFormat).Parameter;
+                        var order = (f is StringLiteral fs ? fs.Value : f is IdentifierLiteral fi ? fi.Value : "mdy").ToUpperInvariant();
+                        Raw("SET DateStyle = 'ISO, " + (order.StartsWith("D") ? "DMY" : order.StartsWith("Y") ? "YMD" : "MDY") + "'");
+                        return Flow.Next;
+                    }
                 case SetOnOffStatement _: case SetCommandStatement _: case SetTransactionIsolationLevelStatement _: case SetRowCountStatement _:
                 case SetTextSizeStatement _: case SetErrorLevelStatement _:
                     return Flow.Next;
@@ -547,6 +632,28 @@ namespace SqlServerStandIn
 
                 default: Ddl(st, tr, sc); return Flow.Next;
             }
+        }
+
+        /// <summary>A table variable of a table type (DECLARE @t dbo.Type, or a READONLY parameter), filled with rows.</summary>
+        bool TableTypeVar(string varName, DataTypeReference type, Scope sc, object rows)
+        {
+            if (!(type is UserDataTypeReference u) || !db.TableTypes.TryGetValue(Translator.Lower(u.Name), out var def)) return false;
+            var tr = Tr();
+            var id = tr.Id(varName);
+            Raw("DROP TABLE IF EXISTS " + id);
+            NonQuery(tr.CreateTable(new SchemaObjectName { Identifiers = { new Identifier { Value = varName } } }, def, true, out _), tr, sc);
+            sc.Drops.Add(id);
+            if (rows is TableValue tv)
+            {
+                var cols = def.ColumnDefinitions.Where(c => c.IdentityOptions == null && c.ComputedColumnExpression == null).Select(c => tr.Id(c.ColumnIdentifier)).ToList();
+                foreach (var row in tv.Rows)
+                {
+                    var t2 = Tr(); var s2 = new Scope();
+                    for (int k = 0; k < row.Length; k++) { t2.Vars.Add("__c" + k); s2.Vars["__c" + k] = new Var { PgType = row[k] is string || row[k] == DBNull.Value ? "text" : TypeOf(row[k]), Value = row[k] }; }
+                    NonQuery("INSERT INTO " + id + " (" + string.Join(", ", cols.Take(row.Length)) + ") VALUES (" + string.Join(", ", Enumerable.Range(0, row.Length).Select(k => "@__c" + k)) + ")", t2, s2);
+                }
+            }
+            return true;
         }
 
         readonly HashSet<string> savepoints = new HashSet<string>();
@@ -630,6 +737,20 @@ namespace SqlServerStandIn
                         db.Procs[name] = p;
                         break;
                     }
+                case CreateTypeTableStatement ctt: db.TableTypes[Translator.Lower(ctt.Name)] = ctt.Definition; break;
+                case CreateTypeUddtStatement cut: Translator.AliasTypes[Translator.Lower(cut.Name)] = cut.DataType; break;
+                case FunctionStatementBody fb:
+                    {
+                        var name = Translator.Lower(fb.Name);
+                        if (fb is CreateFunctionStatement && db.Funcs.ContainsKey(name))
+                            throw new TsqlException("There is already an object named '" + fb.Name.BaseIdentifier.Value + "' in the database.", 2714);
+                        if (!(fb.ReturnType is ScalarFunctionReturnType)) throw new NotSupportedException("The stand-in runs scalar functions only: " + fb.Name.BaseIdentifier.Value);
+                        db.Funcs[name] = fb;
+                        break;
+                    }
+                case DropFunctionStatement df:
+                    foreach (var o in df.Objects) db.Funcs.TryRemove(Translator.Lower(o), out _);
+                    break;
                 case DropProcedureStatement dp:
                     foreach (var o in dp.Objects)
                         if (!db.Procs.TryRemove(Translator.Lower(o), out _) && !dp.IsIfExists)
@@ -702,9 +823,10 @@ namespace SqlServerStandIn
                     foreach (DeclareVariableElement de in dstmt.Declarations)
                     {
                         string vn = de.VariableName.Value.TrimStart('@').ToLowerInvariant();
-                        var v = new Var { PgType = Translator.PgType(de.DataType) };
                         var a = given.FirstOrDefault(g => g.Name == vn) ?? (pos < given.Count && given[pos].Name == null ? given[pos] : null);
                         pos++;
+                        if (TableTypeVar(de.VariableName.Value, de.DataType, sc, a?.Value)) continue;
+                        var v = new Var { PgType = Translator.PgType(de.DataType) };
                         if (a != null) v.Value = Coerce(a.Value, v.PgType);
                         sc.Vars[vn] = v;
                     }
@@ -726,9 +848,11 @@ namespace SqlServerStandIn
             {
                 var p = proc.Parameters[i];
                 string pn = p.VariableName.Value.TrimStart('@').ToLowerInvariant();
-                var v = new Var { PgType = Translator.PgType(p.DataType) };
                 var a = args.FirstOrDefault(x => x.Name == pn) ?? (i < args.Count && args[i].Name == null ? args[i] : null);
-                if (a != null && !(a.Value is DBNull && a.Output == false && p.Value != null && false)) { v.Value = Coerce(a.Value, v.PgType); used.Add(a); }
+                if (TableTypeVar(p.VariableName.Value, p.DataType, scope, a?.Value)) { if (a != null) used.Add(a); continue; }
+                var v = new Var { PgType = Translator.PgType(p.DataType) };
+                if (a != null) used.Add(a);
+                if (a != null && !a.Default) v.Value = Coerce(a.Value, v.PgType);
                 else if (p.Value != null) v.Value = Coerce(Eval(p.Value, scope), v.PgType);
                 else if (p.Modifier != ParameterModifier.Output)
                     throw new TsqlException("Procedure or function '" + name + "' expects parameter '@" + p.VariableName.Value.TrimStart('@') + "', which was not supplied.", 201);

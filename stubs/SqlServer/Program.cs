@@ -116,7 +116,7 @@ namespace SqlServerStandIn
                 catch (Exception e) { Console.Error.WriteLine("sqlserver: " + name + ": " + fk + ": " + e.Message); }
             db.Pending = null;
             using (var c = new NpgsqlConnection(db.ConnStr)) { c.Open(); new NpgsqlCommand(ResyncAll, c).ExecuteNonQuery(); }
-            Console.Error.WriteLine("sqlserver: " + name + ": loaded " + ok + " batches from " + dir + (failed > 0 ? ", " + failed + " failed" : "") + ", " + db.Procs.Count + " procedures");
+            Console.Error.WriteLine("sqlserver: " + name + ": loaded " + ok + " batches from " + dir + (failed > 0 ? ", " + failed + " failed" : "") + ", " + db.Procs.Count + " procedures, " + db.Funcs.Count + " functions");
         }
 
         /// <summary>db/ scripts in load order. With db/load-order.txt: the list of the database's "[database NAME]" section, in
@@ -138,9 +138,10 @@ namespace SqlServerStandIn
                 }
                 if (list != null)
                 {
-                    var procDir = Path.Combine(dir, "procedures");
-                    if (!list.Any(l => l.StartsWith("procedures/")) && Directory.Exists(procDir))
+                    foreach (var sub in new[] { "functions", "procedures" })
                     {
+                        var procDir = Path.Combine(dir, sub);
+                        if (list.Any(l => l.StartsWith(sub + "/")) || !Directory.Exists(procDir)) continue;
                         var procs = Directory.GetFiles(procDir, "*.sql", SearchOption.AllDirectories).OrderBy(f => f, StringComparer.Ordinal)
                             .Select(f => Path.GetRelativePath(dir, f).Replace('\\', '/'));
                         int at = list.FindIndex(l => l.StartsWith("seed/"));
@@ -194,6 +195,17 @@ CREATE OPERATOR = (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = tsql_bool_e
 CREATE OPERATOR <> (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = tsql_bool_ne_int);
 CREATE OPERATOR = (LEFTARG = integer, RIGHTARG = boolean, FUNCTION = tsql_int_eq_bool);
 CREATE OPERATOR <> (LEFTARG = integer, RIGHTARG = boolean, FUNCTION = tsql_int_ne_bool);
+DO $$ DECLARE t text; o text; n text; BEGIN
+  -- a string compared with a number or a date is converted to it, as T-SQL converts (varchar = int: the varchar to int)
+  FOREACH t IN ARRAY ARRAY['int2', 'int4', 'int8', 'numeric', 'float8', 'timestamp', 'date'] LOOP
+    FOREACH o IN ARRAY ARRAY['=', '<>', '<', '>', '<=', '>='] LOOP
+      n := CASE o WHEN '=' THEN 'eq' WHEN '<>' THEN 'ne' WHEN '<' THEN 'lt' WHEN '>' THEN 'gt' WHEN '<=' THEN 'le' ELSE 'ge' END;
+      EXECUTE format('CREATE FUNCTION tsql_%s_%s_text(%s, text) RETURNS boolean LANGUAGE sql IMMUTABLE AS ''SELECT $1 %s CAST($2 AS %s)''', t, n, t, o, t);
+      EXECUTE format('CREATE FUNCTION tsql_text_%s_%s(text, %s) RETURNS boolean LANGUAGE sql IMMUTABLE AS ''SELECT CAST($1 AS %s) %s $2''', n, t, t, t, o);
+      EXECUTE format('CREATE OPERATOR %s (LEFTARG = %s, RIGHTARG = text, FUNCTION = tsql_%s_%s_text)', o, t, t, n);
+      EXECUTE format('CREATE OPERATOR %s (LEFTARG = text, RIGHTARG = %s, FUNCTION = tsql_text_%s_%s)', o, t, n, t);
+    END LOOP;
+  END LOOP; END $$;
 CREATE FUNCTION len(text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT length(rtrim($1))$$;
 CREATE FUNCTION datalength(text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT 2 * char_length($1)$$; -- as NVARCHAR (LINQ to SQL: DATALENGTH(@p) / 2)
 CREATE FUNCTION datalength(bytea) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT octet_length($1)$$;

@@ -5,6 +5,7 @@
 using System;
 using System.Collections.Generic;
 using System.IO;
+using System.Linq;
 using System.Net.Sockets;
 using System.Numerics;
 using System.Text;
@@ -15,6 +16,7 @@ namespace SqlServerStandIn
     sealed class TypeDesc
     {
         public byte T; public int Len; public byte Prec, Scale;
+        public string TvpName; public List<(TypeDesc type, bool isDefault)> TvpCols; // table-valued parameters (0xF3)
         public bool Plp => Len == 0xFFFF && (T == 0xE7 || T == 0xA5 || T == 0xA7 || T == 0xEF || T == 0xAF || T == 0xAD);
         public static readonly byte[] Collation = { 0x09, 0x04, 0xD0, 0x00, 0x34 }; // SQL_Latin1_General_CP1_CI_AS
         public static TypeDesc NVarChar(bool max) => new TypeDesc { T = 0xE7, Len = max ? 0xFFFF : 8000 };
@@ -244,6 +246,21 @@ namespace SqlServerStandIn
                 case 0x38: t.Len = 4; break; case 0x7F: t.Len = 8; break; case 0x3B: t.Len = 4; break;
                 case 0x3E: t.Len = 8; break; case 0x3D: t.Len = 8; break;
                 case 0xF1: if (U8() != 0) { BVarChar(); BVarChar(); Str(U16()); } t.Len = 0xFFFF; break;
+                case 0xF3:
+                    {
+                        BVarChar(); string schema = BVarChar(), name = BVarChar();
+                        t.TvpName = name;
+                        int n = U16();
+                        t.TvpCols = new List<(TypeDesc, bool)>();
+                        if (n != 0xFFFF)
+                            for (int i = 0; i < n; i++) { U32(); int flags = U16(); var ct = TypeInfo(); BVarChar(); t.TvpCols.Add((ct, (flags & 0x200) != 0)); }
+                        for (int tok; (tok = U8()) != 0;)
+                        {
+                            int c = U16();
+                            if (tok == 0x10) Pos += c * 3; else if (tok == 0x11) Pos += c * 2; else throw new NotSupportedException("TVP token 0x" + tok.ToString("X2"));
+                        }
+                        break;
+                    }
                 default: throw new NotSupportedException("parameter of TDS type 0x" + t.T.ToString("X2"));
             }
             return t;
@@ -304,6 +321,13 @@ namespace SqlServerStandIn
                         return dt;
                     }
                 case 0x24: { int n = U8(); if (n == 0) return DBNull.Value; return new Guid(Bytes(16)); }
+                case 0xF3:
+                    {
+                        var rows = new List<object[]>();
+                        while (U8() == 0x01)
+                            rows.Add(t.TvpCols.Where(c => !c.isDefault).Select(c => Value(c.type)).ToArray());
+                        return new TableValue { Rows = rows };
+                    }
                 case 0x63: case 0x23: case 0x22:
                     {
                         uint len = U32(); if (len == 0xFFFFFFFF) return DBNull.Value; // parameters: LONGLEN and data
@@ -396,7 +420,10 @@ namespace SqlServerStandIn
                         case 0x12: Prelogin(w); Send(w); break;
                         case 0x10: if (!Login(msg, w)) { Send(w); return; } Send(w); break;
                         case 0x01: { var r = new TokenReader(msg); r.SkipAllHeaders(); session.Batch(r.Str((msg.Length - r.Pos) / 2), w); Send(w); break; }
-                        case 0x03: Rpc(msg, w); Send(w); break;
+                        case 0x03:
+                            try { Rpc(msg, w); }
+                            catch (NotSupportedException e) { w.Message(true, 50000, 16, e.Message, "", 1); w.Done(0xFE, 2, 0, 0); }
+                            Send(w); break;
                         case 0x0E: Tm(msg, w); Send(w); break;
                         case 0x06: w.Done(0xFD, 0x20, 0, 0); Send(w); break;
                         default: throw new InvalidDataException("TDS packet type " + type);
@@ -489,7 +516,7 @@ namespace SqlServerStandIn
                     if (c == 0x80 || c == 0xFF || c == 0xFE) break; // batch separator
                     r.Pos--;
                     var p = new RpcParam { Name = r.BVarChar() };
-                    int st = r.U8(); p.Output = (st & 1) != 0;
+                    int st = r.U8(); p.Output = (st & 1) != 0; p.Default = (st & 2) != 0;
                     p.Type = r.TypeInfo(); p.Value = r.Value(p.Type);
                     ps.Add(p);
                 }
@@ -498,5 +525,8 @@ namespace SqlServerStandIn
         }
     }
 
-    sealed class RpcParam { public string Name; public bool Output; public TypeDesc Type; public object Value; }
+    /// <summary>The rows of a table-valued parameter.</summary>
+    sealed class TableValue { public List<object[]> Rows; }
+
+    sealed class RpcParam { public string Name; public bool Output, Default; public TypeDesc Type; public object Value; }
 }

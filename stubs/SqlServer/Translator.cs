@@ -23,6 +23,8 @@ namespace SqlServerStandIn
         /// <summary>table.column (lower case) of the columns declared TINYINT.</summary>
         public readonly List<string> Tiny = new List<string>();
         public Func<int> TranCount = () => 0;
+        /// <summary>Runs a T-SQL scalar function call and names the variable holding its value (null: not a T-SQL function).</summary>
+        public Func<FunctionCall, string> Udf;
 
         static NotSupportedException No(TSqlFragment f) =>
             new NotSupportedException("The stand-in does not support " + f.GetType().Name + " (line " + f.StartLine + "): " + Text(f));
@@ -53,6 +55,9 @@ namespace SqlServerStandIn
         }
 
         // ---- types ----
+        /// <summary>CREATE TYPE name FROM type (alias types), by lower-case name.</summary>
+        public static readonly System.Collections.Concurrent.ConcurrentDictionary<string, DataTypeReference> AliasTypes = new System.Collections.Concurrent.ConcurrentDictionary<string, DataTypeReference>();
+
         public static string PgType(DataTypeReference t)
         {
             if (t is SqlDataTypeReference s)
@@ -88,6 +93,7 @@ namespace SqlServerStandIn
             }
             if (t is XmlDataTypeReference) return "text";
             if (t is UserDataTypeReference u && u.Name.BaseIdentifier.Value.Equals("sysname", StringComparison.OrdinalIgnoreCase)) return "varchar(128)";
+            if (t is UserDataTypeReference ua && AliasTypes.TryGetValue(Lower(ua.Name), out var alias)) return PgType(alias);
             throw No(t);
         }
         /// <summary>Type of a table column: strings compare case-insensitively, as under SQL Server's default collation
@@ -116,7 +122,7 @@ namespace SqlServerStandIn
                 case null: return "NULL";
                 case ColumnReferenceExpression c:
                     {
-                        if (c.ColumnType == ColumnType.Wildcard) return c.MultiPartIdentifier == null ? "*" : Id(c.MultiPartIdentifier.Identifiers.Last()) + ".*";
+                        if (c.ColumnType == Microsoft.SqlServer.TransactSql.ScriptDom.ColumnType.Wildcard) return c.MultiPartIdentifier == null ? "*" : Id(c.MultiPartIdentifier.Identifiers.Last()) + ".*";
                         var ids = c.MultiPartIdentifier.Identifiers;
                         if (ids.Count == 1 && ids[0].Value.StartsWith("@")) return Var(ids[0].Value);
                         return string.Join(".", ids.Skip(Math.Max(0, ids.Count - 2)).Select(Id));
@@ -142,6 +148,9 @@ namespace SqlServerStandIn
                         case "@@SPID": return "pg_backend_pid()";
                         case "@@VERSION": return "'Microsoft SQL Server 2012 (stand-in on ' || version() || ')'";
                         case "@@SERVERNAME": return "'NORRIVO'";
+                        case "@@DATEFIRST": return "7";
+                        case "@@LANGID": return "0";
+                        case "@@LANGUAGE": return "'us_english'";
                     }
                     throw No(e);
                 case ParenthesisExpression p: return "(" + Expr(p.Expression) + ")";
@@ -217,6 +226,28 @@ namespace SqlServerStandIn
             return "CAST(" + v + " AS " + pg + ")";
         }
 
+        /// <summary>A .NET format string of FORMAT() as a to_char pattern (dates: dd MM yyyy HH mm ss ...; numbers: N0, N2, #,##0.00, C).</summary>
+        static string NetFormat(string f)
+        {
+            var n = System.Text.RegularExpressions.Regex.Match(f, @"^[NnCc](\d*)$");
+            if (n.Success) { int d = n.Groups[1].Value.Length > 0 ? int.Parse(n.Groups[1].Value) : 2; return (char.ToUpper(f[0]) == 'C' ? "\"$\"" : "") + "FM999,999,999,999,990" + (d > 0 ? "." + new string('0', d) : ""); }
+            if (f.IndexOfAny(new[] { '#', '0' }) >= 0 && f.Trim('#', '0', ',', '.').Length == 0) return "FM" + f.Replace('#', '9');
+            var sb = new StringBuilder();
+            for (int i = 0; i < f.Length;)
+            {
+                int j = i; while (j < f.Length && f[j] == f[i]) j++;
+                int k = j - i; char c = f[i];
+                sb.Append(c switch
+                {
+                    'y' => k >= 4 ? "YYYY" : "YY", 'M' => k >= 4 ? "FMMonth" : k == 3 ? "Mon" : k == 2 ? "MM" : "FMMM", 'd' => k >= 4 ? "FMDay" : k == 3 ? "Dy" : k == 2 ? "DD" : "FMDD",
+                    'H' => k >= 2 ? "HH24" : "FMHH24", 'h' => k >= 2 ? "HH12" : "FMHH12", 'm' => k >= 2 ? "MI" : "FMMI", 's' => k >= 2 ? "SS" : "FMSS",
+                    'f' => k >= 3 ? "MS" : "FF" + k, 't' => "AM", _ => char.IsLetter(c) ? "\"" + new string(c, k) + "\"" : new string(c, k)
+                });
+                i = j;
+            }
+            return sb.ToString();
+        }
+
         static readonly HashSet<string> DateParts = new HashSet<string>(StringComparer.OrdinalIgnoreCase)
         { "DATEADD", "DATEDIFF", "DATEPART", "DATENAME", "DATEDIFF_BIG", "DATETRUNC" };
 
@@ -229,6 +260,7 @@ namespace SqlServerStandIn
             string over = f.OverClause != null ? Over(f.OverClause) : "";
             string distinct = f.UniqueRowFilter == UniqueRowFilter.Distinct ? "DISTINCT " : "";
             if (f.CallTarget != null && !(f.CallTarget is MultiPartIdentifierCallTarget)) throw No(f);
+            if (Udf != null && f.OverClause == null && Udf(f) is string udfVar) return Var(udfVar);
             switch (name)
             {
                 case "ISNULL": return "COALESCE(" + string.Join(", ", Results(ps)) + ")";
@@ -259,10 +291,13 @@ namespace SqlServerStandIn
                 case "XACT_STATE": return TranCount() > 0 ? "1" : "0";
                 case "STRING_AGG": return "string_agg(" + A(0) + ", " + A(1) + ")";
                 case "SQUARE": return "power(" + A(0) + ", 2)";
+                case "FORMAT" when ps.Count >= 2 && ps[1] is StringLiteral fmt: return "to_char(" + A(0) + ", '" + NetFormat(fmt.Value).Replace("'", "''") + "')";
+                case "CONCAT": case "CONCAT_WS": return name.ToLowerInvariant() + "(" + string.Join(", ", ps.Select(p => "CAST(" + Expr(p) + " AS text)")) + ")";
                 case "ATN2": return "atan2(" + All() + ")";
                 case "REPLACE": case "CHARINDEX": case "PATINDEX": case "STUFF":
                     // substring searches: PostgreSQL does them only under a deterministic collation
-                    return name.ToLowerInvariant() + "(" + string.Join(", ", ps.Select(p => "(" + Expr(p) + ") COLLATE \"default\"")) + ")";
+                    return name.ToLowerInvariant() + "(" + string.Join(", ", ps.Select((p, i) =>
+                        (name == "STUFF" ? i == 0 || i == 3 : name == "REPLACE" || i < 2) ? "(" + Expr(p) + ") COLLATE \"default\"" : Expr(p))) + ")";
             }
             string part = ps.Count > 0 ? (ps[0] as ColumnReferenceExpression)?.MultiPartIdentifier.Identifiers[0].Value ?? (ps[0] as IdentifierLiteral)?.Value : null;
             if (DateParts.Contains(name) && part != null)
@@ -276,7 +311,18 @@ namespace SqlServerStandIn
             var parts = new List<string>();
             if (o.Partitions.Count > 0) parts.Add("PARTITION BY " + string.Join(", ", o.Partitions.Select(Expr)));
             if (o.OrderByClause != null) parts.Add(OrderBy(o.OrderByClause).Trim());
-            if (o.WindowFrameClause != null) throw No(o.WindowFrameClause);
+            if (o.WindowFrameClause != null)
+            {
+                string B(WindowDelimiter d) => d.WindowDelimiterType switch
+                {
+                    WindowDelimiterType.CurrentRow => "CURRENT ROW", WindowDelimiterType.UnboundedPreceding => "UNBOUNDED PRECEDING",
+                    WindowDelimiterType.UnboundedFollowing => "UNBOUNDED FOLLOWING", WindowDelimiterType.ValuePreceding => Expr(d.OffsetValue) + " PRECEDING",
+                    _ => Expr(d.OffsetValue) + " FOLLOWING"
+                };
+                var wf = o.WindowFrameClause;
+                parts.Add((wf.WindowFrameType == WindowFrameType.Rows ? "ROWS " : "RANGE ")
+                    + (wf.Bottom != null ? "BETWEEN " + B(wf.Top) + " AND " + B(wf.Bottom) : B(wf.Top)));
+            }
             return " OVER (" + string.Join(" ", parts) + ")";
         }
 
@@ -300,7 +346,9 @@ namespace SqlServerStandIn
                     return Bool(bb.FirstExpression) + (bb.BinaryExpressionType == BooleanBinaryExpressionType.And ? " AND " : " OR ") + Bool(bb.SecondExpression);
                 case BooleanNotExpression n: return "NOT (" + Bool(n.Expression) + ")";
                 case BooleanParenthesisExpression p: return "(" + Bool(p.Expression) + ")";
-                case BooleanIsNullExpression i: return Expr(i.Expression) + (i.IsNot ? " IS NOT NULL" : " IS NULL");
+                case BooleanIsNullExpression i:
+                    // a string variable goes as an untyped parameter: give it a type where nothing around it does
+                    return (Strip(i.Expression) is VariableReference ? "CAST(" + Expr(i.Expression) + " AS text)" : Expr(i.Expression)) + (i.IsNot ? " IS NOT NULL" : " IS NULL");
                 case InPredicate ip:
                     return Expr(ip.Expression) + (ip.NotDefined ? " NOT IN (" : " IN (")
                         + (ip.Subquery != null ? Query(ip.Subquery.QueryExpression) : string.Join(", ", ip.Values.Select(Expr))) + ")";
@@ -359,8 +407,20 @@ namespace SqlServerStandIn
             string tail = (q.OrderByClause != null ? OrderBy(q.OrderByClause) : "") + Offset(q.OffsetClause);
             switch (q)
             {
+                case QuerySpecification qx when qx.ForClause is XmlForClause xf && xf.Options.Count > 0 && xf.Options[0].OptionKind == XmlForClauseOptions.Path
+                                                && (xf.Options[0].Value == null || xf.Options[0].Value.Value == "") && qx.SelectElements.Count == 1
+                                                && qx.SelectElements[0] is SelectScalarExpression xe && (xe.ColumnName == null):
+                    {
+                        // SELECT ',' + x FROM ... FOR XML PATH(''): the values strung together
+                        var sb = new StringBuilder("SELECT string_agg(CAST(" + Expr(xe.Expression) + " AS text), ''" + (q.OrderByClause != null ? OrderBy(q.OrderByClause) : "") + ")");
+                        if (qx.FromClause != null) sb.Append(" FROM ").Append(From(qx.FromClause.TableReferences));
+                        if (qx.WhereClause != null) sb.Append(" WHERE ").Append(Bool(qx.WhereClause.SearchCondition));
+                        if (qx.GroupByClause != null || qx.HavingClause != null || qx.TopRowFilter != null) throw No(qx);
+                        return sb.ToString();
+                    }
                 case QuerySpecification qs:
                     {
+                        if (qs.ForClause != null) throw No(qs.ForClause);
                         var sb = new StringBuilder("SELECT ");
                         if (qs.UniqueRowFilter == UniqueRowFilter.Distinct) sb.Append("DISTINCT ");
                         sb.Append(string.Join(", ", qs.SelectElements.Select(SelectElement)));
@@ -370,7 +430,7 @@ namespace SqlServerStandIn
                             g is ExpressionGroupingSpecification eg ? Expr(eg.Expression) : throw No(g))));
                         if (qs.HavingClause != null) sb.Append(" HAVING ").Append(Bool(qs.HavingClause.SearchCondition));
                         sb.Append(tail);
-                        if (qs.TopRowFilter != null)
+                        if (qs.TopRowFilter != null && !(qs.TopRowFilter.Percent && Strip(qs.TopRowFilter.Expression) is IntegerLiteral hp && hp.Value == "100"))
                         {
                             if (qs.TopRowFilter.Percent || qs.TopRowFilter.WithTies) throw No(qs.TopRowFilter);
                             sb.Append(" LIMIT ").Append(Expr(qs.TopRowFilter.Expression));
@@ -445,6 +505,9 @@ namespace SqlServerStandIn
                     }
                     break;
                 case JoinParenthesisTableReference p: return "(" + Table(p.Join) + ")";
+                case GlobalFunctionTableReference g when g.Name.Value.Equals("STRING_SPLIT", StringComparison.OrdinalIgnoreCase):
+                    return "(SELECT unnest(string_to_array(CAST(" + Expr(g.Parameters[0]) + " AS text), CAST(" + Expr(g.Parameters[1]) + " AS text))) AS \"value\") AS "
+                        + (g.Alias != null ? Id(g.Alias) : "\"string_split\"");
             }
             throw No(t);
         }
@@ -461,7 +524,10 @@ namespace SqlServerStandIn
             throw No(c);
         }));
 
-        public string Insert(InsertStatement s, Func<ExecuteInsertSource, string> execSource = null)
+        public string Insert(InsertStatement s, Func<ExecuteInsertSource, string> execSource = null) =>
+            (s.WithCtesAndXmlNamespaces != null ? With(s.WithCtesAndXmlNamespaces) : "") + InsertBody(s, execSource);
+
+        string InsertBody(InsertStatement s, Func<ExecuteInsertSource, string> execSource)
         {
             var i = s.InsertSpecification;
             var sb = new StringBuilder("INSERT INTO ").Append(Target(i.Target));
@@ -543,7 +609,9 @@ namespace SqlServerStandIn
             return Table(target);
         }
 
-        public string Update(UpdateStatement s)
+        public string Update(UpdateStatement s) => (s.WithCtesAndXmlNamespaces != null ? With(s.WithCtesAndXmlNamespaces) : "") + UpdateBody(s);
+
+        string UpdateBody(UpdateStatement s)
         {
             var u = s.UpdateSpecification;
             if (u.TopRowFilter != null) throw No(u.TopRowFilter);
@@ -573,7 +641,9 @@ namespace SqlServerStandIn
                 + " WHERE \"__u\".ctid = " + Id(alias) + ".ctid" + (where != null ? " AND (" + where + ")" : "");
         }
 
-        public string Delete(DeleteStatement s)
+        public string Delete(DeleteStatement s) => (s.WithCtesAndXmlNamespaces != null ? With(s.WithCtesAndXmlNamespaces) : "") + DeleteBody(s);
+
+        string DeleteBody(DeleteStatement s)
         {
             var d = s.DeleteSpecification;
             if (d.TopRowFilter != null) throw No(d.TopRowFilter);

@@ -52,6 +52,106 @@ namespace NorriVo.Core.BLL
             }
         }
 
+        /// <summary>
+        /// The gym's active professional agendas, one row per agenda of a professional and
+        /// speciality: the agenda's hours, days and validity, the branch, the professional's name,
+        /// the speciality and whether the professional attends high-risk patients. These are the
+        /// columns filtrarAgenda, filtrarAgendaAPI and crearEvents read. With altoRiesgo given, only
+        /// professionals who do (true) or do not (false) attend high risk come back.
+        /// </summary>
+        private DataTable consultarAgendas(int cdgimnasio, bool? altoRiesgo)
+        {
+            using (AbstractEntityDataContext db = instanciaOBJCn())
+            {
+                var query = from ap in db.tblAgendaProfesional
+                            join a in db.tblAgenda on ap.intFkAgenda equals a.intPkAgenda
+                            join emp in db.gim_empleados on ap.strIdentificacionEmpleado equals emp.emp_identifi
+                            join esp in db.tblEspecialidadEmpleado on ap.strIdentificacionEmpleado equals esp.strIdentificacionEmpleado
+                            where ap.intEmpresa == cdgimnasio && a.intEmpresa == cdgimnasio &&
+                                  emp.cdgimnasio == cdgimnasio && esp.intEmpresa == cdgimnasio &&
+                                  ap.bitActivo && a.bitActivo &&
+                                  (altoRiesgo == null || esp.bitAtenderAltoRiesgo == altoRiesgo)
+                            orderby ap.strIdentificacionEmpleado, a.datFechaInicialVigencia
+                            select new
+                            {
+                                a.intPkAgenda,
+                                ap.intPkAgendaProfesional,
+                                ap.strIdentificacionEmpleado,
+                                ap.intIdSucursal,
+                                a.timHoraInicial,
+                                a.timHoraFinal,
+                                a.datFechaInicialVigencia,
+                                a.datFechaFinalVigencia,
+                                a.intIntervalo,
+                                a.bitLunes,
+                                a.bitMartes,
+                                a.bitMiercoles,
+                                a.bitJueves,
+                                a.bitViernes,
+                                a.bitSabado,
+                                a.bitDomingo,
+                                emp.emp_nombre,
+                                emp.emp_primer_apellido,
+                                emp.emp_segundo_apellido,
+                                esp.bitAtenderAltoRiesgo,
+                                esp.intFkEspecialidad
+                            };
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(query.ToList());
+                dt.TableName = "AgendaProfesional";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The gym's professional agendas (see consultarAgendas).
+        /// </summary>
+        public DataTable consultarAgendaProfesional(int cdgimnasio)
+        {
+            return consultarAgendas(cdgimnasio, null);
+        }
+
+        /// <summary>
+        /// The agendas of every professional of every speciality (see consultarAgendas).
+        /// </summary>
+        public DataTable consultarAgendaProfesiones(int cdgimnasio)
+        {
+            return consultarAgendas(cdgimnasio, null);
+        }
+
+        /// <summary>
+        /// All agendas, for gyms that do not restrict the agenda of high-risk patients.
+        /// </summary>
+        public DataTable consultarAgendaProfesionesSinConfiguraciondeAltoRiesgo(int cdgimnasio)
+        {
+            return consultarAgendas(cdgimnasio, null);
+        }
+
+        /// <summary>
+        /// Only the agendas of professionals who attend high-risk patients.
+        /// </summary>
+        public DataTable consultarAgendaProfesionesAltoRiesgoAPI(int cdgimnasio)
+        {
+            return consultarAgendas(cdgimnasio, true);
+        }
+
+        /// <summary>
+        /// Only the agendas of professionals who do not attend high-risk patients.
+        /// </summary>
+        public DataTable consultarAgendaProfesionesSinAltoRiesgo(int cdgimnasio)
+        {
+            return consultarAgendas(cdgimnasio, false);
+        }
+
+        /// <summary>
+        /// The still valid agendas of one professional in one branch, filtered as filtrarAgenda
+        /// does; an empty table (never null) when there are none.
+        /// </summary>
+        public DataTable getAgendByProfessional(int cdgimnasio, string profesional, int sucursal)
+        {
+            DataTable agendas = consultarAgendaProfesional(cdgimnasio);
+            return filtrarAgenda(agendas, sucursal, profesional) ?? agendas.Clone();
+        }
+
         //Filtrar la agenda para obtener los horarios disponibles
         public List<eCalendarEvents> consultaragenda(string cdgimnasio, int sucursal, string profesional, string fechainicio, string fechafinal)
         {

@@ -280,5 +280,36 @@ namespace NorriVo.Core.BLL
             }
         }
         #endregion
+
+        /// <summary>
+        /// The sports history noted in one consultation (the consultation id is what the
+        /// clinic-history screens call the appointment), with the history's description, the note
+        /// and the consultation's professional and patient. strObservacion is kept for the
+        /// screens' layout; the consultation stores only the note, so it is empty.
+        /// </summary>
+        public DataTable consultarAntecedentesDeportivosDetallebyCita(int cdgimnasio, string identificacion, int cita)
+        {
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
+            {
+                var query = from MOV in objCn.tblMovimientoAntecedentesDeportivos
+                            join ANT in objCn.tblAntecedentesDeportivos on MOV.intFkAntecedenteDeportivo equals ANT.intPkAntecedenteDeportivo
+                            join CON in objCn.tblConsulta on MOV.intFkConsulta equals CON.intPkConsulta
+                            where MOV.intFkConsulta == cita && MOV.intEmpresa == cdgimnasio &&
+                                  CON.strIdentificacionPaciente == identificacion
+                            select new
+                            {
+                                ANT.intPkAntecedenteDeportivo,
+                                ANT.strDescripcion,
+                                CON.intPkConsulta,
+                                CON.strIdentificacionEmpleado,
+                                CON.strIdentificacionPaciente,
+                                strObservacion = "",
+                                MOV.strNota
+                            };
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(query.ToList());
+                dt.TableName = "AntecedenteDeportivoCita";
+                return dt;
+            }
+        }
     }
 }

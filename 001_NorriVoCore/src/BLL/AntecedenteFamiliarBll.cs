@@ -241,5 +241,36 @@ namespace NorriVo.Core.BLL
                 return true;
             }
         }
+
+        /// <summary>
+        /// The family history noted in one consultation (the consultation id is what the
+        /// clinic-history screens call the appointment), with the history's description, the note
+        /// and the consultation's professional and patient. strObservacion is kept for the
+        /// screens' layout; the consultation stores only the note, so it is empty.
+        /// </summary>
+        public DataTable consultarAntecedentesFamiliaresDetallebyCita(int cdgimnasio, string identificacion, int cita)
+        {
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
+            {
+                var query = from MOV in objCn.tblMovimientoAntecedentesFamiliares
+                            join ANT in objCn.tblAntecedentesFamiliares on MOV.intFkAntecedenteFamiliar equals ANT.intPkAntecedenteFamiliar
+                            join CON in objCn.tblConsulta on MOV.intFkConsulta equals CON.intPkConsulta
+                            where MOV.intFkConsulta == cita && MOV.intEmpresa == cdgimnasio &&
+                                  CON.strIdentificacionPaciente == identificacion
+                            select new
+                            {
+                                ANT.intPkAntecedenteFamiliar,
+                                ANT.strDescripcion,
+                                CON.intPkConsulta,
+                                CON.strIdentificacionEmpleado,
+                                CON.strIdentificacionPaciente,
+                                strObservacion = "",
+                                MOV.strNota
+                            };
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(query.ToList());
+                dt.TableName = "AntecedenteFamiliarCita";
+                return dt;
+            }
+        }
     }
 }

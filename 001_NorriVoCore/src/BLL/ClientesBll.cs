@@ -155,6 +155,52 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// The client's name and contact data, or null when the gym has no such client.
+        /// </summary>
+        public ClientInfo GetClientByIdentify(string identificacion, int cdgimnasio)
+        {
+            gim_clientes cliente = GetClienteByIdentificacionYGym(identificacion, cdgimnasio);
+            if (cliente == null)
+                return null;
+            return new ClientInfo
+            {
+                Identification = cliente.cli_identifi,
+                FirstName = cliente.cli_nombres ?? "",
+                Surname = cliente.cli_primer_apellido ?? "",
+                SecondSurname = cliente.cli_segundo_apellido ?? "",
+                Phone = cliente.cli_telefono ?? "",
+                CellPhone = cliente.cli_celular ?? "",
+                Email = cliente.cli_mail ?? ""
+            };
+        }
+
+        /// <summary>
+        /// Same as GetClientByIdentify.
+        /// </summary>
+        public ClientInfo GetClientInfoByIdentify(string identificacion, int cdgimnasio)
+        {
+            return GetClientByIdentify(identificacion, cdgimnasio);
+        }
+
+        /// <summary>
+        /// Sets the client's "suitable for training" flag (cli_Apto), as the result of a medical
+        /// consultation. False when the gym has no such client.
+        /// </summary>
+        public bool UpdateSuitableCliente(string identificacion, int cdgimnasio, bool value)
+        {
+            string id = (identificacion ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                gim_clientes stored = dc.gim_clientes.FirstOrDefault(c => c.cli_identifi == id && c.cdgimnasio == cdgimnasio);
+                if (stored == null)
+                    return false;
+                stored.cli_Apto = value;
+                dc.SubmitChanges();
+                return true;
+            }
+        }
+
+        /// <summary>
         /// The patient's basic data (one row) when the gym has a client with exactly this
         /// identification, or an empty table when it has none.
         /// </summary>
@@ -180,6 +226,28 @@ namespace NorriVo.Core.BLL
                                 }).ToList();
                 return new FuncionesGenerales().LINQToDataTable(paciente);
             }
+        }
+    }
+
+    /// <summary>
+    /// A client's name and contact data.
+    /// </summary>
+    public class ClientInfo
+    {
+        public string Identification { get; set; }
+        public string FirstName { get; set; }
+        public string Surname { get; set; }
+        public string SecondSurname { get; set; }
+        public string Phone { get; set; }
+        public string CellPhone { get; set; }
+        public string Email { get; set; }
+
+        /// <summary>
+        /// Names and surnames, separated by spaces, without the missing parts.
+        /// </summary>
+        public string Name
+        {
+            get { return string.Join(" ", new[] { FirstName, Surname, SecondSurname }.Where(p => !string.IsNullOrWhiteSpace(p))); }
         }
     }
 }

@@ -191,5 +191,33 @@ namespace NorriVo.Core.BLL
             }
             
         }
+
+        /// <summary>
+        /// The diagnoses noted in one consultation of the patient, with the diagnosis' description,
+        /// the note and the consultation's professional and patient.
+        /// </summary>
+        public DataTable obtenerDiagnosticosXCedulaYCita(string identificacion, int cita, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
+            {
+                var query = from MOV in objCn.tblMovimientoDiagnosticos
+                            join DIA in objCn.tblDiagnosticos on MOV.intFkDiagnostico equals DIA.intPkDiagnostico
+                            join CON in objCn.tblConsulta on MOV.intFkConsulta equals CON.intPkConsulta
+                            where MOV.intFkConsulta == cita && MOV.intEmpresa == cdgimnasio &&
+                                  CON.strIdentificacionPaciente == identificacion
+                            select new
+                            {
+                                DIA.intPkDiagnostico,
+                                CON.intPkConsulta,
+                                CON.strIdentificacionEmpleado,
+                                CON.strIdentificacionPaciente,
+                                DIA.strDescripcion,
+                                MOV.strNota
+                            };
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(query.ToList());
+                dt.TableName = "DiagnosticosCita";
+                return dt;
+            }
+        }
     }
 }

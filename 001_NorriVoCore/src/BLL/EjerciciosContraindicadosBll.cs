@@ -1,3 +1,4 @@
+using System.Data;
 using NorriVo.Core.DAL;
 using System.Linq;
 using System.Web;
@@ -92,6 +93,33 @@ namespace NorriVo.Core.BLL
             public tblEjercicios ejercicio;
             public tblGruposMusculares grupoMuscular;
             public tblEjerciciosContraindicados contraindicacion;
+        }
+
+        /// <summary>
+        /// The contraindicated exercises noted in one consultation of the patient, with the exercise's
+        /// description and the note.
+        /// </summary>
+        public DataTable obtenerEjerciciosContraindicadosXCedulaYCita(string identificacion, int cita, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
+            {
+                var query = from ER in objCn.tblEjerciciosContraindicados
+                            join EJ in objCn.tblEjercicios on ER.intFkEjercicio equals EJ.intPkEjercicio
+                            join CON in objCn.tblConsulta on ER.intFkConsulta equals CON.intPkConsulta
+                            where ER.intFkConsulta == cita && ER.intEmpresa == cdgimnasio &&
+                                  CON.strIdentificacionPaciente == identificacion
+                            select new
+                            {
+                                ER.intPkEjerciciosContraindicados,
+                                EJ.intPkEjercicio,
+                                CON.intPkConsulta,
+                                EJ.strDescripcion,
+                                ER.strNota
+                            };
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(query.ToList());
+                dt.TableName = "EjerciciosContraindicados";
+                return dt;
+            }
         }
     }
 }

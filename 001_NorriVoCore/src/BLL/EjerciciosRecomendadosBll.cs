@@ -1,3 +1,4 @@
+using System.Data;
 using NorriVo.Core.DAL;
 using System.Linq;
 using System.Web;
@@ -87,6 +88,33 @@ namespace NorriVo.Core.BLL
             public tblEjercicios ejercicio;
             public tblGruposMusculares grupoMuscular;
             public tblEjerciciosRecomendados recomendacion;
+        }
+
+        /// <summary>
+        /// The recommended exercises noted in one consultation of the patient, with the exercise's
+        /// description and the note.
+        /// </summary>
+        public DataTable obtenerEjerciciosRecomendadosXCedulaYCita(string identificacion, int cita, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
+            {
+                var query = from ER in objCn.tblEjerciciosRecomendados
+                            join EJ in objCn.tblEjercicios on ER.intFkEjercicio equals EJ.intPkEjercicio
+                            join CON in objCn.tblConsulta on ER.intFkConsulta equals CON.intPkConsulta
+                            where ER.intFkConsulta == cita && ER.intEmpresa == cdgimnasio &&
+                                  CON.strIdentificacionPaciente == identificacion
+                            select new
+                            {
+                                ER.intPkEjerciciosRecomendados,
+                                EJ.intPkEjercicio,
+                                CON.intPkConsulta,
+                                EJ.strDescripcion,
+                                ER.strNota
+                            };
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(query.ToList());
+                dt.TableName = "EjerciciosRecomendados";
+                return dt;
+            }
         }
     }
 }

@@ -646,7 +646,7 @@ namespace NorriVo.Core.BLL
             {
                 // The error is written to the log before it is rethrown, so callers still see the
                 // failure.
-                NorriVo.Core.Errores.dLogs oELog = new NorriVo.Core.Errores.dLogs();
+                Errores.dLogs oELog = new Errores.dLogs();
                 oELog.EscribirError(ex);
                 // Rethrowing with "throw ex" resets the stack trace to this method.
                 throw ex;

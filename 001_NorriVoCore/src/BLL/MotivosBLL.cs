@@ -4,6 +4,7 @@ using System.Linq;
 using System.Web;
 using System.Web.UI.WebControls;
 using NorriVo.Core.DAL;
+using NorriVo.Core.Helpers;
 using System.Linq.Expressions;
 using NorriVo.Core.Entidades;
 

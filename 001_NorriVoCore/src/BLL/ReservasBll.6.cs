@@ -12,7 +12,7 @@ namespace NorriVo.Core.BLL
         public string insertarReservaV2(string Identificacion, string cdgimnasio, string cdhorario_clase, string fechaclase, string intensidad, string ubicacion, string cdplusu, string typoPlan)
         {
 
-            using (AllenorDataContext objDc = instanciaOBJCn())
+            using (AbstractEntityDataContext objDc = instanciaOBJCn())
             {
                 IFormatProvider culture = new System.Globalization.CultureInfo("es-ES", true);
                 System.Threading.Thread.CurrentThread.CurrentCulture = System.Globalization.CultureInfo.CreateSpecificCulture("es-ES");

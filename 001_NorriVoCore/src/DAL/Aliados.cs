@@ -10,6 +10,8 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private System.Nullable<int> _cdgimnasio;
+		
 		private string _CondicionesyRestricciones;
 		
 		private string _Descripcion;
@@ -44,10 +46,10 @@ namespace NorriVo.Core.DAL
 		
 		private string _WhatsApp;
 		
-		private System.Nullable<int> _cdgimnasio;
-		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OncdgimnasioChanging(System.Nullable<int> value);
+    partial void OncdgimnasioChanged();
     partial void OnCondicionesyRestriccionesChanging(string value);
     partial void OnCondicionesyRestriccionesChanged();
     partial void OnDescripcionChanging(string value);
@@ -82,13 +84,31 @@ namespace NorriVo.Core.DAL
     partial void OnTelefonoChanged();
     partial void OnWhatsAppChanging(string value);
     partial void OnWhatsAppChanged();
-    partial void OncdgimnasioChanging(System.Nullable<int> value);
-    partial void OncdgimnasioChanged();
     #endregion
 		
 		public Aliados()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int")]
+		public System.Nullable<int> cdgimnasio
+		{
+			get
+			{
+				return this._cdgimnasio;
+			}
+			set
+			{
+				if ((this._cdgimnasio != value))
+				{
+					this.OncdgimnasioChanging(value);
+					this.SendPropertyChanging();
+					this._cdgimnasio = value;
+					this.SendPropertyChanged("cdgimnasio");
+					this.OncdgimnasioChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CondicionesyRestricciones", DbType="NVarChar(MAX)")]
@@ -427,26 +447,6 @@ namespace NorriVo.Core.DAL
 					this._WhatsApp = value;
 					this.SendPropertyChanged("WhatsApp");
 					this.OnWhatsAppChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int")]
-		public System.Nullable<int> cdgimnasio
-		{
-			get
-			{
-				return this._cdgimnasio;
-			}
-			set
-			{
-				if ((this._cdgimnasio != value))
-				{
-					this.OncdgimnasioChanging(value);
-					this.SendPropertyChanging();
-					this._cdgimnasio = value;
-					this.SendPropertyChanged("cdgimnasio");
-					this.OncdgimnasioChanged();
 				}
 			}
 		}

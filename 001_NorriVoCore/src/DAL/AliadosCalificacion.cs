@@ -12,38 +12,38 @@ namespace NorriVo.Core.DAL
 		
 		private System.Nullable<int> _Calificacion;
 		
+		private int _cdgimnasio;
+		
 		private string _Comentarios;
 		
 		private System.DateTime _FechaCreacion;
 		
 		private System.Nullable<int> _IdAliado;
 		
-		private System.Nullable<int> _IdSucursal;
-		
 		private string _IdentificacionCliente;
 		
-		private string _Tipo;
+		private System.Nullable<int> _IdSucursal;
 		
-		private int _cdgimnasio;
+		private string _Tipo;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
     partial void OnCalificacionChanging(System.Nullable<int> value);
     partial void OnCalificacionChanged();
+    partial void OncdgimnasioChanging(int value);
+    partial void OncdgimnasioChanged();
     partial void OnComentariosChanging(string value);
     partial void OnComentariosChanged();
     partial void OnFechaCreacionChanging(System.DateTime value);
     partial void OnFechaCreacionChanged();
     partial void OnIdAliadoChanging(System.Nullable<int> value);
     partial void OnIdAliadoChanged();
-    partial void OnIdSucursalChanging(System.Nullable<int> value);
-    partial void OnIdSucursalChanged();
     partial void OnIdentificacionClienteChanging(string value);
     partial void OnIdentificacionClienteChanged();
+    partial void OnIdSucursalChanging(System.Nullable<int> value);
+    partial void OnIdSucursalChanged();
     partial void OnTipoChanging(string value);
     partial void OnTipoChanged();
-    partial void OncdgimnasioChanging(int value);
-    partial void OncdgimnasioChanged();
     #endregion
 		
 		public AliadosCalificacion()
@@ -67,6 +67,26 @@ namespace NorriVo.Core.DAL
 					this._Calificacion = value;
 					this.SendPropertyChanged("Calificacion");
 					this.OnCalificacionChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
+		public int cdgimnasio
+		{
+			get
+			{
+				return this._cdgimnasio;
+			}
+			set
+			{
+				if ((this._cdgimnasio != value))
+				{
+					this.OncdgimnasioChanging(value);
+					this.SendPropertyChanging();
+					this._cdgimnasio = value;
+					this.SendPropertyChanged("cdgimnasio");
+					this.OncdgimnasioChanged();
 				}
 			}
 		}
@@ -131,26 +151,6 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdSucursal", DbType="Int")]
-		public System.Nullable<int> IdSucursal
-		{
-			get
-			{
-				return this._IdSucursal;
-			}
-			set
-			{
-				if ((this._IdSucursal != value))
-				{
-					this.OnIdSucursalChanging(value);
-					this.SendPropertyChanging();
-					this._IdSucursal = value;
-					this.SendPropertyChanged("IdSucursal");
-					this.OnIdSucursalChanged();
-				}
-			}
-		}
-		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdentificacionCliente", DbType="NVarChar(MAX)")]
 		public string IdentificacionCliente
 		{
@@ -171,6 +171,26 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdSucursal", DbType="Int")]
+		public System.Nullable<int> IdSucursal
+		{
+			get
+			{
+				return this._IdSucursal;
+			}
+			set
+			{
+				if ((this._IdSucursal != value))
+				{
+					this.OnIdSucursalChanging(value);
+					this.SendPropertyChanging();
+					this._IdSucursal = value;
+					this.SendPropertyChanged("IdSucursal");
+					this.OnIdSucursalChanged();
+				}
+			}
+		}
+		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Tipo", DbType="NVarChar(MAX)")]
 		public string Tipo
 		{
@@ -187,26 +207,6 @@ namespace NorriVo.Core.DAL
 					this._Tipo = value;
 					this.SendPropertyChanged("Tipo");
 					this.OnTipoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
-		public int cdgimnasio
-		{
-			get
-			{
-				return this._cdgimnasio;
-			}
-			set
-			{
-				if ((this._cdgimnasio != value))
-				{
-					this.OncdgimnasioChanging(value);
-					this.SendPropertyChanging();
-					this._cdgimnasio = value;
-					this.SendPropertyChanged("cdgimnasio");
-					this.OncdgimnasioChanged();
 				}
 			}
 		}

@@ -10,6 +10,8 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private System.Nullable<int> _cdgimnasio;
+		
 		private System.Nullable<bool> _Estado;
 		
 		private System.Nullable<System.DateTime> _FechaCreacion;
@@ -22,10 +24,10 @@ namespace NorriVo.Core.DAL
 		
 		private string _Nombre;
 		
-		private System.Nullable<int> _cdgimnasio;
-		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OncdgimnasioChanging(System.Nullable<int> value);
+    partial void OncdgimnasioChanged();
     partial void OnEstadoChanging(System.Nullable<bool> value);
     partial void OnEstadoChanged();
     partial void OnFechaCreacionChanging(System.Nullable<System.DateTime> value);
@@ -38,13 +40,31 @@ namespace NorriVo.Core.DAL
     partial void OnImagenFondoChanged();
     partial void OnNombreChanging(string value);
     partial void OnNombreChanged();
-    partial void OncdgimnasioChanging(System.Nullable<int> value);
-    partial void OncdgimnasioChanged();
     #endregion
 		
 		public AliadosCategoria()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int")]
+		public System.Nullable<int> cdgimnasio
+		{
+			get
+			{
+				return this._cdgimnasio;
+			}
+			set
+			{
+				if ((this._cdgimnasio != value))
+				{
+					this.OncdgimnasioChanging(value);
+					this.SendPropertyChanging();
+					this._cdgimnasio = value;
+					this.SendPropertyChanged("cdgimnasio");
+					this.OncdgimnasioChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Estado", DbType="Bit")]
@@ -163,26 +183,6 @@ namespace NorriVo.Core.DAL
 					this._Nombre = value;
 					this.SendPropertyChanged("Nombre");
 					this.OnNombreChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int")]
-		public System.Nullable<int> cdgimnasio
-		{
-			get
-			{
-				return this._cdgimnasio;
-			}
-			set
-			{
-				if ((this._cdgimnasio != value))
-				{
-					this.OncdgimnasioChanging(value);
-					this.SendPropertyChanging();
-					this._cdgimnasio = value;
-					this.SendPropertyChanged("cdgimnasio");
-					this.OncdgimnasioChanged();
 				}
 			}
 		}

@@ -12,13 +12,13 @@ namespace NorriVo.Core.DAL
 		
 		private int _IdAliado;
 		
-		private System.Nullable<int> _IdCategoria;
+		private int _IdCategoria;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
     partial void OnIdAliadoChanging(int value);
     partial void OnIdAliadoChanged();
-    partial void OnIdCategoriaChanging(System.Nullable<int> value);
+    partial void OnIdCategoriaChanging(int value);
     partial void OnIdCategoriaChanged();
     #endregion
 		
@@ -48,7 +48,7 @@ namespace NorriVo.Core.DAL
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdCategoria", DbType="Int NOT NULL", IsPrimaryKey=true)]
-		public System.Nullable<int> IdCategoria
+		public int IdCategoria
 		{
 			get
 			{

@@ -14,21 +14,21 @@ namespace NorriVo.Core.DAL
 		
 		private int _cdgimnasio;
 		
-		private System.Nullable<bool> _hideObjectives;
+		private bool _hideObjectives;
 		
-		private byte[] _imgAliancesCard;
+		private System.Data.Linq.Binary _imgAliancesCard;
 		
-		private byte[] _imgToReplaceObjectives;
+		private System.Data.Linq.Binary _imgToReplaceObjectives;
 		
-		private System.Nullable<bool> _showModuleAcademy;
+		private bool _showModuleAcademy;
 		
-		private System.Nullable<bool> _showModuleAliances;
+		private bool _showModuleAliances;
 		
-		private System.Nullable<bool> _showModuleClasses;
+		private bool _showModuleClasses;
 		
-		private System.Nullable<bool> _showModuleHealth;
+		private bool _showModuleHealth;
 		
-		private System.Nullable<bool> _showModuleTrainer;
+		private bool _showModuleTrainer;
 		
 		private string _textModuleAcademy;
 		
@@ -46,21 +46,21 @@ namespace NorriVo.Core.DAL
     partial void OnbitRedirectAutoregisterWithoutAcademiaVirtualChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
-    partial void OnhideObjectivesChanging(System.Nullable<bool> value);
+    partial void OnhideObjectivesChanging(bool value);
     partial void OnhideObjectivesChanged();
-    partial void OnimgAliancesCardChanging(byte[] value);
+    partial void OnimgAliancesCardChanging(System.Data.Linq.Binary value);
     partial void OnimgAliancesCardChanged();
-    partial void OnimgToReplaceObjectivesChanging(byte[] value);
+    partial void OnimgToReplaceObjectivesChanging(System.Data.Linq.Binary value);
     partial void OnimgToReplaceObjectivesChanged();
-    partial void OnshowModuleAcademyChanging(System.Nullable<bool> value);
+    partial void OnshowModuleAcademyChanging(bool value);
     partial void OnshowModuleAcademyChanged();
-    partial void OnshowModuleAliancesChanging(System.Nullable<bool> value);
+    partial void OnshowModuleAliancesChanging(bool value);
     partial void OnshowModuleAliancesChanged();
-    partial void OnshowModuleClassesChanging(System.Nullable<bool> value);
+    partial void OnshowModuleClassesChanging(bool value);
     partial void OnshowModuleClassesChanged();
-    partial void OnshowModuleHealthChanging(System.Nullable<bool> value);
+    partial void OnshowModuleHealthChanging(bool value);
     partial void OnshowModuleHealthChanged();
-    partial void OnshowModuleTrainerChanging(System.Nullable<bool> value);
+    partial void OnshowModuleTrainerChanging(bool value);
     partial void OnshowModuleTrainerChanged();
     partial void OntextModuleAcademyChanging(string value);
     partial void OntextModuleAcademyChanged();
@@ -119,8 +119,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_hideObjectives", DbType="Bit")]
-		public System.Nullable<bool> hideObjectives
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_hideObjectives", DbType="Bit NOT NULL")]
+		public bool hideObjectives
 		{
 			get
 			{
@@ -140,7 +140,7 @@ namespace NorriVo.Core.DAL
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_imgAliancesCard", DbType="VarBinary(MAX)", UpdateCheck=UpdateCheck.Never)]
-		public byte[] imgAliancesCard
+		public System.Data.Linq.Binary imgAliancesCard
 		{
 			get
 			{
@@ -160,7 +160,7 @@ namespace NorriVo.Core.DAL
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_imgToReplaceObjectives", DbType="VarBinary(MAX)", UpdateCheck=UpdateCheck.Never)]
-		public byte[] imgToReplaceObjectives
+		public System.Data.Linq.Binary imgToReplaceObjectives
 		{
 			get
 			{
@@ -179,8 +179,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleAcademy", DbType="Bit")]
-		public System.Nullable<bool> showModuleAcademy
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleAcademy", DbType="Bit NOT NULL")]
+		public bool showModuleAcademy
 		{
 			get
 			{
@@ -199,8 +199,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleAliances", DbType="Bit")]
-		public System.Nullable<bool> showModuleAliances
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleAliances", DbType="Bit NOT NULL")]
+		public bool showModuleAliances
 		{
 			get
 			{
@@ -219,8 +219,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleClasses", DbType="Bit")]
-		public System.Nullable<bool> showModuleClasses
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleClasses", DbType="Bit NOT NULL")]
+		public bool showModuleClasses
 		{
 			get
 			{
@@ -239,8 +239,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleHealth", DbType="Bit")]
-		public System.Nullable<bool> showModuleHealth
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleHealth", DbType="Bit NOT NULL")]
+		public bool showModuleHealth
 		{
 			get
 			{
@@ -259,8 +259,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleTrainer", DbType="Bit")]
-		public System.Nullable<bool> showModuleTrainer
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleTrainer", DbType="Bit NOT NULL")]
+		public bool showModuleTrainer
 		{
 			get
 			{

@@ -10,29 +10,49 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private int _cdgimnasio;
+		
 		private string _Value_en;
 		
 		private string _Value_es;
 		
 		private string _Variable;
 		
-		private int _cdgimnasio;
-		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OncdgimnasioChanging(int value);
+    partial void OncdgimnasioChanged();
     partial void OnValue_enChanging(string value);
     partial void OnValue_enChanged();
     partial void OnValue_esChanging(string value);
     partial void OnValue_esChanged();
     partial void OnVariableChanging(string value);
     partial void OnVariableChanged();
-    partial void OncdgimnasioChanging(int value);
-    partial void OncdgimnasioChanged();
     #endregion
 		
 		public AppCustomMsg()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL", IsPrimaryKey=true)]
+		public int cdgimnasio
+		{
+			get
+			{
+				return this._cdgimnasio;
+			}
+			set
+			{
+				if ((this._cdgimnasio != value))
+				{
+					this.OncdgimnasioChanging(value);
+					this.SendPropertyChanging();
+					this._cdgimnasio = value;
+					this.SendPropertyChanged("cdgimnasio");
+					this.OncdgimnasioChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Value_en", DbType="NVarChar(MAX)")]
@@ -91,26 +111,6 @@ namespace NorriVo.Core.DAL
 					this._Variable = value;
 					this.SendPropertyChanged("Variable");
 					this.OnVariableChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL", IsPrimaryKey=true)]
-		public int cdgimnasio
-		{
-			get
-			{
-				return this._cdgimnasio;
-			}
-			set
-			{
-				if ((this._cdgimnasio != value))
-				{
-					this.OncdgimnasioChanging(value);
-					this.SendPropertyChanging();
-					this._cdgimnasio = value;
-					this.SendPropertyChanged("cdgimnasio");
-					this.OncdgimnasioChanged();
 				}
 			}
 		}

@@ -16,11 +16,11 @@ namespace NorriVo.Core.DAL
 		
 		private int _BankID;
 		
+		private int _cdgimnasio;
+		
 		private System.DateTime _DateCreation;
 		
 		private string _UserCreation;
-		
-		private int _cdgimnasio;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
@@ -30,12 +30,12 @@ namespace NorriVo.Core.DAL
     partial void OnBankDebitAccountIDChanged();
     partial void OnBankIDChanging(int value);
     partial void OnBankIDChanged();
+    partial void OncdgimnasioChanging(int value);
+    partial void OncdgimnasioChanged();
     partial void OnDateCreationChanging(System.DateTime value);
     partial void OnDateCreationChanged();
     partial void OnUserCreationChanging(string value);
     partial void OnUserCreationChanged();
-    partial void OncdgimnasioChanging(int value);
-    partial void OncdgimnasioChanged();
     #endregion
 		
 		public BankDebitAccount()
@@ -103,6 +103,26 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
+		public int cdgimnasio
+		{
+			get
+			{
+				return this._cdgimnasio;
+			}
+			set
+			{
+				if ((this._cdgimnasio != value))
+				{
+					this.OncdgimnasioChanging(value);
+					this.SendPropertyChanging();
+					this._cdgimnasio = value;
+					this.SendPropertyChanged("cdgimnasio");
+					this.OncdgimnasioChanged();
+				}
+			}
+		}
+		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DateCreation", DbType="DateTime NOT NULL")]
 		public System.DateTime DateCreation
 		{
@@ -139,26 +159,6 @@ namespace NorriVo.Core.DAL
 					this._UserCreation = value;
 					this.SendPropertyChanged("UserCreation");
 					this.OnUserCreationChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
-		public int cdgimnasio
-		{
-			get
-			{
-				return this._cdgimnasio;
-			}
-			set
-			{
-				if ((this._cdgimnasio != value))
-				{
-					this.OncdgimnasioChanging(value);
-					this.SendPropertyChanging();
-					this._cdgimnasio = value;
-					this.SendPropertyChanged("cdgimnasio");
-					this.OncdgimnasioChanged();
 				}
 			}
 		}

@@ -10,25 +10,45 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private int _cdgimansio;
+		
 		private int _IdBeneficio;
 		
 		private int _IdSucursal;
 		
-		private int _cdgimansio;
-		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OncdgimansioChanging(int value);
+    partial void OncdgimansioChanged();
     partial void OnIdBeneficioChanging(int value);
     partial void OnIdBeneficioChanged();
     partial void OnIdSucursalChanging(int value);
     partial void OnIdSucursalChanged();
-    partial void OncdgimansioChanging(int value);
-    partial void OncdgimansioChanged();
     #endregion
 		
 		public BeneficioSucursal()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimansio", DbType="Int NOT NULL", IsPrimaryKey=true)]
+		public int cdgimansio
+		{
+			get
+			{
+				return this._cdgimansio;
+			}
+			set
+			{
+				if ((this._cdgimansio != value))
+				{
+					this.OncdgimansioChanging(value);
+					this.SendPropertyChanging();
+					this._cdgimansio = value;
+					this.SendPropertyChanged("cdgimansio");
+					this.OncdgimansioChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdBeneficio", DbType="Int NOT NULL", IsPrimaryKey=true)]
@@ -67,26 +87,6 @@ namespace NorriVo.Core.DAL
 					this._IdSucursal = value;
 					this.SendPropertyChanged("IdSucursal");
 					this.OnIdSucursalChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimansio", DbType="Int NOT NULL", IsPrimaryKey=true)]
-		public int cdgimansio
-		{
-			get
-			{
-				return this._cdgimansio;
-			}
-			set
-			{
-				if ((this._cdgimansio != value))
-				{
-					this.OncdgimansioChanging(value);
-					this.SendPropertyChanging();
-					this._cdgimansio = value;
-					this.SendPropertyChanged("cdgimansio");
-					this.OncdgimansioChanged();
 				}
 			}
 		}

@@ -10,10 +10,6 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private string _Descripcion;
-		
-		private int _Id;
-		
 		private bool _aplicaPlan;
 		
 		private bool _aplicaSede;
@@ -28,14 +24,14 @@ namespace NorriVo.Core.DAL
 		
 		private System.Nullable<int> _cdgimnasio;
 		
+		private string _Descripcion;
+		
 		private bool _estado;
+		
+		private int _Id;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnDescripcionChanging(string value);
-    partial void OnDescripcionChanged();
-    partial void OnIdChanging(int value);
-    partial void OnIdChanged();
     partial void OnaplicaPlanChanging(bool value);
     partial void OnaplicaPlanChanged();
     partial void OnaplicaSedeChanging(bool value);
@@ -50,53 +46,17 @@ namespace NorriVo.Core.DAL
     partial void Onben_strModifiedUserChanged();
     partial void OncdgimnasioChanging(System.Nullable<int> value);
     partial void OncdgimnasioChanged();
+    partial void OnDescripcionChanging(string value);
+    partial void OnDescripcionChanged();
     partial void OnestadoChanging(bool value);
     partial void OnestadoChanged();
+    partial void OnIdChanging(int value);
+    partial void OnIdChanged();
     #endregion
 		
 		public Beneficios()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Descripcion", DbType="NVarChar(MAX)")]
-		public string Descripcion
-		{
-			get
-			{
-				return this._Descripcion;
-			}
-			set
-			{
-				if ((this._Descripcion != value))
-				{
-					this.OnDescripcionChanging(value);
-					this.SendPropertyChanging();
-					this._Descripcion = value;
-					this.SendPropertyChanged("Descripcion");
-					this.OnDescripcionChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", DbType="Int NOT NULL", IsPrimaryKey=true)]
-		public int Id
-		{
-			get
-			{
-				return this._Id;
-			}
-			set
-			{
-				if ((this._Id != value))
-				{
-					this.OnIdChanging(value);
-					this.SendPropertyChanging();
-					this._Id = value;
-					this.SendPropertyChanged("Id");
-					this.OnIdChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_aplicaPlan", DbType="Bit NOT NULL")]
@@ -239,6 +199,26 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Descripcion", DbType="NVarChar(MAX)")]
+		public string Descripcion
+		{
+			get
+			{
+				return this._Descripcion;
+			}
+			set
+			{
+				if ((this._Descripcion != value))
+				{
+					this.OnDescripcionChanging(value);
+					this.SendPropertyChanging();
+					this._Descripcion = value;
+					this.SendPropertyChanged("Descripcion");
+					this.OnDescripcionChanged();
+				}
+			}
+		}
+		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_estado", DbType="Bit NOT NULL")]
 		public bool estado
 		{
@@ -255,6 +235,26 @@ namespace NorriVo.Core.DAL
 					this._estado = value;
 					this.SendPropertyChanged("estado");
 					this.OnestadoChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id", DbType="Int NOT NULL", IsPrimaryKey=true)]
+		public int Id
+		{
+			get
+			{
+				return this._Id;
+			}
+			set
+			{
+				if ((this._Id != value))
+				{
+					this.OnIdChanging(value);
+					this.SendPropertyChanging();
+					this._Id = value;
+					this.SendPropertyChanged("Id");
+					this.OnIdChanged();
 				}
 			}
 		}

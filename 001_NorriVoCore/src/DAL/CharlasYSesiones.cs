@@ -10,6 +10,8 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private System.Nullable<int> _cdgimnasio;
+		
 		private string _Descripcion;
 		
 		private System.Nullable<int> _Duracion;
@@ -30,10 +32,10 @@ namespace NorriVo.Core.DAL
 		
 		private string _Tipo;
 		
-		private System.Nullable<int> _cdgimnasio;
-		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OncdgimnasioChanging(System.Nullable<int> value);
+    partial void OncdgimnasioChanged();
     partial void OnDescripcionChanging(string value);
     partial void OnDescripcionChanged();
     partial void OnDuracionChanging(System.Nullable<int> value);
@@ -54,13 +56,31 @@ namespace NorriVo.Core.DAL
     partial void OnOrdenChanged();
     partial void OnTipoChanging(string value);
     partial void OnTipoChanged();
-    partial void OncdgimnasioChanging(System.Nullable<int> value);
-    partial void OncdgimnasioChanged();
     #endregion
 		
 		public CharlasYSesiones()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int")]
+		public System.Nullable<int> cdgimnasio
+		{
+			get
+			{
+				return this._cdgimnasio;
+			}
+			set
+			{
+				if ((this._cdgimnasio != value))
+				{
+					this.OncdgimnasioChanging(value);
+					this.SendPropertyChanging();
+					this._cdgimnasio = value;
+					this.SendPropertyChanged("cdgimnasio");
+					this.OncdgimnasioChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Descripcion", DbType="NVarChar(MAX)")]
@@ -259,26 +279,6 @@ namespace NorriVo.Core.DAL
 					this._Tipo = value;
 					this.SendPropertyChanged("Tipo");
 					this.OnTipoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int")]
-		public System.Nullable<int> cdgimnasio
-		{
-			get
-			{
-				return this._cdgimnasio;
-			}
-			set
-			{
-				if ((this._cdgimnasio != value))
-				{
-					this.OncdgimnasioChanging(value);
-					this.SendPropertyChanging();
-					this._cdgimnasio = value;
-					this.SendPropertyChanged("cdgimnasio");
-					this.OncdgimnasioChanged();
 				}
 			}
 		}

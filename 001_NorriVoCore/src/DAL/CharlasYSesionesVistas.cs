@@ -10,6 +10,8 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private int _cdgimnasio;
+		
 		private System.DateTime _Fecha;
 		
 		private int _IdCharlasYSesiones;
@@ -18,10 +20,10 @@ namespace NorriVo.Core.DAL
 		
 		private bool _Visto;
 		
-		private int _cdgimnasio;
-		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OncdgimnasioChanging(int value);
+    partial void OncdgimnasioChanged();
     partial void OnFechaChanging(System.DateTime value);
     partial void OnFechaChanged();
     partial void OnIdCharlasYSesionesChanging(int value);
@@ -30,13 +32,31 @@ namespace NorriVo.Core.DAL
     partial void OnIdClienteChanged();
     partial void OnVistoChanging(bool value);
     partial void OnVistoChanged();
-    partial void OncdgimnasioChanging(int value);
-    partial void OncdgimnasioChanged();
     #endregion
 		
 		public CharlasYSesionesVistas()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL", IsPrimaryKey=true)]
+		public int cdgimnasio
+		{
+			get
+			{
+				return this._cdgimnasio;
+			}
+			set
+			{
+				if ((this._cdgimnasio != value))
+				{
+					this.OncdgimnasioChanging(value);
+					this.SendPropertyChanging();
+					this._cdgimnasio = value;
+					this.SendPropertyChanged("cdgimnasio");
+					this.OncdgimnasioChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Fecha", DbType="DateTime NOT NULL")]
@@ -115,26 +135,6 @@ namespace NorriVo.Core.DAL
 					this._Visto = value;
 					this.SendPropertyChanged("Visto");
 					this.OnVistoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL", IsPrimaryKey=true)]
-		public int cdgimnasio
-		{
-			get
-			{
-				return this._cdgimnasio;
-			}
-			set
-			{
-				if ((this._cdgimnasio != value))
-				{
-					this.OncdgimnasioChanging(value);
-					this.SendPropertyChanging();
-					this._cdgimnasio = value;
-					this.SendPropertyChanged("cdgimnasio");
-					this.OncdgimnasioChanged();
 				}
 			}
 		}

@@ -10,26 +10,26 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private int _PK_ClientCardId;
-		
 		private string _cardCode;
 		
 		private int _cdgimnasio;
 		
 		private string _cli_identifi;
 		
+		private int _PK_ClientCardId;
+		
 		private bool _state;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnPK_ClientCardIdChanging(int value);
-    partial void OnPK_ClientCardIdChanged();
     partial void OncardCodeChanging(string value);
     partial void OncardCodeChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
     partial void Oncli_identifiChanging(string value);
     partial void Oncli_identifiChanged();
+    partial void OnPK_ClientCardIdChanging(int value);
+    partial void OnPK_ClientCardIdChanged();
     partial void OnstateChanging(bool value);
     partial void OnstateChanged();
     #endregion
@@ -37,26 +37,6 @@ namespace NorriVo.Core.DAL
 		public ClientCards()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PK_ClientCardId", DbType="Int NOT NULL", IsPrimaryKey=true)]
-		public int PK_ClientCardId
-		{
-			get
-			{
-				return this._PK_ClientCardId;
-			}
-			set
-			{
-				if ((this._PK_ClientCardId != value))
-				{
-					this.OnPK_ClientCardIdChanging(value);
-					this.SendPropertyChanging();
-					this._PK_ClientCardId = value;
-					this.SendPropertyChanged("PK_ClientCardId");
-					this.OnPK_ClientCardIdChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cardCode", DbType="NVarChar(MAX)")]
@@ -115,6 +95,26 @@ namespace NorriVo.Core.DAL
 					this._cli_identifi = value;
 					this.SendPropertyChanged("cli_identifi");
 					this.Oncli_identifiChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PK_ClientCardId", DbType="Int NOT NULL", IsPrimaryKey=true)]
+		public int PK_ClientCardId
+		{
+			get
+			{
+				return this._PK_ClientCardId;
+			}
+			set
+			{
+				if ((this._PK_ClientCardId != value))
+				{
+					this.OnPK_ClientCardIdChanging(value);
+					this.SendPropertyChanging();
+					this._PK_ClientCardId = value;
+					this.SendPropertyChanged("PK_ClientCardId");
+					this.OnPK_ClientCardIdChanged();
 				}
 			}
 		}

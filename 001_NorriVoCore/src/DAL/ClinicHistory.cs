@@ -12,13 +12,13 @@ namespace NorriVo.Core.DAL
 		
 		private int _ClinicalHistoryID;
 		
+		private int _cdgimnasio;
+		
 		private string _ClientID;
 		
 		private System.DateTime _CreationDate;
 		
 		private string _CreationUser;
-		
-		private int _cdgimnasio;
 		
 		private EntitySet<MedicalConsultation> _MedicalConsultation;
 		
@@ -26,14 +26,14 @@ namespace NorriVo.Core.DAL
     partial void OnCreated();
     partial void OnClinicalHistoryIDChanging(int value);
     partial void OnClinicalHistoryIDChanged();
+    partial void OncdgimnasioChanging(int value);
+    partial void OncdgimnasioChanged();
     partial void OnClientIDChanging(string value);
     partial void OnClientIDChanged();
     partial void OnCreationDateChanging(System.DateTime value);
     partial void OnCreationDateChanged();
     partial void OnCreationUserChanging(string value);
     partial void OnCreationUserChanged();
-    partial void OncdgimnasioChanging(int value);
-    partial void OncdgimnasioChanged();
     #endregion
 		
 		public ClinicHistory()
@@ -58,6 +58,26 @@ namespace NorriVo.Core.DAL
 					this._ClinicalHistoryID = value;
 					this.SendPropertyChanged("ClinicalHistoryID");
 					this.OnClinicalHistoryIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
+		public int cdgimnasio
+		{
+			get
+			{
+				return this._cdgimnasio;
+			}
+			set
+			{
+				if ((this._cdgimnasio != value))
+				{
+					this.OncdgimnasioChanging(value);
+					this.SendPropertyChanging();
+					this._cdgimnasio = value;
+					this.SendPropertyChanged("cdgimnasio");
+					this.OncdgimnasioChanged();
 				}
 			}
 		}
@@ -118,26 +138,6 @@ namespace NorriVo.Core.DAL
 					this._CreationUser = value;
 					this.SendPropertyChanged("CreationUser");
 					this.OnCreationUserChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
-		public int cdgimnasio
-		{
-			get
-			{
-				return this._cdgimnasio;
-			}
-			set
-			{
-				if ((this._cdgimnasio != value))
-				{
-					this.OncdgimnasioChanging(value);
-					this.SendPropertyChanging();
-					this._cdgimnasio = value;
-					this.SendPropertyChanged("cdgimnasio");
-					this.OncdgimnasioChanged();
 				}
 			}
 		}

@@ -10,41 +10,21 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private int _PK_DialTypeId;
-		
 		private string _description;
+		
+		private int _PK_DialTypeId;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnPK_DialTypeIdChanging(int value);
-    partial void OnPK_DialTypeIdChanged();
     partial void OndescriptionChanging(string value);
     partial void OndescriptionChanged();
+    partial void OnPK_DialTypeIdChanging(int value);
+    partial void OnPK_DialTypeIdChanged();
     #endregion
 		
 		public DialTypes()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PK_DialTypeId", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
-		public int PK_DialTypeId
-		{
-			get
-			{
-				return this._PK_DialTypeId;
-			}
-			set
-			{
-				if ((this._PK_DialTypeId != value))
-				{
-					this.OnPK_DialTypeIdChanging(value);
-					this.SendPropertyChanging();
-					this._PK_DialTypeId = value;
-					this.SendPropertyChanged("PK_DialTypeId");
-					this.OnPK_DialTypeIdChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_description", DbType="NVarChar(MAX)")]
@@ -63,6 +43,26 @@ namespace NorriVo.Core.DAL
 					this._description = value;
 					this.SendPropertyChanged("description");
 					this.OndescriptionChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PK_DialTypeId", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int PK_DialTypeId
+		{
+			get
+			{
+				return this._PK_DialTypeId;
+			}
+			set
+			{
+				if ((this._PK_DialTypeId != value))
+				{
+					this.OnPK_DialTypeIdChanging(value);
+					this.SendPropertyChanging();
+					this._PK_DialTypeId = value;
+					this.SendPropertyChanged("PK_DialTypeId");
+					this.OnPK_DialTypeIdChanged();
 				}
 			}
 		}

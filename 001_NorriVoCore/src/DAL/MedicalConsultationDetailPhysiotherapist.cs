@@ -124,15 +124,15 @@ namespace NorriVo.Core.DAL
 		
 		private System.Nullable<double> _HipWaistRelationship;
 		
-		private string _HourTraining;
-		
 		private string _Hours;
 		
-		private System.Nullable<double> _IMC;
+		private string _HourTraining;
 		
 		private System.Nullable<double> _IleocrestalFold;
 		
-		private System.Nullable<double> _KBasalCalories;
+		private string _IMC;
+		
+		private string _KBasalCalories;
 		
 		private System.Nullable<double> _LateralSuprailiacFold;
 		
@@ -366,15 +366,15 @@ namespace NorriVo.Core.DAL
     partial void OnHipPerimeterChanged();
     partial void OnHipWaistRelationshipChanging(System.Nullable<double> value);
     partial void OnHipWaistRelationshipChanged();
-    partial void OnHourTrainingChanging(string value);
-    partial void OnHourTrainingChanged();
     partial void OnHoursChanging(string value);
     partial void OnHoursChanged();
-    partial void OnIMCChanging(System.Nullable<double> value);
-    partial void OnIMCChanged();
+    partial void OnHourTrainingChanging(string value);
+    partial void OnHourTrainingChanged();
     partial void OnIleocrestalFoldChanging(System.Nullable<double> value);
     partial void OnIleocrestalFoldChanged();
-    partial void OnKBasalCaloriesChanging(System.Nullable<double> value);
+    partial void OnIMCChanging(string value);
+    partial void OnIMCChanged();
+    partial void OnKBasalCaloriesChanging(string value);
     partial void OnKBasalCaloriesChanged();
     partial void OnLateralSuprailiacFoldChanging(System.Nullable<double> value);
     partial void OnLateralSuprailiacFoldChanged();
@@ -1657,26 +1657,6 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_HourTraining", DbType="NVarChar(MAX)")]
-		public string HourTraining
-		{
-			get
-			{
-				return this._HourTraining;
-			}
-			set
-			{
-				if ((this._HourTraining != value))
-				{
-					this.OnHourTrainingChanging(value);
-					this.SendPropertyChanging();
-					this._HourTraining = value;
-					this.SendPropertyChanged("HourTraining");
-					this.OnHourTrainingChanged();
-				}
-			}
-		}
-		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Hours", DbType="NVarChar(MAX)")]
 		public string Hours
 		{
@@ -1697,22 +1677,22 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IMC", DbType="Float")]
-		public System.Nullable<double> IMC
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_HourTraining", DbType="NVarChar(MAX)")]
+		public string HourTraining
 		{
 			get
 			{
-				return this._IMC;
+				return this._HourTraining;
 			}
 			set
 			{
-				if ((this._IMC != value))
+				if ((this._HourTraining != value))
 				{
-					this.OnIMCChanging(value);
+					this.OnHourTrainingChanging(value);
 					this.SendPropertyChanging();
-					this._IMC = value;
-					this.SendPropertyChanged("IMC");
-					this.OnIMCChanged();
+					this._HourTraining = value;
+					this.SendPropertyChanged("HourTraining");
+					this.OnHourTrainingChanged();
 				}
 			}
 		}
@@ -1737,8 +1717,28 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_KBasalCalories", DbType="Float")]
-		public System.Nullable<double> KBasalCalories
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IMC", DbType="NVarChar(MAX)")]
+		public string IMC
+		{
+			get
+			{
+				return this._IMC;
+			}
+			set
+			{
+				if ((this._IMC != value))
+				{
+					this.OnIMCChanging(value);
+					this.SendPropertyChanging();
+					this._IMC = value;
+					this.SendPropertyChanged("IMC");
+					this.OnIMCChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_KBasalCalories", DbType="NVarChar(MAX)")]
+		public string KBasalCalories
 		{
 			get
 			{

@@ -12,16 +12,6 @@ namespace NorriVo.Core.DAL
 		
 		private int _Id_CobroRecDebito;
 		
-		private int _Id_Estado;
-		
-		private int _Id_cuenta;
-		
-		private string _cc_Identificador;
-		
-		private string _cc_LlaveMD5;
-		
-		private string _cc_LlaveTransaccional;
-		
 		private bool _cc_bitUsada;
 		
 		private string _cc_checksum;
@@ -30,11 +20,21 @@ namespace NorriVo.Core.DAL
 		
 		private System.DateTime _cc_fecha;
 		
+		private string _cc_Identificador;
+		
 		private int _cc_intId;
+		
+		private string _cc_LlaveMD5;
+		
+		private string _cc_LlaveTransaccional;
 		
 		private string _cc_strReferencia;
 		
 		private int _cdgimnasio;
+		
+		private int _Id_cuenta;
+		
+		private int _Id_Estado;
 		
 		private EntityRef<PEL_CobroRecuDebito> _PEL_CobroRecuDebito;
 		
@@ -42,16 +42,6 @@ namespace NorriVo.Core.DAL
     partial void OnCreated();
     partial void OnId_CobroRecDebitoChanging(int value);
     partial void OnId_CobroRecDebitoChanged();
-    partial void OnId_EstadoChanging(int value);
-    partial void OnId_EstadoChanged();
-    partial void OnId_cuentaChanging(int value);
-    partial void OnId_cuentaChanged();
-    partial void Oncc_IdentificadorChanging(string value);
-    partial void Oncc_IdentificadorChanged();
-    partial void Oncc_LlaveMD5Changing(string value);
-    partial void Oncc_LlaveMD5Changed();
-    partial void Oncc_LlaveTransaccionalChanging(string value);
-    partial void Oncc_LlaveTransaccionalChanged();
     partial void Oncc_bitUsadaChanging(bool value);
     partial void Oncc_bitUsadaChanged();
     partial void Oncc_checksumChanging(string value);
@@ -60,12 +50,22 @@ namespace NorriVo.Core.DAL
     partial void Oncc_descripcionChanged();
     partial void Oncc_fechaChanging(System.DateTime value);
     partial void Oncc_fechaChanged();
+    partial void Oncc_IdentificadorChanging(string value);
+    partial void Oncc_IdentificadorChanged();
     partial void Oncc_intIdChanging(int value);
     partial void Oncc_intIdChanged();
+    partial void Oncc_LlaveMD5Changing(string value);
+    partial void Oncc_LlaveMD5Changed();
+    partial void Oncc_LlaveTransaccionalChanging(string value);
+    partial void Oncc_LlaveTransaccionalChanged();
     partial void Oncc_strReferenciaChanging(string value);
     partial void Oncc_strReferenciaChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
+    partial void OnId_cuentaChanging(int value);
+    partial void OnId_cuentaChanged();
+    partial void OnId_EstadoChanging(int value);
+    partial void OnId_EstadoChanged();
     #endregion
 		
 		public PEL_CobroCuenta()
@@ -94,106 +94,6 @@ namespace NorriVo.Core.DAL
 					this._Id_CobroRecDebito = value;
 					this.SendPropertyChanged("Id_CobroRecDebito");
 					this.OnId_CobroRecDebitoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id_Estado", DbType="Int NOT NULL")]
-		public int Id_Estado
-		{
-			get
-			{
-				return this._Id_Estado;
-			}
-			set
-			{
-				if ((this._Id_Estado != value))
-				{
-					this.OnId_EstadoChanging(value);
-					this.SendPropertyChanging();
-					this._Id_Estado = value;
-					this.SendPropertyChanged("Id_Estado");
-					this.OnId_EstadoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id_cuenta", DbType="Int NOT NULL")]
-		public int Id_cuenta
-		{
-			get
-			{
-				return this._Id_cuenta;
-			}
-			set
-			{
-				if ((this._Id_cuenta != value))
-				{
-					this.OnId_cuentaChanging(value);
-					this.SendPropertyChanging();
-					this._Id_cuenta = value;
-					this.SendPropertyChanged("Id_cuenta");
-					this.OnId_cuentaChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cc_Identificador", DbType="NVarChar(MAX)")]
-		public string cc_Identificador
-		{
-			get
-			{
-				return this._cc_Identificador;
-			}
-			set
-			{
-				if ((this._cc_Identificador != value))
-				{
-					this.Oncc_IdentificadorChanging(value);
-					this.SendPropertyChanging();
-					this._cc_Identificador = value;
-					this.SendPropertyChanged("cc_Identificador");
-					this.Oncc_IdentificadorChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cc_LlaveMD5", DbType="NVarChar(MAX)")]
-		public string cc_LlaveMD5
-		{
-			get
-			{
-				return this._cc_LlaveMD5;
-			}
-			set
-			{
-				if ((this._cc_LlaveMD5 != value))
-				{
-					this.Oncc_LlaveMD5Changing(value);
-					this.SendPropertyChanging();
-					this._cc_LlaveMD5 = value;
-					this.SendPropertyChanged("cc_LlaveMD5");
-					this.Oncc_LlaveMD5Changed();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cc_LlaveTransaccional", DbType="NVarChar(MAX)")]
-		public string cc_LlaveTransaccional
-		{
-			get
-			{
-				return this._cc_LlaveTransaccional;
-			}
-			set
-			{
-				if ((this._cc_LlaveTransaccional != value))
-				{
-					this.Oncc_LlaveTransaccionalChanging(value);
-					this.SendPropertyChanging();
-					this._cc_LlaveTransaccional = value;
-					this.SendPropertyChanged("cc_LlaveTransaccional");
-					this.Oncc_LlaveTransaccionalChanged();
 				}
 			}
 		}
@@ -278,6 +178,26 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cc_Identificador", DbType="NVarChar(MAX)")]
+		public string cc_Identificador
+		{
+			get
+			{
+				return this._cc_Identificador;
+			}
+			set
+			{
+				if ((this._cc_Identificador != value))
+				{
+					this.Oncc_IdentificadorChanging(value);
+					this.SendPropertyChanging();
+					this._cc_Identificador = value;
+					this.SendPropertyChanged("cc_Identificador");
+					this.Oncc_IdentificadorChanged();
+				}
+			}
+		}
+		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cc_intId", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int cc_intId
 		{
@@ -294,6 +214,46 @@ namespace NorriVo.Core.DAL
 					this._cc_intId = value;
 					this.SendPropertyChanged("cc_intId");
 					this.Oncc_intIdChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cc_LlaveMD5", DbType="NVarChar(MAX)")]
+		public string cc_LlaveMD5
+		{
+			get
+			{
+				return this._cc_LlaveMD5;
+			}
+			set
+			{
+				if ((this._cc_LlaveMD5 != value))
+				{
+					this.Oncc_LlaveMD5Changing(value);
+					this.SendPropertyChanging();
+					this._cc_LlaveMD5 = value;
+					this.SendPropertyChanged("cc_LlaveMD5");
+					this.Oncc_LlaveMD5Changed();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cc_LlaveTransaccional", DbType="NVarChar(MAX)")]
+		public string cc_LlaveTransaccional
+		{
+			get
+			{
+				return this._cc_LlaveTransaccional;
+			}
+			set
+			{
+				if ((this._cc_LlaveTransaccional != value))
+				{
+					this.Oncc_LlaveTransaccionalChanging(value);
+					this.SendPropertyChanging();
+					this._cc_LlaveTransaccional = value;
+					this.SendPropertyChanged("cc_LlaveTransaccional");
+					this.Oncc_LlaveTransaccionalChanged();
 				}
 			}
 		}
@@ -334,6 +294,46 @@ namespace NorriVo.Core.DAL
 					this._cdgimnasio = value;
 					this.SendPropertyChanged("cdgimnasio");
 					this.OncdgimnasioChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id_cuenta", DbType="Int NOT NULL")]
+		public int Id_cuenta
+		{
+			get
+			{
+				return this._Id_cuenta;
+			}
+			set
+			{
+				if ((this._Id_cuenta != value))
+				{
+					this.OnId_cuentaChanging(value);
+					this.SendPropertyChanging();
+					this._Id_cuenta = value;
+					this.SendPropertyChanged("Id_cuenta");
+					this.OnId_cuentaChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Id_Estado", DbType="Int NOT NULL")]
+		public int Id_Estado
+		{
+			get
+			{
+				return this._Id_Estado;
+			}
+			set
+			{
+				if ((this._Id_Estado != value))
+				{
+					this.OnId_EstadoChanging(value);
+					this.SendPropertyChanging();
+					this._Id_Estado = value;
+					this.SendPropertyChanged("Id_Estado");
+					this.OnId_EstadoChanged();
 				}
 			}
 		}

@@ -10,13 +10,7 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private string _FK_strTokenUtilizado;
-		
 		private int _cdgimnasio;
-		
-		private System.Nullable<int> _cr_Id;
-		
-		private System.Nullable<int> _cr_PaymentGatewayId;
 		
 		private bool _cr_bitEstado;
 		
@@ -24,63 +18,49 @@ namespace NorriVo.Core.DAL
 		
 		private System.DateTime _cr_dtmFechaUltimoReintento;
 		
+		private int _cr_Id;
+		
 		private int _cr_intIdPlan;
 		
 		private int _cr_intIdSucursal;
 		
 		private int _cr_intReintentos;
 		
+		private int _cr_PaymentGatewayId;
+		
 		private string _cr_strIdentificacion;
+		
+		private string _FK_strTokenUtilizado;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnFK_strTokenUtilizadoChanging(string value);
-    partial void OnFK_strTokenUtilizadoChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
-    partial void Oncr_IdChanging(System.Nullable<int> value);
-    partial void Oncr_IdChanged();
-    partial void Oncr_PaymentGatewayIdChanging(System.Nullable<int> value);
-    partial void Oncr_PaymentGatewayIdChanged();
     partial void Oncr_bitEstadoChanging(bool value);
     partial void Oncr_bitEstadoChanged();
     partial void Oncr_dtmFechaSiguientePagoChanging(System.DateTime value);
     partial void Oncr_dtmFechaSiguientePagoChanged();
     partial void Oncr_dtmFechaUltimoReintentoChanging(System.DateTime value);
     partial void Oncr_dtmFechaUltimoReintentoChanged();
+    partial void Oncr_IdChanging(int value);
+    partial void Oncr_IdChanged();
     partial void Oncr_intIdPlanChanging(int value);
     partial void Oncr_intIdPlanChanged();
     partial void Oncr_intIdSucursalChanging(int value);
     partial void Oncr_intIdSucursalChanged();
     partial void Oncr_intReintentosChanging(int value);
     partial void Oncr_intReintentosChanged();
+    partial void Oncr_PaymentGatewayIdChanging(int value);
+    partial void Oncr_PaymentGatewayIdChanged();
     partial void Oncr_strIdentificacionChanging(string value);
     partial void Oncr_strIdentificacionChanged();
+    partial void OnFK_strTokenUtilizadoChanging(string value);
+    partial void OnFK_strTokenUtilizadoChanged();
     #endregion
 		
 		public PEL_CobrosRecurrentes()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FK_strTokenUtilizado", DbType="NVarChar(MAX)")]
-		public string FK_strTokenUtilizado
-		{
-			get
-			{
-				return this._FK_strTokenUtilizado;
-			}
-			set
-			{
-				if ((this._FK_strTokenUtilizado != value))
-				{
-					this.OnFK_strTokenUtilizadoChanging(value);
-					this.SendPropertyChanging();
-					this._FK_strTokenUtilizado = value;
-					this.SendPropertyChanged("FK_strTokenUtilizado");
-					this.OnFK_strTokenUtilizadoChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
@@ -99,46 +79,6 @@ namespace NorriVo.Core.DAL
 					this._cdgimnasio = value;
 					this.SendPropertyChanged("cdgimnasio");
 					this.OncdgimnasioChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cr_Id", DbType="Int NOT NULL", IsPrimaryKey=true)]
-		public System.Nullable<int> cr_Id
-		{
-			get
-			{
-				return this._cr_Id;
-			}
-			set
-			{
-				if ((this._cr_Id != value))
-				{
-					this.Oncr_IdChanging(value);
-					this.SendPropertyChanging();
-					this._cr_Id = value;
-					this.SendPropertyChanged("cr_Id");
-					this.Oncr_IdChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cr_PaymentGatewayId", DbType="Int")]
-		public System.Nullable<int> cr_PaymentGatewayId
-		{
-			get
-			{
-				return this._cr_PaymentGatewayId;
-			}
-			set
-			{
-				if ((this._cr_PaymentGatewayId != value))
-				{
-					this.Oncr_PaymentGatewayIdChanging(value);
-					this.SendPropertyChanging();
-					this._cr_PaymentGatewayId = value;
-					this.SendPropertyChanged("cr_PaymentGatewayId");
-					this.Oncr_PaymentGatewayIdChanged();
 				}
 			}
 		}
@@ -203,6 +143,26 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cr_Id", DbType="Int NOT NULL", IsPrimaryKey=true)]
+		public int cr_Id
+		{
+			get
+			{
+				return this._cr_Id;
+			}
+			set
+			{
+				if ((this._cr_Id != value))
+				{
+					this.Oncr_IdChanging(value);
+					this.SendPropertyChanging();
+					this._cr_Id = value;
+					this.SendPropertyChanged("cr_Id");
+					this.Oncr_IdChanged();
+				}
+			}
+		}
+		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cr_intIdPlan", DbType="Int NOT NULL")]
 		public int cr_intIdPlan
 		{
@@ -263,6 +223,26 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cr_PaymentGatewayId", DbType="Int NOT NULL")]
+		public int cr_PaymentGatewayId
+		{
+			get
+			{
+				return this._cr_PaymentGatewayId;
+			}
+			set
+			{
+				if ((this._cr_PaymentGatewayId != value))
+				{
+					this.Oncr_PaymentGatewayIdChanging(value);
+					this.SendPropertyChanging();
+					this._cr_PaymentGatewayId = value;
+					this.SendPropertyChanged("cr_PaymentGatewayId");
+					this.Oncr_PaymentGatewayIdChanged();
+				}
+			}
+		}
+		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cr_strIdentificacion", DbType="NVarChar(MAX)")]
 		public string cr_strIdentificacion
 		{
@@ -279,6 +259,26 @@ namespace NorriVo.Core.DAL
 					this._cr_strIdentificacion = value;
 					this.SendPropertyChanged("cr_strIdentificacion");
 					this.Oncr_strIdentificacionChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FK_strTokenUtilizado", DbType="NVarChar(MAX)")]
+		public string FK_strTokenUtilizado
+		{
+			get
+			{
+				return this._FK_strTokenUtilizado;
+			}
+			set
+			{
+				if ((this._FK_strTokenUtilizado != value))
+				{
+					this.OnFK_strTokenUtilizadoChanging(value);
+					this.SendPropertyChanging();
+					this._FK_strTokenUtilizado = value;
+					this.SendPropertyChanged("FK_strTokenUtilizado");
+					this.OnFK_strTokenUtilizadoChanged();
 				}
 			}
 		}

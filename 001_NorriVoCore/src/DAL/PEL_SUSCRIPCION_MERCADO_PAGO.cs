@@ -10,35 +10,21 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private System.DateTime _FechaAnulacion;
-		
-		private System.DateTime _FechaCreacion;
-		
-		private System.DateTime _FechaProximoPago;
-		
-		private System.DateTime _FechaUltimoReintento;
-		
-		private int _ID;
-		
-		private string _Identificacion;
-		
-		private string _MotivoAnulacion;
-		
-		private bool _bitCambioPorcentajeIvadelaResolucionDIAN;
-		
-		private bool _bitCambioPorcentajedelPreciodelPlan;
-		
-		private bool _bitCambioPreciodelPlan;
-		
 		private bool _bitCambiodeFechadeIniciodelPlanVigente;
 		
 		private bool _bitCambiodeFechadeVencimientodelPlanVigente;
 		
-		private bool _bitCambiodeSucursal;
-		
 		private bool _bitCambiodelPlandelCliente;
 		
 		private bool _bitCambiodelTipodeIvadelaResolucionDIAN;
+		
+		private bool _bitCambiodeSucursal;
+		
+		private bool _bitCambioPorcentajedelPreciodelPlan;
+		
+		private bool _bitCambioPorcentajeIvadelaResolucionDIAN;
+		
+		private bool _bitCambioPreciodelPlan;
 		
 		private bool _bitCancelarSuscripcion;
 		
@@ -52,6 +38,18 @@ namespace NorriVo.Core.DAL
 		
 		private int _cdgimnasio;
 		
+		private System.DateTime _FechaAnulacion;
+		
+		private System.DateTime _FechaCreacion;
+		
+		private System.DateTime _FechaProximoPago;
+		
+		private System.DateTime _FechaUltimoReintento;
+		
+		private int _ID;
+		
+		private string _Identificacion;
+		
 		private System.Nullable<int> _intIdPaymentGatewayId;
 		
 		private int _intIdPlan;
@@ -62,42 +60,30 @@ namespace NorriVo.Core.DAL
 		
 		private int _intReintentos;
 		
+		private string _MotivoAnulacion;
+		
 		private string _strJSON;
 		
 		private string _strTokenUtilizado;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnFechaAnulacionChanging(System.DateTime value);
-    partial void OnFechaAnulacionChanged();
-    partial void OnFechaCreacionChanging(System.DateTime value);
-    partial void OnFechaCreacionChanged();
-    partial void OnFechaProximoPagoChanging(System.DateTime value);
-    partial void OnFechaProximoPagoChanged();
-    partial void OnFechaUltimoReintentoChanging(System.DateTime value);
-    partial void OnFechaUltimoReintentoChanged();
-    partial void OnIDChanging(int value);
-    partial void OnIDChanged();
-    partial void OnIdentificacionChanging(string value);
-    partial void OnIdentificacionChanged();
-    partial void OnMotivoAnulacionChanging(string value);
-    partial void OnMotivoAnulacionChanged();
-    partial void OnbitCambioPorcentajeIvadelaResolucionDIANChanging(bool value);
-    partial void OnbitCambioPorcentajeIvadelaResolucionDIANChanged();
-    partial void OnbitCambioPorcentajedelPreciodelPlanChanging(bool value);
-    partial void OnbitCambioPorcentajedelPreciodelPlanChanged();
-    partial void OnbitCambioPreciodelPlanChanging(bool value);
-    partial void OnbitCambioPreciodelPlanChanged();
     partial void OnbitCambiodeFechadeIniciodelPlanVigenteChanging(bool value);
     partial void OnbitCambiodeFechadeIniciodelPlanVigenteChanged();
     partial void OnbitCambiodeFechadeVencimientodelPlanVigenteChanging(bool value);
     partial void OnbitCambiodeFechadeVencimientodelPlanVigenteChanged();
-    partial void OnbitCambiodeSucursalChanging(bool value);
-    partial void OnbitCambiodeSucursalChanged();
     partial void OnbitCambiodelPlandelClienteChanging(bool value);
     partial void OnbitCambiodelPlandelClienteChanged();
     partial void OnbitCambiodelTipodeIvadelaResolucionDIANChanging(bool value);
     partial void OnbitCambiodelTipodeIvadelaResolucionDIANChanged();
+    partial void OnbitCambiodeSucursalChanging(bool value);
+    partial void OnbitCambiodeSucursalChanged();
+    partial void OnbitCambioPorcentajedelPreciodelPlanChanging(bool value);
+    partial void OnbitCambioPorcentajedelPreciodelPlanChanged();
+    partial void OnbitCambioPorcentajeIvadelaResolucionDIANChanging(bool value);
+    partial void OnbitCambioPorcentajeIvadelaResolucionDIANChanged();
+    partial void OnbitCambioPreciodelPlanChanging(bool value);
+    partial void OnbitCambioPreciodelPlanChanged();
     partial void OnbitCancelarSuscripcionChanging(bool value);
     partial void OnbitCancelarSuscripcionChanged();
     partial void OnbitCobrodeCuotadeAdministracionChanging(bool value);
@@ -110,6 +96,18 @@ namespace NorriVo.Core.DAL
     partial void OnbitRetirodeClienteChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
+    partial void OnFechaAnulacionChanging(System.DateTime value);
+    partial void OnFechaAnulacionChanged();
+    partial void OnFechaCreacionChanging(System.DateTime value);
+    partial void OnFechaCreacionChanged();
+    partial void OnFechaProximoPagoChanging(System.DateTime value);
+    partial void OnFechaProximoPagoChanged();
+    partial void OnFechaUltimoReintentoChanging(System.DateTime value);
+    partial void OnFechaUltimoReintentoChanged();
+    partial void OnIDChanging(int value);
+    partial void OnIDChanged();
+    partial void OnIdentificacionChanging(string value);
+    partial void OnIdentificacionChanged();
     partial void OnintIdPaymentGatewayIdChanging(System.Nullable<int> value);
     partial void OnintIdPaymentGatewayIdChanged();
     partial void OnintIdPlanChanging(int value);
@@ -120,6 +118,8 @@ namespace NorriVo.Core.DAL
     partial void OnintIdSucursalChanged();
     partial void OnintReintentosChanging(int value);
     partial void OnintReintentosChanged();
+    partial void OnMotivoAnulacionChanging(string value);
+    partial void OnMotivoAnulacionChanged();
     partial void OnstrJSONChanging(string value);
     partial void OnstrJSONChanged();
     partial void OnstrTokenUtilizadoChanging(string value);
@@ -129,206 +129,6 @@ namespace NorriVo.Core.DAL
 		public PEL_SUSCRIPCION_MERCADO_PAGO()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FechaAnulacion", DbType="DateTime NOT NULL")]
-		public System.DateTime FechaAnulacion
-		{
-			get
-			{
-				return this._FechaAnulacion;
-			}
-			set
-			{
-				if ((this._FechaAnulacion != value))
-				{
-					this.OnFechaAnulacionChanging(value);
-					this.SendPropertyChanging();
-					this._FechaAnulacion = value;
-					this.SendPropertyChanged("FechaAnulacion");
-					this.OnFechaAnulacionChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FechaCreacion", DbType="DateTime NOT NULL")]
-		public System.DateTime FechaCreacion
-		{
-			get
-			{
-				return this._FechaCreacion;
-			}
-			set
-			{
-				if ((this._FechaCreacion != value))
-				{
-					this.OnFechaCreacionChanging(value);
-					this.SendPropertyChanging();
-					this._FechaCreacion = value;
-					this.SendPropertyChanged("FechaCreacion");
-					this.OnFechaCreacionChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FechaProximoPago", DbType="DateTime NOT NULL")]
-		public System.DateTime FechaProximoPago
-		{
-			get
-			{
-				return this._FechaProximoPago;
-			}
-			set
-			{
-				if ((this._FechaProximoPago != value))
-				{
-					this.OnFechaProximoPagoChanging(value);
-					this.SendPropertyChanging();
-					this._FechaProximoPago = value;
-					this.SendPropertyChanged("FechaProximoPago");
-					this.OnFechaProximoPagoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FechaUltimoReintento", DbType="DateTime NOT NULL")]
-		public System.DateTime FechaUltimoReintento
-		{
-			get
-			{
-				return this._FechaUltimoReintento;
-			}
-			set
-			{
-				if ((this._FechaUltimoReintento != value))
-				{
-					this.OnFechaUltimoReintentoChanging(value);
-					this.SendPropertyChanging();
-					this._FechaUltimoReintento = value;
-					this.SendPropertyChanged("FechaUltimoReintento");
-					this.OnFechaUltimoReintentoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
-		public int ID
-		{
-			get
-			{
-				return this._ID;
-			}
-			set
-			{
-				if ((this._ID != value))
-				{
-					this.OnIDChanging(value);
-					this.SendPropertyChanging();
-					this._ID = value;
-					this.SendPropertyChanged("ID");
-					this.OnIDChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Identificacion", DbType="NVarChar(MAX)")]
-		public string Identificacion
-		{
-			get
-			{
-				return this._Identificacion;
-			}
-			set
-			{
-				if ((this._Identificacion != value))
-				{
-					this.OnIdentificacionChanging(value);
-					this.SendPropertyChanging();
-					this._Identificacion = value;
-					this.SendPropertyChanged("Identificacion");
-					this.OnIdentificacionChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MotivoAnulacion", DbType="NVarChar(MAX)")]
-		public string MotivoAnulacion
-		{
-			get
-			{
-				return this._MotivoAnulacion;
-			}
-			set
-			{
-				if ((this._MotivoAnulacion != value))
-				{
-					this.OnMotivoAnulacionChanging(value);
-					this.SendPropertyChanging();
-					this._MotivoAnulacion = value;
-					this.SendPropertyChanged("MotivoAnulacion");
-					this.OnMotivoAnulacionChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitCambioPorcentajeIvadelaResolucionDIAN", DbType="Bit NOT NULL")]
-		public bool bitCambioPorcentajeIvadelaResolucionDIAN
-		{
-			get
-			{
-				return this._bitCambioPorcentajeIvadelaResolucionDIAN;
-			}
-			set
-			{
-				if ((this._bitCambioPorcentajeIvadelaResolucionDIAN != value))
-				{
-					this.OnbitCambioPorcentajeIvadelaResolucionDIANChanging(value);
-					this.SendPropertyChanging();
-					this._bitCambioPorcentajeIvadelaResolucionDIAN = value;
-					this.SendPropertyChanged("bitCambioPorcentajeIvadelaResolucionDIAN");
-					this.OnbitCambioPorcentajeIvadelaResolucionDIANChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitCambioPorcentajedelPreciodelPlan", DbType="Bit NOT NULL")]
-		public bool bitCambioPorcentajedelPreciodelPlan
-		{
-			get
-			{
-				return this._bitCambioPorcentajedelPreciodelPlan;
-			}
-			set
-			{
-				if ((this._bitCambioPorcentajedelPreciodelPlan != value))
-				{
-					this.OnbitCambioPorcentajedelPreciodelPlanChanging(value);
-					this.SendPropertyChanging();
-					this._bitCambioPorcentajedelPreciodelPlan = value;
-					this.SendPropertyChanged("bitCambioPorcentajedelPreciodelPlan");
-					this.OnbitCambioPorcentajedelPreciodelPlanChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitCambioPreciodelPlan", DbType="Bit NOT NULL")]
-		public bool bitCambioPreciodelPlan
-		{
-			get
-			{
-				return this._bitCambioPreciodelPlan;
-			}
-			set
-			{
-				if ((this._bitCambioPreciodelPlan != value))
-				{
-					this.OnbitCambioPreciodelPlanChanging(value);
-					this.SendPropertyChanging();
-					this._bitCambioPreciodelPlan = value;
-					this.SendPropertyChanged("bitCambioPreciodelPlan");
-					this.OnbitCambioPreciodelPlanChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitCambiodeFechadeIniciodelPlanVigente", DbType="Bit NOT NULL")]
@@ -371,26 +171,6 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitCambiodeSucursal", DbType="Bit NOT NULL")]
-		public bool bitCambiodeSucursal
-		{
-			get
-			{
-				return this._bitCambiodeSucursal;
-			}
-			set
-			{
-				if ((this._bitCambiodeSucursal != value))
-				{
-					this.OnbitCambiodeSucursalChanging(value);
-					this.SendPropertyChanging();
-					this._bitCambiodeSucursal = value;
-					this.SendPropertyChanged("bitCambiodeSucursal");
-					this.OnbitCambiodeSucursalChanged();
-				}
-			}
-		}
-		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitCambiodelPlandelCliente", DbType="Bit NOT NULL")]
 		public bool bitCambiodelPlandelCliente
 		{
@@ -427,6 +207,86 @@ namespace NorriVo.Core.DAL
 					this._bitCambiodelTipodeIvadelaResolucionDIAN = value;
 					this.SendPropertyChanged("bitCambiodelTipodeIvadelaResolucionDIAN");
 					this.OnbitCambiodelTipodeIvadelaResolucionDIANChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitCambiodeSucursal", DbType="Bit NOT NULL")]
+		public bool bitCambiodeSucursal
+		{
+			get
+			{
+				return this._bitCambiodeSucursal;
+			}
+			set
+			{
+				if ((this._bitCambiodeSucursal != value))
+				{
+					this.OnbitCambiodeSucursalChanging(value);
+					this.SendPropertyChanging();
+					this._bitCambiodeSucursal = value;
+					this.SendPropertyChanged("bitCambiodeSucursal");
+					this.OnbitCambiodeSucursalChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitCambioPorcentajedelPreciodelPlan", DbType="Bit NOT NULL")]
+		public bool bitCambioPorcentajedelPreciodelPlan
+		{
+			get
+			{
+				return this._bitCambioPorcentajedelPreciodelPlan;
+			}
+			set
+			{
+				if ((this._bitCambioPorcentajedelPreciodelPlan != value))
+				{
+					this.OnbitCambioPorcentajedelPreciodelPlanChanging(value);
+					this.SendPropertyChanging();
+					this._bitCambioPorcentajedelPreciodelPlan = value;
+					this.SendPropertyChanged("bitCambioPorcentajedelPreciodelPlan");
+					this.OnbitCambioPorcentajedelPreciodelPlanChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitCambioPorcentajeIvadelaResolucionDIAN", DbType="Bit NOT NULL")]
+		public bool bitCambioPorcentajeIvadelaResolucionDIAN
+		{
+			get
+			{
+				return this._bitCambioPorcentajeIvadelaResolucionDIAN;
+			}
+			set
+			{
+				if ((this._bitCambioPorcentajeIvadelaResolucionDIAN != value))
+				{
+					this.OnbitCambioPorcentajeIvadelaResolucionDIANChanging(value);
+					this.SendPropertyChanging();
+					this._bitCambioPorcentajeIvadelaResolucionDIAN = value;
+					this.SendPropertyChanged("bitCambioPorcentajeIvadelaResolucionDIAN");
+					this.OnbitCambioPorcentajeIvadelaResolucionDIANChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitCambioPreciodelPlan", DbType="Bit NOT NULL")]
+		public bool bitCambioPreciodelPlan
+		{
+			get
+			{
+				return this._bitCambioPreciodelPlan;
+			}
+			set
+			{
+				if ((this._bitCambioPreciodelPlan != value))
+				{
+					this.OnbitCambioPreciodelPlanChanging(value);
+					this.SendPropertyChanging();
+					this._bitCambioPreciodelPlan = value;
+					this.SendPropertyChanged("bitCambioPreciodelPlan");
+					this.OnbitCambioPreciodelPlanChanged();
 				}
 			}
 		}
@@ -551,6 +411,126 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FechaAnulacion", DbType="DateTime NOT NULL")]
+		public System.DateTime FechaAnulacion
+		{
+			get
+			{
+				return this._FechaAnulacion;
+			}
+			set
+			{
+				if ((this._FechaAnulacion != value))
+				{
+					this.OnFechaAnulacionChanging(value);
+					this.SendPropertyChanging();
+					this._FechaAnulacion = value;
+					this.SendPropertyChanged("FechaAnulacion");
+					this.OnFechaAnulacionChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FechaCreacion", DbType="DateTime NOT NULL")]
+		public System.DateTime FechaCreacion
+		{
+			get
+			{
+				return this._FechaCreacion;
+			}
+			set
+			{
+				if ((this._FechaCreacion != value))
+				{
+					this.OnFechaCreacionChanging(value);
+					this.SendPropertyChanging();
+					this._FechaCreacion = value;
+					this.SendPropertyChanged("FechaCreacion");
+					this.OnFechaCreacionChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FechaProximoPago", DbType="DateTime NOT NULL")]
+		public System.DateTime FechaProximoPago
+		{
+			get
+			{
+				return this._FechaProximoPago;
+			}
+			set
+			{
+				if ((this._FechaProximoPago != value))
+				{
+					this.OnFechaProximoPagoChanging(value);
+					this.SendPropertyChanging();
+					this._FechaProximoPago = value;
+					this.SendPropertyChanged("FechaProximoPago");
+					this.OnFechaProximoPagoChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FechaUltimoReintento", DbType="DateTime NOT NULL")]
+		public System.DateTime FechaUltimoReintento
+		{
+			get
+			{
+				return this._FechaUltimoReintento;
+			}
+			set
+			{
+				if ((this._FechaUltimoReintento != value))
+				{
+					this.OnFechaUltimoReintentoChanging(value);
+					this.SendPropertyChanging();
+					this._FechaUltimoReintento = value;
+					this.SendPropertyChanged("FechaUltimoReintento");
+					this.OnFechaUltimoReintentoChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int ID
+		{
+			get
+			{
+				return this._ID;
+			}
+			set
+			{
+				if ((this._ID != value))
+				{
+					this.OnIDChanging(value);
+					this.SendPropertyChanging();
+					this._ID = value;
+					this.SendPropertyChanged("ID");
+					this.OnIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Identificacion", DbType="NVarChar(MAX)")]
+		public string Identificacion
+		{
+			get
+			{
+				return this._Identificacion;
+			}
+			set
+			{
+				if ((this._Identificacion != value))
+				{
+					this.OnIdentificacionChanging(value);
+					this.SendPropertyChanging();
+					this._Identificacion = value;
+					this.SendPropertyChanged("Identificacion");
+					this.OnIdentificacionChanged();
+				}
+			}
+		}
+		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_intIdPaymentGatewayId", DbType="Int")]
 		public System.Nullable<int> intIdPaymentGatewayId
 		{
@@ -647,6 +627,26 @@ namespace NorriVo.Core.DAL
 					this._intReintentos = value;
 					this.SendPropertyChanged("intReintentos");
 					this.OnintReintentosChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_MotivoAnulacion", DbType="NVarChar(MAX)")]
+		public string MotivoAnulacion
+		{
+			get
+			{
+				return this._MotivoAnulacion;
+			}
+			set
+			{
+				if ((this._MotivoAnulacion != value))
+				{
+					this.OnMotivoAnulacionChanging(value);
+					this.SendPropertyChanging();
+					this._MotivoAnulacion = value;
+					this.SendPropertyChanged("MotivoAnulacion");
+					this.OnMotivoAnulacionChanged();
 				}
 			}
 		}

@@ -10,8 +10,6 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private string _FK_strReferencia;
-		
 		private string _bits_replica;
 		
 		private int _cdgimnasio;
@@ -20,6 +18,10 @@ namespace NorriVo.Core.DAL
 		
 		private System.Nullable<decimal> _det_dcmCommissionValueDA_SI;
 		
+		private decimal _det_dcmValor_CI;
+		
+		private decimal _det_dcmValor_SI;
+		
 		private decimal _det_dcmValorAdi_CI;
 		
 		private decimal _det_dcmValorAdi_SI;
@@ -27,10 +29,6 @@ namespace NorriVo.Core.DAL
 		private System.Nullable<decimal> _det_dcmValorAdmin_CI;
 		
 		private System.Nullable<decimal> _det_dcmValorAdmin_SI;
-		
-		private decimal _det_dcmValor_CI;
-		
-		private decimal _det_dcmValor_SI;
 		
 		private System.DateTime _det_dtmFechaInicio;
 		
@@ -62,10 +60,10 @@ namespace NorriVo.Core.DAL
 		
 		private string _det_strTipoCompra;
 		
+		private string _FK_strReferencia;
+		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnFK_strReferenciaChanging(string value);
-    partial void OnFK_strReferenciaChanged();
     partial void Onbits_replicaChanging(string value);
     partial void Onbits_replicaChanged();
     partial void OncdgimnasioChanging(int value);
@@ -74,6 +72,10 @@ namespace NorriVo.Core.DAL
     partial void Ondet_dcmCommissionValueDA_CIChanged();
     partial void Ondet_dcmCommissionValueDA_SIChanging(System.Nullable<decimal> value);
     partial void Ondet_dcmCommissionValueDA_SIChanged();
+    partial void Ondet_dcmValor_CIChanging(decimal value);
+    partial void Ondet_dcmValor_CIChanged();
+    partial void Ondet_dcmValor_SIChanging(decimal value);
+    partial void Ondet_dcmValor_SIChanged();
     partial void Ondet_dcmValorAdi_CIChanging(decimal value);
     partial void Ondet_dcmValorAdi_CIChanged();
     partial void Ondet_dcmValorAdi_SIChanging(decimal value);
@@ -82,10 +84,6 @@ namespace NorriVo.Core.DAL
     partial void Ondet_dcmValorAdmin_CIChanged();
     partial void Ondet_dcmValorAdmin_SIChanging(System.Nullable<decimal> value);
     partial void Ondet_dcmValorAdmin_SIChanged();
-    partial void Ondet_dcmValor_CIChanging(decimal value);
-    partial void Ondet_dcmValor_CIChanged();
-    partial void Ondet_dcmValor_SIChanging(decimal value);
-    partial void Ondet_dcmValor_SIChanged();
     partial void Ondet_dtmFechaInicioChanging(System.DateTime value);
     partial void Ondet_dtmFechaInicioChanged();
     partial void Ondet_intAdminCashingIdChanging(System.Nullable<int> value);
@@ -116,31 +114,13 @@ namespace NorriVo.Core.DAL
     partial void Ondet_strNombreSucursalChanged();
     partial void Ondet_strTipoCompraChanging(string value);
     partial void Ondet_strTipoCompraChanged();
+    partial void OnFK_strReferenciaChanging(string value);
+    partial void OnFK_strReferenciaChanged();
     #endregion
 		
 		public PEL_TransaccionDetalle()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FK_strReferencia", DbType="NVarChar(100) NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
-		public string FK_strReferencia
-		{
-			get
-			{
-				return this._FK_strReferencia;
-			}
-			set
-			{
-				if ((this._FK_strReferencia != value))
-				{
-					this.OnFK_strReferenciaChanging(value);
-					this.SendPropertyChanging();
-					this._FK_strReferencia = value;
-					this.SendPropertyChanged("FK_strReferencia");
-					this.OnFK_strReferenciaChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bits_replica", DbType="NVarChar(MAX)")]
@@ -223,6 +203,46 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_det_dcmValor_CI", DbType="Decimal(18,2) NOT NULL")]
+		public decimal det_dcmValor_CI
+		{
+			get
+			{
+				return this._det_dcmValor_CI;
+			}
+			set
+			{
+				if ((this._det_dcmValor_CI != value))
+				{
+					this.Ondet_dcmValor_CIChanging(value);
+					this.SendPropertyChanging();
+					this._det_dcmValor_CI = value;
+					this.SendPropertyChanged("det_dcmValor_CI");
+					this.Ondet_dcmValor_CIChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_det_dcmValor_SI", DbType="Decimal(18,2) NOT NULL")]
+		public decimal det_dcmValor_SI
+		{
+			get
+			{
+				return this._det_dcmValor_SI;
+			}
+			set
+			{
+				if ((this._det_dcmValor_SI != value))
+				{
+					this.Ondet_dcmValor_SIChanging(value);
+					this.SendPropertyChanging();
+					this._det_dcmValor_SI = value;
+					this.SendPropertyChanged("det_dcmValor_SI");
+					this.Ondet_dcmValor_SIChanged();
+				}
+			}
+		}
+		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_det_dcmValorAdi_CI", DbType="Decimal(18,2) NOT NULL")]
 		public decimal det_dcmValorAdi_CI
 		{
@@ -299,46 +319,6 @@ namespace NorriVo.Core.DAL
 					this._det_dcmValorAdmin_SI = value;
 					this.SendPropertyChanged("det_dcmValorAdmin_SI");
 					this.Ondet_dcmValorAdmin_SIChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_det_dcmValor_CI", DbType="Decimal(18,2) NOT NULL")]
-		public decimal det_dcmValor_CI
-		{
-			get
-			{
-				return this._det_dcmValor_CI;
-			}
-			set
-			{
-				if ((this._det_dcmValor_CI != value))
-				{
-					this.Ondet_dcmValor_CIChanging(value);
-					this.SendPropertyChanging();
-					this._det_dcmValor_CI = value;
-					this.SendPropertyChanged("det_dcmValor_CI");
-					this.Ondet_dcmValor_CIChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_det_dcmValor_SI", DbType="Decimal(18,2) NOT NULL")]
-		public decimal det_dcmValor_SI
-		{
-			get
-			{
-				return this._det_dcmValor_SI;
-			}
-			set
-			{
-				if ((this._det_dcmValor_SI != value))
-				{
-					this.Ondet_dcmValor_SIChanging(value);
-					this.SendPropertyChanging();
-					this._det_dcmValor_SI = value;
-					this.SendPropertyChanged("det_dcmValor_SI");
-					this.Ondet_dcmValor_SIChanged();
 				}
 			}
 		}
@@ -639,6 +619,26 @@ namespace NorriVo.Core.DAL
 					this._det_strTipoCompra = value;
 					this.SendPropertyChanged("det_strTipoCompra");
 					this.Ondet_strTipoCompraChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FK_strReferencia", DbType="NVarChar(100) NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
+		public string FK_strReferencia
+		{
+			get
+			{
+				return this._FK_strReferencia;
+			}
+			set
+			{
+				if ((this._FK_strReferencia != value))
+				{
+					this.OnFK_strReferenciaChanging(value);
+					this.SendPropertyChanging();
+					this._FK_strReferencia = value;
+					this.SendPropertyChanged("FK_strReferencia");
+					this.OnFK_strReferenciaChanged();
 				}
 			}
 		}

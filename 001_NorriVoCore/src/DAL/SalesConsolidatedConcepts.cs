@@ -14,15 +14,15 @@ namespace NorriVo.Core.DAL
 		
 		private string _description;
 		
-		private System.Nullable<bool> _detailByPlan;
+		private bool _detailByPlan;
 		
-		private System.Nullable<bool> _globalAffiliate;
+		private bool _globalAffiliate;
 		
 		private int _idConcept;
 		
-		private System.Nullable<int> _idDetail;
+		private int _idDetail;
 		
-		private System.Nullable<int> _idGoal;
+		private int _idGoal;
 		
 		private int _order;
 		
@@ -34,15 +34,15 @@ namespace NorriVo.Core.DAL
     partial void OnconceptChanged();
     partial void OndescriptionChanging(string value);
     partial void OndescriptionChanged();
-    partial void OndetailByPlanChanging(System.Nullable<bool> value);
+    partial void OndetailByPlanChanging(bool value);
     partial void OndetailByPlanChanged();
-    partial void OnglobalAffiliateChanging(System.Nullable<bool> value);
+    partial void OnglobalAffiliateChanging(bool value);
     partial void OnglobalAffiliateChanged();
     partial void OnidConceptChanging(int value);
     partial void OnidConceptChanged();
-    partial void OnidDetailChanging(System.Nullable<int> value);
+    partial void OnidDetailChanging(int value);
     partial void OnidDetailChanged();
-    partial void OnidGoalChanging(System.Nullable<int> value);
+    partial void OnidGoalChanging(int value);
     partial void OnidGoalChanged();
     partial void OnorderChanging(int value);
     partial void OnorderChanged();
@@ -95,8 +95,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_detailByPlan", DbType="Bit")]
-		public System.Nullable<bool> detailByPlan
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_detailByPlan", DbType="Bit NOT NULL")]
+		public bool detailByPlan
 		{
 			get
 			{
@@ -115,8 +115,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_globalAffiliate", DbType="Bit")]
-		public System.Nullable<bool> globalAffiliate
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_globalAffiliate", DbType="Bit NOT NULL")]
+		public bool globalAffiliate
 		{
 			get
 			{
@@ -155,8 +155,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idDetail", DbType="Int")]
-		public System.Nullable<int> idDetail
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idDetail", DbType="Int NOT NULL")]
+		public int idDetail
 		{
 			get
 			{
@@ -175,8 +175,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idGoal", DbType="Int")]
-		public System.Nullable<int> idGoal
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_idGoal", DbType="Int NOT NULL")]
+		public int idGoal
 		{
 			get
 			{

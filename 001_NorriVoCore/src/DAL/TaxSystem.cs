@@ -10,37 +10,57 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private string _codigo_string;
+		
 		private System.DateTime _CreationDate;
 		
 		private string _Description;
+		
+		private int _id;
 		
 		private System.DateTime _ModificationDate;
 		
 		private int _TaxSystemID;
 		
-		private string _codigo_string;
-		
-		private int _id;
-		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void Oncodigo_stringChanging(string value);
+    partial void Oncodigo_stringChanged();
     partial void OnCreationDateChanging(System.DateTime value);
     partial void OnCreationDateChanged();
     partial void OnDescriptionChanging(string value);
     partial void OnDescriptionChanged();
+    partial void OnidChanging(int value);
+    partial void OnidChanged();
     partial void OnModificationDateChanging(System.DateTime value);
     partial void OnModificationDateChanged();
     partial void OnTaxSystemIDChanging(int value);
     partial void OnTaxSystemIDChanged();
-    partial void Oncodigo_stringChanging(string value);
-    partial void Oncodigo_stringChanged();
-    partial void OnidChanging(int value);
-    partial void OnidChanged();
     #endregion
 		
 		public TaxSystem()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_codigo_string", DbType="NVarChar(MAX)")]
+		public string codigo_string
+		{
+			get
+			{
+				return this._codigo_string;
+			}
+			set
+			{
+				if ((this._codigo_string != value))
+				{
+					this.Oncodigo_stringChanging(value);
+					this.SendPropertyChanging();
+					this._codigo_string = value;
+					this.SendPropertyChanged("codigo_string");
+					this.Oncodigo_stringChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CreationDate", DbType="DateTime NOT NULL")]
@@ -83,6 +103,26 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_id", DbType="Int NOT NULL", IsPrimaryKey=true)]
+		public int id
+		{
+			get
+			{
+				return this._id;
+			}
+			set
+			{
+				if ((this._id != value))
+				{
+					this.OnidChanging(value);
+					this.SendPropertyChanging();
+					this._id = value;
+					this.SendPropertyChanged("id");
+					this.OnidChanged();
+				}
+			}
+		}
+		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ModificationDate", DbType="DateTime NOT NULL")]
 		public System.DateTime ModificationDate
 		{
@@ -103,7 +143,7 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TaxSystemID", DbType="Int NOT NULL", IsPrimaryKey=true)]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_TaxSystemID", DbType="Int NOT NULL")]
 		public int TaxSystemID
 		{
 			get
@@ -119,46 +159,6 @@ namespace NorriVo.Core.DAL
 					this._TaxSystemID = value;
 					this.SendPropertyChanged("TaxSystemID");
 					this.OnTaxSystemIDChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_codigo_string", DbType="NVarChar(MAX)")]
-		public string codigo_string
-		{
-			get
-			{
-				return this._codigo_string;
-			}
-			set
-			{
-				if ((this._codigo_string != value))
-				{
-					this.Oncodigo_stringChanging(value);
-					this.SendPropertyChanging();
-					this._codigo_string = value;
-					this.SendPropertyChanged("codigo_string");
-					this.Oncodigo_stringChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_id", DbType="Int NOT NULL")]
-		public int id
-		{
-			get
-			{
-				return this._id;
-			}
-			set
-			{
-				if ((this._id != value))
-				{
-					this.OnidChanging(value);
-					this.SendPropertyChanging();
-					this._id = value;
-					this.SendPropertyChanged("id");
-					this.OnidChanged();
 				}
 			}
 		}

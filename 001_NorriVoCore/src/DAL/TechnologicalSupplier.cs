@@ -10,6 +10,10 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private System.Nullable<bool> _bitGraphic_generation;
+		
+		private System.Nullable<bool> _bitGraphic_query;
+		
 		private string _Code;
 		
 		private System.DateTime _CreationDate;
@@ -36,12 +40,12 @@ namespace NorriVo.Core.DAL
 		
 		private string _UrlConsultaPdfRepresentacionGrafica;
 		
-		private System.Nullable<bool> _bitGraphic_generation;
-		
-		private System.Nullable<bool> _bitGraphic_query;
-		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OnbitGraphic_generationChanging(System.Nullable<bool> value);
+    partial void OnbitGraphic_generationChanged();
+    partial void OnbitGraphic_queryChanging(System.Nullable<bool> value);
+    partial void OnbitGraphic_queryChanged();
     partial void OnCodeChanging(string value);
     partial void OnCodeChanged();
     partial void OnCreationDateChanging(System.DateTime value);
@@ -68,15 +72,51 @@ namespace NorriVo.Core.DAL
     partial void OnUrlApiChanged();
     partial void OnUrlConsultaPdfRepresentacionGraficaChanging(string value);
     partial void OnUrlConsultaPdfRepresentacionGraficaChanged();
-    partial void OnbitGraphic_generationChanging(System.Nullable<bool> value);
-    partial void OnbitGraphic_generationChanged();
-    partial void OnbitGraphic_queryChanging(System.Nullable<bool> value);
-    partial void OnbitGraphic_queryChanged();
     #endregion
 		
 		public TechnologicalSupplier()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitGraphic_generation", DbType="Bit")]
+		public System.Nullable<bool> bitGraphic_generation
+		{
+			get
+			{
+				return this._bitGraphic_generation;
+			}
+			set
+			{
+				if ((this._bitGraphic_generation != value))
+				{
+					this.OnbitGraphic_generationChanging(value);
+					this.SendPropertyChanging();
+					this._bitGraphic_generation = value;
+					this.SendPropertyChanged("bitGraphic_generation");
+					this.OnbitGraphic_generationChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitGraphic_query", DbType="Bit")]
+		public System.Nullable<bool> bitGraphic_query
+		{
+			get
+			{
+				return this._bitGraphic_query;
+			}
+			set
+			{
+				if ((this._bitGraphic_query != value))
+				{
+					this.OnbitGraphic_queryChanging(value);
+					this.SendPropertyChanging();
+					this._bitGraphic_query = value;
+					this.SendPropertyChanged("bitGraphic_query");
+					this.OnbitGraphic_queryChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Code", DbType="NVarChar(MAX)")]
@@ -335,46 +375,6 @@ namespace NorriVo.Core.DAL
 					this._UrlConsultaPdfRepresentacionGrafica = value;
 					this.SendPropertyChanged("UrlConsultaPdfRepresentacionGrafica");
 					this.OnUrlConsultaPdfRepresentacionGraficaChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitGraphic_generation", DbType="Bit")]
-		public System.Nullable<bool> bitGraphic_generation
-		{
-			get
-			{
-				return this._bitGraphic_generation;
-			}
-			set
-			{
-				if ((this._bitGraphic_generation != value))
-				{
-					this.OnbitGraphic_generationChanging(value);
-					this.SendPropertyChanging();
-					this._bitGraphic_generation = value;
-					this.SendPropertyChanged("bitGraphic_generation");
-					this.OnbitGraphic_generationChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitGraphic_query", DbType="Bit")]
-		public System.Nullable<bool> bitGraphic_query
-		{
-			get
-			{
-				return this._bitGraphic_query;
-			}
-			set
-			{
-				if ((this._bitGraphic_query != value))
-				{
-					this.OnbitGraphic_queryChanging(value);
-					this.SendPropertyChanging();
-					this._bitGraphic_query = value;
-					this.SendPropertyChanged("bitGraphic_query");
-					this.OnbitGraphic_queryChanged();
 				}
 			}
 		}

@@ -10,19 +10,17 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private int _FK_TerminalTypeId;
-		
-		private string _Zonas;
-		
 		private string _bits_replica;
 		
 		private int _cdgimnasio;
+		
+		private System.Nullable<int> _FK_TerminalTypeId;
 		
 		private string _name;
 		
 		private string _snTerminal;
 		
-		private bool _state;
+		private System.Nullable<bool> _state;
 		
 		private bool _ter_bitCardMode;
 		
@@ -36,7 +34,7 @@ namespace NorriVo.Core.DAL
 		
 		private int _ter_intId;
 		
-		private int _ter_intSpeedPort;
+		private System.Nullable<int> _ter_intSpeedPort;
 		
 		private int _ter_intTimeWaitAnswerReplicate;
 		
@@ -46,21 +44,21 @@ namespace NorriVo.Core.DAL
 		
 		private string _ter_strPort;
 		
+		private string _Zonas;
+		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnFK_TerminalTypeIdChanging(int value);
-    partial void OnFK_TerminalTypeIdChanged();
-    partial void OnZonasChanging(string value);
-    partial void OnZonasChanged();
     partial void Onbits_replicaChanging(string value);
     partial void Onbits_replicaChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
+    partial void OnFK_TerminalTypeIdChanging(System.Nullable<int> value);
+    partial void OnFK_TerminalTypeIdChanged();
     partial void OnnameChanging(string value);
     partial void OnnameChanged();
     partial void OnsnTerminalChanging(string value);
     partial void OnsnTerminalChanged();
-    partial void OnstateChanging(bool value);
+    partial void OnstateChanging(System.Nullable<bool> value);
     partial void OnstateChanged();
     partial void Onter_bitCardModeChanging(bool value);
     partial void Onter_bitCardModeChanged();
@@ -74,7 +72,7 @@ namespace NorriVo.Core.DAL
     partial void Onter_intBranchIdChanged();
     partial void Onter_intIdChanging(int value);
     partial void Onter_intIdChanged();
-    partial void Onter_intSpeedPortChanging(int value);
+    partial void Onter_intSpeedPortChanging(System.Nullable<int> value);
     partial void Onter_intSpeedPortChanged();
     partial void Onter_intTimeWaitAnswerReplicateChanging(int value);
     partial void Onter_intTimeWaitAnswerReplicateChanged();
@@ -84,51 +82,13 @@ namespace NorriVo.Core.DAL
     partial void Onter_strIpAddressChanged();
     partial void Onter_strPortChanging(string value);
     partial void Onter_strPortChanged();
+    partial void OnZonasChanging(string value);
+    partial void OnZonasChanged();
     #endregion
 		
 		public Terminal()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FK_TerminalTypeId", DbType="Int NOT NULL")]
-		public int FK_TerminalTypeId
-		{
-			get
-			{
-				return this._FK_TerminalTypeId;
-			}
-			set
-			{
-				if ((this._FK_TerminalTypeId != value))
-				{
-					this.OnFK_TerminalTypeIdChanging(value);
-					this.SendPropertyChanging();
-					this._FK_TerminalTypeId = value;
-					this.SendPropertyChanged("FK_TerminalTypeId");
-					this.OnFK_TerminalTypeIdChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Zonas", DbType="NVarChar(MAX)")]
-		public string Zonas
-		{
-			get
-			{
-				return this._Zonas;
-			}
-			set
-			{
-				if ((this._Zonas != value))
-				{
-					this.OnZonasChanging(value);
-					this.SendPropertyChanging();
-					this._Zonas = value;
-					this.SendPropertyChanged("Zonas");
-					this.OnZonasChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bits_replica", DbType="NVarChar(MAX)")]
@@ -167,6 +127,26 @@ namespace NorriVo.Core.DAL
 					this._cdgimnasio = value;
 					this.SendPropertyChanged("cdgimnasio");
 					this.OncdgimnasioChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FK_TerminalTypeId", DbType="Int")]
+		public System.Nullable<int> FK_TerminalTypeId
+		{
+			get
+			{
+				return this._FK_TerminalTypeId;
+			}
+			set
+			{
+				if ((this._FK_TerminalTypeId != value))
+				{
+					this.OnFK_TerminalTypeIdChanging(value);
+					this.SendPropertyChanging();
+					this._FK_TerminalTypeId = value;
+					this.SendPropertyChanged("FK_TerminalTypeId");
+					this.OnFK_TerminalTypeIdChanged();
 				}
 			}
 		}
@@ -211,8 +191,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_state", DbType="Bit NOT NULL")]
-		public bool state
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_state", DbType="Bit")]
+		public System.Nullable<bool> state
 		{
 			get
 			{
@@ -351,8 +331,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ter_intSpeedPort", DbType="Int NOT NULL")]
-		public int ter_intSpeedPort
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ter_intSpeedPort", DbType="Int")]
+		public System.Nullable<int> ter_intSpeedPort
 		{
 			get
 			{
@@ -447,6 +427,26 @@ namespace NorriVo.Core.DAL
 					this._ter_strPort = value;
 					this.SendPropertyChanged("ter_strPort");
 					this.Onter_strPortChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Zonas", DbType="NVarChar(MAX)")]
+		public string Zonas
+		{
+			get
+			{
+				return this._Zonas;
+			}
+			set
+			{
+				if ((this._Zonas != value))
+				{
+					this.OnZonasChanging(value);
+					this.SendPropertyChanging();
+					this._Zonas = value;
+					this.SendPropertyChanged("Zonas");
+					this.OnZonasChanged();
 				}
 			}
 		}

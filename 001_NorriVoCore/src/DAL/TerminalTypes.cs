@@ -10,41 +10,21 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private int _PK_TerminalTypeId;
-		
 		private string _description;
+		
+		private int _PK_TerminalTypeId;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnPK_TerminalTypeIdChanging(int value);
-    partial void OnPK_TerminalTypeIdChanged();
     partial void OndescriptionChanging(string value);
     partial void OndescriptionChanged();
+    partial void OnPK_TerminalTypeIdChanging(int value);
+    partial void OnPK_TerminalTypeIdChanged();
     #endregion
 		
 		public TerminalTypes()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PK_TerminalTypeId", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
-		public int PK_TerminalTypeId
-		{
-			get
-			{
-				return this._PK_TerminalTypeId;
-			}
-			set
-			{
-				if ((this._PK_TerminalTypeId != value))
-				{
-					this.OnPK_TerminalTypeIdChanging(value);
-					this.SendPropertyChanging();
-					this._PK_TerminalTypeId = value;
-					this.SendPropertyChanged("PK_TerminalTypeId");
-					this.OnPK_TerminalTypeIdChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_description", DbType="NVarChar(MAX)")]
@@ -63,6 +43,26 @@ namespace NorriVo.Core.DAL
 					this._description = value;
 					this.SendPropertyChanged("description");
 					this.OndescriptionChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PK_TerminalTypeId", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int PK_TerminalTypeId
+		{
+			get
+			{
+				return this._PK_TerminalTypeId;
+			}
+			set
+			{
+				if ((this._PK_TerminalTypeId != value))
+				{
+					this.OnPK_TerminalTypeIdChanging(value);
+					this.SendPropertyChanging();
+					this._PK_TerminalTypeId = value;
+					this.SendPropertyChanged("PK_TerminalTypeId");
+					this.OnPK_TerminalTypeIdChanged();
 				}
 			}
 		}

@@ -20,19 +20,15 @@ namespace NorriVo.Core.DAL
 		
 		private byte[] _imgCarnetCOVID19;
 		
-		private string _vis_CreatedUser;
-		
-		private bool _vis_EntryFingerprint;
-		
-		private System.DateTime _vis_ModifiedDate;
-		
-		private string _vis_ModifiedUser;
-		
 		private bool _vis_bitModified;
+		
+		private string _vis_CreatedUser;
 		
 		private System.DateTime _vis_dtmDateBorn;
 		
 		private System.DateTime _vis_dtmRegisterDate;
+		
+		private bool _vis_EntryFingerprint;
 		
 		private byte[] _vis_imgPhoto;
 		
@@ -45,6 +41,10 @@ namespace NorriVo.Core.DAL
 		private int _vis_intPK;
 		
 		private int _vis_intTypeId;
+		
+		private System.DateTime _vis_ModifiedDate;
+		
+		private string _vis_ModifiedUser;
 		
 		private string _vis_strAddress;
 		
@@ -72,20 +72,16 @@ namespace NorriVo.Core.DAL
     partial void OncdgimnasioChanged();
     partial void OnimgCarnetCOVID19Changing(byte[] value);
     partial void OnimgCarnetCOVID19Changed();
-    partial void Onvis_CreatedUserChanging(string value);
-    partial void Onvis_CreatedUserChanged();
-    partial void Onvis_EntryFingerprintChanging(bool value);
-    partial void Onvis_EntryFingerprintChanged();
-    partial void Onvis_ModifiedDateChanging(System.DateTime value);
-    partial void Onvis_ModifiedDateChanged();
-    partial void Onvis_ModifiedUserChanging(string value);
-    partial void Onvis_ModifiedUserChanged();
     partial void Onvis_bitModifiedChanging(bool value);
     partial void Onvis_bitModifiedChanged();
+    partial void Onvis_CreatedUserChanging(string value);
+    partial void Onvis_CreatedUserChanged();
     partial void Onvis_dtmDateBornChanging(System.DateTime value);
     partial void Onvis_dtmDateBornChanged();
     partial void Onvis_dtmRegisterDateChanging(System.DateTime value);
     partial void Onvis_dtmRegisterDateChanged();
+    partial void Onvis_EntryFingerprintChanging(bool value);
+    partial void Onvis_EntryFingerprintChanged();
     partial void Onvis_imgPhotoChanging(byte[] value);
     partial void Onvis_imgPhotoChanged();
     partial void Onvis_intBranchChanging(int value);
@@ -98,6 +94,10 @@ namespace NorriVo.Core.DAL
     partial void Onvis_intPKChanged();
     partial void Onvis_intTypeIdChanging(int value);
     partial void Onvis_intTypeIdChanged();
+    partial void Onvis_ModifiedDateChanging(System.DateTime value);
+    partial void Onvis_ModifiedDateChanged();
+    partial void Onvis_ModifiedUserChanging(string value);
+    partial void Onvis_ModifiedUserChanged();
     partial void Onvis_strAddressChanging(string value);
     partial void Onvis_strAddressChanged();
     partial void Onvis_strEmailChanging(string value);
@@ -219,86 +219,6 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_vis_CreatedUser", DbType="NVarChar(MAX)")]
-		public string vis_CreatedUser
-		{
-			get
-			{
-				return this._vis_CreatedUser;
-			}
-			set
-			{
-				if ((this._vis_CreatedUser != value))
-				{
-					this.Onvis_CreatedUserChanging(value);
-					this.SendPropertyChanging();
-					this._vis_CreatedUser = value;
-					this.SendPropertyChanged("vis_CreatedUser");
-					this.Onvis_CreatedUserChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_vis_EntryFingerprint", DbType="Bit NOT NULL")]
-		public bool vis_EntryFingerprint
-		{
-			get
-			{
-				return this._vis_EntryFingerprint;
-			}
-			set
-			{
-				if ((this._vis_EntryFingerprint != value))
-				{
-					this.Onvis_EntryFingerprintChanging(value);
-					this.SendPropertyChanging();
-					this._vis_EntryFingerprint = value;
-					this.SendPropertyChanged("vis_EntryFingerprint");
-					this.Onvis_EntryFingerprintChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_vis_ModifiedDate", DbType="DateTime NOT NULL")]
-		public System.DateTime vis_ModifiedDate
-		{
-			get
-			{
-				return this._vis_ModifiedDate;
-			}
-			set
-			{
-				if ((this._vis_ModifiedDate != value))
-				{
-					this.Onvis_ModifiedDateChanging(value);
-					this.SendPropertyChanging();
-					this._vis_ModifiedDate = value;
-					this.SendPropertyChanged("vis_ModifiedDate");
-					this.Onvis_ModifiedDateChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_vis_ModifiedUser", DbType="NVarChar(MAX)")]
-		public string vis_ModifiedUser
-		{
-			get
-			{
-				return this._vis_ModifiedUser;
-			}
-			set
-			{
-				if ((this._vis_ModifiedUser != value))
-				{
-					this.Onvis_ModifiedUserChanging(value);
-					this.SendPropertyChanging();
-					this._vis_ModifiedUser = value;
-					this.SendPropertyChanged("vis_ModifiedUser");
-					this.Onvis_ModifiedUserChanged();
-				}
-			}
-		}
-		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_vis_bitModified", DbType="Bit NOT NULL")]
 		public bool vis_bitModified
 		{
@@ -315,6 +235,26 @@ namespace NorriVo.Core.DAL
 					this._vis_bitModified = value;
 					this.SendPropertyChanged("vis_bitModified");
 					this.Onvis_bitModifiedChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_vis_CreatedUser", DbType="NVarChar(MAX)")]
+		public string vis_CreatedUser
+		{
+			get
+			{
+				return this._vis_CreatedUser;
+			}
+			set
+			{
+				if ((this._vis_CreatedUser != value))
+				{
+					this.Onvis_CreatedUserChanging(value);
+					this.SendPropertyChanging();
+					this._vis_CreatedUser = value;
+					this.SendPropertyChanged("vis_CreatedUser");
+					this.Onvis_CreatedUserChanged();
 				}
 			}
 		}
@@ -355,6 +295,26 @@ namespace NorriVo.Core.DAL
 					this._vis_dtmRegisterDate = value;
 					this.SendPropertyChanged("vis_dtmRegisterDate");
 					this.Onvis_dtmRegisterDateChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_vis_EntryFingerprint", DbType="Bit NOT NULL")]
+		public bool vis_EntryFingerprint
+		{
+			get
+			{
+				return this._vis_EntryFingerprint;
+			}
+			set
+			{
+				if ((this._vis_EntryFingerprint != value))
+				{
+					this.Onvis_EntryFingerprintChanging(value);
+					this.SendPropertyChanging();
+					this._vis_EntryFingerprint = value;
+					this.SendPropertyChanged("vis_EntryFingerprint");
+					this.Onvis_EntryFingerprintChanged();
 				}
 			}
 		}
@@ -475,6 +435,46 @@ namespace NorriVo.Core.DAL
 					this._vis_intTypeId = value;
 					this.SendPropertyChanged("vis_intTypeId");
 					this.Onvis_intTypeIdChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_vis_ModifiedDate", DbType="DateTime NOT NULL")]
+		public System.DateTime vis_ModifiedDate
+		{
+			get
+			{
+				return this._vis_ModifiedDate;
+			}
+			set
+			{
+				if ((this._vis_ModifiedDate != value))
+				{
+					this.Onvis_ModifiedDateChanging(value);
+					this.SendPropertyChanging();
+					this._vis_ModifiedDate = value;
+					this.SendPropertyChanged("vis_ModifiedDate");
+					this.Onvis_ModifiedDateChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_vis_ModifiedUser", DbType="NVarChar(MAX)")]
+		public string vis_ModifiedUser
+		{
+			get
+			{
+				return this._vis_ModifiedUser;
+			}
+			set
+			{
+				if ((this._vis_ModifiedUser != value))
+				{
+					this.Onvis_ModifiedUserChanging(value);
+					this.SendPropertyChanging();
+					this._vis_ModifiedUser = value;
+					this.SendPropertyChanged("vis_ModifiedUser");
+					this.Onvis_ModifiedUserChanged();
 				}
 			}
 		}

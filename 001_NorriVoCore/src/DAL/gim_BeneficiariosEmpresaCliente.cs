@@ -10,8 +10,6 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private bool _ben_Seleccionado;
-		
 		private System.DateTime _ben_dtmFechaRegistro;
 		
 		private int _ben_intPlan;
@@ -19,6 +17,8 @@ namespace NorriVo.Core.DAL
 		private int _ben_intSucursal;
 		
 		private int _ben_modificado;
+		
+		private bool _ben_Seleccionado;
 		
 		private string _ben_strIdentificacionBeneficiario;
 		
@@ -30,8 +30,6 @@ namespace NorriVo.Core.DAL
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void Onben_SeleccionadoChanging(bool value);
-    partial void Onben_SeleccionadoChanged();
     partial void Onben_dtmFechaRegistroChanging(System.DateTime value);
     partial void Onben_dtmFechaRegistroChanged();
     partial void Onben_intPlanChanging(int value);
@@ -40,6 +38,8 @@ namespace NorriVo.Core.DAL
     partial void Onben_intSucursalChanged();
     partial void Onben_modificadoChanging(int value);
     partial void Onben_modificadoChanged();
+    partial void Onben_SeleccionadoChanging(bool value);
+    partial void Onben_SeleccionadoChanged();
     partial void Onben_strIdentificacionBeneficiarioChanging(string value);
     partial void Onben_strIdentificacionBeneficiarioChanged();
     partial void Onben_strIdentificacionEmpleadoChanging(string value);
@@ -53,26 +53,6 @@ namespace NorriVo.Core.DAL
 		public gim_BeneficiariosEmpresaCliente()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ben_Seleccionado", DbType="Bit NOT NULL")]
-		public bool ben_Seleccionado
-		{
-			get
-			{
-				return this._ben_Seleccionado;
-			}
-			set
-			{
-				if ((this._ben_Seleccionado != value))
-				{
-					this.Onben_SeleccionadoChanging(value);
-					this.SendPropertyChanging();
-					this._ben_Seleccionado = value;
-					this.SendPropertyChanged("ben_Seleccionado");
-					this.Onben_SeleccionadoChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ben_dtmFechaRegistro", DbType="DateTime NOT NULL")]
@@ -151,6 +131,26 @@ namespace NorriVo.Core.DAL
 					this._ben_modificado = value;
 					this.SendPropertyChanged("ben_modificado");
 					this.Onben_modificadoChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ben_Seleccionado", DbType="Bit NOT NULL")]
+		public bool ben_Seleccionado
+		{
+			get
+			{
+				return this._ben_Seleccionado;
+			}
+			set
+			{
+				if ((this._ben_Seleccionado != value))
+				{
+					this.Onben_SeleccionadoChanging(value);
+					this.SendPropertyChanging();
+					this._ben_Seleccionado = value;
+					this.SendPropertyChanged("ben_Seleccionado");
+					this.Onben_SeleccionadoChanged();
 				}
 			}
 		}

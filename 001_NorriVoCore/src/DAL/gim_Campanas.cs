@@ -12,21 +12,11 @@ namespace NorriVo.Core.DAL
 		
 		private System.Nullable<int> _CantidadDeUsos;
 		
+		private int _cdgimnasio;
+		
 		private string _CodigoPromocional;
 		
 		private bool _Estado;
-		
-		private System.Nullable<System.DateTime> _HoraFin;
-		
-		private System.Nullable<System.DateTime> _HoraInicia;
-		
-		private System.Nullable<int> _PorcentajeDescuento;
-		
-		private string _Terminos_Condiciones;
-		
-		private string _Usos;
-		
-		private int _cdgimnasio;
 		
 		private System.DateTime _fechaCreacion;
 		
@@ -34,9 +24,19 @@ namespace NorriVo.Core.DAL
 		
 		private System.Nullable<System.DateTime> _fechaInicio;
 		
+		private System.Nullable<System.DateTime> _HoraFin;
+		
+		private System.Nullable<System.DateTime> _HoraInicia;
+		
 		private int _intID;
 		
+		private System.Nullable<int> _PorcentajeDescuento;
+		
 		private string _strNombreCampaña;
+		
+		private string _Terminos_Condiciones;
+		
+		private System.Nullable<int> _Usos;
 		
 		private System.Nullable<int> _valorDescuento;
 		
@@ -44,32 +44,32 @@ namespace NorriVo.Core.DAL
     partial void OnCreated();
     partial void OnCantidadDeUsosChanging(System.Nullable<int> value);
     partial void OnCantidadDeUsosChanged();
+    partial void OncdgimnasioChanging(int value);
+    partial void OncdgimnasioChanged();
     partial void OnCodigoPromocionalChanging(string value);
     partial void OnCodigoPromocionalChanged();
     partial void OnEstadoChanging(bool value);
     partial void OnEstadoChanged();
-    partial void OnHoraFinChanging(System.Nullable<System.DateTime> value);
-    partial void OnHoraFinChanged();
-    partial void OnHoraIniciaChanging(System.Nullable<System.DateTime> value);
-    partial void OnHoraIniciaChanged();
-    partial void OnPorcentajeDescuentoChanging(System.Nullable<int> value);
-    partial void OnPorcentajeDescuentoChanged();
-    partial void OnTerminos_CondicionesChanging(string value);
-    partial void OnTerminos_CondicionesChanged();
-    partial void OnUsosChanging(string value);
-    partial void OnUsosChanged();
-    partial void OncdgimnasioChanging(int value);
-    partial void OncdgimnasioChanged();
     partial void OnfechaCreacionChanging(System.DateTime value);
     partial void OnfechaCreacionChanged();
     partial void OnfechaFinalizaChanging(System.Nullable<System.DateTime> value);
     partial void OnfechaFinalizaChanged();
     partial void OnfechaInicioChanging(System.Nullable<System.DateTime> value);
     partial void OnfechaInicioChanged();
+    partial void OnHoraFinChanging(System.Nullable<System.DateTime> value);
+    partial void OnHoraFinChanged();
+    partial void OnHoraIniciaChanging(System.Nullable<System.DateTime> value);
+    partial void OnHoraIniciaChanged();
     partial void OnintIDChanging(int value);
     partial void OnintIDChanged();
+    partial void OnPorcentajeDescuentoChanging(System.Nullable<int> value);
+    partial void OnPorcentajeDescuentoChanged();
     partial void OnstrNombreCampañaChanging(string value);
     partial void OnstrNombreCampañaChanged();
+    partial void OnTerminos_CondicionesChanging(string value);
+    partial void OnTerminos_CondicionesChanged();
+    partial void OnUsosChanging(System.Nullable<int> value);
+    partial void OnUsosChanged();
     partial void OnvalorDescuentoChanging(System.Nullable<int> value);
     partial void OnvalorDescuentoChanged();
     #endregion
@@ -95,6 +95,26 @@ namespace NorriVo.Core.DAL
 					this._CantidadDeUsos = value;
 					this.SendPropertyChanged("CantidadDeUsos");
 					this.OnCantidadDeUsosChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
+		public int cdgimnasio
+		{
+			get
+			{
+				return this._cdgimnasio;
+			}
+			set
+			{
+				if ((this._cdgimnasio != value))
+				{
+					this.OncdgimnasioChanging(value);
+					this.SendPropertyChanging();
+					this._cdgimnasio = value;
+					this.SendPropertyChanged("cdgimnasio");
+					this.OncdgimnasioChanged();
 				}
 			}
 		}
@@ -135,126 +155,6 @@ namespace NorriVo.Core.DAL
 					this._Estado = value;
 					this.SendPropertyChanged("Estado");
 					this.OnEstadoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_HoraFin", DbType="DateTime")]
-		public System.Nullable<System.DateTime> HoraFin
-		{
-			get
-			{
-				return this._HoraFin;
-			}
-			set
-			{
-				if ((this._HoraFin != value))
-				{
-					this.OnHoraFinChanging(value);
-					this.SendPropertyChanging();
-					this._HoraFin = value;
-					this.SendPropertyChanged("HoraFin");
-					this.OnHoraFinChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_HoraInicia", DbType="DateTime")]
-		public System.Nullable<System.DateTime> HoraInicia
-		{
-			get
-			{
-				return this._HoraInicia;
-			}
-			set
-			{
-				if ((this._HoraInicia != value))
-				{
-					this.OnHoraIniciaChanging(value);
-					this.SendPropertyChanging();
-					this._HoraInicia = value;
-					this.SendPropertyChanged("HoraInicia");
-					this.OnHoraIniciaChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PorcentajeDescuento", DbType="Int")]
-		public System.Nullable<int> PorcentajeDescuento
-		{
-			get
-			{
-				return this._PorcentajeDescuento;
-			}
-			set
-			{
-				if ((this._PorcentajeDescuento != value))
-				{
-					this.OnPorcentajeDescuentoChanging(value);
-					this.SendPropertyChanging();
-					this._PorcentajeDescuento = value;
-					this.SendPropertyChanged("PorcentajeDescuento");
-					this.OnPorcentajeDescuentoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Terminos_Condiciones", DbType="NVarChar(MAX)")]
-		public string Terminos_Condiciones
-		{
-			get
-			{
-				return this._Terminos_Condiciones;
-			}
-			set
-			{
-				if ((this._Terminos_Condiciones != value))
-				{
-					this.OnTerminos_CondicionesChanging(value);
-					this.SendPropertyChanging();
-					this._Terminos_Condiciones = value;
-					this.SendPropertyChanged("Terminos_Condiciones");
-					this.OnTerminos_CondicionesChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Usos", DbType="NVarChar(MAX)")]
-		public string Usos
-		{
-			get
-			{
-				return this._Usos;
-			}
-			set
-			{
-				if ((this._Usos != value))
-				{
-					this.OnUsosChanging(value);
-					this.SendPropertyChanging();
-					this._Usos = value;
-					this.SendPropertyChanged("Usos");
-					this.OnUsosChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
-		public int cdgimnasio
-		{
-			get
-			{
-				return this._cdgimnasio;
-			}
-			set
-			{
-				if ((this._cdgimnasio != value))
-				{
-					this.OncdgimnasioChanging(value);
-					this.SendPropertyChanging();
-					this._cdgimnasio = value;
-					this.SendPropertyChanged("cdgimnasio");
-					this.OncdgimnasioChanged();
 				}
 			}
 		}
@@ -319,6 +219,46 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_HoraFin", DbType="DateTime")]
+		public System.Nullable<System.DateTime> HoraFin
+		{
+			get
+			{
+				return this._HoraFin;
+			}
+			set
+			{
+				if ((this._HoraFin != value))
+				{
+					this.OnHoraFinChanging(value);
+					this.SendPropertyChanging();
+					this._HoraFin = value;
+					this.SendPropertyChanged("HoraFin");
+					this.OnHoraFinChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_HoraInicia", DbType="DateTime")]
+		public System.Nullable<System.DateTime> HoraInicia
+		{
+			get
+			{
+				return this._HoraInicia;
+			}
+			set
+			{
+				if ((this._HoraInicia != value))
+				{
+					this.OnHoraIniciaChanging(value);
+					this.SendPropertyChanging();
+					this._HoraInicia = value;
+					this.SendPropertyChanged("HoraInicia");
+					this.OnHoraIniciaChanged();
+				}
+			}
+		}
+		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_intID", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
 		public int intID
 		{
@@ -339,6 +279,26 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PorcentajeDescuento", DbType="Int")]
+		public System.Nullable<int> PorcentajeDescuento
+		{
+			get
+			{
+				return this._PorcentajeDescuento;
+			}
+			set
+			{
+				if ((this._PorcentajeDescuento != value))
+				{
+					this.OnPorcentajeDescuentoChanging(value);
+					this.SendPropertyChanging();
+					this._PorcentajeDescuento = value;
+					this.SendPropertyChanged("PorcentajeDescuento");
+					this.OnPorcentajeDescuentoChanged();
+				}
+			}
+		}
+		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_strNombreCampaña", DbType="NVarChar(MAX)")]
 		public string strNombreCampaña
 		{
@@ -355,6 +315,46 @@ namespace NorriVo.Core.DAL
 					this._strNombreCampaña = value;
 					this.SendPropertyChanged("strNombreCampaña");
 					this.OnstrNombreCampañaChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Terminos_Condiciones", DbType="NVarChar(MAX)")]
+		public string Terminos_Condiciones
+		{
+			get
+			{
+				return this._Terminos_Condiciones;
+			}
+			set
+			{
+				if ((this._Terminos_Condiciones != value))
+				{
+					this.OnTerminos_CondicionesChanging(value);
+					this.SendPropertyChanging();
+					this._Terminos_Condiciones = value;
+					this.SendPropertyChanged("Terminos_Condiciones");
+					this.OnTerminos_CondicionesChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Usos", DbType="Int")]
+		public System.Nullable<int> Usos
+		{
+			get
+			{
+				return this._Usos;
+			}
+			set
+			{
+				if ((this._Usos != value))
+				{
+					this.OnUsosChanging(value);
+					this.SendPropertyChanging();
+					this._Usos = value;
+					this.SendPropertyChanged("Usos");
+					this.OnUsosChanged();
 				}
 			}
 		}

@@ -10,26 +10,26 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private System.Nullable<int> _PorcentajeDescuento;
-		
 		private int _cdgimnasio;
 		
 		private string _fk_CodigoPromocional;
 		
 		private string _idPlan;
 		
+		private System.Nullable<int> _PorcentajeDescuento;
+		
 		private System.Nullable<int> _valorDescuento;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnPorcentajeDescuentoChanging(System.Nullable<int> value);
-    partial void OnPorcentajeDescuentoChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
     partial void Onfk_CodigoPromocionalChanging(string value);
     partial void Onfk_CodigoPromocionalChanged();
     partial void OnidPlanChanging(string value);
     partial void OnidPlanChanged();
+    partial void OnPorcentajeDescuentoChanging(System.Nullable<int> value);
+    partial void OnPorcentajeDescuentoChanged();
     partial void OnvalorDescuentoChanging(System.Nullable<int> value);
     partial void OnvalorDescuentoChanged();
     #endregion
@@ -37,26 +37,6 @@ namespace NorriVo.Core.DAL
 		public gim_Campanas_Det()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PorcentajeDescuento", DbType="Int")]
-		public System.Nullable<int> PorcentajeDescuento
-		{
-			get
-			{
-				return this._PorcentajeDescuento;
-			}
-			set
-			{
-				if ((this._PorcentajeDescuento != value))
-				{
-					this.OnPorcentajeDescuentoChanging(value);
-					this.SendPropertyChanging();
-					this._PorcentajeDescuento = value;
-					this.SendPropertyChanged("PorcentajeDescuento");
-					this.OnPorcentajeDescuentoChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL", IsPrimaryKey=true)]
@@ -115,6 +95,26 @@ namespace NorriVo.Core.DAL
 					this._idPlan = value;
 					this.SendPropertyChanged("idPlan");
 					this.OnidPlanChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PorcentajeDescuento", DbType="Int")]
+		public System.Nullable<int> PorcentajeDescuento
+		{
+			get
+			{
+				return this._PorcentajeDescuento;
+			}
+			set
+			{
+				if ((this._PorcentajeDescuento != value))
+				{
+					this.OnPorcentajeDescuentoChanging(value);
+					this.SendPropertyChanging();
+					this._PorcentajeDescuento = value;
+					this.SendPropertyChanged("PorcentajeDescuento");
+					this.OnPorcentajeDescuentoChanged();
 				}
 			}
 		}

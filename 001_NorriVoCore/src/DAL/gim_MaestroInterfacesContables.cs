@@ -10,6 +10,8 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private int _cdgimnasio;
+		
 		private string _CodigoInterfacesContable;
 		
 		private int _MaestroInterfacesContablesID;
@@ -18,10 +20,10 @@ namespace NorriVo.Core.DAL
 		
 		private string _ValorParametro;
 		
-		private int _cdgimnasio;
-		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OncdgimnasioChanging(int value);
+    partial void OncdgimnasioChanged();
     partial void OnCodigoInterfacesContableChanging(string value);
     partial void OnCodigoInterfacesContableChanged();
     partial void OnMaestroInterfacesContablesIDChanging(int value);
@@ -30,13 +32,31 @@ namespace NorriVo.Core.DAL
     partial void OnParametroChanged();
     partial void OnValorParametroChanging(string value);
     partial void OnValorParametroChanged();
-    partial void OncdgimnasioChanging(int value);
-    partial void OncdgimnasioChanged();
     #endregion
 		
 		public gim_MaestroInterfacesContables()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL", IsPrimaryKey=true)]
+		public int cdgimnasio
+		{
+			get
+			{
+				return this._cdgimnasio;
+			}
+			set
+			{
+				if ((this._cdgimnasio != value))
+				{
+					this.OncdgimnasioChanging(value);
+					this.SendPropertyChanging();
+					this._cdgimnasio = value;
+					this.SendPropertyChanged("cdgimnasio");
+					this.OncdgimnasioChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CodigoInterfacesContable", DbType="NVarChar(100) NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
@@ -115,26 +135,6 @@ namespace NorriVo.Core.DAL
 					this._ValorParametro = value;
 					this.SendPropertyChanged("ValorParametro");
 					this.OnValorParametroChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL", IsPrimaryKey=true)]
-		public int cdgimnasio
-		{
-			get
-			{
-				return this._cdgimnasio;
-			}
-			set
-			{
-				if ((this._cdgimnasio != value))
-				{
-					this.OncdgimnasioChanging(value);
-					this.SendPropertyChanging();
-					this._cdgimnasio = value;
-					this.SendPropertyChanged("cdgimnasio");
-					this.OncdgimnasioChanged();
 				}
 			}
 		}

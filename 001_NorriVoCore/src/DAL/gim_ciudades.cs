@@ -10,8 +10,6 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private string _UniqueCodeCityCountry;
-		
 		private string _bits_replica;
 		
 		private bool _bool_modificado_replica;
@@ -30,10 +28,10 @@ namespace NorriVo.Core.DAL
 		
 		private string _strPostalCode;
 		
+		private string _UniqueCodeCityCountry;
+		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnUniqueCodeCityCountryChanging(string value);
-    partial void OnUniqueCodeCityCountryChanged();
     partial void Onbits_replicaChanging(string value);
     partial void Onbits_replicaChanged();
     partial void Onbool_modificado_replicaChanging(bool value);
@@ -52,31 +50,13 @@ namespace NorriVo.Core.DAL
     partial void Oncodigo_stringChanged();
     partial void OnstrPostalCodeChanging(string value);
     partial void OnstrPostalCodeChanged();
+    partial void OnUniqueCodeCityCountryChanging(string value);
+    partial void OnUniqueCodeCityCountryChanged();
     #endregion
 		
 		public gim_ciudades()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_UniqueCodeCityCountry", DbType="NVarChar(MAX)")]
-		public string UniqueCodeCityCountry
-		{
-			get
-			{
-				return this._UniqueCodeCityCountry;
-			}
-			set
-			{
-				if ((this._UniqueCodeCityCountry != value))
-				{
-					this.OnUniqueCodeCityCountryChanging(value);
-					this.SendPropertyChanging();
-					this._UniqueCodeCityCountry = value;
-					this.SendPropertyChanged("UniqueCodeCityCountry");
-					this.OnUniqueCodeCityCountryChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bits_replica", DbType="NVarChar(MAX)")]
@@ -255,6 +235,26 @@ namespace NorriVo.Core.DAL
 					this._strPostalCode = value;
 					this.SendPropertyChanged("strPostalCode");
 					this.OnstrPostalCodeChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_UniqueCodeCityCountry", DbType="NVarChar(MAX)")]
+		public string UniqueCodeCityCountry
+		{
+			get
+			{
+				return this._UniqueCodeCityCountry;
+			}
+			set
+			{
+				if ((this._UniqueCodeCityCountry != value))
+				{
+					this.OnUniqueCodeCityCountryChanging(value);
+					this.SendPropertyChanging();
+					this._UniqueCodeCityCountry = value;
+					this.SendPropertyChanged("UniqueCodeCityCountry");
+					this.OnUniqueCodeCityCountryChanged();
 				}
 			}
 		}

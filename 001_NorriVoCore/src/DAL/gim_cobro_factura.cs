@@ -10,10 +10,6 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private string _Concecutivo_cobro;
-		
-		private string _Iva_venta;
-		
 		private System.Nullable<double> _cantidad_venta;
 		
 		private int _cdgimnasio;
@@ -26,16 +22,16 @@ namespace NorriVo.Core.DAL
 		
 		private decimal _cobro_valor;
 		
+		private int _Concecutivo_cobro;
+		
+		private string _Iva_venta;
+		
 		private string _nro_cobro_factura;
 		
 		private int _numero_fact_cobro;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnConcecutivo_cobroChanging(string value);
-    partial void OnConcecutivo_cobroChanged();
-    partial void OnIva_ventaChanging(string value);
-    partial void OnIva_ventaChanged();
     partial void Oncantidad_ventaChanging(System.Nullable<double> value);
     partial void Oncantidad_ventaChanged();
     partial void OncdgimnasioChanging(int value);
@@ -48,6 +44,10 @@ namespace NorriVo.Core.DAL
     partial void Oncobro_sucursalChanged();
     partial void Oncobro_valorChanging(decimal value);
     partial void Oncobro_valorChanged();
+    partial void OnConcecutivo_cobroChanging(int value);
+    partial void OnConcecutivo_cobroChanged();
+    partial void OnIva_ventaChanging(string value);
+    partial void OnIva_ventaChanged();
     partial void Onnro_cobro_facturaChanging(string value);
     partial void Onnro_cobro_facturaChanged();
     partial void Onnumero_fact_cobroChanging(int value);
@@ -57,46 +57,6 @@ namespace NorriVo.Core.DAL
 		public gim_cobro_factura()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Concecutivo_cobro", DbType="NVarChar(MAX)")]
-		public string Concecutivo_cobro
-		{
-			get
-			{
-				return this._Concecutivo_cobro;
-			}
-			set
-			{
-				if ((this._Concecutivo_cobro != value))
-				{
-					this.OnConcecutivo_cobroChanging(value);
-					this.SendPropertyChanging();
-					this._Concecutivo_cobro = value;
-					this.SendPropertyChanged("Concecutivo_cobro");
-					this.OnConcecutivo_cobroChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Iva_venta", DbType="NVarChar(MAX)")]
-		public string Iva_venta
-		{
-			get
-			{
-				return this._Iva_venta;
-			}
-			set
-			{
-				if ((this._Iva_venta != value))
-				{
-					this.OnIva_ventaChanging(value);
-					this.SendPropertyChanging();
-					this._Iva_venta = value;
-					this.SendPropertyChanged("Iva_venta");
-					this.OnIva_ventaChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cantidad_venta", DbType="Float")]
@@ -215,6 +175,46 @@ namespace NorriVo.Core.DAL
 					this._cobro_valor = value;
 					this.SendPropertyChanged("cobro_valor");
 					this.Oncobro_valorChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Concecutivo_cobro", DbType="Int NOT NULL")]
+		public int Concecutivo_cobro
+		{
+			get
+			{
+				return this._Concecutivo_cobro;
+			}
+			set
+			{
+				if ((this._Concecutivo_cobro != value))
+				{
+					this.OnConcecutivo_cobroChanging(value);
+					this.SendPropertyChanging();
+					this._Concecutivo_cobro = value;
+					this.SendPropertyChanged("Concecutivo_cobro");
+					this.OnConcecutivo_cobroChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Iva_venta", DbType="NVarChar(MAX)")]
+		public string Iva_venta
+		{
+			get
+			{
+				return this._Iva_venta;
+			}
+			set
+			{
+				if ((this._Iva_venta != value))
+				{
+					this.OnIva_ventaChanging(value);
+					this.SendPropertyChanging();
+					this._Iva_venta = value;
+					this.SendPropertyChanged("Iva_venta");
+					this.OnIva_ventaChanged();
 				}
 			}
 		}

@@ -20,9 +20,9 @@ namespace NorriVo.Core.DAL
 		
 		private string _mot_Descripcion;
 		
-		private int _mot_Numero;
-		
 		private int _mot_modificado;
+		
+		private int _mot_Numero;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
@@ -36,10 +36,10 @@ namespace NorriVo.Core.DAL
     partial void Oncodigo_stringChanged();
     partial void Onmot_DescripcionChanging(string value);
     partial void Onmot_DescripcionChanged();
-    partial void Onmot_NumeroChanging(int value);
-    partial void Onmot_NumeroChanged();
     partial void Onmot_modificadoChanging(int value);
     partial void Onmot_modificadoChanged();
+    partial void Onmot_NumeroChanging(int value);
+    partial void Onmot_NumeroChanged();
     #endregion
 		
 		public gim_motivos()
@@ -147,26 +147,6 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_mot_Numero", DbType="Int NOT NULL", IsPrimaryKey=true)]
-		public int mot_Numero
-		{
-			get
-			{
-				return this._mot_Numero;
-			}
-			set
-			{
-				if ((this._mot_Numero != value))
-				{
-					this.Onmot_NumeroChanging(value);
-					this.SendPropertyChanging();
-					this._mot_Numero = value;
-					this.SendPropertyChanged("mot_Numero");
-					this.Onmot_NumeroChanged();
-				}
-			}
-		}
-		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_mot_modificado", DbType="Int NOT NULL")]
 		public int mot_modificado
 		{
@@ -183,6 +163,26 @@ namespace NorriVo.Core.DAL
 					this._mot_modificado = value;
 					this.SendPropertyChanged("mot_modificado");
 					this.Onmot_modificadoChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_mot_Numero", DbType="Int NOT NULL", IsPrimaryKey=true)]
+		public int mot_Numero
+		{
+			get
+			{
+				return this._mot_Numero;
+			}
+			set
+			{
+				if ((this._mot_Numero != value))
+				{
+					this.Onmot_NumeroChanging(value);
+					this.SendPropertyChanging();
+					this._mot_Numero = value;
+					this.SendPropertyChanged("mot_Numero");
+					this.Onmot_NumeroChanged();
 				}
 			}
 		}

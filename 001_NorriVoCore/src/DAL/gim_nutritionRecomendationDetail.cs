@@ -16,9 +16,9 @@ namespace NorriVo.Core.DAL
 		
 		private int _FK_feedingPlanId;
 		
-		private int _PK_nutritionRecomendationDetailId;
-		
 		private string _description;
+		
+		private int _PK_nutritionRecomendationDetailId;
 		
 		private EntityRef<gim_nutritionRecomendations> _gim_nutritionRecomendations;
 		
@@ -32,10 +32,10 @@ namespace NorriVo.Core.DAL
     partial void OncdgimnasioChanged();
     partial void OnFK_feedingPlanIdChanging(int value);
     partial void OnFK_feedingPlanIdChanged();
-    partial void OnPK_nutritionRecomendationDetailIdChanging(int value);
-    partial void OnPK_nutritionRecomendationDetailIdChanged();
     partial void OndescriptionChanging(string value);
     partial void OndescriptionChanged();
+    partial void OnPK_nutritionRecomendationDetailIdChanging(int value);
+    partial void OnPK_nutritionRecomendationDetailIdChanged();
     #endregion
 		
 		public gim_nutritionRecomendationDetail()
@@ -117,26 +117,6 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PK_nutritionRecomendationDetailId", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
-		public int PK_nutritionRecomendationDetailId
-		{
-			get
-			{
-				return this._PK_nutritionRecomendationDetailId;
-			}
-			set
-			{
-				if ((this._PK_nutritionRecomendationDetailId != value))
-				{
-					this.OnPK_nutritionRecomendationDetailIdChanging(value);
-					this.SendPropertyChanging();
-					this._PK_nutritionRecomendationDetailId = value;
-					this.SendPropertyChanged("PK_nutritionRecomendationDetailId");
-					this.OnPK_nutritionRecomendationDetailIdChanged();
-				}
-			}
-		}
-		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_description", DbType="NVarChar(MAX)")]
 		public string description
 		{
@@ -153,6 +133,26 @@ namespace NorriVo.Core.DAL
 					this._description = value;
 					this.SendPropertyChanged("description");
 					this.OndescriptionChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PK_nutritionRecomendationDetailId", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int PK_nutritionRecomendationDetailId
+		{
+			get
+			{
+				return this._PK_nutritionRecomendationDetailId;
+			}
+			set
+			{
+				if ((this._PK_nutritionRecomendationDetailId != value))
+				{
+					this.OnPK_nutritionRecomendationDetailIdChanging(value);
+					this.SendPropertyChanging();
+					this._PK_nutritionRecomendationDetailId = value;
+					this.SendPropertyChanged("PK_nutritionRecomendationDetailId");
+					this.OnPK_nutritionRecomendationDetailIdChanged();
 				}
 			}
 		}

@@ -16,7 +16,15 @@ namespace NorriVo.Core.DAL
 		
 		private System.Nullable<int> _int_codigoPFM;
 		
-		private string _sc_ModCom_confenv_MAIL_URL;
+		private bool _sc_bitInactivo;
+		
+		private bool _sc_bool_modificado;
+		
+		private int _sc_intContEnvios;
+		
+		private int _sc_intLimiteEnvioMasivo;
+		
+		private int _sc_intPriority;
 		
 		private string _sc_ModCom_confenv_MAIL_apiKey;
 		
@@ -32,6 +40,8 @@ namespace NorriVo.Core.DAL
 		
 		private string _sc_ModCom_confenv_MAIL_pwd;
 		
+		private string _sc_ModCom_confenv_MAIL_URL;
+		
 		private System.Nullable<int> _sc_ModCom_confenv_SMS_codigopais;
 		
 		private string _sc_ModCom_confenv_SMS_login;
@@ -44,19 +54,9 @@ namespace NorriVo.Core.DAL
 		
 		private string _sc_ServidorSMTP;
 		
-		private string _sc_Usuario;
-		
-		private string _sc_bitInactivo;
-		
-		private bool _sc_bool_modificado;
-		
-		private string _sc_intContEnvios;
-		
-		private string _sc_intLimiteEnvioMasivo;
-		
-		private string _sc_intPriority;
-		
 		private string _sc_txtRemitente;
+		
+		private string _sc_Usuario;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
@@ -66,8 +66,16 @@ namespace NorriVo.Core.DAL
     partial void OncdgimnasioChanged();
     partial void Onint_codigoPFMChanging(System.Nullable<int> value);
     partial void Onint_codigoPFMChanged();
-    partial void Onsc_ModCom_confenv_MAIL_URLChanging(string value);
-    partial void Onsc_ModCom_confenv_MAIL_URLChanged();
+    partial void Onsc_bitInactivoChanging(bool value);
+    partial void Onsc_bitInactivoChanged();
+    partial void Onsc_bool_modificadoChanging(bool value);
+    partial void Onsc_bool_modificadoChanged();
+    partial void Onsc_intContEnviosChanging(int value);
+    partial void Onsc_intContEnviosChanged();
+    partial void Onsc_intLimiteEnvioMasivoChanging(int value);
+    partial void Onsc_intLimiteEnvioMasivoChanged();
+    partial void Onsc_intPriorityChanging(int value);
+    partial void Onsc_intPriorityChanged();
     partial void Onsc_ModCom_confenv_MAIL_apiKeyChanging(string value);
     partial void Onsc_ModCom_confenv_MAIL_apiKeyChanged();
     partial void Onsc_ModCom_confenv_MAIL_loginChanging(string value);
@@ -82,6 +90,8 @@ namespace NorriVo.Core.DAL
     partial void Onsc_ModCom_confenv_MAIL_packageIdChanged();
     partial void Onsc_ModCom_confenv_MAIL_pwdChanging(string value);
     partial void Onsc_ModCom_confenv_MAIL_pwdChanged();
+    partial void Onsc_ModCom_confenv_MAIL_URLChanging(string value);
+    partial void Onsc_ModCom_confenv_MAIL_URLChanged();
     partial void Onsc_ModCom_confenv_SMS_codigopaisChanging(System.Nullable<int> value);
     partial void Onsc_ModCom_confenv_SMS_codigopaisChanged();
     partial void Onsc_ModCom_confenv_SMS_loginChanging(string value);
@@ -94,20 +104,10 @@ namespace NorriVo.Core.DAL
     partial void Onsc_PuertoChanged();
     partial void Onsc_ServidorSMTPChanging(string value);
     partial void Onsc_ServidorSMTPChanged();
-    partial void Onsc_UsuarioChanging(string value);
-    partial void Onsc_UsuarioChanged();
-    partial void Onsc_bitInactivoChanging(string value);
-    partial void Onsc_bitInactivoChanged();
-    partial void Onsc_bool_modificadoChanging(bool value);
-    partial void Onsc_bool_modificadoChanged();
-    partial void Onsc_intContEnviosChanging(string value);
-    partial void Onsc_intContEnviosChanged();
-    partial void Onsc_intLimiteEnvioMasivoChanging(string value);
-    partial void Onsc_intLimiteEnvioMasivoChanged();
-    partial void Onsc_intPriorityChanging(string value);
-    partial void Onsc_intPriorityChanged();
     partial void Onsc_txtRemitenteChanging(string value);
     partial void Onsc_txtRemitenteChanged();
+    partial void Onsc_UsuarioChanging(string value);
+    partial void Onsc_UsuarioChanged();
     #endregion
 		
 		public gim_servidor_correo()
@@ -175,22 +175,102 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_ModCom_confenv_MAIL_URL", DbType="NVarChar(MAX)")]
-		public string sc_ModCom_confenv_MAIL_URL
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_bitInactivo", DbType="Bit NOT NULL")]
+		public bool sc_bitInactivo
 		{
 			get
 			{
-				return this._sc_ModCom_confenv_MAIL_URL;
+				return this._sc_bitInactivo;
 			}
 			set
 			{
-				if ((this._sc_ModCom_confenv_MAIL_URL != value))
+				if ((this._sc_bitInactivo != value))
 				{
-					this.Onsc_ModCom_confenv_MAIL_URLChanging(value);
+					this.Onsc_bitInactivoChanging(value);
 					this.SendPropertyChanging();
-					this._sc_ModCom_confenv_MAIL_URL = value;
-					this.SendPropertyChanged("sc_ModCom_confenv_MAIL_URL");
-					this.Onsc_ModCom_confenv_MAIL_URLChanged();
+					this._sc_bitInactivo = value;
+					this.SendPropertyChanged("sc_bitInactivo");
+					this.Onsc_bitInactivoChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_bool_modificado", DbType="Bit NOT NULL")]
+		public bool sc_bool_modificado
+		{
+			get
+			{
+				return this._sc_bool_modificado;
+			}
+			set
+			{
+				if ((this._sc_bool_modificado != value))
+				{
+					this.Onsc_bool_modificadoChanging(value);
+					this.SendPropertyChanging();
+					this._sc_bool_modificado = value;
+					this.SendPropertyChanged("sc_bool_modificado");
+					this.Onsc_bool_modificadoChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_intContEnvios", DbType="Int NOT NULL")]
+		public int sc_intContEnvios
+		{
+			get
+			{
+				return this._sc_intContEnvios;
+			}
+			set
+			{
+				if ((this._sc_intContEnvios != value))
+				{
+					this.Onsc_intContEnviosChanging(value);
+					this.SendPropertyChanging();
+					this._sc_intContEnvios = value;
+					this.SendPropertyChanged("sc_intContEnvios");
+					this.Onsc_intContEnviosChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_intLimiteEnvioMasivo", DbType="Int NOT NULL")]
+		public int sc_intLimiteEnvioMasivo
+		{
+			get
+			{
+				return this._sc_intLimiteEnvioMasivo;
+			}
+			set
+			{
+				if ((this._sc_intLimiteEnvioMasivo != value))
+				{
+					this.Onsc_intLimiteEnvioMasivoChanging(value);
+					this.SendPropertyChanging();
+					this._sc_intLimiteEnvioMasivo = value;
+					this.SendPropertyChanged("sc_intLimiteEnvioMasivo");
+					this.Onsc_intLimiteEnvioMasivoChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_intPriority", DbType="Int NOT NULL")]
+		public int sc_intPriority
+		{
+			get
+			{
+				return this._sc_intPriority;
+			}
+			set
+			{
+				if ((this._sc_intPriority != value))
+				{
+					this.Onsc_intPriorityChanging(value);
+					this.SendPropertyChanging();
+					this._sc_intPriority = value;
+					this.SendPropertyChanged("sc_intPriority");
+					this.Onsc_intPriorityChanged();
 				}
 			}
 		}
@@ -335,6 +415,26 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_ModCom_confenv_MAIL_URL", DbType="NVarChar(MAX)")]
+		public string sc_ModCom_confenv_MAIL_URL
+		{
+			get
+			{
+				return this._sc_ModCom_confenv_MAIL_URL;
+			}
+			set
+			{
+				if ((this._sc_ModCom_confenv_MAIL_URL != value))
+				{
+					this.Onsc_ModCom_confenv_MAIL_URLChanging(value);
+					this.SendPropertyChanging();
+					this._sc_ModCom_confenv_MAIL_URL = value;
+					this.SendPropertyChanged("sc_ModCom_confenv_MAIL_URL");
+					this.Onsc_ModCom_confenv_MAIL_URLChanged();
+				}
+			}
+		}
+		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_ModCom_confenv_SMS_codigopais", DbType="Int")]
 		public System.Nullable<int> sc_ModCom_confenv_SMS_codigopais
 		{
@@ -455,126 +555,6 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_Usuario", DbType="NVarChar(MAX)")]
-		public string sc_Usuario
-		{
-			get
-			{
-				return this._sc_Usuario;
-			}
-			set
-			{
-				if ((this._sc_Usuario != value))
-				{
-					this.Onsc_UsuarioChanging(value);
-					this.SendPropertyChanging();
-					this._sc_Usuario = value;
-					this.SendPropertyChanged("sc_Usuario");
-					this.Onsc_UsuarioChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_bitInactivo", DbType="NVarChar(MAX)")]
-		public string sc_bitInactivo
-		{
-			get
-			{
-				return this._sc_bitInactivo;
-			}
-			set
-			{
-				if ((this._sc_bitInactivo != value))
-				{
-					this.Onsc_bitInactivoChanging(value);
-					this.SendPropertyChanging();
-					this._sc_bitInactivo = value;
-					this.SendPropertyChanged("sc_bitInactivo");
-					this.Onsc_bitInactivoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_bool_modificado", DbType="Bit NOT NULL")]
-		public bool sc_bool_modificado
-		{
-			get
-			{
-				return this._sc_bool_modificado;
-			}
-			set
-			{
-				if ((this._sc_bool_modificado != value))
-				{
-					this.Onsc_bool_modificadoChanging(value);
-					this.SendPropertyChanging();
-					this._sc_bool_modificado = value;
-					this.SendPropertyChanged("sc_bool_modificado");
-					this.Onsc_bool_modificadoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_intContEnvios", DbType="NVarChar(MAX)")]
-		public string sc_intContEnvios
-		{
-			get
-			{
-				return this._sc_intContEnvios;
-			}
-			set
-			{
-				if ((this._sc_intContEnvios != value))
-				{
-					this.Onsc_intContEnviosChanging(value);
-					this.SendPropertyChanging();
-					this._sc_intContEnvios = value;
-					this.SendPropertyChanged("sc_intContEnvios");
-					this.Onsc_intContEnviosChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_intLimiteEnvioMasivo", DbType="NVarChar(MAX)")]
-		public string sc_intLimiteEnvioMasivo
-		{
-			get
-			{
-				return this._sc_intLimiteEnvioMasivo;
-			}
-			set
-			{
-				if ((this._sc_intLimiteEnvioMasivo != value))
-				{
-					this.Onsc_intLimiteEnvioMasivoChanging(value);
-					this.SendPropertyChanging();
-					this._sc_intLimiteEnvioMasivo = value;
-					this.SendPropertyChanged("sc_intLimiteEnvioMasivo");
-					this.Onsc_intLimiteEnvioMasivoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_intPriority", DbType="NVarChar(MAX)")]
-		public string sc_intPriority
-		{
-			get
-			{
-				return this._sc_intPriority;
-			}
-			set
-			{
-				if ((this._sc_intPriority != value))
-				{
-					this.Onsc_intPriorityChanging(value);
-					this.SendPropertyChanging();
-					this._sc_intPriority = value;
-					this.SendPropertyChanged("sc_intPriority");
-					this.Onsc_intPriorityChanged();
-				}
-			}
-		}
-		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_txtRemitente", DbType="NVarChar(MAX)")]
 		public string sc_txtRemitente
 		{
@@ -591,6 +571,26 @@ namespace NorriVo.Core.DAL
 					this._sc_txtRemitente = value;
 					this.SendPropertyChanged("sc_txtRemitente");
 					this.Onsc_txtRemitenteChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_sc_Usuario", DbType="NVarChar(MAX)")]
+		public string sc_Usuario
+		{
+			get
+			{
+				return this._sc_Usuario;
+			}
+			set
+			{
+				if ((this._sc_Usuario != value))
+				{
+					this.Onsc_UsuarioChanging(value);
+					this.SendPropertyChanging();
+					this._sc_Usuario = value;
+					this.SendPropertyChanged("sc_Usuario");
+					this.Onsc_UsuarioChanged();
 				}
 			}
 		}

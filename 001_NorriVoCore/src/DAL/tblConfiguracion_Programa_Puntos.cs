@@ -10,25 +10,25 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private bool _bitAcumularPuntosXfactura;
+		
+		private bool _bitAcumularPuntosXIngresos;
+		
 		private int _CantidadDineroXFactura;
 		
 		private int _CantidadPuntosXFactura;
 		
 		private int _CantidadPuntosXIngreso;
 		
-		private System.Nullable<bool> _Estado;
-		
-		private bool _bitAcumularPuntosXIngresos;
-		
-		private bool _bitAcumularPuntosXfactura;
-		
 		private int _cdgimnasio;
+		
+		private bool _Estado;
 		
 		private System.Nullable<System.DateTime> _fechaFinal;
 		
 		private System.DateTime _fechaInicio;
 		
-		private System.Nullable<System.DateTime> _fechaLimite;
+		private System.DateTime _fechaLimite;
 		
 		private int _id;
 		
@@ -40,25 +40,25 @@ namespace NorriVo.Core.DAL
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OnbitAcumularPuntosXfacturaChanging(bool value);
+    partial void OnbitAcumularPuntosXfacturaChanged();
+    partial void OnbitAcumularPuntosXIngresosChanging(bool value);
+    partial void OnbitAcumularPuntosXIngresosChanged();
     partial void OnCantidadDineroXFacturaChanging(int value);
     partial void OnCantidadDineroXFacturaChanged();
     partial void OnCantidadPuntosXFacturaChanging(int value);
     partial void OnCantidadPuntosXFacturaChanged();
     partial void OnCantidadPuntosXIngresoChanging(int value);
     partial void OnCantidadPuntosXIngresoChanged();
-    partial void OnEstadoChanging(System.Nullable<bool> value);
-    partial void OnEstadoChanged();
-    partial void OnbitAcumularPuntosXIngresosChanging(bool value);
-    partial void OnbitAcumularPuntosXIngresosChanged();
-    partial void OnbitAcumularPuntosXfacturaChanging(bool value);
-    partial void OnbitAcumularPuntosXfacturaChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
+    partial void OnEstadoChanging(bool value);
+    partial void OnEstadoChanged();
     partial void OnfechaFinalChanging(System.Nullable<System.DateTime> value);
     partial void OnfechaFinalChanged();
     partial void OnfechaInicioChanging(System.DateTime value);
     partial void OnfechaInicioChanged();
-    partial void OnfechaLimiteChanging(System.Nullable<System.DateTime> value);
+    partial void OnfechaLimiteChanging(System.DateTime value);
     partial void OnfechaLimiteChanged();
     partial void OnidChanging(int value);
     partial void OnidChanged();
@@ -73,6 +73,46 @@ namespace NorriVo.Core.DAL
 		public tblConfiguracion_Programa_Puntos()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitAcumularPuntosXfactura", DbType="Bit NOT NULL")]
+		public bool bitAcumularPuntosXfactura
+		{
+			get
+			{
+				return this._bitAcumularPuntosXfactura;
+			}
+			set
+			{
+				if ((this._bitAcumularPuntosXfactura != value))
+				{
+					this.OnbitAcumularPuntosXfacturaChanging(value);
+					this.SendPropertyChanging();
+					this._bitAcumularPuntosXfactura = value;
+					this.SendPropertyChanged("bitAcumularPuntosXfactura");
+					this.OnbitAcumularPuntosXfacturaChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitAcumularPuntosXIngresos", DbType="Bit NOT NULL")]
+		public bool bitAcumularPuntosXIngresos
+		{
+			get
+			{
+				return this._bitAcumularPuntosXIngresos;
+			}
+			set
+			{
+				if ((this._bitAcumularPuntosXIngresos != value))
+				{
+					this.OnbitAcumularPuntosXIngresosChanging(value);
+					this.SendPropertyChanging();
+					this._bitAcumularPuntosXIngresos = value;
+					this.SendPropertyChanged("bitAcumularPuntosXIngresos");
+					this.OnbitAcumularPuntosXIngresosChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_CantidadDineroXFactura", DbType="Int NOT NULL")]
@@ -135,66 +175,6 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Estado", DbType="Bit")]
-		public System.Nullable<bool> Estado
-		{
-			get
-			{
-				return this._Estado;
-			}
-			set
-			{
-				if ((this._Estado != value))
-				{
-					this.OnEstadoChanging(value);
-					this.SendPropertyChanging();
-					this._Estado = value;
-					this.SendPropertyChanged("Estado");
-					this.OnEstadoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitAcumularPuntosXIngresos", DbType="Bit NOT NULL")]
-		public bool bitAcumularPuntosXIngresos
-		{
-			get
-			{
-				return this._bitAcumularPuntosXIngresos;
-			}
-			set
-			{
-				if ((this._bitAcumularPuntosXIngresos != value))
-				{
-					this.OnbitAcumularPuntosXIngresosChanging(value);
-					this.SendPropertyChanging();
-					this._bitAcumularPuntosXIngresos = value;
-					this.SendPropertyChanged("bitAcumularPuntosXIngresos");
-					this.OnbitAcumularPuntosXIngresosChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitAcumularPuntosXfactura", DbType="Bit NOT NULL")]
-		public bool bitAcumularPuntosXfactura
-		{
-			get
-			{
-				return this._bitAcumularPuntosXfactura;
-			}
-			set
-			{
-				if ((this._bitAcumularPuntosXfactura != value))
-				{
-					this.OnbitAcumularPuntosXfacturaChanging(value);
-					this.SendPropertyChanging();
-					this._bitAcumularPuntosXfactura = value;
-					this.SendPropertyChanged("bitAcumularPuntosXfactura");
-					this.OnbitAcumularPuntosXfacturaChanged();
-				}
-			}
-		}
-		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
 		public int cdgimnasio
 		{
@@ -211,6 +191,26 @@ namespace NorriVo.Core.DAL
 					this._cdgimnasio = value;
 					this.SendPropertyChanged("cdgimnasio");
 					this.OncdgimnasioChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Estado", DbType="Bit NOT NULL")]
+		public bool Estado
+		{
+			get
+			{
+				return this._Estado;
+			}
+			set
+			{
+				if ((this._Estado != value))
+				{
+					this.OnEstadoChanging(value);
+					this.SendPropertyChanging();
+					this._Estado = value;
+					this.SendPropertyChanged("Estado");
+					this.OnEstadoChanged();
 				}
 			}
 		}
@@ -255,8 +255,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_fechaLimite", DbType="DateTime")]
-		public System.Nullable<System.DateTime> fechaLimite
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_fechaLimite", DbType="DateTime NOT NULL")]
+		public System.DateTime fechaLimite
 		{
 			get
 			{

@@ -10,8 +10,6 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private int _Puntos;
-		
 		private int _cdgimnasio;
 		
 		private bool _estado;
@@ -20,10 +18,10 @@ namespace NorriVo.Core.DAL
 		
 		private int _idProgramaPuntos;
 		
+		private int _Puntos;
+		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnPuntosChanging(int value);
-    partial void OnPuntosChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
     partial void OnestadoChanging(bool value);
@@ -32,31 +30,13 @@ namespace NorriVo.Core.DAL
     partial void OnidCobroAdicionalChanged();
     partial void OnidProgramaPuntosChanging(int value);
     partial void OnidProgramaPuntosChanged();
+    partial void OnPuntosChanging(int value);
+    partial void OnPuntosChanged();
     #endregion
 		
 		public tblConfiguracion_Programa_Puntos_CobrosAdicionales_Det()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Puntos", DbType="Int NOT NULL")]
-		public int Puntos
-		{
-			get
-			{
-				return this._Puntos;
-			}
-			set
-			{
-				if ((this._Puntos != value))
-				{
-					this.OnPuntosChanging(value);
-					this.SendPropertyChanging();
-					this._Puntos = value;
-					this.SendPropertyChanged("Puntos");
-					this.OnPuntosChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
@@ -135,6 +115,26 @@ namespace NorriVo.Core.DAL
 					this._idProgramaPuntos = value;
 					this.SendPropertyChanged("idProgramaPuntos");
 					this.OnidProgramaPuntosChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Puntos", DbType="Int NOT NULL")]
+		public int Puntos
+		{
+			get
+			{
+				return this._Puntos;
+			}
+			set
+			{
+				if ((this._Puntos != value))
+				{
+					this.OnPuntosChanging(value);
+					this.SendPropertyChanging();
+					this._Puntos = value;
+					this.SendPropertyChanged("Puntos");
+					this.OnPuntosChanged();
 				}
 			}
 		}

@@ -16,7 +16,7 @@ namespace NorriVo.Core.DAL
 		
 		private int _intFKGrafica;
 		
-		private System.Nullable<int> _intOrden;
+		private int _intOrden;
 		
 		private int _intPKGraficaEmpresa;
 		
@@ -38,7 +38,7 @@ namespace NorriVo.Core.DAL
     partial void OnintEmpresaChanged();
     partial void OnintFKGraficaChanging(int value);
     partial void OnintFKGraficaChanged();
-    partial void OnintOrdenChanging(System.Nullable<int> value);
+    partial void OnintOrdenChanging(int value);
     partial void OnintOrdenChanged();
     partial void OnintPKGraficaEmpresaChanging(int value);
     partial void OnintPKGraficaEmpresaChanged();
@@ -119,8 +119,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_intOrden", DbType="Int")]
-		public System.Nullable<int> intOrden
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_intOrden", DbType="Int NOT NULL")]
+		public int intOrden
 		{
 			get
 			{

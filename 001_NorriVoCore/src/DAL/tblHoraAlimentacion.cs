@@ -16,7 +16,7 @@ namespace NorriVo.Core.DAL
 		
 		private System.DateTime _datFechaCreacion;
 		
-		private System.Nullable<System.DateTime> _datFechaModificacion;
+		private System.DateTime _datFechaModificacion;
 		
 		private int _intEmpresa;
 		
@@ -36,7 +36,7 @@ namespace NorriVo.Core.DAL
     partial void OnbitActivoChanged();
     partial void OndatFechaCreacionChanging(System.DateTime value);
     partial void OndatFechaCreacionChanged();
-    partial void OndatFechaModificacionChanging(System.Nullable<System.DateTime> value);
+    partial void OndatFechaModificacionChanging(System.DateTime value);
     partial void OndatFechaModificacionChanged();
     partial void OnintEmpresaChanging(int value);
     partial void OnintEmpresaChanged();
@@ -114,8 +114,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_datFechaModificacion", DbType="DateTime")]
-		public System.Nullable<System.DateTime> datFechaModificacion
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_datFechaModificacion", DbType="DateTime NOT NULL")]
+		public System.DateTime datFechaModificacion
 		{
 			get
 			{

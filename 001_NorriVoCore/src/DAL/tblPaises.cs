@@ -10,8 +10,6 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private string _Prefijo;
-		
 		private string _bits_replica;
 		
 		private bool _bool_modificado_replica;
@@ -32,10 +30,10 @@ namespace NorriVo.Core.DAL
 		
 		private string _pai_nombre;
 		
+		private string _Prefijo;
+		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnPrefijoChanging(string value);
-    partial void OnPrefijoChanged();
     partial void Onbits_replicaChanging(string value);
     partial void Onbits_replicaChanged();
     partial void Onbool_modificado_replicaChanging(bool value);
@@ -56,31 +54,13 @@ namespace NorriVo.Core.DAL
     partial void Onpai_modificadoChanged();
     partial void Onpai_nombreChanging(string value);
     partial void Onpai_nombreChanged();
+    partial void OnPrefijoChanging(string value);
+    partial void OnPrefijoChanged();
     #endregion
 		
 		public tblPaises()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Prefijo", DbType="NVarChar(MAX)")]
-		public string Prefijo
-		{
-			get
-			{
-				return this._Prefijo;
-			}
-			set
-			{
-				if ((this._Prefijo != value))
-				{
-					this.OnPrefijoChanging(value);
-					this.SendPropertyChanging();
-					this._Prefijo = value;
-					this.SendPropertyChanged("Prefijo");
-					this.OnPrefijoChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bits_replica", DbType="NVarChar(MAX)")]
@@ -279,6 +259,26 @@ namespace NorriVo.Core.DAL
 					this._pai_nombre = value;
 					this.SendPropertyChanged("pai_nombre");
 					this.Onpai_nombreChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_Prefijo", DbType="NVarChar(MAX)")]
+		public string Prefijo
+		{
+			get
+			{
+				return this._Prefijo;
+			}
+			set
+			{
+				if ((this._Prefijo != value))
+				{
+					this.OnPrefijoChanging(value);
+					this.SendPropertyChanging();
+					this._Prefijo = value;
+					this.SendPropertyChanged("Prefijo");
+					this.OnPrefijoChanged();
 				}
 			}
 		}

@@ -18,7 +18,7 @@ namespace NorriVo.Core.DAL
 		
 		private System.DateTime _fechacreacion;
 		
-		private string _id;
+		private int _id;
 		
 		private int _idCiudad;
 		
@@ -32,7 +32,7 @@ namespace NorriVo.Core.DAL
     partial void OndescripcionChanged();
     partial void OnfechacreacionChanging(System.DateTime value);
     partial void OnfechacreacionChanged();
-    partial void OnidChanging(string value);
+    partial void OnidChanging(int value);
     partial void OnidChanged();
     partial void OnidCiudadChanging(int value);
     partial void OnidCiudadChanged();
@@ -123,8 +123,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_id", DbType="NVarChar(100) NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
-		public string id
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_id", AutoSync=AutoSync.OnInsert, DbType="Int NOT NULL IDENTITY", IsPrimaryKey=true, IsDbGenerated=true)]
+		public int id
 		{
 			get
 			{

@@ -10,12 +10,6 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private int _DiasFechaUltActividad;
-		
-		private int _DiasFechaVcto;
-		
-		private int _PlanVigente;
-		
 		private int _cdgimnasio;
 		
 		private int _cli_barrio;
@@ -48,16 +42,16 @@ namespace NorriVo.Core.DAL
 		
 		private string _cli_universidad;
 		
+		private int _DiasFechaUltActividad;
+		
+		private int _DiasFechaVcto;
+		
+		private int _PlanVigente;
+		
 		private string _strNombres;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnDiasFechaUltActividadChanging(int value);
-    partial void OnDiasFechaUltActividadChanged();
-    partial void OnDiasFechaVctoChanging(int value);
-    partial void OnDiasFechaVctoChanged();
-    partial void OnPlanVigenteChanging(int value);
-    partial void OnPlanVigenteChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
     partial void Oncli_barrioChanging(int value);
@@ -90,6 +84,12 @@ namespace NorriVo.Core.DAL
     partial void Oncli_sexoChanged();
     partial void Oncli_universidadChanging(string value);
     partial void Oncli_universidadChanged();
+    partial void OnDiasFechaUltActividadChanging(int value);
+    partial void OnDiasFechaUltActividadChanged();
+    partial void OnDiasFechaVctoChanging(int value);
+    partial void OnDiasFechaVctoChanged();
+    partial void OnPlanVigenteChanging(int value);
+    partial void OnPlanVigenteChanged();
     partial void OnstrNombresChanging(string value);
     partial void OnstrNombresChanged();
     #endregion
@@ -97,66 +97,6 @@ namespace NorriVo.Core.DAL
 		public vw_ListaClientesModCom()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DiasFechaUltActividad", DbType="Int NOT NULL")]
-		public int DiasFechaUltActividad
-		{
-			get
-			{
-				return this._DiasFechaUltActividad;
-			}
-			set
-			{
-				if ((this._DiasFechaUltActividad != value))
-				{
-					this.OnDiasFechaUltActividadChanging(value);
-					this.SendPropertyChanging();
-					this._DiasFechaUltActividad = value;
-					this.SendPropertyChanged("DiasFechaUltActividad");
-					this.OnDiasFechaUltActividadChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DiasFechaVcto", DbType="Int NOT NULL")]
-		public int DiasFechaVcto
-		{
-			get
-			{
-				return this._DiasFechaVcto;
-			}
-			set
-			{
-				if ((this._DiasFechaVcto != value))
-				{
-					this.OnDiasFechaVctoChanging(value);
-					this.SendPropertyChanging();
-					this._DiasFechaVcto = value;
-					this.SendPropertyChanged("DiasFechaVcto");
-					this.OnDiasFechaVctoChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PlanVigente", DbType="Int NOT NULL")]
-		public int PlanVigente
-		{
-			get
-			{
-				return this._PlanVigente;
-			}
-			set
-			{
-				if ((this._PlanVigente != value))
-				{
-					this.OnPlanVigenteChanging(value);
-					this.SendPropertyChanging();
-					this._PlanVigente = value;
-					this.SendPropertyChanged("PlanVigente");
-					this.OnPlanVigenteChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
@@ -475,6 +415,66 @@ namespace NorriVo.Core.DAL
 					this._cli_universidad = value;
 					this.SendPropertyChanged("cli_universidad");
 					this.Oncli_universidadChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DiasFechaUltActividad", DbType="Int NOT NULL")]
+		public int DiasFechaUltActividad
+		{
+			get
+			{
+				return this._DiasFechaUltActividad;
+			}
+			set
+			{
+				if ((this._DiasFechaUltActividad != value))
+				{
+					this.OnDiasFechaUltActividadChanging(value);
+					this.SendPropertyChanging();
+					this._DiasFechaUltActividad = value;
+					this.SendPropertyChanged("DiasFechaUltActividad");
+					this.OnDiasFechaUltActividadChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_DiasFechaVcto", DbType="Int NOT NULL")]
+		public int DiasFechaVcto
+		{
+			get
+			{
+				return this._DiasFechaVcto;
+			}
+			set
+			{
+				if ((this._DiasFechaVcto != value))
+				{
+					this.OnDiasFechaVctoChanging(value);
+					this.SendPropertyChanging();
+					this._DiasFechaVcto = value;
+					this.SendPropertyChanged("DiasFechaVcto");
+					this.OnDiasFechaVctoChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PlanVigente", DbType="Int NOT NULL")]
+		public int PlanVigente
+		{
+			get
+			{
+				return this._PlanVigente;
+			}
+			set
+			{
+				if ((this._PlanVigente != value))
+				{
+					this.OnPlanVigenteChanging(value);
+					this.SendPropertyChanging();
+					this._PlanVigente = value;
+					this.SendPropertyChanged("PlanVigente");
+					this.OnPlanVigenteChanged();
 				}
 			}
 		}

@@ -10,8 +10,6 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
-		private string _IdentificacionCliente;
-		
 		private int _cdgimnasio;
 		
 		private int _cdreserva;
@@ -32,9 +30,11 @@ namespace NorriVo.Core.DAL
 		
 		private string _estado;
 		
-		private System.Nullable<int> _estadoImpreso;
+		private int _estadoImpreso;
 		
 		private System.DateTime _fecha_clase;
+		
+		private string _IdentificacionCliente;
 		
 		private string _intensidad;
 		
@@ -52,8 +52,6 @@ namespace NorriVo.Core.DAL
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
-    partial void OnIdentificacionClienteChanging(string value);
-    partial void OnIdentificacionClienteChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
     partial void OncdreservaChanging(int value);
@@ -74,10 +72,12 @@ namespace NorriVo.Core.DAL
     partial void Onemp_segundo_apellidoChanged();
     partial void OnestadoChanging(string value);
     partial void OnestadoChanged();
-    partial void OnestadoImpresoChanging(System.Nullable<int> value);
+    partial void OnestadoImpresoChanging(int value);
     partial void OnestadoImpresoChanged();
     partial void Onfecha_claseChanging(System.DateTime value);
     partial void Onfecha_claseChanged();
+    partial void OnIdentificacionClienteChanging(string value);
+    partial void OnIdentificacionClienteChanged();
     partial void OnintensidadChanging(string value);
     partial void OnintensidadChanged();
     partial void Onmegas_utilizadasChanging(int value);
@@ -97,26 +97,6 @@ namespace NorriVo.Core.DAL
 		public vw_ListaMisReservas()
 		{
 			OnCreated();
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdentificacionCliente", DbType="NVarChar(MAX)")]
-		public string IdentificacionCliente
-		{
-			get
-			{
-				return this._IdentificacionCliente;
-			}
-			set
-			{
-				if ((this._IdentificacionCliente != value))
-				{
-					this.OnIdentificacionClienteChanging(value);
-					this.SendPropertyChanging();
-					this._IdentificacionCliente = value;
-					this.SendPropertyChanged("IdentificacionCliente");
-					this.OnIdentificacionClienteChanged();
-				}
-			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
@@ -319,8 +299,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_estadoImpreso", DbType="Int")]
-		public System.Nullable<int> estadoImpreso
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_estadoImpreso", DbType="Int NOT NULL")]
+		public int estadoImpreso
 		{
 			get
 			{
@@ -355,6 +335,26 @@ namespace NorriVo.Core.DAL
 					this._fecha_clase = value;
 					this.SendPropertyChanged("fecha_clase");
 					this.Onfecha_claseChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdentificacionCliente", DbType="NVarChar(MAX)")]
+		public string IdentificacionCliente
+		{
+			get
+			{
+				return this._IdentificacionCliente;
+			}
+			set
+			{
+				if ((this._IdentificacionCliente != value))
+				{
+					this.OnIdentificacionClienteChanging(value);
+					this.SendPropertyChanging();
+					this._IdentificacionCliente = value;
+					this.SendPropertyChanged("IdentificacionCliente");
+					this.OnIdentificacionClienteChanged();
 				}
 			}
 		}

@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Helpers;
-using Solnotra.NorriVo.AppCode.Generales;
 using Funciones = Solnotra.NorriVo.AppCode.Funciones;
 
 namespace Solnotra.NorriVo.Cliente

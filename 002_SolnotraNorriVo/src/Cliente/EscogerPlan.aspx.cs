@@ -7,7 +7,6 @@ using System.Web.Services;
 using NorriVo.Core.DAL;
 using NorriVo.Core.BLL;
 using Solnotra.NorriVo.AppCode.Pagos;
-using Solnotra.NorriVo.AppCode.Generales;
 using NorriVo.Core.Session;
 using Funciones = Solnotra.NorriVo.AppCode.Funciones;
 

@@ -1,12 +1,6 @@
-using AppCode;
-using Cliente_3._0.Clases;
-using Cliente_3._0.Codigos;
-using DAL;
-using Gimnasio.Codigos;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Services.ServicioMercadoPago;
 using NorriVo.Core.Session;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode;

@@ -1,4 +1,5 @@
 using System;
+using barcodescsharp;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;

@@ -10,6 +10,7 @@ using NorriVo.Core;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using System.Data;
+using CombosMaestros = Solnotra.NorriVo.Empleado.Comercial.Empleado_Comercial_Actividades.CombosMaestros;
 
 namespace Solnotra.NorriVo.Empleado
 {

@@ -3,7 +3,6 @@ using NorriVo.Core.DAL;
 using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Session;
-using NorriVo.Core.Resources;
 using NorriVo.Core.Helpers;
 using System.Web.UI;
 using System.Web.UI.HtmlControls;

@@ -9,6 +9,7 @@ using NorriVo.Core.Helpers;
 using System.Web.Security;
 using NorriVo.Core.DAL;
 using Solnotra.NorriVo.AppCode;
+using EnvioMail = Solnotra.NorriVo.AppCode.EnvioMail;
 using System.Web.UI.HtmlControls;
 using System.Web.Services;
 using NorriVo.Core.Session;
@@ -688,7 +689,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
         }
 
         [WebMethod]
-        public static List<NorriVo.Core.Helpers.CalendarEvents> cargarCalendario(string IdProfesional, DateTime fechaInicioP)
+        public static List<global::NorriVo.Core.Helpers.CalendarEvents> cargarCalendario(string IdProfesional, DateTime fechaInicioP)
         {
             ObjSession sObject = new ObjSession();
             sObject = (ObjSession)HttpContext.Current.Session["Cliente"];

@@ -5,6 +5,7 @@ using NorriVo.Core.Helpers;
 using NorriVo.Core.Session;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode;
+using EnvioMail = Solnotra.NorriVo.AppCode.EnvioMail;
 using System;
 using System.Collections.Generic;
 using System.Drawing;

@@ -11,7 +11,6 @@ using NorriVo.Core.DAL;
 using NorriVo.Core.Session;
 using System.Net.Mail;
 using NorriVo.Core.Helpers;
-using NorriVo.Core.Enums;
 using System.Drawing;
 using System.Drawing.Imaging;
 using System.Security.Permissions;

@@ -7,7 +7,6 @@ using System.Web.UI.WebControls;
 using System.Text;
 using System.IO;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Utils;
 using NorriVo.Core.BLL;
 using System.Data.SqlClient;
 using System.Data;

@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Utils;
 using NorriVo.Core.BLL;
 using Solnotra.NorriVo.Cliente;
 using Solnotra.NorriVo.Cliente.Ejercicios;

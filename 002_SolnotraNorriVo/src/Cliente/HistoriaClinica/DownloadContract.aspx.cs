@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.Services;
-using NorriVo.Core.Utilities;
 using NorriVo.Core.Session;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;

@@ -8,7 +8,6 @@ using System.Data;
 using NorriVo.Core.Session;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Utilities;
 using NorriVo.Core.Entidades;
 
 namespace Solnotra.NorriVo.Cliente.HistoriaClinica

@@ -1,7 +1,6 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Helpers;
-using NorriVo.Core.Resources;
 using NorriVo.Core.Session;
 using Solnotra.NorriVo.AppCode;
 using System;

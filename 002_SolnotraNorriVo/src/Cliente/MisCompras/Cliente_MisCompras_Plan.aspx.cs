@@ -4,7 +4,6 @@ using NorriVo.Core.Entidades;
 using NorriVo.Core.Session;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode;
-using Solnotra.NorriVo.AppCode._360WebService;
 using Solnotra.NorriVo.AppCode.Pagos;
 using System;
 using System.Collections.Generic;

@@ -3,6 +3,7 @@ using NorriVo.Core.DAL;
 using NorriVo.Core.Helpers;
 using NorriVo.Core.Session;
 using Solnotra.NorriVo.AppCode;
+using EnvioMail = Solnotra.NorriVo.AppCode.EnvioMail;
 using System;
 using System.Collections.Generic;
 using System.Linq;

@@ -6,13 +6,12 @@ using System.Web.UI.WebControls;
 using NorriVo.Core;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Entitys;
 using System.Web.Services;
 using SUP = Suprema.UFMatcher;
-using NorriVo.Core.Controller;
 using NorriVo.Core.Session;
 using NorriVo.Core.Helpers;
 using Solnotra.NorriVo.AppCode;
+using EnvioMail = Solnotra.NorriVo.AppCode.EnvioMail;
 
 namespace Solnotra.NorriVo.Cliente.Principal
 {

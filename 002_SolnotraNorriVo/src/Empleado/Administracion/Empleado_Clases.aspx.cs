@@ -320,6 +320,73 @@ namespace Solnotra.NorriVo.Empleado.Administracion
 
         }
 
+        /// <summary>
+        /// Saves a class from the page's JSON, whose first element carries the members of Clases_
+        /// (as EditarClasesId hands them to the page): with CdClases it updates that class of the
+        /// gym, without it inserts a new one; the values are set as btnGuardar_Click sets them.
+        /// </summary>
+        public bool GuardarC(int cdgimnasio, dynamic Jsondato)
+        {
+            dynamic datos = Jsondato[0];
+            ObjSession obj_session = (ObjSession)HttpContext.Current.Session["Empleado"];
+            ClasesBll negCla = new ClasesBll(cdgimnasio);
+
+            string cdClase = datos.CdClases != null ? datos.CdClases.Value.ToString().Trim() : string.Empty;
+            gim_clases clase = new gim_clases();
+            if (cdClase != string.Empty)
+            {
+                clase = negCla.GetClaseById(Convert.ToInt32(cdClase));
+                if (clase == null || clase.cdgimnasio != cdgimnasio)
+                    throw new Exception("No se encontró la clase a editar. No se puede continuar");
+            }
+
+            clase.bool_modificado_replica = true;
+            clase.cdgimnasio = cdgimnasio;
+            clase.cdsucursal = obj_session.IdSucursal;
+            clase.cla_modificado = 1;
+            clase.cupo_maximo = Convert.ToInt32(datos.txt_CupoMax.Value.ToString());
+            clase.estado = Convert.ToInt32(datos.ddl_EstadoClase.Value.ToString());
+            clase.horas_anticipa_reserva = Convert.ToInt32(datos.txt_Anticipacion.Value.ToString());
+            clase.horas_anticipa_reserva_Finaliza = Convert.ToInt32(datos.txt_AnticipacionFinaliza.Value.ToString());
+            clase.intensidad_alta = datos.txt_IntensidadAlta.Value.ToString();
+            clase.intensidad_media = datos.txt_IntensidadMedia.Value.ToString();
+            clase.intensidad_baja = datos.txt_IntensidadBaja.Value.ToString();
+            clase.min_puntos = Convert.ToInt32(datos.txt_PuntosMin.Value.ToString());
+            clase.nombre = datos.txt_Nombre.Value.ToString();
+
+            string filas = datos.txtUbicacionesFilas != null ? datos.txtUbicacionesFilas.Value.ToString().Trim() : string.Empty;
+            string columnas = datos.txtCoumnas != null ? datos.txtCoumnas.Value.ToString().Trim() : string.Empty;
+            if (filas != string.Empty && columnas != string.Empty)
+            {
+                clase.requierePosicion = true;
+                clase.num_FilasPosiciones = Convert.ToInt32(filas);
+                clase.num_ColumnasPosiciones = Convert.ToInt32(columnas);
+            }
+            else
+            {
+                clase.requierePosicion = false;
+                clase.num_FilasPosiciones = 0;
+                clase.num_ColumnasPosiciones = 0;
+            }
+
+            clase.porcentaje_cancelacion = Convert.ToInt32(datos.txt_Penalidad.Value.ToString());
+            clase.tiempo_maximo_reserva = Convert.ToInt32(datos.txt_TiempoCancelar.Value.ToString());
+            clase.tipo_clase = Convert.ToInt32(datos.ddl_TipoClase.Value.ToString());
+            if (datos.ddl_zona != null && datos.ddl_zona.Value != null && datos.ddl_zona.Value.ToString().Trim() != string.Empty)
+                clase.intZona = Convert.ToInt32(datos.ddl_zona.Value.ToString());
+
+            if (cdClase != string.Empty)
+            {
+                clase.cdclase = Convert.ToInt32(cdClase);
+                negCla.Update(clase);
+            }
+            else
+            {
+                negCla.Insert(clase);
+            }
+            return true;
+        }
+
         #endregion
 
     }

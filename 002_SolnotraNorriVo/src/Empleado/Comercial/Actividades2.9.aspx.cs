@@ -240,5 +240,25 @@ namespace Solnotra.NorriVo.Empleado.Comercial
             // The method always returns true; failures surface only as exceptions.
             return true;
         }
+
+        /// <summary>
+        /// Returns a random code of the given length made of upper-case letters and digits, used
+        /// as the promotional code of each member.
+        /// </summary>
+        private static string GenerarPassword(int longitud)
+        {
+            const string caracteres = "ABCDEFGHJKLMNPQRSTUVWXYZ23456789";
+            char[] codigo = new char[longitud];
+            byte[] bytes = new byte[4];
+            using (System.Security.Cryptography.RandomNumberGenerator rng = System.Security.Cryptography.RandomNumberGenerator.Create())
+            {
+                for (int i = 0; i < longitud; i++)
+                {
+                    rng.GetBytes(bytes);
+                    codigo[i] = caracteres[(int)(BitConverter.ToUInt32(bytes, 0) % (uint)caracteres.Length)];
+                }
+            }
+            return new string(codigo);
+        }
     }
 }

@@ -39,6 +39,37 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
                 );
         }
         /// <summary>
+        /// Builds the field configuration of one gym from the page's JSON: every bitCampo... flag
+        /// is read from the JSON member of the same name (a missing member leaves it false). The
+        /// flag esNuevo says whether the creation or the modification user and date are filled.
+        /// </summary>
+        private static tblConfiguracionCampos capturarEntidad(dynamic JSON, int cdgimnasio, string usuario, bool esNuevo)
+        {
+            Newtonsoft.Json.Linq.JToken datos = JSON is Newtonsoft.Json.Linq.JArray ? JSON[0] : JSON;
+            tblConfiguracionCampos entidad = new tblConfiguracionCampos();
+            foreach (System.Reflection.PropertyInfo propiedad in typeof(tblConfiguracionCampos).GetProperties())
+            {
+                if (!propiedad.Name.StartsWith("bitCampo"))
+                    continue;
+                Newtonsoft.Json.Linq.JToken valor = datos[propiedad.Name];
+                if (valor != null && valor.Type != Newtonsoft.Json.Linq.JTokenType.Null)
+                    propiedad.SetValue(entidad, System.Convert.ToBoolean(valor.ToString()));
+            }
+            entidad.intEmpresa = cdgimnasio;
+            entidad.bitActivo = true;
+            if (esNuevo)
+            {
+                entidad.strUsuarioCreacion = usuario;
+                entidad.datFechaCreacion = System.DateTime.Now;
+            }
+            else
+            {
+                entidad.strUsuarioModificacion = usuario;
+                entidad.datFechaModificacion = System.DateTime.Now;
+            }
+            return entidad;
+        }
+        /// <summary>
         /// Wraps the single record in a list, so the page always receives an array: one element
         /// when configured, possibly a null element when the gym has none.
         /// </summary>

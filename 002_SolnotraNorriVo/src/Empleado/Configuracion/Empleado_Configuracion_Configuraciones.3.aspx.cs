@@ -321,7 +321,7 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
         [WebMethod]
         public static List<eCuotaAdministracionTabla> ConsultarTablaCuotadeAdministracion()
         {
-            ObjSession obj = new NorriVo.Core.Session.ObjSession();
+            ObjSession obj = new global::NorriVo.Core.Session.ObjSession();
             obj = (ObjSession)HttpContext.Current.Session["Empleado"];
             if (obj == null)
             {
@@ -378,7 +378,7 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
         [WebMethod]
         public static eCuotaAdministracion EdicionCuotadeAdministracion(int codigo)
         {
-            ObjSession objSession = new NorriVo.Core.Session.ObjSession();
+            ObjSession objSession = new global::NorriVo.Core.Session.ObjSession();
             objSession = (ObjSession)HttpContext.Current.Session["Empleado"];
             if (objSession == null)
             {
@@ -439,7 +439,7 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
         [WebMethod]
         public static tblConfiguracion ConsultartblConfiguracion()
         {
-            ObjSession objsession = new NorriVo.Core.Session.ObjSession();
+            ObjSession objsession = new global::NorriVo.Core.Session.ObjSession();
             objsession = (ObjSession)HttpContext.Current.Session["Empleado"];
             if (objsession == null)
             {
@@ -462,7 +462,7 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
         [WebMethod]
         public static List<eTblConfiguracion_Periodos_Prorrateo> ObtenerDatosProrrateo()
         {
-            ObjSession objsession = new NorriVo.Core.Session.ObjSession();
+            ObjSession objsession = new global::NorriVo.Core.Session.ObjSession();
             objsession = (ObjSession)HttpContext.Current.Session["Empleado"];
             if (objsession == null) throw new Exception("DeadSession");
 
@@ -557,7 +557,7 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
         [WebMethod]
         public static void guardarPeriodos(List<eTblConfiguracion_Periodos_Prorrateo> dataReq)
         {
-            ObjSession objsession = new NorriVo.Core.Session.ObjSession();
+            ObjSession objsession = new global::NorriVo.Core.Session.ObjSession();
             objsession = (ObjSession)HttpContext.Current.Session["Empleado"];
             if (objsession == null)
                 throw new Exception("DeadSession");
@@ -572,7 +572,7 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
         [WebMethod]
         public static List<gim_cobros_adicionales> cargarCobrosAdicionales()
         {
-            ObjSession objsession = new NorriVo.Core.Session.ObjSession();
+            ObjSession objsession = new global::NorriVo.Core.Session.ObjSession();
             objsession = (ObjSession)HttpContext.Current.Session["Empleado"];
             if (objsession == null)
             {
@@ -599,7 +599,7 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
         [WebMethod]
         public static List<gim_sucursales> ConsultarSedes()
         {
-            ObjSession objsession = new NorriVo.Core.Session.ObjSession();
+            ObjSession objsession = new global::NorriVo.Core.Session.ObjSession();
             objsession = (ObjSession)HttpContext.Current.Session["Empleado"];
             if (objsession == null)
             {

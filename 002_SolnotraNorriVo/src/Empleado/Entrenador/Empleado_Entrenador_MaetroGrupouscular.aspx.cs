@@ -29,9 +29,9 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
             {
 
 
-                Core.Session.ObjSession session = new Core.Session.ObjSession();
+                global::NorriVo.Core.Session.ObjSession session = new global::NorriVo.Core.Session.ObjSession();
                 hdMensajeError.Value = "";;
-                session = (Core.Session.ObjSession)Session["Empleado"];
+                session = (global::NorriVo.Core.Session.ObjSession)Session["Empleado"];
            
 
                 // The session check only runs on the first GET; postbacks skip it.
@@ -234,8 +234,8 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
         [WebMethod]
         public static List<Maestros> cargarMaestros(string dato)
         {
-            Core.Session.ObjSession session = new Core.Session.ObjSession();
-            session = (Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
+            global::NorriVo.Core.Session.ObjSession session = new global::NorriVo.Core.Session.ObjSession();
+            session = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
             if (session == null)
             {
                 return null;
@@ -251,8 +251,8 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
         {
             try
             {
-                Core.Session.ObjSession session = new Core.Session.ObjSession();
-                session = (Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
+                global::NorriVo.Core.Session.ObjSession session = new global::NorriVo.Core.Session.ObjSession();
+                session = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
                 if (session == null)
                 {
                     return null;
@@ -280,8 +280,8 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
         {
             try
             {
-                Core.Session.ObjSession session = new Core.Session.ObjSession();
-                session = (Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
+                global::NorriVo.Core.Session.ObjSession session = new global::NorriVo.Core.Session.ObjSession();
+                session = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
                 if (session == null)
                 {
                     return null;
@@ -309,8 +309,8 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
         {
             try
             {
-                Core.Session.ObjSession session = new Core.Session.ObjSession();
-                session = (Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
+                global::NorriVo.Core.Session.ObjSession session = new global::NorriVo.Core.Session.ObjSession();
+                session = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
                 if (session == null)
                 {
                     return null;
@@ -334,8 +334,8 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
         [WebMethod]
         public static string EliminarMaestro(string dato)
         {
-            Core.Session.ObjSession session = new Core.Session.ObjSession();
-            session = (Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
+            global::NorriVo.Core.Session.ObjSession session = new global::NorriVo.Core.Session.ObjSession();
+            session = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
             if (session == null)
             {
                 return null;
@@ -358,8 +358,8 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
         {
             try
             {
-                Core.Session.ObjSession session = new Core.Session.ObjSession();
-                session = (Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
+                global::NorriVo.Core.Session.ObjSession session = new global::NorriVo.Core.Session.ObjSession();
+                session = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
                 if (session == null)
                 {
                     return null;
@@ -382,8 +382,8 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
         {
             try
             {
-                Core.Session.ObjSession session = new Core.Session.ObjSession();
-                session = (Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
+                global::NorriVo.Core.Session.ObjSession session = new global::NorriVo.Core.Session.ObjSession();
+                session = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
                 if (session == null)
                 {
                     return null;

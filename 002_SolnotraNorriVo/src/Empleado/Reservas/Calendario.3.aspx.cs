@@ -50,6 +50,20 @@ namespace Solnotra.NorriVo.Empleado.Reservas
             }
 
         }
+        /// <summary>
+        /// Returns the active employees of one branch as dropdown items, sorted by name, with the
+        /// employee code as a string value (the instructor filter of the calendar).
+        /// </summary>
+        public static List<DropDownInfoEntityString> GetlistEmpleado(int cdgimnasio, int intsucursal)
+        {
+            EmpleadosBll empleadosBll = new EmpleadosBll(cdgimnasio);
+            var empleados = empleadosBll.GetEmployeesUserList(cdgimnasio, intsucursal);
+            return empleados.Select(EM => new DropDownInfoEntityString
+            {
+                Description = (EM.emp_nombre + " " + EM.emp_primer_apellido).Trim(),
+                Value = EM.cdempleado.ToString()
+            }).OrderBy(o => o.Description).ToList();
+        }
         [WebMethod]
         public static List<CalendarEvents> GetEvens(int cdclass, int cdProfesional, int intSucursal)
         {

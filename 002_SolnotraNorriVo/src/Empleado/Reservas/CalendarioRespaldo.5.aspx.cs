@@ -39,9 +39,9 @@ namespace Solnotra.NorriVo.Empleado.Reservas
             dynamic especial = Jsondato[0].getEspecial.Value.ToString().Trim() != string.Empty ? Jsondato[0].getEspecial.Value.ToString().Trim() : DBNull.Value;
             dynamic dataType = Jsondato[0].getDataType.Value.ToString().Trim() != string.Empty ? Jsondato[0].getDataType.Value.ToString().Trim() : DBNull.Value;
          
-            NorriVo.Core.DAL.tblConfiguracion configuracion = new NorriVo.Core.DAL.tblConfiguracion();
-            NorriVo.Core.BLL.ConfiguracionBll configuracionBll = new Core.BLL.ConfiguracionBll(cdgimnasio);
-            NorriVo.Core.BLL.ReservasBll reservasBll = new NorriVo.Core.BLL.ReservasBll(cdgimnasio);
+            global::NorriVo.Core.DAL.tblConfiguracion configuracion = new global::NorriVo.Core.DAL.tblConfiguracion();
+            global::NorriVo.Core.BLL.ConfiguracionBll configuracionBll = new global::NorriVo.Core.BLL.ConfiguracionBll(cdgimnasio);
+            global::NorriVo.Core.BLL.ReservasBll reservasBll = new global::NorriVo.Core.BLL.ReservasBll(cdgimnasio);
             bool limiteReservaPersona = false;
             // crearReserva is never set to false, so the final else branch is not reached.
             bool crearReserva = true;
@@ -63,7 +63,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
 
             if (limiteReservaPersona)
             {
-                List<NorriVo.Core.DAL.gim_reservas> listaReservasSemanalDia = new List<NorriVo.Core.DAL.gim_reservas>();
+                List<global::NorriVo.Core.DAL.gim_reservas> listaReservasSemanalDia = new List<global::NorriVo.Core.DAL.gim_reservas>();
                 // Mode 1 with the same start and end date counts the member's bookings on the
                 // booking day. The check rejects once the count reaches the limit, so a limit of 2
                 // allows the second booking but not the third.
@@ -74,7 +74,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                     throw new Exception("No es posible realizar la reserva pues se ha superado el límite de reservas diarias.");
                 }
 
-                List<NorriVo.Core.DAL.gim_reservas> listaReservasSemanal = new List<NorriVo.Core.DAL.gim_reservas>();
+                List<global::NorriVo.Core.DAL.gim_reservas> listaReservasSemanal = new List<global::NorriVo.Core.DAL.gim_reservas>();
 
                 // tmpFechaTurno is moved forward to the coming Sunday, and narrativaDia holds the
                 // Spanish day name. Neither value feeds the week range computed below.
@@ -137,7 +137,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
 
             if (crearReserva)
             {
-                NorriVo.Core.DAL.gim_reservas Reserva = new NorriVo.Core.DAL.gim_reservas();
+                global::NorriVo.Core.DAL.gim_reservas Reserva = new global::NorriVo.Core.DAL.gim_reservas();
 
                 String idReserva = reservasBll.insertarReservaV4(cedula, cdgimnasio.ToString(), cdHorarioClase.ToString(), Convert.ToDateTime(fecha).ToShortDateString(), intensidad, ubicacion, planActual, Convert.ToBoolean(especial), dataType);
 
@@ -146,9 +146,9 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                 // the empty check below.
                 Reserva = reservasBll.GetById(Convert.ToInt32(idReserva));
 
-                Core.BLL.SucursalesBll suc = new Core.BLL.SucursalesBll(cdgimnasio);
+                global::NorriVo.Core.BLL.SucursalesBll suc = new global::NorriVo.Core.BLL.SucursalesBll(cdgimnasio);
 
-                NorriVo.Core.DAL.gim_sucursales itemSuc = suc.GetBranchById((int)Reserva.cdsucursal, cdgimnasio);
+                global::NorriVo.Core.DAL.gim_sucursales itemSuc = suc.GetBranchById((int)Reserva.cdsucursal, cdgimnasio);
 
                 if (idReserva.ToString().Trim() != string.Empty)
                 {
@@ -159,7 +159,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                     respuesta.NumeroReserva = idReserva;
 
 
-                    NorriVo.Core.DAL.vw_DatosRecibo Recibo = new NorriVo.Core.DAL.vw_DatosRecibo();
+                    global::NorriVo.Core.DAL.vw_DatosRecibo Recibo = new global::NorriVo.Core.DAL.vw_DatosRecibo();
                     Recibo = reservasBll.GetDatosRecibo(Convert.ToInt32(idReserva));
                     if (Recibo != null)
                     {

@@ -16,7 +16,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
         public List<ReservaClientes> listaClases(int cdgimnasio, dynamic Jsondato)
         {
             List<ReservaClientes> lp = new List<ReservaClientes>();
-            using (NorriVo.Core.DAL.AbstractEntityDataContext db = new NorriVo.Core.DAL.AbstractEntityDataContext(cdgimnasio))
+            using (global::NorriVo.Core.DAL.AbstractEntityDataContext db = new global::NorriVo.Core.DAL.AbstractEntityDataContext(cdgimnasio))
             {
 
                 // Every read uses Jsondato[0], so the posted data must hold at least one element.

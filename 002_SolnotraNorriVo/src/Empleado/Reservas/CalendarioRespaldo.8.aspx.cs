@@ -38,7 +38,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
         {
             Funciones oFun = new Funciones();
             List<DropDownInfoEntityString> listclases = new List<DropDownInfoEntityString>();
-            using (var context = new NorriVo.Core.DAL.AbstractEntityDataContext(cdgimnasio))
+            using (var context = new global::NorriVo.Core.DAL.AbstractEntityDataContext(cdgimnasio))
             {
                 // Distinct compares DropDownInfoEntityString instances, so whether same-named
                 // classes collapse depends on that type's equality; the value is cdclase as text.
@@ -48,6 +48,21 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                 List<DropDownInfoEntityString> result= listclases.OrderBy(o => o.Description).ToList();
                 return result;
             }
+        }
+
+        /// <summary>
+        /// Returns the active employees of one branch as dropdown items, sorted by name, with the
+        /// employee code as a string value (the instructor filter of the calendar).
+        /// </summary>
+        public static List<DropDownInfoEntityString> GetlistEmpleado(int cdgimnasio, int intsucursal)
+        {
+            EmpleadosBll empleadosBll = new EmpleadosBll(cdgimnasio);
+            var empleados = empleadosBll.GetEmployeesUserList(cdgimnasio, intsucursal);
+            return empleados.Select(EM => new DropDownInfoEntityString
+            {
+                Description = (EM.emp_nombre + " " + EM.emp_primer_apellido).Trim(),
+                Value = EM.cdempleado.ToString()
+            }).OrderBy(o => o.Description).ToList();
         }
 
 

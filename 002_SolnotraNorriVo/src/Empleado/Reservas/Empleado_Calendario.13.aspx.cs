@@ -52,9 +52,9 @@ namespace Solnotra.NorriVo.Empleado.Reservas
             if (cdclase != null && cdclase != "")
             {
 
-                gim_clases dt_clase = new NorriVo.Core.BLL.ClasesBll(objsessionempleado.cdgimnasio).GetClaseById(Convert.ToInt32(cdclase));
+                gim_clases dt_clase = new global::NorriVo.Core.BLL.ClasesBll(objsessionempleado.cdgimnasio).GetClaseById(Convert.ToInt32(cdclase));
 
-                gim_horarios_clase dt_horario = new NorriVo.Core.BLL.HorariosClaseBll().GetById(
+                gim_horarios_clase dt_horario = new global::NorriVo.Core.BLL.HorariosClaseBll().GetById(
                      Convert.ToInt32(cdhorario_clase));
 
                 DateTime fechaini = Convert.ToDateTime(fechaHora);

@@ -22,8 +22,8 @@ namespace Solnotra.NorriVo.Empleado.Reservas
         /// </summary>
         protected void Page_PreInit(Object sender, EventArgs e)
         {
-            NorriVo.Core.Session.ObjSession objsession = new NorriVo.Core.Session.ObjSession();
-            NorriVo.Core.Session.ObjSession session = new NorriVo.Core.Session.ObjSession();
+            global::NorriVo.Core.Session.ObjSession objsession = new global::NorriVo.Core.Session.ObjSession();
+            global::NorriVo.Core.Session.ObjSession session = new global::NorriVo.Core.Session.ObjSession();
             try
             {
                 Theme = objsession.Seleccionar_Tema();
@@ -93,8 +93,8 @@ namespace Solnotra.NorriVo.Empleado.Reservas
         {
             try
             {
-                NorriVo.Core.Session.ObjSession User = new NorriVo.Core.Session.ObjSession();
-                User = (NorriVo.Core.Session.ObjSession)Session["Empleado"];
+                global::NorriVo.Core.Session.ObjSession User = new global::NorriVo.Core.Session.ObjSession();
+                User = (global::NorriVo.Core.Session.ObjSession)Session["Empleado"];
                 ReservasBll blRreservas = new ReservasBll();
                 gim_reservas objDatoReserva = new gim_reservas();
                 objDatoReserva = blRreservas.GetById(cdreserva);
@@ -152,8 +152,8 @@ namespace Solnotra.NorriVo.Empleado.Reservas
             try
             {
                 //Variables session
-                NorriVo.Core.Session.ObjSession User = new NorriVo.Core.Session.ObjSession();
-                User = (NorriVo.Core.Session.ObjSession)Session["Empleado"];
+                global::NorriVo.Core.Session.ObjSession User = new global::NorriVo.Core.Session.ObjSession();
+                User = (global::NorriVo.Core.Session.ObjSession)Session["Empleado"];
 
                 // The cancellation note is required; an empty note stops the process before the
                 // database is touched.
@@ -210,8 +210,8 @@ namespace Solnotra.NorriVo.Empleado.Reservas
             try
             {
                 //Variables session
-                NorriVo.Core.Session.ObjSession User = new NorriVo.Core.Session.ObjSession();
-                User = (NorriVo.Core.Session.ObjSession)Session["Empleado"];
+                global::NorriVo.Core.Session.ObjSession User = new global::NorriVo.Core.Session.ObjSession();
+                User = (global::NorriVo.Core.Session.ObjSession)Session["Empleado"];
                 ReservasBll blLreservas = new ReservasBll();
                 gim_reservas drdetalle = new gim_reservas();
                 drdetalle = blLreservas.GetById(cdreserva);

@@ -26,7 +26,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
             set
             {
 
-                Session["Codigos"] = (List<NorriVo.Core.Helpers.eLectorReseva>)value;
+                Session["Codigos"] = (List<global::NorriVo.Core.Helpers.eLectorReseva>)value;
                 
             }
             get
@@ -36,13 +36,13 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                 if (Session["Codigos"] == null)
                 {
 
-                    List<NorriVo.Core.Helpers.eLectorReseva> p = new List<NorriVo.Core.Helpers.eLectorReseva>();
+                    List<global::NorriVo.Core.Helpers.eLectorReseva> p = new List<global::NorriVo.Core.Helpers.eLectorReseva>();
                     Session["Codigos"] = p;
 
 
                 }
 
-                return (List<NorriVo.Core.Helpers.eLectorReseva>)Session["Codigos"];
+                return (List<global::NorriVo.Core.Helpers.eLectorReseva>)Session["Codigos"];
             }
         }
 
@@ -55,13 +55,13 @@ namespace Solnotra.NorriVo.Empleado.Reservas
         protected void Page_Load(object sender, EventArgs e)
         {
 
-            NorriVo.Core.Session.ObjSession User = new NorriVo.Core.Session.ObjSession();
+            global::NorriVo.Core.Session.ObjSession User = new global::NorriVo.Core.Session.ObjSession();
             Funciones objFuncion = new Funciones();
 
             if (!RegistrarSesion.ValidarSiHaySesion())
                 return;
             lblMensaje.Text = "";
-            User = (NorriVo.Core.Session.ObjSession)Session["Empleado"];
+            User = (global::NorriVo.Core.Session.ObjSession)Session["Empleado"];
 
             // Registers the postback script so client code can post back with the event names
             // checked below.
@@ -118,7 +118,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                 LinkButton bt = (LinkButton)sender;
                 string codigo = bt.CommandArgument;
 
-                NorriVo.Core.Helpers.eLectorReseva grm = new NorriVo.Core.Helpers.eLectorReseva();
+                global::NorriVo.Core.Helpers.eLectorReseva grm = new global::NorriVo.Core.Helpers.eLectorReseva();
 
 
                 grm = Codigos.Find(p => p.codigo == codigo);
@@ -164,8 +164,8 @@ namespace Solnotra.NorriVo.Empleado.Reservas
         protected void btn_Validar_Click(object sender, EventArgs e)
         {
             //Variables session
-            NorriVo.Core.Session.ObjSession User = new NorriVo.Core.Session.ObjSession();
-            User = (NorriVo.Core.Session.ObjSession)Session["Empleado"];
+            global::NorriVo.Core.Session.ObjSession User = new global::NorriVo.Core.Session.ObjSession();
+            User = (global::NorriVo.Core.Session.ObjSession)Session["Empleado"];
             Funciones objFuncion = new Funciones();
             try
             {
@@ -199,15 +199,15 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                     lblMensaje.Text = objFuncion.Mostrar_Mensaje("No se actualizó el estado de las siguientes reservas: " + _errorCodigos_String, 2);
                     // The list is cleared even when some codes failed, so those codes must be
                     // entered again.
-                    Codigos = new List<NorriVo.Core.Helpers.eLectorReseva>();
+                    Codigos = new List<global::NorriVo.Core.Helpers.eLectorReseva>();
                     TextBox_Lector.Text = "";
                     FillGrid();
-                    NorriVo.Core.Helpers.eLectorReseva _objClaseCodigos = new NorriVo.Core.Helpers.eLectorReseva();
+                    global::NorriVo.Core.Helpers.eLectorReseva _objClaseCodigos = new global::NorriVo.Core.Helpers.eLectorReseva();
                 }
                 else
                 {
                     lblMensaje.Text = objFuncion.Mostrar_Mensaje("Se actualizaron las reservas con exito", 1);
-                    Codigos = new List<NorriVo.Core.Helpers.eLectorReseva>();
+                    Codigos = new List<global::NorriVo.Core.Helpers.eLectorReseva>();
                     TextBox_Lector.Text = "";
                     FillGrid();
                 }
@@ -219,7 +219,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
         }
         protected void btn_Reiniciar_Click(object sender, EventArgs e)
         {
-            Codigos = new List<NorriVo.Core.Helpers.eLectorReseva>();
+            Codigos = new List<global::NorriVo.Core.Helpers.eLectorReseva>();
             TextBox_Lector.Text = "";
             FillGrid();
         }
@@ -247,8 +247,8 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                 throw new Exception("Solo se permten números.");
             }
 
-            NorriVo.Core.Helpers.eLectorReseva _objClaseCodigos = new NorriVo.Core.Helpers.eLectorReseva();
-            NorriVo.Core.Helpers.eLectorReseva _objClaseCodigosEliminar = new NorriVo.Core.Helpers.eLectorReseva();
+            global::NorriVo.Core.Helpers.eLectorReseva _objClaseCodigos = new global::NorriVo.Core.Helpers.eLectorReseva();
+            global::NorriVo.Core.Helpers.eLectorReseva _objClaseCodigosEliminar = new global::NorriVo.Core.Helpers.eLectorReseva();
 
             _objClaseCodigos.codigo = TextBox_Lector.Text;
 

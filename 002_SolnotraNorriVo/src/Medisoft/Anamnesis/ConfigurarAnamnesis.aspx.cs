@@ -1,12 +1,8 @@
 using CKEditor.NET;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Manager;
-using NorriVo.Core.MD5;
 using NorriVo.Core.Session;
-using NorriVo.Core.Utilitarios;
 using Newtonsoft.Json;
-using Sevas.Barcode.BarcodeGenerator;
 using Suprema;
 using System;
 using System.Collections.Generic;

@@ -9,11 +9,11 @@ using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode;
+using EnvioMail = Solnotra.NorriVo.AppCode.EnvioMail;
 using System.Web;
 using System.Web.Services;
 using System.Web.Configuration;
 using NorriVo.Core.Helpers;
-using NorriVo.Core.ModelosDTO;
 
 namespace Solnotra.NorriVo.Medisoft.Citas
 {

@@ -4,10 +4,7 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.General;
-using NorriVo.Controles;
 using System.Web.UI.HtmlControls;
-using static Solnotra.NorriVo.Suscripcion.AfiliacionesNueva2;
 
 namespace Solnotra.NorriVo.Medisoft.Paciente
 {

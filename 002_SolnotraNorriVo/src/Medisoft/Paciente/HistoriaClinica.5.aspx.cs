@@ -6,30 +6,23 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
-using Solnotra.NorriVo.BDD;
-using Solnotra.NorriVo.BLL;
 using Microsoft.Reporting.WebForms;
 using System.Xml.Serialization;
-using static Solnotra.NorriVo.BLL.ReporteProgramacionPagosBLL;
 using System.Web.Services;
 using Newtonsoft.Json;
 using System.Web.Script.Serialization;
 using Newtonsoft.Json.Linq;
-using Solnotra.NorriVo.Entities;
 using System.Data.SqlClient;
 using b = barcodescsharp;
 using System.Data.Linq;
-using static Solnotra.NorriVo.Medisoft.Medisoft;
 using Solnotra.NorriVo.Medisoft;
 using OpenPayNet.Entities;
-using static Solnotra.NorriVo.Medisoft.Paciente.GenerarPermisos;
 using System.Drawing.Imaging;
 using System.Net.Http;
 using System.ComponentModel.DataAnnotations;
 using NorriVo.Core.BLL;
 using System.Security.Cryptography;
 using NorriVo.Core.DAL;
-using static NorriVo.Core.BLL.DossierMedicoBLL;
 
 namespace Solnotra.NorriVo.Medisoft.Paciente
 {

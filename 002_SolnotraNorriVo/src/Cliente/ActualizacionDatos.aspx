@@ -1,0 +1,32 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.Cliente_ActualizacionDatos" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:Label ID="lblMensaje" runat="server"></asp:Label>
+<asp:TextBox ID="txt_Correo" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Correo_Confirm" runat="server"></asp:TextBox>
+<asp:RadioButton ID="rbtn_Sexo1" runat="server"></asp:RadioButton>
+<asp:RadioButton ID="rbtn_Sexo2" runat="server"></asp:RadioButton>
+<asp:DropDownList ID="ddl_Dia" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddl_Mes" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txt_Nombres" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Apellidos" runat="server"></asp:TextBox>
+<asp:DropDownList ID="ddl_Medio_Transporte" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddl_Profesion" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txt_Universidad" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Direccion" runat="server"></asp:TextBox>
+<asp:DropDownList ID="ddl_Barrio" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddl_Numero_Hijos" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddl_Estrato" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txt_Telefono" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Celular" runat="server"></asp:TextBox>
+<asp:DropDownList ID="ddl_EPS" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txt_OtraEPS" runat="server"></asp:TextBox>
+<asp:DropDownList ID="ddl_RH" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddl_Salud_Prepagada" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txt_OtraEntidadSalud" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Llamar_A" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Telefono_Emergencia" runat="server"></asp:TextBox>
+<div id="DivContrato" runat="server"></div>
+<asp:CheckBox ID="chk_Acepta_Terminos" runat="server"></asp:CheckBox>
+<asp:Button ID="btn_Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:Button>
+<asp:Button ID="btn_Guardar" runat="server" OnClick="btn_Guardar_Click"></asp:Button>
+</asp:Content>

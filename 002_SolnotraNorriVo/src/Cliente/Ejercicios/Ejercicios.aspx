@@ -1,0 +1,5 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.Ejercicios.Cliente_Ejercicios_Ejercicios" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hdCdGimnasio" runat="server"></asp:HiddenField>
+</asp:Content>

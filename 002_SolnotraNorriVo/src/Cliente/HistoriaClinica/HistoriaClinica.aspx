@@ -1,0 +1,6 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.HistoriaClinica.Cliente_HistoriaClinica_HistoriaClinica" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hdCdGimnasio" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hdEmpresa" runat="server"></asp:HiddenField>
+</asp:Content>

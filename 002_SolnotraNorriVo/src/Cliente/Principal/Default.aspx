@@ -1,0 +1,31 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.Principal.Cliente_Principal_Default" %>
+<%@ Register Assembly="MSCaptcha" Namespace="MSCaptcha" TagPrefix="cc1" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server"></asp:ScriptManager>
+<asp:Label ID="lblMensaje" runat="server"></asp:Label>
+<div id="divLoguin" runat="server"></div>
+<div id="divMensajeTitulo" runat="server"></div>
+<asp:Label ID="lblGimnasio" runat="server"></asp:Label>
+<asp:TextBox ID="txt_Usuario" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Password" runat="server"></asp:TextBox>
+<asp:UpdatePanel ID="UpdatePanelCaptcha" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:ImageButton ID="ImageButton_Refresh" runat="server"></asp:ImageButton>
+<cc1:CaptchaControl ID="ccJoin" runat="server" />
+<asp:TextBox ID="txt_Captcha" runat="server"></asp:TextBox>
+<asp:Button ID="btn_Iniciar_Sesion" runat="server" OnClick="btn_Iniciar_Sesion_Click"></asp:Button>
+<div id="divRestablecerPass" runat="server"></div>
+<asp:TextBox ID="txt_Correo" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Identificacion" runat="server"></asp:TextBox>
+<asp:UpdatePanel ID="UpdatePanelCaptchaRecover" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
+<asp:ImageButton ID="ImageButton_Refresh_Recover" runat="server"></asp:ImageButton>
+<cc1:CaptchaControl ID="ccJoinRecover" runat="server" />
+<asp:TextBox ID="txt_Captcha_Recover" runat="server"></asp:TextBox>
+<asp:Button ID="btn_Cancelar_Recover" runat="server" OnClick="btn_Cancelar_Recover_Click"></asp:Button>
+<div id="divSeleccionarGym" runat="server"></div>
+<div id="divGimnasio" runat="server"></div>
+<asp:DropDownList ID="ddlGimnasios" runat="server"></asp:DropDownList>
+<div id="divSucursal" runat="server"></div>
+<asp:DropDownList ID="ddlSucursales" runat="server"></asp:DropDownList>
+<asp:Button ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
+<asp:Button ID="btnAceptar" runat="server" OnClick="btnAceptar_Click"></asp:Button>
+</asp:Content>

@@ -1,0 +1,8 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.Principal.Cliente_Principal_RecuperarPasswordCliente" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:Label ID="lblMensaje" runat="server"></asp:Label>
+<asp:TextBox ID="txt_Password" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_PasswordConf" runat="server"></asp:TextBox>
+<asp:Button ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
+<asp:Button ID="btnGuardar" runat="server" OnClick="btnGuardar_Click"></asp:Button>
+</asp:Content>

@@ -1,0 +1,8 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.Cliente_Referencias" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:Panel ID="contenedorBreadCrumbs" runat="server"></asp:Panel>
+<asp:Panel ID="contenedorPrincipal" runat="server"></asp:Panel>
+<asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hdFoto" runat="server"></asp:HiddenField>
+<asp:TextBox ID="txtNombreCliente" runat="server"></asp:TextBox>
+</asp:Content>

@@ -1,0 +1,17 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empleado.master" Inherits="Solnotra.NorriVo.Empleado.Administracion.Empleado_Administracion_AdministrarUsuarios" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
+<asp:DropDownList ID="ddlEmpresa" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddlAplicacion" runat="server" OnSelectedIndexChanged="ddlAplicacion_SelectedIndexChanged"></asp:DropDownList>
+<asp:DropDownList ID="ddlRol" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddlGenero" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddlEstado" runat="server"></asp:DropDownList>
+<asp:LinkButton ID="imgNuevo" runat="server" OnClick="imgNuevo_Click" OnClick="imgNuevo_Click1" OnClick="imgNuevo_Click2"></asp:LinkButton>
+<asp:LinkButton ID="imgGuardar" runat="server" OnClick="imgGuardar_Click" OnClick="imgGuardar_Click1"></asp:LinkButton>
+<asp:LinkButton ID="imgActualizar" runat="server" OnClick="imgActualizar_Click" OnClick="imgActualizar_Click1"></asp:LinkButton>
+<asp:LinkButton ID="linkMostrarTodosRegistros0" runat="server" OnClick="linkMostrarTodosRegistros0_Click"></asp:LinkButton>
+<asp:GridView ID="gridUsuarios" runat="server" OnPageIndexChanging="gridUsuarios_PageIndexChanging" OnSelectedIndexChanged="gridUsuarios_SelectedIndexChanged" OnSorting="gridUsuarios_Sorting"></asp:GridView>
+<asp:Label ID="lblIdUsuario" runat="server"></asp:Label>
+<asp:Label ID="lblRegistroAntes" runat="server"></asp:Label>
+<asp:Button ID="btnIniciar" runat="server" OnClick="btnIniciar_Click"></asp:Button>
+</asp:Content>

@@ -1,0 +1,26 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empleado.master" Inherits="Solnotra.NorriVo.Empleado.Empleado_ModComRegActividad22" %>
+<%@ Register Src="~/Empleado/WebControls/Horario_Clase/Empleado_WebControls_Horario_Clase_SelectorHora.ascx" TagPrefix="uc" TagName="Empleado_WebControls_Horario_Clase_SelectorHora" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:Label ID="lblMensaje" runat="server"></asp:Label>
+<div id="contenedorRegistro" runat="server"></div>
+<asp:TextBox ID="txtClienteActividad" runat="server"></asp:TextBox>
+<asp:TextBox ID="txtUltimaActividad" runat="server"></asp:TextBox>
+<asp:DropDownList ID="DropDownList_Estados" runat="server"></asp:DropDownList>
+<asp:TextBox ID="TexBoxResultado" runat="server"></asp:TextBox>
+<asp:TextBox ID="TextBoxTPosponer" runat="server"></asp:TextBox>
+<uc:Empleado_WebControls_Horario_Clase_SelectorHora ID="SelectorHoraComprom" runat="server" />
+<asp:RadioButton ID="chkRenueva" runat="server"></asp:RadioButton>
+<asp:RadioButton ID="chkNoRenueva" runat="server"></asp:RadioButton>
+<asp:TextBox ID="txtPorqueRenueva" runat="server"></asp:TextBox>
+<asp:Button ID="Button1" runat="server"></asp:Button>
+<div id="gridViewClientes" runat="server"></div>
+<asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
+<asp:Button ID="btn_Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
+<asp:GridView ID="GridView_ModComRegActividad" runat="server" OnRowDataBound="GridView_ModComRegActividad_RowDataBound" OnPageIndexChanging="GridView_ModComRegActividad_PageIndexChanging"></asp:GridView>
+<asp:SqlDataSource ID="sds_RegActividad" runat="server"></asp:SqlDataSource>
+<div id="gridViewHistorialAct" runat="server"></div>
+<asp:GridView ID="GridViewHistorial" runat="server"></asp:GridView>
+<asp:SqlDataSource ID="sds_Historial" runat="server"></asp:SqlDataSource>
+<asp:Button ID="btnEditarActividad" runat="server" OnClick="btnEditarActividad_Click"></asp:Button>
+<asp:ImageButton ID="btnVerHistorial" runat="server" OnClick="btnVerHistorial_Click"></asp:ImageButton>
+</asp:Content>

@@ -1,0 +1,7 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empleado.master" Inherits="Solnotra.NorriVo.Empleado.Maestros.Empleado_Maestros_sucursales" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hdEjercicios" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hdidedit" runat="server"></asp:HiddenField>
+<button id="btnExport" runat="server"></button>
+</asp:Content>

@@ -1,0 +1,7 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empresa.master" Inherits="Solnotra.NorriVo.Empresa.CrearPassword" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:Label ID="lblMensaje" runat="server"></asp:Label>
+<asp:TextBox ID="txt_Usuario" runat="server"></asp:TextBox>
+<asp:DropDownList ID="ddl_Sucursales" runat="server"></asp:DropDownList>
+<asp:Button ID="btnGuardar" runat="server" OnClick="btnGuardar_Click"></asp:Button>
+</asp:Content>

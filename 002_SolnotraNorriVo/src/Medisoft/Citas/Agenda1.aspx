@@ -1,0 +1,24 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Medisoft.master" Inherits="Solnotra.NorriVo.Medisoft.Citas.Agenda1" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
+<asp:HiddenField ID="hdId" runat="server"></asp:HiddenField>
+<asp:DropDownList ID="ddlEmpleados" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddlEspecialidad" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txtNumeroRegistro" runat="server"></asp:TextBox>
+<asp:LinkButton ID="btnCancelar2" runat="server" OnClick="btnCancelar2_Click"></asp:LinkButton>
+<asp:DropDownList ID="ddlSucursales" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddlProfesionales" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txtHoraInicial" runat="server"></asp:TextBox>
+<asp:TextBox ID="txtHoraFinal" runat="server"></asp:TextBox>
+<asp:DropDownList ID="ddlIntervaloCita" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txtVigenciaInicial" runat="server"></asp:TextBox>
+<asp:TextBox ID="txtVigenciaFinal" runat="server"></asp:TextBox>
+<asp:CheckBox ID="chkLunes" runat="server"></asp:CheckBox>
+<asp:CheckBox ID="chkMartes" runat="server"></asp:CheckBox>
+<asp:CheckBox ID="chkMiercoles" runat="server"></asp:CheckBox>
+<asp:CheckBox ID="chkJueves" runat="server"></asp:CheckBox>
+<asp:CheckBox ID="chkViernes" runat="server"></asp:CheckBox>
+<asp:CheckBox ID="chkSabado" runat="server"></asp:CheckBox>
+<asp:CheckBox ID="chkDomingo" runat="server"></asp:CheckBox>
+<asp:LinkButton ID="btnGuardarAgenda" runat="server" OnClick="btnGuardarAgenda_Click"></asp:LinkButton>
+</asp:Content>

@@ -1,0 +1,3 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Quiosco_GymSoftmodulo.master" Inherits="Solnotra.NorriVo.Quiosco.Principal.signcontract" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+</asp:Content>
