@@ -1,4 +1,5 @@
 using NorriVo.Core.DAL;
+using NorriVo.Core.Entidades;
 using NorriVo.Core.Helpers;
 using System;
 using System.Collections.Generic;

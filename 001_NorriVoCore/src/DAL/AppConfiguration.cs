@@ -14,21 +14,21 @@ namespace NorriVo.Core.DAL
 		
 		private int _cdgimnasio;
 		
-		private bool _hideObjectives;
+		private System.Nullable<bool> _hideObjectives;
 		
 		private System.Data.Linq.Binary _imgAliancesCard;
 		
 		private System.Data.Linq.Binary _imgToReplaceObjectives;
 		
-		private bool _showModuleAcademy;
+		private System.Nullable<bool> _showModuleAcademy;
 		
-		private bool _showModuleAliances;
+		private System.Nullable<bool> _showModuleAliances;
 		
-		private bool _showModuleClasses;
+		private System.Nullable<bool> _showModuleClasses;
 		
-		private bool _showModuleHealth;
+		private System.Nullable<bool> _showModuleHealth;
 		
-		private bool _showModuleTrainer;
+		private System.Nullable<bool> _showModuleTrainer;
 		
 		private string _textModuleAcademy;
 		
@@ -46,21 +46,21 @@ namespace NorriVo.Core.DAL
     partial void OnbitRedirectAutoregisterWithoutAcademiaVirtualChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
-    partial void OnhideObjectivesChanging(bool value);
+    partial void OnhideObjectivesChanging(System.Nullable<bool> value);
     partial void OnhideObjectivesChanged();
     partial void OnimgAliancesCardChanging(System.Data.Linq.Binary value);
     partial void OnimgAliancesCardChanged();
     partial void OnimgToReplaceObjectivesChanging(System.Data.Linq.Binary value);
     partial void OnimgToReplaceObjectivesChanged();
-    partial void OnshowModuleAcademyChanging(bool value);
+    partial void OnshowModuleAcademyChanging(System.Nullable<bool> value);
     partial void OnshowModuleAcademyChanged();
-    partial void OnshowModuleAliancesChanging(bool value);
+    partial void OnshowModuleAliancesChanging(System.Nullable<bool> value);
     partial void OnshowModuleAliancesChanged();
-    partial void OnshowModuleClassesChanging(bool value);
+    partial void OnshowModuleClassesChanging(System.Nullable<bool> value);
     partial void OnshowModuleClassesChanged();
-    partial void OnshowModuleHealthChanging(bool value);
+    partial void OnshowModuleHealthChanging(System.Nullable<bool> value);
     partial void OnshowModuleHealthChanged();
-    partial void OnshowModuleTrainerChanging(bool value);
+    partial void OnshowModuleTrainerChanging(System.Nullable<bool> value);
     partial void OnshowModuleTrainerChanged();
     partial void OntextModuleAcademyChanging(string value);
     partial void OntextModuleAcademyChanged();
@@ -119,8 +119,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_hideObjectives", DbType="Bit NOT NULL")]
-		public bool hideObjectives
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_hideObjectives", DbType="Bit")]
+		public System.Nullable<bool> hideObjectives
 		{
 			get
 			{
@@ -179,8 +179,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleAcademy", DbType="Bit NOT NULL")]
-		public bool showModuleAcademy
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleAcademy", DbType="Bit")]
+		public System.Nullable<bool> showModuleAcademy
 		{
 			get
 			{
@@ -199,8 +199,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleAliances", DbType="Bit NOT NULL")]
-		public bool showModuleAliances
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleAliances", DbType="Bit")]
+		public System.Nullable<bool> showModuleAliances
 		{
 			get
 			{
@@ -219,8 +219,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleClasses", DbType="Bit NOT NULL")]
-		public bool showModuleClasses
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleClasses", DbType="Bit")]
+		public System.Nullable<bool> showModuleClasses
 		{
 			get
 			{
@@ -239,8 +239,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleHealth", DbType="Bit NOT NULL")]
-		public bool showModuleHealth
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleHealth", DbType="Bit")]
+		public System.Nullable<bool> showModuleHealth
 		{
 			get
 			{
@@ -259,8 +259,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleTrainer", DbType="Bit NOT NULL")]
-		public bool showModuleTrainer
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_showModuleTrainer", DbType="Bit")]
+		public System.Nullable<bool> showModuleTrainer
 		{
 			get
 			{

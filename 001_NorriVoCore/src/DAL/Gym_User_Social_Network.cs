@@ -26,7 +26,7 @@ namespace NorriVo.Core.DAL
 			OnCreated();
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_userId", DbType="NVarChar(MAX)")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_userId", DbType="NVarChar(100) NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
 		public string userId
 		{
 			get

@@ -130,9 +130,9 @@ namespace NorriVo.Core.DAL
 		
 		private System.Nullable<double> _IleocrestalFold;
 		
-		private string _IMC;
+		private System.Nullable<double> _IMC;
 		
-		private string _KBasalCalories;
+		private System.Nullable<double> _KBasalCalories;
 		
 		private System.Nullable<double> _LateralSuprailiacFold;
 		
@@ -372,9 +372,9 @@ namespace NorriVo.Core.DAL
     partial void OnHourTrainingChanged();
     partial void OnIleocrestalFoldChanging(System.Nullable<double> value);
     partial void OnIleocrestalFoldChanged();
-    partial void OnIMCChanging(string value);
+    partial void OnIMCChanging(System.Nullable<double> value);
     partial void OnIMCChanged();
-    partial void OnKBasalCaloriesChanging(string value);
+    partial void OnKBasalCaloriesChanging(System.Nullable<double> value);
     partial void OnKBasalCaloriesChanged();
     partial void OnLateralSuprailiacFoldChanging(System.Nullable<double> value);
     partial void OnLateralSuprailiacFoldChanged();
@@ -1717,8 +1717,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IMC", DbType="NVarChar(MAX)")]
-		public string IMC
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IMC", DbType="Float")]
+		public System.Nullable<double> IMC
 		{
 			get
 			{
@@ -1737,8 +1737,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_KBasalCalories", DbType="NVarChar(MAX)")]
-		public string KBasalCalories
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_KBasalCalories", DbType="Float")]
+		public System.Nullable<double> KBasalCalories
 		{
 			get
 			{

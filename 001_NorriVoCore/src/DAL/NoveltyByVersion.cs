@@ -26,7 +26,7 @@ namespace NorriVo.Core.DAL
 			OnCreated();
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_versionId", DbType="Int NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_versionId", DbType="Int NOT NULL", IsPrimaryKey=true)]
 		public int versionId
 		{
 			get

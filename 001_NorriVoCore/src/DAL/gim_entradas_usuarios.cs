@@ -135,7 +135,7 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL", IsPrimaryKey=true)]
 		public int cdgimnasio
 		{
 			get
@@ -315,7 +315,7 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_enusu_numero", DbType="Int NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_enusu_numero", DbType="Int NOT NULL", IsPrimaryKey=true)]
 		public int enusu_numero
 		{
 			get
@@ -455,7 +455,7 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_enusu_sucursal", DbType="Int NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_enusu_sucursal", DbType="Int NOT NULL", IsPrimaryKey=true)]
 		public int enusu_sucursal
 		{
 			get

@@ -24,10 +24,6 @@ using NorriVo.Core.BLL;
 using System.Net.Http;
 using System.Net.Http.Formatting;
 using Solnotra.NorriVo.wsPSE_P2P;
-using Solnotra.NorriVo.AppCode.Managers.PaymentGateway;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.ReferencePayment.DaviPlata.Models;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.ReferencePayment.DaviPlata;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.MercadoPago.Common;
 
 namespace Solnotra.NorriVo.Autoregistro
 {

@@ -6,12 +6,9 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.DAL;
 using Newtonsoft.Json;
-using Solnotra.NorriVo.AppCode.Plan;
 using Solnotra.NorriVo.AppCode;
 using System.Data;
-using Solnotra.NorriVo.AppCode.Otp;
 using System.Security.Cryptography;
-using NorriVo.Core.Servicios;
 using MercadoPago.DataStructures.Payment;
 using System.Net.Http;
 using System.ServiceModel;
@@ -20,9 +17,7 @@ using System.Net.Http.Headers;
 using MercadoPago.DataStructures.Customer;
 using Solnotra.NorriVo.AppCode.PaymentGateway_;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay;
-using Solnotra.NorriVo.AppCode.PaymentGateway.Entities;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay.Entities;
 
 namespace Solnotra.NorriVo.Autoregistro
 {

@@ -8,7 +8,6 @@ using NorriVo.Core.DAL;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay;
 using Newtonsoft.Json;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Entidades.Response.Flywire;
 using Errores;
 using MercadoPago;
 using MercadoPago.Config;

@@ -7,13 +7,7 @@ using NorriVo.Core.Entidades;
 using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.DAL;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Component;
 using Errores;
-using Suscripciones;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay.Client;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Services.PlaceToPay.Client.WebClient;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Services.PlaceToPay.Client.WebClient.Entities;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Services.PlaceToPay.Client.WebClient.Impl;
 
 namespace Solnotra.NorriVo.Autoregistro
 {

@@ -1,7 +1,6 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Restricciones;
 using Solnotra.NorriVo.AppCode;
 using System;
 using System.Collections.Generic;
@@ -88,13 +87,13 @@ namespace Solnotra.NorriVo.Autoregistro
         /// takes precedence over a fixed value when both are set; if neither is set the result is
         /// an empty list. Every failed check throws with a message meant for the client.
         /// </summary>
-        private static List<NorriVo.Core.Entidades.eListaValoresPlan> validatePromotionalCodePromo(string codigo, int cdgimnasio, int idBranch, bool renueve, string identifi)
+        private static List<global::NorriVo.Core.Entidades.eListaValoresPlan> validatePromotionalCodePromo(string codigo, int cdgimnasio, int idBranch, bool renueve, string identifi)
         {
             ModComProgramActividadBll pbl = new ModComProgramActividadBll(cdgimnasio);
             gim_ModCom_Det codpromodet = new gim_ModCom_Det();
             ModComProgramActividadBll.eActividadDetalle codpromodet1 = new ModComProgramActividadBll.eActividadDetalle();
             codpromodet1 = pbl.Getgim_ModCom_Det_Code(cdgimnasio, codigo, identifi);
-            var detplan1 = new List<NorriVo.Core.Entidades.eListaValoresPlan>();
+            var detplan1 = new List<global::NorriVo.Core.Entidades.eListaValoresPlan>();
             if (codpromodet1 != null)
             {
                 if (codpromodet1.codigopromocional != null)
@@ -151,7 +150,7 @@ namespace Solnotra.NorriVo.Autoregistro
             else
             { throw new Exception("El código promocional ingresado no es válido. El código y la identificación no corresponden"); }
 
-            var listaact = new List<NorriVo.Core.Entidades.eListaValoresPlan>();
+            var listaact = new List<global::NorriVo.Core.Entidades.eListaValoresPlan>();
 
             // Plans are passed through ValidateAdminCashing only when there is at least one; an
             // empty list is returned as is.
@@ -170,10 +169,10 @@ namespace Solnotra.NorriVo.Autoregistro
         /// Returns one plan, idplan, with the percentage discount stored as a fraction (15 becomes
         /// 0.15). Returns null when the plan is not found.
         /// </summary>
-        private static NorriVo.Core.Entidades.eListaValoresPlan eloadPlansPromoActPorcentajeDescuento(string codigo, int cdgimnasio, int idBranch, bool renueve, string identifi, double dctoPorCod, int idplan)
+        private static global::NorriVo.Core.Entidades.eListaValoresPlan eloadPlansPromoActPorcentajeDescuento(string codigo, int cdgimnasio, int idBranch, bool renueve, string identifi, double dctoPorCod, int idplan)
         {
             PlanesBll _srvgim = new PlanesBll(cdgimnasio);
-            NorriVo.Core.Entidades.eListaValoresPlan detplan = new NorriVo.Core.Entidades.eListaValoresPlan();
+            global::NorriVo.Core.Entidades.eListaValoresPlan detplan = new global::NorriVo.Core.Entidades.eListaValoresPlan();
             // A renewing client keeps the renewal flag only as far as cobrarInscripcion decides,
             // which drives whether the enrolment fee applies; a new client never gets the renewal
             // treatment.
@@ -199,10 +198,10 @@ namespace Solnotra.NorriVo.Autoregistro
         /// Returns one plan, idplan, with the fixed discount stored unchanged as an amount rather
         /// than a fraction.
         /// </summary>
-        private static NorriVo.Core.Entidades.eListaValoresPlan eloadPlansPromoActValorDescuento(string codigo, int cdgimnasio, int idBranch, bool renueve, string identifi, double ValordctoPorCod, int idplan)
+        private static global::NorriVo.Core.Entidades.eListaValoresPlan eloadPlansPromoActValorDescuento(string codigo, int cdgimnasio, int idBranch, bool renueve, string identifi, double ValordctoPorCod, int idplan)
         {
             PlanesBll _srvgim = new PlanesBll(cdgimnasio);
-            NorriVo.Core.Entidades.eListaValoresPlan detplan = new NorriVo.Core.Entidades.eListaValoresPlan();
+            global::NorriVo.Core.Entidades.eListaValoresPlan detplan = new global::NorriVo.Core.Entidades.eListaValoresPlan();
             if (renueve == true)
             {
                 renueve = cobrarInscripcion(identifi, Convert.ToInt32(cdgimnasio));
@@ -226,14 +225,14 @@ namespace Solnotra.NorriVo.Autoregistro
         /// percentage as a fraction: 20 becomes 0.2. The plan price itself is left as it is; the
         /// discount is only recorded on each plan.
         /// </summary>
-        private static List<NorriVo.Core.Entidades.eListaValoresPlan> loadPlansPromoActPorcentajeDescuento(string codigo, int cdgimnasio, int idBranch, bool renueve, string identifi, double dctoPorCod)
+        private static List<global::NorriVo.Core.Entidades.eListaValoresPlan> loadPlansPromoActPorcentajeDescuento(string codigo, int cdgimnasio, int idBranch, bool renueve, string identifi, double dctoPorCod)
         {
             PlanesBll _srvgim = new PlanesBll(cdgimnasio);
             if (renueve == true)
             {
                 renueve = cobrarInscripcion(identifi, Convert.ToInt32(cdgimnasio));
             }
-            var detplan = new List<NorriVo.Core.Entidades.eListaValoresPlan>();
+            var detplan = new List<global::NorriVo.Core.Entidades.eListaValoresPlan>();
             ///Obtiene el listado de los planes que se encuentra asociado al código promocional para aplicar el descuento respectivo
             detplan = _srvgim.GetPlansActivitiesCodePromo(cdgimnasio, idBranch, renueve);
             foreach (var i in detplan)
@@ -252,14 +251,14 @@ namespace Solnotra.NorriVo.Autoregistro
         /// Same as the percentage variant, but each plan carries the fixed discount amount as
         /// given.
         /// </summary>
-        private static List<NorriVo.Core.Entidades.eListaValoresPlan> loadPlansPromoActValorDescuento(string codigo, int cdgimnasio, int idBranch, bool renueve, string identifi, double ValordctoPorCod)
+        private static List<global::NorriVo.Core.Entidades.eListaValoresPlan> loadPlansPromoActValorDescuento(string codigo, int cdgimnasio, int idBranch, bool renueve, string identifi, double ValordctoPorCod)
         {
             PlanesBll _srvgim = new PlanesBll(cdgimnasio);
             if (renueve == true)
             {
                 renueve = cobrarInscripcion(identifi, Convert.ToInt32(cdgimnasio));
             }
-            var detplan = new List<NorriVo.Core.Entidades.eListaValoresPlan>();
+            var detplan = new List<global::NorriVo.Core.Entidades.eListaValoresPlan>();
             ///Obtiene el listado de los planes que se encuentra asociado al código promocional para aplicar el descuento respectivo
             detplan = _srvgim.GetPlansActivitiesCodePromo(cdgimnasio, idBranch, renueve);
             foreach (var i in detplan)

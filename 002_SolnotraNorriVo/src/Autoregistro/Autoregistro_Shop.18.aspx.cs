@@ -3,7 +3,6 @@ using Errores;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Interface.Entities;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode;
 using System;

@@ -1,6 +1,7 @@
 using NorriVo.Core;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
+using DAL = NorriVo.Core.DAL;
 using System;
 using System.Collections.Generic;
 using System.Data;

@@ -13,7 +13,6 @@ using System.Net.Mail;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
 using System.Web.Services;
-using Solnotra.NorriVo.AppCode.Encrypt;
 using System.Net.Http;
 using System.IO.Compression;
 using NorriVo.Core.Entidades;

@@ -2,7 +2,6 @@ using System;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.MasterTransaction;
 using Solnotra.NorriVo.AppCode;
 using System.Web;
 using System.Web.Services;

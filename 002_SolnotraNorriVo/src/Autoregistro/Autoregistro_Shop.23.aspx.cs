@@ -9,13 +9,10 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Net;
 using System.Web.Services;
-using Solnotra.NorriVo.scripts;
 using System.IO;
 using MercadoPago.Config;
 
-using NorriVo.Models;
 using Openpay.Entities;
-using NorriVo.App.Controllers;
 using NorriVo.Core.Entidades;
 using MercadoPago.Http;
 using MercadoPago.Resource.Customer;

@@ -16,8 +16,6 @@ using MSCaptcha;
 
 using Newtonsoft.Json;
 
-using Solnotra.NorriVo.AppCode.Classes;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.UPC;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Wompi;
 #endregion
 

@@ -2,7 +2,6 @@ using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using Solnotra.NorriVo.AppCode;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.OpenPay;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;

@@ -6,19 +6,13 @@ using System.Transactions;
 using System.Xml.Xsl;
 using System.Xml.XPath;
 using NorriVo.Core.DAL;
-using NorriVo.Core.AccesoDatos;
 using Solnotra.NorriVo.AppCode;
 using System.Web.Services;
 using System.Web.Script.Serialization;
 using NorriVo.Core.Entidades;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.TuPago;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Wompi;
-using LicenciaSolnotra;
 using Newtonsoft.Json;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.UnireSiban;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.BrillaPay;
 using System.Threading;
-using Solnotra.NorriVo.Services;
 using System.Net.Mail;
 
 namespace Solnotra.NorriVo.Autoregistro

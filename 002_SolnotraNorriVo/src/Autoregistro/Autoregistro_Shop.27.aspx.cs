@@ -5,19 +5,16 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using Solnotra.NorriVo.Inicio.Usuario;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using System.Web.Services;
 using static System.Net.WebRequestMethods;
 using System.Net.Http.Headers;
 using System.Net;
-using Solnotra.NorriVo.Utils;
 using System.Security.Cryptography;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Wompi;
 using NorriVo.Core.Entidades;
 using Solnotra.NorriVo.AppCode.PaymentGateway_;
-using Solnotra.NorriVo.Inicio;
 using Newtonsoft.Json;
 
 namespace Solnotra.NorriVo.Autoregistro

@@ -1,15 +1,8 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
 using Solnotra.NorriVo.AppCode;
-using Solnotra.NorriVo.AppCode.Conexion;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Implementations;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Interfaces;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Models;
 using Solnotra.NorriVo.AppCode.Pagos;
-using Solnotra.NorriVo.AppCode.Security;
-using Solnotra.NorriVo.AppCode.Tools;
-using Solnotra.NorriVo.UserControl.PaymentGateway;
 using System;
 using System.Data;
 using System.Linq;

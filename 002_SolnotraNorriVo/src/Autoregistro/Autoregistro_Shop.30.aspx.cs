@@ -11,13 +11,8 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Openpay;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Openpay.OpenpayObjects;
 using Newtonsoft.Json.Linq;
 using Solnotra.NorriVo.AppCode.Pagos;
-using Solnotra.NorriVo.CedulaDigital;
-using Solnotra.NorriVo.CedulaDigital.Utilidades;
-using Solnotra.NorriVo.AppCode.Utilidades;
-using NorriVo.Core.Utilidades;
 
 namespace Solnotra.NorriVo.Autoregistro
 {

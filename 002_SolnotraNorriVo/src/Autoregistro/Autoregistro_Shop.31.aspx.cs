@@ -3,8 +3,6 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using Solnotra.NorriVo.AppCode;
-using Solnotra.NorriVo.AppCode.Autoregistro;
-using Solnotra.NorriVo.AppCode.Enumerables;
 using Solnotra.NorriVo.AppCode.Pagos;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Openpay;
 using System;

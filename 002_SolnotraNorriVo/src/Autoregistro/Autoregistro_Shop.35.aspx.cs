@@ -16,8 +16,6 @@ using NorriVo.Core.Entidades;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Helpers;
 using System.Data;
-using Solnotra.NorriVo.Resoluciones;
-using PaymentGtway;
 
 namespace Solnotra.NorriVo.Autoregistro
 {

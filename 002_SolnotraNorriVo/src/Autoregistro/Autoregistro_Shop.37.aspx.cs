@@ -4,7 +4,6 @@ using System.Web.UI.WebControls;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Session;
 using NorriVo.Core.BLL;
-using NorriVo.Core.Utils;
 
 namespace Solnotra.NorriVo.Autoregistro
 {

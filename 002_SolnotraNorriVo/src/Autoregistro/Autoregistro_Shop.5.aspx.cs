@@ -1,24 +1,10 @@
 using CKEditor.NET.DataAccess;
-using NorriVo.AppCode;
-using NorriVo.AppCode.Encryption;
-using NorriVo.AppCode.paymentProviderCount;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Entidades.Error;
 using Newtonsoft.Json;
-using Onvo.Models.Channels;
-using Onvo.Models.Charges;
-using Onvo.Models.Common;
-using Onvo.Models.Customers;
-using Onvo.Models.Plans;
-using Onvo.Models.Subscriptions;
-using Onvo.Services;
 using Solnotra.NorriVo.AppCode;
-using Solnotra.NorriVo.AppCode.Encryption;
 using Solnotra.NorriVo.AppCode.Pagos;
-using Solnotra.NorriVo.AppCode.Pagos.evertecClasses;
-using Solnotra.NorriVo.Controles;
 using System;
 using System.Web.Security;
 

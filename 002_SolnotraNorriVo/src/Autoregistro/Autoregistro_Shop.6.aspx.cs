@@ -14,11 +14,8 @@ using Solnotra.NorriVo.AppCode.Pagos;
 using Newtonsoft.Json;
 using System.Data.SqlClient;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.DataFast;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.DataFast.Entities;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.DataFastC;
 using NorriVo;
-using NorriVo.Core.BLL.Log;
-using NorriVo.Core.Entidades.Entities;
 namespace Solnotra.NorriVo.Autoregistro
 {
     public partial class Autoregistro_Shop : System.Web.UI.Page

@@ -17,7 +17,6 @@ using System.Net.Http.Headers;
 using System.Net.Http;
 using Solnotra.NorriVo.AppCode.PaymentGateway_;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities;
-using NorriVo.Core.Entidades.Domiciliaciones;
 
 namespace Solnotra.NorriVo.Autoregistro
 {

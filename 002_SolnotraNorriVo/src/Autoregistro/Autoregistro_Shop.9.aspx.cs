@@ -9,11 +9,8 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using System.Web.Security;
 using Solnotra.NorriVo.AppCode;
-using Solnotra.NorriVo.AppCode.Pagos.Entities;
 using NorriVo.Core.Entidades;
-using Solnotra.NorriVo.Controles;
 using Microsoft.Reporting.WebForms;
-using Solnotra.NorriVo.AppCode.Data;
 using Solnotra.NorriVo.AppCode.PaymentGateway_;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay;
 

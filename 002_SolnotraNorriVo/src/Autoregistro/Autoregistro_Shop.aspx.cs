@@ -12,33 +12,12 @@ using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using IPPublicSAS.Service;
-using Solnotra.NorriVo.AppCode.DemoraPlan;
 
 
 namespace Solnotra.NorriVo.Autoregistro
 {
     public partial class Autoregistro_Shop : System.Web.UI.Page
     {
-
-        /// <summary>
-        /// These keys are built once per application domain from configured prefixes. A change to
-        /// those settings is only picked up after a restart.
-        /// </summary>
-        private static readonly IDictionary<string, string> SiteIdDocType = new Dictionary<string, string>
-        {
-            {FormattableString.Invariant($"co1{AppSettings.Instance.Get(Settings.MercadoPago_Colombia_Prefix)}"), EstablecimientosMercadoPago.MercadoPago_Colombia}
-        };
-
-        /// <summary>
-        /// Colombia has keys under both "co" and "co1" with the same prefix, so each key maps to
-        /// its own establishment.
-        /// </summary>
-        private static readonly IDictionary<string, string> SiteIdDocNumber = new Dictionary<string, string>
-        {
-            {FormattableString.Invariant($"co{AppSettings.Instance.Get(Settings.MercadoPago_Colombia_Prefix)}"), EstablecimientosMercadoPago.MercadoPago_Colombia},
-            {FormattableString.Invariant($"mpe{AppSettings.Instance.Get(Settings.MercadoPago_Peru_Prefix)}"), EstablecimientosMercadoPago.MercadoPago_Peru}
-        };
 
         protected System.Web.UI.WebControls.Image Image1;
         protected System.Web.UI.WebControls.Image Image2;

@@ -16,7 +16,6 @@ using Newtonsoft.Json.Linq;
 using Openpay.Entities;
 using NorriVo.Core.Helpers;
 using MercadoPago.Resource.Customer;
-using Solnotra.NorriVo.Controles;
 using System.Transactions;
 using Suprema;
 using CultureInfo = System.Globalization.CultureInfo;

@@ -4,13 +4,10 @@ using System.Linq;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Solnotra.NorriVo.AppCode.Entidades.PlaceToPay;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using Solnotra.NorriVo.AppCode.Utilities;
 using Errores;
 using System.Web.UI.HtmlControls;
-using Solnotra.NorriVo.AppCode.PaymentGateway;
 
 namespace Solnotra.NorriVo.Autoregistro
 {

@@ -7,7 +7,6 @@ using System.Web.Security;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Utilidades;
 using NorriVo.Core.Helpers;
 using Solnotra.NorriVo.AppCode;
 using Newtonsoft.Json;

@@ -7,12 +7,10 @@ using Solnotra.NorriVo.AppCode;
 using Solnotra.NorriVo.AppCode.Pagos;
 using NorriVo.Core.DAL;
 using System.Web.Services;
-using BoldID;
 using NorriVo.Core.Entidades;
 using System.Net.Http;
 using System.Text;
 using System.Security.Cryptography;
-using Solnotra.NorriVo.AppCode.Encuesta;
 using NorriVo.Core.BLL;
 using Suprema.UFMatcher;
 

@@ -9,7 +9,6 @@ using System.Web.Services;
 using System.Linq.Expressions;
 using System.Collections.Generic;
 using System.Linq;
-using CardNet;
 using System.Security.Cryptography;
 using System.Net.Security;
 using System.Net.Mail;
@@ -20,7 +19,6 @@ using Newtonsoft.Json.Linq;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.DAL;
 using NorriVo.Core.BLL;
-using NorriVo.Core.BLL.Empleados_y_Contratos;
 using System.Net.Http;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.DataFast;
 namespace Solnotra.NorriVo.Autoregistro

@@ -15,9 +15,6 @@ using Solnotra.NorriVo.AppCode.Pagos;
 using System.Net.Http;
 
 using System.Net.Mail;
-using static Solnotra.NorriVo.AppCode.Funciones;
-using Solnotra.NorriVo.AppCode.pinpadVoucher;
-using NorriVo.Core.Entidades.Enum;
 
 
 namespace Solnotra.NorriVo.Autoregistro

@@ -1,9 +1,6 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.DTO;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Integration.Transbank.Web;
-using NorriVo.WebServices;
 using Mercadopago.DataStructures.Payment;
 using Mercadopago.DataStructures.Preference;
 using Mercadopago.Exceptions;
@@ -11,16 +8,7 @@ using MercadoPago.Common;
 using MercadoPago.Resources;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Pagedita;
-using SOLNOTRA.Clases;
-using SOLNOTRA.Clases.Autoserve;
-using SOLNOTRA.Clases.Entidades;
 using Solnotra.NorriVo.AppCode;
-using Solnotra.NorriVo.AppCode.AdminCashingApi;
-using Solnotra.NorriVo.AppCode.Api;
-using SOLNOTRA.NorriVo.AppCode.GypushApi;
-using Solnotra.NorriVo.Autoregistro.wsClientePrincipal;
-using Solnotra.NorriVo.Cliente.axSafetypayWeb_2.Backoffice.WebApp.Interfaces;
 using Solnotra.NorriVo.Cliente.Principal;
 using System;
 using System.Drawing.Imaging;
@@ -28,13 +16,9 @@ using System.Net.Http;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using NorriVo.Core.Integration.Openpay.Web;
 using System.Data;
-using NorriVo.Core.Model;
 using System.Web.Services;
 using Errores;
-using NorriVo.Core.Integration.Openpay;
-using NorriVo.Core.Integration.Epayco.Web;
 
 namespace Solnotra.NorriVo.Autoregistro
 {

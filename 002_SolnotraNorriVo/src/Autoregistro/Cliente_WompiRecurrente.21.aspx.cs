@@ -16,7 +16,6 @@ using NorriVo.Core.BLL;
 using Solnotra.NorriVo.AppCode;
 using Solnotra.NorriVo.AppCode.Pagos;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.PaymentWms;
 using System.Xml.Serialization;
 using MercadoPago.Client;
 using MercadoPago.Config;

@@ -6,25 +6,13 @@ using System.Text;
 using System.Web.UI;
 using System.Web.Services;
 using System.Web.UI.WebControls;
-using NorriVo.Apis.APIClients.Entidades.Base;
-using NorriVo.Apis.CheckoutService;
-using NorriVo.Apis.CheckoutService.Pagos;
-using NorriVo.Apis.CheckoutService.Pagos.Entidades;
-using NorriVo.Core.CommonObjects;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.EntityFramework;
-using NorriVo.Core.EntityFramework.ExternalUsers;
-using NorriVo.Core.ExceptionsManager;
 using System.Web.UI.HtmlControls;
 using MercadoPago.Client.Common;
 using MercadoPago.Client.Customer;
 using MercadoPago.Client.Payment;
 using MercadoPago.Config;
 using MercadoPago.Resource.Customer;
-using SOLNOTRALibrary.Checkout.MercadoPago;
-using SOLNOTRALibrary.Checkout.MercadoPago.Entidades;
-using SOLNOTRALibrary.MercadoPago;
-using ClientCustomer = NorriVo.Core.Entidades.ClientCustomer;
 
 namespace Solnotra.NorriVo.Autoregistro
 {

@@ -5,13 +5,10 @@ using System.Web.UI;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.DAL;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Placetopay;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Wompi;
 using System.Web.Script.Serialization;
-using gymSoft.PaymentGateway.PlacetoPay;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode;
-using Solnotra.LLS.Generics.Core.InterModule.Generics.BLL.GenericsONote;
 
 namespace Solnotra.NorriVo.Autoregistro
 {

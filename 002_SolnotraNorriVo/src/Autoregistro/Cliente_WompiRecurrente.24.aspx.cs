@@ -5,7 +5,6 @@ using System.Web.UI.WebControls;
 using System.Data;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Entidades.Util;
 using System.Net.Mail;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Converters;

@@ -3,8 +3,6 @@ using Newtonsoft.Json;
 using NorriVo.Core.BLL;
 using Solnotra.NorriVo.AppCode;
 using Solnotra.NorriVo.AppCode.Pagos;
-using Solnotra.NorriVo.AppCode.Seguridad;
-using Solnotra.NorriVo.Enumerations;
 using System;
 using System.Data;
 using System.Linq;
@@ -14,7 +12,6 @@ using NorriVo.Core.Entidades;
 using DataTable = System.Data.DataTable;
 using System.Web.Services;
 using NorriVo.Core.DAL;
-using Solnotra.NorriVo.AppCode.Email;
 
 namespace Solnotra.NorriVo.Autoregistro
 {

@@ -1,12 +1,10 @@
 namespace Solnotra.NorriVo.Autoregistro
 {
     using Errores;
-    using NorriVo.Core.BLL;
-    using NorriVo.Core.DAL;
-    using NorriVo.Core.Entidades;
-    using NorriVo.Funtions;
+    using global::NorriVo.Core.BLL;
+    using global::NorriVo.Core.DAL;
+    using global::NorriVo.Core.Entidades;
     using MSCaptcha;
-    using Resources_App;
     using Solnotra.NorriVo.AppCode;
     using Solnotra.NorriVo.AppCode.Pagos;
     using System;
@@ -14,7 +12,6 @@ namespace Solnotra.NorriVo.Autoregistro
     using System.Web.UI;
     using System.Web.UI.WebControls;
     using System.Data.SqlClient;
-    using Solnotra.NorriVo.AppCode.Payments;
     using Microsoft.VisualBasic;
 
     public partial class Cliente_WompiRecurrente : System.Web.UI.Page

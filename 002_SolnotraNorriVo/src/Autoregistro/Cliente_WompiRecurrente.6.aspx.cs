@@ -1,5 +1,4 @@
 using Solnotra.NorriVo.AppCode.PaymentGateway_.DataFast;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.PayPhone;
 using Solnotra.NorriVo.AppCode.Pagos;
 using Solnotra.NorriVo.AppCode;
 using System.Collections.Generic;
@@ -8,7 +7,6 @@ using System.Web;
 using System;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Solnotra.NorriVo.Generales;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.BLL;
 using Errores;

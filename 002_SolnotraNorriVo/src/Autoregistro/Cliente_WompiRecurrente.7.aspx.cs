@@ -1,4 +1,3 @@
-using Solnotra.NorriVo.AppCode.Menus;
 using System;
 using System.Web;
 using System.Web.UI;
@@ -6,22 +5,16 @@ using System.Web.UI.HtmlControls;
 
 
 using NorriVo.Core.DAL;
-using NorriVo.ComunidadWellness.DAL;
-using NorriVo.ComunidadWellness.BLL;
 
 using Solnotra.NorriVo.AppCode;
 using Solnotra.NorriVo.AppCode.Pagos;
 using Errores;
-using Solnotra.NorriVo.AppCode.Validaciones;
 
 
-using Solnotra.NorriVo.AppCode.WS;
 
-using NorriVo.Core.Entidades.Recurrente;
 using NorriVo.Core.Entidades;
 
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities;
-using MilariaHiperware;
 
 
 using NorriVo.Core.BLL;
@@ -30,11 +23,6 @@ using System.Web.Configuration;
 using OpenPay;
 using System.Web.Services;
 using System.Web.Script.Serialization;
-using Solnotra.NorriVo.AppCode.Helpers;
-using Solnotra.NorriVo.AppCode.PaymentGateway.WompiRecurrente;
-using Solnotra.NorriVo.AppCode.PaymentGateway.Wompi.Helpers.Description;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.BLL;
-using NorriVo.Core.Integracion;
 using MP = MercadoPago;
 
 namespace Solnotra.NorriVo.Autoregistro

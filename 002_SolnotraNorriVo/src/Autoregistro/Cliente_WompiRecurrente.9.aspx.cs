@@ -1,24 +1,11 @@
 using CKEditor.NET;
 using Microsoft.ReportingServices.Diagnostics.Internal;
 using Newtonsoft.Json;
-using Solnotra.NorriVo.AppCode.Enums;
 using Solnotra.NorriVo.AppCode.PaymentGateway_;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PAYU;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay;
-using Solnotra.NorriVo.AppCode.Resources.AutoRegistro;
 using Solnotra.NorriVo.Autoregistro;
-using Solnotra.NorriVo.Autoregistro.AppCode;
-using Solnotra.NorriVo.Autoregistro.AppCode.Logic;
-using Solnotra.NorriVo.Autoregistro.AppCode.Security;
-using Solnotra.NorriVo.ClasesGenericas;
-using Solnotra.NorriVo.Entities;
-using Solnotra.NorriVo.Logic;
-using Solnotra.NorriVo.Security;
-using Solnotra.NorriVo.Services.GymWebService;
-using Solnotra.NorriVo.Services.GymWebService.Models.Transactions.Item;
-using Solnotra.NorriVo.Services.GymWebService.Models.UserRols;
-using Solnotra.NorriVo.Support;
 using Suprema;
 using Suprema.UFMatcher;
 using System;
@@ -31,7 +18,6 @@ using System.Web.UI;
 using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
-using static Solnotra.NorriVo.Autoregistro.AppCode.Security.AutoRegistroSecurity;
 
 namespace Solnotra.NorriVo.Autoregistro
 {

@@ -1,13 +1,8 @@
 namespace Solnotra.NorriVo.Autoregistro
 {
     using Solnotra.NorriVo.AppCode;
-    using Solnotra.NorriVo.AppCode.EPayco_.Entities;
-    using Solnotra.NorriVo.AppCode.Mercado_Pago.Entities;
     using Solnotra.NorriVo.AppCode.ModuloClientes.ClasesGenericas;
-    using Solnotra.NorriVo.AppCode.Pagos.Datafono;
     using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay;
-    using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay.GetInformation;
-    using Solnotra.NorriVo.AppCode.Wompi_.Entities;
     using global::NorriVo.Core.BLL;
     using global::NorriVo.Core.DAL;
     using global::NorriVo.Core.Entidades;

@@ -5,14 +5,12 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorriVo.Core.BLL;
-using NorriVo.Core.DLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Helpers;
 using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.Session;
 using System.Net;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.DLL.eafit;
 using Errores;
 
 namespace Solnotra.NorriVo.Autoregistro

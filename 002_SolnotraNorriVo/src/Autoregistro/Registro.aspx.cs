@@ -1219,7 +1219,7 @@ namespace Solnotra.NorriVo.Autoregistro
                         if (Session["Cliente"] != null)
                         {
                             PlanesUsuarioBll objBLLPlanUsuario = new PlanesUsuarioBll();
-                            List<NorriVo.Core.Entidades.PlanUserHistory> historialPlanes = new List<NorriVo.Core.Entidades.PlanUserHistory>();
+                            List<global::NorriVo.Core.Entidades.PlanUserHistory> historialPlanes = new List<global::NorriVo.Core.Entidades.PlanUserHistory>();
                             historialPlanes = objBLLPlanUsuario.GetHistorialPlanesApi(objSession.IdentificacionUsuario, objSession.cdgimnasio);
 
                             PlanesSucursalBll objBLLPlanSucursal = new PlanesSucursalBll(this.cdgimnasio);

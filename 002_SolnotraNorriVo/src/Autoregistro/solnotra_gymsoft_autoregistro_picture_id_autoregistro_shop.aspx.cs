@@ -10,20 +10,12 @@ using NorriVo.Core.BLL;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.MercadoPago;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Openpay;
-using Solnotra.NorriVo.AppCode.Models;
-using NorriVo.Core.CoreEntity.Base;
 using System.Net.Http;
-using NorriVo.Core.Shared;
-using Solnotra.NorriVo.AppCode.Model;
-using NorriVo.Core.Services;
 using System.Net.Mail;
 using NorriVo.Core.Entidades;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Redeban;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Databilling;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Wompi;
 using Microsoft.Reporting.WebForms;
 using System.Web.Configuration;
-using Solnotra.NorriVo.AppCode.PaymentGateway_.Yonkis;
 
 namespace Solnotra.NorriVo.Autoregistro
 {

@@ -3,15 +3,12 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Net.Http;
-using Solnotra.NorriVo.CEN.Enums;
 using NorriVo.Core.BLL;
 using Newtonsoft.Json.Linq;
 using NorriVo.Core.Entidades;
 using System.Net.Sockets;
-using NorriVo.Core.BLL.Pasarela;
 using Solnotra.NorriVo.AppCode;
 using System.Web.Script.Serialization;
-using Solnotra.NorriVo.AppCode.Auditoria;
 
 namespace Solnotra.NorriVo.Autoregistro
 {
@@ -24,7 +21,7 @@ namespace Solnotra.NorriVo.Autoregistro
         /// transaction as used. Returns true on success and throws on any failure or on a blocked
         /// status, so it never returns false.
         /// </summary>
-        private static bool insertarFactura(NorriVo.Core.DAL.PEL_Transaccion Tran, NorriVo.Core.DAL.PEL_TransaccionDetalle TranDet,
+        private static bool insertarFactura(global::NorriVo.Core.DAL.PEL_Transaccion Tran, global::NorriVo.Core.DAL.PEL_TransaccionDetalle TranDet,
           string Usuario = "", bool PlanSimultaneo = false)
         {
             PlanesUsuarioBll PlanB = new PlanesUsuarioBll();
@@ -58,14 +55,14 @@ namespace Solnotra.NorriVo.Autoregistro
             }
 
             EmpresasBll nBL = new EmpresasBll();
-            NorriVo.Core.DAL.gim_sucursales NitSuc = new NorriVo.Core.DAL.gim_sucursales();
+            global::NorriVo.Core.DAL.gim_sucursales NitSuc = new global::NorriVo.Core.DAL.gim_sucursales();
             NitSuc = nBL.GetNitByIdSucursal(TranDet.det_intIdSucursal, Tran.cdgimnasio);
             eEnterprise eEnterprise = new eEnterprise();
             // NitSuc is dereferenced here before the null check above; when no branch row comes
             // back this line throws rather than skipping the city update.
             eEnterprise = nBL.geteEnterprisewithoutscript(NitSuc.suc_strfkGimnasioNit, Tran.cdgimnasio);
             ClientesBll cBL = new ClientesBll(Tran.cdgimnasio);
-            NorriVo.Core.DAL.gim_clientes cliente = new NorriVo.Core.DAL.gim_clientes();
+            global::NorriVo.Core.DAL.gim_clientes cliente = new global::NorriVo.Core.DAL.gim_clientes();
             cliente = cBL.GetClienteByIdentificacion(TranDet.det_strIdentificacion, Tran.cdgimnasio);
 
             // Fills in the client's country, department and city from the branch only when no city
@@ -120,12 +117,12 @@ namespace Solnotra.NorriVo.Autoregistro
         /// Sets the first-invoice and update-previous flags on the given invoice and returns that
         /// same object; every other field of it is left as it was.
         /// </summary>
-        private static eFactura GetFirstInvoice(NorriVo.Core.DAL.PEL_TransaccionDetalle TranDet, eFactura fac)
+        private static eFactura GetFirstInvoice(global::NorriVo.Core.DAL.PEL_TransaccionDetalle TranDet, eFactura fac)
         {
             PlanesUsuarioBll PlanB = new PlanesUsuarioBll();
             ConfiguracionBll confB = new ConfiguracionBll(TranDet.cdgimnasio);
-            NorriVo.Core.DAL.tblConfiguracion conf = new NorriVo.Core.DAL.tblConfiguracion();
-            NorriVo.Core.DAL.gim_planes plan = new NorriVo.Core.DAL.gim_planes();
+            global::NorriVo.Core.DAL.tblConfiguracion conf = new global::NorriVo.Core.DAL.tblConfiguracion();
+            global::NorriVo.Core.DAL.gim_planes plan = new global::NorriVo.Core.DAL.gim_planes();
             PlanesBll PlanBL = new PlanesBll();
             Boolean isFirstInvoice = false;
             Boolean isUpdatePreviousInvoices = false;
@@ -173,11 +170,11 @@ namespace Solnotra.NorriVo.Autoregistro
         /// Schedules the next recurring charge for a tokenised card and returns the id of the new
         /// row. Throws when the token is unknown.
         /// </summary>
-        private static int insertarCompraRecurrenteDatafast(NorriVo.Core.DAL.PEL_TransaccionDetalle TranDet, string tokenAux)
+        private static int insertarCompraRecurrenteDatafast(global::NorriVo.Core.DAL.PEL_TransaccionDetalle TranDet, string tokenAux)
         {
             Errores.dLogs Loggy = new Errores.dLogs();
             PEL_TokenBll TokenB = new PEL_TokenBll();
-            NorriVo.Core.DAL.PEL_Tokens Token = new NorriVo.Core.DAL.PEL_Tokens();
+            global::NorriVo.Core.DAL.PEL_Tokens Token = new global::NorriVo.Core.DAL.PEL_Tokens();
             Token = TokenB.GetTokenByIdToken(tokenAux);
 
             if(Token == null)
@@ -187,7 +184,7 @@ namespace Solnotra.NorriVo.Autoregistro
             }
 
             PEL_CobrosRecurrentesBll PCR_BL = new PEL_CobrosRecurrentesBll();
-            NorriVo.Core.DAL.PEL_CobrosRecurrentes PCR_Entity = new NorriVo.Core.DAL.PEL_CobrosRecurrentes();
+            global::NorriVo.Core.DAL.PEL_CobrosRecurrentes PCR_Entity = new global::NorriVo.Core.DAL.PEL_CobrosRecurrentes();
 
             PCR_Entity.cdgimnasio = TranDet.cdgimnasio;
             PCR_Entity.cr_intIdPlan = TranDet.det_intIdPlan;
@@ -199,7 +196,7 @@ namespace Solnotra.NorriVo.Autoregistro
             PCR_Entity.cr_dtmFechaUltimoReintento = DateTime.Now;
 
             PlanesBll plan = new PlanesBll();
-            NorriVo.Core.DAL.gim_planes plann = new NorriVo.Core.DAL.gim_planes();
+            global::NorriVo.Core.DAL.gim_planes plann = new global::NorriVo.Core.DAL.gim_planes();
             plann = plan.GetPlanByIdPlan(TranDet.det_intIdPlan, TranDet.cdgimnasio);
 
             if (plann == null)
@@ -227,11 +224,11 @@ namespace Solnotra.NorriVo.Autoregistro
         /// <summary>
         /// Same scheduling steps as the Datafast variant, saved through the Wompi insert.
         /// </summary>
-        private static int insertarCompraRecurrenteWompi(NorriVo.Core.DAL.PEL_TransaccionDetalle TranDet, string tokenAux)
+        private static int insertarCompraRecurrenteWompi(global::NorriVo.Core.DAL.PEL_TransaccionDetalle TranDet, string tokenAux)
         {
             Errores.dLogs Loggy = new Errores.dLogs();
             PEL_TokenBll TokenB = new PEL_TokenBll();
-            NorriVo.Core.DAL.PEL_Tokens Token = new NorriVo.Core.DAL.PEL_Tokens();
+            global::NorriVo.Core.DAL.PEL_Tokens Token = new global::NorriVo.Core.DAL.PEL_Tokens();
             Token = TokenB.GetTokenByIdToken(tokenAux);
 
             if (Token == null)
@@ -241,7 +238,7 @@ namespace Solnotra.NorriVo.Autoregistro
             }
 
             PEL_CobrosRecurrentesBll PCR_BL = new PEL_CobrosRecurrentesBll();
-            NorriVo.Core.DAL.PEL_CobrosRecurrentes PCR_Entity = new NorriVo.Core.DAL.PEL_CobrosRecurrentes();
+            global::NorriVo.Core.DAL.PEL_CobrosRecurrentes PCR_Entity = new global::NorriVo.Core.DAL.PEL_CobrosRecurrentes();
 
             PCR_Entity.cdgimnasio = TranDet.cdgimnasio;
             PCR_Entity.cr_intIdPlan = TranDet.det_intIdPlan;
@@ -251,7 +248,7 @@ namespace Solnotra.NorriVo.Autoregistro
             PCR_Entity.cr_dtmFechaUltimoReintento = DateTime.Now;
 
             PlanesBll plan = new PlanesBll();
-            NorriVo.Core.DAL.gim_planes plann = new NorriVo.Core.DAL.gim_planes();
+            global::NorriVo.Core.DAL.gim_planes plann = new global::NorriVo.Core.DAL.gim_planes();
             plann = plan.GetPlanByIdPlan(TranDet.det_intIdPlan, TranDet.cdgimnasio);
 
             if (plann == null)
@@ -276,11 +273,11 @@ namespace Solnotra.NorriVo.Autoregistro
         /// Builds the recurring-charge entity exactly like the other gateways but never saves it
         /// and always returns 0.
         /// </summary>
-        private static int insertarCompraRecurrenteMercadoPago(NorriVo.Core.DAL.PEL_TransaccionDetalle TranDet, string tokenAux)
+        private static int insertarCompraRecurrenteMercadoPago(global::NorriVo.Core.DAL.PEL_TransaccionDetalle TranDet, string tokenAux)
         {
             Errores.dLogs Loggy = new Errores.dLogs();
             PEL_TokenBll TokenB = new PEL_TokenBll();
-            NorriVo.Core.DAL.PEL_Tokens Token = new NorriVo.Core.DAL.PEL_Tokens();
+            global::NorriVo.Core.DAL.PEL_Tokens Token = new global::NorriVo.Core.DAL.PEL_Tokens();
             Token = TokenB.GetTokenByIdToken(tokenAux);
 
             if (Token == null)
@@ -290,7 +287,7 @@ namespace Solnotra.NorriVo.Autoregistro
             }
 
             PEL_CobrosRecurrentesBll PCR_BL = new PEL_CobrosRecurrentesBll();
-            NorriVo.Core.DAL.PEL_CobrosRecurrentes PCR_Entity = new NorriVo.Core.DAL.PEL_CobrosRecurrentes();
+            global::NorriVo.Core.DAL.PEL_CobrosRecurrentes PCR_Entity = new global::NorriVo.Core.DAL.PEL_CobrosRecurrentes();
 
             PCR_Entity.cdgimnasio = TranDet.cdgimnasio;
             PCR_Entity.cr_intIdPlan = TranDet.det_intIdPlan;
@@ -300,7 +297,7 @@ namespace Solnotra.NorriVo.Autoregistro
             PCR_Entity.cr_dtmFechaUltimoReintento = DateTime.Now;
 
             PlanesBll plan = new PlanesBll();
-            NorriVo.Core.DAL.gim_planes plann = new NorriVo.Core.DAL.gim_planes();
+            global::NorriVo.Core.DAL.gim_planes plann = new global::NorriVo.Core.DAL.gim_planes();
             plann = plan.GetPlanByIdPlan(TranDet.det_intIdPlan, TranDet.cdgimnasio);
 
             if (plann == null)
@@ -324,11 +321,11 @@ namespace Solnotra.NorriVo.Autoregistro
         /// Differs from the gateway-specific variants in that the stored token is the trimmed
         /// tokenAux string rather than the id read from the token row.
         /// </summary>
-        private static int insertarCompraRecurrente(NorriVo.Core.DAL.PEL_TransaccionDetalle TranDet, string tokenAux)
+        private static int insertarCompraRecurrente(global::NorriVo.Core.DAL.PEL_TransaccionDetalle TranDet, string tokenAux)
         {
             Errores.dLogs Loggy = new Errores.dLogs();
             PEL_TokenBll tokenbll = new PEL_TokenBll();
-            NorriVo.Core.DAL.PEL_Tokens token = new NorriVo.Core.DAL.PEL_Tokens();
+            global::NorriVo.Core.DAL.PEL_Tokens token = new global::NorriVo.Core.DAL.PEL_Tokens();
             token = tokenbll.GetTokenByIdToken(tokenAux);
 
             if (token == null)
@@ -338,7 +335,7 @@ namespace Solnotra.NorriVo.Autoregistro
             }
 
             PEL_CobrosRecurrentesBll COBRECU = new PEL_CobrosRecurrentesBll();
-            NorriVo.Core.DAL.PEL_CobrosRecurrentes COBRECUENTI = new NorriVo.Core.DAL.PEL_CobrosRecurrentes();
+            global::NorriVo.Core.DAL.PEL_CobrosRecurrentes COBRECUENTI = new global::NorriVo.Core.DAL.PEL_CobrosRecurrentes();
 
             COBRECUENTI.cdgimnasio = TranDet.cdgimnasio;
             COBRECUENTI.cr_intIdPlan = TranDet.det_intIdPlan;
@@ -348,7 +345,7 @@ namespace Solnotra.NorriVo.Autoregistro
             COBRECUENTI.cr_dtmFechaUltimoReintento = DateTime.Now;
 
             PlanesBll plan = new PlanesBll();
-            NorriVo.Core.DAL.gim_planes plann = new NorriVo.Core.DAL.gim_planes();
+            global::NorriVo.Core.DAL.gim_planes plann = new global::NorriVo.Core.DAL.gim_planes();
             plann = plan.GetPlanByIdPlan(TranDet.det_intIdPlan, TranDet.cdgimnasio);
 
             if (plann == null)
@@ -529,7 +526,7 @@ namespace Solnotra.NorriVo.Autoregistro
         private static bool ValidateTypeIdentificacion(int typeIdentificacion, int cdgimnasio)
         {
             TipoIdentificacionBll typeBLL = new TipoIdentificacionBll();
-            NorriVo.Core.DAL.gim_tipo_identificacion typeIdentitification = typeBLL.GetTipoId(typeIdentificacion, cdgimnasio);
+            global::NorriVo.Core.DAL.gim_tipo_identificacion typeIdentitification = typeBLL.GetTipoId(typeIdentificacion, cdgimnasio);
             if (typeIdentitification != null)
             {
                 return true;
@@ -550,7 +547,7 @@ namespace Solnotra.NorriVo.Autoregistro
             // accepted.
             Boolean bitIdentiString = config.getConfiguration(cdgimnasio).bitIdentificacionString;
 
-            NorriVo.Core.DAL.gim_Equivalencias equivalence = getEquivalenciaTypeIdentificacion(typeIdentificacion, cdgimnasio);
+            global::NorriVo.Core.DAL.gim_Equivalencias equivalence = getEquivalenciaTypeIdentificacion(typeIdentificacion, cdgimnasio);
             if (equivalence != null)
             {
                 switch (equivalence.equi_strEquivalencia.Trim())
@@ -669,11 +666,11 @@ namespace Solnotra.NorriVo.Autoregistro
             }
         }
 
-        private static NorriVo.Core.DAL.gim_Equivalencias getEquivalenciaTypeIdentificacion(int typeIdentificacion, int cdgimnasio)
+        private static global::NorriVo.Core.DAL.gim_Equivalencias getEquivalenciaTypeIdentificacion(int typeIdentificacion, int cdgimnasio)
         {
             EquivalenciasBLL equivalenceBLL = new EquivalenciasBLL();
             // The last two arguments are fixed at 3 and 0 for every lookup from this page.
-            NorriVo.Core.DAL.gim_Equivalencias equivalence = equivalenceBLL.GetEquivalencia("gim_tipo_identificacion", typeIdentificacion, cdgimnasio, 3, 0);
+            global::NorriVo.Core.DAL.gim_Equivalencias equivalence = equivalenceBLL.GetEquivalencia("gim_tipo_identificacion", typeIdentificacion, cdgimnasio, 3, 0);
             return equivalence;
         }
 
