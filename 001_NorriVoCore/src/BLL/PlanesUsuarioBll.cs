@@ -356,6 +356,86 @@ namespace NorriVo.Core.BLL
             }
         }
 
+        /// <summary>
+        /// The referrer's plan that a referral campaign extends: among the client's non-annulled
+        /// plans still in force (expiry from now on, plan 999 left out), the one expiring last.
+        /// Null when the client has no plan in force.
+        /// </summary>
+        public gim_planes_usuario GetPlanReferente(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                return context.gim_planes_usuario
+                    .Where(pu => pu.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                        && pu.cdgimnasio == cdgimnasio
+                        && pu.plusu_est_anulada != true
+                        && pu.plusu_codigo_plan != 999
+                        && pu.plusu_fecha_vcto >= DateTime.Now)
+                    .OrderByDescending(pu => pu.plusu_fecha_vcto).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// Saves the changed values of an invoice (plan of a client) read before: the stored row
+        /// with the same cdplusu takes every mapped column of planUsuario. Returns false when that
+        /// row no longer exists.
+        /// </summary>
+        public bool UpdatePlanUsuario(gim_planes_usuario planUsuario)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                gim_planes_usuario actual = context.gim_planes_usuario.FirstOrDefault(pu => pu.cdplusu == planUsuario.cdplusu);
+                if (actual == null)
+                    return false;
+
+                foreach (System.Reflection.PropertyInfo pi in typeof(gim_planes_usuario).GetProperties())
+                {
+                    if (!pi.CanWrite || pi.GetCustomAttributes(typeof(System.Data.Linq.Mapping.ColumnAttribute), true).Length == 0)
+                        continue;
+                    System.Data.Linq.Mapping.ColumnAttribute col = (System.Data.Linq.Mapping.ColumnAttribute)pi.GetCustomAttributes(typeof(System.Data.Linq.Mapping.ColumnAttribute), true)[0];
+                    if (col.IsPrimaryKey || col.IsDbGenerated)
+                        continue;
+                    pi.SetValue(actual, pi.GetValue(planUsuario, null), null);
+                }
+                context.SubmitChanges();
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Creates the invoice of a web purchase with procedure spInsertarFacturasCompletas (insert
+        /// type 1, the number assigned by the procedure): plan, branch, client, payment form,
+        /// values with tax (the VAT is the difference between the values with and without tax),
+        /// start date, payment reference and the additional charge. Returns true once the
+        /// procedure ran.
+        /// </summary>
+        public bool InsertFacturaEntity(eFactura factura)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                context.spInsertarFacturasCompletas(1, 0, factura.cdgimnasio, factura.Identificacion, factura.IdPlan, "999999",
+                    Convert.ToDouble(factura.Valor_CI), factura.FormaPago, factura.IdSucursal, factura.IdSucursal,
+                    Convert.ToDouble(factura.Valor_CI - factura.Valor_SI), factura.FechaInicio, factura.IdSucursal,
+                    Convert.ToDouble(factura.Valor_CI), factura.ReferenciaPagoWeb, Convert.ToDouble(factura.ValorAdi_CI), "0");
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Number of invoices of plan planId that the client has in the gym, from procedure
+        /// spInvoices with the given action (for example "Quantity"): the first value of its
+        /// first row, 0 when it returns none.
+        /// </summary>
+        public int GetQuantityInvoices(string action, string clientId, int planId, int gymId)
+        {
+            using (DataSet ds = GetInvoicesByClient(gymId, clientId, action, planId))
+            {
+                if (ds == null || ds.Tables.Count == 0 || ds.Tables[0].Rows.Count == 0 || ds.Tables[0].Rows[0][0] == DBNull.Value)
+                    return 0;
+                return Convert.ToInt32(ds.Tables[0].Rows[0][0]);
+            }
+        }
+
         #endregion
 
         #region private Methods
