@@ -60,5 +60,39 @@ namespace NorriVo.Core.BLL
                 return new AbstractEntityDataContext(_cdgimnasio);
             }
         }
+
+        /// <summary>
+        /// The perimeters recorded in consultation idConsulta of the gym, one row per perimeter: the
+        /// consultation (intPkConsulta, and its type description as strDescripcion), the perimeter
+        /// (intPkPerimetro, DescripcionPerimetro), its value (intValor) and the columns of the consultation's
+        /// physical exam (tblExamenFisico).
+        /// </summary>
+        public System.Data.DataTable obtenerPerimetros1(int idConsulta, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext objCN = instanciaOBJCn())
+            {
+                using (var cn = new System.Data.SqlClient.SqlConnection(objCN.Connection.ConnectionString))
+                using (var cmd = cn.CreateCommand())
+                {
+                    cmd.CommandText =
+                        "SELECT c.intPkConsulta, tc.strDescripcion, d.intPkPerimetro, d.strDescripcion AS DescripcionPerimetro, m.intValor, ef.* " +
+                        "FROM tblMovimientoPerimetros m " +
+                        "INNER JOIN tblPerimetros d ON d.intPkPerimetro = m.intFkPerimetro " +
+                        "INNER JOIN tblConsulta c ON c.intPkConsulta = m.intFkConsulta " +
+                        "LEFT JOIN tblTipoConsultas tc ON tc.intPkTipoConsulta = c.intFkTipoConsulta " +
+                        "INNER JOIN tblExamenFisico ef ON ef.intFkConsulta = c.intPkConsulta " +
+                        "WHERE m.intFkConsulta = @idConsulta AND m.intEmpresa = @cdgimnasio " +
+                        "ORDER BY d.strDescripcion";
+                    cmd.Parameters.AddWithValue("@idConsulta", idConsulta);
+                    cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
+                    System.Data.DataTable dt = new System.Data.DataTable("Perimetros");
+                    using (var da = new System.Data.SqlClient.SqlDataAdapter(cmd))
+                    {
+                        da.Fill(dt);
+                    }
+                    return dt;
+                }
+            }
+        }
     }
 }

@@ -272,5 +272,33 @@ namespace NorriVo.Core.BLL
                 return new AbstractEntityDataContext(_cdgimnasio);
             }
         }
+
+        /// <summary>
+        /// The goals recorded in consultation cita of patient identificacion in the gym: the goal
+        /// (intPkObjetivo, strDescripcion) and the note taken with it (strNota).
+        /// </summary>
+        public DataTable ObtenerObjetivosxCita(int cdgimnasio, string identificacion, int cita)
+        {
+            using (AbstractEntityDataContext objCN = instanciaOBJCn())
+            {
+                var objetivos = (from m in objCN.tblMovimientoObjetivos
+                                 join o in objCN.tblObjetivos on m.intFkObjetivo equals o.intPkObjetivo
+                                 join c in objCN.tblConsulta on m.intFkConsulta equals c.intPkConsulta
+                                 where m.intFkConsulta == cita && m.intEmpresa == cdgimnasio
+                                 && c.strIdentificacionPaciente == identificacion
+                                 orderby o.strDescripcion
+                                 select new
+                                 {
+                                     intPkObjetivo = o.intPkObjetivo,
+                                     strDescripcion = o.strDescripcion,
+                                     strNota = m.strNota
+                                 }).ToList();
+
+                FuncionesGenerales fg = new FuncionesGenerales();
+                DataTable dt = fg.LINQToDataTable(objetivos);
+                dt.TableName = "Objetivos";
+                return dt;
+            }
+        }
     }
 }

@@ -255,6 +255,8 @@ namespace NorriVo.Core.DAL
 		
 		private System.Nullable<bool> _bitCargadecarnetdevacunaciondeCOVID19;
 		
+		private string _strRutaArchivoGymsoftNet;
+		
 		/// <summary>
 		/// The constructor leaves every member at its default: both keys 0, every string and
 		/// nullable member null, and bitImprimirReservasDispTiq false. When LINQ to SQL loads a row
@@ -2397,6 +2399,24 @@ namespace NorriVo.Core.DAL
 		/// A DataContext subscribes here when it starts tracking the entity. Until then no handler
 		/// is attached, and sets only write the fields.
 		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_strRutaArchivoGymsoftNet", DbType="VarChar(MAX)")]
+		public string strRutaArchivoGymsoftNet
+		{
+			get
+			{
+				return this._strRutaArchivoGymsoftNet;
+			}
+			set
+			{
+				if ((this._strRutaArchivoGymsoftNet != value))
+				{
+					this.SendPropertyChanging();
+					this._strRutaArchivoGymsoftNet = value;
+					this.SendPropertyChanged("strRutaArchivoGymsoftNet");
+				}
+			}
+		}
+		
 		public event PropertyChangingEventHandler PropertyChanging;
 		
 		public event PropertyChangedEventHandler PropertyChanged;

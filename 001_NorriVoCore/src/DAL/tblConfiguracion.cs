@@ -429,6 +429,12 @@ namespace NorriVo.Core.DAL
 		private string _ddlAprobador;
 
 		private System.Nullable<int> _idDiasParaSolicitarAntelacion;
+		
+		private System.Nullable<bool> _bitModoEAFIT;
+		
+		private string _strUsuarioEAFIT;
+		
+		private string _strContrasenaEAFIT;
 
     /// <summary>
     /// Leaves every field at its language default. Nullable columns and strings start as null, NOT
@@ -4281,6 +4287,60 @@ namespace NorriVo.Core.DAL
 		/// for change tracking. Any other subscriber also receives the shared argument with an
 		/// empty name.
 		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_bitModoEAFIT", DbType="Bit")]
+		public System.Nullable<bool> bitModoEAFIT
+		{
+			get
+			{
+				return this._bitModoEAFIT;
+			}
+			set
+			{
+				if ((this._bitModoEAFIT != value))
+				{
+					this.SendPropertyChanging();
+					this._bitModoEAFIT = value;
+					this.SendPropertyChanged("bitModoEAFIT");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_strUsuarioEAFIT", DbType="VarChar(MAX)")]
+		public string strUsuarioEAFIT
+		{
+			get
+			{
+				return this._strUsuarioEAFIT;
+			}
+			set
+			{
+				if ((this._strUsuarioEAFIT != value))
+				{
+					this.SendPropertyChanging();
+					this._strUsuarioEAFIT = value;
+					this.SendPropertyChanged("strUsuarioEAFIT");
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_strContrasenaEAFIT", DbType="VarChar(MAX)")]
+		public string strContrasenaEAFIT
+		{
+			get
+			{
+				return this._strContrasenaEAFIT;
+			}
+			set
+			{
+				if ((this._strContrasenaEAFIT != value))
+				{
+					this.SendPropertyChanging();
+					this._strContrasenaEAFIT = value;
+					this.SendPropertyChanged("strContrasenaEAFIT");
+				}
+			}
+		}
+		
 		public event PropertyChangingEventHandler PropertyChanging;
 		
 		/// <summary>

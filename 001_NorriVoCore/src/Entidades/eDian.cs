@@ -44,6 +44,9 @@ namespace NorriVo.Core.Entidades
         public bool haveTechnologicalSupplier { get; set; }
         public string InvoiceNumber { get; set; }
         public string tipoFacturaImpresion { get; set; }
+        public string bits_replica { get; set; }
+        public System.Nullable<bool> bool_modificado_replica { get; set; }
+        public System.Nullable<bool> dia_bitventaonline { get; set; }
 
     }
 }

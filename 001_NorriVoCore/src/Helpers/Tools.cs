@@ -71,5 +71,14 @@ namespace NorriVo.Core.Helpers
             }
             return valor;
         }
+
+        /// <summary>
+        /// The message box HTML the pages put in a Literal: the error box when esError, the success
+        /// box otherwise (the markup of FuncionesVarias.Mostrar_Mensaje).
+        /// </summary>
+        public static string CrearMensajeHtml(bool esError, string mensaje)
+        {
+            return new NorriVo.Core.BLL.FuncionesVarias().Mostrar_Mensaje(mensaje, esError ? 2 : 1);
+        }
     }
 }

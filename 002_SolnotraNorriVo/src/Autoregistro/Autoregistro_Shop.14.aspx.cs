@@ -5,6 +5,7 @@ using NorriVo.Core.Entidades;
 using NorriVo.Core.Helpers;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode;
+using EnvioMail = Solnotra.NorriVo.AppCode.EnvioMail;
 using Solnotra.NorriVo.AppCode.Pagos;
 using System;
 using System.Collections.Generic;

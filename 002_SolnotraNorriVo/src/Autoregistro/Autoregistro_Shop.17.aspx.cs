@@ -17,7 +17,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
 
 
-            var result = datafast.ProcesamientoCompra(ResourcePath, cdgimnasio, BranchID, automaticDebit);
+            System.Collections.Generic.Dictionary<string, dynamic> result = datafast.ProcesamientoCompra(ResourcePath, cdgimnasio, BranchID, automaticDebit);
             if (result != null)
             {
                 if (automaticDebit == 2)
@@ -268,7 +268,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                         }
                                     }
                                     ///realizar pago recurrente
-                                    var payment = datafast.cobrarPagoRecurrenteStandAlone(referencia_local, cdgimnasio, BranchID, automaticDebit, idToken, result);
+                                    System.Collections.Generic.Dictionary<string, dynamic> payment = datafast.cobrarPagoRecurrenteStandAlone(referencia_local, cdgimnasio, BranchID, automaticDebit, idToken, result);
 
                                     if (payment != null)
                                     {

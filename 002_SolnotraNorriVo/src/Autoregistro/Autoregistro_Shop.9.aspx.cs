@@ -12,6 +12,8 @@ using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.Entidades;
 using Microsoft.Reporting.WebForms;
 using Solnotra.NorriVo.AppCode.PaymentGateway_;
+using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities;
+using PaymentGateway_ = Solnotra.NorriVo.AppCode.PaymentGateway_;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay;
 
 namespace Solnotra.NorriVo.Autoregistro

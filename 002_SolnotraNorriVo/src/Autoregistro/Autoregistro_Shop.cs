@@ -7,6 +7,7 @@ using System.Web.UI.WebControls.WebParts;
 using System.Web.UI.HtmlControls;
 using System.Data.Linq;
 using Solnotra.NorriVo.AppCode;
+using EnvioMail = Solnotra.NorriVo.AppCode.EnvioMail;
 using NorriVo.Core.DAL;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
@@ -560,7 +561,7 @@ namespace Solnotra.NorriVo.Autoregistro
                         PRT = objDataDownload.planType;
                     }
 
-                    decimal ValorInscripcion = objDataDownload.inscriptionValue;
+                    decimal ValorInscripcion = Convert.ToDecimal(objDataDownload.inscriptionValue);
                     if (objDataDownload.inscriptionValue.ToString() != "")
                     {
                         valorinscripcion = objDataDownload.inscriptionValue.ToString();

@@ -9,6 +9,7 @@ using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.Helpers;
 using Solnotra.NorriVo.AppCode;
+using EnvioMail = Solnotra.NorriVo.AppCode.EnvioMail;
 using Newtonsoft.Json;
 
 namespace Solnotra.NorriVo.Autoregistro

@@ -1,6 +1,8 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
+using DAL = NorriVo.Core.DAL;
+using Core = NorriVo.Core;
 using Mercadopago.DataStructures.Payment;
 using Mercadopago.DataStructures.Preference;
 using Mercadopago.Exceptions;

@@ -8,6 +8,7 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Helpers;
 using Solnotra.NorriVo.AppCode;
+using EnvioMail = Solnotra.NorriVo.AppCode.EnvioMail;
 using NorriVo.Core.Session;
 using System.Net;
 using NorriVo.Core.Entidades;

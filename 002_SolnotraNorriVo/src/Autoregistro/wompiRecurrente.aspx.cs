@@ -8,6 +8,7 @@ using Newtonsoft.Json.Linq;
 using NorriVo.Core.Entidades;
 using System.Net.Sockets;
 using Solnotra.NorriVo.AppCode;
+using Pagos = Solnotra.NorriVo.AppCode.Pagos;
 using System.Web.Script.Serialization;
 
 namespace Solnotra.NorriVo.Autoregistro
@@ -42,7 +43,6 @@ namespace Solnotra.NorriVo.Autoregistro
                 ValorAdi_CI = TranDet.det_dcmValorAdi_CI,
                 FechaInicio = TranDet.det_dtmFechaInicio,
                 ReferenciaPagoWeb = Tran.tran_strReferencia,
-                cdgimnasio = TranDet.cdgimnasio,
                 cashingAdminId = Convert.ToInt32(TranDet.det_intAdminCashingId == null ? 0 : TranDet.det_intAdminCashingId),
                 cashingAdminCI = Convert.ToDecimal(TranDet.det_dcmValorAdmin_CI == null ? 0 : TranDet.det_dcmValorAdmin_CI),
                 cashingAdminSI = Convert.ToDecimal(TranDet.det_dcmValorAdmin_SI == null ? 0 : TranDet.det_dcmValorAdmin_SI)

@@ -1,6 +1,4 @@
 using NorriVo.Core.Entidades;
-using Solnotra.NorriVo.Clases;
-using Solnotra.NorriVo.Empleado.Clases;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -107,7 +105,7 @@ public partial class Cortesias : System.Web.UI.Page
 
 
     [System.Web.Services.WebMethod]
-    public static List<global::NorriVo.Core.Entidades.PermissionDetail> GetPermissionByIdemtification(string cc)
+    public static List<global::Solnotra.NorriVo.wsMelleTia.PermissionDetail> GetPermissionByIdemtification(string cc)
     {
         global::NorriVo.Core.Session.ObjSession objSession = new global::NorriVo.Core.Session.ObjSession();
         objSession = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
@@ -116,7 +114,7 @@ public partial class Cortesias : System.Web.UI.Page
         // The cc argument sent by the client is overwritten by the signed-in employee's
         // identification, so this only ever returns the caller's own permissions.
         cc = objSession.IdentificacionUsuario;
-        List<global::NorriVo.Core.Entidades.PermissionDetail> result = new List<global::NorriVo.Core.Entidades.PermissionDetail>();
+        List<global::Solnotra.NorriVo.wsMelleTia.PermissionDetail> result = new List<global::Solnotra.NorriVo.wsMelleTia.PermissionDetail>();
         using (wsMelleTia.wsMelleTiaSoapClient ejemplo = new wsMelleTia.wsMelleTiaSoapClient())
         {
             // Columns are read by position: 0 detail id, 1 role id, 2 permission id, 3 active
@@ -126,7 +124,7 @@ public partial class Cortesias : System.Web.UI.Page
 
             foreach (DataRow dataRow in response.Rows)
             {
-                global::NorriVo.Core.Entidades.PermissionDetail permissionDetail = new global::NorriVo.Core.Entidades.PermissionDetail();
+                global::Solnotra.NorriVo.wsMelleTia.PermissionDetail permissionDetail = new global::Solnotra.NorriVo.wsMelleTia.PermissionDetail();
                 permissionDetail.idPermissionDetail = Convert.ToInt32(dataRow[0].ToString());
                 permissionDetail.idRoll = Convert.ToInt32(dataRow[1].ToString());
                 permissionDetail.idPermission = Convert.ToInt32(dataRow[2].ToString());

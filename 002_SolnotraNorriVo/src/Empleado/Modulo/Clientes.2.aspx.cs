@@ -16,15 +16,9 @@ using System.Net.Http.Formatting;
 using System.Dynamic;
 using System.Net.Mail;
 using System.Net.Http.Headers;
-using Solnotra.NorriVo.Models;
-using Solnotra.NorriVo.Models.ImportDataVM;
-using Solnotra.NorriVo.Enums;
 using System.Web.Services;
 using System.Web.Script.Serialization;
 using Newtonsoft.Json;
-using Solnotra.NorriVo.Responses;
-using Solnotra.NorriVo.Responses.Clases;
-using Solnotra.NorriVo.Responses.Producto;
 using Microsoft.Reporting.WebForms;
 using NorriVo.Core;
 

@@ -35,10 +35,6 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 {
     public partial class Empleado_Modulo_Clientes : System.Web.UI.Page
     {
-        public string campo1 = "";
-        public string campo2 = "";
-        public string campo3 = "";
-        public string Vrs = "";
         /// <summary>
         /// Sends a client an email about a movement in the loyalty points program. It returns true
         /// only when the client was found and the send call did not throw. The date is inserted

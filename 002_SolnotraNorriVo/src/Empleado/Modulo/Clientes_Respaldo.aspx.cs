@@ -16,6 +16,7 @@ using System.Drawing.Imaging;
 using Newtonsoft.Json.Linq;
 using System.Text;
 using System.Security.Cryptography;
+using static NorriVo.Core.Entidades.modeloGimnasiosIntegracion;
 
 namespace Solnotra.NorriVo.Empleado.Modulo
 {

@@ -7,23 +7,11 @@ using System.Web.UI.WebControls;
 using Newtonsoft.Json;
 using NorriVo.Core;
 using System.Data;
-using Solnotra.NorriVo.App_Code;
-using NorriVo.Core.Configuracion;
-using NorriVo.Core.Mapper;
 using NorriVo.Core.Session;
-using NorriVo.Core.Clientes;
-using NorriVo.Core.ViewModels;
-using NorriVo.Core.Membresias;
-using NorriVo.Core.Whatsapp;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Sucursales;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
 using System.Data.Linq;
-using NorriVo.Core.Administradores;
-using NorriVo.Core.FTP;
-using NorriVo.Core.Asistencias;
-using NorriVo.Core.iTemcom;
 
 namespace Solnotra.NorriVo.Empleado.Modulo
 {

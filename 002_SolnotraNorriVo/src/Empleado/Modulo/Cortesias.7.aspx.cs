@@ -1,5 +1,4 @@
 using NorriVo.Core.DAL;
-using NorriVo.Core.DAL.Mapping;
 using NorriVo.Core.Helpers;
 using MSCaptcha;
 using System;
@@ -11,7 +10,6 @@ using System.Runtime.Remoting.Messaging;
 using System.Runtime.Remoting.Proxies;
 using System.Web.Services.Protocols;
 using System.Web.UI.WebControls;
-using static Solnotra.NorriVo.Empleado.Modulo.Suspenciones;
 
 namespace Solnotra.NorriVo.Empleado.Modulo
 {

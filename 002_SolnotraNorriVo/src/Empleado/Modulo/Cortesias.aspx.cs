@@ -10,10 +10,6 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 {
     public partial class Cortesias : System.Web.UI.Page
     {
-        public string columnasGrid;
-        public string simboloMoneda;
-        public string ActivarCobrosAdicionales;
-        public string Vrs;
         private static string cdDian
         {
             get { return (HttpContext.Current.Session["cdDian"] ?? "").ToString(); }

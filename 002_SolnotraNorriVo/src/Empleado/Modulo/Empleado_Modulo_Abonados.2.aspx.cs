@@ -11,11 +11,6 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Session;
 using Newtonsoft.Json;
-using Solnotra.NorriVo.Principal;
-using Solnotra.NorriVo.Properties;
-using Solnotra.NorriVo.Resources;
-using Solnotra.NorriVo.Utilities;
-using Solnotra.NorriVo.View;
 
 #endregion
 

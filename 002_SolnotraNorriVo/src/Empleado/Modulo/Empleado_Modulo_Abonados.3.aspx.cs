@@ -6,11 +6,8 @@ using System.Data.OleDb;
 using NorriVo.Core.DAL;
 using NorriVo.Core.BLL;
 using System.Collections.Generic;
-using NorriVo.Core.Infraestructure.Services;
 using CKEditor.NET;
 using MSCaptcha;
-using Solnotra.NorriVo.Sys.Utilidades;
-using NorriVo.Core.Classes;
 using System.Security.Cryptography;
 using MercadoPago.Resource;
 using System.Data.SqlClient;
@@ -19,7 +16,6 @@ using System.Net.Mail;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Net.Http.Headers;
-using OpenpayAPI;
 using Newtonsoft.Json.Linq;
 
 namespace Solnotra.NorriVo.Empleado.Modulo

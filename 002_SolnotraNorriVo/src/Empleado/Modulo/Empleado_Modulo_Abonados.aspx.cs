@@ -17,7 +17,6 @@ using Openpay.Entities;
 using MercadoPago;
 using MercadoPago.DataStructures.Customer;
 using Newtonsoft.Json;
-using NorriVo.Core.Permisos;
 using Document = Openpay.Entities.Request.Document;
 using System.Linq.Expressions;
 using System.Collections.Concurrent;
@@ -26,18 +25,11 @@ using System.Net.Http;
 using System.Net.Http.Formatting;
 using System.Drawing.Imaging;
 using System.Security.Cryptography;
-using static NorriVo.Core.BLL.FacturaElectronicaBll;
-using static NorriVo.Core.BLL.TransaccionesBll;
-using static NorriVo.Core.BLL.GiftCardsBll;
-using Solnotra.NorriVo.Core.Enumeradores;
-using Solnotra.NorriVo.AppCode.GenerarFactura;
+using NorriVo.Core.Enumeradores;
 using System.Net.Http.Headers;
 using System.Xml.Serialization;
-using Pos1;
 using System.ServiceModel;
 using System.Xml.Xsl;
-using NorriVo.Core.Enums;
-using NorriVo.Core.BLL.Abonados;
 
 
 namespace Solnotra.NorriVo.Empleado.Modulo
@@ -45,10 +37,6 @@ namespace Solnotra.NorriVo.Empleado.Modulo
     public partial class Empleado_Modulo_Abonados : System.Web.UI.Page
     {
         //Columnas para generar el grid dinamico de planes de acuerdo a las sucursales que esten asociadas al gym
-        public string columnasGrid;
-        public string simboloMoneda;//simbolo de la moneda
-        public string ActivarCobrosAdicionales;
-        public string Vrs;
 
         private static string cdDian
         {

@@ -7,21 +7,15 @@ using System.Web.UI.WebControls;
 using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.Session;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Utils;
 using NorriVo.Core.BLL;
 using NorriVo.Core.MelleTiaControler;
 using System.Data;
 using System.Globalization;
-using NorriVo.Core.SaludControlADO;
-using Solnotra.NorriVo.Empleado.Salud;
 using Newtonsoft.Json.Linq;
 using System.Web.Services;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.DAL.Pasarela;
-using NorriVo.Core.ApiClient.Enums;
-using NorriVo.Core.Utils.ApiClient;
-using Solnotra.NorriVo.appCode.ApiClient.Descriptions;
 using System.Net.Http;
+using Solnotra.NorriVo.wsMelleTia;
 
 namespace Solnotra.NorriVo.Empleado.Modulo
 {

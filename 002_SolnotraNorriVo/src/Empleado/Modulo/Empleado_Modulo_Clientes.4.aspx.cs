@@ -8,21 +8,17 @@ using System.Web.Services;
 using System.IO;
 using System.Web.Configuration;
 using NorriVo.Core.Session;
-using Solnotra.NorriVo.Recursos;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.DAL;
-using Solnotra.BSL;
 using System.Data;
 using ClosedXML.Excel;
 using MercadoPago;
 using Solnotra.NorriVo.AppCode;
 using MercadoPago.DataStructures.Payment;
-using NorriVo.UI;
 using System.Data.Linq;
 using System.Web.Hosting;
 
-using Solnotra.NorriVo.Entidades;
 using Microsoft.Reporting.WebForms;
 using CKEditor.NET;
 using System.Drawing.Imaging;
@@ -35,6 +31,7 @@ using System.Security.Cryptography;
 using System.Data.Common;
 using System.Net.Http;
 using System.Globalization;
+using static NorriVo.Core.Entidades.modeloGimnasiosIntegracion;
 
 namespace Solnotra.NorriVo.Empleado.Modulo
 {
@@ -243,7 +240,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         }
 
         [WebMethod]
-        public static List<NorriVo.Core.Entidades.Grafica> cargarGraficas(string identificacion)
+        public static List<global::NorriVo.Core.Entidades.Grafica> cargarGraficas(string identificacion)
         {
             ObjSession o = new ObjSession();
             o = (ObjSession)HttpContext.Current.Session["Empleado"];
@@ -252,7 +249,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 throw new Exception("DeadSession");
             }
 
-            List<NorriVo.Core.Entidades.Grafica> lstResult = new List<NorriVo.Core.Entidades.Grafica>();
+            List<global::NorriVo.Core.Entidades.Grafica> lstResult = new List<global::NorriVo.Core.Entidades.Grafica>();
 
             lstResult = ListaGraficas(o.cdgimnasio, identificacion);
 

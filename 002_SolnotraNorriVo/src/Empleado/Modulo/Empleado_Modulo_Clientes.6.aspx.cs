@@ -15,7 +15,6 @@ using System.Web.Security;
 using System.Web.Services;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using NorriVo.Core.Util;
 using Suprema.UFMatcher;
 namespace Solnotra.NorriVo.Empleado.Modulo
 {

@@ -1,5 +1,4 @@
 using NorriVo.Core.BLL;
-using NorriVo.Core.BLL.General;
 using NorriVo.Core.DAL;
 using System.Web;
 using System.Web.UI;
@@ -9,7 +8,6 @@ using System.Net.Http;
 using Solnotra.NorriVo.Empleado.Modulo.EntidadesFacturaDescargarContifico;
 using Solnotra.NorriVo.Empleado.Modulo.ContificoBLL;
 using MSCaptcha;
-using NorriVo.Core.BLL.factus;
 
 using static System.Net.WebRequestMethods;
 

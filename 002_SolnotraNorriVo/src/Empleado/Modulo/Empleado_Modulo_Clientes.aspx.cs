@@ -8,19 +8,11 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.BLL.Services.Notification;
-using NorriVo.Core.Utils;
 using System.Net.Http;
 using Newtonsoft.Json;
-using NorriVo.Core.Entidades.WebEntities;
-using NorriVo.Base;
 using System.Data;
-using NorriVo.Core.Entidades.Views;
 using System.Web.Services;
-using NorriVo.Core.Entidades.BindingEntities;
 using Openpay.Entities;
-using NorriVo.Core.BLL.Services.Payment;
-using Solnotra.NorriVo.Serializers;
 using System.Dynamic;
 
 namespace Solnotra.NorriVo.Empleado.Modulo

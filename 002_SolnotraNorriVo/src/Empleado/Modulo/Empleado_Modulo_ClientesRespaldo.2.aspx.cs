@@ -10,13 +10,10 @@ using NorriVo.Core.MelleTiaControler;
 using NorriVo.Core.Session;
 using NorriVo.Core;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Rol;
 using System.Data;
 using Solnotra.NorriVo.AppCode;
 using Solnotra.NorriVo.wsMelleTia;
 using System.Globalization;
-using Solnotra.Web.Suprema.Constantes;
-using Solnotra.NorriVo.Functions.SuppFunctions;
 using Newtonsoft.Json;
 using System.Web.Services;
 using System.ComponentModel;
@@ -26,7 +23,6 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 {
     public partial class Empleado_Modulo_ClientesRespaldo : System.Web.UI.Page
     {
-        public static bool Cli_IdentifiString { get; set; }
         /// <summary>
         /// Counts distinct training days from entry rows and returns them as
         /// "current|previous|earlier", for example "3|2|5". Rows must be ordered by entry time so

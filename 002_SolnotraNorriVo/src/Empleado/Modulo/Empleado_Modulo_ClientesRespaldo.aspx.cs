@@ -24,9 +24,6 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         /// Labels for the branch's three custom client fields; set only on first load, so on a
         /// postback they are null again.
         /// </summary>
-        public string campo1;
-        public string campo2;
-        public string campo3;
         #region Page
         protected void Page_Load(object sender, EventArgs e)
         {

@@ -16,8 +16,6 @@ using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.Session;
 using NorriVo.Core.Helpers;
-using NorriVo.Core.Nomina;
-using NorriVo.Core.Seguridad;
 using System.Data.OleDb;
 
 namespace Solnotra.NorriVo.Empleado.Modulo

@@ -5,7 +5,6 @@ using System.Web.Caching;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorriVo.Core.BLL;
-using NorriVo.Core.Constantes;
 using NorriVo.Core.DAL;
 using System.Web.Security;
 using NorriVo.Core.Session;
@@ -18,7 +17,6 @@ using Microsoft.CSharp.RuntimeBinder;
 
 using NorriVo.Core.Entidades;
 using System.Web.Services;
-using NorriVo.Core.Constructores;
 using Newtonsoft.Json.Linq;
 using System.Drawing.Printing;
 using System.Drawing.Imaging;

@@ -1,15 +1,11 @@
 using ClosedXML.Excel;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.DLL;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.Session;
-using NorriVo.Core.SPRoc_BackEnd;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Openpay;
-using Solnotra.NorriVo.App_Code;
-using Solnotra.NorriVo.ServicioPOS;
 using System;
 using System.Collections.Generic;
 using System.Web;

@@ -3,15 +3,11 @@ using System.Web;
 using System.Web.Services;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using Solnotra.NorriVo.Clases;
 using System.Data;
 using System.Data.SqlClient;
 
 using NorriVo.Core;
-using NorriVo.Core.BOL;
-using NorriVo.Core.Utils;
 using NorriVo.Core.DAL;
-using NorriVo.Core.DateTimeZone;
 
 namespace Solnotra.NorriVo.Empleado.Modulo
 {

@@ -1,8 +1,5 @@
 using NorriVo.Core.DAL;
-using NorriVo.Empleado.Logica;
 using Newtonsoft.Json;
-using Solnotra.NorriVo.Clases.Clases;
-using Solnotra.NorriVo.Clases.Logica;
 using System;
 using System.Data;
 using System.Data.SqlClient;

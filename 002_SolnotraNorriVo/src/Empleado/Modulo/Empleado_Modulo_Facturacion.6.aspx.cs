@@ -1,6 +1,5 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.LibClasses;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

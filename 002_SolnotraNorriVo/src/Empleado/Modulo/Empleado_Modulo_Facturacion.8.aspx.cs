@@ -13,7 +13,7 @@ using System.Web.UI;
 using Image = System.Drawing.Image;
 using ListItem = System.Web.UI.WebControls.ListItem;
 using WebMethod = System.Web.Services.WebMethodAttribute;
-using ScriptService = System.Web.Services.ScriptServiceAttribute;
+using ScriptService = System.Web.Script.Services.ScriptServiceAttribute;
 
 namespace Solnotra.NorriVo.Empleado.Modulo
 {

@@ -12,8 +12,6 @@ using System.IO;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.wsMelleTia;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Seguridad;
-using NorriVo.Core.Factura;
 using NorriVo.Core.Session;
 
 namespace Solnotra.NorriVo.Empleado.Modulo
@@ -24,12 +22,12 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         #region PermisosXml
 
         [System.Web.Services.WebMethod]
-        public static List<global::NorriVo.Core.Entidades.PermissionDetail> GetPermissionByIdemtification(string id)
+        public static List<global::Solnotra.NorriVo.wsMelleTia.PermissionDetail> GetPermissionByIdemtification(string id)
         {
             ObjSession session = new ObjSession();
             session = (ObjSession)HttpContext.Current.Session["Empleado"];
             if (session == null) { throw new Exception("DeadSession"); }
-            List<global::NorriVo.Core.Entidades.PermissionDetail> listado = new List<global::NorriVo.Core.Entidades.PermissionDetail>();
+            List<global::Solnotra.NorriVo.wsMelleTia.PermissionDetail> listado = new List<global::Solnotra.NorriVo.wsMelleTia.PermissionDetail>();
 
             using (wsMelleTiaSoapClient melleTiaCliente = new wsMelleTiaSoapClient())
             {
@@ -38,7 +36,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 {
                     foreach (DataRow row in dtPermissionDetail.Rows)
                     {
-                        global::NorriVo.Core.Entidades.PermissionDetail permission = new global::NorriVo.Core.Entidades.PermissionDetail();
+                        global::Solnotra.NorriVo.wsMelleTia.PermissionDetail permission = new global::Solnotra.NorriVo.wsMelleTia.PermissionDetail();
                         permission.idPermissionDetail = Convert.ToInt32(row[0].ToString());
                         permission.idRoll = Convert.ToInt32(row[1].ToString());
                         permission.idPermission = Convert.ToInt32(row[2].ToString());

@@ -10,7 +10,6 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.UI.WebControls;
-using NorriVo.Core.HtmlToPdf;
 using System.Data.SqlClient;
 using System.Web.UI;
 

@@ -6,12 +6,9 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorriVo.Core;
 using NorriVo.Core.BLL;
-using NorriVo.Core.URL;
-using NorriVo.Core.SIBOGEN8;
 using NorriVo.Core.DAL;
 using System.Data.SqlClient;
 using System.Data.Linq;
-using NorriVo.Core.Util;
 using System.Web.Services;
 using NorriVo.Core.Entidades;
 

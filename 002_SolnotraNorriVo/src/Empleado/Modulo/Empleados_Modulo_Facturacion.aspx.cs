@@ -6,16 +6,11 @@ using System.Web.UI.WebControls;
 using System.Web.Services;
 using Newtonsoft.Json;
 
-using NorriVo.Empleado.App_Code.Controller;
-using NorriVo.App_Code.Controller;
 
-using NorriVo.App_Code.BLL;
-using NorriVo.App_Code.Model;
 using NorriVo.Core.DAL;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
 
-using NorriVo.App_Code;
 using NorriVo.Core.DAL;
 using System.Data.SqlClient;
 using NorriVo.Core.BLL;

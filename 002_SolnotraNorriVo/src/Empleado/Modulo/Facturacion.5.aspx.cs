@@ -8,7 +8,6 @@ using System.Web.Services;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.Security;
-using Solnotra.NorriVo.Codigo;
 using System.Configuration;
 using System.Web.UI.HtmlControls;
 using Microsoft.Reporting.WebForms;
@@ -18,17 +17,13 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.Session;
 using NorriVo.Core.DAL;
 using Newtonsoft.Json;
-using eLicensing;
-using Api.LlaveMaestra;
 using MercadoPago.Client.Payment;
 using MercadoPago.Config;
 using MercadoPago.Resource.Payment;
 using System.Data.Linq;
 using Supremacpl.Core;
 using System.Linq.Expressions;
-using static NorriVo.Core.BLL.InventarioBLL;
 using System.Security.Policy;
-using static Solnotra.NorriVo.Empleado.Modulo.ModuloProspectos;
 
 namespace Solnotra.NorriVo.Empleado.Modulo
 {

@@ -13,9 +13,7 @@ using NorriVo.Core.Session;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Services;
 using System.Web.UI.WebControls;
-using NorriVo.Core.Operaciones;
 
 
 namespace Solnotra.NorriVo.Empleado.Modulo

@@ -10,8 +10,6 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.Session;
-using NorriVo.Core.StoreBLL;
-using NorriVo.Core.SistemaOperativo;
 using Newtonsoft.Json;
 using System.Net.Http;
 using System.Net.Http.Headers;
@@ -26,7 +24,6 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         /// overwrites it on each call with the next invoice number as text, or "0" when no
         /// resolution is found.
         /// </summary>
-        private static string cdDian { get; set; }
        
         /// <summary>
         /// Builds the chargeable-product list for the gym. The sucursal argument is not used.

@@ -4,7 +4,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorriVo.Core.Session;
-using NorriVo.Core.Data;
 using NorriVo.Core.BLL;
 using System.Web.Services;
 using System.Data.SqlClient;
@@ -12,7 +11,6 @@ using NorriVo.Core.DAL;
 using System.Security.Cryptography;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
-using Solnotra.NorriVo.Cajero;
 
 namespace Solnotra.NorriVo.Empleado.Modulo
 {

@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.Security;
-using Solnotra.NorriVo.Data;
 
 using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.Session;

@@ -11,16 +11,11 @@ using System.Web;
 using System.Web.Services;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using NorriVo.Core.CoreGeneral.Enum;
 using System.Net.Mail;
 using System.Net.Sockets;
 using System.Net.Security;
 using System.Runtime.Remoting;
 using MSCaptcha;
-using NorriVo.Core.CoreGeneral.Constant;
-using NorriVo.Core.CoreGeneral.Language;
-using NorriVo.Core.CoreGeneral.MSW;
-using CoreGeneral = NorriVo.Core.CoreGeneral;
 using Solnotra.NorriVo.wsMelleTia;
 
 namespace Solnotra.NorriVo.Empleado.ModuloMedico

@@ -17,6 +17,7 @@ using System.Web;
 using System.Web.Services;
 using System.Web.UI;
 using System.Web.UI.WebControls;
+using EnvioMail = NorriVo.Core.Helpers.EnvioMail;
 
 namespace Solnotra.NorriVo.Empleado.Principal
 {

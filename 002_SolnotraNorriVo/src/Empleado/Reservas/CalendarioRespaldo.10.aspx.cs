@@ -10,6 +10,7 @@ using System.Linq;
 using System.Web;
 using System.Web.Services;
 using System.Web.UI;
+using EnvioMail = NorriVo.Core.Helpers.EnvioMail;
 
 namespace Solnotra.NorriVo.Empleado.Reservas
 {

@@ -9,6 +9,7 @@ using System.Linq;
 using System.Web.Services;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode;
+using EnvioMail = NorriVo.Core.Helpers.EnvioMail;
 
 namespace Solnotra.NorriVo.Empleado.Reservas
 {

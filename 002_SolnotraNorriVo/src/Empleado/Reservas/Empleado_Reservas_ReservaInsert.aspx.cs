@@ -13,6 +13,7 @@ using System.Web.UI.HtmlControls;
 using System.Globalization;
 using System.Threading;
 using System.Web.Services;
+using EnvioMail = NorriVo.Core.Helpers.EnvioMail;
 
 namespace Solnotra.NorriVo.Empleado.Reservas
 {

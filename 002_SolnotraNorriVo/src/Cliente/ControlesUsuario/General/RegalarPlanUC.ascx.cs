@@ -4,7 +4,6 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 
 using S = NorriVo.Core.BLL;
-using E = NorriVo.Core.Entitys;
 using H = NorriVo.Core.Helpers;
 using FN = Solnotra.NorriVo.AppCode.Funciones;
 using EV = Solnotra.NorriVo.AppCode.EnvioMail;

@@ -1,6 +1,4 @@
-using Solnotra.NorriVo.DAL;
 using Solnotra.NorriVo.Empleado.Modulo.EntidadesFacturaDescargarContifico;
-using Solnotra.NorriVo.Entitys;
 using System;
 using System.Collections.Generic;
 

@@ -1,0 +1,41 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/ClienteRegistro.master" Inherits="Solnotra.NorriVo.Autoregistro.Datos" %>
+<%@ Register Src="~/Autoregistro/PasosRegistro.ascx" TagPrefix="uc1" TagName="PasosRegistro" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:HiddenField ID="IdRealCliente" runat="server"></asp:HiddenField>
+<asp:Label ID="lbl_Titulo" runat="server"></asp:Label>
+<uc1:PasosRegistro ID="divPasos" runat="server" />
+<asp:Label ID="lblMensaje" runat="server"></asp:Label>
+<asp:HiddenField ID="bitAcudiente" runat="server"></asp:HiddenField>
+<asp:DropDownList ID="ddl_Tipo_Doc" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txt_Identificacion" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Correo" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Correo_Confirm" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Contraseña" runat="server" TextMode="Password"></asp:TextBox>
+<asp:TextBox ID="txt_Contraseña_Confirm" runat="server" TextMode="Password"></asp:TextBox>
+<asp:RadioButton ID="rbtn_Sexo1" runat="server"></asp:RadioButton>
+<asp:RadioButton ID="rbtn_Sexo2" runat="server"></asp:RadioButton>
+<asp:DropDownList ID="ddl_Dia" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddl_Mes" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddl_Año" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txt_Nombres" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_PrimerApellido" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_SegundoApellido" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Acudiente" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Nombre_Acudiente" runat="server"></asp:TextBox>
+<asp:DropDownList ID="ddl_Como_Nos_Conocio" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddl_Medio_Transporte" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txt_Direccion" runat="server"></asp:TextBox>
+<asp:DropDownList ID="ddl_Barrio" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddl_Estrato" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txt_Telefono" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Celular" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_NombreContacto" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_TelefonoContacto" runat="server"></asp:TextBox>
+<div id="div_IdentifiEmpleado" runat="server"></div>
+<asp:TextBox ID="txt_IdentificacionEmpleado" runat="server"></asp:TextBox>
+<asp:RadioButton ID="rbtn_PrimeraVez_Si" runat="server"></asp:RadioButton>
+<asp:RadioButton ID="rbtn_PrimeraVezNo" runat="server"></asp:RadioButton>
+<asp:CheckBox ID="chk_Acepta_Terminos" runat="server"></asp:CheckBox>
+<asp:LinkButton ID="btn_Anterior" runat="server" OnClick="btn_Anterior_Click"></asp:LinkButton>
+<asp:LinkButton ID="btn_Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
+</asp:Content>

@@ -1,0 +1,15 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/ClienteRegistro.master" Inherits="Solnotra.NorriVo.Autoregistro.EncuestaMedica" %>
+<%@ Register Src="~/Autoregistro/PasosRegistro.ascx" TagPrefix="uc1" TagName="PasosRegistro" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:Label ID="lbl_Titulo" runat="server"></asp:Label>
+<uc1:PasosRegistro ID="divPasos" runat="server" />
+<asp:Label ID="lblMensaje" runat="server"></asp:Label>
+<asp:GridView ID="grvPreguntas" runat="server"></asp:GridView>
+<asp:DropDownList ID="ddl_EPS" runat="server"></asp:DropDownList>
+<div id="lbl_txt_OtraEPS" runat="server"></div>
+<asp:TextBox ID="txt_OtraEPS" runat="server"></asp:TextBox>
+<asp:DropDownList ID="ddl_Salud_Prepagada" runat="server"></asp:DropDownList>
+<div id="lbl_txt_OtraEntidadSalud" runat="server"></div>
+<asp:TextBox ID="txt_OtraEntidadSalud" runat="server"></asp:TextBox>
+<asp:LinkButton ID="btn_Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
+</asp:Content>

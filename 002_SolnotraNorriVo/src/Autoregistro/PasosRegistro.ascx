@@ -1,0 +1,19 @@
+<%@ Control Language="C#" AutoEventWireup="true" Inherits="Solnotra.NorriVo.Autoregistro.PasosRegistro" %>
+<div id="colpaso1" runat="server"></div>
+<div id="paso1" runat="server"></div>
+<div id="divPlan" runat="server"></div>
+<div id="colpaso2" runat="server"></div>
+<div id="paso2" runat="server"></div>
+<div id="divEncuesta" runat="server"></div>
+<div id="colpaso3" runat="server"></div>
+<div id="paso3" runat="server"></div>
+<div id="divCita" runat="server"></div>
+<div id="colpaso4" runat="server"></div>
+<div id="paso4" runat="server"></div>
+<div id="divEnrolamiento" runat="server"></div>
+<div id="colpaso5" runat="server"></div>
+<div id="paso5" runat="server"></div>
+<div id="divPago" runat="server"></div>
+<div id="colpaso6" runat="server"></div>
+<div id="paso6" runat="server"></div>
+<div id="divListo" runat="server"></div>

@@ -1,0 +1,53 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/ClienteRegistro.master" Inherits="Solnotra.NorriVo.Autoregistro.Registro" %>
+<%@ Register Src="~/Autoregistro/PasosRegistro.ascx" TagPrefix="uc1" TagName="PasosRegistro" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:Label ID="lbl_Titulo" runat="server"></asp:Label>
+<uc1:PasosRegistro ID="divPasos" runat="server" />
+<asp:Label ID="lblMensaje" runat="server"></asp:Label>
+<asp:DropDownList ID="ddl_Sucursales" runat="server" OnSelectedIndexChanged="ddl_Sucursales_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
+<asp:DropDownList ID="ddl_Planes" runat="server" OnSelectedIndexChanged="ddl_Planes_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
+<asp:CheckBox ID="chk_Regalo" runat="server" OnCheckedChanged="chk_Regalo_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
+<div id="div_Regalo" runat="server"></div>
+<asp:TextBox ID="txt_CodigoRegalo" runat="server"></asp:TextBox>
+<asp:LinkButton ID="lnkbtn_ValidarCodigoRegalo" runat="server" OnClick="lnkbtn_ValidarCodigoRegalo_Click"></asp:LinkButton>
+<div id="DivCortesiaConvenio" runat="server"></div>
+<asp:CheckBox ID="chk_CortesiaConvenio" runat="server" OnCheckedChanged="chk_CortesiaConvenio_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
+<div id="DivConvenio" runat="server"></div>
+<asp:CheckBox ID="chk_Convenio" runat="server" OnCheckedChanged="chk_Convenio_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
+<div id="div_Convenio" runat="server"></div>
+<asp:TextBox ID="txt_Convenio" runat="server"></asp:TextBox>
+<asp:LinkButton ID="lnk_Convenio" runat="server" OnClick="lnk_Convenio_Click"></asp:LinkButton>
+<div id="div_CortesiaConvenio" runat="server"></div>
+<asp:TextBox ID="txt_CortesiaConvenio" runat="server"></asp:TextBox>
+<asp:LinkButton ID="lnk_CortesiaConvenio" runat="server" OnClick="lnk_CortesiaConvenio_Click"></asp:LinkButton>
+<asp:CheckBox ID="chk_Pago_En_Efectivo" runat="server" OnCheckedChanged="chk_Pago_En_Efectivo_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
+<div id="div_PagoEnEfectivo" runat="server"></div>
+<asp:TextBox ID="txt_Codigo_Pago_En_Efectivo" runat="server"></asp:TextBox>
+<asp:CheckBox ID="chk_Codigo_Promocional" runat="server" OnCheckedChanged="chk_Codigo_Promocional_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
+<div id="div_CodigoPromocional" runat="server"></div>
+<asp:TextBox ID="txt_Codigo_Promocional" runat="server"></asp:TextBox>
+<asp:LinkButton ID="lnkbtn_ValidarCodigoPromocional" runat="server" OnClick="lnkbtn_ValidarCodigoPromocional_Click"></asp:LinkButton>
+<asp:CheckBox ID="chk_Codigo_Referido" runat="server" OnCheckedChanged="chk_Codigo_Referido_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
+<div id="div_CodigoReferido" runat="server"></div>
+<asp:TextBox ID="txt_Codigo_Referido" runat="server"></asp:TextBox>
+<div id="div_Fecha" runat="server"></div>
+<asp:Label ID="lbl_Fecha" runat="server"></asp:Label>
+<div id="div_Calendario" runat="server"></div>
+<div id="divInformacionPago" runat="server"></div>
+<asp:Label ID="lblValorPlan" runat="server"></asp:Label>
+<asp:Label ID="lblValorInscripcion" runat="server"></asp:Label>
+<asp:Label ID="LblSuPago" runat="server"></asp:Label>
+<asp:Label ID="lblTotal" runat="server"></asp:Label>
+<asp:Label ID="lblDetalleValorPlan" runat="server"></asp:Label>
+<asp:Label ID="lbl_TipoPlan" runat="server"></asp:Label>
+<asp:Label ID="lblDetalleValorInscripcion" runat="server"></asp:Label>
+<asp:Label ID="lbl_MensajeCobro" runat="server"></asp:Label>
+<asp:Label ID="lbl_MensajeCobroInicial" runat="server"></asp:Label>
+<asp:Label ID="lblDetalle2ValorPlan" runat="server"></asp:Label>
+<asp:Label ID="lblDetalle3ValorPlan" runat="server"></asp:Label>
+<asp:Label ID="lbl_TipoPlan1" runat="server"></asp:Label>
+<div id="divInfoTiquetera" runat="server"></div>
+<asp:Label ID="lbl_Tiquetera" runat="server"></asp:Label>
+<div id="div1" runat="server"></div>
+<asp:LinkButton ID="btn_Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
+</asp:Content>

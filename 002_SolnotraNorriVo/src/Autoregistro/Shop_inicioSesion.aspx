@@ -1,0 +1,11 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Solnotra.NorriVo.Autoregistro.ShopIniciodeSesion" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>NorriVo</title>
+</head>
+<body>
+<form id="form1" runat="server">
+<asp:Image ID="imgLogoEmpresa" runat="server"></asp:Image>
+</form>
+</body>
+</html>

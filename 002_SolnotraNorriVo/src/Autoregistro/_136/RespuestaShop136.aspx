@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="true" Inherits="Solnotra.NorriVo.Autoregistro._136.RespuestaShop136" %>
+<!DOCTYPE html>
+<html>
+<head runat="server"><title>NorriVo</title>
+</head>
+<body>
+<form id="form1" runat="server">
+</form>
+</body>
+</html>
