@@ -5,8 +5,9 @@ CREATE TABLE [dbo].[AliadosCalificacion] (
     [Comentarios] NVARCHAR(MAX) NULL,
     [FechaCreacion] DATETIME NOT NULL,
     [IdAliado] INT NULL,
-    [IdentificacionCliente] NVARCHAR(MAX) NULL,
+    [IdentificacionCliente] NVARCHAR(100) NOT NULL,
     [IdSucursal] INT NULL,
-    [Tipo] NVARCHAR(MAX) NULL
+    [Tipo] NVARCHAR(MAX) NULL,
+    CONSTRAINT [PK_AliadosCalificacion] PRIMARY KEY ([cdgimnasio], [FechaCreacion], [IdentificacionCliente])
 );
 GO

@@ -2,6 +2,8 @@
 CREATE TABLE [dbo].[AppCustomHeaders] (
     [cdgimnasio] INT NOT NULL,
     [IdTemplate] INT NOT NULL,
+    [Value_en] NVARCHAR(MAX) NULL,
+    [Value_es] NVARCHAR(MAX) NULL,
     CONSTRAINT [PK_AppCustomHeaders] PRIMARY KEY ([cdgimnasio], [IdTemplate])
 );
 GO

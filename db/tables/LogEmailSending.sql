@@ -2,13 +2,14 @@
 CREATE TABLE [dbo].[LogEmailSending] (
     [cdgimnasio] INT NOT NULL,
     [clientEmail] NVARCHAR(MAX) NULL,
-    [clientId] NVARCHAR(MAX) NULL,
+    [clientId] NVARCHAR(100) NOT NULL,
     [contractType] INT NOT NULL,
     [dateSending] DATETIME NOT NULL,
-    [emailType] NVARCHAR(MAX) NULL,
+    [emailType] NVARCHAR(100) NOT NULL,
     [invoiceId] INT NOT NULL,
     [planId] INT NOT NULL,
     [strContract] NVARCHAR(MAX) NULL,
-    [template] NVARCHAR(MAX) NULL
+    [template] NVARCHAR(MAX) NULL,
+    CONSTRAINT [PK_LogEmailSending] PRIMARY KEY ([cdgimnasio], [clientId], [dateSending], [emailType])
 );
 GO

@@ -6,9 +6,10 @@ CREATE TABLE [dbo].[LogPostPlaceToPay] (
     [Message] NVARCHAR(MAX) NULL,
     [Reason] NVARCHAR(MAX) NULL,
     [Reference] NVARCHAR(MAX) NULL,
-    [RequestID] NVARCHAR(MAX) NULL,
+    [RequestID] NVARCHAR(100) NOT NULL,
     [Signature] NVARCHAR(MAX) NULL,
     [Status] NVARCHAR(MAX) NULL,
-    [SucursalID] INT NOT NULL
+    [SucursalID] INT NOT NULL,
+    CONSTRAINT [PK_LogPostPlaceToPay] PRIMARY KEY ([Fecha], [RequestID])
 );
 GO

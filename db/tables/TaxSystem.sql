@@ -6,6 +6,6 @@ CREATE TABLE [dbo].[TaxSystem] (
     [id] INT NOT NULL,
     [ModificationDate] DATETIME NOT NULL,
     [TaxSystemID] INT NOT NULL,
-    CONSTRAINT [PK_TaxSystem] PRIMARY KEY ([id])
+    CONSTRAINT [PK_TaxSystem] PRIMARY KEY ([TaxSystemID])
 );
 GO

@@ -13,7 +13,7 @@ CREATE TABLE [dbo].[gim_Campanas] (
     [PorcentajeDescuento] INT NULL,
     [strNombreCampaña] NVARCHAR(MAX) NULL,
     [Terminos_Condiciones] NVARCHAR(MAX) NULL,
-    [Usos] NVARCHAR(MAX) NULL,
+    [Usos] INT NULL,
     [valorDescuento] INT NULL,
     CONSTRAINT [PK_gim_Campanas] PRIMARY KEY ([intID])
 );

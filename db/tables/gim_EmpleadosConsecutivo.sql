@@ -2,6 +2,7 @@
 CREATE TABLE [dbo].[gim_EmpleadosConsecutivo] (
     [bits_replica] NVARCHAR(MAX) NULL,
     [cdgimnasio] INT NOT NULL,
-    CONSTRAINT [PK_gim_EmpleadosConsecutivo] PRIMARY KEY ([cdgimnasio])
+    [cons_id] INT IDENTITY(1,1) NOT NULL,
+    CONSTRAINT [PK_gim_EmpleadosConsecutivo] PRIMARY KEY ([cons_id])
 );
 GO

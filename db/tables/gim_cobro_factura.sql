@@ -6,9 +6,10 @@ CREATE TABLE [dbo].[gim_cobro_factura] (
     [cobro_bitIsAdministration] BIT NOT NULL,
     [cobro_sucursal] INT NOT NULL,
     [cobro_valor] DECIMAL(18,2) NOT NULL,
-    [Concecutivo_cobro] NVARCHAR(MAX) NULL,
+    [Concecutivo_cobro] INT NOT NULL,
     [Iva_venta] NVARCHAR(MAX) NULL,
     [nro_cobro_factura] NVARCHAR(MAX) NULL,
-    [numero_fact_cobro] INT NOT NULL
+    [numero_fact_cobro] INT NOT NULL,
+    CONSTRAINT [PK_gim_cobro_factura] PRIMARY KEY ([cdgimnasio], [Concecutivo_cobro])
 );
 GO

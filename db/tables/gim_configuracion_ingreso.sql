@@ -113,6 +113,7 @@ CREATE TABLE [dbo].[gim_configuracion_ingreso] (
     [bitImprimirReservasDispTiq] BIT NOT NULL,
     [bitGenerarCodigoQRdeingresoparavalidarLocalmente] BIT NULL,
     [bitCargadecarnetdevacunaciondeCOVID19] BIT NULL,
+    [strRutaArchivoGymsoftNet] VARCHAR(MAX) NULL,
     CONSTRAINT [PK_gim_configuracion_ingreso] PRIMARY KEY ([cdgimnasio], [intfkSucursal])
 );
 GO

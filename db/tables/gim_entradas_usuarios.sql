@@ -18,6 +18,7 @@ CREATE TABLE [dbo].[gim_entradas_usuarios] (
     [enusu_sede] INT NULL,
     [enusu_strconcepto] NVARCHAR(MAX) NULL,
     [enusu_strtipoventa] NVARCHAR(MAX) NULL,
-    [enusu_sucursal] INT NOT NULL
+    [enusu_sucursal] INT NOT NULL,
+    CONSTRAINT [PK_gim_entradas_usuarios] PRIMARY KEY ([cdgimnasio], [enusu_numero], [enusu_sucursal])
 );
 GO

@@ -199,6 +199,9 @@ CREATE TABLE [dbo].[tblConfiguracion] (
     [bit_PermitirAutogestionCongelacionesPlanes] BIT NULL,
     [ddlAprobador] VARCHAR(MAX) NULL,
     [idDiasParaSolicitarAntelacion] INT NULL,
+    [bitModoEAFIT] BIT NULL,
+    [strUsuarioEAFIT] VARCHAR(MAX) NULL,
+    [strContrasenaEAFIT] VARCHAR(MAX) NULL,
     CONSTRAINT [PK_tblConfiguracion] PRIMARY KEY ([intpkIdConfiguracion], [cdgimnasio])
 );
 GO

@@ -3,7 +3,7 @@ CREATE TABLE [dbo].[tblGraficasEmpresa] (
     [bitActivo] BIT NOT NULL,
     [intEmpresa] INT NOT NULL,
     [intFKGrafica] INT NOT NULL,
-    [intOrden] INT NULL,
+    [intOrden] INT NOT NULL,
     [intPKGraficaEmpresa] INT IDENTITY(1,1) NOT NULL,
     [strColorBarraActual] NVARCHAR(MAX) NULL,
     [strColorBarraAnterior1] NVARCHAR(MAX) NULL,

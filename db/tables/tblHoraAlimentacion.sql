@@ -3,7 +3,7 @@ CREATE TABLE [dbo].[tblHoraAlimentacion] (
     [intPkHoraAlimentacion] INT IDENTITY(1,1) NOT NULL,
     [bitActivo] BIT NOT NULL,
     [datFechaCreacion] DATETIME NOT NULL,
-    [datFechaModificacion] DATETIME NULL,
+    [datFechaModificacion] DATETIME NOT NULL,
     [intEmpresa] INT NOT NULL,
     [strDescripcion] NVARCHAR(MAX) NULL,
     [strUsuarioCreacion] NVARCHAR(MAX) NULL,

@@ -4,7 +4,7 @@ CREATE TABLE [dbo].[tbl_Maestro_Localidades] (
     [codigo_string] NVARCHAR(MAX) NULL,
     [descripcion] NVARCHAR(MAX) NULL,
     [fechacreacion] DATETIME NOT NULL,
-    [id] NVARCHAR(100) NOT NULL,
+    [id] INT IDENTITY(1,1) NOT NULL,
     [idCiudad] INT NOT NULL,
     CONSTRAINT [PK_tbl_Maestro_Localidades] PRIMARY KEY ([id])
 );

@@ -5,6 +5,7 @@ AS
 SELECT
     pu.cdgimnasio AS [cdgimnasio],
     pu.plusu_fecha_inicio AS [plusu_fecha_inicio],
+    pu.plusu_fecha_vcto AS [plusu_fecha_vcto],
     pu.plusu_identifi_cliente AS [plusu_identifi_cliente],
     ISNULL(pu.plusu_intcantidadtotaltiquetes, 0) AS [plusu_intcantidadtotaltiquetes],
     ISNULL(pu.plusu_puntosdisponibles, 0) AS [plusu_puntosdisponibles]

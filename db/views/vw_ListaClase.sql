@@ -3,6 +3,7 @@
 CREATE VIEW [dbo].[vw_ListaClase]
 AS
 SELECT
-    cl.cdgimnasio AS [cdgimnasio]
+    cl.cdgimnasio AS [cdgimnasio],
+    cl.nombre AS [nombre]
 FROM dbo.gim_clases cl;
 GO

@@ -11,7 +11,7 @@ SELECT
     c.cli_fecha_ingreso AS [cli_fecha_ingreso],
     c.cli_fecha_nacimien AS [cli_fecha_nacimien],
     ISNULL(c.cli_hob_codigo, 0) AS [cli_hob_codigo],
-    CAST(c.cli_identifi AS FLOAT) AS [cli_identifi],
+    c.cli_identifi AS [cli_identifi],
     ISNULL(c.cli_intcodigo_subgrupo, 0) AS [cli_intcodigo_subgrupo],
     ISNULL(c.cli_intepsc, 0) AS [cli_intepsc],
     ISNULL(c.cli_niving_codigo, 0) AS [cli_niving_codigo],

@@ -3,6 +3,9 @@
 CREATE VIEW [dbo].[vw_ListaReservas]
 AS
 SELECT
-    r.cdgimnasio AS [cdgimnasio]
+    r.cdclase AS [cdclase],
+    r.cdgimnasio AS [cdgimnasio],
+    r.estado AS [estado],
+    r.fecha_clase AS [fecha_clase]
 FROM dbo.gim_reservas r;
 GO
