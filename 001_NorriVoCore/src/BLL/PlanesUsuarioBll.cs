@@ -436,6 +436,57 @@ namespace NorriVo.Core.BLL
             }
         }
 
+        /// <summary>
+        /// Plan valid today: the start date is on or before today and the expiry is on or after
+        /// today, both compared by date only. With overlaps, the one expiring last wins.
+        /// </summary>
+        public gim_planes_usuario GetUltimoPlanDelClienteVigente(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                return context.gim_planes_usuario
+                    .Where(pu => pu.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                        && pu.cdgimnasio == cdgimnasio
+                        && pu.plusu_est_anulada != true
+                        && pu.plusu_codigo_plan != 999
+                        && Convert.ToDateTime(pu.plusu_fecha_inicio).Date <= DateTime.Now.Date
+                        && Convert.ToDateTime(pu.plusu_fecha_vcto).Date >= DateTime.Now.Date)
+                    .OrderByDescending(pu => pu.plusu_fecha_vcto).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// Invoice numbers are unique only within a gym, so the gym is part of the key.
+        /// </summary>
+        public gim_planes_usuario GetPlanByNumFactura(double NumeroFactura, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                return context.gim_planes_usuario.FirstOrDefault(p => p.plusu_numero_fact == NumeroFactura && p.cdgimnasio == cdgimnasio);
+            }
+        }
+
+        /// <summary>
+        /// The invoice (plan of a client) with id cdplusu; null when there is none.
+        /// </summary>
+        public gim_planes_usuario GetPlanUsuarioById(int cdplusu)
+        {
+            return GetPlanUsuarioByCdplusu(cdplusu);
+        }
+
+        /// <summary>
+        /// Invoice number numeroFactura of client Identificacion in the gym; null when there is none.
+        /// </summary>
+        public gim_planes_usuario PlanUsuarioNumIdent(int numeroFactura, int cdgimnasio, string Identificacion)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                return context.gim_planes_usuario.FirstOrDefault(p => p.plusu_numero_fact == numeroFactura
+                    && p.cdgimnasio == cdgimnasio
+                    && p.plusu_identifi_cliente.Trim() == Identificacion.Trim());
+            }
+        }
+
         #endregion
 
         #region private Methods

@@ -71,7 +71,7 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL", IsPrimaryKey=true)]
 		public int cdgimnasio
 		{
 			get
@@ -111,7 +111,7 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FechaCreacion", DbType="DateTime NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FechaCreacion", DbType="DateTime NOT NULL", IsPrimaryKey=true)]
 		public System.DateTime FechaCreacion
 		{
 			get
@@ -151,7 +151,7 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdentificacionCliente", DbType="NVarChar(MAX)")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_IdentificacionCliente", DbType="NVarChar(100) NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
 		public string IdentificacionCliente
 		{
 			get

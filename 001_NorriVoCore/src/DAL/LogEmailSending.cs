@@ -59,7 +59,7 @@ namespace NorriVo.Core.DAL
 			OnCreated();
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL", IsPrimaryKey=true)]
 		public int cdgimnasio
 		{
 			get
@@ -99,7 +99,7 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_clientId", DbType="NVarChar(MAX)")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_clientId", DbType="NVarChar(100) NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
 		public string clientId
 		{
 			get
@@ -139,7 +139,7 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_dateSending", DbType="DateTime NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_dateSending", DbType="DateTime NOT NULL", IsPrimaryKey=true)]
 		public System.DateTime dateSending
 		{
 			get
@@ -159,7 +159,7 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_emailType", DbType="NVarChar(MAX)")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_emailType", DbType="NVarChar(100) NOT NULL", IsPrimaryKey=true, CanBeNull=false)]
 		public string emailType
 		{
 			get

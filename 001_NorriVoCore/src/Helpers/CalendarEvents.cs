@@ -24,7 +24,7 @@ namespace NorriVo.Core.Helpers
         public string backgroundColor { get; set; }
         public int cdhorario_clase { get; set; }
         public int cdclase { get; set; }
-        public int cupo { get; set; }
+        public int? cupo { get; set; }
         public int cantEst1 { get; set; }
         public string profesorP { get; set; }
         public string strEstado { get; set; }

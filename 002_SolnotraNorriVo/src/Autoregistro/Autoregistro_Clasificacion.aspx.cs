@@ -76,7 +76,7 @@ namespace Solnotra.NorriVo.Autoregistro
                 //********************************************
                 ClientesBll objClientesBll = new ClientesBll();
                 gim_clientes dato = new gim_clientes();
-                dato = objClientesBll.GetClienteByIdentificacion(objCliente.IdentificacionUsuario);
+                dato = objClientesBll.GetClienteByIdentificacion(objCliente.IdentificacionUsuario, objCliente.cdgimnasio);
                 if (dato == null)
                     throw new Exception("El cliente no existe");
                 string path = HttpContext.Current.Server.MapPath("~/images/FotosUsuarios/") + dato.cli_foto;

@@ -8,7 +8,6 @@ using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.Session;
 using System.Web.Services;
 using NorriVo.Core.BLL;
-using NorriVo.Core.Utilities;
 using NorriVo.Core.Entidades;
 using System.Data.SqlClient;
 using NorriVo.Core.DAL;

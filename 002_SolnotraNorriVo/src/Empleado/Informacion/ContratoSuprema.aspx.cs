@@ -10,7 +10,6 @@ using System.Linq;
 using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Enum;
 using NorriVo.Core;
 using NorriVo.Core.Entidades;
 using CKEditor.NET;
@@ -18,7 +17,6 @@ using NorriVo.Core.Helpers;
 using System.Drawing.Imaging;
 using System.Drawing.Imaging;
 using Suprema;
-using ExportPrint101.InformesGenerales;
 
 namespace Solnotra.NorriVo.Empleado.Informacion
 {

@@ -51,8 +51,8 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                     int cdGim = sesionUser.cdgimnasio;
                     string usuarioLog = sesionUser.IdentificacionUsuario;
                     bool sucUserConfigurado = false;
-                    NorriVo.Core.DAL.tblConfiguracion configuracion = new NorriVo.Core.DAL.tblConfiguracion();
-                    NorriVo.Core.BLL.ConfiguracionBll configuracionBll = new NorriVo.Core.BLL.ConfiguracionBll(cdGim);
+                    global::NorriVo.Core.DAL.tblConfiguracion configuracion = new global::NorriVo.Core.DAL.tblConfiguracion();
+                    global::NorriVo.Core.BLL.ConfiguracionBll configuracionBll = new global::NorriVo.Core.BLL.ConfiguracionBll(cdGim);
                     configuracion = configuracionBll.GetConfiguration(cdGim);
                     if (configuracion != null)
                     {

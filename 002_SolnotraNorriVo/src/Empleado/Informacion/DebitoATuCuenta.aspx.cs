@@ -1,6 +1,5 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Library;
 using NorriVo.Core.Session;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode;

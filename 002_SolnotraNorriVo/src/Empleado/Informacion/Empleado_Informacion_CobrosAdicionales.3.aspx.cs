@@ -8,8 +8,6 @@ using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.Session;
 using System.Data.SqlClient;
 using System.Data;
-using NorriVo.Core.Utilities;
-using GioCardio.UserSettings;
 using System.Web.Services;
 using Solnotra.NorriVo.Empleado.Informacion;
 using NorriVo.Core.BLL;

@@ -2,7 +2,6 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.Session;
-using NorriVo.Core.ViewModel;
 using Newtonsoft.Json;
 using System;
 using System.Collections.Generic;

@@ -10,20 +10,13 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Core;
-using NorriVo.Core.Core.Controller;
-using NorriVo.Core.BL;
 using Newtonsoft.Json;
 using System.Web.Script.Serialization;
-using NorriVo.Core.DAL.GymsoftDataContextDataContext;
 using System.ServiceModel.Configuration;
 using System.Runtime.Remoting.Messaging;
 using System.Web.Services;
-using NorriVo.Core.Core.Controller.Statistics;
 using System.Web.UI.WebControls.WebParts;
 
-using Solnotra.NorriVo.Core;
-using NorriVo.Core.Core.Controller.Gimnasio;
 
 
 namespace Solnotra.NorriVo.Empleado.Informacion

@@ -3,14 +3,12 @@ using System.Data;
 using System.Web;
 using System.Web.Security;
 using NorriVo.Core.BLL;
-using NorriVo.Core.utils;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 using System.Data.SqlClient;
 using System.Net.Mail;
 using NorriVo.Core.DAL;
-using NorriVo.Core.utils.WhibaBiometrico;
 using Solnotra.NorriVo.AppCode;
 using System.Collections.Generic;
 

@@ -1,8 +1,6 @@
 using NorriVo.Core;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
-using NorriVo.Core.Ext;
-using NorriVo.Core.Reportes;
 using NorriVo.Core.Session;
 using System;
 using System.Collections.Generic;
@@ -410,7 +408,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 if (CC.Trim() != string.Empty)
                 {
                     PlanesUsuarioBll planesUsuarioBll = new PlanesUsuarioBll(objSession.cdgimnasio);
-                    NorriVo.Core.DAL.gim_planes_usuario obj = new NorriVo.Core.DAL.gim_planes_usuario();
+                    global::NorriVo.Core.DAL.gim_planes_usuario obj = new global::NorriVo.Core.DAL.gim_planes_usuario();
                     obj = planesUsuarioBll.GetUltimoPlanDelCliente(CC, objSession.cdgimnasio);
 
                     PlanesUsuarioEspecialBll planesUsuarioEspecialBll = new PlanesUsuarioEspecialBll(objSession.cdgimnasio);
@@ -484,7 +482,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                     cantidadTiquetes = int.Parse(plan.pla_cantidad.ToString());
                 }
 
-                var dian = new NorriVo.Core.DAL.gim_dian();
+                var dian = new global::NorriVo.Core.DAL.gim_dian();
                 dian = Empleado_Informacion_Cortesias.dian();
 
                 var iva = "NO";

@@ -36,7 +36,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 string sb = "";
                 PlanesUsuarioEspecialBll pusBll = new PlanesUsuarioEspecialBll(objSession.cdgimnasio);
 
-                NorriVo.Core.DAL.gim_planes_usuario_especiales plan = pusBll.GetPlanById(id, objSession.cdgimnasio);
+                global::NorriVo.Core.DAL.gim_planes_usuario_especiales plan = pusBll.GetPlanById(id, objSession.cdgimnasio);
                 if (plan != null)
                 {
 
@@ -54,7 +54,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
 
                     string empleado = "";
                     EmpleadosBll empleadoBll = new EmpleadosBll(objSession.cdgimnasio);
-                    NorriVo.Core.DAL.gim_empleados emp = empleadoBll.GetEmpleadoByIdentificacion(plan.plusu_usuario, objSession.cdgimnasio);
+                    global::NorriVo.Core.DAL.gim_empleados emp = empleadoBll.GetEmpleadoByIdentificacion(plan.plusu_usuario, objSession.cdgimnasio);
                     if (emp != null)
                     {
                         empleado = emp.emp_nombre + " " + emp.emp_primer_apellido + " " + emp.emp_segundo_apellido;

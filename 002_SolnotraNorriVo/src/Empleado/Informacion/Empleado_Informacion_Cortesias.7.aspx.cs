@@ -6,12 +6,10 @@ using System.Web.UI.WebControls;
 using Solnotra.NorriVo.wsMelleTia;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.Session;
-using NorriVo.Core.Utility;
 using System.Data;
 using System.Web.Services;
 using NorriVo.Core.DAL;
 using NorriVo.Core.BLL;
-using NorriVo.Core.DataAccess.DAL;
 using Newtonsoft.Json;
 
 namespace Solnotra.NorriVo.Empleado.Informacion
@@ -341,68 +339,6 @@ namespace Solnotra.NorriVo.Empleado.Informacion
 
 
 
-        // Clase que recoje los datos de la factura de venta
-        [Serializable]
-        public class FacturaComp
-        {
-            public String id { get; set; }
-            public String NRO { get; set; }
-            public String CodPlan { get; set; }
-            public String PRODUCTO { get; set; }
-            public String Documento { get; set; }
-            public String CLIENTE { get; set; }
-            public String F__COMPRA { get; set; }
-            public String MES_COMPRA { get; set; }
-            public String AÑO_COMPRA { get; set; }
-            public String F__VENCIMIENTO { get; set; }
-            public String F__INICIO { get; set; }
-            public String VALOR { get; set; }
-            public String IVA { get; set; }
-            public String TOTAL { get; set; }
-            public String Plan_Tipo_Tarifa { get; set; }
-            public String Plan_pertenece_a { get; set; }
-            public String Vendido_en { get; set; }
-            public String Empleado { get; set; }
-            public String Comercial { get; set; }
-            public String Anulada { get; set; }
-            public String FechaAnulada { get; set; }
-            public String Finalizado { get; set; }
-            public String TipoVenta { get; set; }
-            public String Factura_Como_Supo { get; set; }
-            public String Cliente___F_Nac { get; set; }
-            public String Cliente___Edad { get; set; }
-            public String Cliente___F__Ingreso { get; set; }
-            public String Cliente___Dirección { get; set; }
-            public String Cliente___Email { get; set; }
-            public String Cliente___Telefono { get; set; }
-            public String Cliente___Celular { get; set; }
-            public String Cliente___Fax { get; set; }
-            public String Cliente___Tel__Oficina { get; set; }
-            public String Cliente___Tipo_Sangre { get; set; }
-            public String Cliente___Sexo { get; set; }
-            public String Cliente___Sucursal { get; set; }
-            public String Cliente___Como_Supo { get; set; }
-            public String Cliente___Profesión { get; set; }
-            public String Cliente___Barrio { get; set; }
-            public String Cliente___Hijos { get; set; }
-            public String Cliente___Universidad { get; set; }
-            public String Cliente___EPS { get; set; }
-            public String Cliente___Hobbie_Ppal { get; set; }
-            public String Cliente___Nivel_Ingreso { get; set; }
-            public String Cliente___Opcional_1 { get; set; }
-            public String Cliente___Opcional_2 { get; set; }
-            public String Cliente___Opcional_3 { get; set; }
-            public String Numero_entradas_durante_ultima_semana { get; set; }
-            public String Promedio_tiempo_de_permanencia_durante_plan_vigente { get; set; }
-            public String Factura_Nueva_o_Renovada { get; set; }
-            public String Autorizacion { get; set; }
-            public String Bolsa_de_dinero { get; set; }
-            public String Resolucion { get; set; }
-            public String Observaciones { get; set; }
-            public String DebitoAutomatico { get; set; }
-            public String Formas_de_Pago { get; set; }
-            public String dias_v { get; set; }
-        }
 
 
 

@@ -4,14 +4,11 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 using NorriVo.Core.BLL;
-using Solnotra.NorriVo.Empleado.SisAdm;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Session;
 using Solnotra.NorriVo.AppCode;
 using System.Data;
 using System.Security.Cryptography;
-using Solnotra.NorriVo.Administracion.Recepcion.Usuarios_Edicion;
-using Solnotra.NorriVo.Administracion.Recepcion.Usuarios_Consulta;
 using ClosedXML.Excel;
 namespace Solnotra.NorriVo.Empleado.Informacion
 {

@@ -1,6 +1,5 @@
 using System.Data;
 using NorriVo.Core.BLL;
-using NorriVo.Core.General;
 using System;
 using System.Web;
 

@@ -1,5 +1,4 @@
 using NorriVo.Core.BLL;
-using NorriVo.Core.EntityCustom;
 using NorriVo.Core.Session;
 using Solnotra.NorriVo.AppCode;
 using System;

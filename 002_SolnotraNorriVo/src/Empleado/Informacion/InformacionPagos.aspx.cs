@@ -5,21 +5,12 @@ using System.Web.UI;
 using System.Web.UI.WebControls;
 using System.Web.UI.HtmlControls;
 
-using Solnotra.NorriVo.Clases.BD;
 using Solnotra.NorriVo.AppCode;
 
 using NorriVo.Core.Session;
 using System.Net.Http;
 using System.Net.Http.Headers;
 
-using Solnotra.NorriVo.Clases.BD.Empleados;
-using Solnotra.NorriVo.Clases.BD.MongoDB;
-using Solnotra.NorriVo.AppCode.TokenAutorizacion;
-using Solnotra.NorriVo.AppCode.Facturacion;
-using static Solnotra.NorriVo.AppCode.ControlEscolar.CEscolarRequest;
-using Solnotra.NorriVo.AppCode.ControlEscolar;
-using Solnotra.NorriVo.Clases.BD.Bases;
-using static Solnotra.NorriVo.AppCode.MetodosComunes.Buscador;
 using System.Net.Mail;
 
 using System.Net.NetworkInformation;

@@ -7,16 +7,10 @@ using System.Web.Services;
 using Newtonsoft.Json;
 using System.Security.Cryptography;
 using System.Windows;
-using NorriVo.Core.BLL.LINQ;
 using MSCaptcha;
 using Newtonsoft.Json.Linq;
 using Microsoft.Reporting.WebForms;
 using BarcodeLib;
-using Solnotra.NorriVo.clases;
-using NorriVo.Core.BLL.Utilidades;
-using NorriVo.Core.BLL.ReportDataSetTableAdapters;
-using SistemaPos;
-using NorriVo.Core.BLL.ReportDataSetParamAdapters;
 namespace Solnotra.NorriVo.Empleado.Informacion
 {
     public partial class Empleado_Informacion_Facturacion : System.Web.UI.Page
@@ -26,7 +20,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
         /// amounts, dates and flags must be parsed and formatted by whoever fills or reads it; a
         /// malformed value is not rejected here.
         /// </summary>
-        public class DatosFactura
+        public partial class DatosFactura
         {
             public string subgrupo { get; set; }
             public string subgrupodescuento { get; set; }

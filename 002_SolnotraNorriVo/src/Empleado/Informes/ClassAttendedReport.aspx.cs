@@ -8,7 +8,7 @@ using NorriVo.Core.Session;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
 using System.Data;
-using NorriVo.Core.Entidades.eClassesAttendance;
+using static NorriVo.Core.Entidades.eClassesAttendance;
 using NorriVo.Core.DAL;
 
 namespace Solnotra.NorriVo.Empleado.Informes

@@ -10,7 +10,6 @@ using NorriVo.Core.Entidades;
 using NorriVo.Core.DAL;
 using System.Web.Script.Serialization;
 using Solnotra.NorriVo.AppCode;
-using NorriVo.Core.Enums;
 
 namespace Solnotra.NorriVo.Empleado.Informes
 {

@@ -10,7 +10,7 @@ using NorriVo.Core.DAL;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Session;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Entidades.ePlanSummary;
+using static NorriVo.Core.Entidades.ePlanSummary;
 
 namespace Solnotra.NorriVo.Empleado.Informes
 {

@@ -13,7 +13,6 @@ using NorriVo.Core.Entidades;
 using Newtonsoft.Json;
 using System.Web.Script.Serialization;
 using Solnotra.NorriVo.AppCode;
-using NorriVo.Core.DataInterface;
 using Solnotra.NorriVo.wsMelleTia;
 
 namespace Solnotra.NorriVo.Empleado.Informes

@@ -122,7 +122,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                     // The identification is stripped of dots and dashes before
                                     // every lookup and insert, so "900.123-4" and "9001234" are
                                     // treated as the same client.
-                                    if (!objCliBll.ValidateClient(identifi.Replace(".", "").Replace("-", ""), cdGymnasio))
+                                    if (!ClientesBll.ValidateClient(identifi.Replace(".", "").Replace("-", ""), cdGymnasio))
                                     {
                                         // Creates a minimal client record so that the invoice has
                                         // a client to attach to. The surname "-", today's birth

@@ -14,7 +14,7 @@ using NorriVo.Core.Session;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Helpers;
 using Roles = NorriVo.Core.Entidades.Roles;
-using PermissionDetail = NorriVo.Core.Entidades.PermissionDetail;
+using PermissionDetail = Solnotra.NorriVo.wsMelleTia.PermissionDetail;
 
 
 namespace Solnotra.NorriVo.Empleado.Seguridad
