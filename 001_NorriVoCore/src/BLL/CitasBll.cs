@@ -987,6 +987,92 @@ namespace NorriVo.Core.BLL
             }
         }
 
+
+        /// <summary>
+        /// Detail of one consultation of the patient (idCita is the consultation key): the professional's
+        /// names and specialty, the consultation type, the appointment hour and the client's fitness flag.
+        /// Consultation fields that tblConsulta does not hold come back as empty (DBNull) columns.
+        /// </summary>
+        public DataTable consultarCitasDetalle(int cdgimnasio, string identificacion, int idCita)
+        {
+            using (AbstractEntityDataContext _dbo = instanciaOBJCn())
+            {
+                var query = (from c in _dbo.tblConsulta
+                             where c.intEmpresa == cdgimnasio && c.strIdentificacionPaciente == identificacion && c.intPkConsulta == idCita
+                             join e in _dbo.gim_empleados on new { id = c.strIdentificacionEmpleado, gym = c.intEmpresa } equals new { id = e.emp_identifi, gym = e.cdgimnasio } into ej
+                             from e in ej.DefaultIfEmpty()
+                             join cl in _dbo.gim_clientes on new { id = c.strIdentificacionPaciente, gym = c.intEmpresa } equals new { id = cl.cli_identifi, gym = cl.cdgimnasio } into clj
+                             from cl in clj.DefaultIfEmpty()
+                             join tc in _dbo.tblTipoConsultas on c.intFkTipoConsulta equals tc.intPkTipoConsulta into tcj
+                             from tc in tcj.DefaultIfEmpty()
+                             select new
+                             {
+                                 emp_nombre = e.emp_nombre,
+                                 emp_primer_apellido = e.emp_primer_apellido,
+                                 emp_segundo_apellido = e.emp_segundo_apellido,
+                                 strDescripcion = (from ee in _dbo.tblEspecialidadEmpleado
+                                                   join es in _dbo.tblEspecialidades on ee.intFkEspecialidad equals es.intPkEspecialidad
+                                                   where ee.strIdentificacionEmpleado == c.strIdentificacionEmpleado && ee.intEmpresa == c.intEmpresa
+                                                   select es.strDescripcion).FirstOrDefault(),
+                                 c.datFechaCita,
+                                 timHoraCita = (from ci in _dbo.tblCitas
+                                                where ci.intEmpresa == c.intEmpresa && ci.strIdentificacionPaciente == c.strIdentificacionPaciente
+                                                && ci.strIdentificacionEmpleado == c.strIdentificacionEmpleado && ci.datFechaCita.Date == c.datFechaCita.Date
+                                                select (TimeSpan?)ci.timHoraInicialCita).FirstOrDefault(),
+                                 c.intEmpresa,
+                                 c.strIdentificacionPaciente,
+                                 c.intFkTipoConsulta,
+                                 strDescripcionTipoCosulta = tc.strDescripcion,
+                                 c.intPkConsulta,
+                                 cli_Apto = (bool?)cl.cli_Apto
+                             }).ToList();
+
+                DataTable dtbReturn = new DataTable();
+                dtbReturn.TableName = "CitasDetalle";
+                dtbReturn.Columns.Add("emp_nombre", typeof(string));
+                dtbReturn.Columns.Add("emp_primer_apellido", typeof(string));
+                dtbReturn.Columns.Add("emp_segundo_apellido", typeof(string));
+                dtbReturn.Columns.Add("strDescripcion", typeof(string));
+                dtbReturn.Columns.Add("datFechaCita", typeof(DateTime));
+                dtbReturn.Columns.Add("timHoraCita", typeof(TimeSpan));
+                dtbReturn.Columns.Add("intEmpresa", typeof(int));
+                dtbReturn.Columns.Add("strIdentificacionPaciente", typeof(string));
+                dtbReturn.Columns.Add("intFkTipoConsulta", typeof(int));
+                dtbReturn.Columns.Add("strDescripcionTipoCosulta", typeof(string));
+                dtbReturn.Columns.Add("intPkConsulta", typeof(int));
+                dtbReturn.Columns.Add("cli_Apto", typeof(bool));
+                // Consultation fields with no mapped column: present so readers find them, always empty.
+                foreach (string col in new[] { "strEnfermedadActual", "strNombreAcompanante", "strTelefonoAcompanante", "strParentescoAcompanante",
+                    "strRecomendaciones", "strValoracionFisio", "strEvolucionFisio", "strResultadoExamenes", "strObservacion", "strTiempoDiario",
+                    "strRangos", "strFrecuenciaFuma", "strFrecuenciaLicor", "strHoraLevantada", "strHoraAcuesta", "strHoraEntrena",
+                    "strTiempoEntrenamiento", "strAlimentosNoConsume", "strAlimentosConsume" })
+                    dtbReturn.Columns.Add(col, typeof(string));
+                foreach (string col in new[] { "intRemitidoEspecialidad", "intDiasProximaCita", "intNumeroSesionFisio", "intNumeroSesionNutri", "intDiasSemana" })
+                    dtbReturn.Columns.Add(col, typeof(int));
+                foreach (string col in new[] { "bitSesionPositiva", "bitFuma", "bitLicor" })
+                    dtbReturn.Columns.Add(col, typeof(bool));
+
+                foreach (var r in query)
+                {
+                    DataRow row = dtbReturn.NewRow();
+                    row["emp_nombre"] = (object)r.emp_nombre ?? DBNull.Value;
+                    row["emp_primer_apellido"] = (object)r.emp_primer_apellido ?? DBNull.Value;
+                    row["emp_segundo_apellido"] = (object)r.emp_segundo_apellido ?? DBNull.Value;
+                    row["strDescripcion"] = (object)r.strDescripcion ?? DBNull.Value;
+                    row["datFechaCita"] = r.datFechaCita;
+                    // Without a matching appointment the hour stored with the consultation date is used.
+                    row["timHoraCita"] = r.timHoraCita ?? r.datFechaCita.TimeOfDay;
+                    row["intEmpresa"] = r.intEmpresa;
+                    row["strIdentificacionPaciente"] = (object)r.strIdentificacionPaciente ?? DBNull.Value;
+                    row["intFkTipoConsulta"] = r.intFkTipoConsulta;
+                    row["strDescripcionTipoCosulta"] = (object)r.strDescripcionTipoCosulta ?? DBNull.Value;
+                    row["intPkConsulta"] = r.intPkConsulta;
+                    row["cli_Apto"] = (object)r.cli_Apto ?? DBNull.Value;
+                    dtbReturn.Rows.Add(row);
+                }
+                return dtbReturn;
+            }
+        }
        
         public void closeAppointment(int numberAppointment)
         {

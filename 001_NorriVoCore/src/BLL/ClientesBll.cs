@@ -1,9 +1,11 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.Linq.Mapping;
 using System.Linq;
 using System.Reflection;
 using NorriVo.Core.DAL;
+using NorriVo.Core.Entidades;
 
 namespace NorriVo.Core.BLL
 {
@@ -225,6 +227,399 @@ namespace NorriVo.Core.BLL
                                     c.cli_estado
                                 }).ToList();
                 return new FuncionesGenerales().LINQToDataTable(paciente);
+            }
+        }
+
+        /// <summary>
+        /// The active client (cli_estado true) with this identification in the gym, or null.
+        /// </summary>
+        public gim_clientes GetClienteByIdentificacionActivo(string Identificacion, int cdgimnasio)
+        {
+            string identificacion = (Identificacion ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return dc.gim_clientes.FirstOrDefault(c => c.cli_identifi == identificacion && c.cdgimnasio == cdgimnasio && c.cli_estado == true);
+            }
+        }
+
+        /// <summary>
+        /// The inactive client (cli_estado not true) with this identification in the gym, or null.
+        /// </summary>
+        public gim_clientes GetClienteByIdentificacionInactivo(string Identificacion, int cdgimnasio)
+        {
+            string identificacion = (Identificacion ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return dc.gim_clientes.FirstOrDefault(c => c.cli_identifi == identificacion && c.cdgimnasio == cdgimnasio && c.cli_estado != true);
+            }
+        }
+
+        /// <summary>
+        /// The active client whose alphanumeric identification (cli_identifiString) is this one, or
+        /// null. Clients with letters in their identification are stored under a numeric
+        /// consecutive in cli_identifi and keep the real one in cli_identifiString.
+        /// </summary>
+        public gim_clientes GetClienteByIdentifiStringActive(string Identificacion, int cdgimnasio)
+        {
+            string identificacion = (Identificacion ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return dc.gim_clientes.FirstOrDefault(c => c.cli_identifiString == identificacion && c.cdgimnasio == cdgimnasio && c.cli_estado == true);
+            }
+        }
+
+        /// <summary>
+        /// The inactive client whose alphanumeric identification (cli_identifiString) is this one,
+        /// or null.
+        /// </summary>
+        public gim_clientes GetClientByIdStringInactive(string Identificacion, int cdgimnasio)
+        {
+            string identificacion = (Identificacion ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return dc.gim_clientes.FirstOrDefault(c => c.cli_identifiString == identificacion && c.cdgimnasio == cdgimnasio && c.cli_estado != true);
+            }
+        }
+
+        /// <summary>
+        /// The client with this identification in cli_identifi, or else the one whose alphanumeric
+        /// identification (cli_identifiString) is identificacionString; null when neither exists.
+        /// </summary>
+        public gim_clientes GetClienteByIdentificacionStringGym(string Identificacion, string identificacionString, int cdgimnasio)
+        {
+            gim_clientes cliente = GetClienteByIdentificacionYGym(Identificacion, cdgimnasio);
+            if (cliente != null || string.IsNullOrWhiteSpace(identificacionString))
+                return cliente;
+            string identificacion = identificacionString.Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return dc.gim_clientes.FirstOrDefault(c => c.cli_identifiString == identificacion && c.cdgimnasio == cdgimnasio);
+            }
+        }
+
+        /// <summary>
+        /// True when the gym has a client (active or not) with this identification.
+        /// </summary>
+        public bool BuscarIdClienteExistente(string Identificacion, int cdgimnasio)
+        {
+            return GetClienteByIdentificacionYGym(Identificacion, cdgimnasio) != null;
+        }
+
+        /// <summary>
+        /// The client whose local cash payment code (cli_strCodPagoLocal) is this one, or null.
+        /// </summary>
+        public gim_clientes GetClienteByCodigoPagoEfectivo(string codigo, int cdgimnasio)
+        {
+            if (string.IsNullOrWhiteSpace(codigo)) return null;
+            string cod = codigo.Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return dc.gim_clientes.FirstOrDefault(c => c.cli_strCodPagoLocal == cod && c.cdgimnasio == cdgimnasio);
+            }
+        }
+
+        /// <summary>
+        /// The client's identification, e-mail and full name (in that column order), or an empty
+        /// table when the gym has no such client.
+        /// </summary>
+        public DataTable GetClientePorIdentificacionyGimnasio(string Identificacion, int cdgimnasio)
+        {
+            string identificacion = (Identificacion ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                var cliente = (from c in dc.gim_clientes
+                               where c.cdgimnasio == cdgimnasio && c.cli_identifi == identificacion
+                               select new { c.cli_identifi, c.cli_mail, c.cli_nombres, c.cli_primer_apellido, c.cli_segundo_apellido }).ToList()
+                               .Select(c => new
+                               {
+                                   c.cli_identifi,
+                                   c.cli_mail,
+                                   nombre = string.Join(" ", new[] { c.cli_nombres, c.cli_primer_apellido, c.cli_segundo_apellido }.Where(p => !string.IsNullOrWhiteSpace(p)))
+                               }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(cliente);
+                if (dt.Columns.Count == 0)
+                {
+                    dt.Columns.Add("cli_identifi", typeof(string));
+                    dt.Columns.Add("cli_mail", typeof(string));
+                    dt.Columns.Add("nombre", typeof(string));
+                }
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// Sets the client's high risk flag (cli_altoRiesgo), e.g. after a health survey with
+        /// answers that call for care. False when the gym has no such client.
+        /// </summary>
+        public bool UpdateAltoRiesgoCliente(string Identificacion, int cdgimnasio, bool altoRiesgo)
+        {
+            string identificacion = (Identificacion ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                gim_clientes stored = dc.gim_clientes.FirstOrDefault(c => c.cli_identifi == identificacion && c.cdgimnasio == cdgimnasio);
+                if (stored == null)
+                    return false;
+                stored.cli_altoRiesgo = altoRiesgo;
+                stored.bits_replica = "111111111111111111111111111111";
+                stored.bool_modificado_replica = true;
+                dc.SubmitChanges();
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Records when the client accepted the informed consent online (cli_disentimientoVirtual).
+        /// False when the gym has no such client.
+        /// </summary>
+        public bool UpdateClienteConsentimiento(string Identificacion, int cdgimnasio, DateTime fecha)
+        {
+            string identificacion = (Identificacion ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                gim_clientes stored = dc.gim_clientes.FirstOrDefault(c => c.cli_identifi == identificacion && c.cdgimnasio == cdgimnasio);
+                if (stored == null)
+                    return false;
+                stored.cli_disentimientoVirtual = fecha;
+                stored.bits_replica = "111111111111111111111111111111";
+                stored.bool_modificado_replica = true;
+                dc.SubmitChanges();
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Same as UpdateCliente, for callers that come from an online payment's answer.
+        /// </summary>
+        public bool UpdateClienteAPI(gim_clientes cliente)
+        {
+            return UpdateCliente(cliente);
+        }
+
+        /// <summary>
+        /// Records the lock of the client's appointments for a missed one (gim_bloqueo_citas) and
+        /// sets the client's lockedByNotAttendance flag to the value the client object carries.
+        /// </summary>
+        public bool UpdateLockAttendedAppointment(gim_bloqueo_citas bloqueo, gim_clientes cliente)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                gim_clientes stored = dc.gim_clientes.FirstOrDefault(c => c.cli_identifi == cliente.cli_identifi && c.cdgimnasio == cliente.cdgimnasio);
+                if (stored == null)
+                    return false;
+                if (bloqueo != null)
+                    dc.gim_bloqueo_citas.InsertOnSubmit(bloqueo);
+                stored.lockedByNotAttendance = cliente.lockedByNotAttendance;
+                dc.SubmitChanges();
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// The next consecutive for a client whose identification is not numeric (see
+        /// ClientesConsecutivoBll.GetConsecutivo).
+        /// </summary>
+        public int GetConsecutivo(int cdgimnasio)
+        {
+            return new ClientesConsecutivoBll().GetConsecutivo(cdgimnasio);
+        }
+
+        /// <summary>
+        /// The next consecutive for an employee whose identification is not numeric. Employees take
+        /// it from the same sequence as clients (gim_ClientesConsecutivo), which their page then
+        /// saves through ClientesConsecutivoBll.
+        /// </summary>
+        public int GetConsecutivoEmp(int cdgimnasio)
+        {
+            return new ClientesConsecutivoBll().GetConsecutivo(cdgimnasio);
+        }
+
+        /// <summary>
+        /// The URL of the client's photo (see GimnasioBll.getUrlImageClient).
+        /// </summary>
+        public string getUrlImageClient(string idClient, int cdgimnasio)
+        {
+            return new GimnasioBll(cdgimnasio).getUrlImageClient(idClient, cdgimnasio);
+        }
+
+        /// <summary>
+        /// After a new photo file of a client is saved, removes the photo the access-control
+        /// replication recorded under that name (gim_huellas.strDatoFoto), so that the new photo
+        /// is replicated again: rows that only carry the photo are deleted, rows that also carry a
+        /// fingerprint keep the print and lose the photo name.
+        /// </summary>
+        public void eliminarRegistroFotoReplicada(int cdgimnasio, string nombreFoto)
+        {
+            if (string.IsNullOrWhiteSpace(nombreFoto)) return;
+            string nombre = nombreFoto.Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                List<gim_huellas> registros = dc.gim_huellas.Where(h => h.cdgimnasio == cdgimnasio && h.strDatoFoto == nombre).ToList();
+                foreach (gim_huellas registro in registros)
+                {
+                    if (registro.hue_dato == null)
+                    {
+                        dc.gim_huellas.DeleteOnSubmit(registro);
+                    }
+                    else
+                    {
+                        registro.strDatoFoto = null;
+                        registro.bits_replica = "111111111111111111111111111111";
+                        registro.bool_modificado_replica = true;
+                    }
+                }
+                dc.SubmitChanges();
+            }
+        }
+
+        /// <summary>
+        /// The gym's clients whose identification or name contains the text, by name (at most 100).
+        /// </summary>
+        public List<gim_clientes> getConsultaCliente(string filtro, int cdgimnasio)
+        {
+            string texto = (filtro ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio &&
+                                                  (c.cli_identifi.Contains(texto) || c.cli_identifiString.Contains(texto) ||
+                                                   (c.cli_nombres + " " + c.cli_primer_apellido + " " + c.cli_segundo_apellido).Contains(texto)))
+                                      .OrderBy(c => c.cli_nombres).ThenBy(c => c.cli_primer_apellido)
+                                      .Take(100).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The gym's clients whose identification or name contains the text, as id/name pairs
+        /// (key: identification, value: full name), by name (at most 100).
+        /// </summary>
+        public List<eGenericEntity> getClientByNameOrID(int cdgimnasio, string filter)
+        {
+            return getConsultaCliente(filter, cdgimnasio).Select(c => new eGenericEntity
+            {
+                key = c.cli_identifi,
+                value = NombreCompleto(c),
+                valueAux = c.cli_identifiString,
+                cdgimnasio = c.cdgimnasio
+            }).ToList();
+        }
+
+        private static string NombreCompleto(gim_clientes c)
+        {
+            return string.Join(" ", new[] { c.cli_nombres, c.cli_primer_apellido, c.cli_segundo_apellido }.Where(p => !string.IsNullOrWhiteSpace(p)));
+        }
+
+        private static eCliente ToECliente(gim_clientes c)
+        {
+            return new eCliente
+            {
+                cli_identifi = c.cli_identifi,
+                cli_identifiReal = string.IsNullOrWhiteSpace(c.cli_identifiString) ? c.cli_identifi : c.cli_identifiString,
+                cli_nombres = c.cli_nombres,
+                cli_apellidos = string.Join(" ", new[] { c.cli_primer_apellido, c.cli_segundo_apellido }.Where(p => !string.IsNullOrWhiteSpace(p))),
+                cli_direccio = c.cli_direccio,
+                cli_mail = c.cli_mail,
+                cli_celular = c.cli_celular,
+                cli_telefono = c.cli_telefono,
+                cli_fecha_nacimien = c.cli_fecha_nacimien.HasValue ? c.cli_fecha_nacimien.Value.ToString("yyyy-MM-dd") : "",
+                cli_tipo_identifi = c.cli_tipo_identifi ?? 0,
+                cli_sexo = c.cli_sexo ?? 0
+            };
+        }
+
+        /// <summary>
+        /// Every client of the gym, by name.
+        /// </summary>
+        public List<eCliente> getClientsByGym(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio)
+                                      .OrderBy(c => c.cli_nombres).ThenBy(c => c.cli_primer_apellido)
+                                      .ToList().Select(ToECliente).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The gym's clients whose identification or name contains the filter, by name (at most
+        /// 100).
+        /// </summary>
+        public List<eCliente> GetClientsByGymWithFilter(int cdgimnasio, string filter)
+        {
+            return getConsultaCliente(filter, cdgimnasio).Select(ToECliente).ToList();
+        }
+
+        /// <summary>
+        /// The gym's active clients for a drop-down: cli_identifi and nombre (full name), by name.
+        /// </summary>
+        public DataTable GetClientesByGym(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                var clientes = dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && c.cli_estado == true)
+                                              .OrderBy(c => c.cli_nombres).ThenBy(c => c.cli_primer_apellido).ToList()
+                                              .Select(c => new { c.cli_identifi, nombre = NombreCompleto(c) }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(clientes);
+                if (dt.Columns.Count == 0)
+                {
+                    dt.Columns.Add("cli_identifi", typeof(string));
+                    dt.Columns.Add("nombre", typeof(string));
+                }
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// Marks the client active (cli_estado true). False when the gym has no such client.
+        /// </summary>
+        public bool UpdateActivarCliente(string Identificacion, int cdgimnasio)
+        {
+            return CambiarEstado(Identificacion, cdgimnasio, true);
+        }
+
+        /// <summary>
+        /// Marks the client inactive (cli_estado false). False when the gym has no such client.
+        /// </summary>
+        public bool UpdateInActivarCliente(string Identificacion, int cdgimnasio)
+        {
+            return CambiarEstado(Identificacion, cdgimnasio, false);
+        }
+
+        private bool CambiarEstado(string Identificacion, int cdgimnasio, bool estado)
+        {
+            string identificacion = (Identificacion ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                gim_clientes stored = dc.gim_clientes.FirstOrDefault(c => c.cli_identifi == identificacion && c.cdgimnasio == cdgimnasio);
+                if (stored == null)
+                    return false;
+                Helpers.ConvertEntityToJSON<gim_clientes> converter = new Helpers.ConvertEntityToJSON<gim_clientes>();
+                string antes = converter.GetJSONFromEntity(stored);
+                stored.cli_estado = estado;
+                stored.bits_replica = "111111111111111111111111111111";
+                stored.bool_modificado_replica = true;
+                dc.SubmitChanges();
+                new MovementsBll(cdgimnasio).InsertMovement_cliente("gim_clientes", "Clientes", "U", cdgimnasio, antes, converter.GetJSONFromEntity(stored));
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Deletes the client with this identification from the gym. False when there is none.
+        /// The database refuses the delete (and this throws) while other rows, such as invoices,
+        /// point at the client.
+        /// </summary>
+        public bool DeleteByIdentificacionYGym(string Identificacion, int cdgimnasio)
+        {
+            string identificacion = (Identificacion ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                gim_clientes stored = dc.gim_clientes.FirstOrDefault(c => c.cli_identifi == identificacion && c.cdgimnasio == cdgimnasio);
+                if (stored == null)
+                    return false;
+                string antes = new Helpers.ConvertEntityToJSON<gim_clientes>().GetJSONFromEntity(stored);
+                dc.gim_clientes.DeleteOnSubmit(stored);
+                dc.SubmitChanges();
+                new MovementsBll(cdgimnasio).InsertMovement_cliente("gim_clientes", "Clientes", "D", cdgimnasio, antes, string.Empty);
+                return true;
             }
         }
     }

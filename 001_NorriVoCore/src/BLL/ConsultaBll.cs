@@ -934,6 +934,32 @@ namespace NorriVo.Core.BLL
             }
 
             /// <summary>
+            /// The consultation row itself, with its type description; null when the appointment
+            /// is not the client's or not of this gym.
+            /// </summary>
+            private object cargarDatosConsulta(string cliente, int cita, int cdgimnasio)
+            {
+                using (AbstractEntityDataContext db = new AbstractEntityDataContext())
+                {
+                    var consulta = (from c in db.tblConsulta
+                                    join tc in db.tblTipoConsultas on c.intFkTipoConsulta equals tc.intPkTipoConsulta into tcj
+                                    from tc in tcj.DefaultIfEmpty()
+                                    where c.intPkConsulta == cita && c.intEmpresa == cdgimnasio && c.strIdentificacionPaciente == cliente
+                                    select new
+                                    {
+                                        c.intPkConsulta,
+                                        c.datFechaCita,
+                                        c.intEmpresa,
+                                        c.intFkTipoConsulta,
+                                        strDescripcionTipoConsulta = tc.strDescripcion,
+                                        c.strIdentificacionEmpleado,
+                                        c.strIdentificacionPaciente
+                                    }).FirstOrDefault();
+                    return consulta;
+                }
+            }
+
+            /// <summary>
             /// Shape of the returned object is whatever ExamenFisicoBll produces.
             /// </summary>
             private object cargarDatosExamenFisico(string cliente, int cita, int cdgimnasio)

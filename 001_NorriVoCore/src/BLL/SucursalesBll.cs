@@ -1309,6 +1309,215 @@ namespace NorriVo.Core.BLL
         /// Obtener lista de gim_sucursales.
         /// </summary>
         /// <returns>List - gim_sucursales.</returns>
+        /// <summary>
+        /// The currency of the branch (gim_divisas joined through gim_sucursales.div_intId): one
+        /// row with div_intId, div_strDescripcion, div_strSimbolo, div_strCodigo and div_icon, or
+        /// no rows when the branch has no currency.
+        /// </summary>
+        public DataTable ConsultaDivisaSucursal(int cdgimnasio, int idSucursal)
+        {
+            using (AbstractEntityDataContext context = instanciaOBJCn())
+            {
+                var divisa = (from s in context.gim_sucursales
+                              join d in context.gim_divisas on s.div_intId equals d.div_intId
+                              where s.cdgimnasio == cdgimnasio && s.suc_intpkIdentificacion == idSucursal
+                              select new
+                              {
+                                  d.div_intId,
+                                  d.div_strDescripcion,
+                                  d.div_strSimbolo,
+                                  d.div_strCodigo,
+                                  d.div_icon
+                              }).Take(1).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(divisa);
+                dt.TableName = "divisa";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The branch's currency as ConsultaDivisaSucursal gives it, with the code the gym set for
+        /// that currency in gim_Equivalencias (equi_strNombreTabla "gim_divisas") in the column
+        /// equi_strEquivalencia; no rows when the branch has no currency or the currency has no
+        /// equivalence.
+        /// </summary>
+        public DataTable ConsultaDivisaSucursalEquivalencia(int cdgimnasio, int idSucursal)
+        {
+            using (AbstractEntityDataContext context = instanciaOBJCn())
+            {
+                var divisa = (from s in context.gim_sucursales
+                              join d in context.gim_divisas on s.div_intId equals d.div_intId
+                              join e in context.gim_Equivalencias on d.div_intId equals e.equi_intIdTabla
+                              where s.cdgimnasio == cdgimnasio && s.suc_intpkIdentificacion == idSucursal
+                                 && e.cdgimnasio == cdgimnasio && e.equi_strNombreTabla == "gim_divisas"
+                              select new
+                              {
+                                  d.div_intId,
+                                  d.div_strDescripcion,
+                                  d.div_strSimbolo,
+                                  d.div_strCodigo,
+                                  d.div_icon,
+                                  e.equi_strEquivalencia
+                              }).Take(1).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(divisa);
+                dt.TableName = "divisa";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// Every branch of the gym with the gym's name, the name of the branch's manager
+        /// (emp_nombre, from suc_strfkEmpleado) and the resolution text of the branch's invoicing
+        /// numbering (dia_resolucion, from suc_intfkCodigoDian); the names are empty where there is
+        /// no match.
+        /// </summary>
+        public DataTable consultaSucursalesEmpresaResolucion(int cdGimnasio)
+        {
+            using (AbstractEntityDataContext context = instanciaOBJCn())
+            {
+                List<gim_sucursales> sucursales = context.gim_sucursales.Where(s => s.cdgimnasio == cdGimnasio).ToList();
+                string nombreGimnasio = context.gim_gimnasio.Where(g => g.cdgimnasio == cdGimnasio).Select(g => g.gim_nombre_gimnasio).FirstOrDefault() ?? "";
+                var empleados = context.gim_empleados.Where(e => e.cdgimnasio == cdGimnasio).Select(e => new { e.emp_identifi, e.emp_nombre }).ToList();
+                var resoluciones = context.gim_dian.Where(d => d.cdgimnasio == cdGimnasio).Select(d => new { d.dia_codigo, d.dia_resolucion }).ToList();
+
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(sucursales);
+                if (dt.Columns.Count == 0)
+                {
+                    foreach (System.Reflection.PropertyInfo pi in typeof(gim_sucursales).GetProperties())
+                    {
+                        Type colType = Nullable.GetUnderlyingType(pi.PropertyType) ?? pi.PropertyType;
+                        if (colType.IsValueType || colType == typeof(string))
+                            dt.Columns.Add(pi.Name, colType);
+                    }
+                }
+                dt.Columns.Add("gim_nombre_gimnasio", typeof(string));
+                dt.Columns.Add("emp_nombre", typeof(string));
+                dt.Columns.Add("dia_resolucion", typeof(string));
+                foreach (DataRow row in dt.Rows)
+                {
+                    string empleado = row["suc_strfkEmpleado"] == DBNull.Value ? "" : row["suc_strfkEmpleado"].ToString().Trim();
+                    int codigoDian = row["suc_intfkCodigoDian"] == DBNull.Value ? 0 : Convert.ToInt32(row["suc_intfkCodigoDian"]);
+                    row["gim_nombre_gimnasio"] = nombreGimnasio;
+                    row["emp_nombre"] = empleados.Where(e => e.emp_identifi == empleado).Select(e => e.emp_nombre).FirstOrDefault() ?? "";
+                    row["dia_resolucion"] = resoluciones.Where(r => r.dia_codigo == codigoDian).Select(r => r.dia_resolucion).FirstOrDefault() ?? "";
+                }
+                dt.TableName = "dtSucursales";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The gym's active branches for the online shop, by name: only those in the city whose
+        /// code is cityValue and/or whose city name contains nameCity, when given. Each carries its
+        /// city, department and country names, schedule, benefits, images (URLs under
+        /// rutaAplicacion) and the promotional code flag passed in.
+        /// </summary>
+        public List<eListaSucuRest> listaSucursalesByGymRest(int cdgimnasio, string rutaAplicacion, string nameCity, string cityValue, bool bitCodigoPromocional)
+        {
+            using (AbstractEntityDataContext context = instanciaOBJCn())
+            {
+                var query = context.gim_sucursales.Where(s => s.cdgimnasio == cdgimnasio && s.suc_bitActiva == true);
+                int codigoCiudad;
+                if (!string.IsNullOrWhiteSpace(cityValue) && int.TryParse(cityValue, out codigoCiudad))
+                {
+                    query = query.Where(s => s.suc_Ciudad == codigoCiudad);
+                }
+                if (!string.IsNullOrWhiteSpace(nameCity))
+                {
+                    string ciudad = nameCity.Trim().ToUpper();
+                    List<int> ciudades = context.gim_ciudades.Where(c => c.cdgimnasio == cdgimnasio && c.ciu_nombre.ToUpper().Contains(ciudad))
+                                                             .Select(c => c.ciu_codigo).ToList();
+                    query = query.Where(s => s.suc_Ciudad != null && ciudades.Contains(s.suc_Ciudad.Value));
+                }
+                List<gim_sucursales> sucursales = query.OrderBy(s => s.suc_strNombre).ToList();
+                return sucursales.Select(s => SucursalRest(context, s, rutaAplicacion, bitCodigoPromocional)).ToList();
+            }
+        }
+
+        /// <summary>
+        /// One branch as listaSucursalesByGymRest gives it (active or not), or null when the gym
+        /// has no branch with this id.
+        /// </summary>
+        public eListaSucuRest getSucursalByGymAndIdRest(int cdgimnasio, string rutaAplicacion, int idSucursal)
+        {
+            using (AbstractEntityDataContext context = instanciaOBJCn())
+            {
+                gim_sucursales sucursal = context.gim_sucursales.FirstOrDefault(s => s.cdgimnasio == cdgimnasio && s.suc_intpkIdentificacion == idSucursal);
+                if (sucursal == null)
+                    return null;
+                bool codigoPromocional = context.tblConfiguracion.Where(c => c.cdgimnasio == cdgimnasio).Select(c => c.bitCodigoPromocional).FirstOrDefault() ?? false;
+                return SucursalRest(context, sucursal, rutaAplicacion, codigoPromocional);
+            }
+        }
+
+        private static eListaSucuRest SucursalRest(AbstractEntityDataContext context, gim_sucursales s, string rutaAplicacion, bool bitCodigoPromocional)
+        {
+            int cdgimnasio = s.cdgimnasio;
+            string ruta = (rutaAplicacion ?? "").TrimEnd('/');
+            List<eImagenesSucursal> imagenes = context.ImagenesSucursal
+                .Where(i => i.cdgimnasio == cdgimnasio && i.imgSuc_intFKIdSuc == s.suc_intpkIdentificacion && i.stateImg == true && i.imgSuc_strNombreImg.Trim() != "")
+                .Select(i => new eImagenesSucursal { intId = i.imgSuc_intPKId, strNombreImg = i.imgSuc_strNombreImg, bitPrincipal = i.imgSuc_bitPrincipal })
+                .ToList();
+            foreach (eImagenesSucursal imagen in imagenes)
+            {
+                imagen.strRuta = ruta + "/images/Sucursales/" + cdgimnasio + "/" + s.suc_intpkIdentificacion + "/" + imagen.strNombreImg;
+            }
+            eImagenesSucursal principal = imagenes.FirstOrDefault(i => i.bitPrincipal) ?? imagenes.FirstOrDefault();
+
+            return new eListaSucuRest
+            {
+                codigo = s.suc_intpkIdentificacion,
+                nombre = s.suc_strNombre,
+                direccion = s.suc_strDireccion,
+                telefono = s.suc_strTelefono,
+                correo = s.suc_strMail,
+                horario = s.suc_strHorario,
+                preapertura = (s.swPreapertura ?? false) ? "1" : "0",
+                ciudad = context.gim_ciudades.Where(c => c.cdgimnasio == cdgimnasio && c.ciu_codigo == s.suc_Ciudad).Select(c => c.ciu_nombre).FirstOrDefault() ?? "",
+                departamento = context.gim_departamentos.Where(d => d.cdgimnasio == cdgimnasio && d.dep_codigo == s.suc_Departamento).Select(d => d.dep_nombre).FirstOrDefault() ?? "",
+                nombrePais = context.tblPaises.Where(p => p.cdgimnasio == cdgimnasio && p.pai_codigo == s.suc_Pais).Select(p => p.pai_nombre).FirstOrDefault() ?? "",
+                beneficios = context.BeneficioSucursal.Join(context.Beneficios, bs => bs.IdBeneficio, b => b.Id, (bs, b) => new { bs, b })
+                    .Where(x => x.bs.cdgimansio == cdgimnasio && x.bs.IdSucursal == s.suc_intpkIdentificacion
+                             && x.b.cdgimnasio == cdgimnasio && x.b.estado == true && x.b.aplicaSede == true)
+                    .Select(x => x.b.Descripcion).ToList(),
+                imagenes = imagenes,
+                imagen = principal == null ? "" : principal.strRuta,
+                bitCodigoPromocional = bitCodigoPromocional,
+                error = ""
+            };
+        }
+
+        /// <summary>
+        /// The gym's active branches by name, with their city, department, schedule, opening date
+        /// and images.
+        /// </summary>
+        public List<eBranch> GetBranchesByGym(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext context = instanciaOBJCn())
+            {
+                List<gim_sucursales> sucursales = context.gim_sucursales.Where(s => s.cdgimnasio == cdgimnasio && s.suc_bitActiva == true)
+                                                                        .OrderBy(s => s.suc_strNombre).ToList();
+                return sucursales.Select(s =>
+                {
+                    eListaSucuRest r = SucursalRest(context, s, "", false);
+                    return new eBranch
+                    {
+                        codigo = r.codigo,
+                        nombre = r.nombre,
+                        direccion = r.direccion,
+                        telefono = r.telefono,
+                        horario = r.horario,
+                        preapertura = r.preapertura,
+                        ciudad = r.ciudad,
+                        departamento = r.departamento,
+                        imagen = r.imagenes,
+                        fechaApertura = s.suc_dtmFechaApertura,
+                        error = ""
+                    };
+                }).ToList();
+            }
+        }
+
         public List<gim_sucursales> getSucursales()
         {
             using (AbstractEntityDataContext context = instanciaOBJCn())

@@ -12,6 +12,7 @@ using System.Collections.Generic;
 using System.Configuration;
 using System.Data;
 using System.IO;
+using static NorriVo.Core.Enums;
 
 namespace Solnotra.NorriVo.Empleado.Informacion
 {

@@ -221,7 +221,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
             {
                 throw new Exception("DeadSession");
             }
-            string cdgimnasio = ObjSessionTemporal.cdgimnasio;
+            int cdgimnasio = ObjSessionTemporal.cdgimnasio;
 
 
             // The id is the parent client's identification; the list is limited to the session's

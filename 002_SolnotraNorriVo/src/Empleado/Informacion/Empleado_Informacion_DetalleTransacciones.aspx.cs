@@ -610,7 +610,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
 
                     foreach (var Bank in BanksCollect)
                     {
-                        dtAPL = updateCollectDownloadBBVA(Bank, cdgimnasio, dtBase, dateFrom, dateTo, dateCollect);
+                        dtAPL = updateCollectDownloadBBVA2(Bank, cdgimnasio, dtBase);
                         if (dtAPL != null && dtAPL.Rows.Count > 0)
                         {
                             // Se toman solo la primera fila de resultado de cada empresa, con las

@@ -1213,7 +1213,7 @@ namespace Solnotra.NorriVo.Empleado.ModuloMedico
 
             RutinasClientesBll.ResultadoRutinasClientes rutina = rutinasClientesBll.ConsultarRutinasClienteEspecifico(cli.cli_identifi.ToString(), cdgimnasio).OrderByDescending(p => p.rutina.intPKRutina).FirstOrDefault();
 
-            String empleado = (rutina == null || rutina.empleado == null) ? "No registra." : rutina.empleado.emp_nombre + " " + rutina.empleado.emp_primer_apellido + " " + rutina.empleado.emp_segundo_apellido;
+            String empleado = (rutina.empleado == null) ? "No registra." : rutina.empleado.emp_nombre + " " + rutina.empleado.emp_primer_apellido + " " + rutina.empleado.emp_segundo_apellido;
 
             if (cli == null)
             {

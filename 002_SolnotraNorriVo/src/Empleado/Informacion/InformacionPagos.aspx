@@ -1,0 +1,10 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empleado.master" Inherits="Solnotra.NorriVo.Empleado.Informacion.InformacionPagos" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:Label ID="lblMensaje" runat="server"></asp:Label>
+<asp:CheckBox ID="chk_Filtros" runat="server" OnCheckedChanged="chk_Filtros_CheckedChanged"></asp:CheckBox>
+<div id="div_filtros" runat="server"></div>
+<asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
+<asp:Button ID="btn_Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
+<asp:GridView ID="grvInfoPagos" runat="server" OnPageIndexChanging="grvInfoPagos_PageIndexChanging"></asp:GridView>
+<asp:SqlDataSource ID="sds_InfoPagos" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /></SelectParameters></asp:SqlDataSource>
+</asp:Content>
