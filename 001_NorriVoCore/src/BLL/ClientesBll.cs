@@ -622,6 +622,291 @@ namespace NorriVo.Core.BLL
                 return true;
             }
         }
+
+        private DataTable TablaIdentificacionYNombre(IQueryable<gim_clientes> clientes)
+        {
+            var lista = clientes.OrderBy(c => c.cli_nombres).ThenBy(c => c.cli_primer_apellido)
+                                .Select(c => new { c.cli_identifi, c.cli_nombres, c.cli_primer_apellido, c.cli_segundo_apellido }).ToList();
+            DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+            if (dt.Columns.Count == 0)
+            {
+                dt.Columns.Add("cli_identifi", typeof(string));
+                dt.Columns.Add("cli_nombres", typeof(string));
+                dt.Columns.Add("cli_primer_apellido", typeof(string));
+                dt.Columns.Add("cli_segundo_apellido", typeof(string));
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// Identification and names of the gym's clients whose identification or name contains the
+        /// text, by name (at most 100).
+        /// </summary>
+        public DataTable consultarClientePorFiltro(int cdgimnasio, string filtro)
+        {
+            string texto = (filtro ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return TablaIdentificacionYNombre(dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio &&
+                    (c.cli_identifi.Contains(texto) || (c.cli_nombres + " " + c.cli_primer_apellido + " " + c.cli_segundo_apellido).Contains(texto))).Take(100));
+            }
+        }
+
+        /// <summary>
+        /// Identification and names of every client (patient) of the gym, by name.
+        /// </summary>
+        public DataTable consularPacientesGetOnlyIdentificationAndName(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return TablaIdentificacionYNombre(dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio));
+            }
+        }
+
+        /// <summary>
+        /// The active clients a courtesy can be given to, whose identification or name contains the
+        /// text: cli_identifi, nombre_cliente and cli_comercial (the client's sales advisor), by
+        /// name (at most 100).
+        /// </summary>
+        public DataTable consultarClientesParaCortesias(int cdgimnasio, string filtro)
+        {
+            string texto = (filtro ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                var lista = dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && c.cli_estado == true &&
+                                                       (c.cli_identifi.Contains(texto) || (c.cli_nombres + " " + c.cli_primer_apellido + " " + c.cli_segundo_apellido).Contains(texto)))
+                                           .OrderBy(c => c.cli_nombres).ThenBy(c => c.cli_primer_apellido).Take(100).ToList()
+                                           .Select(c => new { c.cli_identifi, nombre_cliente = NombreCompleto(c), cli_comercial = c.cli_comercial }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                if (dt.Columns.Count == 0)
+                {
+                    dt.Columns.Add("cli_identifi", typeof(string));
+                    dt.Columns.Add("nombre_cliente", typeof(string));
+                    dt.Columns.Add("cli_comercial", typeof(double));
+                }
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The gym's clients as the commercial module lists them (vw_ListaClientesModCom), by name.
+        /// </summary>
+        public List<vw_ListaClientesModCom> GetClientesByGymvW(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return dc.vw_ListaClientesModCom.Where(c => c.cdgimnasio == cdgimnasio).OrderBy(c => c.strNombres).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The data the online medical registration needs about the client (one row): AltoRiesgo
+        /// (high risk flag), FechaNacim (birth date) and Plan_Seleccionado (the plan chosen at
+        /// registration); an empty table when the gym has no such client.
+        /// </summary>
+        public DataTable GetClientesByGymAR(string Identificacion, int cdgimnasio)
+        {
+            string identificacion = (Identificacion ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                var lista = dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && c.cli_identifi == identificacion).ToList()
+                              .Select(c => new
+                              {
+                                  c.cli_identifi,
+                                  AltoRiesgo = c.cli_altoRiesgo ?? false,
+                                  FechaNacim = c.cli_fecha_nacimien,
+                                  Plan_Seleccionado = c.cli_planSeleccionado ?? 0
+                              }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                if (dt.Columns.Count == 0)
+                {
+                    dt.Columns.Add("cli_identifi", typeof(string));
+                    dt.Columns.Add("AltoRiesgo", typeof(bool));
+                    dt.Columns.Add("FechaNacim", typeof(DateTime));
+                    dt.Columns.Add("Plan_Seleccionado", typeof(int));
+                }
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The client's plans in force today (not annulled, expiry date today or later), newest
+        /// first: plan code, name, type (pla_tipo) and tickets left.
+        /// </summary>
+        public List<eActivePlanUser> GetActivePlansByClient(string Identificacion, int cdgimnasio)
+        {
+            string identificacion = (Identificacion ?? "").Trim();
+            DateTime hoy = DateTime.Today;
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return (from pu in dc.gim_planes_usuario
+                        join p in dc.gim_planes on new { codigo = pu.plusu_codigo_plan ?? 0, gym = pu.cdgimnasio } equals new { codigo = p.pla_codigo, gym = p.cdgimnasio }
+                        where pu.cdgimnasio == cdgimnasio && pu.plusu_identifi_cliente == identificacion
+                              && pu.plusu_est_anulada != true && pu.plusu_fecha_vcto >= hoy
+                        orderby pu.plusu_fecha_vcto descending
+                        select new { p.pla_codigo, p.pla_descripc, p.pla_tipo, pu.plusu_tiq_disponible }).ToList()
+                        .Select(x => new eActivePlanUser
+                        {
+                            IdPlan = x.pla_codigo.ToString(),
+                            PlanName = x.pla_descripc,
+                            PlanType = x.pla_tipo,
+                            tickets = x.plusu_tiq_disponible ?? 0
+                        }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Same as consultarInformacionPacienteEstricto.
+        /// </summary>
+        public DataTable consularInformacionPaciente(int IdEmpresa, string Identificacion)
+        {
+            return consultarInformacionPacienteEstricto(IdEmpresa, Identificacion);
+        }
+
+        /// <summary>
+        /// What the patient's web page shows about the client (one row): Apto (suitable for
+        /// training), Disentimiento (when the informed consent was accepted online) and the
+        /// client's latest medical appointment that is not cancelled: FechaCita, Atendida and
+        /// Empleado (the professional). An empty table when the gym has no such client.
+        /// </summary>
+        public DataTable consularInformacionPacienteWeb(int cdgimnasio, string Identificacion)
+        {
+            string identificacion = (Identificacion ?? "").Trim();
+            DataTable dt = new DataTable("paciente");
+            dt.Columns.Add("cli_identifi", typeof(string));
+            dt.Columns.Add("Apto", typeof(string));
+            dt.Columns.Add("Disentimiento", typeof(string));
+            dt.Columns.Add("FechaCita", typeof(string));
+            dt.Columns.Add("Atendida", typeof(string));
+            dt.Columns.Add("Empleado", typeof(string));
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                gim_clientes cliente = dc.gim_clientes.FirstOrDefault(c => c.cdgimnasio == cdgimnasio && c.cli_identifi == identificacion);
+                if (cliente == null)
+                    return dt;
+                tblCitas cita = dc.tblCitas.Where(c => c.intEmpresa == cdgimnasio && c.strIdentificacionPaciente == identificacion && !c.bitCancelada)
+                                           .OrderByDescending(c => c.datFechaCita).FirstOrDefault();
+                dt.Rows.Add(cliente.cli_identifi,
+                            (cliente.cli_Apto ?? false).ToString(),
+                            cliente.cli_disentimientoVirtual.HasValue ? cliente.cli_disentimientoVirtual.Value.ToString("yyyy-MM-dd HH:mm") : null,
+                            cita == null ? "" : cita.datFechaCita.ToString("yyyy-MM-dd") + " " + cita.timHoraInicialCita.ToString(@"hh\:mm"),
+                            cita == null ? "" : cita.bitAtendida.ToString(),
+                            cita == null ? "" : cita.strIdentificacionEmpleado);
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// Runs spConsultaClienteGrupo: the client with this identification with its group,
+        /// subgroup (and its discount), family group flag and the rest of the columns the
+        /// procedure gives (identificacion, nombre_cliente, grupof, grupo, subgrupo,
+        /// subgrupodescuento, ...).
+        /// </summary>
+        private DataTable ConsultaClienteGrupoSp(string cc, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                using (System.Data.SqlClient.SqlConnection conn = new System.Data.SqlClient.SqlConnection(dc.Connection.ConnectionString))
+                {
+                    using (System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("[spConsultaClienteGrupo]", conn))
+                    {
+                        cmd.CommandType = CommandType.StoredProcedure;
+                        cmd.CommandTimeout = 0;
+                        cmd.Parameters.AddWithValue("@CC", (cc ?? "").Trim());
+                        cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
+                        DataTable dt = new DataTable("XD");
+                        using (System.Data.SqlClient.SqlDataAdapter da = new System.Data.SqlClient.SqlDataAdapter(cmd))
+                        {
+                            da.Fill(dt);
+                        }
+                        return dt;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// The client with its group and subgroup, from spConsultaClienteGrupo.
+        /// </summary>
+        public DataTable ConsultarClienteGruposSp(string cc, int cdgimnasio)
+        {
+            return ConsultaClienteGrupoSp(cc, cdgimnasio);
+        }
+
+        /// <summary>
+        /// Same as ConsultarClienteGruposSp.
+        /// </summary>
+        public DataTable ConsultarClienteGruposSp2(string cc, int cdgimnasio)
+        {
+            return ConsultaClienteGrupoSp(cc, cdgimnasio);
+        }
+
+        /// <summary>
+        /// Same as ConsultarClienteGruposSp.
+        /// </summary>
+        public DataTable ConsultaClienteGrupoxCC(string cc, int cdgimnasio)
+        {
+            return ConsultaClienteGrupoSp(cc, cdgimnasio);
+        }
+
+        /// <summary>
+        /// Same as ConsultarClienteGruposSp, for the person chosen in the main search.
+        /// </summary>
+        public DataTable ConsultarClienteGruposSpFiltroPrincipal(string idPersona, int cdgimnasio)
+        {
+            return ConsultaClienteGrupoSp(idPersona, cdgimnasio);
+        }
+
+        /// <summary>
+        /// ConsultarClienteGruposSp with one more column, Planvigente: "SI" when the client has a
+        /// plan in force today (not annulled, expiry today or later), else "NO".
+        /// </summary>
+        public DataTable ConsultarClienteGruposSpVigente(string cc, int cdgimnasio)
+        {
+            DataTable dt = ConsultaClienteGrupoSp(cc, cdgimnasio);
+            if (!dt.Columns.Contains("Planvigente"))
+            {
+                dt.Columns.Add("Planvigente", typeof(string));
+                DateTime hoy = DateTime.Today;
+                using (AbstractEntityDataContext dc = instanciaOBJCn())
+                {
+                    foreach (DataRow row in dt.Rows)
+                    {
+                        string identificacion = dt.Columns.Contains("identificacion") ? row["identificacion"].ToString().Trim() : (cc ?? "").Trim();
+                        bool vigente = dc.gim_planes_usuario.Any(pu => pu.cdgimnasio == cdgimnasio && pu.plusu_identifi_cliente == identificacion
+                                                                        && pu.plusu_est_anulada != true && pu.plusu_fecha_vcto >= hoy);
+                        row["Planvigente"] = vigente ? "SI" : "NO";
+                    }
+                }
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// The people of the gym whose identification contains the text: clients (tipo "Cliente")
+        /// and employees (tipo "Empleado"), with identifi and nombre (at most 100 of each).
+        /// </summary>
+        public DataTable ConsultarPersonas(string cc, int cdgimnasio)
+        {
+            string texto = (cc ?? "").Trim();
+            DataTable dt = new DataTable("personas");
+            dt.Columns.Add("identifi", typeof(string));
+            dt.Columns.Add("nombre", typeof(string));
+            dt.Columns.Add("tipo", typeof(string));
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                var clientes = dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && c.cli_identifi.Contains(texto))
+                                              .OrderBy(c => c.cli_identifi).Take(100).ToList();
+                foreach (gim_clientes c in clientes)
+                    dt.Rows.Add(c.cli_identifi, NombreCompleto(c), "Cliente");
+                var empleados = dc.gim_empleados.Where(e => e.cdgimnasio == cdgimnasio && e.emp_identifi.Contains(texto))
+                                                .OrderBy(e => e.emp_identifi).Take(100)
+                                                .Select(e => new { e.emp_identifi, e.emp_nombre, e.emp_primer_apellido, e.emp_segundo_apellido }).ToList();
+                foreach (var e in empleados)
+                    dt.Rows.Add(e.emp_identifi, string.Join(" ", new[] { e.emp_nombre, e.emp_primer_apellido, e.emp_segundo_apellido }.Where(p => !string.IsNullOrWhiteSpace(p))), "Empleado");
+            }
+            return dt;
+        }
     }
 
     /// <summary>
@@ -643,6 +928,21 @@ namespace NorriVo.Core.BLL
         public string Name
         {
             get { return string.Join(" ", new[] { FirstName, Surname, SecondSurname }.Where(p => !string.IsNullOrWhiteSpace(p))); }
+        }
+    }
+}
+
+namespace NorriVo.Core.BLL
+{
+    /// <summary>
+    /// ValidateClient is static, and some callers call it on an instance: this lets both forms
+    /// reach the same check.
+    /// </summary>
+    public static class ClientesBllExtensions
+    {
+        public static bool ValidateClient(this ClientesBll bll, string clientId, int gymId)
+        {
+            return ClientesBll.ValidateClient(clientId, gymId);
         }
     }
 }

@@ -267,6 +267,82 @@ namespace NorriVo.Core.BLL
 				return dt;
 			}
         }
+        /// <summary>
+        /// The gym's health professionals: each specialty of each employee
+        /// (tblEspecialidadEmpleado) with the specialty's description, the employee's data and
+        /// ContCitas, the employee's appointments from today on that are not cancelled. Narrowed by
+        /// branch (emp_sucursal), employee identification and specialty when these are given
+        /// (empty, "0", "-1" or a text that is not a number mean any).
+        /// </summary>
+        public DataTable consultarProfesionalesSaludFiltro(int cdgimnasio, string sucursal, string idempleado, string profesion)
+        {
+            int idSucursal, idEspecialidad;
+            bool porSucursal = int.TryParse(sucursal, out idSucursal) && idSucursal > 0;
+            bool porEspecialidad = int.TryParse(profesion, out idEspecialidad) && idEspecialidad > 0;
+            string identificacion = (idempleado ?? "").Trim();
+            bool porEmpleado = identificacion.Length > 0 && identificacion != "0" && identificacion != "-1";
+            DateTime hoy = DateTime.Today;
+            using (AbstractEntityDataContext dbContext = instanciaOBJCn())
+            {
+                var query = from EE in dbContext.tblEspecialidadEmpleado
+                            join E in dbContext.tblEspecialidades on EE.intFkEspecialidad equals E.intPkEspecialidad
+                            join EM in dbContext.gim_empleados on EE.strIdentificacionEmpleado equals EM.emp_identifi
+                            where EE.intEmpresa == cdgimnasio && E.intEmpresa == cdgimnasio && EM.cdgimnasio == cdgimnasio
+                            select new { EE, E, EM };
+                if (porSucursal)
+                    query = query.Where(x => x.EM.emp_sucursal == idSucursal);
+                if (porEspecialidad)
+                    query = query.Where(x => x.EE.intFkEspecialidad == idEspecialidad);
+                if (porEmpleado)
+                    query = query.Where(x => x.EE.strIdentificacionEmpleado == identificacion);
+
+                var lista = query.Select(x => new
+                {
+                    x.E.intPkEspecialidad,
+                    x.E.strDescripcion,
+                    x.EE.intPkEspecialidadEmpleado,
+                    x.EE.intFkEspecialidad,
+                    x.EE.strIdentificacionEmpleado,
+                    x.EE.strNumeroRegistro,
+                    x.EE.bitAtenderAltoRiesgo,
+                    x.EE.strColorCitas,
+                    x.EM.cdempleado,
+                    x.EM.cdgimnasio,
+                    x.EM.emp_identifi,
+                    x.EM.emp_nombre,
+                    x.EM.emp_primer_apellido,
+                    x.EM.emp_segundo_apellido,
+                    emp_telefono = x.EM.emp_telefono.ToString(),
+                    emp_celular = x.EM.emp_celular.ToString(),
+                    x.EM.emp_mail,
+                    emp_estado = x.EM.emp_estado ?? false,
+                    ContCitas = dbContext.tblCitas.Count(c => c.intEmpresa == cdgimnasio && c.strIdentificacionEmpleado == x.EE.strIdentificacionEmpleado
+                                                              && !c.bitCancelada && c.datFechaCita >= hoy)
+                }).ToList();
+
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                dt.TableName = "ProfesionalesSalud";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// Every health professional of the gym (see consultarProfesionalesSaludFiltro).
+        /// </summary>
+        public DataTable consultarProfesionalesSalud(int cdgimnasio)
+        {
+            return consultarProfesionalesSaludFiltro(cdgimnasio, "", "", "");
+        }
+
+        /// <summary>
+        /// The specialties of one health professional of the gym (see
+        /// consultarProfesionalesSaludFiltro).
+        /// </summary>
+        public DataTable consultarProfesionalSaludId(int cdgimnasio, string IdEmpleado)
+        {
+            return consultarProfesionalesSaludFiltro(cdgimnasio, "", IdEmpleado, "");
+        }
+
         public DataTable consultarRegistroDatos(int id, int cdgimnasio)
         {
 			using (AbstractEntityDataContext dbContext = instanciaOBJCn())

@@ -330,7 +330,66 @@ namespace NorriVo.Core.BLL
        }
 
            
-    }
+            /// <summary>
+        /// Keeps the events whose schedule (cdhorario_clase) belongs to the branch (sede); a
+        /// branch of 0 keeps them all.
+        /// </summary>
+        private List<CalendarEvents> filtrarEventosPorSucursal(List<CalendarEvents> eventos, int cdgimnasio, int sucursal)
+        {
+            if (sucursal == 0 || eventos.Count == 0)
+                return eventos;
+            using (AbstractEntityDataContext objCn = this.instanciaOBJCn())
+            {
+                List<int> horariosSucursal = objCn.gim_horarios_clase
+                    .Where(h => h.cdgimnasio == cdgimnasio && h.sede == sucursal)
+                    .Select(h => h.cdhorario_clase).ToList();
+                return eventos.Where(e => horariosSucursal.Contains(e.cdhorario_clase)).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The open-booking events of GetCalendarAllClassReserveDifferenceFromSP, limited to the
+        /// classes scheduled in the branch.
+        /// </summary>
+        public List<CalendarEvents> GetCalendarAllClassReserveDifferenceBySucursal(int cdgimnasio, int sucursal, int cdclase, int idprofesional, bool fechaActual)
+        {
+            return filtrarEventosPorSucursal(GetCalendarAllClassReserveDifferenceFromSP(cdgimnasio, cdclase, idprofesional, fechaActual), cdgimnasio, sucursal);
+        }
+
+        /// <summary>
+        /// The events of GetCalendarAllClassReserveDifferenceBySucursal on which the client cc has
+        /// a reservation (same schedule and class date and time).
+        /// </summary>
+        public List<CalendarEvents> GetCalendarAllClassReserveCliente(int cdgimnasio, int sucursal, int cdclase, int idprofesional, bool fechaActual, string cc)
+        {
+            List<CalendarEvents> eventos = GetCalendarAllClassReserveDifferenceBySucursal(cdgimnasio, sucursal, cdclase, idprofesional, fechaActual);
+            using (AbstractEntityDataContext objCn = this.instanciaOBJCn())
+            {
+                var reservasCliente = objCn.gim_reservas
+                    .Where(r => r.cdgimnasio == cdgimnasio && r.IdentificacionCliente.Trim() == cc.Trim() && r.fecha_clase >= DateTime.Today)
+                    .Select(r => new { r.cdhorario_clase, r.fecha_clase }).ToList();
+                return eventos.Where(e => reservasCliente.Any(r => r.cdhorario_clase == e.cdhorario_clase
+                    && r.fecha_clase.ToString("yyyy-MM-dd") + "T" + r.fecha_clase.TimeOfDay == e.start)).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Events of the selected month of the current year for the class and professional.
+        /// </summary>
+        public List<CalendarEvents> GetCalendarMesSeleccionado(int cdgimnasio, int cdclase, int idprofesional, int mes)
+        {
+            return GetCalendarAllClassReserveDifferenceFromSPMonthDate(cdgimnasio, cdclase, idprofesional, mes, DateTime.Now.Year);
+        }
+
+        /// <summary>
+        /// Events of the selected month and year for the class and professional, limited to the
+        /// branch.
+        /// </summary>
+        public List<CalendarEvents> GetCalendarMesSeleccionado5(int cdgimnasio, int sucursal, int cdclase, int idprofesional, int mes, int year)
+        {
+            return filtrarEventosPorSucursal(GetCalendarAllClassReserveDifferenceFromSPMonthDate(cdgimnasio, cdclase, idprofesional, mes, year), cdgimnasio, sucursal);
+        }
+}
 
 
 }

@@ -97,6 +97,93 @@ namespace NorriVo.Core.BLL
             }
         }
 
+        /// <summary>
+        /// The exercise pictures stored under this file name (to refuse a second upload of the same file), with the same columns as consultarImagenes.
+        /// </summary>
+        public DataTable consultarNombreImagen(string nombreArchivo)
+        {
+            using (AbstractEntityDataContext objCN = instanciaOBJCn())
+            {
+                var Datos = (from Ve in objCN.tblImagenEjercicio
+                             join Gim in objCN.gim_gimnasio on Ve.intEmpresa equals Gim.cdgimnasio into Rela
+                             from Gim1 in Rela.DefaultIfEmpty()
+                             where Ve.strNombreArchivo == nombreArchivo
+                             select new
+                             {
+                                 Ve.intPKImagenEjercicio,
+                                 Ve.strDescripcion,
+                                 Ve.intEmpresa,
+                                 Gim1.gim_nombre_gimnasio,
+                                 Ve.intPublico,
+                                 Ve.strNombreArchivo,
+                                 Ve.strTipoEjercicio,
+                                 Ve.bitActivo,
+                             });
+
+                DataTable DT_Datos = new FuncionesGenerales().LINQToDataTable(Datos);
+                DT_Datos.TableName = "tblImagenesEjercicios";
+                return DT_Datos;
+            }
+        }
+
+        /// <summary>
+        /// The exercise pictures with this description (descriptions are unique), with the same columns as consultarImagenes.
+        /// </summary>
+        public DataTable consultarDescripcionImagen(string descripcion)
+        {
+            using (AbstractEntityDataContext objCN = instanciaOBJCn())
+            {
+                var Datos = (from Ve in objCN.tblImagenEjercicio
+                             join Gim in objCN.gim_gimnasio on Ve.intEmpresa equals Gim.cdgimnasio into Rela
+                             from Gim1 in Rela.DefaultIfEmpty()
+                             where Ve.strDescripcion == descripcion
+                             select new
+                             {
+                                 Ve.intPKImagenEjercicio,
+                                 Ve.strDescripcion,
+                                 Ve.intEmpresa,
+                                 Gim1.gim_nombre_gimnasio,
+                                 Ve.intPublico,
+                                 Ve.strNombreArchivo,
+                                 Ve.strTipoEjercicio,
+                                 Ve.bitActivo,
+                             });
+
+                DataTable DT_Datos = new FuncionesGenerales().LINQToDataTable(Datos);
+                DT_Datos.TableName = "tblImagenesEjercicios";
+                return DT_Datos;
+            }
+        }
+
+        /// <summary>
+        /// The exercise picture with this id, with the same columns as consultarImagenes (no rows when there is none).
+        /// </summary>
+        public DataTable consultarImagenesDatos(int idImagen)
+        {
+            using (AbstractEntityDataContext objCN = instanciaOBJCn())
+            {
+                var Datos = (from Ve in objCN.tblImagenEjercicio
+                             join Gim in objCN.gim_gimnasio on Ve.intEmpresa equals Gim.cdgimnasio into Rela
+                             from Gim1 in Rela.DefaultIfEmpty()
+                             where Ve.intPKImagenEjercicio == idImagen
+                             select new
+                             {
+                                 Ve.intPKImagenEjercicio,
+                                 Ve.strDescripcion,
+                                 Ve.intEmpresa,
+                                 Gim1.gim_nombre_gimnasio,
+                                 Ve.intPublico,
+                                 Ve.strNombreArchivo,
+                                 Ve.strTipoEjercicio,
+                                 Ve.bitActivo,
+                             });
+
+                DataTable DT_Datos = new FuncionesGenerales().LINQToDataTable(Datos);
+                DT_Datos.TableName = "tblImagenesEjercicios";
+                return DT_Datos;
+            }
+        }
+
         public tblImagenEjercicio consultarImagenEjerciciosId(int IdImagen)
         {
             using (AbstractEntityDataContext objCN = instanciaOBJCn())

@@ -487,6 +487,691 @@ namespace NorriVo.Core.BLL
             }
         }
 
+
+        /// <summary>
+        /// One line of the consolidated sales report for the branch and range: the action names
+        /// the concept (UnidadesNuevas, TotalAfiliados, TotalPorFormaPago, ...), and
+        /// sp_InformeVentasConsolidado returns its rows. cantidad is the number of rows (or the
+        /// sum of a cantidad column), total the sum of a total/valor column, and a payment-method
+        /// breakdown is built when the rows carry idFormaPago.
+        /// </summary>
+        public ObjetoInforme getTotalVentasConsolidado(int idSucursal, DateTime fecIni, DateTime fecFin, int cdgimnasio, string accion, int formaPago, string nit)
+        {
+            ObjetoInforme informe = new ObjetoInforme();
+            informe.sucursal = idSucursal.ToString();
+            informe.total = "0";
+            informe.fPagList = new List<FormaPago>();
+
+            DataSet ds = new InformeBll(cdgimnasio).GetDatosInformeVentasConsolidado(cdgimnasio, idSucursal, fecIni, fecFin, accion, formaPago, 0, nit, true);
+            if (ds == null || ds.Tables.Count == 0)
+                return informe;
+
+            DataTable dt = ds.Tables[0];
+            string colValor = dt.Columns.Contains("total") ? "total" : (dt.Columns.Contains("valor") ? "valor" : null);
+            informe.cantidad = dt.Columns.Contains("cantidad")
+                ? dt.AsEnumerable().Sum(r => r["cantidad"] == DBNull.Value ? 0 : Convert.ToInt32(r["cantidad"]))
+                : dt.Rows.Count;
+            if (colValor != null)
+                informe.total = dt.AsEnumerable().Sum(r => r[colValor] == DBNull.Value ? 0 : Convert.ToDouble(r[colValor])).ToString();
+
+            if (dt.Columns.Contains("idFormaPago"))
+            {
+                foreach (var grupo in dt.AsEnumerable().GroupBy(r => r["idFormaPago"] == DBNull.Value ? 0 : Convert.ToInt32(r["idFormaPago"])))
+                {
+                    double valor = colValor == null ? 0 : grupo.Sum(r => r[colValor] == DBNull.Value ? 0 : Convert.ToDouble(r[colValor]));
+                    informe.fPagList.Add(new FormaPago
+                    {
+                        id = grupo.Key,
+                        name = dt.Columns.Contains("FormaPago") ? grupo.First()["FormaPago"].ToString() : "",
+                        value = valor,
+                        total = valor.ToString(),
+                        quantity = grupo.Count()
+                    });
+                }
+            }
+            return informe;
+        }
+
+        /// <summary>
+        /// Expiry dates of the client's latest plan: the plan expiry, and the enrolment expiry,
+        /// which is that expiry plus the enrolment days of its plan (pla_diasinscripcion): the
+        /// enrolment stays paid that many days after the plan ends. Null when the client has no plan.
+        /// </summary>
+        public ePlanActualInscripcion GetVencimientoPlanDelClienteConDiasInscripcion(string Identificacion, int cdgimnasio)
+        {
+            gim_planes_usuario planUsuario = GetUltimoPlanDelCliente(Identificacion, cdgimnasio);
+            if (planUsuario == null)
+                return null;
+
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                int diasInscripcion = context.gim_planes
+                    .Where(p => p.cdgimnasio == cdgimnasio && p.pla_codigo == planUsuario.plusu_codigo_plan)
+                    .Select(p => p.pla_diasinscripcion).FirstOrDefault() ?? 0;
+                DateTime vencimiento = Convert.ToDateTime(planUsuario.plusu_fecha_vcto);
+
+                return new ePlanActualInscripcion
+                {
+                    fecha_vcto = vencimiento,
+                    fecha_vcto_ins = vencimiento.AddDays(diasInscripcion)
+                };
+            }
+        }
+
+        /// <summary>
+        /// Balance of a money-bag invoice (number and resolution): its value with tax, what the
+        /// plans charged to it (plusu_numero_fact_titular and plusu_fkdia_codigo) used, and what is
+        /// left in valorAbonados. An empty table when the invoice is not a money bag.
+        /// </summary>
+        public DataTable obtenerValoresBolsaDinero(int cdgimnasio, int numeroFactura, int idResolucion)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                DataTable dt = new DataTable("BolsaDinero");
+                dt.Columns.Add("numeroFactura", typeof(int));
+                dt.Columns.Add("identificacion", typeof(string));
+                dt.Columns.Add("valorFactura", typeof(double));
+                dt.Columns.Add("valorConsumido", typeof(double));
+                dt.Columns.Add("valorAbonados", typeof(double));
+
+                gim_planes_usuario bolsa = context.gim_planes_usuario.FirstOrDefault(pu => pu.cdgimnasio == cdgimnasio
+                    && pu.plusu_numero_fact == numeroFactura && pu.plusu_fkdia_codigo == idResolucion
+                    && pu.plusu_est_anulada != true && pu.plusu_bitBolsaDinero == true);
+                if (bolsa == null)
+                    return dt;
+
+                double valorFactura = (bolsa.plusu_valor ?? 0) + (bolsa.plusu_valor_iva ?? 0);
+                double valorConsumido = context.gim_planes_usuario
+                    .Where(pu => pu.cdgimnasio == cdgimnasio && pu.plusu_numero_fact_titular == numeroFactura
+                        && pu.plusu_fkdia_codigo == idResolucion && pu.plusu_est_anulada != true
+                        && pu.plusu_bitBolsaDinero != true)
+                    .Sum(pu => (double?)((pu.plusu_valor ?? 0) + (pu.plusu_valor_iva ?? 0))) ?? 0;
+
+                dt.Rows.Add(bolsa.plusu_numero_fact, bolsa.plusu_identifi_cliente, valorFactura, valorConsumido, valorFactura - valorConsumido);
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The invoice of client cc with this number in the branch, for electronic invoicing;
+        /// null when there is none.
+        /// </summary>
+        public gim_planes_usuario getFacturaFE(int cdgimnasio, int idFactura, int idSucursal, string cc)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                return context.gim_planes_usuario.FirstOrDefault(pu => pu.cdgimnasio == cdgimnasio
+                    && pu.plusu_numero_fact == idFactura && pu.plusu_sucursal == idSucursal
+                    && pu.plusu_identifi_cliente.Trim() == cc.Trim());
+            }
+        }
+
+        /// <summary>
+        /// Id (cdplusu) of the client's current plan; when there is none, the id (cdplusuesp) of
+        /// the current courtesy; 0 when neither exists.
+        /// </summary>
+        public int GetIdPlanOCortesiaActualDelCliente(string Identificacion, int cdgimnasio)
+        {
+            return GetIdPlanOCortesiaActualDelClienteByClassDate(Identificacion, cdgimnasio, DateTime.Now);
+        }
+
+        /// <summary>
+        /// As GetIdPlanOCortesiaActualDelCliente, for the plan or courtesy valid on the class date.
+        /// </summary>
+        public int GetIdPlanOCortesiaActualDelClienteByClassDate(string Identificacion, int cdgimnasio, DateTime fechaClase)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                DateTime fecha = fechaClase.Date;
+                gim_planes_usuario plan = context.gim_planes_usuario
+                    .Where(pu => pu.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                        && pu.cdgimnasio == cdgimnasio
+                        && pu.plusu_est_anulada != true
+                        && pu.plusu_codigo_plan != 999
+                        && Convert.ToDateTime(pu.plusu_fecha_inicio).Date <= fecha
+                        && Convert.ToDateTime(pu.plusu_fecha_vcto).Date >= fecha)
+                    .OrderBy(pu => pu.plusu_fecha_vcto).FirstOrDefault();
+                if (plan != null)
+                    return plan.cdplusu;
+
+                gim_planes_usuario_especiales cortesia = context.gim_planes_usuario_especiales
+                    .Where(pe => pe.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                        && pe.cdgimnasio == cdgimnasio
+                        && pe.plusu_est_anulada != true
+                        && Convert.ToDateTime(pe.plusu_fecha_inicio).Date <= fecha
+                        && Convert.ToDateTime(pe.plusu_fecha_vcto).Date >= fecha)
+                    .OrderBy(pe => pe.plusu_fecha_vcto).FirstOrDefault();
+                return cortesia == null ? 0 : cortesia.cdplusuesp;
+            }
+        }
+
+        /// <summary>
+        /// Points (megas) the client has available in the gym: the sum of the client's movements
+        /// in gim_megas.
+        /// </summary>
+        public int GetMegasDisponibles(int cdgimnasio, string Identificacion)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                return context.gim_megas
+                    .Where(m => m.cdgimnasio == cdgimnasio && m.intmeg_identifi_cliente.Trim() == Identificacion.Trim())
+                    .Sum(m => (int?)m.intmeg_puntos) ?? 0;
+            }
+        }
+
+        /// <summary>
+        /// Number of clients (identifications) that sp_InformeDemograficoObjetivos lists for the
+        /// branch, range and action; the parameter is the filter value of the action (how they
+        /// heard of the gym, objective, gender, first time), the ages bound the age actions.
+        /// </summary>
+        private int contarClientesDemografico(int cdgimnasio, int idSucursal, DateTime fechaDesde, DateTime fechaHasta, string accion, int parametro, int edadDesde, int edadHasta, bool incluirFactura, bool incluirCortesia)
+        {
+            DataSet ds = new InformeBll(cdgimnasio).GetDatosInformeDemografico(cdgimnasio, idSucursal, fechaDesde, fechaHasta, parametro, accion, edadDesde, edadHasta, incluirFactura, incluirCortesia);
+            return (ds == null || ds.Tables.Count == 0) ? 0 : ds.Tables[0].Rows.Count;
+        }
+
+        public int listaIdentificacionClientesActivosBySucursalFecha(int cdgimnasio, int idSucursal, DateTime fechaDesde, DateTime fechaHasta, bool incluirFactura, bool incluirCortesia)
+        {
+            return contarClientesDemografico(cdgimnasio, idSucursal, fechaDesde, fechaHasta, "Activos", 0, 0, 0, incluirFactura, incluirCortesia);
+        }
+
+        public int listaIdentificacionClientesInscritosBySucursalFecha(int cdgimnasio, int idSucursal, DateTime fechaDesde, DateTime fechaHasta, bool incluirFactura, bool incluirCortesia)
+        {
+            return contarClientesDemografico(cdgimnasio, idSucursal, fechaDesde, fechaHasta, "Inscritos", 0, 0, 0, incluirFactura, incluirCortesia);
+        }
+
+        public int listaIdentificacionClientesActivosBySucursalFechaComoSupo(int cdgimnasio, int idSucursal, DateTime fechaDesde, DateTime fechaHasta, int idComoSupo, bool incluirFactura, bool incluirCortesia)
+        {
+            return contarClientesDemografico(cdgimnasio, idSucursal, fechaDesde, fechaHasta, "ActivosComoSupo", idComoSupo, 0, 0, incluirFactura, incluirCortesia);
+        }
+
+        public int listaIdentificacionClientesInscritosBySucursalFechaComoSupo(int cdgimnasio, int idSucursal, DateTime fechaDesde, DateTime fechaHasta, int idComoSupo, bool incluirFactura, bool incluirCortesia)
+        {
+            return contarClientesDemografico(cdgimnasio, idSucursal, fechaDesde, fechaHasta, "InscritosComoSupo", idComoSupo, 0, 0, incluirFactura, incluirCortesia);
+        }
+
+        public int listaIdentificacionClientesActivosBySucursalFechaEdad(int cdgimnasio, int idSucursal, DateTime fechaDesde, DateTime fechaHasta, int edadDesde, int edadHasta, bool incluirFactura, bool incluirCortesia)
+        {
+            return contarClientesDemografico(cdgimnasio, idSucursal, fechaDesde, fechaHasta, "ActivosEdad", 0, edadDesde, edadHasta, incluirFactura, incluirCortesia);
+        }
+
+        public int listaIdentificacionClientesInscritosBySucursalFechaEdad(int cdgimnasio, int idSucursal, DateTime fechaDesde, DateTime fechaHasta, int edadDesde, int edadHasta, bool incluirFactura, bool incluirCortesia)
+        {
+            return contarClientesDemografico(cdgimnasio, idSucursal, fechaDesde, fechaHasta, "InscritosEdad", 0, edadDesde, edadHasta, incluirFactura, incluirCortesia);
+        }
+
+        public int listaIdentificacionClientesActivosBySucursalFechaObjetivo(int cdgimnasio, int idSucursal, DateTime fechaDesde, DateTime fechaHasta, int idObjetivo, bool incluirFactura, bool incluirCortesia)
+        {
+            return contarClientesDemografico(cdgimnasio, idSucursal, fechaDesde, fechaHasta, "ActivosObjetivo", idObjetivo, 0, 0, incluirFactura, incluirCortesia);
+        }
+
+        public int listaIdentificacionClientesInscritosBySucursalFechaObjetivo(int cdgimnasio, int idSucursal, DateTime fechaDesde, DateTime fechaHasta, int idObjetivo, bool incluirFactura, bool incluirCortesia)
+        {
+            return contarClientesDemografico(cdgimnasio, idSucursal, fechaDesde, fechaHasta, "InscritosObjetivo", idObjetivo, 0, 0, incluirFactura, incluirCortesia);
+        }
+
+        public int listaIdentificacionClientesActivosBySucursalFechaGenero(int cdgimnasio, int idSucursal, DateTime fechaDesde, DateTime fechaHasta, int idGenero, bool incluirFactura, bool incluirCortesia)
+        {
+            return contarClientesDemografico(cdgimnasio, idSucursal, fechaDesde, fechaHasta, "ActivosGenero", idGenero, 0, 0, incluirFactura, incluirCortesia);
+        }
+
+        public int listaIdentificacionClientesInscritosBySucursalFechaGenero(int cdgimnasio, int idSucursal, DateTime fechaDesde, DateTime fechaHasta, int idGenero, bool incluirFactura, bool incluirCortesia)
+        {
+            return contarClientesDemografico(cdgimnasio, idSucursal, fechaDesde, fechaHasta, "InscritosGenero", idGenero, 0, 0, incluirFactura, incluirCortesia);
+        }
+
+        /// <summary>
+        /// primeraVez is 1 for clients on their first enrolment, 0 for returning ones.
+        /// </summary>
+        public int listaIdentificacionClientesActivosBySucursalFechaPrimeraVez(int cdgimnasio, int idSucursal, DateTime fechaDesde, DateTime fechaHasta, int primeraVez, bool incluirFactura, bool incluirCortesia)
+        {
+            return contarClientesDemografico(cdgimnasio, idSucursal, fechaDesde, fechaHasta, "ActivosPrimeraVez", primeraVez, 0, 0, incluirFactura, incluirCortesia);
+        }
+
+        public int listaIdentificacionClientesInscritosBySucursalFechaPrimeraVez(int cdgimnasio, int idSucursal, DateTime fechaDesde, DateTime fechaHasta, int primeraVez, bool incluirFactura, bool incluirCortesia)
+        {
+            return contarClientesDemografico(cdgimnasio, idSucursal, fechaDesde, fechaHasta, "InscritosPrimeraVez", primeraVez, 0, 0, incluirFactura, incluirCortesia);
+        }
+
+
+        /// <summary>
+        /// Invoice report for one gym from vw_consultafactura. With filtrarFechas set, purchases
+        /// from fechaFiltroDesde to fechaFiltroHasta, both inclusive by date; otherwise the three
+        /// months up to fechaFiltroDesde, as the courtesy report does.
+        /// </summary>
+        public DataTable consultaFacturasUsuariosGymComp(int cdGimnasio, bool filtrarFechas, DateTime fechaFiltroDesde, DateTime fechaFiltroHasta)
+        {
+            FuncionesGenerales fg = new FuncionesGenerales();
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                context.CommandTimeout = 0;
+                DateTime desde = filtrarFechas ? fechaFiltroDesde.Date : fechaFiltroDesde.AddMonths(-3).Date;
+                DateTime hasta = filtrarFechas ? fechaFiltroHasta.Date : fechaFiltroDesde.Date;
+                List<vw_consultafactura> listFacturas = context.vw_consultafactura.Where(PU => PU.cdgimnasio == cdGimnasio && Convert.ToDateTime(PU.plusu_fecha_compra).Date >= desde && Convert.ToDateTime(PU.plusu_fecha_compra).Date <= hasta).ToList();
+                DataTable dtFacturas = fg.LINQToDataTable<vw_consultafactura>(listFacturas);
+                dtFacturas.TableName = filtrarFechas ? "dtFacturaFecha" : "dtFactura";
+                return dtFacturas;
+            }
+        }
+
+        /// <summary>
+        /// Non-annulled plans (invoices) of the client, newest purchase first; plan 999 is left out.
+        /// </summary>
+        public List<gim_planes_usuario> GetHistorialPlanesValidas(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                return context.gim_planes_usuario
+                    .Where(pu => pu.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                        && pu.cdgimnasio == cdgimnasio
+                        && pu.plusu_est_anulada != true
+                        && pu.plusu_codigo_plan != 999)
+                    .OrderByDescending(pu => pu.plusu_fecha_compra).ToList();
+            }
+        }
+
+        /// <summary>
+        /// True when the client has a current (not expired, not annulled) invoice.
+        /// </summary>
+        public bool IsFacturaActiva(int cdgimnasio, string Identificacion)
+        {
+            return GetPlanActualDelCliente(Identificacion, cdgimnasio) != null;
+        }
+
+        /// <summary>
+        /// Id (cdplusu) of the client's current plan in the gym; 0 when there is none.
+        /// </summary>
+        public int GetPlanActualDelClientebyGim(string Identificacion, int cdgimnasio)
+        {
+            gim_planes_usuario plan = GetPlanActualDelCliente(Identificacion, cdgimnasio);
+            return plan == null ? 0 : plan.cdplusu;
+        }
+
+        /// <summary>
+        /// The client's current special plan (courtesy); null when there is none.
+        /// </summary>
+        public gim_planes_usuario_especiales GetPlanEspecialActualDelCliente(string Identificacion, int cdgimnasio)
+        {
+            return new PlanesUsuarioEspecialBll(_cdgimnasio).GetPlanActualDelCliente(Identificacion, cdgimnasio);
+        }
+
+        /// <summary>
+        /// The latest current plan of the client that has not been warned about yet (plusu_avisado);
+        /// null when there is none.
+        /// </summary>
+        public gim_planes_usuario GetUltimoPlanDelClienteNoAvisado(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                return context.gim_planes_usuario
+                    .Where(pu => pu.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                        && pu.cdgimnasio == cdgimnasio
+                        && pu.plusu_est_anulada != true
+                        && pu.plusu_codigo_plan != 999
+                        && pu.plusu_avisado != true
+                        && pu.plusu_fecha_vcto >= DateTime.Now)
+                    .OrderByDescending(pu => pu.plusu_fecha_vcto).FirstOrDefault();
+            }
+        }
+
+        /// <summary>
+        /// A gifted invoice: the non-annulled invoice with this number in the branch; null when
+        /// there is none.
+        /// </summary>
+        public gim_planes_usuario GetPlanByNumFacturaRegalo(int NumeroFactura, int cdgimnasio, int idSucursal)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                return context.gim_planes_usuario.FirstOrDefault(p => p.plusu_numero_fact == NumeroFactura
+                    && p.cdgimnasio == cdgimnasio && p.plusu_sucursal == idSucursal && p.plusu_est_anulada != true);
+            }
+        }
+
+        /// <summary>
+        /// Invoice by number, client, resolution (DIAN code) and branch; null when there is none.
+        /// </summary>
+        public gim_planes_usuario GetPlanByNumFacturaDianid(int NumeroFactura, int cdgimnasio, string Identificacion, int idDian, int idSucursal)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                return context.gim_planes_usuario.FirstOrDefault(p => p.plusu_numero_fact == NumeroFactura
+                    && p.cdgimnasio == cdgimnasio && p.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                    && p.plusu_fkdia_codigo == idDian && p.plusu_sucursal == idSucursal);
+            }
+        }
+
+        /// <summary>
+        /// Invoice by number, client and resolution (DIAN code); null when there is none.
+        /// </summary>
+        public gim_planes_usuario PlandeusuarioIdentificacionFactResolucion(int NumeroFactura, string Identificacion, int cdgimnasio, int idDian)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                return context.gim_planes_usuario.FirstOrDefault(p => p.plusu_numero_fact == NumeroFactura
+                    && p.cdgimnasio == cdgimnasio && p.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                    && p.plusu_fkdia_codigo == idDian);
+            }
+        }
+
+        /// <summary>
+        /// Invoice of client cc by number in the branch; null when there is none.
+        /// </summary>
+        public gim_planes_usuario GetFacturaIDSuc(string Identificacion, int cdgimnasio, int NumeroFactura, int idSucursal)
+        {
+            return getFacturaFE(cdgimnasio, NumeroFactura, idSucursal, Identificacion);
+        }
+
+        /// <summary>
+        /// Invoice by number, resolution (DIAN code) and client; null when there is none.
+        /// </summary>
+        public gim_planes_usuario getFacturaCedulaNumeroResolucion(int cdgimnasio, int NumeroFactura, int idDian, string Identificacion)
+        {
+            return PlandeusuarioIdentificacionFactResolucion(NumeroFactura, Identificacion, cdgimnasio, idDian);
+        }
+
+        /// <summary>
+        /// Invoice by its replication key: number, branch, gym and DIAN code; null when there is none.
+        /// </summary>
+        public gim_planes_usuario GetPlanUsuario(int NumeroFact, int IdSucursal, int cdgimnasio, int fkDian)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                return context.gim_planes_usuario.FirstOrDefault(p => p.plusu_numero_fact == NumeroFact && p.plusu_sucursal == IdSucursal && p.cdgimnasio == cdgimnasio && p.plusu_fkdia_codigo == fkDian);
+            }
+        }
+
+        /// <summary>
+        /// Inserts the invoice as it comes.
+        /// </summary>
+        public bool InsertPlanUsuario(gim_planes_usuario planUsuario)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                context.gim_planes_usuario.InsertOnSubmit(planUsuario);
+                context.SubmitChanges();
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Moves the client's current plan to another branch. False when the client has no current
+        /// plan.
+        /// </summary>
+        public bool changeplanbranch(string Identificacion, int cdgimnasio, int idSucursal)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                gim_planes_usuario planUsuario = context.gim_planes_usuario
+                    .Where(pu => pu.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                        && pu.cdgimnasio == cdgimnasio
+                        && pu.plusu_est_anulada != true
+                        && pu.plusu_codigo_plan != 999
+                        && pu.plusu_fecha_vcto >= DateTime.Now)
+                    .OrderBy(pu => pu.plusu_fecha_vcto).FirstOrDefault();
+                if (planUsuario == null)
+                    return false;
+                planUsuario.plusu_sucursal = idSucursal;
+                context.SubmitChanges();
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Invoices flagged plusu_modificado = 1, pending sync from the web to the local program.
+        /// </summary>
+        public DataTable Consultar_PlanesUsuarioModificadosWEBtoNET(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                List<gim_planes_usuario> planes = context.gim_planes_usuario.Where(p => p.plusu_modificado == 1 && p.cdgimnasio == cdgimnasio).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(planes);
+                dt.TableName = "gim_planes_usuario";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// Clears the pending-sync flag for one invoice, matched on number, branch, gym and DIAN
+        /// code. Returns true even when no row matches.
+        /// </summary>
+        public bool CambiarEstadoPlanesUsuarioWEBtoNET(int NumeroFact, int IdSucursal, int cdgimnasio, int fkDian)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                gim_planes_usuario planUsuario = context.gim_planes_usuario.FirstOrDefault(p => p.plusu_numero_fact == NumeroFact && p.plusu_sucursal == IdSucursal && p.cdgimnasio == cdgimnasio && p.plusu_fkdia_codigo == fkDian);
+                if (planUsuario != null)
+                {
+                    planUsuario.plusu_modificado = 0;
+                    context.SubmitChanges();
+                }
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Courtesies that belong to the invoice (num_facturaPertenecia).
+        /// </summary>
+        public List<gim_planes_usuario_especiales> GetCorteciasByNumFactura(int NumeroFactura, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                return context.gim_planes_usuario_especiales.Where(pe => pe.cdgimnasio == cdgimnasio
+                    && pe.num_facturaPertenecia == NumeroFactura && pe.plusu_est_anulada != true).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Non-annulled invoices of the client, newest purchase first, optionally only those bought
+        /// between the two dates (by date). The valor column is the base value plus IVA.
+        /// </summary>
+        private DataTable dtPlanesCliente(string Identificacion, int cdgimnasio, DateTime? fechaDesde, DateTime? fechaHasta)
+        {
+            FuncionesGenerales fg = new FuncionesGenerales();
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                var listaHistorialPlanes = from pu in context.gim_planes_usuario
+                                           join plan in context.gim_planes on pu.plusu_codigo_plan equals plan.pla_codigo
+                                           where pu.plusu_identifi_cliente.Trim() == Identificacion.Trim() && pu.cdgimnasio == cdgimnasio
+                                           && plan.cdgimnasio == cdgimnasio && pu.plusu_est_anulada != true
+                                           && pu.plusu_codigo_plan != 999
+                                           && (fechaDesde == null || Convert.ToDateTime(pu.plusu_fecha_compra).Date >= fechaDesde.Value.Date)
+                                           && (fechaHasta == null || Convert.ToDateTime(pu.plusu_fecha_compra).Date <= fechaHasta.Value.Date)
+                                           orderby pu.plusu_fecha_compra descending
+                                           select new
+                                           {
+                                               plan = plan.pla_descripc,
+                                               factura = pu.plusu_numero_fact,
+                                               facturaid = pu.cdplusu,
+                                               fecha_ini = pu.plusu_fecha_inicio,
+                                               fecha_venc = pu.plusu_fecha_vcto,
+                                               fecha_compra = pu.plusu_fecha_compra,
+                                               valor = (pu.plusu_valor + pu.plusu_valor_iva),
+                                               idsucursal = pu.plusu_sucursal,
+                                               iddian = pu.plusu_fkdia_codigo
+                                           };
+                DataTable dt = fg.LINQToDataTable(listaHistorialPlanes.ToList());
+                dt.TableName = "tbl";
+                return dt;
+            }
+        }
+
+        public DataTable dtPlanAllClients(string Identificacion, int cdgimnasio)
+        {
+            return dtPlanesCliente(Identificacion, cdgimnasio, null, null);
+        }
+
+        public DataTable dtPlanCliente(string Identificacion, int cdgimnasio, DateTime FechaDesde, DateTime FechaHasta)
+        {
+            return dtPlanesCliente(Identificacion, cdgimnasio, FechaDesde, FechaHasta);
+        }
+
+        /// <summary>
+        /// The client's courtesies bought between the two dates (by date), in the shape of
+        /// dtCortesiasAllClients.
+        /// </summary>
+        public DataTable dtCortesiasCliente(string Identificacion, int cdgimnasio, DateTime FechaDesde, DateTime FechaHasta)
+        {
+            DataTable todas = new PlanesUsuarioEspecialBll(_cdgimnasio).dtCortesiasAllClients(Identificacion, cdgimnasio);
+            DataTable dt = todas.Clone();
+            foreach (DataRow row in todas.Rows)
+            {
+                if (row["fecha_compra"] == DBNull.Value) continue;
+                DateTime compra = Convert.ToDateTime(row["fecha_compra"]).Date;
+                if (compra >= FechaDesde.Date && compra <= FechaHasta.Date)
+                    dt.ImportRow(row);
+            }
+            return dt;
+        }
+
+
+        /// <summary>
+        /// GetInvoicesByClient with the arguments in the order this caller gives them.
+        /// </summary>
+        public DataSet GetInvoicesClient(string action, string clientId, int planId, int gymId)
+        {
+            return GetInvoicesByClient(gymId, clientId, action, planId);
+        }
+
+        /// <summary>
+        /// The client's latest plan while its enrolment still holds: until its expiry plus the
+        /// enrolment days of its plan (pla_diasinscripcion). Null otherwise.
+        /// </summary>
+        public gim_planes_usuario GetPlanActualDelClienteWithDiasinscripcion(string Identificacion, int cdgimnasio)
+        {
+            ePlanActualInscripcion vencimientos = GetVencimientoPlanDelClienteConDiasInscripcion(Identificacion, cdgimnasio);
+            if (vencimientos == null || vencimientos.fecha_vcto_ins.Date < DateTime.Now.Date)
+                return null;
+            return GetUltimoPlanDelCliente(Identificacion, cdgimnasio);
+        }
+
+        /// <summary>
+        /// Invoice number, plan name and expiry (dd/MM/yyyy) of the latest current plan not yet
+        /// warned about; null when there is none.
+        /// </summary>
+        public ePlanClient getLastPlanClientNotWarned(string Identificacion, int cdgimnasio)
+        {
+            gim_planes_usuario planUsuario = GetUltimoPlanDelClienteNoAvisado(Identificacion, cdgimnasio);
+            if (planUsuario == null)
+                return null;
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                string nombrePlan = context.gim_planes.Where(p => p.cdgimnasio == cdgimnasio && p.pla_codigo == planUsuario.plusu_codigo_plan)
+                    .Select(p => p.pla_descripc).FirstOrDefault();
+                return new ePlanClient
+                {
+                    numberInvoice = planUsuario.plusu_numero_fact,
+                    planName = nombrePlan ?? "",
+                    dateExpired = planUsuario.plusu_fecha_vcto == null ? "" : Convert.ToDateTime(planUsuario.plusu_fecha_vcto).ToString("dd/MM/yyyy")
+                };
+            }
+        }
+
+        /// <summary>
+        /// Plan history of the client with the branch of each invoice, newest purchase first;
+        /// annulled invoices and plan 999 are left out.
+        /// </summary>
+        public List<eListaPlanes> GetHistorialPlanesConPreaList(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                var lista = (from plusu in db.gim_planes_usuario
+                             join plan in db.gim_planes on plusu.plusu_codigo_plan equals plan.pla_codigo
+                             join suc in db.gim_sucursales on plusu.plusu_sucursal equals suc.suc_intpkIdentificacion into sucj
+                             from suc in sucj.DefaultIfEmpty()
+                             where plusu.plusu_identifi_cliente.Trim() == Identificacion.Trim() && plusu.cdgimnasio == cdgimnasio
+                             && plan.cdgimnasio == cdgimnasio && plusu.plusu_est_anulada != true && plusu.plusu_codigo_plan != 999
+                             orderby plusu.plusu_fecha_compra descending
+                             select new
+                             {
+                                 NombrePlan = plan.pla_descripc,
+                                 Sucursal = suc.suc_strNombre,
+                                 FechaCompra = plusu.plusu_fecha_compra,
+                                 FechaInicio = plusu.plusu_fecha_inicio,
+                                 FechaVencimiento = plusu.plusu_fecha_vcto,
+                                 Valor = plusu.plusu_valor,
+                                 NumFactura = plusu.plusu_numero_fact,
+                                 Online = plusu.plusu_bitregistroonline,
+                                 IdSucursal = plusu.plusu_sucursal
+                             }).ToList();
+
+                return lista.Select(x => new eListaPlanes
+                {
+                    NombrePlan = x.NombrePlan,
+                    Sucursal = x.Sucursal,
+                    FechaCompra = x.FechaCompra,
+                    FechaInicio = x.FechaInicio == null ? "" : Convert.ToDateTime(x.FechaInicio).ToString("dd/MM/yyyy"),
+                    FechaVencimiento = x.FechaVencimiento,
+                    Valor = x.Valor,
+                    NumFactura = x.NumFactura,
+                    TipoCompra = x.Online == true ? "COMPRA ONLINE" : "COMPRA PRESENCIAL",
+                    IdSucursal = x.IdSucursal
+                }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The client's non-annulled invoices bought online, newest first, with their purchase,
+        /// start and expiry dates.
+        /// </summary>
+        public DataTable GetHistorialPlanesOnline(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                var lista = (from plusu in db.gim_planes_usuario
+                             where plusu.plusu_identifi_cliente.Trim() == Identificacion.Trim() && plusu.cdgimnasio == cdgimnasio
+                             && plusu.plusu_est_anulada != true && plusu.plusu_bitregistroonline == true
+                             orderby plusu.plusu_fecha_compra descending
+                             select new
+                             {
+                                 NumFactura = plusu.plusu_numero_fact,
+                                 CodPlan = plusu.plusu_codigo_plan,
+                                 FechaCompra = plusu.plusu_fecha_compra,
+                                 FechaInicio = plusu.plusu_fecha_inicio,
+                                 FechaVencimiento = plusu.plusu_fecha_vcto,
+                                 IdSucursal = plusu.plusu_sucursal
+                             }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                dt.TableName = "HistorialPlanesOnline";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// Plan history of the client for the API, newest purchase first, dates as dd/MM/yyyy.
+        /// </summary>
+        public List<PlanUserHistory> GetHistorialPlanesApi(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                var lista = (from plusu in db.gim_planes_usuario
+                             join plan in db.gim_planes on plusu.plusu_codigo_plan equals plan.pla_codigo
+                             join suc in db.gim_sucursales on plusu.plusu_sucursal equals suc.suc_intpkIdentificacion into sucj
+                             from suc in sucj.DefaultIfEmpty()
+                             where plusu.plusu_identifi_cliente.Trim() == Identificacion.Trim() && plusu.cdgimnasio == cdgimnasio
+                             && plan.cdgimnasio == cdgimnasio && plusu.plusu_codigo_plan != 999
+                             orderby plusu.plusu_fecha_compra descending
+                             select new { plusu, plan.pla_descripc, plan.pla_tipo, suc.suc_strNombre }).ToList();
+
+                return lista.Select(x => new PlanUserHistory
+                {
+                    InvoiceNumber = x.plusu.plusu_numero_fact,
+                    TypeSale = x.plusu.plusu_bitregistroonline == true ? "COMPRA ONLINE" : "COMPRA PRESENCIAL",
+                    IdPlan = Convert.ToString(x.plusu.plusu_codigo_plan),
+                    PlanName = x.pla_descripc,
+                    SaleDate = x.plusu.plusu_fecha_compra == null ? "" : Convert.ToDateTime(x.plusu.plusu_fecha_compra).ToString("dd/MM/yyyy"),
+                    StartDate = x.plusu.plusu_fecha_inicio == null ? "" : Convert.ToDateTime(x.plusu.plusu_fecha_inicio).ToString("dd/MM/yyyy"),
+                    ExpirantionDate = x.plusu.plusu_fecha_vcto == null ? "" : Convert.ToDateTime(x.plusu.plusu_fecha_vcto).ToString("dd/MM/yyyy"),
+                    StateAnulled = x.plusu.plusu_est_anulada == true ? "SI" : "NO",
+                    StateNotify = x.plusu.plusu_avisado == true ? "SI" : "NO",
+                    PlanType = Convert.ToString(x.pla_tipo),
+                    Branch = x.suc_strNombre,
+                    Value = x.plusu.plusu_valor,
+                    expirantionPlan = x.plusu.plusu_fecha_vcto != null && x.plusu.plusu_fecha_vcto < DateTime.Now,
+                    expirantionPlanDes = x.plusu.plusu_fecha_vcto != null && x.plusu.plusu_fecha_vcto < DateTime.Now ? "Vencido" : "Vigente"
+                }).ToList();
+            }
+        }
+
         #endregion
 
         #region private Methods

@@ -1445,6 +1445,26 @@ namespace NorriVo.Core.BLL
             }
         }
 
+        /// <summary>
+        /// Number of non-annulled courtesies the client has had in the gym.
+        /// </summary>
+        public int GetNumHistorialPlanes(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                return context.gim_planes_usuario_especiales.Count(pe => pe.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                    && pe.cdgimnasio == cdgimnasio && pe.plusu_est_anulada != true);
+            }
+        }
+
+        /// <summary>
+        /// consultaCortesiaUsuariosGymComp with the same date as both ends of the range.
+        /// </summary>
+        public DataTable consultaCortesiasUsuariosGym(int cdGimnasio, bool filtrarFechas, DateTime fechaFiltro)
+        {
+            return consultaCortesiaUsuariosGymComp(cdGimnasio, filtrarFechas, fechaFiltro, fechaFiltro);
+        }
+
         #region Métodos instanciaOBJCn        
         /// <summary>
         /// Picks the data context for the gym given to the constructor. An instance built with no

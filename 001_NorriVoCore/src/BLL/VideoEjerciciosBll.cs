@@ -56,6 +56,90 @@ namespace NorriVo.Core.BLL
                 return dt;
             }
         }
+
+        /// <summary>
+        /// The exercise videos stored under this file name (to refuse a second upload of the same file), with the same columns as consultarVideos.
+        /// </summary>
+        public DataTable consularNombreVideo(string nombreArchivo)
+        {
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
+            {
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(
+                    from Ve in objCn.tblVideosEjercicios
+                    join Gim in objCn.gim_gimnasio on Ve.intEmpresa equals Gim.cdgimnasio into g
+                    from Gim1 in g.DefaultIfEmpty()
+                    where Ve.strNombreArchivo == nombreArchivo
+                    select new
+                    {
+                        Ve.intPKVideoEjercicio,
+                        Ve.strDescripcion,
+                        Ve.intEmpresa,
+                        Gim1.gim_nombre_gimnasio,
+                        Ve.intPublico,
+                        Ve.strNombreArchivo,
+                        Ve.strTipoEjercicio,
+                        Ve.bitActivo
+                    });
+                dt.TableName = "tblVideosEjercicios";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The exercise videos with this description (descriptions are unique), with the same columns as consultarVideos.
+        /// </summary>
+        public DataTable consularDescripcionVideo(string descripcion)
+        {
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
+            {
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(
+                    from Ve in objCn.tblVideosEjercicios
+                    join Gim in objCn.gim_gimnasio on Ve.intEmpresa equals Gim.cdgimnasio into g
+                    from Gim1 in g.DefaultIfEmpty()
+                    where Ve.strDescripcion == descripcion
+                    select new
+                    {
+                        Ve.intPKVideoEjercicio,
+                        Ve.strDescripcion,
+                        Ve.intEmpresa,
+                        Gim1.gim_nombre_gimnasio,
+                        Ve.intPublico,
+                        Ve.strNombreArchivo,
+                        Ve.strTipoEjercicio,
+                        Ve.bitActivo
+                    });
+                dt.TableName = "tblVideosEjercicios";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The exercise video with this id, with the same columns as consultarVideos (no rows when there is none).
+        /// </summary>
+        public DataTable consultarVideosDatos(int idVideo)
+        {
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
+            {
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(
+                    from Ve in objCn.tblVideosEjercicios
+                    join Gim in objCn.gim_gimnasio on Ve.intEmpresa equals Gim.cdgimnasio into g
+                    from Gim1 in g.DefaultIfEmpty()
+                    where Ve.intPKVideoEjercicio == idVideo
+                    select new
+                    {
+                        Ve.intPKVideoEjercicio,
+                        Ve.strDescripcion,
+                        Ve.intEmpresa,
+                        Gim1.gim_nombre_gimnasio,
+                        Ve.intPublico,
+                        Ve.strNombreArchivo,
+                        Ve.strTipoEjercicio,
+                        Ve.bitActivo
+                    });
+                dt.TableName = "tblVideosEjercicios";
+                return dt;
+            }
+        }
         
         /// <summary>
         /// Método que permite consultar los Videos por Gimnasio. 

@@ -32,6 +32,30 @@ namespace NorriVo.Core.BLL
             return data;
         }
 
+        /// <summary>
+        /// Same as obtenerTodosConfiguracion.
+        /// </summary>
+        public List<tblDocumentosSoporte_Configuracion> obtenerTodos(int idEmpresa)
+        {
+            return obtenerTodosConfiguracion(idEmpresa);
+        }
+
+        /// <summary>
+        /// Same as guardarConfiguracion.
+        /// </summary>
+        public void guardar(int idEmpresa, tblDocumentosSoporte_Configuracion dataNew)
+        {
+            guardarConfiguracion(idEmpresa, dataNew);
+        }
+
+        /// <summary>
+        /// ActualizarConfiguracion for the branch the configuration carries.
+        /// </summary>
+        public void actualizar(int idEmpresa, tblDocumentosSoporte_Configuracion dataNew)
+        {
+            ActualizarConfiguracion(idEmpresa, dataNew, dataNew.intIdSucursal ?? 0);
+        }
+
         public List<eGenericaMaestros> obtenerTodosSelect(int idEmpresa)
         {
             // This context is built without idEmpresa, unlike the other methods here, so the list

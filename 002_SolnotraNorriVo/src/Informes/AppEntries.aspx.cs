@@ -8,7 +8,6 @@ using System.Data;
 using NorriVo.Core.Session;
 using NorriVo.Core.BLL;
 using System.Web.Services;
-using NorriVo.Core.App;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.DAL;
 using Solnotra.NorriVo.AppCode;

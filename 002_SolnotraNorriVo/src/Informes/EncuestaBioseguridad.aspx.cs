@@ -1,12 +1,10 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Entidades.Informes;
 using NorriVo.Core.Session;
 using Newtonsoft.Json;
 using Newtonsoft.Json.Linq;
 using Solnotra.NorriVo.AppCode;
-using Solnotra.NorriVo.Models;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -15,7 +13,6 @@ using System.Linq;
 using System.Web;
 using System.Web.Services;
 using System.Web.UI;
-using static Solnotra.NorriVo.Informes.InformedeMarcacionesDenegadas;
 
 namespace Solnotra.NorriVo.Informes
 {

@@ -15,6 +15,7 @@ using System.Web.UI.WebControls;
 
 namespace Solnotra.NorriVo.Informes
 {
+    using NorriVo = global::NorriVo;
     /// <summary>
     /// Back-office page for the automatic card debit report; the public string fields are read by
     /// the page markup to build the filter controls.

@@ -8,10 +8,7 @@ using System.Web.Services;
 using System.Data.SqlClient;
 using System.Data;
 using Solnotra.NorriVo.AppCode;
-using NorriVo.Core.Entidades.ViewEntities;
 using NorriVo.Core.DAL;
-using NorriVo.Core.DAL.ViewDAL;
-using NorriVo.Core.BLL.ViewBOL;
 using NorriVo.Core.Entidades;
 
 using NorriVo.Core.Session;

@@ -11,6 +11,7 @@ using NorriVo.Core.BLL;
 
 namespace Solnotra.NorriVo.Informes
 {
+    using NorriVo = global::NorriVo;
     /// <summary>
     /// Loyalty points report page; the public fields keep their defaults because Page_Load does not
     /// fill them.

@@ -9,7 +9,6 @@ using System.Data;
 using System.Linq;
 using System.Web;
 using System.Web.Services;
-using static Solnotra.NorriVo.Informes.InformedeMultasyReservas;
 
 namespace Solnotra.NorriVo.Informes
 {

@@ -154,7 +154,7 @@ namespace Solnotra.NorriVo.Informes
             {
 
                 Funciones funciones = new Funciones();
-                this.lblMensaje.Text = funciones.Mostrar_Mensaje(ex.Message, (int)Enums.TipoMensaje.Error);
+                this.lblMensaje.Text = funciones.Mostrar_Mensaje(ex.Message, (int)Empleado.Informacion.mensaje.MENSAJE_ERROR);
             }
 
         }
@@ -189,7 +189,7 @@ namespace Solnotra.NorriVo.Informes
             {
 
                 Funciones funciones = new Funciones();
-                this.lblMensaje.Text = funciones.Mostrar_Mensaje(ex.Message, (int)Enums.TipoMensaje.Error);
+                this.lblMensaje.Text = funciones.Mostrar_Mensaje(ex.Message, (int)Empleado.Informacion.mensaje.MENSAJE_ERROR);
             }
 
         }

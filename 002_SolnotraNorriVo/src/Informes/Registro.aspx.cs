@@ -57,7 +57,7 @@ namespace Solnotra.NorriVo.Informes
             catch (Exception exp)
             {
                 Funciones funciones = new Funciones();
-                this.lblMensaje.Text = funciones.Mostrar_Mensaje(exp.Message, (int)Enums.TipoMensaje.Error);
+                this.lblMensaje.Text = funciones.Mostrar_Mensaje(exp.Message, (int)Empleado.Informacion.mensaje.MENSAJE_ERROR);
             }
         }
         #endregion       
@@ -88,7 +88,7 @@ namespace Solnotra.NorriVo.Informes
             catch (Exception exp)
             {
                 Funciones funciones = new Funciones();
-                this.lblMensaje.Text = funciones.Mostrar_Mensaje(exp.Message, (int)Enums.TipoMensaje.Error);
+                this.lblMensaje.Text = funciones.Mostrar_Mensaje(exp.Message, (int)Empleado.Informacion.mensaje.MENSAJE_ERROR);
             }
         }
 
@@ -101,7 +101,7 @@ namespace Solnotra.NorriVo.Informes
             catch (Exception exp)
             {
                 Funciones funciones = new Funciones();
-                this.lblMensaje.Text = funciones.Mostrar_Mensaje(exp.Message, (int)Enums.TipoMensaje.Error);
+                this.lblMensaje.Text = funciones.Mostrar_Mensaje(exp.Message, (int)Empleado.Informacion.mensaje.MENSAJE_ERROR);
             }
         }
 

@@ -37,7 +37,7 @@ namespace Solnotra.NorriVo.Informes
             {
                 // Errors are shown in the message label rather than raised, so a failed branch
                 // load still renders the page.
-                lblMensaje.Text = new Funciones().Mostrar_Mensaje(ex.Message, (int)TiposMensajes.Error);
+                lblMensaje.Text = new Funciones().Mostrar_Mensaje(ex.Message, (int)Empleado.Informacion.mensaje.MENSAJE_ERROR);
             }
         }
         protected void chk_FiltrarPorFechas_CheckedChanged(object sender, EventArgs e)
@@ -66,7 +66,7 @@ namespace Solnotra.NorriVo.Informes
             }
             catch (Exception ex)
             {
-                lblMensaje.Text = new Funciones().Mostrar_Mensaje(ex.Message, (int)TiposMensajes.Error);
+                lblMensaje.Text = new Funciones().Mostrar_Mensaje(ex.Message, (int)Empleado.Informacion.mensaje.MENSAJE_ERROR);
             }
         }
         protected void ddl_Informe_SelectedIndexChanged(object sender, EventArgs e)
@@ -77,7 +77,7 @@ namespace Solnotra.NorriVo.Informes
             }
             catch (Exception ex)
             {
-                lblMensaje.Text = new Funciones().Mostrar_Mensaje(ex.Message, (int)TiposMensajes.Error);
+                lblMensaje.Text = new Funciones().Mostrar_Mensaje(ex.Message, (int)Empleado.Informacion.mensaje.MENSAJE_ERROR);
             }
         }
         protected void btnConSultar_Click(object sender, EventArgs e)
@@ -90,7 +90,7 @@ namespace Solnotra.NorriVo.Informes
             }
             catch (Exception ex)
             {
-                lblMensaje.Text = new Funciones().Mostrar_Mensaje(ex.Message, (int)TiposMensajes.Error);
+                lblMensaje.Text = new Funciones().Mostrar_Mensaje(ex.Message, (int)Empleado.Informacion.mensaje.MENSAJE_ERROR);
             }
         }
         private void cargarSucursales()

@@ -42,7 +42,7 @@ namespace Solnotra.NorriVo.Informes
             }
             catch (Exception ex)
             {
-                lblMensaje.Text = new Funciones().Mostrar_Mensaje(ex.Message, (int)TiposMensajes.Error);
+                lblMensaje.Text = new Funciones().Mostrar_Mensaje(ex.Message, (int)Empleado.Informacion.mensaje.MENSAJE_ERROR);
             }
         }
         protected void ddl_Informe_SelectedIndexChanged(object sender, EventArgs e)
@@ -63,7 +63,7 @@ namespace Solnotra.NorriVo.Informes
             }
             catch (Exception ex)
             {
-                lblMensaje.Text = new Funciones().Mostrar_Mensaje(ex.Message, (int)TiposMensajes.Error);
+                lblMensaje.Text = new Funciones().Mostrar_Mensaje(ex.Message, (int)Empleado.Informacion.mensaje.MENSAJE_ERROR);
             }
         }
         protected void ddl_Sucursal_SelectedIndexChanged(object sender, EventArgs e)
@@ -84,7 +84,7 @@ namespace Solnotra.NorriVo.Informes
             }
             catch (Exception ex)
             {
-                lblMensaje.Text = new Funciones().Mostrar_Mensaje(ex.Message, (int)TiposMensajes.Error);
+                lblMensaje.Text = new Funciones().Mostrar_Mensaje(ex.Message, (int)Empleado.Informacion.mensaje.MENSAJE_ERROR);
             }
         }
         private void Botones(string strOperacion) 

@@ -73,7 +73,7 @@ namespace Solnotra.NorriVo.Informes
                     {
                         DataTable auxSuc = new DataTable();
                         ConfiguradoSuc = "SI";
-                        auxSuc = objBlHad.TablaSucursalIngresoUsuario(cdgimnasio, idUserClosure, "EmpresaSucursal", "");
+                        auxSuc = objBlHad.TablaSucursalIngresoUsuario(cdgimnasio, idUserClosure, "EmpresaSucursal", "", 0, false, 0, 0);
                         // The restricted list starts with an empty-valued "Seleccione" option,
                         // while the full list starts with value "0", "Todas". Client code sees
                         // these two different starting values.
@@ -404,7 +404,7 @@ namespace Solnotra.NorriVo.Informes
             {
                 // The NIT is trimmed before filtering assigned branches. A null nit throws here on
                 // this path.
-                dtSucursales = objBlHad.TablaSucursalIngresoUsuario(cdgimnasio, idUserClosure, "SucursalesIngreso", nit.Trim());
+                dtSucursales = objBlHad.TablaSucursalIngresoUsuario(cdgimnasio, idUserClosure, "SucursalesIngreso", nit.Trim(), 0, false, 0, 0);
                 if (dtSucursales != null && dtSucursales.Rows.Count > 0)
                 {
                     for (int i = 0; i < dtSucursales.Rows.Count; i++)

@@ -6,12 +6,10 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using System.Resources;
 using Solnotra.NorriVo.AppCode;
-using NorriVo.Core.Mensajes;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.Session;
 using System.Web.UI;
 using System.Web.Services;
-using NorriVo.Core.Adiciones_Objetos;
 
 namespace Solnotra.NorriVo.Informes
 {

@@ -2,7 +2,6 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Session;
 using Solnotra.NorriVo.AppCode;
-using Solnotra.NorriVo.Reports;
 using System;
 using System.Collections.Generic;
 using System.Data;

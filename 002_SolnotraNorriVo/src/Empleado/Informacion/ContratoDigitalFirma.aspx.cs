@@ -15,6 +15,7 @@ using System.Web.UI;
 using System.Data;
 using System.IO;
 using NorriVo.Core.Helpers;
+using EnvioMail = NorriVo.Core.Helpers.EnvioMail;
 using System.Text;
 
 namespace Solnotra.NorriVo.Empleado.Informacion

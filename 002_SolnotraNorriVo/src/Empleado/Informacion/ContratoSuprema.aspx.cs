@@ -14,6 +14,7 @@ using NorriVo.Core;
 using NorriVo.Core.Entidades;
 using CKEditor.NET;
 using NorriVo.Core.Helpers;
+using EnvioMail = NorriVo.Core.Helpers.EnvioMail;
 using System.Drawing.Imaging;
 using System.Drawing.Imaging;
 using Suprema;

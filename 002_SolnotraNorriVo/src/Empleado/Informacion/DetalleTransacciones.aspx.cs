@@ -16,6 +16,7 @@ using NorriVo.Core.Session;
 using NorriVo.Core.DAL;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Helpers;
+using EnvioMail = NorriVo.Core.Helpers.EnvioMail;
 
 
 

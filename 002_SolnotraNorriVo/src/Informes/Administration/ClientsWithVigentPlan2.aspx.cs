@@ -13,8 +13,6 @@ using NorriVo.Core.Entidades;
 using NorriVo.Core.Session;
 using Solnotra.NorriVo.AppCode;
 using Solnotra.NorriVo.wsMelleTia;
-using NorriVo.Core.DAL.DALContingency;
-using NorriVo.Core.Entidades.accessDataBasePawn;
 
 namespace Solnotra.NorriVo.Informes.Administration
 {

@@ -2,7 +2,6 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.Session;
-using NorriVo.Core.Util;
 using Solnotra.NorriVo.AppCode;
 using Solnotra.NorriVo.wsMelleTia;
 using System;

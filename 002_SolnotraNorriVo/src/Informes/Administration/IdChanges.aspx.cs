@@ -11,6 +11,7 @@ using System.Web.UI;
 
 namespace Solnotra.NorriVo.Informes.Administration
 {
+    using NorriVo = global::NorriVo;
     public partial class IdChanges : System.Web.UI.Page
     {
         public string ListEmpresa = "";

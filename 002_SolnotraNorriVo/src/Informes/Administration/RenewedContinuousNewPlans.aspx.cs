@@ -12,6 +12,7 @@ using System.Web.UI;
 
 namespace Solnotra.NorriVo.Informes.Administration
 {
+    using NorriVo = global::NorriVo;
     public partial class RenewedContinuousNewPlans : System.Web.UI.Page
     {
         public string ListEmpresa = "";

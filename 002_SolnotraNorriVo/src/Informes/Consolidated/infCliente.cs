@@ -7,8 +7,6 @@ using Solnotra.NorriVo.AppCode;
 using Solnotra.NorriVo.wsMelleTia;
 using System.Web.UI;
 using System.Web.Services;
-using NorriVo.Core.DAL.DALContingency;
-using NorriVo.Core.Entidades.accessDataBasePawn;
 
 namespace Solnotra.NorriVo.Informes.Consolidated
 {

@@ -2,7 +2,6 @@ using System;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using NorriVo.Core.DLL;
 using NorriVo.Core.BLL;
 using NorriVo.Core;
 using NorriVo.Core.Session;

@@ -3,7 +3,6 @@ using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
 
-using NorriVo.Core.DLL;
 using NorriVo.Core.BLL;
 using NorriVo.Core;
 using NorriVo.Core.Session;

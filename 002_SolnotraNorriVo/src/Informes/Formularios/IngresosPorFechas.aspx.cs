@@ -1,6 +1,5 @@
 using NorriVo.Core;
 using NorriVo.Core.BLL;
-using NorriVo.Core.DLL;
 using NorriVo.Core.Helpers;
 using NorriVo.Core.Session;
 using System;

@@ -15,6 +15,7 @@ using System.Web.UI.WebControls;
 
 namespace Solnotra.NorriVo.Informes.Movement
 {
+    using NorriVo = global::NorriVo;
     public partial class AdditionalIncome : System.Web.UI.Page
     {
         public string ListEmpresa = "";
@@ -33,7 +34,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                     int IdGym = InfoUserSession.cdgimnasio;
                     string IdentUsr = InfoUserSession.IdentificacionUsuario;
                     bool Configurado = false;
-                    tblConfiguracion Estado = new NorriVo.Core.DAL.tblConfiguracion();
+                    NorriVo.Core.DAL.tblConfiguracion Estado = new NorriVo.Core.DAL.tblConfiguracion();
 
                     ConfiguracionBll config_bll = new ConfiguracionBll(IdGym);
                     Estado = config_bll.GetConfiguration(IdGym);

@@ -1,7 +1,6 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
-using NorriVo.Core.Enums;
 using NorriVo.Core.Session;
 using Solnotra.NorriVo.AppCode;
 using Solnotra.NorriVo.wsMelleTia;

@@ -13,6 +13,7 @@ using Solnotra.NorriVo.AppCode;
 
 namespace Solnotra.NorriVo.Informes.Movement
 {
+    using NorriVo = global::NorriVo;
     public partial class ElectronicInvoicingState : System.Web.UI.Page
     {
         private ObjSession session_Emp = new ObjSession();
@@ -49,7 +50,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                     string IdentUsr = InfoUserSession.IdentificacionUsuario;
                     bool Configurado = false;
 
-                    tblConfiguracion Estado = new NorriVo.Core.DAL.tblConfiguracion();
+                    NorriVo.Core.DAL.tblConfiguracion Estado = new NorriVo.Core.DAL.tblConfiguracion();
                     ConfiguracionBll config_bll = new ConfiguracionBll(IdGym);
                     Estado = config_bll.GetConfiguration(IdGym);
                     if (Estado != null)
