@@ -1074,6 +1074,126 @@ namespace NorriVo.Core.BLL
             }
         }
        
+        /// <summary>
+        /// The detail of every consultation of the patient (see consultarCitasDetalle with a
+        /// consultation key), oldest first.
+        /// </summary>
+        public DataTable consultarCitasDetalle(int cdgimnasio, string identificacion)
+        {
+            string id = (identificacion ?? "").Trim();
+            List<int> consultas;
+            using (AbstractEntityDataContext _dbo = instanciaOBJCn())
+            {
+                consultas = _dbo.tblConsulta.Where(c => c.intEmpresa == cdgimnasio && c.strIdentificacionPaciente == id)
+                                            .OrderBy(c => c.datFechaCita).Select(c => c.intPkConsulta).ToList();
+            }
+            DataTable dtbReturn = consultarCitasDetalle(cdgimnasio, id, 0);
+            foreach (int idConsulta in consultas)
+            {
+                dtbReturn.Merge(consultarCitasDetalle(cdgimnasio, id, idConsulta));
+            }
+            return dtbReturn;
+        }
+
+        /// <summary>
+        /// Every appointment of the gym (tblCitas) with the patient's names (cli_nombres,
+        /// cli_primer_apellido, cli_segundo_apellido) and the professional's (emp_nombre,
+        /// emp_primer_apellido, emp_segundo_apellido), by date and hour.
+        /// </summary>
+        public DataTable consultarCitasDetalle(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext _dbo = instanciaOBJCn())
+            {
+                return TablaCitas(_dbo, _dbo.tblCitas.Where(c => c.intEmpresa == cdgimnasio));
+            }
+        }
+
+        /// <summary>
+        /// The client's appointments from today on that are neither cancelled nor attended, with
+        /// the professional's names, by date and hour (columns as consultarCitasDetalle(cdgimnasio)).
+        /// </summary>
+        public DataTable consultarCitasDetalleVigentes(int cdgimnasio, string identificacion)
+        {
+            string id = (identificacion ?? "").Trim();
+            DateTime hoy = DateTime.Today;
+            using (AbstractEntityDataContext _dbo = instanciaOBJCn())
+            {
+                return TablaCitas(_dbo, _dbo.tblCitas.Where(c => c.intEmpresa == cdgimnasio && c.strIdentificacionPaciente == id
+                                                                && !c.bitCancelada && !c.bitAtendida && c.datFechaCita >= hoy));
+            }
+        }
+
+        private static DataTable TablaCitas(AbstractEntityDataContext _dbo, IQueryable<tblCitas> citas)
+        {
+            var lista = (from ci in citas
+                         join cl in _dbo.gim_clientes on new { id = ci.strIdentificacionPaciente, gym = ci.intEmpresa } equals new { id = cl.cli_identifi, gym = cl.cdgimnasio } into clj
+                         from cl in clj.DefaultIfEmpty()
+                         join e in _dbo.gim_empleados on new { id = ci.strIdentificacionEmpleado, gym = ci.intEmpresa } equals new { id = e.emp_identifi, gym = e.cdgimnasio } into ej
+                         from e in ej.DefaultIfEmpty()
+                         orderby ci.datFechaCita, ci.timHoraInicialCita
+                         select new
+                         {
+                             ci.intPkCita,
+                             ci.intEmpresa,
+                             ci.intIdSucursal,
+                             ci.strIdentificacionPaciente,
+                             ci.strIdentificacionEmpleado,
+                             ci.datFechaCita,
+                             ci.timHoraInicialCita,
+                             ci.timHoraFinalCita,
+                             ci.bitAtendida,
+                             ci.bitCancelada,
+                             ci.bitActivo,
+                             ci.strEstado,
+                             cli_nombres = cl.cli_nombres,
+                             cli_primer_apellido = cl.cli_primer_apellido,
+                             cli_segundo_apellido = cl.cli_segundo_apellido,
+                             emp_nombre = e.emp_nombre,
+                             emp_primer_apellido = e.emp_primer_apellido,
+                             emp_segundo_apellido = e.emp_segundo_apellido
+                         }).ToList();
+            DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+            if (dt.Columns.Count == 0)
+            {
+                foreach (string col in new[] { "intPkCita", "intEmpresa", "intIdSucursal" })
+                    dt.Columns.Add(col, typeof(int));
+                foreach (string col in new[] { "strIdentificacionPaciente", "strIdentificacionEmpleado" })
+                    dt.Columns.Add(col, typeof(string));
+                dt.Columns.Add("datFechaCita", typeof(DateTime));
+                dt.Columns.Add("timHoraInicialCita", typeof(TimeSpan));
+                dt.Columns.Add("timHoraFinalCita", typeof(TimeSpan));
+                foreach (string col in new[] { "bitAtendida", "bitCancelada", "bitActivo" })
+                    dt.Columns.Add(col, typeof(bool));
+                foreach (string col in new[] { "strEstado", "cli_nombres", "cli_primer_apellido", "cli_segundo_apellido", "emp_nombre", "emp_primer_apellido", "emp_segundo_apellido" })
+                    dt.Columns.Add(col, typeof(string));
+            }
+            dt.TableName = "citas";
+            return dt;
+        }
+
+        /// <summary>
+        /// The client's appointments at the branch that are not cancelled: Estado ("ATENDIDA" or
+        /// "PENDIENTE"), FechaCita (yyyy-MM-dd), HoraInicio (HH:mm) and IdCita.
+        /// </summary>
+        public DataTable consultarCitasClienteAR(string identificacion, int cdgimnasio, int idSucursal)
+        {
+            string id = (identificacion ?? "").Trim();
+            DataTable dt = new DataTable("Cita");
+            dt.Columns.Add("Estado", typeof(string));
+            dt.Columns.Add("FechaCita", typeof(string));
+            dt.Columns.Add("HoraInicio", typeof(string));
+            dt.Columns.Add("IdCita", typeof(int));
+            using (AbstractEntityDataContext _dbo = instanciaOBJCn())
+            {
+                var citas = _dbo.tblCitas.Where(c => c.intEmpresa == cdgimnasio && c.intIdSucursal == idSucursal
+                                                     && c.strIdentificacionPaciente == id && !c.bitCancelada)
+                                         .OrderByDescending(c => c.datFechaCita).ToList();
+                foreach (tblCitas c in citas)
+                    dt.Rows.Add(c.bitAtendida ? "ATENDIDA" : "PENDIENTE", c.datFechaCita.ToString("yyyy-MM-dd"), c.timHoraInicialCita.ToString(@"hh\:mm"), c.intPkCita);
+            }
+            return dt;
+        }
+
         public void closeAppointment(int numberAppointment)
         {
             using (AbstractEntityDataContext _dbo = instanciaOBJCn())

@@ -65,6 +65,22 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// The client with this identification in the gym this object was made for or, when it was
+        /// made without a gym, the first client with this identification; null when there is none.
+        /// </summary>
+        public gim_clientes GetClienteByIdentificacion(string Identificacion)
+        {
+            if (_cdgimnasio != 0)
+                return GetClienteByIdentificacionYGym(Identificacion, _cdgimnasio);
+            if (Identificacion == null) return null;
+            string identificacion = Identificacion.Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return dc.gim_clientes.FirstOrDefault(c => c.cli_identifi == identificacion);
+            }
+        }
+
+        /// <summary>
         /// Same lookup as GetClienteByIdentificacionYGym (the identification is text, so it may
         /// hold letters).
         /// </summary>

@@ -463,6 +463,94 @@ namespace NorriVo.Core.BLL
         /// </summary>
         /// <param name="cdgimnasio"></param>
         /// <returns></returns>
+        /// <summary>
+        /// Every employee of the gym, by name, with branch and gym names.
+        /// </summary>
+        public List<eEmployee> getListEmployee(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext db = instanciaOBJCn())
+            {
+                var empleados = (from e in db.gim_empleados
+                                 join s in db.gim_sucursales on new { id = e.emp_sucursal ?? 0, gym = e.cdgimnasio } equals new { id = s.suc_intpkIdentificacion, gym = s.cdgimnasio } into suc
+                                 from s1 in suc.DefaultIfEmpty()
+                                 join g in db.gim_gimnasio on e.cdgimnasio equals g.cdgimnasio into gym
+                                 from g1 in gym.DefaultIfEmpty()
+                                 where e.cdgimnasio == cdgimnasio
+                                 orderby e.emp_nombre, e.emp_primer_apellido
+                                 select new { e, branch = s1.suc_strNombre, gym = g1.gim_nombre_gimnasio }).ToList();
+                return empleados.Select(x => new eEmployee
+                {
+                    cdgimnasio = x.e.cdgimnasio,
+                    gym = x.gym,
+                    branchID = Convert.ToInt32(x.e.emp_sucursal ?? 0),
+                    branch = x.branch,
+                    employeeID = x.e.emp_identifi,
+                    name = x.e.emp_nombre,
+                    firstLastName = x.e.emp_primer_apellido ?? "",
+                    secondLastName = x.e.emp_segundo_apellido ?? "",
+                    telephone = getStringDouble(x.e.emp_telefono),
+                    cellPhone = getStringDouble(x.e.emp_celular),
+                    address = x.e.emp_direccio,
+                    mail = x.e.emp_mail,
+                    admissionDate = x.e.emp_fecha_ingreso.HasValue ? x.e.emp_fecha_ingreso.Value.ToString("yyyy-MM-dd") : ""
+                }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The gym's active employees who teach at least one class (gim_horarios_clase.profesor
+        /// holds their identification): cdempleado and emp_nombre (full name), by name.
+        /// </summary>
+        public DataTable GetListadoEmpleadosConClases(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext db = instanciaOBJCn())
+            {
+                var empleados = (from e in db.gim_empleados
+                                 where e.cdgimnasio == cdgimnasio && e.emp_estado == true
+                                       && db.gim_horarios_clase.Any(h => h.cdgimnasio == cdgimnasio && h.profesor == e.emp_identifi)
+                                 orderby e.emp_nombre, e.emp_primer_apellido
+                                 select new
+                                 {
+                                     e.cdempleado,
+                                     emp_nombre = e.emp_nombre + " " + (e.emp_primer_apellido ?? "") + " " + (e.emp_segundo_apellido ?? "")
+                                 }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(empleados);
+                if (dt.Columns.Count == 0)
+                {
+                    dt.Columns.Add("cdempleado", typeof(int));
+                    dt.Columns.Add("emp_nombre", typeof(string));
+                }
+                dt.TableName = "Empleados";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// Same as GetListadoEmpleados, for the employees' master page.
+        /// </summary>
+        public DataTable GetListadoEmpleadosMaestros(int cdgimnasio)
+        {
+            return GetListadoEmpleados(cdgimnasio);
+        }
+
+        /// <summary>
+        /// The gym's employees for the administration page: IDENTIFICADION, NOMBRES, TELEFONO,
+        /// CELULAR, EMAIL, DIRECCION, FECHA (admission date), GIMNASIO, IDGIMNASIO and SUCURSAL.
+        /// </summary>
+        public DataTable TablaAdminEmpleadosGym(int cdgimnasio)
+        {
+            DataTable dt = new DataTable("Empleados");
+            foreach (string columna in new[] { "IDENTIFICADION", "NOMBRES", "TELEFONO", "CELULAR", "EMAIL", "DIRECCION", "FECHA", "GIMNASIO", "IDGIMNASIO", "SUCURSAL" })
+                dt.Columns.Add(columna, typeof(string));
+            foreach (eEmployee e in getListEmployee(cdgimnasio))
+            {
+                dt.Rows.Add(e.employeeID,
+                            string.Join(" ", new[] { e.name, e.firstLastName, e.secondLastName }.Where(p => !string.IsNullOrWhiteSpace(p))),
+                            e.telephone, e.cellPhone, e.mail, e.address, e.admissionDate, e.gym, e.cdgimnasio.ToString(), e.branch);
+            }
+            return dt;
+        }
+
         public DataTable GetListadoEmpleados(int cdgimnasio)
         {
             try

@@ -135,9 +135,9 @@ namespace NorriVo.Core.BLL
         }
         /// <summary>
         /// Calls spInsertLogPago and returns the id read from the first cell of the result. Null
-        /// GimnasioId or Factura values are passed as they are.
+        /// cdgimnasio or numFac values are passed as they are; estado, razon and numFac may be left out.
         /// </summary>
-        public int InsertLogPago(string PelTransaccion__Referencia, int? GimnasioId, string Estado, string Descripcion, int? Factura)
+        public int InsertLogPago(string transaccionId, int? cdgimnasio, string estado = null, string razon = null, int? numFac = null)
         {
             using (var contex = new AbstractEntityDataContext())
             {
@@ -152,19 +152,19 @@ namespace NorriVo.Core.BLL
                         // The lengths 35, 50 and 200 fix the size of each text parameter, so they
                         // need to agree with the procedure's declared sizes.
                         SqlParameter paramReferencia = new SqlParameter("@referenciatran", SqlDbType.VarChar, 35);
-                        paramReferencia.Value = PelTransaccion__Referencia;
+                        paramReferencia.Value = transaccionId;
                         cmd.Parameters.Add(paramReferencia);
                         SqlParameter paramGimnasio = new SqlParameter("@cdgimnasio", SqlDbType.Int);
-                        paramGimnasio.Value = GimnasioId;
+                        paramGimnasio.Value = cdgimnasio;
                         cmd.Parameters.Add(paramGimnasio);
                         SqlParameter paramEstado = new SqlParameter("@estado", SqlDbType.VarChar, 50);
-                        paramEstado.Value = Estado;
+                        paramEstado.Value = estado;
                         cmd.Parameters.Add(paramEstado);
                         SqlParameter paramDescripcion = new SqlParameter("@descripcion", SqlDbType.VarChar, 200);
-                        paramDescripcion.Value = Descripcion;
+                        paramDescripcion.Value = razon;
                         cmd.Parameters.Add(paramDescripcion);
                         SqlParameter paramFactura = new SqlParameter("@factura", SqlDbType.Int);
-                        paramFactura.Value = Factura;
+                        paramFactura.Value = numFac;
                         cmd.Parameters.Add(paramFactura);
                         using (SqlDataAdapter da = new SqlDataAdapter(cmd))
                         {

@@ -1,0 +1,9 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/InformesEmpleado_GymSoft.master" Inherits="Solnotra.NorriVo.Informes.Formularios.VentasTotalizadoMes" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:Literal ID="ltrlMensaje" runat="server" />
+<div id="divFechaDesde" runat="server"></div>
+<asp:TextBox ID="txtFechaDesde" runat="server" />
+<div id="divFechaHasta" runat="server"></div>
+<asp:TextBox ID="txtFechaHasta" runat="server" />
+<asp:Button ID="btnConSultar" runat="server" OnClick="btnConSultar_Click" />
+</asp:Content>

@@ -1,0 +1,18 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/InformesEmpleado_GymSoft.master" Inherits="Solnotra.NorriVo.Informes.SistemaDePagos" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:Label ID="lblMensaje" runat="server" />
+<asp:DropDownList ID="ddl_Informe" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_Informe_SelectedIndexChanged" />
+<asp:DropDownList ID="ddl_Sucursal" runat="server" AutoPostBack="true" OnSelectedIndexChanged="ddl_Sucursal_SelectedIndexChanged" />
+<asp:CheckBox ID="chk_MostrarTodos" runat="server" AutoPostBack="true" OnCheckedChanged="chk_MostrarTodos_CheckedChanged" />
+<asp:CheckBox ID="chk_FiltrarPorFechas" runat="server" AutoPostBack="true" OnCheckedChanged="chk_FiltrarPorFechas_CheckedChanged" />
+<div id="divFechaDesde" runat="server"></div>
+<asp:TextBox ID="txtFechaDesde" runat="server" />
+<div id="divFechaHasta" runat="server"></div>
+<asp:TextBox ID="txtFechaHasta" runat="server" />
+<div id="btonFiltro" runat="server"></div>
+<asp:Button ID="btnConSultar" runat="server" OnClick="btnConSultar_Click" />
+<asp:DropDownList ID="ddl_TipoInforme" runat="server" />
+<asp:DropDownList ID="ddl_Leyenda" runat="server" />
+<asp:DropDownList ID="ddl_Tamano" runat="server" />
+<asp:CheckBox ID="chk3D" runat="server" />
+</asp:Content>
