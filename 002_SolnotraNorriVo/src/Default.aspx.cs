@@ -303,7 +303,7 @@ namespace Solnotra.NorriVo
                 correo.activo = true;
 
                 string htmlCorreo = "";
-                EnvioMail EnvioCorreo = new EnvioMail();
+                AppCode.EnvioMail EnvioCorreo = new AppCode.EnvioMail();
 
                 htmlCorreo = EnvioCorreo.Cuerpo_Correo_RecuperarPass(Usuario.nombre, Usuario.usu_documento.ToString(), Contador, Convert.ToInt32(Request.QueryString["Id"]));
 

@@ -94,7 +94,7 @@ namespace Solnotra.NorriVo
                     if (gimnasio.gim_nombre_gimnasio != null)
                         NombreGym = gimnasio.gim_nombre_gimnasio.Trim();
 
-                var emailClass = new EnvioMail();
+                var emailClass = new AppCode.EnvioMail();
                 
 
                 emailClass.Enviar_Correo_Desde_Gimnasio(cliente.cdgimnasio, cliente.cli_mail.Trim(), NombreGym + " - Validación de su cuenta", emailClass.Cuerpo_Correo_Registro(cliente.cli_nombres, consi, Convert.ToInt32(Request.QueryString["id"])));
@@ -169,7 +169,7 @@ namespace Solnotra.NorriVo
                 bllEnviomail.changeEstado(envioMail.send_mailId);
                 bllPasosRegistro.InsertarPaso1(usuario.usu_usuario, gimnasio.cdgimnasio, 6,"~/Cliente/Default.aspx");
 
-                var emailClass = new EnvioMail();
+                var emailClass = new AppCode.EnvioMail();
                 string direccion = HttpContext.Current.Request.Url.Scheme + "://" + HttpContext.Current.Request.Url.Authority + "/" + HttpContext.Current.Request.Url.AbsolutePath.Split('/')[1] ;
 
                 var bllFormato = new FormatoCorreoBll(cliente.cdgimnasio);

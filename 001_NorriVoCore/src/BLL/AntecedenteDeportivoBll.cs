@@ -311,5 +311,37 @@ namespace NorriVo.Core.BLL
                 return dt;
             }
         }
+
+        /// <summary>
+        /// The sports history saved for the patient at the gym in the patient's latest consultation (by
+        /// date) that recorded any: each entry's key, its description and the note taken with it
+        /// (intPkDeportivo, strDescripcion, strNota). An empty table when the patient has none.
+        /// </summary>
+        public DataTable ObtenerAntcedtsDeportivosxUsuarioxFecha(int cdgimnasio, string identificacion)
+        {
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
+            {
+                var ultimaConsulta = (from MOV in objCn.tblMovimientoAntecedentesDeportivos
+                                      join CON in objCn.tblConsulta on MOV.intFkConsulta equals CON.intPkConsulta
+                                      where MOV.intEmpresa == cdgimnasio && CON.intEmpresa == cdgimnasio &&
+                                            CON.strIdentificacionPaciente == identificacion
+                                      orderby CON.datFechaCita descending, CON.intPkConsulta descending
+                                      select (int?)CON.intPkConsulta).FirstOrDefault();
+
+                var query = from MOV in objCn.tblMovimientoAntecedentesDeportivos
+                            join ANT in objCn.tblAntecedentesDeportivos on MOV.intFkAntecedenteDeportivo equals ANT.intPkAntecedenteDeportivo
+                            where MOV.intEmpresa == cdgimnasio && MOV.intFkConsulta == ultimaConsulta
+                            orderby ANT.strDescripcion
+                            select new
+                            {
+                                ANT.intPkAntecedenteDeportivo,
+                                ANT.strDescripcion,
+                                MOV.strNota
+                            };
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(query.ToList());
+                dt.TableName = "AntecedenteDeportivoPaciente";
+                return dt;
+            }
+        }
     }
 }

@@ -298,5 +298,37 @@ namespace NorriVo.Core.BLL
                 return dt;
             }
         }
+
+        /// <summary>
+        /// The personal history saved for the patient at the gym in the patient's latest consultation (by
+        /// date) that recorded any: each entry's key, its description and the note taken with it
+        /// (intPkPersonal, strDescripcion, strNota). An empty table when the patient has none.
+        /// </summary>
+        public DataTable ObtenerAntcedtsPersonalesxUsuarioxFecha(int cdgimnasio, string identificacion)
+        {
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
+            {
+                var ultimaConsulta = (from MOV in objCn.tblMovimientoAntecedentesPersonales
+                                      join CON in objCn.tblConsulta on MOV.intFkConsulta equals CON.intPkConsulta
+                                      where MOV.intEmpresa == cdgimnasio && CON.intEmpresa == cdgimnasio &&
+                                            CON.strIdentificacionPaciente == identificacion
+                                      orderby CON.datFechaCita descending, CON.intPkConsulta descending
+                                      select (int?)CON.intPkConsulta).FirstOrDefault();
+
+                var query = from MOV in objCn.tblMovimientoAntecedentesPersonales
+                            join ANT in objCn.tblAntecedentesPersonales on MOV.intFkAntecedentePersonal equals ANT.intPkAntecedentePersonal
+                            where MOV.intEmpresa == cdgimnasio && MOV.intFkConsulta == ultimaConsulta
+                            orderby ANT.strDescripcion
+                            select new
+                            {
+                                ANT.intPkAntecedentePersonal,
+                                ANT.strDescripcion,
+                                MOV.strNota
+                            };
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(query.ToList());
+                dt.TableName = "AntecedentePersonalPaciente";
+                return dt;
+            }
+        }
     }
 }

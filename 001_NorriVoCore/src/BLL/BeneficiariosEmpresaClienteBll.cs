@@ -195,6 +195,15 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// The company's selected beneficiaries, under the name the company's beneficiary page
+        /// calls; the same list as GetListaEneficiariosSeleccionadosEmpresaCliente.
+        /// </summary>
+        public List<eListaBeneficiariosEmpresaCliente> GetListaBeneficiariosSeleccionadosEmpresaCliente(string Nit, int cdgimnasio)
+        {
+            return GetListaEneficiariosSeleccionadosEmpresaCliente(Nit, cdgimnasio);
+        }
+
+        /// <summary>
         /// Returns the identification of every beneficiary record for the gym, whether selected or
         /// not.
         /// </summary>

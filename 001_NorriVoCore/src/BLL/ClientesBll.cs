@@ -923,6 +923,140 @@ namespace NorriVo.Core.BLL
             }
             return dt;
         }
+
+        /// <summary>
+        /// Changes a client's identification through spClientesActualizaIdentificacion, which
+        /// records the change (date, branch, user). When the procedure answers with a row, its first
+        /// cell is the reason the change was refused and it is thrown as the exception message.
+        /// </summary>
+        public bool CambioIdentificacionClientesp(int cdgimnasio, int idsucursal, string identificacionUsuario, string strIdentificacionVieja, string strIdentificacionNueva)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                using (System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(dc.Connection.ConnectionString))
+                {
+                    using (System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("spClientesActualizaIdentificacion", con))
+                    {
+                        cmd.CommandType = CommandType.StoredProcedure;
+                        cmd.CommandTimeout = 0;
+                        cmd.Parameters.AddWithValue("@strIdentificacionNueva", strIdentificacionNueva);
+                        cmd.Parameters.AddWithValue("@strIdentificacionVieja", strIdentificacionVieja);
+                        cmd.Parameters.AddWithValue("@cambio_fecha_cambio", DateTime.Now);
+                        cmd.Parameters.AddWithValue("@cambio_sucursal", idsucursal);
+                        cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
+                        cmd.Parameters.AddWithValue("@cambio_usuario", identificacionUsuario);
+                        DataTable dt = new DataTable("XD");
+                        using (System.Data.SqlClient.SqlDataAdapter ad = new System.Data.SqlClient.SqlDataAdapter(cmd))
+                        {
+                            ad.Fill(dt);
+                        }
+                        if (dt.Rows.Count > 0)
+                        {
+                            throw new Exception(dt.Rows[0][0].ToString());
+                        }
+                        return true;
+                    }
+                }
+            }
+        }
+
+        /// <summary>
+        /// Every client of the gym: identificacion and nombre_cliente (full name), by name.
+        /// </summary>
+        public DataTable getClienteByGym(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                var lista = dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio)
+                                           .OrderBy(c => c.cli_nombres).ThenBy(c => c.cli_primer_apellido).ToList()
+                                           .Select(c => new { identificacion = c.cli_identifi, nombre_cliente = NombreCompleto(c) }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                if (dt.Columns.Count == 0)
+                {
+                    dt.Columns.Add("identificacion", typeof(string));
+                    dt.Columns.Add("nombre_cliente", typeof(string));
+                }
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The gym's active clients, by name.
+        /// </summary>
+        public List<eCliente> getClientsByGymByState(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && c.cli_estado == true)
+                                      .OrderBy(c => c.cli_nombres).ThenBy(c => c.cli_primer_apellido)
+                                      .ToList().Select(ToECliente).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The gym's potential clients: those registered who have never bought a plan.
+        /// </summary>
+        public List<gim_clientes> consultarClientesPotenciales(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio &&
+                                                  !dc.gim_planes_usuario.Any(pu => pu.cdgimnasio == cdgimnasio && pu.plusu_identifi_cliente == c.cli_identifi))
+                                      .OrderBy(c => c.cli_nombres).ThenBy(c => c.cli_primer_apellido).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The gym's clients of one subgroup (cli_intcodigo_subgrupo).
+        /// </summary>
+        public List<gim_clientes> ListaClientesSubGrupos(int cdgimnasio, int idSubgrupo)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && c.cli_intcodigo_subgrupo == idSubgrupo).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Stores a new client. The row is marked for replication; an empty entry date becomes
+        /// now. False when the gym already has a client with this identification.
+        /// </summary>
+        public bool Insert(gim_clientes cliente)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                if (dc.gim_clientes.Any(c => c.cli_identifi == cliente.cli_identifi && c.cdgimnasio == cliente.cdgimnasio))
+                    return false;
+                if (cliente.cli_fecha_ingreso == null)
+                    cliente.cli_fecha_ingreso = DateTime.Now;
+                cliente.bits_replica = "111111111111111111111111111111";
+                cliente.bool_modificado_replica = true;
+                dc.gim_clientes.InsertOnSubmit(cliente);
+                dc.SubmitChanges();
+                new MovementsBll(cliente.cdgimnasio).InsertMovement_cliente("gim_clientes", "Clientes", "I", cliente.cdgimnasio, string.Empty, new Helpers.ConvertEntityToJSON<gim_clientes>().GetJSONFromEntity(cliente));
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Whether the sign-up charge applies to the client under the gym's settings: with
+        /// cobrarNuevo, to a client who has never bought a plan; with cobrarRenovado, to a client
+        /// whose plans have all expired (a renewal after a gap). False otherwise.
+        /// </summary>
+        public bool IsNewClient(int cdgimnasio, string identificacion, bool cobrarRenovado, bool cobrarNuevo)
+        {
+            string id = (identificacion ?? "").Trim();
+            DateTime hoy = DateTime.Today;
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                var planes = dc.gim_planes_usuario.Where(pu => pu.cdgimnasio == cdgimnasio && pu.plusu_identifi_cliente == id && pu.plusu_est_anulada != true);
+                if (!planes.Any())
+                    return cobrarNuevo;
+                if (cobrarRenovado && !planes.Any(pu => pu.plusu_fecha_vcto >= hoy))
+                    return true;
+                return false;
+            }
+        }
     }
 
     /// <summary>

@@ -44,6 +44,19 @@ namespace NorriVo.Core.BLL
             }
         }
 
+        /// <summary>
+        /// The client's active recurring debit charges in the gym (the rows the client's recurring
+        /// payments grid lists, keyed by crd_intPlan and crd_intSucursal); an empty list, never
+        /// null, when there are none.
+        /// </summary>
+        public List<PEL_CobroRecuDebito> GetListaCobrosDebitoByCliente(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext ctx = instanciaOBJCn())
+            {
+                return ctx.PEL_CobroRecuDebito.Where(p => p.crd_strIdentificacion.Trim() == Identificacion.Trim() && p.crd_cdgimnasio == cdgimnasio && p.crd_activa == true).ToList();
+            }
+        }
+
         public PEL_CobroRecuDebito GetCobroRecuDebitoActivo(string Identificacion, int cdgimnasio)
         {
             using (AbstractEntityDataContext ctx = instanciaOBJCn())

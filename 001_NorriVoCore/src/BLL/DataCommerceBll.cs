@@ -116,6 +116,36 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// The merchant settings of one branch of the gym, every payment method, listed as
+        /// getByGym lists them; an empty list when the branch has none.
+        /// </summary>
+        public List<eDataCommerce> getByGymBranch(int cdgimnasio, int branchID)
+        {
+            using (AbstractEntityDataContext dataContext = instanciaOBJCn())
+            {
+                List<eDataCommerce> lista = dataContext.DataCommerce.Where(d => d.cdgimnasio == cdgimnasio && d.BranchID == branchID).Join(dataContext.gim_metodos_pago, d => d.PaymentMethodID, m => m.mp_id, (d, m) => new eDataCommerce
+                {
+                    accountID = d.AccountID,
+                    branchID = d.BranchID,
+                    cdgimnasio = d.cdgimnasio,
+                    dataCommerceID = d.DataCommerceID,
+                    identifier = d.Identifier,
+                    maximumValue = Convert.ToDecimal(d.MaximumValue),
+                    merchantID = d.MerchantID,
+                    paymentMethodID = d.PaymentMethodID,
+                    paymentMethodName = m.mp_descripcion,
+                    transactionalKey = d.TransactionalKey,
+                    dateCreation = d.DateCreation,
+                    dateModify = d.DateModify,
+                    userCreation = d.UserCreation,
+                    userModify = d.UserModify
+                }).ToList();
+
+                return lista;
+            }
+        }
+
+        /// <summary>
         /// Builds the management screen data. A missing gym throws. A gym without a gateway returns
         /// only withPaymentGateway = false and leaves the other properties unset.
         /// </summary>

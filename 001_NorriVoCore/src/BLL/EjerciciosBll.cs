@@ -107,6 +107,186 @@ namespace NorriVo.Core.BLL
             }
         }
 
+        /// <summary>
+        /// Exercises of the gym with their muscle group (strGrupo), picture file (imagenArchivo)
+        /// and video file (strArchivo), by description, as a table with every exercise column.
+        /// </summary>
+        private DataTable TablaEjercicios(AbstractEntityDataContext dbContext, IQueryable<tblEjercicios> ejercicios)
+        {
+            var lista = (from E in ejercicios
+                         join G in dbContext.tblGruposMusculares on E.intFkGrupoMuscular equals G.intPkGrupoMuscular into gj
+                         from G in gj.DefaultIfEmpty()
+                         join I in dbContext.tblImagenEjercicio on E.intFKImagenEjercicio equals I.intPKImagenEjercicio into ij
+                         from I in ij.DefaultIfEmpty()
+                         join V in dbContext.tblVideosEjercicios on E.intFKVideoEjercicio equals V.intPKVideoEjercicio into vj
+                         from V in vj.DefaultIfEmpty()
+                         orderby E.strDescripcion
+                         select new
+                         {
+                             E.intPkEjercicio,
+                             E.strDescripcion,
+                             E.intFkGrupoMuscular,
+                             strGrupo = G.strDescripcion,
+                             E.intEmpresa,
+                             E.bitActivo,
+                             E.intFKMaquina,
+                             E.intFKVideoEjercicio,
+                             E.intFKImagenEjercicio,
+                             E.strTipoEjercicio,
+                             E.strTips,
+                             E.strObservacion,
+                             E.strUbicacionGim,
+                             E.intTipoMedicion,
+                             imagenArchivo = I.strNombreArchivo,
+                             strArchivo = V.strNombreArchivo
+                         }).ToList();
+            DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+            if (dt.Columns.Count == 0)
+            {
+                foreach (string col in new[] { "intPkEjercicio", "intFkGrupoMuscular", "intEmpresa", "intFKMaquina", "intFKVideoEjercicio", "intFKImagenEjercicio", "intTipoMedicion" })
+                    dt.Columns.Add(col, typeof(int));
+                dt.Columns.Add("bitActivo", typeof(bool));
+                foreach (string col in new[] { "strDescripcion", "strGrupo", "strTipoEjercicio", "strTips", "strObservacion", "strUbicacionGim", "imagenArchivo", "strArchivo" })
+                    dt.Columns.Add(col, typeof(string));
+            }
+            dt.TableName = "Ejercicios";
+            return dt;
+        }
+
+        /// <summary>
+        /// Every exercise of the gym, active or not (see TablaEjercicios for the columns).
+        /// </summary>
+        public DataTable consultarEjercicios(int cdgimnasio)
+        {
+            using (var dbContext = instanciaOBJCn())
+            {
+                return TablaEjercicios(dbContext, dbContext.tblEjercicios.Where(e => e.intEmpresa == cdgimnasio));
+            }
+        }
+
+        /// <summary>
+        /// The exercise with this id in the gym, as one row (no rows when there is none).
+        /// </summary>
+        public DataTable consultarEjerciciosDatos(int cdgimnasio, int idEjercicio)
+        {
+            using (var dbContext = instanciaOBJCn())
+            {
+                return TablaEjercicios(dbContext, dbContext.tblEjercicios.Where(e => e.intEmpresa == cdgimnasio && e.intPkEjercicio == idEjercicio));
+            }
+        }
+
+        /// <summary>
+        /// The gym's active exercises a client can see.
+        /// </summary>
+        public DataTable consultarEjerciciosPlan(int cdgimnasio)
+        {
+            using (var dbContext = instanciaOBJCn())
+            {
+                return TablaEjercicios(dbContext, dbContext.tblEjercicios.Where(e => e.intEmpresa == cdgimnasio && e.bitActivo));
+            }
+        }
+
+        /// <summary>
+        /// The gym's active exercises of one type (strTipoEjercicio).
+        /// </summary>
+        public DataTable consultarEjerciciosByTipo(int cdgimnasio, string tipo)
+        {
+            using (var dbContext = instanciaOBJCn())
+            {
+                return TablaEjercicios(dbContext, dbContext.tblEjercicios.Where(e => e.intEmpresa == cdgimnasio && e.bitActivo && e.strTipoEjercicio == tipo));
+            }
+        }
+
+        /// <summary>
+        /// The gym's active exercises of one muscle group.
+        /// </summary>
+        public DataTable consultarEjerciciosByGrupo(int cdgimnasio, int grupo)
+        {
+            using (var dbContext = instanciaOBJCn())
+            {
+                return TablaEjercicios(dbContext, dbContext.tblEjercicios.Where(e => e.intEmpresa == cdgimnasio && e.bitActivo && e.intFkGrupoMuscular == grupo));
+            }
+        }
+
+        /// <summary>
+        /// The gym's active exercises of one type and muscle group.
+        /// </summary>
+        public DataTable consultarEjerciciosByTipoGrupo(int cdgimnasio, string tipo, int grupo)
+        {
+            using (var dbContext = instanciaOBJCn())
+            {
+                return TablaEjercicios(dbContext, dbContext.tblEjercicios.Where(e => e.intEmpresa == cdgimnasio && e.bitActivo && e.strTipoEjercicio == tipo && e.intFkGrupoMuscular == grupo));
+            }
+        }
+
+        private DataTable TablaEjerciciosImagenVideo(AbstractEntityDataContext dbContext, IQueryable<tblEjercicios> ejercicios)
+        {
+            var lista = (from E in ejercicios
+                         join I in dbContext.tblImagenEjercicio on E.intFKImagenEjercicio equals I.intPKImagenEjercicio into ij
+                         from I in ij.DefaultIfEmpty()
+                         join V in dbContext.tblVideosEjercicios on E.intFKVideoEjercicio equals V.intPKVideoEjercicio into vj
+                         from V in vj.DefaultIfEmpty()
+                         orderby E.strDescripcion
+                         select new { IdEjercicio = E.intPkEjercicio, Ejercicio = E.strDescripcion, Imagen = I.strNombreArchivo, Video = V.strNombreArchivo }).ToList();
+            DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+            if (dt.Columns.Count == 0)
+            {
+                dt.Columns.Add("IdEjercicio", typeof(int));
+                dt.Columns.Add("Ejercicio", typeof(string));
+                dt.Columns.Add("Imagen", typeof(string));
+                dt.Columns.Add("Video", typeof(string));
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// The gym's active exercises of every muscle group: IdEjercicio, Ejercicio and the picture
+        /// and video file names (Imagen, Video).
+        /// </summary>
+        public DataTable consultarEjericiosSGM(int cdgimnasio)
+        {
+            using (var dbContext = instanciaOBJCn())
+            {
+                return TablaEjerciciosImagenVideo(dbContext, dbContext.tblEjercicios.Where(e => e.intEmpresa == cdgimnasio && e.bitActivo));
+            }
+        }
+
+        /// <summary>
+        /// The gym's active exercises of one muscle group, as consultarEjericiosSGM gives them.
+        /// </summary>
+        public DataTable consultarEjericiosCGM(int cdgimnasio, int grupo)
+        {
+            using (var dbContext = instanciaOBJCn())
+            {
+                return TablaEjerciciosImagenVideo(dbContext, dbContext.tblEjercicios.Where(e => e.intEmpresa == cdgimnasio && e.bitActivo && e.intFkGrupoMuscular == grupo));
+            }
+        }
+
+        /// <summary>
+        /// The picture and video URLs (~/images/Ejercicios/, ~/Videos/Ejercicios/) of each of the
+        /// given exercises; empty text where an exercise has none.
+        /// </summary>
+        public List<RespuestaImagenesYVideos> ObtenerImagenesYVideos(List<int> ids)
+        {
+            List<int> lista = ids ?? new List<int>();
+            using (var dbContext = instanciaOBJCn())
+            {
+                var datos = (from E in dbContext.tblEjercicios
+                             where lista.Contains(E.intPkEjercicio)
+                             join I in dbContext.tblImagenEjercicio on E.intFKImagenEjercicio equals I.intPKImagenEjercicio into ij
+                             from I in ij.DefaultIfEmpty()
+                             join V in dbContext.tblVideosEjercicios on E.intFKVideoEjercicio equals V.intPKVideoEjercicio into vj
+                             from V in vj.DefaultIfEmpty()
+                             select new { E.intPkEjercicio, imagen = I.strNombreArchivo, video = V.strNombreArchivo }).ToList();
+                return datos.Select(d => new RespuestaImagenesYVideos
+                {
+                    Id = d.intPkEjercicio,
+                    Imagen = string.IsNullOrWhiteSpace(d.imagen) ? "" : "/images/Ejercicios/" + d.imagen,
+                    Video = string.IsNullOrWhiteSpace(d.video) ? "" : "/Videos/Ejercicios/" + d.video
+                }).ToList();
+            }
+        }
+
         public struct RespuestaImagenesYVideos
         {
             public int Id;

@@ -67,6 +67,102 @@ namespace NorriVo.Core.BLL
 
         }
 
+        /// <summary>
+        /// The client's latest active medical survey in the gym and branch, one row per answer:
+        /// the survey (intPkEncuestaInicial), the question (idPregunta, pregunta), whether the
+        /// question raises an alert (generaAlerta) and the answer given (respuesta). An empty
+        /// table when the client has no survey there.
+        /// </summary>
+        public DataTable consultarAnamnesis2(int cdgimnasio, int idSucursal, String idCliente)
+        {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+                tblEncuestaInicial ultima = cn.tblEncuestaInicial.OrderByDescending(x => x.datFechaCreacion).FirstOrDefault(
+                    x => x.intEmpresa == cdgimnasio && x.intIdSucursal == idSucursal && x.strIdCliente == idCliente && x.bitActivo == true);
+                int idEncuesta = ultima != null ? ultima.intPkEncuestaInicial : 0;
+
+                var datos = (from RA in cn.tblRespuestaAnamnesis
+                             join AN in cn.tblAnamnesis on RA.intFkAnamnesis equals AN.intPkAnamnesis
+                             where RA.intFkEncuestaInicial == idEncuesta && RA.intEmpresa == cdgimnasio
+                             orderby AN.intPkAnamnesis
+                             select new
+                             {
+                                 intPkEncuestaInicial = RA.intFkEncuestaInicial,
+                                 idPregunta = AN.intPkAnamnesis,
+                                 pregunta = AN.strDescripcion,
+                                 generaAlerta = AN.bitGeneraAlerta,
+                                 respuesta = RA.bitRespuesta
+                             }).ToList();
+
+                return Tools.LINQToDataTable(datos);
+            }
+        }
+
+        /// <summary>
+        /// The answers of survey idEncuesta of the client that mark high risk: a yes on a question
+        /// that raises an alert. Any row means the client is to be marked high risk.
+        /// </summary>
+        public DataTable consultarAnamnesisFalsa(int cdgimnasio, int idEncuesta, String idCliente)
+        {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+                var datos = (from RA in cn.tblRespuestaAnamnesis
+                             join EI in cn.tblEncuestaInicial on RA.intFkEncuestaInicial equals EI.intPkEncuestaInicial
+                             join AN in cn.tblAnamnesis on RA.intFkAnamnesis equals AN.intPkAnamnesis
+                             where EI.intPkEncuestaInicial == idEncuesta && EI.intEmpresa == cdgimnasio && EI.strIdCliente == idCliente &&
+                                   RA.bitRespuesta == true && AN.bitGeneraAlerta == true
+                             select new
+                             {
+                                 intPkEncuestaInicial = EI.intPkEncuestaInicial,
+                                 intPkRespuestaAnamnesis = RA.intPkRespuestaAnamnesis,
+                                 idPregunta = AN.intPkAnamnesis,
+                                 pregunta = AN.strDescripcion,
+                                 respuesta = RA.bitRespuesta
+                             }).ToList();
+
+                return Tools.LINQToDataTable(datos);
+            }
+        }
+
+        /// <summary>
+        /// The questions and answers of the client's latest active survey in the gym and branch;
+        /// an empty list when there is none.
+        /// </summary>
+        public List<eAnswerQuestions> consultarRespuestas(int cdgimnasio, int idSucursal, String idCliente)
+        {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+                tblEncuestaInicial ultima = cn.tblEncuestaInicial.OrderByDescending(x => x.datFechaCreacion).FirstOrDefault(
+                    x => x.intEmpresa == cdgimnasio && x.intIdSucursal == idSucursal && x.strIdCliente == idCliente && x.bitActivo == true);
+                if (ultima == null)
+                    return new List<eAnswerQuestions>();
+
+                return consultarRespuestasPorEncuesta(cdgimnasio, idSucursal, idCliente, ultima.intPkEncuestaInicial);
+            }
+        }
+
+        /// <summary>
+        /// The questions and answers of survey idEncuesta of the client in the gym and branch.
+        /// </summary>
+        public List<eAnswerQuestions> consultarRespuestasPorEncuesta(int cdgimnasio, int idSucursal, String idCliente, int idEncuesta)
+        {
+            using (AbstractEntityDataContext cn = this.instanciaOBJCn())
+            {
+                return (from RA in cn.tblRespuestaAnamnesis
+                        join EI in cn.tblEncuestaInicial on RA.intFkEncuestaInicial equals EI.intPkEncuestaInicial
+                        join AN in cn.tblAnamnesis on RA.intFkAnamnesis equals AN.intPkAnamnesis
+                        where EI.intPkEncuestaInicial == idEncuesta && EI.intEmpresa == cdgimnasio &&
+                              EI.intIdSucursal == idSucursal && EI.strIdCliente == idCliente
+                        orderby AN.intPkAnamnesis
+                        select new eAnswerQuestions
+                        {
+                            intPkRespuestaAnamnesis = RA.intPkRespuestaAnamnesis,
+                            strPregunta = AN.strDescripcion,
+                            bitRespuesta = RA.bitRespuesta
+                        }).ToList();
+            }
+        }
+
         public List<eSurvey> GetSurveyGym(int idGym) {
             using (AbstractEntityDataContext cn = this.instanciaOBJCn())
             {

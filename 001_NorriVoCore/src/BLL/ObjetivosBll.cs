@@ -300,5 +300,39 @@ namespace NorriVo.Core.BLL
                 return dt;
             }
         }
+
+        /// <summary>
+        /// The goals saved for the patient at the gym in the patient's latest consultation (by
+        /// date) that recorded any, for the clinic history's final report: the goal (intPkObjetivo,
+        /// strDescripcion) and the note taken with it (strNota). An empty table when there are none.
+        /// </summary>
+        public DataTable ObtenerObjetivosxUsuarioxFecha(int cdgimnasio, string identificacion)
+        {
+            using (AbstractEntityDataContext objCN = instanciaOBJCn())
+            {
+                var ultimaConsulta = (from m in objCN.tblMovimientoObjetivos
+                                      join c in objCN.tblConsulta on m.intFkConsulta equals c.intPkConsulta
+                                      where m.intEmpresa == cdgimnasio && c.intEmpresa == cdgimnasio
+                                      && c.strIdentificacionPaciente == identificacion
+                                      orderby c.datFechaCita descending, c.intPkConsulta descending
+                                      select (int?)c.intPkConsulta).FirstOrDefault();
+
+                var objetivos = (from m in objCN.tblMovimientoObjetivos
+                                 join o in objCN.tblObjetivos on m.intFkObjetivo equals o.intPkObjetivo
+                                 where m.intFkConsulta == ultimaConsulta && m.intEmpresa == cdgimnasio
+                                 orderby o.strDescripcion
+                                 select new
+                                 {
+                                     intPkObjetivo = o.intPkObjetivo,
+                                     strDescripcion = o.strDescripcion,
+                                     strNota = m.strNota
+                                 }).ToList();
+
+                FuncionesGenerales fg = new FuncionesGenerales();
+                DataTable dt = fg.LINQToDataTable(objetivos);
+                dt.TableName = "Objetivos";
+                return dt;
+            }
+        }
     }
 }

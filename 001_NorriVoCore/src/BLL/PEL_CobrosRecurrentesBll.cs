@@ -117,6 +117,45 @@ namespace NorriVo.Core.BLL
             }
         }
 
+        /// <summary>
+        /// Same as GetListCobrosByCliente: the client's active recurring charges.
+        /// </summary>
+        public List<PEL_CobrosRecurrentes> GetListaCobrosByCliente(string Identificacion, int cdgimnasio)
+        {
+            return GetListCobrosByCliente(Identificacion, cdgimnasio);
+        }
+
+        /// <summary>
+        /// The client's active automatic debit (as GetCobroRecurrenteActivo) with its plan and
+        /// branch names, payment gateway name and next charge date (dd/MM/yyyy); null when the
+        /// client has none.
+        /// </summary>
+        public eDebAuto GetListaDebAutoActiveByCliente(string Identificacion, int cdgimnasio)
+        {
+            PEL_CobrosRecurrentes cobro = GetCobroRecurrenteActivo(Identificacion, cdgimnasio);
+            if (cobro == null)
+                return null;
+            using (AbstractEntityDataContext oCtx = instanciaOBJCn())
+            {
+                string plan = oCtx.gim_planes.Where(p => p.cdgimnasio == cdgimnasio && p.pla_codigo == cobro.cr_intIdPlan).Select(p => p.pla_descripc).FirstOrDefault();
+                string sucursal = oCtx.gim_sucursales.Where(s => s.cdgimnasio == cdgimnasio && s.suc_intpkIdentificacion == cobro.cr_intIdSucursal).Select(s => s.suc_strNombre).FirstOrDefault();
+                ePaymentGateway pasarela = new PaymentGatewayBll(cdgimnasio).getDataPaymentGateway(cobro.cr_PaymentGatewayId, cdgimnasio);
+                return new eDebAuto
+                {
+                    idDebitoAutomatico = cobro.cr_Id,
+                    idPlan = cobro.cr_intIdPlan,
+                    idSucursal = cobro.cr_intIdSucursal,
+                    estado = cobro.cr_bitEstado,
+                    token = cobro.FK_strTokenUtilizado,
+                    fechaSiguienteCobro = cobro.cr_dtmFechaSiguientePago.ToString("dd/MM/yyyy"),
+                    plan = plan ?? "",
+                    sucursal = sucursal ?? "",
+                    medioPago = pasarela == null ? "" : pasarela.name,
+                    identificacion = cobro.cr_strIdentificacion
+                };
+            }
+        }
+
         public PEL_CobrosRecurrentes GetCobroRecurrenteActivoPlan(string Identificacion, int cdgimnasio, int idplan)
         {
             using (AbstractEntityDataContext oCtx = instanciaOBJCn())

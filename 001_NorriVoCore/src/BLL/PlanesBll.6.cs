@@ -74,6 +74,127 @@ namespace NorriVo.Core.BLL
             }
         }
 
+        /// <summary>
+        /// The plans of spConsultarValorPlanRest for the branch (see listaPlanesValorRest1), each
+        /// carrying whether the gym lets a promotional code be used (activaPromocional).
+        /// </summary>
+        public List<eListaValoresPlan> listaPlanesValorRest2(int cdgimnasio, int sucursal, bool ventaNuevos, bool ventaOnline, bool renueve, bool activaPromocional)
+        {
+            List<eListaValoresPlan> planes = listaPlanesValorRest1(cdgimnasio, sucursal, ventaNuevos, ventaOnline, renueve);
+            foreach (eListaValoresPlan plan in planes)
+            {
+                plan.bitCodigoPromocional = activaPromocional;
+            }
+            return planes;
+        }
+
+        /// <summary>
+        /// The plans sold online at the branch to which a promotional code (of an activity or a
+        /// campaign) can apply: those of listaPlanesValorRest1 for new clients, or for renewing
+        /// ones when renueve is true (no sign-up fee then).
+        /// </summary>
+        public List<eListaValoresPlan> GetPlansActivitiesCodePromo(int cdgimnasio, int sucursal, bool renueve)
+        {
+            return listaPlanesValorRest1(cdgimnasio, sucursal, !renueve, true, renueve);
+        }
+
+        /// <summary>
+        /// The plan idPlan among GetPlansActivitiesCodePromo, or null when the branch does not sell
+        /// it online.
+        /// </summary>
+        public eListaValoresPlan eGetPlansActivitiesCodePromo(int cdgimnasio, int sucursal, bool renueve, int idPlan)
+        {
+            return GetPlansActivitiesCodePromo(cdgimnasio, sucursal, renueve).FirstOrDefault(p => p.codigo == idPlan);
+        }
+
+        /// <summary>
+        /// Same as eGetPlansActivitiesCodePromo, for a campaign's promotional code.
+        /// </summary>
+        public eListaValoresPlan eGetPlansCampanasCodePromo(int cdgimnasio, int sucursal, bool renueve, int idPlan)
+        {
+            return eGetPlansActivitiesCodePromo(cdgimnasio, sucursal, renueve, idPlan);
+        }
+
+        /// <summary>
+        /// The gym's active plans (code 999 excluded) agreed with the company of this NIT, by name.
+        /// </summary>
+        public List<gim_planes> ListaDePlanesByGymWithOutAdditionalPaymentAndNit(int cdgimnasio, string nit)
+        {
+            string strNit = (nit ?? "").Trim();
+            using (AbstractEntityDataContext db = instanciaOBJCn())
+            {
+                return (from planes in db.gim_planes
+                        join dp in db.gim_empresasclientes_DetallePlanes on planes.pla_codigo equals dp.emprcliDP_FKpla_codigo
+                        where planes.cdgimnasio == cdgimnasio && planes.pla_desactivado == false && planes.pla_codigo != 999
+                              && dp.cdgimnasio == cdgimnasio && dp.emprcliDP_FKstrNit == strNit
+                        orderby planes.pla_descripc
+                        select planes).Distinct().ToList();
+            }
+        }
+
+        /// <summary>
+        /// The gym's active plans offered at the branch (active there with a price above zero),
+        /// by name, with price with and without tax, sign-up fee and benefits. onlyOnline keeps
+        /// only those sold online.
+        /// </summary>
+        private List<ePlan> PlanesSucursal(int cdgimnasio, int sucursal, bool onlyOnline)
+        {
+            using (AbstractEntityDataContext db = instanciaOBJCn())
+            {
+                var query = from pl in db.gim_planes
+                            join ps in db.gim_planes_sucursal on pl.pla_codigo equals ps.plansuc_intpkPlan
+                            where pl.cdgimnasio == cdgimnasio && pl.pla_desactivado == false
+                                  && ps.cdgimnasio == cdgimnasio && ps.plansuc_intpkSucursal == sucursal
+                                  && ps.plansuc_bitActiva == true && ps.plansuc_floValor > 0
+                            select new { pl, ps };
+                if (onlyOnline)
+                    query = query.Where(x => x.ps.plansuc_ventaonline == true);
+                var lista = query.OrderBy(x => x.pl.pla_descripc).ToList();
+
+                List<ePlan> planes = new List<ePlan>();
+                foreach (var x in lista)
+                {
+                    double iva = Convert.ToDouble(x.pl.pla_por_iva ?? 0) / 100;
+                    double valor = x.ps.plansuc_floValor ?? 0;
+                    gim_cobros_adicionales inscripcion = (x.pl.pla_planinscripcion ?? 0) > 0
+                        ? db.gim_cobros_adicionales.FirstOrDefault(c => c.nro_cobro == x.pl.pla_planinscripcion && c.cdgimnasio == cdgimnasio)
+                        : null;
+                    double valorInscripcion = inscripcion == null ? 0 : Convert.ToDouble(inscripcion.valor_cobro ?? 0);
+                    double ivaInscripcion = inscripcion == null ? 0 : Convert.ToDouble(inscripcion.por_iva ?? 0) / 100;
+                    int codigo = x.pl.pla_codigo;
+                    planes.Add(new ePlan
+                    {
+                        intCodigo = codigo,
+                        strNombre = x.pl.pla_descripc,
+                        intCantidad = x.pl.pla_cantidad ?? 0,
+                        strTipoPlan = x.pl.pla_tipo,
+                        ValorPlan = new eValores { dblValorSI = valor, dblValorCI = valor * (1 + iva) },
+                        ValorInscripcion = new eValores { dblValorSI = valorInscripcion, dblValorCI = valorInscripcion * (1 + ivaInscripcion) },
+                        beneficios = db.BeneficioPlan.Join(db.Beneficios, bp => bp.IdBeneficio, b => b.Id, (bp, b) => new { bp, b })
+                                       .Where(h => h.bp.cdgimnasio == cdgimnasio && h.b.cdgimnasio == cdgimnasio && h.bp.IdPlan == codigo && h.b.estado == true)
+                                       .Select(h => new eBeneficios { intId = h.b.Id, strDescrip = h.b.Descripcion }).ToList()
+                    });
+                }
+                return planes;
+            }
+        }
+
+        /// <summary>
+        /// Every active plan the branch offers (see PlanesSucursal).
+        /// </summary>
+        public List<ePlan> GetPlansByBranch(int cdgimnasio, int sucursal)
+        {
+            return PlanesSucursal(cdgimnasio, sucursal, false);
+        }
+
+        /// <summary>
+        /// The plans the branch sells online (see PlanesSucursal).
+        /// </summary>
+        public List<ePlan> GetPlansByBranch2(int cdgimnasio, int sucursal)
+        {
+            return PlanesSucursal(cdgimnasio, sucursal, true);
+        }
+
         //Siempre devuelve solo un registro. Se uso una lista por los estandares ya establecidos 
         public List<eListaValoresPlan> ListaPlanesEmpresaValorSubgrupoRest(int cdgimnasio, int sucursal, int plan, string empresa)
         {

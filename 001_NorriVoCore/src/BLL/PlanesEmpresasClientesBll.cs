@@ -158,6 +158,46 @@ namespace NorriVo.Core.BLL {
         }
         #endregion
 
+        /// <summary>
+        /// Same as eGetPlanEnterprise.
+        /// </summary>
+        public eListaValoresPlan GetPlanEnterprise(string Nit, int cdgimnasio, int id_sucursal, bool renueve, int idPlan) {
+            return eGetPlanEnterprise(Nit, cdgimnasio, id_sucursal, renueve, idPlan);
+        }
+
+        /// <summary>
+        /// Every plan agreed with the company, priced at the branch as eGetPlanEnterprise does;
+        /// plans that cannot be sold there are left out.
+        /// </summary>
+        public List<eListaValoresPlan> GetPlansEnterprise(string Nit, int cdgimnasio, int id_sucursal, bool renueve) {
+            string nit = (Nit ?? "").Trim();
+            List<int> planes;
+            using (var dc = instanciaOBJCn()) {
+                planes = dc.gim_empresasclientes_DetallePlanes.Where(p => p.emprcliDP_FKstrNit == nit && p.cdgimnasio == cdgimnasio)
+                                                             .Select(p => p.emprcliDP_FKpla_codigo).Distinct().ToList();
+            }
+            return planes.Select(idPlan => eGetPlanEnterprise(nit, cdgimnasio, id_sucursal, renueve, idPlan))
+                         .Where(plan => plan != null && plan.codigo != 0).ToList();
+        }
+
+        /// <summary>
+        /// The active plans agreed with the company that the branch offers (active at the branch),
+        /// by name.
+        /// </summary>
+        public List<gim_planes> GetPlanEmpresaCliByIdPlan(string Nit, int cdgimnasio, int id_sucursal) {
+            string nit = (Nit ?? "").Trim();
+            using (var dc = instanciaOBJCn()) {
+                return (from dp in dc.gim_empresasclientes_DetallePlanes
+                        join pl in dc.gim_planes on dp.emprcliDP_FKpla_codigo equals pl.pla_codigo
+                        join ps in dc.gim_planes_sucursal on pl.pla_codigo equals ps.plansuc_intpkPlan
+                        where dp.emprcliDP_FKstrNit == nit && dp.cdgimnasio == cdgimnasio
+                              && pl.cdgimnasio == cdgimnasio && pl.pla_desactivado == false
+                              && ps.cdgimnasio == cdgimnasio && ps.plansuc_intpkSucursal == id_sucursal && ps.plansuc_bitActiva == true
+                        orderby pl.pla_descripc
+                        select pl).Distinct().ToList();
+            }
+        }
+
         #region Guardar
         /// <summary>
         /// Replaces the agreed plans for every company of the gym, not only one company: all of the

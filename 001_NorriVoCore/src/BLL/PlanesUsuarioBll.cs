@@ -1172,6 +1172,106 @@ namespace NorriVo.Core.BLL
             }
         }
 
+
+        /// <summary>
+        /// Type, name, dates and cost (value plus IVA) of a client's plan for the contract.
+        /// </summary>
+        private ePlanVigenteClienteParaContrato planParaContrato(gim_planes_usuario planUsuario, int cdgimnasio)
+        {
+            if (planUsuario == null)
+                return null;
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                gim_planes plan = db.gim_planes.FirstOrDefault(pl => pl.cdgimnasio == cdgimnasio && pl.pla_codigo == planUsuario.plusu_codigo_plan);
+                return new ePlanVigenteClienteParaContrato
+                {
+                    strTipoPlan = plan == null ? "" : plan.pla_tipo,
+                    strNombrePlan = plan == null ? "" : plan.pla_descripc,
+                    dtmFechaCompraPlan = Convert.ToDateTime(planUsuario.plusu_fecha_compra),
+                    dtmFechaInicioPlan = Convert.ToDateTime(planUsuario.plusu_fecha_inicio),
+                    dtmFechaVencimientoPlan = Convert.ToDateTime(planUsuario.plusu_fecha_vcto),
+                    dblCostoPlan = Convert.ToDouble(planUsuario.plusu_valor ?? 0) + Convert.ToDouble(planUsuario.plusu_valor_iva ?? 0)
+                };
+            }
+        }
+
+        /// <summary>
+        /// The client's current plan for the contract; null when there is none.
+        /// </summary>
+        public ePlanVigenteClienteParaContrato GetPlanActualDelClienteParaContrato(string Identificacion, int cdgimnasio)
+        {
+            return planParaContrato(GetPlanActualDelCliente(Identificacion, cdgimnasio), cdgimnasio);
+        }
+
+        /// <summary>
+        /// The client's latest non-annulled invoice of plan codPlan in the branch, for the
+        /// contract; null when there is none.
+        /// </summary>
+        public ePlanVigenteClienteParaContrato GetPlanClienteParaContratoPorCodPlan(string Identificacion, int cdgimnasio, int idSucursal, int codPlan)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                gim_planes_usuario planUsuario = context.gim_planes_usuario
+                    .Where(pu => pu.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                        && pu.cdgimnasio == cdgimnasio && pu.plusu_sucursal == idSucursal
+                        && pu.plusu_codigo_plan == codPlan && pu.plusu_est_anulada != true)
+                    .OrderByDescending(pu => pu.plusu_fecha_compra).FirstOrDefault();
+                return planParaContrato(planUsuario, cdgimnasio);
+            }
+        }
+
+        /// <summary>
+        /// Contract data for a plan not yet invoiced: the client's data, the plan and its price at
+        /// the branch (gim_planes_sucursal, else the plan's own value), its inscription value, the
+        /// branch name and the gym's contract text (contract type 1); purchase and start dates are
+        /// today and there are no payment forms. Null when the plan does not exist.
+        /// </summary>
+        public eDataToDownloadContract GetDataContractSoloPlan(int gymId, int branchId, int codPlan, string clientId)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                gim_planes plan = db.gim_planes.FirstOrDefault(pl => pl.cdgimnasio == gymId && pl.pla_codigo == codPlan);
+                if (plan == null)
+                    return null;
+
+                gim_clientes cliente = db.gim_clientes.FirstOrDefault(c => c.cdgimnasio == gymId && c.cli_identifi.Trim() == clientId.Trim());
+                gim_sucursales sucursal = db.gim_sucursales.FirstOrDefault(su => su.cdgimnasio == gymId && su.suc_intpkIdentificacion == branchId);
+                gim_contrato contrato = db.gim_contrato.FirstOrDefault(co => co.cdgimnasio == gymId && co.int_fkTipoContrato == 1);
+                gim_planes_sucursal planSucursal = db.gim_planes_sucursal.FirstOrDefault(ps => ps.cdgimnasio == gymId && ps.plansuc_intpkPlan == codPlan && ps.plansuc_intpkSucursal == branchId);
+
+                double valorInscripcion = 0;
+                if (plan.pla_planinscripcion != null && plan.pla_planinscripcion != 0)
+                {
+                    gim_planes planInscripcion = db.gim_planes.FirstOrDefault(pl => pl.cdgimnasio == gymId && pl.pla_codigo == plan.pla_planinscripcion);
+                    if (planInscripcion != null)
+                        valorInscripcion = Convert.ToDouble(planInscripcion.pla_valor);
+                }
+
+                string nombreCliente = cliente == null ? "" :
+                    (cliente.cli_nombres + " " + cliente.cli_primer_apellido + " " + cliente.cli_segundo_apellido).Trim();
+
+                return new eDataToDownloadContract
+                {
+                    clientName = nombreCliente,
+                    clientId = clientId.Trim(),
+                    clientAddress = cliente == null ? "" : cliente.cli_direccio,
+                    clientTelephone = cliente == null ? "" : cliente.cli_telefono,
+                    clientCelular = cliente == null ? "" : cliente.cli_celular,
+                    clientMail = cliente == null ? "" : cliente.cli_mail,
+                    planType = plan.pla_descripc,
+                    buyDate = DateTime.Now.ToString("dd/MM/yyyy"),
+                    startDate = DateTime.Now.ToString("dd/MM/yyyy"),
+                    inscriptionValue = valorInscripcion,
+                    planValue = planSucursal != null ? Convert.ToDouble(planSucursal.plansuc_floValor) : Convert.ToDouble(plan.pla_valor),
+                    branchName = sucursal == null ? "" : sucursal.suc_strNombre,
+                    cardType = "",
+                    cardHolder = "",
+                    contract = contrato == null ? "" : contrato.cont_texto,
+                    isCardType = false
+                };
+            }
+        }
+
         #endregion
 
         #region private Methods

@@ -83,6 +83,18 @@ namespace NorriVo.Core.BLL
         /// <summary>
         /// Returns null when the id does not exist.
         /// </summary>
+        /// <summary>
+        /// Contract data for the plan of pre-invoice preInvoiceId (not yet invoiced), as
+        /// PlanesUsuarioBll.GetDataContractSoloPlan gives it; null when the pre-invoice does not exist.
+        /// </summary>
+        public NorriVo.Core.Entidades.eDataToDownloadContract GetDataContract(int gymId, int branchId, int preInvoiceId, string clientId)
+        {
+            PreInvoice preInvoice = GetPreInvoice(preInvoiceId);
+            if (preInvoice == null)
+                return null;
+            return new PlanesUsuarioBll(gymId).GetDataContractSoloPlan(gymId, branchId, preInvoice.planId, clientId);
+        }
+
         public PreInvoice GetPreInvoice(int preInvoiceId)
         {
 

@@ -35,6 +35,22 @@ namespace NorriVo.Core.BLL {
             }
         }
 
+        /// <summary>
+        /// Budget variables (intIdVariable, fltValorVariable) of the seller's budget for the
+        /// branch, year and month; an empty table when the seller has no budget for that month.
+        /// </summary>
+        public DataTable consultarPresupuestoVentas(int cdgimnasio, int sucursal, string identificacion, int ano, int mes) {
+            DataTable dt = new DataTable("PresupuestoVentas");
+            dt.Columns.Add("intIdVariable", typeof(int));
+            dt.Columns.Add("fltValorVariable", typeof(double));
+            tblPresupuestoEmpleado presupuesto = getPresupuestoEmpleado(cdgimnasio, sucursal, identificacion, ano, mes);
+            if (presupuesto == null)
+                return dt;
+            foreach (tblVariablePresupuesto variable in listaVariablePresupuestoByPresupuesto(presupuesto.intpkIdPresupuesto))
+                dt.Rows.Add(variable.intIdVariable, variable.fltValorVariable);
+            return dt;
+        }
+
         public bool insertarPresupuesto(tblPresupuestoEmpleado presupuestoEmpleado) {
             FuncionesGenerales hls = new FuncionesGenerales();
             using (var db = new AbstractEntityDataContext()) {

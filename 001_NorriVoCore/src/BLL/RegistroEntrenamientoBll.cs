@@ -254,6 +254,36 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// Training the client logged between the two dates (text dates, from inclusive, to
+        /// exclusive), summed per muscle group of the exercises: intPkGrupoMuscular,
+        /// strDescripcion and intDistancia (the summed distance).
+        /// </summary>
+        public DataTable ListarEjercicioGrupoMuscular(int cdgimnasio, string identificacion, string fechaDesde, string fechaHasta)
+        {
+            DateTime desde = Convert.ToDateTime(fechaDesde);
+            DateTime hasta = Convert.ToDateTime(fechaHasta);
+            using (AbstractEntityDataContext cn = instanciaOBJCn())
+            {
+                var query = (from r in cn.tblRegistroEntrenamiento
+                             join e in cn.tblEjercicios on r.intFKEjercicio equals e.intPkEjercicio
+                             join g in cn.tblGruposMusculares on e.intFkGrupoMuscular equals g.intPkGrupoMuscular
+                             where r.cdGimnasio == cdgimnasio && r.strIdentificacionClienteReg.Trim() == identificacion.Trim()
+                             && r.dtmFecha >= desde && r.dtmFecha < hasta
+                             group r by new { g.intPkGrupoMuscular, g.strDescripcion } into grp
+                             orderby grp.Key.strDescripcion
+                             select new
+                             {
+                                 intPkGrupoMuscular = grp.Key.intPkGrupoMuscular,
+                                 strDescripcion = grp.Key.strDescripcion,
+                                 intDistancia = grp.Sum(x => x.intDistancia)
+                             }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(query);
+                dt.TableName = "EjercicioGrupoMuscular";
+                return dt;
+            }
+        }
+
+        /// <summary>
         /// Returns true once the row is saved; a failed submit throws instead of returning false.
         /// </summary>
         public bool Insert(tblRegistroEntrenamiento registroEntranimento)

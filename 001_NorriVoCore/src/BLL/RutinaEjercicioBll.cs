@@ -41,6 +41,43 @@ namespace NorriVo.Core.BLL
             }
         }
 
+        /// <summary>
+        /// The exercises of template routine idRutina, by day and sequence, with the exercise name,
+        /// exercise type name, muscle group and the file name of its image (empty when it has none).
+        /// </summary>
+        public List<ResultadoRutinaEjercicio> ObtenerEjerciciosPorRutinaConImagen(int idRutina)
+        {
+            using (AbstractEntityDataContext objCn = new AbstractEntityDataContext())
+            {
+                var datos = (from re in objCn.tblRutinaEjercicio
+                             from e in objCn.tblEjercicios.Where(x => x.intPkEjercicio == re.intFKEjercicio)
+                             from t in objCn.tblRutinaTipoEjercicio.Where(x => x.intPKRutinaTipoEjercicio == re.intFKTipoEjercicio).DefaultIfEmpty()
+                             from g in objCn.tblGruposMusculares.Where(x => x.intPkGrupoMuscular == e.intFkGrupoMuscular).DefaultIfEmpty()
+                             from i in objCn.tblImagenEjercicio.Where(x => x.intPKImagenEjercicio == e.intFKImagenEjercicio).DefaultIfEmpty()
+                             where re.intFKRutina == idRutina
+                             orderby re.intDia, re.intSecuencia
+                             select new
+                             {
+                                 re,
+                                 nombreEjercicio = e.strDescripcion,
+                                 nombreTipoEjercicio = t == null ? "" : t.strNombre,
+                                 idGrupoMuscular = g == null ? 0 : g.intPkGrupoMuscular,
+                                 nombreGrupoMuscular = g == null ? "" : g.strDescripcion,
+                                 imagen = i == null ? "" : i.strNombreArchivo
+                             }).ToList();
+
+                return datos.Select(d => new ResultadoRutinaEjercicio
+                {
+                    ejercicio = d.re,
+                    nombreEjercicio = d.nombreEjercicio,
+                    nombreTipoEjercicio = d.nombreTipoEjercicio,
+                    idGrupoMuscular = d.idGrupoMuscular,
+                    nombreGrupoMuscular = d.nombreGrupoMuscular,
+                    imagen = d.imagen
+                }).ToList();
+            }
+        }
+
         public void Insertar(tblRutinaEjercicio ejercicio)
         {
             using (AbstractEntityDataContext objCn = new AbstractEntityDataContext())

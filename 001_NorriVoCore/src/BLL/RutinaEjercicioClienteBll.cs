@@ -102,6 +102,42 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// The exercises of client routine idRutina, by day and sequence, with the exercise name,
+        /// exercise type name, muscle group and the file name of its image (empty when it has none).
+        /// </summary>
+        public List<ResultadoRutinaEjercicioCliente> ObtenerEjerciciosPorRutina(int idRutina)
+        {
+            return ObtenerEjerciciosPorRutinaAPI(idRutina).Select(d => new ResultadoRutinaEjercicioCliente
+            {
+                ejercicio = d.ejercicio,
+                nombreEjercicio = d.nombreEjercicio,
+                nombreTipoEjercicio = d.nombreTipoEjercicio,
+                idGrupoMuscular = d.idGrupoMuscular,
+                nombreGrupoMuscular = d.nombreGrupoMuscular,
+                imagen = d.UrlImagen
+            }).ToList();
+        }
+
+        /// <summary>
+        /// The exercises of one day of client routine idRutina, by sequence, with the file names of
+        /// their image and video, observation, type and tips.
+        /// </summary>
+        public List<ResultadoRutinaEjercicioClienteFoto> ObtenerEjerciciosPorRutinaFoto(int idRutina, int dia)
+        {
+            return ObtenerEjerciciosPorRutinaAPI(idRutina).Where(d => d.ejercicio.intDia == dia).Select(d => new ResultadoRutinaEjercicioClienteFoto
+            {
+                rutina = d.ejercicio,
+                nombreArchivoFoto = d.UrlImagen,
+                nombreArchivoVideo = d.UrlVideo,
+                observaciones = d.observacion,
+                tipoEjer = d.ejercicio.intFKTipoEjercicio,
+                nombreTipoEjer = d.nombreTipoEjercicio,
+                nombreEjercicio = d.nombreEjercicio,
+                tipEjercicio = d.Tips
+            }).ToList();
+        }
+
+        /// <summary>
         /// The exercises of client routine idRutina, by day and sequence, each with its exercise
         /// name, exercise type name, muscle group, observation, place in the gym, tips, measuring
         /// type (TipoIntensidad) and the file names of its image and video (empty when it has

@@ -19,6 +19,45 @@ namespace NorriVo.Core.BLL
         #endregion
 
         #region public methods
+
+        /// <summary>
+        /// The sections of the medical module as a tree (children in sectionChildren, by Order),
+        /// each with the gym's configuration of it (order, type, state, mandatory) where the gym
+        /// has one; sections the gym has not configured keep their master order and type and come
+        /// inactive and optional.
+        /// </summary>
+        public List<eMedicalModuleConfiguration> get(int cdgimnasio)
+        {
+            using (var context = new AbstractEntityDataContext())
+            {
+                List<SectionMedicalModule> secciones = context.SectionMedicalModule.OrderBy(sec => sec.Order).ToList();
+                Dictionary<int, ConfigurationMedicalModule> configuraciones = context.ConfigurationMedicalModule
+                    .Where(c => c.cdgimnasio == cdgimnasio).ToList()
+                    .GroupBy(c => c.SectionID).ToDictionary(g => g.Key, g => g.First());
+
+                Func<int?, List<eMedicalModuleConfiguration>> hijos = null;
+                hijos = rootId => secciones.Where(sec => sec.RootID == rootId).Select(sec =>
+                {
+                    ConfigurationMedicalModule conf;
+                    bool configurada = configuraciones.TryGetValue(sec.SectionID, out conf);
+                    return new eMedicalModuleConfiguration
+                    {
+                        sectionID = sec.SectionID,
+                        name = sec.Name,
+                        moduleID = sec.ModuleID,
+                        order = configurada ? conf.Order : sec.Order,
+                        type = configurada ? conf.Type : sec.Type,
+                        state = configurada && conf.State,
+                        mandatory = configurada && conf.Mandatory,
+                        rootID = sec.RootID,
+                        typeFieldID = sec.TypeFieldID,
+                        sectionChildren = hijos(sec.SectionID)
+                    };
+                }).OrderBy(e => e.order).ToList();
+
+                return hijos(null);
+            }
+        }
         /// <summary>
         ///  Gets the list of the drop down list info {value, text} of the Sections
         /// </summary>
