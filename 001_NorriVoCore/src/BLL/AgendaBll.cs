@@ -111,6 +111,70 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// The gym's professional agendas for a client of the given risk (see consultarAgendas):
+        /// a high-risk client (true) gets the agendas of professionals who attend high risk, any
+        /// other (false) those of professionals who do not.
+        /// </summary>
+        public DataTable consultarAgendaProfesional(int cdgimnasio, bool altoRiesgo)
+        {
+            return consultarAgendas(cdgimnasio, altoRiesgo);
+        }
+
+        /// <summary>
+        /// The gym's professional agendas (see consultarAgendas) narrowed by the medical agenda's
+        /// filters: branch, professional and speciality, each given as text, where "0" (the
+        /// "all" item of the lists) or an empty value leaves that filter out.
+        /// </summary>
+        public DataTable consultarAgendaProfesionalFiltros(int cdgimnasio, string sucursal, string idEmpleado, string especialidad)
+        {
+            DataTable agendas = consultarAgendas(cdgimnasio, null);
+            DataTable filtrado = agendas.Clone();
+            foreach (DataRow dr in agendas.Rows)
+            {
+                if ((string.IsNullOrEmpty(sucursal) || sucursal == "0" || dr["intIdSucursal"].ToString() == sucursal) &&
+                    (string.IsNullOrEmpty(idEmpleado) || idEmpleado == "0" || dr["strIdentificacionEmpleado"].ToString() == idEmpleado) &&
+                    (string.IsNullOrEmpty(especialidad) || especialidad == "0" || dr["intFkEspecialidad"].ToString() == especialidad))
+                {
+                    filtrado.ImportRow(dr);
+                }
+            }
+            return filtrado;
+        }
+
+        /// <summary>
+        /// Every agenda of one professional in the gym, active or not (intPkAgenda with the
+        /// professional link, branch, hours and validity); the rows removed when the
+        /// professional's configuration is deleted.
+        /// </summary>
+        public DataTable consultarAgendaDelProfesional(int cdgimnasio, string idEmpleado)
+        {
+            using (AbstractEntityDataContext db = instanciaOBJCn())
+            {
+                var query = from ap in db.tblAgendaProfesional
+                            join a in db.tblAgenda on ap.intFkAgenda equals a.intPkAgenda
+                            where ap.intEmpresa == cdgimnasio && a.intEmpresa == cdgimnasio &&
+                                  ap.strIdentificacionEmpleado == idEmpleado
+                            orderby a.datFechaInicialVigencia
+                            select new
+                            {
+                                a.intPkAgenda,
+                                ap.intPkAgendaProfesional,
+                                ap.strIdentificacionEmpleado,
+                                ap.intIdSucursal,
+                                a.timHoraInicial,
+                                a.timHoraFinal,
+                                a.datFechaInicialVigencia,
+                                a.datFechaFinalVigencia,
+                                a.intIntervalo,
+                                a.bitActivo
+                            };
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(query.ToList());
+                dt.TableName = "AgendaDelProfesional";
+                return dt;
+            }
+        }
+
+        /// <summary>
         /// The agendas of every professional of every speciality (see consultarAgendas).
         /// </summary>
         public DataTable consultarAgendaProfesiones(int cdgimnasio)

@@ -57,6 +57,23 @@ namespace NorriVo.Core.BLL
         /// Charges whose points-scheme flag is true or null are included; only an explicit false
         /// leaves them out.
         /// </summary>
+        /// <summary>
+        /// The gym's additional charges agreed with the company of this NIT
+        /// (gim_empresasclientes_DetalleCobroAdicional), by description.
+        /// </summary>
+        public List<gim_cobros_adicionales> GetListaCobrosAdicionalesEmpresasCliente(int cdgimnasio, string nit)
+        {
+            string strNit = (nit ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return (from ca in dc.gim_cobros_adicionales
+                        join dca in dc.gim_empresasclientes_DetalleCobroAdicional on ca.nro_cobro equals dca.FKcodigoCobro
+                        where ca.cdgimnasio == cdgimnasio && dca.cdgimnasio == cdgimnasio && dca.FKstrNit == strNit
+                        orderby ca.detalle_cobro
+                        select ca).Distinct().ToList();
+            }
+        }
+
         public List<gim_cobros_adicionales> GetListaCobrosAdicionalesPuntos(int cdgimnasio)
         {
             using (AbstractEntityDataContext objcn = this.instanciaOBJCn())

@@ -72,6 +72,33 @@ namespace NorriVo.Core.BLL
             return ddl;
         }
 
+        /// <summary>
+        /// The active payment forms the plan allows (gim_DetallePlanesMetodosPago for "SYLATO"),
+        /// for a drop-down as FormasPagoBll.GetDropDownListInfoValues gives them; empty when the
+        /// plan has none configured.
+        /// </summary>
+        public List<NorriVo.Core.Entidades.DropDownInfoEntityStringValues> GetDropDownListInfoValues(int cdgimnasio, int IdPlan)
+        {
+            using (var context = new AbstractEntityDataContext())
+            {
+                return (from detalle in context.gim_DetallePlanesMetodosPago
+                        join P in context.gim_formas_pago on detalle.dpm_fkintFormaPago equals P.pag_codigo
+                        where detalle.cdgimnasio == cdgimnasio && detalle.dpm_fkintPlan == IdPlan && detalle.dpm_strAplicativo == "SYLATO"
+                              && P.cdgimnasio == cdgimnasio && P.pag_estado == true
+                        orderby P.pag_descrip
+                        select new NorriVo.Core.Entidades.DropDownInfoEntityStringValues
+                        {
+                            Description = P.pag_descrip,
+                            Value = P.pag_codigo.ToString(),
+                            Value1 = P.intProveedorDatafonos.ToString(),
+                            Value2 = ((P.bitSolicitaNumerodeLote == null) ? "" : ((bool)P.bitSolicitaNumerodeLote == true) ? ",bitSolicitaNumerodeLote" : "") +
+                                     ((P.bit_Solicita_detalle == null) ? "" : ((bool)P.bit_Solicita_detalle == true) ? ",bit_Solicita_detalle" : "") +
+                                     ((P.bit_Solicita_nombre_del_banco == null) ? "" : ((bool)P.bit_Solicita_nombre_del_banco == true) ? ",bit_Solicita_nombre_del_banco" : "") +
+                                     ((P.bit_Solicita_numero_del_cheque == null) ? "" : ((bool)P.bit_Solicita_numero_del_cheque == true) ? ",bit_Solicita_numero_del_cheque" : "")
+                        }).Distinct().ToList();
+            }
+        }
+
         public List<gim_formas_pago> GetFormasByIdPlan(int IdPlan, int cdgimnasio, int metodoPago)
         {
             using (var context = new AbstractEntityDataContext())

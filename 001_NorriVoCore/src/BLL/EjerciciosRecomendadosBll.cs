@@ -116,5 +116,55 @@ namespace NorriVo.Core.BLL
                 return dt;
             }
         }
+
+        /// <summary>
+        /// The recommended exercises noted in every consultation of the client, newest consultation
+        /// first, each with its exercise and muscle group.
+        /// </summary>
+        public System.Collections.Generic.List<ResultadoEjerciciosRecomendados> ConsultarEjerciciosRecomendadosCliente(int cdgimnasio, string identificacion)
+        {
+            string id = (identificacion ?? "").Trim();
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
+            {
+                var query = from ER in objCn.tblEjerciciosRecomendados
+                            join CON in objCn.tblConsulta on ER.intFkConsulta equals CON.intPkConsulta
+                            join EJ in objCn.tblEjercicios on ER.intFkEjercicio equals EJ.intPkEjercicio
+                            join GM in objCn.tblGruposMusculares on EJ.intFkGrupoMuscular equals GM.intPkGrupoMuscular into gmj
+                            from GM in gmj.DefaultIfEmpty()
+                            where ER.intEmpresa == cdgimnasio && CON.intEmpresa == cdgimnasio && CON.strIdentificacionPaciente == id
+                            orderby CON.datFechaCita descending
+                            select new { ER, EJ, GM };
+                return query.ToList().Select(x => new ResultadoEjerciciosRecomendados
+                {
+                    ejercicio = x.EJ,
+                    grupoMuscular = x.GM,
+                    recomendacion = x.ER
+                }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The recommended exercises noted in one consultation: Descripcion (the exercise) and Nota.
+        /// </summary>
+        public DataTable ConsultarEjerciciosConsulta(int cdgimnasio, int idConsulta)
+        {
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
+            {
+                var lista = (from ER in objCn.tblEjerciciosRecomendados
+                             join EJ in objCn.tblEjercicios on ER.intFkEjercicio equals EJ.intPkEjercicio
+                             where ER.intFkConsulta == idConsulta && ER.intEmpresa == cdgimnasio
+                             select new { ER.intPkEjerciciosRecomendados, EJ.intPkEjercicio, Descripcion = EJ.strDescripcion, Nota = ER.strNota }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                if (dt.Columns.Count == 0)
+                {
+                    dt.Columns.Add("intPkEjerciciosRecomendados", typeof(int));
+                    dt.Columns.Add("intPkEjercicio", typeof(int));
+                    dt.Columns.Add("Descripcion", typeof(string));
+                    dt.Columns.Add("Nota", typeof(string));
+                }
+                dt.TableName = "Ejercicios";
+                return dt;
+            }
+        }
     }
 }

@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
 using System.Linq;
@@ -379,6 +380,65 @@ namespace NorriVo.Core.BLL
             else
                 return new AbstractEntityDataContext(_cdgimnasio);
         }
+        /// <summary>
+        /// The client's consultations in the gym from initialDate to endDate (both days whole),
+        /// in one branch or, with branchID 0, in every branch, newest first: number, date, the
+        /// speciality (medical module), the professional's and the client's names and the branch.
+        /// </summary>
+        public List<Entidades.eConsultation> getByBranchClientDate(DateTime initialDate, DateTime endDate, int branchID, string clientID, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext db = instanciaOBJCn())
+            {
+                DateTime desde = initialDate.Date;
+                DateTime hasta = endDate.Date.AddDays(1);
+                var query = (from c in db.MedicalConsultation
+                             join h in db.ClinicHistory on c.ClinicHistoryID equals h.ClinicalHistoryID
+                             join m in db.ModuleMedicalModule on c.ModuleID equals m.ModuleID into modules
+                             from m in modules.DefaultIfEmpty()
+                             where h.cdgimnasio == cdgimnasio && h.ClientID == clientID &&
+                                   (branchID == 0 || c.BranchID == branchID) &&
+                                   c.ConsultationDate >= desde && c.ConsultationDate < hasta
+                             orderby c.ConsultationDate descending
+                             select new
+                             {
+                                 c.MedicalConsultationID,
+                                 c.NumberAppointment,
+                                 c.ConsultationDate,
+                                 c.ProfessionalID,
+                                 c.BranchID,
+                                 h.ClientID,
+                                 speciality = m == null ? "" : m.Name,
+                                 professionalName = (from e in db.gim_empleados
+                                                     where e.cdgimnasio == cdgimnasio && e.emp_identifi == c.ProfessionalID
+                                                     select e.emp_nombre + " " + e.emp_primer_apellido).FirstOrDefault(),
+                                 clientName = (from cl in db.gim_clientes
+                                               where cl.cdgimnasio == cdgimnasio && cl.cli_identifi == h.ClientID
+                                               select cl.cli_nombres + " " + cl.cli_primer_apellido).FirstOrDefault()
+                             }).ToList();
+
+                Dictionary<int, string> branchNames = new Dictionary<int, string>();
+                List<Entidades.eConsultation> result = new List<Entidades.eConsultation>();
+                foreach (var row in query)
+                {
+                    if (!branchNames.ContainsKey(row.BranchID))
+                        branchNames[row.BranchID] = GetBranchNameById(row.BranchID, cdgimnasio);
+
+                    result.Add(new Entidades.eConsultation
+                    {
+                        medicalConsultationID = row.MedicalConsultationID,
+                        numberAppointment = Convert.ToInt32(row.NumberAppointment),
+                        clientName = row.clientName,
+                        consultationDate = row.ConsultationDate.ToString("yyyy-MM-dd HH:mm"),
+                        speciality = row.speciality,
+                        professionalName = row.professionalName,
+                        clientID = row.ClientID,
+                        Sucursal = branchNames[row.BranchID]
+                    });
+                }
+                return result;
+            }
+        }
+
         /// <summary>
         /// Gets the name of the branch by identifier.
         /// </summary>

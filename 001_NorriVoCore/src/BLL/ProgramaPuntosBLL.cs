@@ -86,6 +86,67 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// Point movements of the client's header idEncabezado of programme idPrograma, oldest
+        /// first: type (movimiento), description, date, points and running total; cdplusu is the
+        /// code the movement was recorded with (the invoice id for purchases).
+        /// </summary>
+        public List<eCargaPuntosClienteHistorial> getProgramasPuntosByClienteHistorial(int cdgimnasio, int identificacion, int idPrograma, int idEncabezado)
+        {
+            using (AbstractEntityDataContext dbConnection = instanciaOBJCn())
+            {
+                string cliente = identificacion.ToString().Trim();
+                var detalles = (from d in dbConnection.tblPrograma_Puntos_Detalle
+                                join e in dbConnection.tblPrograma_Puntos_Encabezado on d.idFkProgramaPuntosEncabezado equals e.id
+                                where d.cdgimnasio == cdgimnasio && d.idFkProgramaPuntosEncabezado == idEncabezado
+                                && e.idFkProgramaPuntos == idPrograma && d.IdentificacionCliente == cliente
+                                orderby d.Fecha_Creacion, d.id
+                                select d).ToList();
+                return detalles.Select(d => new eCargaPuntosClienteHistorial
+                {
+                    movimiento = d.Tipo,
+                    concepto = d.Descripcion,
+                    fecha = d.Fecha_Creacion,
+                    strfecha = d.Fecha_Creacion == null ? "" : d.Fecha_Creacion.Value.ToString("dd/MM/yyyy HH:mm"),
+                    puntos = d.bitResta ? -d.Puntos_Obtenidos : d.Puntos_Obtenidos,
+                    saldo = d.Puntos_Obtenidos_Total,
+                    cdplusu = d.Codigo_Descripcion
+                }).ToList();
+            }
+        }
+
+        /// <summary>
+        /// The additional charges the client can redeem with points in programme idPrograma: the
+        /// active charges configured for it, with their points value, stock and the client's total
+        /// points in the programme. The sucursal argument does not filter.
+        /// </summary>
+        public List<eCargaPuntosClienteRedimir> getProgramasPuntosRedimirByCliente(int cdgimnasio, int identificacion, int idPrograma, int sucursal)
+        {
+            using (AbstractEntityDataContext dbConnection = instanciaOBJCn())
+            {
+                string cliente = identificacion.ToString().Trim();
+                double puntosTotales = dbConnection.tblPrograma_Puntos_Encabezado
+                    .Where(e => e.cdgimnasio == cdgimnasio && e.idFkProgramaPuntos == idPrograma && e.IdentificacionCliente == cliente)
+                    .Sum(e => (double?)e.Puntos_Total) ?? 0;
+                return (from det in dbConnection.tblConfiguracion_Programa_Puntos_CobrosAdicionales_Det
+                        join prog in dbConnection.tblConfiguracion_Programa_Puntos on det.idProgramaPuntos equals prog.id
+                        join cob in dbConnection.gim_cobros_adicionales on new { nro = det.idCobroAdicional, gym = det.cdgimnasio } equals new { nro = cob.nro_cobro, gym = cob.cdgimnasio }
+                        where det.cdgimnasio == cdgimnasio && det.idProgramaPuntos == idPrograma && det.estado
+                        select new eCargaPuntosClienteRedimir
+                        {
+                            nombreCobroAdicional = cob.detalle_cobro,
+                            idPrograma = det.idProgramaPuntos,
+                            idCobroAdicional = det.idCobroAdicional,
+                            valorPuntosCobroAdicional = det.Puntos,
+                            identificacion = cliente,
+                            nombrePrograma = prog.nombrePrograma,
+                            stock = cob.cant_final,
+                            bitSinCantidad = cob.sin_cantidad,
+                            puntosTotales = puntosTotales
+                        }).ToList();
+            }
+        }
+
+        /// <summary>
         /// This returns the highest existing id, not the highest plus one. With ids 1, 4 and 7 it
         /// returns 7; with no programmes, or cdgimnasio of zero or less, it returns 1.
         /// </summary>

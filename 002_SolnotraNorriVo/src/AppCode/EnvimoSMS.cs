@@ -245,7 +245,7 @@ namespace Solnotra.NorriVo.AppCode
 
                 using (var client = new HttpClient())
                 {
-                    client.BaseAddress = new Uri("http://107.20.199.106/");
+                    client.BaseAddress = new Uri(System.Configuration.ConfigurationManager.AppSettings["UrlApiSMS"]);
                     client.DefaultRequestHeaders.Accept.Clear();
                     client.DefaultRequestHeaders.UserAgent.Clear();
                     client.DefaultRequestHeaders.Accept.Add(new MediaTypeWithQualityHeaderValue("application/json"));
@@ -354,7 +354,7 @@ namespace Solnotra.NorriVo.AppCode
             System.Net.ServicePointManager.SecurityProtocol =
 System.Net.SecurityProtocolType.Tls12;
 
-            string Url = "https://masivos.colombiared.com.co/Api/get/send.php?username=" + usuario + "&password=" + contrasena + "&to=" + numeros + "&text=" + msje + "&from=TEST" + "&coding=0&dlr-mask=8";
+            string Url = System.Configuration.ConfigurationManager.AppSettings["UrlApiSMSMasivos"] + "?username=" + usuario + "&password=" + contrasena + "&to=" + numeros + "&text=" + msje + "&from=TEST" + "&coding=0&dlr-mask=8";
             var getRequest = (HttpWebRequest)WebRequest.Create(Url);
 
             getRequest.Method = "GET";
