@@ -170,6 +170,33 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// The gym's debit accounts, newest first, as text rows: number, type, holder, date sent
+        /// for enrolment, bank, answer state code, active or not, selected or not, date of the
+        /// answer and its description.
+        /// </summary>
+        public List<ListCuentas> listaCuentasbygym(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext objEntyti = instanciaOBJCn())
+            {
+                return objEntyti.PEL_AccountInfo.Where(aci => aci.aci_cdgimnasio == cdgimnasio)
+                    .OrderByDescending(aci => aci.aci_Fecha).ToList()
+                    .Select(aci => new ListCuentas
+                    {
+                        NumeroCuenta = aci.aci_strNumero,
+                        Tipo = aci.aci_strTipo,
+                        Identificacion = aci.aci_strIdentificacion,
+                        FechaEnvioInscri = aci.aci_Fecha.ToString("yyyy-MM-dd HH:mm"),
+                        Banco = aci.aci_intBanco,
+                        EstadoRespuesta = aci.aci_intEstado.ToString(),
+                        Estado = aci.aci_bitActivo ? "ACTIVA" : "INACTIVA",
+                        Seleccionada = (aci.aci_seleccionada ?? false) ? "SI" : "NO",
+                        FechaRespuesta = aci.aci_FechaNotificacion.HasValue ? aci.aci_FechaNotificacion.Value.ToString("yyyy-MM-dd HH:mm") : "",
+                        Descripcion = aci.aci_Descripcion
+                    }).ToList();
+            }
+        }
+
+        /// <summary>
         /// Consulta de Cuentas Info por gimnasio
         /// </summary>
         /// <param name="cdgimnasio"></param>
@@ -302,6 +329,54 @@ namespace NorriVo.Core.BLL
 
     public class CobroCuentaBll
     {
+
+        /// <summary>
+        /// The gym's account charges, newest first, as text rows: holder, account number, state
+        /// code, date, the plan and branch of the recurring debit (PEL_CobroRecuDebito), the
+        /// charge's reference (Factura) and description. The charge rows hold no amount, so Valor
+        /// stays empty.
+        /// </summary>
+        public List<ListCobros> listaCobrosbygym(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext dc = new AbstractEntityDataContext())
+            {
+                var lista = (from cc in dc.PEL_CobroCuenta
+                             join aci in dc.PEL_AccountInfo on cc.Id_cuenta equals aci.aci_IdCuenta into acij
+                             from aci in acij.DefaultIfEmpty()
+                             join crd in dc.PEL_CobroRecuDebito on cc.Id_CobroRecDebito equals crd.crd_intId into crdj
+                             from crd in crdj.DefaultIfEmpty()
+                             where cc.cdgimnasio == cdgimnasio
+                             orderby cc.cc_fecha descending
+                             select new
+                             {
+                                 identificacion = aci != null ? aci.aci_strIdentificacion : crd.crd_strIdentificacion,
+                                 cuenta = aci.aci_strNumero,
+                                 cc.Id_Estado,
+                                 cc.cc_fecha,
+                                 cc.cc_strReferencia,
+                                 cc.cc_descripcion,
+                                 plan = (from p in dc.gim_planes
+                                         where p.cdgimnasio == cdgimnasio && p.pla_codigo == crd.crd_intPlan
+                                         select p.pla_descripc).FirstOrDefault(),
+                                 sucursal = (from s in dc.gim_sucursales
+                                             where s.cdgimnasio == cdgimnasio && s.suc_intpkIdentificacion == crd.crd_intSucursal
+                                             select s.suc_strNombre).FirstOrDefault()
+                             }).ToList();
+
+                return lista.Select(x => new ListCobros
+                {
+                    Identificacion = x.identificacion,
+                    Cuenta = x.cuenta,
+                    Estado = x.Id_Estado.ToString(),
+                    Fecha = x.cc_fecha.ToString("yyyy-MM-dd HH:mm"),
+                    Valor = "",
+                    Factura = x.cc_strReferencia,
+                    Plan = x.plan,
+                    Sucursal = x.sucursal,
+                    Descripcion = x.cc_descripcion
+                }).ToList();
+            }
+        }
 
         public PEL_CobroCuenta GetCobroCuenta(string Referencia, int cdgimnasio)
         {

@@ -1057,6 +1057,124 @@ namespace NorriVo.Core.BLL
                 return false;
             }
         }
+
+        /// <summary>
+        /// The goal (tblObjetivos id) the client chose in the latest survey of the gym that
+        /// recorded goals; 0 when there is none.
+        /// </summary>
+        public int ConsultarTrainingGoals(int cdgimnasio, string identificacion)
+        {
+            string id = (identificacion ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return (from EO in dc.tblEncuestaObjetivo
+                        join EI in dc.tblEncuestaInicial on EO.intFkEncuesta equals EI.intPkEncuestaInicial
+                        where EI.intEmpresa == cdgimnasio && EI.strIdCliente == id
+                        orderby EI.datFechaCreacion descending, EI.intPkEncuestaInicial descending, EO.intPkEncuestaObjetivo
+                        select (int?)EO.intFkObjetivo).FirstOrDefault() ?? 0;
+            }
+        }
+
+        /// <summary>
+        /// The gym's clients changed on the web that the desktop program has not taken yet
+        /// (bool_modificado_replica true).
+        /// </summary>
+        public List<gim_clientes> listaClientesWebNet(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                return dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && c.bool_modificado_replica == true).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Clears the modified and replication flags of each client the desktop program took.
+        /// Each row is committed separately, so a missing identification throws after earlier ones
+        /// were already cleared.
+        /// </summary>
+        public bool listaClientesModificarEstado(string[] listaClientes, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                foreach (string item in listaClientes)
+                {
+                    string id = (item ?? "").Trim();
+                    gim_clientes cliente = dc.gim_clientes.Where(c => c.cli_identifi == id && c.cdgimnasio == cdgimnasio).FirstOrDefault();
+                    cliente.cli_modificado = 0;
+                    cliente.bool_modificado_replica = false;
+                    dc.SubmitChanges();
+                }
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Applies the clients sent by the desktop program: a client the gym already has gets
+        /// every column of the given one and is marked as not modified; an unknown one is inserted
+        /// as given. Returns the identification of every client processed; each commits
+        /// separately.
+        /// </summary>
+        public string[] UpdateInsertNetWeb(List<gim_clientes> listaClientes, int cdgimnasio)
+        {
+            List<string> procesados = new List<string>();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                foreach (gim_clientes item in listaClientes)
+                {
+                    gim_clientes stored = dc.gim_clientes.FirstOrDefault(c => c.cli_identifi == item.cli_identifi && c.cdgimnasio == cdgimnasio);
+                    if (stored != null)
+                    {
+                        foreach (PropertyInfo property in typeof(gim_clientes).GetProperties())
+                        {
+                            ColumnAttribute column = property.GetCustomAttribute<ColumnAttribute>();
+                            if (column == null || column.IsPrimaryKey || column.IsDbGenerated || !property.CanWrite)
+                                continue;
+                            object valor = property.GetValue(item, null);
+                            // Columns the desktop program does not send (left null) keep the web value.
+                            if (valor == null)
+                                continue;
+                            property.SetValue(stored, valor, null);
+                        }
+                        stored.cli_modificado = 0;
+                        stored.bool_modificado_replica = false;
+                    }
+                    else
+                    {
+                        item.cdgimnasio = cdgimnasio;
+                        if (item.bits_replica == null)
+                            item.bits_replica = "000000000000000000000000000000";
+                        item.cli_modificado = 0;
+                        item.bool_modificado_replica = false;
+                        dc.gim_clientes.InsertOnSubmit(item);
+                    }
+                    dc.SubmitChanges();
+                    procesados.Add(item.cli_identifi);
+                }
+            }
+            return procesados.ToArray();
+        }
+
+        /// <summary>
+        /// Same as getConsultaCliente.
+        /// </summary>
+        public List<gim_clientes> getConsultaClienteLike(string filtro, int cdgimnasio)
+        {
+            return getConsultaCliente(filtro, cdgimnasio);
+        }
+
+        /// <summary>
+        /// Identification and names of the client with this identification (one row), or null when
+        /// the gym has none.
+        /// </summary>
+        public DataTable GetClientesParaCortesiasByIdentificacionYGym(string Identificacion, int cdgimnasio)
+        {
+            string identificacion = (Identificacion ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                DataTable dt = TablaIdentificacionYNombre(dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && c.cli_identifi == identificacion));
+                return dt.Rows.Count > 0 ? dt : null;
+            }
+        }
     }
 
     /// <summary>

@@ -4,11 +4,63 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Data.SqlClient;
+using System.Linq;
 
 namespace NorriVo.Core.BLL
 {
     public partial class DebitAccountBll
     {
+        /// <summary>
+        /// The code of the bank the gym set for collecting from debit accounts (Bank.Code of its
+        /// BankDebitAccount, e.g. "012"); empty when it has none. The dates are those of the
+        /// collection the caller is about to make.
+        /// </summary>
+        public string getCollectDebitAccountBancoConfigurado(int cdgimnasio, DateTime dateFrom, DateTime dateTo, DateTime dateCollect)
+        {
+            using (var dc = instanciaOBJCn())
+            {
+                return (from bd in dc.BankDebitAccount
+                        join b in dc.Bank on bd.BankID equals b.BankID
+                        where bd.cdgimnasio == cdgimnasio
+                        orderby bd.DateCreation descending
+                        select b.Code).FirstOrDefault() ?? "";
+            }
+        }
+
+        /// <summary>
+        /// The BBVA collection of the gym between the dates: one entry for the configured bank
+        /// with its code and name, the gym's NIT and name, the agreement code (BankCode), the
+        /// generation and collection dates and the collection lines of spDebitAccountCollectBBVA.
+        /// Empty when the gym has no bank configured.
+        /// </summary>
+        public List<eBankCollect> getCollectDebitAccountBBVA(int cdgimnasio, DateTime dateFrom, DateTime dateTo, DateTime dateCollect)
+        {
+            List<eBankCollect> bancos = new List<eBankCollect>();
+            using (var dc = instanciaOBJCn())
+            {
+                var banco = (from bd in dc.BankDebitAccount
+                             join b in dc.Bank on bd.BankID equals b.BankID
+                             where bd.cdgimnasio == cdgimnasio
+                             orderby bd.DateCreation descending
+                             select new { b.Code, b.Name, bd.BankCode }).FirstOrDefault();
+                if (banco == null)
+                    return bancos;
+                var gimnasio = dc.gim_gimnasio.Where(g => g.cdgimnasio == cdgimnasio).Select(g => new { g.gim_nit, g.gim_nombre_gimnasio }).FirstOrDefault();
+                bancos.Add(new eBankCollect
+                {
+                    code = banco.Code,
+                    bankName = banco.Name,
+                    nit = gimnasio == null ? "" : gimnasio.gim_nit,
+                    nameGym = gimnasio == null ? "" : gimnasio.gim_nombre_gimnasio,
+                    agreementCode = banco.BankCode,
+                    generateDate = DateTime.Now.ToString("yyyyMMdd"),
+                    dateCollect = dateCollect.ToString("yyyyMMdd")
+                });
+            }
+            bancos[0].collect = forCollectBBVA(cdgimnasio, dateFrom, dateTo, bancos[0].code, dateCollect);
+            return bancos;
+        }
+
         /// <summary>
         /// Collects the family-group direct debits whose invoices fall in the date range, then
         /// builds the collection records for the given code and collection date.

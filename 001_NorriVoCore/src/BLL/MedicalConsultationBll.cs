@@ -440,6 +440,38 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// The clients whose clinic history the professional left pending: a consultation of the
+        /// professional in the gym still in edit mode. One entry per client (key the client's
+        /// identification, value the client's name, id the latest pending consultation).
+        /// </summary>
+        public List<Entidades.eGenericEntity> getClientsWithPendingsCH(int cdgimnasio, string professionalID)
+        {
+            using (AbstractEntityDataContext db = instanciaOBJCn())
+            {
+                var pendientes = (from c in db.MedicalConsultation
+                                  join h in db.ClinicHistory on c.ClinicHistoryID equals h.ClinicalHistoryID
+                                  where h.cdgimnasio == cdgimnasio && c.ProfessionalID == professionalID && c.bitEditMode == true
+                                  orderby c.ConsultationDate descending
+                                  select new
+                                  {
+                                      c.MedicalConsultationID,
+                                      h.ClientID,
+                                      clientName = (from cl in db.gim_clientes
+                                                    where cl.cdgimnasio == cdgimnasio && cl.cli_identifi == h.ClientID
+                                                    select cl.cli_nombres + " " + cl.cli_primer_apellido).FirstOrDefault()
+                                  }).ToList();
+
+                return pendientes.GroupBy(p => p.ClientID).Select(g => new Entidades.eGenericEntity
+                {
+                    id = g.First().MedicalConsultationID,
+                    key = g.Key,
+                    value = g.First().clientName,
+                    cdgimnasio = cdgimnasio
+                }).ToList();
+            }
+        }
+
+        /// <summary>
         /// Gets the name of the branch by identifier.
         /// </summary>
         /// <param name="branchID">The branch identifier.</param>

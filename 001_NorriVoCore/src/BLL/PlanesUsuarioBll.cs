@@ -1272,6 +1272,580 @@ namespace NorriVo.Core.BLL
             }
         }
 
+
+        /// <summary>
+        /// Web purchase of a plan by the client: InsertFacturaEntity with these values.
+        /// </summary>
+        public bool InsertFactura(int IdPlan, int IdSucursal, string Identificacion, string FormaPago, decimal Valor_SI, decimal Valor_CI, decimal ValorAdi_SI, decimal ValorAdi_CI, DateTime FechaInicio, string ReferenciaPagoWeb, int cdgimnasio)
+        {
+            return InsertFacturaEntity(new eFactura
+            {
+                IdPlan = IdPlan,
+                IdSucursal = IdSucursal,
+                Identificacion = Identificacion,
+                FormaPago = FormaPago,
+                Valor_SI = Valor_SI,
+                Valor_CI = Valor_CI,
+                ValorAdi_SI = ValorAdi_SI,
+                ValorAdi_CI = ValorAdi_CI,
+                FechaInicio = FechaInicio,
+                ReferenciaPagoWeb = ReferenciaPagoWeb,
+                cdgimnasio = cdgimnasio
+            });
+        }
+
+        /// <summary>
+        /// Web purchase of a membership for another person: the invoice is made out to the member
+        /// (IdentificacionMemb) through spInsertarFacturasCompletas, with the buyer as the invoice's
+        /// user (plusu_usuario), so the buyer's gifted memberships can be listed.
+        /// </summary>
+        public bool InsertFacturaMembresia(int IdPlan, int IdSucursal, string Identificacion, string IdentificacionMemb, string FormaPago, decimal Valor_SI, decimal Valor_CI, decimal ValorAdi_SI, decimal ValorAdi_CI, DateTime FechaInicio, string ReferenciaPagoWeb, int cdgimnasio)
+        {
+            return insertarFacturaMembresia(IdPlan, IdSucursal, Identificacion, IdentificacionMemb, FormaPago, Valor_SI, Valor_CI, ValorAdi_CI, FechaInicio, ReferenciaPagoWeb, cdgimnasio, "0");
+        }
+
+        /// <summary>
+        /// As InsertFacturaMembresia, for a membership a company pays: the company's
+        /// identification goes to plusu_empresasclientes.
+        /// </summary>
+        public bool InsertFacturaMembresiaClientesEmpresa(int IdPlan, int IdSucursal, string Identificacion, string IdentificacionMemb, string FormaPago, decimal Valor_SI, decimal Valor_CI, decimal ValorAdi_SI, decimal ValorAdi_CI, DateTime FechaInicio, string ReferenciaPagoWeb, int cdgimnasio, string IdentificacionEmpresa)
+        {
+            return insertarFacturaMembresia(IdPlan, IdSucursal, Identificacion, IdentificacionMemb, FormaPago, Valor_SI, Valor_CI, ValorAdi_CI, FechaInicio, ReferenciaPagoWeb, cdgimnasio, IdentificacionEmpresa);
+        }
+
+        private bool insertarFacturaMembresia(int IdPlan, int IdSucursal, string Identificacion, string IdentificacionMemb, string FormaPago, decimal Valor_SI, decimal Valor_CI, decimal ValorAdi_CI, DateTime FechaInicio, string ReferenciaPagoWeb, int cdgimnasio, string empresasClientes)
+        {
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                context.spInsertarFacturasCompletas(1, 0, cdgimnasio, IdentificacionMemb, IdPlan, Identificacion,
+                    Convert.ToDouble(Valor_CI), FormaPago, IdSucursal, IdSucursal,
+                    Convert.ToDouble(Valor_CI - Valor_SI), FechaInicio, IdSucursal,
+                    Convert.ToDouble(Valor_CI), ReferenciaPagoWeb, Convert.ToDouble(ValorAdi_CI), empresasClientes);
+                return true;
+            }
+        }
+
+        /// <summary>
+        /// Memberships the client bought for other people (invoices whose user, plusu_usuario, is
+        /// the client and whose holder is someone else), newest first.
+        /// </summary>
+        public List<object> ListadoMembresiasRegaladas1(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                return (from plusu in db.gim_planes_usuario
+                        join plan in db.gim_planes on plusu.plusu_codigo_plan equals plan.pla_codigo
+                        where plusu.cdgimnasio == cdgimnasio && plan.cdgimnasio == cdgimnasio
+                        && plusu.plusu_usuario.Trim() == Identificacion.Trim()
+                        && plusu.plusu_identifi_cliente.Trim() != Identificacion.Trim()
+                        && plusu.plusu_est_anulada != true
+                        orderby plusu.plusu_fecha_compra descending
+                        select new
+                        {
+                            NumFactura = plusu.plusu_numero_fact,
+                            Identificacion = plusu.plusu_identifi_cliente,
+                            NombrePlan = plan.pla_descripc,
+                            FechaCompra = plusu.plusu_fecha_compra,
+                            FechaInicio = plusu.plusu_fecha_inicio,
+                            FechaVencimiento = plusu.plusu_fecha_vcto,
+                            Valor = plusu.plusu_valor
+                        }).ToList<object>();
+            }
+        }
+
+        /// <summary>
+        /// Saves the invoice with its changed branch and salesperson: UpdatePlanUsuario.
+        /// </summary>
+        public bool UpdatePlanUsuarioSucursal(gim_planes_usuario planUsuario)
+        {
+            return UpdatePlanUsuario(planUsuario);
+        }
+
+        /// <summary>
+        /// Non-annulled invoices of plan codPlan in the branch active at some point of the range
+        /// (start on or before hasta, expiry on or after desde).
+        /// </summary>
+        public DataTable listaPlanesActivosByCodigoSucursalFecha(int cdgimnasio, int idSucursal, int codPlan, DateTime fechaDesde, DateTime fechaHasta)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                var lista = db.gim_planes_usuario.Where(pu => pu.cdgimnasio == cdgimnasio && pu.plusu_sucursal == idSucursal
+                        && pu.plusu_codigo_plan == codPlan && pu.plusu_est_anulada != true
+                        && pu.plusu_fecha_inicio <= fechaHasta && pu.plusu_fecha_vcto >= fechaDesde)
+                    .Select(pu => new { pu.plusu_numero_fact, pu.plusu_identifi_cliente, pu.plusu_fecha_inicio, pu.plusu_fecha_vcto }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                dt.TableName = "PlanesActivos";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// As listaPlanesActivosByCodigoSucursalFecha, one row per client.
+        /// </summary>
+        public DataTable listaPlanesActivosByCodigoSucursalFechaUnica(int cdgimnasio, int idSucursal, int codPlan, DateTime fechaDesde, DateTime fechaHasta)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                var lista = db.gim_planes_usuario.Where(pu => pu.cdgimnasio == cdgimnasio && pu.plusu_sucursal == idSucursal
+                        && pu.plusu_codigo_plan == codPlan && pu.plusu_est_anulada != true
+                        && pu.plusu_fecha_inicio <= fechaHasta && pu.plusu_fecha_vcto >= fechaDesde)
+                    .Select(pu => new { plusu_identifi_cliente = pu.plusu_identifi_cliente.Trim() }).Distinct().ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                dt.TableName = "PlanesActivosUnica";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// Non-annulled invoices of plan codPlan sold in the branch within the range.
+        /// </summary>
+        public DataTable listaPlanesVendidosByCodigoSucursalFecha(int cdgimnasio, int idSucursal, int codPlan, DateTime fechaDesde, DateTime fechaHasta)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                var lista = db.gim_planes_usuario.Where(pu => pu.cdgimnasio == cdgimnasio && pu.plusu_sucursal == idSucursal
+                        && pu.plusu_codigo_plan == codPlan && pu.plusu_est_anulada != true
+                        && pu.plusu_fecha_compra >= fechaDesde && pu.plusu_fecha_compra <= fechaHasta)
+                    .Select(pu => new { pu.plusu_numero_fact, pu.plusu_identifi_cliente, pu.plusu_fecha_compra }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                dt.TableName = "PlanesVendidos";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// Months (ANIO, MES and the month's name strMES) in which the gym has invoices, newest
+        /// first.
+        /// </summary>
+        public DataTable getTablaPeriodoGymFacturas(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                var periodos = db.gim_planes_usuario.Where(pu => pu.cdgimnasio == cdgimnasio && pu.plusu_fecha_compra != null)
+                    .Select(pu => new { ANIO = pu.plusu_fecha_compra.Value.Year, MES = pu.plusu_fecha_compra.Value.Month })
+                    .Distinct().ToList()
+                    .OrderByDescending(p => p.ANIO).ThenByDescending(p => p.MES);
+                DataTable dt = new DataTable("tblFactPeriodo");
+                dt.Columns.Add("ANIO", typeof(int));
+                dt.Columns.Add("MES", typeof(int));
+                dt.Columns.Add("strMES", typeof(string));
+                System.Globalization.CultureInfo es = new System.Globalization.CultureInfo("es-ES");
+                foreach (var p in periodos)
+                    dt.Rows.Add(p.ANIO, p.MES, es.DateTimeFormat.GetMonthName(p.MES));
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The courtesies (shared plans) that belong to the invoice and resolution, in the branch.
+        /// </summary>
+        public DataTable consultaPlanesCompartidosFactura(int cdgimnasio, int numeroFactura, int idSucursal, int idResolucion)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                var lista = db.gim_planes_usuario_especiales.Where(pe => pe.cdgimnasio == cdgimnasio
+                        && pe.num_facturaPertenecia == numeroFactura && pe.num_resolucionPertenecia == idResolucion
+                        && pe.plusu_sucursal == idSucursal && pe.plusu_est_anulada != true)
+                    .Select(pe => new { pe.cdplusuesp, pe.plusu_numero_fact, pe.plusu_identifi_cliente, pe.plusu_codigo_plan, pe.plusu_fecha_inicio, pe.plusu_fecha_vcto }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                dt.TableName = "PlanesCompartidos";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The courtesies that belong to the invoice and resolution in the branch, with the
+        /// member's identification and name, plan number and type, current dates and the tickets
+        /// left (facttiquetesentradas).
+        /// </summary>
+        public DataTable ConsultaFacturasCortesias(int cdgimnasio, int numeroFactura, int idSucursal, int idResolucion)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                var lista = (from pe in db.gim_planes_usuario_especiales
+                             join pl in db.gim_planes on pe.plusu_codigo_plan equals pl.pla_codigo
+                             join cl in db.gim_clientes on new { id = pe.plusu_identifi_cliente, gym = pe.cdgimnasio } equals new { id = cl.cli_identifi, gym = cl.cdgimnasio } into clj
+                             from cl in clj.DefaultIfEmpty()
+                             where pe.cdgimnasio == cdgimnasio && pl.cdgimnasio == cdgimnasio
+                             && pe.num_facturaPertenecia == numeroFactura && pe.num_resolucionPertenecia == idResolucion
+                             && pe.plusu_sucursal == idSucursal && pe.plusu_est_anulada != true
+                             select new
+                             {
+                                 IdentificacionDelAfiliado = pe.plusu_identifi_cliente,
+                                 NombreDelAfiliado = cl == null ? "" : (cl.cli_nombres + " " + cl.cli_primer_apellido + " " + cl.cli_segundo_apellido),
+                                 NumeroDelPlan = pe.plusu_codigo_plan,
+                                 TipoDePlan = pl.pla_descripc,
+                                 FechaInicioActual = pe.plusu_fecha_inicio,
+                                 FechaVctoActual = pe.plusu_fecha_vcto,
+                                 facttiquetesentradas = pe.plusu_tiq_disponible
+                             }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                dt.TableName = "FacturasCortesias";
+                return dt;
+            }
+        }
+
+
+        /// <summary>
+        /// Product lines of the invoice (number, resolution and branch) from
+        /// gim_planes_usuario_Detalle.
+        /// </summary>
+        public List<gim_planes_usuario_Detalle> DetalleFacturaNuevo2023(int cdgimnasio, int numeroFactura, int idDian, int idSucursal)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                return db.gim_planes_usuario_Detalle.Where(d => d.cdgimnasio == cdgimnasio && d.Numero_de_factura == numeroFactura
+                    && d.intCodigo_DIAN == idDian && d.intSucursal == idSucursal).OrderBy(d => d.id).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Product lines of the invoice: id (product code), detalle, cantidad, valoruni (unit
+        /// value), poriva (VAT rate) and tipo (product type).
+        /// </summary>
+        public DataTable consultaFacturaDet(int cdgimnasio, int numeroFactura, int idDian, int idSucursal)
+        {
+            DataTable dt = new DataTable("FacturaDetalle");
+            dt.Columns.Add("id", typeof(string));
+            dt.Columns.Add("detalle", typeof(string));
+            dt.Columns.Add("cantidad", typeof(double));
+            dt.Columns.Add("valoruni", typeof(double));
+            dt.Columns.Add("poriva", typeof(double));
+            dt.Columns.Add("tipo", typeof(string));
+            foreach (gim_planes_usuario_Detalle d in DetalleFacturaNuevo2023(cdgimnasio, numeroFactura, idDian, idSucursal))
+                dt.Rows.Add(d.Codigo_producto.ToString(), d.Descripcion, d.cantidad_venta ?? 0, d.ValorUnitario ?? 0, d.porcentajeIva, d.Tipo_producto);
+            return dt;
+        }
+
+        /// <summary>
+        /// The plan lines of the invoice (bitEsPlan), in the shape of consultaFacturaDet.
+        /// </summary>
+        public DataTable consultaFacturaDetPlan(int cdgimnasio, int numeroFactura, int idDian, int idSucursal)
+        {
+            DataTable dt = consultaFacturaDet(cdgimnasio, numeroFactura, idDian, idSucursal).Clone();
+            foreach (gim_planes_usuario_Detalle d in DetalleFacturaNuevo2023(cdgimnasio, numeroFactura, idDian, idSucursal).Where(d => d.bitEsPlan == true))
+                dt.Rows.Add(d.Codigo_producto.ToString(), d.Descripcion, d.cantidad_venta ?? 0, d.ValorUnitario ?? 0, d.porcentajeIva, d.Tipo_producto);
+            return dt;
+        }
+
+        public DataTable consultaFacturaDetPlan3(int cdgimnasio, int numeroFactura, int idDian, int idSucursal)
+        {
+            return consultaFacturaDetPlan(cdgimnasio, numeroFactura, idDian, idSucursal);
+        }
+
+        /// <summary>
+        /// Payment forms of the invoice: id (payment form code), detalle (its name), valor,
+        /// comprobante (voucher) and lote (batch number).
+        /// </summary>
+        public DataTable consultaFacturaDetForm(int cdgimnasio, int numeroFactura, int idDian, int idSucursal)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                var lista = (from det in db.gim_detalle_factura
+                             join fp in db.gim_formas_pago on new { cod = det.det_codigo_pago, gym = det.cdgimnasio } equals new { cod = (int?)fp.pag_codigo, gym = fp.cdgimnasio } into fpj
+                             from fp in fpj.DefaultIfEmpty()
+                             where det.cdgimnasio == cdgimnasio && det.det_factura == numeroFactura
+                             && det.det_fkdia_codigo == idDian && det.det_sucursal == idSucursal
+                             select new
+                             {
+                                 id = det.det_codigo_pago,
+                                 detalle = fp == null ? "" : fp.pag_descrip,
+                                 valor = det.det_valor_pago,
+                                 comprobante = det.det_comprobante_fp,
+                                 lote = det.NumerodeLote
+                             }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                dt.TableName = "FacturaFormasPago";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// Print data of invoice fac (resolution dian) of client cc: number, client, plan code
+        /// (codplan), plan name and its type (pla_tipoPlan: M monthly, T ticket book), dates and
+        /// values; empty when there is no such invoice.
+        /// </summary>
+        public DataTable consultarDatosFacturaImpresion(int cdgimnasio, string Identificacion, int numeroFactura, int idDian)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                var lista = (from pu in db.gim_planes_usuario
+                             join pl in db.gim_planes on new { cod = pu.plusu_codigo_plan, gym = pu.cdgimnasio } equals new { cod = (int?)pl.pla_codigo, gym = pl.cdgimnasio } into plj
+                             from pl in plj.DefaultIfEmpty()
+                             where pu.cdgimnasio == cdgimnasio && pu.plusu_numero_fact == numeroFactura
+                             && pu.plusu_fkdia_codigo == idDian && pu.plusu_identifi_cliente.Trim() == Identificacion.Trim()
+                             select new
+                             {
+                                 factura = pu.plusu_numero_fact,
+                                 identificacion = pu.plusu_identifi_cliente,
+                                 codplan = pu.plusu_codigo_plan,
+                                 plan = pl == null ? "" : pl.pla_descripc,
+                                 pla_tipoPlan = pl == null ? "" : pl.pla_tipo,
+                                 fecha_compra = pu.plusu_fecha_compra,
+                                 fecha_inicio = pu.plusu_fecha_inicio,
+                                 fecha_vcto = pu.plusu_fecha_vcto,
+                                 valor = pu.plusu_valor,
+                                 iva = pu.plusu_valor_iva,
+                                 sucursal = pu.plusu_sucursal
+                             }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                dt.TableName = "DatosFacturaImpresion";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// The client's invoices that can be reactivated, from procedure spInvoices (action
+        /// GetInvoicesToReactivation), with columns named as the properties of
+        /// eInvoicesToReactivation.
+        /// </summary>
+        public List<eInvoicesToReactivation> GetInvoicesToReactivation(int gymId, string clientId)
+        {
+            List<eInvoicesToReactivation> lista = new List<eInvoicesToReactivation>();
+            using (DataSet ds = GetInvoicesByClient(gymId, clientId, "GetInvoicesToReactivation", 0))
+            {
+                if (ds == null || ds.Tables.Count == 0)
+                    return lista;
+                DataTable dt = ds.Tables[0];
+                Func<DataRow, string, object> valor = (r, c) => dt.Columns.Contains(c) && r[c] != DBNull.Value ? r[c] : null;
+                foreach (DataRow r in dt.Rows)
+                {
+                    lista.Add(new eInvoicesToReactivation
+                    {
+                        gymId = gymId,
+                        invoiceId = Convert.ToInt32(valor(r, "invoiceId") ?? 0),
+                        branchId = Convert.ToInt32(valor(r, "branchId") ?? 0),
+                        dianId = Convert.ToInt32(valor(r, "dianId") ?? 0),
+                        clientId = clientId,
+                        userId = Convert.ToString(valor(r, "userId")),
+                        planId = Convert.ToInt32(valor(r, "planId") ?? 0),
+                        planName = Convert.ToString(valor(r, "planName")),
+                        tickets = Convert.ToInt32(valor(r, "tickets") ?? 0)
+                    });
+                }
+            }
+            return lista;
+        }
+
+
+        /// <summary>
+        /// Members of the family group the client belongs to (GrupoFamiliarDetalleBll); the branch
+        /// does not filter.
+        /// </summary>
+        public DataTable consultarGrupoFamiliar(int cdgimnasio, string Identificacion, int idSucursal)
+        {
+            return new GrupoFamiliarDetalleBll().GetListFamilyGroupDetailByIdentification(Identificacion, cdgimnasio);
+        }
+
+        /// <summary>
+        /// Sales by salesperson (plusu_comercial) in the range: one row per non-annulled invoice
+        /// with the salesperson, client contact data, product, values and branch. An asesor of ""
+        /// or "0" means every salesperson, a branch of 0 every branch, a nit of "" or "0" every
+        /// company.
+        /// </summary>
+        public DataTable GetInformeVentasXAsesor(string cdAsesor, int cdgimnasio, DateTime fechaDesde, DateTime fechaHasta, int idSucursal, string nit)
+        {
+            bool todosAsesores = string.IsNullOrWhiteSpace(cdAsesor) || cdAsesor.Trim() == "0";
+            double asesor = todosAsesores ? 0 : Convert.ToDouble(cdAsesor);
+            bool todasEmpresas = string.IsNullOrWhiteSpace(nit) || nit.Trim() == "0";
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                db.CommandTimeout = 0;
+                var ventas = (from pu in db.gim_planes_usuario
+                              join pl in db.gim_planes on new { cod = pu.plusu_codigo_plan, gym = pu.cdgimnasio } equals new { cod = (int?)pl.pla_codigo, gym = pl.cdgimnasio } into plj
+                              from pl in plj.DefaultIfEmpty()
+                              join cl in db.gim_clientes on new { id = pu.plusu_identifi_cliente, gym = pu.cdgimnasio } equals new { id = cl.cli_identifi, gym = cl.cdgimnasio } into clj
+                              from cl in clj.DefaultIfEmpty()
+                              join su in db.gim_sucursales on new { id = pu.plusu_sucursal, gym = pu.cdgimnasio } equals new { id = su.suc_intpkIdentificacion, gym = su.cdgimnasio } into suj
+                              from su in suj.DefaultIfEmpty()
+                              where pu.cdgimnasio == cdgimnasio && pu.plusu_est_anulada != true && pu.plusu_comercial != null && pu.plusu_comercial != 0
+                              && pu.plusu_fecha_compra >= fechaDesde && pu.plusu_fecha_compra <= fechaHasta
+                              && (todosAsesores || pu.plusu_comercial == asesor)
+                              && (idSucursal == 0 || pu.plusu_sucursal == idSucursal)
+                              && (todasEmpresas || pu.plusu_empresasclientes == nit)
+                              orderby pu.plusu_comercial, pu.plusu_fecha_compra
+                              select new
+                              {
+                                  comercial = pu.plusu_comercial,
+                                  numeroFactura = pu.plusu_numero_fact,
+                                  fechaGeneracion = pu.plusu_fecha_compra,
+                                  idCliente = pu.plusu_identifi_cliente,
+                                  nombreCliente = cl == null ? "" : (cl.cli_nombres + " " + cl.cli_primer_apellido + " " + cl.cli_segundo_apellido),
+                                  telefonoCliente = cl == null ? "" : cl.cli_telefono,
+                                  celularCliente = cl == null ? "" : cl.cli_celular,
+                                  correoCliente = cl == null ? "" : cl.cli_mail,
+                                  producto = pl == null ? "" : pl.pla_descripc,
+                                  subTotal = pu.plusu_valor ?? 0,
+                                  iva = pu.plusu_valor_iva ?? 0,
+                                  sucursal = su == null ? "" : su.suc_strNombre
+                              }).ToList();
+
+                var empleados = db.gim_empleados.Where(e => e.cdgimnasio == cdgimnasio)
+                    .Select(e => new { e.emp_identifi, e.emp_nombre, e.emp_primer_apellido, e.emp_segundo_apellido }).ToList();
+
+                DataTable dt = new DataTable("VentasXAsesor");
+                foreach (string col in new[] { "idAsesor", "nombreAsesor", "numeroFactura", "fechaGeneracion", "idCliente", "nombreCliente", "telefonoCliente", "celularCliente", "correoCliente", "producto", "sucursal" })
+                    dt.Columns.Add(col, typeof(string));
+                dt.Columns.Add("subTotal", typeof(double));
+                dt.Columns.Add("iva", typeof(double));
+                dt.Columns.Add("total", typeof(double));
+                foreach (var v in ventas)
+                {
+                    string idAsesor = Convert.ToDouble(v.comercial).ToString("0");
+                    var emp = empleados.FirstOrDefault(e => e.emp_identifi.Trim() == idAsesor);
+                    dt.Rows.Add(idAsesor,
+                        emp == null ? "" : (emp.emp_nombre + " " + emp.emp_primer_apellido + " " + emp.emp_segundo_apellido).Trim(),
+                        v.numeroFactura.ToString(),
+                        v.fechaGeneracion == null ? "" : v.fechaGeneracion.Value.ToString("dd/MM/yyyy"),
+                        v.idCliente, v.nombreCliente, v.telefonoCliente, v.celularCliente, v.correoCliente, v.producto, v.sucursal,
+                        v.subTotal, v.iva, v.subTotal + v.iva);
+                }
+                return dt;
+            }
+        }
+
+
+        /// <summary>
+        /// Invoices of the billing module for the branch. Dates come as text; a blank date with
+        /// every other filter at its neutral value (0 or "0") gives today to tomorrow, as the
+        /// courtesy and subscriber modules do, and a blank date with some filter set is no bound.
+        /// numerofactura 0, identificacion/empleado/comercial/plan "0" or "" mean any; congelado 1
+        /// keeps invoices with frozen days; bitFacturaVigente keeps those not yet expired.
+        /// </summary>
+        public DataTable ConsultaFacturasModulo(int cdgimnasio, int sucursal, string fechadesde, string fechahasta, int numerofactura, string identificacion, string empleado, string comercial, string plan, int congelado, bool bitFacturaVigente)
+        {
+            Func<string, bool> neutro = v => string.IsNullOrWhiteSpace(v) || v.Trim() == "0";
+            bool sinFiltros = numerofactura == 0 && neutro(identificacion) && neutro(empleado) && neutro(comercial) && neutro(plan);
+            DateTime? desde = !string.IsNullOrWhiteSpace(fechadesde) ? Convert.ToDateTime(fechadesde).Date : (sinFiltros ? DateTime.Now.Date : (DateTime?)null);
+            DateTime? hasta = !string.IsNullOrWhiteSpace(fechahasta) ? Convert.ToDateTime(fechahasta).Date.AddDays(1) : (sinFiltros ? DateTime.Now.Date.AddDays(2) : (DateTime?)null);
+            string ident = neutro(identificacion) ? null : identificacion.Trim();
+            string usuario = neutro(empleado) ? null : empleado.Trim();
+            double? idComercial = neutro(comercial) ? (double?)null : Convert.ToDouble(comercial);
+            int? codPlan = neutro(plan) ? (int?)null : Convert.ToInt32(plan);
+            DateTime ahora = DateTime.Now;
+
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                db.CommandTimeout = 0;
+                var facturas = (from pu in db.gim_planes_usuario
+                                join pl in db.gim_planes on new { cod = pu.plusu_codigo_plan, gym = pu.cdgimnasio } equals new { cod = (int?)pl.pla_codigo, gym = pl.cdgimnasio } into plj
+                                from pl in plj.DefaultIfEmpty()
+                                join cl in db.gim_clientes on new { id = pu.plusu_identifi_cliente, gym = pu.cdgimnasio } equals new { id = cl.cli_identifi, gym = cl.cdgimnasio } into clj
+                                from cl in clj.DefaultIfEmpty()
+                                join su in db.gim_sucursales on new { id = pu.plusu_sucursal, gym = pu.cdgimnasio } equals new { id = su.suc_intpkIdentificacion, gym = su.cdgimnasio } into suj
+                                from su in suj.DefaultIfEmpty()
+                                join di in db.gim_dian on new { id = pu.plusu_fkdia_codigo, gym = pu.cdgimnasio } equals new { id = di.dia_codigo, gym = di.cdgimnasio } into dij
+                                from di in dij.DefaultIfEmpty()
+                                where pu.cdgimnasio == cdgimnasio && pu.plusu_sucursal == sucursal
+                                && (desde == null || pu.plusu_fecha_compra >= desde)
+                                && (hasta == null || pu.plusu_fecha_compra < hasta)
+                                && (numerofactura == 0 || pu.plusu_numero_fact == numerofactura)
+                                && (ident == null || pu.plusu_identifi_cliente == ident)
+                                && (usuario == null || pu.plusu_usuario == usuario)
+                                && (idComercial == null || pu.plusu_comercial == idComercial)
+                                && (codPlan == null || pu.plusu_codigo_plan == codPlan)
+                                && (congelado != 1 || pu.plusu_dias_congelados > 0)
+                                && (!bitFacturaVigente || pu.plusu_fecha_vcto >= ahora)
+                                orderby pu.plusu_fecha_compra descending
+                                select new
+                                {
+                                    pu.plusu_numero_fact,
+                                    pu.plusu_identifi_cliente,
+                                    CLIENTE = cl == null ? "" : (cl.cli_nombres + " " + cl.cli_primer_apellido + " " + cl.cli_segundo_apellido),
+                                    pu.plusu_codigo_plan,
+                                    PRODUCTO = pl == null ? "" : pl.pla_descripc,
+                                    pu.plusu_fecha_compra,
+                                    pu.plusu_fecha_inicio,
+                                    pu.plusu_fecha_vcto,
+                                    pu.plusu_valor,
+                                    pu.plusu_valor_iva,
+                                    pu.plusu_comercial,
+                                    pu.plusu_fkdia_codigo,
+                                    pu.plusu_est_anulada,
+                                    VENDIDO_EN = su == null ? "" : su.suc_strNombre,
+                                    PREFIJO = di == null ? "" : di.dia_prefijo,
+                                    pu.EstablishmentInvoiceNumber,
+                                    pu.InvoiceNumber
+                                }).ToList();
+
+                var empleados = db.gim_empleados.Where(e => e.cdgimnasio == cdgimnasio)
+                    .Select(e => new { e.emp_identifi, e.emp_nombre, e.emp_primer_apellido }).ToList();
+
+                DataTable dt = new DataTable("FacturasModulo");
+                foreach (string col in new[] { "NUMERO_FACTURA", "DOCUMENTO", "CLIENTE", "COD_PLAN", "PRODUCTO", "FECHA_COMPRA", "FECHA_INICIO", "FECHA_VENCIMIENTO",
+                    "VALOR", "IVA", "TOTAL", "COMERCIAL", "IDCOMERCIAL", "DIAN", "ANULADO", "VENDIDO_EN", "PREFIJO", "ESTABLECIMIENTO", "FACTURERO" })
+                    dt.Columns.Add(col, typeof(string));
+                foreach (var f in facturas)
+                {
+                    string idCom = f.plusu_comercial == null ? "0" : Convert.ToDouble(f.plusu_comercial).ToString("0");
+                    var com = empleados.FirstOrDefault(e => e.emp_identifi.Trim() == idCom);
+                    double valor = f.plusu_valor ?? 0, iva = f.plusu_valor_iva ?? 0;
+                    dt.Rows.Add(f.plusu_numero_fact.ToString(), f.plusu_identifi_cliente, f.CLIENTE, Convert.ToString(f.plusu_codigo_plan ?? 0), f.PRODUCTO,
+                        f.plusu_fecha_compra == null ? "" : f.plusu_fecha_compra.Value.ToString("dd/MM/yyyy"),
+                        f.plusu_fecha_inicio == null ? "" : f.plusu_fecha_inicio.Value.ToString("dd/MM/yyyy"),
+                        f.plusu_fecha_vcto == null ? "" : f.plusu_fecha_vcto.Value.ToString("dd/MM/yyyy"),
+                        valor.ToString(), iva.ToString(), (valor + iva).ToString(),
+                        com == null ? "" : (com.emp_nombre + " " + com.emp_primer_apellido).Trim(), idCom,
+                        f.plusu_fkdia_codigo.ToString(), f.plusu_est_anulada == true ? "SI" : "NO", f.VENDIDO_EN, f.PREFIJO ?? "",
+                        f.EstablishmentInvoiceNumber ?? "", f.InvoiceNumber ?? "");
+                }
+                return dt;
+            }
+        }
+
+
+        /// <summary>
+        /// Stores the invoices sent from the local program (one row per invoice, columns named as
+        /// the mapped columns of gim_planes_usuario): an invoice already stored under the same
+        /// number, branch, gym and DIAN code takes the row's values, any other is inserted; both
+        /// are left with plusu_modificado = 0. Returns the keys processed (plusu_numero_fact,
+        /// plusu_sucursal, cdgimnasio, plusu_fkdia_codigo), in a table named Procesados.
+        /// </summary>
+        public DataTable RetornarPlanesUsuarioModificados(DataTable dtPlanesUsuario, int cdgimnasio)
+        {
+            DataTable procesados = new DataTable("Procesados");
+            procesados.Columns.Add("plusu_numero_fact", typeof(int));
+            procesados.Columns.Add("plusu_sucursal", typeof(int));
+            procesados.Columns.Add("cdgimnasio", typeof(int));
+            procesados.Columns.Add("plusu_fkdia_codigo", typeof(int));
+            if (dtPlanesUsuario == null || dtPlanesUsuario.Rows.Count == 0)
+                return procesados;
+
+            var columnas = typeof(gim_planes_usuario).GetProperties()
+                .Where(pi => pi.CanWrite && dtPlanesUsuario.Columns.Contains(pi.Name))
+                .Select(pi => new { pi, col = (System.Data.Linq.Mapping.ColumnAttribute)pi.GetCustomAttributes(typeof(System.Data.Linq.Mapping.ColumnAttribute), true).FirstOrDefault() })
+                .Where(x => x.col != null && !x.col.IsDbGenerated).ToList();
+
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                foreach (DataRow row in dtPlanesUsuario.Rows)
+                {
+                    int numero = Convert.ToInt32(row["plusu_numero_fact"]);
+                    int sucursal = Convert.ToInt32(row["plusu_sucursal"]);
+                    int fkDian = Convert.ToInt32(row["plusu_fkdia_codigo"]);
+                    gim_planes_usuario plan = context.gim_planes_usuario.FirstOrDefault(p => p.plusu_numero_fact == numero && p.plusu_sucursal == sucursal && p.cdgimnasio == cdgimnasio && p.plusu_fkdia_codigo == fkDian);
+                    bool nuevo = plan == null;
+                    if (nuevo)
+                        plan = new gim_planes_usuario();
+                    foreach (var c in columnas)
+                    {
+                        object valor = row[c.pi.Name] == DBNull.Value ? null : row[c.pi.Name];
+                        Type destino = Nullable.GetUnderlyingType(c.pi.PropertyType) ?? c.pi.PropertyType;
+                        if (valor == null && destino.IsValueType && Nullable.GetUnderlyingType(c.pi.PropertyType) == null)
+                            continue;
+                        c.pi.SetValue(plan, valor == null ? null : Convert.ChangeType(valor, destino), null);
+                    }
+                    plan.cdgimnasio = cdgimnasio;
+                    plan.plusu_modificado = 0;
+                    if (nuevo)
+                        context.gim_planes_usuario.InsertOnSubmit(plan);
+                    context.SubmitChanges();
+                    procesados.Rows.Add(numero, sucursal, cdgimnasio, fkDian);
+                }
+            }
+            return procesados;
+        }
+
         #endregion
 
         #region private Methods

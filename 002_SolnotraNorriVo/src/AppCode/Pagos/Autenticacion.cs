@@ -71,9 +71,7 @@ namespace Solnotra.NorriVo.AppCode.Pagos
             string tranKey = getSHA1(arrDatos[3] + arrDatos[1]);
 
             wsAIM_P2P.Authentication auth = new wsAIM_P2P.Authentication();
-            auth.login = arrDatos[0];
-            auth.tranKey = tranKey;
-            auth.seed = arrDatos[3];
+            auth.login = new wsAIM_P2P.Auth { login = arrDatos[0], tranKey = System.Text.Encoding.UTF8.GetBytes(tranKey), seed = Convert.ToDateTime(arrDatos[3]) };
 
             return auth;
         }
