@@ -1175,6 +1175,200 @@ namespace NorriVo.Core.BLL
                 return dt.Rows.Count > 0 ? dt : null;
             }
         }
+
+        /// <summary>
+        /// The gym's clients for the clients' page, by name, as text columns:
+        /// Identificacion_del_cliente, Nombre_del_cliente, Documento (identification type code),
+        /// Correo, Numero_de_celular, Numero_de_telefono, Direccion, Fecha_de_nacimiento, Dia_Mes
+        /// (birthday, dd/MM), Fecha_de_ingreso, Sexo (code), Barrio, Como_supo, Eps, Grupo,
+        /// Subgrupo, Profesion and Universidad. Narrowed by branch (idsucursal above zero), by
+        /// state (tipo 1 active, 2 inactive, any other value all) and by each text filter given
+        /// (contained in e-mail, identification, name, cellphone; the sales advisor's
+        /// identification must match).
+        /// </summary>
+        public DataTable ConsultadeClientesSP2(int idsucursal, int cdgimnasio, int tipo, string correo, string identificacion, string nombre, string comercial, string celular)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                IQueryable<gim_clientes> query = dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio);
+                if (idsucursal > 0)
+                    query = query.Where(c => c.cli_sucursal == idsucursal);
+                if (tipo == 1)
+                    query = query.Where(c => c.cli_estado == true);
+                else if (tipo == 2)
+                    query = query.Where(c => c.cli_estado != true);
+                if (!string.IsNullOrWhiteSpace(correo))
+                {
+                    string t = correo.Trim();
+                    query = query.Where(c => c.cli_mail.Contains(t));
+                }
+                if (!string.IsNullOrWhiteSpace(identificacion))
+                {
+                    string t = identificacion.Trim();
+                    query = query.Where(c => c.cli_identifi.Contains(t) || c.cli_identifiString.Contains(t));
+                }
+                if (!string.IsNullOrWhiteSpace(nombre))
+                {
+                    string t = nombre.Trim();
+                    query = query.Where(c => (c.cli_nombres + " " + c.cli_primer_apellido + " " + c.cli_segundo_apellido).Contains(t));
+                }
+                double codigoComercial;
+                if (!string.IsNullOrWhiteSpace(comercial) && double.TryParse(comercial.Trim(), out codigoComercial) && codigoComercial != 0)
+                    query = query.Where(c => c.cli_comercial == codigoComercial);
+                if (!string.IsNullOrWhiteSpace(celular))
+                {
+                    string t = celular.Trim();
+                    query = query.Where(c => c.cli_celular.Contains(t));
+                }
+                return TablaConsultaClientes(dc, query, cdgimnasio);
+            }
+        }
+
+        /// <summary>
+        /// ConsultadeClientesSP2 with one text searched in identification, name, e-mail and
+        /// cellphone.
+        /// </summary>
+        public DataTable ConsultadeClientesSP(int idsucursal, int cdgimnasio, int tipo, string busqueda)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                IQueryable<gim_clientes> query = dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio);
+                if (idsucursal > 0)
+                    query = query.Where(c => c.cli_sucursal == idsucursal);
+                if (tipo == 1)
+                    query = query.Where(c => c.cli_estado == true);
+                else if (tipo == 2)
+                    query = query.Where(c => c.cli_estado != true);
+                if (!string.IsNullOrWhiteSpace(busqueda))
+                {
+                    string t = busqueda.Trim();
+                    query = query.Where(c => c.cli_identifi.Contains(t) || c.cli_identifiString.Contains(t) || c.cli_mail.Contains(t) || c.cli_celular.Contains(t)
+                                             || (c.cli_nombres + " " + c.cli_primer_apellido + " " + c.cli_segundo_apellido).Contains(t));
+                }
+                return TablaConsultaClientes(dc, query, cdgimnasio);
+            }
+        }
+
+        private static DataTable TablaConsultaClientes(AbstractEntityDataContext dc, IQueryable<gim_clientes> query, int cdgimnasio)
+        {
+            var lista = (from c in query
+                         orderby c.cli_nombres, c.cli_primer_apellido
+                         select new
+                         {
+                             c.cli_identifi,
+                             c.cli_nombres,
+                             c.cli_primer_apellido,
+                             c.cli_segundo_apellido,
+                             c.cli_tipo_identifi,
+                             c.cli_mail,
+                             c.cli_celular,
+                             c.cli_telefono,
+                             c.cli_direccio,
+                             c.cli_fecha_nacimien,
+                             c.cli_fecha_ingreso,
+                             c.cli_sexo,
+                             c.cli_universidad,
+                             barrio = dc.gim_barrios.Where(b => b.cdgimnasio == cdgimnasio && b.bar_codigo == c.cli_barrio).Select(b => b.bar_descripcion).FirstOrDefault(),
+                             comoSupo = dc.gim_como_supo.Where(s => s.cdgimnasio == cdgimnasio && s.com_numero == c.cli_cod_como_supo).Select(s => s.com_descripcion).FirstOrDefault(),
+                             eps = dc.gim_eps.Where(e => e.cdgimnasio == cdgimnasio && e.eps_codigo == c.cli_intepsc).Select(e => e.eps_nombre).FirstOrDefault(),
+                             grupo = dc.gim_grupos.Where(g => g.cdgimnasio == cdgimnasio && g.gim_codigo_grupo == c.cli_codigo_grupo).Select(g => g.gim_descripcion_grupo).FirstOrDefault(),
+                             subgrupo = dc.gim_subgrupos.Where(s => s.cdgimnasio == cdgimnasio && s.subg_intcodigo == c.cli_intcodigo_subgrupo).Select(s => s.subg_charnombre).FirstOrDefault(),
+                             profesion = dc.gim_profesiones.Where(p => p.cdgimnasio == cdgimnasio && p.pro_codigo == c.cli_profesion).Select(p => p.pro_descripc).FirstOrDefault()
+                         }).ToList();
+
+            DataTable dt = new DataTable("Clientes");
+            foreach (string col in new[] { "Identificacion_del_cliente", "Nombre_del_cliente", "Documento", "Correo", "Numero_de_celular", "Numero_de_telefono",
+                                           "Direccion", "Fecha_de_nacimiento", "Dia_Mes", "Fecha_de_ingreso", "Sexo", "Barrio", "Como_supo", "Eps", "Grupo",
+                                           "Subgrupo", "Profesion", "Universidad" })
+                dt.Columns.Add(col, typeof(string));
+            foreach (var c in lista)
+            {
+                dt.Rows.Add(c.cli_identifi,
+                            string.Join(" ", new[] { c.cli_nombres, c.cli_primer_apellido, c.cli_segundo_apellido }.Where(p => !string.IsNullOrWhiteSpace(p))),
+                            c.cli_tipo_identifi.HasValue ? c.cli_tipo_identifi.Value.ToString() : "",
+                            c.cli_mail, c.cli_celular, c.cli_telefono, c.cli_direccio,
+                            c.cli_fecha_nacimien.HasValue ? c.cli_fecha_nacimien.Value.ToString("yyyy-MM-dd") : "",
+                            c.cli_fecha_nacimien.HasValue ? c.cli_fecha_nacimien.Value.ToString("dd/MM") : "",
+                            c.cli_fecha_ingreso.HasValue ? c.cli_fecha_ingreso.Value.ToString("yyyy-MM-dd") : "",
+                            c.cli_sexo.HasValue ? c.cli_sexo.Value.ToString() : "",
+                            c.barrio, c.comoSupo, c.eps, c.grupo, c.subgrupo, c.profesion, c.cli_universidad);
+            }
+            return dt;
+        }
+
+        /// <summary>
+        /// The gym's active clients with their contact data and the name of their sex
+        /// (gim_sexos.sex_nombre), by name.
+        /// </summary>
+        public DataTable consultaClientesSexoByGym(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                var lista = (from c in dc.gim_clientes
+                             where c.cdgimnasio == cdgimnasio && c.cli_estado == true
+                             orderby c.cli_nombres, c.cli_primer_apellido
+                             select new
+                             {
+                                 c.cli_identifi,
+                                 c.cli_nombres,
+                                 c.cli_primer_apellido,
+                                 c.cli_segundo_apellido,
+                                 c.cli_celular,
+                                 c.cli_telefono,
+                                 sex_nombre = dc.gim_sexos.Where(s => s.cdgimnasio == cdgimnasio && s.sex_codigo == c.cli_sexo).Select(s => s.sex_nombre).FirstOrDefault()
+                             }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                if (dt.Columns.Count == 0)
+                {
+                    foreach (string col in new[] { "cli_identifi", "cli_nombres", "cli_primer_apellido", "cli_segundo_apellido", "cli_celular", "cli_telefono", "sex_nombre" })
+                        dt.Columns.Add(col, typeof(string));
+                }
+                dt.TableName = "Clientes";
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// What retiring the client implies under the client's current plan (the latest plan, not
+        /// annulled, in force today): the plan and its price, its permanence term (months), the
+        /// cancellation fine (percentage and the additional charge that bills it), whether the
+        /// remaining months are charged, and how many invoices of that plan the client has. When
+        /// the client has no plan in force, only clientId and gymId are set. Pending credit fees
+        /// are not looked at here (pendingFees false, invoiceCredit and branchCredit 0).
+        /// </summary>
+        public eRetireClient GetRetireClientData(int cdgimnasio, string clientId)
+        {
+            string id = (clientId ?? "").Trim();
+            DateTime hoy = DateTime.Today;
+            eRetireClient retiro = new eRetireClient { clientId = id, gymId = cdgimnasio };
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                var actual = (from pu in dc.gim_planes_usuario
+                              join p in dc.gim_planes on new { codigo = pu.plusu_codigo_plan ?? 0, gym = pu.cdgimnasio } equals new { codigo = p.pla_codigo, gym = p.cdgimnasio }
+                              where pu.cdgimnasio == cdgimnasio && pu.plusu_identifi_cliente == id
+                                    && pu.plusu_est_anulada != true && pu.plusu_fecha_vcto >= hoy
+                              orderby pu.plusu_fecha_vcto descending
+                              select new { pu.plusu_valor, p }).FirstOrDefault();
+                if (actual == null)
+                    return retiro;
+
+                int codigoPlan = actual.p.pla_codigo;
+                retiro.planId = codigoPlan;
+                retiro.planValue = actual.plusu_valor ?? 0;
+                retiro.applyTerm = actual.p.pla_bitPermanencia ?? false;
+                retiro.termTime = actual.p.pla_intMesesPermanencia ?? 0;
+                retiro.percentFineCancellation = actual.p.pla_fltPercentFineCancellation ?? 0;
+                retiro.applyRemainingMonths = actual.p.pla_bitApplyRemainingMonths ?? false;
+                retiro.additionalCashingCancellation = actual.p.pla_intAdditionalCashingCancellation ?? 0;
+                retiro.cashingId = retiro.additionalCashingCancellation;
+                retiro.quantityInvoices = dc.gim_planes_usuario.Count(pu => pu.cdgimnasio == cdgimnasio && pu.plusu_identifi_cliente == id
+                                                                            && pu.plusu_codigo_plan == codigoPlan && pu.plusu_est_anulada != true);
+                retiro.pendingFees = false;
+                retiro.invoiceCredit = 0;
+                retiro.branchCredit = 0;
+                return retiro;
+            }
+        }
     }
 
     /// <summary>

@@ -752,6 +752,14 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// DeleteCobroRecurrente without a cancellation reason code.
+        /// </summary>
+        public bool DeleteCobroRecurrente(string Identificacion, int IdPlan, int IdSuc, int cdgimnasio, string Motivo, int IdRecurrencia)
+        {
+            return DeleteCobroRecurrente(Identificacion, IdPlan, IdSuc, cdgimnasio, Motivo, IdRecurrencia, (int?)null);
+        }
+
+        /// <summary>
         /// Se Elimina el registro de un cobro teniendo en cuenta la identificacion del cliente el plan y la sucursal
         /// </summary>
         /// <param name="Identificacion"></param>

@@ -1846,6 +1846,47 @@ namespace NorriVo.Core.BLL
             return procesados;
         }
 
+
+        /// <summary>
+        /// The client's non-annulled invoices that carry a health-care additional charge
+        /// (gim_cobros_adicionales.CashingsHealthCare, through gim_cobro_factura) and that no
+        /// medical consultation has used yet (MedicalConsultation.cdplusu): id is the invoice id
+        /// (cdplusu), value the charge and invoice number, ClinicalHistoryID the client's clinical
+        /// history (0 when there is none).
+        /// </summary>
+        public List<eCashingsHealthCare> getCashingsHealthCarebyClient(int cdgimnasio, string clientId)
+        {
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                var cobrosSalud = db.gim_cobros_adicionales.Where(c => c.cdgimnasio == cdgimnasio && c.CashingsHealthCare == true)
+                    .Select(c => new { c.nro_cobro, c.detalle_cobro }).ToList()
+                    .GroupBy(c => c.nro_cobro.ToString()).ToDictionary(g => g.Key, g => g.First().detalle_cobro);
+                if (cobrosSalud.Count == 0)
+                    return new List<eCashingsHealthCare>();
+
+                int historia = db.ClinicHistory.Where(h => h.cdgimnasio == cdgimnasio && h.ClientID.Trim() == clientId.Trim())
+                    .Select(h => h.ClinicalHistoryID).FirstOrDefault();
+                List<int> usadas = db.MedicalConsultation.Where(m => m.cdplusu != null).Select(m => m.cdplusu.Value).ToList();
+
+                var cobrosFacturas = (from pu in db.gim_planes_usuario
+                                      join cf in db.gim_cobro_factura on new { fac = pu.plusu_numero_fact, dian = pu.plusu_fkdia_codigo, suc = pu.plusu_sucursal, gym = pu.cdgimnasio }
+                                          equals new { fac = cf.numero_fact_cobro, dian = cf.cob_fkdia_codigo, suc = cf.cobro_sucursal, gym = cf.cdgimnasio }
+                                      where pu.cdgimnasio == cdgimnasio && pu.plusu_identifi_cliente.Trim() == clientId.Trim() && pu.plusu_est_anulada != true
+                                      orderby pu.plusu_fecha_compra descending
+                                      select new { pu.cdplusu, pu.plusu_numero_fact, cf.nro_cobro_factura }).ToList();
+
+                return cobrosFacturas
+                    .Where(c => c.nro_cobro_factura != null && cobrosSalud.ContainsKey(c.nro_cobro_factura.Trim()) && !usadas.Contains(c.cdplusu))
+                    .GroupBy(c => c.cdplusu)
+                    .Select(g => new eCashingsHealthCare
+                    {
+                        id = g.Key,
+                        value = cobrosSalud[g.First().nro_cobro_factura.Trim()] + " - Factura " + g.First().plusu_numero_fact,
+                        ClinicalHistoryID = historia
+                    }).ToList();
+            }
+        }
+
         #endregion
 
         #region private Methods
