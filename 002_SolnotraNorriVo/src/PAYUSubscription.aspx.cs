@@ -14,6 +14,7 @@ using Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU;
 using Solnotra.NorriVo.AppCode;
 using Errores;
 using Solnotra.NorriVo.AppCode.PaymentGateway_.Entities;
+using EnvioMail = Solnotra.NorriVo.AppCode.EnvioMail;
 
 
 public partial class PaymentGateway_PAYU_PAYUSubscription : System.Web.UI.Page

@@ -4,10 +4,10 @@
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <div id="div_CreacionIdRegistro" runat="server"></div>
 <asp:TextBox ID="txt_Identificacion" runat="server"></asp:TextBox>
-<button id="btn_RegistrarIdRegistro" runat="server"></button>
+<button id="btn_RegistrarIdRegistro" runat="server" onserverclick="btn_RegistrarIdRegistro_Click"></button>
 <div id="div_Registro" runat="server"></div>
 <asp:TextBox ID="txt_IdentificacionRegistro" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_Contraseña" runat="server" TextMode="Password"></asp:TextBox>
 <asp:TextBox ID="txt_Contraseña_Conf" runat="server" TextMode="Password"></asp:TextBox>
-<button id="btn_Registrar" runat="server"></button>
+<button id="btn_Registrar" runat="server" onserverclick="btn_Registrar_Click"></button>
 </asp:Content>

@@ -2,6 +2,7 @@
 CREATE TABLE [dbo].[ElectronicState] (
     [Description] NVARCHAR(MAX) NULL,
     [ElectronicStateID] INT IDENTITY(1,1) NOT NULL,
+    [FullDescription] NVARCHAR(MAX) NULL,
     CONSTRAINT [PK_ElectronicState] PRIMARY KEY ([ElectronicStateID])
 );
 GO

@@ -10,11 +10,11 @@ CREATE TABLE [dbo].[gim_Campanas] (
     [HoraFin] DATETIME NULL,
     [HoraInicia] DATETIME NULL,
     [intID] INT IDENTITY(1,1) NOT NULL,
-    [PorcentajeDescuento] INT NULL,
+    [PorcentajeDescuento] FLOAT NULL,
     [strNombreCampaña] NVARCHAR(MAX) NULL,
     [Terminos_Condiciones] NVARCHAR(MAX) NULL,
     [Usos] INT NULL,
-    [valorDescuento] INT NULL,
+    [valorDescuento] FLOAT NULL,
     CONSTRAINT [PK_gim_Campanas] PRIMARY KEY ([intID])
 );
 GO

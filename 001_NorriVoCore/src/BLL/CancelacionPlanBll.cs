@@ -65,6 +65,30 @@ namespace NorriVo.Core.BLL {
                 return new DataTable();
             }
         }
+        /// <summary>
+        /// The latest cancellation recorded for the recurring charge idRecurrencia in the gym, with
+        /// the client's name, the cancellation text as tipo, the employee's comments as motivo and
+        /// its date and time; null when there is none.
+        /// </summary>
+        public Entidades.eCancelacionPlan GetCancelacionByRecurrencia(int idRecurrencia, int cdgimnasio) {
+            using (AbstractEntityDataContext db = instanciaOBJCn()) {
+                var can = db.gim_CancelacionPlan.Where(p => p.cdgimnasio == cdgimnasio && p.can_id_recurrencia == idRecurrencia)
+                    .OrderByDescending(p => p.can_dtmFechaCancelacion).FirstOrDefault();
+                if (can == null)
+                    return null;
+                var cli = db.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && c.cli_identifi == can.can_strIdentificacionCliente)
+                    .Select(c => new { c.cli_nombres, c.cli_primer_apellido, c.cli_segundo_apellido }).FirstOrDefault();
+                return new Entidades.eCancelacionPlan {
+                    identificacion = can.can_strIdentificacionCliente,
+                    nombre = cli == null ? "" : ((cli.cli_nombres ?? "") + " " + (cli.cli_primer_apellido ?? "") + " " + (cli.cli_segundo_apellido ?? "")).Trim(),
+                    tipo = can.can_strTipoCancelacion,
+                    motivo = can.can_comentarios,
+                    fechaCancela = can.can_dtmFechaCancelacion.ToShortDateString(),
+                    horaCancela = can.can_dtmFechaCancelacion.ToShortTimeString(),
+                    idCancelacion = can.can_IdCancelacion
+                };
+            }
+        }
         public bool InsertCancelacionPlan(gim_CancelacionPlan cancelacion) {
             using (AbstractEntityDataContext db = instanciaOBJCn()) {
                 db.gim_CancelacionPlan.InsertOnSubmit(cancelacion);

@@ -93,6 +93,39 @@ namespace NorriVo.Core.BLL
         }
 
 
+        /// <summary>
+        /// Active classes (estado 1) of the gym, sorted by name, for the class lists of the booking pages.
+        /// </summary>
+        public List<gim_clases> GetListadoClasesV2(int cdgimnasio)
+        {
+            using (var db = instanciaOBJCn())
+            {
+                return db.gim_clases.Where(p => p.cdgimnasio == cdgimnasio && p.estado == 1).OrderBy(p => p.nombre).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Active classes (estado 1) of one branch of the gym, sorted by name.
+        /// </summary>
+        public List<gim_clases> GetListadoClasesV2BySucursal(int cdgimnasio, int idSucursal)
+        {
+            using (var db = instanciaOBJCn())
+            {
+                return db.gim_clases.Where(p => p.cdgimnasio == cdgimnasio && p.cdsucursal == idSucursal && p.estado == 1).OrderBy(p => p.nombre).ToList();
+            }
+        }
+
+        /// <summary>
+        /// Active classes (estado 1) of one branch of the gym, as GetListadoClasesV2BySucursal.
+        /// </summary>
+        public List<gim_clases> GetListadoClasesV2BySucursal2(int cdgimnasio, int idSucursal)
+        {
+            using (var db = instanciaOBJCn())
+            {
+                return db.gim_clases.Where(p => p.cdgimnasio == cdgimnasio && p.cdsucursal == idSucursal && p.estado == 1).OrderBy(p => p.nombre).ToList();
+            }
+        }
+
         public List<vw_ListaClase> GetAllList(int cdgimnasio)
         {
 

@@ -364,6 +364,98 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// The lookup lists of the client data form (genders, conveyances, professions,
+        /// neighborhoods, strata, EPS, prepaid health) of the gym, with the client's own data
+        /// (client null when the gym has no such client).
+        /// </summary>
+        public eDataClient getDataClient(int cdgimnasio, string clientID)
+        {
+            eDataClient data = new eDataClient();
+            data.genders = new SexosBll(cdgimnasio).getSex(cdgimnasio);
+            data.conveyances = new MedioTransporteBll(cdgimnasio).getConveyance(cdgimnasio);
+            data.professions = new ProfesionesBll(cdgimnasio).getProfession(cdgimnasio);
+            data.neighborhoods = new BarriosBll(cdgimnasio).getNeighborhood(cdgimnasio);
+            data.stratum = new EstratosBll(cdgimnasio).getStratum(cdgimnasio);
+            data.eps = new EPSBll(cdgimnasio).getEps(cdgimnasio);
+            data.prepaidHealth = new MedicinaPrepagadaBll(cdgimnasio).getPrepaidHealth(cdgimnasio);
+
+            string id = (clientID ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                gim_clientes c = dc.gim_clientes.FirstOrDefault(p => p.cli_identifi == id && p.cdgimnasio == cdgimnasio);
+                if (c != null)
+                {
+                    data.client = new eClient
+                    {
+                        clientID = c.cli_identifi,
+                        cdgimnasio = c.cdgimnasio,
+                        mail = c.cli_mail,
+                        name = c.cli_nombres,
+                        lastName = ((c.cli_primer_apellido ?? "").Trim() + " " + (c.cli_segundo_apellido ?? "").Trim()).Trim(),
+                        genderID = c.cli_sexo ?? 0,
+                        conveyanceID = c.cli_intmediotransp ?? 0,
+                        professionID = c.cli_profesion ?? 0,
+                        university = c.cli_universidad,
+                        address = c.cli_direccio,
+                        neighborhoodID = c.cli_barrio ?? 0,
+                        numberChidren = c.cli_numero_hijos ?? 0,
+                        stratumID = c.cli_intestrato ?? 0,
+                        phone = c.cli_telefono,
+                        cellPhone = c.cli_celular,
+                        epsID = c.cli_intepsc ?? 0,
+                        rh = c.cli_rh,
+                        prepaidHealthID = c.cli_intentmedicinaprepa ?? 0,
+                        contactName = c.cli_nombre_Allamar,
+                        contactPhone = c.cli_telefono_emergencia
+                    };
+                }
+            }
+            return data;
+        }
+
+        /// <summary>
+        /// Saves the client's own data edited online onto gim_clientes (gym and identification of
+        /// the given client); the last names are split at the first space into first and second
+        /// last name. The row is marked for replication again. False when there is no such row.
+        /// </summary>
+        public bool updateDataClient(eClient client)
+        {
+            string id = (client.clientID ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                gim_clientes stored = dc.gim_clientes.FirstOrDefault(c => c.cli_identifi == id && c.cdgimnasio == client.cdgimnasio);
+                if (stored == null)
+                    return false;
+
+                string apellidos = (client.lastName ?? "").Trim();
+                int i = apellidos.IndexOf(" ");
+                stored.cli_primer_apellido = i < 0 ? apellidos : apellidos.Substring(0, i).Trim();
+                stored.cli_segundo_apellido = i < 0 ? "" : apellidos.Substring(i).Trim();
+                stored.cli_nombres = client.name;
+                stored.cli_mail = client.mail;
+                stored.cli_sexo = client.genderID;
+                stored.cli_intmediotransp = client.conveyanceID;
+                stored.cli_profesion = client.professionID;
+                stored.cli_universidad = client.university;
+                stored.cli_direccio = client.address;
+                stored.cli_barrio = client.neighborhoodID;
+                stored.cli_numero_hijos = client.numberChidren;
+                stored.cli_intestrato = client.stratumID;
+                stored.cli_telefono = client.phone;
+                stored.cli_celular = client.cellPhone;
+                stored.cli_intepsc = client.epsID;
+                stored.cli_rh = client.rh;
+                stored.cli_intentmedicinaprepa = client.prepaidHealthID;
+                stored.cli_nombre_Allamar = client.contactName;
+                stored.cli_telefono_emergencia = client.contactPhone;
+                stored.bits_replica = "111111111111111111111111111111";
+                stored.bool_modificado_replica = true;
+                dc.SubmitChanges();
+                return true;
+            }
+        }
+
+        /// <summary>
         /// Sets the client's high risk flag (cli_altoRiesgo), e.g. after a health survey with
         /// answers that call for care. False when the gym has no such client.
         /// </summary>
@@ -1368,6 +1460,43 @@ namespace NorriVo.Core.BLL
                 retiro.branchCredit = 0;
                 return retiro;
             }
+        }
+
+        /// <summary>
+        /// The gym's "maximum number of courtesies per client" check (gim_gimnasio.BitNumerodeCortesiasXCliente,
+        /// NumerodeCortesiasXCliente; with BitEvaluarPeriododeCortesias only the courtesy plans started in the last
+        /// NumerodePeriodosEvaluarenCortesias months count). One row with column Respuesta: a text starting with
+        /// "Alerta" when the client already holds that many courtesy plans (gim_planes.pla_cortesia, not voided),
+        /// "OK" otherwise; no rows when the gym does not check.
+        /// </summary>
+        public DataTable ValidarCantidaddeCortesiasConfiguracionCliente(int cdgimnasio, string identificacion)
+        {
+            DataTable dt = new DataTable();
+            dt.Columns.Add("Respuesta", typeof(string));
+            string id = (identificacion ?? "").Trim();
+            using (AbstractEntityDataContext dc = instanciaOBJCn())
+            {
+                gim_gimnasio gym = dc.gim_gimnasio.FirstOrDefault(g => g.cdgimnasio == cdgimnasio);
+                if (gym == null || gym.BitNumerodeCortesiasXCliente != true) return dt;
+
+                int maximo = gym.NumerodeCortesiasXCliente ?? 0;
+                var cortesias = from pu in dc.gim_planes_usuario
+                                join p in dc.gim_planes on new { codigo = pu.plusu_codigo_plan ?? 0, gym = pu.cdgimnasio } equals new { codigo = p.pla_codigo, gym = p.cdgimnasio }
+                                where pu.cdgimnasio == cdgimnasio && pu.plusu_identifi_cliente == id
+                                      && pu.plusu_est_anulada != true && p.pla_cortesia == true
+                                select pu;
+                int periodos = gym.NumerodePeriodosEvaluarenCortesias ?? 0;
+                if (gym.BitEvaluarPeriododeCortesias == true && periodos > 0)
+                {
+                    DateTime desde = DateTime.Today.AddMonths(-periodos);
+                    cortesias = cortesias.Where(pu => pu.plusu_fecha_inicio >= desde);
+                }
+                int cantidad = cortesias.Count();
+                dt.Rows.Add(cantidad >= maximo
+                    ? "Alerta: el cliente ya tiene " + cantidad + " cortesía(s); el máximo configurado es " + maximo + "."
+                    : "OK");
+            }
+            return dt;
         }
     }
 

@@ -331,5 +331,55 @@ namespace NorriVo.Core.BLL
                 ctx.SubmitChanges();
             }
         }
+
+        /// <summary>
+        /// The client's bank debit recurring charges (PEL_CobroRecuDebito, tipo "D") in the
+        /// automatic debit list's shape. An empty identification lists every client of the gym.
+        /// </summary>
+        public List<Entidades.eDebitoAutomatico> GetListaCobroRecurrenteCliente(int cdgimnasio, string Identificacion)
+        {
+            using (AbstractEntityDataContext ctx = instanciaOBJCn())
+            {
+                IQueryable<PEL_CobroRecuDebito> q = ctx.PEL_CobroRecuDebito.Where(p => p.crd_cdgimnasio == cdgimnasio);
+                if (!string.IsNullOrWhiteSpace(Identificacion))
+                {
+                    string ident = Identificacion.Trim();
+                    q = q.Where(p => p.crd_strIdentificacion == ident);
+                }
+                var cobros = q.OrderByDescending(p => p.crd_intId).ToList();
+                var ids = cobros.Select(c => c.crd_strIdentificacion).Distinct().ToList();
+                var clientes = ctx.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && ids.Contains(c.cli_identifi))
+                    .Select(c => new { c.cli_identifi, c.cli_nombres, c.cli_primer_apellido, c.cli_segundo_apellido, c.cli_direccio, c.cli_celular, c.cli_telefono }).ToList();
+                var planes = ctx.gim_planes.Where(p => p.cdgimnasio == cdgimnasio).Select(p => new { p.pla_codigo, p.pla_descripc }).ToList();
+                var sucursales = ctx.gim_sucursales.Where(s => s.cdgimnasio == cdgimnasio).Select(s => new { s.suc_intpkIdentificacion, s.suc_strNombre }).ToList();
+
+                return cobros.Select(c =>
+                {
+                    var cli = clientes.FirstOrDefault(x => x.cli_identifi == c.crd_strIdentificacion);
+                    bool activa = c.crd_activa == true;
+                    return new Entidades.eDebitoAutomatico
+                    {
+                        idDebitoAutomatico = c.crd_intId,
+                        identificacionCliente = c.crd_strIdentificacion,
+                        nombreCliente = cli == null ? "" : ((cli.cli_nombres ?? "") + " " + (cli.cli_primer_apellido ?? "") + " " + (cli.cli_segundo_apellido ?? "")).Trim(),
+                        numeroTarjeta = "****",
+                        codigoPlan = c.crd_intPlan.ToString(),
+                        nombrePlan = planes.Where(p => p.pla_codigo == c.crd_intPlan).Select(p => p.pla_descripc).FirstOrDefault() ?? "",
+                        sucursal = sucursales.Where(s => s.suc_intpkIdentificacion == c.crd_intSucursal).Select(s => s.suc_strNombre).FirstOrDefault() ?? "",
+                        numeroReintentos = c.crd_Reintentos.ToString(),
+                        fechaUltimoReintento = c.crd_FechaUltimoReintento.ToString("dd/MM/yyyy"),
+                        fechaSiguientePago = c.crd_FechaSiguientePago.ToString("dd/MM/yyyy"),
+                        tipo = "D",
+                        idTipo = "D",
+                        state = activa ? "Activo" : "Inactivo",
+                        estado = activa ? "Activo" : "Inactivo",
+                        bitestado = activa,
+                        clientAddress = cli == null ? "" : cli.cli_direccio,
+                        phone = cli == null ? "" : (string.IsNullOrWhiteSpace(cli.cli_celular) ? cli.cli_telefono : cli.cli_celular),
+                        registrationDate = ""
+                    };
+                }).ToList();
+            }
+        }
     }
 }

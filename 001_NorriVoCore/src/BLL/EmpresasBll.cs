@@ -395,6 +395,56 @@ namespace NorriVo.Core.BLL
             }//Fin using
          }//Fin geteEnterprise
 
+        /// <summary>
+        /// What the company screens load at once for a gym: its licensed branch (gim_gimnasio.gim_sucursal),
+        /// the departments, the legal representatives already registered (gym and companies), the
+        /// technological suppliers, the gym's companies and the tax regimes.
+        /// </summary>
+        public eDataEnterprise getDataEnterprise(int cdgimnasio)
+        {
+            using (var getDbContext = instanciaOBJCn())
+            {
+                eDataEnterprise data = new eDataEnterprise();
+                int? branch = getDbContext.gim_gimnasio.Where(g => g.cdgimnasio == cdgimnasio).Select(g => g.gim_sucursal).FirstOrDefault();
+                data.branchLicensed = branch ?? 0;
+                data.listDepartment = new DepartamentosBll(cdgimnasio).getListDepartment(cdgimnasio);
+
+                List<string> representatives = getDbContext.gim_gimnasio.Where(g => g.cdgimnasio == cdgimnasio).Select(g => g.gim_represen)
+                    .Concat(getDbContext.gim_empresas.Where(e => e.cdgimnasio == cdgimnasio).Select(e => e.gim_represen)).ToList();
+                data.listRepresentative = representatives.Where(r => !string.IsNullOrWhiteSpace(r)).Select(r => r.Trim()).Distinct()
+                    .Select(r => new eGenericEntity { key = r, value = r, cdgimnasio = cdgimnasio }).ToList();
+
+                data.listTechnologicalSupplier = new TechnologicalSupplierBll().getListTechnologicalSupplier();
+
+                data.listEnterprise = getDbContext.gim_empresas.Where(e => e.cdgimnasio == cdgimnasio).ToList().Select(e => new eEnterprise
+                {
+                    nit = e.gim_nit,
+                    businessName = e.gim_razon_social,
+                    name = e.gim_nombre_gimnasio,
+                    address = e.gim_direccion,
+                    departmentID = e.gim_departamento,
+                    cityID = e.gim_ciudad,
+                    telephone1 = e.gim_telefono,
+                    telephone2 = e.gim_telefono2,
+                    cellPhone = e.gim_celular,
+                    fax = e.gim_fax,
+                    representative = e.gim_represen == null ? "" : e.gim_represen,
+                    email = e.gim_mail,
+                    webPage = e.gim_web,
+                    technologicalSupplierID = e.TechnologicalSupplierID,
+                    cdgimnasio = e.cdgimnasio,
+                    branchID = e.gim_sucursal,
+                    IdEmpresa = e.intId,
+                    bitAsignacionManualDocumentosElectronicos = e.bitAsignacionManualDocumentosElectronicos,
+                    regimenTributario = int.TryParse(e.Regimen_tributario, out int regimen) ? regimen : 0,
+                    strRegistroMercantil = e.strRegistroMercantil
+                }).ToList();
+
+                data.listRegimenTributario = new TaxSystemBLL(cdgimnasio).getListTaxSistem();
+                return data;
+            }//Fin using
+        }//Fin getDataEnterprise
+
         public eEnterprise geteEnterprisewithoutscript(string nit, int cdgimnasio)
         {
             using (var getDbContext = instanciaOBJCn())

@@ -1895,5 +1895,312 @@ namespace NorriVo.Core.BLL
             return (_cdgimnasio == 0) ? new AbstractEntityDataContext() : new AbstractEntityDataContext(_cdgimnasio);
         }
         #endregion
+        #region Informes de facturas (filas completas)
+        /// <summary>
+        /// Invoice report of the billing reports (InformeFacturaModulo, InformeIngresoAppModulo): one
+        /// row per invoice with its plan, values, seller, branch, client data, entries in the plan's
+        /// period and payment forms. The date pairs come as "yyyy/MM/dd" or empty (no bound);
+        /// numeric filters at 0 and text filters empty or "0" mean any.
+        /// </summary>
+        public DataTable ConsultaFacturasSpFiltro1(eFacturaFiltroModulo cFiltro, int cdgimnasio, string IdentificacionUsuario)
+        {
+            return ConsultaFacturasCompletas(cdgimnasio,
+                cFiltro.txtFcreacionini, cFiltro.txtFcreacionfin, cFiltro.txtFinicioini, cFiltro.txtFiniciofin,
+                cFiltro.txtFvencimientoini, cFiltro.txtFvencimientofin, cFiltro.bitBolsadinero, cFiltro.intplan,
+                cFiltro.intsucursal, cFiltro.intformapago, cFiltro.intresolucion, cFiltro.strempleado,
+                cFiltro.stridentificacion, cFiltro.strnombre, cFiltro.ddlcomercialEmpleado, null, 0, false);
+        }
+
+        /// <summary>
+        /// ConsultaFacturasSpFiltro1 with the client company (plusu_empresasclientes) as a filter
+        /// (strEmpresa empty or "0": every company) and the EMPRESA column (its business name).
+        /// </summary>
+        public DataTable ConsultaFacturasSpFiltro1Empresas(eFacturaFiltroModuloEmpresa cFiltro, int cdgimnasio, string IdentificacionUsuario)
+        {
+            return ConsultaFacturasCompletas(cdgimnasio,
+                cFiltro.txtFcreacionini, cFiltro.txtFcreacionfin, cFiltro.txtFinicioini, cFiltro.txtFiniciofin,
+                cFiltro.txtFvencimientoini, cFiltro.txtFvencimientofin, cFiltro.bitBolsadinero, cFiltro.intplan,
+                cFiltro.intsucursal, cFiltro.intformapago, cFiltro.intresolucion, cFiltro.strempleado,
+                cFiltro.stridentificacion, cFiltro.strnombre, cFiltro.ddlcomercialEmpleado, cFiltro.strEmpresa ?? "", 0, true);
+        }
+
+        /// <summary>
+        /// Administration fee report: the invoices of plans that carry an administration fee
+        /// (pla_bitAdministration, fee = additional charge pla_intAdministracion) bought in the range,
+        /// with BIT_CUOTAADMINTIRACION 1 when the invoice has its administration charge
+        /// (gim_cobro_factura.cobro_bitIsAdministration) and 0 when it is pending. txtSucursal 0 or
+        /// empty: every branch; txtEstado "0" pending only, "1" paid only, anything else both.
+        /// </summary>
+        public DataTable ConsultaspRpCuotaAdminitracion(eRptCuotaadminitracion cFiltro, int cdgimnasio)
+        {
+            DateTime? desde = string.IsNullOrWhiteSpace(cFiltro.txtDateInicio) ? (DateTime?)null : Convert.ToDateTime(cFiltro.txtDateInicio).Date;
+            DateTime? hasta = string.IsNullOrWhiteSpace(cFiltro.txtDateFinal) ? (DateTime?)null : Convert.ToDateTime(cFiltro.txtDateFinal).Date.AddDays(1);
+            int sucursal = 0;
+            int.TryParse((cFiltro.txtSucursal ?? "").Trim(), out sucursal);
+            string ident = string.IsNullOrWhiteSpace(cFiltro.strID) || cFiltro.strID.Trim() == "0" ? null : cFiltro.strID.Trim();
+            string nombre = string.IsNullOrWhiteSpace(cFiltro.strNombre) ? null : cFiltro.strNombre.Trim().ToUpper();
+            string estado = (cFiltro.txtEstado ?? "").Trim();
+
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                db.CommandTimeout = 0;
+                var planes = db.gim_planes.Where(p => p.cdgimnasio == cdgimnasio && p.pla_bitAdministration == true)
+                    .Select(p => new { p.pla_codigo, p.pla_descripc, p.pla_intAdministracion }).ToList();
+                List<int?> codigos = planes.Select(p => (int?)p.pla_codigo).ToList();
+
+                IQueryable<gim_planes_usuario> q = db.gim_planes_usuario.Where(pu => pu.cdgimnasio == cdgimnasio && pu.plusu_est_anulada != true && codigos.Contains(pu.plusu_codigo_plan));
+                if (desde != null) q = q.Where(pu => pu.plusu_fecha_compra >= desde);
+                if (hasta != null) q = q.Where(pu => pu.plusu_fecha_compra < hasta);
+                if (sucursal > 0) q = q.Where(pu => pu.plusu_sucursal == sucursal);
+                if (ident != null) q = q.Where(pu => pu.plusu_identifi_cliente == ident);
+                var facturas = q.OrderBy(pu => pu.plusu_fecha_compra)
+                    .Select(pu => new { pu.plusu_numero_fact, pu.plusu_identifi_cliente, pu.plusu_codigo_plan, pu.plusu_fecha_compra, pu.plusu_sucursal, pu.plusu_fkdia_codigo }).ToList();
+
+                var cobros = db.gim_cobros_adicionales.Where(c => c.cdgimnasio == cdgimnasio)
+                    .Select(c => new { c.nro_cobro, c.detalle_cobro, c.valor_cobro }).ToList();
+                var pagadas = db.gim_cobro_factura.Where(c => c.cdgimnasio == cdgimnasio && c.cobro_bitIsAdministration)
+                    .Select(c => new { c.numero_fact_cobro, c.cobro_sucursal, c.cob_fkdia_codigo, c.cobro_valor }).ToList();
+                var sucursales = db.gim_sucursales.Where(s => s.cdgimnasio == cdgimnasio).Select(s => new { s.suc_intpkIdentificacion, s.suc_strNombre }).ToList();
+                Dictionary<string, string> nombres = NombresClientes(db, cdgimnasio, facturas.Select(f => f.plusu_identifi_cliente));
+
+                DataTable dt = new DataTable("CuotaAdministracion");
+                foreach (string col in new[] { "IDENTIFICACION", "NOMBRE", "COIGO_PLAN", "DESCRIPCION_PLAN", "NUMERO_FACTURA", "FECHA_COMPRA",
+                    "BIT_CUOTAADMINTIRACION", "DESCRIPCION_COBRO_ADICIONAL", "VALOR_CUOTA", "NOMBRE_SUCURSAL" })
+                    dt.Columns.Add(col, typeof(string));
+                foreach (var f in facturas)
+                {
+                    string cliente;
+                    nombres.TryGetValue((f.plusu_identifi_cliente ?? "").Trim(), out cliente);
+                    cliente = cliente ?? "";
+                    if (nombre != null && !cliente.ToUpper().Contains(nombre)) continue;
+                    var plan = planes.FirstOrDefault(p => p.pla_codigo == f.plusu_codigo_plan);
+                    var cobro = cobros.FirstOrDefault(c => plan != null && c.nro_cobro == plan.pla_intAdministracion);
+                    var pago = pagadas.FirstOrDefault(c => c.numero_fact_cobro == f.plusu_numero_fact && c.cobro_sucursal == f.plusu_sucursal && c.cob_fkdia_codigo == f.plusu_fkdia_codigo);
+                    if (estado == "0" && pago != null) continue;
+                    if (estado == "1" && pago == null) continue;
+                    var suc = sucursales.FirstOrDefault(s => s.suc_intpkIdentificacion == f.plusu_sucursal);
+                    dt.Rows.Add(f.plusu_identifi_cliente, cliente, Convert.ToString(f.plusu_codigo_plan), plan == null ? "" : plan.pla_descripc,
+                        f.plusu_numero_fact.ToString(), f.plusu_fecha_compra == null ? "" : f.plusu_fecha_compra.Value.ToString("yyyy/MM/dd"),
+                        pago != null ? "1" : "0", cobro == null ? "" : cobro.detalle_cobro,
+                        pago != null ? pago.cobro_valor.ToString() : (cobro == null ? "0" : Convert.ToString(cobro.valor_cobro ?? 0)),
+                        suc == null ? "" : suc.suc_strNombre);
+                }
+                return dt;
+            }
+        }
+
+        /// <summary>
+        /// Names ("nombres apellido apellido") of the gym's clients with the given identifications,
+        /// read in groups so that no query carries too many parameters.
+        /// </summary>
+        private static Dictionary<string, string> NombresClientes(AbstractEntityDataContext db, int cdgimnasio, IEnumerable<string> identificaciones)
+        {
+            Dictionary<string, string> nombres = new Dictionary<string, string>();
+            List<string> ids = identificaciones.Where(i => i != null).Select(i => i.Trim()).Distinct().ToList();
+            for (int i = 0; i < ids.Count; i += 1000)
+            {
+                List<string> grupo = ids.Skip(i).Take(1000).ToList();
+                foreach (var c in db.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && grupo.Contains(c.cli_identifi))
+                    .Select(c => new { c.cli_identifi, c.cli_nombres, c.cli_primer_apellido, c.cli_segundo_apellido }).ToList())
+                    nombres[c.cli_identifi.Trim()] = ((c.cli_nombres ?? "") + " " + (c.cli_primer_apellido ?? "") + " " + (c.cli_segundo_apellido ?? "")).Trim();
+            }
+            return nombres;
+        }
+
+        /// <summary>
+        /// The full invoice rows of the billing reports. Dates are text ("" = no bound; the end date
+        /// takes its whole day). empresa null: no EMPRESA column and no company filter. numeroFactura 0:
+        /// any. soloNoAnuladas false keeps annulled invoices (ANULADA SI).
+        /// </summary>
+        private DataTable ConsultaFacturasCompletas(int cdgimnasio, string compraIni, string compraFin, string inicioIni, string inicioFin,
+            string vctoIni, string vctoFin, bool soloBolsaDinero, int plan, int sucursal, int formaPago, int resolucion, string empleado,
+            string identificacion, string nombre, string comercial, string empresa, int numeroFactura, bool conEmpresa)
+        {
+            Func<string, bool> neutro = v => string.IsNullOrWhiteSpace(v) || v.Trim() == "0";
+            Func<string, DateTime?> desde = v => string.IsNullOrWhiteSpace(v) ? (DateTime?)null : Convert.ToDateTime(v).Date;
+            Func<string, DateTime?> hasta = v => string.IsNullOrWhiteSpace(v) ? (DateTime?)null : Convert.ToDateTime(v).Date.AddDays(1);
+            DateTime? cIni = desde(compraIni), cFin = hasta(compraFin), iIni = desde(inicioIni), iFin = hasta(inicioFin), vIni = desde(vctoIni), vFin = hasta(vctoFin);
+            string ident = neutro(identificacion) ? null : identificacion.Trim();
+            string usuario = neutro(empleado) ? null : empleado.Trim();
+            double? idComercial = neutro(comercial) ? (double?)null : Convert.ToDouble(comercial);
+            string nit = (empresa == null || neutro(empresa)) ? null : empresa.Trim();
+            string textoNombre = string.IsNullOrWhiteSpace(nombre) ? null : nombre.Trim().ToUpper();
+            DateTime hoy = DateTime.Now.Date;
+
+            using (AbstractEntityDataContext db = this.instanciaOBJCn())
+            {
+                db.CommandTimeout = 0;
+                IQueryable<gim_planes_usuario> q = db.gim_planes_usuario.Where(pu => pu.cdgimnasio == cdgimnasio);
+                if (cIni != null) q = q.Where(pu => pu.plusu_fecha_compra >= cIni);
+                if (cFin != null) q = q.Where(pu => pu.plusu_fecha_compra < cFin);
+                if (iIni != null) q = q.Where(pu => pu.plusu_fecha_inicio >= iIni);
+                if (iFin != null) q = q.Where(pu => pu.plusu_fecha_inicio < iFin);
+                if (vIni != null) q = q.Where(pu => pu.plusu_fecha_vcto >= vIni);
+                if (vFin != null) q = q.Where(pu => pu.plusu_fecha_vcto < vFin);
+                if (soloBolsaDinero) q = q.Where(pu => pu.plusu_bitBolsaDinero == true);
+                if (plan > 0) q = q.Where(pu => pu.plusu_codigo_plan == plan);
+                if (sucursal > 0) q = q.Where(pu => pu.plusu_sucursal == sucursal);
+                if (resolucion > 0) q = q.Where(pu => pu.plusu_fkdia_codigo == resolucion);
+                if (numeroFactura > 0) q = q.Where(pu => pu.plusu_numero_fact == numeroFactura);
+                if (ident != null) q = q.Where(pu => pu.plusu_identifi_cliente == ident);
+                if (usuario != null) q = q.Where(pu => pu.plusu_usuario == usuario);
+                if (idComercial != null) q = q.Where(pu => pu.plusu_comercial == idComercial);
+                if (nit != null) q = q.Where(pu => pu.plusu_empresasclientes == nit);
+                if (formaPago > 0)
+                    q = q.Where(pu => db.gim_detalle_factura.Any(d => d.cdgimnasio == pu.cdgimnasio && d.det_factura == pu.plusu_numero_fact
+                        && d.det_sucursal == pu.plusu_sucursal && d.det_fkdia_codigo == pu.plusu_fkdia_codigo && d.det_codigo_pago == formaPago));
+                List<gim_planes_usuario> facturas = q.OrderBy(pu => pu.plusu_fecha_compra).ToList();
+
+                var planes = db.gim_planes.Where(p => p.cdgimnasio == cdgimnasio).Select(p => new { p.pla_codigo, p.pla_descripc, p.pla_tarifa, p.pla_intfkClasificacion }).ToList();
+                var clasificaciones = db.gim_clasificacion_plan.Where(c => c.cdgimnasio == cdgimnasio).ToList();
+                var sucursales = db.gim_sucursales.Where(s => s.cdgimnasio == cdgimnasio).Select(s => new { s.suc_intpkIdentificacion, s.suc_strNombre }).ToList();
+                var empleados = db.gim_empleados.Where(e => e.cdgimnasio == cdgimnasio).Select(e => new { e.emp_identifi, e.emp_nombre, e.emp_primer_apellido, e.emp_segundo_apellido }).ToList();
+                var resoluciones = db.gim_dian.Where(d => d.cdgimnasio == cdgimnasio).Select(d => new { d.dia_codigo, d.dia_resolucion, d.dia_prefijo }).ToList();
+                var comoSupo = db.gim_como_supo.Where(c => c.cdgimnasio == cdgimnasio).ToList();
+                var profesiones = db.gim_profesiones.Where(c => c.cdgimnasio == cdgimnasio).ToList();
+                var barrios = db.gim_barrios.Where(c => c.cdgimnasio == cdgimnasio).ToList();
+                var hobbies = db.gim_hobbies.Where(c => c.cdgimnasio == cdgimnasio).ToList();
+                var niveles = db.gim_nivel_ingresos.Where(c => c.cdgimnasio == cdgimnasio).ToList();
+                var sexos = db.gim_sexos.Where(c => c.cdgimnasio == cdgimnasio).ToList();
+                var formas = db.gim_formas_pago.Where(c => c.cdgimnasio == cdgimnasio).Select(c => new { c.pag_codigo, c.pag_descrip }).ToList();
+                var empresas = conEmpresa ? db.gim_empresas.Where(e => e.cdgimnasio == cdgimnasio).Select(e => new { e.gim_nit, e.gim_razon_social }).ToList() : null;
+                var recurrentes = db.PEL_CobrosRecurrentes.Where(c => c.cdgimnasio == cdgimnasio && c.cr_bitEstado).Select(c => new { c.cr_strIdentificacion, c.cr_intIdPlan }).ToList();
+
+                List<string> ids = facturas.Where(f => f.plusu_identifi_cliente != null).Select(f => f.plusu_identifi_cliente.Trim()).Distinct().ToList();
+                Dictionary<string, gim_clientes> clientes = new Dictionary<string, gim_clientes>();
+                Dictionary<string, DateTime?> primeraCompra = new Dictionary<string, DateTime?>();
+                List<KeyValuePair<string, DateTime>> entradas = new List<KeyValuePair<string, DateTime>>();
+                DateTime? minInicio = facturas.Min(f => f.plusu_fecha_inicio), maxVcto = facturas.Max(f => f.plusu_fecha_vcto);
+                for (int i = 0; i < ids.Count; i += 1000)
+                {
+                    List<string> grupo = ids.Skip(i).Take(1000).ToList();
+                    foreach (gim_clientes c in db.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && grupo.Contains(c.cli_identifi)).ToList())
+                        clientes[c.cli_identifi.Trim()] = c;
+                    foreach (var p in db.gim_planes_usuario.Where(pu => pu.cdgimnasio == cdgimnasio && pu.plusu_est_anulada != true && grupo.Contains(pu.plusu_identifi_cliente))
+                        .GroupBy(pu => pu.plusu_identifi_cliente).Select(g => new { id = g.Key, primera = g.Min(pu => pu.plusu_fecha_compra) }).ToList())
+                        primeraCompra[p.id.Trim()] = p.primera;
+                    if (minInicio != null && maxVcto != null)
+                        foreach (var e in db.gim_entradas_usuarios.Where(e => e.cdgimnasio == cdgimnasio && grupo.Contains(e.enusu_identifi)
+                            && e.enusu_fecha_entrada >= minInicio.Value.Date && e.enusu_fecha_entrada < maxVcto.Value.Date.AddDays(1))
+                            .Select(e => new { e.enusu_identifi, e.enusu_fecha_entrada }).ToList())
+                            entradas.Add(new KeyValuePair<string, DateTime>(e.enusu_identifi.Trim(), e.enusu_fecha_entrada.Value));
+                }
+                List<KeyValuePair<string, int?>> pagos = new List<KeyValuePair<string, int?>>();
+                List<int> numeros = facturas.Select(f => f.plusu_numero_fact).Distinct().ToList();
+                for (int i = 0; i < numeros.Count; i += 1000)
+                {
+                    List<int> grupo = numeros.Skip(i).Take(1000).ToList();
+                    foreach (var d in db.gim_detalle_factura.Where(d => d.cdgimnasio == cdgimnasio && grupo.Contains(d.det_factura))
+                        .Select(d => new { d.det_factura, d.det_sucursal, d.det_fkdia_codigo, d.det_codigo_pago }).ToList())
+                        pagos.Add(new KeyValuePair<string, int?>(d.det_factura + "|" + d.det_sucursal + "|" + d.det_fkdia_codigo, d.det_codigo_pago));
+                }
+                ILookup<string, int?> detalles = pagos.ToLookup(d => d.Key, d => d.Value);
+                ILookup<string, DateTime> entradasCliente = entradas.ToLookup(e => e.Key, e => e.Value);
+
+                Func<string, string> nombreEmpleado = idEmp =>
+                {
+                    if (string.IsNullOrWhiteSpace(idEmp)) return "";
+                    var emp = empleados.FirstOrDefault(e => e.emp_identifi != null && e.emp_identifi.Trim() == idEmp.Trim());
+                    return emp == null ? idEmp.Trim() : ((emp.emp_nombre ?? "") + " " + (emp.emp_primer_apellido ?? "") + " " + (emp.emp_segundo_apellido ?? "")).Trim();
+                };
+                Func<int?, string> nombreSucursal = idSuc => sucursales.Where(s => s.suc_intpkIdentificacion == idSuc).Select(s => s.suc_strNombre).FirstOrDefault() ?? "";
+                Func<bool?, string> siNo = b => b == true ? "SI" : "NO";
+
+                DataTable dt = new DataTable("FacturasCompletas");
+                List<string> columnas = new List<string> { "NUMERO_FACTURA", "COD_PLAN", "PRODUCTO", "DOCUMENTO", "CLIENTE" };
+                if (conEmpresa) columnas.Add("EMPRESA");
+                columnas.AddRange(new[] { "FECHA_COMPRA", "MES_COMPRA", "ANO_COMPRA", "FECHA_INICIO", "FECHA_VENCIMIENTO", "VALOR", "IVA", "TOTAL",
+                    "PLAN_TIPO_TARIFA", "PLAN_PERTENECE_A", "VENDIDO_EN", "EMPLEADO", "COMERCIAL", "ANULADA", "FECHA_ANULADA", "FINALIZADO", "TIPO_VENTA",
+                    "FACTURA_COMO_SUPO", "CLIENTE_FECHA_NACIMIENTO", "CLIENTE_EDAD", "CLIENTE_FECHA_INGRESO", "CLIENTE_DIRECCION", "CLIENTE_CORREO",
+                    "CLIENTE_TELEFONO", "CLIENTE_CELULAR", "CLIENTE_FAX", "CLIENTE_TELEFONO_OFICINA", "CLIENTE_TIPO_SANGRE", "CLIENTE_SEXO", "CLIENTE_SUCURSAL",
+                    "CLIENTE_COMO_SUPO", "CLIENTE_PROFESION", "CLIENTE_BARRIO", "CLIENTE_HIJOS", "CLIENTE_UNIVERSIDAD", "CLIENTE_EPS", "CLIENTE_HOBBIE_PRINCIPAL",
+                    "CLIENTE_NIVEL_INGRESOS", "CLIENTE_OPCION1", "CLIENTE_OPCION2", "CLIENTE_OPCION3", "NUMERO_DE_ESTRADAS", "PROMEDIO_ENTRADAS",
+                    "FACTURA_RENOVADA", "AUTOMATIZACION", "BOLSA_DE_DINERO", "RESOLUCION", "OBSERVACIONES", "DEBITO_AUTOMATICO", "FORMAS_DE_PAGO", "strClasificacionPlan" });
+                foreach (string col in columnas) dt.Columns.Add(col, typeof(string));
+
+                foreach (gim_planes_usuario f in facturas)
+                {
+                    string idCliente = (f.plusu_identifi_cliente ?? "").Trim();
+                    gim_clientes cl;
+                    clientes.TryGetValue(idCliente, out cl);
+                    string nombreCliente = cl == null ? "" : ((cl.cli_nombres ?? "") + " " + (cl.cli_primer_apellido ?? "") + " " + (cl.cli_segundo_apellido ?? "")).Trim();
+                    if (textoNombre != null && !nombreCliente.ToUpper().Contains(textoNombre)) continue;
+
+                    var pl = planes.FirstOrDefault(p => p.pla_codigo == f.plusu_codigo_plan);
+                    var clasif = pl == null ? null : clasificaciones.FirstOrDefault(c => c.intpkClasificacionPlan == pl.pla_intfkClasificacion);
+                    var res = resoluciones.FirstOrDefault(r => r.dia_codigo == f.plusu_fkdia_codigo);
+                    double valor = f.plusu_valor ?? 0, iva = f.plusu_valor_iva ?? 0;
+                    DateTime? primera;
+                    primeraCompra.TryGetValue(idCliente, out primera);
+                    bool renovada = primera != null && f.plusu_fecha_compra != null && f.plusu_fecha_compra > primera;
+                    int numEntradas = 0;
+                    double promedio = 0;
+                    if (f.plusu_fecha_inicio != null && f.plusu_fecha_vcto != null)
+                    {
+                        DateTime ini = f.plusu_fecha_inicio.Value.Date, fin = f.plusu_fecha_vcto.Value.Date.AddDays(1);
+                        numEntradas = entradasCliente[idCliente].Count(e => e >= ini && e < fin);
+                        double semanas = ((hoy < fin ? hoy.AddDays(1) : fin) - ini).TotalDays / 7.0;
+                        promedio = semanas > 0 ? Math.Round(numEntradas / semanas, 2) : 0;
+                    }
+                    string formasPago = string.Join(", ", detalles[f.plusu_numero_fact + "|" + f.plusu_sucursal + "|" + f.plusu_fkdia_codigo]
+                        .Select(c => formas.Where(fp => fp.pag_codigo == c).Select(fp => fp.pag_descrip).FirstOrDefault() ?? Convert.ToString(c)).Distinct());
+                    string edad = "";
+                    if (cl != null && cl.cli_fecha_nacimien != null)
+                    {
+                        DateTime nac = cl.cli_fecha_nacimien.Value.Date;
+                        int anos = hoy.Year - nac.Year;
+                        if (nac > hoy.AddYears(-anos)) anos--;
+                        edad = anos.ToString();
+                    }
+
+                    List<object> fila = new List<object> { f.plusu_numero_fact.ToString(), Convert.ToString(f.plusu_codigo_plan), pl == null ? "" : pl.pla_descripc, idCliente, nombreCliente };
+                    if (conEmpresa) fila.Add(empresas.Where(e => e.gim_nit == f.plusu_empresasclientes).Select(e => e.gim_razon_social).FirstOrDefault() ?? (f.plusu_empresasclientes ?? ""));
+                    fila.AddRange(new object[] {
+                        f.plusu_fecha_compra == null ? "" : f.plusu_fecha_compra.Value.ToString("yyyy/MM/dd HH:mm:ss"),
+                        f.plusu_fecha_compra == null ? "" : f.plusu_fecha_compra.Value.Month.ToString(),
+                        f.plusu_fecha_compra == null ? "" : f.plusu_fecha_compra.Value.Year.ToString(),
+                        f.plusu_fecha_inicio == null ? "" : f.plusu_fecha_inicio.Value.ToString("yyyy/MM/dd"),
+                        f.plusu_fecha_vcto == null ? "" : f.plusu_fecha_vcto.Value.ToString("yyyy/MM/dd"),
+                        valor.ToString(), iva.ToString(), (valor + iva).ToString(),
+                        pl == null ? "" : (pl.pla_tarifa ?? ""),
+                        nombreSucursal(f.plusu_intfkSucursalPlan ?? f.plusu_sucursal),
+                        nombreSucursal(f.plusu_sucursal),
+                        nombreEmpleado(f.plusu_usuario),
+                        f.plusu_comercial == null || f.plusu_comercial == 0 ? "" : nombreEmpleado(Convert.ToDouble(f.plusu_comercial).ToString("0")),
+                        siNo(f.plusu_est_anulada),
+                        f.plusu_fecha_anulada == null ? "" : f.plusu_fecha_anulada.Value.ToString("yyyy/MM/dd"),
+                        f.plusu_fecha_vcto != null && f.plusu_fecha_vcto.Value.Date < hoy ? "SI" : "NO",
+                        f.plusu_bitregistroonline == true ? "EN LINEA" : "PRESENCIAL",
+                        comoSupo.Where(c => c.com_numero == f.plusu_com_numero).Select(c => c.com_descripcion).FirstOrDefault() ?? "",
+                        cl == null || cl.cli_fecha_nacimien == null ? "" : cl.cli_fecha_nacimien.Value.ToString("dd/MM/yyyy"),
+                        edad,
+                        cl == null || cl.cli_fecha_ingreso == null ? "" : cl.cli_fecha_ingreso.Value.ToString("dd/MM/yyyy"),
+                        cl == null ? "" : cl.cli_direccio, cl == null ? "" : cl.cli_mail, cl == null ? "" : cl.cli_telefono, cl == null ? "" : cl.cli_celular,
+                        cl == null ? "" : Convert.ToString(cl.cli_fax), cl == null ? "" : Convert.ToString(cl.cli_telefono_oficina), cl == null ? "" : cl.cli_rh,
+                        cl == null ? "" : (sexos.Where(s => s.sex_codigo == cl.cli_sexo).Select(s => s.sex_nombre).FirstOrDefault() ?? ""),
+                        cl == null ? "" : nombreSucursal(cl.cli_sucursal),
+                        cl == null ? "" : (comoSupo.Where(c => c.com_numero == cl.cli_cod_como_supo).Select(c => c.com_descripcion).FirstOrDefault() ?? ""),
+                        cl == null ? "" : (profesiones.Where(c => c.pro_codigo == cl.cli_profesion).Select(c => c.pro_descripc).FirstOrDefault() ?? ""),
+                        cl == null ? "" : (barrios.Where(c => c.bar_codigo == cl.cli_barrio).Select(c => c.bar_descripcion).FirstOrDefault() ?? ""),
+                        cl == null ? "" : Convert.ToString(cl.cli_numero_hijos),
+                        cl == null ? "" : cl.cli_universidad, cl == null ? "" : cl.cli_eps,
+                        cl == null ? "" : (hobbies.Where(c => c.hob_codigo == cl.cli_hob_codigo).Select(c => c.hob_nombre).FirstOrDefault() ?? ""),
+                        cl == null ? "" : (niveles.Where(c => c.niving_codigo == cl.cli_niving_codigo).Select(c => c.niving_rango).FirstOrDefault() ?? ""),
+                        cl == null ? "" : cl.cli_strCampo1, cl == null ? "" : cl.cli_strCampo2, cl == null ? "" : cl.cli_strCampo3,
+                        numEntradas.ToString(), promedio.ToString(),
+                        renovada ? "RENOVADA" : "NUEVA",
+                        siNo(f.plusu_bitregistroonline),
+                        siNo(f.plusu_bitBolsaDinero),
+                        res == null ? "" : ((res.dia_prefijo ?? "") + " " + (res.dia_resolucion ?? "")).Trim(),
+                        f.plusu_descripc_anulada ?? "",
+                        recurrentes.Any(r => r.cr_strIdentificacion != null && r.cr_strIdentificacion.Trim() == idCliente && r.cr_intIdPlan == f.plusu_codigo_plan) ? "SI" : "NO",
+                        formasPago,
+                        clasif == null ? "" : clasif.strClasificacionPlan });
+                    dt.Rows.Add(fila.ToArray());
+                }
+                return dt;
+            }
+        }
+        #endregion
     }
 }

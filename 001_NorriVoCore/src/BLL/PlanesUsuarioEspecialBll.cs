@@ -1168,6 +1168,17 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// The courtesy invoice in the form the courtesy confirmation page calls it: the plan's value
+        /// (pagoMinimo) is the invoice value with and without tax, the charge (cargo) the additional
+        /// value, the generation date the start date and the logged user the web reference; it runs
+        /// dbo.spInsertarCortesia through the form above. The debts take no part in that procedure.
+        /// </summary>
+        public DataTable InsertFactura(int IdPlan, int IdSucursal, string Identificacion, string cdusuario, decimal cargo, decimal pagoMinimo, decimal deuda_con_recargo, decimal deuda_real, decimal deuda, DateTime fechaGeneroFactura, string usuarioLogueado, int cdgimnasio)
+        {
+            return InsertFactura(IdPlan, IdSucursal, Identificacion, cdusuario, pagoMinimo, pagoMinimo, cargo, cargo, fechaGeneroFactura, usuarioLogueado, cdgimnasio);
+        }
+
+        /// <summary>
         /// Sync from a branch. Each item is matched on invoice number, gym and branch, then updated
         /// if it exists or inserted if not. The result holds each processed invoice number in input
         /// order. If an error occurs, the array is returned as it stands, and unprocessed slots

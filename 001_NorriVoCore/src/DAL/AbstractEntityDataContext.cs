@@ -1909,6 +1909,14 @@ namespace NorriVo.Core.DAL
           }
         }
         
+        public System.Data.Linq.Table<NorriVo.Core.DAL.tblMantenimiento> tblMantenimiento
+        {
+          get
+          {
+            return this.GetTable<NorriVo.Core.DAL.tblMantenimiento>();
+          }
+        }
+        
         public System.Data.Linq.Table<NorriVo.Core.DAL.TblEstado> TblEstado
         {
           get

@@ -14,12 +14,16 @@ namespace NorriVo.Core.DAL
 		
 		private int _ElectronicStateID;
 		
+		private string _FullDescription;
+		
     #region Extensibility Method Definitions
     partial void OnCreated();
     partial void OnDescriptionChanging(string value);
     partial void OnDescriptionChanged();
     partial void OnElectronicStateIDChanging(int value);
     partial void OnElectronicStateIDChanged();
+    partial void OnFullDescriptionChanging(string value);
+    partial void OnFullDescriptionChanged();
     #endregion
 		
 		public ElectronicState()
@@ -63,6 +67,26 @@ namespace NorriVo.Core.DAL
 					this._ElectronicStateID = value;
 					this.SendPropertyChanged("ElectronicStateID");
 					this.OnElectronicStateIDChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_FullDescription", DbType="NVarChar(MAX)")]
+		public string FullDescription
+		{
+			get
+			{
+				return this._FullDescription;
+			}
+			set
+			{
+				if ((this._FullDescription != value))
+				{
+					this.OnFullDescriptionChanging(value);
+					this.SendPropertyChanging();
+					this._FullDescription = value;
+					this.SendPropertyChanged("FullDescription");
+					this.OnFullDescriptionChanged();
 				}
 			}
 		}

@@ -30,7 +30,7 @@ namespace NorriVo.Core.DAL
 		
 		private int _intID;
 		
-		private System.Nullable<int> _PorcentajeDescuento;
+		private System.Nullable<double> _PorcentajeDescuento;
 		
 		private string _strNombreCampaña;
 		
@@ -38,7 +38,7 @@ namespace NorriVo.Core.DAL
 		
 		private System.Nullable<int> _Usos;
 		
-		private System.Nullable<int> _valorDescuento;
+		private System.Nullable<double> _valorDescuento;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
@@ -62,7 +62,7 @@ namespace NorriVo.Core.DAL
     partial void OnHoraIniciaChanged();
     partial void OnintIDChanging(int value);
     partial void OnintIDChanged();
-    partial void OnPorcentajeDescuentoChanging(System.Nullable<int> value);
+    partial void OnPorcentajeDescuentoChanging(System.Nullable<double> value);
     partial void OnPorcentajeDescuentoChanged();
     partial void OnstrNombreCampañaChanging(string value);
     partial void OnstrNombreCampañaChanged();
@@ -70,7 +70,7 @@ namespace NorriVo.Core.DAL
     partial void OnTerminos_CondicionesChanged();
     partial void OnUsosChanging(System.Nullable<int> value);
     partial void OnUsosChanged();
-    partial void OnvalorDescuentoChanging(System.Nullable<int> value);
+    partial void OnvalorDescuentoChanging(System.Nullable<double> value);
     partial void OnvalorDescuentoChanged();
     #endregion
 		
@@ -279,8 +279,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PorcentajeDescuento", DbType="Int")]
-		public System.Nullable<int> PorcentajeDescuento
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PorcentajeDescuento", DbType="Float")]
+		public System.Nullable<double> PorcentajeDescuento
 		{
 			get
 			{
@@ -359,8 +359,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_valorDescuento", DbType="Int")]
-		public System.Nullable<int> valorDescuento
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_valorDescuento", DbType="Float")]
+		public System.Nullable<double> valorDescuento
 		{
 			get
 			{

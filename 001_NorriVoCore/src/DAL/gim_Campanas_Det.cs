@@ -16,9 +16,9 @@ namespace NorriVo.Core.DAL
 		
 		private string _idPlan;
 		
-		private System.Nullable<int> _PorcentajeDescuento;
+		private System.Nullable<double> _PorcentajeDescuento;
 		
-		private System.Nullable<int> _valorDescuento;
+		private System.Nullable<double> _valorDescuento;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
@@ -28,9 +28,9 @@ namespace NorriVo.Core.DAL
     partial void Onfk_CodigoPromocionalChanged();
     partial void OnidPlanChanging(string value);
     partial void OnidPlanChanged();
-    partial void OnPorcentajeDescuentoChanging(System.Nullable<int> value);
+    partial void OnPorcentajeDescuentoChanging(System.Nullable<double> value);
     partial void OnPorcentajeDescuentoChanged();
-    partial void OnvalorDescuentoChanging(System.Nullable<int> value);
+    partial void OnvalorDescuentoChanging(System.Nullable<double> value);
     partial void OnvalorDescuentoChanged();
     #endregion
 		
@@ -99,8 +99,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PorcentajeDescuento", DbType="Int")]
-		public System.Nullable<int> PorcentajeDescuento
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_PorcentajeDescuento", DbType="Float")]
+		public System.Nullable<double> PorcentajeDescuento
 		{
 			get
 			{
@@ -119,8 +119,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_valorDescuento", DbType="Int")]
-		public System.Nullable<int> valorDescuento
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_valorDescuento", DbType="Float")]
+		public System.Nullable<double> valorDescuento
 		{
 			get
 			{

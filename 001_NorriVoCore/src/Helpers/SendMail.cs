@@ -1,6 +1,10 @@
 using System;
 using System.IO;
 using System.Net.Mail;
+using System.Net.Http;
+using System.Text;
+using System.Threading.Tasks;
+using Newtonsoft.Json;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 
@@ -56,6 +60,41 @@ namespace NorriVo.Core.Helpers
                 }
             }
             return false;
+        }
+
+        /// <summary>
+        /// Sends the gym's message template (gim_ModCom_plantillasMsg by its code: the description as
+        /// subject, the template's content as HTML body) to one address as a test, through the
+        /// SendGrid v3 mail API configured on the gym's mail server (sc_ModCom_confenv_MAIL_URL and
+        /// sc_ModCom_confenv_MAIL_apiKey), from the server's user. True when SendGrid accepts it;
+        /// false when the gym has no mail server or the template does not exist.
+        /// </summary>
+        public async Task<bool> SendTestMailSendGrid(int cdgimnasio, string to, int templateId)
+        {
+            gim_servidor_correo servidor = new ServidorCorreoBll(cdgimnasio).GetServidorByIdGimnasio(cdgimnasio);
+            if (servidor == null)
+                return false;
+            gim_ModCom_plantillasMsg plantilla = new ModComPlantillasMsgBll(cdgimnasio).GetById(templateId);
+            if (plantilla == null)
+                return false;
+
+            var message = new
+            {
+                personalizations = new[] { new { to = new[] { new { email = to } } } },
+                from = new { email = servidor.sc_Usuario },
+                subject = plantilla.ModCom_plant_descripcion,
+                content = new[] { new { type = "text/html", value = plantilla.ModCom_plant_archivo } }
+            };
+            using (HttpClient client = new HttpClient())
+            using (HttpRequestMessage request = new HttpRequestMessage(HttpMethod.Post, servidor.sc_ModCom_confenv_MAIL_URL.TrimEnd('/') + "/v3/mail/send"))
+            {
+                request.Headers.TryAddWithoutValidation("Authorization", "Bearer " + servidor.sc_ModCom_confenv_MAIL_apiKey);
+                request.Content = new StringContent(JsonConvert.SerializeObject(message), Encoding.UTF8, "application/json");
+                using (HttpResponseMessage response = await client.SendAsync(request))
+                {
+                    return response.IsSuccessStatusCode;
+                }
+            }
         }
     }
 }

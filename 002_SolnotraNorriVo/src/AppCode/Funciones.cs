@@ -599,6 +599,21 @@ namespace Solnotra.NorriVo.AppCode
 
         }
 
+        /// <summary>Message kinds for Mostrar_Mensaje: 1 shows as success, any other as error.</summary>
+        public static class TIPO_MENSAJE
+        {
+            public const int CORRECTO = 1;
+            public const int ERROR = 2;
+        }
+
+        /// <summary>Message kinds for Mostrar_Mensaje: 1 shows as success, any other as error.</summary>
+        public static class TipoMensaje
+        {
+            public const int Exitoso = 1;
+            public const int error = 2;
+            public const int Stop = 3;
+        }
+
         public string Mostrar_Mensaje(string Mensaje, int tipo)
         {
             if (tipo == 1)

@@ -454,7 +454,7 @@ namespace Solnotra.NorriVo.Autoregistro
             if (gbll.ValidateGym(gymId))
             {
 
-                client = syncClientWS.GetDataClientEafit(typeIdentify.ToString(), clienteId.ToString(), gymId);
+                client = syncClientWS.GetDataClientPrivotec(typeIdentify.ToString(), clienteId.ToString(), gymId);
                 return client;
 
             }

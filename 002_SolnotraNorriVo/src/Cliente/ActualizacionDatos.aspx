@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.Cliente_ActualizacionDatos" %>
+﻿<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.Cliente_ActualizacionDatos" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <asp:TextBox ID="txt_Correo" runat="server"></asp:TextBox>
@@ -29,4 +29,5 @@
 <asp:CheckBox ID="chk_Acepta_Terminos" runat="server"></asp:CheckBox>
 <asp:Button ID="btn_Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:Button>
 <asp:Button ID="btn_Guardar" runat="server" OnClick="btn_Guardar_Click"></asp:Button>
+<asp:DropDownList ID="ddl_Año" runat="server"></asp:DropDownList>
 </asp:Content>

@@ -244,7 +244,7 @@ namespace Solnotra.NorriVo.Cliente
 
                 IEnumerable<string> distinctRows = dtProfesionales
                   .AsEnumerable()
-                  .Select(row => row.ItemArray[24].ToString())
+                  .Select(row => row["strIdentificacionEmpleado"].ToString())
                   .Distinct();
                 ddlProfesionales.Items.Clear();
 

@@ -5,7 +5,7 @@ using System.Text;
 using System.Web;
 using System.Web.UI;
 using System.Web.UI.WebControls;
-using NorriVo.Core.BLL;
+using global::NorriVo.Core.BLL;
 using System.Web.Security;
 using System.Data;
 
@@ -184,8 +184,8 @@ namespace Solnotra.NorriVo.FirmaVirtual
         public DiseñoGimnasio cargarDiseño(int cdgimnasio)
         {
 
-            NorriVo.Core.BLL.GimnasioBll gimnasioBLL = new NorriVo.Core.BLL.GimnasioBll(cdgimnasio);
-            NorriVo.Core.DAL.gim_gimnasio gim = new NorriVo.Core.DAL.gim_gimnasio();
+            global::NorriVo.Core.BLL.GimnasioBll gimnasioBLL = new global::NorriVo.Core.BLL.GimnasioBll(cdgimnasio);
+            global::NorriVo.Core.DAL.gim_gimnasio gim = new global::NorriVo.Core.DAL.gim_gimnasio();
             gim = gimnasioBLL.GetGymById(cdgimnasio);
             List<DiseñoGimnasio> lstDiseño = new List<DiseñoGimnasio>();
             DiseñoGimnasio objInfo = new DiseñoGimnasio();
@@ -299,7 +299,7 @@ namespace Solnotra.NorriVo.FirmaVirtual
                     objContratos.identificacionCliente = dtclient.Rows[0]["cli_identifi"].ToString();
                     objContratos.nombreCliente = (dtclient.Rows[0]["cli_nombres"].ToString() + " " + dtclient.Rows[0]["cli_primer_apellido"].ToString() + " " + dtclient.Rows[0]["cli_segundo_apellido"].ToString()).Trim();
                     objContratos.cdgimnasio = Convert.ToInt32(dtclient.Rows[0]["cdgimnasio"]);
-                    NorriVo.Core.BLL.ContratoFirmaBll bLLContratoFirma = new NorriVo.Core.BLL.ContratoFirmaBll();
+                    global::NorriVo.Core.BLL.ContratoFirmaBll bLLContratoFirma = new global::NorriVo.Core.BLL.ContratoFirmaBll();
                     DataTable dtContratofirmado = new DataTable("tblResultado");
                     dtContratofirmado = bLLContratoFirma.ConsultaSp("VALIDARREQUIEREFIRMA", identificacionCliente, 0, objContratos.cdgimnasio);
                     if (dtContratofirmado.Rows.Count > 0)
@@ -343,8 +343,8 @@ namespace Solnotra.NorriVo.FirmaVirtual
 
                     objContratos.lstContratos = new List<listaContratos>();
                     objContratos.numeroContratoCliente = "";
-                    var contratoBLL = new NorriVo.Core.BLL.ContratoBll(idgym);
-                    var listContratos = new List<NorriVo.Core.Entidades.eContratos>();
+                    var contratoBLL = new global::NorriVo.Core.BLL.ContratoBll(idgym);
+                    var listContratos = new List<global::NorriVo.Core.Entidades.eContratos>();
                     listContratos = contratoBLL.getTipoContratosActivo(idgym);
                     if (!(listContratos is null) && listContratos.Count > 0)
                     {
@@ -387,17 +387,17 @@ namespace Solnotra.NorriVo.FirmaVirtual
         {
             listaContratos lstContratos = new listaContratos();
 
-            var contratoBLL = new NorriVo.Core.BLL.ContratoBll();
-            var contratoFirmaBLL = new NorriVo.Core.BLL.ContratoFirmaBll();
+            var contratoBLL = new global::NorriVo.Core.BLL.ContratoBll();
+            var contratoFirmaBLL = new global::NorriVo.Core.BLL.ContratoFirmaBll();
 
-            NorriVo.Core.DAL.gim_contrato contratoDATAL = new NorriVo.Core.DAL.gim_contrato();
+            global::NorriVo.Core.DAL.gim_contrato contratoDATAL = new global::NorriVo.Core.DAL.gim_contrato();
             contratoDATAL = contratoBLL.ContratoTipo(cdgimnasio, tipo);
             DataTable dtContratofirmado = new DataTable("tblResultadoR");
             dtContratofirmado = contratoFirmaBLL.ConsultaSp("VALIDARCONTRATOFIRMADO", identificacion, tipo, cdgimnasio);
             if (!(contratoDATAL is null) && !(dtContratofirmado.Rows.Count > 0))
             {
-                var clientesBLL = new NorriVo.Core.BLL.ClientesBll();
-                NorriVo.Core.DAL.gim_clientes clienteDAL = new NorriVo.Core.DAL.gim_clientes();
+                var clientesBLL = new global::NorriVo.Core.BLL.ClientesBll();
+                global::NorriVo.Core.DAL.gim_clientes clienteDAL = new global::NorriVo.Core.DAL.gim_clientes();
                 clienteDAL = clientesBLL.GetClienteByIdentificacion(identificacion);
                 if (!(clienteDAL is null))
                 {
@@ -424,16 +424,16 @@ namespace Solnotra.NorriVo.FirmaVirtual
         [System.Web.Services.WebMethod]
         public static bool GuardarFirmaContrato(consultarContratosCliente objContratosCliente)
         {
-            List<NorriVo.Core.Entidades.eDataToFillContractReports> listadoReportes = new List<NorriVo.Core.Entidades.eDataToFillContractReports>();
+            List<global::NorriVo.Core.Entidades.eDataToFillContractReports> listadoReportes = new List<global::NorriVo.Core.Entidades.eDataToFillContractReports>();
             var gimnasioBll = new GimnasioBll();
             foreach (var item in objContratosCliente.lstContratos)
             {
-                NorriVo.Core.BLL.ContratoFirmaBll contratoBLL = new NorriVo.Core.BLL.ContratoFirmaBll();
+                global::NorriVo.Core.BLL.ContratoFirmaBll contratoBLL = new global::NorriVo.Core.BLL.ContratoFirmaBll();
                 DataTable dtResultado = new DataTable("tblResultado");
                 dtResultado = contratoBLL.ConsultaSp("VALIDARREQUIEREFIRMA", objContratosCliente.identificacionCliente, Convert.ToInt32(item.tipocontrato), objContratosCliente.cdgimnasio);
                 for (int i = 0; i < dtResultado.Rows.Count; i++)
                 {
-                    NorriVo.Core.DAL.gim_detalle_contrato detalleContratoDATA = new NorriVo.Core.DAL.gim_detalle_contrato();
+                    global::NorriVo.Core.DAL.gim_detalle_contrato detalleContratoDATA = new global::NorriVo.Core.DAL.gim_detalle_contrato();
                     string plusu_numero_fact = dtResultado.Rows[i]["plusu_numero_fact"].ToString();
                     string plusu_tipoplan_cod = dtResultado.Rows[i]["Tipo_plan"].ToString();
                     string plusu_sucursal = dtResultado.Rows[i]["plusu_sucursal"].ToString();
@@ -459,8 +459,8 @@ namespace Solnotra.NorriVo.FirmaVirtual
                     detalleContratoDATA.bool_modificado_replica = true;
                     detalleContratoDATA.dtcont_doc_cliente = Convert.ToDouble(objContratosCliente.identificacionCliente);
                     detalleContratoDATA.dtcont_fecha_firma = DateTime.Now;
-                    var clienteBLL = new NorriVo.Core.BLL.ClientesBll(objContratosCliente.cdgimnasio);
-                    NorriVo.Core.DAL.gim_clientes clienteDAL = new NorriVo.Core.DAL.gim_clientes();
+                    var clienteBLL = new global::NorriVo.Core.BLL.ClientesBll(objContratosCliente.cdgimnasio);
+                    global::NorriVo.Core.DAL.gim_clientes clienteDAL = new global::NorriVo.Core.DAL.gim_clientes();
                     clienteDAL = clienteBLL.GetClienteByIdentificacion(objContratosCliente.identificacionCliente, objContratosCliente.cdgimnasio);
                     if (!(clienteDAL is null))
                     {
@@ -472,10 +472,10 @@ namespace Solnotra.NorriVo.FirmaVirtual
                     else
                         detalleContratoDATA.dtcont_firmado_acudiente = null;
 
-                    var contratoBLLPlan = new NorriVo.Core.BLL.ContratoBll();
-                    NorriVo.Core.DAL.gim_contrato contratoDATAL = new NorriVo.Core.DAL.gim_contrato();
-                    var planUserBLL = new NorriVo.Core.BLL.PlanesUsuarioBll();
-                    NorriVo.Core.DAL.gim_planes_usuario objplanuser = new NorriVo.Core.DAL.gim_planes_usuario();
+                    var contratoBLLPlan = new global::NorriVo.Core.BLL.ContratoBll();
+                    global::NorriVo.Core.DAL.gim_contrato contratoDATAL = new global::NorriVo.Core.DAL.gim_contrato();
+                    var planUserBLL = new global::NorriVo.Core.BLL.PlanesUsuarioBll();
+                    global::NorriVo.Core.DAL.gim_planes_usuario objplanuser = new global::NorriVo.Core.DAL.gim_planes_usuario();
                     objplanuser = planUserBLL.PlanUsuarioNumIdent(Convert.ToInt32(plusu_numero_fact), objContratosCliente.cdgimnasio, objContratosCliente.identificacionCliente);
                     contratoDATAL = contratoBLLPlan.ContratoTipo(objContratosCliente.cdgimnasio, item.tipocontrato);
                     if (!(contratoDATAL is null))

@@ -12,6 +12,7 @@ using System.Reflection;
 using NorriVo.Core.Entidades;
 using System.Globalization;
 using Newtonsoft.Json;
+using EnvioMail = Solnotra.NorriVo.AppCode.EnvioMail;
 
 
 namespace Solnotra.NorriVo.WebServices

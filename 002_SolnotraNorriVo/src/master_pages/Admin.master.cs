@@ -55,7 +55,7 @@ namespace Solnotra.NorriVo.master_pages
                 Session["Plan_Seleccionado"] = null;
                 Session.Abandon();
                 Session.Clear();
-                string url_IniciaSesion = "~/Admin/IniciaSession.aspx";
+                string url_IniciaSesion = "~/Admin/IniciaSesion.aspx";
                 Response.Redirect(this.ResolveUrl(url_IniciaSesion), false);
             }
             catch (Exception ex)

@@ -63,7 +63,7 @@ namespace Solnotra.NorriVo.master_pages
                 Session["Plan_Seleccionado"] = null;
                 Session.Abandon();
                 Session.Clear();
-                string url_IniciaSesion = "~/Admin/IniciaSession.aspx";
+                string url_IniciaSesion = "~/Admin/IniciaSesion.aspx";
                 // With false, the remaining page events still run after the redirect header is
                 // set.
                 Response.Redirect(this.ResolveUrl(url_IniciaSesion), false);

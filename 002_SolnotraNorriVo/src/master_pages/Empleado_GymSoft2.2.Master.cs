@@ -1,4 +1,4 @@
-// using Solnotra.NorriVo.Clases;  (namespace not in the project; nothing here uses it)
+using Solnotra.NorriVo.Clases;
 // using Solnotra.NorriVo.AuxiliaresCliente;  (namespace not in the project; nothing here uses it)
 using System;
 using System.Collections.Generic;

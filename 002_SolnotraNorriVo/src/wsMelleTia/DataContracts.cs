@@ -85,6 +85,15 @@ namespace Solnotra.NorriVo.wsMelleTia {
 
         [System.Xml.Serialization.XmlElementAttribute(Order=5)]
         public int IntfkEstado { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=6)]
+        public int IntpkIdFormularioD { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=7)]
+        public int BitIngresar { get; set; }
+
+        [System.Xml.Serialization.XmlElementAttribute(Order=8)]
+        public int BitExportar { get; set; }
     }
 
     [System.CodeDom.Compiler.GeneratedCodeAttribute("System.Xml", "4.0.0.0")]

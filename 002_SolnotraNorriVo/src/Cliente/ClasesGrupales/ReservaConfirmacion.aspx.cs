@@ -191,7 +191,7 @@ namespace Solnotra.NorriVo.Cliente.ClasesGrupales
                 catch (Exception )
                 {
                     Funciones Funciones = new Funciones();
-                    lblMensaje.Text = Funciones.Mostrar_Mensaje("Error al intentar convertir clase a codigo de barras", TipoMensaje.Stop);
+                    lblMensaje.Text = Funciones.Mostrar_Mensaje("Error al intentar convertir clase a codigo de barras", Funciones.TipoMensaje.Stop);
                 }
 
 

@@ -8,6 +8,7 @@ using System.Web.UI.WebControls;
 using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Session;
+using static NorriVo.Core.Entidades.modeloGimnasiosIntegracion;
 
 using System.Security;
 using System.Security.Cryptography;

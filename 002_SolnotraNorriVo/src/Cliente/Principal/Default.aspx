@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.Principal.Cliente_Principal_Default" %>
+﻿<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.Principal.Cliente_Principal_Default" %>
 <%@ Register Assembly="MSCaptcha" Namespace="MSCaptcha" TagPrefix="cc1" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:ScriptManager ID="ScriptManager1" runat="server"></asp:ScriptManager>
@@ -28,4 +28,6 @@
 <asp:DropDownList ID="ddlSucursales" runat="server"></asp:DropDownList>
 <asp:Button ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
 <asp:Button ID="btnAceptar" runat="server" OnClick="btnAceptar_Click"></asp:Button>
+<asp:Button ID="btn_Olvido_Contraseña" runat="server" OnClick="btn_Olvido_Contraseña_Click"></asp:Button>
+<asp:Button ID="btn_Recuperar_Contraseña" runat="server" OnClick="btn_Recuperar_Contraseña_Click"></asp:Button>
 </asp:Content>

@@ -1,4 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/MasterWithoutSession.master" Inherits="Solnotra.NorriVo.Cliente.Principal.Cliente_Principal_RecuperaPasswordCliente" %>
+﻿<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/MasterWithoutSession.master" Inherits="Solnotra.NorriVo.Cliente.Principal.Cliente_Principal_RecuperaPasswordCliente" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hdRecordar" runat="server"></asp:HiddenField>
@@ -6,4 +6,6 @@
 <asp:LinkButton ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:LinkButton>
 <asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
 <asp:LinkButton ID="btnGuardar" runat="server" OnClick="btnGuardar_Click"></asp:LinkButton>
+<asp:TextBox ID="txtContraseña" runat="server"></asp:TextBox>
+<asp:TextBox ID="txtContraseñaC" runat="server"></asp:TextBox>
 </asp:Content>

@@ -7,4 +7,22 @@
 <asp:Button ID="btnEditarHorario" runat="server" OnClick="btnEditarHorario_Click"></asp:Button>
 <asp:Button ID="btnEditarPlanes" runat="server" OnClick="btnEditarPlanes_Click"></asp:Button>
 <asp:GridView ID="GridView_Clases" runat="server" OnRowDataBound="GridView_Clases_RowDataBound"></asp:GridView>
+<asp:TextBox ID="txtActualizar" runat="server"></asp:TextBox>
+<asp:DropDownList ID="txtSucursales" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txt_Nombre" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_PuntosMin" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_CupoMax" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Penalidad" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_TiempoCancelar" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_Anticipacion" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_AnticipacionFinaliza" runat="server"></asp:TextBox>
+<asp:DropDownList ID="ddl_TipoClase" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddlZonas" runat="server"></asp:DropDownList>
+<asp:TextBox ID="txtUbicacionesFilas" runat="server"></asp:TextBox>
+<asp:TextBox ID="txtCoumnas" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_IntensidadAlta" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_IntensidadMedia" runat="server"></asp:TextBox>
+<asp:TextBox ID="txt_IntensidadBaja" runat="server"></asp:TextBox>
+<asp:DropDownList ID="ddl_EstadoClase" runat="server"></asp:DropDownList>
+<asp:Label ID="lblMensaje" runat="server"></asp:Label>
 </asp:Content>

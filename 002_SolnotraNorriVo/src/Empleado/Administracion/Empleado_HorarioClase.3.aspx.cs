@@ -8,6 +8,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
     #region Referencias
     using global::NorriVo.Core.BLL;
     using global::NorriVo.Core.Helpers;
+    using global::NorriVo.Core.Entidades;
     using System;
     using System.Collections.Generic;
     using System.Web;

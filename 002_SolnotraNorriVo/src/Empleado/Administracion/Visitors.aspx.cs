@@ -29,13 +29,13 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 {
                     ObjSession session = new ObjSession();
                     session = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
-                    List<global::NorriVo.Core.Entidades.PermissionDetail> lstPermissiones = new List<global::NorriVo.Core.Entidades.PermissionDetail>();
+                    List<PermissionDetail> lstPermissiones = new List<PermissionDetail>();
                     using (wsMelleTiaSoapClient pawClient = new wsMelleTiaSoapClient())
                     {
                         DataTable dtPermiso = pawClient.ConsultarPermisos(0, "ListarPorIdentification", session.IdentificacionUsuario, session.cdgimnasio_MSW);
                         foreach (DataRow dr in dtPermiso.Rows)
                         {
-                            global::NorriVo.Core.Entidades.PermissionDetail permiso = new global::NorriVo.Core.Entidades.PermissionDetail();
+                            PermissionDetail permiso = new PermissionDetail();
                             permiso.idPermissionDetail = Convert.ToInt32(dr[0].ToString());
                             permiso.idRoll = Convert.ToInt32(dr[1].ToString());
                             permiso.idPermission = Convert.ToInt32(dr[2].ToString());
@@ -45,7 +45,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                     }
                     if (lstPermissiones.Count > 0)
                     {
-                        List<global::NorriVo.Core.Entidades.PermissionDetail> lstPermisoVisibilidad = new List<global::NorriVo.Core.Entidades.PermissionDetail>();
+                        List<PermissionDetail> lstPermisoVisibilidad = new List<PermissionDetail>();
                         lstPermisoVisibilidad = lstPermissiones.Where(p => p.idPermission.Equals(34)).ToList();
                         if (lstPermisoVisibilidad.Count > 0)
                         {

@@ -48,7 +48,7 @@ namespace Solnotra.NorriVo.Empleado.Comercial
 
                 // Each client gets an activity built from the whole payload plus that client's
                 // identification.
-                objProgramActividad = registro.SetInfoBeforeSaveNew(typeof(Empleado_Comercial_Actividades), JSONdatos,idetentificacion,intSucursal,cdgimnasio);
+                objProgramActividad = SetInfoBeforeSaveNew(JSONdatos,idetentificacion,intSucursal,cdgimnasio);
 
                 DataRow drg = tablaProgAct.NewRow();
                 drg["bitAutomatico"] = objProgramActividad.bitAutomatico;

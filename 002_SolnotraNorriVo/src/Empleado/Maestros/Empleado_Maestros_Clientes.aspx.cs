@@ -15,6 +15,7 @@ using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode;
+using Solnotra.NorriVo.wsMelleTia;
 
 namespace Solnotra.NorriVo.Empleado.Maestros
 {

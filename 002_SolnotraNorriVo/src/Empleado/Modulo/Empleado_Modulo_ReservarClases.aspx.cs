@@ -573,7 +573,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 catch (Exception ex) { throw new Exception("Solicitud de reserva: " + strFecha + " - " + ex.Message); }
             }
 
-            EnvioMail envioMail = new EnvioMail();
+            AppCode.EnvioMail envioMail = new AppCode.EnvioMail();
             gim_clientes clientes = new gim_clientes();
             ClientesBll clienteBLL = new ClientesBll(objCliente.cdgimnasio);
             gim_reservas reservas = new gim_reservas();

@@ -46,7 +46,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
             List<ReservaClientes> CalenData = calendarioIn.listDatosReserva(ses.cdgimnasio, deserialized);
             ClientesBll objCliente = new ClientesBll(ses.cdgimnasio);
             List<eActivePlanUser> lsplanesActuales = new List<eActivePlanUser>();
-            lsplanesActuales = objCliente.GetActivePlansByClient(idCliente, ses.cdgimnasio);
+            lsplanesActuales = objCliente.GetActivePlansByClient(idCliente as string, ses.cdgimnasio);
 
             if (lsplanesActuales != null)
             {

@@ -26,7 +26,7 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
                 // clinical history page.
                 if (Request.QueryString["idPaciente"] == null)
                 {
-                    Response.Redirect(ResolveUrl("~/medisoft/Paciente/HistoriaClinica.aspx"), false);
+                    Response.Redirect(ResolveUrl("~/Medisoft/Paciente/HistoriaClinica.aspx"), false);
                     return;
                 }
                 // The logged-in employee's session supplies the branch code used for every lookup

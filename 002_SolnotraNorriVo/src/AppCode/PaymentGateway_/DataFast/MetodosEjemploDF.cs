@@ -16,7 +16,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.DataFast
         {
             Dictionary<string, object> result;
             string postData = " entityId=YOUR_ENTITY_ID&amount=92.00&currency=USD&paymentType=DB";
-            string url = "https://test.oppwa.com/v1/checkouts";
+            string url = System.Configuration.ConfigurationManager.AppSettings["UrlDataFast"] + "/v1/checkouts";
             byte[] byteArray = Encoding.ASCII.GetBytes(postData);
 
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
@@ -54,7 +54,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.DataFast
         {
             Dictionary<string, object> result;
             string data = "entityId=YOUR_ENTITY_ID";
-            string url = "https://test.oppwa.com/v1/checkouts/{id}/payment?" + data;
+            string url = System.Configuration.ConfigurationManager.AppSettings["UrlDataFast"] + "/v1/checkouts/{id}/payment?" + data;
 
             HttpWebRequest request = (HttpWebRequest)WebRequest.Create(url);
             request.Method = "GET";

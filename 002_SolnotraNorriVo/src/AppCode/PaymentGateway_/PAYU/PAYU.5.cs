@@ -221,7 +221,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
                 var tr = new TransactionInformationPlaceToPay();
                 CollectDataBeforeTokenizePAYU collectDataPayU = new CollectDataBeforeTokenizePAYU(tk, referenceCollect, cdgimnasio);
                 string xmlData = JsonConvert.SerializeObject(collectDataPayU);
-                PaymenGatewayCode pgCode = fun.getPaymenGatewayCodeByGym(cdgimnasio);
+                var pgCode = fun.getPaymenGatewayCodeByGym(cdgimnasio);
                 var url = pgCode.UrlApi;
                 string relativeURL = "/payments-api/4.0/service.cgi";
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url + relativeURL);

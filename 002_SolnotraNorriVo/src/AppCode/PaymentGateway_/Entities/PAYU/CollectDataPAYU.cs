@@ -140,7 +140,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PAYU
         {
             try
             {
-                Pagos.Funciones fn = new Funciones();
+                Funciones fn = new Funciones();
                 int paymentGatewayID = fn.getPaymenGatewayCodeByGym(cdgimnasio).PaymentGatewayID;
 
                 var FranchiseBLL = new global::NorriVo.Core.BLL.FranchiseBll();

@@ -1,0 +1,11 @@
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empleado.master" Inherits="Solnotra.NorriVo.Empleado.Reservas.Empleado_Reservas_CancelacionReserva" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<asp:Label ID="lblMensaje" runat="server"></asp:Label>
+<div id="div_megas" runat="server"></div>
+<asp:Label ID="Label_Valor_megasreserva" runat="server"></asp:Label>
+<asp:Label ID="Label_Porcentaje_Cancelacion" runat="server"></asp:Label>
+<asp:Label ID="Label_Megas_Retornar" runat="server"></asp:Label>
+<div id="ul_error" runat="server"></div>
+<asp:TextBox ID="TextBoxObservaciones" runat="server"></asp:TextBox>
+<asp:Button ID="btn_Finalizar" runat="server" OnClick="btn_Finalizar_Click"></asp:Button>
+</asp:Content>
