@@ -8,11 +8,27 @@ namespace NorriVo.Tests.Site
     /// <summary>The members' sign-in page of the start (its web method) and the site's own field rules.</summary>
     public class InicioSesionTests
     {
+        /// <summary>Runs the page's web method in an application domain of its own: System.Web, once
+        /// loaded, takes over the configuration that the other tests read their connections from.</summary>
+        public class PaginaAparte : MarshalByRefObject
+        {
+            public string Ingresar(string usuario, string clave, int cdgimnasio)
+            {
+                try { return Cliente_Principal_IniciaSessionp.ValidarUsuarioIngreso(usuario, clave, cdgimnasio); }
+                catch (Exception ex) { return ex.Message; }
+            }
+        }
+
         [Fact]
         public void SignInWithoutUserGivesThePagesMessage()
         {
-            var ex = Assert.Throws<Exception>(() => Cliente_Principal_IniciaSessionp.ValidarUsuarioIngreso("  ", "", 1));
-            Assert.Equal("Recuerda ingresar el usuario", ex.Message);
+            var dominio = AppDomain.CreateDomain("pagina", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var pagina = (PaginaAparte)dominio.CreateInstanceAndUnwrap(typeof(PaginaAparte).Assembly.FullName, typeof(PaginaAparte).FullName);
+                Assert.Equal("Recuerda ingresar el usuario", pagina.Ingresar("  ", "", 1));
+            }
+            finally { AppDomain.Unload(dominio); }
         }
 
         [Fact]
