@@ -1498,6 +1498,142 @@ namespace NorriVo.Core.BLL
             }
             return dt;
         }
+
+        /// <summary>
+        /// Clients report (Informes/Administration/Clientes): the gym's clients registered
+        /// (cli_fecha_ingreso) between startDate and endDate, with their contact and profile data,
+        /// authorisations, fingerprint, state and last training plan (tblRutinasClientes). branchId 0:
+        /// every branch; clientId empty: every client; seller empty or "0": every seller. With
+        /// validateAssignedPlan, withPlan keeps clients with a training plan and withoutPlan those
+        /// without (both: all); currentTrainingPlan keeps only clients whose last training plan is in
+        /// force. clientState 1 keeps active clients (cli_estado), 2 inactive ones, any other value
+        /// both.
+        /// </summary>
+        public DataTable GetClientsToreport(int gymId, int branchId, string clientId, DateTime startDate, DateTime endDate, bool validateAssignedPlan,
+            bool withPlan, bool withoutPlan, bool currentTrainingPlan, int clientState, string seller, string userId)
+        {
+            DateTime desde = startDate.Date, hasta = endDate.Date.AddDays(1), hoy = DateTime.Now.Date;
+            string ident = string.IsNullOrWhiteSpace(clientId) ? null : clientId.Trim();
+            double? comercial = string.IsNullOrWhiteSpace(seller) || seller.Trim() == "0" ? (double?)null : Convert.ToDouble(seller);
+            using (AbstractEntityDataContext db = instanciaOBJCn())
+            {
+                db.CommandTimeout = 0;
+                IQueryable<gim_clientes> q = db.gim_clientes.Where(c => c.cdgimnasio == gymId && c.cli_fecha_ingreso >= desde && c.cli_fecha_ingreso < hasta);
+                if (branchId > 0) q = q.Where(c => c.cli_sucursal == branchId);
+                if (ident != null) q = q.Where(c => c.cli_identifi == ident);
+                if (comercial != null) q = q.Where(c => c.cli_comercial == comercial);
+                if (clientState == 1) q = q.Where(c => c.cli_estado == true);
+                if (clientState == 2) q = q.Where(c => c.cli_estado != true);
+                var clientes = q.OrderBy(c => c.cli_fecha_ingreso).Select(c => new
+                {
+                    c.cli_identifi, c.cli_identifiString, c.cli_nombres, c.cli_primer_apellido, c.cli_segundo_apellido, c.cli_sin_huella, c.cli_envioemail,
+                    c.cli_envioSMS, c.cli_recordar, c.cli_barrio, c.cli_intPlan, c.cli_strcodtarjeta, c.cli_comercial, c.cli_cod_como_supo, c.cli_mail,
+                    c.cli_fecha_nacimien, c.cli_direccio, c.cli_eps, c.cli_intepsc, c.cli_fecha_ingreso, c.cli_codigo_grupo, c.cli_GrupoFamiliar, c.cli_hob_codigo,
+                    c.cli_intLocker, c.cli_empresasclientes, c.cli_niving_codigo, c.cli_celular, c.cli_telefono, c.cli_profesion, c.cli_strIdReferido, c.cli_sexo,
+                    c.cli_intcodigo_subgrupo, c.cli_sucursal, c.cli_universidad, c.cli_intestrato, c.bitExentoCuotaAdministracion, c.MotivoExentoCuotaAdministracion,
+                    c.cli_estado
+                }).ToList();
+
+                var barrios = db.gim_barrios.Where(x => x.cdgimnasio == gymId).Select(x => new { x.bar_codigo, x.bar_descripcion }).ToList();
+                var comoSupo = db.gim_como_supo.Where(x => x.cdgimnasio == gymId).Select(x => new { x.com_numero, x.com_descripcion }).ToList();
+                var eps = db.gim_eps.Where(x => x.cdgimnasio == gymId).Select(x => new { x.eps_codigo, x.eps_nombre }).ToList();
+                var grupos = db.gim_grupos.Where(x => x.cdgimnasio == gymId).Select(x => new { x.gim_codigo_grupo, x.gim_descripcion_grupo }).ToList();
+                var subgrupos = db.gim_subgrupos.Where(x => x.cdgimnasio == gymId).Select(x => new { x.subg_intcodigo, x.subg_charnombre }).ToList();
+                var hobbies = db.gim_hobbies.Where(x => x.cdgimnasio == gymId).Select(x => new { x.hob_codigo, x.hob_nombre }).ToList();
+                var niveles = db.gim_nivel_ingresos.Where(x => x.cdgimnasio == gymId).Select(x => new { x.niving_codigo, x.niving_rango }).ToList();
+                var profesiones = db.gim_profesiones.Where(x => x.cdgimnasio == gymId).Select(x => new { x.pro_codigo, x.pro_descripc }).ToList();
+                var sexos = db.gim_sexos.Where(x => x.cdgimnasio == gymId).Select(x => new { x.sex_codigo, x.sex_nombre }).ToList();
+                var estratos = db.gim_estratos.Where(x => x.cdgimnasio == gymId).Select(x => new { x.estr_codigo, x.estr_descripcion }).ToList();
+                var sucursales = db.gim_sucursales.Where(x => x.cdgimnasio == gymId).Select(x => new { x.suc_intpkIdentificacion, x.suc_strNombre }).ToList();
+                var empleados = db.gim_empleados.Where(x => x.cdgimnasio == gymId).Select(x => new { x.emp_identifi, x.emp_nombre, x.emp_primer_apellido, x.emp_segundo_apellido }).ToList();
+
+                Dictionary<string, bool> huellas = new Dictionary<string, bool>();
+                Dictionary<string, tblRutinasClientes> rutinas = new Dictionary<string, tblRutinasClientes>();
+                List<string> ids = clientes.Select(c => c.cli_identifi).Distinct().ToList();
+                for (int i = 0; i < ids.Count; i += 1000)
+                {
+                    List<string> grupo = ids.Skip(i).Take(1000).ToList();
+                    foreach (string h in db.gim_huellas.Where(x => x.cdgimnasio == gymId && grupo.Contains(x.hue_identifi)).Select(x => x.hue_identifi).Distinct().ToList())
+                        huellas[h.Trim()] = true;
+                    foreach (tblRutinasClientes r in db.tblRutinasClientes.Where(x => x.intEmpresa == gymId && grupo.Contains(x.strIdentificacionCliente))
+                        .OrderBy(x => x.datFechaCreacion).ToList())
+                        rutinas[r.strIdentificacionCliente.Trim()] = r;
+                }
+
+                Func<string, string> nombreEmpleado = idEmp =>
+                {
+                    if (string.IsNullOrWhiteSpace(idEmp)) return "";
+                    var emp = empleados.FirstOrDefault(e => e.emp_identifi != null && e.emp_identifi.Trim() == idEmp.Trim());
+                    return emp == null ? idEmp.Trim() : ((emp.emp_nombre ?? "") + " " + (emp.emp_primer_apellido ?? "") + " " + (emp.emp_segundo_apellido ?? "")).Trim();
+                };
+                Func<bool?, string> siNo = b => b == true ? "SI" : "NO";
+
+                DataTable dt = new DataTable("ClientsToReport");
+                foreach (string col in new[] { "autorizaHuella", "envioMail", "envioSMS", "autorizaInfo", "barrio", "planId", "codCard", "comercial", "howKnew", "mail",
+                    "dayMonth", "clientAddress", "cli_identifiString", "eps", "dateEntry", "dateBorn", "clientGroup", "grupoFamiliar", "hobbie", "cli_identifi", "locker",
+                    "company", "nivelIngresos", "clientName", "cellPhone", "phone", "profesion", "referido", "genre", "subGroup", "branchName", "university",
+                    "fechaTermCondiciones", "fechaConsentimiento", "estrato", "edad", "Ult_plan_entrenamiento", "Empleado_asigno_plan_entrenamiento",
+                    "Fecha_asignación_plan_entrenamiento", "Fecha_vigencia_plan_entrenamiento", "Plan_entrenamiento_vigente", "ExentoCuotaAdministracion",
+                    "MotivoExentoCuotaAdministracion", "HuellaRegistrada", "EstadoCliente", "IngresoSinHuella" })
+                    dt.Columns.Add(col, typeof(string));
+
+                foreach (var c in clientes)
+                {
+                    string id = c.cli_identifi.Trim();
+                    tblRutinasClientes rutina;
+                    rutinas.TryGetValue(id, out rutina);
+                    bool rutinaVigente = rutina != null && rutina.datVigencia != null && rutina.datVigencia.Value.Date >= hoy;
+                    if (validateAssignedPlan && withPlan != withoutPlan && (rutina != null) != withPlan) continue;
+                    if (currentTrainingPlan && !rutinaVigente) continue;
+                    string edad = "";
+                    if (c.cli_fecha_nacimien != null)
+                    {
+                        DateTime nac = c.cli_fecha_nacimien.Value.Date;
+                        int anos = hoy.Year - nac.Year;
+                        if (nac > hoy.AddYears(-anos)) anos--;
+                        edad = anos.ToString();
+                    }
+                    string nombreEps = !string.IsNullOrWhiteSpace(c.cli_eps) ? c.cli_eps : (eps.Where(x => x.eps_codigo == c.cli_intepsc).Select(x => x.eps_nombre).FirstOrDefault() ?? "");
+                    dt.Rows.Add(
+                        c.cli_sin_huella ? "NO" : "SI", siNo(c.cli_envioemail), siNo(c.cli_envioSMS), siNo(c.cli_recordar),
+                        barrios.Where(x => x.bar_codigo == c.cli_barrio).Select(x => x.bar_descripcion).FirstOrDefault() ?? "",
+                        Convert.ToString(c.cli_intPlan), c.cli_strcodtarjeta ?? "",
+                        c.cli_comercial == null || c.cli_comercial == 0 ? "" : nombreEmpleado(Convert.ToDouble(c.cli_comercial).ToString("0")),
+                        comoSupo.Where(x => x.com_numero == c.cli_cod_como_supo).Select(x => x.com_descripcion).FirstOrDefault() ?? "",
+                        c.cli_mail ?? "",
+                        c.cli_fecha_nacimien == null ? "" : c.cli_fecha_nacimien.Value.ToString("dd/MM"),
+                        c.cli_direccio ?? "", c.cli_identifiString ?? id, nombreEps,
+                        c.cli_fecha_ingreso == null ? "" : c.cli_fecha_ingreso.Value.ToString("dd/MM/yyyy"),
+                        c.cli_fecha_nacimien == null ? "" : c.cli_fecha_nacimien.Value.ToString("dd/MM/yyyy"),
+                        grupos.Where(x => x.gim_codigo_grupo == c.cli_codigo_grupo).Select(x => x.gim_descripcion_grupo).FirstOrDefault() ?? "",
+                        siNo(c.cli_GrupoFamiliar),
+                        hobbies.Where(x => x.hob_codigo == c.cli_hob_codigo).Select(x => x.hob_nombre).FirstOrDefault() ?? "",
+                        id, Convert.ToString(c.cli_intLocker), c.cli_empresasclientes ?? "",
+                        niveles.Where(x => x.niving_codigo == c.cli_niving_codigo).Select(x => x.niving_rango).FirstOrDefault() ?? "",
+                        ((c.cli_nombres ?? "") + " " + (c.cli_primer_apellido ?? "") + " " + (c.cli_segundo_apellido ?? "")).Trim(),
+                        c.cli_celular ?? "", c.cli_telefono ?? "",
+                        profesiones.Where(x => x.pro_codigo == c.cli_profesion).Select(x => x.pro_descripc).FirstOrDefault() ?? "",
+                        c.cli_strIdReferido == null || c.cli_strIdReferido == 0 ? "" : Convert.ToDouble(c.cli_strIdReferido).ToString("0"),
+                        sexos.Where(x => x.sex_codigo == c.cli_sexo).Select(x => x.sex_nombre).FirstOrDefault() ?? "",
+                        subgrupos.Where(x => x.subg_intcodigo == c.cli_intcodigo_subgrupo).Select(x => x.subg_charnombre).FirstOrDefault() ?? "",
+                        sucursales.Where(x => x.suc_intpkIdentificacion == c.cli_sucursal).Select(x => x.suc_strNombre).FirstOrDefault() ?? "",
+                        c.cli_universidad ?? "",
+                        "", "",
+                        estratos.Where(x => x.estr_codigo == c.cli_intestrato).Select(x => x.estr_descripcion).FirstOrDefault() ?? "",
+                        edad,
+                        rutina == null ? "" : rutina.strDescripcion,
+                        rutina == null ? "" : nombreEmpleado(string.IsNullOrWhiteSpace(rutina.strIdentificacionEmpleado) ? rutina.strUsuarioCreacion : rutina.strIdentificacionEmpleado),
+                        rutina == null || rutina.datFechaCreacion == null ? "" : rutina.datFechaCreacion.Value.ToString("dd/MM/yyyy"),
+                        rutina == null || rutina.datVigencia == null ? "" : rutina.datVigencia.Value.ToString("dd/MM/yyyy"),
+                        rutina == null ? "" : (rutinaVigente ? "SI" : "NO"),
+                        siNo(c.bitExentoCuotaAdministracion), c.MotivoExentoCuotaAdministracion ?? "",
+                        huellas.ContainsKey(id) ? "SI" : "NO",
+                        c.cli_estado == true ? "Activo" : "Inactivo",
+                        c.cli_sin_huella ? "SI" : "NO");
+                }
+                return dt;
+            }
+        }
     }
 
     /// <summary>

@@ -195,6 +195,31 @@ namespace NorriVo.Core.BLL
 
         }
 
+        /// <summary>
+        /// The client's online payments at the gym (each transaction with its detail), newest
+        /// first: reference, date, plan, branch, payment method, state and value with tax.
+        /// </summary>
+        public List<eDetallesTransaccionUsuario> GetHistorialTransacciones(string Identificacion, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext db = new AbstractEntityDataContext())
+            {
+                return (from trandet in db.PEL_TransaccionDetalle
+                        join tran in db.PEL_Transaccion on trandet.FK_strReferencia equals tran.tran_strReferencia
+                        where trandet.det_strIdentificacion.Trim() == Identificacion.Trim() && trandet.cdgimnasio == cdgimnasio && tran.cdgimnasio == cdgimnasio
+                        orderby tran.tran_dtmFecha descending
+                        select new eDetallesTransaccionUsuario
+                        {
+                            Referencia = tran.tran_strReferencia,
+                            Fecha = tran.tran_dtmFecha,
+                            Plan = trandet.det_strNombrePlan,
+                            Sucursal = trandet.det_strNombreSucursal,
+                            MedioPago = tran.tran_strMedioPago,
+                            Estado = tran.tran_strEstado,
+                            Valor = trandet.det_dcmValor_CI
+                        }).ToList();
+            }
+        }
+
         public PEL_TransaccionDetalle getTransactionByRefernceAndIdClient(string idClient, int cdgimnasio, string reference)
         {
             using (AbstractEntityDataContext db = new AbstractEntityDataContext())

@@ -5,6 +5,7 @@
 </head>
 <body>
 <form runat="server">
+<asp:ScriptManager ID="ScriptManager1" runat="server"></asp:ScriptManager>
 <asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hdLogoBase64" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hdcdgimnasio" runat="server"></asp:HiddenField>

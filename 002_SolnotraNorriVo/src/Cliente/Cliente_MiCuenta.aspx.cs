@@ -559,7 +559,7 @@ namespace Solnotra.NorriVo.Cliente
         {
             NorriVo.Core.BLL.PlanesUsuarioEspecialBll bll_planesUsuarioEspecial = new NorriVo.Core.BLL.PlanesUsuarioEspecialBll();
 
-            grv_PlanesUsuarioEsp.DataSource = (List<NorriVo.Core.Entidades.eListaPlanes>)bll_planesUsuarioEspecial.GetHistorialPlanes(Identificacion, cdgimnasio, IdSucursal);
+            grv_PlanesUsuarioEsp.DataSource = bll_planesUsuarioEspecial.GetHistorialPlanes(Identificacion, cdgimnasio, IdSucursal);
             grv_PlanesUsuarioEsp.DataBind();
 
             if (grv_PlanesUsuarioEsp.Rows.Count < 1)

@@ -406,7 +406,7 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
 
             PEL_TransaccionesBll TransBll = new PEL_TransaccionesBll();
 
-            grv_HistorialPagos.DataSource = (List<PEL_Transaccion>)TransBll.GetHistorialTransacciones(Identificacion, cdgimnasio);
+            grv_HistorialPagos.DataSource = (List<eDetallesTransaccionUsuario>)TransBll.GetHistorialTransacciones(Identificacion, cdgimnasio);
             grv_HistorialPagos.DataBind();
 
             if (grv_HistorialPagos.Rows.Count >= 1)
@@ -470,7 +470,7 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
             PlanesUsuarioEspecialBll PlanesUsuEspecialBll = new PlanesUsuarioEspecialBll();
 
 
-            grv_PlanesUsuarioEsp.DataSource = (List<usp_planesUsuarioEspecial_Result1>)PlanesUsuEspecialBll.GetHistorialPlanes(Identificacion, cdgimnasio, IdSucursal);
+            grv_PlanesUsuarioEsp.DataSource = PlanesUsuEspecialBll.GetHistorialPlanes(Identificacion, cdgimnasio, IdSucursal);
             grv_PlanesUsuarioEsp.DataBind();
 
             if (grv_PlanesUsuarioEsp.Rows.Count >= 1)

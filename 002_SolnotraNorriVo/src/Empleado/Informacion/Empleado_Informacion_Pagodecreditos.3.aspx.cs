@@ -10,6 +10,79 @@ namespace Solnotra.NorriVo.Empleado.Informacion
 
 
         /// <summary>
+        /// Saves a payment of the client's credits in the branch: Jsondato[0].getFormaPago is the
+        /// payment form and each item of Jsondato[0].dato carries getcodigo (credit number) and
+        /// getValor (amount paid on it). One payment header (gim_pago_creditos) with the total, one
+        /// detail row per credit with the amount and the balance left, and the credit's paid amount
+        /// updated (paid off when nothing is left). Returns false when the list is empty.
+        /// </summary>
+        public static bool GuardarPagos(int cdgimnasio, int intsucursal, dynamic Jsondato, double usuario)
+        {
+            if (Jsondato[0].dato.Count == 0)
+                return false;
+            CreditosBLL creditosBll = new CreditosBLL();
+            int formaPago = Convert.ToInt32(Jsondato[0].getFormaPago.Value.ToString().Trim());
+            double total = 0;
+            for (int i = 0; i < Jsondato[0].dato.Count; i++)
+            {
+                double valor = Convert.ToDouble(Jsondato[0].dato[i].getValor.Value.ToString().Trim());
+                if (valor <= 0) throw new Exception("El valor a pagar debe ser mayor que cero");
+                total += valor;
+            }
+
+            global::NorriVo.Core.DAL.gim_pago_creditos encabezado = new global::NorriVo.Core.DAL.gim_pago_creditos();
+            encabezado.Pag_numero = creditosBll.GetConsecutivoPagoEnc(cdgimnasio, intsucursal);
+            encabezado.Pag_fecha = DateTime.Now;
+            encabezado.pag_valor = total;
+            encabezado.pag_usuario = usuario;
+            encabezado.pag_sede = 0;
+            encabezado.pag_forma_pago = formaPago;
+            encabezado.pag_sucursal = intsucursal;
+            encabezado.pag_modificado = 1;
+            encabezado.bool_modificado_replica = true;
+            encabezado.cdgimnasio = cdgimnasio;
+            creditosBll.InsertCreditoPagoEnc(encabezado);
+
+            using (global::NorriVo.Core.DAL.AbstractEntityDataContext db = new global::NorriVo.Core.DAL.AbstractEntityDataContext(cdgimnasio))
+            {
+                for (int i = 0; i < Jsondato[0].dato.Count; i++)
+                {
+                    int numero = Convert.ToInt32(Jsondato[0].dato[i].getcodigo.Value.ToString().Trim());
+                    double valor = Convert.ToDouble(Jsondato[0].dato[i].getValor.Value.ToString().Trim());
+                    global::NorriVo.Core.DAL.gim_creditos credito = System.Linq.Queryable.FirstOrDefault(db.gim_creditos,
+                        c => c.cdgimnasio == cdgimnasio && c.cre_sucursal == intsucursal && c.cre_numero == numero);
+                    if (credito == null) throw new Exception("No se encontró el crédito " + numero);
+                    double abonado = (credito.cre_valor_abono ?? 0) + valor;
+                    double resta = (credito.cre_valor ?? 0) - abonado;
+
+                    global::NorriVo.Core.DAL.gim_detalle_pago_credito detalle = new global::NorriVo.Core.DAL.gim_detalle_pago_credito();
+                    detalle.det_pag_numero = creditosBll.GetConsecutivoPagoDet(cdgimnasio, intsucursal);
+                    detalle.det_pag_cre_num = numero;
+                    detalle.det_pag_num_pag = encabezado.Pag_numero;
+                    detalle.det_pag_val_abo = valor;
+                    detalle.det_pag_val_res = resta < 0 ? 0 : resta;
+                    detalle.det_pag_modificado = true;
+                    detalle.det_pag_sede = intsucursal;
+                    detalle.bool_modificado_replica = true;
+                    detalle.cdgimnasio = cdgimnasio;
+                    detalle.det_codigo_pago = formaPago;
+                    creditosBll.InsertCreditoPagoDet(detalle);
+
+                    credito.cre_valor_abono = abonado;
+                    if (resta <= 0)
+                    {
+                        credito.cre_pagado = true;
+                        credito.cre_fecharealpago = DateTime.Now;
+                    }
+                    credito.cre_modificado = 1;
+                    credito.bool_modificado_replica = true;
+                    db.SubmitChanges();
+                }
+            }
+            return true;
+        }
+
+        /// <summary>
         /// Validates every entry before saving any, so one past due date rejects the whole batch
         /// with nothing written. Returns true only when at least one credit was sent to the
         /// business layer.

@@ -211,6 +211,67 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             
         }
 
+        /// <summary>
+        /// Runs the action posted for one invoice (strTipoAccionUpd, e.g. Congelar, Descongelar, Anular)
+        /// through spFacturas_Est with the same parameters the page's other calls send, and records the
+        /// change of the invoiced plan in the movements table. The payload is the first element of the
+        /// posted array: strTipoAccionUpd, plusu_numero_fact, plusu_fkdia_codigo, plusu_fecha_inicio,
+        /// plusu_fecha_vcto, plusu_dias_congelados, plusu_descripc_anulada.
+        /// </summary>
+        private static bool acciones(int cdgimnasio, int idsucursal, string plusu_usuario, string indentificacionusuario, dynamic Jsondato)
+        {
+            dynamic dato = Jsondato[0];
+            string strTipoAccionUpd = Convert.ToString(dato["strTipoAccionUpd"]).Trim();
+            string plusu_numero_fact = Convert.ToString(dato["plusu_numero_fact"]).Trim();
+            string plusu_fkdia_codigo = Convert.ToString(dato["plusu_fkdia_codigo"]).Trim();
+            string plusu_fecha_inicio = Convert.ToString(dato["plusu_fecha_inicio"]).Trim();
+            string plusu_fecha_vcto = Convert.ToString(dato["plusu_fecha_vcto"]).Trim();
+            string plusu_dias_congelados = Convert.ToString(dato["plusu_dias_congelados"]).Trim();
+            string plusu_descripc_anulada = Convert.ToString(dato["plusu_descripc_anulada"]).Trim();
+            if (strTipoAccionUpd == "" || strTipoAccionUpd == "-1" || plusu_numero_fact == "")
+                throw new Exception("No se recibió la acción o la factura.");
+
+            PlanesUsuarioBll planesBll = new PlanesUsuarioBll(cdgimnasio);
+            gim_planes_usuario plan = planesBll.GetPlanByNumFactura(Convert.ToDouble(plusu_numero_fact), cdgimnasio);
+            ePlanUsuarioMovements antes = plan != null ? GetGim_planes_usuarioEntityToMovement(plan) : null;
+            global::NorriVo.Core.Helpers.ConvertEntityToJSON<ePlanUsuarioMovements> jsonMovement = new global::NorriVo.Core.Helpers.ConvertEntityToJSON<ePlanUsuarioMovements>();
+            string antesMov = antes != null ? jsonMovement.GetJSONFromEntity(antes) : "";
+
+            using (AbstractEntityDataContext ctx = new AbstractEntityDataContext(cdgimnasio))
+            {
+                using (SqlConnection con = new SqlConnection(ctx.Connection.ConnectionString))
+                {
+                    using (SqlCommand cmd = new SqlCommand("[spFacturas_Est]", con))
+                    {
+                        cmd.CommandType = CommandType.StoredProcedure;
+                        cmd.CommandTimeout = 0;
+                        cmd.Parameters.AddWithValue("@strTipoAccionUpd", strTipoAccionUpd);
+                        cmd.Parameters.AddWithValue("@plusu_fecha_inicio", plusu_fecha_inicio != "" ? Convert.ToDateTime(plusu_fecha_inicio).ToString("yyyy/MM/dd") : (object)DBNull.Value);
+                        cmd.Parameters.AddWithValue("@plusu_fecha_vcto", plusu_fecha_vcto != "" ? Convert.ToDateTime(plusu_fecha_vcto).ToString("yyyy/MM/dd") : (object)DBNull.Value);
+                        cmd.Parameters.AddWithValue("@plusu_numero_fact", plusu_numero_fact);
+                        cmd.Parameters.AddWithValue("@plusu_fkdia_codigo", plusu_fkdia_codigo != "" ? plusu_fkdia_codigo : "0");
+                        cmd.Parameters.AddWithValue("@plusu_dias_congelados", plusu_dias_congelados != "" ? plusu_dias_congelados : "0");
+                        cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
+                        cmd.Parameters.AddWithValue("@plusu_descripc_anulada", plusu_descripc_anulada);
+                        cmd.Parameters.AddWithValue("@idsucursal", idsucursal);
+                        cmd.Parameters.AddWithValue("@plusu_usuario", indentificacionusuario);
+                        DataTable dt = new DataTable("XD");
+                        SqlDataAdapter sda = new SqlDataAdapter(cmd);
+                        sda.Fill(dt);
+                        con.Close();
+                    }
+                }
+            }
+
+            if (plan != null)
+            {
+                gim_planes_usuario planDespues = planesBll.GetPlanByNumFactura(Convert.ToDouble(plusu_numero_fact), cdgimnasio);
+                ePlanUsuarioMovements despues = planDespues != null ? GetGim_planes_usuarioEntityToMovement(planDespues) : null;
+                new MovementsBll(cdgimnasio).InsertMovement("gim_planes_usuario", "Facturas", "U", cdgimnasio, antesMov, despues != null ? jsonMovement.GetJSONFromEntity(despues) : "");
+            }
+            return true;
+        }
+
         [System.Web.Services.WebMethod]
         public static string GuardarAccionesdescongelacionselectiva(string dato)
         {

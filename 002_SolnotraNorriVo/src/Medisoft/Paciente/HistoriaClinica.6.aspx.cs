@@ -10,6 +10,7 @@ using System.Net.Http;
 using System.Net.Http.Headers;
 using Microsoft.Reporting.WebForms;
 using System.Web.Services;
+using System.Linq;
 
 namespace Solnotra.NorriVo.Medisoft.Paciente
 {
@@ -902,6 +903,182 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
             {
                 throw new Exception("Error en cargarComsumoAlimentoXCita: " + ex);
             }
+        }
+
+        /* Metodos de carga usados por los WebMethod anteriores */
+
+        /// <summary>
+        /// The entries of a master list (dato names it) for the page's lists: the same lists the
+        /// Medisoft masters page serves, with the same null for an empty or unknown list.
+        /// </summary>
+        private static List<Maestros> listMaestros(string dato, int cdgimnasio)
+        {
+            var lista = global::Solnotra.NorriVo.Medisoft.Maestros.Medisoft_Maestros_ConfigurarMaestros.listMaestros(dato, cdgimnasio);
+            if (lista == null)
+                return null;
+            return lista.Select(m => new Maestros
+            {
+                idMaestro = m.idMaestro,
+                idFkMaestro = m.idFkMaestro,
+                descripcion = m.descripcion,
+                desTablaMaestro = m.desTablaMaestro,
+                idEmpresa = m.idEmpresa,
+                bitActivo = m.bitActivo
+            }).ToList();
+        }
+
+        /// <summary>
+        /// Every client (patient) of the gym, by name.
+        /// </summary>
+        private static List<PacienteDTO> listPacientes(int cdgimnasio)
+        {
+            return pacientesDeTabla(new ClientesBll(cdgimnasio).consularPacientesGetOnlyIdentificationAndName(cdgimnasio));
+        }
+
+        /// <summary>
+        /// The clients (patients) of the gym whose identification or name contains the text.
+        /// </summary>
+        private static List<PacienteDTO> listPacientes(int cdgimnasio, string strCedNombre)
+        {
+            return pacientesDeTabla(new ClientesBll(cdgimnasio).consultarClientePorFiltro(cdgimnasio, strCedNombre));
+        }
+
+        /// <summary>
+        /// Only the patients: the clients of the gym whose identification or name contains the
+        /// text and who have a consultation (tblConsulta) at the gym.
+        /// </summary>
+        private static List<PacienteDTO> listSoloPacientes(int cdgimnasio, string strCedNombre)
+        {
+            HashSet<string> conConsulta = identificacionesConConsulta(cdgimnasio);
+            return listPacientes(cdgimnasio, strCedNombre).Where(p => conConsulta.Contains(p.identificacionPaciente.Trim())).ToList();
+        }
+
+        /// <summary>
+        /// The clients of the gym who have a consultation (tblConsulta) at the gym, by name.
+        /// </summary>
+        private static List<PacienteDTO> listPacientesConsulta(int cdgimnasio)
+        {
+            HashSet<string> conConsulta = identificacionesConConsulta(cdgimnasio);
+            return listPacientes(cdgimnasio).Where(p => conConsulta.Contains(p.identificacionPaciente.Trim())).ToList();
+        }
+
+        private static HashSet<string> identificacionesConConsulta(int cdgimnasio)
+        {
+            using (AbstractEntityDataContext db = new AbstractEntityDataContext(cdgimnasio))
+            {
+                return new HashSet<string>(db.tblConsulta.Where(c => c.intEmpresa == cdgimnasio && c.strIdentificacionPaciente != null)
+                                                         .Select(c => c.strIdentificacionPaciente).Distinct().ToList()
+                                                         .Select(i => i.Trim()));
+            }
+        }
+
+        private static List<PacienteDTO> pacientesDeTabla(DataTable dt)
+        {
+            List<PacienteDTO> lista = new List<PacienteDTO>();
+            foreach (DataRow r in dt.Rows)
+            {
+                lista.Add(new PacienteDTO
+                {
+                    identificacionPaciente = r["cli_identifi"].ToString(),
+                    nombrePaciente = r["cli_nombres"].ToString(),
+                    primerApellidoPaciente = r["cli_primer_apellido"].ToString(),
+                    segundoApellidoPaciente = r["cli_segundo_apellido"].ToString()
+                });
+            }
+            return lista;
+        }
+
+        /// <summary>
+        /// The header of the patient's clinical history (dato is the patient's identification): the
+        /// client's data with the names of its lookups, the branch of the staff member, the latest
+        /// consultation of the patient with this staff member (idCitaP, empty without one), the
+        /// ideal values of the patient's latest active physical exam and, when promedioentradas,
+        /// the average number of entries to the gym per month with entries. An empty list when the
+        /// gym has no such client.
+        /// </summary>
+        private static List<historiaClinica> informacionPaciente(int cdgimnasio, int idSucursal, string nombreSucursal, string dato, string idEmpleado, bool promedioentradas)
+        {
+            List<historiaClinica> lista = new List<historiaClinica>();
+            string identificacion = (dato ?? "").Trim();
+            gim_clientes c = new ClientesBll(cdgimnasio).GetClienteByIdentificacionYGym(identificacion, cdgimnasio);
+            if (c == null)
+                return lista;
+
+            Func<List<eGenericEntity>, int, string> descripcion = (l, id) => l.Where(x => x.id == id).Select(x => x.value).FirstOrDefault() ?? "";
+
+            historiaClinica h = new historiaClinica();
+            h.idSucursal = idSucursal;
+            h.descripcionSucursal = nombreSucursal;
+            h.cdGimnasio = cdgimnasio;
+            h.identificacionPaciente = c.cli_identifi;
+            h.idTipoIdentificacionPaciente = c.cli_tipo_identifi ?? 0;
+            h.descripcionIdentificacionPaciente = descripcion(new TipoIdentificacionBll(cdgimnasio).getTypeID(cdgimnasio), h.idTipoIdentificacionPaciente);
+            h.nombrePaciente = c.cli_nombres;
+            h.primerApellidoPaciente = c.cli_primer_apellido;
+            h.segundoApellidoPaciente = c.cli_segundo_apellido;
+            h.fechaNacimientoPaciente = c.cli_fecha_nacimien.HasValue ? c.cli_fecha_nacimien.Value.ToString("dd/MM/yyyy") : "";
+            h.fechaIngresoPaciente = c.cli_fecha_ingreso.HasValue ? c.cli_fecha_ingreso.Value.ToString("dd/MM/yyyy") : "";
+            h.direccionPaciente = c.cli_direccio;
+            h.correoPaciente = c.cli_mail;
+            h.telefonoPaciente = c.cli_telefono;
+            h.celularPaciente = c.cli_celular;
+            h.RHPaciente = c.cli_rh;
+            h.estadoPaciente = c.cli_estado == true;
+            h.idSexoPaciente = c.cli_sexo ?? 0;
+            h.descripcionSexoPaciente = descripcion(new SexosBll(cdgimnasio).getSex(cdgimnasio), h.idSexoPaciente);
+            h.idSucursalPaciente = c.cli_sucursal ?? 0;
+            h.descripcionSucursalPaciente = descripcion(new SucursalesBll(cdgimnasio).getBranchsByGym(cdgimnasio), h.idSucursalPaciente);
+            h.idProfesionPaciente = c.cli_profesion ?? 0;
+            h.descripcionProfesionPaciente = descripcion(new ProfesionesBll(cdgimnasio).getProfession(cdgimnasio), h.idProfesionPaciente);
+            h.idBarrioPaciente = c.cli_barrio ?? 0;
+            h.descripcionBarrioPaciente = descripcion(new BarriosBll(cdgimnasio).getNeighborhood(cdgimnasio), h.idBarrioPaciente);
+            h.idEPSPaciente = c.cli_intepsc ?? 0;
+            h.descripcionEPSPaciente = descripcion(new EPSBll(cdgimnasio).getEps(cdgimnasio), h.idEPSPaciente);
+            h.idMedicinaPrepagadaPaciente = c.cli_intentmedicinaprepa ?? 0;
+            h.descripcionMedicinaPrepagadaPaciente = descripcion(new MedicinaPrepagadaBll(cdgimnasio).getPrepaidHealth(cdgimnasio), h.idMedicinaPrepagadaPaciente);
+            h.foto = new ClientesBll(cdgimnasio).getUrlImageClient(c.cli_identifi, cdgimnasio);
+            h.tipoAfiliacion = c.cli_tipoAfiliacion;
+            h.nombreContacto = c.cli_nombre_Allamar;
+            h.telefonoContacto = c.cli_telefono_emergencia;
+            h.parentesco = c.cli_Parentesco;
+            h.altoRiesgo = (c.cli_altoRiesgo == true).ToString();
+            h.apto = c.cli_Apto == true;
+            h.idCitaP = "";
+            h.promedioIngresos = "";
+
+            using (AbstractEntityDataContext db = new AbstractEntityDataContext(cdgimnasio))
+            {
+                tblConsulta ultima = db.tblConsulta.Where(q => q.intEmpresa == cdgimnasio && q.strIdentificacionPaciente == identificacion && q.strIdentificacionEmpleado == idEmpleado)
+                                                   .OrderByDescending(q => q.datFechaCita).FirstOrDefault();
+                if (ultima != null)
+                    h.idCitaP = ultima.intPkConsulta.ToString();
+
+                tblExamenFisico examen = (from e in db.tblExamenFisico
+                                          join q in db.tblConsulta on e.intFkConsulta equals q.intPkConsulta
+                                          where q.intEmpresa == cdgimnasio && q.strIdentificacionPaciente == identificacion && e.bitActivo
+                                          orderby q.datFechaCita descending
+                                          select e).FirstOrDefault();
+                if (examen != null)
+                {
+                    h.pesoIdeal = examen.strIdealPeso;
+                    h.pesoIdealMagro = examen.strIdealPesoMagro;
+                    h.imcIdeal = examen.strIdealIMC;
+                    h.porcentajeGrasaIdeal = examen.strIdealPorcentajeGrasa;
+                    h.diasIdeal = examen.strIdealDias;
+                    h.horasIdeal = examen.strIdealHorasSemanales;
+                }
+
+                if (promedioentradas)
+                {
+                    var porMes = db.gim_entradas_usuarios.Where(en => en.cdgimnasio == cdgimnasio && en.enusu_identifi == identificacion && en.enusu_fecha_entrada != null)
+                                                         .Select(en => en.enusu_fecha_entrada.Value).ToList()
+                                                         .GroupBy(f => new { f.Year, f.Month }).Select(g => g.Count()).ToList();
+                    h.promedioIngresos = porMes.Count > 0 ? porMes.Average().ToString("0.##") : "0";
+                }
+            }
+
+            lista.Add(h);
+            return lista;
         }
     }
 }
