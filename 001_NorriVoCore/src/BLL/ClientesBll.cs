@@ -1634,6 +1634,27 @@ namespace NorriVo.Core.BLL
                 return dt;
             }
         }
+
+        /// <summary>
+        /// Sets the sign-in password of a client (gim_usuarios row of the client's identification) to the
+        /// given one, stored as its MD5 hash as the sign-in compares it, and marks the row for replication.
+        /// False when the client has no user.
+        /// </summary>
+        public bool actualizarContraseña(string identificacioncliente, string clave, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext dc = new AbstractEntityDataContext(cdgimnasio))
+            {
+                string id = (identificacioncliente ?? "").Trim();
+                gim_usuarios usuario = dc.gim_usuarios.FirstOrDefault(u => u.usu_documento.Trim() == id);
+                if (usuario == null) return false;
+                usuario.usu_contrasena = new NorriVo.Core.Helpers.CryptoMD5().GetMD5((clave ?? "").Trim());
+                usuario.claveTemporal = false;
+                usuario.usu_modificado = 1;
+                usuario.bool_modificado_replica = true;
+                dc.SubmitChanges();
+                return true;
+            }
+        }
     }
 
     /// <summary>

@@ -1912,6 +1912,22 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// Invoices of the information module's billing page (Empleado/Informacion/Facturacion), in
+        /// the full row shape of ConsultaFacturasSpFiltro1: purchased between the two dates (text,
+        /// whole days), of the branch (0: every branch). Plan and invoice number 0, identification
+        /// empty or "0", employee and seller DBNull, empty or "0" mean any. The sale type (cdTipo,
+        /// 1 by default) does not narrow the rows.
+        /// </summary>
+        public DataTable ConsultaFacturasSp(int cdgimnasio, string fechaDesde, string fechaHasta, int cdPlan, int numeroFactura, string identificacion,
+            object empleado, object comercial, int cdTipo, int sucursal)
+        {
+            string usuario = empleado == null || empleado == DBNull.Value ? null : empleado.ToString();
+            string idComercial = comercial == null || comercial == DBNull.Value ? null : comercial.ToString();
+            return ConsultaFacturasCompletas(cdgimnasio, fechaDesde, fechaHasta, "", "", "", "", false, cdPlan, sucursal, 0, 0,
+                usuario, identificacion, null, idComercial, null, numeroFactura, false);
+        }
+
+        /// <summary>
         /// ConsultaFacturasSpFiltro1 with the client company (plusu_empresasclientes) as a filter
         /// (strEmpresa empty or "0": every company) and the EMPRESA column (its business name).
         /// </summary>

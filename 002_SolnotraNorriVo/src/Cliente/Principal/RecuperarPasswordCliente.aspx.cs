@@ -30,7 +30,7 @@ namespace Solnotra.NorriVo.Cliente.Principal
             {
                 if (Request.QueryString["IdUsuario"] == null || Request.QueryString["IdMail"] == null)
                 {
-                    Response.Redirect(this.ResolveUrl("~/IniciarSession.aspx?id=" + Request["id"]), false);
+                    Response.Redirect(this.ResolveUrl("IniciarSession.aspx?id=" + Request["id"]), false);
                 }
 
             }
