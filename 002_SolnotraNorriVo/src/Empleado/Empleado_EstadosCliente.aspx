@@ -4,6 +4,6 @@
 <asp:Label ID="lbl_FechaClase" runat="server"></asp:Label>
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <asp:Panel ID="panelEstadosCliente" runat="server"></asp:Panel>
-<asp:GridView ID="grd_EstadosCliente" runat="server" OnRowDataBound="grd_EstadosCliente_RowDataBound" OnRowDataBound="grd_EstadosCliente_RowDataBound1"></asp:GridView>
+<asp:GridView ID="grd_EstadosCliente" runat="server" OnRowDataBound="grd_EstadosCliente_RowDataBound1"></asp:GridView>
 <asp:Button ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
 </asp:Content>
