@@ -27,8 +27,8 @@
 <asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
 <asp:LinkButton ID="btn_Filtrar" runat="server" Text="Filtrar" OnClick="btn_Filtrar_Click"></asp:LinkButton>
 <asp:UpdatePanel ID="PanelGrid" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-<asp:GridView ID="grv_Gimnasios" runat="server" OnSelectedIndexChanging="grv_Gimnasios_SelectedIndexChanging"></asp:GridView>
-<asp:SqlDataSource ID="sds_Gimnasios" runat="server"></asp:SqlDataSource>
+<asp:GridView ID="grv_Gimnasios" runat="server" DataSourceID="sds_Gimnasios" OnSelectedIndexChanging="grv_Gimnasios_SelectedIndexChanging"></asp:GridView>
+<asp:SqlDataSource ID="sds_Gimnasios" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>" SelectCommand="SELECT cdgimnasio, gim_nit, gim_nombre_gimnasio, gim_telefono, gim_mail, estado FROM gim_gimnasio"></asp:SqlDataSource>
 </form>
 </body>
 </html>

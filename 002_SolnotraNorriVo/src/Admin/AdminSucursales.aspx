@@ -13,6 +13,6 @@
 <asp:Button ID="btn_Guardar" runat="server" Text="Guardar" OnClick="btn_Guardar_Click"></asp:Button>
 <asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
 <asp:Button ID="btn_Filtrar" runat="server" Text="Filtrar" OnClick="btn_Filtrar_Click"></asp:Button>
-<asp:GridView ID="grv_Sucursales" runat="server" OnSelectedIndexChanging="grv_Sucursales_SelectedIndexChanging"></asp:GridView>
-<asp:SqlDataSource ID="sds_Sucursales" runat="server"></asp:SqlDataSource>
+<asp:GridView ID="grv_Sucursales" runat="server" DataSourceID="sds_Sucursales" OnSelectedIndexChanging="grv_Sucursales_SelectedIndexChanging"></asp:GridView>
+<asp:SqlDataSource ID="sds_Sucursales" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>" SelectCommand="SELECT cdgimnasio, suc_intpkIdentificacion, suc_strCodigo, suc_strNombre, suc_strDireccion, suc_strTelefono FROM gim_sucursales"></asp:SqlDataSource>
 </asp:Content>
