@@ -16,6 +16,7 @@ CREATE TABLE [dbo].[AccountDebitAccount] (
     [Reference] VARCHAR(MAX) NULL,
     [holderIdType] INT NULL,
     [ClientID_Autoregistro] VARCHAR(MAX) NULL,
+    [User] VARCHAR(MAX) NOT NULL,
     CONSTRAINT [PK_AccountDebitAccount] PRIMARY KEY ([AccountDebitAccountID])
 );
 GO

@@ -12,6 +12,7 @@ CREATE TABLE [dbo].[ConfigurationMedicalModule] (
     [UserModify] VARCHAR(MAX) NULL,
     [State] BIT NOT NULL,
     [Mandatory] BIT NOT NULL,
+    [Order] INT NOT NULL,
     CONSTRAINT [PK_ConfigurationMedicalModule] PRIMARY KEY ([ConfigurationMedicalModuleID])
 );
 GO

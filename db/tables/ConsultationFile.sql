@@ -4,6 +4,7 @@ CREATE TABLE [dbo].[ConsultationFile] (
     [MedicalConsultationID] INT NOT NULL,
     [Name] VARCHAR(MAX) NOT NULL,
     [Type] VARCHAR(MAX) NOT NULL,
+    [File] VARBINARY(MAX) NOT NULL,
     CONSTRAINT [PK_ConsultationFile] PRIMARY KEY ([ConsultationFileID])
 );
 GO

@@ -14,6 +14,7 @@ CREATE TABLE [dbo].[LogConfigurationMedicalModule] (
     [UserModify] VARCHAR(MAX) NULL,
     [State] BIT NOT NULL,
     [Mandatory] BIT NOT NULL,
+    [Order] INT NOT NULL,
     CONSTRAINT [PK_LogConfigurationMedicalModule] PRIMARY KEY ([LogID])
 );
 GO

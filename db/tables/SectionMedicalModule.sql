@@ -6,6 +6,7 @@ CREATE TABLE [dbo].[SectionMedicalModule] (
     [Type] INT NOT NULL,
     [RootID] INT NULL,
     [TypeFieldID] INT NULL,
+    [Order] INT NOT NULL,
     CONSTRAINT [PK_SectionMedicalModule] PRIMARY KEY ([SectionID])
 );
 GO

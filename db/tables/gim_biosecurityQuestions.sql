@@ -6,6 +6,7 @@ CREATE TABLE [dbo].[gim_biosecurityQuestions] (
     [forEmployee] BIT NOT NULL,
     [forClient] BIT NOT NULL,
     [state] BIT NULL,
+    [order] INT NULL,
     CONSTRAINT [PK_gim_biosecurityQuestions] PRIMARY KEY ([PK_questionId], [cdgimnasio])
 );
 GO

@@ -19,6 +19,7 @@ CREATE TABLE [dbo].[gim_biosecurityQuestionsDetail] (
     [surveyId] INT NULL,
     [dianId] INT NULL,
     [answered] BIT NOT NULL,
+    [read] BIT NOT NULL,
     CONSTRAINT [PK_gim_biosecurityQuestionsDetail] PRIMARY KEY ([PK_questionDetailId], [cdgimnasio])
 );
 GO

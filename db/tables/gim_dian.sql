@@ -25,6 +25,7 @@ CREATE TABLE [dbo].[gim_dian] (
     [FinalDate] DATETIME NULL,
     [InvoiceNumber] VARCHAR(50) NULL,
     [tipoFacturaImpresion] VARCHAR(MAX) NULL,
+    [User] VARCHAR(MAX) NULL,
     CONSTRAINT [PK_gim_dian] PRIMARY KEY ([dia_codigo], [cdgimnasio])
 );
 GO

@@ -422,6 +422,76 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// Saves an invoice of the employee billing screens from the JSON they post (first element of
+        /// the array): the header dato[0] into gim_planes_usuario, the lines dato2 into
+        /// gim_planes_usuario_Detalle and the payments dato4 into gim_detalle_factura, under
+        /// resolution idDian, whose counter gives the number (dia_numero_actual + 1, as the screens
+        /// show it); one SubmitChanges, so one transaction. Amounts may carry a decimal comma, dates
+        /// come as dd/MM/yyyy. bitAbonado marks the automatic invoices of a subscriber company's
+        /// receivables (empresaAbonado). Returns the new invoice number.
+        /// </summary>
+        public string GuardarFactura(Newtonsoft.Json.Linq.JToken factura, int cdgimnasio, int idDian, int idSucursal, string usuario, string empresaAbonado, bool bitAbonado)
+        {
+            Func<Newtonsoft.Json.Linq.JToken, double> num = t => { double v; return t != null && double.TryParse(t.ToString().Trim().Replace(",", "."), System.Globalization.NumberStyles.Any, System.Globalization.CultureInfo.InvariantCulture, out v) ? v : 0; };
+            Func<Newtonsoft.Json.Linq.JToken, DateTime?> fecha = t => t == null || t.ToString().Trim() == "" ? (DateTime?)null : DateTime.ParseExact(t.ToString().Trim(), "dd/MM/yyyy", System.Globalization.CultureInfo.InvariantCulture);
+            Func<Newtonsoft.Json.Linq.JToken, bool> si = t => t != null && t.ToString().Trim().ToLower() == "true";
+            Newtonsoft.Json.Linq.JToken enc = factura[0]["dato"][0];
+            string replica = "111111111111111111111111111111";
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                gim_dian resolucion = context.gim_dian.First(d => d.dia_codigo == idDian && d.cdgimnasio == cdgimnasio);
+                int numero = resolucion.dia_numero_actual + 1, idPlan = (int)num(enc["getidplan"]), cantidad = Math.Max(1, (int)num(enc["getcantidad"]));
+                resolucion.dia_numero_actual = numero;
+                resolucion.dia_modificado = 1;
+                gim_planes plan = context.gim_planes.FirstOrDefault(p => p.pla_codigo == idPlan && p.cdgimnasio == cdgimnasio);
+                Newtonsoft.Json.Linq.JToken pagos = factura[0]["dato4"] ?? new Newtonsoft.Json.Linq.JArray();
+                context.gim_planes_usuario.InsertOnSubmit(new gim_planes_usuario
+                {
+                    cdgimnasio = cdgimnasio, plusu_numero_fact = numero, plusu_fkdia_codigo = idDian, plusu_sucursal = idSucursal, plusu_sede = idSucursal,
+                    plusu_fecha_compra = DateTime.Now, plusu_identifi_cliente = ((string)enc["getidentificacion"]).Trim(), plusu_codigo_plan = idPlan,
+                    plusu_tiq_disponible = plan != null && (plan.pla_tipo == "T" || plan.pla_tipoMensualidad == "D") ? (plan.pla_cantidad ?? 0) * cantidad : 0,
+                    plusu_intcantidadtotaltiquetes = plan != null ? plan.pla_can_tiq_spi ?? 0 : 0,
+                    plusu_fecha_inicio = fecha(enc["getfechainicio"]), plusu_fecha_vcto = fecha(enc["getfechavcto"]), plusu_Cantidad = cantidad,
+                    plusu_valor = num(enc["getvalor"]), plusu_valor_iva = num(enc["getiva"]), plusu_descuento = num(enc["getdescuento"]),
+                    plusu_identifi_desc = num(enc["getusuariodescCC"]), plusu_motivo_descuento = (int)num(enc["getmotivodesc"]),
+                    plusu_descripc_anulada = (string)enc["getdescripcion"] != null && ((string)enc["getdescripcion"]).Trim() != "" ? (string)enc["getdescripcion"] : (string)enc["getmotivo"],
+                    plusu_forma_pago = pagos.Any() ? Convert.ToString((int)num(pagos[0]["getcodigopago"])) : null,
+                    plusu_intfkSucursalPlan = num(enc["getsucursalplan"]) > 0 ? (int)num(enc["getsucursalplan"]) : idSucursal,
+                    plusu_comercial = num(enc["getComercial"]), plusu_strAutorizacion = (string)enc["getAutorizacion"] ?? "",
+                    plusu_empresasclientes = bitAbonado ? empresaAbonado : (string)enc["getEmpresa"] ?? "0",
+                    plusu_bitAbonado = bitAbonado, plusu_bitBolsaDinero = si(enc["getBitBolsaDinero"]), plusu_bitCambioPlan = si(enc["getglo_cambioPlan"]),
+                    plusu_usuario = usuario, plusu_est_impreso = false, plusu_est_copia = false, plusu_est_anulada = false, plusu_avisado = false,
+                    plusu_dias_congelados = 0, plusu_modificado = 1, plusu_numero_fact_titular = 0, plusu_puntosdisponibles = 0,
+                    bool_modificado_replica = true, bits_replica = replica
+                });
+                foreach (Newtonsoft.Json.Linq.JToken l in factura[0]["dato2"] ?? new Newtonsoft.Json.Linq.JArray())
+                {
+                    double total = num(l["gettotalf"]), iva = num(l["getivaf"]);
+                    bool esPlan = ((string)l["gettipof"] ?? "").Trim().ToLower() == "plan";
+                    context.gim_planes_usuario_Detalle.InsertOnSubmit(new gim_planes_usuario_Detalle
+                    {
+                        cdgimnasio = cdgimnasio, Numero_de_factura = numero, intSucursal = idSucursal, intCodigo_DIAN = idDian,
+                        bitEsPlan = esPlan, Tipo_producto = esPlan ? "PLAN" : "COBRO ADICIONAL", Codigo_producto = (int)num(l["getcodigof"]),
+                        Descripcion = (string)l["getdescripcionf"] ?? "", ValorUnitario = num(l["getvaloruf"]), cantidad_venta = num(l["getcantidadf"]),
+                        Subtotal = total - iva, Iva_Venta = iva, Total = total, porcentajeIva = total - iva > 0 ? Math.Round(iva * 100 / (total - iva), 2) : 0,
+                        porcentajeDescuento = 0, Total_Descuento = 0, bitCuotaAdministracion = si(l["isAdministration"]), bits_replica = replica
+                    });
+                }
+                int detNumero = context.gim_detalle_factura.Max(d => (int?)d.det_numero) ?? 0;
+                foreach (Newtonsoft.Json.Linq.JToken p in pagos)
+                    context.gim_detalle_factura.InsertOnSubmit(new gim_detalle_factura
+                    {
+                        det_numero = ++detNumero, det_factura = numero, det_fkdia_codigo = idDian, det_sucursal = idSucursal, det_sede = idSucursal, cdgimnasio = cdgimnasio,
+                        det_codigo_pago = (int)num(p["getcodigopago"]), det_valor_pago = num(p["getvalorpago"]), det_comprobante_fp = (string)p["getcomprobante"],
+                        Detalle = (string)p["getdescripcion"], dataphoneProviderId = (int)num(p["getProveedorDatafono"]),
+                        det_modificado = 1, bool_modificado_replica = true, bits_replica = replica
+                    });
+                context.SubmitChanges();
+                return numero.ToString();
+            }
+        }
+
+        /// <summary>
         /// Number of invoices of plan planId that the client has in the gym, from procedure
         /// spInvoices with the given action (for example "Quantity"): the first value of its
         /// first row, 0 when it returns none.

@@ -8,11 +8,11 @@
 <asp:TextBox ID="txt_Capacidad" runat="server"></asp:TextBox>
 <asp:DropDownList ID="ddl_Gimansio" runat="server" OnSelectedIndexChanged="ddl_Gimansio_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
 <asp:DropDownList ID="ddl_DianWeb" runat="server"></asp:DropDownList>
-<asp:DropDownList ID="ddl_Estado" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddl_Estado" runat="server"><asp:ListItem Value="1" Text="Activo"></asp:ListItem><asp:ListItem Value="0" Text="Inactivo"></asp:ListItem></asp:DropDownList>
 <asp:TextBox ID="txt_IdSucMSW" runat="server"></asp:TextBox>
 <asp:Button ID="btn_Guardar" runat="server" Text="Guardar" OnClick="btn_Guardar_Click"></asp:Button>
 <asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
 <asp:Button ID="btn_Filtrar" runat="server" Text="Filtrar" OnClick="btn_Filtrar_Click"></asp:Button>
-<asp:GridView ID="grv_Sucursales" runat="server" DataSourceID="sds_Sucursales" OnSelectedIndexChanging="grv_Sucursales_SelectedIndexChanging"></asp:GridView>
+<asp:GridView ID="grv_Sucursales" runat="server" DataSourceID="sds_Sucursales" DataKeyNames="suc_intpkIdentificacion,cdgimnasio" AutoGenerateSelectButton="true" OnSelectedIndexChanging="grv_Sucursales_SelectedIndexChanging"></asp:GridView>
 <asp:SqlDataSource ID="sds_Sucursales" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>" SelectCommand="SELECT cdgimnasio, suc_intpkIdentificacion, suc_strCodigo, suc_strNombre, suc_strDireccion, suc_strTelefono FROM gim_sucursales"></asp:SqlDataSource>
 </asp:Content>

@@ -15,7 +15,7 @@
 <asp:RadioButton ID="rbtn_Sexo1" runat="server"></asp:RadioButton>
 <asp:RadioButton ID="rbtn_Sexo2" runat="server"></asp:RadioButton>
 <asp:DropDownList ID="ddl_Dia" runat="server"></asp:DropDownList>
-<asp:DropDownList ID="ddl_Mes" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddl_Mes" runat="server"><asp:ListItem Value="0">MES</asp:ListItem><asp:ListItem Value="1">ENERO</asp:ListItem><asp:ListItem Value="2">FEBRERO</asp:ListItem><asp:ListItem Value="3">MARZO</asp:ListItem><asp:ListItem Value="4">ABRIL</asp:ListItem><asp:ListItem Value="5">MAYO</asp:ListItem><asp:ListItem Value="6">JUNIO</asp:ListItem><asp:ListItem Value="7">JULIO</asp:ListItem><asp:ListItem Value="8">AGOSTO</asp:ListItem><asp:ListItem Value="9">SEPTIEMBRE</asp:ListItem><asp:ListItem Value="10">OCTUBRE</asp:ListItem><asp:ListItem Value="11">NOVIEMBRE</asp:ListItem><asp:ListItem Value="12">DICIEMBRE</asp:ListItem></asp:DropDownList>
 <asp:DropDownList ID="ddl_Año" runat="server"></asp:DropDownList>
 <asp:TextBox ID="txt_Nombres" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_PrimerApellido" runat="server"></asp:TextBox>

@@ -78,6 +78,7 @@ namespace Solnotra.NorriVo.Autoregistro
         {
             try
             {
+                if (!IsPostBack) cargarCombos(cdgimnasio);
             }
             catch (Exception ex)
             {
@@ -108,6 +109,7 @@ namespace Solnotra.NorriVo.Autoregistro
                 if (!registrar()) return;
 
                 ObjSession ObjSesion = new ObjSession();
+                ObjSesion = (ObjSession)Session["Plan_Seleccionado"];
 
                 RegistrarSesion registrarSesion = new RegistrarSesion();
                 registrarSesion.registrarInicioSesion_Cliente(ObjSesion.cdgimnasio, ObjSesion.IdSucursal, txt_Correo_Confirm.Text.Trim());

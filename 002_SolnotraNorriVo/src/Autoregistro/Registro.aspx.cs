@@ -113,7 +113,11 @@ namespace Solnotra.NorriVo.Autoregistro
         {
             try
             {
-                 
+                if (!IsPostBack)
+                {
+                    cargarSucursales();
+                    if (Session["Plan_Seleccionado"] != null) precargarDatos();
+                }
             }
             catch (Exception ex)
             {

@@ -9,6 +9,16 @@
   <input type="button" id="btnIngresar" value="Ingresar" onclick="ingresar()" />
   <input type="button" id="btnRecuperar" value="¿Olvidó su contraseña?" onclick="recuperar()" />
 </div>
+<div id="divRegistro">
+  <p>Identificación <input type="text" id="txtIdentificacionRegistro" /></p>
+  <input type="button" id="btnValidarRegistro" value="Registrarse" onclick="validarRegistro()" />
+</div>
+<div id="divCrearClave" style="display:none">
+  <p>Identificación <input type="text" id="txtIdRegistro" /></p>
+  <p>Contraseña <input type="password" id="txtClaveRegistro" /></p>
+  <p>Confirmar contraseña <input type="password" id="txtClaveRegistroConf" /></p>
+  <input type="button" id="btnRegistrar" value="Crear cuenta" onclick="registrar()" />
+</div>
 <div id="divMensaje"></div>
 <script type="text/javascript">
   // The page's [WebMethod]s, called as ASP.NET page methods (JSON POST to IniciaSession.aspx/Method).
@@ -28,6 +38,22 @@
   function ingresar() {
     metodo('ValidarUsuarioIngreso', { usuario: valor('txtUsuario'), clave: valor('txtClave'), cdgimnasio: gimnasio() },
       function (url) { location.href = url; });
+  }
+  function registro() { var m = /[?&]IdRegistro=(\d+)/i.exec(location.search); return m ? m[1] : ''; }
+  function validarRegistro() {
+    metodo('ValidarRegistro', { ID: valor('txtIdentificacionRegistro'), cdgimnasio: gimnasio() },
+      function (mensaje) { document.getElementById('divMensaje').innerText = mensaje; });
+  }
+  function registrar() {
+    metodo('RegistrodeCliente', { id: valor('txtIdRegistro'), cdgimnasio: gimnasio(), registro: parseInt(registro(), 10),
+      contrasena: valor('txtClaveRegistro'), contrasena_conf: valor('txtClaveRegistroConf') },
+      function (mensaje) { document.getElementById('divMensaje').innerText = mensaje; });
+  }
+  if (registro() != '') {
+    metodo('ValidarIdRegistro', { registro: registro(), cdgimnasio: gimnasio() }, function () {
+      document.getElementById('divRegistro').style.display = 'none';
+      document.getElementById('divCrearClave').style.display = '';
+    });
   }
   function recuperar() {
     metodo('RecuperarContrasena', { usuario: valor('txtUsuario'), email: valor('txtCorreo'), cdgimnasio: gimnasio() },

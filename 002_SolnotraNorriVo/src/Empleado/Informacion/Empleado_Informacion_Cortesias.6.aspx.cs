@@ -426,42 +426,14 @@ namespace Solnotra.NorriVo.Empleado.Informacion
         }
 
         /// <summary>
-        /// Runs the courtesy action chosen on the page (strTipoAccionUpd of the first element of
-        /// Jsondato) on the courtesy plusu_numero_fact through spFacturas_Est_Esp, with the parameters
-        /// the invoice actions send to spFacturas_Est: frozen days, start and expiry dates
-        /// ("yyyy/MM/dd"), branch and user. Empty fields go as DBNull; "-1" is no action.
+        /// Runs the courtesy action chosen on the page on the courtesy through spFacturas_Est_Esp
+        /// (see AccionesFactura).
         /// </summary>
         private static bool acciones(int cdgimnasio, int idsucursal, string plusu_usuario, string indentificacionusuario, dynamic Jsondato)
         {
-            Func<string, object> campo = nombre =>
-            {
-                object v = Jsondato[0][nombre];
-                return v == null || v.ToString().Trim() == string.Empty ? DBNull.Value : (object)v.ToString().Trim();
-            };
-            object accion = campo("strTipoAccionUpd");
-            if (accion == DBNull.Value || (string)accion == "-1") return false;
-            object fechaInicio = campo("plusu_fecha_inicio"), fechaVcto = campo("plusu_fecha_vcto");
-
-            using (AbstractEntityDataContext ctx = new AbstractEntityDataContext(cdgimnasio))
-            using (SqlConnection con = new SqlConnection(ctx.Connection.ConnectionString))
-            using (SqlCommand cmd = new SqlCommand("[spFacturas_Est_Esp]", con))
-            {
-                cmd.CommandType = CommandType.StoredProcedure;
-                cmd.CommandTimeout = 0;
-                cmd.Parameters.AddWithValue("@strTipoAccionUpd", accion);
-                cmd.Parameters.AddWithValue("@plusu_dias_congelados", campo("plusu_dias_congelados"));
-                cmd.Parameters.AddWithValue("@plusu_numero_fact", campo("plusu_numero_fact"));
-                cmd.Parameters.AddWithValue("@plusu_fkdia_codigo", 0);
-                cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
-                cmd.Parameters.AddWithValue("@plusu_fecha_vcto", fechaVcto == DBNull.Value ? fechaVcto : Convert.ToDateTime(fechaVcto).ToString("yyyy/MM/dd"));
-                cmd.Parameters.AddWithValue("@fHasta", DateTime.Now.ToString("yyyy/MM/dd"));
-                cmd.Parameters.AddWithValue("@plusu_fecha_inicio", fechaInicio == DBNull.Value ? fechaInicio : Convert.ToDateTime(fechaInicio).ToString("yyyy/MM/dd"));
-                cmd.Parameters.AddWithValue("@idsucursal", idsucursal);
-                cmd.Parameters.AddWithValue("@plusu_usuario", indentificacionusuario);
-                DataTable dt = new DataTable("XD");
-                new SqlDataAdapter(cmd).Fill(dt);
-                return true;
-            }
+            AppCode.AccionesFactura.Factura(Jsondato);
+            AppCode.AccionesFactura.Ejecutar("[spFacturas_Est_Esp]", cdgimnasio, idsucursal, indentificacionusuario, Jsondato);
+            return true;
         }
 
         [System.Web.Services.WebMethod]

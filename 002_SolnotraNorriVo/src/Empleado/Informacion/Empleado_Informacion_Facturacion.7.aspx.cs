@@ -236,6 +236,33 @@ namespace Solnotra.NorriVo.Empleado.Informacion
             }
         }
 
+        /// <summary>
+        /// Saves the posted invoice (header, lines, payments) under the branch's resolution (dian())
+        /// with the number that resolution gives next, in the session's branch and by the signed-in
+        /// employee. Returns the new invoice number.
+        /// </summary>
+        public string GuardarFactura(int cdgimnasio, dynamic Jsondato)
+        {
+            ObjSession sess = (ObjSession)HttpContext.Current.Session["Empleado"];
+            gim_dian resolucion = dian();
+            if (resolucion == null)
+                throw new Exception("No se encontró resolución de facturación configurada");
+            return new PlanesUsuarioBll(cdgimnasio).GuardarFactura((Newtonsoft.Json.Linq.JToken)Jsondato, cdgimnasio, resolucion.dia_codigo, sess.IdSucursal, sess.IdentificacionUsuario, "", false);
+        }
+
+        /// <summary>
+        /// Runs the action posted for one invoice (strTipoAccionUpd of the first element, e.g.
+        /// Congelar, Descongelar, Anular; "-1" is none) through spFacturas_Est with the parameters the
+        /// billing module sends: plusu_numero_fact, plusu_fkdia_codigo, dates as "yyyy/MM/dd",
+        /// plusu_dias_congelados, plusu_descripc_anulada, branch and user.
+        /// </summary>
+        private static bool acciones(int cdgimnasio, int idsucursal, string plusu_usuario, string indentificacionusuario, dynamic Jsondato)
+        {
+            AppCode.AccionesFactura.Factura(Jsondato);
+            AppCode.AccionesFactura.Ejecutar("[spFacturas_Est]", cdgimnasio, idsucursal, indentificacionusuario, Jsondato);
+            return true;
+        }
+
         [WebMethod]
         public static List<DatosGenCliente> CargarDatosGenerados(string getidentificacion, string getidplan, string getfechainicio, string getCantidadVent)
         {

@@ -275,47 +275,13 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         /// </summary>
         private static bool acciones(int cdgimnasio, int idsucursal, string plusu_usuario, string indentificacionusuario, dynamic Jsondato)
         {
-            dynamic dato = Jsondato[0];
-            string strTipoAccionUpd = Convert.ToString(dato["strTipoAccionUpd"]).Trim();
-            string plusu_numero_fact = Convert.ToString(dato["plusu_numero_fact"]).Trim();
-            string plusu_fkdia_codigo = Convert.ToString(dato["plusu_fkdia_codigo"]).Trim();
-            string plusu_fecha_inicio = Convert.ToString(dato["plusu_fecha_inicio"]).Trim();
-            string plusu_fecha_vcto = Convert.ToString(dato["plusu_fecha_vcto"]).Trim();
-            string plusu_dias_congelados = Convert.ToString(dato["plusu_dias_congelados"]).Trim();
-            string plusu_descripc_anulada = Convert.ToString(dato["plusu_descripc_anulada"]).Trim();
-            if (strTipoAccionUpd == "" || strTipoAccionUpd == "-1" || plusu_numero_fact == "")
-                throw new Exception("No se recibió la acción o la factura.");
-
+            string plusu_numero_fact = AppCode.AccionesFactura.Factura(Jsondato);
             PlanesUsuarioEspecialBll planesEspBll = new PlanesUsuarioEspecialBll(cdgimnasio);
             gim_planes_usuario_especiales plan = planesEspBll.GetPlanByNumFactura(Convert.ToDouble(plusu_numero_fact), cdgimnasio);
-            ConvertEntityToJSON<gim_planes_usuario_especiales> jsonMovement = new ConvertEntityToJSON<gim_planes_usuario_especiales>();
+            global::NorriVo.Core.Helpers.ConvertEntityToJSON<gim_planes_usuario_especiales> jsonMovement = new global::NorriVo.Core.Helpers.ConvertEntityToJSON<gim_planes_usuario_especiales>();
             string antesMov = plan != null ? jsonMovement.GetJSONFromEntity(plan) : "";
 
-            using (AbstractEntityDataContext ctx = new AbstractEntityDataContext(cdgimnasio))
-            {
-                using (System.Data.SqlClient.SqlConnection con = new System.Data.SqlClient.SqlConnection(ctx.Connection.ConnectionString))
-                {
-                    using (System.Data.SqlClient.SqlCommand cmd = new System.Data.SqlClient.SqlCommand("[spFacturas_Est_Esp]", con))
-                    {
-                        cmd.CommandType = CommandType.StoredProcedure;
-                        cmd.CommandTimeout = 0;
-                        cmd.Parameters.AddWithValue("@strTipoAccionUpd", strTipoAccionUpd);
-                        cmd.Parameters.AddWithValue("@plusu_fecha_inicio", plusu_fecha_inicio != "" ? Convert.ToDateTime(plusu_fecha_inicio).ToString("yyyy/MM/dd") : (object)DBNull.Value);
-                        cmd.Parameters.AddWithValue("@plusu_fecha_vcto", plusu_fecha_vcto != "" ? Convert.ToDateTime(plusu_fecha_vcto).ToString("yyyy/MM/dd") : (object)DBNull.Value);
-                        cmd.Parameters.AddWithValue("@plusu_numero_fact", plusu_numero_fact);
-                        cmd.Parameters.AddWithValue("@plusu_fkdia_codigo", plusu_fkdia_codigo != "" ? plusu_fkdia_codigo : "0");
-                        cmd.Parameters.AddWithValue("@plusu_dias_congelados", plusu_dias_congelados != "" ? plusu_dias_congelados : "0");
-                        cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
-                        cmd.Parameters.AddWithValue("@plusu_descripc_anulada", plusu_descripc_anulada);
-                        cmd.Parameters.AddWithValue("@idsucursal", idsucursal);
-                        cmd.Parameters.AddWithValue("@plusu_usuario", indentificacionusuario);
-                        DataTable dt = new DataTable("XD");
-                        System.Data.SqlClient.SqlDataAdapter sda = new System.Data.SqlClient.SqlDataAdapter(cmd);
-                        sda.Fill(dt);
-                        con.Close();
-                    }
-                }
-            }
+            AppCode.AccionesFactura.Ejecutar("[spFacturas_Est_Esp]", cdgimnasio, idsucursal, indentificacionusuario, Jsondato);
 
             if (plan != null)
             {

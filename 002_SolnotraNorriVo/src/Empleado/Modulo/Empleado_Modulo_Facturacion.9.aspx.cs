@@ -150,6 +150,21 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             return GuardarFactura(session.cdgimnasio, info, "", 0, false);
         }
 
+        /// <summary>
+        /// Saves the posted invoice (header, lines, payments) under the branch's resolution
+        /// (dian(false)) with the number that resolution gives next, by the signed-in employee; a
+        /// branch of 0 is the session's. empresaAbonado and bitAbonado are given by the automatic
+        /// invoicing of the subscribers' receivables. Returns the new invoice number.
+        /// </summary>
+        private static string GuardarFactura(int cdgimnasio, dynamic Jsondato, string empresaAbonado, int idSucursal, bool bitAbonado)
+        {
+            ObjSession session = (ObjSession)HttpContext.Current.Session["Empleado"];
+            gim_dian resolucion = dian(false);
+            if (resolucion == null)
+                throw new Exception("No se encontró resolución de facturación configurada");
+            return new PlanesUsuarioBll(cdgimnasio).GuardarFactura((Newtonsoft.Json.Linq.JToken)Jsondato, cdgimnasio, resolucion.dia_codigo, idSucursal != 0 ? idSucursal : session.IdSucursal, session.IdentificacionUsuario, empresaAbonado, bitAbonado);
+        }
+
         #endregion
 
         #region "Carga detalle de facturaenc"
@@ -220,48 +235,14 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         /// </summary>
         private static bool acciones(int cdgimnasio, int idsucursal, string plusu_usuario, string indentificacionusuario, dynamic Jsondato)
         {
-            dynamic dato = Jsondato[0];
-            string strTipoAccionUpd = Convert.ToString(dato["strTipoAccionUpd"]).Trim();
-            string plusu_numero_fact = Convert.ToString(dato["plusu_numero_fact"]).Trim();
-            string plusu_fkdia_codigo = Convert.ToString(dato["plusu_fkdia_codigo"]).Trim();
-            string plusu_fecha_inicio = Convert.ToString(dato["plusu_fecha_inicio"]).Trim();
-            string plusu_fecha_vcto = Convert.ToString(dato["plusu_fecha_vcto"]).Trim();
-            string plusu_dias_congelados = Convert.ToString(dato["plusu_dias_congelados"]).Trim();
-            string plusu_descripc_anulada = Convert.ToString(dato["plusu_descripc_anulada"]).Trim();
-            if (strTipoAccionUpd == "" || strTipoAccionUpd == "-1" || plusu_numero_fact == "")
-                throw new Exception("No se recibió la acción o la factura.");
-
+            string plusu_numero_fact = AppCode.AccionesFactura.Factura(Jsondato);
             PlanesUsuarioBll planesBll = new PlanesUsuarioBll(cdgimnasio);
             gim_planes_usuario plan = planesBll.GetPlanByNumFactura(Convert.ToDouble(plusu_numero_fact), cdgimnasio);
             ePlanUsuarioMovements antes = plan != null ? GetGim_planes_usuarioEntityToMovement(plan) : null;
             global::NorriVo.Core.Helpers.ConvertEntityToJSON<ePlanUsuarioMovements> jsonMovement = new global::NorriVo.Core.Helpers.ConvertEntityToJSON<ePlanUsuarioMovements>();
             string antesMov = antes != null ? jsonMovement.GetJSONFromEntity(antes) : "";
 
-            using (AbstractEntityDataContext ctx = new AbstractEntityDataContext(cdgimnasio))
-            {
-                using (SqlConnection con = new SqlConnection(ctx.Connection.ConnectionString))
-                {
-                    using (SqlCommand cmd = new SqlCommand("[spFacturas_Est]", con))
-                    {
-                        cmd.CommandType = CommandType.StoredProcedure;
-                        cmd.CommandTimeout = 0;
-                        cmd.Parameters.AddWithValue("@strTipoAccionUpd", strTipoAccionUpd);
-                        cmd.Parameters.AddWithValue("@plusu_fecha_inicio", plusu_fecha_inicio != "" ? Convert.ToDateTime(plusu_fecha_inicio).ToString("yyyy/MM/dd") : (object)DBNull.Value);
-                        cmd.Parameters.AddWithValue("@plusu_fecha_vcto", plusu_fecha_vcto != "" ? Convert.ToDateTime(plusu_fecha_vcto).ToString("yyyy/MM/dd") : (object)DBNull.Value);
-                        cmd.Parameters.AddWithValue("@plusu_numero_fact", plusu_numero_fact);
-                        cmd.Parameters.AddWithValue("@plusu_fkdia_codigo", plusu_fkdia_codigo != "" ? plusu_fkdia_codigo : "0");
-                        cmd.Parameters.AddWithValue("@plusu_dias_congelados", plusu_dias_congelados != "" ? plusu_dias_congelados : "0");
-                        cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
-                        cmd.Parameters.AddWithValue("@plusu_descripc_anulada", plusu_descripc_anulada);
-                        cmd.Parameters.AddWithValue("@idsucursal", idsucursal);
-                        cmd.Parameters.AddWithValue("@plusu_usuario", indentificacionusuario);
-                        DataTable dt = new DataTable("XD");
-                        SqlDataAdapter sda = new SqlDataAdapter(cmd);
-                        sda.Fill(dt);
-                        con.Close();
-                    }
-                }
-            }
+            AppCode.AccionesFactura.Ejecutar("[spFacturas_Est]", cdgimnasio, idsucursal, indentificacionusuario, Jsondato);
 
             if (plan != null)
             {
