@@ -1,11 +1,14 @@
 #!/usr/bin/env bash
 # Starts NorriVo: builds if needed, starts the data host (stubs/SqlServer) when present, then
 # fastcgi-mono-server4 (the ASP.NET host, FastCGI on 127.0.0.1:9000) and nginx (http://127.0.0.1:8080/).
+# The host also serves the central platform's stand-in (stubs/wsMelleTia) at /wsMelleTia.
 # Both run in the foreground; Ctrl-C stops both.
 set -euo pipefail
 
 ROOT="$(cd "$(dirname "${BASH_SOURCE[0]}")" && pwd)"
 SITE="$ROOT/002_SolnotraNorriVo/src"
+# Stand-in for the central platform's web service (wsMelleTia.asmx), its own ASP.NET application.
+WSMELLETIA="$ROOT/stubs/wsMelleTia/site"
 RUN="$ROOT/.run"
 FCGI_PORT="${NORRIVO_FCGI_PORT:-9000}"
 HTTP_PORT="${NORRIVO_HTTP_PORT:-8080}"
@@ -14,7 +17,7 @@ export MONO_IOMAP=all
 
 # 1. Build when the site assembly is missing or older than any source.
 # (NORRIVO_SKIP_BUILD=1 skips this step.)
-if [ "${NORRIVO_SKIP_BUILD:-0}" != "1" ] && { [ ! -f "$SITE/bin/Solnotra.NorriVo.dll" ] || \
+if [ "${NORRIVO_SKIP_BUILD:-0}" != "1" ] && { [ ! -f "$SITE/bin/Solnotra.NorriVo.dll" ] || [ ! -f "$WSMELLETIA/bin/wsMelleTia.dll" ] || \
    [ -n "$(find "$ROOT/001_NorriVoCore" "$ROOT/002_SolnotraNorriVo" -name '*.cs' -newer "$SITE/bin/Solnotra.NorriVo.dll" -print -quit)" ]; }; then
     echo "start.sh: building NorriVo.sln"
     (cd "$ROOT" && dotnet build NorriVo.sln -nologo -v q)
@@ -40,8 +43,8 @@ fi
 
 # 3. The ASP.NET host.
 mkdir -p "$RUN/nginx/logs" "$RUN/nginx/tmp" /tmp/norrivo
-echo "start.sh: fastcgi-mono-server4 on 127.0.0.1:$FCGI_PORT serving $SITE"
-fastcgi-mono-server4 /applications="/:$SITE" /socket="tcp:127.0.0.1:$FCGI_PORT" \
+echo "start.sh: fastcgi-mono-server4 on 127.0.0.1:$FCGI_PORT serving $SITE (and /wsMelleTia: $WSMELLETIA)"
+fastcgi-mono-server4 /applications="/:$SITE,/wsMelleTia:$WSMELLETIA" /socket="tcp:127.0.0.1:$FCGI_PORT" \
     /loglevels=Standard /printlog=true &
 PIDS+=($!)
 

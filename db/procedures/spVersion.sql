@@ -7,7 +7,7 @@
 --   GetVersionsToTable       the versions not deleted of @applicationId / @platformId (a filter left out
 --                            is no filter)
 --   GetLastVersion           the newest active version of @applicationId / @platformId
---   GetSpecificVersionsWithNovelty  the version @versionID joined with its rows in dbo.NoveltyByVersion
+--   GetSpecificVersionsWithNovelty  the version @versionID joined with its novelties not deleted (dbo.NoveltyByVersion)
 --   GetApplications / GetPlatforms  id + application / id + platform: no table of db/tables holds the
 --                            applications or platforms, so these give no rows.
 -- Result columns as VersionBll.ConvertToEntity reads them: VersionID, Description, State, Del, DateCreation,
@@ -99,10 +99,11 @@ BEGIN
     END
     ELSE IF @action = 'GetSpecificVersionsWithNovelty'
     BEGIN
-        SELECT v.id AS VersionID, v.strVersion AS Description, n.versionId
+        SELECT v.id AS VersionID, v.strVersion AS Description, n.NoveltyByVersionID
         FROM dbo.tblVersion v
         INNER JOIN dbo.NoveltyByVersion n ON n.versionId = v.id
-        WHERE v.id = @versionID;
+        WHERE v.id = @versionID
+          AND n.Del = 0;
     END
     ELSE IF @action = 'GetApplications'
     BEGIN

@@ -4,7 +4,7 @@ CREATE TABLE [dbo].[TaxType] (
     [CreationUser] NVARCHAR(MAX) NULL,
     [Del] BIT NOT NULL,
     [Description] NVARCHAR(MAX) NULL,
-    [ModificationDate] DATETIME NOT NULL,
+    [ModificationDate] DATETIME NULL,
     [ModificationUser] NVARCHAR(MAX) NULL,
     [TaxTypeID] INT NOT NULL,
     CONSTRAINT [PK_TaxType] PRIMARY KEY ([TaxTypeID])

@@ -7,7 +7,7 @@ CREATE TABLE [dbo].[TechnologicalSupplier] (
     [CreationUser] NVARCHAR(MAX) NULL,
     [Del] BIT NOT NULL,
     [IDPdfRepresentacionGrafica] NVARCHAR(MAX) NULL,
-    [ModificationDate] DATETIME NOT NULL,
+    [ModificationDate] DATETIME NULL,
     [ModificationUser] NVARCHAR(MAX) NULL,
     [Name] NVARCHAR(MAX) NULL,
     [TechnologicalSupplierID] INT IDENTITY(1,1) NOT NULL,

@@ -1,6 +1,6 @@
 -- dbo.tblImagenEjercicio: mapped by tblImagenEjercicio (001_NorriVoCore/src/DAL/tblImagenEjercicio.cs)
 CREATE TABLE [dbo].[tblImagenEjercicio] (
-    [intPKImagenEjercicio] INT NOT NULL,
+    [intPKImagenEjercicio] INT IDENTITY(1,1) NOT NULL,
     [bitActivo] BIT NOT NULL,
     [intEmpresa] INT NULL,
     [intPublico] INT NOT NULL,

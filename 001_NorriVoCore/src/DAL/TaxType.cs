@@ -18,7 +18,7 @@ namespace NorriVo.Core.DAL
 		
 		private string _Description;
 		
-		private System.DateTime _ModificationDate;
+		private System.Nullable<System.DateTime> _ModificationDate;
 		
 		private string _ModificationUser;
 		
@@ -34,7 +34,7 @@ namespace NorriVo.Core.DAL
     partial void OnDelChanged();
     partial void OnDescriptionChanging(string value);
     partial void OnDescriptionChanged();
-    partial void OnModificationDateChanging(System.DateTime value);
+    partial void OnModificationDateChanging(System.Nullable<System.DateTime> value);
     partial void OnModificationDateChanged();
     partial void OnModificationUserChanging(string value);
     partial void OnModificationUserChanged();
@@ -127,8 +127,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ModificationDate", DbType="DateTime NOT NULL")]
-		public System.DateTime ModificationDate
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ModificationDate", DbType="DateTime")]
+		public System.Nullable<System.DateTime> ModificationDate
 		{
 			get
 			{

@@ -24,7 +24,7 @@ namespace NorriVo.Core.DAL
 		
 		private string _IDPdfRepresentacionGrafica;
 		
-		private System.DateTime _ModificationDate;
+		private System.Nullable<System.DateTime> _ModificationDate;
 		
 		private string _ModificationUser;
 		
@@ -56,7 +56,7 @@ namespace NorriVo.Core.DAL
     partial void OnDelChanged();
     partial void OnIDPdfRepresentacionGraficaChanging(string value);
     partial void OnIDPdfRepresentacionGraficaChanged();
-    partial void OnModificationDateChanging(System.DateTime value);
+    partial void OnModificationDateChanging(System.Nullable<System.DateTime> value);
     partial void OnModificationDateChanged();
     partial void OnModificationUserChanging(string value);
     partial void OnModificationUserChanged();
@@ -219,8 +219,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ModificationDate", DbType="DateTime NOT NULL")]
-		public System.DateTime ModificationDate
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_ModificationDate", DbType="DateTime")]
+		public System.Nullable<System.DateTime> ModificationDate
 		{
 			get
 			{

@@ -6,11 +6,12 @@
 <asp:HiddenField ID="hdVideoAnterior" runat="server"></asp:HiddenField>
 <asp:TextBox ID="txtDescripcionMaestroAnterior" runat="server"></asp:TextBox>
 <asp:TextBox ID="txtDescripcionMaestro" runat="server"></asp:TextBox>
-<asp:DropDownList ID="ddlTipoEjercicio" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddlTipoEjercicio" runat="server"><asp:ListItem Value="1" Text="Flexibilidad"></asp:ListItem><asp:ListItem Value="2" Text="Fuerza"></asp:ListItem><asp:ListItem Value="3" Text="Cardio"></asp:ListItem></asp:DropDownList>
 <asp:TextBox ID="txtGimnasioId" runat="server"></asp:TextBox>
 <asp:TextBox ID="txtGimnasioNombre" runat="server"></asp:TextBox>
 <asp:FileUpload ID="file_video" runat="server"></asp:FileUpload>
 <asp:TextBox ID="label_video" runat="server"></asp:TextBox>
-<asp:LinkButton ID="btnGuardarMaestro" runat="server" Text="Guardar Maestro"></asp:LinkButton>
-<asp:LinkButton ID="btnActualizarMaestro" runat="server" Text="Actualizar Maestro"></asp:LinkButton>
+<asp:LinkButton ID="btnGuardarMaestro" runat="server" Text="Guardar Maestro" OnClick="btnGuardar_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnActualizarMaestro" runat="server" Text="Actualizar Maestro" OnClick="btnEditar_Click"></asp:LinkButton>
+<script type="text/javascript">function abrirError(tipo, mensaje) { alert(tipo + ": " + mensaje); }</script>
 </asp:Content>

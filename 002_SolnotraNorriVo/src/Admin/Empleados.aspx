@@ -5,4 +5,5 @@
 <asp:HiddenField ID="hdcdgimnasio" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hdlogoanterior" runat="server"></asp:HiddenField>
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
+<select id="dllEmpresa"><%= ListEmpresa %></select>
 </asp:Content>

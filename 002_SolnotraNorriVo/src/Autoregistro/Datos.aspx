@@ -31,11 +31,26 @@
 <asp:TextBox ID="txt_Celular" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_NombreContacto" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_TelefonoContacto" runat="server"></asp:TextBox>
-<div id="div_IdentifiEmpleado" runat="server"></div>
+<div id="div_IdentifiEmpleado" runat="server" visible="false">
 <asp:TextBox ID="txt_IdentificacionEmpleado" runat="server"></asp:TextBox>
+</div>
 <asp:RadioButton ID="rbtn_PrimeraVez_Si" runat="server"></asp:RadioButton>
 <asp:RadioButton ID="rbtn_PrimeraVezNo" runat="server"></asp:RadioButton>
 <asp:CheckBox ID="chk_Acepta_Terminos" runat="server"></asp:CheckBox>
 <asp:LinkButton ID="btn_Anterior" runat="server" OnClick="btn_Anterior_Click"></asp:LinkButton>
-<asp:LinkButton ID="btn_Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
+<asp:LinkButton ID="btn_Siguiente" runat="server" OnClick="btn_Siguiente_Click" OnClientClick="datosReales();"></asp:LinkButton>
+<script type="text/javascript">
+  // The hidden fields the code-behind reads: IdRealCliente is the identification as a number (0 when
+  // it is not only digits), bitAcudiente is "1" for a member under 18 (who needs a guardian).
+  function datosReales() {
+    var id = document.getElementById('<%= txt_Identificacion.ClientID %>').value.trim();
+    document.getElementById('<%= IdRealCliente.ClientID %>').value = /^\d+$/.test(id) ? id : '0';
+    var d = parseInt(document.getElementById('<%= ddl_Dia.ClientID %>').value, 10);
+    var m = parseInt(document.getElementById('<%= ddl_Mes.ClientID %>').value, 10);
+    var a = parseInt(document.getElementById('<%= ddl_Año.ClientID %>').value, 10);
+    var menor = false;
+    if (d > 0 && m > 0 && a > 0) { var h = new Date(); h.setFullYear(h.getFullYear() - 18); menor = new Date(a, m - 1, d) > h; }
+    document.getElementById('<%= bitAcudiente.ClientID %>').value = menor ? '1' : '0';
+  }
+</script>
 </asp:Content>

@@ -263,6 +263,7 @@ namespace Solnotra.NorriVo.Autoregistro
             }
 
             ObjSession ObjSesion = new ObjSession();
+            ObjSesion = (ObjSession)Session["Plan_Seleccionado"];
             DateTime FechaNacimiento;
             if (bitAcudiente.Value.ToString().Trim() == "1")
             {

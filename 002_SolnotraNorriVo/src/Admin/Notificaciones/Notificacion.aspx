@@ -6,6 +6,7 @@
 <body>
 <form runat="server">
 <asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
+<select id="ddlGimnasio"><%= dlGymList %></select>
 </form>
 </body>
 </html>

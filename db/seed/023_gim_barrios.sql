@@ -1,0 +1,6 @@
+-- A neighbourhood of gym 1 (BarriosBll.llenarDDL; the sign-up form Autoregistro/Datos.aspx stops
+-- without one). Comes from the desktop program (WSComunicaNetVigente.InsertarModificarBarriosNETtoWEB);
+-- no page creates one.
+INSERT INTO dbo.gim_barrios (bar_codigo, bar_descripcion, bar_modificado, cdgimnasio, bits_replica)
+VALUES (1, 'CENTRO', 1, 1, '');
+GO

@@ -1,0 +1,6 @@
+-- A "how did you hear of us" answer of gym 1 (ComoSupoBll.llenarDDL; Autoregistro/Datos.aspx stops
+-- without one). Comes from the desktop program (WSComunicaNetVigente.InsertarModificarRetornarComoSupo);
+-- no page creates one.
+INSERT INTO dbo.gim_como_supo (com_numero, com_descripcion, com_modificado, cdgimnasio, bits_replica)
+VALUES (1, 'INTERNET', 1, 1, '');
+GO

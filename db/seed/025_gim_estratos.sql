@@ -1,0 +1,6 @@
+-- A social stratum of gym 1 (EstratosBll.llenarDDL; Autoregistro/Datos.aspx stops without one).
+-- Comes from the desktop program (WSComunicaNetVigente.InsertarModificarRetornarEstratos); no page
+-- creates one.
+INSERT INTO dbo.gim_estratos (estr_codigo, estr_descripcion, estr_modificado, cdgimnasio, bits_replica)
+VALUES (1, 'ESTRATO 1', 1, 1, '');
+GO
