@@ -1,4 +1,8 @@
 -- dbo.tblConfiguracion: mapped by tblConfiguracion (001_NorriVoCore/src/DAL/tblConfiguracion.cs)
+-- tempSesion allows NULL: both inserts the code makes (ConfiguracionBll.saveInitialConfiguration for Admin/Gym.aspx and
+-- Admin/Mantenimiento.aspx, AdminGimnasios.InsertUpdateConfiguration) leave it unset.
+-- (The mapping keeps tempSesion CanBeNull=false, so LINQ to SQL cannot update a row whose tempSesion is NULL: its
+-- optimistic check becomes WHERE 0 = 1, "Row not found or changed".)
 CREATE TABLE [dbo].[tblConfiguracion] (
     [intpkIdConfiguracion] INT NOT NULL,
     [intTopeTiempoDiasCredito] INT NOT NULL,
@@ -166,7 +170,7 @@ CREATE TABLE [dbo].[tblConfiguracion] (
     [bit_Consultar_los_creditos_pendientes_del_cliente] BIT NULL,
     [bit_Consultar_la_asignacion_de_locker_de_cliente] BIT NULL,
     [bitCierreMaximoSesion] BIT NOT NULL,
-    [tempSesion] VARCHAR(MAX) NOT NULL,
+    [tempSesion] VARCHAR(MAX) NULL,
     [intTiempoMinutosTerminalMonitorEntrenamiento] INT NULL,
     [intTiempoMinutosBanda] INT NULL,
     [txtURL_Whatsapp] VARCHAR(MAX) NULL,
