@@ -56,6 +56,16 @@ namespace NorriVo.Tests.Site
         }
 
         [Fact]
+        public void PlaceToPayLoginDigestIsTheSha1OfNonceSeedAndKeyInThatOrder()
+        {
+            string esperado = Convert.ToBase64String(System.Security.Cryptography.SHA1.Create()
+                .ComputeHash(System.Text.Encoding.UTF8.GetBytes("n0nce" + "2026-12-13T10:00:00-05:00" + "secreto")));
+            Assert.Equal(esperado, Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay.General.getTranKey("n0nce", "2026-12-13T10:00:00-05:00", "secreto"));
+            Assert.NotEqual(esperado, Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay.General.getTranKey("2026-12-13T10:00:00-05:00", "n0nce", "secreto"));
+            Assert.Equal("", Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay.General.getNonce(null));
+        }
+
+        [Fact]
         public void NumbersAndSurnamesAreSplitOut()
         {
             var f = new Funciones();
