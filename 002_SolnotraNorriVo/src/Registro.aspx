@@ -2,12 +2,19 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:ScriptManager ID="ScriptManager1" runat="server"></asp:ScriptManager>
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
-<div id="div_CreacionIdRegistro" runat="server"></div>
+<div id="divMensaje"></div>
+<script type="text/javascript">
+  // The code-behind reports through abrirError(titulo, mensaje) (ScriptManager startup scripts).
+  function abrirError(titulo, mensaje) { document.getElementById('divMensaje').innerText = titulo + ': ' + mensaje; }
+</script>
+<div id="div_CreacionIdRegistro" runat="server">
 <asp:TextBox ID="txt_Identificacion" runat="server"></asp:TextBox>
 <button id="btn_RegistrarIdRegistro" runat="server" onserverclick="btn_RegistrarIdRegistro_Click"></button>
-<div id="div_Registro" runat="server"></div>
+</div>
+<div id="div_Registro" runat="server" visible="false">
 <asp:TextBox ID="txt_IdentificacionRegistro" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_Contraseña" runat="server" TextMode="Password"></asp:TextBox>
 <asp:TextBox ID="txt_Contraseña_Conf" runat="server" TextMode="Password"></asp:TextBox>
 <button id="btn_Registrar" runat="server" onserverclick="btn_Registrar_Click"></button>
+</div>
 </asp:Content>

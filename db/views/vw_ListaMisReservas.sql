@@ -16,7 +16,7 @@ SELECT
     r.estadoImpreso AS [estadoImpreso],
     r.fecha_clase AS [fecha_clase],
     r.IdentificacionCliente AS [IdentificacionCliente],
-    CASE LOWER(r.intensidad) WHEN 'alta' THEN 3 WHEN 'media' THEN 2 WHEN 'baja' THEN 1 ELSE 0 END AS [intensidad],
+    r.intensidad AS [intensidad],
     ISNULL(r.megas_utilizadas, 0) AS [megas_utilizadas],
     cl.nombre AS [nombre],
     s.suc_strNombre AS [suc_strNombre],

@@ -190,7 +190,8 @@ namespace SqlServerStandIn
         }
 
         // ---------------- PostgreSQL access ----------------
-        Translator Tr(Scope sc = null) => new Translator { TranCount = () => tranCount, Udf = sc == null ? null : (f => Udf(f, sc)) };
+        Translator Tr(Scope sc = null) => new Translator { TranCount = () => tranCount, Udf = sc == null ? null : (f => Udf(f, sc)),
+            VarType = n => sc != null && sc.Vars.TryGetValue(n, out var v) ? v.PgType : null };
 
         int udfSeq;
         /// <summary>A call of a T-SQL scalar function (CREATE FUNCTION, or a procedure mapped as composable): run by the

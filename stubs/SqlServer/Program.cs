@@ -195,6 +195,10 @@ CREATE OPERATOR = (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = tsql_bool_e
 CREATE OPERATOR <> (LEFTARG = boolean, RIGHTARG = integer, FUNCTION = tsql_bool_ne_int);
 CREATE OPERATOR = (LEFTARG = integer, RIGHTARG = boolean, FUNCTION = tsql_int_eq_bool);
 CREATE OPERATOR <> (LEFTARG = integer, RIGHTARG = boolean, FUNCTION = tsql_int_ne_bool);
+CREATE FUNCTION tsql_int(boolean) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT CAST($1 AS integer)$$; -- BIT beside INT (Translator.Results)
+CREATE FUNCTION tsql_int(integer) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT $1$$; -- the others as they are (integer and
+CREATE FUNCTION tsql_int(smallint) RETURNS smallint LANGUAGE sql IMMUTABLE AS $$SELECT $1$$; -- smallint by name: their implicit casts
+CREATE FUNCTION tsql_int(anyelement) RETURNS anyelement LANGUAGE sql IMMUTABLE AS $$SELECT $1$$; -- would make the choice ambiguous)
 DO $$ DECLARE t text; o text; n text; BEGIN
   -- a string compared with a number or a date is converted to it, as T-SQL converts (varchar = int: the varchar to int)
   FOREACH t IN ARRAY ARRAY['int2', 'int4', 'int8', 'numeric', 'float8', 'timestamp', 'date'] LOOP

@@ -25,6 +25,8 @@ namespace SqlServerStandIn
         public Func<int> TranCount = () => 0;
         /// <summary>Runs a T-SQL scalar function call and names the variable holding its value (null: not a T-SQL function).</summary>
         public Func<FunctionCall, string> Udf;
+        /// <summary>PostgreSQL type of a variable (lower case, without the @; null: not known).</summary>
+        public Func<string, string> VarType = _ => null;
 
         static NotSupportedException No(TSqlFragment f) =>
             new NotSupportedException("The stand-in does not support " + f.GetType().Name + " (line " + f.StartLine + "): " + Text(f));
@@ -196,12 +198,16 @@ namespace SqlServerStandIn
         }
 
         /// <summary>Result expressions of ISNULL/COALESCE/CASE/IIF: where one of them is not a literal, integer literals go as
-        /// untyped literals ('0'), so that PostgreSQL takes the type of the others (a BIT column with 0 or 1, as on SQL Server).</summary>
-        List<string> Results(IEnumerable<ScalarExpression> xs)
+        /// untyped literals ('0'), so that PostgreSQL takes the type of the others (a BIT column with 0 or 1, as on SQL Server).
+        /// Beside an integer variable the others go through tsql_int (BIT to INT), as COALESCE/CASE give INT there on SQL Server
+        /// (LINQ to SQL sends `bitColumn ?? false` as COALESCE([t0].[bitColumn], @p0) with @p0 int and reads an INT).</summary>
+        List<string> Results(IEnumerable<ScalarExpression> xs, bool isnull = false)
         {
             var l = xs.ToList();
             bool mixed = l.Any(x => !(Strip(x) is Literal) && !(x is UnaryExpression));
-            return l.Select(x => mixed && Strip(x) is IntegerLiteral il ? "'" + il.Value + "'" : Expr(x)).ToList();
+            bool toInt = !isnull && l.Any(x => Strip(x) is VariableReference v && VarType(v.Name.TrimStart('@').ToLowerInvariant()) is "integer" or "smallint" or "bigint");
+            return l.Select(x => mixed && Strip(x) is IntegerLiteral il ? "'" + il.Value + "'"
+                : toInt && !(Strip(x) is Literal || Strip(x) is VariableReference || x is UnaryExpression) ? "tsql_int(" + Expr(x) + ")" : Expr(x)).ToList();
         }
         static ScalarExpression Strip(ScalarExpression x) => x is ParenthesisExpression p ? Strip(p.Expression) : x;
 
@@ -263,7 +269,7 @@ namespace SqlServerStandIn
             if (Udf != null && f.OverClause == null && Udf(f) is string udfVar) return Var(udfVar);
             switch (name)
             {
-                case "ISNULL": return "COALESCE(" + string.Join(", ", Results(ps)) + ")";
+                case "ISNULL": return "COALESCE(" + string.Join(", ", Results(ps, true)) + ")";
                 case "GETDATE": case "SYSDATETIME": case "CURRENT_TIMESTAMP": return "LOCALTIMESTAMP(3)";
                 case "GETUTCDATE": case "SYSUTCDATETIME": return "CAST(now() AT TIME ZONE 'utc' AS timestamp(3))";
                 case "SYSDATETIMEOFFSET": return "now()";

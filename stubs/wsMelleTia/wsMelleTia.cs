@@ -1,11 +1,12 @@
 // Stand-in for the central platform's web service wsMelleTia.asmx (the maker's licence/accounts/sign-in
-// server, not part of this repository). Only the operations of staff sign-in
+// server, not part of this repository). Only the operations of staff sign-in and of the member pages' menus
 // (Empleado/Principal/Default.aspx.cs: ValidarUsuario, ConcurrencuaUsuarios), with the SOAP namespace and
 // actions of the site's client (002_SolnotraNorriVo/src/wsMelleTia/wsMelleTiaSoap.cs):
 //   ValidarLogueoUsuarioPorEmpresa: checks a user name or identification and password against the central
 //     platform's users (tblUsuariosClientes in SYLATO_Admin) through UspTransaccionestblUsuariosClientes,
 //     the password in the form the project's code stores it (nEncriptaDesdencripta.Encriptar).
 //   PlanEmpresa: the licence. A licence server stand-in always refuses: no rows, whatever is asked.
+//   ConsultarMenusClientes: the member area's menus; none are kept here (no rows).
 using System;
 using System.Configuration;
 using System.Data;
@@ -78,6 +79,22 @@ namespace wsMelleTia
         public DataTable PlanEmpresa(string strOperacion, int intfkIdEmpresa)
         {
             return new DataTable("PlanEmpresa");
+        }
+
+        /// <summary>
+        /// The menus of the company's member area: the platform keeps none here, so no rows, with the columns
+        /// the member master pages read (the menus built from them are empty).
+        /// </summary>
+        [WebMethod]
+        public DataTable ConsultarMenusClientes(int IdEmpresa)
+        {
+            DataTable menus = new DataTable("ConsultarMenusClientes");
+            menus.Columns.Add("intpkIdModulo", typeof(int));
+            menus.Columns.Add("intfkIdPadre", typeof(int));
+            menus.Columns.Add("NombreMenu", typeof(string));
+            menus.Columns.Add("NombreFormulario", typeof(string));
+            menus.Columns.Add("ClaseCss", typeof(string));
+            return menus;
         }
 
         private static DataTable Procedimiento(string operacion, string nombreUsuario, string clave, string cedula, int? idEmpresa)

@@ -429,8 +429,8 @@ namespace NorriVo.Core.Session
                     if (PaginaActual != PaginaRedireccion)
                     {
                         // The false flag means the response is not ended. The caller must stop its
-                        // own processing after a true result.
-                        HttpContext.Current.Response.Redirect(new Page().ResolveUrl(urlRedireccion), false);
+                        // own processing after a true result. Redirect resolves the "~/" of the step URL.
+                        HttpContext.Current.Response.Redirect(urlRedireccion, false);
                         return true;
                     }
                 }

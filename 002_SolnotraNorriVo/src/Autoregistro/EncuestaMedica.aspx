@@ -4,7 +4,15 @@
 <asp:Label ID="lbl_Titulo" runat="server"></asp:Label>
 <uc1:PasosRegistro ID="divPasos" runat="server" />
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
-<asp:GridView ID="grvPreguntas" runat="server"></asp:GridView>
+<asp:GridView ID="grvPreguntas" runat="server" AutoGenerateColumns="false" DataKeyNames="IdPregunta">
+<Columns>
+<asp:BoundField DataField="Pregunta" />
+<asp:TemplateField><ItemTemplate>
+<asp:RadioButton ID="rbtn_SI" runat="server" Text="SI" GroupName="Respuesta" />
+<asp:RadioButton ID="rbtn_NO" runat="server" Text="NO" GroupName="Respuesta" />
+</ItemTemplate></asp:TemplateField>
+</Columns>
+</asp:GridView>
 <asp:DropDownList ID="ddl_EPS" runat="server"></asp:DropDownList>
 <div id="lbl_txt_OtraEPS" runat="server"></div>
 <asp:TextBox ID="txt_OtraEPS" runat="server"></asp:TextBox>

@@ -276,6 +276,7 @@ namespace Solnotra.NorriVo.Autoregistro
             }
 
             global::NorriVo.Core.Session.ObjSession _objSession = new global::NorriVo.Core.Session.ObjSession();
+            _objSession = (global::NorriVo.Core.Session.ObjSession)Session["Cliente"];
             // A grid with no rows means the gym has no survey configured for this branch.
             if (elista.Count > 0)
             {

@@ -1,3 +1,40 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.Principal.Cliente_Principal_Principalp" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<h3>Mi plan</h3><div id="divPlan"></div>
+<h3>Mis reservas</h3><div id="divReservas"></div>
+<h3>Mis ingresos del mes</h3><div id="divEntradas"></div>
+<h3>Mis citas</h3><div id="divCitas"></div>
+<h3>Mi progreso</h3><div id="divGraficas"></div>
+<div id="divMensaje"></div>
+<script type="text/javascript">
+  // The member's home works through the page's [WebMethod]s; each list is shown as a table.
+  function metodo(nombre, datos, destino) {
+    var x = new XMLHttpRequest();
+    x.open('POST', location.pathname + '/' + nombre, true);
+    x.setRequestHeader('Content-Type', 'application/json; charset=utf-8');
+    x.onload = function () {
+      var r = JSON.parse(x.responseText);
+      if (x.status != 200) { document.getElementById(destino).innerText = 'Error: ' + r.Message; return; }
+      tabla(destino, r.d);
+    };
+    x.send(JSON.stringify(datos));
+  }
+  function tabla(destino, filas) {
+    var div = document.getElementById(destino);
+    div.innerHTML = '';
+    if (!filas || filas.length == 0) { div.innerText = 'Sin registros'; return; }
+    var t = document.createElement('table');
+    var cols = Object.keys(filas[0]).filter(function (k) { return k != '__type'; });
+    var h = t.insertRow(); cols.forEach(function (c) { var th = document.createElement('th'); th.innerText = c; h.appendChild(th); });
+    filas.forEach(function (f) { var tr = t.insertRow(); cols.forEach(function (c) { tr.insertCell().innerText = f[c] == null ? '' : f[c]; }); });
+    div.appendChild(t);
+  }
+  function fecha(d) { return ('0' + d.getDate()).slice(-2) + '/' + ('0' + (d.getMonth() + 1)).slice(-2) + '/' + d.getFullYear(); }
+  var hoy = new Date(), inicioMes = new Date(hoy.getFullYear(), hoy.getMonth(), 1);
+  metodo('ConsultaPlanActual', {}, 'divPlan');
+  metodo('ConsultaReservaClases', {}, 'divReservas');
+  metodo('ConsultaEntradas', { fechadesde: fecha(inicioMes), fechahasta: fecha(hoy) }, 'divEntradas');
+  metodo('ConsultaCitasreservas', {}, 'divCitas');
+  metodo('cargarGraficas', {}, 'divGraficas');
+</script>
 </asp:Content>
