@@ -1,0 +1,33 @@
+using System;
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using NorriVo.Core.Helpers;
+using Xunit;
+
+namespace NorriVo.Tests.Core
+{
+    /// <summary>A member signed up online (client and user, as Autoregistro/Datos saves them) signs in, on the data host.</summary>
+    public class AutoregistroTests
+    {
+        [Fact]
+        public void MemberSignedUpOnlineSignsInWithEmailAndPasswordOnly()
+        {
+            string id = new Random().Next(60000000, 69999999).ToString(), correo = "socio" + id + "@example.com";
+            string clave = new CryptoMD5().GetMD5("Clave123");
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                // The client row as ClientesBll.Insert writes it (its movement record needs the page's session).
+                ctx.gim_clientes.InsertOnSubmit(new gim_clientes { cdgimnasio = 1, cli_identifi = id, cli_nombres = "Ana", TypePersonID = 1, TaxSystemID = 1,
+                    cli_fecha_ingreso = DateTime.Now, bits_replica = "111111111111111111111111111111" });
+                ctx.SubmitChanges();
+            }
+            Assert.True(new UsuariosBll().Insert(new gim_usuarios { usu_documento = id, usu_usuario = correo, usu_contrasena = clave, usu_perfil = 2,
+                nombre = "Ana", email = correo, estado = "Activo" }, 1));
+
+            var usuarios = new UsuariosBll(1);
+            Assert.Equal(id, usuarios.validarUsuarioCliente(correo, clave, 1).Rows[0]["usu_documento"].ToString().Trim());
+            Assert.Equal(0, usuarios.validarUsuarioCliente(correo, new CryptoMD5().GetMD5("otra"), 1).Rows.Count);
+            Assert.Equal(0, usuarios.validarUsuarioCliente(correo, clave, 2).Rows.Count);
+        }
+    }
+}
