@@ -1,4 +1,6 @@
+using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
+using NorriVo.Core.Helpers;
 using System;
 using System.Data;
 using System.Data.SqlClient;
@@ -46,6 +48,28 @@ namespace Solnotra.NorriVo.AppCode
                 cmd.Parameters.AddWithValue("@plusu_usuario", usuario);
                 new SqlDataAdapter(cmd).Fill(new DataTable("XD"));
             }
+        }
+
+        /// <summary>
+        /// The action on a courtesy or subscriber plan (spFacturas_Est_Esp), with the change of the plan recorded in the
+        /// movements table under the given screen.
+        /// </summary>
+        public static bool EjecutarEspecial(int cdgimnasio, int idsucursal, string usuario, dynamic Jsondato, string pantalla)
+        {
+            double factura = Convert.ToDouble(Factura(Jsondato));
+            PlanesUsuarioEspecialBll planesEspBll = new PlanesUsuarioEspecialBll(cdgimnasio);
+            gim_planes_usuario_especiales plan = planesEspBll.GetPlanByNumFactura(factura, cdgimnasio);
+            ConvertEntityToJSON<gim_planes_usuario_especiales> jsonMovement = new ConvertEntityToJSON<gim_planes_usuario_especiales>();
+            string antesMov = plan != null ? jsonMovement.GetJSONFromEntity(plan) : "";
+
+            Ejecutar("[spFacturas_Est_Esp]", cdgimnasio, idsucursal, usuario, Jsondato);
+
+            if (plan != null)
+            {
+                gim_planes_usuario_especiales planDespues = planesEspBll.GetPlanByNumFactura(factura, cdgimnasio);
+                new MovementsBll(cdgimnasio).InsertMovement("gim_planes_usuario_especiales", pantalla, "U", cdgimnasio, antesMov, planDespues != null ? jsonMovement.GetJSONFromEntity(planDespues) : "");
+            }
+            return true;
         }
 
         private static string Campo(dynamic Jsondato, string nombre)

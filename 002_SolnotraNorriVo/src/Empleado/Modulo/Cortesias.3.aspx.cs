@@ -253,28 +253,11 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         }
 
         /// <summary>
-        /// Runs the action posted for one courtesy plan (strTipoAccionUpd, e.g. Congelar, Descongelar,
-        /// Anular) through spFacturas_Est_Esp, the procedure of the special plans, with the same parameters
-        /// the page's other calls send, and records the change of the plan in the movements table.
-        /// The payload is the first element of the posted array: strTipoAccionUpd, plusu_numero_fact,
-        /// plusu_fkdia_codigo, plusu_fecha_inicio, plusu_fecha_vcto, plusu_dias_congelados, plusu_descripc_anulada.
+        /// Runs the action posted for one courtesy plan and records the change of the plan (see AccionesFactura).
         /// </summary>
         private static bool acciones(int cdgimnasio, int idsucursal, string plusu_usuario, string indentificacionusuario, dynamic Jsondato)
         {
-            string plusu_numero_fact = AppCode.AccionesFactura.Factura(Jsondato);
-            PlanesUsuarioEspecialBll planesEspBll = new PlanesUsuarioEspecialBll(cdgimnasio);
-            gim_planes_usuario_especiales plan = planesEspBll.GetPlanByNumFactura(Convert.ToDouble(plusu_numero_fact), cdgimnasio);
-            global::NorriVo.Core.Helpers.ConvertEntityToJSON<gim_planes_usuario_especiales> jsonMovement = new global::NorriVo.Core.Helpers.ConvertEntityToJSON<gim_planes_usuario_especiales>();
-            string antesMov = plan != null ? jsonMovement.GetJSONFromEntity(plan) : "";
-
-            AppCode.AccionesFactura.Ejecutar("[spFacturas_Est_Esp]", cdgimnasio, idsucursal, indentificacionusuario, Jsondato);
-
-            if (plan != null)
-            {
-                gim_planes_usuario_especiales planDespues = planesEspBll.GetPlanByNumFactura(Convert.ToDouble(plusu_numero_fact), cdgimnasio);
-                new MovementsBll(cdgimnasio).InsertMovement("gim_planes_usuario_especiales", "Cortesías", "U", cdgimnasio, antesMov, planDespues != null ? jsonMovement.GetJSONFromEntity(planDespues) : "");
-            }
-            return true;
+            return AppCode.AccionesFactura.EjecutarEspecial(cdgimnasio, idsucursal, indentificacionusuario, Jsondato, "Cortesías");
         }
         #endregion
 

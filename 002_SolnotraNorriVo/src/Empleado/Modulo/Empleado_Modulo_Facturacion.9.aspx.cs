@@ -227,11 +227,8 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         }
 
         /// <summary>
-        /// Runs the action posted for one invoice (strTipoAccionUpd, e.g. Congelar, Descongelar, Anular)
-        /// through spFacturas_Est with the same parameters the page's other calls send, and records the
-        /// change of the invoiced plan in the movements table. The payload is the first element of the
-        /// posted array: strTipoAccionUpd, plusu_numero_fact, plusu_fkdia_codigo, plusu_fecha_inicio,
-        /// plusu_fecha_vcto, plusu_dias_congelados, plusu_descripc_anulada.
+        /// Runs the action posted for one invoice through spFacturas_Est (see AccionesFactura) and records
+        /// the change of the invoiced plan in the movements table.
         /// </summary>
         private static bool acciones(int cdgimnasio, int idsucursal, string plusu_usuario, string indentificacionusuario, dynamic Jsondato)
         {
