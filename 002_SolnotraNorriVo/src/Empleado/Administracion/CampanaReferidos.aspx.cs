@@ -12,7 +12,6 @@ using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 
 
-using BarcodeLib;
 
 using Suprema;
 using NorriVo.Core.Vistas.Empleado;

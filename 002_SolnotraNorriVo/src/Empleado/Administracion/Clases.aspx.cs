@@ -12,7 +12,6 @@ using System.Web.UI.HtmlControls;
 using System.Web.UI.WebControls;
 using System.Web.UI.WebControls.WebParts;
 using System.Xml.Linq;
-using BarcodeLib;
 using System.Drawing;
 using Suprema;
 using Solnotra.NorriVo.AppCode.Pagos;

@@ -23,7 +23,6 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
     using System.Drawing.Imaging;
     using System.Data.SqlClient;
     using System.Net.Mail;
-    using BarcodeLib;
     using MercadoPago.DataStructures.Customer;
     using Openpay;
     using Openpay.Entities;

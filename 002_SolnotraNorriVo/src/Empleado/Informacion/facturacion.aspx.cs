@@ -10,7 +10,6 @@ using System.Windows;
 using MSCaptcha;
 using Newtonsoft.Json.Linq;
 using Microsoft.Reporting.WebForms;
-using BarcodeLib;
 namespace Solnotra.NorriVo.Empleado.Informacion
 {
     public partial class Empleado_Informacion_Facturacion : System.Web.UI.Page

@@ -1,4 +1,3 @@
-using Microsoft.Ajax.Utilities;
 using Newtonsoft.Json;
 using Solnotra.NorriVo.AppCode;
 using Suprema;

@@ -1,4 +1,3 @@
-using AjaxControlToolkit;
 using Solnotra.NorriVo.AppCode;
 using System;
 using System.Linq;
