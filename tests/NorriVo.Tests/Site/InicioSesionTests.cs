@@ -5,7 +5,7 @@ using Xunit;
 
 namespace NorriVo.Tests.Site
 {
-    /// <summary>The members' sign-in page of the start (its web method) and the site's own field rules.</summary>
+    /// <summary>The members' sign-in page of the start (its web method) and the site's own rules: fields, the payment login digest, invoice actions.</summary>
     public class InicioSesionTests
     {
         /// <summary>Runs the page's web method in an application domain of its own: System.Web, once
@@ -63,6 +63,15 @@ namespace NorriVo.Tests.Site
             Assert.Equal(esperado, Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay.General.getTranKey("n0nce", "2026-12-13T10:00:00-05:00", "secreto"));
             Assert.NotEqual(esperado, Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay.General.getTranKey("2026-12-13T10:00:00-05:00", "n0nce", "secreto"));
             Assert.Equal("", Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay.General.getNonce(null));
+        }
+
+        [Fact]
+        public void InvoiceActionNeedsAnActionAndAnInvoice()
+        {
+            Func<string, object> accion = json => Solnotra.NorriVo.AppCode.AccionesFactura.Factura(Newtonsoft.Json.JsonConvert.DeserializeObject(json));
+            Assert.Equal("1045", accion("[{'strTipoAccionUpd':'Congelar','plusu_numero_fact':' 1045 '}]"));
+            Assert.Equal("No se recibió la acción o la factura.", Assert.Throws<Exception>(() => accion("[{'strTipoAccionUpd':'-1','plusu_numero_fact':'1045'}]")).Message);
+            Assert.Throws<Exception>(() => accion("[{'strTipoAccionUpd':'Anular','plusu_numero_fact':''}]"));
         }
 
         [Fact]
