@@ -7,11 +7,46 @@ using Xunit;
 
 namespace NorriVo.Tests.Core
 {
-    /// <summary>The billing screens' invoice save, through PlanesUsuarioBll on the data host.</summary>
+    /// <summary>The billing screens' invoice save and the invoice report, through PlanesUsuarioBll on the data host.</summary>
     public class FacturacionTests
     {
         [Fact]
         public void InvoiceTakesTheNextNumberOfItsResolutionWithItsLinesAndPayments()
+        {
+            int dian = GuardarFacturaDePrueba();
+
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                Assert.Equal(42, ctx.gim_dian.Single(d => d.dia_codigo == dian && d.cdgimnasio == 1).dia_numero_actual);
+                var enc = ctx.gim_planes_usuario.Single(p => p.plusu_fkdia_codigo == dian && p.plusu_numero_fact == 42);
+                Assert.Equal("1020304050", enc.plusu_identifi_cliente.Trim());
+                Assert.Equal(new DateTime(2027, 1, 13), enc.plusu_fecha_vcto);
+                var linea = ctx.gim_planes_usuario_Detalle.Single(l => l.intCodigo_DIAN == dian && l.Numero_de_factura == 42);
+                Assert.Equal("COBRO ADICIONAL", linea.Tipo_producto);
+                Assert.Equal(19, linea.porcentajeIva);
+                var pagos = ctx.gim_detalle_factura.Where(d => d.det_fkdia_codigo == dian && d.det_factura == 42).Select(d => d.det_valor_pago).ToList();
+                Assert.Equal(119000.5, pagos.Sum());
+            }
+        }
+
+        [Fact]
+        public void InvoiceReportListsTheInvoiceOfTheResolutionAndClient()
+        {
+            int dian = GuardarFacturaDePrueba();
+            var filtro = new NorriVo.Core.Entidades.eFacturaFiltroModulo { intresolucion = dian, stridentificacion = "1020304050" };
+            var filas = new PlanesUsuarioBll(1).ConsultaFacturasSpFiltro1(filtro, 1, "1000000001");
+            Assert.Equal(1, filas.Rows.Count);
+            var fila = filas.Rows[0];
+            Assert.Equal("42", fila["NUMERO_FACTURA"].ToString());
+            Assert.Equal(119000d, Convert.ToDouble(fila["TOTAL"]));
+            Assert.Equal("PRESENCIAL", fila["TIPO_VENTA"]);
+            Assert.Equal("Principal", fila["VENDIDO_EN"]);
+            Assert.Equal("1, 2", fila["FORMAS_DE_PAGO"]);
+            Assert.Equal(0, new PlanesUsuarioBll(1).ConsultaFacturasSpFiltro1(new NorriVo.Core.Entidades.eFacturaFiltroModulo { intresolucion = dian, stridentificacion = "999" }, 1, "1000000001").Rows.Count);
+        }
+
+        /// <summary>Saves invoice 42 of a new resolution of gym 1 (counter at 41) and returns the resolution.</summary>
+        private static int GuardarFacturaDePrueba()
         {
             int dian = new Random().Next(100000, 900000);
             using (var ctx = new AbstractEntityDataContext())
@@ -30,19 +65,7 @@ namespace NorriVo.Tests.Core
                                    {'getcodigopago':'2','getformapago':'TARJETA','getvalorpago':'19000,50','getcomprobante':'A1','getdescripcion':'','getProveedorDatafono':'0'}],'dato5':[]}]");
 
             Assert.Equal("42", new PlanesUsuarioBll(1).GuardarFactura(factura, 1, dian, 1, "1000000001", "", false));
-
-            using (var ctx = new AbstractEntityDataContext())
-            {
-                Assert.Equal(42, ctx.gim_dian.Single(d => d.dia_codigo == dian && d.cdgimnasio == 1).dia_numero_actual);
-                var enc = ctx.gim_planes_usuario.Single(p => p.plusu_fkdia_codigo == dian && p.plusu_numero_fact == 42);
-                Assert.Equal("1020304050", enc.plusu_identifi_cliente.Trim());
-                Assert.Equal(new DateTime(2027, 1, 13), enc.plusu_fecha_vcto);
-                var linea = ctx.gim_planes_usuario_Detalle.Single(l => l.intCodigo_DIAN == dian && l.Numero_de_factura == 42);
-                Assert.Equal("COBRO ADICIONAL", linea.Tipo_producto);
-                Assert.Equal(19, linea.porcentajeIva);
-                var pagos = ctx.gim_detalle_factura.Where(d => d.det_fkdia_codigo == dian && d.det_factura == 42).Select(d => d.det_valor_pago).ToList();
-                Assert.Equal(119000.5, pagos.Sum());
-            }
+            return dian;
         }
     }
 }
