@@ -1,5 +1,5 @@
 // Stand-in for the central platform's web service wsMelleTia.asmx (the maker's licence/accounts/sign-in
-// server, not part of this repository). Only the operations of staff sign-in and of the member pages' menus
+// server, not part of this repository). Only the operations of staff sign-in, of the member pages' menus and of the gym's modules
 // (Empleado/Principal/Default.aspx.cs: ValidarUsuario, ConcurrencuaUsuarios), with the SOAP namespace and
 // actions of the site's client (002_SolnotraNorriVo/src/wsMelleTia/wsMelleTiaSoap.cs):
 //   ValidarLogueoUsuarioPorEmpresa: checks a user name or identification and password against the central
@@ -7,6 +7,7 @@
 //     the password in the form the project's code stores it (nEncriptaDesdencripta.Encriptar).
 //   PlanEmpresa: the licence. A licence server stand-in always refuses: no rows, whatever is asked.
 //   ConsultarMenusClientes: the member area's menus; none are kept here (no rows).
+//   InformacionEmpresas: the company's modules, from the central platform's companies (tblEmpresas).
 using System;
 using System.Configuration;
 using System.Data;
@@ -95,6 +96,24 @@ namespace wsMelleTia
             menus.Columns.Add("NombreFormulario", typeof(string));
             menus.Columns.Add("ClaseCss", typeof(string));
             return menus;
+        }
+
+        /// <summary>
+        /// The company's modules (bitActualizacionDatos, bitClasesReservas, bitInformesGerenciales, bitCompras) from
+        /// the central platform's companies (tblEmpresas in SYLATO_Admin); no row when the platform has no such company.
+        /// </summary>
+        [WebMethod]
+        public DataTable InformacionEmpresas(string intIdEmpresa)
+        {
+            using (SqlConnection cn = new SqlConnection(ConfigurationManager.ConnectionStrings["strConexionMelleTia"].ConnectionString))
+            using (SqlCommand cmd = new SqlCommand("SELECT bitActualizacionDatos, bitClasesReservas, bitInformesGerenciales, bitCompras FROM dbo.tblEmpresas WHERE intpkIdEmpresa = @intpkIdEmpresa", cn))
+            {
+                int id;
+                cmd.Parameters.Add("@intpkIdEmpresa", SqlDbType.Int).Value = int.TryParse(intIdEmpresa, out id) ? id : 0;
+                DataTable dt = new DataTable("InformacionEmpresas");
+                new SqlDataAdapter(cmd).Fill(dt);
+                return dt;
+            }
         }
 
         private static DataTable Procedimiento(string operacion, string nombreUsuario, string clave, string cedula, int? idEmpresa)
