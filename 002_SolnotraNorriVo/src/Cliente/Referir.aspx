@@ -4,6 +4,6 @@
 <asp:Label ID="refcod" runat="server"></asp:Label>
 <asp:TextBox ID="txt_Nombre" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_Correo" runat="server"></asp:TextBox>
-<asp:Button ID="btn_Referir" runat="server" OnClick="btn_Referir_Click"></asp:Button>
+<asp:Button ID="btn_Referir" runat="server" Text="Referir" OnClick="btn_Referir_Click"></asp:Button>
 <asp:GridView ID="grv_Referidos" runat="server"></asp:GridView>
 </asp:Content>

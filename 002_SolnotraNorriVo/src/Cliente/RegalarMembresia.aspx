@@ -3,6 +3,6 @@
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <asp:TextBox ID="txt_Identificacion" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_Correo" runat="server"></asp:TextBox>
-<asp:Button ID="btn_IniciarProceso" runat="server" OnClick="btn_IniciarProceso_Click"></asp:Button>
+<asp:Button ID="btn_IniciarProceso" runat="server" Text="Regalar" OnClick="btn_IniciarProceso_Click"></asp:Button>
 <asp:GridView ID="grv_Membresias" runat="server"></asp:GridView>
 </asp:Content>

@@ -14,11 +14,47 @@
 <div id="div_Consentimiento" runat="server"></div>
 <div id="div_FechaInicio" runat="server"></div>
 <asp:TextBox ID="txt_Fecha" runat="server"></asp:TextBox>
-<asp:Button ID="btn_Consentimiento" runat="server" OnClick="btn_Consentimiento_Click"></asp:Button>
+<asp:Button ID="btn_Consentimiento" runat="server" Text="Aceptar" OnClick="btn_Consentimiento_Click"></asp:Button>
 <div id="div_Calendario" runat="server"></div>
 <div id="divAsistir" runat="server"></div>
 <div id="div1" runat="server"></div>
 <asp:TextBox ID="TextBox1" runat="server"></asp:TextBox>
-<asp:DropDownList ID="ddl_Profesional" runat="server"></asp:DropDownList>
-<asp:Button ID="btn_ReservarCita" runat="server" OnClick="btn_ReservarCita_Click"></asp:Button>
+<asp:DropDownList ID="ddl_Profesional" runat="server" onchange="cargarCitas()"></asp:DropDownList>
+<div id="divCitas"></div>
+<asp:Button ID="btn_ReservarCita" runat="server" Text="Reservar cita" OnClick="btn_ReservarCita_Click"></asp:Button>
+<script type="text/javascript">
+  // The page's [WebMethod] cargarCalendario(IdProfesional, fechaInicioP) gives the chosen professional's free
+  // slots (start/end as yyyy-MM-ddTHH:mm:ss); asignarSeleccionCalendario(Fecha, HoraInicio, HoraFin) keeps the
+  // picked slot in session for btn_ReservarCita.
+  function llamar(metodo, datos, ok) {
+    var x = new XMLHttpRequest();
+    x.open('POST', location.pathname + '/' + metodo, true);
+    x.setRequestHeader('Content-Type', 'application/json; charset=utf-8');
+    x.onload = function () { var r = x.responseText ? JSON.parse(x.responseText) : {}; if (x.status != 200) { document.getElementById('divCitas').innerText = r.Message; return; } ok(r.d); };
+    x.send(JSON.stringify(datos));
+  }
+  function cargarCitas() {
+    var prof = document.getElementById('<%= ddl_Profesional.ClientID %>').value;
+    var div = document.getElementById('divCitas');
+    div.innerHTML = '';
+    if (prof == 'SELECCIONE') return;
+    var f = document.getElementById('<%= txt_Fecha.ClientID %>').value;
+    if (!f) { var h = new Date(); f = h.getFullYear() + '-' + ('0' + (h.getMonth() + 1)).slice(-2) + '-' + ('0' + h.getDate()).slice(-2); }
+    llamar('cargarCalendario', { IdProfesional: prof, fechaInicioP: f }, function (citas) {
+      citas.forEach(function (c) {
+        var a = document.createElement('a');
+        a.href = '#';
+        a.innerText = c.start.replace('T', ' ') + ' - ' + c.end.split('T')[1] + ' ' + (c.title || '');
+        a.onclick = function () {
+          llamar('asignarSeleccionCalendario', { Fecha: c.start.split('T')[0], HoraInicio: c.start.split('T')[1], HoraFin: c.end.split('T')[1] }, function () {
+            var sel = div.querySelectorAll('a'); for (var i = 0; i < sel.length; i++) sel[i].style.fontWeight = '';
+            a.style.fontWeight = 'bold';
+          });
+          return false;
+        };
+        var p = document.createElement('p'); p.appendChild(a); div.appendChild(p);
+      });
+    });
+  }
+</script>
 </asp:Content>
