@@ -11,16 +11,20 @@
 <asp:TextBox ID="lbl_Plan" runat="server"></asp:TextBox>
 <asp:TextBox ID="lbl_Sucursal" runat="server"></asp:TextBox>
 <asp:TextBox ID="lbl_Inicia" runat="server"></asp:TextBox>
-<div id="DivCheckPagoRecu" runat="server"></div>
-<asp:RadioButton ID="rbtn_Pago_Automatico" runat="server" OnCheckedChanged="rbtn_Pago_Automatico_CheckedChanged" AutoPostBack="true"></asp:RadioButton>
+<div id="DivCheckPagoRecu" runat="server">
+<asp:RadioButton ID="rbtn_Pago_Automatico" runat="server" GroupName="TipoPago" OnCheckedChanged="rbtn_Pago_Automatico_CheckedChanged" AutoPostBack="true"></asp:RadioButton>
+</div>
 <div id="div_Pago_Auto" runat="server"></div>
-<div id="DivCheckPagoUni" runat="server"></div>
-<asp:RadioButton ID="rbtn_Pago_Unico" runat="server" OnCheckedChanged="rbtn_Pago_Unico_CheckedChanged" AutoPostBack="true"></asp:RadioButton>
+<div id="DivCheckPagoUni" runat="server">
+<asp:RadioButton ID="rbtn_Pago_Unico" runat="server" GroupName="TipoPago" OnCheckedChanged="rbtn_Pago_Unico_CheckedChanged" AutoPostBack="true"></asp:RadioButton>
+</div>
 <div id="div_Pago_Unico" runat="server"></div>
-<div id="DivCheckPagoEfec" runat="server"></div>
-<asp:RadioButton ID="rbtn_PagoEfectivo" runat="server" OnCheckedChanged="rbtn_PagoEfectivo_CheckedChanged" AutoPostBack="true"></asp:RadioButton>
-<div id="div_PagoEfectivo" runat="server"></div>
+<div id="DivCheckPagoEfec" runat="server">
+<asp:RadioButton ID="rbtn_PagoEfectivo" runat="server" GroupName="TipoPago" OnCheckedChanged="rbtn_PagoEfectivo_CheckedChanged" AutoPostBack="true"></asp:RadioButton>
+</div>
+<div id="div_PagoEfectivo" runat="server">
 <asp:TextBox ID="txt_CodigoEfectivo" runat="server"></asp:TextBox>
+</div>
 <asp:LinkButton ID="btn_Anterior" runat="server" OnClick="btn_Anterior_Click"></asp:LinkButton>
 <asp:LinkButton ID="btn_Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:LinkButton>
 <asp:LinkButton ID="btn_Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>

@@ -1222,6 +1222,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     {
                         if (Session["Cliente"] != null)
                         {
+                            objSession = (ObjSession)Session["Cliente"];
                             PlanesUsuarioBll objBLLPlanUsuario = new PlanesUsuarioBll();
                             List<global::NorriVo.Core.Entidades.PlanUserHistory> historialPlanes = new List<global::NorriVo.Core.Entidades.PlanUserHistory>();
                             historialPlanes = objBLLPlanUsuario.GetHistorialPlanesApi(objSession.IdentificacionUsuario, objSession.cdgimnasio);
@@ -1469,6 +1470,7 @@ namespace Solnotra.NorriVo.Autoregistro
             {
                 if (Session["Cliente"] != null)
                 {
+                    objSession = (ObjSession)Session["Cliente"];
                     string estadoActual = "";
                     if (Session["RegalarMembresia"] != null)
                     {
