@@ -121,28 +121,7 @@ namespace NorriVo.Core.BLL
         /// </summary>
         public List<eDataCommerce> getByGymBranch(int cdgimnasio, int branchID)
         {
-            using (AbstractEntityDataContext dataContext = instanciaOBJCn())
-            {
-                List<eDataCommerce> lista = dataContext.DataCommerce.Where(d => d.cdgimnasio == cdgimnasio && d.BranchID == branchID).Join(dataContext.gim_metodos_pago, d => d.PaymentMethodID, m => m.mp_id, (d, m) => new eDataCommerce
-                {
-                    accountID = d.AccountID,
-                    branchID = d.BranchID,
-                    cdgimnasio = d.cdgimnasio,
-                    dataCommerceID = d.DataCommerceID,
-                    identifier = d.Identifier,
-                    maximumValue = Convert.ToDecimal(d.MaximumValue),
-                    merchantID = d.MerchantID,
-                    paymentMethodID = d.PaymentMethodID,
-                    paymentMethodName = m.mp_descripcion,
-                    transactionalKey = d.TransactionalKey,
-                    dateCreation = d.DateCreation,
-                    dateModify = d.DateModify,
-                    userCreation = d.UserCreation,
-                    userModify = d.UserModify
-                }).ToList();
-
-                return lista;
-            }
+            return getByGym(cdgimnasio).Where(d => d.branchID == branchID).ToList();
         }
 
         /// <summary>

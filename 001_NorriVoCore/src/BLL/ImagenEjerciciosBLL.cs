@@ -102,28 +102,7 @@ namespace NorriVo.Core.BLL
         /// </summary>
         public DataTable consultarNombreImagen(string nombreArchivo)
         {
-            using (AbstractEntityDataContext objCN = instanciaOBJCn())
-            {
-                var Datos = (from Ve in objCN.tblImagenEjercicio
-                             join Gim in objCN.gim_gimnasio on Ve.intEmpresa equals Gim.cdgimnasio into Rela
-                             from Gim1 in Rela.DefaultIfEmpty()
-                             where Ve.strNombreArchivo == nombreArchivo
-                             select new
-                             {
-                                 Ve.intPKImagenEjercicio,
-                                 Ve.strDescripcion,
-                                 Ve.intEmpresa,
-                                 Gim1.gim_nombre_gimnasio,
-                                 Ve.intPublico,
-                                 Ve.strNombreArchivo,
-                                 Ve.strTipoEjercicio,
-                                 Ve.bitActivo,
-                             });
-
-                DataTable DT_Datos = new FuncionesGenerales().LINQToDataTable(Datos);
-                DT_Datos.TableName = "tblImagenesEjercicios";
-                return DT_Datos;
-            }
+            return consultarImagenesDonde(Ve => Ve.strNombreArchivo == nombreArchivo);
         }
 
         /// <summary>
@@ -131,28 +110,7 @@ namespace NorriVo.Core.BLL
         /// </summary>
         public DataTable consultarDescripcionImagen(string descripcion)
         {
-            using (AbstractEntityDataContext objCN = instanciaOBJCn())
-            {
-                var Datos = (from Ve in objCN.tblImagenEjercicio
-                             join Gim in objCN.gim_gimnasio on Ve.intEmpresa equals Gim.cdgimnasio into Rela
-                             from Gim1 in Rela.DefaultIfEmpty()
-                             where Ve.strDescripcion == descripcion
-                             select new
-                             {
-                                 Ve.intPKImagenEjercicio,
-                                 Ve.strDescripcion,
-                                 Ve.intEmpresa,
-                                 Gim1.gim_nombre_gimnasio,
-                                 Ve.intPublico,
-                                 Ve.strNombreArchivo,
-                                 Ve.strTipoEjercicio,
-                                 Ve.bitActivo,
-                             });
-
-                DataTable DT_Datos = new FuncionesGenerales().LINQToDataTable(Datos);
-                DT_Datos.TableName = "tblImagenesEjercicios";
-                return DT_Datos;
-            }
+            return consultarImagenesDonde(Ve => Ve.strDescripcion == descripcion);
         }
 
         /// <summary>
@@ -160,12 +118,19 @@ namespace NorriVo.Core.BLL
         /// </summary>
         public DataTable consultarImagenesDatos(int idImagen)
         {
+            return consultarImagenesDonde(Ve => Ve.intPKImagenEjercicio == idImagen);
+        }
+
+        /// <summary>
+        /// The exercise pictures that meet the condition, with their gym's name (null when the gym is unknown).
+        /// </summary>
+        private DataTable consultarImagenesDonde(System.Linq.Expressions.Expression<Func<tblImagenEjercicio, bool>> condicion)
+        {
             using (AbstractEntityDataContext objCN = instanciaOBJCn())
             {
-                var Datos = (from Ve in objCN.tblImagenEjercicio
+                var Datos = (from Ve in objCN.tblImagenEjercicio.Where(condicion)
                              join Gim in objCN.gim_gimnasio on Ve.intEmpresa equals Gim.cdgimnasio into Rela
                              from Gim1 in Rela.DefaultIfEmpty()
-                             where Ve.intPKImagenEjercicio == idImagen
                              select new
                              {
                                  Ve.intPKImagenEjercicio,

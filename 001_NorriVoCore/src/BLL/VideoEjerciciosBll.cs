@@ -62,27 +62,7 @@ namespace NorriVo.Core.BLL
         /// </summary>
         public DataTable consularNombreVideo(string nombreArchivo)
         {
-            using (AbstractEntityDataContext objCn = instanciaOBJCn())
-            {
-                DataTable dt = new FuncionesGenerales().LINQToDataTable(
-                    from Ve in objCn.tblVideosEjercicios
-                    join Gim in objCn.gim_gimnasio on Ve.intEmpresa equals Gim.cdgimnasio into g
-                    from Gim1 in g.DefaultIfEmpty()
-                    where Ve.strNombreArchivo == nombreArchivo
-                    select new
-                    {
-                        Ve.intPKVideoEjercicio,
-                        Ve.strDescripcion,
-                        Ve.intEmpresa,
-                        Gim1.gim_nombre_gimnasio,
-                        Ve.intPublico,
-                        Ve.strNombreArchivo,
-                        Ve.strTipoEjercicio,
-                        Ve.bitActivo
-                    });
-                dt.TableName = "tblVideosEjercicios";
-                return dt;
-            }
+            return consultarVideosDonde(Ve => Ve.strNombreArchivo == nombreArchivo);
         }
 
         /// <summary>
@@ -90,27 +70,7 @@ namespace NorriVo.Core.BLL
         /// </summary>
         public DataTable consularDescripcionVideo(string descripcion)
         {
-            using (AbstractEntityDataContext objCn = instanciaOBJCn())
-            {
-                DataTable dt = new FuncionesGenerales().LINQToDataTable(
-                    from Ve in objCn.tblVideosEjercicios
-                    join Gim in objCn.gim_gimnasio on Ve.intEmpresa equals Gim.cdgimnasio into g
-                    from Gim1 in g.DefaultIfEmpty()
-                    where Ve.strDescripcion == descripcion
-                    select new
-                    {
-                        Ve.intPKVideoEjercicio,
-                        Ve.strDescripcion,
-                        Ve.intEmpresa,
-                        Gim1.gim_nombre_gimnasio,
-                        Ve.intPublico,
-                        Ve.strNombreArchivo,
-                        Ve.strTipoEjercicio,
-                        Ve.bitActivo
-                    });
-                dt.TableName = "tblVideosEjercicios";
-                return dt;
-            }
+            return consultarVideosDonde(Ve => Ve.strDescripcion == descripcion);
         }
 
         /// <summary>
@@ -118,13 +78,20 @@ namespace NorriVo.Core.BLL
         /// </summary>
         public DataTable consultarVideosDatos(int idVideo)
         {
+            return consultarVideosDonde(Ve => Ve.intPKVideoEjercicio == idVideo);
+        }
+
+        /// <summary>
+        /// The exercise videos that meet the condition, with their gym's name (null when the gym is unknown).
+        /// </summary>
+        private DataTable consultarVideosDonde(System.Linq.Expressions.Expression<Func<tblVideosEjercicios, bool>> condicion)
+        {
             using (AbstractEntityDataContext objCn = instanciaOBJCn())
             {
                 DataTable dt = new FuncionesGenerales().LINQToDataTable(
-                    from Ve in objCn.tblVideosEjercicios
+                    from Ve in objCn.tblVideosEjercicios.Where(condicion)
                     join Gim in objCn.gim_gimnasio on Ve.intEmpresa equals Gim.cdgimnasio into g
                     from Gim1 in g.DefaultIfEmpty()
-                    where Ve.intPKVideoEjercicio == idVideo
                     select new
                     {
                         Ve.intPKVideoEjercicio,
