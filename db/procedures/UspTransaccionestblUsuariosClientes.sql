@@ -1,7 +1,8 @@
 -- dbo.UspTransaccionestblUsuariosClientes: the users of the central platform's client companies
 -- (tblUsuariosClientes, with the application of their role from tblRoles). Branches:
 --   Employee sign-in (Empleado/Default.aspx.cs, RegistrarSesion.registrarInicioSesion_Empleado, via dMelleTia):
---     ListarPorId @intpkIdUsuario (intfkEstado 18 = not active, intfkIdEmpresa, strCedula),
+--     ListarPorId @intpkIdUsuario (intfkEstado 18 = not active, intfkIdEmpresa, strCedula; with the names of
+--       its company, application and state for Empleado/Administracion/AdministrarUsuarios),
 --     ListarPorCedulaYEmpresa @strCedula, @intfkIdEmpresa (intpkIdUsuario, intfkIdAplicacion, intFkSucursal),
 --     ListarUsuariosMismoPlanActivos @intfkIdEmpresa, @intfkIdAplicacion (the company's users of that
 --       application with an open session in tblSessiones),
@@ -33,9 +34,14 @@ BEGIN
 
     IF @Operacion = 'ListarPorId'
     BEGIN
-        SELECT u.*, r.intfkIdAplicacion, r.strNombre AS strNombreRol
+        SELECT u.*, r.intfkIdAplicacion, r.strNombre AS strNombreRol,
+               e.intpkIdEmpresa, e.strNombre AS strNombreEmpresa, a.strNombre AS strNombreAplicacion,
+               es.strEstado, u.dtmFechaInactivacion AS datFechaInactivacion
         FROM dbo.tblUsuariosClientes u
         LEFT JOIN dbo.tblRoles r ON r.intpkIdRol = u.intfkIdRol
+        LEFT JOIN dbo.tblEmpresas e ON e.intpkIdEmpresa = u.intfkIdEmpresa
+        LEFT JOIN dbo.tblAplicaciones a ON a.intpkIdAplicacion = r.intfkIdAplicacion
+        LEFT JOIN dbo.tblEstados es ON es.intpkIdEstado = u.intfkEstado
         WHERE u.intpkIdUsuario = @intpkIdUsuario;
     END
     ELSE IF @Operacion = 'ListarPorCedula'

@@ -124,6 +124,8 @@ namespace Solnotra.NorriVo.Empleado.Administracion
         {
             try
             {
+                // The central platform's company of the staff session (Seguridad/Profiles reads it so): the roles, details and users listed.
+                if (Session["IdEmpresa"] == null && Session["Empleado"] != null) Session["IdEmpresa"] = ((global::NorriVo.Core.Session.ObjSession)Session["Empleado"]).MELLETIA_EMPRESA;
                 if (!IsPostBack)
                 {
                     Botones("Nuevo");
