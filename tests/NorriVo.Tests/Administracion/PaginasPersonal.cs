@@ -42,6 +42,21 @@ namespace NorriVo.Tests.Administracion
             });
         }
 
+        /// <summary>Saves an active employee (no photo) on the employees page and lists the gym's employees and the active
+        /// ones: "save message|name|position of the employee in the full list|in the active list".</summary>
+        public string EmpleadoGuardadoYListado(string cedula)
+        {
+            return Correr("/Empleado/Modulo/Empleados.aspx?id=1", () =>
+            {
+                string guardado = Solnotra.NorriVo.Empleado.Modulo.Empleados.guardarEmpleados(cedula, true, "Lina", "Mora", "Paz", "1990-01-15", 0, "lina@norrivo.local", "O+", 2,
+                    "Calle 2", 6010000001, 3000000001, DateTime.Today.ToString("yyyy-MM-dd"), 0, 0, "900000001", 1, 0, true, "", 0, "", false, false, false, cedula, 1, "", false, "");
+                var todos = Solnotra.NorriVo.Empleado.Modulo.Empleados.cargarEmpleados();
+                var activos = Solnotra.NorriVo.Empleado.Modulo.Empleados.filterEmployee("-1", "true");
+                var inactivos = Solnotra.NorriVo.Empleado.Modulo.Empleados.filterEmployee("-1", "false") ?? new System.Collections.Generic.List<Solnotra.NorriVo.Empleado.Modulo.Empleados.EmpleadosEntidad>();
+                return guardado + "|" + todos.Single(e => e.identificacion == cedula).nombre + "|" + activos.Single(e => e.identificacion == cedula).estado + "|" + inactivos.Count(e => e.identificacion == cedula);
+            });
+        }
+
         /// <summary>Saves a zone of branch 1 and lists the gym's zones, active zones and the zones of branch 1 with that name.</summary>
         public string ZonaGuardadaYListada(string nombre, bool activa)
         {
@@ -72,6 +87,20 @@ namespace NorriVo.Tests.Administracion
             string nombre = "Zona " + Guid.NewGuid().ToString("N").Substring(0, 8);
             Assert.Equal("1,1,1", PaginasPersonal.En(p => p.ZonaGuardadaYListada(nombre, true)));
             Assert.Equal("1,0,0", PaginasPersonal.En(p => p.ZonaGuardadaYListada(nombre + "x", false)));
+        }
+    }
+}
+
+namespace NorriVo.Tests.Administracion
+{
+    /// <summary>The gym's employees (Empleado/Modulo/Empleados), through the page's web methods.</summary>
+    public class EmpleadosTests
+    {
+        [Fact]
+        public void AnEmployeeSavedOnThePageIsListedAmongTheActiveOnes()
+        {
+            string cedula = "6" + new Random().Next(10000000, 99999999);
+            Assert.Equal("El empleado se registró correctamente|Lina Mora Paz|Activo|0", PaginasPersonal.En(p => p.EmpleadoGuardadoYListado(cedula)));
         }
     }
 }
