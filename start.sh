@@ -41,6 +41,9 @@ if [ -x "$ROOT/scripts/db-start.sh" ] || [ -f "$ROOT/scripts/db-start.sh" ]; the
     DB_PID=$!
 fi
 
+# jQuery for the pages' scripts (Debian's libjs-jquery), served by nginx at /javascript/jquery/.
+[ -f /usr/share/javascript/jquery/jquery.min.js ] || apt-get install -y -qq libjs-jquery
+
 # 3. The ASP.NET host.
 mkdir -p "$RUN/nginx/logs" "$RUN/nginx/tmp" /tmp/norrivo
 echo "start.sh: fastcgi-mono-server4 on 127.0.0.1:$FCGI_PORT serving $SITE (and /wsMelleTia: $WSMELLETIA)"

@@ -2,11 +2,6 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:ScriptManager ID="ScriptManager1" runat="server"></asp:ScriptManager>
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
-<div id="divMensaje"></div>
-<script type="text/javascript">
-  // The code-behind reports through abrirError(titulo, mensaje) (ScriptManager startup scripts).
-  function abrirError(titulo, mensaje) { document.getElementById('divMensaje').innerText = titulo + ': ' + mensaje; }
-</script>
 <div id="div_CreacionIdRegistro" runat="server">
 <asp:TextBox ID="txt_Identificacion" runat="server"></asp:TextBox>
 <button id="btn_RegistrarIdRegistro" runat="server" onserverclick="btn_RegistrarIdRegistro_Click"></button>

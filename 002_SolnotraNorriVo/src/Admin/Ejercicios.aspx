@@ -13,5 +13,4 @@
 <asp:TextBox ID="label_video" runat="server"></asp:TextBox>
 <asp:LinkButton ID="btnGuardarMaestro" runat="server" Text="Guardar Maestro" OnClick="btnGuardar_Click"></asp:LinkButton>
 <asp:LinkButton ID="btnActualizarMaestro" runat="server" Text="Actualizar Maestro" OnClick="btnEditar_Click"></asp:LinkButton>
-<script type="text/javascript">function abrirError(tipo, mensaje) { alert(tipo + ": " + mensaje); }</script>
 </asp:Content>

@@ -2,6 +2,7 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>NorriVo</title>
+<script src="/Scripts/mensajes.js"></script>
 </head>
 <body>
 <form runat="server">

@@ -13,7 +13,6 @@
 <script type="text/javascript">
   // The page's [WebMethod]s, called as ASP.NET page methods (JSON POST to IniciaSession.aspx/Method).
   function gimnasio() { var m = /[?&]id=(\d+)/i.exec(location.search); return m ? parseInt(m[1], 10) : 0; }
-  function abrirError(titulo, mensaje) { document.getElementById('divMensaje').innerText = titulo + ': ' + mensaje; }
   function metodo(nombre, datos, alTerminar) {
     var x = new XMLHttpRequest();
     x.open('POST', location.pathname + '/' + nombre, true);
