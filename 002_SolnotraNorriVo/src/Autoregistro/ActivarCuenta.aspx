@@ -5,6 +5,6 @@
 <asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
 <asp:Label ID="lblCuenta" runat="server"></asp:Label>
 <asp:Label ID="lblCorreo" runat="server"></asp:Label>
-<asp:LinkButton ID="lnkActivarCuenta" runat="server" OnClick="lnkActivarCuenta_Click"></asp:LinkButton>
-<asp:LinkButton ID="lnkRegresar" runat="server" OnClick="lnkRegresar_Click"></asp:LinkButton>
+<asp:LinkButton ID="lnkActivarCuenta" Text="Activar cuenta" runat="server" OnClick="lnkActivarCuenta_Click"></asp:LinkButton>
+<asp:LinkButton ID="lnkRegresar" Text="Regresar" runat="server" OnClick="lnkRegresar_Click"></asp:LinkButton>
 </asp:Content>

@@ -7,5 +7,5 @@
 <asp:HiddenField ID="hdRespuestas" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hdEncuesta" runat="server"></asp:HiddenField>
 <asp:TextBox ID="txtNombreCliente" runat="server"></asp:TextBox>
-<asp:LinkButton ID="btnSiguiente" runat="server" OnClick="btnSiguiente_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnSiguiente" Text="Siguiente" runat="server" OnClick="btnSiguiente_Click"></asp:LinkButton>
 </asp:Content>

@@ -37,8 +37,8 @@
 <asp:RadioButton ID="rbtn_PrimeraVez_Si" runat="server"></asp:RadioButton>
 <asp:RadioButton ID="rbtn_PrimeraVezNo" runat="server"></asp:RadioButton>
 <asp:CheckBox ID="chk_Acepta_Terminos" runat="server"></asp:CheckBox>
-<asp:LinkButton ID="btn_Anterior" runat="server" OnClick="btn_Anterior_Click"></asp:LinkButton>
-<asp:LinkButton ID="btn_Siguiente" runat="server" OnClick="btn_Siguiente_Click" OnClientClick="datosReales();"></asp:LinkButton>
+<asp:LinkButton ID="btn_Anterior" Text="Anterior" runat="server" OnClick="btn_Anterior_Click"></asp:LinkButton>
+<asp:LinkButton ID="btn_Siguiente" Text="Siguiente" runat="server" OnClick="btn_Siguiente_Click" OnClientClick="datosReales();"></asp:LinkButton>
 <script type="text/javascript">
   // The hidden fields the code-behind reads: IdRealCliente is the identification as a number (0 when
   // it is not only digits), bitAcudiente is "1" for a member under 18 (who needs a guardian).

@@ -19,5 +19,5 @@
 <asp:DropDownList ID="ddl_Salud_Prepagada" runat="server"></asp:DropDownList>
 <div id="lbl_txt_OtraEntidadSalud" runat="server"></div>
 <asp:TextBox ID="txt_OtraEntidadSalud" runat="server"></asp:TextBox>
-<asp:LinkButton ID="btn_Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
+<asp:LinkButton ID="btn_Siguiente" Text="Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
 </asp:Content>

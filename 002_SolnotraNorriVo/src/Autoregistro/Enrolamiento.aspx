@@ -4,6 +4,6 @@
 <asp:Label ID="lbl_Titulo" runat="server"></asp:Label>
 <uc1:PasosRegistro ID="divPasos" runat="server" />
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
-<asp:LinkButton ID="btn_Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
+<asp:LinkButton ID="btn_Siguiente" Text="Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
 <asp:Literal ID="lRegistro" runat="server"></asp:Literal>
 </asp:Content>

@@ -25,7 +25,7 @@
 <div id="div_PagoEfectivo" runat="server">
 <asp:TextBox ID="txt_CodigoEfectivo" runat="server"></asp:TextBox>
 </div>
-<asp:LinkButton ID="btn_Anterior" runat="server" OnClick="btn_Anterior_Click"></asp:LinkButton>
-<asp:LinkButton ID="btn_Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:LinkButton>
-<asp:LinkButton ID="btn_Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
+<asp:LinkButton ID="btn_Anterior" Text="Anterior" runat="server" OnClick="btn_Anterior_Click"></asp:LinkButton>
+<asp:LinkButton ID="btn_Cancelar" Text="Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:LinkButton>
+<asp:LinkButton ID="btn_Siguiente" Text="Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
 </asp:Content>

@@ -9,24 +9,24 @@
 <asp:CheckBox ID="chk_Regalo" runat="server" OnCheckedChanged="chk_Regalo_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <div id="div_Regalo" runat="server"></div>
 <asp:TextBox ID="txt_CodigoRegalo" runat="server"></asp:TextBox>
-<asp:LinkButton ID="lnkbtn_ValidarCodigoRegalo" runat="server" OnClick="lnkbtn_ValidarCodigoRegalo_Click"></asp:LinkButton>
+<asp:LinkButton ID="lnkbtn_ValidarCodigoRegalo" Text="Validar código de regalo" runat="server" OnClick="lnkbtn_ValidarCodigoRegalo_Click"></asp:LinkButton>
 <div id="DivCortesiaConvenio" runat="server"></div>
 <asp:CheckBox ID="chk_CortesiaConvenio" runat="server" OnCheckedChanged="chk_CortesiaConvenio_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <div id="DivConvenio" runat="server"></div>
 <asp:CheckBox ID="chk_Convenio" runat="server" OnCheckedChanged="chk_Convenio_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <div id="div_Convenio" runat="server"></div>
 <asp:TextBox ID="txt_Convenio" runat="server"></asp:TextBox>
-<asp:LinkButton ID="lnk_Convenio" runat="server" OnClick="lnk_Convenio_Click"></asp:LinkButton>
+<asp:LinkButton ID="lnk_Convenio" Text="Convenio" runat="server" OnClick="lnk_Convenio_Click"></asp:LinkButton>
 <div id="div_CortesiaConvenio" runat="server"></div>
 <asp:TextBox ID="txt_CortesiaConvenio" runat="server"></asp:TextBox>
-<asp:LinkButton ID="lnk_CortesiaConvenio" runat="server" OnClick="lnk_CortesiaConvenio_Click"></asp:LinkButton>
+<asp:LinkButton ID="lnk_CortesiaConvenio" Text="Cortesía por convenio" runat="server" OnClick="lnk_CortesiaConvenio_Click"></asp:LinkButton>
 <asp:CheckBox ID="chk_Pago_En_Efectivo" runat="server" OnCheckedChanged="chk_Pago_En_Efectivo_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <div id="div_PagoEnEfectivo" runat="server"></div>
 <asp:TextBox ID="txt_Codigo_Pago_En_Efectivo" runat="server"></asp:TextBox>
 <asp:CheckBox ID="chk_Codigo_Promocional" runat="server" OnCheckedChanged="chk_Codigo_Promocional_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <div id="div_CodigoPromocional" runat="server"></div>
 <asp:TextBox ID="txt_Codigo_Promocional" runat="server"></asp:TextBox>
-<asp:LinkButton ID="lnkbtn_ValidarCodigoPromocional" runat="server" OnClick="lnkbtn_ValidarCodigoPromocional_Click"></asp:LinkButton>
+<asp:LinkButton ID="lnkbtn_ValidarCodigoPromocional" Text="Validar código promocional" runat="server" OnClick="lnkbtn_ValidarCodigoPromocional_Click"></asp:LinkButton>
 <asp:CheckBox ID="chk_Codigo_Referido" runat="server" OnCheckedChanged="chk_Codigo_Referido_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <div id="div_CodigoReferido" runat="server"></div>
 <asp:TextBox ID="txt_Codigo_Referido" runat="server"></asp:TextBox>
@@ -49,5 +49,5 @@
 <div id="divInfoTiquetera" runat="server"></div>
 <asp:Label ID="lbl_Tiquetera" runat="server"></asp:Label>
 <div id="div1" runat="server"></div>
-<asp:LinkButton ID="btn_Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
+<asp:LinkButton ID="btn_Siguiente" Text="Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
 </asp:Content>

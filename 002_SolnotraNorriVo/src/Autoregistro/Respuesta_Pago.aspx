@@ -27,7 +27,7 @@
 <asp:TextBox ID="lbl_Recibo" runat="server"></asp:TextBox>
 <asp:TextBox ID="lbl_Referencia" runat="server"></asp:TextBox>
 <asp:TextBox ID="lbl_IP" runat="server"></asp:TextBox>
-<asp:LinkButton ID="btn_Imprimir" runat="server" OnClick="btn_Imprimir_Click"></asp:LinkButton>
+<asp:LinkButton ID="btn_Imprimir" Text="Imprimir" runat="server" OnClick="btn_Imprimir_Click"></asp:LinkButton>
 <asp:LinkButton ID="btn_Reintentar" runat="server" OnClick="btn_Reintentar_Click"></asp:LinkButton>
-<asp:LinkButton ID="btn_Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
+<asp:LinkButton ID="btn_Siguiente" Text="Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
 </asp:Content>

@@ -8,5 +8,5 @@
 <asp:HiddenField ID="hdIdSucursal" runat="server"></asp:HiddenField>
 <asp:TextBox ID="txtNombreCliente" runat="server"></asp:TextBox>
 <asp:DropDownList ID="ddlSucursales" runat="server"></asp:DropDownList>
-<asp:LinkButton ID="lnkPagar" runat="server" OnClick="lnkPagar_Click"></asp:LinkButton>
+<asp:LinkButton ID="lnkPagar" Text="Pagar" runat="server" OnClick="lnkPagar_Click"></asp:LinkButton>
 </asp:Content>

@@ -3,7 +3,7 @@
 <asp:ScriptManager ID="ScriptManager1" runat="server"></asp:ScriptManager>
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <asp:LinkButton ID="lnkbtn_PonermeAlDia" runat="server" Visible="false" Text="PONERME AL DÍA" OnClick="lnkbtn_PonermeAlDia_Click"></asp:LinkButton>
-<asp:LinkButton ID="lnkbtn_SolicitarDevolucion" runat="server" OnClick="lnkbtn_SolicitarDevolucion_Click"></asp:LinkButton>
+<asp:LinkButton ID="lnkbtn_SolicitarDevolucion" Text="Solicitar devolución" runat="server" OnClick="lnkbtn_SolicitarDevolucion_Click"></asp:LinkButton>
 <div id="div_RenovarComprar" runat="server"></div>
 <asp:LinkButton ID="lnkbtn_ComprarRenovar" runat="server" OnClick="lnkbtn_ComprarRenovar_Click"></asp:LinkButton>
 <div id="div_SeleccionDeSede" runat="server"></div>

@@ -9,12 +9,12 @@
 <asp:HiddenField ID="hdHoraFinCita" runat="server"></asp:HiddenField>
 <asp:TextBox ID="txtNombreCliente" runat="server"></asp:TextBox>
 <asp:Panel ID="divContenedorApto" runat="server"></asp:Panel>
-<asp:LinkButton ID="lnkConsentimiento" runat="server" OnClick="lnkConsentimiento_Click"></asp:LinkButton>
+<asp:LinkButton ID="lnkConsentimiento" Text="Consentimiento" runat="server" OnClick="lnkConsentimiento_Click"></asp:LinkButton>
 <asp:TextBox ID="txtFechaInicio" runat="server"></asp:TextBox>
-<asp:LinkButton ID="lnkSiguiente" runat="server"></asp:LinkButton>
+<asp:LinkButton ID="lnkSiguiente" Text="Siguiente" runat="server"></asp:LinkButton>
 <asp:Panel ID="divContenedorCalendario" runat="server"></asp:Panel>
 <asp:TextBox ID="txtSucursal" runat="server"></asp:TextBox>
 <asp:DropDownList ID="ddlProfesionales" runat="server"></asp:DropDownList>
 <asp:TextBox ID="txtFechaCita" runat="server"></asp:TextBox>
-<asp:LinkButton ID="lnkReservar" runat="server" OnClick="lnkReservar_Click"></asp:LinkButton>
+<asp:LinkButton ID="lnkReservar" Text="Reservar" runat="server" OnClick="lnkReservar_Click"></asp:LinkButton>
 </asp:Content>

@@ -21,6 +21,6 @@
 <asp:Label ID="lblcancela" runat="server"></asp:Label>
 <asp:TextBox ID="lblbitUbicaciones" runat="server"></asp:TextBox>
 <asp:DropDownList ID="DropDownList_Intensidad" runat="server" OnSelectedIndexChanged="DropDownList_Intensidad_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
-<asp:LinkButton ID="btnReservar" runat="server" OnClick="btnReservar_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnReservar" Text="Reservar" runat="server" OnClick="btnReservar_Click"></asp:LinkButton>
 <asp:Panel ID="Panel1" runat="server"></asp:Panel>
 </asp:Content>

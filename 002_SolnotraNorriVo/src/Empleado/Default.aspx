@@ -4,6 +4,6 @@
 <div id="divMenu" runat="server"></div>
 <div id="divSucursal" runat="server"></div>
 <asp:DropDownList ID="ddlListaSucursales" runat="server" OnSelectedIndexChanged="ddlListaSucursales_SelectedIndexChanged"></asp:DropDownList>
-<asp:Button ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
-<asp:Button ID="btnAceptar" runat="server" OnClick="btnAceptar_Click"></asp:Button>
+<asp:Button ID="btnCancelar" Text="Cancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
+<asp:Button ID="btnAceptar" Text="Aceptar" runat="server" OnClick="btnAceptar_Click"></asp:Button>
 </asp:Content>

@@ -16,8 +16,8 @@
 <asp:DropDownList ID="ddlFechaAsistencia" runat="server"></asp:DropDownList>
 <asp:CheckBox ID="chkAistio" runat="server"></asp:CheckBox>
 <asp:TextBox ID="TextBoxObservaciones" runat="server"></asp:TextBox>
-<asp:Button ID="btn_Guardar" runat="server" OnClick="btn_Guardar_Click"></asp:Button>
-<asp:Button ID="btn_Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:Button>
+<asp:Button ID="btn_Guardar" Text="Guardar" runat="server" OnClick="btn_Guardar_Click"></asp:Button>
+<asp:Button ID="btn_Cancelar" Text="Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:Button>
 </form>
 </body>
 </html>

@@ -5,5 +5,5 @@
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <asp:Panel ID="panelEstadosCliente" runat="server"></asp:Panel>
 <asp:GridView ID="grd_EstadosCliente" runat="server" OnRowDataBound="grd_EstadosCliente_RowDataBound1"></asp:GridView>
-<asp:Button ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
+<asp:Button ID="btnCancelar" Text="Cancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
 </asp:Content>

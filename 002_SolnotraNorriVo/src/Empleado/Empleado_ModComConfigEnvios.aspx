@@ -8,6 +8,6 @@
 <asp:TextBox ID="TextBox2" runat="server"></asp:TextBox>
 <asp:TextBox ID="TextBox3" runat="server"></asp:TextBox>
 <asp:TextBox ID="TextBox4" runat="server"></asp:TextBox>
-<asp:Button ID="btnGuardar" runat="server" OnClick="btnGuardar_Click"></asp:Button>
-<asp:Button ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
+<asp:Button ID="btnGuardar" Text="Guardar" runat="server" OnClick="btnGuardar_Click"></asp:Button>
+<asp:Button ID="btnCancelar" Text="Cancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
 </asp:Content>

@@ -12,15 +12,15 @@
 <asp:RadioButton ID="chkRenueva" runat="server"></asp:RadioButton>
 <asp:RadioButton ID="chkNoRenueva" runat="server"></asp:RadioButton>
 <asp:TextBox ID="txtPorqueRenueva" runat="server"></asp:TextBox>
-<asp:Button ID="Button1" runat="server"></asp:Button>
+<asp:Button ID="Button1" Text="Aceptar" runat="server"></asp:Button>
 <div id="gridViewClientes" runat="server"></div>
 <asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
-<asp:Button ID="btn_Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
+<asp:Button ID="btn_Filtrar" Text="Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
 <asp:GridView ID="GridView_ModComRegActividad" runat="server" OnRowDataBound="GridView_ModComRegActividad_RowDataBound" OnPageIndexChanging="GridView_ModComRegActividad_PageIndexChanging"></asp:GridView>
 <asp:SqlDataSource ID="sds_RegActividad" runat="server"></asp:SqlDataSource>
 <div id="gridViewHistorialAct" runat="server"></div>
 <asp:GridView ID="GridViewHistorial" runat="server"></asp:GridView>
 <asp:SqlDataSource ID="sds_Historial" runat="server"></asp:SqlDataSource>
-<asp:Button ID="btnEditarActividad" runat="server" OnClick="btnEditarActividad_Click"></asp:Button>
+<asp:Button ID="btnEditarActividad" Text="Editar actividad" runat="server" OnClick="btnEditarActividad_Click"></asp:Button>
 <asp:ImageButton ID="btnVerHistorial" runat="server" OnClick="btnVerHistorial_Click"></asp:ImageButton>
 </asp:Content>

@@ -4,6 +4,6 @@
 <asp:TextBox ID="TexBoxActvidadNDias" runat="server"></asp:TextBox>
 <asp:DropDownList ID="ddlEstado0" runat="server"></asp:DropDownList>
 <asp:TextBox ID="TexBoxDescripcion" runat="server"></asp:TextBox>
-<asp:Button ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
-<asp:Button ID="btnGuardar" runat="server" OnClick="btnGuardar_Click"></asp:Button>
+<asp:Button ID="btnCancelar" Text="Cancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
+<asp:Button ID="btnGuardar" Text="Guardar" runat="server" OnClick="btnGuardar_Click"></asp:Button>
 </asp:Content>

@@ -10,7 +10,7 @@
 <asp:CheckBox ID="chk_Filtros" runat="server" OnCheckedChanged="chk_Filtros_CheckedChanged"></asp:CheckBox>
 <div id="div_filtros" runat="server"></div>
 <asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
-<asp:Button ID="btn_Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
+<asp:Button ID="btn_Filtrar" Text="Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
 <asp:GridView ID="grv_Clientes" runat="server" OnRowDataBound="grv_Clientes_RowDataBound" OnPageIndexChanging="grv_Clientes_PageIndexChanging" OnSorting="grv_Clientes_Sorting"></asp:GridView>
 <asp:SqlDataSource ID="sds_Clientes" runat="server"></asp:SqlDataSource>
 <asp:SqlDataSource ID="sds_Planes" runat="server"></asp:SqlDataSource>

@@ -14,8 +14,8 @@
 <asp:FileUpload ID="imagenHtml" runat="server"></asp:FileUpload>
 <button id="btnGuardarImagen" runat="server" OnServerClick="btnGuardarImagen_ServerClick"></button>
 <CKEditor:CKEditorControl ID="CKEditor1" runat="server"></CKEditor:CKEditorControl>
-<asp:LinkButton ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:LinkButton>
-<asp:LinkButton ID="btnGuardar" runat="server" OnClick="btnGuardar_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnCancelar" Text="Cancelar" runat="server" OnClick="btnCancelar_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnGuardar" Text="Guardar" runat="server" OnClick="btnGuardar_Click"></asp:LinkButton>
 <asp:GridView ID="GridView_ModComPlantillasMsg" runat="server"></asp:GridView>
 <asp:LinqDataSource ID="LinqDataSource_ModComPlantillasMsg" runat="server" OnSelecting="LinqDataSource_ModComPlantillasMsg_Selecting1"></asp:LinqDataSource>
 <asp:ImageButton ID="btnEditarPlantilla" runat="server" OnClick="btnEditarPlantilla_Click"></asp:ImageButton>

@@ -7,6 +7,6 @@
 <asp:TextBox ID="txt_Contacto" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_Direccion" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_Telefono" runat="server"></asp:TextBox>
-<asp:Button ID="btn_Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:Button>
+<asp:Button ID="btn_Cancelar" Text="Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:Button>
 <asp:Button ID="btn_Guardar" runat="server" OnClick="btn_Guardar_Click"></asp:Button>
 </asp:Content>

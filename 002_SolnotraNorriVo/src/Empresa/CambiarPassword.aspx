@@ -1,8 +1,8 @@
 ﻿<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empresa.master" Inherits="Solnotra.NorriVo.Empresa.CambiarPassword" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
-<asp:Button ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
-<asp:Button ID="btnGuardar" runat="server" OnClick="btnGuardar_Click"></asp:Button>
+<asp:Button ID="btnCancelar" Text="Cancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
+<asp:Button ID="btnGuardar" Text="Guardar" runat="server" OnClick="btnGuardar_Click"></asp:Button>
 <asp:TextBox ID="txt_Contraseña" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_NuevaContraseña" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_NuevaContraseñaConf" runat="server"></asp:TextBox>

@@ -5,24 +5,24 @@
 <asp:Label ID="lbl_Link" runat="server"></asp:Label>
 <asp:TextBox ID="txt_IdentificacionBen" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_IdentificacionEmp" runat="server"></asp:TextBox>
-<asp:Button ID="btn_Guardar" runat="server" OnClick="btn_Guardar_Click"></asp:Button>
+<asp:Button ID="btn_Guardar" Text="Guardar" runat="server" OnClick="btn_Guardar_Click"></asp:Button>
 <asp:DropDownList ID="ddl_SucursalIns" runat="server" OnSelectedIndexChanged="ddl_SucursalIns_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
 <asp:DropDownList ID="ddl_Planes" runat="server" OnSelectedIndexChanged="ddl_Planes_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
 <asp:CheckBox ID="chk_Filtros" runat="server" OnCheckedChanged="chk_Filtros_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <asp:CheckBox ID="chk_Resgitro" runat="server"></asp:CheckBox>
 <div id="div_filtros" runat="server"></div>
 <asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
-<asp:Button ID="btn_Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
-<asp:Button ID="btn_SeleccionTodos" runat="server" OnClick="btn_SeleccionTodos_Click"></asp:Button>
-<asp:Button ID="Button1" runat="server"></asp:Button>
-<asp:Button ID="btn_EliminarSeleccionados" runat="server" OnClick="btn_EliminarSeleccionados_Click"></asp:Button>
-<asp:Button ID="btn_Descargar" runat="server" OnClick="btn_Descargar_Click"></asp:Button>
+<asp:Button ID="btn_Filtrar" Text="Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
+<asp:Button ID="btn_SeleccionTodos" Text="Seleccionar todos" runat="server" OnClick="btn_SeleccionTodos_Click"></asp:Button>
+<asp:Button ID="Button1" Text="Aceptar" runat="server"></asp:Button>
+<asp:Button ID="btn_EliminarSeleccionados" Text="Eliminar seleccionados" runat="server" OnClick="btn_EliminarSeleccionados_Click"></asp:Button>
+<asp:Button ID="btn_Descargar" Text="Descargar" runat="server" OnClick="btn_Descargar_Click"></asp:Button>
 <asp:Label ID="lbl_MensajeGrid" runat="server"></asp:Label>
 <asp:GridView ID="grv_Beneficiarios" runat="server" OnRowDataBound="grv_Beneficiarios_RowDataBound"></asp:GridView>
 <div id="div_Total" runat="server"></div>
 <asp:Label ID="lbl_Total" runat="server"></asp:Label>
 <div id="div_calendario" runat="server"></div>
 <asp:TextBox ID="txt_Fecha" runat="server"></asp:TextBox>
-<asp:Button ID="btn_Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:Button>
-<asp:Button ID="btn_Pagar" runat="server" OnClick="btn_Pagar_Click"></asp:Button>
+<asp:Button ID="btn_Cancelar" Text="Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:Button>
+<asp:Button ID="btn_Pagar" Text="Pagar" runat="server" OnClick="btn_Pagar_Click"></asp:Button>
 </asp:Content>

@@ -3,7 +3,7 @@
 <asp:Label ID="lblMensaje" runat="server" />
 <asp:TextBox ID="TexBoxFechaIni" runat="server" />
 <asp:TextBox ID="TexBoxFechaFin" runat="server" />
-<asp:LinkButton ID="Button2" runat="server" OnClick="btnConsultar_Click" />
+<asp:LinkButton ID="Button2" Text="Consultar" runat="server" OnClick="btnConsultar_Click" />
 <table id="tablaAusentismoMasivos" runat="server">
   <tr id="Tr1" runat="server">
     <td id="Td1" runat="server"></td>

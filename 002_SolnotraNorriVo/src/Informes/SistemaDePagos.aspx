@@ -10,7 +10,7 @@
 <div id="divFechaHasta" runat="server"></div>
 <asp:TextBox ID="txtFechaHasta" runat="server" />
 <div id="btonFiltro" runat="server"></div>
-<asp:Button ID="btnConSultar" runat="server" OnClick="btnConSultar_Click" />
+<asp:Button ID="btnConSultar" Text="Consultar" runat="server" OnClick="btnConSultar_Click" />
 <asp:DropDownList ID="ddl_TipoInforme" runat="server" />
 <asp:DropDownList ID="ddl_Leyenda" runat="server" />
 <asp:DropDownList ID="ddl_Tamano" runat="server" />

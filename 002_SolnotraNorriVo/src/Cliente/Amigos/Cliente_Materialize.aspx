@@ -3,25 +3,25 @@
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <div id="div_CancelarPlan" runat="server"></div>
 <asp:TextBox ID="txt_Comentarios" runat="server"></asp:TextBox>
-<asp:Button ID="btn_DeclinarCancelacion" runat="server" OnClick="btn_DeclinarCancelacion_Click"></asp:Button>
-<asp:Button ID="btn_AceptarCancelacion" runat="server" OnClick="btn_AceptarCancelacion_Click"></asp:Button>
+<asp:Button ID="btn_DeclinarCancelacion" Text="Declinar cancelación" runat="server" OnClick="btn_DeclinarCancelacion_Click"></asp:Button>
+<asp:Button ID="btn_AceptarCancelacion" Text="Aceptar cancelación" runat="server" OnClick="btn_AceptarCancelacion_Click"></asp:Button>
 <div id="div_ConfirmarCancelacion" runat="server"></div>
 <asp:DropDownList ID="ddl_MotivosCancel" runat="server"></asp:DropDownList>
-<asp:Button ID="btn_CancelarConfirmacion" runat="server" OnClick="btn_CancelarConfirmacion_Click"></asp:Button>
-<asp:Button ID="btn_AceptarConfirmacion" runat="server" OnClick="btn_AceptarConfirmacion_Click"></asp:Button>
+<asp:Button ID="btn_CancelarConfirmacion" Text="Cancelar" runat="server" OnClick="btn_CancelarConfirmacion_Click"></asp:Button>
+<asp:Button ID="btn_AceptarConfirmacion" Text="Aceptar" runat="server" OnClick="btn_AceptarConfirmacion_Click"></asp:Button>
 <div id="div_ActivarRecurrencia" runat="server"></div>
 <asp:DropDownList ID="ddl_Planes" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="ddl_Tokens" runat="server"></asp:DropDownList>
-<asp:Button ID="btn_ActivarRecurrencia" runat="server" OnClick="btn_ActivarRecurrencia_Click"></asp:Button>
+<asp:Button ID="btn_ActivarRecurrencia" Text="Activar recurrencia" runat="server" OnClick="btn_ActivarRecurrencia_Click"></asp:Button>
 <div id="div_Cuerpo" runat="server"></div>
 <asp:Label ID="lbl_MisComprasRecurrentes" runat="server"></asp:Label>
 <asp:GridView ID="grv_PagosRecurrentes" runat="server" OnRowDataBound="grv_PagosRecurrentes_RowDataBound" OnRowDeleting="grv_PagosRecurrentes_RowDeleting"></asp:GridView>
 <asp:Label ID="Label2" runat="server"></asp:Label>
-<asp:LinkButton ID="btnAquiDebito" runat="server" OnClick="btnAquiDebito_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnAquiDebito" Text="Aquí" runat="server" OnClick="btnAquiDebito_Click"></asp:LinkButton>
 <asp:GridView ID="grv_PagosRecurrentesDebito" runat="server"></asp:GridView>
 <asp:Label ID="lbl_MisMediosDePago" runat="server"></asp:Label>
-<asp:LinkButton ID="lblaqui" runat="server"></asp:LinkButton>
+<asp:LinkButton ID="lblaqui" Text="aquí" runat="server"></asp:LinkButton>
 <asp:GridView ID="grv_MediosDePago" runat="server" OnRowDeleting="grv_MediosDePago_RowDeleting"></asp:GridView>
-<asp:LinkButton ID="btn_Volver" runat="server"></asp:LinkButton>
-<asp:LinkButton ID="btn_Guardar" runat="server"></asp:LinkButton>
+<asp:LinkButton ID="btn_Volver" Text="Volver" runat="server"></asp:LinkButton>
+<asp:LinkButton ID="btn_Guardar" Text="Guardar" runat="server"></asp:LinkButton>
 </asp:Content>

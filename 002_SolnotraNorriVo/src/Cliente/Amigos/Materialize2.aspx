@@ -26,6 +26,6 @@
 <asp:RadioButton ID="rbtn_PagoEfectivo" runat="server"></asp:RadioButton>
 <div id="div_PagoEfectivo" runat="server"></div>
 <asp:TextBox ID="txt_CodigoEfectivo" runat="server"></asp:TextBox>
-<asp:Button ID="btn_Anterior" runat="server"></asp:Button>
-<asp:Button ID="btn_Siguiente" runat="server"></asp:Button>
+<asp:Button ID="btn_Anterior" Text="Anterior" runat="server"></asp:Button>
+<asp:Button ID="btn_Siguiente" Text="Siguiente" runat="server"></asp:Button>
 </asp:Content>

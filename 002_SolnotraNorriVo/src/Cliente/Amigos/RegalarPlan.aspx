@@ -4,6 +4,6 @@
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <asp:TextBox ID="txt_Identificacion" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_Correo" runat="server"></asp:TextBox>
-<asp:LinkButton ID="btn_IniciarProceso" runat="server" OnClick="btn_IniciarProceso_Click"></asp:LinkButton>
+<asp:LinkButton ID="btn_IniciarProceso" Text="Iniciar proceso" runat="server" OnClick="btn_IniciarProceso_Click"></asp:LinkButton>
 <asp:GridView ID="grv_Membresias" runat="server"></asp:GridView>
 </asp:Content>

@@ -9,5 +9,5 @@
 <div id="div_megas" runat="server"></div>
 <div id="ul_error" runat="server"></div>
 <asp:TextBox ID="TextBoxObservaciones" runat="server"></asp:TextBox>
-<asp:LinkButton ID="btn_Finalizar" runat="server" OnClick="btn_Finalizar_Click"></asp:LinkButton>
+<asp:LinkButton ID="btn_Finalizar" Text="Finalizar" runat="server" OnClick="btn_Finalizar_Click"></asp:LinkButton>
 </asp:Content>

@@ -31,7 +31,7 @@
 <asp:DropDownList ID="DropDownList_PlanActual" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="DropDownList_Intensidad" runat="server" OnSelectedIndexChanged="DropDownList_Intensidad_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
 <asp:Panel ID="Panel1" runat="server"></asp:Panel>
-<asp:LinkButton ID="btnReservar" runat="server" OnClick="btnReservar_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnReservar" Text="Reservar" runat="server" OnClick="btnReservar_Click"></asp:LinkButton>
 <asp:TextBox ID="TexfechaDesde" runat="server"></asp:TextBox>
 <asp:TextBox ID="TexfechaHasta" runat="server"></asp:TextBox>
 <asp:CheckBox ID="chkReservaMasiva" runat="server"></asp:CheckBox>

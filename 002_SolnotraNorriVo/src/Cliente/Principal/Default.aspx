@@ -12,7 +12,7 @@
 <asp:ImageButton ID="ImageButton_Refresh" runat="server"></asp:ImageButton>
 <cc1:CaptchaControl ID="ccJoin" runat="server" />
 <asp:TextBox ID="txt_Captcha" runat="server"></asp:TextBox>
-<asp:Button ID="btn_Iniciar_Sesion" runat="server" OnClick="btn_Iniciar_Sesion_Click"></asp:Button>
+<asp:Button ID="btn_Iniciar_Sesion" Text="Iniciar sesión" runat="server" OnClick="btn_Iniciar_Sesion_Click"></asp:Button>
 <div id="divRestablecerPass" runat="server"></div>
 <asp:TextBox ID="txt_Correo" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_Identificacion" runat="server"></asp:TextBox>
@@ -20,14 +20,14 @@
 <asp:ImageButton ID="ImageButton_Refresh_Recover" runat="server"></asp:ImageButton>
 <cc1:CaptchaControl ID="ccJoinRecover" runat="server" />
 <asp:TextBox ID="txt_Captcha_Recover" runat="server"></asp:TextBox>
-<asp:Button ID="btn_Cancelar_Recover" runat="server" OnClick="btn_Cancelar_Recover_Click"></asp:Button>
+<asp:Button ID="btn_Cancelar_Recover" Text="Cancelar" runat="server" OnClick="btn_Cancelar_Recover_Click"></asp:Button>
 <div id="divSeleccionarGym" runat="server"></div>
 <div id="divGimnasio" runat="server"></div>
 <asp:DropDownList ID="ddlGimnasios" runat="server"></asp:DropDownList>
 <div id="divSucursal" runat="server"></div>
 <asp:DropDownList ID="ddlSucursales" runat="server"></asp:DropDownList>
-<asp:Button ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
-<asp:Button ID="btnAceptar" runat="server" OnClick="btnAceptar_Click"></asp:Button>
-<asp:Button ID="btn_Olvido_Contraseña" runat="server" OnClick="btn_Olvido_Contraseña_Click"></asp:Button>
-<asp:Button ID="btn_Recuperar_Contraseña" runat="server" OnClick="btn_Recuperar_Contraseña_Click"></asp:Button>
+<asp:Button ID="btnCancelar" Text="Cancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
+<asp:Button ID="btnAceptar" Text="Aceptar" runat="server" OnClick="btnAceptar_Click"></asp:Button>
+<asp:Button ID="btn_Olvido_Contraseña" Text="Olvidé mi contraseña" runat="server" OnClick="btn_Olvido_Contraseña_Click"></asp:Button>
+<asp:Button ID="btn_Recuperar_Contraseña" Text="Recuperar contraseña" runat="server" OnClick="btn_Recuperar_Contraseña_Click"></asp:Button>
 </asp:Content>

@@ -3,9 +3,9 @@
 <asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hdRecordar" runat="server"></asp:HiddenField>
 <asp:UpdatePanel ID="UpdatePanel2" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-<asp:LinkButton ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnCancelar" Text="Cancelar" runat="server" OnClick="btnCancelar_Click"></asp:LinkButton>
 <asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
-<asp:LinkButton ID="btnGuardar" runat="server" OnClick="btnGuardar_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnGuardar" Text="Guardar" runat="server" OnClick="btnGuardar_Click"></asp:LinkButton>
 <asp:TextBox ID="txtContraseña" runat="server"></asp:TextBox>
 <asp:TextBox ID="txtContraseñaC" runat="server"></asp:TextBox>
 </asp:Content>

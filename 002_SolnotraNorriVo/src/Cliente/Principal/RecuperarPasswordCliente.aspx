@@ -3,6 +3,6 @@
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <asp:TextBox ID="txt_Password" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_PasswordConf" runat="server"></asp:TextBox>
-<asp:Button ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
-<asp:Button ID="btnGuardar" runat="server" OnClick="btnGuardar_Click"></asp:Button>
+<asp:Button ID="btnCancelar" Text="Cancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
+<asp:Button ID="btnGuardar" Text="Guardar" runat="server" OnClick="btnGuardar_Click"></asp:Button>
 </asp:Content>

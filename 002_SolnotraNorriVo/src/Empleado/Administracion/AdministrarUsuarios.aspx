@@ -6,12 +6,12 @@
 <asp:DropDownList ID="ddlRol" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="ddlGenero" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="ddlEstado" runat="server"></asp:DropDownList>
-<asp:LinkButton ID="imgNuevo" runat="server" OnClick="imgNuevo_Click2"></asp:LinkButton>
-<asp:LinkButton ID="imgGuardar" runat="server" OnClick="imgGuardar_Click1"></asp:LinkButton>
-<asp:LinkButton ID="imgActualizar" runat="server" OnClick="imgActualizar_Click1"></asp:LinkButton>
-<asp:LinkButton ID="linkMostrarTodosRegistros0" runat="server" OnClick="linkMostrarTodosRegistros0_Click"></asp:LinkButton>
+<asp:LinkButton ID="imgNuevo" Text="Nuevo" runat="server" OnClick="imgNuevo_Click2"></asp:LinkButton>
+<asp:LinkButton ID="imgGuardar" Text="Guardar" runat="server" OnClick="imgGuardar_Click1"></asp:LinkButton>
+<asp:LinkButton ID="imgActualizar" Text="Actualizar" runat="server" OnClick="imgActualizar_Click1"></asp:LinkButton>
+<asp:LinkButton ID="linkMostrarTodosRegistros0" Text="Mostrar todos los registros" runat="server" OnClick="linkMostrarTodosRegistros0_Click"></asp:LinkButton>
 <asp:GridView ID="gridUsuarios" runat="server" OnPageIndexChanging="gridUsuarios_PageIndexChanging" OnSelectedIndexChanged="gridUsuarios_SelectedIndexChanged" OnSorting="gridUsuarios_Sorting"></asp:GridView>
 <asp:Label ID="lblIdUsuario" runat="server"></asp:Label>
 <asp:Label ID="lblRegistroAntes" runat="server"></asp:Label>
-<asp:Button ID="btnIniciar" runat="server" OnClick="btnIniciar_Click"></asp:Button>
+<asp:Button ID="btnIniciar" Text="Iniciar" runat="server" OnClick="btnIniciar_Click"></asp:Button>
 </asp:Content>

@@ -2,10 +2,10 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:CheckBox ID="chk_Filtros" runat="server" OnCheckedChanged="chk_Filtros_CheckedChanged"></asp:CheckBox>
 <asp:Button ID="btnGuardar" runat="server" OnClick="btnGuardar_Click"></asp:Button>
-<asp:Button ID="btnAnularClase" runat="server" OnClick="btnAnularClase_Click"></asp:Button>
-<asp:Button ID="btnEditarClase" runat="server" OnClick="btnEditarClase_Click"></asp:Button>
-<asp:Button ID="btnEditarHorario" runat="server" OnClick="btnEditarHorario_Click"></asp:Button>
-<asp:Button ID="btnEditarPlanes" runat="server" OnClick="btnEditarPlanes_Click"></asp:Button>
+<asp:Button ID="btnAnularClase" Text="Anular clase" runat="server" OnClick="btnAnularClase_Click"></asp:Button>
+<asp:Button ID="btnEditarClase" Text="Editar clase" runat="server" OnClick="btnEditarClase_Click"></asp:Button>
+<asp:Button ID="btnEditarHorario" Text="Editar horario" runat="server" OnClick="btnEditarHorario_Click"></asp:Button>
+<asp:Button ID="btnEditarPlanes" Text="Editar planes" runat="server" OnClick="btnEditarPlanes_Click"></asp:Button>
 <asp:GridView ID="GridView_Clases" runat="server" OnRowDataBound="GridView_Clases_RowDataBound"></asp:GridView>
 <asp:TextBox ID="txtActualizar" runat="server"></asp:TextBox>
 <asp:DropDownList ID="txtSucursales" runat="server"></asp:DropDownList>

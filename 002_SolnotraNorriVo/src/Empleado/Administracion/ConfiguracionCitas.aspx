@@ -5,5 +5,5 @@
 <asp:TextBox ID="txt_DiasEntreCitasNoRiesgo" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_EntradasSinCita" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_DiasSinCita" runat="server"></asp:TextBox>
-<asp:Button ID="btn_Guardar" runat="server" OnClick="btn_Guardar_Click"></asp:Button>
+<asp:Button ID="btn_Guardar" Text="Guardar" runat="server" OnClick="btn_Guardar_Click"></asp:Button>
 </asp:Content>

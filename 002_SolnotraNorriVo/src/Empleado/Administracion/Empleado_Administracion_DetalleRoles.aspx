@@ -12,5 +12,5 @@
 <asp:CheckBox ID="ckExporta" runat="server"></asp:CheckBox>
 <asp:CheckBox ID="ckImprime" runat="server"></asp:CheckBox>
 <asp:ImageButton ID="imgNuevo" runat="server" OnClick="imgNuevo_Click"></asp:ImageButton>
-<asp:LinkButton ID="linkMostrarTodosRegistros0" runat="server" OnClick="linkMostrarTodosRegistros0_Click"></asp:LinkButton>
+<asp:LinkButton ID="linkMostrarTodosRegistros0" Text="Mostrar todos los registros" runat="server" OnClick="linkMostrarTodosRegistros0_Click"></asp:LinkButton>
 </asp:Content>

@@ -4,10 +4,10 @@
 <asp:DropDownList ID="ddlEstado" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="ddlEmpresa" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="ddlAplicacion" runat="server" OnSelectedIndexChanged="ddlAplicacion_SelectedIndexChanged"></asp:DropDownList>
-<asp:LinkButton ID="imgNuevo" runat="server" OnClick="imgNuevo_Click"></asp:LinkButton>
-<asp:LinkButton ID="imgGuardar" runat="server" OnClick="imgGuardar_Click"></asp:LinkButton>
-<asp:LinkButton ID="imgActualizar" runat="server" OnClick="imgActualizar_Click"></asp:LinkButton>
-<asp:LinkButton ID="linkMostrarTodosRegistros0" runat="server" OnClick="linkMostrarTodosRegistros0_Click"></asp:LinkButton>
+<asp:LinkButton ID="imgNuevo" Text="Nuevo" runat="server" OnClick="imgNuevo_Click"></asp:LinkButton>
+<asp:LinkButton ID="imgGuardar" Text="Guardar" runat="server" OnClick="imgGuardar_Click"></asp:LinkButton>
+<asp:LinkButton ID="imgActualizar" Text="Actualizar" runat="server" OnClick="imgActualizar_Click"></asp:LinkButton>
+<asp:LinkButton ID="linkMostrarTodosRegistros0" Text="Mostrar todos los registros" runat="server" OnClick="linkMostrarTodosRegistros0_Click"></asp:LinkButton>
 <asp:GridView ID="gridRoles" runat="server" OnPageIndexChanging="gridRoles_PageIndexChanging" OnSelectedIndexChanged="gridRoles_SelectedIndexChanged" OnSorting="gridRoles_Sorting"></asp:GridView>
 <asp:Label ID="lblIdRol" runat="server"></asp:Label>
 <asp:Label ID="lblRegistroAntes" runat="server"></asp:Label>

@@ -4,6 +4,6 @@
 <asp:DropDownList ID="ddlAnos" runat="server" OnSelectedIndexChanged="ddlAnos_SelectedIndexChanged"></asp:DropDownList>
 <asp:GridView ID="grvFechaEspecial" runat="server"></asp:GridView>
 <asp:GridView ID="grvFechaEspecialProfesion" runat="server"></asp:GridView>
-<asp:LinkButton ID="btnGuardar" runat="server" OnClick="btnGuardar_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnGuardar" Text="Guardar" runat="server" OnClick="btnGuardar_Click"></asp:LinkButton>
 <asp:DropDownList ID="ddlProfesion" runat="server" OnSelectedIndexChanged="ddlProfesion_SelectedIndexChanged"></asp:DropDownList>
 </asp:Content>

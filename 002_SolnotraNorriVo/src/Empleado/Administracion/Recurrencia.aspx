@@ -8,6 +8,6 @@
 <asp:TextBox ID="txt_Numero_Dias" runat="server"></asp:TextBox>
 <div id="Div_Fechas" runat="server"></div>
 <asp:GridView ID="grv_Fechas" runat="server"></asp:GridView>
-<asp:Button ID="btnCancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
-<asp:Button ID="btnGuardar" runat="server" OnClick="btnGuardar_Click"></asp:Button>
+<asp:Button ID="btnCancelar" Text="Cancelar" runat="server" OnClick="btnCancelar_Click"></asp:Button>
+<asp:Button ID="btnGuardar" Text="Guardar" runat="server" OnClick="btnGuardar_Click"></asp:Button>
 </asp:Content>

@@ -8,8 +8,8 @@
 <asp:TextBox ID="txt_Password" runat="server"></asp:TextBox>
 <asp:TextBox ID="txt_PasswordConf" runat="server"></asp:TextBox>
 <asp:CheckBox ID="chkProgram" runat="server"></asp:CheckBox>
-<asp:Button ID="btn_Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:Button>
-<asp:Button ID="btn_Guardar" runat="server" OnClick="btn_Guardar_Click"></asp:Button>
+<asp:Button ID="btn_Cancelar" Text="Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:Button>
+<asp:Button ID="btn_Guardar" Text="Guardar" runat="server" OnClick="btn_Guardar_Click"></asp:Button>
 <asp:GridView ID="grv_Empleados" runat="server"></asp:GridView>
 <asp:SqlDataSource ID="sds_Empleados" runat="server"></asp:SqlDataSource>
 <asp:ImageButton ID="imgbtn_Agregar" runat="server" OnClick="imgbtn_Agregar_Click"></asp:ImageButton>

@@ -15,5 +15,5 @@
 <asp:DropDownList ID="ddlTipoLetra" runat="server"></asp:DropDownList>
 <input type="text" id="colorLetra" runat="server" />
 <asp:FileUpload ID="file_fondo" runat="server"></asp:FileUpload>
-<asp:LinkButton ID="btnGuardarDiseno" runat="server" OnClick="btnGuardarDiseno_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnGuardarDiseno" Text="Guardar diseño" runat="server" OnClick="btnGuardarDiseno_Click"></asp:LinkButton>
 </asp:Content>

@@ -7,6 +7,6 @@
 <asp:TextBox ID="txtDescripcionMaestro" runat="server"></asp:TextBox>
 <asp:FileUpload ID="fileMaquina" runat="server"></asp:FileUpload>
 <img id="imgMaquina" runat="server" />
-<asp:LinkButton ID="btnGuardarMaquina" runat="server" OnClick="btnGuardarMaquina_Click"></asp:LinkButton>
-<asp:LinkButton ID="btnActualizarMaquina" runat="server" OnClick="btnActualizarMaquina_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnGuardarMaquina" Text="Guardar máquina" runat="server" OnClick="btnGuardarMaquina_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnActualizarMaquina" Text="Actualizar máquina" runat="server" OnClick="btnActualizarMaquina_Click"></asp:LinkButton>
 </asp:Content>

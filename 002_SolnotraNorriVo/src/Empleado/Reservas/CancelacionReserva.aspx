@@ -7,5 +7,5 @@
 <asp:Label ID="Label_Megas_Retornar" runat="server"></asp:Label>
 <div id="ul_error" runat="server"></div>
 <asp:TextBox ID="TextBoxObservaciones" runat="server"></asp:TextBox>
-<asp:Button ID="btn_Finalizar" runat="server" OnClick="btn_Finalizar_Click"></asp:Button>
+<asp:Button ID="btn_Finalizar" Text="Finalizar" runat="server" OnClick="btn_Finalizar_Click"></asp:Button>
 </asp:Content>

@@ -1,6 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empleado.master" Inherits="Solnotra.NorriVo.Empleado.Reservas.Empleado_ReservaConfirmacionAca" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-<asp:Button ID="Button1" runat="server" OnClick="Button1_Click"></asp:Button>
+<asp:Button ID="Button1" Text="Imprimir" runat="server" OnClick="Button1_Click"></asp:Button>
 <asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
 <asp:Label ID="Label5" runat="server"></asp:Label>
 <asp:Image ID="Image_Gimnasio" runat="server"></asp:Image>
@@ -20,5 +20,5 @@
 <asp:Image ID="imgCod" runat="server"></asp:Image>
 <asp:Label ID="Label17" runat="server"></asp:Label>
 <asp:Label ID="Label_FechaActual" runat="server"></asp:Label>
-<asp:Button ID="btnImprimir" runat="server"></asp:Button>
+<asp:Button ID="btnImprimir" Text="Imprimir" runat="server"></asp:Button>
 </asp:Content>

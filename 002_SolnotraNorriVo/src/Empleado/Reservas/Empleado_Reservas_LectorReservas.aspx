@@ -9,10 +9,10 @@
 <asp:TextBox ID="TextBox_Lector" runat="server"></asp:TextBox>
 <div id="bornones" runat="server"></div>
 <asp:GridView ID="GridView_Lector" runat="server"></asp:GridView>
-<asp:Button ID="Button_Agregar" runat="server" OnClick="Button_Agregar_Click"></asp:Button>
-<asp:Button ID="btnBorrar" runat="server" OnClick="btnBorrar_Click"></asp:Button>
-<asp:Button ID="btn_Validar" runat="server" OnClick="btn_Validar_Click"></asp:Button>
-<asp:Button ID="btn_Reiniciar" runat="server" OnClick="btn_Reiniciar_Click"></asp:Button>
+<asp:Button ID="Button_Agregar" Text="Agregar" runat="server" OnClick="Button_Agregar_Click"></asp:Button>
+<asp:Button ID="btnBorrar" Text="Borrar" runat="server" OnClick="btnBorrar_Click"></asp:Button>
+<asp:Button ID="btn_Validar" Text="Validar" runat="server" OnClick="btn_Validar_Click"></asp:Button>
+<asp:Button ID="btn_Reiniciar" Text="Reiniciar" runat="server" OnClick="btn_Reiniciar_Click"></asp:Button>
 </form>
 </body>
 </html>

@@ -29,7 +29,7 @@
 <asp:HiddenField ID="hidden_cdhorario_clase" runat="server"></asp:HiddenField>
 <asp:DropDownList ID="DropDownList_Intensidad" runat="server" OnSelectedIndexChanged="DropDownList_Intensidad_SelectedIndexChanged"></asp:DropDownList>
 <asp:Panel ID="Panel1" runat="server"></asp:Panel>
-<asp:Button ID="btnReservar" runat="server"></asp:Button>
+<asp:Button ID="btnReservar" Text="Reservar" runat="server"></asp:Button>
 <asp:TextBox ID="TexfechaDesde" runat="server"></asp:TextBox>
 <asp:TextBox ID="TexfechaHasta" runat="server"></asp:TextBox>
 <asp:CheckBox ID="chkReservaMasiva" runat="server"></asp:CheckBox>

@@ -2,10 +2,10 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <asp:GridView ID="grvFiltrosClientes" runat="server" OnRowDataBound="grvFiltrosClientes_RowDataBound"></asp:GridView>
-<asp:Button ID="btn_FiltrarClientes" runat="server" OnClick="btn_FiltrarClientes_Click"></asp:Button>
+<asp:Button ID="btn_FiltrarClientes" Text="Filtrar clientes" runat="server" OnClick="btn_FiltrarClientes_Click"></asp:Button>
 <asp:GridView ID="grvClientes" runat="server"></asp:GridView>
 <asp:SqlDataSource ID="sds_Clientes" runat="server"></asp:SqlDataSource>
-<asp:LinkButton ID="LinkButton2" runat="server"></asp:LinkButton>
+<asp:LinkButton ID="LinkButton2" Text="Reservas" runat="server"></asp:LinkButton>
 <asp:Image ID="Image1" runat="server"></asp:Image>
 <asp:ImageButton ID="btnCancelarReservas" runat="server" OnClick="btnCancelarReservas_Click"></asp:ImageButton>
 <asp:Panel ID="Panel1" runat="server"></asp:Panel>
@@ -13,7 +13,7 @@
 <asp:CheckBox ID="chk_Filtros" runat="server" OnCheckedChanged="chk_Filtros_CheckedChanged"></asp:CheckBox>
 <div id="div_filtros" runat="server"></div>
 <asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
-<asp:Button ID="btn_Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
+<asp:Button ID="btn_Filtrar" Text="Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
 <asp:GridView ID="grvReservas" runat="server"></asp:GridView>
 <asp:SqlDataSource ID="sds_Reservas" runat="server"></asp:SqlDataSource>
 <asp:ImageButton ID="btnCancelarReserva" runat="server" OnClick="btnCancelarReserva_Click"></asp:ImageButton>

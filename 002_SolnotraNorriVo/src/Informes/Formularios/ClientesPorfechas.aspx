@@ -9,5 +9,5 @@
 <asp:TextBox ID="txtFechaHasta" runat="server" />
 <div id="div4" runat="server"></div>
 <asp:TextBox ID="txtCliHasta" runat="server" />
-<asp:Button ID="btnConSultar" runat="server" OnClick="btnConSultar_Click" />
+<asp:Button ID="btnConSultar" Text="Consultar" runat="server" OnClick="btnConSultar_Click" />
 </asp:Content>

@@ -28,5 +28,5 @@
 <div id="div14" runat="server"></div>
 <asp:TextBox ID="txtIncluirSoloGrupo" runat="server" />
 <asp:CheckBox ID="ChkAgruparPorSemana" runat="server" />
-<asp:Button ID="btnConSultar" runat="server" OnClick="btnConSultar_Click" />
+<asp:Button ID="btnConSultar" Text="Consultar" runat="server" OnClick="btnConSultar_Click" />
 </asp:Content>

@@ -11,5 +11,5 @@
 <div id="div4" runat="server"></div>
 <asp:TextBox ID="txtPlanHasta" runat="server" />
 <asp:CheckBox ID="chkFechaCompra" runat="server" />
-<asp:Button ID="btnConSultar" runat="server" OnClick="btnConSultar_Click" />
+<asp:Button ID="btnConSultar" Text="Consultar" runat="server" OnClick="btnConSultar_Click" />
 </asp:Content>

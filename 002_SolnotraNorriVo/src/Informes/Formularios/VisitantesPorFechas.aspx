@@ -6,5 +6,5 @@
 <asp:CheckBox ID="chkIncluirClientes" runat="server" />
 <div id="divFechaHasta" runat="server"></div>
 <asp:TextBox ID="txtFechaHasta" runat="server" />
-<asp:Button ID="btnConSultar" runat="server" OnClick="btnConSultar_Click" />
+<asp:Button ID="btnConSultar" Text="Consultar" runat="server" OnClick="btnConSultar_Click" />
 </asp:Content>

@@ -17,6 +17,6 @@
 <asp:CheckBox ID="chkViernes" runat="server"></asp:CheckBox>
 <asp:CheckBox ID="chkSabado" runat="server"></asp:CheckBox>
 <asp:CheckBox ID="chkDomingo" runat="server"></asp:CheckBox>
-<asp:LinkButton ID="btnCancelar2" runat="server" OnClick="btnCancelar2_Click"></asp:LinkButton>
-<asp:LinkButton ID="btnGuardarAgenda" runat="server" OnClick="btnGuardarAgenda_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnCancelar2" Text="Cancelar" runat="server" OnClick="btnCancelar2_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnGuardarAgenda" Text="Guardar agenda" runat="server" OnClick="btnGuardarAgenda_Click"></asp:LinkButton>
 </asp:Content>

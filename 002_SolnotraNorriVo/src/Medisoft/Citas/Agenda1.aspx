@@ -5,7 +5,7 @@
 <asp:DropDownList ID="ddlEmpleados" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="ddlEspecialidad" runat="server"></asp:DropDownList>
 <asp:TextBox ID="txtNumeroRegistro" runat="server"></asp:TextBox>
-<asp:LinkButton ID="btnCancelar2" runat="server" OnClick="btnCancelar2_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnCancelar2" Text="Cancelar" runat="server" OnClick="btnCancelar2_Click"></asp:LinkButton>
 <asp:DropDownList ID="ddlSucursales" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="ddlProfesionales" runat="server"></asp:DropDownList>
 <asp:TextBox ID="txtHoraInicial" runat="server"></asp:TextBox>
@@ -20,5 +20,5 @@
 <asp:CheckBox ID="chkViernes" runat="server"></asp:CheckBox>
 <asp:CheckBox ID="chkSabado" runat="server"></asp:CheckBox>
 <asp:CheckBox ID="chkDomingo" runat="server"></asp:CheckBox>
-<asp:LinkButton ID="btnGuardarAgenda" runat="server" OnClick="btnGuardarAgenda_Click"></asp:LinkButton>
+<asp:LinkButton ID="btnGuardarAgenda" Text="Guardar agenda" runat="server" OnClick="btnGuardarAgenda_Click"></asp:LinkButton>
 </asp:Content>
