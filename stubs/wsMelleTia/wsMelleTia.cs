@@ -1,28 +1,55 @@
 // Stand-in for the central platform's web service wsMelleTia.asmx (the maker's licence/accounts/sign-in
-// server, not part of this repository). Only the operations of staff sign-in, of the member pages' menus and of the gym's modules
-// (Empleado/Principal/Default.aspx.cs: ValidarUsuario, ConcurrencuaUsuarios), with the SOAP namespace and
-// actions of the site's client (002_SolnotraNorriVo/src/wsMelleTia/wsMelleTiaSoap.cs):
-//   ValidarLogueoUsuarioPorEmpresa: checks a user name or identification and password against the central
-//     platform's users (tblUsuariosClientes in SYLATO_Admin) through UspTransaccionestblUsuariosClientes,
-//     the password in the form the project's code stores it (nEncriptaDesdencripta.Encriptar).
-//   PlanEmpresa: the licence. A licence server stand-in always refuses: no rows, whatever is asked.
-//   ConsultarMenusClientes: the member area's menus; none are kept here (no rows).
-//   InformacionEmpresas: the company's modules, from the central platform's companies (tblEmpresas).
+// server, not part of this repository). It answers the operations that the site calls, with the SOAP namespace and
+// actions of the site's client (002_SolnotraNorriVo/src/wsMelleTia/wsMelleTiaSoap.cs) and, for the three that the
+// Core's client calls (001_NorriVoCore/src/wsMelleTiaCore), with the Core's namespace too. Every answer comes from
+// the central platform's own tables in the administration data (SYLATO_Admin, strConexionMelleTia): its companies
+// (tblEmpresas), users (tblUsuariosClientes), profiles (tblRoles), forms (tblFormularios), form permissions
+// (tblDetalleRoles), special permissions (Permission, PermissionCategory, PermissionDetail), menus (tblMenus),
+// sessions (tblSessiones) and tutorial videos (TutorialVideos); the saving operations write there.
+//   The licence (PlanEmpresa, PlanEmpresaVigente, EmpresaPlanActivoVigente): a licence server stand-in always
+//   refuses: no rows, whatever is asked.
+//   Users' passwords are kept and checked in the form the project's code stores them (nEncriptaDesdencripta.Encriptar).
 using System;
 using System.Configuration;
 using System.Data;
 using System.Data.SqlClient;
 using System.Web.Services;
+using System.Web.Services.Protocols;
 using NorriVo.Core.MelleTiaControler;
 
 namespace wsMelleTia
 {
     [WebService(Namespace = "http://www.provider.example/")]
-    [WebServiceBinding(ConformsTo = WsiProfiles.BasicProfile1_1)]
+    [WebServiceBinding(ConformsTo = WsiProfiles.None)]
     public class wsMelleTia : WebService
     {
+        // The SOAP namespace of the Core's client (wsMelleTiaCore).
+        private const string NamespaceCore = "http://www.elnonor.com.co/";
+
         // intfkEstado of a user that is not active (UspTransaccionestblUsuariosClientes).
         private const int EstadoUsuarioInactivo = 18;
+
+        // The central platform's users with their profile, as the users' callers read them (Empleado_Seguridad_Users,
+        // the invoice pages): the company and profile under both names (intfk.../intpk...), the state's name.
+        private const string ConsultaUsuarios =
+            "SELECT u.intpkIdUsuario, u.intfkIdEmpresa, u.intfkIdEmpresa AS intpkIdEmpresa, u.intfkIdRol, u.intfkIdRol AS intpkIdRol, " +
+            "r.intfkIdAplicacion, r.strNombre AS strNombreRol, u.strNombreUsuario, u.strCedula, u.strNombres, u.strApellidos, " +
+            "COALESCE(u.bitGenero, CAST(0 AS BIT)) AS bitGenero, u.strClave, u.strCorreo, u.intfkEstado, " +
+            "CASE WHEN u.intfkEstado = 18 THEN 'Inactivo' ELSE 'Activo' END AS strEstado, " +
+            "COALESCE(u.bitEsAdministrador, CAST(0 AS BIT)) AS bitEsAdministrador, u.intFkSucursal, u.bitCC, u.dtmFechaInactivacion " +
+            "FROM dbo.tblUsuariosClientes u LEFT JOIN dbo.tblRoles r ON r.intpkIdRol = u.intfkIdRol ";
+
+        // The menus of a company's area, as the master pages read them.
+        private const string ConsultaMenus =
+            "SELECT m.intpkIdMenu AS intpkIdModulo, m.intfkIdPadre, m.strNombre AS NombreMenu, " +
+            "COALESCE(f.strNombreFormulario, '') AS NombreFormulario, m.bitSeleccion AS Seleccion, COALESCE(m.strClaseCss, '') AS ClaseCss " +
+            "FROM dbo.tblMenus m LEFT JOIN dbo.tblFormularios f ON f.intpkIdFormulario = m.intfkIdFormulario " +
+            "WHERE m.intfkIdEmpresa = @intfkIdEmpresa AND m.bitClientes = @bitClientes ORDER BY m.intOrden, m.intpkIdMenu";
+
+        // A profile's special permissions, in the order of the site's PermissionDetail contract (read by position).
+        private const string ConsultaDetallePermisos =
+            "SELECT pd.idPermissionDetail, pd.idRoll, pd.idPermission, pd.activo, pd.creationDate, pd.creationUser, " +
+            "pd.modificationDate, pd.modificationUser, pd.valuePermission FROM dbo.PermissionDetail pd ";
 
         /// <summary>
         /// One row: [0] bool, the user and password are valid for the company; [1] "intpkIdUsuario/strCedula"
@@ -30,6 +57,292 @@ namespace wsMelleTia
         /// </summary>
         [WebMethod]
         public DataTable ValidarLogueoUsuarioPorEmpresa(string strUsuario, string strClave, int idEmpresa)
+        {
+            return ValidarLogueo("ValidarLogueoUsuarioPorEmpresa", strUsuario, strClave, idEmpresa);
+        }
+
+        [WebMethod(MessageName = "ValidarLogueoUsuarioPorEmpresaCore")]
+        [SoapDocumentMethod(NamespaceCore + "ValidarLogueoUsuarioPorEmpresa", RequestNamespace = NamespaceCore, ResponseNamespace = NamespaceCore,
+            RequestElementName = "ValidarLogueoUsuarioPorEmpresa", ResponseElementName = "ValidarLogueoUsuarioPorEmpresaResponse")]
+        [return: System.Xml.Serialization.XmlElement("ValidarLogueoUsuarioPorEmpresaResult")]
+        public DataTable ValidarLogueoUsuarioPorEmpresaCore(string strUsuario, string strClave, int idEmpresa)
+        {
+            return ValidarLogueo("ValidarLogueoUsuarioPorEmpresa", strUsuario, strClave, idEmpresa);
+        }
+
+        /// <summary>The same check over the users of every company.</summary>
+        [WebMethod]
+        public DataTable ValidarLogueoUsuarioSinEmpresa(string strUsuario, string strClave)
+        {
+            return ValidarLogueo("ValidarLogueoUsuarioSinEmpresa", strUsuario, strClave, null);
+        }
+
+        [WebMethod(MessageName = "ValidarLogueoUsuarioSinEmpresaCore")]
+        [SoapDocumentMethod(NamespaceCore + "ValidarLogueoUsuarioSinEmpresa", RequestNamespace = NamespaceCore, ResponseNamespace = NamespaceCore,
+            RequestElementName = "ValidarLogueoUsuarioSinEmpresa", ResponseElementName = "ValidarLogueoUsuarioSinEmpresaResponse")]
+        [return: System.Xml.Serialization.XmlElement("ValidarLogueoUsuarioSinEmpresaResult")]
+        public DataTable ValidarLogueoUsuarioSinEmpresaCore(string strUsuario, string strClave)
+        {
+            return ValidarLogueo("ValidarLogueoUsuarioSinEmpresa", strUsuario, strClave, null);
+        }
+
+        /// <summary>
+        /// The company's plan (licence): always no rows.
+        /// </summary>
+        [WebMethod]
+        public DataTable PlanEmpresa(string strOperacion, int intfkIdEmpresa)
+        {
+            return new DataTable("PlanEmpresa");
+        }
+
+        /// <summary>The company's current plan (licence): always no rows.</summary>
+        [WebMethod]
+        public DataTable PlanEmpresaVigente(string strOperacion, int intfkIdEmpresa)
+        {
+            return new DataTable("PlanEmpresaVigente");
+        }
+
+        [WebMethod(MessageName = "PlanEmpresaVigenteCore")]
+        [SoapDocumentMethod(NamespaceCore + "PlanEmpresaVigente", RequestNamespace = NamespaceCore, ResponseNamespace = NamespaceCore,
+            RequestElementName = "PlanEmpresaVigente", ResponseElementName = "PlanEmpresaVigenteResponse")]
+        [return: System.Xml.Serialization.XmlElement("PlanEmpresaVigenteResult")]
+        public DataTable PlanEmpresaVigenteCore(string strOperacion, int intfkIdEmpresa)
+        {
+            return new DataTable("PlanEmpresaVigente");
+        }
+
+        /// <summary>The company's active, current plan (licence): always no rows.</summary>
+        [WebMethod]
+        public DataTable EmpresaPlanActivoVigente(string intIdEmpresa)
+        {
+            return new DataTable("EmpresaPlanActivoVigente");
+        }
+
+        /// <summary>The menus of the company's staff area (tblMenus, bitClientes 0).</summary>
+        [WebMethod]
+        public DataTable ConsultarMenusEmpleados(int IdEmpresa)
+        {
+            return Consulta("ConsultarMenusEmpleados", ConsultaMenus, "@intfkIdEmpresa", IdEmpresa, "@bitClientes", false);
+        }
+
+        /// <summary>The menus of the company's member area (tblMenus, bitClientes 1).</summary>
+        [WebMethod]
+        public DataTable ConsultarMenusClientes(int IdEmpresa)
+        {
+            return Consulta("ConsultarMenusClientes", ConsultaMenus, "@intfkIdEmpresa", IdEmpresa, "@bitClientes", true);
+        }
+
+        /// <summary>Whether the company has a menu of that name switched on (either area).</summary>
+        [WebMethod]
+        public bool ConsultExistingMenu(int enterpriseId, string menuName)
+        {
+            return Consulta("ConsultExistingMenu",
+                "SELECT intpkIdMenu FROM dbo.tblMenus WHERE intfkIdEmpresa = @intfkIdEmpresa AND bitSeleccion = 1 AND LOWER(strNombre) = LOWER(@strNombre)",
+                "@intfkIdEmpresa", enterpriseId, "@strNombre", (menuName ?? "").Trim()).Rows.Count > 0;
+        }
+
+        /// <summary>
+        /// The company's modules (bitActualizacionDatos, bitClasesReservas, bitInformesGerenciales, bitCompras) from
+        /// the central platform's companies (tblEmpresas in SYLATO_Admin); no row when the platform has no such company.
+        /// </summary>
+        [WebMethod]
+        public DataTable InformacionEmpresas(string intIdEmpresa)
+        {
+            int id;
+            return Consulta("InformacionEmpresas",
+                "SELECT bitActualizacionDatos, bitClasesReservas, bitInformesGerenciales, bitCompras FROM dbo.tblEmpresas WHERE intpkIdEmpresa = @intpkIdEmpresa",
+                "@intpkIdEmpresa", int.TryParse(intIdEmpresa, out id) ? id : 0);
+        }
+
+        /// <summary>The company's row of the central platform's companies.</summary>
+        [WebMethod]
+        public DataTable consultarEmpresas(int IdEmpresaTSW, int IdProductoTSW, string TokenTSW)
+        {
+            return Consulta("consultarEmpresas", "SELECT * FROM dbo.tblEmpresas WHERE intpkIdEmpresa = @intpkIdEmpresa", "@intpkIdEmpresa", IdEmpresaTSW);
+        }
+
+        /// <summary>
+        /// The forms that the profile of the user (by identification, or by user id) reaches, with what it may do on
+        /// each (bitIngresar, ...); no row = no permission.
+        /// </summary>
+        [WebMethod]
+        public DataTable PermisosPorUsuario(string intIdUsuario)
+        {
+            int id;
+            string valor = (intIdUsuario ?? "").Trim();
+            return Consulta("PermisosPorUsuario",
+                "SELECT f.intpkIdFormulario, f.strNombreFormulario, dr.bitIngresar, dr.bitGuardar, dr.bitModificar, dr.bitEliminar, dr.bitExportar, dr.bitImprimir, " +
+                "u.intpkIdUsuario, u.intfkIdEmpresa, r.intpkIdRol, r.intfkIdAplicacion " +
+                "FROM dbo.tblUsuariosClientes u INNER JOIN dbo.tblRoles r ON r.intpkIdRol = u.intfkIdRol " +
+                "INNER JOIN dbo.tblDetalleRoles dr ON dr.intfkIdRol = r.intpkIdRol " +
+                "INNER JOIN dbo.tblFormularios f ON f.intpkIdFormulario = dr.intfkIdFormulario " +
+                "WHERE LTRIM(RTRIM(u.strCedula)) = @strCedula OR u.intpkIdUsuario = @intpkIdUsuario ORDER BY f.strNombreFormulario",
+                "@strCedula", valor, "@intpkIdUsuario", int.TryParse(valor, out id) ? id : -1);
+        }
+
+        /// <summary>
+        /// Every form of the profile's application, with what the profile may do on it (false where the profile has no
+        /// row for the form): intpkIdFormulario, strNombre (the form's page), strDescripcion, bitIngresar, bitExportar, ...
+        /// Operation (tipo) ListarFormularioPermiso, the one the callers send.
+        /// </summary>
+        [WebMethod]
+        public DataTable consultaFormularioPerfiles(int IntpkIdRol, string tipo)
+        {
+            return Consulta("consultaFormularioPerfiles",
+                "SELECT f.intpkIdFormulario, f.strNombreFormulario, f.strNombreFormulario AS strNombre, f.strDescripcion, r.intpkIdRol AS intfkIdRol, " +
+                "COALESCE(dr.bitIngresar, CAST(0 AS BIT)) AS bitIngresar, COALESCE(dr.bitGuardar, CAST(0 AS BIT)) AS bitGuardar, " +
+                "COALESCE(dr.bitModificar, CAST(0 AS BIT)) AS bitModificar, COALESCE(dr.bitEliminar, CAST(0 AS BIT)) AS bitEliminar, " +
+                "COALESCE(dr.bitExportar, CAST(0 AS BIT)) AS bitExportar, COALESCE(dr.bitImprimir, CAST(0 AS BIT)) AS bitImprimir " +
+                "FROM dbo.tblRoles r INNER JOIN dbo.tblFormularios f ON f.intfkIdAplicacion = r.intfkIdAplicacion " +
+                "LEFT JOIN dbo.tblDetalleRoles dr ON dr.intfkIdRol = r.intpkIdRol AND dr.intfkIdFormulario = f.intpkIdFormulario " +
+                "WHERE r.intpkIdRol = @intpkIdRol ORDER BY f.intpkIdFormulario",
+                "@intpkIdRol", IntpkIdRol);
+        }
+
+        /// <summary>
+        /// Profiles (tblRoles): ListarTodosPorAplicacionEmpresa (id = the application) the company's profiles of that
+        /// application; ListarPorId (id = the profile).
+        /// </summary>
+        [WebMethod]
+        public DataTable ConsultarPerfiles(int id, int idempresa, string tipo)
+        {
+            string sql = "SELECT intpkIdRol, intfkIdAplicacion, intfkIdEmpresa, strNombre, strDescripcion, intfkEstado FROM dbo.tblRoles ";
+            if (tipo == "ListarTodosPorAplicacionEmpresa")
+                return Consulta("ConsultarPerfiles", sql + "WHERE intfkIdAplicacion = @id AND intfkIdEmpresa = @idempresa ORDER BY strNombre", "@id", id, "@idempresa", idempresa);
+            if (tipo == "ListarPorId")
+                return Consulta("ConsultarPerfiles", sql + "WHERE intpkIdRol = @id", "@id", id);
+            return Consulta("ConsultarPerfiles", sql + "WHERE 1 = 0");
+        }
+
+        /// <summary>
+        /// A profile's special permissions (PermissionDetail): ListarPorIdentification (id = the identification of a
+        /// user of company codEmpresa: its profile's), ListarPorRollId (idRoll).
+        /// </summary>
+        [WebMethod]
+        public DataTable ConsultarPermisos(int idRoll, string tipo, string id, int codEmpresa)
+        {
+            if (tipo == "ListarPorIdentification")
+                return Consulta("ConsultarPermisos", ConsultaDetallePermisos +
+                    "INNER JOIN dbo.tblUsuariosClientes u ON u.intfkIdRol = pd.idRoll " +
+                    "WHERE LTRIM(RTRIM(u.strCedula)) = @strCedula AND u.intfkIdEmpresa = @intfkIdEmpresa ORDER BY pd.idPermissionDetail",
+                    "@strCedula", (id ?? "").Trim(), "@intfkIdEmpresa", codEmpresa);
+            if (tipo == "ListarPorRollId")
+                return Consulta("ConsultarPermisos", ConsultaDetallePermisos + "WHERE pd.idRoll = @idRoll ORDER BY pd.idPermissionDetail", "@idRoll", idRoll);
+            return Consulta("ConsultarPermisos", ConsultaDetallePermisos + "WHERE 1 = 0");
+        }
+
+        /// <summary>The catalogue of special permissions with their category's name (read by position).</summary>
+        [WebMethod]
+        public DataTable ConsultarPermisosDet()
+        {
+            return Consulta("ConsultarPermisosDet",
+                "SELECT p.idPermission, p.name, p.description, p.creationDate, p.modificationDate, p.creationUser, p.modificationUser, " +
+                "p.idPermissionCategory, p.typePermission, c.name AS permissionCategory " +
+                "FROM dbo.Permission p LEFT JOIN dbo.PermissionCategory c ON c.idPermissionCategory = p.idPermissionCategory ORDER BY p.idPermission");
+        }
+
+        /// <summary>The central platform's user with that id.</summary>
+        [WebMethod]
+        public DataTable ConsultarDatosClientePorId(int idUsuario)
+        {
+            return Consulta("ConsultarDatosClientePorId", ConsultaUsuarios + "WHERE u.intpkIdUsuario = @intpkIdUsuario", "@intpkIdUsuario", idUsuario);
+        }
+
+        /// <summary>The company's users.</summary>
+        [WebMethod]
+        public DataTable ConsultarTodosLosUsuariosPoridEmpresa(int intfkIdEmpresa)
+        {
+            return Consulta("ConsultarTodosLosUsuariosPoridEmpresa", ConsultaUsuarios + "WHERE u.intfkIdEmpresa = @intfkIdEmpresa ORDER BY u.strNombreUsuario",
+                "@intfkIdEmpresa", intfkIdEmpresa);
+        }
+
+        /// <summary>
+        /// The company's users with that identification (ListarPorCedulaYEmpresa) or that user name
+        /// (ListarPorUsuarioYEmpresa; the name comes in strCedula).
+        /// </summary>
+        [WebMethod]
+        public DataTable ConsultarUsuarioPoridEmpresa(int intfkIdEmpresa, string strCedula, string tipo)
+        {
+            string valor = (strCedula ?? "").Trim();
+            if (tipo == "ListarPorCedulaYEmpresa")
+                return Consulta("ConsultarUsuarioPoridEmpresa", ConsultaUsuarios + "WHERE u.intfkIdEmpresa = @intfkIdEmpresa AND LTRIM(RTRIM(u.strCedula)) = @valor",
+                    "@intfkIdEmpresa", intfkIdEmpresa, "@valor", valor);
+            if (tipo == "ListarPorUsuarioYEmpresa")
+                return Consulta("ConsultarUsuarioPoridEmpresa", ConsultaUsuarios + "WHERE u.intfkIdEmpresa = @intfkIdEmpresa AND LOWER(LTRIM(RTRIM(u.strNombreUsuario))) = LOWER(@valor)",
+                    "@intfkIdEmpresa", intfkIdEmpresa, "@valor", valor);
+            return Consulta("ConsultarUsuarioPoridEmpresa", ConsultaUsuarios + "WHERE 1 = 0");
+        }
+
+        /// <summary>The company's user with that identification and a profile of that application.</summary>
+        [WebMethod]
+        public DataTable getUserByCompanyEmployeID(int intfkIdEmpresa, string strCedula, int aplicationID)
+        {
+            return Consulta("getUserByCompanyEmployeID", ConsultaUsuarios +
+                "WHERE u.intfkIdEmpresa = @intfkIdEmpresa AND LTRIM(RTRIM(u.strCedula)) = @strCedula AND r.intfkIdAplicacion = @intfkIdAplicacion",
+                "@intfkIdEmpresa", intfkIdEmpresa, "@strCedula", (strCedula ?? "").Trim(), "@intfkIdAplicacion", aplicationID);
+        }
+
+        /// <summary>The company's users with a profile of that application.</summary>
+        [WebMethod]
+        public DataTable getUsersByCompanyApplication(int companyID, int aplicationID)
+        {
+            return Consulta("getUsersByCompanyApplication", ConsultaUsuarios +
+                "WHERE u.intfkIdEmpresa = @intfkIdEmpresa AND r.intfkIdAplicacion = @intfkIdAplicacion ORDER BY u.strNombreUsuario",
+                "@intfkIdEmpresa", companyID, "@intfkIdAplicacion", aplicationID);
+        }
+
+        /// <summary>
+        /// Registers a company user (tblUsuariosClientes), the password stored as the project's code stores it. One row:
+        /// [0] "True" and the new user's id, or "False" and the message the caller shows (a user name already taken).
+        /// </summary>
+        [WebMethod]
+        public DataTable GuardarUsuarioCliente(string intIdEmpresa, string intIdRol, string strNombreUsuario, string strCedula, string strNombres, string strApellidos, string bitGenero, string strClave, string strCorreo, string inIdtEstado)
+        {
+            DataTable respuesta = new DataTable("GuardarUsuarioCliente");
+            respuesta.Columns.Add("Validacion", typeof(string));
+            respuesta.Columns.Add("Mensaje", typeof(string));
+            string usuario = (strNombreUsuario ?? "").Trim();
+            if (Consulta("Validar", "SELECT intpkIdUsuario FROM dbo.tblUsuariosClientes WHERE LOWER(LTRIM(RTRIM(strNombreUsuario))) = LOWER(@strNombreUsuario)",
+                "@strNombreUsuario", usuario).Rows.Count > 0)
+            {
+                respuesta.Rows.Add("False", "El nombre de usuario " + usuario + " ya existe.");
+                return respuesta;
+            }
+            DataTable nuevo = Consulta("Guardar",
+                "INSERT INTO dbo.tblUsuariosClientes (intfkIdEmpresa, intfkIdRol, strNombreUsuario, strCedula, strNombres, strApellidos, bitGenero, strClave, strCorreo, intfkEstado, bitEsAdministrador) " +
+                "VALUES (@intfkIdEmpresa, @intfkIdRol, @strNombreUsuario, @strCedula, @strNombres, @strApellidos, @bitGenero, @strClave, @strCorreo, @intfkEstado, 0); " +
+                "SELECT CAST(SCOPE_IDENTITY() AS INT) AS intpkIdUsuario",
+                "@intfkIdEmpresa", Convert.ToInt32(intIdEmpresa), "@intfkIdRol", Convert.ToInt32(intIdRol), "@strNombreUsuario", usuario,
+                "@strCedula", (strCedula ?? "").Trim(), "@strNombres", strNombres, "@strApellidos", strApellidos,
+                "@bitGenero", Convert.ToBoolean(bitGenero), "@strClave", new nEncriptaDesdencripta().Encriptar((strClave ?? "").Trim()),
+                "@strCorreo", strCorreo, "@intfkEstado", Convert.ToInt32(inIdtEstado));
+            respuesta.Rows.Add("True", Convert.ToString(nuevo.Rows[0][0]));
+            return respuesta;
+        }
+
+        /// <summary>
+        /// The user's session on the central platform (tblSessiones): EliminarPorIdUsuarioconCodigo (sign-out of the
+        /// employee master pages) closes it. No rows.
+        /// </summary>
+        [WebMethod]
+        public DataTable MetodosSession(string strOperacion, int intpkIdUsuario, int intfkIdAplicacion, int intfkIdEmpresa, DateTime dtmFecha, string strCodigo, string strIp)
+        {
+            if (strOperacion == "EliminarPorIdUsuarioconCodigo")
+                Consulta("MetodosSession", "DELETE FROM dbo.tblSessiones WHERE intfkIdUsuario = @intfkIdUsuario", "@intfkIdUsuario", intpkIdUsuario);
+            return new DataTable("MetodosSession");
+        }
+
+        /// <summary>The application's tutorial videos of a form, switched on.</summary>
+        [WebMethod]
+        public DataTable GetTutorialVideosByAppByForm(int applicationId, string formName, bool isNet)
+        {
+            return Consulta("GetTutorialVideosByAppByForm",
+                "SELECT * FROM dbo.TutorialVideos WHERE tuvi_intApplicationId = @applicationId AND tuvi_strFrmName = @formName AND tuvi_bitState = 1 " +
+                "AND (tuvi_bitIsNet IS NULL OR tuvi_bitIsNet = @isNet) ORDER BY tuvi_intId",
+                "@applicationId", applicationId, "@formName", formName ?? "", "@isNet", isNet);
+        }
+
+        private static DataTable ValidarLogueo(string nombre, string strUsuario, string strClave, int? idEmpresa)
         {
             string usuario = (strUsuario ?? "").Trim();
             string clave = new nEncriptaDesdencripta().Encriptar((strClave ?? "").Trim());
@@ -39,17 +352,18 @@ namespace wsMelleTia
             // By user name: the procedure's sign-in branch (user name and password, active users only).
             foreach (DataRow row in Procedimiento("IniciarSesion", usuario, clave, null, null).Rows)
             {
-                if (Convert.ToInt32(row["intfkEstado"]) != EstadoUsuarioInactivo && Convert.ToInt32(row["intfkIdEmpresa"]) == idEmpresa)
+                if (Convert.ToInt32(row["intfkEstado"]) != EstadoUsuarioInactivo && (!idEmpresa.HasValue || Convert.ToInt32(row["intfkIdEmpresa"]) == idEmpresa.Value))
                 {
                     usuarioValido = row;
                     break;
                 }
             }
 
-            // By identification: the company's users with that identification, same password, active.
+            // By identification: the (company's) users with that identification, same password, active.
             if (usuarioValido == null)
             {
-                foreach (DataRow row in Procedimiento("ListarPorCedulaYEmpresa", null, null, usuario, idEmpresa).Rows)
+                DataTable porCedula = idEmpresa.HasValue ? Procedimiento("ListarPorCedulaYEmpresa", null, null, usuario, idEmpresa) : Procedimiento("ListarPorCedula", null, null, usuario, null);
+                foreach (DataRow row in porCedula.Rows)
                 {
                     if (Convert.ToString(row["strClave"]) == clave && Convert.ToInt32(row["intfkEstado"]) != EstadoUsuarioInactivo)
                     {
@@ -59,7 +373,7 @@ namespace wsMelleTia
                 }
             }
 
-            DataTable respuesta = new DataTable("ValidarLogueoUsuarioPorEmpresa");
+            DataTable respuesta = new DataTable(nombre);
             respuesta.Columns.Add("Validacion", typeof(bool));
             respuesta.Columns.Add("CodigoUsuario", typeof(string));
             if (usuarioValido != null)
@@ -73,44 +387,15 @@ namespace wsMelleTia
             return respuesta;
         }
 
-        /// <summary>
-        /// The company's plan (licence): always no rows.
-        /// </summary>
-        [WebMethod]
-        public DataTable PlanEmpresa(string strOperacion, int intfkIdEmpresa)
-        {
-            return new DataTable("PlanEmpresa");
-        }
-
-        /// <summary>
-        /// The menus of the company's member area: the platform keeps none here, so no rows, with the columns
-        /// the member master pages read (the menus built from them are empty).
-        /// </summary>
-        [WebMethod]
-        public DataTable ConsultarMenusClientes(int IdEmpresa)
-        {
-            DataTable menus = new DataTable("ConsultarMenusClientes");
-            menus.Columns.Add("intpkIdModulo", typeof(int));
-            menus.Columns.Add("intfkIdPadre", typeof(int));
-            menus.Columns.Add("NombreMenu", typeof(string));
-            menus.Columns.Add("NombreFormulario", typeof(string));
-            menus.Columns.Add("ClaseCss", typeof(string));
-            return menus;
-        }
-
-        /// <summary>
-        /// The company's modules (bitActualizacionDatos, bitClasesReservas, bitInformesGerenciales, bitCompras) from
-        /// the central platform's companies (tblEmpresas in SYLATO_Admin); no row when the platform has no such company.
-        /// </summary>
-        [WebMethod]
-        public DataTable InformacionEmpresas(string intIdEmpresa)
+        /// <summary>Runs a parameterized statement on the central platform's data (name, value pairs) and returns its rows.</summary>
+        private static DataTable Consulta(string nombre, string sql, params object[] parametros)
         {
             using (SqlConnection cn = new SqlConnection(ConfigurationManager.ConnectionStrings["strConexionMelleTia"].ConnectionString))
-            using (SqlCommand cmd = new SqlCommand("SELECT bitActualizacionDatos, bitClasesReservas, bitInformesGerenciales, bitCompras FROM dbo.tblEmpresas WHERE intpkIdEmpresa = @intpkIdEmpresa", cn))
+            using (SqlCommand cmd = new SqlCommand(sql, cn))
             {
-                int id;
-                cmd.Parameters.Add("@intpkIdEmpresa", SqlDbType.Int).Value = int.TryParse(intIdEmpresa, out id) ? id : 0;
-                DataTable dt = new DataTable("InformacionEmpresas");
+                for (int i = 0; i < parametros.Length; i += 2)
+                    cmd.Parameters.AddWithValue((string)parametros[i], parametros[i + 1] ?? DBNull.Value);
+                DataTable dt = new DataTable(nombre);
                 new SqlDataAdapter(cmd).Fill(dt);
                 return dt;
             }
