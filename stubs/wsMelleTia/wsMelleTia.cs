@@ -39,10 +39,11 @@ namespace wsMelleTia
             "COALESCE(u.bitEsAdministrador, CAST(0 AS BIT)) AS bitEsAdministrador, u.intFkSucursal, u.bitCC, u.dtmFechaInactivacion " +
             "FROM dbo.tblUsuariosClientes u LEFT JOIN dbo.tblRoles r ON r.intpkIdRol = u.intfkIdRol ";
 
-        // The menus of a company's area, as the master pages read them.
+        // The menus of a company's area, as the master pages and AppCode/Generic read them (one icon class, ClaseCss/ClaseCssfa).
         private const string ConsultaMenus =
             "SELECT m.intpkIdMenu AS intpkIdModulo, m.intfkIdPadre, m.strNombre AS NombreMenu, " +
-            "COALESCE(f.strNombreFormulario, '') AS NombreFormulario, m.bitSeleccion AS Seleccion, COALESCE(m.strClaseCss, '') AS ClaseCss " +
+            "COALESCE(f.strNombreFormulario, '') AS NombreFormulario, m.bitSeleccion AS Seleccion, COALESCE(m.strClaseCss, '') AS ClaseCss, " +
+            "COALESCE(m.strClaseCss, '') AS ClaseCssfa " +
             "FROM dbo.tblMenus m LEFT JOIN dbo.tblFormularios f ON f.intpkIdFormulario = m.intfkIdFormulario " +
             "WHERE m.intfkIdEmpresa = @intfkIdEmpresa AND m.bitClientes = @bitClientes ORDER BY m.intOrden, m.intpkIdMenu";
 
