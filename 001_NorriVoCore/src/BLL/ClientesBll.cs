@@ -589,7 +589,7 @@ namespace NorriVo.Core.BLL
             {
                 return dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio &&
                                                   (c.cli_identifi.Contains(texto) || c.cli_identifiString.Contains(texto) ||
-                                                   (c.cli_nombres + " " + c.cli_primer_apellido + " " + c.cli_segundo_apellido).Contains(texto)))
+                                                   ((c.cli_nombres ?? "") + " " + (c.cli_primer_apellido ?? "") + " " + (c.cli_segundo_apellido ?? "")).Contains(texto)))
                                       .OrderBy(c => c.cli_nombres).ThenBy(c => c.cli_primer_apellido)
                                       .Take(100).ToList();
             }
@@ -756,7 +756,7 @@ namespace NorriVo.Core.BLL
             using (AbstractEntityDataContext dc = instanciaOBJCn())
             {
                 return TablaIdentificacionYNombre(dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio &&
-                    (c.cli_identifi.Contains(texto) || (c.cli_nombres + " " + c.cli_primer_apellido + " " + c.cli_segundo_apellido).Contains(texto))).Take(100));
+                    (c.cli_identifi.Contains(texto) || ((c.cli_nombres ?? "") + " " + (c.cli_primer_apellido ?? "") + " " + (c.cli_segundo_apellido ?? "")).Contains(texto))).Take(100));
             }
         }
 
@@ -782,7 +782,7 @@ namespace NorriVo.Core.BLL
             using (AbstractEntityDataContext dc = instanciaOBJCn())
             {
                 var lista = dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && c.cli_estado == true &&
-                                                       (c.cli_identifi.Contains(texto) || (c.cli_nombres + " " + c.cli_primer_apellido + " " + c.cli_segundo_apellido).Contains(texto)))
+                                                       (c.cli_identifi.Contains(texto) || ((c.cli_nombres ?? "") + " " + (c.cli_primer_apellido ?? "") + " " + (c.cli_segundo_apellido ?? "")).Contains(texto)))
                                            .OrderBy(c => c.cli_nombres).ThenBy(c => c.cli_primer_apellido).Take(100).ToList()
                                            .Select(c => new { c.cli_identifi, nombre_cliente = NombreCompleto(c), cli_comercial = c.cli_comercial }).ToList();
                 DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
@@ -1302,7 +1302,7 @@ namespace NorriVo.Core.BLL
                 if (!string.IsNullOrWhiteSpace(nombre))
                 {
                     string t = nombre.Trim();
-                    query = query.Where(c => (c.cli_nombres + " " + c.cli_primer_apellido + " " + c.cli_segundo_apellido).Contains(t));
+                    query = query.Where(c => ((c.cli_nombres ?? "") + " " + (c.cli_primer_apellido ?? "") + " " + (c.cli_segundo_apellido ?? "")).Contains(t));
                 }
                 double codigoComercial;
                 if (!string.IsNullOrWhiteSpace(comercial) && double.TryParse(comercial.Trim(), out codigoComercial) && codigoComercial != 0)
@@ -1335,7 +1335,7 @@ namespace NorriVo.Core.BLL
                 {
                     string t = busqueda.Trim();
                     query = query.Where(c => c.cli_identifi.Contains(t) || c.cli_identifiString.Contains(t) || c.cli_mail.Contains(t) || c.cli_celular.Contains(t)
-                                             || (c.cli_nombres + " " + c.cli_primer_apellido + " " + c.cli_segundo_apellido).Contains(t));
+                                             || ((c.cli_nombres ?? "") + " " + (c.cli_primer_apellido ?? "") + " " + (c.cli_segundo_apellido ?? "")).Contains(t));
                 }
                 return TablaConsultaClientes(dc, query, cdgimnasio);
             }
@@ -1365,14 +1365,23 @@ namespace NorriVo.Core.BLL
                              eps = dc.gim_eps.Where(e => e.cdgimnasio == cdgimnasio && e.eps_codigo == c.cli_intepsc).Select(e => e.eps_nombre).FirstOrDefault(),
                              grupo = dc.gim_grupos.Where(g => g.cdgimnasio == cdgimnasio && g.gim_codigo_grupo == c.cli_codigo_grupo).Select(g => g.gim_descripcion_grupo).FirstOrDefault(),
                              subgrupo = dc.gim_subgrupos.Where(s => s.cdgimnasio == cdgimnasio && s.subg_intcodigo == c.cli_intcodigo_subgrupo).Select(s => s.subg_charnombre).FirstOrDefault(),
-                             profesion = dc.gim_profesiones.Where(p => p.cdgimnasio == cdgimnasio && p.pro_codigo == c.cli_profesion).Select(p => p.pro_descripc).FirstOrDefault()
+                             profesion = dc.gim_profesiones.Where(p => p.cdgimnasio == cdgimnasio && p.pro_codigo == c.cli_profesion).Select(p => p.pro_descripc).FirstOrDefault(),
+                             c.cli_hob_codigo, c.cli_niving_codigo, c.cli_sucursal, c.cli_empresasclientes, c.cli_strIdReferido, c.cli_comercial, c.cli_intPlan, c.cli_intLocker,
+                             c.cli_GrupoFamiliar, c.cli_envioemail, c.cli_envioSMS, c.cli_recordar, c.cli_sin_huella, c.cli_strcodtarjeta, c.cli_modificado_TG,
+                             c.cli_bitAutorizacionM, c.cli_dtmFechaAutorizacionM, c.cli_strCampo1, c.cli_strCampo2, c.cli_strCampo3, c.cli_bitRetired, c.cli_estado
                          }).ToList();
 
+            // The clients' page (listCliente) also reads the columns after Universidad, by name and campo1-3 by position (40-42).
             DataTable dt = new DataTable("Clientes");
             foreach (string col in new[] { "Identificacion_del_cliente", "Nombre_del_cliente", "Documento", "Correo", "Numero_de_celular", "Numero_de_telefono",
                                            "Direccion", "Fecha_de_nacimiento", "Dia_Mes", "Fecha_de_ingreso", "Sexo", "Barrio", "Como_supo", "Eps", "Grupo",
-                                           "Subgrupo", "Profesion", "Universidad" })
+                                           "Subgrupo", "Profesion", "Universidad", "Hobbie", "Nivel_de_ingreso", "Sucursal", "Nit_empresa", "Referido", "Comercial",
+                                           "Codigo_plan", "Locker", "Grupo_familiar", "Autoriza_email", "Autoriza_SMS", "Autoriza_envio_de_informacion",
+                                           "Autoriza_el_uso_de_huella", "Codigo_tarjeta", "Replicado_a_TG", "ESTADO", "Estado_de_pago", "Ultimo_pago_exitoso",
+                                           "Ultimo_pago_fallido", "Ultimo_ingreso", "Estado_pasos_Web", "Autorizacion_Menor", "campo1", "campo2", "campo3",
+                                           "Fecha_autorizacion_menor", "retiredClient" })
                 dt.Columns.Add(col, typeof(string));
+            Func<bool?, string> siNo = b => b == true ? "SI" : "NO";
             foreach (var c in lista)
             {
                 dt.Rows.Add(c.cli_identifi,
@@ -1383,7 +1392,12 @@ namespace NorriVo.Core.BLL
                             c.cli_fecha_nacimien.HasValue ? c.cli_fecha_nacimien.Value.ToString("dd/MM") : "",
                             c.cli_fecha_ingreso.HasValue ? c.cli_fecha_ingreso.Value.ToString("yyyy-MM-dd") : "",
                             c.cli_sexo.HasValue ? c.cli_sexo.Value.ToString() : "",
-                            c.barrio, c.comoSupo, c.eps, c.grupo, c.subgrupo, c.profesion, c.cli_universidad);
+                            c.barrio, c.comoSupo, c.eps, c.grupo, c.subgrupo, c.profesion, c.cli_universidad,
+                            c.cli_hob_codigo, c.cli_niving_codigo, c.cli_sucursal, c.cli_empresasclientes, c.cli_strIdReferido, c.cli_comercial, c.cli_intPlan, c.cli_intLocker,
+                            siNo(c.cli_GrupoFamiliar), siNo(c.cli_envioemail), siNo(c.cli_envioSMS), siNo(c.cli_recordar), siNo(!c.cli_sin_huella), c.cli_strcodtarjeta,
+                            siNo(c.cli_modificado_TG == 0), c.cli_estado == true ? "ACTIVO" : "INACTIVO", c.cli_estado == true ? "ACTIVO" : "INACTIVO", "", "", "", "",
+                            siNo(c.cli_bitAutorizacionM), c.cli_strCampo1, c.cli_strCampo2, c.cli_strCampo3,
+                            c.cli_dtmFechaAutorizacionM.HasValue ? c.cli_dtmFechaAutorizacionM.Value.ToString("yyyy-MM-dd") : "", c.cli_bitRetired.ToString());
             }
             return dt;
         }
