@@ -1605,7 +1605,7 @@ namespace NorriVo.Core.BLL
 
         /// <summary>
         /// Payment forms of the invoice: id (payment form code), detalle (its name), valor,
-        /// comprobante (voucher) and lote (batch number).
+        /// comprobante (voucher) and lote (batch number), with the bank, cheque and note of the payment.
         /// </summary>
         public DataTable consultaFacturaDetForm(int cdgimnasio, int numeroFactura, int idDian, int idSucursal)
         {
@@ -1622,7 +1622,11 @@ namespace NorriVo.Core.BLL
                                  detalle = fp == null ? "" : fp.pag_descrip,
                                  valor = det.det_valor_pago,
                                  comprobante = det.det_comprobante_fp,
-                                 lote = det.NumerodeLote
+                                 lote = det.NumerodeLote,
+                                 det.Codigo_del_banco,
+                                 det.Nombre_del_banco,
+                                 det.Numero_del_cheque,
+                                 det.Detalle
                              }).ToList();
                 DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
                 dt.TableName = "FacturaFormasPago";

@@ -1,0 +1,69 @@
+-- dbo.spFacturas_Est: the action the billing screens post for one invoice (gim_planes_usuario, number
+-- @plusu_numero_fact of resolution @plusu_fkdia_codigo): AppCode/AccionesFactura (invoice and information pages),
+-- the selective and mass unfreeze (Empleado_Modulo_Facturacion.4) and the start/expiry date change (.12). Dates come
+-- as "yyyy/MM/dd" text. Actions (@strTipoAccionUpd):
+--   Anular       the invoice is annulled with the reason @plusu_descripc_anulada, today, by @plusu_usuario;
+--   Congelar     a freeze (gim_con_fac) from @plusu_fecha_inicio to @plusu_fecha_vcto with the reason; the plan's
+--                expiry moves on by @plusu_dias_congelados days (the days of that period when none is given);
+--   Descongelar  the open freezes end (on @fHasta, today when not given) and the plan takes the dates given and
+--                @plusu_dias_congelados;
+--   any other (CambiarFechaInicio, the expiry change) the plan takes the dates given, and the tickets when given.
+-- The callers read no result.
+CREATE PROCEDURE dbo.spFacturas_Est
+    @strTipoAccionUpd VARCHAR(50),
+    @plusu_fecha_inicio VARCHAR(20) = NULL,
+    @plusu_fecha_vcto VARCHAR(20) = NULL,
+    @plusu_numero_fact VARCHAR(20) = NULL,
+    @plusu_fkdia_codigo INT = 0,
+    @plusu_dias_congelados INT = 0,
+    @cdgimnasio INT,
+    @plusu_descripc_anulada VARCHAR(2000) = '',
+    @idsucursal INT = 0,
+    @plusu_usuario VARCHAR(50) = NULL,
+    @plusu_tiq_disponible INT = NULL,
+    @plusu_tiq_disponibleEnt INT = NULL,
+    @fHasta VARCHAR(20) = NULL
+AS
+BEGIN
+    SET NOCOUNT ON;
+    DECLARE @factura INT = CAST(@plusu_numero_fact AS INT);
+    DECLARE @inicio DATETIME = CASE WHEN ISNULL(@plusu_fecha_inicio, '') = '' THEN NULL ELSE CONVERT(DATETIME, @plusu_fecha_inicio, 111) END;
+    DECLARE @vcto DATETIME = CASE WHEN ISNULL(@plusu_fecha_vcto, '') = '' THEN NULL ELSE CONVERT(DATETIME, @plusu_fecha_vcto, 111) END;
+    DECLARE @dias INT = ISNULL(@plusu_dias_congelados, 0);
+
+    IF @strTipoAccionUpd = 'Anular'
+    BEGIN
+        UPDATE dbo.gim_planes_usuario
+        SET plusu_est_anulada = 1, plusu_descripc_anulada = @plusu_descripc_anulada, plusu_fecha_anulada = GETDATE(),
+            plusu_usuario = ISNULL(@plusu_usuario, plusu_usuario), plusu_modificado = 1
+        WHERE cdgimnasio = @cdgimnasio AND plusu_numero_fact = @factura AND plusu_fkdia_codigo = @plusu_fkdia_codigo;
+    END
+    ELSE IF @strTipoAccionUpd = 'Congelar'
+    BEGIN
+        IF @dias = 0 AND @inicio IS NOT NULL AND @vcto IS NOT NULL
+            SET @dias = DATEDIFF(DAY, @inicio, @vcto);
+        INSERT INTO dbo.gim_con_fac (con_con_fac, num_fac_con, fec_ini_con, fec_ter_con, des_con, desc_mot_cong, con_sucursal, con_modificado,
+                                     con_sede, bool_modificado_replica, cdgimnasio, con_fkdia_codigo, bits_replica)
+        SELECT ISNULL(MAX(con_con_fac), 0) + 1, @factura, @inicio, @vcto, 0, @plusu_descripc_anulada, @idsucursal, 1,
+               @idsucursal, 1, @cdgimnasio, @plusu_fkdia_codigo, '1'
+        FROM dbo.gim_con_fac WHERE cdgimnasio = @cdgimnasio AND con_sucursal = @idsucursal;
+        UPDATE dbo.gim_planes_usuario
+        SET plusu_fecha_vcto = DATEADD(DAY, @dias, plusu_fecha_vcto), plusu_dias_congelados = ISNULL(plusu_dias_congelados, 0) + @dias, plusu_modificado = 1
+        WHERE cdgimnasio = @cdgimnasio AND plusu_numero_fact = @factura AND plusu_fkdia_codigo = @plusu_fkdia_codigo;
+    END
+    ELSE
+    BEGIN
+        IF @strTipoAccionUpd = 'Descongelar'
+            UPDATE dbo.gim_con_fac
+            SET des_con = 1, fec_ter_con = CASE WHEN ISNULL(@fHasta, '') = '' THEN CAST(GETDATE() AS DATE) ELSE CONVERT(DATETIME, @fHasta, 111) END, con_modificado = 1
+            WHERE cdgimnasio = @cdgimnasio AND num_fac_con = @factura AND con_fkdia_codigo = @plusu_fkdia_codigo AND des_con = 0;
+        UPDATE dbo.gim_planes_usuario
+        SET plusu_fecha_inicio = ISNULL(@inicio, plusu_fecha_inicio), plusu_fecha_vcto = ISNULL(@vcto, plusu_fecha_vcto),
+            plusu_dias_congelados = CASE WHEN @strTipoAccionUpd = 'Descongelar' THEN @dias ELSE plusu_dias_congelados END,
+            plusu_tiq_disponible = ISNULL(@plusu_tiq_disponible, plusu_tiq_disponible),
+            plusu_intcantidadtotaltiquetes = ISNULL(@plusu_tiq_disponibleEnt, plusu_intcantidadtotaltiquetes),
+            plusu_modificado = 1
+        WHERE cdgimnasio = @cdgimnasio AND plusu_numero_fact = @factura AND plusu_fkdia_codigo = @plusu_fkdia_codigo;
+    END
+END
+GO
