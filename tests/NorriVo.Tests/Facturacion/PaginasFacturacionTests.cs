@@ -1,0 +1,148 @@
+using System;
+using System.Configuration;
+using System.Linq;
+using System.Reflection;
+using NorriVo.Core.DAL;
+using Xunit;
+using M = Solnotra.NorriVo.Empleado.Modulo;
+using I = Solnotra.NorriVo.Empleado.Informacion;
+
+namespace NorriVo.Tests.Facturacion
+{
+    /// <summary>
+    /// The staff billing jobs through their pages' web methods, behind the licence (SesionEmpleado), each on a branch of
+    /// gym 1 of its own with its own counter resolution and plan, and a client of its own.
+    /// </summary>
+    public class PaginasFacturacionTests
+    {
+        /// <summary>Runs in an application domain of its own: System.Web, once loaded, takes over the configuration; the
+        /// test's own configuration is put back once the request that carries the session is made.</summary>
+        public class Pagina : MarshalByRefObject
+        {
+            public int Sucursal { get; set; }
+            public int Plan { get; set; }
+            public string Cliente { get; set; }
+
+            public void Entrar()
+            {
+                Sucursal = new Random().Next(1000, 2000000); Plan = Sucursal; Cliente = Sucursal.ToString().PadLeft(8, '7');
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    ctx.gim_dian.InsertOnSubmit(new gim_dian { dia_codigo = Sucursal, cdgimnasio = 1, dia_desde_numero = 1, dia_hasta_numero = 1000, dia_numero_inicio = 1, dia_numero_actual = 0, dia_iva_por = 19, dia_iva_incluido = true, bits_replica = "1" });
+                    ctx.gim_sucursales.InsertOnSubmit(new gim_sucursales { suc_intpkIdentificacion = Sucursal, suc_strCodigo = "S" + Sucursal, suc_strNombre = "Sede " + Sucursal, cdgimnasio = 1, bits_replica = "1", intfkCodigoDianNoElectronica = Sucursal });
+                    ctx.gim_planes.InsertOnSubmit(new gim_planes { cdgimnasio = 1, pla_codigo = Plan, pla_descripc = "MES " + Plan, pla_tipo = "M", pla_tipoMensualidad = "M", pla_cantidad = 1, pla_vigencia = 30, pla_valor = 100000, pla_can_tiq_spi = 0, bits_replica = "1" });
+                    ctx.gim_clientes.InsertOnSubmit(new gim_clientes { cli_identifi = Cliente, cdgimnasio = 1, cli_nombres = "Ana", cli_primer_apellido = "Prueba" + Sucursal, cli_tipo_identifi = 1, cli_sexo = 1,
+                        cli_fecha_nacimien = new DateTime(1990, 1, 1), cli_estado = true, cli_sucursal = Sucursal, cli_mail = Cliente + "@correo.co", bits_replica = "1", TypePersonID = 1, TaxSystemID = 1 });
+                    ctx.SubmitChanges();
+                }
+                var campo = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+                object propia = campo.GetValue(null);
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(1, Sucursal), "/Empleado/Modulo/Facturacion.aspx?id=1");
+                campo.SetValue(null, propia);
+            }
+
+            public string Vender()
+            {
+                string hoy = DateTime.Today.ToString("dd/MM/yyyy"), mes = DateTime.Today.AddMonths(1).ToString("dd/MM/yyyy");
+                return M.Empleado_Modulo_Facturacion.GuardarFacturaGeneral("[{'dato':[{'getidentificacion':'" + Cliente + "','getidplan':" + Plan + ",'getsucursalplan':'" + Sucursal +
+                    "','getComercial':'0','getfechainicio':'" + hoy + "','getfechavcto':'" + mes + "','getvalor':'100000','getiva':'19000','getdescuento':'0,00','getdescripcion':'','getmotivo':'FACTURA'," +
+                    "'getmotivodesc':'','getusuariodescCC':'','getcantidad':'1','getEmpresa':'0','getAutorizacion':'','getglo_cambioPlan':false,'getBitBolsaDinero':false}]," +
+                    "'dato2':[{'getcodigof':'" + Plan + "','gettipof':'Plan','getdescripcionf':'MES','getivaf':'19000','getvaloruf':'100000','getcantidadf':'1','gettotalf':'119000','isAdministration':'false'}]," +
+                    "'dato3':[],'dato4':[{'getcodigopago':'1','getformapago':'EFECTIVO','getvalorpago':'119000','getcomprobante':'','getdescripcion':'','getProveedorDatafono':'0'}],'dato5':[]}]");
+            }
+
+            public string Accion(string accion, string numero, string inicio, string fin, int dias, bool cortesia)
+            {
+                string dato = "[{'strTipoAccionUpd':'" + accion + "','plusu_numero_fact':'" + numero + "','plusu_fkdia_codigo':'" + (cortesia ? 0 : Sucursal) + "','plusu_fecha_inicio':'" + inicio +
+                    "','plusu_fecha_vcto':'" + fin + "','plusu_dias_congelados':'" + dias + "','plusu_descripc_anulada':'motivo " + accion + "'}]";
+                return (cortesia ? M.Cortesias.GuardarAcciones(dato) : M.Empleado_Modulo_Facturacion.GuardarAcciones(dato)).ToString();
+            }
+
+            public string[] Clientes()
+            {
+                var porNombre = M.Empleado_Modulo_Clientes.cargarClientes(0, 1, "", "Prueba" + Sucursal, "", "", "").Single();
+                var ficha = M.Empleado_Modulo_Clientes.cargarEditarClientes(Cliente).objClie;
+                var grupo = M.Empleado_Modulo_Clientes.cargarClientesGen(Cliente).Single();
+                var sinPlan = M.Empleado_Modulo_Clientes.ConsultaPlanActual(Cliente);
+                Vender();
+                var plan = M.Empleado_Modulo_Clientes.ConsultaPlanActual(Cliente).Single();
+                return new[] { porNombre.Identificacion_del_cliente, porNombre.Nombre_del_cliente, porNombre.Estado_de_pago, ficha.cli_mail, grupo.nombre + "|" + grupo.grupofamiliar,
+                               sinPlan == null ? "sin plan" : "plan", plan.producto + "|" + plan.tipo + "|" + plan.fecha_venc.ToString("yyyy-MM-dd") };
+            }
+
+            public string[] Facturar()
+            {
+                string numero = Vender();
+                var vigentes = new Solnotra.NorriVo.AppCode.Licencia().ConsultaClienteVigentes(1, Sucursal).Rows.Count;
+                var lista = M.Empleado_Modulo_Clientes.ConsultaFacturasCliente(Cliente, DateTime.Today.ToString("yyyy-MM-dd"), DateTime.Today.AddDays(1).ToString("yyyy-MM-dd")).Single();
+                var enc = I.Empleado_Informacion_Facturacion.CargarDetalleFacturaEnc(Cliente, numero, Sucursal.ToString()).First();
+                string congelar = Accion("Congelar", numero, DateTime.Today.AddDays(1).ToString("yyyy/MM/dd"), DateTime.Today.AddDays(6).ToString("yyyy/MM/dd"), 5, false);
+                var congelada = M.Empleado_Modulo_Facturacion.CargarDetalleFacturaEnc(Cliente, numero, Sucursal.ToString()).First();
+                string anular = Accion("Anular", numero, "", "", 0, false);
+                var anulada = I.Empleado_Informacion_Facturacion.CargarDetalleFacturaEnc(Cliente, numero, Sucursal.ToString()).First();
+                return new[] { numero, vigentes.ToString(), lista.factura + "|" + lista.valor + "|" + lista.iddian, enc.nombre_cliente + "|" + enc.factotal + "|" + enc.factiva + "|" + enc.tipo + "|" + enc.factEAnulada,
+                               congelar + "|" + congelada.Congelacion + "|" + congelada.fechafin, anular + "|" + anulada.factEAnulada + "|" + anulada.factdescripcion,
+                               new Solnotra.NorriVo.AppCode.Licencia().ConsultaClienteVigentes(1, Sucursal).Rows.Count.ToString() };
+            }
+
+            public string[] Cortesia()
+            {
+                string numero = M.Cortesias.guardarAbonado("[{'idPlan':" + Plan + ",'identificacion':'" + Cliente + "','fechaInicio':'" + DateTime.Today.ToString("yyyy-MM-dd") + "','fechaFinal':'" +
+                    DateTime.Today.AddDays(7).ToString("yyyy-MM-dd") + "','observaciones':'cortesia','subTotal':0,'iva':0,'cantidad':1,'idSucursalPlan':" + Sucursal +
+                    ",'nitEmpresa':'','idcomercial':0,'txtTipo':'Cliente','DetalleProductos':[{'codigo':'" + Plan + "','tipoProducto':'Plan','iva':'0','valorUnitario':'0','Cantidad':'1','Total':'0','porcentajeIva':'0'}]}]");
+                var fila = M.Cortesias.ConsultaAbonadosFiltro("", "", 0, Cliente, "0", "0").Single();
+                string detalle = M.Cortesias.CargarDetalleAbonados(Convert.ToInt32(fila.idAbonado));
+                string anular = Accion("Anular", numero, "", "", 0, true);
+                return new[] { numero, fila.factura + "|" + fila.plan + "|" + fila.cliente + "|" + fila.anulacion + "|" + fila.sucursalventa, detalle, anular + "|" + M.Cortesias.ConsultaAbonadosFiltro("", "", 0, Cliente, "0", "0").Single().anulacion };
+            }
+        }
+
+        private static T EnPagina<T>(Func<Pagina, T> trabajo)
+        {
+            var dominio = AppDomain.CreateDomain("pagina", null, AppDomain.CurrentDomain.SetupInformation);
+            try
+            {
+                var pagina = (Pagina)dominio.CreateInstanceAndUnwrap(typeof(Pagina).Assembly.FullName, typeof(Pagina).FullName);
+                pagina.Entrar();
+                return trabajo(pagina);
+            }
+            finally { AppDomain.Unload(dominio); }
+        }
+
+        [Fact]
+        public void ClientIsFoundOpenedAndShowsThePlanSoldToIt()
+        {
+            var r = EnPagina(p => new[] { p.Cliente, p.Sucursal.ToString() }.Concat(p.Clientes()).ToArray());
+            Assert.Equal(r[0], r[2]);
+            Assert.Equal("Ana Prueba" + r[1], r[3]);
+            Assert.Equal("ACTIVO", r[4]);
+            Assert.Equal(r[0] + "@correo.co", r[5]);
+            Assert.Equal("Ana Prueba" + r[1] + "|NO", r[6]);
+            Assert.Equal("sin plan", r[7]);
+            Assert.Equal("MES " + r[1] + "|Plan|" + DateTime.Today.AddMonths(1).ToString("yyyy-MM-dd"), r[8]);
+        }
+
+        [Fact]
+        public void PlanSoldTakesTheBranchResolutionsNumberAndIsFrozenAndAnnulled()
+        {
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.Facturar()).ToArray());
+            Assert.Equal("1", r[1]);
+            Assert.Equal("1", r[2]);
+            Assert.Equal("1|119000|" + r[0], r[3]);
+            Assert.StartsWith("Ana Prueba" + r[0] + "|100000|19000|Plan|False", r[4]);
+            Assert.Equal("True|5|" + DateTime.Today.AddMonths(1).AddDays(5).ToShortDateString(), r[5]);
+            Assert.Equal("True|True|motivo Anular", r[6]);
+            Assert.Equal("0", r[7]);
+        }
+
+        [Fact]
+        public void CourtesyIsListedWithItsDetailAndAnnulled()
+        {
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.Cortesia()).ToArray());
+            Assert.Equal(r[1] + "|MES " + r[0] + "|Ana Prueba" + r[0] + "|NO|Sede " + r[0], r[2]);
+            Assert.Contains("\"planTipo\":\"M\"", r[3]);
+            Assert.Contains("\"diasvence\":\"7\"", r[3]);
+            Assert.Equal("True|SI", r[4]);
+        }
+    }
+}
