@@ -1,0 +1,38 @@
+using System;
+using System.Linq;
+using System.Web;
+using Solnotra.NorriVo.Empleado.Administracion;
+using Xunit;
+
+namespace NorriVo.Tests.Clases
+{
+    /// <summary>Staff configure classes and their timetables (job 1 of issue 14), through the pages' web methods behind the licence.</summary>
+    public class ClasesTests
+    {
+        [Fact]
+        public void StaffSaveAClassAndItsTimetableAndBothAreListed()
+        {
+            Aparte.Correr(() =>
+            {
+                var sesion = SesionEmpleado.Crear();
+                SesionEmpleado.Entrar(sesion, "/Empleado/Administracion/Clases.aspx?id=1");
+                string nombre = "Spinning " + new Random().Next(1, 999999);
+                Assert.True(Empleado_Clases.GuardarClase("[{txt_Nombre:'" + nombre + "',txt_PuntosMin:'0',txt_IntensidadAlta:'Alta',txt_IntensidadMedia:'Media',txt_IntensidadBaja:'Baja'," +
+                    "txt_Penalidad:'0',txt_CupoMax:'20',txt_Anticipacion:'24',txt_AnticipacionFinaliza:'1',txt_TiempoCancelar:'2',ddl_EstadoClase:'1',ddl_TipoClase:'1',txtUbicacionesFilas:'',txtCoumnas:''}]"));
+                var clase = Empleado_Clases.cargarInforme(1).Single(c => c.nombre == nombre);
+                Assert.Equal("20", clase.cupo_maximo);
+                Assert.Equal("Activo", clase.estado);
+
+                SesionEmpleado.Entrar(sesion, "/Empleado/Administracion/HorarioClase.aspx?cdclase=" + clase.cdclase + "&id=1");
+                HttpContext.Current.Session["cdclases"] = clase.cdclase;
+                string desde = DateTime.Today.ToShortDateString(), hasta = DateTime.Today.AddMonths(3).ToShortDateString();
+                Assert.True(Empleado_HorarioClase.GuardarHorario("[{getfechainicio:'" + desde + "',getfechafin:'" + hasta + "',gethorainicio:'07:00,07:00',gethorafin:'08:00,08:00'," +
+                    "getchek:'lunes,miércoles',getprofesores:'1000000001,1000000001',getcdHorario:''}]"));
+                var horario = Empleado_HorarioClase.cargarInforme(Convert.ToInt32(clase.cdclase)).Single();
+                Assert.Equal("lunes,miércoles", horario.dia);
+                Assert.Equal("07:00:00", horario.horainicio);
+                Assert.Equal(2, horario.cdhorario_clase.Split(',').Length);
+            });
+        }
+    }
+}
