@@ -7,7 +7,14 @@ namespace NorriVo.Tests.Clases
     /// application (virtual path "/", the site root), as the pages' constructors need it.</summary>
     public static class Aparte
     {
+        private static readonly object turno = new object();
+
         public static void Correr(CrossAppDomainDelegate cuerpo)
+        {
+            lock (turno) CorrerAparte(cuerpo);
+        }
+
+        private static void CorrerAparte(CrossAppDomainDelegate cuerpo)
         {
             var dominio = AppDomain.CreateDomain("clases", null, AppDomain.CurrentDomain.SetupInformation);
             dominio.SetData(".appVPath", "/");
@@ -15,8 +22,14 @@ namespace NorriVo.Tests.Clases
             dominio.SetData(".hostingInstallDir", System.IO.Path.GetDirectoryName(typeof(object).Assembly.Location));
             dominio.SetData(".:!MonoAspNetHostedApp!:.", "yes");
             dominio.SetData(".appPath", System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_SolnotraNorriVo/src/")));
-            try { dominio.DoCallBack(cuerpo); }
+            try { dominio.DoCallBack(CulturaDelSitio); dominio.DoCallBack(cuerpo); }
             finally { AppDomain.Unload(dominio); }
+        }
+
+        /// <summary>The culture of the site's requests (web.config, globalization es-CO): the pages read and write dates in it.</summary>
+        private static void CulturaDelSitio()
+        {
+            System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-CO");
         }
     }
 }

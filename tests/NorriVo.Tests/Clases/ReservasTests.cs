@@ -1,0 +1,36 @@
+using System;
+using System.Linq;
+using Solnotra.NorriVo.Empleado.Reservas;
+using Xunit;
+
+namespace NorriVo.Tests.Clases
+{
+    /// <summary>Bookings (job 2 of issue 14): staff book a client into a class that staff configured, read and cancel it.</summary>
+    public class ReservasTests
+    {
+        [Fact]
+        public void StaffBookAClientListTheBookingAndCancelIt()
+        {
+            Aparte.Correr(() =>
+            {
+                DateTime manana = DateTime.Today.AddDays(1);
+                int cdclase;
+                int horario = Datos.ClaseConHorario(manana, out cdclase);
+                int cdplusu;
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/Calendario.aspx?id=1");
+                var reserva = Empleado_Calendario.GuardarDatosReserva("[{getCedula:'" + cedula + "',getcdhorario_clase:'" + horario + "',getFecha:'" + manana.ToShortDateString() +
+                    "',getClase:'Clase',getIntensidad:'Media',getUbicacion:'0',getHorai:'07:00',getHoraf:'08:00',getProfesor:'1000000001',getPlanActua:'" + cdplusu + "',getEspecial:'false',getDataType:'Factura'}]");
+                Assert.True(reserva.Respuesta);
+
+                var activa = Empleado_Calendario.ConsultaReservasClientes("[{getIdCliente:'" + cedula + "'}]").Single();
+                Assert.Equal(reserva.NumeroReserva, activa.idreserva);
+                Assert.Equal("Activa", activa.Estado);
+
+                Assert.True(Empleado_Calendario.GuardarDatosAnulacion("[{getReservas:'" + reserva.NumeroReserva + "',getobservacion:'El cliente no puede asistir',getEstado:'Anulada'}]"));
+                Assert.Null(Empleado_Calendario.ConsultaReservasClientes("[{getIdCliente:'" + cedula + "'}]"));
+            });
+        }
+    }
+}
