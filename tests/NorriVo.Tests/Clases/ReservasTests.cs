@@ -23,6 +23,9 @@ namespace NorriVo.Tests.Clases
                 var reserva = Empleado_Calendario.GuardarDatosReserva("[{getCedula:'" + cedula + "',getcdhorario_clase:'" + horario + "',getFecha:'" + manana.ToShortDateString() +
                     "',getClase:'Clase',getIntensidad:'Media',getUbicacion:'0',getHorai:'07:00',getHoraf:'08:00',getProfesor:'1000000001',getPlanActua:'" + cdplusu + "',getEspecial:'false',getDataType:'Factura'}]");
                 Assert.True(reserva.Respuesta);
+                string sesionClase = manana.ToString("yyyy-MM-dd") + " 07:00:00";
+                Assert.Equal("19", Empleado_Calendario.cargarDatosClases("[{getcdclase:'" + cdclase + "',getFechaHora:'" + sesionClase + "',getcdhorario_clase:'" + horario +
+                    "',getFecha:'" + sesionClase + "',getHora:'" + sesionClase + "'}]").Single().CUPOS);
 
                 var activa = Empleado_Calendario.ConsultaReservasClientes("[{getIdCliente:'" + cedula + "'}]").Single();
                 Assert.Equal(reserva.NumeroReserva, activa.idreserva);
