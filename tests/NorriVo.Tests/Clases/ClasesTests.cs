@@ -34,5 +34,23 @@ namespace NorriVo.Tests.Clases
                 Assert.Equal(2, horario.cdhorario_clase.Split(',').Length);
             });
         }
+
+        [Fact]
+        public void ASubstituteTeacherIsListedOnTheTimetableButNotTheTeacherWhoAlreadyTeachesThatHour()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdclase;
+                int horario = Datos.ClaseConHorario(DateTime.Today.AddDays(2), out cdclase);
+                System.Func<string, string> reemplazo = profesor => "[{getfechainicio:'" + DateTime.Today.ToShortDateString() + "',getfechafin:'" + DateTime.Today.AddDays(14).ToShortDateString() +
+                    "',gethorainicio:'07:00',gethorafin:'08:00',getcodClase:'',getprofesores:'" + profesor + "',getcdHorario:'" + horario + "',getupdateReemplazo:'false'}]";
+
+                Assert.Equal("El profesional ya tiene clases en ese horario", Assert.Throws<Exception>(() => Empleado_HorarioClase.GuardarReemplazo(reemplazo("1000000001"))).Message);
+                Assert.True(Empleado_HorarioClase.GuardarReemplazo(reemplazo("2000000002")));
+                var fila = Empleado_HorarioClase.cargarInformeReemplazo(cdclase).Single();
+                Assert.Equal(horario.ToString(), fila.cdhorario_clase);
+                Assert.Equal("2000000002", fila.profesorC);
+            });
+        }
     }
 }
