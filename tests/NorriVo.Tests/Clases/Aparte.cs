@@ -22,14 +22,18 @@ namespace NorriVo.Tests.Clases
             dominio.SetData(".hostingInstallDir", System.IO.Path.GetDirectoryName(typeof(object).Assembly.Location));
             dominio.SetData(".:!MonoAspNetHostedApp!:.", "yes");
             dominio.SetData(".appPath", System.IO.Path.GetFullPath(System.IO.Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_SolnotraNorriVo/src/")));
-            try { dominio.DoCallBack(CulturaDelSitio); dominio.DoCallBack(cuerpo); }
+            dominio.SetData("cuerpo", cuerpo);
+            try { dominio.DoCallBack(CorrerCuerpo); }
             finally { AppDomain.Unload(dominio); }
         }
 
-        /// <summary>The culture of the site's requests (web.config, globalization es-CO): the pages read and write dates in it.</summary>
-        private static void CulturaDelSitio()
+        /// <summary>Runs the body in the culture of the site's requests (web.config, globalization es-CO: the pages read
+        /// and write dates in it); a failure comes back as its type, message and trace (xunit's own do not cross domains).</summary>
+        private static void CorrerCuerpo()
         {
             System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-CO");
+            try { ((CrossAppDomainDelegate)AppDomain.CurrentDomain.GetData("cuerpo"))(); }
+            catch (Exception ex) { throw new Exception(ex.GetType().Name + ": " + ex.Message + Environment.NewLine + ex.StackTrace); }
         }
     }
 }
