@@ -1,0 +1,131 @@
+using System;
+using System.Data;
+using System.Linq;
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace NorriVo.Tests.Informes
+{
+    /// <summary>The staff reports (spRpt procedures) over an invoice of the billing save (PlanesUsuarioBll.GuardarFactura)
+    /// and clients, courtesies and entries of other areas' jobs (inserted as their mapped rows); each report run as its
+    /// page runs it (InformeBll).</summary>
+    public class InformesTests
+    {
+        private static readonly DateTime Hoy = DateTime.Today;
+
+        [Fact]
+        public void SalesReportsListTheInvoiceAndAnEmptyPeriodNothing()
+        {
+            string cliente = NuevoCliente("Ana", "Ventas");
+            int factura = NuevaFactura(cliente);
+            var informe = new InformeBll();
+
+            DataRow fila = informe.InformeFacturasPorFechas(Hoy, Hoy, 1, 1).Tables[0].Select("plusu_identifi_cliente = '" + cliente + "'").Single();
+            Assert.Equal("Ana Ventas", fila["Cliente"]);
+            Assert.Equal("MENSUAL", fila["pla_descripc"]);
+            Assert.Equal(119000d, Convert.ToDouble(fila["Pagado"]));
+
+            var porEmpleado = informe.GetInvoicesByPlanByEmployee(1, 0, "1000000001", Hoy, Hoy, "0", "0", "1000000001").Single(f => f.clientId == cliente);
+            Assert.Equal(factura, porEmpleado.invoiceId);
+            Assert.Equal(100000d, porEmpleado.invoiceValue);
+
+            var porMes = informe.GetSalesTotalizedByMonth(1, 0, Hoy, Hoy, "0").Single(f => f.clientId == cliente);
+            Assert.Equal(Hoy.Month, porMes.month);
+            Assert.Equal("A1", porMes.ProofPayment);
+
+            Assert.Equal(0, informe.InformeFacturasPorFechas(new DateTime(2001, 1, 1), new DateTime(2001, 1, 2), 1, 1).Tables[0].Rows.Count);
+            Assert.Null(informe.GetInvoicesByPlanByEmployee(1, 0, "0", new DateTime(2001, 1, 1), new DateTime(2001, 1, 2), "0", "0", "1000000001"));
+        }
+
+        [Fact]
+        public void CourtesyReportsListTheCourtesyGiven()
+        {
+            string cliente = NuevoCliente("Luis", "Cortesia");
+            NuevaCortesia(cliente);
+            var informe = new InformeBll();
+
+            DataRow fila = informe.InformeCortesiasProFecha(Hoy, Hoy, 1, 1, 1, 99).Tables[0].Select("plusu_identifi_cliente = '" + cliente + "'").Single();
+            Assert.Equal("Luis Cortesia", fila["Cliente"]);
+            Assert.Equal("MENSUAL", fila["pla_descripc"]);
+
+            var porEmpleado = informe.GetCourtesyByPlanByEmployee(1, 0, "1000000001", Hoy, Hoy, "SI", "0", "1000000001").Single(f => f.clientId == cliente);
+            Assert.Equal("Cliente", porEmpleado.tipoPersona);
+            Assert.Equal("NO", porEmpleado.comproPlan);
+
+            var vigente = informe.GetClientsVigentCourtesyClient(1, 0, Hoy, Hoy.AddDays(3), cliente, "0", "1000000001").Single();
+            Assert.Equal(Hoy.AddDays(7).ToString("yyyy/MM/dd"), vigente.strEndDate);
+        }
+
+        [Fact]
+        public void ClientsWithAPlanAndWithoutOneFallOnTheirSide()
+        {
+            string conPlan = NuevoCliente("Eva", "ConPlan"), sinPlan = NuevoCliente("Raul", "SinPlan");
+            NuevaFactura(conPlan);
+            using (var ctx = new AbstractEntityDataContext())
+                if (!ctx.gim_tipo_contrato.Any())
+                {
+                    // Contract types come from the staff configuration (another area); the report names the latest one.
+                    ctx.gim_tipo_contrato.InsertOnSubmit(new gim_tipo_contrato { gim_codigo_contrato = 1, gim_descripcion = "GENERAL" });
+                    ctx.SubmitChanges();
+                }
+            var informe = new InformeBll();
+
+            var con = informe.GetClientsWithVigentPlan(1, 0, 0, Hoy, Hoy, true, true, "0", false, "0", "1000000001", 0, 0);
+            Assert.Equal("F", con.Single(f => f.clientId == conPlan).documentType);
+            Assert.DoesNotContain(con, f => f.clientId == sinPlan);
+
+            var sin = informe.GetClientsWithoutVigentPlan(1, 0, Hoy, false, "0", "1000000001");
+            Assert.Contains(sin, f => f.clientId == sinPlan);
+            Assert.DoesNotContain(sin, f => f.clientId == conPlan);
+        }
+
+        /// <summary>A client of gym 1, branch 1 (the clients' page belongs to billing); returns its identification.</summary>
+        internal static string NuevoCliente(string nombre, string apellido)
+        {
+            string id = new Random().Next(400000000, 449999999).ToString();
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                ctx.gim_clientes.InsertOnSubmit(new gim_clientes { cdgimnasio = 1, cli_identifi = id, cli_nombres = nombre, cli_primer_apellido = apellido,
+                    cli_estado = true, cli_sucursal = 1, cli_fecha_nacimien = new DateTime(1990, 5, 17), cli_fecha_ingreso = DateTime.Now,
+                    cli_mail = id + "@prueba.example", TypePersonID = 1, TaxSystemID = 1, bits_replica = "1" });
+                ctx.SubmitChanges();
+            }
+            return id;
+        }
+
+        /// <summary>Invoice of plan 1 (100000 + 19000 VAT, paid in cash and card) for the client today, under a resolution of its own.</summary>
+        internal static int NuevaFactura(string cliente)
+        {
+            int dian = new Random().Next(400000, 449999);
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                ctx.gim_dian.InsertOnSubmit(new gim_dian { dia_codigo = dian, cdgimnasio = 1, dia_desde_numero = 1, dia_hasta_numero = 1000,
+                    dia_numero_inicio = 1, dia_numero_actual = 0, dia_iva_por = 19, bits_replica = "1" });
+                ctx.SubmitChanges();
+            }
+            var factura = JArray.Parse(@"[{'dato':[{'getidentificacion':'" + cliente + @"','getidplan':1,'getsucursalplan':'1','getComercial':'0',
+                'getfechainicio':'" + Hoy.ToString("dd/MM/yyyy") + "','getfechavcto':'" + Hoy.AddDays(30).ToString("dd/MM/yyyy") + @"','getvalor':'100000','getiva':'19000',
+                'getdescuento':'0','getdescripcion':'','getmotivo':'FACTURA','getmotivodesc':'','getusuariodescCC':'','getcantidad':'1','getEmpresa':'0',
+                'getAutorizacion':'','getglo_cambioPlan':false,'getBitBolsaDinero':false}],
+                'dato2':[{'getcodigof':'1','gettipof':'Plan','getdescripcionf':'MENSUAL','getivaf':'19000','getvaloruf':'100000','getcantidadf':'1','gettotalf':'119000','isAdministration':'false'}],
+                'dato3':[],'dato4':[{'getcodigopago':'1','getformapago':'EFECTIVO','getvalorpago':'100000','getcomprobante':'','getdescripcion':'','getProveedorDatafono':'0'},
+                                   {'getcodigopago':'2','getformapago':'TARJETA','getvalorpago':'19000','getcomprobante':'A1','getdescripcion':'','getProveedorDatafono':'0'}],'dato5':[]}]");
+            return Convert.ToInt32(new PlanesUsuarioBll(1).GuardarFactura(factura, 1, dian, 1, "1000000001", "", false));
+        }
+
+        /// <summary>A week's courtesy of plan 1 given today by employee 1000000001, numbered as the courtesies' code numbers it.</summary>
+        internal static void NuevaCortesia(string cliente)
+        {
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                ctx.gim_planes_usuario_especiales.InsertOnSubmit(new gim_planes_usuario_especiales { cdgimnasio = 1, plusu_identifi_cliente = cliente,
+                    plusu_numero_fact = new PlanesUsuarioEspecialBll(1).getConsecutivoCortesia(1), plusu_codigo_plan = 1, plusu_fecha_compra = DateTime.Now,
+                    plusu_fecha_inicio = Hoy, plusu_fecha_vcto = Hoy.AddDays(7), plusu_valor = 0, plusu_valor_iva = 0, plusu_usuario = "1000000001",
+                    plusu_sucursal = 1, plusu_intfkSucursalPlan = 1, plusu_est_anulada = false, plusu_descripc_anulada = "CORTESIA", bits_replica = "1" });
+                ctx.SubmitChanges();
+            }
+        }
+    }
+}
