@@ -81,6 +81,58 @@ namespace NorriVo.Tests.Informes
             Assert.DoesNotContain(sin, f => f.clientId == conPlan);
         }
 
+        [Fact]
+        public void EntriesReportListsEachEntryOrOneRowAPerson()
+        {
+            string cliente = NuevoCliente("Ines", "Entradas");
+            NuevaFactura(cliente);
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                // Entries come from the access control (another area): two of the client today, 07:00-08:30 and 18:00-19:00.
+                var entradas = ctx.GetTable<gim_entradas_usuarios>();
+                int numero = (entradas.Where(x => x.cdgimnasio == 1).Max(x => (int?)x.enusu_numero) ?? 0) + 1;
+                foreach (var h in new[] { new[] { 7.0, 8.5 }, new[] { 18.0, 19.0 } })
+                    entradas.InsertOnSubmit(new gim_entradas_usuarios { cdgimnasio = 1, enusu_numero = numero++, enusu_sucursal = 1, enusu_identifi = cliente,
+                        enusu_plan = 1, enusu_fecha_entrada = Hoy, enusu_hora_entrada = Hoy.AddHours(h[0]), enusu_fecha_salida = Hoy,
+                        enusu_hora_salida = Hoy.AddHours(h[1]), bits_replica = "1" });
+                ctx.SubmitChanges();
+            }
+            var informe = new InformeBll();
+            DateTime desde = Hoy, hasta = Hoy.AddHours(23);
+
+            var filas = informe.GetEntriesByDate(1, 0, 0, Hoy, Hoy, cliente, "", desde, hasta, false, false, false, false, false, 0, false, false, "0", "1000000001");
+            Assert.Equal(new[] { "07:00", "18:00" }, filas.Select(f => f.entryHour).ToArray());
+            Assert.Equal("01:30", filas[0].permanency);
+            Assert.Equal("MENSUAL", filas[0].planName);
+
+            var porPersona = informe.GetEntriesByDate(1, 0, 0, Hoy, Hoy, cliente, "1", desde, hasta, false, true, false, false, false, 0, false, false, "0", "1000000001").Single();
+            Assert.Equal(2, porPersona.entriesQuantity);
+            Assert.Equal("02:30", porPersona.permanency);
+            Assert.Null(informe.GetEntriesByDate(1, 0, 0, Hoy, Hoy, cliente, "", desde, Hoy.AddHours(6), false, false, false, false, false, 0, false, false, "0", "1000000001"));
+        }
+
+        [Fact]
+        public void ExpirationsAndCashBoxListTheInvoiceOfTheirDays()
+        {
+            string cliente = NuevoCliente("Olga", "Caja");
+            int factura = NuevaFactura(cliente);
+            var informe = new InformeBll();
+
+            var vence = informe.GetExpiration(1, 0, 0, Hoy.AddDays(30), Hoy.AddDays(30), false, false, false, "", "0", "0", "1000000001").Single(f => f.clientId == cliente);
+            Assert.Equal(factura, vence.invoiceId);
+            Assert.Equal("Fa", vence.documentType);
+            Assert.Equal("119000", vence.ValorTotalPlan);
+
+            var caja = informe.GetCashBoxBalance(1, 0, "1000000001", Hoy, Hoy, "0", "0", "1000000001");
+            Assert.Equal("ACTIVA", caja.invoices.Single(f => f.clientId == cliente).state);
+            Assert.Contains(caja.methodPaymentByInvoice, p => p.invoiceId == factura && p.methodPaymentTotalValue == 19000);
+            Assert.True(caja.totalPaid >= 119000);
+
+            var vacia = informe.GetCashBoxBalance(1, 0, "0", new DateTime(2001, 1, 1), new DateTime(2001, 1, 1), "0", "0", "1000000001");
+            Assert.Null(vacia.invoices);
+            Assert.Equal(0, vacia.totalPaid);
+        }
+
         /// <summary>A client of gym 1, branch 1 (the clients' page belongs to billing); returns its identification.</summary>
         internal static string NuevoCliente(string nombre, string apellido)
         {
