@@ -285,6 +285,7 @@ namespace SqlServerStandIn
             string t = pgType ?? "text";
             if (v is bool b && t != "boolean" && !t.StartsWith("varchar") && t != "text" && !t.StartsWith("char")) v = b ? 1 : 0;
             if (v is DateOnly d0) v = d0.ToDateTime(TimeOnly.MinValue);
+            if (v is string s8 && (t == "date" || t.StartsWith("timestamp")) && Regex.IsMatch(s8.Trim(), @"^\d{8}$")) v = DateTime.ParseExact(s8.Trim(), "yyyyMMdd", ci); // unseparated ISO date text, as SQL Server reads it
             switch (t)
             {
                 case "integer": return v is string s1 ? int.Parse(s1.Trim(), ci) : (int)Math.Truncate(Convert.ToDecimal(v, ci));
