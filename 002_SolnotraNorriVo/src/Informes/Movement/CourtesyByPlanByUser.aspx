@@ -1,3 +1,14 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/InformesEmpleado_GymSoft.master" Inherits="Solnotra.NorriVo.Informes.Movement.CourtesyByPlanByUser" %>
+<asp:Content ID="Content0" ContentPlaceHolderID="head" runat="server"><script src="/Scripts/informes.js"></script></asp:Content>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<div id="filtrosInforme">
+<label for="branchId">branchId</label> <input type="number" id="branchId" data-parametro="branchId" data-tipo="entero" value="0" />
+<label for="employeeId">employeeId</label> <input type="text" id="employeeId" data-parametro="employeeId" value="0" />
+<label for="startDate">startDate</label> <input type="date" id="startDate" data-parametro="startDate" />
+<label for="endDate">endDate</label> <input type="date" id="endDate" data-parametro="endDate" />
+<label for="ckPrimeraCortesia">ckPrimeraCortesia</label> <input type="text" id="ckPrimeraCortesia" data-parametro="ckPrimeraCortesia" value="NO" />
+<label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <input type="text" id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado" value="0" />
+</div>
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport')" />
+<div id="resultadoInforme"></div>
 </asp:Content>

@@ -1,3 +1,25 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/InformesEmpleado_GymSoft.master" Inherits="Solnotra.NorriVo.Informes.Movement.EntriesByDate" %>
+<asp:Content ID="Content0" ContentPlaceHolderID="head" runat="server"><script src="/Scripts/informes.js"></script></asp:Content>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<div id="filtrosInforme">
+<label for="branchId">branchId</label> <input type="number" id="branchId" data-parametro="branchId" data-tipo="entero" value="0" />
+<label for="epsId">epsId</label> <input type="number" id="epsId" data-parametro="epsId" data-tipo="entero" value="0" />
+<label for="startDate">startDate</label> <input type="date" id="startDate" data-parametro="startDate" />
+<label for="endDate">endDate</label> <input type="date" id="endDate" data-parametro="endDate" />
+<label for="clientId">clientId</label> <input type="text" id="clientId" data-parametro="clientId" value="" />
+<label for="plan">plan</label> <input type="text" id="plan" data-parametro="plan" value="" />
+<label for="initialHour">initialHour</label> <input type="time" id="initialHour" data-parametro="initialHour" value="00:00" />
+<label for="finalHour">finalHour</label> <input type="time" id="finalHour" data-parametro="finalHour" value="23:59" />
+<label for="filterByPlan">filterByPlan</label> <input type="checkbox" id="filterByPlan" data-parametro="filterByPlan" />
+<label for="groupByClient">groupByClient</label> <input type="checkbox" id="groupByClient" data-parametro="groupByClient" />
+<label for="includeEmployee">includeEmployee</label> <input type="checkbox" id="includeEmployee" data-parametro="includeEmployee" />
+<label for="onlyAgreement">onlyAgreement</label> <input type="checkbox" id="onlyAgreement" data-parametro="onlyAgreement" />
+<label for="includeOnlyEmployee">includeOnlyEmployee</label> <input type="checkbox" id="includeOnlyEmployee" data-parametro="includeOnlyEmployee" />
+<label for="groupId">groupId</label> <input type="number" id="groupId" data-parametro="groupId" data-tipo="entero" value="0" />
+<label for="groupEntriesByClient">groupEntriesByClient</label> <input type="checkbox" id="groupEntriesByClient" data-parametro="groupEntriesByClient" />
+<label for="groupByWeek">groupByWeek</label> <input type="checkbox" id="groupByWeek" data-parametro="groupByWeek" />
+<label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <input type="text" id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado" value="0" />
+</div>
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport')" />
+<div id="resultadoInforme"></div>
 </asp:Content>

@@ -1,0 +1,46 @@
+// The staff report pages: the page's web method (LoadDataReport and the like) takes the filters of the page's form,
+// each field named by data-parametro as the method's parameter (data-tipo "entero": a number; a checkbox: true/false;
+// the rest as text, dates yyyy-MM-dd), and answers a list of rows, or an object holding lists and totals; each list
+// shows as a table in #resultadoInforme. A null or empty answer shows "No hay datos para mostrar", as the report
+// viewer page (vistaFacturaporTurno) says it; an error shows the code's message.
+function consultarInforme(metodo) {
+    var datos = {};
+    $('[data-parametro]').each(function () {
+        var campo = $(this), valor;
+        if (campo.is(':checkbox')) valor = campo.is(':checked');
+        else if (campo.attr('data-tipo') === 'entero') valor = parseInt(campo.val() || '0', 10);
+        else valor = campo.val();
+        datos[campo.attr('data-parametro')] = valor;
+    });
+    $.ajax({ type: 'POST', url: window.location.pathname + '/' + metodo, data: JSON.stringify(datos),
+             contentType: 'application/json; charset=utf-8', dataType: 'json' })
+        .done(function (respuesta) { mostrarInforme(respuesta.d); })
+        .fail(function (x) { MostrarError(x.responseJSON && x.responseJSON.Message ? x.responseJSON.Message : x.statusText); });
+}
+
+function mostrarInforme(datos) {
+    var destino = $('#resultadoInforme').empty();
+    if (datos === null || datos === undefined || ($.isArray(datos) && datos.length === 0)) {
+        destino.text('No hay datos para mostrar');
+        return;
+    }
+    if ($.isArray(datos)) { destino.append(tablaInforme(datos)); return; }
+    $.each(datos, function (nombre, valor) {
+        if (nombre === '__type') return;
+        if ($.isArray(valor)) destino.append($('<h3>').text(nombre), valor.length ? tablaInforme(valor) : $('<p>').text('No hay datos para mostrar'));
+        else if (valor !== null && typeof valor !== 'object') destino.append($('<p>').text(nombre + ': ' + valor));
+    });
+}
+
+function tablaInforme(filas) {
+    var columnas = $.grep(Object.keys(filas[0]), function (c) { return c !== '__type'; });
+    var tabla = $('<table border="1">'), encabezado = $('<tr>');
+    $.each(columnas, function (i, c) { encabezado.append($('<th>').text(c)); });
+    tabla.append(encabezado);
+    $.each(filas, function (i, fila) {
+        var tr = $('<tr>');
+        $.each(columnas, function (j, c) { tr.append($('<td>').text(fila[c] === null ? '' : fila[c])); });
+        tabla.append(tr);
+    });
+    return tabla;
+}
