@@ -1,6 +1,6 @@
 // The staff report pages: the page's web method (LoadDataReport and the like) takes the filters of the page's form,
-// each field named by data-parametro as the method's parameter (data-tipo "entero": a number; a checkbox: true/false;
-// the rest as text, dates yyyy-MM-dd), and answers a list of rows, or an object holding lists and totals; each list
+// each field named by data-parametro as the method's parameter ("opts.dateFrom": a member of the parameter opts;
+// data-tipo "entero": a number; a checkbox: true/false; the rest as text, dates yyyy-MM-dd), and answers a list of rows, or an object holding lists and totals; each list
 // shows as a table in #resultadoInforme. A null or empty answer shows "No hay datos para mostrar", as the report
 // viewer page (vistaFacturaporTurno) says it; an error shows the code's message.
 function consultarInforme(metodo) {
@@ -10,7 +10,9 @@ function consultarInforme(metodo) {
         if (campo.is(':checkbox')) valor = campo.is(':checked');
         else if (campo.attr('data-tipo') === 'entero') valor = parseInt(campo.val() || '0', 10);
         else valor = campo.val();
-        datos[campo.attr('data-parametro')] = valor;
+        var nombre = campo.attr('data-parametro').split('.'), destino = datos;
+        if (nombre.length > 1) destino = datos[nombre[0]] = datos[nombre[0]] || {};
+        destino[nombre[nombre.length - 1]] = valor;
     });
     $.ajax({ type: 'POST', url: window.location.pathname + '/' + metodo, data: JSON.stringify(datos),
              contentType: 'application/json; charset=utf-8', dataType: 'json' })
