@@ -90,9 +90,7 @@ namespace Solnotra.NorriVo.master_pages
                     }
                 }
 
-                string url = this.Page.ToString();
-                string[] paginaSeparada = url.Split(char.Parse("_"));
-                string paginaActual = paginaSeparada[paginaSeparada.Length - 2] + "." + paginaSeparada[paginaSeparada.Length - 1];
+                string paginaActual = System.IO.Path.GetFileName(Page.AppRelativeVirtualPath);
 
                 if (paginaActual.ToLower() != "GraficasGerente.aspx".ToLower() && paginaActual.ToLower() != "GraficasEmpleado.aspx".ToLower())
                 {

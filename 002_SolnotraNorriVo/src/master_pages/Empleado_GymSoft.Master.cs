@@ -205,13 +205,8 @@ namespace Solnotra.NorriVo.master_pages
                 //VALIDAR PERMISO DEL FORMULARIO ACTUAL
                 if (Request.QueryString["paciente"] == null)
                 {
-                    string nombrePagina = Page.ToString();
-                    string[] partesPagina = nombrePagina.Split('_');
-                    // Page.ToString() gives the compiled type name, for example
-                    // "ASP.empleado_principal_clientes_aspx". The last two parts become
-                    // "clientes.aspx". A page whose file name contains '_' only keeps the part
-                    // after its last underscore.
-                    string formularioActual = partesPagina[partesPagina.Length - 2] + "." + partesPagina[partesPagina.Length - 1];
+                    // The page's file name, as the form's name on the central platform ends.
+                    string formularioActual = System.IO.Path.GetFileName(Page.AppRelativeVirtualPath);
 
                     // Both sides are lower-cased because the compiled type name is lower case. The
                     // two chart pages are open to every staff member and are where failed checks

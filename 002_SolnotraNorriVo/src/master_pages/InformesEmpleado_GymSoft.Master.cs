@@ -96,9 +96,7 @@ namespace Solnotra.NorriVo.master_pages
                 Page.ClientScript.RegisterStartupScript(GetType(), "msgbox", strBuild.ToString(), true);
 
                 //Redirecciona al llamar cualquier formulario al cual no tiene permiso
-                string strPagina = Page.ToString();
-                string[] arrPagina = strPagina.Split('_');
-                string strFormulario = arrPagina[arrPagina.Length - 2] + "." + arrPagina[arrPagina.Length - 1];
+                string strFormulario = System.IO.Path.GetFileName(Page.AppRelativeVirtualPath);
 
                 if (strFormulario.ToLower() == "GraficasGerente.aspx".ToLower() || strFormulario.ToLower() == "GraficasEmpleado.aspx".ToLower())
                 {
