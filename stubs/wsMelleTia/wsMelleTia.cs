@@ -5,7 +5,10 @@
 // the central platform's own tables in the administration data (SYLATO_Admin, strConexionMelleTia): its companies
 // (tblEmpresas), users (tblUsuariosClientes), profiles (tblRoles), forms (tblFormularios), form permissions
 // (tblDetalleRoles), special permissions (Permission, PermissionCategory, PermissionDetail), menus (tblMenus),
-// sessions (tblSessiones) and tutorial videos (TutorialVideos); the saving operations write there.
+// sessions (tblSessiones) and tutorial videos (TutorialVideos); the saving operations (users, profiles and their forms
+// and permissions, passwords, states, sessions) write there. Not answered: getConnectionByCompanyApplication (the
+// gym's own database, which the data context asks for only outside bitAmbienteDLLO) and the client's operations that
+// the code never calls.
 //   The licence (PlanEmpresa, PlanEmpresaVigente, EmpresaPlanActivoVigente): a licence server stand-in always
 //   refuses: no rows, whatever is asked.
 //   Users' passwords are kept and checked in the form the project's code stores them (nEncriptaDesdencripta.Encriptar).
@@ -329,7 +332,7 @@ namespace wsMelleTia
         public DataTable MetodosSession(string strOperacion, int intpkIdUsuario, int intfkIdAplicacion, int intfkIdEmpresa, DateTime dtmFecha, string strCodigo, string strIp)
         {
             if (strOperacion == "EliminarPorIdUsuarioconCodigo")
-                Consulta("MetodosSession", "DELETE FROM dbo.tblSessiones WHERE intfkIdUsuario = @intfkIdUsuario", "@intfkIdUsuario", intpkIdUsuario);
+                Ejecutar("DELETE FROM dbo.tblSessiones WHERE intfkIdUsuario = @intfkIdUsuario", "@intfkIdUsuario", intpkIdUsuario);
             return new DataTable("MetodosSession");
         }
 
@@ -341,6 +344,123 @@ namespace wsMelleTia
                 "SELECT * FROM dbo.TutorialVideos WHERE tuvi_intApplicationId = @applicationId AND tuvi_strFrmName = @formName AND tuvi_bitState = 1 " +
                 "AND (tuvi_bitIsNet IS NULL OR tuvi_bitIsNet = @isNet) ORDER BY tuvi_intId",
                 "@applicationId", applicationId, "@formName", formName ?? "", "@isNet", isNet);
+        }
+
+        /// <summary>The profile with that id (IntpkIdRol 0 when there is none, which the caller takes for a new one).</summary>
+        [WebMethod]
+        public Roles ConsultarPerfilesRoles(int id)
+        {
+            Roles perfil = new Roles();
+            DataTable dt = ConsultarPerfiles(id, 0, "ListarPorId");
+            if (dt.Rows.Count > 0)
+            {
+                DataRow row = dt.Rows[0];
+                perfil.IntpkIdRol = Convert.ToInt32(row["intpkIdRol"]);
+                perfil.IntfkIdAplicacion = Convert.ToInt32(row["intfkIdAplicacion"]);
+                perfil.IntfkIdEmpresa = row["intfkIdEmpresa"] == DBNull.Value ? 0 : Convert.ToInt32(row["intfkIdEmpresa"]);
+                perfil.StrNombre = Convert.ToString(row["strNombre"]);
+                perfil.StrDescripcion = Convert.ToString(row["strDescripcion"]);
+                perfil.IntfkEstado = row["intfkEstado"] == DBNull.Value ? 0 : Convert.ToInt32(row["intfkEstado"]);
+            }
+            return perfil;
+        }
+
+        /// <summary>Saves a profile (tblRoles): Guardar (a new one; its id), Actualizar (its name and data; its id).</summary>
+        [WebMethod]
+        public int ActGuardarPerfilesInt(Roles objRoles, string tipo)
+        {
+            if (tipo == "Guardar")
+                return Convert.ToInt32(Consulta("ActGuardarPerfilesInt",
+                    "INSERT INTO dbo.tblRoles (intfkIdAplicacion, intfkIdEmpresa, strNombre, strDescripcion, intfkEstado) " +
+                    "VALUES (@intfkIdAplicacion, @intfkIdEmpresa, @strNombre, @strDescripcion, @intfkEstado); SELECT CAST(SCOPE_IDENTITY() AS INT)",
+                    "@intfkIdAplicacion", objRoles.IntfkIdAplicacion, "@intfkIdEmpresa", objRoles.IntfkIdEmpresa, "@strNombre", objRoles.StrNombre ?? "",
+                    "@strDescripcion", objRoles.StrDescripcion, "@intfkEstado", objRoles.IntfkEstado).Rows[0][0]);
+            if (tipo == "Actualizar")
+            {
+                Ejecutar("UPDATE dbo.tblRoles SET intfkIdAplicacion = @intfkIdAplicacion, intfkIdEmpresa = @intfkIdEmpresa, strNombre = @strNombre, " +
+                    "strDescripcion = @strDescripcion, intfkEstado = @intfkEstado WHERE intpkIdRol = @intpkIdRol",
+                    "@intfkIdAplicacion", objRoles.IntfkIdAplicacion, "@intfkIdEmpresa", objRoles.IntfkIdEmpresa, "@strNombre", objRoles.StrNombre ?? "",
+                    "@strDescripcion", objRoles.StrDescripcion, "@intfkEstado", objRoles.IntfkEstado, "@intpkIdRol", objRoles.IntpkIdRol);
+                return objRoles.IntpkIdRol;
+            }
+            return 0;
+        }
+
+        /// <summary>
+        /// A profile's permission on a form (tblDetalleRoles): ActualizarFormulariosPermiso (false when the profile has no
+        /// row for the form yet), GuardarDetalleRoll (adds it).
+        /// </summary>
+        [WebMethod]
+        public bool ActGuardarPerfiles(Roles objRoles, string tipo)
+        {
+            if (tipo == "ActualizarFormulariosPermiso")
+                return Ejecutar("UPDATE dbo.tblDetalleRoles SET bitIngresar = @bitIngresar, bitExportar = @bitExportar WHERE intfkIdRol = @intfkIdRol AND intfkIdFormulario = @intfkIdFormulario",
+                    "@bitIngresar", objRoles.BitIngresar == 1, "@bitExportar", objRoles.BitExportar == 1, "@intfkIdRol", objRoles.IntpkIdRol, "@intfkIdFormulario", objRoles.IntpkIdFormularioD) > 0;
+            if (tipo == "GuardarDetalleRoll")
+                return Ejecutar("INSERT INTO dbo.tblDetalleRoles (intfkIdRol, intfkIdFormulario, bitIngresar, bitExportar) VALUES (@intfkIdRol, @intfkIdFormulario, @bitIngresar, @bitExportar)",
+                    "@bitIngresar", objRoles.BitIngresar == 1, "@bitExportar", objRoles.BitExportar == 1, "@intfkIdRol", objRoles.IntpkIdRol, "@intfkIdFormulario", objRoles.IntpkIdFormularioD) > 0;
+            return false;
+        }
+
+        /// <summary>A profile's special permissions (PermissionDetail): Eliminar (one), EliminarTodo (the profile's), Guardar (adds one).</summary>
+        [WebMethod]
+        public bool ActGuardarPermisos(PermissionDetail objPermissionDetail, string tipo)
+        {
+            if (tipo == "Eliminar")
+                return Ejecutar("DELETE FROM dbo.PermissionDetail WHERE idPermissionDetail = @idPermissionDetail", "@idPermissionDetail", objPermissionDetail.idPermissionDetail) > 0;
+            if (tipo == "EliminarTodo")
+                return Ejecutar("DELETE FROM dbo.PermissionDetail WHERE idRoll = @idRoll", "@idRoll", objPermissionDetail.idRoll) >= 0;
+            if (tipo == "Guardar")
+                return Ejecutar("INSERT INTO dbo.PermissionDetail (idRoll, idPermission, activo, creationDate, creationUser, modificationDate, modificationUser, valuePermission) " +
+                    "VALUES (@idRoll, @idPermission, @activo, @creationDate, @creationUser, @modificationDate, @modificationUser, @valuePermission)",
+                    "@idRoll", objPermissionDetail.idRoll, "@idPermission", objPermissionDetail.idPermission, "@activo", objPermissionDetail.activo,
+                    "@creationDate", objPermissionDetail.creationDate, "@creationUser", objPermissionDetail.creationUser,
+                    "@modificationDate", objPermissionDetail.modificationDate, "@modificationUser", objPermissionDetail.modificationUser,
+                    "@valuePermission", objPermissionDetail.valuePermission) > 0;
+            return false;
+        }
+
+        /// <summary>
+        /// Saves a company user (tblUsuariosClientes): Guardar (a new one), Actualizar (by userId; the password only when
+        /// cambioclave). Passwords are stored as the project's code stores them.
+        /// </summary>
+        [WebMethod]
+        public bool ActualizarUsuario(User objUser, string tipo)
+        {
+            string clave = new nEncriptaDesdencripta().Encriptar((objUser.password ?? "").Trim());
+            object sucursal = objUser.sucursalId == 0 ? (object)null : objUser.sucursalId;
+            if (tipo == "Guardar")
+                return Ejecutar("INSERT INTO dbo.tblUsuariosClientes (intfkIdEmpresa, intfkIdRol, strNombreUsuario, strCedula, strNombres, strApellidos, bitGenero, strClave, strCorreo, intfkEstado, bitEsAdministrador, intFkSucursal) " +
+                    "VALUES (@intfkIdEmpresa, @intfkIdRol, @strNombreUsuario, @strCedula, @strNombres, @strApellidos, @bitGenero, @strClave, @strCorreo, @intfkEstado, @bitEsAdministrador, @intFkSucursal)",
+                    "@intfkIdEmpresa", objUser.companyId, "@intfkIdRol", objUser.rollId, "@strNombreUsuario", (objUser.userName ?? "").Trim(), "@strCedula", (objUser.identification ?? "").Trim(),
+                    "@strNombres", objUser.names, "@strApellidos", objUser.LastName, "@bitGenero", objUser.generate, "@strClave", clave, "@strCorreo", objUser.email,
+                    "@intfkEstado", objUser.state, "@bitEsAdministrador", objUser.isAdministrator, "@intFkSucursal", sucursal) > 0;
+            if (tipo == "Actualizar")
+                return Ejecutar("UPDATE dbo.tblUsuariosClientes SET intfkIdEmpresa = @intfkIdEmpresa, intfkIdRol = @intfkIdRol, strNombreUsuario = @strNombreUsuario, strCedula = @strCedula, " +
+                    "strNombres = @strNombres, strApellidos = @strApellidos, bitGenero = @bitGenero, strCorreo = @strCorreo, intfkEstado = @intfkEstado, " +
+                    "bitEsAdministrador = @bitEsAdministrador, intFkSucursal = @intFkSucursal, strClave = CASE WHEN @cambioclave = 1 THEN @strClave ELSE strClave END " +
+                    "WHERE intpkIdUsuario = @intpkIdUsuario",
+                    "@intfkIdEmpresa", objUser.companyId, "@intfkIdRol", objUser.rollId, "@strNombreUsuario", (objUser.userName ?? "").Trim(), "@strCedula", (objUser.identification ?? "").Trim(),
+                    "@strNombres", objUser.names, "@strApellidos", objUser.LastName, "@bitGenero", objUser.generate, "@strCorreo", objUser.email,
+                    "@intfkEstado", objUser.state, "@bitEsAdministrador", objUser.isAdministrator, "@intFkSucursal", sucursal,
+                    "@cambioclave", objUser.cambioclave ? 1 : 0, "@strClave", clave, "@intpkIdUsuario", objUser.userId) > 0;
+            return false;
+        }
+
+        /// <summary>Changes a company user's state (intfkEstado; 18 = not active, with its date).</summary>
+        [WebMethod]
+        public bool CambiarEstadoUsuario(int idUsuario, int state)
+        {
+            return Ejecutar("UPDATE dbo.tblUsuariosClientes SET intfkEstado = @intfkEstado, dtmFechaInactivacion = CASE WHEN @intfkEstado = 18 THEN GETDATE() ELSE NULL END " +
+                "WHERE intpkIdUsuario = @intpkIdUsuario", "@intfkEstado", state, "@intpkIdUsuario", idUsuario) > 0;
+        }
+
+        /// <summary>Changes the password of the company's users with that identification (employee's password recovery).</summary>
+        [WebMethod]
+        public bool ChangePasswordEmployee(int enterpriseId, string identify, string password)
+        {
+            return Ejecutar("UPDATE dbo.tblUsuariosClientes SET strClave = @strClave WHERE intfkIdEmpresa = @intfkIdEmpresa AND LTRIM(RTRIM(strCedula)) = @strCedula",
+                "@strClave", new nEncriptaDesdencripta().Encriptar((password ?? "").Trim()), "@intfkIdEmpresa", enterpriseId, "@strCedula", (identify ?? "").Trim()) > 0;
         }
 
         private static DataTable ValidarLogueo(string nombre, string strUsuario, string strClave, int? idEmpresa)
@@ -402,6 +522,19 @@ namespace wsMelleTia
             }
         }
 
+        /// <summary>Runs a parameterized statement that writes (name, value pairs); the rows it touched.</summary>
+        private static int Ejecutar(string sql, params object[] parametros)
+        {
+            using (SqlConnection cn = new SqlConnection(ConfigurationManager.ConnectionStrings["strConexionMelleTia"].ConnectionString))
+            using (SqlCommand cmd = new SqlCommand(sql, cn))
+            {
+                for (int i = 0; i < parametros.Length; i += 2)
+                    cmd.Parameters.AddWithValue((string)parametros[i], parametros[i + 1] ?? DBNull.Value);
+                cn.Open();
+                return cmd.ExecuteNonQuery();
+            }
+        }
+
         private static DataTable Procedimiento(string operacion, string nombreUsuario, string clave, string cedula, int? idEmpresa)
         {
             using (SqlConnection cn = new SqlConnection(ConfigurationManager.ConnectionStrings["strConexionMelleTia"].ConnectionString))
@@ -423,5 +556,52 @@ namespace wsMelleTia
                 return dt;
             }
         }
+    }
+
+    /// <summary>A profile and one of its forms, as the site's contract (wsMelleTia.Roles) carries them.</summary>
+    public class Roles
+    {
+        public int IntpkIdRol { get; set; }
+        public int IntfkIdAplicacion { get; set; }
+        public int IntfkIdEmpresa { get; set; }
+        public string StrNombre { get; set; }
+        public string StrDescripcion { get; set; }
+        public int IntfkEstado { get; set; }
+        public int IntpkIdFormularioD { get; set; }
+        public int BitIngresar { get; set; }
+        public int BitExportar { get; set; }
+    }
+
+    /// <summary>A company user, as the site's contract (wsMelleTia.User) carries it.</summary>
+    public class User
+    {
+        public int userId { get; set; }
+        public int companyId { get; set; }
+        public int rollId { get; set; }
+        public string userName { get; set; }
+        public bool isAdministrator { get; set; }
+        public string identification { get; set; }
+        public string names { get; set; }
+        public string LastName { get; set; }
+        public bool generate { get; set; }
+        public bool cambioclave { get; set; }
+        public string password { get; set; }
+        public string email { get; set; }
+        public int state { get; set; }
+        public int sucursalId { get; set; }
+    }
+
+    /// <summary>A profile's special permission, as the site's contract (wsMelleTia.PermissionDetail) carries it.</summary>
+    public class PermissionDetail
+    {
+        public int idPermissionDetail { get; set; }
+        public int idRoll { get; set; }
+        public int idPermission { get; set; }
+        public bool activo { get; set; }
+        public DateTime creationDate { get; set; }
+        public string creationUser { get; set; }
+        public DateTime modificationDate { get; set; }
+        public string modificationUser { get; set; }
+        public string valuePermission { get; set; }
     }
 }

@@ -34,7 +34,7 @@ namespace NorriVo.Tests.Plataforma
             int usuario;
             using (var cn = new SqlConnection(ConfigurationManager.ConnectionStrings["strConexionSYLATOAdmin"].ConnectionString))
             using (var cmd = new SqlCommand(
-                "INSERT INTO dbo.tblRoles (intfkIdAplicacion, intfkIdEmpresa, strNombre, strDescripcion, intfkEstado) VALUES (8, 1, @nombre, @nombre, 17); " +
+                "INSERT INTO dbo.tblRoles (intfkIdAplicacion, intfkIdEmpresa, strNombre, strDescripcion, intfkEstado) VALUES (8, 1, @nombre, @nombre, 13); " +
                 "DECLARE @rol INT = SCOPE_IDENTITY(); " +
                 "INSERT INTO dbo.tblDetalleRoles (intfkIdRol, intfkIdFormulario, bitIngresar) " +
                 "SELECT @rol, intpkIdFormulario, 1 FROM dbo.tblFormularios WHERE strNombreFormulario = 'Empleado/Principal/GraficasGerente.aspx'; " +
