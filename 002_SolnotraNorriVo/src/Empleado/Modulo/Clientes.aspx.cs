@@ -92,9 +92,8 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 
         /// <summary>
         ///  consulta si la identificacion del cliente es alfanumerica
+        ///  (the page's web method of this name is the one that reads the gym from the session: two web methods of one name stop every web method of the page)
         /// </summary>
-        [System.Web.Services.WebMethod]
-
         public static bool consultarIdClienteAlfanumerico(int cdgimnasio)
         {
             ConfiguracionBll confbll = new ConfiguracionBll(cdgimnasio);
