@@ -2,7 +2,8 @@
 -- Empleado/Administracion Empleado_HorarioClase cargarGrvHorariosClasesNuevo, web method cargarInforme). As the
 -- page's own query of cargarGrvHorariosClases: one row for each teacher, start and end time and state, with the
 -- timetable ids (horario_clase) and days (dias) of that group joined by commas, horainicio and hora_fin as hh:mm:ss,
--- profesorP, reservas (vw_HorariosClase: bookings from today on); and reservas_actuales, the active bookings of
+-- profesorP (the name of the teacher whose cdempleado the page saves in profesor), reservas (vw_HorariosClase: bookings
+-- from today on); and reservas_actuales, the active bookings of
 -- those timetables from today on.
 CREATE PROCEDURE dbo.spConsultaHorarioClase
     @cdgimnasio INT,
@@ -28,8 +29,10 @@ BEGIN
                AND CONVERT(VARCHAR(30), H.hora, 108) = PRI.horainicio AND CONVERT(VARCHAR(30), H.hora_fin, 108) = PRI.hora_fin
                AND R.estado = 'Activa' AND R.fecha_clase >= CAST(GETDATE() AS DATE)) AS reservas_actuales
     FROM (SELECT V.cdgimnasio, V.cdclase, V.nombreclase, CONVERT(VARCHAR(30), V.horainicio, 108) AS horainicio,
-                 CONVERT(VARCHAR(30), V.hora_fin, 108) AS hora_fin, V.profesor, V.profesorP, V.reservas, V.estado
+                 CONVERT(VARCHAR(30), V.hora_fin, 108) AS hora_fin, V.profesor,
+                 LTRIM(RTRIM(ISNULL(E.emp_nombre, '') + ' ' + ISNULL(E.emp_primer_apellido, ''))) AS profesorP, V.reservas, V.estado
             FROM dbo.vw_HorariosClase V
+            LEFT JOIN dbo.gim_empleados E ON CONVERT(VARCHAR(20), E.cdempleado) = V.profesor AND E.cdgimnasio = V.cdgimnasio
            WHERE V.cdgimnasio = @cdgimnasio AND V.cdclase = @cdclase) PRI
     GROUP BY PRI.cdgimnasio, PRI.cdclase, PRI.nombreclase, PRI.horainicio, PRI.hora_fin, PRI.profesor, PRI.profesorP, PRI.estado
     ORDER BY dias, horainicio;

@@ -1,7 +1,7 @@
 -- dbo.spConsultarClienteyReservasActivas: a client's active class bookings from today on (callers:
 -- Empleado/Reservas Empleado_Calendario.9 listDatosReservaCliente, web method ConsultaReservasClientes, and
 -- CalendarioRespaldo.7). Each row: cdreserva, cliente (the client's names and surnames), cli_identifi, nombre (the
--- class), estado, fecha_clase, intensidad, observaciones_cancela, emp_nombre (the teacher of the timetable) and
+-- class), estado, fecha_clase, intensidad, observaciones_cancela, emp_nombre (the teacher of the timetable, whose cdempleado the timetable page saves) and
 -- megas_utilizadas. Booking state "Activa" as ReservasBll writes it.
 CREATE PROCEDURE dbo.spConsultarClienteyReservasActivas
     @cdgimnasio INT,
@@ -19,7 +19,7 @@ BEGIN
     INNER JOIN dbo.gim_clientes CL ON CL.cli_identifi = R.IdentificacionCliente AND CL.cdgimnasio = R.cdgimnasio
     INNER JOIN dbo.gim_clases C ON C.cdclase = R.cdclase AND C.cdgimnasio = R.cdgimnasio
     LEFT JOIN dbo.gim_horarios_clase H ON H.cdhorario_clase = R.cdhorario_clase AND H.cdgimnasio = R.cdgimnasio
-    LEFT JOIN dbo.gim_empleados E ON E.emp_identifi = H.profesor AND E.cdgimnasio = R.cdgimnasio
+    LEFT JOIN dbo.gim_empleados E ON CONVERT(VARCHAR(20), E.cdempleado) = H.profesor AND E.cdgimnasio = R.cdgimnasio
     WHERE R.cdgimnasio = @cdgimnasio
       AND R.IdentificacionCliente = @CC
       AND R.estado = 'Activa'

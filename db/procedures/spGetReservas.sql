@@ -3,7 +3,7 @@
 -- position). One row for each day of month @mes of year @ano on which an active timetable of an active class meets
 -- (its weekday name, as the timetable page saves it, between fecha_inicio and fecha_fin). Columns in the order the
 -- callers read them: 0 cdgimnasio, 1 fecha (the day), 2 cdhorario_clase, 3 cdclase, 4 hora, 5 hora_fin, 6 dia,
--- 7 profesor, 8 estado, 9 sede, 10 reservas (the places taken that day: "Activa" and "Asistio"), 11 profesorP,
+-- 7 profesor (the teacher's cdempleado, as the timetable page saves it), 8 estado, 9 sede, 10 reservas (the places taken that day: "Activa" and "Asistio"), 11 profesorP,
 -- 12 nombre (the event's title), 13 fecha_inicio, 14 fecha_fin, 15 salon, 16 tipo_clase, 17 min_puntos,
 -- 18 cupo_maximo, 19 horas_anticipa_reserva, 20 the booking window in minutes (horas_anticipa_reserva * 60).
 -- @cdclase 0 gives every class; @idprofesional 0 every teacher, else the employee of that cdempleado.
@@ -41,7 +41,7 @@ BEGIN
     FROM dbo.gim_horarios_clase H
     INNER JOIN dbo.gim_clases C ON C.cdclase = H.cdclase AND C.cdgimnasio = H.cdgimnasio
     INNER JOIN @dias D ON LOWER(H.dia) IN (D.nombre, D.nombre2)
-    LEFT JOIN dbo.gim_empleados E ON E.emp_identifi = H.profesor AND E.cdgimnasio = H.cdgimnasio
+    LEFT JOIN dbo.gim_empleados E ON CONVERT(VARCHAR(20), E.cdempleado) = H.profesor AND E.cdgimnasio = H.cdgimnasio
     WHERE H.cdgimnasio = @cdgimnasio
       AND (@cdclase = 0 OR H.cdclase = @cdclase)
       AND (@idprofesional = 0 OR E.cdempleado = @idprofesional)

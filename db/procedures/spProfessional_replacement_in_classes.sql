@@ -3,7 +3,7 @@
 -- cargarInformeReemplazo, which sends @Accion "Consulta"). For "Consulta": the active replacements (estado 1) of the
 -- class, one row for each substitute, hours and date range, as the timetable list groups them: horario_clase and dias
 -- (the replaced timetable ids and days, joined by commas; the page cancels by those ids), horainicio, hora_fin
--- (hh:mm:ss), profesor (identification), profesorP (name), reservas (active bookings of those timetables within the
+-- (hh:mm:ss), profesor (the substitute's cdempleado, as the page saves it), profesorP (name), reservas (active bookings of those timetables within the
 -- range, from today on), estado ("Activo"), fecha_inicio, fecha_fin. Any other action answers no rows.
 CREATE PROCEDURE dbo.spProfessional_replacement_in_classes
     @Accion VARCHAR(50),
@@ -38,7 +38,7 @@ BEGIN
                  CONVERT(VARCHAR(8), X.hora_fin, 108) AS hora_fin, X.fecha_inicio, X.fecha_fin
             FROM dbo.Professional_replacement_in_classes X
            WHERE @Accion = 'Consulta' AND X.cdgimnasio = @cdgimnasio AND X.cdclase = @cdclase AND X.estado = 1) P
-    LEFT JOIN dbo.gim_empleados E ON E.emp_identifi = P.profesor AND E.cdgimnasio = P.cdgimnasio
+    LEFT JOIN dbo.gim_empleados E ON CONVERT(VARCHAR(20), E.cdempleado) = P.profesor AND E.cdgimnasio = P.cdgimnasio
     ORDER BY P.fecha_inicio, P.horainicio;
 END
 GO

@@ -27,10 +27,11 @@ namespace NorriVo.Tests.Clases
                 HttpContext.Current.Session["cdclases"] = clase.cdclase;
                 string desde = DateTime.Today.ToShortDateString(), hasta = DateTime.Today.AddMonths(3).ToShortDateString();
                 Assert.True(Empleado_HorarioClase.GuardarHorario("[{getfechainicio:'" + desde + "',getfechafin:'" + hasta + "',gethorainicio:'07:00,07:00',gethorafin:'08:00,08:00'," +
-                    "getchek:'lunes,miércoles',getprofesores:'1000000001,1000000001',getcdHorario:''}]"));
+                    "getchek:'lunes,miércoles',getprofesores:'1,1',getcdHorario:''}]"));
                 var horario = Empleado_HorarioClase.cargarInforme(Convert.ToInt32(clase.cdclase)).Single();
                 Assert.Equal("lunes,miércoles", horario.dia);
                 Assert.Equal("07:00:00", horario.horainicio);
+                Assert.Equal("Administrador NorriVo", horario.profesorP);
                 Assert.Equal(2, horario.cdhorario_clase.Split(',').Length);
             });
         }
@@ -45,11 +46,11 @@ namespace NorriVo.Tests.Clases
                 System.Func<string, string> reemplazo = profesor => "[{getfechainicio:'" + DateTime.Today.ToShortDateString() + "',getfechafin:'" + DateTime.Today.AddDays(14).ToShortDateString() +
                     "',gethorainicio:'07:00',gethorafin:'08:00',getcodClase:'',getprofesores:'" + profesor + "',getcdHorario:'" + horario + "',getupdateReemplazo:'false'}]";
 
-                Assert.Equal("El profesional ya tiene clases en ese horario", Assert.Throws<Exception>(() => Empleado_HorarioClase.GuardarReemplazo(reemplazo("1000000001"))).Message);
-                Assert.True(Empleado_HorarioClase.GuardarReemplazo(reemplazo("2000000002")));
+                Assert.Equal("El profesional ya tiene clases en ese horario", Assert.Throws<Exception>(() => Empleado_HorarioClase.GuardarReemplazo(reemplazo("1"))).Message);
+                Assert.True(Empleado_HorarioClase.GuardarReemplazo(reemplazo("2")));
                 var fila = Empleado_HorarioClase.cargarInformeReemplazo(cdclase).Single();
                 Assert.Equal(horario.ToString(), fila.cdhorario_clase);
-                Assert.Equal("2000000002", fila.profesorC);
+                Assert.Equal("2", fila.profesorC);
             });
         }
     }

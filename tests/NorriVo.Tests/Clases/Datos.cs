@@ -12,7 +12,8 @@ namespace NorriVo.Tests.Clases
     /// save them, and a client of gym 1 holding plan 1 (a row as the billing page's sale leaves it).</summary>
     public static class Datos
     {
-        /// <summary>Saves a class of branch 1 (cdclase) and its 07:00-08:00 timetable on the weekday of <paramref name="dia"/>; returns the timetable id.</summary>
+        /// <summary>Saves a class of branch 1 (cdclase) and its 07:00-08:00 timetable on the weekday of <paramref name="dia"/>, taught by employee 1
+        /// (the cdempleado the page's teacher lists give); returns the timetable id.</summary>
         public static int ClaseConHorario(DateTime dia, out int cdclase, string nombre = null)
         {
             var sesion = SesionEmpleado.Crear();
@@ -26,7 +27,7 @@ namespace NorriVo.Tests.Clases
             HttpContext.Current.Session["cdclases"] = cdclase.ToString();
             string diaSemana = new CultureInfo("es-ES").DateTimeFormat.GetDayName(dia.DayOfWeek);
             Assert.True(Empleado_HorarioClase.GuardarHorario("[{getfechainicio:'" + DateTime.Today.ToShortDateString() + "',getfechafin:'" + DateTime.Today.AddMonths(1).ToShortDateString() +
-                "',gethorainicio:'07:00',gethorafin:'08:00',getchek:'" + diaSemana + "',getprofesores:'1000000001',getcdHorario:''}]"));
+                "',gethorainicio:'07:00',gethorafin:'08:00',getchek:'" + diaSemana + "',getprofesores:'1',getcdHorario:''}]"));
             return Convert.ToInt32(Empleado_HorarioClase.cargarInforme(cdclase).Single().cdhorario_clase);
         }
 

@@ -1,25 +1,25 @@
 <%@ Page Language="C#" AutoEventWireup="true" Inherits="Solnotra.NorriVo.Empleado.Administracion.Empleado_HorarioClase" %>
 <!DOCTYPE html>
 <html>
-<head runat="server"><title></title></head>
+<head runat="server"><title></title><script src="/javascript/jquery/jquery.min.js"></script><script src="/Scripts/mensajes.js"></script></head>
 <body>
 <form id="form1" runat="server">
 <asp:ScriptManager ID="ScriptManager1" runat="server"></asp:ScriptManager>
 <asp:Label ID="lbl_NombreClase" runat="server"></asp:Label>
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <asp:ImageButton ID="imgbtn_Atras" runat="server" OnClick="imgbtn_Atras_Click"></asp:ImageButton>
-<asp:TextBox ID="txtHoraInicial" runat="server"></asp:TextBox>
-<asp:TextBox ID="txtHoraFinal" runat="server"></asp:TextBox>
-<asp:TextBox ID="txtVigenciaInicial" runat="server"></asp:TextBox>
-<asp:TextBox ID="txtVigenciaFinal" runat="server"></asp:TextBox>
-<asp:CheckBox ID="chkLunes" runat="server"></asp:CheckBox>
-<asp:CheckBox ID="chkMartes" runat="server"></asp:CheckBox>
-<asp:CheckBox ID="chkMiercoles" runat="server"></asp:CheckBox>
-<asp:CheckBox ID="chkJueves" runat="server"></asp:CheckBox>
-<asp:CheckBox ID="chkViernes" runat="server"></asp:CheckBox>
-<asp:CheckBox ID="chkSabado" runat="server"></asp:CheckBox>
-<asp:CheckBox ID="chkDomingo" runat="server"></asp:CheckBox>
-<asp:CheckBox ID="chkFestivos" runat="server"></asp:CheckBox>
+Hora inicial <asp:TextBox ID="txtHoraInicial" runat="server"></asp:TextBox>
+Hora final <asp:TextBox ID="txtHoraFinal" runat="server"></asp:TextBox>
+Vigencia desde <asp:TextBox ID="txtVigenciaInicial" runat="server"></asp:TextBox>
+hasta <asp:TextBox ID="txtVigenciaFinal" runat="server"></asp:TextBox>
+<asp:CheckBox ID="chkLunes" runat="server" Text="lunes"></asp:CheckBox>
+<asp:CheckBox ID="chkMartes" runat="server" Text="martes"></asp:CheckBox>
+<asp:CheckBox ID="chkMiercoles" runat="server" Text="miércoles"></asp:CheckBox>
+<asp:CheckBox ID="chkJueves" runat="server" Text="jueves"></asp:CheckBox>
+<asp:CheckBox ID="chkViernes" runat="server" Text="viernes"></asp:CheckBox>
+<asp:CheckBox ID="chkSabado" runat="server" Text="sábado"></asp:CheckBox>
+<asp:CheckBox ID="chkDomingo" runat="server" Text="domingo"></asp:CheckBox>
+<asp:CheckBox ID="chkFestivos" runat="server" Text="festivos"></asp:CheckBox>
 <asp:DropDownList ID="txtProfesorLunes" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="txtProfesorMartes" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="txtProfesorMiercoles" runat="server"></asp:DropDownList>
@@ -28,6 +28,8 @@
 <asp:DropDownList ID="txtProfesorSabado" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="txtProfesorDomingo" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="txtProfesorFestivos" runat="server"></asp:DropDownList>
+<button type="button" id="btnGuardarHorario" onclick="guardarHorario()">Guardar horario</button>
+<div id="listaHorarios"></div>
 <asp:TextBox ID="txtHoraIniReemplazo" runat="server"></asp:TextBox>
 <asp:TextBox ID="txtHoraFinReemplazo" runat="server"></asp:TextBox>
 <asp:TextBox ID="txtFechaVigRemmplazo" runat="server"></asp:TextBox>
@@ -42,5 +44,39 @@
 <asp:CheckBox ID="chkFestivoReemplazo" runat="server"></asp:CheckBox>
 <asp:DropDownList ID="dllProfecionalReemplazo" runat="server"></asp:DropDownList>
 </form>
+<script>
+// The timetable of the class as the page's web methods take and give it: GuardarHorario gets the checked days (the
+// day names the bookings compare), each day's teacher, the hours repeated for each day and the dates of the span;
+// cargarInforme lists the class's timetable.
+var dias = [['Lunes'], ['Martes'], ['Miercoles'], ['Jueves'], ['Viernes'], ['Sabado'], ['Domingo'], ['Festivos']];
+function metodo(nombre, datos) {
+    return $.ajax({ type: 'POST', url: 'HorarioClase.aspx/' + nombre, data: JSON.stringify(datos), contentType: 'application/json; charset=utf-8', dataType: 'json' });
+}
+function guardarHorario() {
+    var chek = [], profesores = [], inicio = [], fin = [];
+    $.each(dias, function (i, d) {
+        var chk = $('[id$="chk' + d[0] + '"]');
+        if (chk.is(':checked')) {
+            chek.push($('label[for="' + chk.attr('id') + '"]').text());
+            profesores.push($('[id$="txtProfesor' + d[0] + '"]').val());
+            inicio.push($('[id$="txtHoraInicial"]').val()); fin.push($('[id$="txtHoraFinal"]').val());
+        }
+    });
+    var dato = [{ getfechainicio: $('[id$="txtVigenciaInicial"]').val(), getfechafin: $('[id$="txtVigenciaFinal"]').val(), gethorainicio: inicio.join(','),
+        gethorafin: fin.join(','), getchek: chek.join(','), getprofesores: profesores.join(','), getcdHorario: '' }];
+    metodo('GuardarHorario', { dato: JSON.stringify(dato) }).done(cargarHorarios).fail(function (x) {
+        var m = (x.responseJSON && x.responseJSON.Message) || x.statusText; if (window.abrirError) abrirError(m); else alert(m);
+    });
+}
+function cargarHorarios() {
+    metodo('cargarInforme', { cdclase: <%= Convert.ToInt32(Request.QueryString["cdclase"]) %> }).done(function (r) {
+        var filas = $.map(r.d || [], function (h) {
+            return '<tr><td>' + h.dia + '</td><td>' + h.horainicio + '</td><td>' + h.hora_fin + '</td><td>' + $('<span>').text(h.profesorP).html() + '</td><td>' + h.reservas + '</td></tr>';
+        });
+        $('#listaHorarios').html('<table><tr><th>Días</th><th>Inicio</th><th>Fin</th><th>Profesor</th><th>Reservas</th></tr>' + filas.join('') + '</table>');
+    });
+}
+$(cargarHorarios);
+</script>
 </body>
 </html>
