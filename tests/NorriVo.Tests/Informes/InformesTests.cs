@@ -133,6 +133,51 @@ namespace NorriVo.Tests.Informes
             Assert.Equal(0, vacia.totalPaid);
         }
 
+        [Fact]
+        public void StaffReportsOfEmpleadoInformesTakeTheirDaysAsTextAndTotalThePlansSold()
+        {
+            string cliente = NuevoCliente("Tere", "Resumen");
+            NuevaFactura(cliente);
+            NuevaCortesia(cliente);
+            var informe = new InformeBll(1);
+            string hoy = Hoy.ToString("yyyyMMdd");
+
+            var resumen = informe.RptResumenPlanesMWeb(hoy, hoy, 1, "0", true, 1, 1, 0).Select("ID = '1000000001' AND Codigo = 1");
+            Assert.Equal(new[] { "NO", "SI" }, resumen.Select(f => f["Cortesia"].ToString()).OrderBy(c => c).ToArray());
+            Assert.True(Convert.ToDouble(resumen.Single(f => f["Cortesia"].ToString() == "NO")["Total"]) >= 119000);
+            Assert.Single(informe.RptClienteConplanVigenteMWeb(hoy, hoy, 1, "0", false, true, 0, 1).Select("plusu_identifi_cliente = '" + cliente + "'"));
+        }
+
+        [Fact]
+        public void BookingsReportCountsTheClientsAttendance()
+        {
+            string cliente = NuevoCliente("Rosa", "Reservas");
+            int clase;
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                // Classes, schedules and bookings belong to the classes area: one class at 07:00 today, booked and attended.
+                var c = new gim_clases { cdgimnasio = 1, nombre = "SPINNING " + cliente, intensidad_alta = "", intensidad_media = "", intensidad_baja = "", estado = 1, bits_replica = "1" };
+                ctx.GetTable<gim_clases>().InsertOnSubmit(c);
+                ctx.SubmitChanges();
+                var h = new gim_horarios_clase { cdgimnasio = 1, cdclase = c.cdclase, hora = Hoy.AddHours(7), hora_fin = Hoy.AddHours(8), dia = "Lunes", profesor = "1000000001", cupo = 10, bits_replica = "1" };
+                ctx.GetTable<gim_horarios_clase>().InsertOnSubmit(h);
+                ctx.SubmitChanges();
+                ctx.GetTable<gim_reservas>().InsertOnSubmit(new gim_reservas { cdgimnasio = 1, IdentificacionCliente = cliente, cdclase = c.cdclase, cdhorario_clase = h.cdhorario_clase,
+                    cdsucursal = 1, fecha_clase = Hoy.AddHours(7), intensidad = "", estado = "Asistio", fecha_ultima_reserva = Hoy, observaciones_cancela = "",
+                    fecha_maxima_cancelacion = Hoy, descripcion_plan = "MENSUAL", tipo_plan = "M", fecha_vigencia_plan = Hoy.AddDays(30), dias_disponibles_plan = "",
+                    bits_replica = "1", tipo_Corte_Fact = "" });
+                ctx.SubmitChanges();
+                clase = c.cdclase;
+            }
+
+            DataRow fila = new InformeBll(1).GetinfReservas(1, "0", 0, cliente, Hoy, Hoy, "06:00", "09:00", clase, "0", "").Rows.Cast<DataRow>().Single();
+            Assert.Equal("SPINNING " + cliente, fila["NombreClase"]);
+            Assert.Equal("07:00", fila["HoraInico"]);
+            Assert.Equal(1, Convert.ToInt32(fila["CantAsistida"]));
+            Assert.Equal(100, Convert.ToInt32(fila["CantAsistidaProm"]));
+            Assert.Empty(new InformeBll(1).GetinfReservas(1, "0", 0, cliente, Hoy, Hoy, "10:00", "12:00", clase, "0", "").Rows.Cast<DataRow>());
+        }
+
         /// <summary>A client of gym 1, branch 1 (the clients' page belongs to billing); returns its identification.</summary>
         internal static string NuevoCliente(string nombre, string apellido)
         {
