@@ -267,7 +267,7 @@ namespace NorriVo.Core.BLL
 
                     // Defaults: the most recent contract type of the gym and "No firmado". These
                     // stay in place when tipoContrato is 0 and the member has signed nothing.
-                    entity.tipoContrato = contrato.getUltimoTipoContrato(gymId).gim_descripcion;
+                    entity.tipoContrato = contrato.getUltimoTipoContrato(gymId)?.gim_descripcion;
                     entity.estadoFirmaContrato = "No firmado";
 
                     // A tipoContrato of 0 means any contract type. The member's latest signed

@@ -749,7 +749,7 @@ namespace NorriVo.Core.BLL
 
                     // Default when nothing signed is found: the gym's latest contract type with
                     // state "No firmado".
-                    result.tipoContrato = TipoContratoBll.getUltimoTipoContrato(gymId).gim_descripcion;
+                    result.tipoContrato = TipoContratoBll.getUltimoTipoContrato(gymId)?.gim_descripcion;
                     result.estadoFirmaContrato = "No firmado";
 
                     // Contract type 0 means any type: the client's most recently signed contract,

@@ -63,13 +63,6 @@ namespace NorriVo.Tests.Informes
         {
             string conPlan = NuevoCliente("Eva", "ConPlan"), sinPlan = NuevoCliente("Raul", "SinPlan");
             NuevaFactura(conPlan);
-            using (var ctx = new AbstractEntityDataContext())
-                if (!ctx.gim_tipo_contrato.Any())
-                {
-                    // Contract types come from the staff configuration (another area); the report names the latest one.
-                    ctx.gim_tipo_contrato.InsertOnSubmit(new gim_tipo_contrato { gim_codigo_contrato = 1, gim_descripcion = "GENERAL" });
-                    ctx.SubmitChanges();
-                }
             var informe = new InformeBll();
 
             var con = informe.GetClientsWithVigentPlan(1, 0, 0, Hoy, Hoy, true, true, "0", false, "0", "1000000001", 0, 0);
