@@ -41,8 +41,17 @@ function tablaInforme(filas) {
     tabla.append(encabezado);
     $.each(filas, function (i, fila) {
         var tr = $('<tr>');
-        $.each(columnas, function (j, c) { tr.append($('<td>').text(fila[c] === null ? '' : fila[c])); });
+        $.each(columnas, function (j, c) { tr.append($('<td>').text(valorInforme(fila[c]))); });
         tabla.append(tr);
     });
     return tabla;
+}
+
+// A date of the answer (\/Date(ms)\/) as yyyy/MM/dd; a date before the year 400 (DateTime.MinValue and the like: an empty date of the code) as nothing.
+function valorInforme(valor) {
+    var fecha = typeof valor === 'string' ? /^\/Date\((-?\d+)\)\/$/.exec(valor) : null;
+    if (valor === null) return '';
+    if (!fecha) return valor;
+    var ms = parseInt(fecha[1], 10);
+    return ms < -50000000000000 ? '' : new Date(ms).toISOString().substring(0, 10).replace(/-/g, '/');
 }
