@@ -127,6 +127,30 @@ namespace NorriVo.Tests.Informes
         }
 
         [Fact]
+        public void CreditReportsListWhatRemainsAndWhatWasPaid()
+        {
+            string cliente = NuevoCliente("Ciro", "Credito");
+            int factura = NuevaFactura(cliente), numero = new Random().Next(400000, 449999);
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                // Credits and their payments come from billing: a credit of 50000 on the invoice, 20000 of it paid today.
+                ctx.GetTable<gim_creditos>().InsertOnSubmit(new gim_creditos { cdgimnasio = 1, cre_numero = numero, cre_sucursal = 1, cre_identifi = double.Parse(cliente),
+                    cre_factura = factura, cre_fecha = DateTime.Now, cre_valor = 50000, cre_valor_abono = 20000, bits_replica = "1" });
+                ctx.GetTable<gim_pago_creditos>().InsertOnSubmit(new gim_pago_creditos { cdgimnasio = 1, Pag_numero = numero, pag_sucursal = 1, Pag_fecha = DateTime.Now,
+                    pag_valor = 20000, pag_usuario = 1000000001, bits_replica = "1" });
+                ctx.GetTable<gim_detalle_pago_credito>().InsertOnSubmit(new gim_detalle_pago_credito { cdgimnasio = 1, det_pag_numero = numero, det_pag_cre_num = numero,
+                    det_pag_num_pag = numero, det_pag_val_abo = 20000, det_pag_sede = 1, bits_replica = "1" });
+                ctx.SubmitChanges();
+            }
+            var informe = new InformeBll(1);
+
+            Assert.Equal(30000d, informe.GetPendingCredits(1, 0, cliente, Hoy, Hoy, "0", "1000000001").Single().creditValue);
+            var pago = informe.GetPaidCredits(1, 0, cliente, Hoy, Hoy, "0", "1000000001").Single();
+            Assert.Equal("Ciro Credito", pago.clientName);
+            Assert.Contains(informe.GetCashBoxBalance(1, 0, "1000000001", Hoy, Hoy, "0", "0", "1000000001").credits, c => c.clientId == cliente && c.payValue == 20000);
+        }
+
+        [Fact]
         public void StaffReportsOfEmpleadoInformesTakeTheirDaysAsTextAndTotalThePlansSold()
         {
             string cliente = NuevoCliente("Tere", "Resumen");
