@@ -63,13 +63,6 @@ namespace NorriVo.Tests.Informes
         {
             string conPlan = NuevoCliente("Eva", "ConPlan"), sinPlan = NuevoCliente("Raul", "SinPlan");
             NuevaFactura(conPlan);
-            using (var ctx = new AbstractEntityDataContext())
-                if (!ctx.gim_tipo_contrato.Any())
-                {
-                    // Contract types come from the staff configuration (another area); the report names the latest one.
-                    ctx.gim_tipo_contrato.InsertOnSubmit(new gim_tipo_contrato { gim_codigo_contrato = 1, gim_descripcion = "GENERAL" });
-                    ctx.SubmitChanges();
-                }
             var informe = new InformeBll();
 
             var con = informe.GetClientsWithVigentPlan(1, 0, 0, Hoy, Hoy, true, true, "0", false, "0", "1000000001", 0, 0);
@@ -131,6 +124,75 @@ namespace NorriVo.Tests.Informes
             var vacia = informe.GetCashBoxBalance(1, 0, "0", new DateTime(2001, 1, 1), new DateTime(2001, 1, 1), "0", "0", "1000000001");
             Assert.Null(vacia.invoices);
             Assert.Equal(0, vacia.totalPaid);
+        }
+
+        [Fact]
+        public void CreditReportsListWhatRemainsAndWhatWasPaid()
+        {
+            string cliente = NuevoCliente("Ciro", "Credito");
+            int factura = NuevaFactura(cliente), numero = new Random().Next(400000, 449999);
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                // Credits and their payments come from billing: a credit of 50000 on the invoice, 20000 of it paid today.
+                ctx.GetTable<gim_creditos>().InsertOnSubmit(new gim_creditos { cdgimnasio = 1, cre_numero = numero, cre_sucursal = 1, cre_identifi = double.Parse(cliente),
+                    cre_factura = factura, cre_fecha = DateTime.Now, cre_valor = 50000, cre_valor_abono = 20000, bits_replica = "1" });
+                ctx.GetTable<gim_pago_creditos>().InsertOnSubmit(new gim_pago_creditos { cdgimnasio = 1, Pag_numero = numero, pag_sucursal = 1, Pag_fecha = DateTime.Now,
+                    pag_valor = 20000, pag_usuario = 1000000001, bits_replica = "1" });
+                ctx.GetTable<gim_detalle_pago_credito>().InsertOnSubmit(new gim_detalle_pago_credito { cdgimnasio = 1, det_pag_numero = numero, det_pag_cre_num = numero,
+                    det_pag_num_pag = numero, det_pag_val_abo = 20000, det_pag_sede = 1, bits_replica = "1" });
+                ctx.SubmitChanges();
+            }
+            var informe = new InformeBll(1);
+
+            Assert.Equal(30000d, informe.GetPendingCredits(1, 0, cliente, Hoy, Hoy, "0", "1000000001").Single().creditValue);
+            var pago = informe.GetPaidCredits(1, 0, cliente, Hoy, Hoy, "0", "1000000001").Single();
+            Assert.Equal("Ciro Credito", pago.clientName);
+            Assert.Contains(informe.GetCashBoxBalance(1, 0, "1000000001", Hoy, Hoy, "0", "0", "1000000001").credits, c => c.clientId == cliente && c.payValue == 20000);
+        }
+
+        [Fact]
+        public void StaffReportsOfEmpleadoInformesTakeTheirDaysAsTextAndTotalThePlansSold()
+        {
+            string cliente = NuevoCliente("Tere", "Resumen");
+            NuevaFactura(cliente);
+            NuevaCortesia(cliente);
+            var informe = new InformeBll(1);
+            string hoy = Hoy.ToString("yyyyMMdd");
+
+            var resumen = informe.RptResumenPlanesMWeb(hoy, hoy, 1, "0", true, 1, 1, 0).Select("ID = '1000000001' AND Codigo = 1");
+            Assert.Equal(new[] { "NO", "SI" }, resumen.Select(f => f["Cortesia"].ToString()).OrderBy(c => c).ToArray());
+            Assert.True(Convert.ToDouble(resumen.Single(f => f["Cortesia"].ToString() == "NO")["Total"]) >= 119000);
+            Assert.Single(informe.RptClienteConplanVigenteMWeb(hoy, hoy, 1, "0", false, true, 0, 1).Select("plusu_identifi_cliente = '" + cliente + "'"));
+        }
+
+        [Fact]
+        public void BookingsReportCountsTheClientsAttendance()
+        {
+            string cliente = NuevoCliente("Rosa", "Reservas");
+            int clase;
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                // Classes, schedules and bookings belong to the classes area: one class at 07:00 today, booked and attended.
+                var c = new gim_clases { cdgimnasio = 1, nombre = "SPINNING " + cliente, intensidad_alta = "", intensidad_media = "", intensidad_baja = "", estado = 1, bits_replica = "1" };
+                ctx.GetTable<gim_clases>().InsertOnSubmit(c);
+                ctx.SubmitChanges();
+                var h = new gim_horarios_clase { cdgimnasio = 1, cdclase = c.cdclase, hora = Hoy.AddHours(7), hora_fin = Hoy.AddHours(8), dia = "Lunes", profesor = "1000000001", cupo = 10, bits_replica = "1" };
+                ctx.GetTable<gim_horarios_clase>().InsertOnSubmit(h);
+                ctx.SubmitChanges();
+                ctx.GetTable<gim_reservas>().InsertOnSubmit(new gim_reservas { cdgimnasio = 1, IdentificacionCliente = cliente, cdclase = c.cdclase, cdhorario_clase = h.cdhorario_clase,
+                    cdsucursal = 1, fecha_clase = Hoy.AddHours(7), intensidad = "", estado = "Asistio", fecha_ultima_reserva = Hoy, observaciones_cancela = "",
+                    fecha_maxima_cancelacion = Hoy, descripcion_plan = "MENSUAL", tipo_plan = "M", fecha_vigencia_plan = Hoy.AddDays(30), dias_disponibles_plan = "",
+                    bits_replica = "1", tipo_Corte_Fact = "" });
+                ctx.SubmitChanges();
+                clase = c.cdclase;
+            }
+
+            DataRow fila = new InformeBll(1).GetinfReservas(1, "0", 0, cliente, Hoy, Hoy, "06:00", "09:00", clase, "0", "").Rows.Cast<DataRow>().Single();
+            Assert.Equal("SPINNING " + cliente, fila["NombreClase"]);
+            Assert.Equal("07:00", fila["HoraInico"]);
+            Assert.Equal(1, Convert.ToInt32(fila["CantAsistida"]));
+            Assert.Equal(100, Convert.ToInt32(fila["CantAsistidaProm"]));
+            Assert.Empty(new InformeBll(1).GetinfReservas(1, "0", 0, cliente, Hoy, Hoy, "10:00", "12:00", clase, "0", "").Rows.Cast<DataRow>());
         }
 
         /// <summary>A client of gym 1, branch 1 (the clients' page belongs to billing); returns its identification.</summary>
