@@ -9,27 +9,39 @@ namespace NorriVo.Tests.Tableros
     /// (SesionEmpleado), in an application domain of its own, answering its result as JSON.</summary>
     public class Pagina : MarshalByRefObject
     {
-        public static string Web(int sucursal, string ruta, Type pagina, string metodo, params object[] argumentos)
+        /// <summary>One domain for all the calls, made at the first and never unloaded: Mono 6.8 has crashed the test host
+        /// (mono_domain_free) unloading such domains.</summary>
+        static readonly Lazy<Pagina> aparte = new Lazy<Pagina>(() =>
         {
             var dominio = AppDomain.CreateDomain("pagina", null, AppDomain.CurrentDomain.SetupInformation);
             // The application's path, as a host gives it, which pages' own configuration reads (Page()).
             dominio.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
             dominio.SetData(".appVPath", "/");
-            try { return ((Pagina)dominio.CreateInstanceAndUnwrap(typeof(Pagina).Assembly.FullName, typeof(Pagina).FullName)).Llamar(sucursal, ruta, pagina, metodo, argumentos); }
-            finally { AppDomain.Unload(dominio); }
+            return (Pagina)dominio.CreateInstanceAndUnwrap(typeof(Pagina).Assembly.FullName, typeof(Pagina).FullName);
+        });
+
+        public static string Web(int sucursal, string ruta, Type pagina, string metodo, params object[] argumentos)
+        {
+            return aparte.Value.Llamar(sucursal, ruta, pagina.FullName, metodo, argumentos);
         }
 
-        public string Llamar(int sucursal, string ruta, Type pagina, string metodo, object[] argumentos)
+        public override object InitializeLifetimeService() { return null; }
+
+        /// <summary>Calls one at a time (the type is named, not passed: the site's assembly loads in this domain once).</summary>
+        public string Llamar(int sucursal, string ruta, string pagina, string metodo, object[] argumentos)
         {
-            var sesion = SesionEmpleado.Crear(sucursal: sucursal);
-            // System.Web, once started, answers ConfigurationManager from a site's hosting, which a test has not: the
-            // test's own configuration stays in place.
-            var campo = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
-            var propia = campo.GetValue(null);
-            SesionEmpleado.Entrar(sesion, ruta);
-            campo.SetValue(null, propia);
-            try { return JsonConvert.SerializeObject(pagina.GetMethod(metodo).Invoke(null, argumentos)); }
-            catch (TargetInvocationException ex) { throw new Exception(ex.InnerException.ToString()); }
+            lock (typeof(Pagina))
+            {
+                var sesion = SesionEmpleado.Crear(sucursal: sucursal);
+                // System.Web, once started, answers ConfigurationManager from a site's hosting, which a test has not: the
+                // test's own configuration stays in place.
+                var campo = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+                var propia = campo.GetValue(null);
+                SesionEmpleado.Entrar(sesion, ruta);
+                campo.SetValue(null, propia);
+                try { return JsonConvert.SerializeObject(typeof(Solnotra.NorriVo.AppCode.RegistrarSesion).Assembly.GetType(pagina).GetMethod(metodo).Invoke(null, argumentos)); }
+                catch (TargetInvocationException ex) { throw new Exception(ex.InnerException.ToString()); }
+            }
         }
     }
 }
