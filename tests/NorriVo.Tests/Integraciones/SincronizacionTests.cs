@@ -1,0 +1,58 @@
+using System;
+using System.Data;
+using System.Linq;
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using Solnotra.NorriVo.WebServices;
+using Xunit;
+
+namespace NorriVo.Tests.Integraciones
+{
+    /// <summary>What the gym's desktop system takes from the web and confirms back (WSComunicaNetVigente), and the payment log.</summary>
+    public class SincronizacionTests
+    {
+        [Fact]
+        public void InvoiceLineWrittenOnTheWebGoesToTheDesktopOnceConfirmed()
+        {
+            int factura = new Random().Next(100000, 999999);
+            using (var dc = new AbstractEntityDataContext(1))
+            {
+                // a payment line as the billing page writes it (PlanesUsuarioBll.GuardarFactura: det_modificado 1)
+                dc.gim_detalle_factura.InsertOnSubmit(new gim_detalle_factura { cdgimnasio = 1, det_numero = 1, det_factura = factura, det_sucursal = 1, det_fkdia_codigo = 1,
+                    det_codigo_pago = 1, det_valor_pago = 100000, det_modificado = 1, bool_modificado_replica = true, bits_replica = "" });
+                dc.SubmitChanges();
+            }
+            var ws = new WSComunicaNetVigente();
+            var lineas = ws.retornarDetalleFacturaModificadosSYLATOToSYLATO(1);
+            Assert.Equal("gim_detalle_factura", lineas.TableName);
+            Assert.Single(lineas.Select("det_factura = " + factura));
+
+            var confirmadas = new DataTable("modificados");
+            foreach (var c in new[] { "det_numero", "det_factura", "det_sucursal", "det_fkdia_codigo" }) confirmadas.Columns.Add(c, typeof(int));
+            confirmadas.Rows.Add(1, factura, 1, 1);
+            Assert.True(ws.cambiarEstadoDetalleFacturaSYLATO(confirmadas, 1));
+            Assert.Empty(ws.retornarDetalleFacturaModificadosSYLATOToSYLATO(1).Select("det_factura = " + factura));
+        }
+
+        [Fact]
+        public void PaymentLogIsWrittenForAKnownTransactionOnly()
+        {
+            string referencia = "NV" + Guid.NewGuid().ToString("N").Substring(0, 20);
+            var logs = new LogPagosBll();
+            Assert.Equal(0, logs.InsertLogPago(referencia, 1));
+            using (var dc = new AbstractEntityDataContext(1))
+            {
+                dc.PEL_Transaccion.InsertOnSubmit(new PEL_Transaccion { tran_strReferencia = referencia, cdgimnasio = 1, tran_strReasonText = "", tran_strNombreBanco = "",
+                    tran_strTipoMoneda = "COP", tran_strMedioPago = "TC", tran_dtmFecha = DateTime.Now, tran_strEstado = "APROBADA", bits_replica = "" });
+                dc.SubmitChanges();
+            }
+            Assert.Equal(1, logs.InsertLogPago(referencia, 1, "APROBADA", "Pago aprobado"));
+            using (var dc = new AbstractEntityDataContext(1))
+            {
+                var log = dc.LogPagos.Single(l => l.PelTransaccion__Referencia == referencia);
+                Assert.True(logs.InsertLogPagoDetalle(log.LogId, DateTime.Now, 2, "Conciliado"));
+                Assert.Equal(new[] { "2", "APROBADA" }, logs.GetAllDetailLogs(log.LogId).Select(d => d.Estado).OrderBy(e => e).ToArray());
+            }
+        }
+    }
+}
