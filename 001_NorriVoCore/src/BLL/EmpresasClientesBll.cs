@@ -199,7 +199,7 @@ namespace NorriVo.Core.BLL
                 // The audit uses the gym of the stored row, and the login comes from the employee
                 // in the current session.
                 var myMovement1 = new MovementsBll(objEmpresa.cdgimnasio);
-                string strLogin = myMovement1.GetSessionEmployee().IdentificacionUsuario ?? string.Empty;
+                string strLogin = myMovement1.GetSessionEmployee()?.IdentificacionUsuario ?? string.Empty;
 
                 ConvertEntityToJSON<gim_empresasclientes> convertEntityToJSON = new ConvertEntityToJSON<gim_empresasclientes>();
                 // RegisterBefore is serialized here, before any field is overwritten, so the audit

@@ -19,7 +19,7 @@ namespace Solnotra.NorriVo.Empresa
         {
             ObjSession ovariables = new ObjSession();
 
-            ovariables = (ObjSession)Session["Empleado"];
+            ovariables = (ObjSession)Session["Empresa"] ?? ovariables;
             Theme = ovariables.Seleccionar_Tema();
         }
         protected void Page_Load(object sender, EventArgs e)
@@ -221,7 +221,7 @@ namespace Solnotra.NorriVo.Empresa
         private void actualizarUsuario_SYLATO(string Identificacion)
         {
             ObjSession ovariables = new ObjSession();
-            ovariables = (ObjSession)Session["Empleado"];
+            ovariables = (ObjSession)Session["Empresa"];
 
             UsuariosBll BUsuario = new UsuariosBll(ovariables.cdgimnasio);
             gim_usuarios oUsuario = new gim_usuarios();

@@ -19,7 +19,7 @@ namespace Solnotra.NorriVo.Empresa
         {
             ObjSession ovariables = new ObjSession();
 
-            ovariables = (ObjSession)Session["Empresa"];
+            ovariables = (ObjSession)Session["Empresa"] ?? ovariables;
             Theme = ovariables.Seleccionar_Tema();
         }
         protected void Page_Load(object sender, EventArgs e)

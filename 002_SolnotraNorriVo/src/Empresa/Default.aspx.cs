@@ -18,7 +18,7 @@ namespace Solnotra.NorriVo.Empresa
         {
             ObjSession ovariables = new ObjSession();
 
-            ovariables = (ObjSession)Session["Empleado"];
+            ovariables = (ObjSession)Session["Empresa"] ?? ovariables;
             Theme = ovariables.Seleccionar_Tema();
         }
         protected void Page_Load(object sender, EventArgs e)

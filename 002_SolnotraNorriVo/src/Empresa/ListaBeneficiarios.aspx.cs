@@ -18,7 +18,7 @@ namespace Solnotra.NorriVo.Empresa
         protected void Page_PreInit(object sender, EventArgs e)
         {
             ObjSession objsession = new ObjSession();
-            objsession = (ObjSession)Session["Empresa"];
+            objsession = (ObjSession)Session["Empresa"] ?? objsession;
             Theme = objsession.Seleccionar_Tema();
         }
 
