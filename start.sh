@@ -43,6 +43,12 @@ fi
 
 # 3. The ASP.NET host.
 mkdir -p "$RUN/nginx/logs" "$RUN/nginx/tmp" /tmp/norrivo
+# Outside services' stand-ins (stubs/ServiciosExternos): payment gateways, SMS and person service on 127.0.0.1:8090,
+# and the mail catcher on 127.0.0.1:25 (each message kept in /tmp/norrivo/correo/new).
+node "$ROOT/stubs/ServiciosExternos/servicios.js" &
+PIDS+=($!)
+aiosmtpd -n -l 127.0.0.1:25 -c aiosmtpd.handlers.Mailbox /tmp/norrivo/correo &
+PIDS+=($!)
 echo "start.sh: fastcgi-mono-server4 on 127.0.0.1:$FCGI_PORT serving $SITE (and /wsMelleTia: $WSMELLETIA)"
 fastcgi-mono-server4 /applications="/:$SITE,/wsMelleTia:$WSMELLETIA" /socket="tcp:127.0.0.1:$FCGI_PORT" \
     /loglevels=Standard /printlog=true &
