@@ -1,0 +1,98 @@
+using System;
+using System.IO;
+using System.Linq;
+using System.Threading;
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using NorriVo.Core.Entidades;
+using NorriVo.Core.Helpers;
+using Solnotra.NorriVo.Autoregistro;
+using Solnotra.NorriVo.Cliente.Principal;
+using Xunit;
+
+namespace NorriVo.Tests.ServiciosExternos
+{
+    /// <summary>Mail and SMS the site sends reach the stand-ins (stubs/ServiciosExternos: the mail catcher keeps each message in
+    /// /tmp/norrivo/correo/new, the SMS stand-in each message in /tmp/norrivo/servicios/sms.jsonl), and the person service
+    /// answers from what it keeps.</summary>
+    public class NotificacionesTests
+    {
+        /// <summary>The gym's mail and SMS settings as the staff's mail server page saves them, at the mail catcher and the SMS
+        /// stand-in (platform 1, country code 57), and the branch's country as the branch page saves it.</summary>
+        internal static void ServidorDelGimnasio()
+        {
+            SesionEmpleado.Entrar(SesionEmpleado.Crear());
+            new ServidorCorreoBll(1).saveInfoMailServer(new eServidorCorreo { cdgimnasio = 1, sc_ServidorSMTP = "127.0.0.1", sc_Puerto = 25,
+                sc_Usuario = "norrivo@localhost", sc_Password = "norrivo", sc_ModCom_confenv_SMS_login = "norrivo", sc_ModCom_confenv_SMS_pwd = "norrivo",
+                sc_ModCom_confenv_SMS_codigopais = 57, sc_txtRemitente = "NorriVo", int_codigoPFM = 1 });
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                ctx.gim_sucursales.Single(s => s.cdgimnasio == 1 && s.suc_intpkIdentificacion == 1).suc_Pais = 57;
+                ctx.SubmitChanges();
+            }
+        }
+
+        /// <summary>The message the mail catcher kept for the address (waits a little: the catcher writes it as it arrives).</summary>
+        internal static string Correo(string para)
+        {
+            for (int i = 0; i < 50; i++)
+            {
+                var dir = new DirectoryInfo("/tmp/norrivo/correo/new");
+                var m = dir.Exists ? dir.GetFiles().Select(f => File.ReadAllText(f.FullName)).FirstOrDefault(t => t.Contains(para)) : null;
+                if (m != null) return m;
+                Thread.Sleep(100);
+            }
+            return "";
+        }
+
+        static string Cliente(out string correo)
+        {
+            string id = new Random().Next(60000000, 69999999).ToString();
+            correo = "socio" + id + "@example.com";
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                ctx.gim_clientes.InsertOnSubmit(new gim_clientes { cdgimnasio = 1, cli_identifi = id, cli_nombres = "Ana", TypePersonID = 1, TaxSystemID = 1,
+                    cli_fecha_ingreso = DateTime.Now, cli_mail = correo, bits_replica = "111111111111111111111111111111" });
+                ctx.SubmitChanges();
+            }
+            new UsuariosBll().Insert(new gim_usuarios { usu_documento = id, usu_usuario = correo, usu_contrasena = new CryptoMD5().GetMD5("Clave123"),
+                usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1);
+            return id;
+        }
+
+        [Fact]
+        public void PasswordRecoveryMailsTheMemberThroughTheGymsMailServer()
+        {
+            Aparte.Correr(() =>
+            {
+                ServidorDelGimnasio();
+                string id = Cliente(out string correo);
+                Aparte.Pedido("/Cliente/Principal/IniciaSessionp.aspx", "id=1");
+                Assert.StartsWith("Hemos enviado un e-mail", Cliente_Principal_IniciaSessionp.RecuperarContrasena(id, correo, 1));
+                string mensaje = Correo(correo);
+                Assert.Contains("To: " + correo, mensaje);
+                Assert.Contains("RecuperaPasswordCliente.aspx?IdUsuario=" + id, mensaje);
+            });
+        }
+
+        [Fact]
+        public void ShopSendsTheValidationCodesByMailAndSms()
+        {
+            Aparte.Correr(() =>
+            {
+                ServidorDelGimnasio();
+                string id = Cliente(out string correo), celular = "3" + id + "0";
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                int codigo = Autoregistro_Shop.sendCodeValidateMailServer(1, correo, "Ana");
+                Assert.True(codigo >= 100000);
+                Assert.Contains("To: " + correo, Correo(correo));
+
+                codigo = Autoregistro_Shop.sendCodeValidateSMSServer(1, 1, id, celular, "57");
+                var sms = File.ReadAllLines("/tmp/norrivo/servicios/sms.jsonl").Single(l => l.Contains("\"57" + celular + "\""));
+                Assert.Contains("#: " + codigo, sms);
+                using (var ctx = new AbstractEntityDataContext())
+                    Assert.Equal(1, ctx.ExecuteQuery<int>("SELECT COUNT(*) FROM dbo.gim_registro_envio_sms WHERE celular = {0}", celular).Single());
+            });
+        }
+    }
+}
