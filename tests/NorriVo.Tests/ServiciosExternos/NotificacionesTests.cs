@@ -6,6 +6,7 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.Helpers;
+using Solnotra.NorriVo.AppCode.ModuloClientes.ClasesGenericas;
 using Solnotra.NorriVo.Autoregistro;
 using Solnotra.NorriVo.Cliente.Principal;
 using Xunit;
@@ -92,6 +93,32 @@ namespace NorriVo.Tests.ServiciosExternos
                 Assert.Contains("#: " + codigo, sms);
                 using (var ctx = new AbstractEntityDataContext())
                     Assert.Equal(1, ctx.ExecuteQuery<int>("SELECT COUNT(*) FROM dbo.gim_registro_envio_sms WHERE celular = {0}", celular).Single());
+            });
+        }
+
+        [Fact]
+        public void PersonServiceAnswersTheLookUpFromWhatTheSiteKeptThere()
+        {
+            Aparte.Correr(() =>
+            {
+                string id = new Random().Next(60000000, 69999999).ToString();
+                // The person as the sign-up's data page sends it (Autoregistro/Datos, GuardarClienteEAFIT).
+                var servicio = new IClienteSoapServicev1p1 { ServiceRequestHeaderValue = new ServiceRequestHeader { messageID = "guardarPersonaRequest",
+                    auditoria = new Auditoria { aplicacion = new Aplicacion { usuarioAPP = new UsuarioID { login = "norrivo", password = "norrivo" } } } } };
+                servicio.guardarPersona(new guardarPersonaRequest { personaNatural = new PersonaNatural {
+                    demografia = new Demografia { fechaNacimiento = new DateTime(1990, 5, 17), fechaNacimientoSpecified = true },
+                    persona = new Persona { dni = new DocumentoIdentidad { numero = id, tipoDocumento = new TipoDocumento { codigo = "CC" } },
+                        emailContacto = new[] { new Email { address = "ana" + id + "@example.com", principal = true } },
+                        telefono = new[] { new Telefono { numero = "3001234567", principal = true, tipoTelefono = new TipoTelefono { codigo = "CEL" } } } },
+                    nombre = new[] { new ParteNombre { parteNombreTipo = "NOMBRES", parteNombreValor = "Ana" }, new ParteNombre { parteNombreTipo = "APELLIDOS", parteNombreValor = "Paz Gil" } } } });
+
+                var sync = new clsSynchronizationClientWS();
+                var persona = sync.GetClientPrivotec("norrivo", "norrivo", "1", id, 1);
+                Assert.Equal("ana" + id + "@example.com", persona.strCorreo);
+                Assert.Equal("Ana", persona.strNombre);
+                Assert.Equal("Gil", persona.strSegundoApellido);
+                Assert.Equal(new DateTime(1990, 5, 17), persona.dtmFechaNac);
+                Assert.Null(sync.GetClientPrivotec("norrivo", "norrivo", "1", "9" + id, 1));
             });
         }
     }
