@@ -46,7 +46,7 @@ namespace NorriVo.Tests.ServiciosExternos
             return "";
         }
 
-        static string Cliente(out string correo)
+        internal static string Cliente(out string correo)
         {
             string id = new Random().Next(60000000, 69999999).ToString();
             correo = "socio" + id + "@example.com";

@@ -1,0 +1,73 @@
+using System;
+using System.Linq;
+using System.Web;
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using NorriVo.Core.Entidades;
+using Solnotra.NorriVo.Autoregistro;
+using Xunit;
+
+namespace NorriVo.Tests.ServiciosExternos
+{
+    /// <summary>Payments through the gateways' stand-ins (stubs/ServiciosExternos), which decline every payment: the pages reach
+    /// their own declined answer and record the transaction as the code records it.</summary>
+    public class PagosTests
+    {
+        /// <summary>The gateway as the administrator's gateway page saves it, pointed at its stand-in; the gym's choice of it;
+        /// the gym's configuration row (the staff's configuration page) and the branch's merchant data for the card method (1)
+        /// as the staff's merchant page saves them.</summary>
+        internal static void Pasarela(string codigo, string ruta)
+        {
+            SesionEmpleado.Entrar(SesionEmpleado.Crear());
+            string nombre = ruta + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            new PaymentGatewayBll().saveNewPaymentGateway(new ePaymentGateway { name = nombre, code = codigo, urlApi = "http://127.0.0.1:8090/" + ruta,
+                urlInformation = "http://127.0.0.1:8090/" + ruta, nameImage = ruta + ".png", test = true, user = "prueba" });
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                ctx.gim_gimnasio.Single(g => g.cdgimnasio == 1).paymentGatewayID = ctx.PaymentGateway.Single(p => p.Name == nombre).PaymentGatewayID;
+                ctx.SubmitChanges();
+            }
+            var configuracion = new ConfiguracionBll(1);
+            if (configuracion.GetConfiguration(1) == null)
+                configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+            var comercio = new DataCommerceBll(1);
+            if (comercio.getByGymBranchPaymentMethod(1, 1, 1) == null)
+                comercio.insert(new eDataCommerce { cdgimnasio = 1, branchID = 1, paymentMethodID = 1, identifier = "comercio", transactionalKey = "clave",
+                    merchantID = "1", accountID = "1", maximumValue = 10000000, userCreation = "prueba" });
+        }
+
+        /// <summary>What the shop's form posts for a member of gym 1, branch 1, plan 1, paying by card.</summary>
+        internal static eDatosRegistro Datos(string id, string correo) => new eDatosRegistro { cdgimnasio = 1, idBranch = 1, idPlan = 1, typeIdentifiClient = 1,
+            identifiClient = id, holderID = id, nameClient = "Ana", lastName = "Paz", addres = "Calle 1", mail = correo, cellPhone = "3000000000", phone = "6010000000",
+            birthDate = "1990-01-01", genero = "1", foto = "", metodoPago = "1", dateInit = DateTime.Now.ToString("yyyy-MM-dd"), commercialAdviser = "",
+            promotionalCode = "", userAgent = "prueba", acudientId = "Mayor", trainingGoals = new System.Collections.Generic.List<int>(), RH = "", llamarA = "",
+            Parentesco = "", TelefonoContacto = "", RUC = "" };
+
+        [Fact]
+        public void MembersPlanPurchaseThroughPlaceToPayIsDeclinedAndRecordedAsRejected()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("01", "placetopay");
+                string id = NotificacionesTests.Cliente(out string correo);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                var pago = Autoregistro_Shop.RealizarPago(Datos(id, correo), true);
+                Assert.StartsWith("http://127.0.0.1:8090/placetopay/checkout/", pago.PageRedirect);
+
+                // Back from the gateway's page, with the address the shop gave it.
+                var vuelta = new Uri(pago.PageAnswerPay).Query.TrimStart('?');
+                var q = HttpUtility.ParseQueryString(vuelta);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", vuelta);
+                var respuesta = Autoregistro_Shop.GetDataTransaction(1, q["ref"], 1, q["initDate"], true);
+                Assert.Equal("TRANSACCIÓN RECHAZADA", respuesta.ResultadoTran);
+                Assert.Equal("Su pago ha sido rechazado", respuesta.MensajeNuevo);
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    var t = ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == q["ref"]);
+                    Assert.Equal("RECHAZADA", t.tran_strEstado);
+                    Assert.Equal("05", t.tran_strReasonCode);
+                }
+            });
+        }
+    }
+}
