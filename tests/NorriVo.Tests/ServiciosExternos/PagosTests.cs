@@ -14,7 +14,7 @@ namespace NorriVo.Tests.ServiciosExternos
     public class PagosTests
     {
         /// <summary>The gateway as the administrator's gateway page saves it, pointed at its stand-in; the gym's choice of it;
-        /// the gym's configuration row (the staff's configuration page) and the branch's merchant data for the card method (1)
+        /// the gym's configuration row (the staff's configuration page) and the branch's merchant data for the single (1) and the recurring (2) card payment
         /// as the staff's merchant page saves them.</summary>
         internal static void Pasarela(string codigo, string ruta)
         {
@@ -24,16 +24,20 @@ namespace NorriVo.Tests.ServiciosExternos
                 urlInformation = "http://127.0.0.1:8090/" + ruta, nameImage = ruta + ".png", test = true, user = "prueba" });
             using (var ctx = new AbstractEntityDataContext())
             {
-                ctx.gim_gimnasio.Single(g => g.cdgimnasio == 1).paymentGatewayID = ctx.PaymentGateway.Single(p => p.Name == nombre).PaymentGatewayID;
+                int pasarela = ctx.PaymentGateway.Single(p => p.Name == nombre).PaymentGatewayID;
+                ctx.gim_gimnasio.Single(g => g.cdgimnasio == 1).paymentGatewayID = pasarela;
+                // The gateway's card franchise (master data no page writes).
+                ctx.Franquise.InsertOnSubmit(new Franquise { PaymentGatewayId = pasarela, Description = "VISA", Code = "VISA", PaymentForm = "TC" });
                 ctx.SubmitChanges();
             }
             var configuracion = new ConfiguracionBll(1);
             if (configuracion.GetConfiguration(1) == null)
                 configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
             var comercio = new DataCommerceBll(1);
-            if (comercio.getByGymBranchPaymentMethod(1, 1, 1) == null)
-                comercio.insert(new eDataCommerce { cdgimnasio = 1, branchID = 1, paymentMethodID = 1, identifier = "comercio", transactionalKey = "clave",
-                    merchantID = "1", accountID = "1", maximumValue = 10000000, userCreation = "prueba" });
+            foreach (int metodo in new[] { 1, 2 })
+                if (comercio.getByGymBranchPaymentMethod(1, 1, metodo) == null)
+                    comercio.insert(new eDataCommerce { cdgimnasio = 1, branchID = 1, paymentMethodID = metodo, identifier = "comercio", transactionalKey = "clave",
+                        merchantID = "1", accountID = "1", maximumValue = 10000000, userCreation = "prueba" });
         }
 
         /// <summary>What the shop's form posts for a member of gym 1, branch 1, plan 1, paying by card.</summary>
@@ -67,6 +71,38 @@ namespace NorriVo.Tests.ServiciosExternos
                     Assert.Equal("RECHAZADA", t.tran_strEstado);
                     Assert.Equal("05", t.tran_strReasonCode);
                 }
+            });
+        }
+
+        [Fact]
+        public void MembersCardForAutomaticPaymentThroughPayUIsRefusedAndRecordedAsFailed()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("02", "payu");
+                string id = NotificacionesTests.Cliente(out string correo);
+                var contexto = Aparte.Pedido("/Cliente/MisDatosDePago.aspx", "id=1");
+                contexto.Session["Cliente"] = new global::NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdSucursal = 1, IdentificacionUsuario = id, CorreoUsuario = correo };
+                var sesion = Solnotra.NorriVo.Cliente.MisDatosDePago.getSessionSubscription();
+                Assert.Contains("/PaymentGateway/PAYU/PAYUSubscriptionToken.aspx?id=1&ref=" + sesion.Reference, sesion.PageRedirect);
+
+                // The card typed in the gateway's card page (its web method tokenizes it with PayU).
+                Aparte.Pedido("/PaymentGateway/PAYU/PAYUSubscriptionToken.aspx", "id=1&ref=" + sesion.Reference);
+                Assert.True(PaymentGateway_PAYU_PAYUSubscriptionToken.processSubscriptionPAYU(new dataTokenize { cdgimnasio = 1, reference = sesion.Reference,
+                    idCard = id, nameCard = "Ana Paz", numberCard = "4111111111111111", monthExpirate = "12", yearExpirate = "30", cvv = "123", quote = "1",
+                    sessionID = "s", cokie = "c", userAgent = "prueba", localIP = "127.0.0.1" }));
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    var t = ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == sesion.Reference);
+                    Assert.Equal("FALLIDA", t.tran_strEstado);
+                    Assert.Equal("La tarjeta fue rechazada", t.tran_strReasonText);
+                }
+
+                // The answer page the gateway's page goes on to.
+                Aparte.Pedido("/Cliente/AnswerTokenize.aspx", "id=1&ref=" + sesion.Reference).Session["Cliente"] = contexto.Session["Cliente"];
+                var respuesta = Solnotra.NorriVo.Cliente.MisDatosDePago.processTransaction(sesion.Reference);
+                Assert.Equal("TRANSACCIÓN FALLIDA", respuesta.ResultadoTran);
+                Assert.Equal("Su pago ha sido fallido", respuesta.MensajeNuevo);
             });
         }
     }
