@@ -2,7 +2,7 @@
 // (NV_SERVICIOS_PORT). What each keeps goes under /tmp/norrivo/servicios (NV_SERVICIOS_DIR), one JSON line a call:
 //   /placetopay  PlaceToPay REST (/api/session, /api/session/{id}, /api/collect) and SOAP (/placetopay/soap/...)
 //   /payu        PayU (/payments-api/4.0/service.cgi, /reports-api/4.0/service.cgi), answers in XML as PayU does
-//   /wompi       Wompi (/transactions, /merchants, /tokens, /payment_sources)
+//   /wompi       Wompi (/transactions, /merchants, /tokens, /payment_sources; its web checkout /wompi/p/)
 //   /datafast    DataFast / OPPWA (/v1/checkouts, /v1/registrations, /v1/payments)
 //   /sms         SMS (/api/v3/sendsms/json and the bulk GET /Api/get/send.php): kept in sms.jsonl
 //   /persona     the person service's SOAP (guardarPersona keeps, consultarDatosBasicosPersona answers from it)
@@ -13,7 +13,7 @@ const DIR = process.env.NV_SERVICIOS_DIR || '/tmp/norrivo/servicios';
 const PORT = +(process.env.NV_SERVICIOS_PORT || 8090);
 fs.mkdirSync(path.join(DIR, 'personas'), { recursive: true });
 let siguiente = 1000, estado = null;
-const sesiones = {};
+const sesiones = {}, wompiTx = {};
 const guardar = (f, o) => fs.appendFileSync(path.join(DIR, f), JSON.stringify(o) + '\n');
 const ahora = () => new Date().toISOString();
 const json = v => ['application/json', JSON.stringify(v)];
@@ -59,7 +59,9 @@ function payu(m, p, b) {
 }
 
 function wompi(m, p, b) {
-  const n = ++siguiente, ref = q(p, 'reference') || (b.match(/"reference"\s*:\s*"([^"]*)"/) || [])[1] || '';
+  const n = ++siguiente, id = (p.match(/\/transactions\/([^/?]+)/) || [])[1];
+  const ref = id ? (wompiTx[id] || '') : q(p, 'reference') || (b.match(/"reference"\s*:\s*"([^"]*)"/) || [])[1] || '';
+  if (!id) wompiTx[n] = ref;
   if (p.includes('/merchants/'))
     return json({ data: { id: 1, name: 'Comercio', presigned_acceptance: { acceptance_token: 'acept-' + n, permalink: `http://127.0.0.1:${PORT}/wompi/terminos`, type: 'END_USER_POLICY' } } });
   if (p.includes('/tokens/'))
@@ -69,7 +71,7 @@ function wompi(m, p, b) {
   const t = { id: String(n), created_at: ahora(), amount_in_cents: +((b.match(/"amount_in_cents"\s*:\s*(\d+)/) || [])[1] || 0), reference: ref,
     currency: 'COP', payment_method_type: 'CARD', payment_method: { type: 'CARD', extra: { brand: 'VISA', last_four: '0000' } },
     status: tomarEstado('DECLINED'), status_message: 'La transacción fue rechazada' };
-  return json({ data: p.includes('?reference=') ? [t] : t });
+  return json({ data: p.includes('?reference=') ? [t] : t, meta: { trace_id: 'traza-' + n } });
 }
 
 function datafast(m, p, b) {
@@ -123,6 +125,11 @@ http.createServer((req, res) => {
       if (ch) { // the gateway's payment page: back to the site's return address at once
         const r = sesiones[ch[1]] || {};
         res.writeHead(302, { Location: r.returnUrl || '/' }); res.end(); return;
+      }
+      if (p.startsWith('/wompi/p/')) { // Wompi's web checkout: the payment is made (and kept) and the buyer goes back with its id
+        const n = ++siguiente, vuelta = q(p, 'redirect-url') || '/';
+        wompiTx[n] = q(p, 'reference') || '';
+        res.writeHead(302, { Location: vuelta + (vuelta.includes('?') ? '&' : '?') + 'id=' + n + '&env=test' }); res.end(); return;
       }
       if (!servicios[svc]) { res.writeHead(404); res.end(); return; }
       if (svc !== 'sms' && svc !== 'persona') guardar('pagos.jsonl', { servicio: svc, metodo: m, ruta: p, cuerpo: b, fecha: ahora() });

@@ -52,7 +52,7 @@ namespace NorriVo.Tests.ServiciosExternos
             correo = "socio" + id + "@example.com";
             using (var ctx = new AbstractEntityDataContext())
             {
-                ctx.gim_clientes.InsertOnSubmit(new gim_clientes { cdgimnasio = 1, cli_identifi = id, cli_nombres = "Ana", TypePersonID = 1, TaxSystemID = 1,
+                ctx.gim_clientes.InsertOnSubmit(new gim_clientes { cdgimnasio = 1, cli_identifi = id, cli_identifiString = id, cli_nombres = "Ana", cli_primer_apellido = "Paz", TypePersonID = 1, TaxSystemID = 1,
                     cli_fecha_ingreso = DateTime.Now, cli_mail = correo, bits_replica = "111111111111111111111111111111" });
                 ctx.SubmitChanges();
             }

@@ -105,5 +105,32 @@ namespace NorriVo.Tests.ServiciosExternos
                 Assert.Equal("Su pago ha sido fallido", respuesta.MensajeNuevo);
             });
         }
+
+        [Fact]
+        public void ShopPurchaseThroughWompiIsDeclinedAndRecordedAsRejected()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("06", "wompi");
+                string id = NotificacionesTests.Cliente(out string correo);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                var envio = Autoregistro_Shop.RealizarPagoWompi(Datos(id, correo), true, "acept-1");
+                string referencia = envio.datosPago.reference;
+
+                // The member pays in Wompi's web checkout, which sends them back to the shop's answer address with its transaction id.
+                var pagina = (System.Net.HttpWebRequest)System.Net.WebRequest.Create("http://127.0.0.1:8090/wompi/p/?public-key=" + envio.dataCommerce.identifier +
+                    "&currency=COP&amount-in-cents=" + envio.total + "&reference=" + referencia + "&redirect-url=" + HttpUtility.UrlEncode(envio.urlRespuestaPago));
+                pagina.AllowAutoRedirect = false;
+                string vuelta;
+                using (var r = pagina.GetResponse()) vuelta = r.Headers["Location"];
+                var q = HttpUtility.ParseQueryString(new Uri(vuelta).Query);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", new Uri(vuelta).Query.TrimStart('?'));
+                var respuesta = Autoregistro_Shop.DatosTarjetasWompi(1, 1, q["id"], q["ref"], 1, q["initDate"]);
+                Assert.Equal("TRANSACCIÓN RECHAZADA", respuesta.ResultadoTran);
+                Assert.Equal("Su pago fue rechazado", respuesta.MensajeNuevo);
+                using (var ctx = new AbstractEntityDataContext())
+                    Assert.Equal("RECHAZADA", ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == referencia).tran_strEstado);
+            });
+        }
     }
 }
