@@ -13,7 +13,7 @@ const DIR = process.env.NV_SERVICIOS_DIR || '/tmp/norrivo/servicios';
 const PORT = +(process.env.NV_SERVICIOS_PORT || 8090);
 fs.mkdirSync(path.join(DIR, 'personas'), { recursive: true });
 let siguiente = 1000, estado = null;
-const sesiones = {}, wompiTx = {};
+const sesiones = {}, wompiTx = {}, checkouts = {};
 const guardar = (f, o) => fs.appendFileSync(path.join(DIR, f), JSON.stringify(o) + '\n');
 const ahora = () => new Date().toISOString();
 const json = v => ['application/json', JSON.stringify(v)];
@@ -75,14 +75,20 @@ function wompi(m, p, b) {
 }
 
 function datafast(m, p, b) {
-  const n = 'DF' + (++siguiente);
-  if (/\/v1\/checkouts\/?$/.test(p.split('?')[0]))
+  const n = 'DF' + (++siguiente), checkout = (p.match(/\/v1\/checkouts\/([^/?]+)/) || [])[1];
+  if (/\/v1\/checkouts\/?$/.test(p.split('?')[0])) {
+    checkouts[n] = Object.fromEntries(new URLSearchParams(b));
     return json({ result: { code: '000.200.100', description: 'successfully created checkout' }, buildNumber: 'stand-in', timestamp: ahora(), ndc: n, id: n });
-  const s = tomarEstado('800.100.151');
-  return json({ id: n, paymentType: 'DB', paymentBrand: 'VISA', amount: '0.00', currency: 'USD', descriptor: '',
+  }
+  const s = tomarEstado('800.100.151'), c = checkouts[checkout] || {}, propios = {};
+  for (const k in c) if (k.startsWith('customParameters[')) propios[k.slice(17, -1)] = c[k];
+  return json({ id: n, registrationId: 'REG' + n, paymentType: 'DB', paymentBrand: 'VISA', amount: c.amount || '0.00', currency: c.currency || 'USD',
+    descriptor: '', merchantTransactionId: c.merchantTransactionId || '',
     result: { code: s, description: s === '000.000.000' ? 'Transaction succeeded' : 'transaction declined (invalid card)' },
-    resultDetails: { AuthCode: '', ReferenceNbr: '', Response: '05' }, card: { bin: '400000', last4Digits: '0000', holder: '', expiryMonth: '01', expiryYear: '2030' },
-    customParameters: {}, buildNumber: 'stand-in', timestamp: ahora(), ndc: n });
+    resultDetails: { AuthCode: '', ReferenceNbr: '', RequestId: n, Response: '05', ExtendedDescription: s === '000.000.000' ? 'Aprobada' : 'Transaccion rechazada' },
+    customer: { givenName: c['customer.givenName'] || '', merchantCustomerId: c['customer.merchantCustomerId'] || '' },
+    card: { bin: '400000', last4Digits: '0000', holder: '', expiryMonth: '01', expiryYear: '2030' },
+    customParameters: propios, buildNumber: 'stand-in', timestamp: ahora(), ndc: n });
 }
 
 function sms(m, p, b) {

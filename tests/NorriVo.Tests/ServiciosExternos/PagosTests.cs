@@ -132,5 +132,23 @@ namespace NorriVo.Tests.ServiciosExternos
                     Assert.Equal("RECHAZADA", ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == referencia).tran_strEstado);
             });
         }
+
+        [Fact]
+        public void ShopPurchaseThroughDataFastIsDeclinedAndRecordedAsRejected()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("04", "datafast");
+                string id = NotificacionesTests.Cliente(out string correo);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                var envio = Autoregistro_Shop.RealizarPagoDatafast(Datos(id, correo), true);
+                // The payment form of the checkout sends the buyer back with the payment's resource path.
+                var respuesta = Autoregistro_Shop.DatosTarjetasDatafast(1, 1, "/v1/checkouts/" + envio.CheckoutID + "/payment", envio.Referencia_tran, 1, DateTime.Now.ToString("yyyy-MM-dd"));
+                Assert.Equal("TRANSACCIÓN RECHAZADA", respuesta.ResultadoTran);
+                Assert.Equal("transaction declined (invalid card)", respuesta.Motivo);
+                using (var ctx = new AbstractEntityDataContext())
+                    Assert.Equal("RECHAZADA", ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == envio.Referencia_tran).tran_strEstado);
+            });
+        }
     }
 }
