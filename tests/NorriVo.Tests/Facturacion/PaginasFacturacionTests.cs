@@ -76,13 +76,16 @@ namespace NorriVo.Tests.Facturacion
                 var vigentes = new Solnotra.NorriVo.AppCode.Licencia().ConsultaClienteVigentes(1, Sucursal).Rows.Count;
                 var lista = M.Empleado_Modulo_Clientes.ConsultaFacturasCliente(Cliente, DateTime.Today.ToString("yyyy-MM-dd"), DateTime.Today.AddDays(1).ToString("yyyy-MM-dd")).Single();
                 var enc = I.Empleado_Informacion_Facturacion.CargarDetalleFacturaEnc(Cliente, numero, Sucursal.ToString()).First();
+                var listada = I.Empleado_Informacion_Facturacion.cargarFacturasFecha("[{'getFechaDesde':'','getFechaHasta':'','getnumero_fac':'0','getidentificacion':'" + Cliente +
+                    "','getcdPlan':'0','getEmpleado':'0','getComercial':'0','getTipo':'1'}]").Single();
                 string congelar = Accion("Congelar", numero, DateTime.Today.AddDays(1).ToString("yyyy/MM/dd"), DateTime.Today.AddDays(6).ToString("yyyy/MM/dd"), 5, false);
                 var congelada = M.Empleado_Modulo_Facturacion.CargarDetalleFacturaEnc(Cliente, numero, Sucursal.ToString()).First();
                 string anular = Accion("Anular", numero, "", "", 0, false);
                 var anulada = I.Empleado_Informacion_Facturacion.CargarDetalleFacturaEnc(Cliente, numero, Sucursal.ToString()).First();
                 return new[] { numero, vigentes.ToString(), lista.factura + "|" + lista.valor + "|" + lista.iddian, enc.nombre_cliente + "|" + enc.factotal + "|" + enc.factiva + "|" + enc.tipo + "|" + enc.factEAnulada,
                                congelar + "|" + congelada.Congelacion + "|" + congelada.fechafin, anular + "|" + anulada.factEAnulada + "|" + anulada.factdescripcion,
-                               new Solnotra.NorriVo.AppCode.Licencia().ConsultaClienteVigentes(1, Sucursal).Rows.Count.ToString() };
+                               new Solnotra.NorriVo.AppCode.Licencia().ConsultaClienteVigentes(1, Sucursal).Rows.Count.ToString(),
+                               listada.NUMERO_FACTURA + "|" + listada.PRODUCTO + "|" + listada.TOTAL };
             }
 
             public string[] Cortesia()
@@ -94,6 +97,33 @@ namespace NorriVo.Tests.Facturacion
                 string detalle = M.Cortesias.CargarDetalleAbonados(Convert.ToInt32(fila.idAbonado));
                 string anular = Accion("Anular", numero, "", "", 0, true);
                 return new[] { numero, fila.factura + "|" + fila.plan + "|" + fila.cliente + "|" + fila.anulacion + "|" + fila.sucursalventa, detalle, anular + "|" + M.Cortesias.ConsultaAbonadosFiltro("", "", 0, Cliente, "0", "0").Single().anulacion };
+            }
+
+            public string[] Abonado()
+            {
+                string numero = M.Empleado_Modulo_Abonados.guardarAbonado("[{'idPlan':" + Plan + ",'identificacion':'" + Cliente + "','fechaInicio':'" + DateTime.Today.ToString("yyyy-MM-dd") +
+                    "','fechaFinal':'" + DateTime.Today.AddDays(30).ToString("yyyy-MM-dd") + "','observaciones':'abonado','subTotal':50000,'iva':0,'cantidad':1,'idSucursalPlan':" + Sucursal +
+                    ",'nitEmpresa':'900" + Sucursal + "','idcomercial':0,'bolsaDinero':false,'idFactura':0,'numRes':0,'DetalleProductos':[{'codigo':'" + Plan +
+                    "','tipoProducto':'Plan','iva':'0','valorUnitario':'50000','Cantidad':'1','Total':'50000','porcentajeIva':'0'}]}]");
+                var fila = M.Empleado_Modulo_Abonados.ConsultaAbonadosFiltro("", "", 0, Cliente, "0", "0").Single();
+                var productos = M.Empleado_Modulo_Abonados.CargarDetalleAbonadosProductos(Convert.ToInt32(fila.idAbonado)).Single();
+                return new[] { numero, fila.plan + "|" + fila.total + "|" + fila.anulacion, productos.detalle + "|" + productos.valortotal,
+                               M.Cortesias.ConsultaAbonadosFiltro("", "", 0, Cliente, "0", "0") == null ? "no es cortesia" : "cortesia" };
+            }
+
+            public string[] CobroAdicional()
+            {
+                var cobro = new System.Collections.Generic.Dictionary<string, object>();
+                foreach (var c in new[] { "nro_cobro", "por_iva", "cant_inicial", "cant_vend", "codigo_barras", "base", "pla_cod_cuenta", "cobro_adi_valorneto", "cobro_adi_codbar",
+                                          "codigo_producto_interfaz_contable", "cuenta_contable", "strCentroCostosUno", "strCentroCostosDos", "strCentroCostosTres", "strClaveProductosYServicios", "UnidadMedicion" })
+                    cobro[c] = "";
+                foreach (var c in new[] { "sin_valor", "sin_cantidad", "locker", "cobro_adi_boolesquemapuntos", "cobro_adi_bitentrenamiento", "bitReactivation", "bitApportionmentRate", "CashingsHealthCare" })
+                    cobro[c] = false;
+                cobro["detalle_cobro"] = "Toalla " + Sucursal; cobro["valor_cobro"] = "5000"; cobro["dias_locker"] = 0; cobro["clasificacion_cobro"] = 0; cobro["cobro_adi_bitestado"] = true;
+                string guardado = I.Empleado_Informacion_CobrosAdicionales.guardarCobros(cobro);
+                string lista = I.Empleado_Informacion_CobrosAdicionales.WM_ConsultaPrincipalCobrosAdicionales("", "Toalla " + Sucursal);
+                int nro = (int)Newtonsoft.Json.Linq.JArray.Parse(lista).Single()["nro_cobro"];
+                return new[] { guardado, lista, I.Empleado_Informacion_CobrosAdicionales.ConsultaDetalleCobro(nro) };
             }
         }
 
@@ -133,6 +163,7 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal("True|5|" + DateTime.Today.AddMonths(1).AddDays(5).ToShortDateString(), r[5]);
             Assert.Equal("True|True|motivo Anular", r[6]);
             Assert.Equal("0", r[7]);
+            Assert.Equal("1|MES " + r[0] + "|119000", r[8]);
         }
 
         [Fact]
@@ -143,6 +174,24 @@ namespace NorriVo.Tests.Facturacion
             Assert.Contains("\"planTipo\":\"M\"", r[3]);
             Assert.Contains("\"diasvence\":\"7\"", r[3]);
             Assert.Equal("True|SI", r[4]);
+        }
+
+        [Fact]
+        public void SubscriberPlanIsListedWithItsProductsApartFromCourtesies()
+        {
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.Abonado()).ToArray());
+            Assert.Equal("MES " + r[0] + "|50000|NO", r[2]);
+            Assert.Equal("MES " + r[0] + "|50000", r[3]);
+            Assert.Equal("no es cortesia", r[4]);
+        }
+
+        [Fact]
+        public void AdditionalChargeIsSavedListedAndOpened()
+        {
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.CobroAdicional()).ToArray());
+            Assert.Equal("", r[1]);
+            Assert.Contains("\"detalle_cobro\":\"Toalla " + r[0] + "\"", r[2]);
+            Assert.Contains("\"valor_cobro\":5000.0", r[3]);
         }
     }
 }
