@@ -111,6 +111,15 @@ namespace NorriVo.Tests.Facturacion
                                M.Cortesias.ConsultaAbonadosFiltro("", "", 0, Cliente, "0", "0") == null ? "no es cortesia" : "cortesia" };
             }
 
+            public string[] Empresa()
+            {
+                string nit = "800" + Sucursal;
+                M.Empresa.saveNewEnterprise(new NorriVo.Core.Entidades.eEnterprise { nit = nit, businessName = "Gimnasio " + Sucursal + " SAS", name = "Sede empresa " + Sucursal,
+                    address = "Calle 1", telephone1 = "6041234", imageEnterprise = "", technologicalSupplierUser = "", technologicalSupplierPassword = "", strRegistroMercantil = "" });
+                var fila = I.Empleado_Informacion_Empresa.WM_ConsultaPrincipal().Single(e => e.gim_nit == nit);
+                return new[] { fila.gim_razon_social + "|" + fila.gim_nombre_gimnasio + "|" + fila.gim_direccion, M.Empresa.getDetailEnterprise(nit).businessName };
+            }
+
             public string[] CobroAdicional()
             {
                 var cobro = new System.Collections.Generic.Dictionary<string, object>();
@@ -183,6 +192,14 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal("MES " + r[0] + "|50000|NO", r[2]);
             Assert.Equal("MES " + r[0] + "|50000", r[3]);
             Assert.Equal("no es cortesia", r[4]);
+        }
+
+        [Fact]
+        public void CompanyIsSavedAndListed()
+        {
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.Empresa()).ToArray());
+            Assert.Equal("Gimnasio " + r[0] + " SAS|Sede empresa " + r[0] + "|Calle 1", r[1]);
+            Assert.Equal("Gimnasio " + r[0] + " SAS", r[2]);
         }
 
         [Fact]
