@@ -41,7 +41,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 // false lets the request finish instead of ending the thread, so the catch below
                 // does not receive a ThreadAbortException.
                 if (!IsPostBack)
-                    Response.Redirect(this.ResolveUrl("~/informes/InformeFacturaModulo.aspx?id=" + datosSesion.cdgimnasio), false);
+                    Response.Redirect(this.ResolveUrl("~/Informes/InformeFacturaModulo.aspx?id=" + datosSesion.cdgimnasio), false);
             }
             catch (Exception ex)
             {
