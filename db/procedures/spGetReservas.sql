@@ -5,7 +5,8 @@
 -- callers read them: 0 cdgimnasio, 1 fecha (the day), 2 cdhorario_clase, 3 cdclase, 4 hora, 5 hora_fin, 6 dia,
 -- 7 profesor (the teacher's cdempleado, as the timetable page saves it), 8 estado, 9 sede, 10 reservas (the places taken that day: "Activa" and "Asistio"), 11 profesorP,
 -- 12 nombre (the event's title), 13 fecha_inicio, 14 fecha_fin, 15 salon, 16 tipo_clase, 17 min_puntos,
--- 18 cupo_maximo, 19 horas_anticipa_reserva, 20 the booking window in minutes (horas_anticipa_reserva * 60).
+-- 18 cupo_maximo, 19 horas_anticipa_reserva, 20 the booking window in minutes (horas_anticipa_reserva, which the code
+-- reads as minutes everywhere, HorariosClaseBll.classCanBeReserved too).
 -- @cdclase 0 gives every class; @idprofesional 0 every teacher, else the employee of that cdempleado.
 CREATE PROCEDURE dbo.spGetReservas
     @cdgimnasio INT,
@@ -37,7 +38,7 @@ BEGIN
            LTRIM(RTRIM(ISNULL(E.emp_nombre, '') + ' ' + ISNULL(E.emp_primer_apellido, ''))) AS profesorP,
            C.nombre, H.fecha_inicio, H.fecha_fin, H.salon, C.tipo_clase, C.min_puntos,
            ISNULL(C.cupo_maximo, 0) AS cupo_maximo, ISNULL(C.horas_anticipa_reserva, 0) AS horas_anticipa_reserva,
-           ISNULL(C.horas_anticipa_reserva, 0) * 60 AS minutos_anticipa_reserva
+           ISNULL(C.horas_anticipa_reserva, 0) AS minutos_anticipa_reserva
     FROM dbo.gim_horarios_clase H
     INNER JOIN dbo.gim_clases C ON C.cdclase = H.cdclase AND C.cdgimnasio = H.cdgimnasio
     INNER JOIN @dias D ON LOWER(H.dia) IN (D.nombre, D.nombre2)

@@ -27,5 +27,5 @@ FROM dbo.gim_reservas r
     LEFT JOIN dbo.gim_clientes c ON c.cli_identifi = r.IdentificacionCliente AND c.cdgimnasio = r.cdgimnasio
     LEFT JOIN dbo.gim_clases cl ON cl.cdclase = r.cdclase AND cl.cdgimnasio = r.cdgimnasio
     LEFT JOIN dbo.gim_horarios_clase h ON h.cdhorario_clase = r.cdhorario_clase AND h.cdgimnasio = r.cdgimnasio
-    LEFT JOIN dbo.gim_empleados e ON e.emp_identifi = h.profesor AND e.cdgimnasio = h.cdgimnasio;
+    LEFT JOIN dbo.gim_empleados e ON CONVERT(VARCHAR(20), e.cdempleado) = h.profesor AND e.cdgimnasio = h.cdgimnasio;
 GO

@@ -23,5 +23,5 @@ SELECT
     h.fecha_inicio AS [fecha_inicio]
 FROM dbo.gim_horarios_clase h
     INNER JOIN dbo.gim_clases cl ON cl.cdclase = h.cdclase AND cl.cdgimnasio = h.cdgimnasio
-    LEFT JOIN dbo.gim_empleados e ON e.emp_identifi = h.profesor AND e.cdgimnasio = h.cdgimnasio;
+    LEFT JOIN dbo.gim_empleados e ON CONVERT(VARCHAR(20), e.cdempleado) = h.profesor AND e.cdgimnasio = h.cdgimnasio;
 GO

@@ -13,7 +13,7 @@ SELECT
     e.emp_primer_apellido AS [emp_primer_apellido],
     e.emp_segundo_apellido AS [emp_segundo_apellido],
     r.estado AS [estado],
-    r.estadoImpreso AS [estadoImpreso],
+    ISNULL(r.estadoImpreso, 0) AS [estadoImpreso],
     r.fecha_clase AS [fecha_clase],
     r.IdentificacionCliente AS [IdentificacionCliente],
     r.intensidad AS [intensidad],
@@ -27,6 +27,6 @@ FROM dbo.gim_reservas r
     LEFT JOIN dbo.gim_clientes c ON c.cli_identifi = r.IdentificacionCliente AND c.cdgimnasio = r.cdgimnasio
     LEFT JOIN dbo.gim_clases cl ON cl.cdclase = r.cdclase AND cl.cdgimnasio = r.cdgimnasio
     LEFT JOIN dbo.gim_horarios_clase h ON h.cdhorario_clase = r.cdhorario_clase AND h.cdgimnasio = r.cdgimnasio
-    LEFT JOIN dbo.gim_empleados e ON e.emp_identifi = h.profesor AND e.cdgimnasio = h.cdgimnasio
+    LEFT JOIN dbo.gim_empleados e ON CONVERT(VARCHAR(20), e.cdempleado) = h.profesor AND e.cdgimnasio = h.cdgimnasio
     LEFT JOIN dbo.gim_sucursales s ON s.suc_intpkIdentificacion = r.cdsucursal AND s.cdgimnasio = r.cdgimnasio;
 GO

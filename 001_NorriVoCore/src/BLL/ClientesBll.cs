@@ -839,7 +839,8 @@ namespace NorriVo.Core.BLL
 
         /// <summary>
         /// The client's plans in force today (not annulled, expiry date today or later), newest
-        /// first: plan code, name, type (pla_tipo) and tickets left.
+        /// first: the sold plan (cdplusu) and its kind "Factura", as the booking pages hand them to
+        /// ReservasBll.insertarReservaV2/V4 (cdplusu, typePlan), the plan's name and tickets left.
         /// </summary>
         public List<eActivePlanUser> GetActivePlansByClient(string Identificacion, int cdgimnasio)
         {
@@ -852,12 +853,12 @@ namespace NorriVo.Core.BLL
                         where pu.cdgimnasio == cdgimnasio && pu.plusu_identifi_cliente == identificacion
                               && pu.plusu_est_anulada != true && pu.plusu_fecha_vcto >= hoy
                         orderby pu.plusu_fecha_vcto descending
-                        select new { p.pla_codigo, p.pla_descripc, p.pla_tipo, pu.plusu_tiq_disponible }).ToList()
+                        select new { pu.cdplusu, p.pla_descripc, pu.plusu_tiq_disponible }).ToList()
                         .Select(x => new eActivePlanUser
                         {
-                            IdPlan = x.pla_codigo.ToString(),
+                            IdPlan = x.cdplusu.ToString(),
                             PlanName = x.pla_descripc,
-                            PlanType = x.pla_tipo,
+                            PlanType = "Factura",
                             tickets = x.plusu_tiq_disponible ?? 0
                         }).ToList();
             }

@@ -12,14 +12,14 @@ Hora inicial <asp:TextBox ID="txtHoraInicial" runat="server"></asp:TextBox>
 Hora final <asp:TextBox ID="txtHoraFinal" runat="server"></asp:TextBox>
 Vigencia desde <asp:TextBox ID="txtVigenciaInicial" runat="server"></asp:TextBox>
 hasta <asp:TextBox ID="txtVigenciaFinal" runat="server"></asp:TextBox>
-<asp:CheckBox ID="chkLunes" runat="server" Text="lunes"></asp:CheckBox>
-<asp:CheckBox ID="chkMartes" runat="server" Text="martes"></asp:CheckBox>
-<asp:CheckBox ID="chkMiercoles" runat="server" Text="miércoles"></asp:CheckBox>
-<asp:CheckBox ID="chkJueves" runat="server" Text="jueves"></asp:CheckBox>
-<asp:CheckBox ID="chkViernes" runat="server" Text="viernes"></asp:CheckBox>
-<asp:CheckBox ID="chkSabado" runat="server" Text="sábado"></asp:CheckBox>
-<asp:CheckBox ID="chkDomingo" runat="server" Text="domingo"></asp:CheckBox>
-<asp:CheckBox ID="chkFestivos" runat="server" Text="festivos"></asp:CheckBox>
+<asp:CheckBox ID="chkLunes" runat="server" Text="Lunes"></asp:CheckBox>
+<asp:CheckBox ID="chkMartes" runat="server" Text="Martes"></asp:CheckBox>
+<asp:CheckBox ID="chkMiercoles" runat="server" Text="Miércoles"></asp:CheckBox>
+<asp:CheckBox ID="chkJueves" runat="server" Text="Jueves"></asp:CheckBox>
+<asp:CheckBox ID="chkViernes" runat="server" Text="Viernes"></asp:CheckBox>
+<asp:CheckBox ID="chkSabado" runat="server" Text="Sábado"></asp:CheckBox>
+<asp:CheckBox ID="chkDomingo" runat="server" Text="Domingo"></asp:CheckBox>
+<asp:CheckBox ID="chkFestivos" runat="server" Text="Festivos"></asp:CheckBox>
 <asp:DropDownList ID="txtProfesorLunes" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="txtProfesorMartes" runat="server"></asp:DropDownList>
 <asp:DropDownList ID="txtProfesorMiercoles" runat="server"></asp:DropDownList>
@@ -46,7 +46,7 @@ hasta <asp:TextBox ID="txtVigenciaFinal" runat="server"></asp:TextBox>
 </form>
 <script>
 // The timetable of the class as the page's web methods take and give it: GuardarHorario gets the checked days (the
-// day names the bookings compare), each day's teacher, the hours repeated for each day and the dates of the span;
+// day names, capitalised as the members' calendar reads them and the bookings compare them), each day's teacher, the hours repeated for each day and the dates of the span;
 // cargarInforme lists the class's timetable.
 var dias = [['Lunes'], ['Martes'], ['Miercoles'], ['Jueves'], ['Viernes'], ['Sabado'], ['Domingo'], ['Festivos']];
 function metodo(nombre, datos) {

@@ -27,9 +27,9 @@ namespace NorriVo.Tests.Clases
                 HttpContext.Current.Session["cdclases"] = clase.cdclase;
                 string desde = DateTime.Today.ToShortDateString(), hasta = DateTime.Today.AddMonths(3).ToShortDateString();
                 Assert.True(Empleado_HorarioClase.GuardarHorario("[{getfechainicio:'" + desde + "',getfechafin:'" + hasta + "',gethorainicio:'07:00,07:00',gethorafin:'08:00,08:00'," +
-                    "getchek:'lunes,miércoles',getprofesores:'1,1',getcdHorario:''}]"));
+                    "getchek:'Lunes,Miércoles',getprofesores:'1,1',getcdHorario:''}]"));
                 var horario = Empleado_HorarioClase.cargarInforme(Convert.ToInt32(clase.cdclase)).Single();
-                Assert.Equal("lunes,miércoles", horario.dia);
+                Assert.Equal("Lunes,Miércoles", horario.dia);
                 Assert.Equal("07:00:00", horario.horainicio);
                 Assert.Equal("Administrador NorriVo", horario.profesorP);
                 Assert.Equal(2, horario.cdhorario_clase.Split(',').Length);

@@ -20,12 +20,13 @@ namespace NorriVo.Tests.Clases
             SesionEmpleado.Entrar(sesion, "/Empleado/Administracion/Clases.aspx?id=1");
             nombre = nombre ?? "Clase " + new Random().Next(1, 999999);
             Assert.True(Empleado_Clases.GuardarClase("[{txt_Nombre:'" + nombre + "',txt_PuntosMin:'0',txt_IntensidadAlta:'Alta',txt_IntensidadMedia:'Media',txt_IntensidadBaja:'Baja'," +
-                "txt_Penalidad:'0',txt_CupoMax:'20',txt_Anticipacion:'72',txt_AnticipacionFinaliza:'0',txt_TiempoCancelar:'60',ddl_EstadoClase:'1',ddl_TipoClase:'1',txtUbicacionesFilas:'',txtCoumnas:''}]"));
+                "txt_Penalidad:'0',txt_CupoMax:'20',txt_Anticipacion:'4320',txt_AnticipacionFinaliza:'0',txt_TiempoCancelar:'60',ddl_EstadoClase:'1',ddl_TipoClase:'1',txtUbicacionesFilas:'',txtCoumnas:''}]"));
             cdclase = Convert.ToInt32(Empleado_Clases.cargarInforme(1).Single(c => c.nombre == nombre).cdclase);
 
             SesionEmpleado.Entrar(sesion, "/Empleado/Administracion/HorarioClase.aspx?cdclase=" + cdclase + "&id=1");
             HttpContext.Current.Session["cdclases"] = cdclase.ToString();
             string diaSemana = new CultureInfo("es-ES").DateTimeFormat.GetDayName(dia.DayOfWeek);
+            diaSemana = char.ToUpper(diaSemana[0]) + diaSemana.Substring(1); // as the timetable page's day labels give it
             Assert.True(Empleado_HorarioClase.GuardarHorario("[{getfechainicio:'" + DateTime.Today.ToShortDateString() + "',getfechafin:'" + DateTime.Today.AddMonths(1).ToShortDateString() +
                 "',gethorainicio:'07:00',gethorafin:'08:00',getchek:'" + diaSemana + "',getprofesores:'1',getcdHorario:''}]"));
             return Convert.ToInt32(Empleado_HorarioClase.cargarInforme(cdclase).Single().cdhorario_clase);

@@ -28,7 +28,7 @@
 <asp:TextBox ID="lblbitUbicaciones" runat="server"></asp:TextBox>
 <asp:HiddenField ID="hidden_cdclase" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hidden_cdhorario_clase" runat="server"></asp:HiddenField>
-<asp:DropDownList ID="DropDownList_PlanActual" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="DropDownList_PlanActual" runat="server" DataValueField="IdPlan" DataTextField="PlanName"></asp:DropDownList>
 <asp:DropDownList ID="DropDownList_Intensidad" runat="server" OnSelectedIndexChanged="DropDownList_Intensidad_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
 <asp:Panel ID="Panel1" runat="server"></asp:Panel>
 <asp:LinkButton ID="btnReservar" Text="Reservar" runat="server" OnClick="btnReservar_Click"></asp:LinkButton>
