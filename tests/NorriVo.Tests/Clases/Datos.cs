@@ -38,11 +38,11 @@ namespace NorriVo.Tests.Clases
             string cedula = "7" + new Random().Next(10000000, 99999999);
             using (var db = new AbstractEntityDataContext(1))
             {
-                db.gim_clientes.InsertOnSubmit(new gim_clientes { cdgimnasio = 1, cli_identifi = cedula, cli_nombres = "Ana", cli_primer_apellido = "Prueba", cli_mail = "ana@example.com",
+                db.gim_clientes.InsertOnSubmit(new gim_clientes { cdgimnasio = 1, cli_identifi = cedula, cli_nombres = "Ana", cli_primer_apellido = "Prueba", cli_segundo_apellido = "", cli_mail = "ana@example.com",
                     cli_sin_huella = false, cli_recordar = false, cli_modificado = 1, bits_replica = "", cli_bitRetired = false, TypePersonID = 1, TaxSystemID = 1 });
                 var plan = new gim_planes_usuario { cdgimnasio = 1, plusu_numero_fact = new Random().Next(1, 999999), plusu_identifi_cliente = cedula,
                     plusu_usuario = "1000000001", plusu_sucursal = 1, plusu_modificado = 1, plusu_fkdia_codigo = 1, bits_replica = "", plusu_codigo_plan = 1,
-                    plusu_fecha_compra = DateTime.Today.AddDays(-1), plusu_fecha_vcto = DateTime.Today.AddMonths(1), plusu_est_anulada = false, plusu_avisado = false,
+                    plusu_fecha_compra = DateTime.Today.AddDays(-1), plusu_fecha_inicio = DateTime.Today.AddDays(-1), plusu_intfkSucursalPlan = 1, plusu_fecha_vcto = DateTime.Today.AddMonths(1), plusu_est_anulada = false, plusu_avisado = false,
                     plusu_intcantidadtotaltiquetes = 10, plusu_puntosdisponibles = 0 };
                 db.gim_planes_usuario.InsertOnSubmit(plan);
                 db.SubmitChanges();
