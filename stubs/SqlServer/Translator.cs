@@ -154,6 +154,8 @@ namespace SqlServerStandIn
                         case "@@LANGID": return "0";
                         case "@@LANGUAGE": return "'us_english'";
                     }
+                    // a variable or parameter whose own name begins with @@ (e.g. @@cdgimnasio): SQL Server takes it as one
+                    if (VarType(g.Name.TrimStart('@').ToLowerInvariant()) != null) return Var(g.Name);
                     throw No(e);
                 case ParenthesisExpression p: return "(" + Expr(p.Expression) + ")";
                 case UnaryExpression u:
