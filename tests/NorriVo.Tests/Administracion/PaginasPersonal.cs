@@ -57,6 +57,21 @@ namespace NorriVo.Tests.Administracion
             });
         }
 
+        /// <summary>Saves a campaign of plan 1 with a 10% discount, lists it by its code and opens it for editing:
+        /// "name|plans|state#code|percent|start date|start hour|plan codes|plan name".</summary>
+        public string CampanaGuardadaListadaYAbierta(string codigo)
+        {
+            return Correr("/Empleado/Modulo/CampaniaCodigoPromocionales.aspx?id=1", () =>
+            {
+                Solnotra.NorriVo.Empleado.Modulo.CampaniaCodigoPromocionales.GuardarCodigoCampana("Campaña " + codigo, codigo, "Términos", true, "10", false, "",
+                    "2026-12-01", "2026-12-31", "08:00", "20:00", "5", "1", true, false, true);
+                var c = Solnotra.NorriVo.Empleado.Modulo.CampaniaCodigoPromocionales.CargarReporteCodigosCampanas(codigo, "", "").Single();
+                var e = Solnotra.NorriVo.Empleado.Modulo.CampaniaCodigoPromocionales.CargarCodigosPromocionalesFiltro(c.ID_CAMPANA);
+                return c.NOMBRE_CAMPANA + "|" + c.NOMBRE_PLAN + "|" + c.ESTADO + "#" + e.CODIGO_PROMOCIONAL + "|" + e.PORCENTAJE_DESCUENTO + "|" + e.FECHA_INICIO + "|" + e.HORA_INICIO
+                    + "|" + e.PLANES + "|" + e.PLANES_ID_NOMBRE.Single().DescPlan;
+            });
+        }
+
         /// <summary>Saves a zone of branch 1 and lists the gym's zones, active zones and the zones of branch 1 with that name.</summary>
         public string ZonaGuardadaYListada(string nombre, bool activa)
         {
@@ -93,6 +108,17 @@ namespace NorriVo.Tests.Administracion
 
 namespace NorriVo.Tests.Administracion
 {
+    /// <summary>Promotional-code campaigns (Empleado/Modulo/CampaniaCodigoPromocionales), through the page's web methods.</summary>
+    public class CampanasTests
+    {
+        [Fact]
+        public void ACampaignSavedOnThePageIsListedByItsCodeAndOpensForEditing()
+        {
+            string codigo = "C" + new Random().Next(100000, 999999);
+            Assert.Equal("Campaña " + codigo + "|MENSUAL|Activo#" + codigo + "|10|2026-12-01|08:00|1|MENSUAL", PaginasPersonal.En(p => p.CampanaGuardadaListadaYAbierta(codigo)));
+        }
+    }
+
     /// <summary>The gym's employees (Empleado/Modulo/Empleados), through the page's web methods.</summary>
     public class EmpleadosTests
     {
