@@ -39,3 +39,22 @@ namespace NorriVo.Tests.Administracion
         }
     }
 }
+
+namespace NorriVo.Tests.Administracion
+{
+    /// <summary>The platform version a staff user has seen (VersionByUserBll, as AppCode/Generic's version notice uses it).</summary>
+    public class VersionUsuarioTests
+    {
+        [Fact]
+        public void AVersionSeenByAUserIsRecordedOnce()
+        {
+            var visto = new NorriVo.Core.Entidades.eVersionByUser { versionId = new Random().Next(100000, 999999), userId = "1000000001", userType = "Empleado", dateOfView = DateTime.Now };
+            var bll = new VersionByUserBll();
+            Assert.Empty(bll.GetSpecificRecord(visto.versionId, visto.userId, visto.userType).Rows.Cast<DataRow>());
+            Assert.True(bll.Insert(visto));
+            visto.dateOfView = DateTime.Today;
+            Assert.True(bll.Update(visto));
+            Assert.Equal(DateTime.Today, (DateTime)bll.GetSpecificRecord(visto.versionId, visto.userId, visto.userType).Rows.Cast<DataRow>().Single()["dateOfView"]);
+        }
+    }
+}
