@@ -11,13 +11,13 @@ namespace NorriVo.Tests.Administracion
     /// (ClientesBll).</summary>
     public class ClientesTests
     {
-        private static string NuevoCliente()
+        private static string NuevoCliente(string nitEmpresa = null)
         {
             string cedula = "5" + new Random().Next(10000000, 99999999);
             using (var db = new AbstractEntityDataContext(1))
             {
                 db.gim_clientes.InsertOnSubmit(new gim_clientes { cdgimnasio = 1, cli_identifi = cedula, cli_nombres = "Rosa", cli_primer_apellido = "Luna", cli_mail = "rosa@example.com",
-                    cli_sin_huella = false, cli_recordar = false, cli_modificado = 1, bits_replica = "", cli_bitRetired = false, TypePersonID = 1, TaxSystemID = 1, cli_GrupoFamiliar = true });
+                    cli_sin_huella = false, cli_recordar = false, cli_modificado = 1, bits_replica = "", cli_bitRetired = false, TypePersonID = 1, TaxSystemID = 1, cli_GrupoFamiliar = true, cli_empresasclientes = nitEmpresa });
                 db.SubmitChanges();
             }
             return cedula;
@@ -35,6 +35,24 @@ namespace NorriVo.Tests.Administracion
             Assert.Single(new ClientesBll(1).ConsultarClienteGruposSp(nueva, 1).Rows.Cast<DataRow>());
             var ex = Assert.Throws<Exception>(() => new ClientesBll(1).CambioIdentificacionClientesp(1, 1, "1000000001", cedula, nueva));
             Assert.StartsWith("No existe un cliente", ex.Message);
+        }
+    
+        [Fact]
+        public void AClientCompanysNewNitReachesItsClientsAndTheCompany()
+        {
+            string anterior = "NIT" + new Random().Next(100000, 999999), nuevo = anterior + "N";
+            using (var db = new AbstractEntityDataContext(1))
+            {
+                db.gim_empresasclientes.InsertOnSubmit(new gim_empresasclientes { cdgimnasio = 1, emprcli_strNit = anterior, RealNIT = anterior, emprcli_strNombre = "Empresa " + anterior,
+                    emprcli_modificado = 1, bits_replica = "", TypePersonID = 1 });
+                db.SubmitChanges();
+            }
+            string cedula = NuevoCliente(anterior);
+            var bll = new PlanesEmpresasClientesBll(1);
+            Assert.Single(bll.spCambiodeNitEmpresaClientes(1, nuevo, anterior, "").Rows.Cast<DataRow>());
+            Assert.Empty(bll.spCambiodeNitEmpresaClientes(1, nuevo, anterior, "Update").Rows.Cast<DataRow>());
+            DataRow fila = new ClientesBll(1).ConsultarClienteGruposSp(cedula, 1).Rows.Cast<DataRow>().Single();
+            Assert.Equal(new[] { nuevo, "Empresa " + anterior }, new[] { fila["nitEmpresa"].ToString(), fila["empresa"].ToString() });
         }
     }
 }
