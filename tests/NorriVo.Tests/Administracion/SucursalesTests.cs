@@ -11,7 +11,7 @@ namespace NorriVo.Tests.Administracion
     public class SucursalesTests
     {
         [Fact]
-        public void TheBranchMasterListsTheGymsBranchesAndTheInvoicePageReadsItsBranchCurrency()
+        public void TheBranchListsGiveTheGymsBranchesAndTheInvoicePageItsBranchCurrency()
         {
             DataTable tabla = new SucursalesBll(1).SpConsultaSucursales("SeleccionarTodoParaTabla", 1, 1);
             DataRow principal = tabla.Select("suc_intpkIdentificacion = 1").Single();
@@ -21,6 +21,7 @@ namespace NorriVo.Tests.Administracion
             DataTable divisa = new SucursalesBll(1).SpConsultaSucursales("SeleccionarTodoParaDivisa", 1, 1);
             Assert.Single(divisa.Rows.Cast<DataRow>());
             Assert.True(divisa.Columns.Contains("div_icon") && divisa.Columns.Contains("GuardarImprimeFactura"));
+            Assert.Contains(new SalonesBll().consultar_sucursales("900000001"), s => s.suc_intpkIdentificacion == 1 && s.suc_strNombre == "Principal");
         }
 
         [Fact]
@@ -55,6 +56,21 @@ namespace NorriVo.Tests.Administracion
             visto.dateOfView = DateTime.Today;
             Assert.True(bll.Update(visto));
             Assert.Equal(DateTime.Today, (DateTime)bll.GetSpecificRecord(visto.versionId, visto.userId, visto.userType).Rows.Cast<DataRow>().Single()["dateOfView"]);
+        }
+    }
+}
+
+namespace NorriVo.Tests.Administracion
+{
+    /// <summary>The online sign-up steps of a gym's users as the sync web service lists them (PasosRegistroBll).</summary>
+    public class PasosRegistroTests
+    {
+        [Fact]
+        public void AStepRecordedAtSignUpIsListedForItsGym()
+        {
+            string usuario = "p" + new Random().Next(100000, 999999) + "@example.com";
+            Assert.True(new PasosRegistroBll(1).InsertarPaso(usuario, 1, 2, "Autoregistro/Datos.aspx?id=1"));
+            Assert.Equal("2|Autoregistro/Datos.aspx?id=1", new PasosRegistroBll(1).listaPasosRegistro(1).Where(p => p.pr_str_Usuario == usuario).Select(p => p.pr_int_Numero_Paso + "|" + p.pr_str_URL).Single());
         }
     }
 }
