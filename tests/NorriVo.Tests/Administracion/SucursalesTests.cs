@@ -74,3 +74,18 @@ namespace NorriVo.Tests.Administracion
         }
     }
 }
+
+namespace NorriVo.Tests.Administracion
+{
+    /// <summary>The configurable masters' equivalence codes (EquivalenciasBLL, as Empleado/Administracion/Maestros lists them).</summary>
+    public class EquivalenciasTests
+    {
+        [Fact]
+        public void AMasterRowIsListedWithItsEquivalenceOfTheKindAsked()
+        {
+            var fila = new EquivalenciasBLL().getListEquivalencias("gim_tipo_identificacion", 1, 2, 0).Single(e => e.intIDMaestro == 1);
+            Assert.Equal("CC", fila.equi_strEquivalencia);
+            Assert.Equal("", new EquivalenciasBLL().getListEquivalencias("gim_tipo_identificacion", 1, 3, 0).Single(e => e.intIDMaestro == 1).equi_strEquivalencia);
+        }
+    }
+}
