@@ -1,0 +1,154 @@
+using System;
+using System.Linq;
+using System.Web;
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using NorriVo.Core.Entidades;
+using Solnotra.NorriVo.Autoregistro;
+using Xunit;
+
+namespace NorriVo.Tests.ServiciosExternos
+{
+    /// <summary>Payments through the gateways' stand-ins (stubs/ServiciosExternos), which decline every payment: the pages reach
+    /// their own declined answer and record the transaction as the code records it.</summary>
+    public class PagosTests
+    {
+        /// <summary>The gateway as the administrator's gateway page saves it, pointed at its stand-in; the gym's choice of it;
+        /// the gym's configuration row (the staff's configuration page) and the branch's merchant data for the single (1) and the recurring (2) card payment
+        /// as the staff's merchant page saves them.</summary>
+        internal static void Pasarela(string codigo, string ruta)
+        {
+            SesionEmpleado.Entrar(SesionEmpleado.Crear());
+            string nombre = ruta + " " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            new PaymentGatewayBll().saveNewPaymentGateway(new ePaymentGateway { name = nombre, code = codigo, urlApi = "http://127.0.0.1:8090/" + ruta,
+                urlInformation = "http://127.0.0.1:8090/" + ruta, nameImage = ruta + ".png", test = true, user = "prueba" });
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                int pasarela = ctx.PaymentGateway.Single(p => p.Name == nombre).PaymentGatewayID;
+                ctx.gim_gimnasio.Single(g => g.cdgimnasio == 1).paymentGatewayID = pasarela;
+                // The gateway's card franchise (master data no page writes).
+                ctx.Franquise.InsertOnSubmit(new Franquise { PaymentGatewayId = pasarela, Description = "VISA", Code = "VISA", PaymentForm = "TC" });
+                ctx.SubmitChanges();
+            }
+            var configuracion = new ConfiguracionBll(1);
+            if (configuracion.GetConfiguration(1) == null)
+                configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+            var comercio = new DataCommerceBll(1);
+            foreach (int metodo in new[] { 1, 2 })
+                if (comercio.getByGymBranchPaymentMethod(1, 1, metodo) == null)
+                    comercio.insert(new eDataCommerce { cdgimnasio = 1, branchID = 1, paymentMethodID = metodo, identifier = "comercio", transactionalKey = "clave",
+                        merchantID = "1", accountID = "1", maximumValue = 10000000, userCreation = "prueba" });
+        }
+
+        /// <summary>What the shop's form posts for a member of gym 1, branch 1, plan 1, paying by card.</summary>
+        internal static eDatosRegistro Datos(string id, string correo) => new eDatosRegistro { cdgimnasio = 1, idBranch = 1, idPlan = 1, typeIdentifiClient = 1,
+            identifiClient = id, holderID = id, nameClient = "Ana", lastName = "Paz", addres = "Calle 1", mail = correo, cellPhone = "3000000000", phone = "6010000000",
+            birthDate = "1990-01-01", genero = "1", foto = "", metodoPago = "1", dateInit = DateTime.Now.ToString("yyyy-MM-dd"), commercialAdviser = "",
+            promotionalCode = "", userAgent = "prueba", acudientId = "Mayor", trainingGoals = new System.Collections.Generic.List<int>(), RH = "", llamarA = "",
+            Parentesco = "", TelefonoContacto = "", RUC = "" };
+
+        [Fact]
+        public void MembersPlanPurchaseThroughPlaceToPayIsDeclinedAndRecordedAsRejected()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("01", "placetopay");
+                string id = NotificacionesTests.Cliente(out string correo);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                var pago = Autoregistro_Shop.RealizarPago(Datos(id, correo), true);
+                Assert.StartsWith("http://127.0.0.1:8090/placetopay/checkout/", pago.PageRedirect);
+
+                // Back from the gateway's page, with the address the shop gave it.
+                var vuelta = new Uri(pago.PageAnswerPay).Query.TrimStart('?');
+                var q = HttpUtility.ParseQueryString(vuelta);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", vuelta);
+                var respuesta = Autoregistro_Shop.GetDataTransaction(1, q["ref"], 1, q["initDate"], true);
+                Assert.Equal("TRANSACCIÓN RECHAZADA", respuesta.ResultadoTran);
+                Assert.Equal("Su pago ha sido rechazado", respuesta.MensajeNuevo);
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    var t = ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == q["ref"]);
+                    Assert.Equal("RECHAZADA", t.tran_strEstado);
+                    Assert.Equal("05", t.tran_strReasonCode);
+                }
+            });
+        }
+
+        [Fact]
+        public void MembersCardForAutomaticPaymentThroughPayUIsRefusedAndRecordedAsFailed()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("02", "payu");
+                string id = NotificacionesTests.Cliente(out string correo);
+                var contexto = Aparte.Pedido("/Cliente/MisDatosDePago.aspx", "id=1");
+                contexto.Session["Cliente"] = new global::NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdSucursal = 1, IdentificacionUsuario = id, CorreoUsuario = correo };
+                var sesion = Solnotra.NorriVo.Cliente.MisDatosDePago.getSessionSubscription();
+                Assert.Contains("/PaymentGateway/PAYU/PAYUSubscriptionToken.aspx?id=1&ref=" + sesion.Reference, sesion.PageRedirect);
+
+                // The card typed in the gateway's card page (its web method tokenizes it with PayU).
+                Aparte.Pedido("/PaymentGateway/PAYU/PAYUSubscriptionToken.aspx", "id=1&ref=" + sesion.Reference);
+                Assert.True(PaymentGateway_PAYU_PAYUSubscriptionToken.processSubscriptionPAYU(new dataTokenize { cdgimnasio = 1, reference = sesion.Reference,
+                    idCard = id, nameCard = "Ana Paz", numberCard = "4111111111111111", monthExpirate = "12", yearExpirate = "30", cvv = "123", quote = "1",
+                    sessionID = "s", cokie = "c", userAgent = "prueba", localIP = "127.0.0.1" }));
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    var t = ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == sesion.Reference);
+                    Assert.Equal("FALLIDA", t.tran_strEstado);
+                    Assert.Equal("La tarjeta fue rechazada", t.tran_strReasonText);
+                }
+
+                // The answer page the gateway's page goes on to.
+                Aparte.Pedido("/Cliente/AnswerTokenize.aspx", "id=1&ref=" + sesion.Reference).Session["Cliente"] = contexto.Session["Cliente"];
+                var respuesta = Solnotra.NorriVo.Cliente.MisDatosDePago.processTransaction(sesion.Reference);
+                Assert.Equal("TRANSACCIÓN FALLIDA", respuesta.ResultadoTran);
+                Assert.Equal("Su pago ha sido fallido", respuesta.MensajeNuevo);
+            });
+        }
+
+        [Fact]
+        public void ShopPurchaseThroughWompiIsDeclinedAndRecordedAsRejected()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("06", "wompi");
+                string id = NotificacionesTests.Cliente(out string correo);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                var envio = Autoregistro_Shop.RealizarPagoWompi(Datos(id, correo), true, "acept-1");
+                string referencia = envio.datosPago.reference;
+
+                // The member pays in Wompi's web checkout, which sends them back to the shop's answer address with its transaction id.
+                var pagina = (System.Net.HttpWebRequest)System.Net.WebRequest.Create("http://127.0.0.1:8090/wompi/p/?public-key=" + envio.dataCommerce.identifier +
+                    "&currency=COP&amount-in-cents=" + envio.total + "&reference=" + referencia + "&redirect-url=" + HttpUtility.UrlEncode(envio.urlRespuestaPago));
+                pagina.AllowAutoRedirect = false;
+                string vuelta;
+                using (var r = pagina.GetResponse()) vuelta = r.Headers["Location"];
+                var q = HttpUtility.ParseQueryString(new Uri(vuelta).Query);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", new Uri(vuelta).Query.TrimStart('?'));
+                var respuesta = Autoregistro_Shop.DatosTarjetasWompi(1, 1, q["id"], q["ref"], 1, q["initDate"]);
+                Assert.Equal("TRANSACCIÓN RECHAZADA", respuesta.ResultadoTran);
+                Assert.Equal("Su pago fue rechazado", respuesta.MensajeNuevo);
+                using (var ctx = new AbstractEntityDataContext())
+                    Assert.Equal("RECHAZADA", ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == referencia).tran_strEstado);
+            });
+        }
+
+        [Fact]
+        public void ShopPurchaseThroughDataFastIsDeclinedAndRecordedAsRejected()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("04", "datafast");
+                string id = NotificacionesTests.Cliente(out string correo);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                var envio = Autoregistro_Shop.RealizarPagoDatafast(Datos(id, correo), true);
+                // The payment form of the checkout sends the buyer back with the payment's resource path.
+                var respuesta = Autoregistro_Shop.DatosTarjetasDatafast(1, 1, "/v1/checkouts/" + envio.CheckoutID + "/payment", envio.Referencia_tran, 1, DateTime.Now.ToString("yyyy-MM-dd"));
+                Assert.Equal("TRANSACCIÓN RECHAZADA", respuesta.ResultadoTran);
+                Assert.Equal("transaction declined (invalid card)", respuesta.Motivo);
+                using (var ctx = new AbstractEntityDataContext())
+                    Assert.Equal("RECHAZADA", ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == envio.Referencia_tran).tran_strEstado);
+            });
+        }
+    }
+}
