@@ -72,6 +72,19 @@ namespace NorriVo.Tests.Administracion
             });
         }
 
+        /// <summary>The general settings page's data after the gym offers Google with an application id: "name:offered:app id" of each network.</summary>
+        public string RedesSocialesDeLaConfiguracion(string appId)
+        {
+            return Correr("/Empleado/Configuracion/Empleado_Configuracion_Configuraciones.aspx?id=1", () =>
+            {
+                var bll = new NorriVo.Core.BLL.Social_NetworksBll(1);
+                bll.DeleteSocialNetworksByGym(1);
+                bll.Insert(new eSocialNetwork { gymId = 1, id = 2, applicationId = appId, creation_user = "1000000001" });
+                return string.Join(",", Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_Configuraciones.ConsultaPrincipal().socialNetworks
+                    .Select(r => r.social_network_name + ":" + r.isCheck + ":" + r.applicationId)) + "#" + bll.GetActiveSocialNetworks(1).Single().social_network_name;
+            });
+        }
+
         /// <summary>Saves a zone of branch 1 and lists the gym's zones, active zones and the zones of branch 1 with that name.</summary>
         public string ZonaGuardadaYListada(string nombre, bool activa)
         {
@@ -116,6 +129,17 @@ namespace NorriVo.Tests.Administracion
         {
             string codigo = "C" + new Random().Next(100000, 999999);
             Assert.Equal("Campaña " + codigo + "|MENSUAL|Activo#" + codigo + "|10|2026-12-01|08:00|1|MENSUAL", PaginasPersonal.En(p => p.CampanaGuardadaListadaYAbierta(codigo)));
+        }
+    }
+
+    /// <summary>The general settings (Empleado/Configuracion/Empleado_Configuracion_Configuraciones), through the page's web method.</summary>
+    public class ConfiguracionTests
+    {
+        [Fact]
+        public void TheSettingsPageShowsEveryNetworkAndWhichTheGymOffers()
+        {
+            string appId = "app" + new Random().Next(1000, 9999);
+            Assert.Equal("Facebook:False:,Google:True:" + appId + "#Google", PaginasPersonal.En(p => p.RedesSocialesDeLaConfiguracion(appId)));
         }
     }
 
