@@ -57,6 +57,34 @@ namespace NorriVo.Tests.Administracion
             });
         }
 
+        /// <summary>Saves a campaign of plan 1 with a 10% discount, lists it by its code and opens it for editing:
+        /// "name|plans|state#code|percent|start date|start hour|plan codes|plan name".</summary>
+        public string CampanaGuardadaListadaYAbierta(string codigo)
+        {
+            return Correr("/Empleado/Modulo/CampaniaCodigoPromocionales.aspx?id=1", () =>
+            {
+                Solnotra.NorriVo.Empleado.Modulo.CampaniaCodigoPromocionales.GuardarCodigoCampana("Campaña " + codigo, codigo, "Términos", true, "10", false, "",
+                    "2026-12-01", "2026-12-31", "08:00", "20:00", "5", "1", true, false, true);
+                var c = Solnotra.NorriVo.Empleado.Modulo.CampaniaCodigoPromocionales.CargarReporteCodigosCampanas(codigo, "", "").Single();
+                var e = Solnotra.NorriVo.Empleado.Modulo.CampaniaCodigoPromocionales.CargarCodigosPromocionalesFiltro(c.ID_CAMPANA);
+                return c.NOMBRE_CAMPANA + "|" + c.NOMBRE_PLAN + "|" + c.ESTADO + "#" + e.CODIGO_PROMOCIONAL + "|" + e.PORCENTAJE_DESCUENTO + "|" + e.FECHA_INICIO + "|" + e.HORA_INICIO
+                    + "|" + e.PLANES + "|" + e.PLANES_ID_NOMBRE.Single().DescPlan;
+            });
+        }
+
+        /// <summary>The general settings page's data after the gym offers Google with an application id: "name:offered:app id" of each network.</summary>
+        public string RedesSocialesDeLaConfiguracion(string appId)
+        {
+            return Correr("/Empleado/Configuracion/Empleado_Configuracion_Configuraciones.aspx?id=1", () =>
+            {
+                var bll = new NorriVo.Core.BLL.Social_NetworksBll(1);
+                bll.DeleteSocialNetworksByGym(1);
+                bll.Insert(new eSocialNetwork { gymId = 1, id = 2, applicationId = appId, creation_user = "1000000001" });
+                return string.Join(",", Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_Configuraciones.ConsultaPrincipal().socialNetworks
+                    .Select(r => r.social_network_name + ":" + r.isCheck + ":" + r.applicationId)) + "#" + bll.GetActiveSocialNetworks(1).Single().social_network_name;
+            });
+        }
+
         /// <summary>Saves a zone of branch 1 and lists the gym's zones, active zones and the zones of branch 1 with that name.</summary>
         public string ZonaGuardadaYListada(string nombre, bool activa)
         {
@@ -93,6 +121,28 @@ namespace NorriVo.Tests.Administracion
 
 namespace NorriVo.Tests.Administracion
 {
+    /// <summary>Promotional-code campaigns (Empleado/Modulo/CampaniaCodigoPromocionales), through the page's web methods.</summary>
+    public class CampanasTests
+    {
+        [Fact]
+        public void ACampaignSavedOnThePageIsListedByItsCodeAndOpensForEditing()
+        {
+            string codigo = "C" + new Random().Next(100000, 999999);
+            Assert.Equal("Campaña " + codigo + "|MENSUAL|Activo#" + codigo + "|10|2026-12-01|08:00|1|MENSUAL", PaginasPersonal.En(p => p.CampanaGuardadaListadaYAbierta(codigo)));
+        }
+    }
+
+    /// <summary>The general settings (Empleado/Configuracion/Empleado_Configuracion_Configuraciones), through the page's web method.</summary>
+    public class ConfiguracionTests
+    {
+        [Fact]
+        public void TheSettingsPageShowsEveryNetworkAndWhichTheGymOffers()
+        {
+            string appId = "app" + new Random().Next(1000, 9999);
+            Assert.Equal("Facebook:False:,Google:True:" + appId + "#Google", PaginasPersonal.En(p => p.RedesSocialesDeLaConfiguracion(appId)));
+        }
+    }
+
     /// <summary>The gym's employees (Empleado/Modulo/Empleados), through the page's web methods.</summary>
     public class EmpleadosTests
     {
