@@ -1,0 +1,39 @@
+using System;
+using System.Linq;
+using NorriVo.Core.DAL;
+using Newtonsoft.Json.Linq;
+using Solnotra.NorriVo.Informes.InformesKPIs;
+using Xunit;
+
+namespace NorriVo.Tests.Tableros
+{
+    /// <summary>The KPI report (Informes/InformesKPIs/InformesKPIsModulo), through its page's web methods.</summary>
+    public class KpisTests
+    {
+        const string Ruta = "/Informes/InformesKPIs/InformesKPIsModulo.aspx?id=1";
+
+        [Fact]
+        public void KpiReportCountsTheBranchsMembersBySexAgeAndEntries()
+        {
+            int suc = Datos.Sucursal();
+            var hoy = DateTime.Today;
+            string socia = Datos.Cliente(suc, hoy, sexo: 1);
+            Datos.Factura(suc, socia, 80000, hoy, hoy.AddMonths(1));
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                for (int i = 1; i <= 5; i++)
+                    ctx.gim_entradas_usuarios.InsertOnSubmit(new gim_entradas_usuarios { cdgimnasio = 1, enusu_numero = i, enusu_sucursal = suc, enusu_identifi = socia,
+                        enusu_fecha_entrada = new DateTime(hoy.Year, hoy.Month, 1).AddHours(i), enusu_plan = 0 });
+                ctx.SubmitChanges();
+            }
+
+            var kpi = JObject.Parse(Pagina.Web(suc, Ruta, typeof(InformesKPIsModulo), "CargarInformeKPIs", "0", suc, hoy.Month + "_" + hoy.Year, "1"));
+            Assert.Equal("1", (string)kpi["resumenAfiliados"]["ClientesActivosMesActual"]);
+            Assert.Equal("1", (string)kpi["resumenAfiliados"]["AltasActual"]);
+            Assert.Equal("1", (string)kpi["generosAfiliados"].Single(g => (string)g["Sexo"] == "FEMENINO")["cantidad"]);
+            Assert.Equal("1", (string)kpi["afiliadosporEdad"]["entre_31_60"]);
+            Assert.Equal("1", (string)kpi["AccesosGeneral"]["Acc_4_a_7"]);
+            Assert.Equal("0", (string)kpi["SinAccesosGeneral"]["TotalSinAccesos"]);
+        }
+    }
+}
