@@ -13,7 +13,7 @@ namespace NorriVo.Tests.Tableros
         const string Ruta = "/Informes/InformesKPIs/InformesKPIsModulo.aspx?id=1";
 
         [Fact]
-        public void KpiReportCountsTheBranchsMembersBySexAgeAndEntries()
+        public void KpiReportCountsTheBranchsMembersVisitorsAndMembersAtRisk()
         {
             int suc = Datos.Sucursal();
             var hoy = DateTime.Today;
@@ -24,16 +24,23 @@ namespace NorriVo.Tests.Tableros
                 for (int i = 1; i <= 5; i++)
                     ctx.gim_entradas_usuarios.InsertOnSubmit(new gim_entradas_usuarios { cdgimnasio = 1, enusu_numero = i, enusu_sucursal = suc, enusu_identifi = socia,
                         enusu_fecha_entrada = new DateTime(hoy.Year, hoy.Month, 1).AddHours(i), enusu_plan = 0 });
+                ctx.Visit.InsertOnSubmit(new Visit { Id = Datos.Sucursal(), cdgimnasio = 1, VisitorId = Datos.Identificacion(), Branch = suc, DateVisit = hoy, bits_replica = "" });
                 ctx.SubmitChanges();
             }
+            Datos.Factura(suc, Datos.Cliente(suc, hoy, sexo: 2), 80000, hoy, hoy.AddMonths(1));
 
             var kpi = JObject.Parse(Pagina.Web(suc, Ruta, typeof(InformesKPIsModulo), "CargarInformeKPIs", "0", suc, hoy.Month + "_" + hoy.Year, "1"));
-            Assert.Equal("1", (string)kpi["resumenAfiliados"]["ClientesActivosMesActual"]);
-            Assert.Equal("1", (string)kpi["resumenAfiliados"]["AltasActual"]);
+            Assert.Equal("2", (string)kpi["resumenAfiliados"]["ClientesActivosMesActual"]);
+            Assert.Equal("2", (string)kpi["resumenAfiliados"]["AltasActual"]);
             Assert.Equal("1", (string)kpi["generosAfiliados"].Single(g => (string)g["Sexo"] == "FEMENINO")["cantidad"]);
-            Assert.Equal("1", (string)kpi["afiliadosporEdad"]["entre_31_60"]);
+            Assert.Equal("2", (string)kpi["afiliadosporEdad"]["entre_31_60"]);
             Assert.Equal("1", (string)kpi["AccesosGeneral"]["Acc_4_a_7"]);
-            Assert.Equal("0", (string)kpi["SinAccesosGeneral"]["TotalSinAccesos"]);
+            Assert.Equal("1", (string)kpi["SinAccesosGeneral"]["TotalSinAccesos"]);
+
+            var captacion = JObject.Parse(Pagina.Web(suc, Ruta, typeof(InformesKPIsModulo), "CargarInformeKPIsCaptacionFidelizacion", "0", suc, hoy.Month + "_" + hoy.Year));
+            Assert.Equal("1", (string)captacion["visitantesGeneral"]["Cantidad"]);
+            Assert.Equal("1", (string)captacion["cantidadDePersonasEnRiesgoEnGeneral"]["cantidadDePersonasEnRiesgoEnGeneral"]);
+            Assert.Equal("2.50", (string)captacion["promedioE"].Last()["Cantidad"]);
         }
     }
 }
