@@ -1,0 +1,54 @@
+using System;
+using System.Web.UI.WebControls;
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using NorriVo.Core.Session;
+using Solnotra.NorriVo.Empresa;
+using Xunit;
+
+namespace NorriVo.Tests.Integraciones
+{
+    /// <summary>The company portal (Empresa/*): a client company of gym 1 creates its password, updates its data and changes the password.</summary>
+    [Collection("Paginas")]
+    public class PortalEmpresaTests
+    {
+        [Fact]
+        public void CompanyCreatesItsPasswordUpdatesItsDataAndChangesThePassword()
+        {
+            string nit = "900" + new Random().Next(100000, 999999), correo = "empresa" + nit + "@example.com";
+            using (var dc = new AbstractEntityDataContext(1))
+            {
+                // the company as the staff page of client companies stores it (Empleado_Administracion_EmpresasClientes)
+                dc.gim_empresasclientes.InsertOnSubmit(new gim_empresasclientes { cdgimnasio = 1, emprcli_strNit = nit, RealNIT = nit, emprcli_strNombre = "Empresa " + nit,
+                    emprcli_strEmail = correo, emprcli_strContacto = "Luis", emprcli_strDireccion = "Calle 1", emprcli_strTelefono = "6010000000", emprcli_bitcorporativo = true,
+                    emprcli_modificado = 1, TypePersonID = 1, bits_replica = "" });
+                dc.SubmitChanges();
+            }
+            var contexto = Pagina.Entrar("/Empresa/CrearPassword.aspx", "cdgimnasio", 1);
+            var sedes = new DropDownList(); sedes.Items.Add("SELECCIONE"); sedes.Items.Add(new ListItem("Principal", "1")); sedes.SelectedIndex = 1;
+            var mensaje = new Label();
+            Pagina.Pulsar(Pagina.Crear<CrearPassword>(contexto, "lblMensaje", mensaje, "txt_Usuario", new TextBox { Text = correo },
+                "txt_NuevaContraseña", new TextBox { Text = "clave1" }, "txt_NuevaContraseñaConf", new TextBox { Text = "clave1" }, "ddl_Sucursales", sedes), "btnGuardar_Click");
+            Assert.Equal("", mensaje.Text);
+            Assert.Equal("/Empresa/ActualizacionDatos.aspx", contexto.Response.RedirectLocation);
+            var empresa = (ObjSession)contexto.Session["Empresa"];
+            Assert.Equal(nit, empresa.IdentificacionUsuario);
+
+            contexto = Pagina.Entrar("/Empresa/ActualizacionDatos.aspx", "Empresa", empresa);
+            Pagina.Pulsar(Pagina.Crear<ActualizacionDatos>(contexto, "lblMensaje", mensaje, "txt_Correo", new TextBox { Text = correo }, "txt_Correo_Confirm", new TextBox { Text = correo },
+                "txt_RazonSocial", new TextBox { Text = "Empresa Nueva" }, "txt_Contacto", new TextBox { Text = "Luis Perez" }, "txt_Direccion", new TextBox { Text = "Carrera 7" },
+                "txt_Telefono", new TextBox { Text = "6015550000" }, "btn_Guardar", new Button(), "btn_Cancelar", new Button()), "btn_Guardar_Click");
+            Assert.Equal("", mensaje.Text);
+            Assert.Equal("/Empresa/ListaBeneficiarios.aspx", contexto.Response.RedirectLocation);
+            Assert.Equal("Carrera 7", new EmpresasClientesBll(1).getEmpresaByNit(nit, 1).emprcli_strDireccion);
+            Assert.Equal("Empresa Nueva", new UsuariosBll(1).GetUsuarioByUsuario(correo).nombre);
+
+            contexto = Pagina.Entrar("/Empresa/CambiarPassword.aspx", "Empresa", contexto.Session["Empresa"]);
+            var cambio = Pagina.Crear<CambiarPassword>(contexto, "lblMensaje", mensaje, "txt_Contraseña", new TextBox { Text = "clave1" },
+                "txt_NuevaContraseña", new TextBox { Text = "clave2" }, "txt_NuevaContraseñaConf", new TextBox { Text = "clave2" });
+            Pagina.Pulsar(cambio, "btnGuardar_Click");
+            Assert.Contains("Contraseña cambiada", mensaje.Text);
+            Assert.Equal(new NorriVo.Core.Helpers.CryptoMD5().GetMD5("clave2"), new UsuariosBll(1).GetUsuarioByUsuario(correo).usu_contrasena);
+        }
+    }
+}
