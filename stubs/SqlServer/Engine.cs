@@ -738,6 +738,7 @@ namespace SqlServerStandIn
                         db.Procs[name] = p;
                         break;
                     }
+                case CreateDatabaseStatement cdb: srv.CreateEmpty(cdb.DatabaseName.Value); break;
                 case CreateTypeTableStatement ctt: db.TableTypes[Translator.Lower(ctt.Name)] = ctt.Definition; break;
                 case CreateTypeUddtStatement cut: Translator.AliasTypes[Translator.Lower(cut.Name)] = cut.DataType; break;
                 case FunctionStatementBody fb:

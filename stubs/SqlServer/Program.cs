@@ -35,6 +35,7 @@ namespace SqlServerStandIn
     {
         readonly Dictionary<string, Database> dbs = new Dictionary<string, Database>(StringComparer.OrdinalIgnoreCase);
         Database first;
+        string pgBase;
 
         static int Main(string[] args)
         {
@@ -51,7 +52,7 @@ namespace SqlServerStandIn
                 }
             }
             if (dbArgs.Count == 0) { Console.Error.WriteLine("sqlserver: no --db given"); return 2; }
-            var srv = new Server();
+            var srv = new Server { pgBase = pgBase };
             foreach (var (name, dir) in dbArgs) srv.Create(name, dir, pgBase);
             var ep = listen.Split(':');
             var l = new TcpListener(IPAddress.Parse(ep[0]), int.Parse(ep[1]));
@@ -73,6 +74,16 @@ namespace SqlServerStandIn
         }
 
         public Session OpenSession(string dbName) => new Session(this, Find(dbName));
+
+        /// <summary>CREATE DATABASE: a new database, empty (no db/ scripts are loaded into it).</summary>
+        public void CreateEmpty(string name)
+        {
+            lock (dbs)
+            {
+                if (dbs.ContainsKey(name)) throw new TsqlException("Database '" + name + "' already exists. Choose a different database name.", 1801);
+                Create(name, null, pgBase);
+            }
+        }
 
         void Create(string name, string dir, string pgBase)
         {
