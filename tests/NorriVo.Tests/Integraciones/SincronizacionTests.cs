@@ -3,6 +3,9 @@ using System.Data;
 using System.Linq;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
+using System.Collections.Generic;
+using Newtonsoft.Json.Linq;
+using Solnotra.NorriVo.Empleado.Informacion;
 using Solnotra.NorriVo.WebServices;
 using Xunit;
 
@@ -32,6 +35,37 @@ namespace NorriVo.Tests.Integraciones
             confirmadas.Rows.Add(1, factura, 1, 1);
             Assert.True(ws.cambiarEstadoDetalleFacturaSYLATO(confirmadas, 1));
             Assert.Empty(ws.retornarDetalleFacturaModificadosSYLATOToSYLATO(1).Select("det_factura = " + factura));
+        }
+
+        [Fact]
+        public void CourtesyFromTheDesktopIsStoredOnceAndListedOnTheCourtesiesPage()
+        {
+            string id = ServiciosWebTests.Cliente();
+            int factura = new Random().Next(100000, 999999);
+            var cortesia = new gim_planes_usuario_especiales { cdgimnasio = 1, plusu_numero_fact = factura, plusu_fecha_compra = DateTime.Today, plusu_identifi_cliente = id,
+                plusu_codigo_plan = 1, plusu_tiq_disponible = 0, plusu_fecha_vcto = DateTime.Today.AddDays(7), plusu_usuario = "1000000001", plusu_sucursal = 1,
+                plusu_intfkSucursalPlan = 1, plusu_sede = 1, plusu_modificado = 1, plusu_fkdia_codigo = 1 };
+            var bll = new PlanesUsuarioEspecialBll(1);
+            bll.GuardarPlanesUsuariosEspeciales(new List<gim_planes_usuario_especiales> { cortesia });
+            bll.GuardarPlanesUsuariosEspeciales(new List<gim_planes_usuario_especiales> { cortesia });
+            var filtro = JArray.Parse("[{getFechaDesde: '" + DateTime.Today.ToString("yyyy-MM-dd") + "', getFechaHasta: '" + DateTime.Today.ToString("yyyy-MM-dd") + "', gettipo: '" + id + "'}]");
+            var lista = Empleado_Informacion_Cortesias2.listFacturasFecha(1, 1, filtro);
+            Assert.Equal(factura, Convert.ToInt32(lista.Rows.Cast<DataRow>().Single()["plusu_numero_fact"]));
+            Assert.Equal("Ana Prueba", lista.Rows[0]["NombreCliente"]);
+        }
+
+        [Fact]
+        public void SignUpStepTheDesktopConfirmsIsNoLongerMarkedAsChanged()
+        {
+            string usuario = "paso" + new Random().Next(100000, 999999) + "@example.com";
+            var pasos = new PasosRegistroBll(1);
+            pasos.InsertarPaso(usuario, 1, 2, "~/Empresa/ActualizacionDatos.aspx");
+            Assert.Equal(1, pasos.GetPaso(usuario, 2, 1).pr_modificado);
+            var confirmados = new DataTable("gim_Pasos_Registro");
+            confirmados.Columns.Add("usuario", typeof(string)); confirmados.Columns.Add("numeroPaso", typeof(int));
+            confirmados.Rows.Add(usuario, 2);
+            Assert.True(new WSComunicaNetVigente().InsertarModificarRetornarResultadoPasosRegistroWEBtoNET(confirmados, 1));
+            Assert.Equal(0, new PasosRegistroBll(1).GetPaso(usuario, 2, 1).pr_modificado);
         }
 
         [Fact]
