@@ -2,7 +2,7 @@
 -- (Autoregistro/Autoregistro_Shop, Autoregistro/Cliente_WompiRecurrente, PlanesBll.listaPlanesValorRest and
 -- listaPlanesValorRest1). Two call shapes:
 --   @plan given: that plan at the branch (one row; the callers split Beneficios at '|').
---   @plan not sent (@bitVentaOnline, @bitVentaNuevos): every plan the branch sells online (plansuc_ventaonline) and,
+--   @plan not sent (@bitVentaOnline, @bitVentaNuevos): every active plan of the branch (plansuc_bitActiva) sold online (plansuc_ventaonline) and,
 --     with @bitVentaNuevos, to new clients (plansuc_ventanuevosclientes); the caller splits Beneficios at ','.
 -- Columns: pla_cantidad, iva (pla_por_iva), valorplan (the branch's price, else the plan's), valorinscripcion (the price of
 -- the plan's sign-up plan pla_planinscripcion at the branch, else its own, 0 without one), nombre, codigo, Beneficios
@@ -39,7 +39,7 @@ BEGIN
                                    AND ps.plansuc_intpkSucursal = @sucursal
     WHERE p.cdgimnasio = @cdGimnasio
       AND ((@plan IS NOT NULL AND p.pla_codigo = @plan)
-        OR (@plan IS NULL AND COALESCE(p.pla_desactivado, 0) = 0
+        OR (@plan IS NULL AND COALESCE(p.pla_desactivado, 0) = 0 AND COALESCE(ps.plansuc_bitActiva, 0) = 1
             AND (@bitVentaOnline IS NULL OR @bitVentaOnline = 0 OR ps.plansuc_ventaonline = 1)
             AND (@bitVentaNuevos IS NULL OR @bitVentaNuevos = 0 OR ps.plansuc_ventanuevosclientes = 1)))
     ORDER BY p.pla_codigo;
