@@ -1,24 +1,23 @@
 // Stand-in for the outside services NorriVo calls over HTTP (node, no packages), on 127.0.0.1:8090
-// (NV_SERVICIOS_PORT). What each keeps goes under /tmp/norrivo/servicios (NV_SERVICIOS_DIR), one JSON line a call:
+// (NV_SERVICIOS_PORT). What they keep goes under /tmp/norrivo/servicios (NV_SERVICIOS_DIR): each gateway call in
+// pagos.jsonl, each SMS in sms.jsonl, each person in personas/<document>.xml.
 //   /placetopay  PlaceToPay REST (/api/session, /api/session/{id}, /api/collect) and SOAP (/placetopay/soap/...)
 //   /payu        PayU (/payments-api/4.0/service.cgi, /reports-api/4.0/service.cgi), answers in XML as PayU does
 //   /wompi       Wompi (/transactions, /merchants, /tokens, /payment_sources; its web checkout /wompi/p/)
 //   /datafast    DataFast / OPPWA (/v1/checkouts, /v1/registrations, /v1/payments)
-//   /sms         SMS (/api/v3/sendsms/json and the bulk GET /Api/get/send.php): kept in sms.jsonl
+//   /sms         SMS (/api/v3/sendsms/json and the bulk GET /Api/get/send.php), each message accepted
 //   /persona     the person service's SOAP (guardarPersona keeps, consultarDatosBasicosPersona answers from it)
-// Every payment is answered declined/rejected, always; a test's own call may set another state for the next
-// answer: POST /_estado with the state (e.g. APPROVED), used once.
+// Every payment is answered declined/rejected, always.
 const http = require('http'), fs = require('fs'), path = require('path');
 const DIR = process.env.NV_SERVICIOS_DIR || '/tmp/norrivo/servicios';
 const PORT = +(process.env.NV_SERVICIOS_PORT || 8090);
 fs.mkdirSync(path.join(DIR, 'personas'), { recursive: true });
-let siguiente = 1000, estado = null;
+let siguiente = 1000;
 const sesiones = {}, wompiTx = {}, checkouts = {};
 const guardar = (f, o) => fs.appendFileSync(path.join(DIR, f), JSON.stringify(o) + '\n');
 const ahora = () => new Date().toISOString();
 const json = v => ['application/json', JSON.stringify(v)];
 const xml = v => ['text/xml; charset=utf-8', '<?xml version="1.0" encoding="utf-8"?>' + v];
-const tomarEstado = porDefecto => { const e = estado || porDefecto; estado = null; return e; };
 const q = (s, k) => new URL(s, 'http://x').searchParams.get(k);
 
 function placetopay(m, p, b) {
@@ -29,9 +28,9 @@ function placetopay(m, p, b) {
       requestId: n, processUrl: `http://127.0.0.1:${PORT}/placetopay/checkout/${n}` });
   }
   if (id || p.endsWith('/api/collect')) {
-    const s = tomarEstado('REJECTED'), r = sesiones[id] || d || {};
-    const ref = (r.payment || r.subscription || {}).reference || (r.payment || {}).reference || '';
-    const st = { status: s, reason: s === 'APPROVED' ? '00' : '05', message: s === 'APPROVED' ? 'Aprobada' : 'La transacción ha sido rechazada', date: ahora() };
+    const r = sesiones[id] || d || {};
+    const ref = (r.payment || r.subscription || {}).reference || '';
+    const st = { status: 'REJECTED', reason: '05', message: 'La transacción ha sido rechazada', date: ahora() };
     const monto = ((r.payment || {}).amount) || { currency: 'COP', total: 0 };
     return json({ requestId: +(id || ++siguiente), status: st, request: r,
       payment: [{ status: st, internalReference: ++siguiente, reference: ref, paymentMethod: 'visa', paymentMethodName: 'Visa',
@@ -46,12 +45,12 @@ function placetopay(m, p, b) {
 }
 
 function payu(m, p, b) {
-  const s = tomarEstado('DECLINED'), n = ++siguiente;
-  const tr = `<transactionResponse><orderId>${n}</orderId><transactionId>${n}</transactionId><state>${s}</state>` +
-    `<responseCode>${s === 'APPROVED' ? 'APPROVED' : 'ANTIFRAUD_REJECTED'}</responseCode><authorizationCode></authorizationCode>` +
+  const n = ++siguiente;
+  const tr = `<transactionResponse><orderId>${n}</orderId><transactionId>${n}</transactionId><state>DECLINED</state>` +
+    `<responseCode>ANTIFRAUD_REJECTED</responseCode><authorizationCode></authorizationCode>` +
     `<operationDate>${ahora()}</operationDate></transactionResponse>`;
   if (p.includes('reports-api'))
-    return xml(`<reportingResponse><code>SUCCESS</code><result><payload><order><id>${n}</id><status>${s}</status><transactions><transaction>` +
+    return xml(`<reportingResponse><code>SUCCESS</code><result><payload><order><id>${n}</id><status>DECLINED</status><transactions><transaction>` +
       `<id>${n}</id><paymentMethod>VISA</paymentMethod>${tr}</transaction></transactions></order></payload></result></reportingResponse>`);
   if (b.includes('CREATE_TOKEN'))
     return xml('<creditCardTokenResponse><code>ERROR</code><error>La tarjeta fue rechazada</error></creditCardTokenResponse>');
@@ -70,7 +69,7 @@ function wompi(m, p, b) {
     return json({ data: { id: n, type: 'CARD', token: 'tok_' + n, status: 'AVAILABLE' } });
   const t = { id: String(n), created_at: ahora(), amount_in_cents: +((b.match(/"amount_in_cents"\s*:\s*(\d+)/) || [])[1] || 0), reference: ref,
     currency: 'COP', payment_method_type: 'CARD', payment_method: { type: 'CARD', extra: { brand: 'VISA', last_four: '0000' } },
-    status: tomarEstado('DECLINED'), status_message: 'La transacción fue rechazada' };
+    status: 'DECLINED', status_message: 'La transacción fue rechazada' };
   return json({ data: p.includes('?reference=') ? [t] : t, meta: { trace_id: 'traza-' + n } });
 }
 
@@ -80,12 +79,12 @@ function datafast(m, p, b) {
     checkouts[n] = Object.fromEntries(new URLSearchParams(b));
     return json({ result: { code: '000.200.100', description: 'successfully created checkout' }, buildNumber: 'stand-in', timestamp: ahora(), ndc: n, id: n });
   }
-  const s = tomarEstado('800.100.151'), c = checkouts[checkout] || {}, propios = {};
+  const c = checkouts[checkout] || {}, propios = {};
   for (const k in c) if (k.startsWith('customParameters[')) propios[k.slice(17, -1)] = c[k];
   return json({ id: n, registrationId: 'REG' + n, paymentType: 'DB', paymentBrand: 'VISA', amount: c.amount || '0.00', currency: c.currency || 'USD',
     descriptor: '', merchantTransactionId: c.merchantTransactionId || '',
-    result: { code: s, description: s === '000.000.000' ? 'Transaction succeeded' : 'transaction declined (invalid card)' },
-    resultDetails: { AuthCode: '', ReferenceNbr: '', RequestId: n, Response: '05', ExtendedDescription: s === '000.000.000' ? 'Aprobada' : 'Transaccion rechazada' },
+    result: { code: '800.100.151', description: 'transaction declined (invalid card)' },
+    resultDetails: { AuthCode: '', ReferenceNbr: '', RequestId: n, Response: '05', ExtendedDescription: 'Transaccion rechazada' },
     customer: { givenName: c['customer.givenName'] || '', merchantCustomerId: c['customer.merchantCustomerId'] || '' },
     card: { bin: '400000', last4Digits: '0000', holder: '', expiryMonth: '01', expiryYear: '2030' },
     customParameters: propios, buildNumber: 'stand-in', timestamp: ahora(), ndc: n });
@@ -126,7 +125,6 @@ http.createServer((req, res) => {
   req.on('end', () => {
     const p = req.url, svc = p.split('/')[1], m = req.method;
     try {
-      if (svc === '_estado') { estado = b.trim() || null; res.end('ok'); return; }
       const ch = p.match(/^\/placetopay\/checkout\/(\d+)/);
       if (ch) { // the gateway's payment page: back to the site's return address at once
         const r = sesiones[ch[1]] || {};
