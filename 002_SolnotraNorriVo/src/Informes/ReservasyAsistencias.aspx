@@ -4,4 +4,6 @@
 <asp:HiddenField ID="hdEjercicios" runat="server" />
 <asp:HiddenField ID="hdidedit" runat="server" />
 <asp:DropDownList ID="ddlClases" runat="server" />
+<input type="text" id="dtDesde" runat="server" />
+<input type="text" id="dtHasta" runat="server" />
 </asp:Content>
