@@ -1,3 +1,66 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empleado.master" Inherits="Solnotra.NorriVo.Empleado.Reservas.Empleado_Calendario" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<p>Sede <select id="selSucursal" onchange="cargarClases()"><%= ListSucursal %></select>
+Clase <select id="selClase"><option value="0">SELECCIONE</option></select></p>
+<p>Identificación del cliente <input type="text" id="txtCedula" />
+Intensidad <select id="selIntensidad"><option>Alta</option><option selected="selected">Media</option><option>Baja</option></select>
+<input type="button" id="btnHorarios" value="Ver horarios" onclick="cargarHorarios()" />
+<input type="button" id="btnReservasCliente" value="Reservas del cliente" onclick="cargarReservas()" /></p>
+<div id="divMensaje"></div>
+<div id="divHorarios"></div>
+<div id="divReservas"></div>
+<script type="text/javascript">
+  // The page's web methods: GetDropDownInformation('Clases', branch) gives the branch's classes, GetEvens3 the class's
+  // sessions of this month, GuardarDatosReserva books the client into one (with the client's current plan, cdplusu 0),
+  // ConsultaReservasClientes lists the client's active bookings and GuardarDatosAnulacion cancels one.
+  function metodo(nombre, datos, alTerminar) {
+    $('#divMensaje').text('');
+    $.ajax({ type: 'POST', url: 'Calendario.aspx/' + nombre, data: JSON.stringify(datos), contentType: 'application/json; charset=utf-8', dataType: 'json' })
+      .done(function (r) { alTerminar(r.d); })
+      .fail(function (x) { $('#divMensaje').text((x.responseJSON && x.responseJSON.Message) || x.statusText); });
+  }
+  function texto(v) { return $('<span>').text(v == null ? '' : v).html(); }
+  function cargarClases() {
+    var suc = parseInt($('#selSucursal').val(), 10) || 0;
+    $('#selClase').html('<option value="0">SELECCIONE</option>');
+    if (suc == 0) return;
+    metodo('GetDropDownInformation', { ddlName: 'Clases', intsucursal: suc }, function (clases) {
+      $.each(clases || [], function (i, c) { $('#selClase').append($('<option>').val(c.Value).text(c.Description)); });
+    });
+  }
+  var eventos = [];
+  function cargarHorarios() {
+    var hoy = new Date();
+    metodo('GetEvens3', { sucursal: parseInt($('#selSucursal').val(), 10) || 0, cdclass: parseInt($('#selClase').val(), 10), cdProfesional: 0,
+      mes: String(hoy.getMonth() + 1), year: String(hoy.getFullYear()) }, function (lista) {
+      eventos = lista || [];
+      $('#divHorarios').html($.map(eventos, function (ev, i) {
+        return '<p>' + texto(ev.start) + ' - ' + texto(ev.end) + ' ' + texto(ev.title) + ' <input type="button" value="Reservar" onclick="reservar(' + i + ')" /></p>';
+      }).join(''));
+    });
+  }
+  function reservar(i) {
+    var ev = eventos[i], inicio = (ev.start || '').split(/[ T]/), fin = (ev.end || '').split(/[ T]/);
+    var dia = inicio[0].split('-');
+    var dato = [{ getCedula: $('#txtCedula').val(), getcdhorario_clase: String(ev.cdhorario_clase), getFecha: dia.length == 3 ? dia[2] + '/' + dia[1] + '/' + dia[0] : inicio[0],
+      getClase: ev.title, getIntensidad: $('#selIntensidad').val(), getUbicacion: '0', getHorai: inicio[1] || '', getHoraf: fin[1] || '',
+      getProfesor: ev.profesorP || ' ', getPlanActua: '0', getEspecial: 'false', getDataType: 'Factura' }];
+    metodo('GuardarDatosReserva', { dato: JSON.stringify(dato) }, function (r) {
+      cargarReservas();
+      $('#divMensaje').text(r.Respuesta ? 'Reserva ' + r.NumeroReserva + ': ' + r.Clase + ' ' + r.FechaInicio : 'No se realizó la reserva');
+    });
+  }
+  function cargarReservas() {
+    metodo('ConsultaReservasClientes', { dato: JSON.stringify([{ getIdCliente: $('#txtCedula').val() }]) }, function (lista) {
+      $('#divReservas').html('<table><tr><th>Reserva</th><th>Clase</th><th>Fecha</th><th>Profesor</th><th>Estado</th><th></th></tr>' + $.map(lista || [], function (r) {
+        return '<tr><td>' + texto(r.idreserva) + '</td><td>' + texto(r.Clase) + '</td><td>' + texto(r.Fecha_clase) + '</td><td>' + texto(r.Profesor) + '</td><td>' + texto(r.Estado) +
+          '</td><td><input type="button" value="Anular" onclick="anular(\'' + r.idreserva + '\')" /></td></tr>';
+      }).join('') + '</table>');
+    });
+  }
+  function anular(id) {
+    var dato = [{ getReservas: id, getobservacion: 'Anulada por el gimnasio', getEstado: 'Anulada' }];
+    metodo('GuardarDatosAnulacion', { dato: JSON.stringify(dato) }, function () { cargarReservas(); });
+  }
+</script>
 </asp:Content>
