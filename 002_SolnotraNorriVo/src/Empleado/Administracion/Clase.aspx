@@ -4,5 +4,4 @@
 <asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
 <div id="divContenedorPrincipal" runat="server"></div>
 <div id="divScript" runat="server"></div>
-<asp:Button ID="btnGuardar" runat="server" OnClick="btnGuardar_Click"></asp:Button>
 </asp:Content>
