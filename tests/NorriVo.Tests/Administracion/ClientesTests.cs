@@ -54,5 +54,22 @@ namespace NorriVo.Tests.Administracion
             DataRow fila = new ClientesBll(1).ConsultarClienteGruposSp(cedula, 1).Rows.Cast<DataRow>().Single();
             Assert.Equal(new[] { nuevo, "Empresa " + anterior }, new[] { fila["nitEmpresa"].ToString(), fila["empresa"].ToString() });
         }
+
+        [Fact]
+        public void AnSmsSentToAClientIsLoggedAsSent()
+        {
+            string cedula = NuevoCliente(), celular = "300" + new Random().Next(1000000, 9999999);
+            var envio = new Solnotra.NorriVo.AppCode.EnvimoSMS.eDatosEnvio { cdgimnasio = 1, idsucursal = 1, identificacion = cedula, celular = celular, mensaje = "Hola",
+                ModCom_plant_archivo = "Hola", sc_ModCom_confenv_SMS_login = "u", sc_ModCom_confenv_SMS_pwd = "p", sc_ModCom_confenv_SMS_codigopais = "57", sc_txtRemitente = "GYM", intCodigoPlataforma = 2 };
+            Assert.Equal("0", new Solnotra.NorriVo.AppCode.EnvimoSMS().EnviarSMS_Individual(envio));
+            using (var cn = new System.Data.SqlClient.SqlConnection(new AbstractEntityDataContext(1).Connection.ConnectionString))
+            using (var cmd = new System.Data.SqlClient.SqlCommand("SELECT identificacion, bitEnviado FROM dbo.gim_registro_envio_sms WHERE cdgimnasio = 1 AND celular = @celular", cn))
+            {
+                cmd.Parameters.AddWithValue("@celular", celular);
+                var tabla = new DataTable();
+                new System.Data.SqlClient.SqlDataAdapter(cmd).Fill(tabla);
+                Assert.Equal(cedula + "|True", tabla.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]).Single());
+            }
+        }
     }
 }
