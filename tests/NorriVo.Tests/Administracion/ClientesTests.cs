@@ -71,5 +71,19 @@ namespace NorriVo.Tests.Administracion
                 Assert.Equal(cedula + "|True", tabla.Rows.Cast<DataRow>().Select(r => r[0] + "|" + r[1]).Single());
             }
         }
+
+        [Fact]
+        public void AClientsMercadoPagoSubscriptionShowsAmongItsAutomaticDebits()
+        {
+            string cedula = NuevoCliente();
+            using (var db = new AbstractEntityDataContext(1))
+            {
+                db.PEL_SUSCRIPCION_MERCADO_PAGO.InsertOnSubmit(new PEL_SUSCRIPCION_MERCADO_PAGO { cdgimnasio = 1, Identificacion = cedula, intIdPlan = 1, intIdSucursal = 1, intIdResolucionDIAN = 1,
+                    bitEstado = true, FechaCreacion = DateTime.Now, FechaProximoPago = DateTime.Today.AddMonths(1), FechaUltimoReintento = DateTime.Now, FechaAnulacion = DateTime.Now });
+                db.SubmitChanges();
+            }
+            var debito = new DebitAccountBll(1).GetSuscripcionPorCliente(1, cedula).Single();
+            Assert.Equal(new[] { "Rosa Luna", "MENSUAL", "Principal", "Mercado Pago", "Activo" }, new[] { debito.nombreCliente, debito.nombrePlan, debito.sucursal, debito.tipo, debito.state });
+        }
     }
 }
