@@ -30,7 +30,7 @@ namespace NorriVo.Tests.Tableros
         public static void Factura(int sucursal, string cliente, double valor, DateTime inicio, DateTime vcto)
         {
             int dian;
-            lock (azar) dian = azar.Next(100000, 900000);
+            lock (azar) dian = azar.Next(4500000, 5000000);
             using (var ctx = new AbstractEntityDataContext())
             {
                 ctx.gim_dian.InsertOnSubmit(new gim_dian { dia_codigo = dian, cdgimnasio = 1, dia_desde_numero = 1, dia_hasta_numero = 1000,
