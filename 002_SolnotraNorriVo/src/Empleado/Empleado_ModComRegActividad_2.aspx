@@ -17,10 +17,10 @@
 <asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
 <asp:Button ID="btn_Filtrar" Text="Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
 <asp:GridView ID="GridView_ModComRegActividad" runat="server" OnRowDataBound="GridView_ModComRegActividad_RowDataBound" OnPageIndexChanging="GridView_ModComRegActividad_PageIndexChanging"></asp:GridView>
-<asp:SqlDataSource ID="sds_RegActividad" runat="server"></asp:SqlDataSource>
+<asp:SqlDataSource ID="sds_RegActividad" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /><asp:Parameter Name="estado" /></SelectParameters></asp:SqlDataSource>
 <div id="gridViewHistorialAct" runat="server"></div>
 <asp:GridView ID="GridViewHistorial" runat="server"></asp:GridView>
-<asp:SqlDataSource ID="sds_Historial" runat="server"></asp:SqlDataSource>
+<asp:SqlDataSource ID="sds_Historial" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /><asp:Parameter Name="cli_identifi" /></SelectParameters></asp:SqlDataSource>
 <asp:Button ID="btnEditarActividad" Text="Editar actividad" runat="server" OnClick="btnEditarActividad_Click"></asp:Button>
 <asp:ImageButton ID="btnVerHistorial" runat="server" OnClick="btnVerHistorial_Click"></asp:ImageButton>
 </asp:Content>

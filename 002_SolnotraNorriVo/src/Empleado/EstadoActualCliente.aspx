@@ -12,10 +12,10 @@
 <asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
 <asp:Button ID="btn_Filtrar" Text="Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
 <asp:GridView ID="grv_Clientes" runat="server" OnRowDataBound="grv_Clientes_RowDataBound" OnPageIndexChanging="grv_Clientes_PageIndexChanging" OnSorting="grv_Clientes_Sorting"></asp:GridView>
-<asp:SqlDataSource ID="sds_Clientes" runat="server"></asp:SqlDataSource>
-<asp:SqlDataSource ID="sds_Planes" runat="server"></asp:SqlDataSource>
-<asp:SqlDataSource ID="sds_PasosRegistro" runat="server"></asp:SqlDataSource>
-<asp:SqlDataSource ID="sds_Transacciones" runat="server"></asp:SqlDataSource>
+<asp:SqlDataSource ID="sds_Clientes" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /></SelectParameters></asp:SqlDataSource>
+<asp:SqlDataSource ID="sds_Planes" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /><asp:Parameter Name="Identificacion" /></SelectParameters></asp:SqlDataSource>
+<asp:SqlDataSource ID="sds_PasosRegistro" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /><asp:Parameter Name="Usuario" /></SelectParameters></asp:SqlDataSource>
+<asp:SqlDataSource ID="sds_Transacciones" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /><asp:Parameter Name="Identificacion" /></SelectParameters></asp:SqlDataSource>
 <asp:Button ID="btn_Planes" runat="server" OnClick="btn_Planes_Click"></asp:Button>
 <asp:Button ID="btn_Transacciones" runat="server" OnClick="btn_Transacciones_Click"></asp:Button>
 <asp:Button ID="btn_PasosRegistro" runat="server" OnClick="btn_PasosRegistro_Click"></asp:Button>

@@ -11,6 +11,6 @@
 <asp:Button ID="btn_Cancelar" Text="Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:Button>
 <asp:Button ID="btn_Guardar" Text="Guardar" runat="server" OnClick="btn_Guardar_Click"></asp:Button>
 <asp:GridView ID="grv_Empleados" runat="server"></asp:GridView>
-<asp:SqlDataSource ID="sds_Empleados" runat="server"></asp:SqlDataSource>
+<asp:SqlDataSource ID="sds_Empleados" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /></SelectParameters></asp:SqlDataSource>
 <asp:ImageButton ID="imgbtn_Agregar" runat="server" OnClick="imgbtn_Agregar_Click"></asp:ImageButton>
 </asp:Content>

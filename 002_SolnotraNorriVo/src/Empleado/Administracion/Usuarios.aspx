@@ -7,7 +7,7 @@
 <asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
 <asp:Button ID="btn_Filtrar" Text="Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
 <asp:GridView ID="grvUsuarios" runat="server" OnRowDataBound="grvUsuarios_RowDataBound" OnPageIndexChanging="grvUsuarios_PageIndexChanging"></asp:GridView>
-<asp:SqlDataSource ID="sds_Usuarios" runat="server"></asp:SqlDataSource>
+<asp:SqlDataSource ID="sds_Usuarios" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /></SelectParameters></asp:SqlDataSource>
 <asp:ImageButton ID="btnEditarUsuario" runat="server" OnClick="btnEditarUsuario_Click"></asp:ImageButton>
 <asp:Button ID="btn_Activa_Desactiva" Text="Activar / desactivar" runat="server" OnClick="btn_Activa_Desactiva_Click"></asp:Button>
 </asp:Content>

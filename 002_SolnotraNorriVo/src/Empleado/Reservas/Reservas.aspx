@@ -4,7 +4,7 @@
 <asp:GridView ID="grvFiltrosClientes" runat="server" OnRowDataBound="grvFiltrosClientes_RowDataBound"></asp:GridView>
 <asp:Button ID="btn_FiltrarClientes" Text="Filtrar clientes" runat="server" OnClick="btn_FiltrarClientes_Click"></asp:Button>
 <asp:GridView ID="grvClientes" runat="server"></asp:GridView>
-<asp:SqlDataSource ID="sds_Clientes" runat="server"></asp:SqlDataSource>
+<asp:SqlDataSource ID="sds_Clientes" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /></SelectParameters></asp:SqlDataSource>
 <asp:LinkButton ID="LinkButton2" Text="Reservas" runat="server"></asp:LinkButton>
 <asp:Image ID="Image1" runat="server"></asp:Image>
 <asp:ImageButton ID="btnCancelarReservas" runat="server" OnClick="btnCancelarReservas_Click"></asp:ImageButton>
@@ -15,7 +15,7 @@
 <asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
 <asp:Button ID="btn_Filtrar" Text="Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
 <asp:GridView ID="grvReservas" runat="server"></asp:GridView>
-<asp:SqlDataSource ID="sds_Reservas" runat="server"></asp:SqlDataSource>
+<asp:SqlDataSource ID="sds_Reservas" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /></SelectParameters></asp:SqlDataSource>
 <asp:ImageButton ID="btnCancelarReserva" runat="server" OnClick="btnCancelarReserva_Click"></asp:ImageButton>
 <asp:ImageButton ID="btnSeleccionar" runat="server" OnClick="btnSeleccionar_Click"></asp:ImageButton>
 <asp:ImageButton ID="btnVerTiquete" runat="server" OnClick="btnVerTiquete_Click"></asp:ImageButton>
