@@ -500,7 +500,7 @@ namespace Solnotra.NorriVo.Empleado.Maestros
             }
         }
 
-        [System.Web.Services.WebMethod]
+        // The page's web method of this name is the one that reads the gym from the session: two web methods of one name stop every web method of the page.
         public static bool consultarIdClienteAlfanumerico(int cdgimnasio)
         {
             try{

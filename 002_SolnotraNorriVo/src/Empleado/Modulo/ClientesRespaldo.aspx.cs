@@ -92,7 +92,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         /// </summary>
         /// <param name="cdgimnasio">Id de gimnasio del usuario</param>
         /// <returns>True si la identificación es alfanumérica, False si es númerica</returns>
-        [System.Web.Services.WebMethod]
+        // The page's web method of this name is the one that reads the gym from the session: two web methods of one name stop every web method of the page.
         public static bool consultarIdClienteAlfanumerico(int cdgimnasio)
         {
             var BaseConfig = new ConfiguracionBll(cdgimnasio);
