@@ -1,4 +1,5 @@
 using System;
+using System.Data;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using Solnotra.NorriVo.WebServices;
@@ -40,6 +41,25 @@ namespace NorriVo.Tests.Integraciones
             var plan = new WSComunicaNetVigente().ConsultarPlanVigente(id, 1);
             Assert.Equal("MENSUAL", plan.Rows[0]["NombrePlan"]);
             Assert.Equal(vence, plan.Rows[0]["FechaVencimiento"]);
+        }
+
+        [Fact]
+        public void EntryTheDesktopSendsIsTheClientsLastEntryOnce()
+        {
+            string id = Cliente(DateTime.Today.AddMonths(1));
+            var ingresos = new DataTable("gim_entradas_usuarios");
+            foreach (var (nombre, tipo) in new[] { ("enusu_identifi", typeof(double)), ("enusu_numero", typeof(int)), ("enusu_plan", typeof(int)), ("enusu_fecha_entrada", typeof(DateTime)),
+                ("enusu_hora_entrada", typeof(DateTime)), ("enusu_fecha_salida", typeof(DateTime)), ("enusu_hora_salida", typeof(DateTime)), ("enusu_sucursal", typeof(short)),
+                ("enusu_sede", typeof(int)), ("enusu_referenciacodigo", typeof(string)), ("enusu_referenciadesc", typeof(string)), ("enusu_strtipoventa", typeof(string)),
+                ("enusu_intnumero", typeof(int)), ("enusu_blnrestotiquete", typeof(bool)), ("enusu_strconcepto", typeof(string)) })
+                ingresos.Columns.Add(nombre, tipo);
+            DateTime hora = DateTime.Today.AddHours(7);
+            ingresos.Rows.Add(double.Parse(id), azar.Next(100000000, 999999999), 1, hora, hora, DBNull.Value, DBNull.Value, (short)1, 1, "", "", "Factura", 0, false, "");
+            var ws = new WSComunicaNetVigente();
+            Assert.True(ws.InsertarModificarRetornarIngresos(ingresos, 1));
+            Assert.True(ws.InsertarModificarRetornarIngresos(ingresos, 1));
+            Assert.Equal(new[] { hora.ToString(), "Principal" }, new EntradasUsuarioBll(1).GetUltimoIngresoCliente(id, 1));
+            Assert.Single(new EntradasUsuarioBll(1).EntradasUsuarioFecha(1, id, DateTime.Today, DateTime.Today.AddDays(1), 10));
         }
 
         [Fact]
