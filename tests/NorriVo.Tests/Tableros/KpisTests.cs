@@ -42,5 +42,33 @@ namespace NorriVo.Tests.Tableros
             Assert.Equal("1", (string)captacion["cantidadDePersonasEnRiesgoEnGeneral"]["cantidadDePersonasEnRiesgoEnGeneral"]);
             Assert.Equal("2.50", (string)captacion["promedioE"].Last()["Cantidad"]);
         }
+
+        [Fact]
+        public void KpiDrillDownsListTheMembersBehindTheFigures()
+        {
+            int suc = Datos.Sucursal();
+            var hoy = DateTime.Today;
+            var antes = hoy.AddMonths(-1);
+            string socio = Datos.Cliente(suc, antes, sexo: 2);
+            Datos.Factura(suc, socio, 60000, antes, hoy.AddMonths(1));
+            string periodo = hoy.Month + "_" + hoy.Year, desde = antes.Month + "_" + antes.Year;
+
+            var riesgo = JObject.Parse(Pagina.Web(suc, Ruta, typeof(InformesKPIsModulo), "CargarAfiliadosEnRiesgo_Lupa", "0", suc, periodo, desde, periodo));
+            var fila = riesgo["afiliadosEnRiesgoTablaModal"].Single();
+            Assert.Equal(socio, (string)fila["identificacion"]);
+            Assert.Equal("Prueba Tablero", (string)fila["Nombre"]);
+            Assert.Equal(2, riesgo["promedioE"].Count());
+
+            var accesos = JObject.Parse(Pagina.Web(suc, Ruta, typeof(InformesKPIsModulo), "CargarAfiliadosPorAccesos_Lupa", "0", suc, periodo, desde, periodo));
+            Assert.Equal("1", (string)accesos["DatosGeneralesAccesos_Lupa"]["Acc_0"]);
+            var generos = JObject.Parse(Pagina.Web(suc, Ruta, typeof(InformesKPIsModulo), "CargarAfiliados_GenerosLupa", "0", suc, periodo, "1", desde, periodo));
+            Assert.Equal(2, generos["generosAfiliados"].Count(g => (string)g["Sexo"] == "MASCULINO" && (string)g["cantidad"] == "1"));
+            var edades = JObject.Parse(Pagina.Web(suc, Ruta, typeof(InformesKPIsModulo), "CargarAfiliadosPorEdadLupa", "0", suc, periodo, "1", desde, periodo));
+            Assert.Equal(2, edades["afiliadosporEdadDetallado"].Count(e => (string)e["Tipo"] == "entre_31_60"));
+            var planes = JObject.Parse(Pagina.Web(suc, Ruta, typeof(InformesKPIsModulo), "CargarAfiliadosPorPlanes_Lupa", "0", suc, periodo, "1", desde, periodo));
+            Assert.Equal(new[] { "1", "1" }, planes["afiliadosporplanes_detallado"].Select(p => (string)p["Contador_Detallado"]));
+            var visitas = JObject.Parse(Pagina.Web(suc, Ruta, typeof(InformesKPIsModulo), "CargarAfiliadosPorEdadVisitantes", "0", suc, periodo, desde, periodo));
+            Assert.Equal("0", (string)visitas["visitantesGeneral"]["Cantidad"]);
+        }
     }
 }
