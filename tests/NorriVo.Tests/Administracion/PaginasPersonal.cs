@@ -5,16 +5,14 @@ using Xunit;
 
 namespace NorriVo.Tests.Administracion
 {
-    /// <summary>Runs staff pages' web methods with the staff session in an application domain of its own: System.Web,
+    /// <summary>Runs staff pages' web methods with the staff session in the site's application domain (Aparte): System.Web,
     /// once loaded, takes over the configuration that the other tests read their connections from. Each call answers
     /// text, or the message of what it threw.</summary>
     public class PaginasPersonal : MarshalByRefObject
     {
         public static T En<T>(Func<PaginasPersonal, T> llamada)
         {
-            var dominio = AppDomain.CreateDomain("personal", null, AppDomain.CurrentDomain.SetupInformation);
-            try { return llamada((PaginasPersonal)dominio.CreateInstanceAndUnwrap(typeof(PaginasPersonal).Assembly.FullName, typeof(PaginasPersonal).FullName)); }
-            finally { AppDomain.Unload(dominio); }
+            return llamada(Aparte.Crear<PaginasPersonal>());
         }
 
         private static string Correr(string pagina, Func<string> llamada)

@@ -15,7 +15,7 @@ namespace NorriVo.Tests.Facturacion
     /// </summary>
     public class PaginasFacturacionTests
     {
-        /// <summary>Runs in an application domain of its own: System.Web, once loaded, takes over the configuration; the
+        /// <summary>Runs in the site's application domain (Aparte): System.Web, once loaded, takes over the configuration; the
         /// test's own configuration is put back once the request that carries the session is made.</summary>
         public class Pagina : MarshalByRefObject
         {
@@ -138,14 +138,9 @@ namespace NorriVo.Tests.Facturacion
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
         {
-            var dominio = AppDomain.CreateDomain("pagina", null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                var pagina = (Pagina)dominio.CreateInstanceAndUnwrap(typeof(Pagina).Assembly.FullName, typeof(Pagina).FullName);
-                pagina.Entrar();
-                return trabajo(pagina);
-            }
-            finally { AppDomain.Unload(dominio); }
+            var pagina = Aparte.Crear<Pagina>();
+            pagina.Entrar();
+            return trabajo(pagina);
         }
 
         [Fact]

@@ -8,7 +8,7 @@ namespace NorriVo.Tests.Site
     /// <summary>The members' sign-in page of the start (its web method) and the site's own rules: fields, the payment login digest, invoice actions.</summary>
     public class InicioSesionTests
     {
-        /// <summary>Runs the page's web method in an application domain of its own: System.Web, once
+        /// <summary>Runs the page's web method in the site's application domain (Aparte): System.Web, once
         /// loaded, takes over the configuration that the other tests read their connections from.</summary>
         public class PaginaAparte : MarshalByRefObject
         {
@@ -22,13 +22,7 @@ namespace NorriVo.Tests.Site
         [Fact]
         public void SignInWithoutUserGivesThePagesMessage()
         {
-            var dominio = AppDomain.CreateDomain("pagina", null, AppDomain.CurrentDomain.SetupInformation);
-            try
-            {
-                var pagina = (PaginaAparte)dominio.CreateInstanceAndUnwrap(typeof(PaginaAparte).Assembly.FullName, typeof(PaginaAparte).FullName);
-                Assert.Equal("Recuerda ingresar el usuario", pagina.Ingresar("  ", "", 1));
-            }
-            finally { AppDomain.Unload(dominio); }
+            Assert.Equal("Recuerda ingresar el usuario", Aparte.Crear<PaginaAparte>().Ingresar("  ", "", 1));
         }
 
         [Fact]

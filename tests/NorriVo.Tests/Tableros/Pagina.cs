@@ -6,19 +6,11 @@ using Newtonsoft.Json;
 namespace NorriVo.Tests.Tableros
 {
     /// <summary>Runs a page's static web method as the page runs it: on a request of the page that carries the staff session
-    /// (SesionEmpleado), in an application domain of its own, answering its result as JSON.</summary>
+    /// (SesionEmpleado), in the site's application domain (Aparte), answering its result as JSON.</summary>
     public class Pagina : MarshalByRefObject
     {
-        /// <summary>One domain for all the calls, made at the first and never unloaded: Mono 6.8 has crashed the test host
-        /// (mono_domain_free) unloading such domains.</summary>
-        static readonly Lazy<Pagina> aparte = new Lazy<Pagina>(() =>
-        {
-            var dominio = AppDomain.CreateDomain("pagina", null, AppDomain.CurrentDomain.SetupInformation);
-            // The application's path, as a host gives it, which pages' own configuration reads (Page()).
-            dominio.SetData(".appPath", AppDomain.CurrentDomain.BaseDirectory);
-            dominio.SetData(".appVPath", "/");
-            return (Pagina)dominio.CreateInstanceAndUnwrap(typeof(Pagina).Assembly.FullName, typeof(Pagina).FullName);
-        });
+        /// <summary>Made at the first call in the site's domain (Aparte).</summary>
+        static readonly Lazy<Pagina> aparte = new Lazy<Pagina>(() => Aparte.Crear<Pagina>());
 
         public static string Web(int sucursal, string ruta, Type pagina, string metodo, params object[] argumentos)
         {
