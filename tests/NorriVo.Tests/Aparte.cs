@@ -4,19 +4,23 @@ using System.Web;
 using System.Web.Hosting;
 using System.Web.SessionState;
 
+// The pages' code keeps the request, the session and the configuration in state the domain shares: one test at a time.
+[assembly: Xunit.CollectionBehavior(DisableTestParallelization = true)]
+
 namespace NorriVo.Tests
 {
     /// <summary>
-    /// The application domain in which the tests run the site's pages: the pages' code loads System.Web, which, once
-    /// loaded, takes over the configuration that the other tests read their connections from. It is the site's
-    /// application (virtual path "/", the site root), as the pages' constructors need it, made once and never unloaded:
-    /// Mono 6.8 has crashed the test host (mono_domain_free) unloading such domains.
+    /// The application domains in which the tests run the site's pages: the pages' code loads System.Web, which, once
+    /// loaded, takes over the configuration that the other tests read their connections from, and keeps data of its own
+    /// from one call to the next. Each is the site's application (virtual path "/", the site root), as the pages'
+    /// constructors need it, new for each test and never unloaded: Mono 6.8 has crashed the test host
+    /// (mono_domain_free) unloading such domains.
     /// </summary>
     public static class Aparte
     {
         private static readonly object turno = new object();
 
-        private static readonly Lazy<AppDomain> dominio = new Lazy<AppDomain>(() =>
+        private static AppDomain Nuevo()
         {
             var d = AppDomain.CreateDomain("sitio", null, AppDomain.CurrentDomain.SetupInformation);
             d.SetData(".appVPath", "/");
@@ -25,7 +29,7 @@ namespace NorriVo.Tests
             d.SetData(".:!MonoAspNetHostedApp!:.", "yes");
             d.SetData(".appPath", Path.GetFullPath(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_SolnotraNorriVo/src/")));
             return d;
-        });
+        }
 
         /// <summary>Runs the body there, one at a time, in the culture of the site's requests (web.config, globalization
         /// es-CO: the pages read and write dates in it); a failure comes back as its type, message and trace (xunit's own
@@ -34,15 +38,16 @@ namespace NorriVo.Tests
         {
             lock (turno)
             {
-                dominio.Value.SetData("cuerpo", cuerpo);
-                dominio.Value.DoCallBack(CorrerCuerpo);
+                var dominio = Nuevo();
+                dominio.SetData("cuerpo", cuerpo);
+                dominio.DoCallBack(CorrerCuerpo);
             }
         }
 
         /// <summary>An object of the test's own class made there, whose methods run the pages' code.</summary>
         public static T Crear<T>() where T : MarshalByRefObject
         {
-            return (T)dominio.Value.CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
+            return (T)Nuevo().CreateInstanceAndUnwrap(typeof(T).Assembly.FullName, typeof(T).FullName);
         }
 
         private static void CorrerCuerpo()

@@ -5,7 +5,7 @@ using Xunit;
 
 namespace NorriVo.Tests.Administracion
 {
-    /// <summary>Runs staff pages' web methods with the staff session in the site's application domain (Aparte): System.Web,
+    /// <summary>Runs staff pages' web methods with the staff session in an application domain of the site (Aparte): System.Web,
     /// once loaded, takes over the configuration that the other tests read their connections from. Each call answers
     /// text, or the message of what it threw.</summary>
     public class PaginasPersonal : MarshalByRefObject

@@ -15,7 +15,7 @@ namespace NorriVo.Tests.Facturacion
     /// </summary>
     public class PaginasFacturacionTests
     {
-        /// <summary>Runs in the site's application domain (Aparte): System.Web, once loaded, takes over the configuration; the
+        /// <summary>Runs in an application domain of the site (Aparte): System.Web, once loaded, takes over the configuration; the
         /// test's own configuration is put back once the request that carries the session is made.</summary>
         public class Pagina : MarshalByRefObject
         {

@@ -8,7 +8,7 @@ namespace NorriVo.Tests.Site
     /// <summary>The members' sign-in page of the start (its web method) and the site's own rules: fields, the payment login digest, invoice actions.</summary>
     public class InicioSesionTests
     {
-        /// <summary>Runs the page's web method in the site's application domain (Aparte): System.Web, once
+        /// <summary>Runs the page's web method in an application domain of the site (Aparte): System.Web, once
         /// loaded, takes over the configuration that the other tests read their connections from.</summary>
         public class PaginaAparte : MarshalByRefObject
         {

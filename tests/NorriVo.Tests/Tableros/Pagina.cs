@@ -6,10 +6,10 @@ using Newtonsoft.Json;
 namespace NorriVo.Tests.Tableros
 {
     /// <summary>Runs a page's static web method as the page runs it: on a request of the page that carries the staff session
-    /// (SesionEmpleado), in the site's application domain (Aparte), answering its result as JSON.</summary>
+    /// (SesionEmpleado), in an application domain of the site (Aparte), answering its result as JSON.</summary>
     public class Pagina : MarshalByRefObject
     {
-        /// <summary>Made at the first call in the site's domain (Aparte).</summary>
+        /// <summary>Made at the first call, in a domain of the site (Aparte) that serves all the calls.</summary>
         static readonly Lazy<Pagina> aparte = new Lazy<Pagina>(() => Aparte.Crear<Pagina>());
 
         public static string Web(int sucursal, string ruta, Type pagina, string metodo, params object[] argumentos)
