@@ -32,7 +32,7 @@ namespace SqlServerStandIn
             if (t == typeof(double)) return new TypeDesc { T = 0x6D, Len = 8 };
             if (t == typeof(float)) return new TypeDesc { T = 0x6D, Len = 4 };
             if (t == typeof(Guid)) return new TypeDesc { T = 0x24, Len = 16 };
-            if (t == typeof(TimeSpan)) return new TypeDesc { T = 0x29, Scale = 7 };
+            if (t == typeof(TimeSpan) || t == typeof(TimeOnly)) return new TypeDesc { T = 0x29, Scale = 7 }; // Npgsql reads time as TimeOnly
             if (t == typeof(DateTime) || t == typeof(DateTimeOffset) || t == typeof(DateOnly))
                 return pgType == "date" ? new TypeDesc { T = 0x28 } : new TypeDesc { T = 0x6F, Len = 8 };
             if (t == typeof(decimal))
@@ -170,6 +170,7 @@ namespace SqlServerStandIn
                         if (isNull) { U8(0); return; }
                         long tk; int days = 0;
                         if (v is TimeSpan ts) tk = ts.Ticks;
+                        else if (v is TimeOnly to) tk = to.Ticks;
                         else { var dt = Convert.ToDateTime(v, ci); tk = (dt - dt.Date).Ticks; days = (int)(dt.Date - Base1).TotalDays; }
                         for (int s = 7; s > t.Scale; s--) tk /= 10;
                         int tl = t.Scale <= 2 ? 3 : t.Scale <= 4 ? 4 : 5;
