@@ -1,0 +1,63 @@
+using System;
+using System.Linq;
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using NorriVo.Core.Helpers;
+using Solnotra.NorriVo.AppCode;
+using Solnotra.NorriVo.Cliente.CitaMedica;
+using Solnotra.NorriVo.Medisoft.Citas;
+using Xunit;
+
+namespace NorriVo.Tests.Clases
+{
+    /// <summary>Medical module (job 4 of issue 14): the professional's agenda gives the free slots that staff and the member book.</summary>
+    public class AgendaMedicaTests
+    {
+        [Fact]
+        public void TheProfessionalsAgendaGivesSlotsThatABookingTakes()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdplusu;
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                DateTime dia = DateTime.Today.AddDays(new Random().Next(1000, 3000));
+                var sesion = SesionEmpleado.Crear();
+                SesionEmpleado.Entrar(sesion, "/Medisoft/Citas/Agenda.aspx?id=1");
+                // The professional's specialty, as the agenda page's script posts it (a second run finds it already given).
+                string especialidad = Agenda.guardarConfigEspecialidad("[{idEspecialidad:'1',idEmpleado:'1000000001',nRegistro:'1',riesgo:'true',colorcitas:'#000000',firmaDigital:''}]");
+                Assert.True(especialidad.StartsWith("Exitoso") || especialidad.EndsWith("ya tiene asignada una profesión"), especialidad);
+                // The agenda as the page's save button writes it: one day, 05:00 to 06:00, every half hour.
+                var agendaBll = new AgendaBll(1);
+                int id = agendaBll.insertarAgenda(new tblAgenda { timHoraInicial = new TimeSpan(5, 0, 0), timHoraFinal = new TimeSpan(6, 0, 0), intIntervalo = 30,
+                    datFechaInicialVigencia = dia, datFechaFinalVigencia = dia, bitLunes = true, bitMartes = true, bitMiercoles = true, bitJueves = true, bitViernes = true,
+                    bitSabado = true, bitDomingo = true, intEmpresa = 1, bitActivo = true, strUsuarioCreacion = sesion.NombreUsuario, datFechaCreacion = DateTime.Now });
+                Assert.True(agendaBll.insertarAgendaProfesional(new tblAgendaProfesional { intFkAgenda = id, strIdentificacionEmpleado = "1000000001", intIdSucursal = 1, intEmpresa = 1,
+                    bitActivo = true, strUsuarioCreacion = sesion.NombreUsuario, datFechaCreacion = DateTime.Now }));
+
+                // The slots of the specialty (the value its list gives the calendar, which filters the agendas by it).
+                SesionEmpleado.Entrar(sesion, "/Medisoft/Citas/AsignarCitas.aspx?id=1");
+                string cinco = dia.ToString("yyyy-MM-dd") + "T05:00:00", cincoYMedia = dia.ToString("yyyy-MM-dd") + "T05:30:00";
+                Assert.Contains(AsignarCitas.cargarCitasDisponibles("1", 1), s => s.start == cinco && s.profesorP == "1000000001" && s.strEstado == "Activo");
+                string fecha = dia.ToString("yyyy-MM-dd");
+                Assert.Equal("La cita se registró correctamente.", AsignarCitas.registrarCita("[{tipo:'1',idCliente:'" + cedula + "',idEspecialidad:'1',idProfesional:'1000000001',nombreProfesional:'Administrador NorriVo'," +
+                    "idSucursal:'1',fechaCita:'" + fecha + "',horaInicial:'" + fecha + " 05:00:00',horaFinal:'" + fecha + " 05:30:00'}]"));
+                var libres = AsignarCitas.cargarCitasDisponibles("1", 1);
+                Assert.DoesNotContain(libres, s => s.start == cinco);
+                Assert.Contains(libres, s => s.start == cincoYMedia);
+
+                // The member, signed in, finds the half hour still free in the booking calendar.
+                var configuracion = new ConfiguracionBll(1); // the gym's settings row, as the gym's creation saves it (gym 1 of db/seed has none)
+                if (configuracion.GetConfiguration(1) == null)
+                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+                string correo = "cita" + cedula + "@example.com";
+                Assert.True(new UsuariosBll().Insert(new gim_usuarios { usu_documento = cedula, usu_usuario = correo, usu_contrasena = new CryptoMD5().GetMD5("Clave123"),
+                    usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1));
+                SesionEmpleado.Entrar(null, "/Cliente/CitaMedica/ReservarCita.aspx?id=1");
+                Assert.True(new RegistrarSesion().registrarInicioSesion_Cliente(1, 1, correo));
+                var calendario = Cliente_CitasMedicas_ReservarCita.cargarCalendario("1", DateTime.Today);
+                Assert.Contains(calendario, s => Convert.ToDateTime(s.start) == dia.AddHours(5.5));
+                Assert.DoesNotContain(calendario, s => Convert.ToDateTime(s.start) == dia.AddHours(5));
+            });
+        }
+    }
+}
