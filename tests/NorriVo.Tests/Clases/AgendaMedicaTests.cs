@@ -23,9 +23,7 @@ namespace NorriVo.Tests.Clases
                 DateTime dia = DateTime.Today.AddDays(new Random().Next(1000, 3000));
                 var sesion = SesionEmpleado.Crear();
                 SesionEmpleado.Entrar(sesion, "/Medisoft/Citas/Agenda.aspx?id=1");
-                // The professional's specialty, as the agenda page's script posts it (a second run finds it already given).
-                string especialidad = Agenda.guardarConfigEspecialidad("[{idEspecialidad:'1',idEmpleado:'1000000001',nRegistro:'1',riesgo:'true',colorcitas:'#000000',firmaDigital:''}]");
-                Assert.True(especialidad.StartsWith("Exitoso") || especialidad.EndsWith("ya tiene asignada una profesión"), especialidad);
+                Datos.Especialista();
                 // The agenda as the page's save button writes it: one day, 05:00 to 06:00, every half hour.
                 var agendaBll = new AgendaBll(1);
                 int id = agendaBll.insertarAgenda(new tblAgenda { timHoraInicial = new TimeSpan(5, 0, 0), timHoraFinal = new TimeSpan(6, 0, 0), intIntervalo = 30,

@@ -32,6 +32,14 @@ namespace NorriVo.Tests.Clases
             return Convert.ToInt32(Empleado_HorarioClase.cargarInforme(cdclase).Single().cdhorario_clase);
         }
 
+        /// <summary>Employee 1000000001 as a professional of specialty 1, as the agenda page's script posts it (a second call finds it
+        /// already given); needs a staff request (SesionEmpleado.Entrar).</summary>
+        public static void Especialista()
+        {
+            string respuesta = Solnotra.NorriVo.Medisoft.Citas.Agenda.guardarConfigEspecialidad("[{idEspecialidad:'1',idEmpleado:'1000000001',nRegistro:'1',riesgo:'true',colorcitas:'#000000',firmaDigital:''}]");
+            Assert.True(respuesta.StartsWith("Exitoso") || respuesta.EndsWith("ya tiene asignada una profesión"), respuesta);
+        }
+
         /// <summary>A client of gym 1 with plan 1 current for a month, ten tickets left (cdplusu); returns the identification.</summary>
         public static string ClienteConPlan(out int cdplusu)
         {

@@ -1,0 +1,52 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using NorriVo.Core.BLL;
+using NorriVo.Core.Entidades;
+using Solnotra.NorriVo.Empleado.ModuloMedico;
+using Xunit;
+
+namespace NorriVo.Tests.Clases
+{
+    /// <summary>Medical module (job 4 of issue 14): a patient attended, the consultation read back in the clinical
+    /// history's past values and in its print.</summary>
+    public class HistoriaClinicaTests
+    {
+        [Fact]
+        public void TheDoctorsConsultationShowsInTheHistoryAndThePrint()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdplusu;
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                var sesion = SesionEmpleado.Crear();
+                sesion.especialityid = 1; sesion.especiality = "Médico"; // the professional's specialty, as the medical module's entry sets it
+                SesionEmpleado.Entrar(sesion, "/Medisoft/Citas/Agenda.aspx?id=1");
+                Datos.Especialista(); // the print is for specialists
+                // A consultation without appointment (type 2), as the clinical history page opens it for a client.
+                SesionEmpleado.Entrar(sesion, "/Empleado/ModuloMedico/HistoriaClinica.aspx?id=1&type=2&idClient=" + cedula);
+                Assert.Equal(cedula, Empleado_ModuloMedico_HistoriaClinica.getDataAppointment().patient.idClient);
+                var consulta = new eMedicalModuleDoctor { actualWeight = 71.5m, companionName = "Luis", diagnostics = new List<eDiagnostic>(), objetives = new List<eGenericMaster> { new eGenericMaster { masterID = 3, observation = "Bajar de peso" } },
+                    personalHistory = new List<eGenericMaster>(), familyBackground = new List<eGenericMaster>(), sportsBackground = new List<eGenericMaster>(), occupationalHistory = new List<eGenericMaster>(),
+                    medicine = new List<eGenericEntity>(), nutritionalSupplement = new List<eGenericEntity>(), feedingSchedule = new List<eGenericEntity>(), recommendedExercises = new List<eGenericMaster>(),
+                    contraindicatedExercises = new List<eGenericMaster>(), evaluationBySystems = new List<eGenericEntity>(), files = new List<eGenericEntity>(), flexibility = new List<eGenericEntity>(),
+                    AMA = new List<eGenericEntity>(), bodySegment = new List<eGenericEntity>(), referredTo = new List<eGenericEntity>() };
+                Assert.True(Empleado_ModuloMedico_HistoriaClinica.saveConsultationDoctor(consulta, true, new ePerformFieldsToSave { performFields = new List<ePerformFieldsDetail>() }));
+
+                // The past values the history's sections show (weight, section 25; objectives, section 2).
+                var historico = new MedicalConsultationBll().getHistoricalClinicHistory(cedula, 1, 1);
+                Assert.Equal(71.5.ToString(), ((eGenericEntity)new Doctor().getHistorical(historico, 25).Single()).value);
+                Assert.Equal("Bajar de peso", ((eGenericEntity)new Doctor().getHistorical(historico, 2).Single()).valueAux3);
+
+                // The print page lists the consultation and prints it.
+                SesionEmpleado.Entrar(sesion, "/Empleado/ModuloMedico/Impresion.aspx?id=1");
+                int id = Empleado_ModuloMedico_Impresion.getConsultation(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1), 1, cedula).Single().medicalConsultationID;
+                var impresion = Empleado_ModuloMedico_Impresion.getConsultationDetail(new List<int> { id }, "Prueba").Single();
+                Assert.Equal("Ana Prueba", impresion.header.clientName);
+                Assert.Equal("Luis", impresion.header.companionName);
+                Assert.Equal(71.5.ToString(), impresion.consultation.physicalExam.goalAndVitalSign.actualWeight);
+                Assert.Equal("Bajar de peso", impresion.consultation.objetives.Single().valueAux3);
+            });
+        }
+    }
+}
