@@ -424,7 +424,7 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                     var rutinaTipoEjercicioBll = new RutinaTipoEjercicioBll();
                     var rutinasClientesEjerciciosBll = new RutinaEjercicioClienteBll();
 
-                    object[] jarray = (object[])json["Ejercicios"];
+                    object[] jarray = new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray(); // an array of the JSON: object[] on .NET, ArrayList on Mono
                     List<tblRutinaEjercicioCliente> lista = new List<tblRutinaEjercicioCliente>();
 
                     var tipos = rutinaTipoEjercicioBll.ConsultarTipos();
@@ -448,7 +448,7 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                 if (json["Objetivos"] != null)
                 {
                     var rutinaXObjetivoClienteBll = new RutinaXObjetivoClienteBll();
-                    object[] objetivos = (object[])json["Objetivos"];
+                    object[] objetivos = new System.Collections.ArrayList((System.Collections.ICollection)json["Objetivos"]).ToArray(); // an array of the JSON: object[] on .NET, ArrayList on Mono
 
                     var idsObjetivos = new List<int>();
                     foreach (object id in objetivos)

@@ -236,7 +236,7 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                 {
                     RutinaXObjetivoClienteBll bllRutinaXObjetivoCliente = new RutinaXObjetivoClienteBll(objSession.cdgimnasio);
 
-                    var objObjetivos = (object[])json["Objetivos"];
+                    var objObjetivos = new System.Collections.ArrayList((System.Collections.ICollection)json["Objetivos"]).ToArray(); // an array of the JSON: object[] on .NET, ArrayList on Mono
                     List<int> lstObjetivos = new List<int>();
 
                     foreach (var objetivo in objObjetivos)

@@ -245,7 +245,7 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                     RutinaTipoEjercicioBll tiposBLL = new RutinaTipoEjercicioBll();
                     RutinaEjercicioClienteBll REBLL = new RutinaEjercicioClienteBll();
 
-                    object[] ejercicios = (object[])json["Ejercicios"];
+                    object[] ejercicios = new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray(); // an array of the JSON: object[] on .NET, ArrayList on Mono
 
                     List<tblRutinaEjercicioCliente> ejer = new List<tblRutinaEjercicioCliente>();
 
@@ -273,7 +273,7 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                 {
                     RutinaXObjetivoClienteBll ObDetalleBLL = new RutinaXObjetivoClienteBll();
 
-                    object[] objetivos = (object[])json["Objetivos"];
+                    object[] objetivos = new System.Collections.ArrayList((System.Collections.ICollection)json["Objetivos"]).ToArray(); // an array of the JSON: object[] on .NET, ArrayList on Mono
 
                     List<int> ids = new List<int>();
 

@@ -332,7 +332,7 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                 {
                     RutinaTipoEjercicioBll tiposEjercicioBll = new RutinaTipoEjercicioBll();
                     RutinaEjercicioBll rutinaEjercicioBll = new RutinaEjercicioBll();
-                    object[] ejercicios = (object[])json["Ejercicios"];
+                    object[] ejercicios = new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray(); // an array of the JSON: object[] on .NET, ArrayList on Mono
                     List<tblRutinaEjercicio> listaEjercicios = new List<tblRutinaEjercicio>();
                     List<tblRutinaTipoEjercicio> tipos = tiposEjercicioBll.ConsultarTipos();
                     foreach (dynamic jsonEjercicio in ejercicios)
@@ -349,7 +349,7 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                 if (json["Objetivos"] != null)
                 {
                     RutinaXObjetivoBll rutinaXObjetivoBll = new RutinaXObjetivoBll();
-                    object[] objetivos = (object[])json["Objetivos"];
+                    object[] objetivos = new System.Collections.ArrayList((System.Collections.ICollection)json["Objetivos"]).ToArray(); // an array of the JSON: object[] on .NET, ArrayList on Mono
                     List<int> listaObjetivos = new List<int>();
                     foreach (object jsonObjetivo in objetivos)
                     {
