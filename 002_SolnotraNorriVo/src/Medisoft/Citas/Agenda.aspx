@@ -7,7 +7,13 @@
 <asp:DropDownList ID="ddlProfesionales" runat="server"></asp:DropDownList>
 <asp:TextBox ID="txtHoraInicial" runat="server"></asp:TextBox>
 <asp:TextBox ID="txtHoraFinal" runat="server"></asp:TextBox>
-<asp:DropDownList ID="ddlIntervaloCita" runat="server"></asp:DropDownList>
+<asp:DropDownList ID="ddlIntervaloCita" runat="server">
+<asp:ListItem Value="-1" Text="Seleccionar"></asp:ListItem>
+<asp:ListItem Value="15" Text="15"></asp:ListItem>
+<asp:ListItem Value="20" Text="20"></asp:ListItem>
+<asp:ListItem Value="30" Text="30"></asp:ListItem>
+<asp:ListItem Value="60" Text="60"></asp:ListItem>
+</asp:DropDownList>
 <asp:TextBox ID="txtVigenciaInicial" runat="server"></asp:TextBox>
 <asp:TextBox ID="txtVigenciaFinal" runat="server"></asp:TextBox>
 <asp:CheckBox ID="chkLunes" runat="server"></asp:CheckBox>
