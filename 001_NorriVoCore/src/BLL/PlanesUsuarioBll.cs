@@ -1044,8 +1044,8 @@ namespace NorriVo.Core.BLL
                                            where pu.plusu_identifi_cliente.Trim() == Identificacion.Trim() && pu.cdgimnasio == cdgimnasio
                                            && plan.cdgimnasio == cdgimnasio && pu.plusu_est_anulada != true
                                            && pu.plusu_codigo_plan != 999
-                                           && (fechaDesde == null || Convert.ToDateTime(pu.plusu_fecha_compra).Date >= fechaDesde.Value.Date)
-                                           && (fechaHasta == null || Convert.ToDateTime(pu.plusu_fecha_compra).Date <= fechaHasta.Value.Date)
+                                           && (fechaDesde == null || Convert.ToDateTime(pu.plusu_fecha_compra).Date >= fechaDesde.GetValueOrDefault().Date)
+                                           && (fechaHasta == null || Convert.ToDateTime(pu.plusu_fecha_compra).Date <= fechaHasta.GetValueOrDefault().Date)
                                            orderby pu.plusu_fecha_compra descending
                                            select new
                                            {

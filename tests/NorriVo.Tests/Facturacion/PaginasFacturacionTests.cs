@@ -134,6 +134,16 @@ namespace NorriVo.Tests.Facturacion
                 int nro = (int)Newtonsoft.Json.Linq.JArray.Parse(lista).Single()["nro_cobro"];
                 return new[] { guardado, lista, I.Empleado_Informacion_CobrosAdicionales.ConsultaDetalleCobro(nro) };
             }
+
+            public string[] DatosDePago()
+            {
+                var configuracion = new NorriVo.Core.BLL.ConfiguracionBll(1);
+                if (configuracion.GetConfiguration(1) == null) // the general settings row, as the settings page saves it
+                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+                Vender();
+                var datos = I.Empleado_Informacion_DatosDePago.GetDatosPago(Cliente);
+                return new[] { datos.clientID, (datos.debAuto == null) + "|" + (datos.debitAccount == null), datos.sucursal.Single(s => s.sucursal.codigo == Sucursal).sucursal.nombre + "|" + datos.planActivo.fechaVcto };
+            }
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -209,6 +219,15 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal("", r[1]);
             Assert.Contains("\"detalle_cobro\":\"Toalla " + r[0] + "\"", r[2]);
             Assert.Contains("\"valor_cobro\":5000.0", r[3]);
+        }
+
+        [Fact]
+        public void ClientsPaymentDataShowsTheBranchAndPlanSoldAndNoAutomaticDebit()
+        {
+            var r = EnPagina(p => new[] { p.Cliente, p.Sucursal.ToString() }.Concat(p.DatosDePago()).ToArray());
+            Assert.Equal(r[0], r[2]);
+            Assert.Equal("True|True", r[3]);
+            Assert.Equal("Sede " + r[1] + "|" + DateTime.Today.AddMonths(1).ToString("dd-MM-yyyy"), r[4]);
         }
     }
 }
