@@ -144,6 +144,26 @@ namespace NorriVo.Tests.Facturacion
                 var datos = I.Empleado_Informacion_DatosDePago.GetDatosPago(Cliente);
                 return new[] { datos.clientID, (datos.debAuto == null) + "|" + (datos.debitAccount == null), datos.sucursal.Single(s => s.sucursal.codigo == Sucursal).sucursal.nombre + "|" + datos.planActivo.fechaVcto };
             }
+
+            public string[] Contrato()
+            {
+                using (var ctx = new AbstractEntityDataContext()) { ctx.gim_planes.Single(p => p.pla_codigo == Plan && p.cdgimnasio == 1).pla_can_tiq_spi = 30; ctx.SubmitChanges(); }
+                Vender();
+                var tipo = I.ContratoDatosNew.WM_ConsultaPrincipal().SingleOrDefault(c => c.int_fkTipoContrato == 1);
+                bool guardado = I.ContratoDatosNew.GuardarActualizar(new I.ContratoDatosNew.DatoContrato { int_fkTipoContrato = 1, cont_texto = "Contrato general", cont_firma_responsable = "",
+                    cuestionario = "", codigo = "", updateSave = tipo != null, cont_codigo = 1 });
+                var porFirmar = I.Empleado_Informacion_ContratoDigitalFirma.ConsultaClienteV(Cliente, "1").Single();
+                var factura = I.Empleado_Informacion_ContratoDigitalFirma.FacturaListCliente(Cliente, 0).Single();
+                bool firmado = I.Empleado_Informacion_ContratoDigitalFirma.GuardarActualizar(new I.Empleado_Informacion_ContratoDigitalFirma.gimdetalle_contrato { tipo = "1",
+                    dtcont_doc_cliente = double.Parse(Cliente), dtcont_firma_cliente = "data:image/png;base64,iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" });
+                string otraVez;
+                try { otraVez = I.Empleado_Informacion_ContratoDigitalFirma.ConsultaClienteV(Cliente, "1").Count.ToString(); } catch (Exception e) { otraVez = e.Message; }
+                var informe = I.Empleado_Informacion_ContratosInformes.CargarReporte(new I.Empleado_Informacion_ContratosInformes.ConsultaReporte { Fechadesde = DateTime.Today.ToString("yyyy-MM-dd"),
+                    Fechahasta = DateTime.Today.ToString("yyyy-MM-dd"), identificacion = Cliente, ddlcomercialEmpleado = "0" }).Single();
+                var impreso = I.Empleado_Informacion_ContratosInformes.GetContractsToPrint(new System.Collections.Generic.List<int> { int.Parse(informe.ID) }).Single();
+                return new[] { guardado + "|" + porFirmar.CLIENTE + "|" + porFirmar.plusu_numero_fact, factura.Factura + "|" + factura.Producto + "|" + factura.Dian, firmado + "|" + otraVez,
+                               informe.NOMBRE + "|" + informe.contractTypeName + "|" + informe.planName + "|" + informe.NUMEROPLAN, impreso.clientId + "|" + impreso.TEXTO_CONTRATO };
+            }
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -228,6 +248,17 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal(r[0], r[2]);
             Assert.Equal("True|True", r[3]);
             Assert.Equal("Sede " + r[1] + "|" + DateTime.Today.AddMonths(1).ToString("dd-MM-yyyy"), r[4]);
+        }
+
+        [Fact]
+        public void ContractIsConfiguredSignedForTheSoldPlanOnceAndReported()
+        {
+            var r = EnPagina(p => new[] { p.Cliente, p.Sucursal.ToString() }.Concat(p.Contrato()).ToArray());
+            Assert.Equal("True|Ana Prueba" + r[1] + "|1", r[2]);
+            Assert.Equal("1|MES " + r[1] + "|" + r[1], r[3]);
+            Assert.Equal("True|El contrato Contrato General ya fue firmado, por lo tanto será quitada su selección", r[4]);
+            Assert.Equal("Ana Prueba" + r[1] + "|Contrato General|MES " + r[1] + "|1", r[5]);
+            Assert.Equal(r[0] + "|Contrato general", r[6]);
         }
     }
 }
