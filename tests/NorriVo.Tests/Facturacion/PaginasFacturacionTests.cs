@@ -164,6 +164,21 @@ namespace NorriVo.Tests.Facturacion
                 return new[] { guardado + "|" + porFirmar.CLIENTE + "|" + porFirmar.plusu_numero_fact, factura.Factura + "|" + factura.Producto + "|" + factura.Dian, firmado + "|" + otraVez,
                                informe.NOMBRE + "|" + informe.contractTypeName + "|" + informe.planName + "|" + informe.NUMEROPLAN, impreso.clientId + "|" + impreso.TEXTO_CONTRATO };
             }
+
+            public string[] NotaCredito()
+            {
+                string numero = Vender();
+                string siguiente = M.CreditNotes.LastCreditNoteNumber();
+                string guardada = M.CreditNotes.SaveCreditNote(new NorriVo.Core.Entidades.DataCreditNote { ClientID = Cliente, InvoiceID = int.Parse(numero), DianID = Sucursal, ConceptCreditNoteID = 1,
+                    CreditNoteValue = "50000", CreditNoteValueIVA = "9500", CreditNoteTotalValue = "59500", strComment = "devolución",
+                    DataCreditNotesDetailSave = new System.Collections.Generic.List<NorriVo.Core.Entidades.DataInvoiceDetailSave> { new NorriVo.Core.Entidades.DataInvoiceDetailSave {
+                        ProductID = Plan, IsProduct = false, MaxValueCreditNote = 100000, CreditNoteValue = 50000, CreditNoteValueIVA = 9500 } } });
+                var lista = M.CreditNotes.GetCreditNotesFilter("", "", 0, 0, Cliente).Single();
+                var nota = M.CreditNotes.LoadSpecificCreditNote(int.Parse(numero), int.Parse(lista.CreditNoteID)).Single();
+                var linea = M.CreditNotes.LoadDetailInvoice(numero, Sucursal.ToString(), Sucursal).Single();
+                return new[] { siguiente + "|" + guardada, lista.CreditNoteNumber + "|" + lista.Invoice + "|" + lista.Client + "|" + lista.Total, nota.ClientID + "|" + nota.CreditNoteTotalValue,
+                               linea.Id + "|" + linea.Value + "|" + linea.ValueCnote + "|" + linea.ApplyCnote, M.CreditNotes.LastCreditNoteNumber() };
+            }
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -259,6 +274,17 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal("True|El contrato Contrato General ya fue firmado, por lo tanto será quitada su selección", r[4]);
             Assert.Equal("Ana Prueba" + r[1] + "|Contrato General|MES " + r[1] + "|1", r[5]);
             Assert.Equal(r[0] + "|Contrato general", r[6]);
+        }
+
+        [Fact]
+        public void CreditNoteOnASoldPlanIsNumberedListedAndCreditsTheInvoiceLine()
+        {
+            var r = EnPagina(p => new[] { p.Cliente, p.Sucursal.ToString(), p.Plan.ToString() }.Concat(p.NotaCredito()).ToArray());
+            Assert.Equal("1|", r[3]);
+            Assert.Equal("1|1|Ana Prueba" + r[1] + "|59500", r[4]);
+            Assert.Equal(r[0] + "|59500", r[5]);
+            Assert.Equal(r[2] + "|100000|50000|SI", r[6]);
+            Assert.Equal("2", r[7]);
         }
     }
 }
