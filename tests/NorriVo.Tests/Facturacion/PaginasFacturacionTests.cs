@@ -179,6 +179,21 @@ namespace NorriVo.Tests.Facturacion
                 return new[] { siguiente + "|" + guardada, lista.CreditNoteNumber + "|" + lista.Invoice + "|" + lista.Client + "|" + lista.Total, nota.ClientID + "|" + nota.CreditNoteTotalValue,
                                linea.Id + "|" + linea.Value + "|" + linea.ValueCnote + "|" + linea.ApplyCnote, M.CreditNotes.LastCreditNoteNumber() };
             }
+            public string[] ResolucionDeSede()
+            {
+                string nombre = "Mostrador " + Sucursal;
+                Solnotra.NorriVo.Empleado.Administracion.Dian.saveNewDian(new NorriVo.Core.Entidades.eDian { name = nombre, resolutionNumber = "18760000001", prefix = "", regime = "COMUN",
+                    numberFrom = 500, numberUp = 900, initialNumber = 500, actualNumber = 499, iva = true, ivaPercentage = 19, ivaIncluded = false, messageOne = "", messageTwo = "", messageThree = "",
+                    initialDate = DateTime.Today.ToString("yyyy-MM-dd"), finalDate = DateTime.Today.AddYears(1).ToString("yyyy-MM-dd") });
+                int codigo;
+                using (var ctx = new AbstractEntityDataContext()) codigo = ctx.gim_dian.Single(d => d.cdgimnasio == 1 && d.dia_resolucion == nombre).dia_codigo;
+                string guardada = Solnotra.NorriVo.Empleado.Maestros.Empleado_Maestros_sucursales.guardarSucursalUpdate(new Solnotra.NorriVo.Empleado.Maestros.Empleado_Maestros_sucursales.SucursalesUpdateSave {
+                    suc_intpkIdentificacion = Sucursal, suc_strCodigo = Sucursal.ToString(), suc_strNombre = "Sede " + Sucursal, suc_bitActiva = true, suc_intfkCodigoDianWeb = 1, hora = "06:00",
+                    suc_dtmFechaApertura = "", cantidadlicencia = 1000, intfkCodigoDianNoElectronica = codigo });
+                string numero = Vender();
+                var factura = M.Empleado_Modulo_Clientes.ConsultaFacturasCliente(Cliente, DateTime.Today.ToString("yyyy-MM-dd"), DateTime.Today.AddDays(1).ToString("yyyy-MM-dd")).Single();
+                return new[] { codigo.ToString(), guardada, numero, factura.factura + "|" + factura.iddian };
+            }
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -285,6 +300,15 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal(r[0] + "|59500", r[5]);
             Assert.Equal(r[2] + "|100000|50000|SI", r[6]);
             Assert.Equal("2", r[7]);
+        }
+
+        [Fact]
+        public void BranchCounterResolutionSetOnStaffPagesNumbersThePlanSale()
+        {
+            var r = EnPagina(p => p.ResolucionDeSede());
+            Assert.StartsWith("Exitoso", r[1]);
+            Assert.Equal("500", r[2]);
+            Assert.Equal("500|" + r[0], r[3]);
         }
     }
 }
