@@ -192,7 +192,8 @@ namespace NorriVo.Tests.Facturacion
                     suc_dtmFechaApertura = "", cantidadlicencia = 1000, intfkCodigoDianNoElectronica = codigo });
                 string numero = Vender();
                 var factura = M.Empleado_Modulo_Clientes.ConsultaFacturasCliente(Cliente, DateTime.Today.ToString("yyyy-MM-dd"), DateTime.Today.AddDays(1).ToString("yyyy-MM-dd")).Single();
-                return new[] { codigo.ToString(), guardada, numero, factura.factura + "|" + factura.iddian };
+                string revisada = Solnotra.NorriVo.Empleado.Maestros.Empleado_Maestros_sucursales.ConsultarConsetivoDian(codigo.ToString(), Sucursal.ToString());
+                return new[] { codigo.ToString(), guardada, numero, factura.factura + "|" + factura.iddian, revisada };
             }
         }
 
@@ -309,6 +310,7 @@ namespace NorriVo.Tests.Facturacion
             Assert.StartsWith("Exitoso", r[1]);
             Assert.Equal("500", r[2]);
             Assert.Equal("500|" + r[0], r[3]);
+            Assert.Equal("", r[4]);
         }
     }
 }
