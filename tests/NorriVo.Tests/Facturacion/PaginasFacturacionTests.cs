@@ -29,7 +29,7 @@ namespace NorriVo.Tests.Facturacion
                 using (var ctx = new AbstractEntityDataContext())
                 {
                     ctx.gim_dian.InsertOnSubmit(new gim_dian { dia_codigo = Sucursal, cdgimnasio = 1, dia_desde_numero = 1, dia_hasta_numero = 1000, dia_numero_inicio = 1, dia_numero_actual = 0, dia_iva_por = 19, dia_iva_incluido = true, bits_replica = "1" });
-                    ctx.gim_sucursales.InsertOnSubmit(new gim_sucursales { suc_intpkIdentificacion = Sucursal, suc_strCodigo = "S" + Sucursal, suc_strNombre = "Sede " + Sucursal, cdgimnasio = 1, bits_replica = "1", intfkCodigoDianNoElectronica = Sucursal });
+                    ctx.gim_sucursales.InsertOnSubmit(new gim_sucursales { suc_intpkIdentificacion = Sucursal, suc_strCodigo = "S" + Sucursal, suc_strNombre = "Sede " + Sucursal, cdgimnasio = 1, bits_replica = "1", intfkCodigoDianNoElectronica = Sucursal, suc_bitActiva = true });
                     ctx.gim_planes.InsertOnSubmit(new gim_planes { cdgimnasio = 1, pla_codigo = Plan, pla_descripc = "MES " + Plan, pla_tipo = "M", pla_tipoMensualidad = "M", pla_cantidad = 1, pla_vigencia = 30, pla_valor = 100000, pla_can_tiq_spi = 0, bits_replica = "1" });
                     ctx.gim_clientes.InsertOnSubmit(new gim_clientes { cli_identifi = Cliente, cdgimnasio = 1, cli_nombres = "Ana", cli_primer_apellido = "Prueba" + Sucursal, cli_tipo_identifi = 1, cli_sexo = 1,
                         cli_fecha_nacimien = new DateTime(1990, 1, 1), cli_estado = true, cli_sucursal = Sucursal, cli_mail = Cliente + "@correo.co", bits_replica = "1", TypePersonID = 1, TaxSystemID = 1 });
