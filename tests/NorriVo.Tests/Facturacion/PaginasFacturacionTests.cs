@@ -161,8 +161,11 @@ namespace NorriVo.Tests.Facturacion
                 var informe = I.Empleado_Informacion_ContratosInformes.CargarReporte(new I.Empleado_Informacion_ContratosInformes.ConsultaReporte { Fechadesde = DateTime.Today.ToString("yyyy-MM-dd"),
                     Fechahasta = DateTime.Today.ToString("yyyy-MM-dd"), identificacion = Cliente, ddlcomercialEmpleado = "0" }).Single();
                 var impreso = I.Empleado_Informacion_ContratosInformes.GetContractsToPrint(new System.Collections.Generic.List<int> { int.Parse(informe.ID) }).Single();
+                var descarga = Solnotra.NorriVo.Cliente.DescargaContratos.Cliente_DescargaContratos_Contrato.CargarReporte(
+                    new Solnotra.NorriVo.Cliente.DescargaContratos.Cliente_DescargaContratos_Contrato.ConsultaReporte { cdgimnasio = 1, identificacion = Cliente, idContrato = int.Parse(informe.ID) }).Single();
                 return new[] { guardado + "|" + porFirmar.CLIENTE + "|" + porFirmar.plusu_numero_fact, factura.Factura + "|" + factura.Producto + "|" + factura.Dian, firmado + "|" + otraVez,
-                               informe.NOMBRE + "|" + informe.contractTypeName + "|" + informe.planName + "|" + informe.NUMEROPLAN, impreso.clientId + "|" + impreso.TEXTO_CONTRATO };
+                               informe.NOMBRE + "|" + informe.contractTypeName + "|" + informe.planName + "|" + informe.NUMEROPLAN, impreso.clientId + "|" + impreso.TEXTO_CONTRATO,
+                               descarga.NOMBRE + "|" + descarga.TIPOCONTRATO + "|" + descarga.TEXTO_CONTRATO + "|" + (descarga.FIRMA_CLIENTE != "") };
             }
 
             public string[] NotaCredito()
@@ -282,7 +285,7 @@ namespace NorriVo.Tests.Facturacion
         }
 
         [Fact]
-        public void ContractIsConfiguredSignedForTheSoldPlanOnceAndReported()
+        public void ContractIsConfiguredSignedForTheSoldPlanOnceReportedAndDownloaded()
         {
             var r = EnPagina(p => new[] { p.Cliente, p.Sucursal.ToString() }.Concat(p.Contrato()).ToArray());
             Assert.Equal("True|Ana Prueba" + r[1] + "|1", r[2]);
@@ -290,6 +293,7 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal("True|El contrato Contrato General ya fue firmado, por lo tanto será quitada su selección", r[4]);
             Assert.Equal("Ana Prueba" + r[1] + "|Contrato General|MES " + r[1] + "|1", r[5]);
             Assert.Equal(r[0] + "|Contrato general", r[6]);
+            Assert.Equal("Ana Prueba" + r[1] + "|Contrato General|Contrato general|True", r[7]);
         }
 
         [Fact]
