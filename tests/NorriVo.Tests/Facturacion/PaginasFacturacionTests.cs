@@ -29,7 +29,7 @@ namespace NorriVo.Tests.Facturacion
                 using (var ctx = new AbstractEntityDataContext())
                 {
                     ctx.gim_dian.InsertOnSubmit(new gim_dian { dia_codigo = Sucursal, cdgimnasio = 1, dia_desde_numero = 1, dia_hasta_numero = 1000, dia_numero_inicio = 1, dia_numero_actual = 0, dia_iva_por = 19, dia_iva_incluido = true, bits_replica = "1" });
-                    ctx.gim_sucursales.InsertOnSubmit(new gim_sucursales { suc_intpkIdentificacion = Sucursal, suc_strCodigo = "S" + Sucursal, suc_strNombre = "Sede " + Sucursal, cdgimnasio = 1, bits_replica = "1", intfkCodigoDianNoElectronica = Sucursal });
+                    ctx.gim_sucursales.InsertOnSubmit(new gim_sucursales { suc_intpkIdentificacion = Sucursal, suc_strCodigo = "S" + Sucursal, suc_strNombre = "Sede " + Sucursal, cdgimnasio = 1, bits_replica = "1", intfkCodigoDianNoElectronica = Sucursal, suc_bitActiva = true });
                     ctx.gim_planes.InsertOnSubmit(new gim_planes { cdgimnasio = 1, pla_codigo = Plan, pla_descripc = "MES " + Plan, pla_tipo = "M", pla_tipoMensualidad = "M", pla_cantidad = 1, pla_vigencia = 30, pla_valor = 100000, pla_can_tiq_spi = 0, bits_replica = "1" });
                     ctx.gim_clientes.InsertOnSubmit(new gim_clientes { cli_identifi = Cliente, cdgimnasio = 1, cli_nombres = "Ana", cli_primer_apellido = "Prueba" + Sucursal, cli_tipo_identifi = 1, cli_sexo = 1,
                         cli_fecha_nacimien = new DateTime(1990, 1, 1), cli_estado = true, cli_sucursal = Sucursal, cli_mail = Cliente + "@correo.co", bits_replica = "1", TypePersonID = 1, TaxSystemID = 1 });
@@ -134,6 +134,70 @@ namespace NorriVo.Tests.Facturacion
                 int nro = (int)Newtonsoft.Json.Linq.JArray.Parse(lista).Single()["nro_cobro"];
                 return new[] { guardado, lista, I.Empleado_Informacion_CobrosAdicionales.ConsultaDetalleCobro(nro) };
             }
+
+            public string[] DatosDePago()
+            {
+                var configuracion = new NorriVo.Core.BLL.ConfiguracionBll(1);
+                if (configuracion.GetConfiguration(1) == null) // the general settings row, as the settings page saves it
+                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+                Vender();
+                var datos = I.Empleado_Informacion_DatosDePago.GetDatosPago(Cliente);
+                return new[] { datos.clientID, (datos.debAuto == null) + "|" + (datos.debitAccount == null), datos.sucursal.Single(s => s.sucursal.codigo == Sucursal).sucursal.nombre + "|" + datos.planActivo.fechaVcto };
+            }
+
+            public string[] Contrato()
+            {
+                using (var ctx = new AbstractEntityDataContext()) { ctx.gim_planes.Single(p => p.pla_codigo == Plan && p.cdgimnasio == 1).pla_can_tiq_spi = 30; ctx.SubmitChanges(); }
+                Vender();
+                var tipo = I.ContratoDatosNew.WM_ConsultaPrincipal().SingleOrDefault(c => c.int_fkTipoContrato == 1);
+                bool guardado = I.ContratoDatosNew.GuardarActualizar(new I.ContratoDatosNew.DatoContrato { int_fkTipoContrato = 1, cont_texto = "Contrato general", cont_firma_responsable = "",
+                    cuestionario = "", codigo = "", updateSave = tipo != null, cont_codigo = 1 });
+                var porFirmar = I.Empleado_Informacion_ContratoDigitalFirma.ConsultaClienteV(Cliente, "1").Single();
+                var factura = I.Empleado_Informacion_ContratoDigitalFirma.FacturaListCliente(Cliente, 0).Single();
+                bool firmado = I.Empleado_Informacion_ContratoDigitalFirma.GuardarActualizar(new I.Empleado_Informacion_ContratoDigitalFirma.gimdetalle_contrato { tipo = "1",
+                    dtcont_doc_cliente = double.Parse(Cliente), dtcont_firma_cliente = "data:image/png;base64,iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" });
+                string otraVez;
+                try { otraVez = I.Empleado_Informacion_ContratoDigitalFirma.ConsultaClienteV(Cliente, "1").Count.ToString(); } catch (Exception e) { otraVez = e.Message; }
+                var informe = I.Empleado_Informacion_ContratosInformes.CargarReporte(new I.Empleado_Informacion_ContratosInformes.ConsultaReporte { Fechadesde = DateTime.Today.ToString("yyyy-MM-dd"),
+                    Fechahasta = DateTime.Today.ToString("yyyy-MM-dd"), identificacion = Cliente, ddlcomercialEmpleado = "0" }).Single();
+                var impreso = I.Empleado_Informacion_ContratosInformes.GetContractsToPrint(new System.Collections.Generic.List<int> { int.Parse(informe.ID) }).Single();
+                var descarga = Solnotra.NorriVo.Cliente.DescargaContratos.Cliente_DescargaContratos_Contrato.CargarReporte(
+                    new Solnotra.NorriVo.Cliente.DescargaContratos.Cliente_DescargaContratos_Contrato.ConsultaReporte { cdgimnasio = 1, identificacion = Cliente, idContrato = int.Parse(informe.ID) }).Single();
+                return new[] { guardado + "|" + porFirmar.CLIENTE + "|" + porFirmar.plusu_numero_fact, factura.Factura + "|" + factura.Producto + "|" + factura.Dian, firmado + "|" + otraVez,
+                               informe.NOMBRE + "|" + informe.contractTypeName + "|" + informe.planName + "|" + informe.NUMEROPLAN, impreso.clientId + "|" + impreso.TEXTO_CONTRATO,
+                               descarga.NOMBRE + "|" + descarga.TIPOCONTRATO + "|" + descarga.TEXTO_CONTRATO + "|" + (descarga.FIRMA_CLIENTE != "") };
+            }
+
+            public string[] NotaCredito()
+            {
+                string numero = Vender();
+                string siguiente = M.CreditNotes.LastCreditNoteNumber();
+                string guardada = M.CreditNotes.SaveCreditNote(new NorriVo.Core.Entidades.DataCreditNote { ClientID = Cliente, InvoiceID = int.Parse(numero), DianID = Sucursal, ConceptCreditNoteID = 1,
+                    CreditNoteValue = "50000", CreditNoteValueIVA = "9500", CreditNoteTotalValue = "59500", strComment = "devolución",
+                    DataCreditNotesDetailSave = new System.Collections.Generic.List<NorriVo.Core.Entidades.DataInvoiceDetailSave> { new NorriVo.Core.Entidades.DataInvoiceDetailSave {
+                        ProductID = Plan, IsProduct = false, MaxValueCreditNote = 100000, CreditNoteValue = 50000, CreditNoteValueIVA = 9500 } } });
+                var lista = M.CreditNotes.GetCreditNotesFilter("", "", 0, 0, Cliente).Single();
+                var nota = M.CreditNotes.LoadSpecificCreditNote(int.Parse(numero), int.Parse(lista.CreditNoteID)).Single();
+                var linea = M.CreditNotes.LoadDetailInvoice(numero, Sucursal.ToString(), Sucursal).Single();
+                return new[] { siguiente + "|" + guardada, lista.CreditNoteNumber + "|" + lista.Invoice + "|" + lista.Client + "|" + lista.Total, nota.ClientID + "|" + nota.CreditNoteTotalValue,
+                               linea.Id + "|" + linea.Value + "|" + linea.ValueCnote + "|" + linea.ApplyCnote, M.CreditNotes.LastCreditNoteNumber() };
+            }
+            public string[] ResolucionDeSede()
+            {
+                string nombre = "Mostrador " + Sucursal;
+                Solnotra.NorriVo.Empleado.Administracion.Dian.saveNewDian(new NorriVo.Core.Entidades.eDian { name = nombre, resolutionNumber = "18760000001", prefix = "", regime = "COMUN",
+                    numberFrom = 500, numberUp = 900, initialNumber = 500, actualNumber = 499, iva = true, ivaPercentage = 19, ivaIncluded = false, messageOne = "", messageTwo = "", messageThree = "",
+                    initialDate = DateTime.Today.ToString("yyyy-MM-dd"), finalDate = DateTime.Today.AddYears(1).ToString("yyyy-MM-dd") });
+                int codigo;
+                using (var ctx = new AbstractEntityDataContext()) codigo = ctx.gim_dian.Single(d => d.cdgimnasio == 1 && d.dia_resolucion == nombre).dia_codigo;
+                string guardada = Solnotra.NorriVo.Empleado.Maestros.Empleado_Maestros_sucursales.guardarSucursalUpdate(new Solnotra.NorriVo.Empleado.Maestros.Empleado_Maestros_sucursales.SucursalesUpdateSave {
+                    suc_intpkIdentificacion = Sucursal, suc_strCodigo = Sucursal.ToString(), suc_strNombre = "Sede " + Sucursal, suc_bitActiva = true, suc_intfkCodigoDianWeb = 1, hora = "06:00",
+                    suc_dtmFechaApertura = "", cantidadlicencia = 1000, intfkCodigoDianNoElectronica = codigo });
+                string numero = Vender();
+                var factura = M.Empleado_Modulo_Clientes.ConsultaFacturasCliente(Cliente, DateTime.Today.ToString("yyyy-MM-dd"), DateTime.Today.AddDays(1).ToString("yyyy-MM-dd")).Single();
+                string revisada = Solnotra.NorriVo.Empleado.Maestros.Empleado_Maestros_sucursales.ConsultarConsetivoDian(codigo.ToString(), Sucursal.ToString());
+                return new[] { codigo.ToString(), guardada, numero, factura.factura + "|" + factura.iddian, revisada };
+            }
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -204,6 +268,48 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal("", r[1]);
             Assert.Contains("\"detalle_cobro\":\"Toalla " + r[0] + "\"", r[2]);
             Assert.Contains("\"valor_cobro\":5000.0", r[3]);
+        }
+
+        [Fact]
+        public void ClientsPaymentDataShowsTheBranchAndPlanSoldAndNoAutomaticDebit()
+        {
+            var r = EnPagina(p => new[] { p.Cliente, p.Sucursal.ToString() }.Concat(p.DatosDePago()).ToArray());
+            Assert.Equal(r[0], r[2]);
+            Assert.Equal("True|True", r[3]);
+            Assert.Equal("Sede " + r[1] + "|" + DateTime.Today.AddMonths(1).ToString("dd-MM-yyyy"), r[4]);
+        }
+
+        [Fact]
+        public void ContractIsConfiguredSignedForTheSoldPlanOnceReportedAndDownloaded()
+        {
+            var r = EnPagina(p => new[] { p.Cliente, p.Sucursal.ToString() }.Concat(p.Contrato()).ToArray());
+            Assert.Equal("True|Ana Prueba" + r[1] + "|1", r[2]);
+            Assert.Equal("1|MES " + r[1] + "|" + r[1], r[3]);
+            Assert.Equal("True|El contrato Contrato General ya fue firmado, por lo tanto será quitada su selección", r[4]);
+            Assert.Equal("Ana Prueba" + r[1] + "|Contrato General|MES " + r[1] + "|1", r[5]);
+            Assert.Equal(r[0] + "|Contrato general", r[6]);
+            Assert.Equal("Ana Prueba" + r[1] + "|Contrato General|Contrato general|True", r[7]);
+        }
+
+        [Fact]
+        public void CreditNoteOnASoldPlanIsNumberedListedAndCreditsTheInvoiceLine()
+        {
+            var r = EnPagina(p => new[] { p.Cliente, p.Sucursal.ToString(), p.Plan.ToString() }.Concat(p.NotaCredito()).ToArray());
+            Assert.Equal("1|", r[3]);
+            Assert.Equal("1|1|Ana Prueba" + r[1] + "|59500", r[4]);
+            Assert.Equal(r[0] + "|59500", r[5]);
+            Assert.Equal(r[2] + "|100000|50000|SI", r[6]);
+            Assert.Equal("2", r[7]);
+        }
+
+        [Fact]
+        public void BranchCounterResolutionSetOnStaffPagesNumbersThePlanSale()
+        {
+            var r = EnPagina(p => p.ResolucionDeSede());
+            Assert.StartsWith("Exitoso", r[1]);
+            Assert.Equal("500", r[2]);
+            Assert.Equal("500|" + r[0], r[3]);
+            Assert.Equal("", r[4]);
         }
     }
 }
