@@ -75,6 +75,32 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void FirstTimeBuyersShopPurchaseRegistersThemIsDeclinedAndRecordedAsRejected()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("01", "placetopay");
+                NotificacionesTests.ServidorDelGimnasio();
+                string id = new Random().Next(70000000, 79999999).ToString(), correo = "nuevo" + id + "@example.com";
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                // Not yet a client: the shop registers them, asks the central platform (its stand-in, served by .ci/run and
+                // start.sh) for the gym's health menu, mails the welcome and goes on to the gateway.
+                var pago = Autoregistro_Shop.RealizarPago(Datos(id, correo), false);
+                Assert.StartsWith("http://127.0.0.1:8090/placetopay/checkout/", pago.PageRedirect);
+                Assert.Contains("Registro Exitoso", NotificacionesTests.Correo(correo));
+
+                var q = HttpUtility.ParseQueryString(new Uri(pago.PageAnswerPay).Query);
+                var respuesta = Autoregistro_Shop.GetDataTransaction(1, q["ref"], 1, q["initDate"], false);
+                Assert.Equal("TRANSACCIÓN RECHAZADA", respuesta.ResultadoTran);
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    Assert.Equal("RECHAZADA", ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == q["ref"]).tran_strEstado);
+                    Assert.Equal("Ana", ctx.gim_clientes.Single(c => c.cdgimnasio == 1 && c.cli_identifi == id).cli_nombres);
+                }
+            });
+        }
+
+        [Fact]
         public void MembersCardForAutomaticPaymentThroughPayUIsRefusedAndRecordedAsFailed()
         {
             Aparte.Correr(() =>
