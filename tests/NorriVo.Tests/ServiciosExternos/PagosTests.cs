@@ -1,4 +1,6 @@
 using System;
+using System.Collections;
+using System.Collections.Generic;
 using System.Linq;
 using System.Web;
 using NorriVo.Core.BLL;
@@ -97,6 +99,41 @@ namespace NorriVo.Tests.ServiciosExternos
                     Assert.Equal("RECHAZADA", ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == q["ref"]).tran_strEstado);
                     Assert.Equal("Ana", ctx.gim_clientes.Single(c => c.cdgimnasio == 1 && c.cli_identifi == id).cli_nombres);
                 }
+            });
+        }
+
+        [Fact]
+        public void GiftsPaymentPagesOfferThePaymentFormStaffSavedForThePlan()
+        {
+            Aparte.Correr(() =>
+            {
+                // Staff save a payment form (PSE) for the single payment on the payment forms page.
+                SesionEmpleado.Entrar(SesionEmpleado.Crear());
+                string nombre = "PSE " + Guid.NewGuid().ToString("N").Substring(0, 8);
+                var forma = new Dictionary<string, object> { { "pag_codigo", "" }, { "pag_codigo_web", "PSE" }, { "pag_descrip", nombre }, { "pag_estado", "true" },
+                    { "pag_ventaenweb", "true" }, { "pag_tipo", "1" }, { "pag_modificado", "0" }, { "intProveedorDatafonos", "0" },
+                    { "paymentMethodList", new ArrayList { new Dictionary<string, object> { { "id", "1" } } } } };
+                foreach (var k in new[] { "bool_modificado_replica", "pag_solic_comprobante", "pag_ventaennet", "bitSolicitarProveedorDatafonos", "bitSolicitaNumerodeLote",
+                    "bitSolicitaNumeroCheque", "bitSolicitaNombreBanco", "bitSolicitaDetalle" })
+                    forma[k] = "false";
+                foreach (var k in new[] { "bits_replica", "pag_CodCondPago", "pag_CodigoCaja", "pag_CodigoCtaBancaria", "pag_ConceptoFlujoCaja", "pag_CtaContable",
+                    "pag_IndicadorMvto", "pag_NaturalezaTccion", "pag_TipoDoctoPago", "pag_TipoMvto", "PlataformaExterna" })
+                    forma[k] = "";
+                Assert.Equal("", Solnotra.NorriVo.Empleado.Informacion.Empleado_Informacion_Metodosdepago.guardar(forma));
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    // The plan's link to it, as the gym's own program keeps it (no page writes these; plan 1's to form 1 are seeded).
+                    int codigo = ctx.gim_formas_pago.Single(f => f.cdgimnasio == 1 && f.pag_descrip == nombre).pag_codigo;
+                    ctx.gim_DetallePlanesMetodosPago.InsertOnSubmit(new gim_DetallePlanesMetodosPago { dpm_strAplicativo = "SYLATO", dpm_fkintMetodoPago = 1,
+                        dpm_fkintFormaPago = codigo, dpm_fkintPlan = 1, cdgimnasio = 1, bits_replica = "" });
+                    ctx.SubmitChanges();
+                }
+                // The gift's payment page (Autoregistro/Pago.aspx) offers the single and the automatic payment; the payment data page
+                // (PEL/DatosDelPago.aspx) the form, whose confirmation asks no bank ("No se pudo obtener la respuesta por parte del banco").
+                var planMetodos = new DetallePlanesMetodosPagoBll();
+                Assert.Contains(1, planMetodos.GetdetalleMetodosByIdPlan(1, 1));
+                Assert.Contains(2, planMetodos.GetdetalleMetodosByIdPlan(1, 1));
+                Assert.Contains(planMetodos.GetFormasByIdPlan(1, 1, 1), f => f.pag_descrip == nombre && f.pag_codigo_web == "PSE");
             });
         }
 

@@ -183,7 +183,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
 
                 // paymentMethodList must be present in the request. Each id is kept as sent and
                 // only parsed to an integer when the links are written.
-                for (int i = 0; i < jsonForma["paymentMethodList"].Length; i++)
+                for (int i = 0; i < ((System.Collections.ICollection)jsonForma["paymentMethodList"]).Count; i++)
                 {
                     listaItem.Add(jsonForma["paymentMethodList"][i]["id"]);
                 }
