@@ -97,6 +97,34 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void StaffBookingOfAClassMailsTheClientItsConfirmation()
+        {
+            // In the culture of the site's requests (the booking reads its dates in it), as the booking tests run.
+            Clases.Aparte.Correr(() =>
+            {
+                ServidorDelGimnasio();
+                DateTime manana = DateTime.Today.AddDays(1);
+                int horario = Clases.Datos.ClaseConHorario(manana, out int cdclase), cdplusu;
+                string cedula = Clases.Datos.ClienteConPlan(out cdplusu), correo = "reserva" + cedula + "@example.com";
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    ctx.gim_clientes.Single(c => c.cdgimnasio == 1 && c.cli_identifi == cedula).cli_mail = correo;
+                    ctx.SubmitChanges();
+                }
+                // Staff switch on the booking mail's template on the mail formats page.
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Administracion/Formatos_Correo.aspx?id=1");
+                Assert.True(Solnotra.NorriVo.Empleado.Administracion.FormatosCorreo.savePlant(0, "Reserva Clase", System.Web.HttpUtility.UrlEncode("Reserva de ##NombreCliente##: ##NombreClase##, ##Sede##"), true));
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/Calendario.aspx?id=1");
+                Assert.True(Solnotra.NorriVo.Empleado.Reservas.Empleado_Calendario.GuardarDatosReserva("[{getCedula:'" + cedula + "',getcdhorario_clase:'" + horario +
+                    "',getFecha:'" + manana.ToShortDateString() + "',getClase:'Clase',getIntensidad:'Media',getUbicacion:'0',getHorai:'07:00',getHoraf:'08:00'," +
+                    "getProfesor:'1000000001',getPlanActua:'" + cdplusu + "',getEspecial:'false',getDataType:'Factura'}]").Respuesta);
+                string mensaje = Correo(correo);
+                Assert.Contains("To: " + correo, mensaje);
+                Assert.Contains("Reserva de Ana Prueba", mensaje);
+            });
+        }
+
+        [Fact]
         public void PersonServiceAnswersTheLookUpFromWhatTheSiteKeptThere()
         {
             Aparte.Correr(() =>
