@@ -23,4 +23,11 @@
 <asp:SqlDataSource ID="sds_Historial" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /><asp:Parameter Name="cli_identifi" /></SelectParameters></asp:SqlDataSource>
 <asp:Button ID="btnEditarActividad" Text="Editar actividad" runat="server" OnClick="btnEditarActividad_Click"></asp:Button>
 <asp:ImageButton ID="btnVerHistorial" runat="server" OnClick="btnVerHistorial_Click"></asp:ImageButton>
+<script src="/Scripts/informes.js"></script>
+<fieldset id="m_cargaAjaxAsync"><legend>cargaAjaxAsync</legend>
+<label for="cargaAjaxAsync_strClave">strClave</label> <input type="text" id="cargaAjaxAsync_strClave" data-parametro="strClave" />
+<label for="cargaAjaxAsync_UltimaActividad">UltimaActividad</label> <input type="text" id="cargaAjaxAsync_UltimaActividad" data-parametro="UltimaActividad" />
+<input type="button" value="cargaAjaxAsync" onclick="consultarInforme('cargaAjaxAsync', 'm_cargaAjaxAsync')" />
+</fieldset>
+<div id="resultadoInforme"></div>
 </asp:Content>

@@ -20,4 +20,12 @@
 <asp:LinqDataSource ID="LinqDataSource_ModComPlantillasMsg" runat="server" OnSelecting="LinqDataSource_ModComPlantillasMsg_Selecting1"></asp:LinqDataSource>
 <asp:ImageButton ID="btnEditarPlantilla" runat="server" OnClick="btnEditarPlantilla_Click"></asp:ImageButton>
 <button id="btnGuardarVideoWS" runat="server" OnServerClick="btnGuardarVideoWS_ServerClick"></button>
+<script src="/Scripts/informes.js"></script>
+<fieldset id="m_cargarImagen"><legend>cargarImagen</legend>
+<input type="button" value="cargarImagen" onclick="consultarInforme('cargarImagen', 'm_cargarImagen')" />
+</fieldset>
+<fieldset id="m_cargarVideo"><legend>cargarVideo</legend>
+<input type="button" value="cargarVideo" onclick="consultarInforme('cargarVideo', 'm_cargarVideo')" />
+</fieldset>
+<div id="resultadoInforme"></div>
 </asp:Content>

@@ -3,12 +3,20 @@
 // data-tipo "entero": a number; a checkbox: true/false; the rest as text, dates yyyy-MM-dd), and answers a list of rows, or an object holding lists and totals; each list
 // shows as a table in #resultadoInforme. A null or empty answer shows "No hay datos para mostrar", as the report
 // viewer page (vistaFacturaporTurno) says it; an error shows the code's message.
-function consultarInforme(metodo) {
+// The pages whose code is web methods (administration, masters, settings) use it too: one fieldset for each method,
+// named by ambito, whose fields alone are sent (data-tipo "numero": a decimal; "json": a list or object written as
+// JSON; "fecha": a date, left out when empty; data-nulo: an empty number is null); a yes/no or text answer (a save's
+// result) shows as the site's message.
+function consultarInforme(metodo, ambito) {
     var datos = {};
-    $('[data-parametro]').each(function () {
-        var campo = $(this), valor;
+    $(ambito ? '#' + ambito + ' [data-parametro]' : '[data-parametro]').each(function () {
+        var campo = $(this), valor, tipo = campo.attr('data-tipo');
         if (campo.is(':checkbox')) valor = campo.is(':checked');
-        else if (campo.attr('data-tipo') === 'entero') valor = parseInt(campo.val() || '0', 10);
+        else if ((tipo === 'entero' || tipo === 'numero') && campo.val() === '' && campo.is('[data-nulo]')) valor = null;
+        else if (tipo === 'entero') valor = parseInt(campo.val() || '0', 10);
+        else if (tipo === 'numero') valor = parseFloat(campo.val() || '0');
+        else if (tipo === 'json') valor = campo.val() ? JSON.parse(campo.val()) : null;
+        else if (tipo === 'fecha' && campo.val() === '') return;
         else valor = campo.val();
         var nombre = campo.attr('data-parametro').split('.'), destino = datos;
         if (nombre.length > 1) destino = datos[nombre[0]] = datos[nombre[0]] || {};
@@ -22,6 +30,10 @@ function consultarInforme(metodo) {
 
 function mostrarInforme(datos) {
     var destino = $('#resultadoInforme').empty();
+    if (datos !== null && datos !== undefined && typeof datos !== 'object') {
+        abrirError('Resultado', String(datos));
+        return;
+    }
     if (datos === null || datos === undefined || ($.isArray(datos) && datos.length === 0)) {
         destino.text('No hay datos para mostrar');
         return;

@@ -16,4 +16,19 @@
 <input type="text" id="colorLetra" runat="server" />
 <asp:FileUpload ID="file_fondo" runat="server"></asp:FileUpload>
 <asp:LinkButton ID="btnGuardarDiseno" Text="Guardar diseño" runat="server" OnClick="btnGuardarDiseno_Click"></asp:LinkButton>
+<script src="/Scripts/informes.js"></script>
+<fieldset id="m_guardarDisenos"><legend>guardarDisenos</legend>
+<label for="guardarDisenos_colorBarraSup">colorBarraSup</label> <input type="text" id="guardarDisenos_colorBarraSup" data-parametro="colorBarraSup" />
+<label for="guardarDisenos_colorTextoBarraSup">colorTextoBarraSup</label> <input type="text" id="guardarDisenos_colorTextoBarraSup" data-parametro="colorTextoBarraSup" />
+<label for="guardarDisenos_colorBarraInf">colorBarraInf</label> <input type="text" id="guardarDisenos_colorBarraInf" data-parametro="colorBarraInf" />
+<label for="guardarDisenos_colorTextoBarraInf">colorTextoBarraInf</label> <input type="text" id="guardarDisenos_colorTextoBarraInf" data-parametro="colorTextoBarraInf" />
+<label for="guardarDisenos_colorMenu">colorMenu</label> <input type="text" id="guardarDisenos_colorMenu" data-parametro="colorMenu" />
+<label for="guardarDisenos_colorTextoMenu">colorTextoMenu</label> <input type="text" id="guardarDisenos_colorTextoMenu" data-parametro="colorTextoMenu" />
+<label for="guardarDisenos_colorBotones">colorBotones</label> <input type="text" id="guardarDisenos_colorBotones" data-parametro="colorBotones" />
+<label for="guardarDisenos_colorTextoBotones">colorTextoBotones</label> <input type="text" id="guardarDisenos_colorTextoBotones" data-parametro="colorTextoBotones" />
+<label for="guardarDisenos_tipoLetra">tipoLetra</label> <input type="text" id="guardarDisenos_tipoLetra" data-parametro="tipoLetra" />
+<label for="guardarDisenos_colorLetra">colorLetra</label> <input type="text" id="guardarDisenos_colorLetra" data-parametro="colorLetra" />
+<input type="button" value="guardarDisenos" onclick="consultarInforme('guardarDisenos', 'm_guardarDisenos')" />
+</fieldset>
+<div id="resultadoInforme"></div>
 </asp:Content>

@@ -2,4 +2,35 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hdSeleccionRadios" runat="server"></asp:HiddenField>
+<script src="/Scripts/informes.js"></script>
+<fieldset id="m_GetAllUser"><legend>GetAllUser</legend>
+<input type="button" value="GetAllUser" onclick="consultarInforme('GetAllUser', 'm_GetAllUser')" />
+</fieldset>
+<fieldset id="m_GetEmployees"><legend>GetEmployees</legend>
+<input type="button" value="GetEmployees" onclick="consultarInforme('GetEmployees', 'm_GetEmployees')" />
+</fieldset>
+<fieldset id="m_GetRollInformation"><legend>GetRollInformation</legend>
+<input type="button" value="GetRollInformation" onclick="consultarInforme('GetRollInformation', 'm_GetRollInformation')" />
+</fieldset>
+<fieldset id="m_GetHeadOffice"><legend>GetHeadOffice</legend>
+<input type="button" value="GetHeadOffice" onclick="consultarInforme('GetHeadOffice', 'm_GetHeadOffice')" />
+</fieldset>
+<fieldset id="m_GetSucursalesUser"><legend>GetSucursalesUser</legend>
+<label for="GetSucursalesUser_idusuario">idusuario</label> <input type="text" id="GetSucursalesUser_idusuario" data-parametro="idusuario" />
+<input type="button" value="GetSucursalesUser" onclick="consultarInforme('GetSucursalesUser', 'm_GetSucursalesUser')" />
+</fieldset>
+<fieldset id="m_SaveUser"><legend>SaveUser</legend>
+<label for="SaveUser_User">User</label> <input type="text" id="SaveUser_User" data-parametro="User" data-tipo="json" />
+<input type="button" value="SaveUser" onclick="consultarInforme('SaveUser', 'm_SaveUser')" />
+</fieldset>
+<fieldset id="m_GetUser"><legend>GetUser</legend>
+<label for="GetUser_UserId">UserId</label> <input type="number" id="GetUser_UserId" data-parametro="UserId" data-tipo="entero" value="0" />
+<input type="button" value="GetUser" onclick="consultarInforme('GetUser', 'm_GetUser')" />
+</fieldset>
+<fieldset id="m_ChangeState"><legend>ChangeState</legend>
+<label for="ChangeState_UserId">UserId</label> <input type="number" id="ChangeState_UserId" data-parametro="UserId" data-tipo="entero" value="0" />
+<label for="ChangeState_state">state</label> <input type="number" id="ChangeState_state" data-parametro="state" data-tipo="entero" value="0" />
+<input type="button" value="ChangeState" onclick="consultarInforme('ChangeState', 'm_ChangeState')" />
+</fieldset>
+<div id="resultadoInforme"></div>
 </asp:Content>
