@@ -6,8 +6,10 @@
 <div id="div_filtros" runat="server"></div>
 <asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
 <asp:Button ID="btn_Filtrar" Text="Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
-<asp:GridView ID="grvUsuarios" runat="server" OnRowDataBound="grvUsuarios_RowDataBound" OnPageIndexChanging="grvUsuarios_PageIndexChanging"></asp:GridView>
-<asp:SqlDataSource ID="sds_Usuarios" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /></SelectParameters></asp:SqlDataSource>
-<asp:ImageButton ID="btnEditarUsuario" runat="server" OnClick="btnEditarUsuario_Click"></asp:ImageButton>
-<asp:Button ID="btn_Activa_Desactiva" Text="Activar / desactivar" runat="server" OnClick="btn_Activa_Desactiva_Click"></asp:Button>
+<asp:GridView ID="grvUsuarios" runat="server" DataSourceID="sds_Usuarios" AutoGenerateColumns="false" AllowPaging="true" OnRowDataBound="grvUsuarios_RowDataBound" OnPageIndexChanging="grvUsuarios_PageIndexChanging"><Columns>
+<asp:BoundField DataField="usu_documento" HeaderText="Documento" /><asp:BoundField DataField="usu_usuario" HeaderText="Usuario" /><asp:BoundField DataField="nombre" HeaderText="Nombre" /><asp:BoundField DataField="email" HeaderText="Email" /><asp:BoundField DataField="per_nombre" HeaderText="Perfil" /><asp:BoundField DataField="estado" HeaderText="Estado" />
+<asp:TemplateField><ItemTemplate><asp:ImageButton ID="btnEditarUsuario" runat="server" AlternateText="Editar" CommandArgument='<%# Eval("usu_usuario") %>' OnClick="btnEditarUsuario_Click"></asp:ImageButton>
+<asp:Button ID="btn_Activa_Desactiva" Text="DESACTIVAR" runat="server" CommandArgument='<%# Eval("usu_documento") %>' OnClick="btn_Activa_Desactiva_Click"></asp:Button></ItemTemplate></asp:TemplateField>
+</Columns></asp:GridView>
+<asp:SqlDataSource ID="sds_Usuarios" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>" SelectCommand="SELECT u.usu_documento, u.usu_usuario, u.nombre, u.email, p.per_nombre, u.estado FROM gim_usuarios u INNER JOIN gim_empleados e ON e.emp_identifi = u.usu_documento AND e.cdgimnasio = @cdgimnasio LEFT JOIN gim_perfiles p ON p.per_PKcodigo = u.usu_perfil"><SelectParameters><asp:Parameter Name="cdgimnasio" /></SelectParameters></asp:SqlDataSource>
 </asp:Content>
