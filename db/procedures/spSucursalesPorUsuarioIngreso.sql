@@ -2,7 +2,7 @@
 -- = the employee's identification, id_branch, state) for SucursalesIngresoUsrBll.TablaSucursalIngresoUsuario.
 -- @Tipo as its callers send it:
 --   Sucursales                  every branch of the gym (ID, DESCRIPCION; Empleado/Seguridad Users relates each to
---                               the user)
+--                               the user: INGRESA, whether the user may enter it)
 --   Insert                      relates branch @idsucursal to @usuario with @State, and returns the row
 --   SucursalesIngreso           the active branches the user may enter (ID, DESCRIPCION), of company @Nit when
 --                               given (Principal/Default branch choice, Modulo/Gestion_Interfaces)
@@ -24,7 +24,10 @@ BEGIN
     SET NOCOUNT ON;
     IF @Tipo = 'Sucursales'
     BEGIN
-        SELECT s.suc_intpkIdentificacion AS ID, s.suc_strNombre AS DESCRIPCION
+        SELECT s.suc_intpkIdentificacion AS ID, s.suc_strNombre AS DESCRIPCION,
+               CAST(CASE WHEN EXISTS (SELECT 1 FROM dbo.User_Branches_Entry u WHERE u.id_gym = s.cdgimnasio
+                   AND u.id_branch = s.suc_intpkIdentificacion AND u.id_user = LTRIM(RTRIM(@usuario)) AND u.state = 1)
+                   THEN 1 ELSE 0 END AS BIT) AS INGRESA
         FROM dbo.gim_sucursales s
         WHERE s.cdgimnasio = @cdgimnasio
         ORDER BY s.suc_strNombre;

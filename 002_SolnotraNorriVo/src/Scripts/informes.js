@@ -22,6 +22,9 @@ function consultarInforme(metodo, ambito) {
         if (nombre.length > 1) destino = datos[nombre[0]] = datos[nombre[0]] || {};
         destino[nombre[nombre.length - 1]] = valor;
     });
+    // A method that takes its object as JSON text (data-texto on the fieldset names it; data-arreglo: a list of it).
+    var texto = ambito && $('#' + ambito).attr('data-texto');
+    if (texto) datos[texto] = JSON.stringify($('#' + ambito).is('[data-arreglo]') ? [datos[texto]] : datos[texto]);
     $.ajax({ type: 'POST', url: window.location.pathname + '/' + metodo, data: JSON.stringify(datos),
              contentType: 'application/json; charset=utf-8', dataType: 'json' })
         .done(function (respuesta) { mostrarInforme(respuesta.d); })

@@ -71,7 +71,7 @@
 <input type="button" value="saveEditDian" onclick="consultarInforme('saveEditDian', 'm_saveEditDian')" />
 </fieldset>
 <fieldset id="m_guardar"><legend>guardar</legend>
-<label for="guardar_jsonGet">jsonGet</label> <input type="text" id="guardar_jsonGet" data-parametro="jsonGet" data-tipo="json" />
+<label for="guardar_jsonGet">jsonGet</label> <input type="text" id="guardar_jsonGet" data-parametro="jsonGet" />
 <input type="button" value="guardar" onclick="consultarInforme('guardar', 'm_guardar')" />
 </fieldset>
 <fieldset id="m_getDataDian"><legend>getDataDian</legend>

@@ -13,8 +13,12 @@
 <fieldset id="m_GetPermission"><legend>GetPermission</legend>
 <input type="button" value="GetPermission" onclick="consultarInforme('GetPermission', 'm_GetPermission')" />
 </fieldset>
-<fieldset id="m_SaveRoll"><legend>SaveRoll</legend>
-<label for="SaveRoll_Roll">Roll</label> <input type="text" id="SaveRoll_Roll" data-parametro="Roll" data-tipo="json" />
+<fieldset id="m_SaveRoll" data-texto="Roll"><legend>SaveRoll</legend>
+<label for="SaveRoll_Roll_id">id</label> <input type="text" id="SaveRoll_Roll_id" data-parametro="Roll.id" />
+<label for="SaveRoll_Roll_name">name</label> <input type="text" id="SaveRoll_Roll_name" data-parametro="Roll.name" />
+<label for="SaveRoll_Roll_description">description</label> <input type="text" id="SaveRoll_Roll_description" data-parametro="Roll.description" />
+<label for="SaveRoll_Roll_idfof">idfof</label> <input type="text" id="SaveRoll_Roll_idfof" data-parametro="Roll.idfof" />
+<label for="SaveRoll_Roll_idnotfor">idnotfor</label> <input type="text" id="SaveRoll_Roll_idnotfor" data-parametro="Roll.idnotfor" />
 <input type="button" value="SaveRoll" onclick="consultarInforme('SaveRoll', 'm_SaveRoll')" />
 </fieldset>
 <fieldset id="m_SavePermissionDetail"><legend>SavePermissionDetail</legend>

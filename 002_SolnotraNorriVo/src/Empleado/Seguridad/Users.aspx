@@ -19,8 +19,16 @@
 <label for="GetSucursalesUser_idusuario">idusuario</label> <input type="text" id="GetSucursalesUser_idusuario" data-parametro="idusuario" />
 <input type="button" value="GetSucursalesUser" onclick="consultarInforme('GetSucursalesUser', 'm_GetSucursalesUser')" />
 </fieldset>
-<fieldset id="m_SaveUser"><legend>SaveUser</legend>
-<label for="SaveUser_User">User</label> <input type="text" id="SaveUser_User" data-parametro="User" data-tipo="json" />
+<fieldset id="m_SaveUser" data-texto="User"><legend>SaveUser</legend>
+<label for="SaveUser_User_userId">userId</label> <input type="text" id="SaveUser_User_userId" data-parametro="User.userId" />
+<label for="SaveUser_User_userName">userName</label> <input type="text" id="SaveUser_User_userName" data-parametro="User.userName" />
+<label for="SaveUser_User_password">password</label> <input type="text" id="SaveUser_User_password" data-parametro="User.password" />
+<label for="SaveUser_User_rollId">rollId</label> <input type="text" id="SaveUser_User_rollId" data-parametro="User.rollId" />
+<label for="SaveUser_User_identification">identification</label> <input type="text" id="SaveUser_User_identification" data-parametro="User.identification" />
+<label for="SaveUser_User_sucursal">sucursal</label> <input type="text" id="SaveUser_User_sucursal" data-parametro="User.sucursal" />
+<label for="SaveUser_User_cambioclave">cambioclave</label> <input type="checkbox" id="SaveUser_User_cambioclave" data-parametro="User.cambioclave" />
+<label for="SaveUser_User_bitcambio">bitcambio</label> <input type="checkbox" id="SaveUser_User_bitcambio" data-parametro="User.bitcambio" />
+<label for="SaveUser_User_List_idSuc">List_idSuc</label> <input type="text" id="SaveUser_User_List_idSuc" data-parametro="User.List_idSuc" />
 <input type="button" value="SaveUser" onclick="consultarInforme('SaveUser', 'm_SaveUser')" />
 </fieldset>
 <fieldset id="m_GetUser"><legend>GetUser</legend>
