@@ -5,8 +5,8 @@
 // viewer page (vistaFacturaporTurno) says it; an error shows the code's message.
 // The pages whose code is web methods (administration, masters, settings) use it too: one fieldset for each method,
 // named by ambito, whose fields alone are sent (data-tipo "numero": a decimal; "json": a list or object written as
-// JSON; "fecha": a date, left out when empty; data-nulo: an empty number is null); a yes/no or text answer (a save's
-// result) shows as the site's message.
+// JSON; "fecha": a date, left out when empty; data-nulo: an empty number is null); an answer of JSON text shows as
+// the list or object it holds; a yes/no or other text answer (a save's result) shows as the site's message.
 function consultarInforme(metodo, ambito) {
     var datos = {};
     $(ambito ? '#' + ambito + ' [data-parametro]' : '[data-parametro]').each(function () {
@@ -33,6 +33,9 @@ function consultarInforme(metodo, ambito) {
 
 function mostrarInforme(datos) {
     var destino = $('#resultadoInforme').empty();
+    if (typeof datos === 'string' && /^\s*[\[{]/.test(datos)) {
+        try { datos = JSON.parse(datos); } catch (e) { }
+    }
     if (datos !== null && datos !== undefined && typeof datos !== 'object') {
         abrirError('Resultado', String(datos));
         return;

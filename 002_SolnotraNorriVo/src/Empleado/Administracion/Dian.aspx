@@ -14,6 +14,9 @@
 <label for="guardar_jsonGet_dia_imprimirresolucion">dia_imprimirresolucion</label> <input type="text" id="guardar_jsonGet_dia_imprimirresolucion" data-parametro="jsonGet.dia_imprimirresolucion" />
 <label for="guardar_jsonGet_dia_iva_incluido">dia_iva_incluido</label> <input type="text" id="guardar_jsonGet_dia_iva_incluido" data-parametro="jsonGet.dia_iva_incluido" />
 <label for="guardar_jsonGet_dia_iva_por">dia_iva_por</label> <input type="text" id="guardar_jsonGet_dia_iva_por" data-parametro="jsonGet.dia_iva_por" />
+<label for="guardar_jsonGet_dia_mensaje1">dia_mensaje1</label> <input type="text" id="guardar_jsonGet_dia_mensaje1" data-parametro="jsonGet.dia_mensaje1" />
+<label for="guardar_jsonGet_dia_mensaje2">dia_mensaje2</label> <input type="text" id="guardar_jsonGet_dia_mensaje2" data-parametro="jsonGet.dia_mensaje2" />
+<label for="guardar_jsonGet_dia_mensaje3">dia_mensaje3</label> <input type="text" id="guardar_jsonGet_dia_mensaje3" data-parametro="jsonGet.dia_mensaje3" />
 <label for="guardar_jsonGet_dia_numero_actual">dia_numero_actual</label> <input type="text" id="guardar_jsonGet_dia_numero_actual" data-parametro="jsonGet.dia_numero_actual" />
 <label for="guardar_jsonGet_dia_numero_inicio">dia_numero_inicio</label> <input type="text" id="guardar_jsonGet_dia_numero_inicio" data-parametro="jsonGet.dia_numero_inicio" />
 <label for="guardar_jsonGet_dia_prefijo">dia_prefijo</label> <input type="text" id="guardar_jsonGet_dia_prefijo" data-parametro="jsonGet.dia_prefijo" />

@@ -71,7 +71,23 @@
 <input type="button" value="saveEditDian" onclick="consultarInforme('saveEditDian', 'm_saveEditDian')" />
 </fieldset>
 <fieldset id="m_guardar"><legend>guardar</legend>
-<label for="guardar_jsonGet">jsonGet</label> <input type="text" id="guardar_jsonGet" data-parametro="jsonGet" />
+<label for="guardar_jsonGet_bits_replica">bits_replica</label> <input type="text" id="guardar_jsonGet_bits_replica" data-parametro="jsonGet.bits_replica" />
+<label for="guardar_jsonGet_bool_modificado_replica">bool_modificado_replica</label> <input type="text" id="guardar_jsonGet_bool_modificado_replica" data-parametro="jsonGet.bool_modificado_replica" />
+<label for="guardar_jsonGet_dia_bitventaonline">dia_bitventaonline</label> <input type="text" id="guardar_jsonGet_dia_bitventaonline" data-parametro="jsonGet.dia_bitventaonline" />
+<label for="guardar_jsonGet_dia_codigo">dia_codigo</label> <input type="text" id="guardar_jsonGet_dia_codigo" data-parametro="jsonGet.dia_codigo" />
+<label for="guardar_jsonGet_dia_desde_numero">dia_desde_numero</label> <input type="text" id="guardar_jsonGet_dia_desde_numero" data-parametro="jsonGet.dia_desde_numero" />
+<label for="guardar_jsonGet_dia_hasta_numero">dia_hasta_numero</label> <input type="text" id="guardar_jsonGet_dia_hasta_numero" data-parametro="jsonGet.dia_hasta_numero" />
+<label for="guardar_jsonGet_dia_imprimirresolucion">dia_imprimirresolucion</label> <input type="text" id="guardar_jsonGet_dia_imprimirresolucion" data-parametro="jsonGet.dia_imprimirresolucion" />
+<label for="guardar_jsonGet_dia_iva_incluido">dia_iva_incluido</label> <input type="text" id="guardar_jsonGet_dia_iva_incluido" data-parametro="jsonGet.dia_iva_incluido" />
+<label for="guardar_jsonGet_dia_iva_por">dia_iva_por</label> <input type="text" id="guardar_jsonGet_dia_iva_por" data-parametro="jsonGet.dia_iva_por" />
+<label for="guardar_jsonGet_dia_mensaje1">dia_mensaje1</label> <input type="text" id="guardar_jsonGet_dia_mensaje1" data-parametro="jsonGet.dia_mensaje1" />
+<label for="guardar_jsonGet_dia_mensaje2">dia_mensaje2</label> <input type="text" id="guardar_jsonGet_dia_mensaje2" data-parametro="jsonGet.dia_mensaje2" />
+<label for="guardar_jsonGet_dia_mensaje3">dia_mensaje3</label> <input type="text" id="guardar_jsonGet_dia_mensaje3" data-parametro="jsonGet.dia_mensaje3" />
+<label for="guardar_jsonGet_dia_numero_actual">dia_numero_actual</label> <input type="text" id="guardar_jsonGet_dia_numero_actual" data-parametro="jsonGet.dia_numero_actual" />
+<label for="guardar_jsonGet_dia_numero_inicio">dia_numero_inicio</label> <input type="text" id="guardar_jsonGet_dia_numero_inicio" data-parametro="jsonGet.dia_numero_inicio" />
+<label for="guardar_jsonGet_dia_prefijo">dia_prefijo</label> <input type="text" id="guardar_jsonGet_dia_prefijo" data-parametro="jsonGet.dia_prefijo" />
+<label for="guardar_jsonGet_dia_regimen">dia_regimen</label> <input type="text" id="guardar_jsonGet_dia_regimen" data-parametro="jsonGet.dia_regimen" />
+<label for="guardar_jsonGet_dia_resolucion">dia_resolucion</label> <input type="text" id="guardar_jsonGet_dia_resolucion" data-parametro="jsonGet.dia_resolucion" />
 <input type="button" value="guardar" onclick="consultarInforme('guardar', 'm_guardar')" />
 </fieldset>
 <fieldset id="m_getDataDian"><legend>getDataDian</legend>

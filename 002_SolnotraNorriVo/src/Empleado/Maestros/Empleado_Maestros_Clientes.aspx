@@ -20,7 +20,7 @@
 <input type="button" value="ConsultarClientes" onclick="consultarInforme('ConsultarClientes', 'm_ConsultarClientes')" />
 </fieldset>
 <fieldset id="m_AddFamilyGroup"><legend>AddFamilyGroup</legend>
-<label for="AddFamilyGroup_jsonGroup">jsonGroup</label> <input type="text" id="AddFamilyGroup_jsonGroup" data-parametro="jsonGroup" />
+<label for="AddFamilyGroup_jsonGroup">jsonGroup</label> <input type="text" id="AddFamilyGroup_jsonGroup" data-parametro="jsonGroup" data-tipo="json" />
 <label for="AddFamilyGroup_gim_gf_bitControlIngreso">gim_gf_bitControlIngreso</label> <input type="checkbox" id="AddFamilyGroup_gim_gf_bitControlIngreso" data-parametro="gim_gf_bitControlIngreso" />
 <label for="AddFamilyGroup_gim_gf_intNumlIngresos">gim_gf_intNumlIngresos</label> <input type="number" id="AddFamilyGroup_gim_gf_intNumlIngresos" data-parametro="gim_gf_intNumlIngresos" data-tipo="entero" value="0" />
 <input type="button" value="AddFamilyGroup" onclick="consultarInforme('AddFamilyGroup', 'm_AddFamilyGroup')" />
