@@ -11,7 +11,7 @@ namespace NorriVo.Tests.Administracion
     /// (ClientesBll).</summary>
     public class ClientesTests
     {
-        private static string NuevoCliente(string nitEmpresa = null)
+        internal static string NuevoCliente(string nitEmpresa = null)
         {
             string cedula = "5" + new Random().Next(10000000, 99999999);
             using (var db = new AbstractEntityDataContext(1))
