@@ -37,7 +37,10 @@ function mostrarInforme(datos) {
         try { datos = JSON.parse(datos); } catch (e) { }
     }
     if (datos !== null && datos !== undefined && typeof datos !== 'object') {
-        abrirError('Resultado', String(datos));
+        // "Exitoso,message" or "Error,message", as the code's save methods answer, shows as that title and message.
+        var texto = String(datos), coma = texto.indexOf(',');
+        if (coma > 0 && !/\s/.test(texto.substring(0, coma))) abrirError(texto.substring(0, coma), texto.substring(coma + 1));
+        else abrirError('Resultado', texto);
         return;
     }
     if (datos === null || datos === undefined || ($.isArray(datos) && datos.length === 0)) {
