@@ -2,7 +2,7 @@
 -- Empleado/Comercial/Actividades2.10, selectEncabezadoActividades2): the columns of spCargarRegistroActividades_Enc,
 -- of the category @cmbCategoria (gim_ModCom_Enc.tipo_categoria), the employee @cmbComercialConActividadesProgramadas
 -- (emp_identifi), the activity type @cmbTipoActividad and the dates @filtrofechadesde..@filtrofechahasta (text
--- yyyy-MM-dd or dd/MM/yyyy as the page's date boxes give it); an empty, '0', 'TODOS' or 'TODAS' filter takes all. Of
+-- yyyy/MM/dd as Actividades2 sends it, yyyy-MM-dd or dd/MM/yyyy); an empty, '0', 'TODOS' or 'TODAS' filter takes all. Of
 -- the employee @empleado (cdempleado) when not a manager.
 -- Row states (gim_ModCom_Det.intEstado) as the pages colour them: 1 pending, 2 done, 4 postponed, 7 voided; 3 not
 -- fulfilled, 5 failed sending, 6 being processed; overdue and due within two days: pending or postponed rows whose
@@ -20,9 +20,9 @@ BEGIN
     SET NOCOUNT ON;
     DECLARE @desde DATETIME = NULL, @hasta DATETIME = NULL;
     IF ISNULL(@filtrofechadesde, '') <> ''
-        SET @desde = CASE WHEN CHARINDEX('/', @filtrofechadesde) > 0 THEN CONVERT(DATETIME, @filtrofechadesde, 103) ELSE CONVERT(DATETIME, @filtrofechadesde, 120) END;
+        SET @desde = CASE WHEN CHARINDEX('/', @filtrofechadesde) = 5 THEN CONVERT(DATETIME, @filtrofechadesde, 111) WHEN CHARINDEX('/', @filtrofechadesde) > 0 THEN CONVERT(DATETIME, @filtrofechadesde, 103) ELSE CONVERT(DATETIME, @filtrofechadesde, 120) END;
     IF ISNULL(@filtrofechahasta, '') <> ''
-        SET @hasta = CASE WHEN CHARINDEX('/', @filtrofechahasta) > 0 THEN CONVERT(DATETIME, @filtrofechahasta, 103) ELSE CONVERT(DATETIME, @filtrofechahasta, 120) END;
+        SET @hasta = CASE WHEN CHARINDEX('/', @filtrofechahasta) = 5 THEN CONVERT(DATETIME, @filtrofechahasta, 111) WHEN CHARINDEX('/', @filtrofechahasta) > 0 THEN CONVERT(DATETIME, @filtrofechahasta, 103) ELSE CONVERT(DATETIME, @filtrofechahasta, 120) END;
 
     SELECT E.intID, ISNULL(TA.ModCom_tiac_descripcion, '') AS TipoActividad, E.strDescripcion AS Actividad,
            CONVERT(VARCHAR(10), E.dtmFecha, 103) AS Fecha, CONVERT(VARCHAR(5), E.dtmFecha, 108) AS Hora,
