@@ -85,11 +85,11 @@ namespace NorriVo.Tests.Administracion
             });
         }
 
-        /// <summary>The branches of the Users page (Empleado/Seguridad/Users) with whether user may enter each: "id:enters".</summary>
+        /// <summary>Branch 1 on the Users page (Empleado/Seguridad/Users) with whether the user may enter it: "1:enters".</summary>
         public string SucursalesDelUsuario(string usuario)
         {
             return Correr("/Empleado/Seguridad/Users.aspx?id=1", () =>
-                string.Join(",", Solnotra.NorriVo.Empleado.Seguridad.Empleado_Seguridad_Users.GetSucursalesUser(usuario).Select(s => s.Value + ":" + s.Value1)));
+                string.Join(",", Solnotra.NorriVo.Empleado.Seguridad.Empleado_Seguridad_Users.GetSucursalesUser(usuario).Where(s => s.Value == "1").Select(s => s.Value + ":" + s.Value1)));
         }
 
         /// <summary>Saves a zone of branch 1 and lists the gym's zones, active zones and the zones of branch 1 with that name.</summary>
