@@ -7,13 +7,14 @@
 <asp:TextBox ID="txtDescripcionMaestro" runat="server"></asp:TextBox>
 <asp:DropDownList ID="ddlGrupoMuscular" runat="server"></asp:DropDownList>
 <script src="/Scripts/informes.js"></script>
+<datalist id="tablasMaestros"><option value="tblAntecedentesDeportivos"></option><option value="tblAntecedentesFamiliares"></option><option value="tblAntecedentesOcupacionales"></option><option value="tblAntecedentesPersonales"></option><option value="tblDiagnosticos"></option><option value="tblEjercicios"></option><option value="tblEvaluacionPorSistemas"></option><option value="tblGruposMusculares"></option><option value="tblMaquinas"></option><option value="tblObjetivos"></option><option value="tblPerimetros"></option><option value="tblPliegues"></option><option value="tblRiesgoCaderaInferior"></option><option value="tblRiesgoCaderaSuperior"></option><option value="tblRiesgoEspalda"></option><option value="tblTipoConsultas"></option></datalist>
 <fieldset id="m_cargarMaestros"><legend>cargarMaestros</legend>
-<label for="cargarMaestros_dato">dato</label> <input type="text" id="cargarMaestros_dato" data-parametro="dato" />
+<label for="cargarMaestros_dato">dato</label> <input type="text" id="cargarMaestros_dato" data-parametro="dato" list="tablasMaestros" />
 <input type="button" value="cargarMaestros" onclick="consultarInforme('cargarMaestros', 'm_cargarMaestros')" />
 </fieldset>
 <fieldset id="m_guardarMaestros"><legend>guardarMaestros</legend>
 <label for="guardarMaestros_valor">valor</label> <input type="text" id="guardarMaestros_valor" data-parametro="valor" />
-<label for="guardarMaestros_tabla">tabla</label> <input type="text" id="guardarMaestros_tabla" data-parametro="tabla" />
+<label for="guardarMaestros_tabla">tabla</label> <input type="text" id="guardarMaestros_tabla" data-parametro="tabla" list="tablasMaestros" />
 <label for="guardarMaestros_grupoMuscular">grupoMuscular</label> <input type="number" id="guardarMaestros_grupoMuscular" data-parametro="grupoMuscular" data-tipo="entero" value="0" />
 <label for="guardarMaestros_grupoEjercicios">grupoEjercicios</label> <input type="text" id="guardarMaestros_grupoEjercicios" data-parametro="grupoEjercicios" />
 <input type="button" value="guardarMaestros" onclick="consultarInforme('guardarMaestros', 'm_guardarMaestros')" />
@@ -31,14 +32,14 @@
 <input type="button" value="EliminarMaestro" onclick="consultarInforme('EliminarMaestro', 'm_EliminarMaestro')" />
 </fieldset>
 <fieldset id="m_cargarGrupoEditarMaestros"><legend>cargarGrupoEditarMaestros</legend>
-<label for="cargarGrupoEditarMaestros_tabla">tabla</label> <input type="text" id="cargarGrupoEditarMaestros_tabla" data-parametro="tabla" />
+<label for="cargarGrupoEditarMaestros_tabla">tabla</label> <input type="text" id="cargarGrupoEditarMaestros_tabla" data-parametro="tabla" list="tablasMaestros" />
 <label for="cargarGrupoEditarMaestros_id">id</label> <input type="number" id="cargarGrupoEditarMaestros_id" data-parametro="id" data-tipo="entero" value="0" />
 <input type="button" value="cargarGrupoEditarMaestros" onclick="consultarInforme('cargarGrupoEditarMaestros', 'm_cargarGrupoEditarMaestros')" />
 </fieldset>
 <fieldset id="m_editarMaestros"><legend>editarMaestros</legend>
 <label for="editarMaestros_id">id</label> <input type="number" id="editarMaestros_id" data-parametro="id" data-tipo="entero" value="0" />
 <label for="editarMaestros_valor">valor</label> <input type="text" id="editarMaestros_valor" data-parametro="valor" />
-<label for="editarMaestros_tabla">tabla</label> <input type="text" id="editarMaestros_tabla" data-parametro="tabla" />
+<label for="editarMaestros_tabla">tabla</label> <input type="text" id="editarMaestros_tabla" data-parametro="tabla" list="tablasMaestros" />
 <label for="editarMaestros_grupoMuscular">grupoMuscular</label> <input type="number" id="editarMaestros_grupoMuscular" data-parametro="grupoMuscular" data-tipo="entero" value="0" />
 <label for="editarMaestros_grupoEjercicios">grupoEjercicios</label> <input type="text" id="editarMaestros_grupoEjercicios" data-parametro="grupoEjercicios" />
 <input type="button" value="editarMaestros" onclick="consultarInforme('editarMaestros', 'm_editarMaestros')" />
