@@ -3,17 +3,28 @@
 // data-tipo "entero": a number; a checkbox: true/false; the rest as text, dates yyyy-MM-dd), and answers a list of rows, or an object holding lists and totals; each list
 // shows as a table in #resultadoInforme. A null or empty answer shows "No hay datos para mostrar", as the report
 // viewer page (vistaFacturaporTurno) says it; an error shows the code's message.
-function consultarInforme(metodo) {
+// The pages whose code is web methods (administration, masters, settings) use it too: one fieldset for each method,
+// named by ambito, whose fields alone are sent (data-tipo "numero": a decimal; "json": a list or object written as
+// JSON; "fecha": a date, left out when empty; data-nulo: an empty number is null); an answer of JSON text shows as
+// the list or object it holds; a yes/no or other text answer (a save's result) shows as the site's message.
+function consultarInforme(metodo, ambito) {
     var datos = {};
-    $('[data-parametro]').each(function () {
-        var campo = $(this), valor;
+    $(ambito ? '#' + ambito + ' [data-parametro]' : '[data-parametro]').each(function () {
+        var campo = $(this), valor, tipo = campo.attr('data-tipo');
         if (campo.is(':checkbox')) valor = campo.is(':checked');
-        else if (campo.attr('data-tipo') === 'entero') valor = parseInt(campo.val() || '0', 10);
+        else if ((tipo === 'entero' || tipo === 'numero') && campo.val() === '' && campo.is('[data-nulo]')) valor = null;
+        else if (tipo === 'entero') valor = parseInt(campo.val() || '0', 10);
+        else if (tipo === 'numero') valor = parseFloat(campo.val() || '0');
+        else if (tipo === 'json') valor = campo.val() ? JSON.parse(campo.val()) : null;
+        else if (tipo === 'fecha' && campo.val() === '') return;
         else valor = campo.val();
         var nombre = campo.attr('data-parametro').split('.'), destino = datos;
         if (nombre.length > 1) destino = datos[nombre[0]] = datos[nombre[0]] || {};
         destino[nombre[nombre.length - 1]] = valor;
     });
+    // A method that takes its object as JSON text (data-texto on the fieldset names it; data-arreglo: a list of it).
+    var texto = ambito && $('#' + ambito).attr('data-texto');
+    if (texto) datos[texto] = JSON.stringify($('#' + ambito).is('[data-arreglo]') ? [datos[texto]] : datos[texto]);
     $.ajax({ type: 'POST', url: window.location.pathname + '/' + metodo, data: JSON.stringify(datos),
              contentType: 'application/json; charset=utf-8', dataType: 'json' })
         .done(function (respuesta) { mostrarInforme(respuesta.d); })
@@ -22,6 +33,16 @@ function consultarInforme(metodo) {
 
 function mostrarInforme(datos) {
     var destino = $('#resultadoInforme').empty();
+    if (typeof datos === 'string' && /^\s*[\[{]/.test(datos)) {
+        try { datos = JSON.parse(datos); } catch (e) { }
+    }
+    if (datos !== null && datos !== undefined && typeof datos !== 'object') {
+        // "Exitoso,message" or "Error,message", as the code's save methods answer, shows as that title and message.
+        var texto = String(datos), coma = texto.indexOf(',');
+        if (coma > 0 && !/\s/.test(texto.substring(0, coma))) abrirError(texto.substring(0, coma), texto.substring(coma + 1));
+        else abrirError('Resultado', texto);
+        return;
+    }
     if (datos === null || datos === undefined || ($.isArray(datos) && datos.length === 0)) {
         destino.text('No hay datos para mostrar');
         return;
