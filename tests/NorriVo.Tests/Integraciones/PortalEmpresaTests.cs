@@ -50,5 +50,20 @@ namespace NorriVo.Tests.Integraciones
             Assert.Contains("Contraseña cambiada", mensaje.Text);
             Assert.Equal(new NorriVo.Core.Helpers.CryptoMD5().GetMD5("clave2"), new UsuariosBll(1).GetUsuarioByUsuario(correo).usu_contrasena);
         }
+
+        [Fact]
+        public void CompanysBeneficiaryShowsInItsListWithHisCurrentPlan()
+        {
+            DateTime vence = DateTime.Today.AddMonths(1);
+            string id = ServiciosWebTests.Cliente(vence), nit = "901" + new Random().Next(100000, 999999);
+            // as the list page's save button stores him (btn_Guardar_Click), then the list it binds (cargarGridBeneficiarios)
+            var bll = new BeneficiariosEmpresaClienteBll(1);
+            bll.Insert(new gim_BeneficiariosEmpresaCliente { cdgimnasio = 1, ben_dtmFechaRegistro = DateTime.Now, ben_intSucursal = 1, ben_modificado = 1, ben_Seleccionado = true,
+                ben_strIdentificacionBeneficiario = id, ben_strIdentificacionEmpleado = "E" + id, ben_strNitEmpresa = nit, ben_intPlan = 1 });
+            var fila = Assert.Single(bll.GetListaEneficiariosEmpresaCliente(nit, 1));
+            Assert.Equal(("Ana", id, "E" + id, "SI", vence, true), (fila.Nombres, fila.IdentificacionBen, fila.IdentificacionEmp, fila.PlanVigente, fila.FechaVencimiento, fila.Seleccionado));
+            Assert.NotEmpty(fila.Sede);
+            Assert.NotEmpty(fila.Plan);
+        }
     }
 }
