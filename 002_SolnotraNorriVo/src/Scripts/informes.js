@@ -3,21 +3,36 @@
 // data-tipo "entero": a number; a checkbox: true/false; the rest as text, dates yyyy-MM-dd), and answers a list of rows, or an object holding lists and totals; each list
 // shows as a table in #resultadoInforme. A null or empty answer shows "No hay datos para mostrar", as the report
 // viewer page (vistaFacturaporTurno) says it; an error shows the code's message.
-function consultarInforme(metodo) {
-    var datos = {};
-    $('[data-parametro]').each(function () {
+// Pages that call more than one web method (the kiosk's) name the blocks of fields of each call (ambito, a selector),
+// and a field may stand for several parameters (names separated by spaces);
+// a field named "lista[].campo" is a member of the one item of the list parameter "lista"; a file field sends its
+// file as a data URL (data:image/png;base64,...); a field marked data-respuesta takes that column of the answer's
+// first row; an answer that is a single value (true, a text) shows as it is.
+function consultarInforme(metodo, ambito) {
+    var datos = {}, lecturas = [];
+    $(ambito || document).find('[data-parametro]').each(function () {
         var campo = $(this), valor;
         if (campo.is(':checkbox')) valor = campo.is(':checked');
         else if (campo.attr('data-tipo') === 'entero') valor = parseInt(campo.val() || '0', 10);
         else valor = campo.val();
-        var nombre = campo.attr('data-parametro').split('.'), destino = datos;
-        if (nombre.length > 1) destino = datos[nombre[0]] = datos[nombre[0]] || {};
-        destino[nombre[nombre.length - 1]] = valor;
+        var archivo = campo.is(':file') ? this.files[0] : null;
+        $.each(campo.attr('data-parametro').split(' '), function (i, parametro) {
+            var nombre = parametro.split('.'), destino = datos, lista = /\[\]$/.test(nombre[0]), raiz = nombre[0].replace('[]', ''), clave = nombre[nombre.length - 1];
+            if (nombre.length > 1) destino = lista ? (datos[raiz] = datos[raiz] || [{}])[0] : (datos[raiz] = datos[raiz] || {});
+            destino[clave] = campo.is(':file') ? '' : valor;
+            if (archivo) {
+                var lectura = $.Deferred(), lector = new FileReader();
+                lector.onload = function () { destino[clave] = lector.result; lectura.resolve(); };
+                lector.readAsDataURL(archivo); lecturas.push(lectura);
+            }
+        });
     });
+    $.when.apply($, lecturas).then(function () {
     $.ajax({ type: 'POST', url: window.location.pathname + '/' + metodo, data: JSON.stringify(datos),
              contentType: 'application/json; charset=utf-8', dataType: 'json' })
         .done(function (respuesta) { mostrarInforme(respuesta.d); })
         .fail(function (x) { MostrarError(x.responseJSON && x.responseJSON.Message ? x.responseJSON.Message : x.statusText); });
+    });
 }
 
 function mostrarInforme(datos) {
@@ -26,7 +41,8 @@ function mostrarInforme(datos) {
         destino.text('No hay datos para mostrar');
         return;
     }
-    if ($.isArray(datos)) { destino.append(tablaInforme(datos)); return; }
+    if (typeof datos !== 'object') { destino.text(datos); return; }
+    if ($.isArray(datos)) { $('[data-respuesta]').each(function () { $(this).val(datos[0][$(this).attr('data-respuesta')]); }); destino.append(tablaInforme(datos)); return; }
     $.each(datos, function (nombre, valor) {
         if (nombre === '__type') return;
         if ($.isArray(valor)) destino.append($('<h3>').text(nombre), valor.length ? tablaInforme(valor) : $('<p>').text('No hay datos para mostrar'));
