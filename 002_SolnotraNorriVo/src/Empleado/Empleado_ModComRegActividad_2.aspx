@@ -27,7 +27,7 @@
 <fieldset id="m_cargaAjaxAsync"><legend>cargaAjaxAsync</legend>
 <label for="cargaAjaxAsync_strClave">strClave</label> <input type="text" id="cargaAjaxAsync_strClave" data-parametro="strClave" />
 <label for="cargaAjaxAsync_UltimaActividad">UltimaActividad</label> <input type="text" id="cargaAjaxAsync_UltimaActividad" data-parametro="UltimaActividad" />
-<input type="button" value="cargaAjaxAsync" onclick="consultarInforme('cargaAjaxAsync', 'm_cargaAjaxAsync')" />
+<input type="button" value="cargaAjaxAsync" onclick="consultarInforme('cargaAjaxAsync', '#m_cargaAjaxAsync')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

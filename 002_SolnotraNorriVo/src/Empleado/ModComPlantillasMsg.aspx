@@ -22,10 +22,10 @@
 <button id="btnGuardarVideoWS" runat="server" OnServerClick="btnGuardarVideoWS_ServerClick"></button>
 <script src="/Scripts/informes.js"></script>
 <fieldset id="m_cargarImagen"><legend>cargarImagen</legend>
-<input type="button" value="cargarImagen" onclick="consultarInforme('cargarImagen', 'm_cargarImagen')" />
+<input type="button" value="cargarImagen" onclick="consultarInforme('cargarImagen', '#m_cargarImagen')" />
 </fieldset>
 <fieldset id="m_cargarVideo"><legend>cargarVideo</legend>
-<input type="button" value="cargarVideo" onclick="consultarInforme('cargarVideo', 'm_cargarVideo')" />
+<input type="button" value="cargarVideo" onclick="consultarInforme('cargarVideo', '#m_cargarVideo')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

@@ -3,13 +3,16 @@
 // data-tipo "entero": a number; a checkbox: true/false; the rest as text, dates yyyy-MM-dd), and answers a list of rows, or an object holding lists and totals; each list
 // shows as a table in #resultadoInforme. A null or empty answer shows "No hay datos para mostrar", as the report
 // viewer page (vistaFacturaporTurno) says it; an error shows the code's message.
-// The pages whose code is web methods (administration, masters, settings) use it too: one fieldset for each method,
-// named by ambito, whose fields alone are sent (data-tipo "numero": a decimal; "json": a list or object written as
+// The pages whose code is web methods (administration, masters, settings, the kiosk) use it too: one block of fields
+// for each method, named by ambito (a selector, which may name several blocks), whose fields alone are sent (data-tipo "numero": a decimal; "json": a list or object written as
 // JSON; "fecha": a date, left out when empty; data-nulo: an empty number is null); an answer of JSON text shows as
 // the list or object it holds; a yes/no or other text answer (a save's result) shows as the site's message.
+// A field may stand for several parameters (names separated by spaces); a field named "lista[].campo" is a member of
+// the one item of the list parameter "lista"; a file field sends its file as a data URL (data:image/png;base64,...);
+// a field marked data-respuesta takes that column of the answer's first row.
 function consultarInforme(metodo, ambito) {
-    var datos = {};
-    $(ambito ? '#' + ambito + ' [data-parametro]' : '[data-parametro]').each(function () {
+    var datos = {}, lecturas = [];
+    $(ambito || document).find('[data-parametro]').each(function () {
         var campo = $(this), valor, tipo = campo.attr('data-tipo');
         if (campo.is(':checkbox')) valor = campo.is(':checked');
         else if ((tipo === 'entero' || tipo === 'numero') && campo.val() === '' && campo.is('[data-nulo]')) valor = null;
@@ -18,17 +21,27 @@ function consultarInforme(metodo, ambito) {
         else if (tipo === 'json') valor = campo.val() ? JSON.parse(campo.val()) : null;
         else if (tipo === 'fecha' && campo.val() === '') return;
         else valor = campo.val();
-        var nombre = campo.attr('data-parametro').split('.'), destino = datos;
-        if (nombre.length > 1) destino = datos[nombre[0]] = datos[nombre[0]] || {};
-        destino[nombre[nombre.length - 1]] = valor;
+        var archivo = campo.is(':file') ? this.files[0] : null;
+        $.each(campo.attr('data-parametro').split(' '), function (i, parametro) {
+            var nombre = parametro.split('.'), destino = datos, lista = /\[\]$/.test(nombre[0]), raiz = nombre[0].replace('[]', ''), clave = nombre[nombre.length - 1];
+            if (nombre.length > 1) destino = lista ? (datos[raiz] = datos[raiz] || [{}])[0] : (datos[raiz] = datos[raiz] || {});
+            destino[clave] = campo.is(':file') ? '' : valor;
+            if (archivo) {
+                var lectura = $.Deferred(), lector = new FileReader();
+                lector.onload = function () { destino[clave] = lector.result; lectura.resolve(); };
+                lector.readAsDataURL(archivo); lecturas.push(lectura);
+            }
+        });
     });
-    // A method that takes its object as JSON text (data-texto on the fieldset names it; data-arreglo: a list of it).
-    var texto = ambito && $('#' + ambito).attr('data-texto');
-    if (texto) datos[texto] = JSON.stringify($('#' + ambito).is('[data-arreglo]') ? [datos[texto]] : datos[texto]);
-    $.ajax({ type: 'POST', url: window.location.pathname + '/' + metodo, data: JSON.stringify(datos),
-             contentType: 'application/json; charset=utf-8', dataType: 'json' })
-        .done(function (respuesta) { mostrarInforme(respuesta.d); })
-        .fail(function (x) { MostrarError(x.responseJSON && x.responseJSON.Message ? x.responseJSON.Message : x.statusText); });
+    $.when.apply($, lecturas).then(function () {
+        // A method that takes its object as JSON text (data-texto on the block names it; data-arreglo: a list of it).
+        var bloque = $(ambito || []), texto = bloque.attr('data-texto');
+        if (texto) datos[texto] = JSON.stringify(bloque.is('[data-arreglo]') ? [datos[texto]] : datos[texto]);
+        $.ajax({ type: 'POST', url: window.location.pathname + '/' + metodo, data: JSON.stringify(datos),
+                 contentType: 'application/json; charset=utf-8', dataType: 'json' })
+            .done(function (respuesta) { mostrarInforme(respuesta.d); })
+            .fail(function (x) { MostrarError(x.responseJSON && x.responseJSON.Message ? x.responseJSON.Message : x.statusText); });
+    });
 }
 
 function mostrarInforme(datos) {
@@ -47,7 +60,7 @@ function mostrarInforme(datos) {
         destino.text('No hay datos para mostrar');
         return;
     }
-    if ($.isArray(datos)) { destino.append(tablaInforme(datos)); return; }
+    if ($.isArray(datos)) { $('[data-respuesta]').each(function () { $(this).val(datos[0][$(this).attr('data-respuesta')]); }); destino.append(tablaInforme(datos)); return; }
     $.each(datos, function (nombre, valor) {
         if (nombre === '__type') return;
         if ($.isArray(valor)) destino.append($('<h3>').text(nombre), valor.length ? tablaInforme(valor) : $('<p>').text('No hay datos para mostrar'));

@@ -2,14 +2,14 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <script src="/Scripts/informes.js"></script>
 <fieldset id="m_getDataBioQuestions"><legend>getDataBioQuestions</legend>
-<input type="button" value="getDataBioQuestions" onclick="consultarInforme('getDataBioQuestions', 'm_getDataBioQuestions')" />
+<input type="button" value="getDataBioQuestions" onclick="consultarInforme('getDataBioQuestions', '#m_getDataBioQuestions')" />
 </fieldset>
 <fieldset id="m_getPositiveBioQuestions"><legend>getPositiveBioQuestions</legend>
-<input type="button" value="getPositiveBioQuestions" onclick="consultarInforme('getPositiveBioQuestions', 'm_getPositiveBioQuestions')" />
+<input type="button" value="getPositiveBioQuestions" onclick="consultarInforme('getPositiveBioQuestions', '#m_getPositiveBioQuestions')" />
 </fieldset>
 <fieldset id="m_getQuestionById"><legend>getQuestionById</legend>
 <label for="getQuestionById_id">id</label> <input type="number" id="getQuestionById_id" data-parametro="id" data-tipo="entero" value="0" />
-<input type="button" value="getQuestionById" onclick="consultarInforme('getQuestionById', 'm_getQuestionById')" />
+<input type="button" value="getQuestionById" onclick="consultarInforme('getQuestionById', '#m_getQuestionById')" />
 </fieldset>
 <fieldset id="m_saveQuestion"><legend>saveQuestion</legend>
 <label for="saveQuestion_questionId">questionId</label> <input type="number" id="saveQuestion_questionId" data-parametro="questionId" data-tipo="entero" value="0" />
@@ -18,19 +18,19 @@
 <label for="saveQuestion_toClient">toClient</label> <input type="checkbox" id="saveQuestion_toClient" data-parametro="toClient" />
 <label for="saveQuestion_state">state</label> <input type="checkbox" id="saveQuestion_state" data-parametro="state" />
 <label for="saveQuestion_isNew">isNew</label> <input type="checkbox" id="saveQuestion_isNew" data-parametro="isNew" />
-<input type="button" value="saveQuestion" onclick="consultarInforme('saveQuestion', 'm_saveQuestion')" />
+<input type="button" value="saveQuestion" onclick="consultarInforme('saveQuestion', '#m_saveQuestion')" />
 </fieldset>
 <fieldset id="m_orderQuestion"><legend>orderQuestion</legend>
 <label for="orderQuestion_questionId">questionId</label> <input type="number" id="orderQuestion_questionId" data-parametro="questionId" data-tipo="entero" value="0" />
 <label for="orderQuestion_orderUp">orderUp</label> <input type="checkbox" id="orderQuestion_orderUp" data-parametro="orderUp" />
-<input type="button" value="orderQuestion" onclick="consultarInforme('orderQuestion', 'm_orderQuestion')" />
+<input type="button" value="orderQuestion" onclick="consultarInforme('orderQuestion', '#m_orderQuestion')" />
 </fieldset>
 <fieldset id="m_positiveAnswersQuantity"><legend>positiveAnswersQuantity</legend>
-<input type="button" value="positiveAnswersQuantity" onclick="consultarInforme('positiveAnswersQuantity', 'm_positiveAnswersQuantity')" />
+<input type="button" value="positiveAnswersQuantity" onclick="consultarInforme('positiveAnswersQuantity', '#m_positiveAnswersQuantity')" />
 </fieldset>
 <fieldset id="m_markAsRead"><legend>markAsRead</legend>
 <label for="markAsRead_questionDetailId">questionDetailId</label> <input type="number" id="markAsRead_questionDetailId" data-parametro="questionDetailId" data-tipo="entero" value="0" />
-<input type="button" value="markAsRead" onclick="consultarInforme('markAsRead', 'm_markAsRead')" />
+<input type="button" value="markAsRead" onclick="consultarInforme('markAsRead', '#m_markAsRead')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

@@ -17,7 +17,7 @@
 <label for="saveAccountingAccount_estado">estado</label> <input type="number" id="saveAccountingAccount_estado" data-parametro="estado" data-tipo="entero" value="0" />
 <label for="saveAccountingAccount_cuentaContrapartida">cuentaContrapartida</label> <input type="text" id="saveAccountingAccount_cuentaContrapartida" data-parametro="cuentaContrapartida" />
 <label for="saveAccountingAccount_tipoCuentaContrapartida">tipoCuentaContrapartida</label> <input type="number" id="saveAccountingAccount_tipoCuentaContrapartida" data-parametro="tipoCuentaContrapartida" data-tipo="entero" value="0" />
-<input type="button" value="saveAccountingAccount" onclick="consultarInforme('saveAccountingAccount', 'm_saveAccountingAccount')" />
+<input type="button" value="saveAccountingAccount" onclick="consultarInforme('saveAccountingAccount', '#m_saveAccountingAccount')" />
 </fieldset>
 <fieldset id="m_getDataAccountingAccount"><legend>getDataAccountingAccount</legend>
 <label for="getDataAccountingAccount_idSucursal">idSucursal</label> <input type="number" id="getDataAccountingAccount_idSucursal" data-parametro="idSucursal" data-tipo="entero" value="0" />
@@ -28,15 +28,15 @@
 <label for="getDataAccountingAccount_idFormaPago">idFormaPago</label> <input type="number" id="getDataAccountingAccount_idFormaPago" data-parametro="idFormaPago" data-tipo="entero" value="0" />
 <label for="getDataAccountingAccount_cuentaContable">cuentaContable</label> <input type="text" id="getDataAccountingAccount_cuentaContable" data-parametro="cuentaContable" />
 <label for="getDataAccountingAccount_estado">estado</label> <input type="number" id="getDataAccountingAccount_estado" data-parametro="estado" data-tipo="entero" value="0" />
-<input type="button" value="getDataAccountingAccount" onclick="consultarInforme('getDataAccountingAccount', 'm_getDataAccountingAccount')" />
+<input type="button" value="getDataAccountingAccount" onclick="consultarInforme('getDataAccountingAccount', '#m_getDataAccountingAccount')" />
 </fieldset>
 <fieldset id="m_getAccountingAccountById"><legend>getAccountingAccountById</legend>
 <label for="getAccountingAccountById_id">id</label> <input type="text" id="getAccountingAccountById_id" data-parametro="id" />
-<input type="button" value="getAccountingAccountById" onclick="consultarInforme('getAccountingAccountById', 'm_getAccountingAccountById')" />
+<input type="button" value="getAccountingAccountById" onclick="consultarInforme('getAccountingAccountById', '#m_getAccountingAccountById')" />
 </fieldset>
 <fieldset id="m_GetDropDownInformation"><legend>GetDropDownInformation</legend>
 <label for="GetDropDownInformation_ddlName">ddlName</label> <input type="text" id="GetDropDownInformation_ddlName" data-parametro="ddlName" />
-<input type="button" value="GetDropDownInformation" onclick="consultarInforme('GetDropDownInformation', 'm_GetDropDownInformation')" />
+<input type="button" value="GetDropDownInformation" onclick="consultarInforme('GetDropDownInformation', '#m_GetDropDownInformation')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

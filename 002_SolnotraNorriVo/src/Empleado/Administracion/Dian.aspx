@@ -2,7 +2,7 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <script src="/Scripts/informes.js"></script>
 <fieldset id="m_WM_ConsultaPrincipal"><legend>WM_ConsultaPrincipal</legend>
-<input type="button" value="WM_ConsultaPrincipal" onclick="consultarInforme('WM_ConsultaPrincipal', 'm_WM_ConsultaPrincipal')" />
+<input type="button" value="WM_ConsultaPrincipal" onclick="consultarInforme('WM_ConsultaPrincipal', '#m_WM_ConsultaPrincipal')" />
 </fieldset>
 <fieldset id="m_guardar"><legend>guardar</legend>
 <label for="guardar_jsonGet_bits_replica">bits_replica</label> <input type="text" id="guardar_jsonGet_bits_replica" data-parametro="jsonGet.bits_replica" />
@@ -22,7 +22,7 @@
 <label for="guardar_jsonGet_dia_prefijo">dia_prefijo</label> <input type="text" id="guardar_jsonGet_dia_prefijo" data-parametro="jsonGet.dia_prefijo" />
 <label for="guardar_jsonGet_dia_regimen">dia_regimen</label> <input type="text" id="guardar_jsonGet_dia_regimen" data-parametro="jsonGet.dia_regimen" />
 <label for="guardar_jsonGet_dia_resolucion">dia_resolucion</label> <input type="text" id="guardar_jsonGet_dia_resolucion" data-parametro="jsonGet.dia_resolucion" />
-<input type="button" value="guardar" onclick="consultarInforme('guardar', 'm_guardar')" />
+<input type="button" value="guardar" onclick="consultarInforme('guardar', '#m_guardar')" />
 </fieldset>
 <fieldset id="m_saveNewDian"><legend>saveNewDian</legend>
 <label for="saveNewDian_dian_code">code</label> <input type="number" id="saveNewDian_dian_code" data-parametro="dian.code" data-tipo="entero" value="0" />
@@ -53,7 +53,7 @@
 <label for="saveNewDian_dian_bits_replica">bits_replica</label> <input type="text" id="saveNewDian_dian_bits_replica" data-parametro="dian.bits_replica" />
 <label for="saveNewDian_dian_bool_modificado_replica">bool_modificado_replica</label> <input type="checkbox" id="saveNewDian_dian_bool_modificado_replica" data-parametro="dian.bool_modificado_replica" />
 <label for="saveNewDian_dian_dia_bitventaonline">dia_bitventaonline</label> <input type="checkbox" id="saveNewDian_dian_dia_bitventaonline" data-parametro="dian.dia_bitventaonline" />
-<input type="button" value="saveNewDian" onclick="consultarInforme('saveNewDian', 'm_saveNewDian')" />
+<input type="button" value="saveNewDian" onclick="consultarInforme('saveNewDian', '#m_saveNewDian')" />
 </fieldset>
 <fieldset id="m_saveEditDian"><legend>saveEditDian</legend>
 <label for="saveEditDian_dian_code">code</label> <input type="number" id="saveEditDian_dian_code" data-parametro="dian.code" data-tipo="entero" value="0" />
@@ -84,18 +84,18 @@
 <label for="saveEditDian_dian_bits_replica">bits_replica</label> <input type="text" id="saveEditDian_dian_bits_replica" data-parametro="dian.bits_replica" />
 <label for="saveEditDian_dian_bool_modificado_replica">bool_modificado_replica</label> <input type="checkbox" id="saveEditDian_dian_bool_modificado_replica" data-parametro="dian.bool_modificado_replica" />
 <label for="saveEditDian_dian_dia_bitventaonline">dia_bitventaonline</label> <input type="checkbox" id="saveEditDian_dian_dia_bitventaonline" data-parametro="dian.dia_bitventaonline" />
-<input type="button" value="saveEditDian" onclick="consultarInforme('saveEditDian', 'm_saveEditDian')" />
+<input type="button" value="saveEditDian" onclick="consultarInforme('saveEditDian', '#m_saveEditDian')" />
 </fieldset>
 <fieldset id="m_getDataDian"><legend>getDataDian</legend>
-<input type="button" value="getDataDian" onclick="consultarInforme('getDataDian', 'm_getDataDian')" />
+<input type="button" value="getDataDian" onclick="consultarInforme('getDataDian', '#m_getDataDian')" />
 </fieldset>
 <fieldset id="m_geteDian"><legend>geteDian</legend>
 <label for="geteDian_code">code</label> <input type="number" id="geteDian_code" data-parametro="code" data-tipo="entero" value="0" />
-<input type="button" value="geteDian" onclick="consultarInforme('geteDian', 'm_geteDian')" />
+<input type="button" value="geteDian" onclick="consultarInforme('geteDian', '#m_geteDian')" />
 </fieldset>
 <fieldset id="m_ConsultaDetalle"><legend>ConsultaDetalle</legend>
 <label for="ConsultaDetalle_codigo">codigo</label> <input type="number" id="ConsultaDetalle_codigo" data-parametro="codigo" data-tipo="entero" value="0" />
-<input type="button" value="ConsultaDetalle" onclick="consultarInforme('ConsultaDetalle', 'm_ConsultaDetalle')" />
+<input type="button" value="ConsultaDetalle" onclick="consultarInforme('ConsultaDetalle', '#m_ConsultaDetalle')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

@@ -2,7 +2,7 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <script src="/Scripts/informes.js"></script>
 <fieldset id="m_loadDataDataCommerce"><legend>loadDataDataCommerce</legend>
-<input type="button" value="loadDataDataCommerce" onclick="consultarInforme('loadDataDataCommerce', 'm_loadDataDataCommerce')" />
+<input type="button" value="loadDataDataCommerce" onclick="consultarInforme('loadDataDataCommerce', '#m_loadDataDataCommerce')" />
 </fieldset>
 <fieldset id="m_saveDataCommerce"><legend>saveDataCommerce</legend>
 <label for="saveDataCommerce_dataCommerce_dataCommerceID">dataCommerceID</label> <input type="number" id="saveDataCommerce_dataCommerce_dataCommerceID" data-parametro="dataCommerce.dataCommerceID" data-tipo="entero" value="0" />
@@ -20,7 +20,7 @@
 <label for="saveDataCommerce_dataCommerce_dateCreation">dateCreation</label> <input type="date" id="saveDataCommerce_dataCommerce_dateCreation" data-parametro="dataCommerce.dateCreation" data-tipo="fecha" />
 <label for="saveDataCommerce_dataCommerce_userModify">userModify</label> <input type="text" id="saveDataCommerce_dataCommerce_userModify" data-parametro="dataCommerce.userModify" />
 <label for="saveDataCommerce_dataCommerce_dateModify">dateModify</label> <input type="date" id="saveDataCommerce_dataCommerce_dateModify" data-parametro="dataCommerce.dateModify" data-tipo="fecha" />
-<input type="button" value="saveDataCommerce" onclick="consultarInforme('saveDataCommerce', 'm_saveDataCommerce')" />
+<input type="button" value="saveDataCommerce" onclick="consultarInforme('saveDataCommerce', '#m_saveDataCommerce')" />
 </fieldset>
 <fieldset id="m_updateDataCommerce"><legend>updateDataCommerce</legend>
 <label for="updateDataCommerce_dataCommerce_dataCommerceID">dataCommerceID</label> <input type="number" id="updateDataCommerce_dataCommerce_dataCommerceID" data-parametro="dataCommerce.dataCommerceID" data-tipo="entero" value="0" />
@@ -38,14 +38,14 @@
 <label for="updateDataCommerce_dataCommerce_dateCreation">dateCreation</label> <input type="date" id="updateDataCommerce_dataCommerce_dateCreation" data-parametro="dataCommerce.dateCreation" data-tipo="fecha" />
 <label for="updateDataCommerce_dataCommerce_userModify">userModify</label> <input type="text" id="updateDataCommerce_dataCommerce_userModify" data-parametro="dataCommerce.userModify" />
 <label for="updateDataCommerce_dataCommerce_dateModify">dateModify</label> <input type="date" id="updateDataCommerce_dataCommerce_dateModify" data-parametro="dataCommerce.dateModify" data-tipo="fecha" />
-<input type="button" value="updateDataCommerce" onclick="consultarInforme('updateDataCommerce', 'm_updateDataCommerce')" />
+<input type="button" value="updateDataCommerce" onclick="consultarInforme('updateDataCommerce', '#m_updateDataCommerce')" />
 </fieldset>
 <fieldset id="m_deleteDataCommerce"><legend>deleteDataCommerce</legend>
 <label for="deleteDataCommerce_dataCommerceID">dataCommerceID</label> <input type="number" id="deleteDataCommerce_dataCommerceID" data-parametro="dataCommerceID" data-tipo="entero" value="0" />
-<input type="button" value="deleteDataCommerce" onclick="consultarInforme('deleteDataCommerce', 'm_deleteDataCommerce')" />
+<input type="button" value="deleteDataCommerce" onclick="consultarInforme('deleteDataCommerce', '#m_deleteDataCommerce')" />
 </fieldset>
 <fieldset id="m_SimboloMoneda"><legend>SimboloMoneda</legend>
-<input type="button" value="SimboloMoneda" onclick="consultarInforme('SimboloMoneda', 'm_SimboloMoneda')" />
+<input type="button" value="SimboloMoneda" onclick="consultarInforme('SimboloMoneda', '#m_SimboloMoneda')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

@@ -6,22 +6,22 @@
 <script src="/Scripts/informes.js"></script>
 <fieldset id="m_cargarDatosSubGrupo"><legend>cargarDatosSubGrupo</legend>
 <label for="cargarDatosSubGrupo_intidGrupo">intidGrupo</label> <input type="number" id="cargarDatosSubGrupo_intidGrupo" data-parametro="intidGrupo" data-tipo="entero" value="0" />
-<input type="button" value="cargarDatosSubGrupo" onclick="consultarInforme('cargarDatosSubGrupo', 'm_cargarDatosSubGrupo')" />
+<input type="button" value="cargarDatosSubGrupo" onclick="consultarInforme('cargarDatosSubGrupo', '#m_cargarDatosSubGrupo')" />
 </fieldset>
 <fieldset id="m_cargarEmpresasClientes"><legend>cargarEmpresasClientes</legend>
-<input type="button" value="cargarEmpresasClientes" onclick="consultarInforme('cargarEmpresasClientes', 'm_cargarEmpresasClientes')" />
+<input type="button" value="cargarEmpresasClientes" onclick="consultarInforme('cargarEmpresasClientes', '#m_cargarEmpresasClientes')" />
 </fieldset>
 <fieldset id="m_cargarEditarEmpresasClientes"><legend>cargarEditarEmpresasClientes</legend>
 <label for="cargarEditarEmpresasClientes_nit">nit</label> <input type="text" id="cargarEditarEmpresasClientes_nit" data-parametro="nit" />
-<input type="button" value="cargarEditarEmpresasClientes" onclick="consultarInforme('cargarEditarEmpresasClientes', 'm_cargarEditarEmpresasClientes')" />
+<input type="button" value="cargarEditarEmpresasClientes" onclick="consultarInforme('cargarEditarEmpresasClientes', '#m_cargarEditarEmpresasClientes')" />
 </fieldset>
 <fieldset id="m_generarDatosPlanesEmpresas"><legend>generarDatosPlanesEmpresas</legend>
 <label for="generarDatosPlanesEmpresas_nit">nit</label> <input type="text" id="generarDatosPlanesEmpresas_nit" data-parametro="nit" />
-<input type="button" value="generarDatosPlanesEmpresas" onclick="consultarInforme('generarDatosPlanesEmpresas', 'm_generarDatosPlanesEmpresas')" />
+<input type="button" value="generarDatosPlanesEmpresas" onclick="consultarInforme('generarDatosPlanesEmpresas', '#m_generarDatosPlanesEmpresas')" />
 </fieldset>
 <fieldset id="m_generarDatosCobroAdicionalEmpresas"><legend>generarDatosCobroAdicionalEmpresas</legend>
 <label for="generarDatosCobroAdicionalEmpresas_nit">nit</label> <input type="text" id="generarDatosCobroAdicionalEmpresas_nit" data-parametro="nit" />
-<input type="button" value="generarDatosCobroAdicionalEmpresas" onclick="consultarInforme('generarDatosCobroAdicionalEmpresas', 'm_generarDatosCobroAdicionalEmpresas')" />
+<input type="button" value="generarDatosCobroAdicionalEmpresas" onclick="consultarInforme('generarDatosCobroAdicionalEmpresas', '#m_generarDatosCobroAdicionalEmpresas')" />
 </fieldset>
 <fieldset id="m_guardarEmpresasClientes"><legend>guardarEmpresasClientes</legend>
 <label for="guardarEmpresasClientes_nit">nit</label> <input type="text" id="guardarEmpresasClientes_nit" data-parametro="nit" />
@@ -62,14 +62,14 @@
 <label for="guardarEmpresasClientes_pais">pais</label> <input type="number" id="guardarEmpresasClientes_pais" data-parametro="pais" data-tipo="entero" value="0" />
 <label for="guardarEmpresasClientes_condicionesPago">condicionesPago</label> <input type="number" id="guardarEmpresasClientes_condicionesPago" data-parametro="condicionesPago" data-tipo="entero" value="0" />
 <label for="guardarEmpresasClientes_moneda">moneda</label> <input type="number" id="guardarEmpresasClientes_moneda" data-parametro="moneda" data-tipo="entero" value="0" />
-<input type="button" value="guardarEmpresasClientes" onclick="consultarInforme('guardarEmpresasClientes', 'm_guardarEmpresasClientes')" />
+<input type="button" value="guardarEmpresasClientes" onclick="consultarInforme('guardarEmpresasClientes', '#m_guardarEmpresasClientes')" />
 </fieldset>
 <fieldset id="m_GetResponsabilitiesList"><legend>GetResponsabilitiesList</legend>
-<input type="button" value="GetResponsabilitiesList" onclick="consultarInforme('GetResponsabilitiesList', 'm_GetResponsabilitiesList')" />
+<input type="button" value="GetResponsabilitiesList" onclick="consultarInforme('GetResponsabilitiesList', '#m_GetResponsabilitiesList')" />
 </fieldset>
 <fieldset id="m_GetCodigoPostalBarrioSelecionado"><legend>GetCodigoPostalBarrioSelecionado</legend>
 <label for="GetCodigoPostalBarrioSelecionado_idBarrio">idBarrio</label> <input type="number" id="GetCodigoPostalBarrioSelecionado_idBarrio" data-parametro="idBarrio" data-tipo="entero" value="0" />
-<input type="button" value="GetCodigoPostalBarrioSelecionado" onclick="consultarInforme('GetCodigoPostalBarrioSelecionado', 'm_GetCodigoPostalBarrioSelecionado')" />
+<input type="button" value="GetCodigoPostalBarrioSelecionado" onclick="consultarInforme('GetCodigoPostalBarrioSelecionado', '#m_GetCodigoPostalBarrioSelecionado')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

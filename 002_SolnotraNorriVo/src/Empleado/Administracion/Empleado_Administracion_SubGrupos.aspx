@@ -5,11 +5,11 @@
 <asp:HiddenField ID="hdidedit" runat="server"></asp:HiddenField>
 <script src="/Scripts/informes.js"></script>
 <fieldset id="m_cargarSubGrupos"><legend>cargarSubGrupos</legend>
-<input type="button" value="cargarSubGrupos" onclick="consultarInforme('cargarSubGrupos', 'm_cargarSubGrupos')" />
+<input type="button" value="cargarSubGrupos" onclick="consultarInforme('cargarSubGrupos', '#m_cargarSubGrupos')" />
 </fieldset>
 <fieldset id="m_cargarEditarSubgrupos"><legend>cargarEditarSubgrupos</legend>
 <label for="cargarEditarSubgrupos_codigo">codigo</label> <input type="number" id="cargarEditarSubgrupos_codigo" data-parametro="codigo" data-tipo="entero" value="0" />
-<input type="button" value="cargarEditarSubgrupos" onclick="consultarInforme('cargarEditarSubgrupos', 'm_cargarEditarSubgrupos')" />
+<input type="button" value="cargarEditarSubgrupos" onclick="consultarInforme('cargarEditarSubgrupos', '#m_cargarEditarSubgrupos')" />
 </fieldset>
 <fieldset id="m_guardarSubgrupo"><legend>guardarSubgrupo</legend>
 <label for="guardarSubgrupo_codigo">codigo</label> <input type="number" id="guardarSubgrupo_codigo" data-parametro="codigo" data-tipo="entero" value="0" />
@@ -27,11 +27,11 @@
 <label for="guardarSubgrupo_insertar">insertar</label> <input type="checkbox" id="guardarSubgrupo_insertar" data-parametro="insertar" />
 <label for="guardarSubgrupo_codigoSer">codigoSer</label> <input type="text" id="guardarSubgrupo_codigoSer" data-parametro="codigoSer" />
 <label for="guardarSubgrupo_subg_MostrarInfSubDem">subg_MostrarInfSubDem</label> <input type="checkbox" id="guardarSubgrupo_subg_MostrarInfSubDem" data-parametro="subg_MostrarInfSubDem" />
-<input type="button" value="guardarSubgrupo" onclick="consultarInforme('guardarSubgrupo', 'm_guardarSubgrupo')" />
+<input type="button" value="guardarSubgrupo" onclick="consultarInforme('guardarSubgrupo', '#m_guardarSubgrupo')" />
 </fieldset>
 <fieldset id="m_generarDatosRestricciones"><legend>generarDatosRestricciones</legend>
 <label for="generarDatosRestricciones_id">id</label> <input type="number" id="generarDatosRestricciones_id" data-parametro="id" data-tipo="entero" value="0" />
-<input type="button" value="generarDatosRestricciones" onclick="consultarInforme('generarDatosRestricciones', 'm_generarDatosRestricciones')" />
+<input type="button" value="generarDatosRestricciones" onclick="consultarInforme('generarDatosRestricciones', '#m_generarDatosRestricciones')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

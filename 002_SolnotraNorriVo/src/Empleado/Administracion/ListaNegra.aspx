@@ -5,7 +5,7 @@
 <label for="getDataBlackList_strIdentificacion">strIdentificacion</label> <input type="text" id="getDataBlackList_strIdentificacion" data-parametro="strIdentificacion" />
 <label for="getDataBlackList_strNombre">strNombre</label> <input type="text" id="getDataBlackList_strNombre" data-parametro="strNombre" />
 <label for="getDataBlackList_strCorreo">strCorreo</label> <input type="text" id="getDataBlackList_strCorreo" data-parametro="strCorreo" />
-<input type="button" value="getDataBlackList" onclick="consultarInforme('getDataBlackList', 'm_getDataBlackList')" />
+<input type="button" value="getDataBlackList" onclick="consultarInforme('getDataBlackList', '#m_getDataBlackList')" />
 </fieldset>
 <fieldset id="m_saveBlackList"><legend>saveBlackList</legend>
 <label for="saveBlackList_blnActualiza">blnActualiza</label> <input type="checkbox" id="saveBlackList_blnActualiza" data-parametro="blnActualiza" />
@@ -15,11 +15,11 @@
 <label for="saveBlackList_strDireccion">strDireccion</label> <input type="text" id="saveBlackList_strDireccion" data-parametro="strDireccion" />
 <label for="saveBlackList_strTelefono">strTelefono</label> <input type="text" id="saveBlackList_strTelefono" data-parametro="strTelefono" />
 <label for="saveBlackList_bitActivo">bitActivo</label> <input type="checkbox" id="saveBlackList_bitActivo" data-parametro="bitActivo" />
-<input type="button" value="saveBlackList" onclick="consultarInforme('saveBlackList', 'm_saveBlackList')" />
+<input type="button" value="saveBlackList" onclick="consultarInforme('saveBlackList', '#m_saveBlackList')" />
 </fieldset>
 <fieldset id="m_getBlackListById"><legend>getBlackListById</legend>
 <label for="getBlackListById_id">id</label> <input type="text" id="getBlackListById_id" data-parametro="id" />
-<input type="button" value="getBlackListById" onclick="consultarInforme('getBlackListById', 'm_getBlackListById')" />
+<input type="button" value="getBlackListById" onclick="consultarInforme('getBlackListById', '#m_getBlackListById')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

@@ -8,7 +8,7 @@
 <label for="getDataClientMessage_strFechaHasta">strFechaHasta</label> <input type="text" id="getDataClientMessage_strFechaHasta" data-parametro="strFechaHasta" />
 <label for="getDataClientMessage_intTipo">intTipo</label> <input type="number" id="getDataClientMessage_intTipo" data-parametro="intTipo" data-tipo="entero" value="0" />
 <label for="getDataClientMessage_intOrden">intOrden</label> <input type="number" id="getDataClientMessage_intOrden" data-parametro="intOrden" data-tipo="entero" value="0" />
-<input type="button" value="getDataClientMessage" onclick="consultarInforme('getDataClientMessage', 'm_getDataClientMessage')" />
+<input type="button" value="getDataClientMessage" onclick="consultarInforme('getDataClientMessage', '#m_getDataClientMessage')" />
 </fieldset>
 <fieldset id="m_saveClientMessage"><legend>saveClientMessage</legend>
 <label for="saveClientMessage_blnActualiza">blnActualiza</label> <input type="checkbox" id="saveClientMessage_blnActualiza" data-parametro="blnActualiza" />
@@ -26,11 +26,11 @@
 <label for="saveClientMessage_intDuracion">intDuracion</label> <input type="number" id="saveClientMessage_intDuracion" data-parametro="intDuracion" data-tipo="entero" value="0" />
 <label for="saveClientMessage_urlRedirect">urlRedirect</label> <input type="text" id="saveClientMessage_urlRedirect" data-parametro="urlRedirect" />
 <label for="saveClientMessage_enviarPush">enviarPush</label> <input type="checkbox" id="saveClientMessage_enviarPush" data-parametro="enviarPush" />
-<input type="button" value="saveClientMessage" onclick="consultarInforme('saveClientMessage', 'm_saveClientMessage')" />
+<input type="button" value="saveClientMessage" onclick="consultarInforme('saveClientMessage', '#m_saveClientMessage')" />
 </fieldset>
 <fieldset id="m_getClientMessageById"><legend>getClientMessageById</legend>
 <label for="getClientMessageById_id">id</label> <input type="text" id="getClientMessageById_id" data-parametro="id" />
-<input type="button" value="getClientMessageById" onclick="consultarInforme('getClientMessageById', 'm_getClientMessageById')" />
+<input type="button" value="getClientMessageById" onclick="consultarInforme('getClientMessageById', '#m_getClientMessageById')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

@@ -4,17 +4,17 @@
 <fieldset id="m_GetVisitors"><legend>GetVisitors</legend>
 <label for="GetVisitors_fechadesde">fechadesde</label> <input type="text" id="GetVisitors_fechadesde" data-parametro="fechadesde" />
 <label for="GetVisitors_fechahasta">fechahasta</label> <input type="text" id="GetVisitors_fechahasta" data-parametro="fechahasta" />
-<input type="button" value="GetVisitors" onclick="consultarInforme('GetVisitors', 'm_GetVisitors')" />
+<input type="button" value="GetVisitors" onclick="consultarInforme('GetVisitors', '#m_GetVisitors')" />
 </fieldset>
 <fieldset id="m_GetDataSelect"><legend>GetDataSelect</legend>
 <label for="GetDataSelect_selectId">selectId</label> <input type="text" id="GetDataSelect_selectId" data-parametro="selectId" />
-<input type="button" value="GetDataSelect" onclick="consultarInforme('GetDataSelect', 'm_GetDataSelect')" />
+<input type="button" value="GetDataSelect" onclick="consultarInforme('GetDataSelect', '#m_GetDataSelect')" />
 </fieldset>
 <fieldset id="m_GetVisitorData"><legend>GetVisitorData</legend>
 <label for="GetVisitorData_visitorId">visitorId</label> <input type="text" id="GetVisitorData_visitorId" data-parametro="visitorId" />
 <label for="GetVisitorData_visitorType">visitorType</label> <input type="checkbox" id="GetVisitorData_visitorType" data-parametro="visitorType" />
 <label for="GetVisitorData_isEdition">isEdition</label> <input type="checkbox" id="GetVisitorData_isEdition" data-parametro="isEdition" />
-<input type="button" value="GetVisitorData" onclick="consultarInforme('GetVisitorData', 'm_GetVisitorData')" />
+<input type="button" value="GetVisitorData" onclick="consultarInforme('GetVisitorData', '#m_GetVisitorData')" />
 </fieldset>
 <fieldset id="m_SaveVisitor"><legend>SaveVisitor</legend>
 <label for="SaveVisitor_visitorData_isPotentialClient">isPotentialClient</label> <input type="checkbox" id="SaveVisitor_visitorData_isPotentialClient" data-parametro="visitorData.isPotentialClient" />
@@ -48,7 +48,7 @@
 <label for="SaveVisitor_visitorData_entryFingerprint">entryFingerprint</label> <input type="checkbox" id="SaveVisitor_visitorData_entryFingerprint" data-parametro="visitorData.entryFingerprint" />
 <label for="SaveVisitor_visitorData_IMGCarnetdevacunaciondeCOVID19">IMGCarnetdevacunaciondeCOVID19</label> <input type="text" id="SaveVisitor_visitorData_IMGCarnetdevacunaciondeCOVID19" data-parametro="visitorData.IMGCarnetdevacunaciondeCOVID19" />
 <label for="SaveVisitor_visitorData_bitCarnetdevacunaciondeCOVID19">bitCarnetdevacunaciondeCOVID19</label> <input type="checkbox" id="SaveVisitor_visitorData_bitCarnetdevacunaciondeCOVID19" data-parametro="visitorData.bitCarnetdevacunaciondeCOVID19" />
-<input type="button" value="SaveVisitor" onclick="consultarInforme('SaveVisitor', 'm_SaveVisitor')" />
+<input type="button" value="SaveVisitor" onclick="consultarInforme('SaveVisitor', '#m_SaveVisitor')" />
 </fieldset>
 <fieldset id="m_EditVisitor"><legend>EditVisitor</legend>
 <label for="EditVisitor_visitorData_isPotentialClient">isPotentialClient</label> <input type="checkbox" id="EditVisitor_visitorData_isPotentialClient" data-parametro="visitorData.isPotentialClient" />
@@ -83,15 +83,15 @@
 <label for="EditVisitor_visitorData_IMGCarnetdevacunaciondeCOVID19">IMGCarnetdevacunaciondeCOVID19</label> <input type="text" id="EditVisitor_visitorData_IMGCarnetdevacunaciondeCOVID19" data-parametro="visitorData.IMGCarnetdevacunaciondeCOVID19" />
 <label for="EditVisitor_visitorData_bitCarnetdevacunaciondeCOVID19">bitCarnetdevacunaciondeCOVID19</label> <input type="checkbox" id="EditVisitor_visitorData_bitCarnetdevacunaciondeCOVID19" data-parametro="visitorData.bitCarnetdevacunaciondeCOVID19" />
 <label for="EditVisitor_isPotentialClient">isPotentialClient</label> <input type="checkbox" id="EditVisitor_isPotentialClient" data-parametro="isPotentialClient" />
-<input type="button" value="EditVisitor" onclick="consultarInforme('EditVisitor', 'm_EditVisitor')" />
+<input type="button" value="EditVisitor" onclick="consultarInforme('EditVisitor', '#m_EditVisitor')" />
 </fieldset>
 <fieldset id="m_GetVisits"><legend>GetVisits</legend>
 <label for="GetVisits_visitorId">visitorId</label> <input type="text" id="GetVisits_visitorId" data-parametro="visitorId" />
-<input type="button" value="GetVisits" onclick="consultarInforme('GetVisits', 'm_GetVisits')" />
+<input type="button" value="GetVisits" onclick="consultarInforme('GetVisits', '#m_GetVisits')" />
 </fieldset>
 <fieldset id="m_GetVisit"><legend>GetVisit</legend>
 <label for="GetVisit_visitId">visitId</label> <input type="number" id="GetVisit_visitId" data-parametro="visitId" data-tipo="entero" value="0" />
-<input type="button" value="GetVisit" onclick="consultarInforme('GetVisit', 'm_GetVisit')" />
+<input type="button" value="GetVisit" onclick="consultarInforme('GetVisit', '#m_GetVisit')" />
 </fieldset>
 <fieldset id="m_CloseVisit"><legend>CloseVisit</legend>
 <label for="CloseVisit_visit_visitId">visitId</label> <input type="number" id="CloseVisit_visit_visitId" data-parametro="visit.visitId" data-tipo="entero" value="0" />
@@ -126,15 +126,15 @@
 <label for="CloseVisit_visit_elementsOut">elementsOut</label> <input type="text" id="CloseVisit_visit_elementsOut" data-parametro="visit.elementsOut" />
 <label for="CloseVisit_visit_visitState">visitState</label> <input type="text" id="CloseVisit_visit_visitState" data-parametro="visit.visitState" />
 <label for="CloseVisit_visit_observations">observations</label> <input type="text" id="CloseVisit_visit_observations" data-parametro="visit.observations" />
-<input type="button" value="CloseVisit" onclick="consultarInforme('CloseVisit', 'm_CloseVisit')" />
+<input type="button" value="CloseVisit" onclick="consultarInforme('CloseVisit', '#m_CloseVisit')" />
 </fieldset>
 <fieldset id="m_GetUser"><legend>GetUser</legend>
 <label for="GetUser_userId">userId</label> <input type="text" id="GetUser_userId" data-parametro="userId" />
-<input type="button" value="GetUser" onclick="consultarInforme('GetUser', 'm_GetUser')" />
+<input type="button" value="GetUser" onclick="consultarInforme('GetUser', '#m_GetUser')" />
 </fieldset>
 <fieldset id="m_EliminarDatosdeVisitante"><legend>EliminarDatosdeVisitante</legend>
 <label for="EliminarDatosdeVisitante_identificacion">identificacion</label> <input type="text" id="EliminarDatosdeVisitante_identificacion" data-parametro="identificacion" />
-<input type="button" value="EliminarDatosdeVisitante" onclick="consultarInforme('EliminarDatosdeVisitante', 'm_EliminarDatosdeVisitante')" />
+<input type="button" value="EliminarDatosdeVisitante" onclick="consultarInforme('EliminarDatosdeVisitante', '#m_EliminarDatosdeVisitante')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

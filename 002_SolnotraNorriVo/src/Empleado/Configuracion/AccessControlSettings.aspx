@@ -3,14 +3,14 @@
 <script src="/Scripts/informes.js"></script>
 <fieldset id="m_GetDataSelect"><legend>GetDataSelect</legend>
 <label for="GetDataSelect_selectId">selectId</label> <input type="text" id="GetDataSelect_selectId" data-parametro="selectId" />
-<input type="button" value="GetDataSelect" onclick="consultarInforme('GetDataSelect', 'm_GetDataSelect')" />
+<input type="button" value="GetDataSelect" onclick="consultarInforme('GetDataSelect', '#m_GetDataSelect')" />
 </fieldset>
 <fieldset id="m_GetDataToTableConfigurations"><legend>GetDataToTableConfigurations</legend>
-<input type="button" value="GetDataToTableConfigurations" onclick="consultarInforme('GetDataToTableConfigurations', 'm_GetDataToTableConfigurations')" />
+<input type="button" value="GetDataToTableConfigurations" onclick="consultarInforme('GetDataToTableConfigurations', '#m_GetDataToTableConfigurations')" />
 </fieldset>
 <fieldset id="m_GetDataConfigurationToEdit"><legend>GetDataConfigurationToEdit</legend>
 <label for="GetDataConfigurationToEdit_configId">configId</label> <input type="number" id="GetDataConfigurationToEdit_configId" data-parametro="configId" data-tipo="entero" value="0" />
-<input type="button" value="GetDataConfigurationToEdit" onclick="consultarInforme('GetDataConfigurationToEdit', 'm_GetDataConfigurationToEdit')" />
+<input type="button" value="GetDataConfigurationToEdit" onclick="consultarInforme('GetDataConfigurationToEdit', '#m_GetDataConfigurationToEdit')" />
 </fieldset>
 <fieldset id="m_Save"><legend>Save</legend>
 <label for="Save_config_cdgimnasio">cdgimnasio</label> <input type="number" id="Save_config_cdgimnasio" data-parametro="config.cdgimnasio" data-tipo="entero" value="0" />
@@ -128,7 +128,7 @@
 <label for="Save_config_bitCargadecarnetdevacunaciondeCOVID19">bitCargadecarnetdevacunaciondeCOVID19</label> <input type="checkbox" id="Save_config_bitCargadecarnetdevacunaciondeCOVID19" data-parametro="config.bitCargadecarnetdevacunaciondeCOVID19" />
 <label for="Save_config_strRutaArchivoGymsoftNet">strRutaArchivoGymsoftNet</label> <input type="text" id="Save_config_strRutaArchivoGymsoftNet" data-parametro="config.strRutaArchivoGymsoftNet" />
 <label for="Save_action">action</label> <input type="text" id="Save_action" data-parametro="action" />
-<input type="button" value="Save" onclick="consultarInforme('Save', 'm_Save')" />
+<input type="button" value="Save" onclick="consultarInforme('Save', '#m_Save')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

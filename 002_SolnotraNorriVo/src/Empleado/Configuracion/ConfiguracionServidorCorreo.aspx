@@ -2,7 +2,7 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <script src="/Scripts/informes.js"></script>
 <fieldset id="m_selectInfoMailServer"><legend>selectInfoMailServer</legend>
-<input type="button" value="selectInfoMailServer" onclick="consultarInforme('selectInfoMailServer', 'm_selectInfoMailServer')" />
+<input type="button" value="selectInfoMailServer" onclick="consultarInforme('selectInfoMailServer', '#m_selectInfoMailServer')" />
 </fieldset>
 <fieldset id="m_saveInfoMailServer"><legend>saveInfoMailServer</legend>
 <label for="saveInfoMailServer_objMailServer_cdgimnasio">cdgimnasio</label> <input type="number" id="saveInfoMailServer_objMailServer_cdgimnasio" data-parametro="objMailServer.cdgimnasio" data-tipo="entero" value="0" />
@@ -29,12 +29,12 @@
 <label for="saveInfoMailServer_objMailServer_sc_intContEnvios">sc_intContEnvios</label> <input type="number" id="saveInfoMailServer_objMailServer_sc_intContEnvios" data-parametro="objMailServer.sc_intContEnvios" data-tipo="entero" value="0" />
 <label for="saveInfoMailServer_objMailServer_sc_intLimiteEnvioMasivo">sc_intLimiteEnvioMasivo</label> <input type="number" id="saveInfoMailServer_objMailServer_sc_intLimiteEnvioMasivo" data-parametro="objMailServer.sc_intLimiteEnvioMasivo" data-tipo="entero" value="0" />
 <label for="saveInfoMailServer_objMailServer_int_codigoPFM">int_codigoPFM</label> <input type="number" id="saveInfoMailServer_objMailServer_int_codigoPFM" data-parametro="objMailServer.int_codigoPFM" data-tipo="entero" data-nulo="" />
-<input type="button" value="saveInfoMailServer" onclick="consultarInforme('saveInfoMailServer', 'm_saveInfoMailServer')" />
+<input type="button" value="saveInfoMailServer" onclick="consultarInforme('saveInfoMailServer', '#m_saveInfoMailServer')" />
 </fieldset>
 <fieldset id="m_obtenerSmsEnviados"><legend>obtenerSmsEnviados</legend>
 <label for="obtenerSmsEnviados_fechaInicial">fechaInicial</label> <input type="date" id="obtenerSmsEnviados_fechaInicial" data-parametro="fechaInicial" value="2026-12-13" />
 <label for="obtenerSmsEnviados_fechaFinal">fechaFinal</label> <input type="date" id="obtenerSmsEnviados_fechaFinal" data-parametro="fechaFinal" value="2026-12-13" />
-<input type="button" value="obtenerSmsEnviados" onclick="consultarInforme('obtenerSmsEnviados', 'm_obtenerSmsEnviados')" />
+<input type="button" value="obtenerSmsEnviados" onclick="consultarInforme('obtenerSmsEnviados', '#m_obtenerSmsEnviados')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

@@ -28,7 +28,7 @@
 <label for="guardarDisenos_colorTextoBotones">colorTextoBotones</label> <input type="text" id="guardarDisenos_colorTextoBotones" data-parametro="colorTextoBotones" />
 <label for="guardarDisenos_tipoLetra">tipoLetra</label> <input type="text" id="guardarDisenos_tipoLetra" data-parametro="tipoLetra" />
 <label for="guardarDisenos_colorLetra">colorLetra</label> <input type="text" id="guardarDisenos_colorLetra" data-parametro="colorLetra" />
-<input type="button" value="guardarDisenos" onclick="consultarInforme('guardarDisenos', 'm_guardarDisenos')" />
+<input type="button" value="guardarDisenos" onclick="consultarInforme('guardarDisenos', '#m_guardarDisenos')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

@@ -2,32 +2,32 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <script src="/Scripts/informes.js"></script>
 <fieldset id="m_getParametroServer"><legend>getParametroServer</legend>
-<input type="button" value="getParametroServer" onclick="consultarInforme('getParametroServer', 'm_getParametroServer')" />
+<input type="button" value="getParametroServer" onclick="consultarInforme('getParametroServer', '#m_getParametroServer')" />
 </fieldset>
 <fieldset id="m_ConsultaTablaMaestroInterfacesContables"><legend>ConsultaTablaMaestroInterfacesContables</legend>
-<input type="button" value="ConsultaTablaMaestroInterfacesContables" onclick="consultarInforme('ConsultaTablaMaestroInterfacesContables', 'm_ConsultaTablaMaestroInterfacesContables')" />
+<input type="button" value="ConsultaTablaMaestroInterfacesContables" onclick="consultarInforme('ConsultaTablaMaestroInterfacesContables', '#m_ConsultaTablaMaestroInterfacesContables')" />
 </fieldset>
 <fieldset id="m_ConsultaTerminoSistemaReemplazo"><legend>ConsultaTerminoSistemaReemplazo</legend>
-<input type="button" value="ConsultaTerminoSistemaReemplazo" onclick="consultarInforme('ConsultaTerminoSistemaReemplazo', 'm_ConsultaTerminoSistemaReemplazo')" />
+<input type="button" value="ConsultaTerminoSistemaReemplazo" onclick="consultarInforme('ConsultaTerminoSistemaReemplazo', '#m_ConsultaTerminoSistemaReemplazo')" />
 </fieldset>
 <fieldset id="m_AccionesTerminoSistemaReemplazo"><legend>AccionesTerminoSistemaReemplazo</legend>
 <label for="AccionesTerminoSistemaReemplazo_Accion">Accion</label> <input type="text" id="AccionesTerminoSistemaReemplazo_Accion" data-parametro="Accion" />
 <label for="AccionesTerminoSistemaReemplazo_id">id</label> <input type="number" id="AccionesTerminoSistemaReemplazo_id" data-parametro="id" data-tipo="entero" value="0" />
 <label for="AccionesTerminoSistemaReemplazo_descripcion">descripcion</label> <input type="text" id="AccionesTerminoSistemaReemplazo_descripcion" data-parametro="descripcion" />
-<input type="button" value="AccionesTerminoSistemaReemplazo" onclick="consultarInforme('AccionesTerminoSistemaReemplazo', 'm_AccionesTerminoSistemaReemplazo')" />
+<input type="button" value="AccionesTerminoSistemaReemplazo" onclick="consultarInforme('AccionesTerminoSistemaReemplazo', '#m_AccionesTerminoSistemaReemplazo')" />
 </fieldset>
 <fieldset id="m_ConsultaNameVentanaAppReemplazo"><legend>ConsultaNameVentanaAppReemplazo</legend>
-<input type="button" value="ConsultaNameVentanaAppReemplazo" onclick="consultarInforme('ConsultaNameVentanaAppReemplazo', 'm_ConsultaNameVentanaAppReemplazo')" />
+<input type="button" value="ConsultaNameVentanaAppReemplazo" onclick="consultarInforme('ConsultaNameVentanaAppReemplazo', '#m_ConsultaNameVentanaAppReemplazo')" />
 </fieldset>
 <fieldset id="m_AccionesVentanaAppReemplazo"><legend>AccionesVentanaAppReemplazo</legend>
 <label for="AccionesVentanaAppReemplazo_Accion">Accion</label> <input type="text" id="AccionesVentanaAppReemplazo_Accion" data-parametro="Accion" />
 <label for="AccionesVentanaAppReemplazo_id">id</label> <input type="number" id="AccionesVentanaAppReemplazo_id" data-parametro="id" data-tipo="entero" value="0" />
 <label for="AccionesVentanaAppReemplazo_nombreEsp">nombreEsp</label> <input type="text" id="AccionesVentanaAppReemplazo_nombreEsp" data-parametro="nombreEsp" />
 <label for="AccionesVentanaAppReemplazo_nombreIng">nombreIng</label> <input type="text" id="AccionesVentanaAppReemplazo_nombreIng" data-parametro="nombreIng" />
-<input type="button" value="AccionesVentanaAppReemplazo" onclick="consultarInforme('AccionesVentanaAppReemplazo', 'm_AccionesVentanaAppReemplazo')" />
+<input type="button" value="AccionesVentanaAppReemplazo" onclick="consultarInforme('AccionesVentanaAppReemplazo', '#m_AccionesVentanaAppReemplazo')" />
 </fieldset>
 <fieldset id="m_ConsultaCodigosNotaCreditos"><legend>ConsultaCodigosNotaCreditos</legend>
-<input type="button" value="ConsultaCodigosNotaCreditos" onclick="consultarInforme('ConsultaCodigosNotaCreditos', 'm_ConsultaCodigosNotaCreditos')" />
+<input type="button" value="ConsultaCodigosNotaCreditos" onclick="consultarInforme('ConsultaCodigosNotaCreditos', '#m_ConsultaCodigosNotaCreditos')" />
 </fieldset>
 <fieldset id="m_AplicarCambiosCodigosNotaCreditos"><legend>AplicarCambiosCodigosNotaCreditos</legend>
 <label for="AplicarCambiosCodigosNotaCreditos_datos_Id">Id</label> <input type="number" id="AplicarCambiosCodigosNotaCreditos_datos_Id" data-parametro="datos.Id" data-tipo="entero" value="0" />
@@ -39,16 +39,16 @@
 <label for="AplicarCambiosCodigosNotaCreditos_datos_NumeroActualNC">NumeroActualNC</label> <input type="number" id="AplicarCambiosCodigosNotaCreditos_datos_NumeroActualNC" data-parametro="datos.NumeroActualNC" data-tipo="entero" value="0" />
 <label for="AplicarCambiosCodigosNotaCreditos_datos_bitEstado">bitEstado</label> <input type="checkbox" id="AplicarCambiosCodigosNotaCreditos_datos_bitEstado" data-parametro="datos.bitEstado" />
 <label for="AplicarCambiosCodigosNotaCreditos_datos_Tipo">Tipo</label> <input type="text" id="AplicarCambiosCodigosNotaCreditos_datos_Tipo" data-parametro="datos.Tipo" />
-<input type="button" value="AplicarCambiosCodigosNotaCreditos" onclick="consultarInforme('AplicarCambiosCodigosNotaCreditos', 'm_AplicarCambiosCodigosNotaCreditos')" />
+<input type="button" value="AplicarCambiosCodigosNotaCreditos" onclick="consultarInforme('AplicarCambiosCodigosNotaCreditos', '#m_AplicarCambiosCodigosNotaCreditos')" />
 </fieldset>
 <fieldset id="m_getTerminosistemaServer"><legend>getTerminosistemaServer</legend>
-<input type="button" value="getTerminosistemaServer" onclick="consultarInforme('getTerminosistemaServer', 'm_getTerminosistemaServer')" />
+<input type="button" value="getTerminosistemaServer" onclick="consultarInforme('getTerminosistemaServer', '#m_getTerminosistemaServer')" />
 </fieldset>
 <fieldset id="m_getNombresVentanasAppServer"><legend>getNombresVentanasAppServer</legend>
-<input type="button" value="getNombresVentanasAppServer" onclick="consultarInforme('getNombresVentanasAppServer', 'm_getNombresVentanasAppServer')" />
+<input type="button" value="getNombresVentanasAppServer" onclick="consultarInforme('getNombresVentanasAppServer', '#m_getNombresVentanasAppServer')" />
 </fieldset>
 <fieldset id="m_getCobroAdicionalesCuotaAdmin"><legend>getCobroAdicionalesCuotaAdmin</legend>
-<input type="button" value="getCobroAdicionalesCuotaAdmin" onclick="consultarInforme('getCobroAdicionalesCuotaAdmin', 'm_getCobroAdicionalesCuotaAdmin')" />
+<input type="button" value="getCobroAdicionalesCuotaAdmin" onclick="consultarInforme('getCobroAdicionalesCuotaAdmin', '#m_getCobroAdicionalesCuotaAdmin')" />
 </fieldset>
 <fieldset id="m_GuardarCuotadeAdministracion"><legend>GuardarCuotadeAdministracion</legend>
 <label for="GuardarCuotadeAdministracion_datos_intcodigo">intcodigo</label> <input type="number" id="GuardarCuotadeAdministracion_datos_intcodigo" data-parametro="datos.intcodigo" data-tipo="entero" value="0" />
@@ -63,76 +63,76 @@
 <label for="GuardarCuotadeAdministracion_datos_usuario">usuario</label> <input type="text" id="GuardarCuotadeAdministracion_datos_usuario" data-parametro="datos.usuario" />
 <label for="GuardarCuotadeAdministracion_datos_gymId">gymId</label> <input type="number" id="GuardarCuotadeAdministracion_datos_gymId" data-parametro="datos.gymId" data-tipo="entero" value="0" />
 <label for="GuardarCuotadeAdministracion_datos_intsucursal">intsucursal</label> <input type="number" id="GuardarCuotadeAdministracion_datos_intsucursal" data-parametro="datos.intsucursal" data-tipo="entero" value="0" />
-<input type="button" value="GuardarCuotadeAdministracion" onclick="consultarInforme('GuardarCuotadeAdministracion', 'm_GuardarCuotadeAdministracion')" />
+<input type="button" value="GuardarCuotadeAdministracion" onclick="consultarInforme('GuardarCuotadeAdministracion', '#m_GuardarCuotadeAdministracion')" />
 </fieldset>
 <fieldset id="m_ConsultarTablaCuotadeAdministracion"><legend>ConsultarTablaCuotadeAdministracion</legend>
-<input type="button" value="ConsultarTablaCuotadeAdministracion" onclick="consultarInforme('ConsultarTablaCuotadeAdministracion', 'm_ConsultarTablaCuotadeAdministracion')" />
+<input type="button" value="ConsultarTablaCuotadeAdministracion" onclick="consultarInforme('ConsultarTablaCuotadeAdministracion', '#m_ConsultarTablaCuotadeAdministracion')" />
 </fieldset>
 <fieldset id="m_EdicionCuotadeAdministracion"><legend>EdicionCuotadeAdministracion</legend>
 <label for="EdicionCuotadeAdministracion_codigo">codigo</label> <input type="number" id="EdicionCuotadeAdministracion_codigo" data-parametro="codigo" data-tipo="entero" value="0" />
-<input type="button" value="EdicionCuotadeAdministracion" onclick="consultarInforme('EdicionCuotadeAdministracion', 'm_EdicionCuotadeAdministracion')" />
+<input type="button" value="EdicionCuotadeAdministracion" onclick="consultarInforme('EdicionCuotadeAdministracion', '#m_EdicionCuotadeAdministracion')" />
 </fieldset>
 <fieldset id="m_ConsultartblConfiguracion"><legend>ConsultartblConfiguracion</legend>
-<input type="button" value="ConsultartblConfiguracion" onclick="consultarInforme('ConsultartblConfiguracion', 'm_ConsultartblConfiguracion')" />
+<input type="button" value="ConsultartblConfiguracion" onclick="consultarInforme('ConsultartblConfiguracion', '#m_ConsultartblConfiguracion')" />
 </fieldset>
 <fieldset id="m_ObtenerDatosProrrateo"><legend>ObtenerDatosProrrateo</legend>
-<input type="button" value="ObtenerDatosProrrateo" onclick="consultarInforme('ObtenerDatosProrrateo', 'm_ObtenerDatosProrrateo')" />
+<input type="button" value="ObtenerDatosProrrateo" onclick="consultarInforme('ObtenerDatosProrrateo', '#m_ObtenerDatosProrrateo')" />
 </fieldset>
 <fieldset id="m_guardarPeriodos"><legend>guardarPeriodos</legend>
 <label for="guardarPeriodos_dataReq">dataReq</label> <input type="text" id="guardarPeriodos_dataReq" data-parametro="dataReq" data-tipo="json" />
-<input type="button" value="guardarPeriodos" onclick="consultarInforme('guardarPeriodos', 'm_guardarPeriodos')" />
+<input type="button" value="guardarPeriodos" onclick="consultarInforme('guardarPeriodos', '#m_guardarPeriodos')" />
 </fieldset>
 <fieldset id="m_cargarCobrosAdicionales"><legend>cargarCobrosAdicionales</legend>
-<input type="button" value="cargarCobrosAdicionales" onclick="consultarInforme('cargarCobrosAdicionales', 'm_cargarCobrosAdicionales')" />
+<input type="button" value="cargarCobrosAdicionales" onclick="consultarInforme('cargarCobrosAdicionales', '#m_cargarCobrosAdicionales')" />
 </fieldset>
 <fieldset id="m_ConsultarSedes"><legend>ConsultarSedes</legend>
-<input type="button" value="ConsultarSedes" onclick="consultarInforme('ConsultarSedes', 'm_ConsultarSedes')" />
+<input type="button" value="ConsultarSedes" onclick="consultarInforme('ConsultarSedes', '#m_ConsultarSedes')" />
 </fieldset>
 <fieldset id="m_guardarProgramasPuntos"><legend>guardarProgramasPuntos</legend>
 <label for="guardarProgramasPuntos_datosProgramaPuntos">datosProgramaPuntos</label> <input type="text" id="guardarProgramasPuntos_datosProgramaPuntos" data-parametro="datosProgramaPuntos" />
 <label for="guardarProgramasPuntos_datosProgramaSede">datosProgramaSede</label> <input type="text" id="guardarProgramasPuntos_datosProgramaSede" data-parametro="datosProgramaSede" />
 <label for="guardarProgramasPuntos_datosProgramaCobrosAdicionales">datosProgramaCobrosAdicionales</label> <input type="text" id="guardarProgramasPuntos_datosProgramaCobrosAdicionales" data-parametro="datosProgramaCobrosAdicionales" />
-<input type="button" value="guardarProgramasPuntos" onclick="consultarInforme('guardarProgramasPuntos', 'm_guardarProgramasPuntos')" />
+<input type="button" value="guardarProgramasPuntos" onclick="consultarInforme('guardarProgramasPuntos', '#m_guardarProgramasPuntos')" />
 </fieldset>
 <fieldset id="m_cargarProgramasPuntos"><legend>cargarProgramasPuntos</legend>
-<input type="button" value="cargarProgramasPuntos" onclick="consultarInforme('cargarProgramasPuntos', 'm_cargarProgramasPuntos')" />
+<input type="button" value="cargarProgramasPuntos" onclick="consultarInforme('cargarProgramasPuntos', '#m_cargarProgramasPuntos')" />
 </fieldset>
 <fieldset id="m_cargarDetallePuntos"><legend>cargarDetallePuntos</legend>
 <label for="cargarDetallePuntos_idPrograma">idPrograma</label> <input type="text" id="cargarDetallePuntos_idPrograma" data-parametro="idPrograma" />
-<input type="button" value="cargarDetallePuntos" onclick="consultarInforme('cargarDetallePuntos', 'm_cargarDetallePuntos')" />
+<input type="button" value="cargarDetallePuntos" onclick="consultarInforme('cargarDetallePuntos', '#m_cargarDetallePuntos')" />
 </fieldset>
 <fieldset id="m_getRangoEdad"><legend>getRangoEdad</legend>
-<input type="button" value="getRangoEdad" onclick="consultarInforme('getRangoEdad', 'm_getRangoEdad')" />
+<input type="button" value="getRangoEdad" onclick="consultarInforme('getRangoEdad', '#m_getRangoEdad')" />
 </fieldset>
 <fieldset id="m_getResultadoEvaluacion"><legend>getResultadoEvaluacion</legend>
-<input type="button" value="getResultadoEvaluacion" onclick="consultarInforme('getResultadoEvaluacion', 'm_getResultadoEvaluacion')" />
+<input type="button" value="getResultadoEvaluacion" onclick="consultarInforme('getResultadoEvaluacion', '#m_getResultadoEvaluacion')" />
 </fieldset>
 <fieldset id="m_getDatosEvaluacionAF"><legend>getDatosEvaluacionAF</legend>
-<input type="button" value="getDatosEvaluacionAF" onclick="consultarInforme('getDatosEvaluacionAF', 'm_getDatosEvaluacionAF')" />
+<input type="button" value="getDatosEvaluacionAF" onclick="consultarInforme('getDatosEvaluacionAF', '#m_getDatosEvaluacionAF')" />
 </fieldset>
 <fieldset id="m_guardarEvaluacionAF"><legend>guardarEvaluacionAF</legend>
 <label for="guardarEvaluacionAF_dataReq">dataReq</label> <input type="text" id="guardarEvaluacionAF_dataReq" data-parametro="dataReq" data-tipo="json" />
-<input type="button" value="guardarEvaluacionAF" onclick="consultarInforme('guardarEvaluacionAF', 'm_guardarEvaluacionAF')" />
+<input type="button" value="guardarEvaluacionAF" onclick="consultarInforme('guardarEvaluacionAF', '#m_guardarEvaluacionAF')" />
 </fieldset>
 <fieldset id="m_administrarDocumentosSoporte"><legend>administrarDocumentosSoporte</legend>
 <label for="administrarDocumentosSoporte_dataReq">dataReq</label> <input type="text" id="administrarDocumentosSoporte_dataReq" data-parametro="dataReq" data-tipo="json" />
-<input type="button" value="administrarDocumentosSoporte" onclick="consultarInforme('administrarDocumentosSoporte', 'm_administrarDocumentosSoporte')" />
+<input type="button" value="administrarDocumentosSoporte" onclick="consultarInforme('administrarDocumentosSoporte', '#m_administrarDocumentosSoporte')" />
 </fieldset>
 <fieldset id="m_obtenerDocumentosSoporte"><legend>obtenerDocumentosSoporte</legend>
-<input type="button" value="obtenerDocumentosSoporte" onclick="consultarInforme('obtenerDocumentosSoporte', 'm_obtenerDocumentosSoporte')" />
+<input type="button" value="obtenerDocumentosSoporte" onclick="consultarInforme('obtenerDocumentosSoporte', '#m_obtenerDocumentosSoporte')" />
 </fieldset>
 <fieldset id="m_obtenerDocumentoSoporteById"><legend>obtenerDocumentoSoporteById</legend>
 <label for="obtenerDocumentoSoporteById_id">id</label> <input type="number" id="obtenerDocumentoSoporteById_id" data-parametro="id" data-tipo="entero" value="0" />
-<input type="button" value="obtenerDocumentoSoporteById" onclick="consultarInforme('obtenerDocumentoSoporteById', 'm_obtenerDocumentoSoporteById')" />
+<input type="button" value="obtenerDocumentoSoporteById" onclick="consultarInforme('obtenerDocumentoSoporteById', '#m_obtenerDocumentoSoporteById')" />
 </fieldset>
 <fieldset id="m_ConsultaPrincipal"><legend>ConsultaPrincipal</legend>
-<input type="button" value="ConsultaPrincipal" onclick="consultarInforme('ConsultaPrincipal', 'm_ConsultaPrincipal')" />
+<input type="button" value="ConsultaPrincipal" onclick="consultarInforme('ConsultaPrincipal', '#m_ConsultaPrincipal')" />
 </fieldset>
 <fieldset id="m_GetComercial"><legend>GetComercial</legend>
-<input type="button" value="GetComercial" onclick="consultarInforme('GetComercial', 'm_GetComercial')" />
+<input type="button" value="GetComercial" onclick="consultarInforme('GetComercial', '#m_GetComercial')" />
 </fieldset>
 <fieldset id="m_getAlertasGim"><legend>getAlertasGim</legend>
-<input type="button" value="getAlertasGim" onclick="consultarInforme('getAlertasGim', 'm_getAlertasGim')" />
+<input type="button" value="getAlertasGim" onclick="consultarInforme('getAlertasGim', '#m_getAlertasGim')" />
 </fieldset>
 <fieldset id="m_guardarConfiguracion"><legend>guardarConfiguracion</legend>
 <label for="guardarConfiguracion_conf_bitSolicitarPerfilCreditos">bitSolicitarPerfilCreditos</label> <input type="checkbox" id="guardarConfiguracion_conf_bitSolicitarPerfilCreditos" data-parametro="conf.bitSolicitarPerfilCreditos" />
@@ -305,38 +305,38 @@
 <label for="guardarConfiguracion_conf_bitReporteDiario">bitReporteDiario</label> <input type="checkbox" id="guardarConfiguracion_conf_bitReporteDiario" data-parametro="conf.bitReporteDiario" />
 <label for="guardarConfiguracion_conf_bitReporteMensual">bitReporteMensual</label> <input type="checkbox" id="guardarConfiguracion_conf_bitReporteMensual" data-parametro="conf.bitReporteMensual" />
 <label for="guardarConfiguracion_conf_idClienteGenerico">idClienteGenerico</label> <input type="text" id="guardarConfiguracion_conf_idClienteGenerico" data-parametro="conf.idClienteGenerico" />
-<input type="button" value="guardarConfiguracion" onclick="consultarInforme('guardarConfiguracion', 'm_guardarConfiguracion')" />
+<input type="button" value="guardarConfiguracion" onclick="consultarInforme('guardarConfiguracion', '#m_guardarConfiguracion')" />
 </fieldset>
 <fieldset id="m_selectBranches"><legend>selectBranches</legend>
-<input type="button" value="selectBranches" onclick="consultarInforme('selectBranches', 'm_selectBranches')" />
+<input type="button" value="selectBranches" onclick="consultarInforme('selectBranches', '#m_selectBranches')" />
 </fieldset>
 <fieldset id="m_selectBranchMail"><legend>selectBranchMail</legend>
 <label for="selectBranchMail_idBranch">idBranch</label> <input type="number" id="selectBranchMail_idBranch" data-parametro="idBranch" data-tipo="entero" value="0" />
-<input type="button" value="selectBranchMail" onclick="consultarInforme('selectBranchMail', 'm_selectBranchMail')" />
+<input type="button" value="selectBranchMail" onclick="consultarInforme('selectBranchMail', '#m_selectBranchMail')" />
 </fieldset>
 <fieldset id="m_saveBranchMail"><legend>saveBranchMail</legend>
 <label for="saveBranchMail_idBranch">idBranch</label> <input type="number" id="saveBranchMail_idBranch" data-parametro="idBranch" data-tipo="entero" value="0" />
 <label for="saveBranchMail_email">email</label> <input type="text" id="saveBranchMail_email" data-parametro="email" />
-<input type="button" value="saveBranchMail" onclick="consultarInforme('saveBranchMail', 'm_saveBranchMail')" />
+<input type="button" value="saveBranchMail" onclick="consultarInforme('saveBranchMail', '#m_saveBranchMail')" />
 </fieldset>
 <fieldset id="m_GetDefaultAppId"><legend>GetDefaultAppId</legend>
 <label for="GetDefaultAppId_socialNetworkId">socialNetworkId</label> <input type="number" id="GetDefaultAppId_socialNetworkId" data-parametro="socialNetworkId" data-tipo="entero" value="0" />
-<input type="button" value="GetDefaultAppId" onclick="consultarInforme('GetDefaultAppId', 'm_GetDefaultAppId')" />
+<input type="button" value="GetDefaultAppId" onclick="consultarInforme('GetDefaultAppId', '#m_GetDefaultAppId')" />
 </fieldset>
 <fieldset id="m_getBranchesServer"><legend>getBranchesServer</legend>
-<input type="button" value="getBranchesServer" onclick="consultarInforme('getBranchesServer', 'm_getBranchesServer')" />
+<input type="button" value="getBranchesServer" onclick="consultarInforme('getBranchesServer', '#m_getBranchesServer')" />
 </fieldset>
 <fieldset id="m_getFormsServer"><legend>getFormsServer</legend>
-<input type="button" value="getFormsServer" onclick="consultarInforme('getFormsServer', 'm_getFormsServer')" />
+<input type="button" value="getFormsServer" onclick="consultarInforme('getFormsServer', '#m_getFormsServer')" />
 </fieldset>
 <fieldset id="m_getTabletsServer"><legend>getTabletsServer</legend>
-<input type="button" value="getTabletsServer" onclick="consultarInforme('getTabletsServer', 'm_getTabletsServer')" />
+<input type="button" value="getTabletsServer" onclick="consultarInforme('getTabletsServer', '#m_getTabletsServer')" />
 </fieldset>
 <fieldset id="m_GetContractTypes"><legend>GetContractTypes</legend>
-<input type="button" value="GetContractTypes" onclick="consultarInforme('GetContractTypes', 'm_GetContractTypes')" />
+<input type="button" value="GetContractTypes" onclick="consultarInforme('GetContractTypes', '#m_GetContractTypes')" />
 </fieldset>
 <fieldset id="m_getMaestroInterfacesContablesServer"><legend>getMaestroInterfacesContablesServer</legend>
-<input type="button" value="getMaestroInterfacesContablesServer" onclick="consultarInforme('getMaestroInterfacesContablesServer', 'm_getMaestroInterfacesContablesServer')" />
+<input type="button" value="getMaestroInterfacesContablesServer" onclick="consultarInforme('getMaestroInterfacesContablesServer', '#m_getMaestroInterfacesContablesServer')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

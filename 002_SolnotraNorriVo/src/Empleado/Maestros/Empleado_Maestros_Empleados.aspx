@@ -7,11 +7,11 @@
 <asp:HiddenField ID="hdLogo2Base64" runat="server"></asp:HiddenField>
 <script src="/Scripts/informes.js"></script>
 <fieldset id="m_cargarEmpleados"><legend>cargarEmpleados</legend>
-<input type="button" value="cargarEmpleados" onclick="consultarInforme('cargarEmpleados', 'm_cargarEmpleados')" />
+<input type="button" value="cargarEmpleados" onclick="consultarInforme('cargarEmpleados', '#m_cargarEmpleados')" />
 </fieldset>
 <fieldset id="m_cargarEditarEmpleados"><legend>cargarEditarEmpleados</legend>
 <label for="cargarEditarEmpleados_identificacion">identificacion</label> <input type="text" id="cargarEditarEmpleados_identificacion" data-parametro="identificacion" />
-<input type="button" value="cargarEditarEmpleados" onclick="consultarInforme('cargarEditarEmpleados', 'm_cargarEditarEmpleados')" />
+<input type="button" value="cargarEditarEmpleados" onclick="consultarInforme('cargarEditarEmpleados', '#m_cargarEditarEmpleados')" />
 </fieldset>
 <fieldset id="m_guardarEmpleados"><legend>guardarEmpleados</legend>
 <label for="guardarEmpleados_identificacion">identificacion</label> <input type="text" id="guardarEmpleados_identificacion" data-parametro="identificacion" />
@@ -45,34 +45,34 @@
 <label for="guardarEmpleados_RUC">RUC</label> <input type="text" id="guardarEmpleados_RUC" data-parametro="RUC" />
 <label for="guardarEmpleados_bitCarnetdevacunaciondeCOVID19">bitCarnetdevacunaciondeCOVID19</label> <input type="checkbox" id="guardarEmpleados_bitCarnetdevacunaciondeCOVID19" data-parametro="bitCarnetdevacunaciondeCOVID19" />
 <label for="guardarEmpleados_IMGCarnetdevacunaciondeCOVID19">IMGCarnetdevacunaciondeCOVID19</label> <input type="text" id="guardarEmpleados_IMGCarnetdevacunaciondeCOVID19" data-parametro="IMGCarnetdevacunaciondeCOVID19" />
-<input type="button" value="guardarEmpleados" onclick="consultarInforme('guardarEmpleados', 'm_guardarEmpleados')" />
+<input type="button" value="guardarEmpleados" onclick="consultarInforme('guardarEmpleados', '#m_guardarEmpleados')" />
 </fieldset>
 <fieldset id="m_convertImage3"><legend>convertImage3</legend>
 <label for="convertImage3_id">id</label> <input type="text" id="convertImage3_id" data-parametro="id" />
-<input type="button" value="convertImage3" onclick="consultarInforme('convertImage3', 'm_convertImage3')" />
+<input type="button" value="convertImage3" onclick="consultarInforme('convertImage3', '#m_convertImage3')" />
 </fieldset>
 <fieldset id="m_convertImageCovid"><legend>convertImageCovid</legend>
 <label for="convertImageCovid_id">id</label> <input type="text" id="convertImageCovid_id" data-parametro="id" />
-<input type="button" value="convertImageCovid" onclick="consultarInforme('convertImageCovid', 'm_convertImageCovid')" />
+<input type="button" value="convertImageCovid" onclick="consultarInforme('convertImageCovid', '#m_convertImageCovid')" />
 </fieldset>
 <fieldset id="m_selectCargos"><legend>selectCargos</legend>
-<input type="button" value="selectCargos" onclick="consultarInforme('selectCargos', 'm_selectCargos')" />
+<input type="button" value="selectCargos" onclick="consultarInforme('selectCargos', '#m_selectCargos')" />
 </fieldset>
 <fieldset id="m_filterEmployee"><legend>filterEmployee</legend>
 <label for="filterEmployee_idCargo">idCargo</label> <input type="text" id="filterEmployee_idCargo" data-parametro="idCargo" />
 <label for="filterEmployee_estado">estado</label> <input type="text" id="filterEmployee_estado" data-parametro="estado" />
-<input type="button" value="filterEmployee" onclick="consultarInforme('filterEmployee', 'm_filterEmployee')" />
+<input type="button" value="filterEmployee" onclick="consultarInforme('filterEmployee', '#m_filterEmployee')" />
 </fieldset>
 <fieldset id="m_consultarIdClienteAlfanumerico"><legend>consultarIdClienteAlfanumerico</legend>
-<input type="button" value="consultarIdClienteAlfanumerico" onclick="consultarInforme('consultarIdClienteAlfanumerico', 'm_consultarIdClienteAlfanumerico')" />
+<input type="button" value="consultarIdClienteAlfanumerico" onclick="consultarInforme('consultarIdClienteAlfanumerico', '#m_consultarIdClienteAlfanumerico')" />
 </fieldset>
 <fieldset id="m_TraerConsecutivo"><legend>TraerConsecutivo</legend>
-<input type="button" value="TraerConsecutivo" onclick="consultarInforme('TraerConsecutivo', 'm_TraerConsecutivo')" />
+<input type="button" value="TraerConsecutivo" onclick="consultarInforme('TraerConsecutivo', '#m_TraerConsecutivo')" />
 </fieldset>
 <fieldset id="m_ValidarCedula"><legend>ValidarCedula</legend>
 <label for="ValidarCedula_UpdateVld">UpdateVld</label> <input type="checkbox" id="ValidarCedula_UpdateVld" data-parametro="UpdateVld" />
 <label for="ValidarCedula_cc">cc</label> <input type="text" id="ValidarCedula_cc" data-parametro="cc" />
-<input type="button" value="ValidarCedula" onclick="consultarInforme('ValidarCedula', 'm_ValidarCedula')" />
+<input type="button" value="ValidarCedula" onclick="consultarInforme('ValidarCedula', '#m_ValidarCedula')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

@@ -6,11 +6,11 @@
 <button id="btnExport" runat="server"></button>
 <script src="/Scripts/informes.js"></script>
 <fieldset id="m_cargarSucursales"><legend>cargarSucursales</legend>
-<input type="button" value="cargarSucursales" onclick="consultarInforme('cargarSucursales', 'm_cargarSucursales')" />
+<input type="button" value="cargarSucursales" onclick="consultarInforme('cargarSucursales', '#m_cargarSucursales')" />
 </fieldset>
 <fieldset id="m_cargarEditarSucursales"><legend>cargarEditarSucursales</legend>
 <label for="cargarEditarSucursales_id">id</label> <input type="number" id="cargarEditarSucursales_id" data-parametro="id" data-tipo="entero" value="0" />
-<input type="button" value="cargarEditarSucursales" onclick="consultarInforme('cargarEditarSucursales', 'm_cargarEditarSucursales')" />
+<input type="button" value="cargarEditarSucursales" onclick="consultarInforme('cargarEditarSucursales', '#m_cargarEditarSucursales')" />
 </fieldset>
 <fieldset id="m_guardarSucursalUpdate"><legend>guardarSucursalUpdate</legend>
 <label for="guardarSucursalUpdate_SupdSav_suc_intpkIdentificacion">suc_intpkIdentificacion</label> <input type="number" id="guardarSucursalUpdate_SupdSav_suc_intpkIdentificacion" data-parametro="SupdSav.suc_intpkIdentificacion" data-tipo="entero" value="0" />
@@ -70,54 +70,54 @@
 <label for="guardarSucursalUpdate_SupdSav_localidad">localidad</label> <input type="number" id="guardarSucursalUpdate_SupdSav_localidad" data-parametro="SupdSav.localidad" data-tipo="entero" value="0" />
 <label for="guardarSucursalUpdate_SupdSav_intfkCodigoDianNoElectronica">intfkCodigoDianNoElectronica</label> <input type="number" id="guardarSucursalUpdate_SupdSav_intfkCodigoDianNoElectronica" data-parametro="SupdSav.intfkCodigoDianNoElectronica" data-tipo="entero" value="0" />
 <label for="guardarSucursalUpdate_SupdSav_intFkIdDocumentoSoporte">intFkIdDocumentoSoporte</label> <input type="number" id="guardarSucursalUpdate_SupdSav_intFkIdDocumentoSoporte" data-parametro="SupdSav.intFkIdDocumentoSoporte" data-tipo="entero" value="0" />
-<input type="button" value="guardarSucursalUpdate" onclick="consultarInforme('guardarSucursalUpdate', 'm_guardarSucursalUpdate')" />
+<input type="button" value="guardarSucursalUpdate" onclick="consultarInforme('guardarSucursalUpdate', '#m_guardarSucursalUpdate')" />
 </fieldset>
 <fieldset id="m_GetDataSelect"><legend>GetDataSelect</legend>
 <label for="GetDataSelect_selectId">selectId</label> <input type="text" id="GetDataSelect_selectId" data-parametro="selectId" />
 <label for="GetDataSelect_codDptoPais">codDptoPais</label> <input type="number" id="GetDataSelect_codDptoPais" data-parametro="codDptoPais" data-tipo="entero" value="0" />
-<input type="button" value="GetDataSelect" onclick="consultarInforme('GetDataSelect', 'm_GetDataSelect')" />
+<input type="button" value="GetDataSelect" onclick="consultarInforme('GetDataSelect', '#m_GetDataSelect')" />
 </fieldset>
 <fieldset id="m_GetBenefits"><legend>GetBenefits</legend>
 <label for="GetBenefits_branchId">branchId</label> <input type="number" id="GetBenefits_branchId" data-parametro="branchId" data-tipo="entero" value="0" />
-<input type="button" value="GetBenefits" onclick="consultarInforme('GetBenefits', 'm_GetBenefits')" />
+<input type="button" value="GetBenefits" onclick="consultarInforme('GetBenefits', '#m_GetBenefits')" />
 </fieldset>
 <fieldset id="m_GetSpecificBenefit"><legend>GetSpecificBenefit</legend>
 <label for="GetSpecificBenefit_benefitId">benefitId</label> <input type="number" id="GetSpecificBenefit_benefitId" data-parametro="benefitId" data-tipo="entero" value="0" />
-<input type="button" value="GetSpecificBenefit" onclick="consultarInforme('GetSpecificBenefit', 'm_GetSpecificBenefit')" />
+<input type="button" value="GetSpecificBenefit" onclick="consultarInforme('GetSpecificBenefit', '#m_GetSpecificBenefit')" />
 </fieldset>
 <fieldset id="m_LoadImages"><legend>LoadImages</legend>
 <label for="LoadImages_branchId">branchId</label> <input type="number" id="LoadImages_branchId" data-parametro="branchId" data-tipo="entero" value="0" />
-<input type="button" value="LoadImages" onclick="consultarInforme('LoadImages', 'm_LoadImages')" />
+<input type="button" value="LoadImages" onclick="consultarInforme('LoadImages', '#m_LoadImages')" />
 </fieldset>
 <fieldset id="m_DeleteImage"><legend>DeleteImage</legend>
 <label for="DeleteImage_branchId">branchId</label> <input type="number" id="DeleteImage_branchId" data-parametro="branchId" data-tipo="entero" value="0" />
 <label for="DeleteImage_imageId">imageId</label> <input type="number" id="DeleteImage_imageId" data-parametro="imageId" data-tipo="entero" value="0" />
-<input type="button" value="DeleteImage" onclick="consultarInforme('DeleteImage', 'm_DeleteImage')" />
+<input type="button" value="DeleteImage" onclick="consultarInforme('DeleteImage', '#m_DeleteImage')" />
 </fieldset>
 <fieldset id="m_SaveImage"><legend>SaveImage</legend>
 <label for="SaveImage_branchId">branchId</label> <input type="number" id="SaveImage_branchId" data-parametro="branchId" data-tipo="entero" value="0" />
 <label for="SaveImage_imageCanvas">imageCanvas</label> <input type="text" id="SaveImage_imageCanvas" data-parametro="imageCanvas" />
 <label for="SaveImage_imageName">imageName</label> <input type="text" id="SaveImage_imageName" data-parametro="imageName" />
-<input type="button" value="SaveImage" onclick="consultarInforme('SaveImage', 'm_SaveImage')" />
+<input type="button" value="SaveImage" onclick="consultarInforme('SaveImage', '#m_SaveImage')" />
 </fieldset>
 <fieldset id="m_CargardatosEmpresaMelleTia"><legend>CargardatosEmpresaMelleTia</legend>
-<input type="button" value="CargardatosEmpresaMelleTia" onclick="consultarInforme('CargardatosEmpresaMelleTia', 'm_CargardatosEmpresaMelleTia')" />
+<input type="button" value="CargardatosEmpresaMelleTia" onclick="consultarInforme('CargardatosEmpresaMelleTia', '#m_CargardatosEmpresaMelleTia')" />
 </fieldset>
 <fieldset id="m_ConsultarConsetivoDian"><legend>ConsultarConsetivoDian</legend>
 <label for="ConsultarConsetivoDian_dia_codigo">dia_codigo</label> <input type="text" id="ConsultarConsetivoDian_dia_codigo" data-parametro="dia_codigo" />
 <label for="ConsultarConsetivoDian_intsuc">intsuc</label> <input type="text" id="ConsultarConsetivoDian_intsuc" data-parametro="intsuc" />
-<input type="button" value="ConsultarConsetivoDian" onclick="consultarInforme('ConsultarConsetivoDian', 'm_ConsultarConsetivoDian')" />
+<input type="button" value="ConsultarConsetivoDian" onclick="consultarInforme('ConsultarConsetivoDian', '#m_ConsultarConsetivoDian')" />
 </fieldset>
 <fieldset id="m_ConsultarConsetivoNotaCredito"><legend>ConsultarConsetivoNotaCredito</legend>
 <label for="ConsultarConsetivoNotaCredito_codigo">codigo</label> <input type="text" id="ConsultarConsetivoNotaCredito_codigo" data-parametro="codigo" />
 <label for="ConsultarConsetivoNotaCredito_intsuc">intsuc</label> <input type="text" id="ConsultarConsetivoNotaCredito_intsuc" data-parametro="intsuc" />
-<input type="button" value="ConsultarConsetivoNotaCredito" onclick="consultarInforme('ConsultarConsetivoNotaCredito', 'm_ConsultarConsetivoNotaCredito')" />
+<input type="button" value="ConsultarConsetivoNotaCredito" onclick="consultarInforme('ConsultarConsetivoNotaCredito', '#m_ConsultarConsetivoNotaCredito')" />
 </fieldset>
 <fieldset id="m_GetAdditionalCashingList"><legend>GetAdditionalCashingList</legend>
-<input type="button" value="GetAdditionalCashingList" onclick="consultarInforme('GetAdditionalCashingList', 'm_GetAdditionalCashingList')" />
+<input type="button" value="GetAdditionalCashingList" onclick="consultarInforme('GetAdditionalCashingList', '#m_GetAdditionalCashingList')" />
 </fieldset>
 <fieldset id="m_obtenerDocumentosSoporte"><legend>obtenerDocumentosSoporte</legend>
-<input type="button" value="obtenerDocumentosSoporte" onclick="consultarInforme('obtenerDocumentosSoporte', 'm_obtenerDocumentosSoporte')" />
+<input type="button" value="obtenerDocumentosSoporte" onclick="consultarInforme('obtenerDocumentosSoporte', '#m_obtenerDocumentosSoporte')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

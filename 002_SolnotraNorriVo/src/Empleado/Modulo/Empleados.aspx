@@ -2,27 +2,27 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <script src="/Scripts/informes.js"></script>
 <fieldset id="m_selectCargos"><legend>selectCargos</legend>
-<input type="button" value="selectCargos" onclick="consultarInforme('selectCargos', 'm_selectCargos')" />
+<input type="button" value="selectCargos" onclick="consultarInforme('selectCargos', '#m_selectCargos')" />
 </fieldset>
 <fieldset id="m_selectEmpresas"><legend>selectEmpresas</legend>
-<input type="button" value="selectEmpresas" onclick="consultarInforme('selectEmpresas', 'm_selectEmpresas')" />
+<input type="button" value="selectEmpresas" onclick="consultarInforme('selectEmpresas', '#m_selectEmpresas')" />
 </fieldset>
 <fieldset id="m_selectSucursales"><legend>selectSucursales</legend>
-<input type="button" value="selectSucursales" onclick="consultarInforme('selectSucursales', 'm_selectSucursales')" />
+<input type="button" value="selectSucursales" onclick="consultarInforme('selectSucursales', '#m_selectSucursales')" />
 </fieldset>
 <fieldset id="m_selectProfesion"><legend>selectProfesion</legend>
-<input type="button" value="selectProfesion" onclick="consultarInforme('selectProfesion', 'm_selectProfesion')" />
+<input type="button" value="selectProfesion" onclick="consultarInforme('selectProfesion', '#m_selectProfesion')" />
 </fieldset>
 <fieldset id="m_selectTipoPersona"><legend>selectTipoPersona</legend>
-<input type="button" value="selectTipoPersona" onclick="consultarInforme('selectTipoPersona', 'm_selectTipoPersona')" />
+<input type="button" value="selectTipoPersona" onclick="consultarInforme('selectTipoPersona', '#m_selectTipoPersona')" />
 </fieldset>
 <fieldset id="m_cargarEmpleados"><legend>cargarEmpleados</legend>
-<input type="button" value="cargarEmpleados" onclick="consultarInforme('cargarEmpleados', 'm_cargarEmpleados')" />
+<input type="button" value="cargarEmpleados" onclick="consultarInforme('cargarEmpleados', '#m_cargarEmpleados')" />
 </fieldset>
 <fieldset id="m_filterEmployee"><legend>filterEmployee</legend>
 <label for="filterEmployee_idCargo">idCargo</label> <input type="text" id="filterEmployee_idCargo" data-parametro="idCargo" />
 <label for="filterEmployee_estado">estado</label> <input type="text" id="filterEmployee_estado" data-parametro="estado" />
-<input type="button" value="filterEmployee" onclick="consultarInforme('filterEmployee', 'm_filterEmployee')" />
+<input type="button" value="filterEmployee" onclick="consultarInforme('filterEmployee', '#m_filterEmployee')" />
 </fieldset>
 <fieldset id="m_guardarEmpleados"><legend>guardarEmpleados</legend>
 <label for="guardarEmpleados_identificacion">identificacion</label> <input type="text" id="guardarEmpleados_identificacion" data-parametro="identificacion" />
@@ -56,25 +56,25 @@
 <label for="guardarEmpleados_RUC">RUC</label> <input type="text" id="guardarEmpleados_RUC" data-parametro="RUC" />
 <label for="guardarEmpleados_bitCarnetdevacunaciondeCOVID19">bitCarnetdevacunaciondeCOVID19</label> <input type="checkbox" id="guardarEmpleados_bitCarnetdevacunaciondeCOVID19" data-parametro="bitCarnetdevacunaciondeCOVID19" />
 <label for="guardarEmpleados_IMGCarnetdevacunaciondeCOVID19">IMGCarnetdevacunaciondeCOVID19</label> <input type="text" id="guardarEmpleados_IMGCarnetdevacunaciondeCOVID19" data-parametro="IMGCarnetdevacunaciondeCOVID19" />
-<input type="button" value="guardarEmpleados" onclick="consultarInforme('guardarEmpleados', 'm_guardarEmpleados')" />
+<input type="button" value="guardarEmpleados" onclick="consultarInforme('guardarEmpleados', '#m_guardarEmpleados')" />
 </fieldset>
 <fieldset id="m_TraerConsecutivo"><legend>TraerConsecutivo</legend>
-<input type="button" value="TraerConsecutivo" onclick="consultarInforme('TraerConsecutivo', 'm_TraerConsecutivo')" />
+<input type="button" value="TraerConsecutivo" onclick="consultarInforme('TraerConsecutivo', '#m_TraerConsecutivo')" />
 </fieldset>
 <fieldset id="m_convertImageCovid"><legend>convertImageCovid</legend>
 <label for="convertImageCovid_id">id</label> <input type="text" id="convertImageCovid_id" data-parametro="id" />
-<input type="button" value="convertImageCovid" onclick="consultarInforme('convertImageCovid', 'm_convertImageCovid')" />
+<input type="button" value="convertImageCovid" onclick="consultarInforme('convertImageCovid', '#m_convertImageCovid')" />
 </fieldset>
 <fieldset id="m_cargarEditarEmpleados"><legend>cargarEditarEmpleados</legend>
 <label for="cargarEditarEmpleados_identificacion">identificacion</label> <input type="text" id="cargarEditarEmpleados_identificacion" data-parametro="identificacion" />
-<input type="button" value="cargarEditarEmpleados" onclick="consultarInforme('cargarEditarEmpleados', 'm_cargarEditarEmpleados')" />
+<input type="button" value="cargarEditarEmpleados" onclick="consultarInforme('cargarEditarEmpleados', '#m_cargarEditarEmpleados')" />
 </fieldset>
 <fieldset id="m_consultarIdClienteAlfanumerico"><legend>consultarIdClienteAlfanumerico</legend>
-<input type="button" value="consultarIdClienteAlfanumerico" onclick="consultarInforme('consultarIdClienteAlfanumerico', 'm_consultarIdClienteAlfanumerico')" />
+<input type="button" value="consultarIdClienteAlfanumerico" onclick="consultarInforme('consultarIdClienteAlfanumerico', '#m_consultarIdClienteAlfanumerico')" />
 </fieldset>
 <fieldset id="m_convertImage3"><legend>convertImage3</legend>
 <label for="convertImage3_id">id</label> <input type="text" id="convertImage3_id" data-parametro="id" />
-<input type="button" value="convertImage3" onclick="consultarInforme('convertImage3', 'm_convertImage3')" />
+<input type="button" value="convertImage3" onclick="consultarInforme('convertImage3', '#m_convertImage3')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>
