@@ -85,7 +85,7 @@ namespace Solnotra.NorriVo.Informes
                 InformeBll informeBLL = new InformeBll();
                 DateTime fechaIni = Convert.ToDateTime(TexBoxFechaIni.Text);
                 DateTime fechaFin = Convert.ToDateTime(TexBoxFechaFin.Text);
-                ObjSession obSession = new ObjSession();
+                ObjSession obSession = (ObjSession)Session["Empleado"];
 
                 dtsResultado = informeBLL.InformeModComRptClientesRetirados(fechaIni, fechaFin, obSession.cdgimnasio);
                 // Only a non-empty first table is stored in session and bound; an empty result

@@ -81,7 +81,7 @@ namespace Solnotra.NorriVo.Informes
                 InformeBll informeBLL = new InformeBll();
                 DateTime fechaIni = Convert.ToDateTime(TexBoxFechaIni.Text);
                 DateTime fechaFin = Convert.ToDateTime(TexBoxFechaFin.Text);
-                ObjSession obSession = new ObjSession();
+                ObjSession obSession = (ObjSession)Session["Empleado"];
 
                 dtsResultado = informeBLL.InformeModComRptCompromIncumplidos(fechaIni, fechaFin, obSession.cdgimnasio);
                 // An empty first table is reported through the client error dialog rather than

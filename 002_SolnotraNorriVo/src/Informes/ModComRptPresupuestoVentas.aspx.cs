@@ -99,7 +99,7 @@ namespace Solnotra.NorriVo.Informes
                 DateTime fechaIni = Convert.ToDateTime(TexBoxFechaIni.Text);
                 DateTime fechaFin = Convert.ToDateTime(TexBoxFechaFin.Text);
 
-                ObjSession Objempleado = new ObjSession();
+                ObjSession Objempleado = (ObjSession)Session["Empleado"];
                 InfConsul = bllInforme.InformeModComRptPresupuestoVentas(fechaIni, fechaFin, Objempleado.cdgimnasio);
 
                 if (InfConsul.Tables[0].Rows.Count > 0)

@@ -1,3 +1,15 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empleado.master" Inherits="Solnotra.NorriVo.Empleado.Informacion.Empleado_Informacion_ContratosInformes" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<script src="/Scripts/informes.js"></script>
+<h3>Informe de contratos</h3>
+<div id="filtrosInforme">
+<label for="rpt_Fechadesde">Desde</label> <input type="date" id="rpt_Fechadesde" data-parametro="rpt.Fechadesde" />
+<label for="rpt_Fechahasta">Hasta</label> <input type="date" id="rpt_Fechahasta" data-parametro="rpt.Fechahasta" />
+<label for="rpt_identificacion">Cliente (vacío: todos)</label> <input type="text" id="rpt_identificacion" data-parametro="rpt.identificacion" />
+<label for="rpt_sucursales">Sucursal (0: todas)</label> <input type="number" id="rpt_sucursales" data-parametro="rpt.sucursales" data-tipo="entero" value="0" />
+<label for="rpt_tipocontrato">Tipo de contrato (0: todos)</label> <input type="number" id="rpt_tipocontrato" data-parametro="rpt.tipocontrato" data-tipo="entero" value="0" />
+<label for="rpt_comercial">Vendedor (0: todos)</label> <input type="text" id="rpt_comercial" data-parametro="rpt.ddlcomercialEmpleado" value="0" />
+</div>
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('CargarReporte')" />
+<div id="resultadoInforme"></div>
 </asp:Content>
