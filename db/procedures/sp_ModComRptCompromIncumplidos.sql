@@ -10,8 +10,8 @@ AS
 BEGIN
     SET NOCOUNT ON;
 
-    SELECT SUM(CASE WHEN a.estado = 1 AND a.dtmfechaComprom < GETDATE() THEN 1 ELSE 0 END) AS Incumplidas,
-           SUM(CASE WHEN a.estado <> 1 THEN 1 ELSE 0 END) AS Cumplidas,
+    SELECT CAST(SUM(CASE WHEN a.estado = 1 AND a.dtmfechaComprom < GETDATE() THEN 1 ELSE 0 END) AS INT) AS Incumplidas,
+           CAST(SUM(CASE WHEN a.estado <> 1 THEN 1 ELSE 0 END) AS INT) AS Cumplidas,
            a.emp_identifi,
            MAX(LTRIM(RTRIM(ISNULL(e.emp_nombre, '') + ' ' + ISNULL(e.emp_primer_apellido, '') + ' ' + ISNULL(e.emp_segundo_apellido, '')))) AS Empleado
     FROM dbo.gim_ModComProgramActividad a

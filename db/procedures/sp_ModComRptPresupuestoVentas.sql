@@ -13,9 +13,9 @@ BEGIN
 
     SELECT e.emp_identifi,
            MAX(LTRIM(RTRIM(ISNULL(e.emp_nombre, '') + ' ' + ISNULL(e.emp_primer_apellido, '') + ' ' + ISNULL(e.emp_segundo_apellido, '')))) AS Empleado,
-           COUNT(*) AS ClientesAVencer, SUM(ISNULL(v.plusu_valor, 0)) AS ValorAVencer,
-           SUM(v.renovado) AS CantidadRenovados, SUM(CASE WHEN v.renovado = 1 THEN ISNULL(v.plusu_valor, 0) ELSE 0 END) AS ValorRenovados,
-           SUM(1 - v.renovado) AS CantidadNORenovados, SUM(CASE WHEN v.renovado = 0 THEN ISNULL(v.plusu_valor, 0) ELSE 0 END) AS ValorNORenovados,
+           CAST(COUNT(*) AS INT) AS ClientesAVencer, SUM(ISNULL(v.plusu_valor, 0)) AS ValorAVencer,
+           CAST(SUM(v.renovado) AS INT) AS CantidadRenovados, SUM(CASE WHEN v.renovado = 1 THEN ISNULL(v.plusu_valor, 0) ELSE 0 END) AS ValorRenovados,
+           CAST(SUM(1 - v.renovado) AS INT) AS CantidadNORenovados, SUM(CASE WHEN v.renovado = 0 THEN ISNULL(v.plusu_valor, 0) ELSE 0 END) AS ValorNORenovados,
            CAST(SUM(v.renovado) * 100 / COUNT(*) AS INT) AS PorcentCumplimiento
     FROM (SELECT pu.plusu_valor, c.cli_comercial, c.cdgimnasio,
                  CASE WHEN EXISTS (SELECT 1 FROM dbo.gim_planes_usuario n

@@ -21,9 +21,9 @@ BEGIN
            h.profesor AS idEmployee,
            LTRIM(RTRIM(ISNULL(e.emp_nombre, '') + ' ' + ISNULL(e.emp_primer_apellido, '') + ' ' + ISNULL(e.emp_segundo_apellido, ''))) AS employee,
            a.cdclase, cl.nombre AS className, h.dia AS dayClass, a.id AS idCA, a.cdgimnasio, a.cdreserva, a.cdhorario_clase,
-           a.inicioAtencion, CAST(CAST(r.fecha_clase AS DATE) AS DATETIME) + CAST(CAST(h.hora AS TIME) AS DATETIME) AS dateClass,
+           a.inicioAtencion, DATEADD(MINUTE, DATEPART(HOUR, h.hora) * 60 + DATEPART(MINUTE, h.hora), CAST(CAST(r.fecha_clase AS DATE) AS DATETIME)) AS dateClass,
            a.finAtencion,
-           DATEDIFF(MINUTE, CAST(CAST(r.fecha_clase AS DATE) AS DATETIME) + CAST(CAST(h.hora AS TIME) AS DATETIME), a.inicioAtencion) AS timeDelay,
+           DATEDIFF(MINUTE, DATEADD(MINUTE, DATEPART(HOUR, h.hora) * 60 + DATEPART(MINUTE, h.hora), CAST(CAST(r.fecha_clase AS DATE) AS DATETIME)), a.inicioAtencion) AS timeDelay,
            CASE WHEN a.finAtencion IS NULL THEN 'En curso' ELSE 'Finalizada' END AS state,
            r.IdentificacionCliente AS identification,
            LTRIM(RTRIM(ISNULL(c.cli_nombres, '') + ' ' + ISNULL(c.cli_primer_apellido, '') + ' ' + ISNULL(c.cli_segundo_apellido, ''))) AS nameClient
