@@ -1,3 +1,15 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/InformesEmpleado_GymSoft.master" Inherits="Solnotra.NorriVo.Informes.InfCodigosPromocionales" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<script src="/Scripts/informes.js"></script>
+<h3>Códigos promocionales</h3>
+<div id="filtrosInforme">
+<label for="fechaInicio">Desde</label> <input type="date" id="fechaInicio" data-parametro="fechaInicio" />
+<label for="fechaFin">Hasta</label> <input type="date" id="fechaFin" data-parametro="fechaFin" />
+<label for="tipoCodigo">Tipo (0: todos, 1: convenio, 2: referido)</label> <input type="number" id="tipoCodigo" data-parametro="tipoCodigo" data-tipo="entero" value="0" />
+<label for="sucursal">Sucursal (0: todas)</label> <input type="number" id="sucursal" data-parametro="sucursal" data-tipo="entero" value="0" />
+<label for="codigo">Código (vacío: todos)</label> <input type="text" id="codigo" data-parametro="codigo" />
+<label for="ddlcomercialEmpleado">Vendedor (0: todos)</label> <input type="text" id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado" value="0" />
+</div>
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('cargarInformeCodigosPromocionales')" />
+<div id="resultadoInforme"></div>
 </asp:Content>
