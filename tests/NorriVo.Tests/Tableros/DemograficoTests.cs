@@ -1,0 +1,32 @@
+using System;
+using System.Linq;
+using Newtonsoft.Json.Linq;
+using Solnotra.NorriVo.Informes;
+using Xunit;
+
+namespace NorriVo.Tests.Tableros
+{
+    /// <summary>The demographic report (Informes/InfDemograficosObjetivos) and the clients' projection
+    /// (Informes/InfProyeccionClientes), through their pages' web methods, on far days that only this test's plan holds.</summary>
+    public class DemograficoTests
+    {
+        [Fact]
+        public void DemographicReportCountsTheClientWithAPlanInForceByGender()
+        {
+            int suc = Datos.Sucursal();
+            var dia = new DateTime(2095, 1, 1).AddDays(suc % 3000);
+            Datos.Factura(suc, Datos.Cliente(suc, DateTime.Today, sexo: 2), 80000, dia, dia.AddDays(10));
+
+            var sucursal = JArray.Parse(Pagina.Web(suc, "/Informes/InfDemograficosObjetivos.aspx?id=1", typeof(InfDemograficosObjetivos), "cargarInforme",
+                0, dia.AddDays(2), dia.AddDays(3), true, true, false)).Single();
+            Assert.Equal(1, (int)sucursal["cantActivos"]);
+            Assert.Equal(0, (int)sucursal["cantInscritos"]);
+            Assert.Equal(1, sucursal["generoActivos"].Sum(g => (int)g["cantidad"]));
+            Assert.Equal(1, (int)sucursal["primeraVezActivosNo"]);
+
+            var proyeccion = JArray.Parse(Pagina.Web(suc, "/Informes/InfProyeccionClientes.aspx?id=1", typeof(InfProyeccionClientes), "cargarInforme",
+                0, dia.AddDays(2), dia.AddDays(3), true));
+            Assert.All(proyeccion, p => Assert.Equal("0", (string)p["cancelacionesRecurrencia"]));
+        }
+    }
+}
