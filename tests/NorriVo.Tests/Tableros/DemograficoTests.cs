@@ -14,7 +14,7 @@ namespace NorriVo.Tests.Tableros
         public void DemographicReportCountsTheClientWithAPlanInForceByGender()
         {
             int suc = Datos.Sucursal();
-            var dia = new DateTime(2095, 1, 1).AddDays(suc % 3000);
+            var dia = new DateTime(2070, 1, 1).AddDays(suc % 3000);
             Datos.Factura(suc, Datos.Cliente(suc, DateTime.Today, sexo: 2), 80000, dia, dia.AddDays(10));
 
             var sucursal = JArray.Parse(Pagina.Web(suc, "/Informes/InfDemograficosObjetivos.aspx?id=1", typeof(InfDemograficosObjetivos), "cargarInforme",
