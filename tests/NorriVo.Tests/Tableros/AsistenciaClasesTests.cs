@@ -7,7 +7,8 @@ using Xunit;
 
 namespace NorriVo.Tests.Tableros
 {
-    /// <summary>The classes attended report (Empleado/Informes/ClassAttendedReport), through the code its page runs.</summary>
+    /// <summary>The classes attended report (Empleado/Informes/ClassAttendedReport) and a class's bookings (Empleado/Empleado_AsistenciaCliente),
+    /// through the code their pages run.</summary>
     public class AsistenciaClasesTests
     {
         [Fact]
@@ -42,6 +43,10 @@ namespace NorriVo.Tests.Tableros
             Assert.Equal("Prueba Tablero", fila.nameClient);
             Assert.Equal(5, fila.timeDelay);
             Assert.Equal("En curso", fila.state);
+
+            var reserva = new HorariosClaseBll(1).GetAsistenciaHorario(clase, 1).Single();
+            Assert.Equal("Prueba Tablero", reserva.nombreCliente);
+            Assert.Equal("Asistio", reserva.estado);
         }
     }
 }

@@ -1,3 +1,26 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/InformesEmpleado_GymSoft.master" Inherits="Solnotra.NorriVo.Informes.Consolidated.SalesConsolidated" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<script src="/Scripts/informes.js"></script>
+<h3>Consolidado de ventas</h3>
+<div id="filtrosInforme">
+<label for="opts_dateFrom">Desde</label> <input type="date" id="opts_dateFrom" data-parametro="opts.dateFrom" />
+<label for="opts_dateTo">Hasta</label> <input type="date" id="opts_dateTo" data-parametro="opts.dateTo" />
+<label for="opts_nit">Empresa (0: todas)</label> <input type="text" id="opts_nit" data-parametro="opts.nit" value="0" />
+<label for="opts_idBranch">Sucursal (0: todas)</label> <input type="number" id="opts_idBranch" data-parametro="opts.idBranch" data-tipo="entero" value="0" />
+<label for="opts_isConsolidated">Consolidado</label> <input type="checkbox" id="opts_isConsolidated" data-parametro="opts.isConsolidated" checked="checked" />
+<label for="opts_isIncludeRenewedClients">Incluir renovados</label> <input type="checkbox" id="opts_isIncludeRenewedClients" data-parametro="opts.isIncludeRenewedClients" />
+</div>
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('getMainConsolidatedServer')" />
+<input type="button" id="btnFormasPago" value="Formas de pago" onclick="consultarInforme('getPaymentMethodsServer')" />
+<div id="resultadoInforme"></div>
+<script type="text/javascript">
+  // One block for each branch of the answer: its name and its items.
+  var mostrarBloque = mostrarInforme;
+  mostrarInforme = function (datos) {
+    if (!datos || !datos.length) { mostrarBloque(datos); return; }
+    var todo = $('<div>');
+    $.each(datos, function (i, s) { mostrarBloque(s); todo.append($('#resultadoInforme').children().detach()); });
+    $('#resultadoInforme').empty().append(todo);
+  };
+</script>
 </asp:Content>
