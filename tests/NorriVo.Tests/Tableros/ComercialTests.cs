@@ -43,7 +43,16 @@ namespace NorriVo.Tests.Tableros
             Assert.Equal(1, compromisos["Cumplidas"]);
             Assert.Equal(0, compromisos["Incumplidas"]);
 
-            Datos.Factura(suc, cliente, 60000, DateTime.Today, DateTime.Today.AddMonths(1));
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                ctx.gim_clientes.Single(c => c.cdgimnasio == 1 && c.cli_identifi == cliente).cli_comercial = 1000000001;
+                ctx.SubmitChanges();
+            }
+            Datos.Factura(suc, cliente, 60000, DateTime.Today, dia);
+            DataRow vendedor = bll.InformeModComRptPresupuestoVentas(dia, dia, 1).Tables[0].Rows.Cast<DataRow>().Single();
+            Assert.Equal(1, vendedor["ClientesAVencer"]);
+            Assert.Equal(1, vendedor["CantidadNORenovados"]);
+
             string datos = "[{\"datosGlobales\":{\"jsonCampanas\":[{\"datosCampana\":{\"intID\":" + campana + "}}]}}]";
             var medicion = JArray.Parse(Pagina.Web(suc, "/Empleado/Comercial/Actividades2.aspx?id=1", typeof(Actividades2), "ConsultarInformeDeMedicion", datos)).Single();
             Assert.Equal("2", (string)medicion["CantidadDeContactos"]);
