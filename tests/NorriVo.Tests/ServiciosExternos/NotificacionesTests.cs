@@ -99,8 +99,8 @@ namespace NorriVo.Tests.ServiciosExternos
         [Fact]
         public void StaffBookingOfAClassMailsTheClientItsConfirmation()
         {
-            // In the culture of the site's requests (the booking reads its dates in it), as the booking tests run.
-            Clases.Aparte.Correr(() =>
+            // In the culture of the site's requests, which Aparte gives (the booking reads its dates in it).
+            Aparte.Correr(() =>
             {
                 ServidorDelGimnasio();
                 DateTime manana = DateTime.Today.AddDays(1);
