@@ -4,7 +4,7 @@ CREATE TABLE [dbo].[tblFechasEspeciales] (
     [dtmFechaEspecial] DATETIME NOT NULL,
     [intAno] SMALLINT NOT NULL,
     [intidTipoFecha] SMALLINT NOT NULL,
-    [intpkIdFechaEspecial] INT NOT NULL,
+    [intpkIdFechaEspecial] INT IDENTITY(1,1) NOT NULL,
     CONSTRAINT [PK_tblFechasEspeciales] PRIMARY KEY ([intpkIdFechaEspecial])
 );
 GO

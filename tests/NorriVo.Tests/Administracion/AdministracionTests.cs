@@ -53,6 +53,13 @@ namespace NorriVo.Tests.Administracion
         }
 
         [Fact]
+        public void EachSpecialDateOfAYearIsSavedUnderAKeyOfItsOwn()
+        {
+            short ano = (short)new Random().Next(2100, 9000);
+            Assert.Equal("1:05-10,2:05-11", PaginasPersonal.En(p => p.FechasEspecialesGuardadas(ano)));
+        }
+
+        [Fact]
         public void TheAdministrationFeeIsOwedOnTheFirstPlanOrInItsCollectionMonth()
         {
             int gym = new Random().Next(100000, 999999), cobro = 7;

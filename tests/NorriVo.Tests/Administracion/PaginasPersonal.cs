@@ -92,6 +92,18 @@ namespace NorriVo.Tests.Administracion
                 string.Join(",", Solnotra.NorriVo.Empleado.Seguridad.Empleado_Seguridad_Users.GetSucursalesUser(usuario).Where(s => s.Value == "1").Select(s => s.Value + ":" + s.Value1)));
         }
 
+        /// <summary>Saves two special dates of a year as the special dates page does and lists them: "type:date" of each.</summary>
+        public string FechasEspecialesGuardadas(short ano)
+        {
+            return Correr("/Empleado/Administracion/FechasEspecialesDiasProfesion.aspx?id=1", () =>
+            {
+                foreach (short tipo in new short[] { 1, 2 })
+                    new NorriVo.Core.BLL.FechaEspecialesBll().insertarFechaEspecial(new NorriVo.Core.DAL.tblFechasEspeciales { cdGimnasio = 1, intAno = ano, intidTipoFecha = tipo, dtmFechaEspecial = new DateTime(ano, 5, 9 + tipo) });
+                return string.Join(",", new NorriVo.Core.BLL.FechaEspecialesBll().consultarFechasEspeciales(1, ano).Rows.Cast<System.Data.DataRow>()
+                    .Select(r => r["intidTipoFecha"] + ":" + Convert.ToDateTime(r["dtmFechaEspecial"]).ToString("MM-dd")));
+            });
+        }
+
         /// <summary>Saves a zone of branch 1 and lists the gym's zones, active zones and the zones of branch 1 with that name.</summary>
         public string ZonaGuardadaYListada(string nombre, bool activa)
         {
