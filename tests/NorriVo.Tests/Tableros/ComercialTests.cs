@@ -48,8 +48,9 @@ namespace NorriVo.Tests.Tableros
                 ctx.gim_clientes.Single(c => c.cdgimnasio == 1 && c.cli_identifi == cliente).cli_comercial = 1000000001;
                 ctx.SubmitChanges();
             }
-            Datos.Factura(suc, cliente, 60000, DateTime.Today, dia);
-            DataRow vendedor = bll.InformeModComRptPresupuestoVentas(dia, dia, 1).Tables[0].Rows.Cast<DataRow>().Single();
+            var vence = new DateTime(2060, 1, 1).AddDays(suc % 3000);
+            Datos.Factura(suc, cliente, 60000, DateTime.Today, vence);
+            DataRow vendedor = bll.InformeModComRptPresupuestoVentas(vence, vence, 1).Tables[0].Rows.Cast<DataRow>().Single();
             Assert.Equal(1, vendedor["ClientesAVencer"]);
             Assert.Equal(1, vendedor["CantidadNORenovados"]);
 
