@@ -8,6 +8,7 @@ using Xunit;
 namespace NorriVo.Tests.Integraciones
 {
     /// <summary>The kiosk (Quiosco/Principal/*) for a client with a plan: the plan's contract and the consent to sign.</summary>
+    [Collection("Paginas")]
     public class QuioscoTests
     {
         [Fact]
@@ -28,6 +29,21 @@ namespace NorriVo.Tests.Integraciones
             Assert.Contains("Ana Prueba", SignContracts.ConsultarContratosPlan(1, 1, factura, id).Single().cont_texto);
             Assert.Contains(id, signconsent.ConsultarContrato(1, id).Single().cont_texto);
             Assert.Empty(signconsent.ConsultarContrato(1, "1" + id));
+        }
+
+        [Fact]
+        public void ClientWithAPlanSignsThePlansContractOnce()
+        {
+            string id = ServiciosWebTests.Cliente(DateTime.Today.AddMonths(1));
+            int factura = new PlanesUsuarioBll(1).GetPlanActualDelCliente(id, 1).plusu_numero_fact;
+            var firma = new signcontract.gimdetalle_contrato { cdgimnasio = 1, dtcont_doc_cliente = double.Parse(id), dtcont_numero_plan = factura, dtcont_sucursal_plan = 1,
+                dtcont_txtContrato = "Yo Ana Prueba firmo", dtcont_firma_cliente = "data:image/png;base64,iVBORw0KGgo=" };
+            // the kiosk's request, with no staff session (the signature's movement is logged with no user)
+            Pagina.Entrar("/Quiosco/Principal/signcontract.aspx", null, null);
+            Assert.True(signcontract.GuardarFirmacontrato(firma, "F"));
+            using (var dc = new AbstractEntityDataContext(1))
+                Assert.Equal(factura, dc.gim_detalle_contrato.Single(d => d.cdgimnasio == 1 && d.dtcont_doc_cliente == double.Parse(id)).dtcont_numero_plan);
+            Assert.Contains("no tiene plan vigente", Assert.Throws<Exception>(() => signcontract.GuardarFirmacontrato(firma, "F")).Message);
         }
     }
 }
