@@ -6,9 +6,12 @@
 // (tblEmpresas), users (tblUsuariosClientes), profiles (tblRoles), forms (tblFormularios), form permissions
 // (tblDetalleRoles), special permissions (Permission, PermissionCategory, PermissionDetail), menus (tblMenus),
 // sessions (tblSessiones) and tutorial videos (TutorialVideos); the saving operations (users, profiles and their forms
-// and permissions, passwords, states, sessions) write there. Not answered: getConnectionByCompanyApplication (the
-// gym's own database, which the data context asks for only outside bitAmbienteDLLO) and the client's operations that
-// the code never calls.
+// and permissions, passwords, states, sessions) write there. getConnectionByCompanyApplication answers a company of
+// tblEmpresas and an application of tblAplicaciones with the data host this stand-in reaches (server, user and
+// password of strConexionMelleTia) and the company's gym database, SYLATO_<gym code>: the gym that names the company
+// (gim_gimnasio.IdMelleTia), or, for a company that no gym names yet (the platform administrator is creating it), the
+// code equal to its central id; each value in the form the callers decrypt (the code's own dEncriptaDesdencripta).
+// Not answered: the client's operations that the code never calls.
 //   The licence (PlanEmpresa, PlanEmpresaVigente, EmpresaPlanActivoVigente): a licence server stand-in always
 //   refuses: no rows, whatever is asked.
 //   Users' passwords are kept and checked in the form the project's code stores them (nEncriptaDesdencripta.Encriptar).
@@ -120,6 +123,38 @@ namespace wsMelleTia
         public DataTable EmpresaPlanActivoVigente(string intIdEmpresa)
         {
             return new DataTable("EmpresaPlanActivoVigente");
+        }
+
+        /// <summary>The connection of a company's application (eConnection of the Core's client); null when the company or the application is unknown.</summary>
+        [WebMethod]
+        [SoapDocumentMethod(NamespaceCore + "getConnectionByCompanyApplication", RequestNamespace = NamespaceCore, ResponseNamespace = NamespaceCore)]
+        public eConnection getConnectionByCompanyApplication(int companyID, int applicationID)
+        {
+            DataTable empresa = Consulta("Empresa", "SELECT e.intpkIdEmpresa, (SELECT MIN(g.cdgimnasio) FROM gim_gimnasio g WHERE g.IdMelleTia = e.intpkIdEmpresa) AS cdgimnasio " +
+                "FROM tblEmpresas e WHERE e.intpkIdEmpresa = @empresa AND EXISTS (SELECT 1 FROM tblAplicaciones a WHERE a.intpkIdAplicacion = @aplicacion)",
+                "@empresa", companyID, "@aplicacion", applicationID);
+            if (empresa.Rows.Count == 0)
+                return null;
+            object gimnasio = empresa.Rows[0]["cdgimnasio"];
+            var datos = new SqlConnectionStringBuilder(ConfigurationManager.ConnectionStrings["strConexionMelleTia"].ConnectionString);
+            var cifrado = new dEncriptaDesdencripta();
+            return new eConnection
+            {
+                server = cifrado.Encripta(datos.DataSource),
+                dataBase = cifrado.Encripta("SYLATO_" + (gimnasio == DBNull.Value ? companyID : Convert.ToInt32(gimnasio))),
+                userDataBase = cifrado.Encripta(datos.UserID),
+                passwordDataBase = cifrado.Encripta(datos.Password)
+            };
+        }
+
+        /// <summary>The connection record of getConnectionByCompanyApplication, as the Core's client reads it.</summary>
+        [System.Xml.Serialization.XmlType(Namespace = NamespaceCore)]
+        public class eConnection
+        {
+            public string server { get; set; }
+            public string dataBase { get; set; }
+            public string userDataBase { get; set; }
+            public string passwordDataBase { get; set; }
         }
 
         /// <summary>The menus of the company's staff area (tblMenus, bitClientes 0).</summary>
