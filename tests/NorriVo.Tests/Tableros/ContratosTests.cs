@@ -39,7 +39,7 @@ namespace NorriVo.Tests.Tableros
             DataRow fila = bll.GetContracts(1, cliente, hoy, hoy, suc, 0, "0", "1000000001").Rows.Cast<DataRow>().Single();
             Assert.Equal("Prueba Tablero", fila["clientName"]);
             Assert.Equal(numero.ToString(), fila["contractNumber"].ToString());
-            Assert.Equal(hoy.ToString("yyyy/MM/dd"), fila["signDate"]);
+            Assert.Equal(hoy.ToString("dd/MM/yyyy"), fila["signDate"]);
             Assert.Equal("AFILIACION", fila["contractTypeName"]);
 
             DataRow impreso = bll.GetContractTosToPrint(1, new List<int> { numero }).Rows.Cast<DataRow>().Single();
