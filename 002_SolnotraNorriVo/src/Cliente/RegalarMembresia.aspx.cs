@@ -75,7 +75,7 @@ namespace Solnotra.NorriVo.Cliente
 
                 // Values are concatenated without URL encoding, and the e-mail here is the
                 // untrimmed text while the session copy is trimmed.
-                String Request = "?cedreg=" + sessionRegalarMembresia.IdentificacionMembresia + "&mailregalo=" + txt_Correo.Text;
+                String Request = "?cedreg=" + sessionRegalarMembresia.IdentificacionMembresia + "&mailregalo=" + txt_Correo.Text + "&id=" + session_usuario.cdgimnasio;
                 // false keeps the response running; nothing follows in the try, so no extra work
                 // runs after the redirect.
                 Response.Redirect(ResolveUrl("~/Autoregistro/Registro.aspx" + Request), false);

@@ -105,7 +105,7 @@ namespace NorriVo.Tests.ServiciosExternos
         [Fact]
         public void GiftsPaymentPagesOfferThePaymentFormStaffSavedForThePlan()
         {
-            Aparte.Correr(() =>
+            Clases.Aparte.Correr(() =>
             {
                 // Staff save a payment form (PSE) for the single payment on the payment forms page.
                 SesionEmpleado.Entrar(SesionEmpleado.Crear());
@@ -120,20 +120,35 @@ namespace NorriVo.Tests.ServiciosExternos
                     "pag_IndicadorMvto", "pag_NaturalezaTccion", "pag_TipoDoctoPago", "pag_TipoMvto", "PlataformaExterna" })
                     forma[k] = "";
                 Assert.Equal("", Solnotra.NorriVo.Empleado.Informacion.Empleado_Informacion_Metodosdepago.guardar(forma));
-                using (var ctx = new AbstractEntityDataContext())
+                try
                 {
-                    // The plan's link to it, as the gym's own program keeps it (no page writes these; plan 1's to form 1 are seeded).
-                    int codigo = ctx.gim_formas_pago.Single(f => f.cdgimnasio == 1 && f.pag_descrip == nombre).pag_codigo;
-                    ctx.gim_DetallePlanesMetodosPago.InsertOnSubmit(new gim_DetallePlanesMetodosPago { dpm_strAplicativo = "SYLATO", dpm_fkintMetodoPago = 1,
-                        dpm_fkintFormaPago = codigo, dpm_fkintPlan = 1, cdgimnasio = 1, bits_replica = "" });
-                    ctx.SubmitChanges();
+                    using (var ctx = new AbstractEntityDataContext())
+                    {
+                        // The plan's link to it, as the gym's own program keeps it (no page writes these; plan 1's to form 1 are seeded).
+                        int codigo = ctx.gim_formas_pago.Single(f => f.cdgimnasio == 1 && f.pag_descrip == nombre).pag_codigo;
+                        ctx.gim_DetallePlanesMetodosPago.InsertOnSubmit(new gim_DetallePlanesMetodosPago { dpm_strAplicativo = "SYLATO", dpm_fkintMetodoPago = 1,
+                            dpm_fkintFormaPago = codigo, dpm_fkintPlan = 1, cdgimnasio = 1, bits_replica = "" });
+                        ctx.SubmitChanges();
+                    }
+                    // The gift's payment page (Autoregistro/Pago.aspx) offers the single and the automatic payment; the payment data page
+                    // (PEL/DatosDelPago.aspx) the form, whose confirmation asks no bank ("No se pudo obtener la respuesta por parte del banco").
+                    var planMetodos = new DetallePlanesMetodosPagoBll();
+                    Assert.Contains(1, planMetodos.GetdetalleMetodosByIdPlan(1, 1));
+                    Assert.Contains(2, planMetodos.GetdetalleMetodosByIdPlan(1, 1));
+                    Assert.Contains(planMetodos.GetFormasByIdPlan(1, 1, 1), f => f.pag_descrip == nombre && f.pag_codigo_web == "PSE");
                 }
-                // The gift's payment page (Autoregistro/Pago.aspx) offers the single and the automatic payment; the payment data page
-                // (PEL/DatosDelPago.aspx) the form, whose confirmation asks no bank ("No se pudo obtener la respuesta por parte del banco").
-                var planMetodos = new DetallePlanesMetodosPagoBll();
-                Assert.Contains(1, planMetodos.GetdetalleMetodosByIdPlan(1, 1));
-                Assert.Contains(2, planMetodos.GetdetalleMetodosByIdPlan(1, 1));
-                Assert.Contains(planMetodos.GetFormasByIdPlan(1, 1, 1), f => f.pag_descrip == nombre && f.pag_codigo_web == "PSE");
+                finally
+                {
+                    // The form goes again (its code is the next of the gym's, which the invoice test reads as a bare payment code).
+                    using (var ctx = new AbstractEntityDataContext())
+                    {
+                        var f = ctx.gim_formas_pago.Single(x => x.cdgimnasio == 1 && x.pag_descrip == nombre);
+                        ctx.gim_DetallePlanesMetodosPago.DeleteAllOnSubmit(ctx.gim_DetallePlanesMetodosPago.Where(d => d.cdgimnasio == 1 && d.dpm_fkintFormaPago == f.pag_codigo && d.dpm_fkintPlan == 1 && d.dpm_fkintMetodoPago == 1 && d.dpm_strAplicativo == "SYLATO"));
+                        ctx.gim_metodos_formas_pago.DeleteAllOnSubmit(ctx.gim_metodos_formas_pago.Where(m => m.cdgimnasio == 1 && m.mfp_fkintPagCodigo == f.pag_codigo));
+                        ctx.gim_formas_pago.DeleteOnSubmit(f);
+                        ctx.SubmitChanges();
+                    }
+                }
             });
         }
 
