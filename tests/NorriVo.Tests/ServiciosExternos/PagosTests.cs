@@ -120,14 +120,17 @@ namespace NorriVo.Tests.ServiciosExternos
                     "pag_IndicadorMvto", "pag_NaturalezaTccion", "pag_TipoDoctoPago", "pag_TipoMvto", "PlataformaExterna" })
                     forma[k] = "";
                 Assert.Equal("", Solnotra.NorriVo.Empleado.Informacion.Empleado_Informacion_Metodosdepago.guardar(forma));
+                bool enlace = false;
                 try
                 {
                     using (var ctx = new AbstractEntityDataContext())
                     {
                         // The plan's link to it, as the gym's own program keeps it (no page writes these; plan 1's to form 1 are seeded).
                         int codigo = ctx.gim_formas_pago.Single(f => f.cdgimnasio == 1 && f.pag_descrip == nombre).pag_codigo;
-                        ctx.gim_DetallePlanesMetodosPago.InsertOnSubmit(new gim_DetallePlanesMetodosPago { dpm_strAplicativo = "SYLATO", dpm_fkintMetodoPago = 1,
-                            dpm_fkintFormaPago = codigo, dpm_fkintPlan = 1, cdgimnasio = 1, bits_replica = "" });
+                        enlace = !ctx.gim_DetallePlanesMetodosPago.Any(d => d.cdgimnasio == 1 && d.dpm_fkintPlan == 1 && d.dpm_fkintMetodoPago == 1 && d.dpm_fkintFormaPago == codigo && d.dpm_strAplicativo == "SYLATO");
+                        if (enlace)
+                            ctx.gim_DetallePlanesMetodosPago.InsertOnSubmit(new gim_DetallePlanesMetodosPago { dpm_strAplicativo = "SYLATO", dpm_fkintMetodoPago = 1,
+                                dpm_fkintFormaPago = codigo, dpm_fkintPlan = 1, cdgimnasio = 1, bits_replica = "" });
                         ctx.SubmitChanges();
                     }
                     // The gift's payment page (Autoregistro/Pago.aspx) offers the single and the automatic payment; the payment data page
@@ -143,7 +146,8 @@ namespace NorriVo.Tests.ServiciosExternos
                     using (var ctx = new AbstractEntityDataContext())
                     {
                         var f = ctx.gim_formas_pago.Single(x => x.cdgimnasio == 1 && x.pag_descrip == nombre);
-                        ctx.gim_DetallePlanesMetodosPago.DeleteAllOnSubmit(ctx.gim_DetallePlanesMetodosPago.Where(d => d.cdgimnasio == 1 && d.dpm_fkintFormaPago == f.pag_codigo && d.dpm_fkintPlan == 1 && d.dpm_fkintMetodoPago == 1 && d.dpm_strAplicativo == "SYLATO"));
+                        if (enlace)
+                            ctx.gim_DetallePlanesMetodosPago.DeleteAllOnSubmit(ctx.gim_DetallePlanesMetodosPago.Where(d => d.cdgimnasio == 1 && d.dpm_fkintFormaPago == f.pag_codigo && d.dpm_fkintPlan == 1 && d.dpm_fkintMetodoPago == 1 && d.dpm_strAplicativo == "SYLATO"));
                         ctx.gim_metodos_formas_pago.DeleteAllOnSubmit(ctx.gim_metodos_formas_pago.Where(m => m.cdgimnasio == 1 && m.mfp_fkintPagCodigo == f.pag_codigo));
                         ctx.gim_formas_pago.DeleteOnSubmit(f);
                         ctx.SubmitChanges();
