@@ -105,7 +105,7 @@ namespace NorriVo.Tests.ServiciosExternos
         [Fact]
         public void GiftsPaymentPagesOfferThePaymentFormStaffSavedForThePlan()
         {
-            Clases.Aparte.Correr(() =>
+            Aparte.Correr(() =>
             {
                 // Staff save a payment form (PSE) for the single payment on the payment forms page.
                 SesionEmpleado.Entrar(SesionEmpleado.Crear());
