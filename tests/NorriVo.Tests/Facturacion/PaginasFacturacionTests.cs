@@ -151,7 +151,7 @@ namespace NorriVo.Tests.Facturacion
                 Vender();
                 var tipo = I.ContratoDatosNew.WM_ConsultaPrincipal().SingleOrDefault(c => c.int_fkTipoContrato == 1);
                 bool guardado = I.ContratoDatosNew.GuardarActualizar(new I.ContratoDatosNew.DatoContrato { int_fkTipoContrato = 1, cont_texto = "Contrato general", cont_firma_responsable = "",
-                    cuestionario = "", codigo = "", updateSave = tipo != null, cont_codigo = 1 });
+                    cuestionario = "", codigo = "", updateSave = tipo != null, cont_codigo = tipo == null ? 1 : tipo.cont_codigo });
                 var porFirmar = I.Empleado_Informacion_ContratoDigitalFirma.ConsultaClienteV(Cliente, "1").Single();
                 var factura = I.Empleado_Informacion_ContratoDigitalFirma.FacturaListCliente(Cliente, 0).Single();
                 bool firmado = I.Empleado_Informacion_ContratoDigitalFirma.GuardarActualizar(new I.Empleado_Informacion_ContratoDigitalFirma.gimdetalle_contrato { tipo = "1",
