@@ -9,15 +9,19 @@
 <label for="opts_idBranch">Sucursal (0: todas)</label> <input type="number" id="opts_idBranch" data-parametro="opts.idBranch" data-tipo="entero" value="0" />
 <label for="opts_isConsolidated">Consolidado</label> <input type="checkbox" id="opts_isConsolidated" data-parametro="opts.isConsolidated" checked="checked" />
 <label for="opts_isIncludeRenewedClients">Incluir renovados</label> <input type="checkbox" id="opts_isIncludeRenewedClients" data-parametro="opts.isIncludeRenewedClients" />
+<label for="opts_id">Concepto (idConcept)</label> <input type="number" id="opts_id" data-parametro="opts.id" data-tipo="entero" value="6" />
+<label for="opts_idPlan">Plan (0: todos)</label> <input type="number" id="opts_idPlan" data-parametro="opts.idPlan" data-tipo="entero" value="0" />
 </div>
 <input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('getMainConsolidatedServer')" />
 <input type="button" id="btnFormasPago" value="Formas de pago" onclick="consultarInforme('getPaymentMethodsServer')" />
+<input type="button" id="btnClientes" value="Clientes del concepto" onclick="consultarInforme('getClientsServer')" />
+<input type="button" id="btnPorPlan" value="Detalle por plan" onclick="consultarInforme('GetPlanDetailConsolidatedServer')" />
 <div id="resultadoInforme"></div>
 <script type="text/javascript">
   // One block for each branch of the answer: its name and its items.
   var mostrarBloque = mostrarInforme;
   mostrarInforme = function (datos) {
-    if (!datos || !datos.length) { mostrarBloque(datos); return; }
+    if (!datos || !datos.length || !datos[0].consolidatedItems) { mostrarBloque(datos); return; }
     var todo = $('<div>');
     $.each(datos, function (i, s) { mostrarBloque(s); todo.append($('#resultadoInforme').children().detach()); });
     $('#resultadoInforme').empty().append(todo);
