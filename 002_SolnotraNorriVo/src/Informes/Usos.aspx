@@ -1,4 +1,29 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/InformesEmpleado_GymSoft.master" Inherits="Solnotra.NorriVo.Informes.Formularios_Usos" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:Label ID="lblMensaje" runat="server" />
+<script src="/Scripts/informes.js"></script>
+<h3>Informe de usos</h3>
+<!-- The report names are the ones sp_Informes and sp_Informes_Det answer (the page's own dropdowns are not in the repository). -->
+<div id="comun">
+<label for="informes">Informe</label> <select id="informes" data-parametro="informes"><option value="EntradasPorHora">Entradas por hora</option><option value="EdadesPorSexo">Edades por sexo</option></select>
+<label for="sucursal">Sucursal (0: todas)</label> <input type="number" id="sucursal" data-parametro="sucursal" data-tipo="entero" value="0" />
+<label for="fDesde">Desde</label> <input type="date" id="fDesde" data-parametro="fDesde" />
+<label for="fHasta">Hasta</label> <input type="date" id="fHasta" data-parametro="fHasta" />
+</div>
+<input type="button" value="Entradas por hora" onclick="consultarInforme('consultarDatosInformesGenericoWS', '#comun')" />
+<input type="button" value="Edades por sexo" onclick="consultarInforme('consultarDatosInformeSexosWS', '#comun')" />
+<div id="detalle">
+<label for="idComando">Hora (HH:00)</label> <input type="text" id="idComando" data-parametro="idComando" value="07:00" />
+<label for="sexo">Sexo</label> <select id="sexo" data-parametro="sexo"><option value="">Todos</option><option>MASCULINO</option><option>FEMENINO</option></select>
+<input type="button" value="Personas de la hora" onclick="consultarInforme('cargarInformeDetalleWS', '#comun, #detalle')" />
+</div>
+<div id="resultadoInforme"></div>
+<script type="text/javascript">
+  // The ages by sex come as one item holding the two lists: each shows as its table.
+  var mostrarBloque = mostrarInforme;
+  mostrarInforme = function (datos) {
+    if (datos && datos.length == 1 && datos[0].masculino) { mostrarBloque({ masculino: datos[0].masculino, femenino: datos[0].femenino }); return; }
+    mostrarBloque(datos);
+  };
+</script>
 </asp:Content>
