@@ -77,6 +77,25 @@ namespace NorriVo.Tests.Informes
         }
 
         [Fact]
+        public void ARenewalAfterMoreThan30DaysIsAReentryAndAPlanUnpaid30DaysADrop()
+        {
+            int suc = Datos.Sucursal();
+            string e = Datos.Cliente(suc, Hoy), f = Datos.Cliente(suc, Hoy), g = Datos.Cliente(suc, Hoy);
+            Datos.Factura(suc, e, 50000, Hoy.AddDays(-100), Hoy.AddDays(-60));
+            Datos.Factura(suc, e, 50000, Hoy, Hoy.AddMonths(1));
+            Datos.Factura(suc, f, 50000, Hoy.AddDays(-70), Hoy.AddDays(-35));  // ended 35 days ago: 30 days unpaid 5 days ago
+            Datos.Factura(suc, g, 50000, Hoy.AddDays(20), Hoy.AddDays(50));    // bought today, starts after the range
+            var ventas = new PlanesUsuarioBll(1);
+            Func<string, int> cuantos = accion => ventas.getTotalVentasConsolidado(suc, Desde, Hoy, 1, accion, 0, "0").cantidad;
+
+            Assert.Equal(1, cuantos("UnidadesRenovadasReingreso"));
+            Assert.Equal(0, cuantos("UnidadesRenovadasContinuas"));
+            Assert.Equal(1, cuantos("AfiliadosBajaMora"));
+            Assert.Equal(0, cuantos("TotalAfiliadosMora"));
+            Assert.Equal(1, cuantos("AfiliadosConPlanPorIniciarPosteriormente"));
+        }
+
+        [Fact]
         public void SalesConsolidatedAnswersEachConceptOfTheBranchAndNothingForAnotherPeriod()
         {
             int suc = Sucursal(out _, out _, out _, out _);
