@@ -740,6 +740,7 @@ namespace SqlServerStandIn
                         break;
                     }
                 case CreateDatabaseStatement cdb: srv.CreateEmpty(cdb.DatabaseName.Value); break;
+                case CreateUserStatement _: break; // logins and permissions are not kept (as sp_addrolemember)
                 case CreateTypeTableStatement ctt: db.TableTypes[Translator.Lower(ctt.Name)] = ctt.Definition; break;
                 case CreateTypeUddtStatement cut: Translator.AliasTypes[Translator.Lower(cut.Name)] = cut.DataType; break;
                 case FunctionStatementBody fb:

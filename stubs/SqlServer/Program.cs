@@ -221,6 +221,7 @@ DO $$ DECLARE t text; o text; n text; BEGIN
       EXECUTE format('CREATE OPERATOR %s (LEFTARG = text, RIGHTARG = %s, FUNCTION = tsql_text_%s_%s)', o, t, n, t);
     END LOOP;
   END LOOP; END $$;
+CREATE VIEW database_principals AS SELECT CAST(NULL AS varchar(128)) AS name, CAST(NULL AS varchar(1)) AS type WHERE false; -- sys.database_principals: no users are kept
 CREATE FUNCTION len(text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT length(rtrim($1))$$;
 CREATE FUNCTION datalength(text) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT 2 * char_length($1)$$; -- as NVARCHAR (LINQ to SQL: DATALENGTH(@p) / 2)
 CREATE FUNCTION datalength(bytea) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT octet_length($1)$$;
