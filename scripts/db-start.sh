@@ -48,6 +48,9 @@ trap cleanup EXIT
 trap 'exit 130' INT
 trap 'exit 143' TERM
 
+# The scripts of a new company's database (CompanyBll.createStructure: rootFileCreateStructure, rootFileDataMaster).
+"$ROOT/scripts/company-scripts.sh" "$DBDIR"
+
 ARGS=(--listen "127.0.0.1:$TDSPORT" --pg "Host=127.0.0.1;Port=$PGPORT;Username=$PGUSER_")
 for d in $DBS; do
   if [ -d "$DBDIR/$d" ]; then ARGS+=(--db "$d=$DBDIR/$d"); else ARGS+=(--db "$d=$DBDIR"); fi
