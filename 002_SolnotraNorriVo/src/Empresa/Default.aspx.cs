@@ -38,7 +38,7 @@ namespace Solnotra.NorriVo.Empresa
                 {
                     ovariables = (ObjSession)Session["Empresa"];
 
-                    if (!ovariables.terminoRegistro(ovariables.Usuario, ovariables.cdgimnasio))
+                    if (ovariables.Usuario != null && !ovariables.terminoRegistro(ovariables.Usuario, ovariables.cdgimnasio))
                     {
                         if (ovariables.redireccionarAlPasoRegistro(ovariables.Usuario, ovariables.cdgimnasio, HttpContext.Current.Request.Url.AbsolutePath))
                             return;

@@ -55,7 +55,8 @@ namespace Solnotra.NorriVo.master_pages
                 global::NorriVo.Core.Session.ObjSession objSession = new global::NorriVo.Core.Session.ObjSession();
                 objSession = (global::NorriVo.Core.Session.ObjSession)this.Session["Empresa"];
 
-                if (!objSession.terminoRegistro(objSession.Usuario, objSession.cdgimnasio))
+                // the gym's own session (registrarInicioSesion_Empresa, the shop's entry) has no user and no registration
+                if (objSession.Usuario == null || !objSession.terminoRegistro(objSession.Usuario, objSession.cdgimnasio))
                 {
                     Cabecera.Visible = false;
                     CabeceraSupVisible = true;

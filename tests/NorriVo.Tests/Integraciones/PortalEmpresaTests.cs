@@ -65,5 +65,24 @@ namespace NorriVo.Tests.Integraciones
             Assert.NotEmpty(fila.Sede);
             Assert.NotEmpty(fila.Plan);
         }
+
+        [Fact]
+        public void TheGymsOwnSessionWithoutAUserOpensTheCompanyHome()
+        {
+            // the shop's entry (Autoregistro/Shop_inicioSesion.aspx?id=1) keeps the gym's session under "Empresa", with no user
+            var contexto = Pagina.Entrar("/Autoregistro/Shop_inicioSesion.aspx", null, null);
+            Assert.True(new Solnotra.NorriVo.AppCode.RegistrarSesion().registrarInicioSesion_Empresa(1));
+            Assert.Null(((ObjSession)contexto.Session["Empresa"]).Usuario);
+            var maestra = new Solnotra.NorriVo.master_pages.Empresa { Page = Pagina.Crear<Default>(Pagina.Entrar("/Empresa/Default.aspx", "Empresa", contexto.Session["Empresa"])) };
+            var salir = new LinkButton();
+            var cabecera = new System.Web.UI.HtmlControls.HtmlGenericControl();
+            foreach (var (campo, control) in new (string, object)[] { ("img_Logo_CabeceraSup", new Image()), ("hlnk_URLGimnasioSup", new HyperLink()), ("head_CabeceraSup", new System.Web.UI.HtmlControls.HtmlGenericControl()),
+                ("Cabecera", cabecera), ("lbl_NombreUsuario", new Label()), ("lbl_NombreGym", new Label()), ("lbl_Sucursal", new Label()), ("img_Gimnasio", new Image()),
+                ("hlnk_URLGimnasio", new HyperLink()), ("lnkbtn_Login", salir) })
+                typeof(Solnotra.NorriVo.master_pages.Empresa).GetField(campo, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(maestra, control);
+            typeof(Solnotra.NorriVo.master_pages.Empresa).GetMethod("Page_Load", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(maestra, new object[] { null, EventArgs.Empty });
+            Assert.False(cabecera.Visible);
+            Assert.Equal("SALIR", salir.Text);
+        }
     }
 }
