@@ -13,7 +13,7 @@
 <p>Contrato <input type="text" data-parametro="contractList[].dtcont_FKcontrato" data-respuesta="id" data-tipo="entero" /></p>
 <p>Texto del contrato <textarea data-parametro="contractList[].dtcont_txtContrato" data-respuesta="contractText" rows="4" cols="60"></textarea></p>
 <p>Firma (imagen PNG) <input type="file" accept="image/png" data-parametro="contractList[].dtcont_firma_cliente" /></p>
-<input type="hidden" data-parametro="tipofirma" value="F" />
+<input type="hidden" data-parametro="tipofirma" value="D" />
 <input type="button" value="Firmar" onclick="consultarInforme('GuardarFirmacontrato', '#firma, #cliente')" />
 </div>
 <div id="resultadoInforme"></div>
