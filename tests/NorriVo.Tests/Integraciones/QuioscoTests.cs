@@ -20,10 +20,10 @@ namespace NorriVo.Tests.Integraciones
             string id = ServiciosWebTests.Cliente(DateTime.Today.AddMonths(1));
             using (var dc = new AbstractEntityDataContext(1))
             {
-                // the gym's plan contract (type 1) and consent (type 5), as the contracts page keeps them
+                // the gym's plan contract (type 1) and consent (type 5), as the contracts page keeps them (code = type, ContratoDatosNew.GuardarActualizar)
                 foreach (int tipo in new[] { 1, 5 })
                     if (!dc.gim_contrato.Any(c => c.cdgimnasio == 1 && c.int_fkTipoContrato == tipo))
-                        dc.gim_contrato.InsertOnSubmit(new gim_contrato { cdgimnasio = 1, cont_codigo = 900 + tipo, int_fkTipoContrato = tipo, cont_activar = true, cont_mostrar_contrato = true,
+                        dc.gim_contrato.InsertOnSubmit(new gim_contrato { cdgimnasio = 1, cont_codigo = tipo, int_fkTipoContrato = tipo, cont_activar = true, cont_mostrar_contrato = true,
                             bits_replica = "", cont_texto = "Yo <<NombreCliente>>, <<IdentificacionCliente>>, firmo el " + tipo });
                 dc.SubmitChanges();
             }
