@@ -41,6 +41,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
             encabezado.pag_modificado = 1;
             encabezado.bool_modificado_replica = true;
             encabezado.cdgimnasio = cdgimnasio;
+            encabezado.bits_replica = "111111111111111111111111111111";
             creditosBll.InsertCreditoPagoEnc(encabezado);
 
             using (global::NorriVo.Core.DAL.AbstractEntityDataContext db = new global::NorriVo.Core.DAL.AbstractEntityDataContext(cdgimnasio))
@@ -66,6 +67,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                     detalle.bool_modificado_replica = true;
                     detalle.cdgimnasio = cdgimnasio;
                     detalle.det_codigo_pago = formaPago;
+                    detalle.bits_replica = "111111111111111111111111111111";
                     creditosBll.InsertCreditoPagoDet(detalle);
 
                     credito.cre_valor_abono = abonado;
