@@ -2,21 +2,25 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <asp:Label ID="lbl_Planes" runat="server"></asp:Label>
-<asp:GridView ID="grv_Planes" runat="server"></asp:GridView>
+<asp:GridView ID="grv_Planes" runat="server" DataSourceID="sds_Planes"></asp:GridView>
 <asp:Label ID="lbl_Transacciones" runat="server"></asp:Label>
-<asp:GridView ID="grv_Transacciones" runat="server"></asp:GridView>
+<asp:GridView ID="grv_Transacciones" runat="server" DataSourceID="sds_Transacciones"></asp:GridView>
 <asp:Label ID="lbl_PasosRegistro" runat="server"></asp:Label>
-<asp:GridView ID="grv_PasosRegistro" runat="server"></asp:GridView>
+<asp:GridView ID="grv_PasosRegistro" runat="server" DataSourceID="sds_PasosRegistro"></asp:GridView>
 <asp:CheckBox ID="chk_Filtros" runat="server" OnCheckedChanged="chk_Filtros_CheckedChanged"></asp:CheckBox>
 <div id="div_filtros" runat="server"></div>
 <asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
 <asp:Button ID="btn_Filtrar" Text="Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
-<asp:GridView ID="grv_Clientes" runat="server" OnRowDataBound="grv_Clientes_RowDataBound" OnPageIndexChanging="grv_Clientes_PageIndexChanging" OnSorting="grv_Clientes_Sorting"></asp:GridView>
-<asp:SqlDataSource ID="sds_Clientes" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /></SelectParameters></asp:SqlDataSource>
-<asp:SqlDataSource ID="sds_Planes" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /><asp:Parameter Name="Identificacion" /></SelectParameters></asp:SqlDataSource>
-<asp:SqlDataSource ID="sds_PasosRegistro" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /><asp:Parameter Name="Usuario" /></SelectParameters></asp:SqlDataSource>
-<asp:SqlDataSource ID="sds_Transacciones" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /><asp:Parameter Name="Identificacion" /></SelectParameters></asp:SqlDataSource>
-<asp:Button ID="btn_Planes" runat="server" OnClick="btn_Planes_Click"></asp:Button>
-<asp:Button ID="btn_Transacciones" runat="server" OnClick="btn_Transacciones_Click"></asp:Button>
-<asp:Button ID="btn_PasosRegistro" runat="server" OnClick="btn_PasosRegistro_Click"></asp:Button>
+<asp:GridView ID="grv_Clientes" runat="server" DataSourceID="sds_Clientes" AutoGenerateColumns="false" AllowPaging="true" OnRowDataBound="grv_Clientes_RowDataBound" OnPageIndexChanging="grv_Clientes_PageIndexChanging" OnSorting="grv_Clientes_Sorting"><Columns>
+<asp:BoundField DataField="Identificacion" HeaderText="Identificación" />
+<asp:BoundField DataField="Cliente" HeaderText="Cliente" />
+<asp:BoundField DataField="Usuario" HeaderText="Usuario" />
+<asp:TemplateField HeaderText="Planes"><ItemTemplate><asp:Button ID="btn_Planes" runat="server" Text='<%# Eval("Planes") %>' CommandArgument='<%# Eval("Identificacion") %>' OnClick="btn_Planes_Click"></asp:Button></ItemTemplate></asp:TemplateField>
+<asp:TemplateField HeaderText="Transacciones"><ItemTemplate><asp:Button ID="btn_Transacciones" runat="server" Text='<%# Eval("Transacciones") %>' CommandArgument='<%# Eval("Identificacion") %>' OnClick="btn_Transacciones_Click"></asp:Button></ItemTemplate></asp:TemplateField>
+<asp:TemplateField HeaderText="Pasos de registro"><ItemTemplate><asp:Button ID="btn_PasosRegistro" runat="server" Text='<%# Eval("PasosRegistro") %>' CommandArgument='<%# Eval("Usuario") %>' OnClick="btn_PasosRegistro_Click"></asp:Button></ItemTemplate></asp:TemplateField>
+</Columns></asp:GridView>
+<asp:SqlDataSource ID="sds_Clientes" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>" SelectCommand="SELECT LTRIM(RTRIM(c.cli_identifi)) AS Identificacion, LTRIM(RTRIM(ISNULL(c.cli_nombres, '') + ' ' + ISNULL(c.cli_primer_apellido, '') + ' ' + ISNULL(c.cli_segundo_apellido, ''))) AS Cliente, ISNULL(u.usu_usuario, 'SIN USUARIO') AS Usuario, (SELECT COUNT(*) FROM dbo.gim_planes_usuario p WHERE p.cdgimnasio = c.cdgimnasio AND p.plusu_identifi_cliente = c.cli_identifi) AS Planes, (SELECT COUNT(*) FROM dbo.PEL_TransaccionDetalle d WHERE d.cdgimnasio = c.cdgimnasio AND d.det_strIdentificacion = c.cli_identifi) AS Transacciones, (SELECT COUNT(*) FROM dbo.gim_Pasos_Registro r WHERE r.cdgimnasio = c.cdgimnasio AND r.pr_str_Usuario = u.usu_usuario) AS PasosRegistro FROM dbo.gim_clientes c LEFT JOIN dbo.gim_usuarios u ON u.usu_documento = c.cli_identifi WHERE c.cdgimnasio = @cdgimnasio ORDER BY c.cli_fecha_ingreso DESC"><SelectParameters><asp:Parameter Name="cdgimnasio" /></SelectParameters></asp:SqlDataSource>
+<asp:SqlDataSource ID="sds_Planes" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>" SelectCommand="SELECT p.plusu_numero_fact AS Factura, pl.pla_descripc AS [Plan], p.plusu_fecha_inicio AS Inicio, p.plusu_fecha_vcto AS Vencimiento, p.plusu_valor AS Valor, CASE WHEN p.plusu_est_anulada = 1 THEN 'SI' ELSE 'NO' END AS Anulada FROM dbo.gim_planes_usuario p LEFT JOIN dbo.gim_planes pl ON pl.cdgimnasio = p.cdgimnasio AND pl.pla_codigo = p.plusu_codigo_plan WHERE p.cdgimnasio = @cdgimnasio AND p.plusu_identifi_cliente = @Identificacion ORDER BY p.plusu_fecha_vcto DESC"><SelectParameters><asp:Parameter Name="cdgimnasio" /><asp:Parameter Name="Identificacion" /></SelectParameters></asp:SqlDataSource>
+<asp:SqlDataSource ID="sds_PasosRegistro" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>" SelectCommand="SELECT pr_int_Numero_Paso AS Paso, pr_str_URL AS Pagina, pr_Fecha AS Fecha FROM dbo.gim_Pasos_Registro WHERE cdgimnasio = @cdgimnasio AND pr_str_Usuario = @Usuario ORDER BY pr_int_Numero_Paso"><SelectParameters><asp:Parameter Name="cdgimnasio" /><asp:Parameter Name="Usuario" /></SelectParameters></asp:SqlDataSource>
+<asp:SqlDataSource ID="sds_Transacciones" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>" SelectCommand="SELECT t.tran_strReferencia AS Referencia, t.tran_dtmFecha AS Fecha, t.tran_strEstado AS Estado, t.tran_strMedioPago AS MedioPago, d.det_intIdPlan AS [Plan], d.det_dcmValor_CI AS Valor FROM dbo.PEL_TransaccionDetalle d JOIN dbo.PEL_Transaccion t ON t.cdgimnasio = d.cdgimnasio AND t.tran_strReferencia = d.FK_strReferencia WHERE d.cdgimnasio = @cdgimnasio AND d.det_strIdentificacion = @Identificacion ORDER BY t.tran_dtmFecha DESC"><SelectParameters><asp:Parameter Name="cdgimnasio" /><asp:Parameter Name="Identificacion" /></SelectParameters></asp:SqlDataSource>
 </asp:Content>
