@@ -63,6 +63,7 @@
 <label for="GuardarCuotadeAdministracion_datos_usuario">usuario</label> <input type="text" id="GuardarCuotadeAdministracion_datos_usuario" data-parametro="datos.usuario" />
 <label for="GuardarCuotadeAdministracion_datos_gymId">gymId</label> <input type="number" id="GuardarCuotadeAdministracion_datos_gymId" data-parametro="datos.gymId" data-tipo="entero" value="0" />
 <label for="GuardarCuotadeAdministracion_datos_intsucursal">intsucursal</label> <input type="number" id="GuardarCuotadeAdministracion_datos_intsucursal" data-parametro="datos.intsucursal" data-tipo="entero" value="0" />
+<label for="GuardarCuotadeAdministracion_datos_DetallePeriodo">DetallePeriodo</label> <input type="text" id="GuardarCuotadeAdministracion_datos_DetallePeriodo" data-parametro="datos.DetallePeriodo" data-tipo="json" value='[{"intMesinicial":1,"intMesfinal":12,"intMescobro":1}]' />
 <input type="button" value="GuardarCuotadeAdministracion" onclick="consultarInforme('GuardarCuotadeAdministracion', '#m_GuardarCuotadeAdministracion')" />
 </fieldset>
 <fieldset id="m_ConsultarTablaCuotadeAdministracion"><legend>ConsultarTablaCuotadeAdministracion</legend>
