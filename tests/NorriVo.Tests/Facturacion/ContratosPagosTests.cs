@@ -1,0 +1,160 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using Xunit;
+using I = Solnotra.NorriVo.Empleado.Informacion;
+
+namespace NorriVo.Tests.Facturacion
+{
+    /// <summary>
+    /// Contracts signed on the staff's signing pages and the payment pages (payment forms, transactions), behind the
+    /// licence, on the branch, plan and client that the billing tests' page makes for each test.
+    /// </summary>
+    public class ContratosPagosTests
+    {
+        public class Pagina : PaginasFacturacionTests.Pagina
+        {
+            private static string Error(Action a)
+            {
+                try { a(); return ""; } catch (Exception e) { return e.Message; }
+            }
+
+            /// <summary>A plan with entries sold to the client, and the gym's contract of the type, as the contract data page saves it.</summary>
+            private void VenderConContrato(int tipo)
+            {
+                using (var ctx = new AbstractEntityDataContext()) { ctx.gim_planes.Single(p => p.pla_codigo == Plan && p.cdgimnasio == 1).pla_can_tiq_spi = 30; ctx.SubmitChanges(); }
+                Vender();
+                var actual = I.ContratoDatosNew.WM_ConsultaPrincipal().SingleOrDefault(c => c.int_fkTipoContrato == tipo);
+                I.ContratoDatosNew.GuardarActualizar(new I.ContratoDatosNew.DatoContrato { int_fkTipoContrato = tipo, cont_texto = "Contrato " + tipo, cont_firma_responsable = "",
+                    cuestionario = "", codigo = "", updateSave = actual != null, cont_codigo = tipo });
+            }
+
+            public string[] FormaDePago()
+            {
+                Func<string, string, string[], string> guardar = (codigo, nombre, metodos) => I.Empleado_Informacion_Metodosdepago.guardar(new Dictionary<string, object> {
+                    { "pag_codigo", codigo }, { "bits_replica", "1" }, { "bool_modificado_replica", "false" }, { "pag_CodCondPago", "" }, { "pag_CodigoCaja", "" }, { "pag_CodigoCtaBancaria", "" },
+                    { "pag_codigo_web", "" }, { "pag_ConceptoFlujoCaja", "" }, { "pag_CtaContable", "" }, { "pag_descrip", nombre }, { "pag_estado", "true" }, { "pag_IndicadorMvto", "" },
+                    { "pag_modificado", "1" }, { "pag_NaturalezaTccion", "" }, { "pag_solic_comprobante", "false" }, { "pag_tipo", "1" }, { "pag_TipoDoctoPago", "" }, { "pag_TipoMvto", "" },
+                    { "pag_ventaennet", "false" }, { "pag_ventaenweb", "true" }, { "bitSolicitarProveedorDatafonos", "false" }, { "bitSolicitaNumerodeLote", "false" }, { "intProveedorDatafonos", "0" },
+                    { "PlataformaExterna", "" }, { "bitSolicitaNumeroCheque", "false" }, { "bitSolicitaNombreBanco", "false" }, { "bitSolicitaDetalle", "false" },
+                    { "paymentMethodList", metodos.Select(m => (object)new Dictionary<string, object> { { "id", m } }).ToArray() } });
+                string nombre = "Tarjeta " + Sucursal;
+                string nueva = guardar("", nombre, new[] { "1", "2" });
+                var fila = Newtonsoft.Json.Linq.JArray.Parse(I.Empleado_Informacion_Metodosdepago.WM_ConsultaPrincipal()).Single(f => (string)f["pag_descrip"] == nombre);
+                string codigo = (string)fila["pag_codigo"];
+                Func<string> marcados = () => string.Join(",", I.Empleado_Informacion_Metodosdepago.GetPaymentMethodByPlan(int.Parse(codigo)).Where(m => m.isChecked).Select(m => m.id).OrderBy(m => m));
+                string antes = marcados();
+                string editada = guardar(codigo, nombre + " web", new[] { "3" });
+                string detalle = Newtonsoft.Json.Linq.JObject.Parse(I.Empleado_Informacion_Metodosdepago.ConsultaDetalleFormaPago(int.Parse(codigo)))["pag_descrip"].ToString();
+                return new[] { nueva + "|" + antes, editada + "|" + detalle + "|" + marcados() };
+            }
+
+            public string[] FirmaSignContracts()
+            {
+                VenderConContrato(1);
+                var quiosco = new Configuration_Contracts_QuioscoBLL(1);
+                var activos = quiosco.GetConfigurationContracts(1).Where(c => c.configurationContractsState == true).Select(c => c.contractTypeId).ToList();
+                activos.Add(1);
+                quiosco.ValidateToInsertOrUpdateContractTypes(activos, quiosco.GetConfigurationContracts(1), new ContratoBll(1).getTipoContratos(1), 1);
+                string tipos = string.Join(",", I.SignContracts.GetContractTypes().Where(t => t.configurationContractsState == true).Select(t => t.gim_codigo_contrato));
+                var porFirmar = I.SignContracts.ConsultaClienteV(Cliente, "1", false, 18).Single();
+                bool firmado = I.SignContracts.GuardarActualizar(new I.SignContracts.gimdetalle_contrato { tipo = "1", chkSignvalue = true, dtcont_doc_cliente = double.Parse(Cliente),
+                    dtcont_firma_cliente = "iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" });
+                string despues = Error(() => I.SignContracts.ConsultaClienteV(Cliente, "1", false, 18));
+                string otraVez = Error(() => I.SignContracts.GuardarActualizar(new I.SignContracts.gimdetalle_contrato { tipo = "1", chkSignvalue = true,
+                    dtcont_doc_cliente = double.Parse(Cliente), dtcont_firma_cliente = "iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" }));
+                var informe = I.Empleado_Informacion_ContratosInformes.CargarReporte(new I.Empleado_Informacion_ContratosInformes.ConsultaReporte { Fechadesde = DateTime.Today.ToString("yyyy-MM-dd"),
+                    Fechahasta = DateTime.Today.ToString("yyyy-MM-dd"), identificacion = Cliente, ddlcomercialEmpleado = "0" }).Single();
+                return new[] { tipos, porFirmar.CLIENTE + "|" + porFirmar.plusu_numero_fact + "|" + porFirmar.tipo, firmado + "|" + despues, otraVez,
+                               informe.NOMBRE + "|" + informe.contractTypeName };
+            }
+
+            public string[] FirmaSuprema()
+            {
+                VenderConContrato(1);
+                string sinHuella = Error(() => I.Empleado_Informacion_ContratoSuprema.ConsultaClienteV(Cliente, "1"));
+                var factura = I.Empleado_Informacion_ContratoSuprema.FacturaListCliente(Cliente).Single();
+                bool firmado = I.Empleado_Informacion_ContratoSuprema.GuardarActualizar(new I.Empleado_Informacion_ContratoSuprema.gimdetalle_contrato { tipo = "1",
+                    dtcont_doc_cliente = double.Parse(Cliente), dtcont_firma_cliente = "iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" });
+                string otraVez = Error(() => I.Empleado_Informacion_ContratoSuprema.GuardarActualizar(new I.Empleado_Informacion_ContratoSuprema.gimdetalle_contrato { tipo = "1",
+                    dtcont_doc_cliente = double.Parse(Cliente), dtcont_firma_cliente = "iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" }));
+                var informe = I.Empleado_Informacion_ContratosInformes.CargarReporte(new I.Empleado_Informacion_ContratosInformes.ConsultaReporte { Fechadesde = DateTime.Today.ToString("yyyy-MM-dd"),
+                    Fechahasta = DateTime.Today.ToString("yyyy-MM-dd"), identificacion = Cliente, ddlcomercialEmpleado = "0" }).Single();
+                return new[] { sinHuella, factura.Factura + "|" + factura.Producto, firmado + "|" + otraVez, informe.NOMBRE + "|" + informe.contractTypeName };
+            }
+
+            public string[] ContratoDatos()
+            {
+                var actual = I.Empleado_Informacion_ContratoDatos.WM_ConsultaPrincipal().SingleOrDefault(c => c.int_fkTipoContrato == 3);
+                bool guardado = I.Empleado_Informacion_ContratoDatos.GuardarActualizar(new I.Empleado_Informacion_ContratoDatos.DatoContrato { int_fkTipoContrato = 3,
+                    cont_texto = "Consentimiento " + Sucursal, cont_firma_responsable = "", cuestionario = "", codigo = "", updateSave = actual == null, cont_codigo = actual == null ? 0 : actual.cont_codigo });
+                var listado = I.Empleado_Informacion_ContratoDatos.WM_ConsultaPrincipal().Single(c => c.int_fkTipoContrato == 3);
+                var detalle = I.Empleado_Informacion_ContratoDatos.DetalleContrato(listado.cont_codigo).Single();
+                string repetido = Error(() => I.Empleado_Informacion_ContratoDatos.GuardarActualizar(new I.Empleado_Informacion_ContratoDatos.DatoContrato { int_fkTipoContrato = 3,
+                    cont_texto = "otro", cont_firma_responsable = "", cuestionario = "", codigo = "", updateSave = true }));
+                return new[] { guardado + "|" + listado.cont_texto + "|" + detalle.cont_texto, repetido };
+            }
+
+            public string[] Transacciones()
+            {
+                var metodos = I.Empleado_Informacion_DetalleTransacciones.LoadPaymentMethod();
+                string cobro = I.Empleado_Informacion_DetalleTransacciones.CargaMasivaDeCobrosExcel("", DateTime.Today, DateTime.Today, DateTime.Today);
+                return new[] { string.Join(",", metodos.Select(m => m.key + "=" + m.value)), cobro };
+            }
+        }
+
+        private static T EnPagina<T>(Func<Pagina, T> trabajo)
+        {
+            var pagina = Aparte.Crear<Pagina>();
+            pagina.Entrar();
+            return trabajo(pagina);
+        }
+
+        [Fact]
+        public void PaymentFormIsSavedWithItsMethodsListedAndEditedReplacingThem()
+        {
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.FormaDePago()).ToArray());
+            Assert.Equal("|1,2", r[1]);
+            Assert.Equal("|Tarjeta " + r[0] + " web|3", r[2]);
+        }
+
+        [Fact]
+        public void ContractIsSignedOnTheSigningPageForTheTypeTheKioskShowsOnceAndReported()
+        {
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.FirmaSignContracts()).ToArray());
+            Assert.Contains("1", r[1].Split(','));
+            Assert.Equal("Ana Prueba" + r[0] + "|1|MES " + r[0], r[2]);
+            Assert.Equal("True|El contrato Contrato General ya fue firmado, por lo tanto será quitada su selección", r[3]);
+            Assert.Equal("El cliente no tiene plan vigente, por lo tanto no tiene contratos por firmar", r[4]);
+            Assert.Equal("Ana Prueba" + r[0] + "|Contrato General", r[5]);
+        }
+
+        [Fact]
+        public void ContractIsSignedOnTheFingerprintPageOnceAndTheClientWithoutFingerprintIsNotListed()
+        {
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.FirmaSuprema()).ToArray());
+            Assert.Equal("El cliente no tiene huella registrada", r[1]);
+            Assert.Equal("1|MES " + r[0], r[2]);
+            Assert.Equal("True|El cliente no tiene plan vigente, por lo tanto no tiene contratos por firmar", r[3]);
+            Assert.Equal("Ana Prueba" + r[0] + "|Contrato General", r[4]);
+        }
+
+        [Fact]
+        public void ContractOfATypeIsSavedOnTheContractDataPageListedAndOnlyOnceAType()
+        {
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.ContratoDatos()).ToArray());
+            Assert.Equal("True|Consentimiento " + r[0] + "|Consentimiento " + r[0], r[1]);
+            Assert.Equal("Ya existe un contrato asociado a este tipo de contrato", r[2]);
+        }
+
+        [Fact]
+        public void TransactionsPageListsThePaymentMethodsAndChargesNothingWithoutTheGymsBank()
+        {
+            var r = EnPagina(p => p.Transacciones());
+            Assert.Equal("2=PAGO AUTOMATICO,3=PAGO EN EFECTIVO,1=PAGO UNICO", r[0]);
+            Assert.Equal("[{\"rpta\":\"No se encontro el Banco Configurado\"}]", r[1]);
+        }
+    }
+}
