@@ -61,10 +61,10 @@ namespace NorriVo.Tests.Facturacion
                 string tipos = string.Join(",", I.SignContracts.GetContractTypes().Where(t => t.configurationContractsState == true).Select(t => t.gim_codigo_contrato));
                 var porFirmar = I.SignContracts.ConsultaClienteV(Cliente, "1", false, 18).Single();
                 bool firmado = I.SignContracts.GuardarActualizar(new I.SignContracts.gimdetalle_contrato { tipo = "1", chkSignvalue = true, dtcont_doc_cliente = double.Parse(Cliente),
-                    dtcont_firma_cliente = "iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" });
+                    dtcont_firma_cliente = "data:image/png;base64,iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" });
                 string despues = Error(() => I.SignContracts.ConsultaClienteV(Cliente, "1", false, 18));
                 string otraVez = Error(() => I.SignContracts.GuardarActualizar(new I.SignContracts.gimdetalle_contrato { tipo = "1", chkSignvalue = true,
-                    dtcont_doc_cliente = double.Parse(Cliente), dtcont_firma_cliente = "iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" }));
+                    dtcont_doc_cliente = double.Parse(Cliente), dtcont_firma_cliente = "data:image/png;base64,iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" }));
                 var informe = I.Empleado_Informacion_ContratosInformes.CargarReporte(new I.Empleado_Informacion_ContratosInformes.ConsultaReporte { Fechadesde = DateTime.Today.ToString("yyyy-MM-dd"),
                     Fechahasta = DateTime.Today.ToString("yyyy-MM-dd"), identificacion = Cliente, ddlcomercialEmpleado = "0" }).Single();
                 return new[] { tipos, porFirmar.CLIENTE + "|" + porFirmar.plusu_numero_fact + "|" + porFirmar.tipo, firmado + "|" + despues, otraVez,
@@ -77,9 +77,9 @@ namespace NorriVo.Tests.Facturacion
                 string sinHuella = Error(() => I.Empleado_Informacion_ContratoSuprema.ConsultaClienteV(Cliente, "1"));
                 var factura = I.Empleado_Informacion_ContratoSuprema.FacturaListCliente(Cliente).Single();
                 bool firmado = I.Empleado_Informacion_ContratoSuprema.GuardarActualizar(new I.Empleado_Informacion_ContratoSuprema.gimdetalle_contrato { tipo = "1",
-                    dtcont_doc_cliente = double.Parse(Cliente), dtcont_firma_cliente = "iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" });
+                    dtcont_doc_cliente = double.Parse(Cliente), dtcont_firma_cliente = "data:image/png;base64,iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" });
                 string otraVez = Error(() => I.Empleado_Informacion_ContratoSuprema.GuardarActualizar(new I.Empleado_Informacion_ContratoSuprema.gimdetalle_contrato { tipo = "1",
-                    dtcont_doc_cliente = double.Parse(Cliente), dtcont_firma_cliente = "iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" }));
+                    dtcont_doc_cliente = double.Parse(Cliente), dtcont_firma_cliente = "data:image/png;base64,iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" }));
                 var informe = I.Empleado_Informacion_ContratosInformes.CargarReporte(new I.Empleado_Informacion_ContratosInformes.ConsultaReporte { Fechadesde = DateTime.Today.ToString("yyyy-MM-dd"),
                     Fechahasta = DateTime.Today.ToString("yyyy-MM-dd"), identificacion = Cliente, ddlcomercialEmpleado = "0" }).Single();
                 return new[] { sinHuella, factura.Factura + "|" + factura.Producto, firmado + "|" + otraVez, informe.NOMBRE + "|" + informe.contractTypeName };

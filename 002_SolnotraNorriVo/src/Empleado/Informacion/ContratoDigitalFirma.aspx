@@ -1,3 +1,56 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empleado.master" Inherits="Solnotra.NorriVo.Empleado.Informacion.Empleado_Informacion_ContratoDigitalFirma" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<script src="/Scripts/informes.js"></script>
+<label for="empleado">Empleado</label> <select id="empleado"><%= ListEmpleado %></select>
+<fieldset id="m_Consultartipocontratos"><legend>Consultartipocontratos</legend>
+<input type="button" value="Consultartipocontratos" onclick="consultarInforme('Consultartipocontratos', '#m_Consultartipocontratos')" />
+</fieldset>
+<fieldset id="m_ConsultaClienteV"><legend>ConsultaClienteV</legend>
+<label for="ConsultaClienteV_identificacion">identificacion</label> <input type="text" id="ConsultaClienteV_identificacion" data-parametro="identificacion" />
+<label for="ConsultaClienteV_tipo">tipo</label> <input type="text" id="ConsultaClienteV_tipo" data-parametro="tipo" />
+<input type="button" value="ConsultaClienteV" onclick="consultarInforme('ConsultaClienteV', '#m_ConsultaClienteV')" />
+</fieldset>
+<fieldset id="m_FacturaListCliente"><legend>FacturaListCliente</legend>
+<label for="FacturaListCliente_identificacion">identificacion</label> <input type="text" id="FacturaListCliente_identificacion" data-parametro="identificacion" />
+<label for="FacturaListCliente_tipo">tipo</label> <input type="number" id="FacturaListCliente_tipo" data-parametro="tipo" data-tipo="entero" value="0" />
+<input type="button" value="FacturaListCliente" onclick="consultarInforme('FacturaListCliente', '#m_FacturaListCliente')" />
+</fieldset>
+<fieldset id="m_DetalleContrato"><legend>DetalleContrato</legend>
+<label for="DetalleContrato_tipo">tipo</label> <input type="number" id="DetalleContrato_tipo" data-parametro="tipo" data-tipo="entero" value="0" />
+<label for="DetalleContrato_identificacion">identificacion</label> <input type="text" id="DetalleContrato_identificacion" data-parametro="identificacion" />
+<input type="button" value="DetalleContrato" onclick="consultarInforme('DetalleContrato', '#m_DetalleContrato')" />
+</fieldset>
+<fieldset id="m_DetalleContratoPlan"><legend>DetalleContratoPlan</legend>
+<label for="DetalleContratoPlan_tipo">tipo</label> <input type="number" id="DetalleContratoPlan_tipo" data-parametro="tipo" data-tipo="entero" value="0" />
+<label for="DetalleContratoPlan_identificacion">identificacion</label> <input type="text" id="DetalleContratoPlan_identificacion" data-parametro="identificacion" />
+<label for="DetalleContratoPlan_codplan">codplan</label> <input type="number" id="DetalleContratoPlan_codplan" data-parametro="codplan" data-tipo="entero" value="0" />
+<input type="button" value="DetalleContratoPlan" onclick="consultarInforme('DetalleContratoPlan', '#m_DetalleContratoPlan')" />
+</fieldset>
+<fieldset id="m_DetalleContratoDatosBiometricos"><legend>DetalleContratoDatosBiometricos</legend>
+<label for="DetalleContratoDatosBiometricos_tipo">tipo</label> <input type="number" id="DetalleContratoDatosBiometricos_tipo" data-parametro="tipo" data-tipo="entero" value="0" />
+<label for="DetalleContratoDatosBiometricos_identificacion">identificacion</label> <input type="text" id="DetalleContratoDatosBiometricos_identificacion" data-parametro="identificacion" />
+<input type="button" value="DetalleContratoDatosBiometricos" onclick="consultarInforme('DetalleContratoDatosBiometricos', '#m_DetalleContratoDatosBiometricos')" />
+</fieldset>
+<fieldset id="m_CobroAdicionalListCliente"><legend>CobroAdicionalListCliente</legend>
+<label for="CobroAdicionalListCliente_nfactura">nfactura</label> <input type="text" id="CobroAdicionalListCliente_nfactura" data-parametro="nfactura" />
+<input type="button" value="CobroAdicionalListCliente" onclick="consultarInforme('CobroAdicionalListCliente', '#m_CobroAdicionalListCliente')" />
+</fieldset>
+<fieldset id="m_Preguntas"><legend>Preguntas</legend>
+<label for="Preguntas_cdcontrato">cdcontrato</label> <input type="number" id="Preguntas_cdcontrato" data-parametro="cdcontrato" data-tipo="entero" value="0" />
+<input type="button" value="Preguntas" onclick="consultarInforme('Preguntas', '#m_Preguntas')" />
+</fieldset>
+<fieldset id="m_getConfigurationServer"><legend>getConfigurationServer</legend>
+<input type="button" value="getConfigurationServer" onclick="consultarInforme('getConfigurationServer', '#m_getConfigurationServer')" />
+</fieldset>
+<fieldset id="m_GuardarActualizar"><legend>GuardarActualizar</legend>
+<label for="GuardarActualizar_jsonClase_tipo">tipo</label> <input type="text" id="GuardarActualizar_jsonClase_tipo" data-parametro="jsonClase.tipo" />
+<label for="GuardarActualizar_jsonClase_dtcont_doc_cliente">dtcont_doc_cliente</label> <input type="number" step="any" id="GuardarActualizar_jsonClase_dtcont_doc_cliente" data-parametro="jsonClase.dtcont_doc_cliente" data-tipo="numero" value="0" />
+<label for="GuardarActualizar_jsonClase_dtcont_firma_cliente">dtcont_firma_cliente</label> <input type="file" id="GuardarActualizar_jsonClase_dtcont_firma_cliente" data-parametro="jsonClase.dtcont_firma_cliente" />
+<label for="GuardarActualizar_jsonClase_dtcont_txtContrato">dtcont_txtContrato</label> <input type="text" id="GuardarActualizar_jsonClase_dtcont_txtContrato" data-parametro="jsonClase.dtcont_txtContrato" />
+<label for="GuardarActualizar_jsonClase_bits_replica">bits_replica</label> <input type="text" id="GuardarActualizar_jsonClase_bits_replica" data-parametro="jsonClase.bits_replica" value="1" />
+<label for="GuardarActualizar_jsonClase_cuestionario">cuestionario</label> <input type="text" id="GuardarActualizar_jsonClase_cuestionario" data-parametro="jsonClase.cuestionario" />
+<label for="GuardarActualizar_jsonClase_cuestionarioRespuesta">cuestionarioRespuesta</label> <input type="text" id="GuardarActualizar_jsonClase_cuestionarioRespuesta" data-parametro="jsonClase.cuestionarioRespuesta" />
+<input type="button" value="GuardarActualizar" onclick="consultarInforme('GuardarActualizar', '#m_GuardarActualizar')" />
+</fieldset>
+<div id="resultadoInforme"></div>
 </asp:Content>
