@@ -1,3 +1,13 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.DescargaContratos.Cliente_DescargaContratos_Contrato" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<script src="/Scripts/informes.js"></script>
+<h3><%= HttpUtility.HtmlEncode(strTipo) %></h3>
+<p><%= HttpUtility.HtmlEncode(Nombre) %></p>
+<fieldset id="m_CargarReporte"><legend>Contrato</legend>
+<input type="hidden" data-parametro="rpt.cdgimnasio" data-tipo="entero" value="<%= HttpUtility.HtmlAttributeEncode(idcdgimnasio) %>" />
+<input type="hidden" data-parametro="rpt.identificacion" value="<%= HttpUtility.HtmlAttributeEncode(varId) %>" />
+<input type="hidden" data-parametro="rpt.idContrato" data-tipo="entero" value="<%= HttpUtility.HtmlAttributeEncode(idContrato) %>" />
+<input type="button" value="Descargar" onclick="consultarInforme('CargarReporte', '#m_CargarReporte')" />
+</fieldset>
+<div id="resultadoInforme"></div>
 </asp:Content>
