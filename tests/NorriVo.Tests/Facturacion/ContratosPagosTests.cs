@@ -97,6 +97,24 @@ namespace NorriVo.Tests.Facturacion
                 return new[] { guardado + "|" + listado.cont_texto + "|" + detalle.cont_texto, repetido };
             }
 
+            public string[] CuentaBancaria()
+            {
+                var configuracion = new ConfiguracionBll(1);
+                if (configuracion.GetConfiguration(1) == null) // the general settings row, as the settings page saves it
+                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+                var cuenta = new NorriVo.Core.Entidades.eDataDebitAccount { clientID = Cliente, holderIdType = 1, holderID = Cliente, holderName = "Ana Prueba", accountType = 1,
+                    numberAccount = "0013" + Cliente, bankID = new BankBll().get().Single(b => b.bankCode == "012").bankID };
+                bool guardada = I.Empleado_Informacion_DatosDePago.saveAccountDebit(cuenta);
+                string repetida = Error(() => I.Empleado_Informacion_DatosDePago.saveAccountDebit(cuenta));
+                Func<NorriVo.Core.Entidades.eAccountDebitAccount> listada = () => I.Empleado_Informacion_DatosDePago.GetDatosPago(Cliente).mediosPagoDC.Single();
+                var antes = listada();
+                bool quitada = I.Empleado_Informacion_DatosDePago.deleteAccountDebitAccount(antes.accountDebitAccountID);
+                bool inactiva = listada().active == false;
+                string activada = Error(() => I.Empleado_Informacion_DatosDePago.ActiveAccountDebitAccount(antes.accountDebitAccountID));
+                return new[] { guardada + "|" + repetida, antes.bankName + "|" + antes.accountTypeName + "|" + antes.accountNumber + "|" + antes.state + "|" + antes.active,
+                               quitada + "|" + inactiva + "|" + activada };
+            }
+
             public string[] Transacciones()
             {
                 var metodos = I.Empleado_Informacion_DetalleTransacciones.LoadPaymentMethod();
@@ -147,6 +165,15 @@ namespace NorriVo.Tests.Facturacion
             var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.ContratoDatos()).ToArray());
             Assert.Equal("True|Consentimiento " + r[0] + "|Consentimiento " + r[0], r[1]);
             Assert.Equal("Ya existe un contrato asociado a este tipo de contrato", r[2]);
+        }
+
+        [Fact]
+        public void ClientsBankAccountIsRegisteredOnceListedWithItsBankAndDeactivatedForGood()
+        {
+            var r = EnPagina(p => new[] { p.Cliente }.Concat(p.CuentaBancaria()).ToArray());
+            Assert.Equal("True|Esta cuenta ya se encuentra registrada", r[1]);
+            Assert.Equal("BBVA|Cuenta de ahorros|0013" + r[0] + "|PENDING|True", r[2]);
+            Assert.Equal("True|True|La cuenta no existe", r[3]);
         }
 
         [Fact]
