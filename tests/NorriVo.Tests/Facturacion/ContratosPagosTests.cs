@@ -102,17 +102,25 @@ namespace NorriVo.Tests.Facturacion
                 var configuracion = new ConfiguracionBll(1);
                 if (configuracion.GetConfiguration(1) == null) // the general settings row, as the settings page saves it
                     configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+                Vender();
                 var cuenta = new NorriVo.Core.Entidades.eDataDebitAccount { clientID = Cliente, holderIdType = 1, holderID = Cliente, holderName = "Ana Prueba", accountType = 1,
                     numberAccount = "0013" + Cliente, bankID = new BankBll().get().Single(b => b.bankCode == "012").bankID };
                 bool guardada = I.Empleado_Informacion_DatosDePago.saveAccountDebit(cuenta);
                 string repetida = Error(() => I.Empleado_Informacion_DatosDePago.saveAccountDebit(cuenta));
                 Func<NorriVo.Core.Entidades.eAccountDebitAccount> listada = () => I.Empleado_Informacion_DatosDePago.GetDatosPago(Cliente).mediosPagoDC.Single();
                 var antes = listada();
-                bool quitada = I.Empleado_Informacion_DatosDePago.deleteAccountDebitAccount(antes.accountDebitAccountID);
+                string activado = I.Empleado_Informacion_DatosDePago.saveActiveDebitAccount(new NorriVo.Core.Entidades.eDebitAccount { clientID = Cliente, branchID = Sucursal, planID = Plan,
+                    accountDebitAccountID = antes.accountDebitAccountID });
+                var debito = I.Empleado_Informacion_DatosDePago.GetDatosPago(Cliente).debitAccount;
+                Solnotra.NorriVo.Empleado.Administracion.Maestros.InsertOrUpdateMaster("MotivosDeCancelacion", "", "Cambio de banco " + Sucursal, "", "", "");
+                int motivo = new MotivosCancelacionBll().listadoMotivos(1).Single(m => m.motcancel_descripcion == "Cambio de banco " + Sucursal).motcancel_codigo;
+                bool cancelado = I.Empleado_Informacion_DatosDePago.CancelarDebitoAutomatico(debito.debitAccountID, "cambia de banco", motivo, Cliente, 2);
+                bool sinDebito = I.Empleado_Informacion_DatosDePago.GetDatosPago(Cliente).debitAccount == null;
                 bool inactiva = listada().active == false;
-                string activada = Error(() => I.Empleado_Informacion_DatosDePago.ActiveAccountDebitAccount(antes.accountDebitAccountID));
+                string quitada = Error(() => I.Empleado_Informacion_DatosDePago.deleteAccountDebitAccount(antes.accountDebitAccountID));
                 return new[] { guardada + "|" + repetida, antes.bankName + "|" + antes.accountTypeName + "|" + antes.accountNumber + "|" + antes.state + "|" + antes.active,
-                               quitada + "|" + inactiva + "|" + activada };
+                               activado, debito.planID + "|" + debito.branchID + "|" + debito.state + "|" + debito.accountDebitAccountID.Equals(antes.accountDebitAccountID),
+                               cancelado + "|" + sinDebito + "|" + inactiva, quitada };
             }
 
             public string[] Transacciones()
@@ -168,12 +176,15 @@ namespace NorriVo.Tests.Facturacion
         }
 
         [Fact]
-        public void ClientsBankAccountIsRegisteredOnceListedWithItsBankAndDeactivatedForGood()
+        public void ClientsBankAccountIsRegisteredOnceDebitedForThePlanSoldAndCancellingTheDebitDeactivatesIt()
         {
-            var r = EnPagina(p => new[] { p.Cliente }.Concat(p.CuentaBancaria()).ToArray());
-            Assert.Equal("True|Esta cuenta ya se encuentra registrada", r[1]);
-            Assert.Equal("BBVA|Cuenta de ahorros|0013" + r[0] + "|PENDING|True", r[2]);
-            Assert.Equal("True|True|La cuenta no existe", r[3]);
+            var r = EnPagina(p => new[] { p.Cliente, p.Sucursal.ToString() }.Concat(p.CuentaBancaria()).ToArray());
+            Assert.Equal("True|Esta cuenta ya se encuentra registrada", r[2]);
+            Assert.Equal("BBVA|Cuenta de ahorros|0013" + r[0] + "|PENDING|True", r[3]);
+            Assert.StartsWith("El medio de pago seleccionado como Débito Automático se encuentra pendiente de inscripción ante el banco", r[4]);
+            Assert.Equal(r[1] + "|" + r[1] + "|PENDING|True", r[5]);
+            Assert.Equal("True|True|True", r[6]);
+            Assert.Equal("La cuenta no existe", r[7]);
         }
 
         [Fact]
