@@ -63,6 +63,14 @@
 <label for="saveAccountDebit_accountDebit_numberAccount">numberAccount</label> <input type="text" id="saveAccountDebit_accountDebit_numberAccount" data-parametro="accountDebit.numberAccount" />
 <input type="button" value="saveAccountDebit" onclick="consultarInforme('saveAccountDebit', '#m_saveAccountDebit')" />
 </fieldset>
+<fieldset id="m_saveActiveDebitAccount"><legend>saveActiveDebitAccount</legend>
+<label for="saveActiveDebitAccount_debitAccount_clientID">clientID</label> <input type="text" id="saveActiveDebitAccount_debitAccount_clientID" data-parametro="debitAccount.clientID" />
+<label for="saveActiveDebitAccount_debitAccount_branchID">branchID</label> <input type="number" id="saveActiveDebitAccount_debitAccount_branchID" data-parametro="debitAccount.branchID" data-tipo="entero" value="0" />
+<label for="saveActiveDebitAccount_debitAccount_planID">planID</label> <input type="number" id="saveActiveDebitAccount_debitAccount_planID" data-parametro="debitAccount.planID" data-tipo="entero" value="0" />
+<label for="saveActiveDebitAccount_debitAccount_accountDebitAccountID">accountDebitAccountID</label> <input type="number" id="saveActiveDebitAccount_debitAccount_accountDebitAccountID" data-parametro="debitAccount.accountDebitAccountID" data-tipo="entero" value="0" />
+<label for="saveActiveDebitAccount_debitAccount_debitAccountID">debitAccountID</label> <input type="number" id="saveActiveDebitAccount_debitAccount_debitAccountID" data-parametro="debitAccount.debitAccountID" data-tipo="entero" value="0" />
+<input type="button" value="saveActiveDebitAccount" onclick="consultarInforme('saveActiveDebitAccount', '#m_saveActiveDebitAccount')" />
+</fieldset>
 <fieldset id="m_deleteAccountDebitAccount"><legend>deleteAccountDebitAccount</legend>
 <label for="deleteAccountDebitAccount_accountID">accountID</label> <input type="number" id="deleteAccountDebitAccount_accountID" data-parametro="accountID" data-tipo="entero" value="0" />
 <input type="button" value="deleteAccountDebitAccount" onclick="consultarInforme('deleteAccountDebitAccount', '#m_deleteAccountDebitAccount')" />
