@@ -48,7 +48,14 @@ namespace NorriVo.Tests.Facturacion
                 string antes = marcados();
                 string editada = guardar(codigo, nombre + " web", new[] { "3" });
                 string detalle = Newtonsoft.Json.Linq.JObject.Parse(I.Empleado_Informacion_Metodosdepago.ConsultaDetalleFormaPago(int.Parse(codigo)))["pag_descrip"].ToString();
-                return new[] { nueva + "|" + antes, editada + "|" + detalle + "|" + marcados() };
+                string[] r = { nueva + "|" + antes, editada + "|" + detalle + "|" + marcados() };
+                using (var ctx = new AbstractEntityDataContext()) // the form is removed: other tests read the gym's first form codes as unnamed
+                {
+                    ctx.gim_metodos_formas_pago.DeleteAllOnSubmit(ctx.gim_metodos_formas_pago.Where(m => m.cdgimnasio == 1 && m.mfp_fkintPagCodigo == int.Parse(codigo)).ToList());
+                    ctx.gim_formas_pago.DeleteAllOnSubmit(ctx.gim_formas_pago.Where(f => f.cdgimnasio == 1 && f.pag_codigo == int.Parse(codigo)).ToList());
+                    ctx.SubmitChanges();
+                }
+                return r;
             }
 
             public string[] FirmaSignContracts()
