@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using System.Web;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using Xunit;
@@ -192,6 +193,28 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal(r[1] + "|" + r[1] + "|PENDING|True", r[5]);
             Assert.Equal("True|True|True", r[6]);
             Assert.Equal("La cuenta no existe", r[7]);
+        }
+
+        [Fact]
+        public void StaffsCardForAutomaticPaymentIsRefusedByTheGatewayAndNoTokenIsKept()
+        {
+            Aparte.Correr(() =>
+            {
+                ServiciosExternos.PagosTests.Pasarela("02", "payu");
+                string id = ServiciosExternos.NotificacionesTests.Cliente(out string correo);
+                var empleado = HttpContext.Current.Session["Empleado"];
+                Aparte.Pedido("/Empleado/Informacion/DatosDePago.aspx", "id=1").Session["Empleado"] = empleado;
+                var sesion = I.Empleado_Informacion_DatosDePago.getSessionSubscription(id);
+                Assert.Contains("/PaymentGateway/PAYU/PAYUSubscriptionToken.aspx?id=1&ref=" + sesion.Reference, sesion.PageRedirect);
+                Aparte.Pedido("/PaymentGateway/PAYU/PAYUSubscriptionToken.aspx", "id=1&ref=" + sesion.Reference);
+                Assert.True(global::PaymentGateway_PAYU_PAYUSubscriptionToken.processSubscriptionPAYU(new NorriVo.Core.Entidades.dataTokenize {
+                    cdgimnasio = 1, reference = sesion.Reference, idCard = id, nameCard = "Ana Paz", numberCard = "4111111111111111", monthExpirate = "12", yearExpirate = "30",
+                    cvv = "123", quote = "1", sessionID = "s", cokie = "c", userAgent = "prueba", localIP = "127.0.0.1" }));
+                Aparte.Pedido("/Empleado/Informacion/AnswerTokenize.aspx", "id=1&ref=" + sesion.Reference).Session["Empleado"] = empleado;
+                var respuesta = I.Empleado_Informacion_DatosDePago.processTransaction(sesion.Reference);
+                Assert.Equal("TRANSACCIÓN FALLIDA", respuesta.ResultadoTran);
+                Assert.Empty(I.Empleado_Informacion_DatosDePago.GetDatosPago(id).mediosPago);
+            });
         }
 
         [Fact]
