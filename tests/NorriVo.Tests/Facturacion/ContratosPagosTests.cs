@@ -11,8 +11,7 @@ namespace NorriVo.Tests.Facturacion
 {
     /// <summary>
     /// Contracts signed on the staff's signing pages and the payment pages (payment forms, a client's account and card for
-    /// automatic debits, transactions), behind the
-    /// licence, on the branch, plan and client that the billing tests' page makes for each test.
+    /// automatic debits, transactions), behind the licence, on the branch, plan and client that the billing tests' page makes for each test.
     /// </summary>
     public class ContratosPagosTests
     {
