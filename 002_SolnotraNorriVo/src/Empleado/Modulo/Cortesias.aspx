@@ -1,3 +1,40 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empleado.master" Inherits="Solnotra.NorriVo.Empleado.Modulo.Cortesias" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<script src="/Scripts/informes.js"></script>
+<fieldset id="m_guardarAbonado" data-texto="Jsondato" data-arreglo=""><legend>Dar una cortesía</legend>
+<label>Plan <input type="number" data-parametro="Jsondato.idPlan" data-tipo="entero" value="1" /></label>
+<label>Identificación del cliente <input type="text" data-parametro="Jsondato.identificacion" /></label>
+<label>Desde <input type="date" data-parametro="Jsondato.fechaInicio" /></label>
+<label>Hasta <input type="date" data-parametro="Jsondato.fechaFinal" /></label>
+<label>Sucursal del plan <input type="number" data-parametro="Jsondato.idSucursalPlan" data-tipo="entero" value="1" /></label>
+<label>Observaciones <input type="text" data-parametro="Jsondato.observaciones" /></label>
+<input type="hidden" data-parametro="Jsondato.subTotal Jsondato.iva Jsondato.idcomercial" data-tipo="entero" value="0" />
+<input type="hidden" data-parametro="Jsondato.cantidad" data-tipo="entero" value="1" /><input type="hidden" data-parametro="Jsondato.nitEmpresa" value="" />
+<input type="hidden" data-parametro="Jsondato.txtTipo" value="Cliente" />
+<label>Productos <textarea data-parametro="Jsondato.DetalleProductos" data-tipo="json">[{"codigo":"1","tipoProducto":"Plan","iva":"0","valorUnitario":"0","Cantidad":"1","Total":"0","porcentajeIva":"0"}]</textarea></label>
+<input type="button" value="Guardar cortesía" onclick="consultarInforme('guardarAbonado', '#m_guardarAbonado')" />
+</fieldset>
+<fieldset id="m_ConsultaAbonadosFiltro"><legend>Cortesías</legend>
+<label>Desde <input type="date" data-parametro="fechadesde" /></label>
+<label>Hasta <input type="date" data-parametro="fechahasta" /></label>
+<label>Número <input type="number" data-parametro="numerofactura" data-tipo="entero" value="0" /></label>
+<label>Identificación del cliente <input type="text" data-parametro="identificacion" /></label>
+<input type="hidden" data-parametro="comercial" value="0" /><input type="hidden" data-parametro="plan" value="0" />
+<input type="button" value="Buscar cortesías" onclick="consultarInforme('ConsultaAbonadosFiltro', '#m_ConsultaAbonadosFiltro')" />
+</fieldset>
+<fieldset id="m_ConsultadeCongelacionMasivaexistencia"><legend>Congelaciones vigentes</legend>
+<label>Sucursal (0: todas) <input type="number" data-parametro="intsucursal" data-tipo="entero" value="0" /></label>
+<input type="button" value="Consultar congelaciones vigentes" onclick="consultarInforme('ConsultadeCongelacionMasivaexistencia', '#m_ConsultadeCongelacionMasivaexistencia')" />
+</fieldset>
+<fieldset id="m_GuardarAccionesCongelacionMasiva" data-texto="dato" data-arreglo=""><legend>Congelar cortesías y abonados de la sede</legend>
+<input type="hidden" data-parametro="dato.strTipoAccionUpd" value="CongelacionMasiva" />
+<label>Factura <input type="text" data-parametro="dato.plusu_numero_fact" value="0" /></label>
+<label>Desde <input type="date" data-parametro="dato.plusu_fecha_inicio" /></label>
+<label>Hasta <input type="date" data-parametro="dato.plusu_fecha_vcto" /></label>
+<label>Días congelados <input type="text" data-parametro="dato.plusu_dias_congelados" /></label>
+<label>Motivo <input type="text" data-parametro="dato.plusu_descripc_anulada" /></label>
+<label>Sucursal <input type="text" data-parametro="dato.intsucursal" value="0" /></label>
+<input type="button" value="Congelar cortesías y abonados de la sede" onclick="consultarInforme('GuardarAccionesCongelacionMasiva', '#m_GuardarAccionesCongelacionMasiva')" />
+</fieldset>
+<div id="resultadoInforme"></div>
 </asp:Content>

@@ -13,6 +13,26 @@
 <button type="button" id="btnFacturar" onclick="facturar()">Facturar</button>
 </div>
 <div id="mensajeFactura"></div>
+<script src="/Scripts/informes.js"></script>
+<fieldset id="m_GuardarAccionesCongelacionMasiva" data-texto="dato" data-arreglo=""><legend>Congelar las facturas de la sede</legend>
+<input type="hidden" data-parametro="dato.strTipoAccionUpd" value="CongelacionMasiva" />
+<label>Factura <input type="text" data-parametro="dato.plusu_numero_fact" value="0" /></label>
+<label>Desde <input type="date" data-parametro="dato.plusu_fecha_inicio" /></label>
+<label>Hasta <input type="date" data-parametro="dato.plusu_fecha_vcto" /></label>
+<label>Días congelados <input type="text" data-parametro="dato.plusu_dias_congelados" /></label>
+<label>Motivo <input type="text" data-parametro="dato.plusu_descripc_anulada" /></label>
+<input type="button" value="Congelar las facturas de la sede" onclick="consultarInforme('GuardarAccionesCongelacionMasiva', '#m_GuardarAccionesCongelacionMasiva')" />
+</fieldset>
+<fieldset id="m_GuardarAccionesdescongelacionselectiva" data-texto="dato" data-arreglo=""><legend>Descongelar las facturas del gimnasio</legend>
+<input type="hidden" data-parametro="dato.strTipoAccionUpd" value="DescongelarVarios" /><input type="hidden" data-parametro="dato.tipocongelacion" value="2" />
+<label>Factura <input type="text" data-parametro="dato.plusu_numero_fact" value="0" /></label>
+<input type="button" value="Descongelar las facturas del gimnasio" onclick="consultarInforme('GuardarAccionesdescongelacionselectiva', '#m_GuardarAccionesdescongelacionselectiva')" />
+</fieldset>
+<fieldset id="m_ReservaDeClases"><legend>Reservas de clases por renovar</legend>
+<label>Identificación del cliente <input type="text" data-parametro="CC" /></label>
+<input type="button" value="Consultar reservas por renovar" onclick="consultarInforme('ReservaDeClases', '#m_ReservaDeClases')" />
+</fieldset>
+<div id="resultadoInforme"></div>
 <script>
 // A plan sold to a client: the branch's resolution and next number (DIANCODIGO), the branch's plans (cargarPlanes), and the
 // invoice saved by GuardarFacturaGeneral with its plan line and a cash payment, as the page's web methods take them.
