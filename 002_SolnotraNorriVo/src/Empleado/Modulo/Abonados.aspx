@@ -1,3 +1,32 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empleado.master" Inherits="Solnotra.NorriVo.Empleado.Modulo.Empleado_Modulo_Abonados" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<script src="/Scripts/informes.js"></script>
+<fieldset id="m_guardarAbonado" data-texto="Jsondato" data-arreglo=""><legend>Plan de abonado de una empresa</legend>
+<label>NIT de la empresa <input type="text" data-parametro="Jsondato.nitEmpresa" /></label>
+<label>Plan <input type="number" data-parametro="Jsondato.idPlan" data-tipo="entero" value="1" /></label>
+<label>Identificación del cliente <input type="text" data-parametro="Jsondato.identificacion" /></label>
+<label>Desde <input type="date" data-parametro="Jsondato.fechaInicio" /></label>
+<label>Hasta <input type="date" data-parametro="Jsondato.fechaFinal" /></label>
+<label>Sucursal del plan <input type="number" data-parametro="Jsondato.idSucursalPlan" data-tipo="entero" value="1" /></label>
+<label>Valor <input type="number" data-parametro="Jsondato.subTotal" data-tipo="numero" value="0" /></label>
+<label>IVA <input type="number" data-parametro="Jsondato.iva" data-tipo="numero" value="0" /></label>
+<label>Observaciones <input type="text" data-parametro="Jsondato.observaciones" /></label>
+<input type="hidden" data-parametro="Jsondato.idcomercial Jsondato.idFactura Jsondato.numRes" data-tipo="entero" value="0" />
+<input type="hidden" data-parametro="Jsondato.cantidad" data-tipo="entero" value="1" /><input type="checkbox" data-parametro="Jsondato.bolsaDinero" style="display:none" />
+<label>Productos <textarea data-parametro="Jsondato.DetalleProductos" data-tipo="json">[{"codigo":"1","tipoProducto":"Plan","iva":"0","valorUnitario":"0","Cantidad":"1","Total":"0","porcentajeIva":"0"}]</textarea></label>
+<input type="button" value="Guardar plan de abonado" onclick="consultarInforme('guardarAbonado', '#m_guardarAbonado')" />
+</fieldset>
+<fieldset id="m_ConsultaAbonadosFiltro"><legend>Planes de abonados</legend>
+<label>Desde <input type="date" data-parametro="fechadesde" /></label>
+<label>Hasta <input type="date" data-parametro="fechahasta" /></label>
+<label>Número <input type="number" data-parametro="numerofactura" data-tipo="entero" value="0" /></label>
+<label>Identificación del cliente <input type="text" data-parametro="identificacion" /></label>
+<input type="hidden" data-parametro="comercial" value="0" /><input type="hidden" data-parametro="plan" value="0" />
+<input type="button" value="Buscar planes de abonados" onclick="consultarInforme('ConsultaAbonadosFiltro', '#m_ConsultaAbonadosFiltro')" />
+</fieldset>
+<fieldset id="m_CargarDetalleAbonadosProductos"><legend>Productos de un plan de abonado</legend>
+<label>idAbonado <input type="number" data-parametro="idAbonado" data-tipo="entero" value="0" /></label>
+<input type="button" value="Ver productos" onclick="consultarInforme('CargarDetalleAbonadosProductos', '#m_CargarDetalleAbonadosProductos')" />
+</fieldset>
+<div id="resultadoInforme"></div>
 </asp:Content>

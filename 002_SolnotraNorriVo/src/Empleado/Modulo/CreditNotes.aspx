@@ -1,3 +1,34 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empleado.master" Inherits="Solnotra.NorriVo.Empleado.Modulo.CreditNotes" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<script src="/Scripts/informes.js"></script>
+<fieldset id="m_LastCreditNoteNumber"><legend>Próxima nota crédito de la sede</legend>
+<input type="button" value="Consultar número" onclick="consultarInforme('LastCreditNoteNumber', '#m_LastCreditNoteNumber')" />
+</fieldset>
+<fieldset id="m_LoadDetailInvoice"><legend>Líneas de una factura</legend>
+<label>Factura <input type="text" data-parametro="fact" /></label>
+<label>Resolución <input type="text" data-parametro="iddian" /></label>
+<label>Sucursal <input type="number" data-parametro="idsucursal" data-tipo="entero" value="1" /></label>
+<input type="button" value="Ver líneas" onclick="consultarInforme('LoadDetailInvoice', '#m_LoadDetailInvoice')" />
+</fieldset>
+<fieldset id="m_SaveCreditNote"><legend>Nueva nota crédito</legend>
+<label>Identificación del cliente <input type="text" data-parametro="conf.ClientID" /></label>
+<label>Factura <input type="number" data-parametro="conf.InvoiceID" data-tipo="entero" /></label>
+<label>Resolución <input type="number" data-parametro="conf.DianID" data-tipo="entero" /></label>
+<label>Concepto (1-5) <input type="number" data-parametro="conf.ConceptCreditNoteID" data-tipo="entero" value="1" /></label>
+<label>Valor <input type="text" data-parametro="conf.CreditNoteValue" /></label>
+<label>IVA <input type="text" data-parametro="conf.CreditNoteValueIVA" /></label>
+<label>Total <input type="text" data-parametro="conf.CreditNoteTotalValue" /></label>
+<label>Comentario <input type="text" data-parametro="conf.strComment" /></label>
+<label>Líneas <textarea data-parametro="conf.DataCreditNotesDetailSave" data-tipo="json">[{"ProductID":1,"IsProduct":false,"MaxValueCreditNote":100000,"CreditNoteValue":50000,"CreditNoteValueIVA":9500}]</textarea></label>
+<input type="button" value="Guardar nota crédito" onclick="consultarInforme('SaveCreditNote', '#m_SaveCreditNote')" />
+</fieldset>
+<fieldset id="m_GetCreditNotesFilter"><legend>Notas crédito</legend>
+<label>Desde <input type="date" data-parametro="fechadesde" /></label>
+<label>Hasta <input type="date" data-parametro="fechahasta" /></label>
+<label>Número <input type="number" data-parametro="CreditNoteNumber" data-tipo="entero" value="0" /></label>
+<label>Factura <input type="number" data-parametro="numerofactura" data-tipo="entero" value="0" /></label>
+<label>Identificación del cliente <input type="text" data-parametro="identificacion" /></label>
+<input type="button" value="Buscar notas crédito" onclick="consultarInforme('GetCreditNotesFilter', '#m_GetCreditNotesFilter')" />
+</fieldset>
+<div id="resultadoInforme"></div>
 </asp:Content>
