@@ -53,9 +53,9 @@ SELECT
     c.cli_strCampo1 AS [Cliente - Opcional 1],
     c.cli_strCampo2 AS [Cliente - Opcional 2],
     c.cli_strCampo3 AS [Cliente - Opcional 3],
-    (SELECT COUNT(*) FROM dbo.gim_entradas_usuarios en WHERE en.cdgimnasio = pu.cdgimnasio AND en.enusu_identifi = pu.plusu_identifi_cliente
+    (SELECT CAST(COUNT(*) AS INT) FROM dbo.gim_entradas_usuarios en WHERE en.cdgimnasio = pu.cdgimnasio AND en.enusu_identifi = pu.plusu_identifi_cliente
         AND en.enusu_fecha_entrada >= DATEADD(DAY, -7, CAST(GETDATE() AS DATE))) AS [Numero entradas durante ultima semana],
-    (SELECT AVG(DATEDIFF(MINUTE, en.enusu_hora_entrada, en.enusu_hora_salida)) FROM dbo.gim_entradas_usuarios en WHERE en.cdgimnasio = pu.cdgimnasio
+    (SELECT CAST(AVG(DATEDIFF(MINUTE, en.enusu_hora_entrada, en.enusu_hora_salida)) AS INT) FROM dbo.gim_entradas_usuarios en WHERE en.cdgimnasio = pu.cdgimnasio
         AND en.enusu_identifi = pu.plusu_identifi_cliente AND en.enusu_hora_salida IS NOT NULL
         AND en.enusu_fecha_entrada >= pu.plusu_fecha_inicio AND en.enusu_fecha_entrada < DATEADD(DAY, 1, pu.plusu_fecha_vcto)) AS [Promedio tiempo de permanencia durante plan vigente],
     CASE WHEN EXISTS (SELECT 1 FROM dbo.gim_planes_usuario_especiales an WHERE an.cdgimnasio = pu.cdgimnasio AND an.plusu_identifi_cliente = pu.plusu_identifi_cliente
