@@ -40,7 +40,9 @@ namespace NorriVo.Tests.Facturacion
                 }
                 finally
                 {
-                    using (var ctx = new AbstractEntityDataContext()) ctx.ExecuteCommand("UPDATE dbo.tblConfiguracion SET bitRenovateReservationsNewBuy = {0} WHERE cdgimnasio = 1", antes);
+                    using (var ctx = new AbstractEntityDataContext())
+                        if (antes == null) ctx.ExecuteCommand("UPDATE dbo.tblConfiguracion SET bitRenovateReservationsNewBuy = NULL WHERE cdgimnasio = 1");
+                        else ctx.ExecuteCommand("UPDATE dbo.tblConfiguracion SET bitRenovateReservationsNewBuy = {0} WHERE cdgimnasio = 1", antes.Value);
                 }
             });
         }

@@ -7,6 +7,12 @@
 <fieldset id="m_cargarCOrtesias"><legend>Cortesías de los últimos tres meses</legend>
 <input type="button" value="Listar cortesías" onclick="consultarInforme('cargarCOrtesias', '#m_cargarCOrtesias')" />
 </fieldset>
+<fieldset id="m_cargarFacturasFecha" data-texto="dato" data-arreglo=""><legend>Cortesías de la sede por fecha de compra</legend>
+<label>Desde <input type="date" data-parametro="dato.getFechaDesde" /></label>
+<label>Hasta <input type="date" data-parametro="dato.getFechaHasta" /></label>
+<label>Cliente (identificación o nombre) <input type="text" data-parametro="dato.gettipo" /></label>
+<input type="button" value="Buscar cortesías" onclick="consultarInforme('cargarFacturasFecha', '#m_cargarFacturasFecha')" />
+</fieldset>
 <fieldset id="m_ConsultadeCongelacionMasivaexistencia"><legend>Congelaciones vigentes</legend>
 <label>Sucursal (0: todas) <input type="number" data-parametro="intsucursal" data-tipo="entero" value="0" /></label>
 <input type="button" value="Consultar congelaciones vigentes" onclick="consultarInforme('ConsultadeCongelacionMasivaexistencia', '#m_ConsultadeCongelacionMasivaexistencia')" />
