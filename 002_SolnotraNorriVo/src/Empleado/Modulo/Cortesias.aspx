@@ -36,5 +36,15 @@
 <label>Sucursal <input type="text" data-parametro="dato.intsucursal" value="0" /></label>
 <input type="button" value="Congelar cortesías y abonados de la sede" onclick="consultarInforme('GuardarAccionesCongelacionMasiva', '#m_GuardarAccionesCongelacionMasiva')" />
 </fieldset>
+<fieldset id="m_GuardarAcciones" data-texto="dato" data-arreglo=""><legend>Anular, congelar o descongelar una cortesía</legend>
+<label>Acción <select data-parametro="dato.strTipoAccionUpd"><option>Anular</option><option>Congelar</option><option>Descongelar</option></select></label>
+<label>Número <input type="text" data-parametro="dato.plusu_numero_fact" /></label>
+<input type="hidden" data-parametro="dato.plusu_fkdia_codigo" value="0" />
+<label>Desde <input type="text" data-parametro="dato.plusu_fecha_inicio" placeholder="aaaa/mm/dd" /></label>
+<label>Hasta <input type="text" data-parametro="dato.plusu_fecha_vcto" placeholder="aaaa/mm/dd" /></label>
+<label>Días <input type="text" data-parametro="dato.plusu_dias_congelados" value="0" /></label>
+<label>Motivo <input type="text" data-parametro="dato.plusu_descripc_anulada" /></label>
+<input type="button" value="Aplicar la acción" onclick="consultarInforme('GuardarAcciones', '#m_GuardarAcciones')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>
