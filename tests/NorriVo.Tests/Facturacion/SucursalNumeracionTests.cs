@@ -9,7 +9,8 @@ namespace NorriVo.Tests.Facturacion
 {
     /// <summary>
     /// A branch's credit note numbering set on the settings page (spConfigCodigo_Nota_Creditos) and a branch taken out of
-    /// pre-opening on the branches page (spPreaperturaSucursalFactCort), on a plan sold on the billing page.
+    /// pre-opening on the branches page (spPreaperturaSucursalFactCort), and the SONFSIN accounting file of the interfaces page
+    /// (spSubTotalCobrosFacturasCobro), on a plan sold on the billing page.
     /// </summary>
     public class SucursalNumeracionTests
     {
@@ -19,7 +20,7 @@ namespace NorriVo.Tests.Facturacion
             {
                 return S.Empleado_Maestros_sucursales.guardarSucursalUpdate(new S.Empleado_Maestros_sucursales.SucursalesUpdateSave {
                     suc_intpkIdentificacion = Sucursal, suc_strCodigo = Sucursal.ToString(), suc_strNombre = "Sede " + Sucursal, suc_bitActiva = true, suc_intfkCodigoDianWeb = 1, hora = "06:00",
-                    suc_dtmFechaApertura = apertura, cantidadlicencia = 1000, intfkCodigoDianNoElectronica = Sucursal, intCodigoConfNotaCredito = numeracion, swPreapertura = preapertura });
+                    suc_dtmFechaApertura = apertura, cantidadlicencia = 1000, intfkCodigoDianNoElectronica = Sucursal, intCodigoConfNotaCredito = numeracion, swPreapertura = preapertura, suc_strCodCentroCostos = "C1" });
             }
 
             private static string Error(Action accion)
@@ -45,6 +46,20 @@ namespace NorriVo.Tests.Facturacion
                                C.Empleado_Configuracion_Configuraciones.ConsultaCodigosNotaCreditos().Single(c => c.NombreNumeracion == nombre).NumeroFinalNC };
             }
 
+            public string[] Sonfsin()
+            {
+                var configuracion = new NorriVo.Core.BLL.ConfiguracionBll(1);
+                if (configuracion.GetConfiguration(1) == null) // the general settings row, as the settings page saves it
+                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+                Guardar(0, false, ""); // the branch with its cost centre, as the branches page saves it
+                using (var ctx = new AbstractEntityDataContext()) // the resolution's prefix, empty as the resolutions page saves it
+                    ctx.ExecuteCommand("UPDATE dbo.gim_dian SET dia_prefijo = '' WHERE cdgimnasio = 1 AND dia_codigo = {0}", Sucursal);
+                Vender();
+                string dia = DateTime.Today.ToString("yyyy-MM-dd");
+                string archivo = Solnotra.NorriVo.Empleado.Modulo.InterfacesContables.getDescargarDetalle(dia, dia, Sucursal, "02|SONFSIN");
+                return System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(archivo)).Split(new[] { "\r\n", "\n" }, StringSplitOptions.RemoveEmptyEntries);
+            }
+
             public string[] Preapertura()
             {
                 Vender();
@@ -59,6 +74,15 @@ namespace NorriVo.Tests.Facturacion
                 using (var ctx = new AbstractEntityDataContext()) plan = ctx.gim_planes_usuario.Single(p => p.cdgimnasio == 1 && p.plusu_sucursal == Sucursal);
                 return new[] { abierta, plan.plusu_fecha_inicio.Value.ToString("yyyy-MM-dd") + "|" + plan.plusu_fecha_vcto.Value.ToString("yyyy-MM-dd") };
             }
+        }
+
+        [Fact]
+        public void SonfsinFileGivesThePlanLineTheInvoiceValueLessItsCharges()
+        {
+            var pagina = Aparte.Crear<Sede>();
+            pagina.Entrar();
+            var lineas = pagina.Sonfsin();
+            Assert.Contains(lineas, l => l.Contains("100000"));
         }
 
         [Fact]
