@@ -65,6 +65,7 @@ namespace NorriVo.Core.BLL
             {
                 // All plans of the gym, including deactivated ones and packages, ordered by
                 // description.
+                db.DeferredLoadingEnabled = false;
                 return (from planes in db.gim_planes where planes.cdgimnasio == cdgimnasio orderby planes.pla_descripc select planes).ToList();
             }
         }
