@@ -4,8 +4,8 @@
 <div id="filtrosInforme">
 <label for="filters_idCliente">idCliente</label> <input type="text" id="filters_idCliente" data-parametro="filters.idCliente" value="" />
 <label for="filters_tipo">tipo</label> <input type="text" id="filters_tipo" data-parametro="filters.tipo" value="" />
-<label for="filters_fechaInicio">fechaInicio</label> <input type="date" id="filters_fechaInicio" data-parametro="filters.fechaInicio" />
-<label for="filters_fechaFin">fechaFin</label> <input type="date" id="filters_fechaFin" data-parametro="filters.fechaFin" />
+<label for="filters_fechaInicio">fechaInicio</label> <input type="date" id="filters_fechaInicio" data-parametro="filters.fechaInicioString" />
+<label for="filters_fechaFin">fechaFin</label> <input type="date" id="filters_fechaFin" data-parametro="filters.fechaFinString" />
 </div>
 <input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('GetInformeAliadosCalificacion')" />
 <div id="resultadoInforme"></div>
