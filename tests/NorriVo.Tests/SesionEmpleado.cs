@@ -26,6 +26,7 @@ namespace NorriVo.Tests
             u.NitGimnasio = g.gim_nit.Trim(); u.cdgimnasio = gym; u.cdgimnasio_MSW = Convert.ToInt32(g.IdMelleTia);
             u.NombreGimnasio = g.gim_nombre_gimnasio.Trim(); u.EmailGimnasio = (g.gim_mail ?? "").Trim();
             u.IdSucursal = sucursal; u.NombreSucursal = "Sucursal " + sucursal; u.strSimboloMoneda = "$";
+            u.nitEmpresaSucursal = new SucursalesBll(gym).GetSucursalById(sucursal, gym)?.suc_strfkGimnasioNit ?? ""; // as sign-in stores the branch's company
             u.Usuario = emp.emp_mail; u.NombreUsuario = emp.emp_nombre; u.ApellidoUsuario = emp.emp_primer_apellido;
             u.IdentificacionUsuario = emp.emp_identifi.Trim(); u.codigoEmpleado = emp.cdempleado; u.CorreoUsuario = emp.emp_mail;
             u.URLImagen = (g.url_imagen ?? "").Trim(); u.URLGimnasio = (g.gim_web ?? "").Trim();
