@@ -172,5 +172,29 @@ namespace NorriVo.Tests.Tableros
             Assert.Null(clase.idClassAttendance);
             Assert.Equal(clase.cdreserva, bll.getListClassesByCode("T" + cliente, 1).Single().cdreserva);
         }
+        [Fact]
+        public void ExpenseSavedOnItsPageIsListedAndVoided()
+        {
+            Aparte.Correr(() =>
+            {
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Gastos/ModGastos.aspx?id=1");
+                string tipo = "ASEO " + Datos.Identificacion(), sub = "ESCOBAS " + tipo;
+                Assert.True(Solnotra.NorriVo.Empleado.Administracion.Maestros.InsertOrUpdateMaster("TiposGasto", "", tipo, "", "", ""));
+                int tg, sg;
+                using (var ctx = new AbstractEntityDataContext()) tg = ctx.gim_tipo_gasto.Single(t => t.cdgimnasio == 1 && t.tg_descripcion == tipo).tg_codigo;
+                Assert.True(Solnotra.NorriVo.Empleado.Administracion.Maestros.InsertOrUpdateMasterSubGTipoGasto("SubGTiposGasto", "", sub, tg.ToString(), "Fijo", false));
+                using (var ctx = new AbstractEntityDataContext()) sg = ctx.gim_sub_tipo_gasto.Single(t => t.cdgimnasio == 1 && t.subtg_descripcion == sub).subtg_codigo;
+
+                string numero = Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_ModGastos.InsertGastos(new gim_gastos { g_intIdSucursal = 1, g_intIdTipoGasto = tg,
+                    g_intIdSubGrupoTipoGasto = sg, g_floValor = 25000, g_strFormaPago = "EFECTIVO", g_strNota = "compra", dtmFechaGasto = DateTime.Today });
+                var activo = Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_ModGastos.listAllGastoByGym().Single(g => g.nEgreso == numero);
+                Assert.Equal(tipo, activo.tipoGasto);
+                Assert.Equal("Principal", activo.sucursal);
+
+                Assert.True(Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_ModGastos.nullifyGastos(int.Parse(numero), "duplicado"));
+                Assert.DoesNotContain(Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_ModGastos.listAllGastoByGym(), g => g.nEgreso == numero);
+                Assert.Equal("duplicado", Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_ModGastos.listAllGastoAnuByGym().Single(g => g.nEgreso == numero).motivo);
+            });
+        }
     }
 }
