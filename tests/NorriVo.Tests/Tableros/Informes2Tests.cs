@@ -173,27 +173,30 @@ namespace NorriVo.Tests.Tableros
             Assert.Equal(clase.cdreserva, bll.getListClassesByCode("T" + cliente, 1).Single().cdreserva);
         }
         [Fact]
-        public void ExpenseSavedOnItsPageIsListedAndVoided()
+        public void ExpenseSavedOnItsPageIsReportedLoggedAndVoided()
         {
             Aparte.Correr(() =>
             {
                 SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Gastos/ModGastos.aspx?id=1");
-                string tipo = "ASEO " + Datos.Identificacion(), sub = "ESCOBAS " + tipo;
+                int suc = Datos.Sucursal();
+                string tipo = "ASEO " + suc, sub = "ESCOBAS " + suc;
                 Assert.True(Solnotra.NorriVo.Empleado.Administracion.Maestros.InsertOrUpdateMaster("TiposGasto", "", tipo, "", "", ""));
                 int tg, sg;
                 using (var ctx = new AbstractEntityDataContext()) tg = ctx.gim_tipo_gasto.Single(t => t.cdgimnasio == 1 && t.tg_descripcion == tipo).tg_codigo;
                 Assert.True(Solnotra.NorriVo.Empleado.Administracion.Maestros.InsertOrUpdateMasterSubGTipoGasto("SubGTiposGasto", "", sub, tg.ToString(), "Fijo", false));
                 using (var ctx = new AbstractEntityDataContext()) sg = ctx.gim_sub_tipo_gasto.Single(t => t.cdgimnasio == 1 && t.subtg_descripcion == sub).subtg_codigo;
 
-                string numero = Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_ModGastos.InsertGastos(new gim_gastos { g_intIdSucursal = 1, g_intIdTipoGasto = tg,
+                string numero = Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_ModGastos.InsertGastos(new gim_gastos { g_intIdSucursal = suc, g_intIdTipoGasto = tg,
                     g_intIdSubGrupoTipoGasto = sg, g_floValor = 25000, g_strFormaPago = "EFECTIVO", g_strNota = "compra", dtmFechaGasto = DateTime.Today });
-                var activo = Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_ModGastos.listAllGastoByGym().Single(g => g.nEgreso == numero);
-                Assert.Equal(tipo, activo.tipoGasto);
-                Assert.Equal("Principal", activo.sucursal);
+                string filtro = new JObject { ["fechadesde"] = DateTime.Today.ToString("yyyy-MM-dd"), ["fechahasta"] = DateTime.Today.ToString("yyyy-MM-dd"),
+                    ["idsucursal"] = suc.ToString(), ["idTipoGasto"] = "", ["idSubGrupo"] = "" }.ToString();
+                Assert.Equal("25000", Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_InformeGastos.selectReportWS(filtro).Single().valor);
+                var registro = Solnotra.NorriVo.Informes.Movement.MovementLog.GetDataMovementServer(new eMovement.opts { DateFrom = DateTime.Today,
+                    DateTo = DateTime.Today.AddDays(1), TableId = "gim_gastos", Type = "I", EmployeeId = "" });
+                Assert.Contains(registro, m => m.JSON_After.Contains("\"g_intIdSucursal\":" + suc + ","));
 
                 Assert.True(Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_ModGastos.nullifyGastos(int.Parse(numero), "duplicado"));
-                Assert.DoesNotContain(Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_ModGastos.listAllGastoByGym(), g => g.nEgreso == numero);
-                Assert.Equal("duplicado", Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_ModGastos.listAllGastoAnuByGym().Single(g => g.nEgreso == numero).motivo);
+                Assert.Empty(Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_InformeGastos.selectReportWS(filtro));
             });
         }
     }
