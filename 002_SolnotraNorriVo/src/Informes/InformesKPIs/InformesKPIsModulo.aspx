@@ -7,9 +7,9 @@ Periodo <select id="ddlPeriodo"><%= ListPeriodoFact %></select>
 <input type="button" value="Afiliados" onclick="consultar('CargarInformeKPIs')" />
 <input type="button" value="Captación y fidelización" onclick="consultar('CargarInformeKPIsCaptacionFidelizacion')" />
 <br />Detalle (lupa) <select id="ddlLupa"><option value="CargarAfiliados_GenerosLupa">Géneros</option><option value="CargarAfiliadosPorPlanes_Lupa">Planes</option>
-<option value="CargarAfiliadosPorEdadLupa">Edades</option><option value="CargarAfiliadosPorAccesos_Lupa">Accesos</option><option value="CargarAfiliadosEnRiesgo_Lupa">En riesgo</option></select>
+<option value="CargarAfiliadosPorEdadLupa">Edades</option><option value="CargarAfiliadosPorAccesos_Lupa">Accesos</option><option value="CargarAfiliadosEnRiesgo_Lupa">En riesgo</option><option value="CargarAfiliadosPorEdadVisitantes">Visitantes</option></select>
 desde <select id="ddlPeriodoDesde"><%= ListPeriodoFact %></select> hasta <select id="ddlPeriodoHasta"><%= ListPeriodoFact %></select>
-<input type="button" value="Ver detalle" onclick="consultar(valor('ddlLupa'))" />
+<input type="button" value="Ver detalle" onclick="consultar(valor('ddlLupa'), true)" />
 <div id="divDatos"></div>
 <script type="text/javascript">
   // The report works through the page's [WebMethod]s: CargarSucursales fills the branches of the company chosen;
@@ -45,10 +45,10 @@ desde <select id="ddlPeriodoDesde"><%= ListPeriodoFact %></select> hasta <select
       div.appendChild(t);
     } else Object.keys(v).forEach(function (k) { mostrar(div, k, v[k]); });
   }
-  function consultar(metodo) {
+  function consultar(metodo, lupa) {
     var datos = { strNit: valor('ddlEmpresa'), branchId: parseInt(valor('ddlSucursal') || '0'), periodo: valor('ddlPeriodo') };
     if (metodo == 'CargarInformeKPIs' || /GenerosLupa|Planes_Lupa|EdadLupa/.test(metodo)) datos.categoriaInforme = '1';
-    if (/Lupa$/.test(metodo)) { datos.periodoDesde = valor('ddlPeriodoDesde'); datos.periodoHasta = valor('ddlPeriodoHasta'); }
+    if (lupa) { datos.periodoDesde = valor('ddlPeriodoDesde'); datos.periodoHasta = valor('ddlPeriodoHasta'); }
     llamar(metodo, datos, function (r) { var div = document.getElementById('divDatos'); div.innerHTML = ''; mostrar(div, 'Informe', r); });
   }
 </script>
