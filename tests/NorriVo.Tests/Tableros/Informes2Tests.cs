@@ -1,0 +1,203 @@
+using System;
+using System.Linq;
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using NorriVo.Core.Entidades;
+using Newtonsoft.Json.Linq;
+using Xunit;
+
+namespace NorriVo.Tests.Tableros
+{
+    /// <summary>Reports of issue 17's second part: denied access marks, additional entries, the services' log, a credit note
+    /// handed to the invoicing provider, and the plans list of the invoice reports; through their pages' code.</summary>
+    public class Informes2Tests
+    {
+        [Fact]
+        public void DeniedMarksReportListsTheMarkATerminalSavedAndAnswersNoneElsewhere()
+        {
+            int suc = Datos.Sucursal();
+            var hoy = DateTime.Today;
+            string cliente = Datos.Cliente(suc, hoy);
+            Assert.True(new CodigosQrBLL(1).canceledForTemperature("QR" + cliente, 1, suc, 385, cliente, hoy.AddHours(15).AddMinutes(20)));
+            string dia = hoy.ToString("yyyy-MM-dd"), ruta = "/Informes/MarcacionesDenegadas.aspx?id=1";
+            var tipo = typeof(Solnotra.NorriVo.Informes.MarcacionesDenegadas);
+
+            var fila = JArray.Parse(Pagina.Web(suc, ruta, tipo, "ConsultarReporte", dia, dia, "0", "", suc)).Single();
+            Assert.Equal(cliente, (string)fila["identificacion"]);
+            Assert.Equal("Prueba Tablero", (string)fila["nombre"]);
+            Assert.Equal("Cliente", (string)fila["tipo"]);
+            Assert.Equal("38,5°", (string)fila["temperaturaCorporal"]);
+            Assert.Equal("Temperatura corporal anormal", (string)fila["motivoDenegación"]);
+            Assert.Equal("null", Pagina.Web(suc, ruta, tipo, "ConsultarReporte", dia, dia, "0", "", suc + 1));
+        }
+
+        [Fact]
+        public void AdditionalEntriesReportListsTheBranchsEntriesWithinTheHours()
+        {
+            int suc = Datos.Sucursal();
+            var hoy = DateTime.Today;
+            // The access terminals write these rows (the mapping has no key for LINQ to SQL to insert by).
+            using (var ctx = new AbstractEntityDataContext())
+                foreach (var hora in new[] { 9, 20 })
+                    ctx.ExecuteCommand("INSERT INTO gim_entradas_adicionales (adi_numero, cdgimnasio, adi_descripcion, adi_fecha, adi_hora, adi_modificado, adi_sucursal) " +
+                        "VALUES ({0}, 1, {1}, {2}, {3}, 0, {4})", suc * 10 + hora, "Barrera " + hora, hoy, hoy.AddHours(hora), suc % 30000);
+            var filas = new AdditionalIncomeBLL().getReportAdditionalIncome(new eAdditionalIcome { cdgimnasio = 1, IdBranch = suc % 30000, nitCompany = "0",
+                startDate = hoy, endDate = hoy, startTime = hoy.AddHours(6), endTime = hoy.AddHours(12) });
+            var fila = filas.Single();
+            Assert.Equal("Barrera 9", fila.strDescription);
+            Assert.Equal(suc % 30000, fila.intBranchId);
+        }
+
+        [Fact]
+        public void ServicesLogListsTheGymsErrorsOfTheService()
+        {
+            Aparte.Correr(() =>
+            {
+                var ahora = DateTime.Now;
+                string servicio = "SONDA " + Datos.Identificacion();
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    ctx.tblAlertas_Automatizadas_LogErrores.InsertOnSubmit(new tblAlertas_Automatizadas_LogErrores { cdgimnasio = 1, servicio = servicio, log_dtmDateLog = ahora, log_strProcess = "Sin respuesta" });
+                    ctx.tblAlertas_Automatizadas_LogProcesos.InsertOnSubmit(new tblAlertas_Automatizadas_LogProcesos { cdgimnasio = 1, servicio = servicio, log_dtmDateLog = ahora, log_strProcess = "Consulta" });
+                    ctx.SubmitChanges();
+                }
+                var contexto = SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Admin/LogPel.aspx");
+                contexto.Session["Admin"] = contexto.Session["Empleado"];
+                string desde = ahora.AddHours(-1).ToString("yyyy-MM-ddTHH:mm"), hasta = ahora.AddHours(1).ToString("yyyy-MM-ddTHH:mm");
+                var fila = LogPel.ConsultadeLog(desde, hasta, "1", servicio, "Error").Single();
+                Assert.Equal("Sin respuesta", fila.Descripcion);
+                Assert.Equal(servicio, fila.Servicio);
+                Assert.Equal(2, LogPel.ConsultadeLog(desde, hasta, "0", servicio, "").Count);
+            });
+        }
+
+        [Fact]
+        public void CreditNoteGoesToTheProviderWithItsLineAndTheInvoicesPayment()
+        {
+            int suc = Datos.Sucursal();
+            var hoy = DateTime.Today;
+            string cliente = Datos.Cliente(suc, hoy);
+            Datos.Factura(suc, cliente, 100000, hoy, hoy.AddMonths(1));
+            gim_planes_usuario factura;
+            using (var ctx = new AbstractEntityDataContext())
+                factura = ctx.gim_planes_usuario.Single(p => p.cdgimnasio == 1 && p.plusu_identifi_cliente == cliente);
+            var guardada = new CreditNotesBLL().DsSaveCreditNote(new DataCreditNote { GYMID = 1, BranchID = suc, ClientID = cliente, InvoiceID = factura.plusu_numero_fact,
+                DianID = factura.plusu_fkdia_codigo, ConceptCreditNoteID = 1, CreditNoteValue = "50000", CreditNoteValueIVA = "9500", CreditNoteTotalValue = "59500",
+                strComment = "devolución", CreationUser = "1000000001", EstablishmentInvoiceNumber = "1", InvoiceNumber = "2",
+                DataCreditNotesDetailSave = new System.Collections.Generic.List<DataInvoiceDetailSave> { new DataInvoiceDetailSave { ProductID = factura.plusu_codigo_plan ?? 0,
+                    IsProduct = false, MaxValueCreditNote = 100000, CreditNoteValue = 50000, CreditNoteValueIVA = 9500 } } });
+            string numero = guardada.Tables[guardada.Tables.Count - 1].Rows[0]["NumeroNotaCredito"].ToString();
+
+            var nota = JObject.Parse((string)JToken.Parse(Pagina.Web(suc, "/Empleado/Modulo/CreditNotes.aspx?id=1", typeof(Solnotra.NorriVo.Empleado.Modulo.CreditNotes),
+                "ConsultarNotasCreditoDescargar", cliente, suc.ToString(), numero)));
+            Assert.Equal("NCT", (string)nota["tipo_documento"]);
+            Assert.Equal("001-002-" + numero.PadLeft(9, '0'), (string)nota["documento"]);
+            Assert.Equal("devolución", (string)nota["adicional1"]);
+            Assert.Equal(50000, (double)nota["detalles"].Single()["precio"]);
+            // The page's check (ValidarDatosEntidadValoresNotaCredito) takes the tax again at 12% of the taxed subtotal and
+            // the invoice's one payment for the whole.
+            Assert.Equal(56000, (double)nota["total"]);
+            Assert.Equal(56000, (double)nota["cobros"].Single()["monto"]);
+        }
+
+        [Fact]
+        public void InvoiceReportsListTheGymsPlans()
+        {
+            var planes = JArray.Parse(Pagina.Web(1, "/Informes/InformeFacturaModulo.aspx?id=1", typeof(Solnotra.NorriVo.Informes.InformeFacturaModulo), "cargarPlanes"));
+            Assert.NotEmpty(planes);
+            Assert.All(planes, p => Assert.Equal(1, (int)p["cdgimnasio"]));
+        }
+        [Fact]
+        public void AdditionalChargeMovementsListTheAdjustmentSavedOnItsPage()
+        {
+            int cobro = Datos.Sucursal();
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                ctx.gim_cobros_adicionales.InsertOnSubmit(new gim_cobros_adicionales { nro_cobro = cobro, cdgimnasio = 1, detalle_cobro = "AGUA " + cobro, cant_final = 7,
+                    cobro_adi_sucursal = 1, bits_replica = "1" });
+                ctx.SubmitChanges();
+            }
+            string dia = DateTime.Today.ToString("yyyy-MM-dd");
+            Pagina.Web(1, "/Empleado/Administracion/AjustarInventario.aspx?id=1", typeof(Solnotra.NorriVo.Empleado.Administracion.AjustarInventario), "saveInventoryAdjustment",
+                false, "", "Conteo", dia, cobro.ToString(), "1000000001", 3, false);
+
+            var fila = new CobrosAdicionalesBll(1).GetinformeMovimientosCobrosAdicionales(cobro.ToString(), "0", DateTime.Today, DateTime.Today).Single();
+            Assert.Equal("AGUA " + cobro, fila.Detalle);
+            Assert.Equal("Salida", fila.Tipo);
+            Assert.Equal("3", fila.Cantidad);
+            Assert.Equal("7", fila.CantidadFinal);
+            Assert.Equal("Administrador NorriVo", fila.Usuario);
+            Assert.Null(new CobrosAdicionalesBll(1).GetinformeMovimientosCobrosAdicionales(cobro.ToString(), "Entrada", DateTime.Today, DateTime.Today));
+        }
+
+        [Fact]
+        public void CashBoxReportListsTheOpenedBoxWithItsMovement()
+        {
+            int suc = Datos.Sucursal(), empleado = Datos.Sucursal();
+            var caja = new CuadreCajaBLL(1);
+            int id = caja.InsertAbrirCajaEmpleado(1, new tbl_Caja_Empleado { cdgimnasio = 1, nombreEmpleado = "Cajero", identificacionEmpleado = empleado,
+                fechaAperturaCaja = DateTime.Now, fechaCierreCaja = DateTime.Now, totalCajaApertura = 50000, intSucursal = suc });
+            caja.guardarMovimientoCaja(1, new tbl_Caja_Movimientos { cdgimnasio = 1, valorMovimiento = 20000, identificacionEmpleado = empleado, metodoPagoId = 1,
+                tipo = "Egreso", motivo = "Compra de aseo", idCuadreCaja = id });
+
+            var ds = new InformeAperturaMoviminetoCierrreCajaBll().GetInformeAperturaMovimientoCierraCaja(suc, DateTime.Today, DateTime.Today, 0);
+            Assert.Equal(id, Convert.ToInt32(ds.Tables[0].Rows.Cast<System.Data.DataRow>().Single()["idCuadreCaja"]));
+            Assert.Equal("Compra de aseo", ds.Tables[1].Rows.Cast<System.Data.DataRow>().Single()["motivo"]);
+        }
+
+        [Fact]
+        public void ClassesOfTheDayListTheMembersBookingByIdentificationAndCard()
+        {
+            int suc = Datos.Sucursal();
+            var hoy = DateTime.Today;
+            string cliente = Datos.Cliente(suc, hoy);
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                ctx.gim_clientes.Single(c => c.cdgimnasio == 1 && c.cli_identifi == cliente).cli_strcodtarjeta = "T" + cliente;
+                var c0 = new gim_clases { cdgimnasio = 1, nombre = "SPINNING " + cliente, intensidad_alta = "", intensidad_media = "", intensidad_baja = "", estado = 1, bits_replica = "1" };
+                ctx.GetTable<gim_clases>().InsertOnSubmit(c0);
+                ctx.SubmitChanges();
+                var h = new gim_horarios_clase { cdgimnasio = 1, cdclase = c0.cdclase, hora = hoy.AddHours(18), hora_fin = hoy.AddHours(19), dia = "Lunes", profesor = "1000000001", cupo = 10, bits_replica = "1" };
+                ctx.GetTable<gim_horarios_clase>().InsertOnSubmit(h);
+                ctx.SubmitChanges();
+                ctx.GetTable<gim_reservas>().InsertOnSubmit(new gim_reservas { cdgimnasio = 1, IdentificacionCliente = cliente, cdclase = c0.cdclase, cdhorario_clase = h.cdhorario_clase,
+                    cdsucursal = suc, fecha_clase = hoy.AddHours(18), intensidad = "", estado = "Activa", fecha_ultima_reserva = hoy, observaciones_cancela = "",
+                    fecha_maxima_cancelacion = hoy, descripcion_plan = "MENSUAL", tipo_plan = "M", fecha_vigencia_plan = hoy.AddDays(30), dias_disponibles_plan = "",
+                    bits_replica = "1", tipo_Corte_Fact = "" });
+                ctx.SubmitChanges();
+            }
+            var bll = new ClassAttendanceBll(1);
+            var clase = bll.getListClassesByClient(cliente, 1).Single();
+            Assert.Equal("SPINNING " + cliente, clase.nombre_clase);
+            Assert.Null(clase.idClassAttendance);
+            Assert.Equal(clase.cdreserva, bll.getListClassesByCode("T" + cliente, 1).Single().cdreserva);
+        }
+        [Fact]
+        public void ExpenseSavedOnItsPageIsReportedLoggedAndVoided()
+        {
+            Aparte.Correr(() =>
+            {
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Gastos/ModGastos.aspx?id=1");
+                int suc = Datos.Sucursal();
+                string tipo = "ASEO " + suc, sub = "ESCOBAS " + suc;
+                Assert.True(Solnotra.NorriVo.Empleado.Administracion.Maestros.InsertOrUpdateMaster("TiposGasto", "", tipo, "", "", ""));
+                int tg, sg;
+                using (var ctx = new AbstractEntityDataContext()) tg = ctx.gim_tipo_gasto.Single(t => t.cdgimnasio == 1 && t.tg_descripcion == tipo).tg_codigo;
+                Assert.True(Solnotra.NorriVo.Empleado.Administracion.Maestros.InsertOrUpdateMasterSubGTipoGasto("SubGTiposGasto", "", sub, tg.ToString(), "Fijo", false));
+                using (var ctx = new AbstractEntityDataContext()) sg = ctx.gim_sub_tipo_gasto.Single(t => t.cdgimnasio == 1 && t.subtg_descripcion == sub).subtg_codigo;
+
+                string numero = Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_ModGastos.InsertGastos(new gim_gastos { g_intIdSucursal = suc, g_intIdTipoGasto = tg,
+                    g_intIdSubGrupoTipoGasto = sg, g_floValor = 25000, g_strFormaPago = "EFECTIVO", g_strNota = "compra", dtmFechaGasto = DateTime.Today });
+                string filtro = new JObject { ["fechadesde"] = DateTime.Today.ToString("yyyy-MM-dd"), ["fechahasta"] = DateTime.Today.ToString("yyyy-MM-dd"),
+                    ["idsucursal"] = suc.ToString(), ["idTipoGasto"] = "", ["idSubGrupo"] = "" }.ToString();
+                Assert.Equal("25000", Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_InformeGastos.selectReportWS(filtro).Single().valor);
+                var registro = Solnotra.NorriVo.Informes.Movement.MovementLog.GetDataMovementServer(new eMovement.opts { DateFrom = DateTime.Today,
+                    DateTo = DateTime.Today.AddDays(1), TableId = "gim_gastos", Type = "I", EmployeeId = "" });
+                Assert.Contains(registro, m => m.JSON_After.Contains("\"g_intIdSucursal\":" + suc + ","));
+
+                Assert.True(Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_ModGastos.nullifyGastos(int.Parse(numero), "duplicado"));
+                Assert.Empty(Solnotra.NorriVo.Empleado.Gastos.Empleado_Gastos_InformeGastos.selectReportWS(filtro));
+            });
+        }
+    }
+}
