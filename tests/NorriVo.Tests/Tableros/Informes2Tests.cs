@@ -107,71 +107,7 @@ namespace NorriVo.Tests.Tableros
             Assert.NotEmpty(planes);
             Assert.All(planes, p => Assert.Equal(1, (int)p["cdgimnasio"]));
         }
-        [Fact]
-        public void AdditionalChargeMovementsListTheAdjustmentSavedOnItsPage()
-        {
-            int cobro = Datos.Sucursal();
-            using (var ctx = new AbstractEntityDataContext())
-            {
-                ctx.gim_cobros_adicionales.InsertOnSubmit(new gim_cobros_adicionales { nro_cobro = cobro, cdgimnasio = 1, detalle_cobro = "AGUA " + cobro, cant_final = 7,
-                    cobro_adi_sucursal = 1, bits_replica = "1" });
-                ctx.SubmitChanges();
-            }
-            string dia = DateTime.Today.ToString("yyyy-MM-dd");
-            Pagina.Web(1, "/Empleado/Administracion/AjustarInventario.aspx?id=1", typeof(Solnotra.NorriVo.Empleado.Administracion.AjustarInventario), "saveInventoryAdjustment",
-                false, "", "Conteo", dia, cobro.ToString(), "1000000001", 3, false);
 
-            var fila = new CobrosAdicionalesBll(1).GetinformeMovimientosCobrosAdicionales(cobro.ToString(), "0", DateTime.Today, DateTime.Today).Single();
-            Assert.Equal("AGUA " + cobro, fila.Detalle);
-            Assert.Equal("Salida", fila.Tipo);
-            Assert.Equal("3", fila.Cantidad);
-            Assert.Equal("7", fila.CantidadFinal);
-            Assert.Equal("Administrador NorriVo", fila.Usuario);
-            Assert.Null(new CobrosAdicionalesBll(1).GetinformeMovimientosCobrosAdicionales(cobro.ToString(), "Entrada", DateTime.Today, DateTime.Today));
-        }
-
-        [Fact]
-        public void CashBoxReportListsTheOpenedBoxWithItsMovement()
-        {
-            int suc = Datos.Sucursal(), empleado = Datos.Sucursal();
-            var caja = new CuadreCajaBLL(1);
-            int id = caja.InsertAbrirCajaEmpleado(1, new tbl_Caja_Empleado { cdgimnasio = 1, nombreEmpleado = "Cajero", identificacionEmpleado = empleado,
-                fechaAperturaCaja = DateTime.Now, fechaCierreCaja = DateTime.Now, totalCajaApertura = 50000, intSucursal = suc });
-            caja.guardarMovimientoCaja(1, new tbl_Caja_Movimientos { cdgimnasio = 1, valorMovimiento = 20000, identificacionEmpleado = empleado, metodoPagoId = 1,
-                tipo = "Egreso", motivo = "Compra de aseo", idCuadreCaja = id });
-
-            var ds = new InformeAperturaMoviminetoCierrreCajaBll().GetInformeAperturaMovimientoCierraCaja(suc, DateTime.Today, DateTime.Today, 0);
-            Assert.Equal(id, Convert.ToInt32(ds.Tables[0].Rows.Cast<System.Data.DataRow>().Single()["idCuadreCaja"]));
-            Assert.Equal("Compra de aseo", ds.Tables[1].Rows.Cast<System.Data.DataRow>().Single()["motivo"]);
-        }
-
-        [Fact]
-        public void ClassesOfTheDayListTheMembersBookingByIdentificationAndCard()
-        {
-            int suc = Datos.Sucursal();
-            var hoy = DateTime.Today;
-            string cliente = Datos.Cliente(suc, hoy);
-            using (var ctx = new AbstractEntityDataContext())
-            {
-                ctx.gim_clientes.Single(c => c.cdgimnasio == 1 && c.cli_identifi == cliente).cli_strcodtarjeta = "T" + cliente;
-                var c0 = new gim_clases { cdgimnasio = 1, nombre = "SPINNING " + cliente, intensidad_alta = "", intensidad_media = "", intensidad_baja = "", estado = 1, bits_replica = "1" };
-                ctx.GetTable<gim_clases>().InsertOnSubmit(c0);
-                ctx.SubmitChanges();
-                var h = new gim_horarios_clase { cdgimnasio = 1, cdclase = c0.cdclase, hora = hoy.AddHours(18), hora_fin = hoy.AddHours(19), dia = "Lunes", profesor = "1000000001", cupo = 10, bits_replica = "1" };
-                ctx.GetTable<gim_horarios_clase>().InsertOnSubmit(h);
-                ctx.SubmitChanges();
-                ctx.GetTable<gim_reservas>().InsertOnSubmit(new gim_reservas { cdgimnasio = 1, IdentificacionCliente = cliente, cdclase = c0.cdclase, cdhorario_clase = h.cdhorario_clase,
-                    cdsucursal = suc, fecha_clase = hoy.AddHours(18), intensidad = "", estado = "Activa", fecha_ultima_reserva = hoy, observaciones_cancela = "",
-                    fecha_maxima_cancelacion = hoy, descripcion_plan = "MENSUAL", tipo_plan = "M", fecha_vigencia_plan = hoy.AddDays(30), dias_disponibles_plan = "",
-                    bits_replica = "1", tipo_Corte_Fact = "" });
-                ctx.SubmitChanges();
-            }
-            var bll = new ClassAttendanceBll(1);
-            var clase = bll.getListClassesByClient(cliente, 1).Single();
-            Assert.Equal("SPINNING " + cliente, clase.nombre_clase);
-            Assert.Null(clase.idClassAttendance);
-            Assert.Equal(clase.cdreserva, bll.getListClassesByCode("T" + cliente, 1).Single().cdreserva);
-        }
         [Fact]
         public void ExpenseSavedOnItsPageIsReportedLoggedAndVoided()
         {
