@@ -45,7 +45,7 @@ fi
 [ -f /usr/share/javascript/jquery/jquery.min.js ] || apt-get install -y -qq libjs-jquery
 
 # 3. The ASP.NET host.
-mkdir -p "$RUN/nginx/logs" "$RUN/nginx/tmp" /tmp/norrivo
+mkdir -p "$RUN/nginx/logs" "$RUN/nginx/tmp" /tmp/norrivo /tmp/norrivo/collect
 # Outside services' stand-ins (stubs/ServiciosExternos): payment gateways, SMS and person service on 127.0.0.1:8090,
 # and the mail catcher on 127.0.0.1:25 (each message kept in /tmp/norrivo/correo/new).
 node "$ROOT/stubs/ServiciosExternos/servicios.js" &
