@@ -30,5 +30,11 @@
 <label>Identificación del cliente <input type="text" data-parametro="identificacion" /></label>
 <input type="button" value="Buscar notas crédito" onclick="consultarInforme('GetCreditNotesFilter', '#m_GetCreditNotesFilter')" />
 </fieldset>
+<fieldset id="m_ConsultarNotasCreditoDescargar"><legend>Descargar una nota crédito</legend>
+<label>Nota crédito <input type="text" data-parametro="NotaCreditoDescargar" /></label>
+<label>Sucursal <input type="text" data-parametro="sucursal" value="1" /></label>
+<label>Identificación del cliente <input type="text" data-parametro="cc" /></label>
+<input type="button" value="Descargar nota crédito" onclick="consultarInforme('ConsultarNotasCreditoDescargar', '#m_ConsultarNotasCreditoDescargar')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>
