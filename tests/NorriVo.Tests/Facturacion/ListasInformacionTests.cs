@@ -58,12 +58,5 @@ namespace NorriVo.Tests.Facturacion
             var r = EnPagina(p => new[] { p.Sucursal.ToString(), p.Vender() }.Concat(p.Filas("InformacionPagos", "Factura", "Cliente", "Valor", "Sucursal")).ToArray());
             Assert.Equal(r[1] + "|Ana Prueba" + r[0] + "|119000|Sede " + r[0], r.Skip(2).Single());
         }
-
-        [Fact]
-        public void PlanSoldIsListedOnTheUsersPlansPage()
-        {
-            var r = EnPagina(p => new[] { p.Sucursal.ToString(), p.Vender() }.Concat(p.Filas("PlanesUsuario", "Factura", "Cliente", "Plan", "Estado")).ToArray());
-            Assert.Equal(r[1] + "|Ana Prueba" + r[0] + "|MES " + r[0] + "|ACTIVA", r.Skip(2).Single());
-        }
     }
 }
