@@ -300,10 +300,39 @@ namespace NorriVo.Core.BLL
                     creditInscription = c.applyCreditRegistrationPlan == null ? false : Convert.ToBoolean(c.applyCreditRegistrationPlan),
                     additionalDataSelfRegistration = c.bitAddDataAutoRegister == null ? false : Convert.ToBoolean(c.bitAddDataAutoRegister),
                     bank = bankDebitAccountBll.getBankByGym(cdgimnasio),
-                    accountTypesList = GetAccountTypes(cdgimnasio)
+                    accountTypesList = GetAccountTypes(cdgimnasio),
+                    tabletConfigurations = GetTabletConfigurations(cnx, cdgimnasio)
                 };
                 return conf;
             }
+        }
+
+        /// <summary>
+        /// The gym's TabletConfiguration rows as the settings page saves them (saveTabletsConfigurations),
+        /// with the names of their branch, form and tablet. A gym with none gives an empty list.
+        /// </summary>
+        private List<eTabletConfiguration> GetTabletConfigurations(AbstractEntityDataContext cnx, int cdgimnasio)
+        {
+            var filas = (from t in cnx.TabletConfiguration
+                         where t.cdgimnasio == cdgimnasio
+                         select t).ToList();
+            var sedes = (from s in cnx.gim_sucursales
+                         where s.cdgimnasio == cdgimnasio
+                         select new { s.suc_intpkIdentificacion, s.suc_strNombre }).ToList();
+            var formularios = (from f in cnx.TabletForms select new { f.formId, f.description }).ToList();
+            var tablets = (from x in cnx.Tablets select new { x.tabletId, x.description }).ToList();
+
+            return filas.Select(t => new eTabletConfiguration
+            {
+                id = t.id,
+                cdgimnasio = t.cdgimnasio,
+                branchId = t.branchId,
+                branch = sedes.Where(s => s.suc_intpkIdentificacion == t.branchId).Select(s => s.suc_strNombre).FirstOrDefault(),
+                formId = t.formId,
+                form = formularios.Where(f => f.formId == t.formId).Select(f => f.description).FirstOrDefault(),
+                tabletId = t.tabletId,
+                tablet = tablets.Where(x => x.tabletId == t.tabletId).Select(x => x.description).FirstOrDefault()
+            }).ToList();
         }
 
         private List<EKeyValue> GetAccountTypes(int cdgimnasio)
