@@ -6,7 +6,8 @@
 --   SELECCIONACLIENTEFACT, SELECCIONARFACPLAN: the client's invoices not annulled, newest first: Dian, Factura,
 --     Fecha_Compra, Producto (the plan), Cobro and codcobro (an additional charge the invoice carries, gim_cobro_factura).
 --   SELECCIONACOBROADIFACT: the additional charges of invoice @strIdentificacion: codcobro, Cobro.
---   VALIDARCONTRATOVIGENCIA: a row when the gym has an active contract of the type.
+--   VALIDARCONTRATOVIGENCIA: a row when the gym has an active contract of the type (type 4, the contract of plans:
+--     the client's current invoices not yet signed with it).
 --   VALIDARREQUIEREFIRMAVIGENCIA: the client's current invoices.
 --   VALIDARCONTRATOFIRMADO: the client's signed contracts of the type for a current invoice.
 --   VALIDARREQUIEREFIRMA: the client's current invoices not yet signed for the type, each with CLIENTE, cli_identifi,
@@ -43,6 +44,19 @@ BEGIN
         INNER JOIN dbo.gim_cobros_adicionales CA ON CAST(CA.nro_cobro AS VARCHAR(20)) = CF.nro_cobro_factura AND CA.cdgimnasio = CF.cdgimnasio
              AND CA.cobro_adi_sucursal = CF.cobro_sucursal
         WHERE CF.cdgimnasio = @cdgimnasio AND CAST(CF.numero_fact_cobro AS VARCHAR(20)) = @strIdentificacion;
+    END
+    ELSE IF @strAccion = 'VALIDARCONTRATOVIGENCIA' AND @tipocontrato = 4
+    BEGIN
+        -- The contract of plans has no gim_contrato row (the contract data pages leave type 4 out; its text is the
+        -- plan's, gim_planes.pla_PlantContrato): it is in force for each current invoice of the client not yet
+        -- signed with it.
+        SELECT 4 AS cont_codigo, 4 AS int_fkTipoContrato, P.plusu_numero_fact
+        FROM dbo.gim_planes_usuario P
+        WHERE P.cdgimnasio = @cdgimnasio AND P.plusu_identifi_cliente = @strIdentificacion AND ISNULL(P.plusu_est_anulada, 0) = 0
+          AND CAST(P.plusu_fecha_vcto AS DATE) >= CAST(GETDATE() AS DATE)
+          AND NOT EXISTS (SELECT 1 FROM dbo.gim_detalle_contrato D
+                          WHERE D.cdgimnasio = P.cdgimnasio AND D.dtcont_numero_plan = P.plusu_numero_fact AND D.dtcont_sucursal_plan = P.plusu_sucursal
+                            AND D.dtcont_fkdia_codigo = P.plusu_fkdia_codigo AND D.dtcont_doc_cliente = @documento AND D.dtcont_FKcontrato = 4);
     END
     ELSE IF @strAccion = 'VALIDARCONTRATOVIGENCIA'
     BEGIN

@@ -1,0 +1,76 @@
+using System;
+using System.Collections.Generic;
+using System.Linq;
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using NorriVo.Core.Entidades;
+using Xunit;
+using I = Solnotra.NorriVo.Empleado.Informacion;
+using Q = Solnotra.NorriVo.Quiosco.Principal;
+
+namespace NorriVo.Tests.Facturacion
+{
+    /// <summary>
+    /// The signing pages' tablets (as the settings page saves them), the contract of plans (type 4) offered for signing,
+    /// and the additional charges page Planes2, behind the licence, on the branch, plan and client of each test.
+    /// </summary>
+    public class ContratosTabletsPlanesTests
+    {
+        public class Pagina : PaginasFacturacionTests.Pagina
+        {
+            private static string Error(Action a)
+            {
+                try { a(); return ""; } catch (Exception e) { return e.Message; }
+            }
+
+            public string[] Tablets()
+            {
+                var configuracion = new ConfiguracionBll(1);
+                if (configuracion.GetConfiguration(1) == null) // the general settings row, as the settings page saves it
+                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+                Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_Configuraciones.saveTabletsConfigurations(new List<eTabletConfiguration> {
+                    new eTabletConfiguration { branchId = Sucursal, formId = 1, tabletId = 1 }, new eTabletConfiguration { branchId = Sucursal, formId = 2, tabletId = 1 } }, 1);
+                Func<eConfiguration, string> tablets = c => string.Join(",", c.tabletConfigurations.Select(t => t.branch + "|" + t.form + "|" + t.tablet));
+                return new[] { tablets(I.SignContracts.getConfigurationServer()), tablets(I.Empleado_Informacion_ContratoDigitalFirma.getConfigurationServer()),
+                               tablets(Q.SignContracts.getConfigurationServer(1, Sucursal, false, 0)), tablets(Q.signcontract.getConfigurationServer(1, Sucursal)) };
+            }
+
+            public string[] ContratoDePlanes()
+            {
+                using (var ctx = new AbstractEntityDataContext()) { ctx.gim_planes.Single(p => p.pla_codigo == Plan && p.cdgimnasio == 1).pla_can_tiq_spi = 30; ctx.SubmitChanges(); }
+                Vender();
+                var todos = I.SignContracts.ConsultaClienteV(Cliente, "", false, 18).Single(c => c.intcontrato == "4");
+                var elegido = I.SignContracts.ConsultaClienteV(Cliente, "4", false, 18).Single();
+                var digital = I.Empleado_Informacion_ContratoDigitalFirma.ConsultaClienteV(Cliente, "4").Single();
+                return new[] { todos.activar + "|" + todos.plusu_numero_fact + "|" + todos.contrato, elegido.plusu_numero_fact + "|" + elegido.tipo,
+                               digital.plusu_numero_fact + "|" + digital.tipo };
+            }
+        }
+
+        private static T EnPagina<T>(Func<Pagina, T> trabajo)
+        {
+            var pagina = Aparte.Crear<Pagina>();
+            pagina.Entrar();
+            return trabajo(pagina);
+        }
+
+        [Fact]
+        public void TabletSavedOnTheSettingsPageIsTheOneTheSigningPagesOfItsBranchAndFormGet()
+        {
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.Tablets()).ToArray());
+            Assert.Equal("Sede " + r[0] + "|Firma de contratos|Wacom STU-430", r[1]);
+            Assert.Equal(r[1], r[2]);
+            Assert.Equal("Sede " + r[0] + "|Firma de contratos en el quiosco|Wacom STU-430", r[3]);
+            Assert.Equal(r[3], r[4]);
+        }
+
+        [Fact]
+        public void ContractOfPlansIsOfferedForTheInvoiceSoldThoughNoContractDataPageWritesIt()
+        {
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.ContratoDePlanes()).ToArray());
+            Assert.Equal("True|1|Contrato de planes", r[1]);
+            Assert.Equal("1|MES " + r[0], r[2]);
+            Assert.Equal(r[2], r[3]);
+        }
+    }
+}
