@@ -45,6 +45,25 @@ namespace NorriVo.Tests.Facturacion
                 return new[] { todos.activar + "|" + todos.plusu_numero_fact + "|" + todos.contrato, elegido.plusu_numero_fact + "|" + elegido.tipo,
                                digital.plusu_numero_fact + "|" + digital.tipo };
             }
+
+            public string[] Planes2()
+            {
+                var cobro = new Dictionary<string, object>();
+                foreach (var c in new[] { "nro_cobro", "por_iva", "cant_inicial", "cant_vend", "codigo_barras", "base", "pla_cod_cuenta", "cobro_adi_valorneto", "cobro_adi_codbar",
+                                          "codigo_producto_interfaz_contable", "cuenta_contable" })
+                    cobro[c] = "";
+                foreach (var c in new[] { "sin_valor", "sin_cantidad", "locker", "cobro_adi_boolesquemapuntos", "cobro_adi_bitentrenamiento", "bitReactivation", "bitApportionmentRate" })
+                    cobro[c] = false;
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-CO"); // web.config's globalization, as each request of the site runs
+                cobro["detalle_cobro"] = "Locker " + Sucursal; cobro["valor_cobro"] = "8000.5"; cobro["dias_locker"] = 0; cobro["clasificacion_cobro"] = 0; cobro["cobro_adi_bitestado"] = true;
+                string guardado = I.Planes2.guardarCobros(cobro);
+                var fila = Newtonsoft.Json.Linq.JArray.Parse(I.Planes2.WM_ConsultaPrincipalCobrosAdicionales("", "Locker " + Sucursal)).Single();
+                cobro["nro_cobro"] = (string)fila["nro_cobro"]; cobro["detalle_cobro"] = "Locker grande " + Sucursal;
+                string editado = I.Planes2.guardarCobros(cobro);
+                var detalle = Newtonsoft.Json.Linq.JArray.Parse(I.Planes2.ConsultaDetalleCobro((int)fila["nro_cobro"])).Single();
+                return new[] { guardado + "|" + editado, (string)fila["detalle_cobro"] + "|" + ((double)fila["valor_cobro"]).ToString(System.Globalization.CultureInfo.InvariantCulture), (string)detalle["detalle_cobro"] + "|" + (int)detalle["cobro_adi_sucursal"],
+                               (I.Planes2.GetDropDownInformation("ClassificationCA") != null) + "|" + (I.Planes2.GetDropDownInformation("otra") == null) };
+            }
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -71,6 +90,16 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal("True|1|Contrato de planes", r[1]);
             Assert.Equal("1|MES " + r[0], r[2]);
             Assert.Equal(r[2], r[3]);
+        }
+    
+        [Fact]
+        public void AdditionalChargeIsSavedOnThePlans2PageInTheBranchListedEditedAndDetailed()
+        {
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.Planes2()).ToArray());
+            Assert.Equal("|", r[1]);
+            Assert.Equal("Locker " + r[0] + "|8000.5", r[2]);
+            Assert.Equal("Locker grande " + r[0] + "|" + r[0], r[3]);
+            Assert.Equal("True|True", r[4]);
         }
     }
 }
