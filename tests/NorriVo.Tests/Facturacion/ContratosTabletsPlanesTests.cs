@@ -101,5 +101,25 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal("Locker grande " + r[0] + "|" + r[0], r[3]);
             Assert.Equal("True|True", r[4]);
         }
+    
+        [Fact]
+        public void TimetablesBookingIsListedWithTheClientsPlanOnTheClientStatesPage()
+        {
+            Aparte.Correr(() =>
+            {
+                DateTime manana = DateTime.Today.AddDays(1);
+                int cdclase, cdplusu;
+                int horario = Clases.Datos.ClaseConHorario(manana, out cdclase);
+                string cedula = Clases.Datos.ClienteConPlan(out cdplusu);
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/Calendario.aspx?id=1");
+                Solnotra.NorriVo.Empleado.Reservas.Empleado_Calendario.GuardarDatosReserva("[{getCedula:'" + cedula + "',getcdhorario_clase:'" + horario + "',getFecha:'" + manana.ToShortDateString() +
+                    "',getClase:'Clase',getIntensidad:'Media',getUbicacion:'0',getHorai:'07:00',getHoraf:'08:00',getProfesor:'1000000001',getPlanActua:'" + cdplusu + "',getEspecial:'false',getDataType:'Factura'}]");
+                // what Empleado_EstadosCliente's Page_Load reads: the timetable's active bookings, its hour, and the clients with no plan ever bought
+                var fila = new ReservasBll(1).GetReservasHorario(1, cdclase, horario).Rows.Cast<System.Data.DataRow>().Single();
+                Assert.Equal(cedula + "|Activa|" + DateTime.Today.AddMonths(1).ToString("yyyy-MM-dd"), fila["cli_identifi"] + "|" + fila["estado"] + "|" + ((DateTime)fila["fecha_vigencia_plan"]).ToString("yyyy-MM-dd"));
+                Assert.Equal(new TimeSpan(7, 0, 0), new HorariosClaseBll(1).GetById(horario).hora.TimeOfDay);
+                Assert.DoesNotContain(new ClientesBll(1).consultarClientesPotenciales(1), c => c.cli_identifi == cedula);
+            });
+        }
     }
 }

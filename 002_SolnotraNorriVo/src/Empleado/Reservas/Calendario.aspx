@@ -35,9 +35,15 @@ Intensidad <select id="selIntensidad"><option>Alta</option><option selected="sel
       mes: String(hoy.getMonth() + 1), year: String(hoy.getFullYear()) }, function (lista) {
       eventos = lista || [];
       $('#divHorarios').html($.map(eventos, function (ev, i) {
-        return '<p>' + texto(ev.start) + ' - ' + texto(ev.end) + ' ' + texto(ev.title) + ' <input type="button" value="Reservar" onclick="reservar(' + i + ')" /></p>';
+        return '<p>' + texto(ev.start) + ' - ' + texto(ev.end) + ' ' + texto(ev.title) + ' <input type="button" value="Reservar" onclick="reservar(' + i + ')" /> <a href="' + enlaceReservas(ev) + '">Reservas de la sesión</a></p>';
       }).join(''));
     });
+  }
+  // The session's bookings and each client's state (Empleado_EstadosCliente: the class, the timetable, the day and the class's name).
+  function enlaceReservas(ev) {
+    return '/Empleado/Empleado_EstadosCliente.aspx?cdclase=' + encodeURIComponent($('#selClase').val()) + '&cdhorario_clase=' + encodeURIComponent(ev.cdhorario_clase) +
+      '&cdfecha_clase=' + encodeURIComponent((ev.start || '').split(/[ T]/)[0]) + '&claseNombre=' + encodeURIComponent(ev.title || '') +
+      '&id=' + encodeURIComponent(new URLSearchParams(window.location.search).get('id') || '');
   }
   function reservar(i) {
     var ev = eventos[i], inicio = (ev.start || '').split(/[ T]/), fin = (ev.end || '').split(/[ T]/);
