@@ -306,6 +306,13 @@
 <label for="guardarConfiguracion_conf_bitReporteDiario">bitReporteDiario</label> <input type="checkbox" id="guardarConfiguracion_conf_bitReporteDiario" data-parametro="conf.bitReporteDiario" />
 <label for="guardarConfiguracion_conf_bitReporteMensual">bitReporteMensual</label> <input type="checkbox" id="guardarConfiguracion_conf_bitReporteMensual" data-parametro="conf.bitReporteMensual" />
 <label for="guardarConfiguracion_conf_idClienteGenerico">idClienteGenerico</label> <input type="text" id="guardarConfiguracion_conf_idClienteGenerico" data-parametro="conf.idClienteGenerico" />
+<label for="guardarConfiguracion_conf_tabletConfigurations">tabletConfigurations (sede, formulario y tablet: [{"branchId":1,"formId":1,"tabletId":1}])</label> <input type="text" id="guardarConfiguracion_conf_tabletConfigurations" data-parametro="conf.tabletConfigurations" data-tipo="json" value="[]" />
+<label for="guardarConfiguracion_conf_contractTypesQuiosco">contractTypesQuiosco ([1,4])</label> <input type="text" id="guardarConfiguracion_conf_contractTypesQuiosco" data-parametro="conf.contractTypesQuiosco" data-tipo="json" value="[]" />
+<input type="hidden" data-parametro="conf.socialNetworks" data-tipo="json" value="[]" />
+<input type="hidden" data-parametro="conf.accountTypesList" data-tipo="json" value="[]" />
+<input type="hidden" data-parametro="conf.bank" data-tipo="json" value="[]" />
+<input type="hidden" data-parametro="conf.TabletConfigurationMaestroInterfacesContables" data-tipo="json" value="[]" />
+<input type="hidden" data-parametro="conf.appConfigurations" data-tipo="json" value="{}" />
 <input type="button" value="guardarConfiguracion" onclick="consultarInforme('guardarConfiguracion', '#m_guardarConfiguracion')" />
 </fieldset>
 <fieldset id="m_selectBranches"><legend>selectBranches</legend>
