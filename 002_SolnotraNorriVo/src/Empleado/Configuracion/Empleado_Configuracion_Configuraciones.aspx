@@ -308,11 +308,11 @@
 <label for="guardarConfiguracion_conf_idClienteGenerico">idClienteGenerico</label> <input type="text" id="guardarConfiguracion_conf_idClienteGenerico" data-parametro="conf.idClienteGenerico" />
 <label for="guardarConfiguracion_conf_tabletConfigurations">tabletConfigurations (sede, formulario y tablet: [{"branchId":1,"formId":1,"tabletId":1}])</label> <input type="text" id="guardarConfiguracion_conf_tabletConfigurations" data-parametro="conf.tabletConfigurations" data-tipo="json" value="[]" />
 <label for="guardarConfiguracion_conf_contractTypesQuiosco">contractTypesQuiosco ([1,4])</label> <input type="text" id="guardarConfiguracion_conf_contractTypesQuiosco" data-parametro="conf.contractTypesQuiosco" data-tipo="json" value="[]" />
-<input type="hidden" data-parametro="conf.socialNetworks" data-tipo="json" value="[]" />
-<input type="hidden" data-parametro="conf.accountTypesList" data-tipo="json" value="[]" />
-<input type="hidden" data-parametro="conf.bank" data-tipo="json" value="[]" />
-<input type="hidden" data-parametro="conf.TabletConfigurationMaestroInterfacesContables" data-tipo="json" value="[]" />
-<input type="hidden" data-parametro="conf.appConfigurations" data-tipo="json" value="{}" />
+<label for="guardarConfiguracion_conf_socialNetworks">socialNetworks</label> <input type="text" id="guardarConfiguracion_conf_socialNetworks" data-parametro="conf.socialNetworks" data-tipo="json" value="[]" />
+<label for="guardarConfiguracion_conf_accountTypesList">accountTypesList</label> <input type="text" id="guardarConfiguracion_conf_accountTypesList" data-parametro="conf.accountTypesList" data-tipo="json" value="[]" />
+<label for="guardarConfiguracion_conf_bank">bank</label> <input type="text" id="guardarConfiguracion_conf_bank" data-parametro="conf.bank" data-tipo="json" value="[]" />
+<label for="guardarConfiguracion_conf_TabletConfigurationMaestroInterfacesContables">TabletConfigurationMaestroInterfacesContables</label> <input type="text" id="guardarConfiguracion_conf_TabletConfigurationMaestroInterfacesContables" data-parametro="conf.TabletConfigurationMaestroInterfacesContables" data-tipo="json" value="[]" />
+<label for="guardarConfiguracion_conf_appConfigurations">appConfigurations</label> <input type="text" id="guardarConfiguracion_conf_appConfigurations" data-parametro="conf.appConfigurations" data-tipo="json" value="{}" />
 <input type="button" value="guardarConfiguracion" onclick="consultarInforme('guardarConfiguracion', '#m_guardarConfiguracion')" />
 </fieldset>
 <fieldset id="m_selectBranches"><legend>selectBranches</legend>
