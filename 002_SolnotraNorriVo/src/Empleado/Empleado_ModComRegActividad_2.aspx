@@ -14,7 +14,7 @@
 <asp:TextBox ID="txtPorqueRenueva" runat="server"></asp:TextBox>
 <asp:Button ID="Button1" Text="Aceptar" runat="server"></asp:Button>
 <div id="gridViewClientes" runat="server"></div>
-<asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
+<asp:GridView ID="grvFiltros" runat="server" AutoGenerateColumns="false" DataKeyNames="DataField,Titulo,Tipo" OnRowDataBound="grvFiltros_RowDataBound"><Columns><asp:BoundField DataField="Titulo" HeaderText="Campo" /><asp:TemplateField HeaderText="Filtro"><ItemTemplate><asp:DropDownList ID="ddl_Filtro" runat="server"></asp:DropDownList><asp:TextBox ID="txt_Filtro" runat="server"></asp:TextBox></ItemTemplate></asp:TemplateField></Columns></asp:GridView>
 <asp:Button ID="btn_Filtrar" Text="Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
 <asp:GridView ID="GridView_ModComRegActividad" runat="server" OnRowDataBound="GridView_ModComRegActividad_RowDataBound" OnPageIndexChanging="GridView_ModComRegActividad_PageIndexChanging"></asp:GridView>
 <asp:SqlDataSource ID="sds_RegActividad" runat="server" ConnectionString="<%$ ConnectionStrings:strConexionSYLATO %>"><SelectParameters><asp:Parameter Name="cdgimnasio" /><asp:Parameter Name="estado" /></SelectParameters></asp:SqlDataSource>

@@ -4,7 +4,7 @@
 <asp:ImageButton ID="imgbtn_Agregar" runat="server"></asp:ImageButton>
 <asp:CheckBox ID="chk_Filtros" runat="server" OnCheckedChanged="chk_Filtros_CheckedChanged"></asp:CheckBox>
 <div id="div_filtros" runat="server"></div>
-<asp:GridView ID="grvFiltros" runat="server" OnRowDataBound="grvFiltros_RowDataBound"></asp:GridView>
+<asp:GridView ID="grvFiltros" runat="server" AutoGenerateColumns="false" DataKeyNames="DataField,Titulo,Tipo" OnRowDataBound="grvFiltros_RowDataBound"><Columns><asp:BoundField DataField="Titulo" HeaderText="Campo" /><asp:TemplateField HeaderText="Filtro"><ItemTemplate><asp:DropDownList ID="ddl_Filtro" runat="server"></asp:DropDownList><asp:TextBox ID="txt_Filtro" runat="server"></asp:TextBox></ItemTemplate></asp:TemplateField></Columns></asp:GridView>
 <asp:Button ID="btn_Filtrar" Text="Filtrar" runat="server" OnClick="btn_Filtrar_Click"></asp:Button>
 <asp:GridView ID="grvUsuarios" runat="server" DataSourceID="sds_Usuarios" AutoGenerateColumns="false" AllowPaging="true" OnRowDataBound="grvUsuarios_RowDataBound" OnPageIndexChanging="grvUsuarios_PageIndexChanging"><Columns>
 <asp:BoundField DataField="usu_documento" HeaderText="Documento" /><asp:BoundField DataField="usu_usuario" HeaderText="Usuario" /><asp:BoundField DataField="nombre" HeaderText="Nombre" /><asp:BoundField DataField="email" HeaderText="Email" /><asp:BoundField DataField="per_nombre" HeaderText="Perfil" /><asp:BoundField DataField="estado" HeaderText="Estado" />
