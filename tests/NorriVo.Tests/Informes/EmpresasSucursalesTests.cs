@@ -1,0 +1,81 @@
+using System;
+using System.Configuration;
+using System.Linq;
+using System.Reflection;
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using NorriVo.Core.Entidades;
+using NorriVo.Tests.Tableros;
+using Solnotra.NorriVo.Informes;
+using Xunit;
+
+namespace NorriVo.Tests.Informes
+{
+    /// <summary>The invoice reports of Informes/InformeFacturaModulo and InformeIngresoAppModulo, and the company and branch
+    /// filters of the sales reports (ConsolidadoVentas, Ventas), through the pages' web methods over a plan sold in a branch
+    /// of its own.</summary>
+    public class EmpresasSucursalesTests
+    {
+        /// <summary>The page's request with the staff session; the test's own configuration stays in place.</summary>
+        static void Entrar(string ruta)
+        {
+            var campo = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
+            object propia = campo.GetValue(null);
+            SesionEmpleado.Entrar(SesionEmpleado.Crear(), ruta);
+            campo.SetValue(null, propia);
+        }
+
+        static int SucursalConVenta(string nit, out string cliente)
+        {
+            int suc = Datos.Sucursal();
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                ctx.gim_sucursales.InsertOnSubmit(new gim_sucursales { suc_intpkIdentificacion = suc, cdgimnasio = 1, suc_strCodigo = suc.ToString(),
+                    suc_strNombre = "Sede " + suc, suc_strfkGimnasioNit = nit, suc_bitActiva = true, bits_replica = "", intFkIdDocumentoSoporte = 0 });
+                ctx.SubmitChanges();
+            }
+            cliente = Datos.Cliente(suc, DateTime.Today);
+            Datos.Factura(suc, cliente, 100000, DateTime.Today, DateTime.Today.AddMonths(1));
+            return suc;
+        }
+
+        [Fact]
+        public void InvoiceReportsListThePlanSoldInTheBranch()
+        {
+            Aparte.Correr(() =>
+            {
+                string cliente;
+                int suc = SucursalConVenta("900000001", out cliente);
+                string hoy = DateTime.Today.ToString("yyyy-MM-dd");
+                Entrar("/Informes/InformeFacturaModulo.aspx?id=1");
+                var empresas = InformeFacturaModulo.CargarFacturasEmpresas(new eFacturaFiltroModuloEmpresa { bitFcreacion = true, txtFcreacionini = hoy, txtFcreacionfin = hoy,
+                    intsucursal = suc, strtipofactura = "", strEmpresa = "0", strempleado = "0", ddlcomercialEmpleado = "0" }).Single();
+                Assert.Equal(cliente + "|NUEVA", empresas.DOCUMENTO + "|" + empresas.FACTURA_RENOVADA);
+                Entrar("/Informes/InformeIngresoAppModulo.aspx?id=1");
+                var filas = InformeIngresoAppModulo.CargarFacturas(new eFacturaFiltroModulo { bitFcreacion = true, txtFcreacionini = hoy, txtFcreacionfin = hoy,
+                    intsucursal = suc, strtipofactura = "1", strempleado = "0", ddlcomercialEmpleado = "0" });
+                Assert.Empty(filas);   // the only invoice is a new one, not a renewal
+            });
+        }
+
+        [Fact]
+        public void ACompanySavedOnItsPageListsItsBranchesOnTheSalesReports()
+        {
+            Aparte.Correr(() =>
+            {
+                string cliente, nit = "901" + Datos.Sucursal();
+                int suc = SucursalConVenta(nit, out cliente);
+                Entrar("/Empleado/Modulo/Empresa.aspx?id=1");
+                Solnotra.NorriVo.Empleado.Modulo.Empresa.saveNewEnterprise(new eEnterprise { nit = nit, businessName = "Empresa " + nit, name = "Empresa", address = "Calle 1",
+                    telephone1 = "6041234", imageEnterprise = "", technologicalSupplierUser = "", technologicalSupplierPassword = "", strRegistroMercantil = "" });
+                Assert.Contains(new EmpresasBll().ListsRazonSocialGym(1), e => e.gim_nit == nit);   // the company dropdown of both pages
+                Entrar("/Informes/Ventas.aspx?id=1");
+                Assert.Equal(suc.ToString(), Ventas.CargarSucursales(nit).Single().Value);
+                Entrar("/Informes/ConsolidadoVentas.aspx?id=1");
+                Assert.Equal(suc.ToString(), ConsolidadoVentas.CargarSucursales(nit).Single().Value);
+                var figuras = ConsolidadoVentas.cargarInformeCantidades(suc, DateTime.Today, DateTime.Today, false, 0, nit);
+                Assert.Equal(1, figuras.Single(f => f.variable == 6).cantidad);   // the new unit sold there
+            });
+        }
+    }
+}
