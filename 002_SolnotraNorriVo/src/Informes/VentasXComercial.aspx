@@ -1,3 +1,14 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/InformesEmpleado_GymSoft.master" Inherits="Solnotra.NorriVo.Informes.VentasXComercial" %>
+<asp:Content ID="Content0" ContentPlaceHolderID="head" runat="server"><script src="/Scripts/informes.js"></script></asp:Content>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<div id="filtrosInforme">
+<label for="nit">nit</label> <select id="nit" data-parametro="nit"><%= ListEmpresa %></select>
+<label for="idSucursal">idSucursal</label> <input type="number" id="idSucursal" data-parametro="idSucursal" data-tipo="entero" value="0" />
+<label for="fechaDesde">fechaDesde</label> <input type="date" id="fechaDesde" data-parametro="fechaDesde" />
+<label for="fechaHasta">fechaHasta</label> <input type="date" id="fechaHasta" data-parametro="fechaHasta" />
+<label for="idAsesor">idAsesor</label> <input type="text" id="idAsesor" data-parametro="idAsesor" value="0" />
+<label for="incDetalleFact">incDetalleFact</label> <input type="checkbox" id="incDetalleFact" data-parametro="incDetalleFact" />
+</div>
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('cargarInforme')" />
+<div id="resultadoInforme"></div>
 </asp:Content>
