@@ -1,3 +1,13 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/InformesEmpleado_GymSoft.master" Inherits="Solnotra.NorriVo.Informes.Movement.ClientObtainedRenewedPlans" %>
+<asp:Content ID="Content0" ContentPlaceHolderID="head" runat="server"><script src="/Scripts/informes.js"></script></asp:Content>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<div id="filtrosInforme">
+<label for="branchId">branchId</label> <input type="number" id="branchId" data-parametro="branchId" data-tipo="entero" value="0" />
+<label for="clientId">clientId</label> <input type="text" id="clientId" data-parametro="clientId" />
+<label for="startDate">startDate</label> <input type="date" id="startDate" data-parametro="startDate" />
+<label for="endDate">endDate</label> <input type="date" id="endDate" data-parametro="endDate" />
+<label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <input type="text" id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado" value="0" />
+</div>
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport')" />
+<div id="resultadoInforme"></div>
 </asp:Content>
