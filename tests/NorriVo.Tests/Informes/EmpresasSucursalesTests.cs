@@ -77,5 +77,23 @@ namespace NorriVo.Tests.Informes
                 Assert.Equal(1, figuras.Single(f => f.variable == 6).cantidad);   // the new unit sold there
             });
         }
+
+        [Fact]
+        public void PlanHistoryListsTheClientWithoutAPlanAndPlansInForceAndObtainedListTheClientsSale()
+        {
+            Aparte.Correr(() =>
+            {
+                string cliente;
+                int suc = SucursalConVenta("900000001", out cliente);
+                string anterior = Datos.Cliente(suc, DateTime.Today.AddDays(-40));   // a plan that ended 5 days ago
+                Datos.Factura(suc, anterior, 50000, DateTime.Today.AddDays(-40), DateTime.Today.AddDays(-5));
+                Entrar("/Informes/Movement/HistoricClientsPlans.aspx?id=1");   // clients with no plan today, any seller ("0")
+                Assert.Equal(anterior, Solnotra.NorriVo.Informes.Movement.HistoricClientsPlans.LoadDataReport(suc, "0").Single().clientId);
+                Entrar("/Informes/Administration/ClientsWithVigentPlan2.aspx?id=1");
+                Assert.Contains(Solnotra.NorriVo.Informes.Administration.ClientsWithVigentPlan2.LoadDataReport(suc, 0, DateTime.Today, DateTime.Today, true, false, "0", false, "0", 0, 0), r => r.clientId == cliente);
+                Entrar("/Informes/Movement/ObtainedRenewedPlans.aspx?id=1");
+                Assert.Contains(Solnotra.NorriVo.Informes.Movement.ClientObtainedRenewedPlans.LoadDataReport(suc, "", DateTime.Today, DateTime.Today, "0"), r => r.clientId == cliente);
+            });
+        }
     }
 }
