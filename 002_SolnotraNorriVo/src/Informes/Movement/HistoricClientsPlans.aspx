@@ -3,7 +3,7 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <div id="filtrosInforme">
 <label for="branchId">branchId</label> <input type="number" id="branchId" data-parametro="branchId" data-tipo="entero" value="0" />
-<label for="clientId">clientId</label> <input type="text" id="clientId" data-parametro="clientId" />
+<label for="clientId">clientId (vendedor; 0: todos)</label> <input type="text" id="clientId" data-parametro="clientId" value="0" />
 </div>
 <input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport')" />
 <div id="resultadoInforme"></div>
