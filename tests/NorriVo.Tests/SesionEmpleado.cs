@@ -49,5 +49,15 @@ namespace NorriVo.Tests
             HttpContext.Current = contexto;
             return contexto;
         }
+
+        /// <summary>Entrar, with the test's own configuration put back afterwards: System.Web, once started, would answer it
+        /// from a site's hosting.</summary>
+        public static void EntrarConLaConfiguracion(ObjSession sesion, string pagina)
+        {
+            var campo = typeof(ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
+            object propia = campo.GetValue(null);
+            Entrar(sesion, pagina);
+            campo.SetValue(null, propia);
+        }
     }
 }

@@ -19,11 +19,7 @@ namespace NorriVo.Tests.Administracion
         {
             try
             {
-                // The test's own configuration stays in place: System.Web, once started, would answer it from a site's hosting.
-                var campo = typeof(System.Configuration.ConfigurationManager).GetField("configSystem", System.Reflection.BindingFlags.Static | System.Reflection.BindingFlags.NonPublic);
-                var propia = campo.GetValue(null);
-                SesionEmpleado.Entrar(SesionEmpleado.Crear(), pagina);
-                campo.SetValue(null, propia);
+                SesionEmpleado.EntrarConLaConfiguracion(SesionEmpleado.Crear(), pagina);
                 return llamada();
             }
             catch (Exception ex) { return ex.GetBaseException().Message; }

@@ -17,11 +17,6 @@ namespace NorriVo.Tests.Facturacion
     {
         public class Pagina : PaginasFacturacionTests.Pagina
         {
-            private static string Error(Action a)
-            {
-                try { a(); return ""; } catch (Exception e) { return e.Message; }
-            }
-
             /// <summary>A plan with entries sold to the client, and the gym's contract of the type, as the contract data page saves it.</summary>
             private void VenderConContrato(int tipo)
             {

@@ -18,11 +18,6 @@ namespace NorriVo.Tests.Facturacion
     {
         public class Pagina : PaginasFacturacionTests.Pagina
         {
-            private static string Error(Action a)
-            {
-                try { a(); return ""; } catch (Exception e) { return e.Message; }
-            }
-
             public string[] Tablets()
             {
                 var configuracion = new ConfiguracionBll(1);

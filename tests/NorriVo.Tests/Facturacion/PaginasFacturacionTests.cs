@@ -23,6 +23,12 @@ namespace NorriVo.Tests.Facturacion
             public int Plan { get; set; }
             public string Cliente { get; set; }
 
+            /// <summary>The message of what the call throws, or "" when it does not.</summary>
+            protected static string Error(Action accion)
+            {
+                try { accion(); return ""; } catch (Exception e) { return e.Message; }
+            }
+
             public void Entrar()
             {
                 Sucursal = new Random().Next(1000, 2000000); Plan = Sucursal; Cliente = Sucursal.ToString().PadLeft(8, '7');
@@ -35,10 +41,7 @@ namespace NorriVo.Tests.Facturacion
                         cli_fecha_nacimien = new DateTime(1990, 1, 1), cli_estado = true, cli_sucursal = Sucursal, cli_mail = Cliente + "@correo.co", bits_replica = "1", TypePersonID = 1, TaxSystemID = 1 });
                     ctx.SubmitChanges();
                 }
-                var campo = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
-                object propia = campo.GetValue(null);
-                SesionEmpleado.Entrar(SesionEmpleado.Crear(1, Sucursal), "/Empleado/Modulo/Facturacion.aspx?id=1");
-                campo.SetValue(null, propia);
+                SesionEmpleado.EntrarConLaConfiguracion(SesionEmpleado.Crear(1, Sucursal), "/Empleado/Modulo/Facturacion.aspx?id=1");
             }
 
             public string Vender()

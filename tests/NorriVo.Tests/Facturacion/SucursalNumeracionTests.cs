@@ -23,11 +23,6 @@ namespace NorriVo.Tests.Facturacion
                     suc_dtmFechaApertura = apertura, cantidadlicencia = 1000, intfkCodigoDianNoElectronica = Sucursal, intCodigoConfNotaCredito = numeracion, swPreapertura = preapertura, suc_strCodCentroCostos = "C1" });
             }
 
-            private static string Error(Action accion)
-            {
-                try { accion(); return ""; } catch (Exception e) { return e.Message; }
-            }
-
             public string[] Numeracion()
             {
                 string nombre = "NC " + Sucursal;

@@ -19,10 +19,7 @@ namespace NorriVo.Tests.Informes
         /// <summary>The page's request with the staff session; the test's own configuration stays in place.</summary>
         static void Entrar(string ruta)
         {
-            var campo = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
-            object propia = campo.GetValue(null);
-            SesionEmpleado.Entrar(SesionEmpleado.Crear(), ruta);
-            campo.SetValue(null, propia);
+            SesionEmpleado.EntrarConLaConfiguracion(SesionEmpleado.Crear(), ruta);
         }
 
         static int SucursalConVenta(string nit, out string cliente)

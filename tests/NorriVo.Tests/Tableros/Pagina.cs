@@ -25,12 +25,7 @@ namespace NorriVo.Tests.Tableros
             lock (typeof(Pagina))
             {
                 var sesion = SesionEmpleado.Crear(sucursal: sucursal);
-                // System.Web, once started, answers ConfigurationManager from a site's hosting, which a test has not: the
-                // test's own configuration stays in place.
-                var campo = typeof(ConfigurationManager).GetField("configSystem", BindingFlags.Static | BindingFlags.NonPublic);
-                var propia = campo.GetValue(null);
-                SesionEmpleado.Entrar(sesion, ruta);
-                campo.SetValue(null, propia);
+                SesionEmpleado.EntrarConLaConfiguracion(sesion, ruta);
                 try { return JsonConvert.SerializeObject(typeof(Solnotra.NorriVo.AppCode.RegistrarSesion).Assembly.GetType(pagina).GetMethod(metodo).Invoke(null, argumentos)); }
                 catch (TargetInvocationException ex) { throw new Exception(ex.InnerException.ToString()); }
             }
