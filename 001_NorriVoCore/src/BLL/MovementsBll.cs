@@ -111,12 +111,11 @@ namespace NorriVo.Core.BLL {
         }
 
         /// <summary>
-        /// This is null when the session has no "Empleado" entry. HttpContext.Current must be set,
-        /// so this works only inside a web request.
+        /// The session's employee; an empty one when there is no session or it has no "Empleado" entry.
         /// </summary>
         public ObjSession GetSessionEmployee() {
             ObjSession datos = new ObjSession();
-            datos = (ObjSession)HttpContext.Current.Session["Empleado"];
+            datos = (ObjSession)HttpContext.Current?.Session?["Empleado"] ?? datos;
             return datos;
         }
 
