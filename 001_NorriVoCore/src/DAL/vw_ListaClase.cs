@@ -10,12 +10,16 @@ namespace NorriVo.Core.DAL
 	{
 		private static PropertyChangingEventArgs emptyChangingEventArgs = new PropertyChangingEventArgs(String.Empty);
 		
+		private int _cdclase;
+		
 		private int _cdgimnasio;
 		
 		private string _nombre;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
+    partial void OncdclaseChanging(int value);
+    partial void OncdclaseChanged();
     partial void OncdgimnasioChanging(int value);
     partial void OncdgimnasioChanged();
     partial void OnnombreChanging(string value);
@@ -25,6 +29,26 @@ namespace NorriVo.Core.DAL
 		public vw_ListaClase()
 		{
 			OnCreated();
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdclase", DbType="Int NOT NULL")]
+		public int cdclase
+		{
+			get
+			{
+				return this._cdclase;
+			}
+			set
+			{
+				if ((this._cdclase != value))
+				{
+					this.OncdclaseChanging(value);
+					this.SendPropertyChanging();
+					this._cdclase = value;
+					this.SendPropertyChanged("cdclase");
+					this.OncdclaseChanged();
+				}
+			}
 		}
 		
 		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_cdgimnasio", DbType="Int NOT NULL")]

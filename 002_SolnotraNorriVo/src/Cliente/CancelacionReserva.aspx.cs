@@ -71,7 +71,7 @@ namespace Solnotra.NorriVo.Cliente
             Funciones objFunciones = new Funciones();
             try
             {
-                global::NorriVo.Core.Session.ObjSession _objSession = new global::NorriVo.Core.Session.ObjSession();
+                global::NorriVo.Core.Session.ObjSession _objSession = (global::NorriVo.Core.Session.ObjSession)Session["Cliente"];
 
                 if (Request.QueryString["cdreserva"] != null)
                 {

@@ -30,6 +30,14 @@ namespace Solnotra.NorriVo.Cliente
             {
                 Response.Redirect(ResolveUrl("~/Default.aspx"), false);
             }
+            else if (!IsPostBack)
+            {
+                // Mono's LinqDataSource never raises Selecting: the grid takes the member's own list that Selecting hands.
+                LinqDataSourceSelectEventArgs args = new LinqDataSourceSelectEventArgs(null, null, null, null, null, null);
+                LinqDataSource_MisReservas_Selecting(LinqDataSource_MisReservas, args);
+                GridView_Reservas.DataSource = args.Result;
+                GridView_Reservas.DataBind();
+            }
         }
         protected void LinqDataSource_MisReservas_Selecting(object sender, LinqDataSourceSelectEventArgs e)
         {

@@ -1,7 +1,7 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.Cliente_MisReservas" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
-<asp:GridView ID="GridView_Reservas" runat="server" DataSourceID="LinqDataSource_MisReservas" OnRowDataBound="GridView_Reservas_RowDataBound" AutoGenerateColumns="false">
+<asp:GridView ID="GridView_Reservas" runat="server" OnRowDataBound="GridView_Reservas_RowDataBound" AutoGenerateColumns="false">
 <Columns>
 <asp:BoundField DataField="nombre" HeaderText="Clase" />
 <asp:BoundField DataField="fecha_clase" HeaderText="Fecha" />

@@ -23,4 +23,12 @@
 <asp:DropDownList ID="DropDownList_Intensidad" runat="server" OnSelectedIndexChanged="DropDownList_Intensidad_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
 <asp:LinkButton ID="btnReservar" Text="Reservar" runat="server" OnClick="btnReservar_Click"></asp:LinkButton>
 <asp:Panel ID="Panel1" runat="server"></asp:Panel>
+<span id="posicionElegida"></span>
+<script type="text/javascript">
+  // Each free position of the class (RenderizarUbicaciones) calls reservar(n): the booking takes the position from hfPosicion.
+  function reservar(n) {
+    document.getElementById('<%= hfPosicion.ClientID %>').value = n;
+    document.getElementById('posicionElegida').innerText = 'Posición ' + n;
+  }
+</script>
 </asp:Content>

@@ -172,7 +172,7 @@ namespace Solnotra.NorriVo.Cliente
 
 
                 string ubicacion = hfPosicion.Value;
-                ObjSession sessActiva = new ObjSession();
+                ObjSession sessActiva = (ObjSession)Session["Cliente"];
                 ObjSession sessCliente = (ObjSession)Session["Cliente"];
                 string identificacion = sessCliente.IdentificacionUsuario;
                 int cdplusu = new PlanesUsuarioBll().GetIdPlanOCortesiaActualDelCliente(identificacion, sessCliente.cdgimnasio);

@@ -161,6 +161,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
 
             if (borrado)
             {
+                GridView_Clases.DataBind();
                 lblMensaje.Text = func.Mostrar_Mensaje("El resgistro ha sido eliminado correctamente ", 1);
             }
             else
@@ -206,6 +207,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 txtCoumnas.Text = clase.num_ColumnasPosiciones.ToString();
             }
                 
+            txtActualizar.Text = cdCla.ToString();
             Session["ClaseEdit"] = clase;
         }
 

@@ -38,5 +38,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
         protected global::System.Web.UI.WebControls.DropDownList ddl_EstadoClase;
 
         protected global::System.Web.UI.WebControls.Label lblMensaje;
+
+        protected global::System.Web.UI.WebControls.GridView GridView_Clases;
     }
 }
