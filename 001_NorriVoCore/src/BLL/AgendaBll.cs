@@ -56,7 +56,8 @@ namespace NorriVo.Core.BLL
         /// The gym's active professional agendas, one row per agenda of a professional and
         /// speciality: the agenda's hours, days and validity, the branch, the professional's name,
         /// the speciality and whether the professional attends high-risk patients. These are the
-        /// columns filtrarAgenda, filtrarAgendaAPI and crearEvents read. With altoRiesgo given, only
+        /// columns filtrarAgenda, filtrarAgendaAPI and crearEvents read, and the agenda's state, creation and
+        /// branch name that the agenda page lists. With altoRiesgo given, only
         /// professionals who do (true) or do not (false) attend high risk come back.
         /// </summary>
         private DataTable consultarAgendas(int cdgimnasio, bool? altoRiesgo)
@@ -67,6 +68,8 @@ namespace NorriVo.Core.BLL
                             join a in db.tblAgenda on ap.intFkAgenda equals a.intPkAgenda
                             join emp in db.gim_empleados on ap.strIdentificacionEmpleado equals emp.emp_identifi
                             join esp in db.tblEspecialidadEmpleado on ap.strIdentificacionEmpleado equals esp.strIdentificacionEmpleado
+                            join suc in db.gim_sucursales on new { id = ap.intIdSucursal, gym = cdgimnasio } equals new { id = suc.suc_intpkIdentificacion, gym = suc.cdgimnasio } into sucursales
+                            from suc in sucursales.DefaultIfEmpty()
                             where ap.intEmpresa == cdgimnasio && a.intEmpresa == cdgimnasio &&
                                   emp.cdgimnasio == cdgimnasio && esp.intEmpresa == cdgimnasio &&
                                   ap.bitActivo && a.bitActivo &&
@@ -94,7 +97,14 @@ namespace NorriVo.Core.BLL
                                 emp.emp_primer_apellido,
                                 emp.emp_segundo_apellido,
                                 esp.bitAtenderAltoRiesgo,
-                                esp.intFkEspecialidad
+                                esp.intFkEspecialidad,
+                                a.intEmpresa,
+                                bitActivoAgenda = a.bitActivo,
+                                a.strUsuarioCreacion,
+                                a.datFechaCreacion,
+                                ap.strUsuarioModificacion,
+                                suc_strNombre = suc == null ? "" : suc.suc_strNombre,
+                                bitActivoAgendaProfesional = ap.bitActivo
                             };
                 DataTable dt = new FuncionesGenerales().LINQToDataTable(query.ToList());
                 dt.TableName = "AgendaProfesional";

@@ -316,6 +316,7 @@ namespace NorriVo.Core.BLL
                     emp_celular = x.EM.emp_celular.ToString(),
                     x.EM.emp_mail,
                     emp_estado = x.EM.emp_estado ?? false,
+                    x.EM.bitEstadoEspecialidad,
                     ContCitas = dbContext.tblCitas.Count(c => c.intEmpresa == cdgimnasio && c.strIdentificacionEmpleado == x.EE.strIdentificacionEmpleado
                                                               && !c.bitCancelada && c.datFechaCita >= hoy)
                 }).ToList();
