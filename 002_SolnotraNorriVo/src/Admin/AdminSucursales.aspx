@@ -2,14 +2,14 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:Label ID="Label1" runat="server"></asp:Label>
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
-<asp:TextBox ID="txt_Nombre" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_Direccion" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_Telefono" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_Capacidad" runat="server"></asp:TextBox>
-<asp:DropDownList ID="ddl_Gimansio" runat="server" OnSelectedIndexChanged="ddl_Gimansio_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
-<asp:DropDownList ID="ddl_DianWeb" runat="server"></asp:DropDownList>
-<asp:DropDownList ID="ddl_Estado" runat="server"><asp:ListItem Value="1" Text="Activo"></asp:ListItem><asp:ListItem Value="0" Text="Inactivo"></asp:ListItem></asp:DropDownList>
-<asp:TextBox ID="txt_IdSucMSW" runat="server"></asp:TextBox>
+<p>Nombre <asp:TextBox ID="txt_Nombre" runat="server"></asp:TextBox></p>
+<p>Dirección <asp:TextBox ID="txt_Direccion" runat="server"></asp:TextBox></p>
+<p>Teléfono <asp:TextBox ID="txt_Telefono" runat="server"></asp:TextBox></p>
+<p>Capacidad (personas) <asp:TextBox ID="txt_Capacidad" runat="server"></asp:TextBox></p>
+<p>Gimnasio <asp:DropDownList ID="ddl_Gimansio" runat="server" OnSelectedIndexChanged="ddl_Gimansio_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList></p>
+<p>Resolución DIAN web <asp:DropDownList ID="ddl_DianWeb" runat="server"></asp:DropDownList></p>
+<p>Estado <asp:DropDownList ID="ddl_Estado" runat="server"><asp:ListItem Value="1" Text="Activo"></asp:ListItem><asp:ListItem Value="0" Text="Inactivo"></asp:ListItem></asp:DropDownList></p>
+<p>Id de la sucursal en MSW (0 si no lo tiene) <asp:TextBox ID="txt_IdSucMSW" runat="server"></asp:TextBox></p>
 <asp:Button ID="btn_Guardar" runat="server" Text="Guardar" OnClick="btn_Guardar_Click"></asp:Button>
 <asp:GridView ID="grvFiltros" runat="server" AutoGenerateColumns="false" DataKeyNames="DataField,Titulo,Tipo" OnRowDataBound="grvFiltros_RowDataBound"><Columns>
   <asp:BoundField DataField="Titulo" HeaderText="Campo" />

@@ -1,12 +1,4 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_Principal" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><title>NorriVo</title>
-<script src="/Scripts/mensajes.js"></script>
-</head>
-<body>
-<form runat="server">
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Admin.master" Inherits="Admin_Principal" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
-</form>
-</body>
-</html>
+</asp:Content>
