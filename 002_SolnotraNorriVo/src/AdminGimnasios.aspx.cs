@@ -906,6 +906,7 @@ public class AdminGimnasios : System.Web.UI.Page
             {
                 configuration.intpkIdConfiguracion = 1;
                 configuration.bits_replica = "111111111111111111111111111111";
+                configuration.tempSesion = "";
                 configuration.applyTermPlan = applyTermPlan;
                 configuration.applyCreditRegistrationPlan = applyCreditRegistrationPlan;
                 configuration.bitAddDataAutoRegister = additionalDataAutoRegister;

@@ -1,8 +1,7 @@
 -- dbo.tblConfiguracion: mapped by tblConfiguracion (001_NorriVoCore/src/DAL/tblConfiguracion.cs)
--- tempSesion allows NULL: both inserts the code makes (ConfiguracionBll.saveInitialConfiguration for Admin/Gym.aspx and
--- Admin/Mantenimiento.aspx, AdminGimnasios.InsertUpdateConfiguration) leave it unset.
--- (The mapping keeps tempSesion CanBeNull=false, so LINQ to SQL cannot update a row whose tempSesion is NULL: its
--- optimistic check becomes WHERE 0 = 1, "Row not found or changed".)
+-- tempSesion allows NULL, as the column was; the code's inserts (ConfiguracionBll.insertConfiguration and
+-- saveInitialConfiguration, AdminGimnasios.InsertUpdateConfiguration) give it an empty text, as the mapping keeps it never
+-- null (LINQ to SQL cannot update a row whose tempSesion is NULL: its optimistic check becomes WHERE 0 = 1).
 CREATE TABLE [dbo].[tblConfiguracion] (
     [intpkIdConfiguracion] INT NOT NULL,
     [intTopeTiempoDiasCredito] INT NOT NULL,

@@ -31,6 +31,7 @@ namespace NorriVo.Core.BLL
                 // The replication flag string is fixed on every insert and does not come from the
                 // caller.
                 confIU.bits_replica = "11111111111111111111111111111111111111";
+                confIU.tempSesion = "";
                 confIU.cdgimnasio = cdgimnasio;
                 confIU.informarCreditosPendientes = conf.informarCreditosPendientes;
                 confIU.intAnosMayoriaEdad = conf.intAnosMayoriaEdad;
@@ -187,6 +188,7 @@ namespace NorriVo.Core.BLL
                 {
                     intpkIdConfiguracion = 1,
                     bits_replica = "111111111111111111111111111111",
+                    tempSesion = "",
                     applyTermPlan = conf.stayPlans,
                     applyCreditRegistrationPlan = conf.creditInscription,
                     bitAddDataAutoRegister = conf.additionalDataSelfRegistration,
