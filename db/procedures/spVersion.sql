@@ -8,11 +8,11 @@
 --                            is no filter)
 --   GetLastVersion           the newest active version of @applicationId / @platformId
 --   GetSpecificVersionsWithNovelty  the version @versionID joined with its novelties not deleted (dbo.NoveltyByVersion)
---   GetApplications / GetPlatforms  id + application / id + platform: no table of db/tables holds the
---                            applications or platforms, so these give no rows.
+--   GetApplications          id + application: the central platform's applications (dbo.tblAplicaciones)
+--   GetPlatforms             id + platform: no table of db/tables holds the platforms, so this gives no rows.
 -- Result columns as VersionBll.ConvertToEntity reads them: VersionID, Description, State, Del, DateCreation,
--- UserCreation, DateModify, UserModify, applicationId, platformId, application, platform (the names of
--- application and platform have no table either and come back NULL).
+-- UserCreation, DateModify, UserModify, applicationId, platformId, application (its name in dbo.tblAplicaciones),
+-- platform (no table holds its name: NULL).
 CREATE PROCEDURE dbo.spVersion
     @action VARCHAR(50),
     @versionID INT = NULL,
@@ -56,7 +56,8 @@ BEGIN
                v.creationDate AS DateCreation, v.creationUser AS UserCreation,
                v.modifiedDate AS DateModify, v.modifiedUser AS UserModify,
                v.applicationId, v.platformId,
-               CAST(NULL AS VARCHAR(100)) AS application, CAST(NULL AS VARCHAR(100)) AS platform
+               (SELECT a.strNombre FROM dbo.tblAplicaciones a WHERE a.intpkIdAplicacion = v.applicationId) AS application,
+               CAST(NULL AS VARCHAR(100)) AS platform
         FROM dbo.tblVersion v
         WHERE v.id = @versionID;
     END
@@ -66,7 +67,8 @@ BEGIN
                v.creationDate AS DateCreation, v.creationUser AS UserCreation,
                v.modifiedDate AS DateModify, v.modifiedUser AS UserModify,
                v.applicationId, v.platformId,
-               CAST(NULL AS VARCHAR(100)) AS application, CAST(NULL AS VARCHAR(100)) AS platform
+               (SELECT a.strNombre FROM dbo.tblAplicaciones a WHERE a.intpkIdAplicacion = v.applicationId) AS application,
+               CAST(NULL AS VARCHAR(100)) AS platform
         FROM dbo.tblVersion v
         WHERE v.bitDelete = 0
         ORDER BY v.id DESC;
@@ -77,7 +79,8 @@ BEGIN
                v.creationDate AS DateCreation, v.creationUser AS UserCreation,
                v.modifiedDate AS DateModify, v.modifiedUser AS UserModify,
                v.applicationId, v.platformId,
-               CAST(NULL AS VARCHAR(100)) AS application, CAST(NULL AS VARCHAR(100)) AS platform
+               (SELECT a.strNombre FROM dbo.tblAplicaciones a WHERE a.intpkIdAplicacion = v.applicationId) AS application,
+               CAST(NULL AS VARCHAR(100)) AS platform
         FROM dbo.tblVersion v
         WHERE v.bitDelete = 0
           AND (@applicationId IS NULL OR v.applicationId = @applicationId)
@@ -90,7 +93,8 @@ BEGIN
                v.creationDate AS DateCreation, v.creationUser AS UserCreation,
                v.modifiedDate AS DateModify, v.modifiedUser AS UserModify,
                v.applicationId, v.platformId,
-               CAST(NULL AS VARCHAR(100)) AS application, CAST(NULL AS VARCHAR(100)) AS platform
+               (SELECT a.strNombre FROM dbo.tblAplicaciones a WHERE a.intpkIdAplicacion = v.applicationId) AS application,
+               CAST(NULL AS VARCHAR(100)) AS platform
         FROM dbo.tblVersion v
         WHERE v.bitDelete = 0 AND v.bitState = 1
           AND (@applicationId IS NULL OR v.applicationId = @applicationId)
@@ -107,7 +111,9 @@ BEGIN
     END
     ELSE IF @action = 'GetApplications'
     BEGIN
-        SELECT CAST(NULL AS INT) AS id, CAST(NULL AS VARCHAR(100)) AS application WHERE 1 = 0;
+        SELECT a.intpkIdAplicacion AS id, a.strNombre AS application
+        FROM dbo.tblAplicaciones a
+        ORDER BY a.strNombre;
     END
     ELSE IF @action = 'GetPlatforms'
     BEGIN
