@@ -1,6 +1,5 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/ClienteRegistro.master" Inherits="Solnotra.NorriVo.Registro" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-<asp:ScriptManager ID="ScriptManager1" runat="server"></asp:ScriptManager>
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <div id="div_CreacionIdRegistro" runat="server">
 <asp:TextBox ID="txt_Identificacion" runat="server"></asp:TextBox>

@@ -1161,8 +1161,15 @@ namespace NorriVo.Core.BLL
                                  Valor = plusu.plusu_valor,
                                  NumFactura = plusu.plusu_numero_fact,
                                  Online = plusu.plusu_bitregistroonline,
-                                 IdSucursal = plusu.plusu_sucursal
+                                 IdSucursal = plusu.plusu_sucursal,
+                                 IdDian = plusu.plusu_fkdia_codigo
                              }).ToList();
+                // The payment forms of each invoice's payment lines, by name.
+                List<int> facturas = lista.Select(x => x.NumFactura).Distinct().ToList();
+                var formas = (from det in db.gim_detalle_factura
+                              join fp in db.gim_formas_pago on new { cod = det.det_codigo_pago, gym = det.cdgimnasio } equals new { cod = (int?)fp.pag_codigo, gym = fp.cdgimnasio }
+                              where det.cdgimnasio == cdgimnasio && facturas.Contains(det.det_factura)
+                              select new { det.det_factura, det.det_sucursal, det.det_fkdia_codigo, fp.pag_descrip }).ToList();
 
                 return lista.Select(x => new eListaPlanes
                 {
@@ -1174,7 +1181,9 @@ namespace NorriVo.Core.BLL
                     Valor = x.Valor,
                     NumFactura = x.NumFactura,
                     TipoCompra = x.Online == true ? "COMPRA ONLINE" : "COMPRA PRESENCIAL",
-                    IdSucursal = x.IdSucursal
+                    IdSucursal = x.IdSucursal,
+                    FormasPago = formas.Where(f => f.det_factura == x.NumFactura && f.det_sucursal == x.IdSucursal && f.det_fkdia_codigo == x.IdDian)
+                        .Select(f => f.pag_descrip).ToList()
                 }).ToList();
             }
         }

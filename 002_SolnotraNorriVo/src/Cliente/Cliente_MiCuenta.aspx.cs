@@ -364,9 +364,7 @@ namespace Solnotra.NorriVo.Cliente
                     return;
                 }
                 NorriVo.Core.DAL.gim_sucursales ent_Sucursal = new NorriVo.Core.DAL.gim_sucursales();
-                // This uses ots.cdgimnasio from a new ObjSession, while the plan lookup uses the
-                // cdgimnasio parameter. The two can therefore refer to different gyms.
-                ent_Sucursal = bll_sucursales.GetSucursalById(ent_planesUsuarioEspecial.plusu_sucursal, ots.cdgimnasio);
+                ent_Sucursal = bll_sucursales.GetSucursalById(ent_planesUsuarioEspecial.plusu_sucursal, cdgimnasio);
                 if (ent_Sucursal == null) throw new Exception("No se encontró la sucursal, no se puede continuar con la operación.");
                 ent_plan = bll_planes.GetPlanByIdPlan(Convert.ToInt32(ent_planesUsuarioEspecial.plusu_codigo_plan), cdgimnasio);
                 if (ent_plan == null) throw new Exception("No se encontró el plan. No se puede continuar con la operación.");
@@ -384,7 +382,7 @@ namespace Solnotra.NorriVo.Cliente
 
 
             NorriVo.Core.DAL.gim_sucursales ent_Sucursal1 = new NorriVo.Core.DAL.gim_sucursales();
-            ent_Sucursal1 = bll_sucursales.GetSucursalById(ent_plan_usuario.plusu_sucursal, ots.cdgimnasio);
+            ent_Sucursal1 = bll_sucursales.GetSucursalById(ent_plan_usuario.plusu_sucursal, cdgimnasio);
             if (ent_Sucursal1 == null) throw new Exception("No se encontró la sucursal, no se puede continuar con la operación.");
             ent_plan = bll_planes.GetPlanByIdPlan(Convert.ToInt32(ent_plan_usuario.plusu_codigo_plan), cdgimnasio);
             if (ent_plan == null) throw new Exception("No se encontró el plan. No se puede continuar con la operación.");

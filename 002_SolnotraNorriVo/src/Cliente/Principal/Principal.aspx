@@ -26,9 +26,11 @@
     var t = document.createElement('table');
     var cols = Object.keys(filas[0]).filter(function (k) { return k != '__type'; });
     var h = t.insertRow(); cols.forEach(function (c) { var th = document.createElement('th'); th.innerText = c; h.appendChild(th); });
-    filas.forEach(function (f) { var tr = t.insertRow(); cols.forEach(function (c) { tr.insertCell().innerText = f[c] == null ? '' : f[c]; }); });
+    filas.forEach(function (f) { var tr = t.insertRow(); cols.forEach(function (c) { tr.insertCell().innerText = valor(f[c]); }); });
     div.appendChild(t);
   }
+  // Dates come as "/Date(ms)/" from the page methods' serializer.
+  function valor(v) { var m = /^\/Date\((-?\d+)\)\/$/.exec(v); return v == null ? '' : m ? fecha(new Date(+m[1])) : v; }
   function fecha(d) { return ('0' + d.getDate()).slice(-2) + '/' + ('0' + (d.getMonth() + 1)).slice(-2) + '/' + d.getFullYear(); }
   var hoy = new Date(), inicioMes = new Date(hoy.getFullYear(), hoy.getMonth(), 1);
   metodo('ConsultaPlanActual', {}, 'divPlan');
