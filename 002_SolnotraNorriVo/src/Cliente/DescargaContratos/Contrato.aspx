@@ -9,5 +9,14 @@
 <input type="hidden" data-parametro="rpt.idContrato" data-tipo="entero" value="<%= HttpUtility.HtmlAttributeEncode(idContrato) %>" />
 <input type="button" value="Descargar" onclick="consultarInforme('CargarReporte', '#m_CargarReporte')" />
 </fieldset>
+<fieldset id="m_Preguntas"><legend>Cuestionario del contrato</legend>
+<input type="hidden" data-parametro="cdcontrato" data-tipo="entero" value="<%= HttpUtility.HtmlAttributeEncode(idContrato) %>" />
+<input type="hidden" data-parametro="cdgimnasio" data-tipo="entero" value="<%= HttpUtility.HtmlAttributeEncode(idcdgimnasio) %>" />
+<input type="button" value="Ver cuestionario" onclick="consultarInforme('Preguntas', '#m_Preguntas')" />
+</fieldset>
+<fieldset id="m_CargarDatos"><legend>Gimnasio</legend>
+<input type="hidden" data-parametro="cdgimnasio" data-tipo="entero" value="<%= HttpUtility.HtmlAttributeEncode(idcdgimnasio) %>" />
+<input type="button" value="Datos del gimnasio" onclick="consultarInforme('CargarDatos', '#m_CargarDatos')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

@@ -3,9 +3,20 @@
 <script src="/Scripts/informes.js"></script>
 <h3><%= HttpUtility.HtmlEncode(strTipo) %></h3>
 <p><%= HttpUtility.HtmlEncode(Nombre) %></p>
+<fieldset id="m_CargarReporte"><legend>Contrato</legend>
+<input type="hidden" data-parametro="rpt.cdgimnasio" data-tipo="entero" value="<%= HttpUtility.HtmlAttributeEncode(idcdgimnasio) %>" />
+<input type="hidden" data-parametro="rpt.identificacion" value="<%= HttpUtility.HtmlAttributeEncode(varId) %>" />
+<input type="hidden" data-parametro="rpt.idContrato" data-tipo="entero" value="<%= HttpUtility.HtmlAttributeEncode(idContrato) %>" />
+<input type="button" value="Descargar" onclick="consultarInforme('CargarReporte', '#m_CargarReporte')" />
+</fieldset>
+<fieldset id="m_Preguntas"><legend>Cuestionario del contrato</legend>
+<input type="hidden" data-parametro="cdcontrato" data-tipo="entero" value="<%= HttpUtility.HtmlAttributeEncode(idContrato) %>" />
+<input type="hidden" data-parametro="cdgimnasio" data-tipo="entero" value="<%= HttpUtility.HtmlAttributeEncode(idcdgimnasio) %>" />
+<input type="button" value="Ver cuestionario" onclick="consultarInforme('Preguntas', '#m_Preguntas')" />
+</fieldset>
 <fieldset id="m_CargarDatos"><legend>Gimnasio</legend>
 <input type="hidden" data-parametro="cdgimnasio" data-tipo="entero" value="<%= HttpUtility.HtmlAttributeEncode(idcdgimnasio) %>" />
-<input type="button" value="CargarDatos" onclick="consultarInforme('CargarDatos', '#m_CargarDatos')" />
+<input type="button" value="Datos del gimnasio" onclick="consultarInforme('CargarDatos', '#m_CargarDatos')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>
