@@ -6,37 +6,37 @@
 <uc1:PasosRegistro ID="divPasos" runat="server" />
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <asp:HiddenField ID="bitAcudiente" runat="server"></asp:HiddenField>
-<asp:DropDownList ID="ddl_Tipo_Doc" runat="server"></asp:DropDownList>
-<asp:TextBox ID="txt_Identificacion" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_Correo" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_Correo_Confirm" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_Contraseña" runat="server" TextMode="Password"></asp:TextBox>
-<asp:TextBox ID="txt_Contraseña_Confirm" runat="server" TextMode="Password"></asp:TextBox>
-<asp:RadioButton ID="rbtn_Sexo1" runat="server"></asp:RadioButton>
-<asp:RadioButton ID="rbtn_Sexo2" runat="server"></asp:RadioButton>
-<asp:DropDownList ID="ddl_Dia" runat="server"></asp:DropDownList>
-<asp:DropDownList ID="ddl_Mes" runat="server"><asp:ListItem Value="0">MES</asp:ListItem><asp:ListItem Value="1">ENERO</asp:ListItem><asp:ListItem Value="2">FEBRERO</asp:ListItem><asp:ListItem Value="3">MARZO</asp:ListItem><asp:ListItem Value="4">ABRIL</asp:ListItem><asp:ListItem Value="5">MAYO</asp:ListItem><asp:ListItem Value="6">JUNIO</asp:ListItem><asp:ListItem Value="7">JULIO</asp:ListItem><asp:ListItem Value="8">AGOSTO</asp:ListItem><asp:ListItem Value="9">SEPTIEMBRE</asp:ListItem><asp:ListItem Value="10">OCTUBRE</asp:ListItem><asp:ListItem Value="11">NOVIEMBRE</asp:ListItem><asp:ListItem Value="12">DICIEMBRE</asp:ListItem></asp:DropDownList>
-<asp:DropDownList ID="ddl_Año" runat="server"></asp:DropDownList>
-<asp:TextBox ID="txt_Nombres" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_PrimerApellido" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_SegundoApellido" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_Acudiente" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_Nombre_Acudiente" runat="server"></asp:TextBox>
-<asp:DropDownList ID="ddl_Como_Nos_Conocio" runat="server"></asp:DropDownList>
-<asp:DropDownList ID="ddl_Medio_Transporte" runat="server"></asp:DropDownList>
-<asp:TextBox ID="txt_Direccion" runat="server"></asp:TextBox>
-<asp:DropDownList ID="ddl_Barrio" runat="server"></asp:DropDownList>
-<asp:DropDownList ID="ddl_Estrato" runat="server"></asp:DropDownList>
-<asp:TextBox ID="txt_Telefono" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_Celular" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_NombreContacto" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_TelefonoContacto" runat="server"></asp:TextBox>
+<p>Tipo de documento <asp:DropDownList ID="ddl_Tipo_Doc" runat="server"></asp:DropDownList></p>
+<p>Identificación <asp:TextBox ID="txt_Identificacion" runat="server"></asp:TextBox></p>
+<p>Correo <asp:TextBox ID="txt_Correo" runat="server"></asp:TextBox></p>
+<p>Confirmar correo <asp:TextBox ID="txt_Correo_Confirm" runat="server"></asp:TextBox></p>
+<p>Contraseña <asp:TextBox ID="txt_Contraseña" runat="server" TextMode="Password"></asp:TextBox></p>
+<p>Confirmar contraseña <asp:TextBox ID="txt_Contraseña_Confirm" runat="server" TextMode="Password"></asp:TextBox></p>
+<p>Sexo <asp:RadioButton ID="rbtn_Sexo1" runat="server" GroupName="Sexo"></asp:RadioButton>
+<asp:RadioButton ID="rbtn_Sexo2" runat="server" GroupName="Sexo"></asp:RadioButton></p>
+<p>Fecha de nacimiento: día <asp:DropDownList ID="ddl_Dia" runat="server"></asp:DropDownList></p>
+<p>mes <asp:DropDownList ID="ddl_Mes" runat="server"><asp:ListItem Value="0">MES</asp:ListItem><asp:ListItem Value="1">ENERO</asp:ListItem><asp:ListItem Value="2">FEBRERO</asp:ListItem><asp:ListItem Value="3">MARZO</asp:ListItem><asp:ListItem Value="4">ABRIL</asp:ListItem><asp:ListItem Value="5">MAYO</asp:ListItem><asp:ListItem Value="6">JUNIO</asp:ListItem><asp:ListItem Value="7">JULIO</asp:ListItem><asp:ListItem Value="8">AGOSTO</asp:ListItem><asp:ListItem Value="9">SEPTIEMBRE</asp:ListItem><asp:ListItem Value="10">OCTUBRE</asp:ListItem><asp:ListItem Value="11">NOVIEMBRE</asp:ListItem><asp:ListItem Value="12">DICIEMBRE</asp:ListItem></asp:DropDownList></p>
+<p>año <asp:DropDownList ID="ddl_Año" runat="server"></asp:DropDownList></p>
+<p>Nombres <asp:TextBox ID="txt_Nombres" runat="server"></asp:TextBox></p>
+<p>Primer apellido <asp:TextBox ID="txt_PrimerApellido" runat="server"></asp:TextBox></p>
+<p>Segundo apellido <asp:TextBox ID="txt_SegundoApellido" runat="server"></asp:TextBox></p>
+<p>Identificación del acudiente <asp:TextBox ID="txt_Acudiente" runat="server"></asp:TextBox></p>
+<p>Nombre del acudiente <asp:TextBox ID="txt_Nombre_Acudiente" runat="server"></asp:TextBox></p>
+<p>¿Cómo nos conoció? <asp:DropDownList ID="ddl_Como_Nos_Conocio" runat="server"></asp:DropDownList></p>
+<p>Medio de transporte <asp:DropDownList ID="ddl_Medio_Transporte" runat="server"></asp:DropDownList></p>
+<p>Dirección <asp:TextBox ID="txt_Direccion" runat="server"></asp:TextBox></p>
+<p>Barrio <asp:DropDownList ID="ddl_Barrio" runat="server"></asp:DropDownList></p>
+<p>Estrato <asp:DropDownList ID="ddl_Estrato" runat="server"></asp:DropDownList></p>
+<p>Teléfono <asp:TextBox ID="txt_Telefono" runat="server"></asp:TextBox></p>
+<p>Celular <asp:TextBox ID="txt_Celular" runat="server"></asp:TextBox></p>
+<p>Contacto de emergencia <asp:TextBox ID="txt_NombreContacto" runat="server"></asp:TextBox></p>
+<p>Teléfono del contacto <asp:TextBox ID="txt_TelefonoContacto" runat="server"></asp:TextBox></p>
 <div id="div_IdentifiEmpleado" runat="server" visible="false">
-<asp:TextBox ID="txt_IdentificacionEmpleado" runat="server"></asp:TextBox>
+<p>Identificación del empleado que lo refiere <asp:TextBox ID="txt_IdentificacionEmpleado" runat="server"></asp:TextBox></p>
 </div>
-<asp:RadioButton ID="rbtn_PrimeraVez_Si" runat="server"></asp:RadioButton>
-<asp:RadioButton ID="rbtn_PrimeraVezNo" runat="server"></asp:RadioButton>
-<asp:CheckBox ID="chk_Acepta_Terminos" runat="server"></asp:CheckBox>
+¿Es su primera vez en un gimnasio? <asp:RadioButton ID="rbtn_PrimeraVez_Si" runat="server" GroupName="PrimeraVez" Text="Sí"></asp:RadioButton>
+<asp:RadioButton ID="rbtn_PrimeraVezNo" runat="server" GroupName="PrimeraVez" Text="No"></asp:RadioButton>
+<asp:CheckBox ID="chk_Acepta_Terminos" runat="server" Text="Acepto los términos y condiciones"></asp:CheckBox>
 <asp:LinkButton ID="btn_Anterior" Text="Anterior" runat="server" OnClick="btn_Anterior_Click"></asp:LinkButton>
 <asp:LinkButton ID="btn_Siguiente" Text="Siguiente" runat="server" OnClick="btn_Siguiente_Click" OnClientClick="datosReales();"></asp:LinkButton>
 <script type="text/javascript">

@@ -4,32 +4,32 @@
 <asp:Label ID="lbl_Titulo" runat="server"></asp:Label>
 <uc1:PasosRegistro ID="divPasos" runat="server" />
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
-<asp:DropDownList ID="ddl_Sucursales" runat="server" OnSelectedIndexChanged="ddl_Sucursales_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
-<asp:DropDownList ID="ddl_Planes" runat="server" OnSelectedIndexChanged="ddl_Planes_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
-<asp:CheckBox ID="chk_Regalo" runat="server" OnCheckedChanged="chk_Regalo_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
+<p>Sede <asp:DropDownList ID="ddl_Sucursales" runat="server" OnSelectedIndexChanged="ddl_Sucursales_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList></p>
+<p>Plan <asp:DropDownList ID="ddl_Planes" runat="server" OnSelectedIndexChanged="ddl_Planes_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList></p>
+<asp:CheckBox ID="chk_Regalo" runat="server" Text="Tengo un código de regalo" OnCheckedChanged="chk_Regalo_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <div id="div_Regalo" runat="server"></div>
-<asp:TextBox ID="txt_CodigoRegalo" runat="server"></asp:TextBox>
+Código de regalo <asp:TextBox ID="txt_CodigoRegalo" runat="server"></asp:TextBox>
 <asp:LinkButton ID="lnkbtn_ValidarCodigoRegalo" Text="Validar código de regalo" runat="server" OnClick="lnkbtn_ValidarCodigoRegalo_Click"></asp:LinkButton>
 <div id="DivCortesiaConvenio" runat="server"></div>
-<asp:CheckBox ID="chk_CortesiaConvenio" runat="server" OnCheckedChanged="chk_CortesiaConvenio_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
+<asp:CheckBox ID="chk_CortesiaConvenio" runat="server" Text="Cortesía por convenio" OnCheckedChanged="chk_CortesiaConvenio_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <div id="DivConvenio" runat="server"></div>
-<asp:CheckBox ID="chk_Convenio" runat="server" OnCheckedChanged="chk_Convenio_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
+<asp:CheckBox ID="chk_Convenio" runat="server" Text="Convenio" OnCheckedChanged="chk_Convenio_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <div id="div_Convenio" runat="server"></div>
-<asp:TextBox ID="txt_Convenio" runat="server"></asp:TextBox>
+Código del convenio <asp:TextBox ID="txt_Convenio" runat="server"></asp:TextBox>
 <asp:LinkButton ID="lnk_Convenio" Text="Convenio" runat="server" OnClick="lnk_Convenio_Click"></asp:LinkButton>
 <div id="div_CortesiaConvenio" runat="server"></div>
-<asp:TextBox ID="txt_CortesiaConvenio" runat="server"></asp:TextBox>
+Código de cortesía <asp:TextBox ID="txt_CortesiaConvenio" runat="server"></asp:TextBox>
 <asp:LinkButton ID="lnk_CortesiaConvenio" Text="Cortesía por convenio" runat="server" OnClick="lnk_CortesiaConvenio_Click"></asp:LinkButton>
-<asp:CheckBox ID="chk_Pago_En_Efectivo" runat="server" OnCheckedChanged="chk_Pago_En_Efectivo_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
+<asp:CheckBox ID="chk_Pago_En_Efectivo" runat="server" Text="Pago en efectivo" OnCheckedChanged="chk_Pago_En_Efectivo_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <div id="div_PagoEnEfectivo" runat="server"></div>
-<asp:TextBox ID="txt_Codigo_Pago_En_Efectivo" runat="server"></asp:TextBox>
-<asp:CheckBox ID="chk_Codigo_Promocional" runat="server" OnCheckedChanged="chk_Codigo_Promocional_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
+Código de pago en efectivo <asp:TextBox ID="txt_Codigo_Pago_En_Efectivo" runat="server"></asp:TextBox>
+<asp:CheckBox ID="chk_Codigo_Promocional" runat="server" Text="Código promocional" OnCheckedChanged="chk_Codigo_Promocional_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <div id="div_CodigoPromocional" runat="server"></div>
-<asp:TextBox ID="txt_Codigo_Promocional" runat="server"></asp:TextBox>
+Código promocional <asp:TextBox ID="txt_Codigo_Promocional" runat="server"></asp:TextBox>
 <asp:LinkButton ID="lnkbtn_ValidarCodigoPromocional" Text="Validar código promocional" runat="server" OnClick="lnkbtn_ValidarCodigoPromocional_Click"></asp:LinkButton>
-<asp:CheckBox ID="chk_Codigo_Referido" runat="server" OnCheckedChanged="chk_Codigo_Referido_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
+<asp:CheckBox ID="chk_Codigo_Referido" runat="server" Text="Código de referido" OnCheckedChanged="chk_Codigo_Referido_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <div id="div_CodigoReferido" runat="server"></div>
-<asp:TextBox ID="txt_Codigo_Referido" runat="server"></asp:TextBox>
+Código de referido <asp:TextBox ID="txt_Codigo_Referido" runat="server"></asp:TextBox>
 <div id="div_Fecha" runat="server"></div>
 <asp:Label ID="lbl_Fecha" runat="server"></asp:Label>
 <div id="div_Calendario" runat="server"></div>

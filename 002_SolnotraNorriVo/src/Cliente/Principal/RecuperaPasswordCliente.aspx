@@ -6,6 +6,6 @@
 <asp:LinkButton ID="btnCancelar" Text="Cancelar" runat="server" OnClick="btnCancelar_Click"></asp:LinkButton>
 <asp:UpdatePanel ID="UpdatePanel1" runat="server"><ContentTemplate></ContentTemplate></asp:UpdatePanel>
 <asp:LinkButton ID="btnGuardar" Text="Guardar" runat="server" OnClick="btnGuardar_Click"></asp:LinkButton>
-<asp:TextBox ID="txtContraseña" runat="server"></asp:TextBox>
-<asp:TextBox ID="txtContraseñaC" runat="server"></asp:TextBox>
+<p>Nueva contraseña <asp:TextBox ID="txtContraseña" runat="server" TextMode="Password"></asp:TextBox></p>
+<p>Confirmar contraseña <asp:TextBox ID="txtContraseñaC" runat="server" TextMode="Password"></asp:TextBox></p>
 </asp:Content>
