@@ -7,6 +7,8 @@
 // The shop's own script. The values its links carry (Mis compras: Id, rn, ClienteId; the gateway's way back: id, ref,
 // autoDeb, initDate, SucId, PlanId, ClienteId) fill the fields of the parameters they stand for; back from the gateway
 // the payment's result is asked at once; a payment's answer that names the gateway's page (PageRedirect) goes there.
+// The page's web methods read the page's own query string (id, rn, SucId, PlanId, ClienteId, ...): its calls carry it.
+$.ajaxPrefilter(function (o) { if (o.url.indexOf(location.pathname + '/') === 0) o.url += location.search; });
 $(function () {
     var q = {};
     $.each(location.search.substring(1).split('&'), function (i, p) {
