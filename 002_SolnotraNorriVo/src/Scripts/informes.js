@@ -1,7 +1,7 @@
 // The staff report pages: the page's web method (LoadDataReport and the like) takes the filters of the page's form,
 // each field named by data-parametro as the method's parameter ("opts.dateFrom": a member of the parameter opts;
 // data-tipo "entero": a number; a checkbox: true/false; the rest as text, dates yyyy-MM-dd), and answers a list of rows, or an object holding lists and totals; each list
-// shows as a table in #resultadoInforme. A null or empty answer shows "No hay datos para mostrar", as the report
+// shows as a table in #resultadoInforme (an object within it: its fields as a one-row table). A null or empty answer shows "No hay datos para mostrar", as the report
 // viewer page (vistaFacturaporTurno) says it; an error shows the code's message.
 // The pages whose code is web methods (administration, masters, settings, the kiosk) use it too: one block of fields
 // for each method, named by ambito (a selector, which may name several blocks), whose fields alone are sent (data-tipo "numero": a decimal; "json": a list or object written as
@@ -65,6 +65,7 @@ function mostrarInforme(datos) {
         if (nombre === '__type') return;
         if ($.isArray(valor)) destino.append($('<h3>').text(nombre), valor.length ? tablaInforme(valor) : $('<p>').text('No hay datos para mostrar'));
         else if (valor !== null && typeof valor !== 'object') destino.append($('<p>').text(nombre + ': ' + valor));
+        else if (valor !== null) destino.append($('<h3>').text(nombre), tablaInforme([valor]));
     });
 }
 
