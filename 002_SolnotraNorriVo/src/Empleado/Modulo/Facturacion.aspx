@@ -4,12 +4,13 @@
 <div id="resolucion"></div>
 <div id="formFactura">
 <label>Identificación del cliente <input id="txtCliente" /></label>
-<label>Plan <select id="ddlPlan"></select></label>
+<label>Plan <select id="ddlPlan" onchange="cargarFormasPago()"></select></label>
 <label>Fecha de inicio <input id="txtFechaInicio" type="date" /></label>
 <label>Fecha de vencimiento <input id="txtFechaVencimiento" type="date" /></label>
 <label>Valor <input id="txtValor" type="number" /></label>
 <label>IVA <input id="txtIva" type="number" /></label>
-<label>Pago en efectivo <input id="txtPago" type="number" /></label>
+<label>Forma de pago <select id="ddlFormaPago"></select></label>
+<label>Valor pagado <input id="txtPago" type="number" /></label>
 <button type="button" id="btnFacturar" onclick="facturar()">Facturar</button>
 </div>
 <div id="mensajeFactura"></div>
@@ -35,7 +36,8 @@
 <div id="resultadoInforme"></div>
 <script>
 // A plan sold to a client: the branch's resolution and next number (DIANCODIGO), the branch's plans (cargarPlanes), and the
-// invoice saved by GuardarFacturaGeneral with its plan line and a cash payment, as the page's web methods take them.
+// plan's payment forms, else the gym's (GetDropDownFormadepagoValue), and the invoice saved by GuardarFacturaGeneral with its
+// plan line and a payment with the chosen form, as the page's web methods take them.
 var sede = '0';
 function llamar(metodo, datos) {
     return $.ajax({ type: 'POST', url: 'Facturacion.aspx/' + metodo, data: JSON.stringify(datos || {}), contentType: 'application/json; charset=utf-8', dataType: 'json' });
@@ -52,15 +54,21 @@ function cargarResolucion() {
 function cargarPlanes() {
     llamar('cargarPlanes').done(function (r) {
         $('#ddlPlan').html($.map(r.d || [], function (p) { return $('<option>').val(p.id).text(p.nombre).attr('data-valor', p.valor).prop('outerHTML'); }).join(''));
+        cargarFormasPago();
+    });
+}
+function cargarFormasPago() {
+    llamar('GetDropDownFormadepagoValue', { ddlName: 'FormaPago', codplan: +$('#ddlPlan').val() || 0 }).done(function (r) {
+        $('#ddlFormaPago').html($.map(r.d || [], function (f) { return $('<option>').val(f.Value).text(f.Description).attr('data-proveedor', f.Value1).prop('outerHTML'); }).join(''));
     });
 }
 function facturar() {
-    var plan = $('#ddlPlan option:selected'), valor = $('#txtValor').val(), iva = $('#txtIva').val() || '0', total = String(+valor + +iva);
+    var plan = $('#ddlPlan option:selected'), forma = $('#ddlFormaPago option:selected'), valor = $('#txtValor').val(), iva = $('#txtIva').val() || '0', total = String(+valor + +iva);
     var dato = [{ dato: [{ getidentificacion: $('#txtCliente').val(), getidplan: +plan.val(), getsucursalplan: sede, getComercial: '0', getfechainicio: fecha($('#txtFechaInicio').val()),
             getfechavcto: fecha($('#txtFechaVencimiento').val()), getvalor: valor, getiva: iva, getdescuento: '0,00', getdescripcion: '', getmotivo: 'FACTURA', getmotivodesc: '',
             getusuariodescCC: '', getcantidad: '1', getEmpresa: '0', getAutorizacion: '', getglo_cambioPlan: false, getBitBolsaDinero: false }],
         dato2: [{ getcodigof: plan.val(), gettipof: 'Plan', getdescripcionf: plan.text(), getivaf: iva, getvaloruf: valor, getcantidadf: '1', gettotalf: total, isAdministration: 'false' }],
-        dato3: [], dato4: [{ getcodigopago: '1', getformapago: 'EFECTIVO', getvalorpago: $('#txtPago').val() || total, getcomprobante: '', getdescripcion: '', getProveedorDatafono: '0' }], dato5: [] }];
+        dato3: [], dato4: [{ getcodigopago: forma.val(), getformapago: forma.text(), getvalorpago: $('#txtPago').val() || total, getcomprobante: '', getdescripcion: '', getProveedorDatafono: '0' }], dato5: [] }];
     llamar('GuardarFacturaGeneral', { dato: JSON.stringify(dato) })
         .done(function (r) { $('#mensajeFactura').text('Factura ' + r.d + ' guardada'); cargarResolucion(); })
         .fail(function (x) { $('#mensajeFactura').text((x.responseJSON && x.responseJSON.Message) || 'Error al facturar'); });
