@@ -1432,14 +1432,14 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Non-annulled invoices of plan codPlan in the branch active at some point of the range
+        /// Non-annulled invoices of plan codPlan in the branch (0: all) active at some point of the range
         /// (start on or before hasta, expiry on or after desde).
         /// </summary>
         public DataTable listaPlanesActivosByCodigoSucursalFecha(int cdgimnasio, int idSucursal, int codPlan, DateTime fechaDesde, DateTime fechaHasta)
         {
             using (AbstractEntityDataContext db = this.instanciaOBJCn())
             {
-                var lista = db.gim_planes_usuario.Where(pu => pu.cdgimnasio == cdgimnasio && pu.plusu_sucursal == idSucursal
+                var lista = db.gim_planes_usuario.Where(pu => pu.cdgimnasio == cdgimnasio && (idSucursal == 0 || pu.plusu_sucursal == idSucursal)
                         && pu.plusu_codigo_plan == codPlan && pu.plusu_est_anulada != true
                         && pu.plusu_fecha_inicio <= fechaHasta && pu.plusu_fecha_vcto >= fechaDesde)
                     .Select(pu => new { pu.plusu_numero_fact, pu.plusu_identifi_cliente, pu.plusu_fecha_inicio, pu.plusu_fecha_vcto }).ToList();
@@ -1456,7 +1456,7 @@ namespace NorriVo.Core.BLL
         {
             using (AbstractEntityDataContext db = this.instanciaOBJCn())
             {
-                var lista = db.gim_planes_usuario.Where(pu => pu.cdgimnasio == cdgimnasio && pu.plusu_sucursal == idSucursal
+                var lista = db.gim_planes_usuario.Where(pu => pu.cdgimnasio == cdgimnasio && (idSucursal == 0 || pu.plusu_sucursal == idSucursal)
                         && pu.plusu_codigo_plan == codPlan && pu.plusu_est_anulada != true
                         && pu.plusu_fecha_inicio <= fechaHasta && pu.plusu_fecha_vcto >= fechaDesde)
                     .Select(pu => new { plusu_identifi_cliente = pu.plusu_identifi_cliente.Trim() }).Distinct().ToList();
@@ -1467,13 +1467,13 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Non-annulled invoices of plan codPlan sold in the branch within the range.
+        /// Non-annulled invoices of plan codPlan sold in the branch (0: all) within the range.
         /// </summary>
         public DataTable listaPlanesVendidosByCodigoSucursalFecha(int cdgimnasio, int idSucursal, int codPlan, DateTime fechaDesde, DateTime fechaHasta)
         {
             using (AbstractEntityDataContext db = this.instanciaOBJCn())
             {
-                var lista = db.gim_planes_usuario.Where(pu => pu.cdgimnasio == cdgimnasio && pu.plusu_sucursal == idSucursal
+                var lista = db.gim_planes_usuario.Where(pu => pu.cdgimnasio == cdgimnasio && (idSucursal == 0 || pu.plusu_sucursal == idSucursal)
                         && pu.plusu_codigo_plan == codPlan && pu.plusu_est_anulada != true
                         && pu.plusu_fecha_compra >= fechaDesde && pu.plusu_fecha_compra <= fechaHasta)
                     .Select(pu => new { pu.plusu_numero_fact, pu.plusu_identifi_cliente, pu.plusu_fecha_compra }).ToList();
