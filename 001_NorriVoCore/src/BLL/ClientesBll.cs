@@ -242,7 +242,9 @@ namespace NorriVo.Core.BLL
                                     c.cli_celular,
                                     c.cli_estado
                                 }).ToList();
-                return new FuncionesGenerales().LINQToDataTable(paciente);
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(paciente);
+                dt.TableName = "paciente";
+                return dt;
             }
         }
 

@@ -376,15 +376,16 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Saves the changed values of an invoice (plan of a client) read before: the stored row
-        /// with the same cdplusu takes every mapped column of planUsuario. Returns false when that
-        /// row no longer exists.
+        /// Saves the changed values of an invoice (plan of a client): the stored row with the same
+        /// key (gym, number, branch and resolution) takes every mapped column of planUsuario.
+        /// Returns false when that row no longer exists.
         /// </summary>
         public bool UpdatePlanUsuario(gim_planes_usuario planUsuario)
         {
             using (AbstractEntityDataContext context = this.instanciaOBJCn())
             {
-                gim_planes_usuario actual = context.gim_planes_usuario.FirstOrDefault(pu => pu.cdplusu == planUsuario.cdplusu);
+                gim_planes_usuario actual = context.gim_planes_usuario.FirstOrDefault(pu => pu.cdgimnasio == planUsuario.cdgimnasio && pu.plusu_numero_fact == planUsuario.plusu_numero_fact
+                    && pu.plusu_sucursal == planUsuario.plusu_sucursal && pu.plusu_fkdia_codigo == planUsuario.plusu_fkdia_codigo);
                 if (actual == null)
                     return false;
 

@@ -161,6 +161,7 @@ namespace Solnotra.NorriVo.WebServices
                     bean.bar_descripcion = row.Field<string>("bar_descripcion");
                     bean.bar_modificado = 0;
                     bean.bool_modificado_replica = true;
+                    bean.bits_replica = "000000000000000000000000000000";
                     bean.cdgimnasio = cdgimnasio;
                     gim_barrios barrio = new gim_barrios();
                     barrio = bll.GetBarrio(bean.bar_codigo, bean.cdgimnasio);
@@ -521,6 +522,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.com_descripcion = row.Field<string>("com_descripcion");
                     column.com_modificado = 0;
                     column.bool_modificado_replica = false;
+                    column.bits_replica = "000000000000000000000000000000";
                     competencias.Add(column);
                 }
                 return comando.mGuardarComoSupo(competencias);
@@ -764,6 +766,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.eps_nombre = row.Field<string>("eps_nombre");
                     column.eps_modificado = 0;
                     column.bool_modificado_replica = false;
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                 }
@@ -789,6 +792,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.estr_descripcion = row.Field<string>("estr_descripcion");
                     column.estr_modificado = 0;
                     column.bool_modificado_replica = false;
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                 }
@@ -1016,6 +1020,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.hob_nombre = row.Field<string>("hob_nombre");
                     column.hob_modificado = 0;
                     column.bool_modificado_replica = false;
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                 }
@@ -1116,6 +1121,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.entmedprep_descripcion = row.Field<string>("entmedprep_descripcion");
                     column.entmedprep_modificado = 0;
                     column.bool_modificado_replica = false;
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                 }
@@ -1142,6 +1148,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.medtrans_descripcion = row.Field<string>("medtrans_descripcion");
                     column.medtrans_modificado = 0;
                     column.bool_modificado_replica = false;
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                 }
@@ -1491,6 +1498,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.pla_compartido = row.Field<bool?>("pla_compartido");
                     column.pla_bitventaonline = row.Field<bool?>("pla_bitventaonline");
                     column.pla_codmultamora = row.Field<int?>("pla_codmultamora");
+                    column.bits_replica = "000000000000000000000000000000";
 
                     competencias.Add(column);
                 }
@@ -1614,6 +1622,7 @@ namespace Solnotra.NorriVo.WebServices
                     {
                         gim_planes_usuario bean = new gim_planes_usuario();
                         bean.bool_modificado_replica = true;
+                        bean.bits_replica = "000000000000000000000000000000";
                         bean.cdgimnasio = cdgimnasio;
                         bean.plusu_avisado = row.Field<bool?>("plusu_avisado");
                         bean.plusu_bitAbonado = row.Field<bool?>("plusu_bitAbonado");
@@ -1937,6 +1946,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.pro_descripc = Profesiones.Rows[i]["pro_descripc"].ToString();
                     column.pro_modificado = 0;
                     column.bool_modificado_replica = false;
+                    column.bits_replica = "000000000000000000000000000000";
                     competencias.Add(column);
                 }
                 return comando.mGuardarProfesiones(competencias);
