@@ -1,5 +1,8 @@
 using System;
 using System.Data;
+using System.IO;
+using System.Linq;
+using System.Xml.Serialization;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using Solnotra.NorriVo.WebServices;
@@ -60,6 +63,17 @@ namespace NorriVo.Tests.Integraciones
             Assert.True(ws.InsertarModificarRetornarIngresos(ingresos, 1));
             Assert.Equal(new[] { hora.ToString(), "Principal" }, new EntradasUsuarioBll(1).GetUltimoIngresoCliente(id, 1));
             Assert.Single(new EntradasUsuarioBll(1).EntradasUsuarioFecha(1, id, DateTime.Today, DateTime.Today.AddDays(1), 10));
+        }
+
+        [Fact]
+        public void PatientLookupAnswersTheMembersData()
+        {
+            string id = Cliente();
+            var paciente = new WSComunicaNetVigente().ConsultarInformacionPaciente(id, 1);
+            Assert.Equal(new object[] { id, "Ana", "Prueba", "3000000000" }, new[] { "cli_identifi", "cli_nombres", "cli_primer_apellido", "cli_celular" }.Select(c => paciente.Rows[0][c]).ToArray());
+            var respuesta = new StringWriter();
+            new XmlSerializer(typeof(DataTable)).Serialize(respuesta, paciente);   // as the SOAP answer writes it
+            Assert.Contains("<cli_nombres>Ana</cli_nombres>", respuesta.ToString());
         }
 
         [Fact]

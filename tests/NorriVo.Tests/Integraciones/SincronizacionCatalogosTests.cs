@@ -1,0 +1,134 @@
+using System;
+using System.Collections.Generic;
+using System.Data;
+using System.Linq;
+using NorriVo.Core.DAL;
+using Solnotra.NorriVo.WebServices;
+using Xunit;
+
+namespace NorriVo.Tests.Integraciones
+{
+    /// <summary>What the gym's desktop system sends to the web (WSComunicaNetVigente): plans, the catalogue rows, neighbourhoods, cities, invoices.</summary>
+    public class SincronizacionCatalogosTests
+    {
+        static readonly Random azar = new Random();
+
+        /// <summary>A one-row table of the desktop with these columns by type, each at its empty value (0, false, "", no date).</summary>
+        static DataTable Fila(string tabla, params (Type tipo, string columnas)[] grupos)
+        {
+            var t = new DataTable(tabla);
+            foreach (var g in grupos)
+                foreach (var c in g.columnas.Split(' ')) t.Columns.Add(c, g.tipo);
+            t.Rows.Add(t.Columns.Cast<DataColumn>().Select(c => c.DataType == typeof(DateTime) ? DBNull.Value : c.DataType == typeof(string) ? "" : Convert.ChangeType(0, c.DataType)).ToArray());
+            return t;
+        }
+
+        static string Guardado(string sql, int codigo)
+        {
+            using (var dc = new AbstractEntityDataContext(1))
+                return dc.ExecuteQuery<string>(sql + " AND cdgimnasio = 1", codigo).Single();
+        }
+
+        [Fact]
+        public void CatalogueRowsFromTheDesktopAreAddedThenUpdated()
+        {
+            int codigo = azar.Next(1000, 9999);
+            var ws = new WSComunicaNetVigente();
+            var catalogos = new (string tabla, string codigo, string nombre, Func<DataTable, IEnumerable<int>> guardar)[] {
+                ("gim_hobbies", "hob_codigo", "hob_nombre", t => ws.InsertarModificarRetornarHobbies(t, 1)),
+                ("gim_estratos", "estr_codigo", "estr_descripcion", t => ws.InsertarModificarRetornarEstratos(t, 1)),
+                ("gim_eps", "eps_codigo", "eps_nombre", t => ws.InsertarModificarRetornarEPS(t, 1)),
+                ("gim_como_supo", "com_numero", "com_descripcion", t => ws.InsertarModificarRetornarComoSupo(t, 1)),
+                ("gim_profesiones", "pro_codigo", "pro_descripc", t => ws.InsertarModificarRetornarProfesiones(t, 1)),
+                ("gim_entMedicinaPrepa", "entmedprep_codigo", "entmedprep_descripcion", t => ws.InsertarModificarRetornarMEDPrepa(t, 1)),
+                ("gim_mediostransporte", "medtrans_codigo", "medtrans_descripcion", t => ws.InsertarModificarRetornarMediodeTransp(t, 1)) };
+            foreach (var c in catalogos)
+                foreach (var nombre in new[] { "NUEVO " + codigo, "CAMBIADO " + codigo })
+                {
+                    var fila = Fila(c.tabla, (typeof(int), c.codigo), (typeof(string), c.nombre));
+                    fila.Rows[0][c.codigo] = codigo; fila.Rows[0][c.nombre] = nombre;
+                    Assert.Equal(new[] { codigo }, c.guardar(fila));
+                    Assert.Equal(nombre, Guardado("SELECT " + c.nombre + " FROM dbo." + c.tabla + " WHERE " + c.codigo + " = {0}", codigo));
+                }
+        }
+
+        [Fact]
+        public void NeighbourhoodAndCityFromTheDesktopTakeTheWebsCodeAndAreUpdatedByIt()
+        {
+            var ws = new WSComunicaNetVigente();
+            var barrio = Fila("gim_barrios", (typeof(int), "bar_codigo"), (typeof(string), "bar_descripcion"));
+            barrio.Rows[0]["bar_descripcion"] = "BARRIO NUEVO";
+            var respuesta = ws.InsertarModificarBarriosNETtoWEB(barrio, 1).Rows[0];
+            Assert.Equal("", respuesta["Error"]);
+            barrio.Rows[0]["bar_codigo"] = int.Parse((string)respuesta["PK"]); barrio.Rows[0]["bar_descripcion"] = "BARRIO CAMBIADO";
+            Assert.Equal(new object[] { barrio.Rows[0]["bar_codigo"].ToString(), "" }, ws.InsertarModificarBarriosNETtoWEB(barrio, 1).Rows[0].ItemArray);
+            Assert.Equal("BARRIO CAMBIADO", Guardado("SELECT bar_descripcion FROM dbo.gim_barrios WHERE bar_codigo = {0}", (int)barrio.Rows[0]["bar_codigo"]));
+
+            var ciudad = Fila("gim_ciudades", (typeof(int), "ciu_codigo ciu_codigo_departam"), (typeof(string), "ciu_nombre"));
+            ciudad.Rows[0]["ciu_codigo_departam"] = 5; ciudad.Rows[0]["ciu_nombre"] = "CIUDAD NUEVA";
+            respuesta = ws.InsertarModificarCiudadesNETtoWEB(ciudad, 1).Rows[0];
+            Assert.Equal("", respuesta["Error"]);
+            ciudad.Rows[0]["ciu_codigo"] = int.Parse((string)respuesta["PK"]); ciudad.Rows[0]["ciu_nombre"] = "CIUDAD CAMBIADA";
+            Assert.Equal("", ws.InsertarModificarCiudadesNETtoWEB(ciudad, 1).Rows[0]["Error"]);
+            Assert.Equal("CIUDAD CAMBIADA", Guardado("SELECT ciu_nombre FROM dbo.gim_ciudades WHERE ciu_codigo_departam = 5 AND ciu_codigo = {0}", (int)ciudad.Rows[0]["ciu_codigo"]));
+        }
+
+        [Fact]
+        public void PlanWithClassTicketsFromTheDesktopIsAddedThenUpdated()
+        {
+            int codigo = azar.Next(10000, 99999);
+            var plan = Fila("gim_planes",
+                (typeof(int), "pla_codigo pla_cantidad pla_vigencia pla_desde_hora pla_hasta_hora pla_sucursal pla_min_desde pla_min_hasta pla_cantidad_personas pla_por_iva pla_can_tiq_spi " +
+                    "pla_dias_max_congelar pla_intEdadInicial pla_intEdadFinal pla_intfkClasificacion pla_planprerrequisito pla_nummax_congela pla_tipoplan pla_CortxIngs pla_DescuentoTiqVideo " +
+                    "pla_DescuentoTiqSauna pla_puntos_referido pla_intpuntos pla_planinscripcion pla_diasinscripcion pla_codmultamora"),
+                (typeof(bool), "pla_domingo pla_lunes pla_martes pla_miercoles pla_jueves pla_viernes pla_sabado pla_festivo pla_adicionales pla_solo_cobro pla_reconocer_fecha pla_desactivado " +
+                    "pla_cortesia pla_modificado pla_afiliacion pla_mensual pla_bitActivaValidarEdad pla_bitVenderEnOtrasSucursales pla_reconocer_f_fin_venta bool_modificado_replica " +
+                    "pla_boolesquemapuntos pla_compartido pla_bitventaonline"),
+                (typeof(double), "pla_valor pla_valor_conge pla_PrecioPlanesxEdad_Op1 pla_PrecioPlanesxEdad_Op2 pla_PrecioPlanesxEdad_Op3 pla_PrecioPlanesxEdad_Op4"),
+                (typeof(string), "pla_descripc pla_tipo pla_cod_cuenta pla_tarifa pla_cuenta_contab pla_tipoMensualidad"),
+                (typeof(DateTime), "pla_fecha_vcto pla_fecha_fin_venta"));
+            var ws = new WSComunicaNetVigente();
+            foreach (var (valor, tiquetes) in new[] { (90000d, 8), (95000d, 10) })
+            {
+                var r = plan.Rows[0];
+                r["pla_codigo"] = codigo; r["pla_descripc"] = "CLASES " + codigo; r["pla_tipo"] = "T"; r["pla_valor"] = valor; r["pla_can_tiq_spi"] = tiquetes;
+                Assert.Equal(new[] { codigo }, ws.InsertarModificarRetornarPlanes(plan, 1));
+            }
+            using (var dc = new AbstractEntityDataContext(1))
+            {
+                var guardado = dc.gim_planes.Single(p => p.cdgimnasio == 1 && p.pla_codigo == codigo);
+                Assert.Equal((95000d, 10), ((double)guardado.pla_valor, (int)guardado.pla_can_tiq_spi));
+            }
+        }
+
+        [Fact]
+        public void InvoiceFromTheDesktopIsAddedThenUpdatedByItsNumberBranchAndResolution()
+        {
+            string cliente = ServiciosWebTests.Cliente();
+            int numero = azar.Next(100000, 999999);
+            var factura = Fila("gim_planes_usuario",
+                (typeof(int), "plusu_Cantidad plusu_codigo_plan plusu_com_numero plusu_descuento plusu_dias_congelados plusu_intcantidadtotaltiquetes plusu_motivo_descuento " +
+                    "plusu_nueva_factura plusu_numero_fact plusu_puntosdisponibles plusu_sede plusu_sucursal plusu_tiq_disponible plusu_fkdia_codigo"),
+                (typeof(bool), "plusu_avisado plusu_bitAbonado plusu_bitBolsaDinero plusu_bitCambioPlan plusu_bitEsConvenio plusu_bitregistroonline plusu_est_anulada plusu_est_copia plusu_est_impreso"),
+                (typeof(double), "plusu_comercial plusu_identifi_beca plusu_identifi_cliente plusu_identifi_desc plusu_numero_fact_titular plusu_usuario plusu_usuario_anula plusu_valor plusu_valor_iva"),
+                (typeof(string), "plusu_descripc_anulada plusu_empresasclientes plusu_forma_pago plusu_strAutorizacion"),
+                (typeof(DateTime), "plusu_fecha_anulada plusu_fecha_compra plusu_fecha_inicio plusu_fecha_vcto"),
+                (typeof(short), "plusu_intturno"));
+            var r = factura.Rows[0];
+            r["plusu_numero_fact"] = numero; r["plusu_sucursal"] = 1; r["plusu_fkdia_codigo"] = 1; r["plusu_sede"] = 1; r["plusu_codigo_plan"] = 1; r["plusu_Cantidad"] = 1;
+            r["plusu_identifi_cliente"] = double.Parse(cliente); r["plusu_usuario"] = 1000000001d; r["plusu_forma_pago"] = "1";
+            r["plusu_fecha_compra"] = r["plusu_fecha_inicio"] = DateTime.Today;
+            var ws = new WSComunicaNetVigente();
+            foreach (var (valor, dias) in new[] { (100000d, 30), (120000d, 60) })
+            {
+                r["plusu_valor"] = valor; r["plusu_fecha_vcto"] = DateTime.Today.AddDays(dias);
+                Assert.Equal(new object[] { numero.ToString(), "1", "", "1" }, ws.InsertarModificarPlanesUsuarioNETtoWEB(factura, 1).Rows[0].ItemArray);
+            }
+            using (var dc = new AbstractEntityDataContext(1))
+            {
+                var guardada = dc.gim_planes_usuario.Single(p => p.cdgimnasio == 1 && p.plusu_numero_fact == numero && p.plusu_sucursal == 1 && p.plusu_fkdia_codigo == 1);
+                Assert.Equal((120000d, DateTime.Today.AddDays(60), cliente), ((double)guardada.plusu_valor, (DateTime)guardada.plusu_fecha_vcto, guardada.plusu_identifi_cliente));
+            }
+        }
+    }
+}
