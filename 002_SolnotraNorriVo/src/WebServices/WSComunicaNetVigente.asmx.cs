@@ -468,6 +468,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.pla_cod_cuenta = row.Field<string>("pla_cod_cuenta");
                     column.cobro_adi_sucursal = row.Field<int>("cobro_adi_sucursal");
                     column.bool_modificado_replica = false;
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cobro_adi_boolesquemapuntos = row.Field<bool?>("cobro_adi_boolesquemapuntos");
                     column.cdgimnasio = cdgimnasio;
                     column.cobro_adi_bitestado = row.Field<bool>("cobro_adi_bitestado"); ;
@@ -497,6 +498,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.cont_mostrar_contrato = bool.Parse(Contratos.Rows[i]["cont_mostrar_contrato"].ToString());
                     column.cont_modificado = 0;
                     column.cdgimnasio = cdgimnasio;
+                    column.bits_replica = "000000000000000000000000000000";
                     competencias.Add(column);
                 }
                 return comando.mGuardarContratos(competencias);
@@ -547,6 +549,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.dep_nombre = Departamentos.Rows[i]["dep_nombre"].ToString();
                     column.dep_modificado = null;
                     column.bool_modificado_replica = null;
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                 }
@@ -666,6 +669,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.emprcli_intgrupo = row.Field<int?>("emprcli_intgrupo");
                     column.emprcli_intsubgrupo = row.Field<int?>("emprcli_intsubgrupo");
                     column.bool_modificado_replica = false;
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                 }
@@ -692,6 +696,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.emprcliDP_fechamodificado = row.Field<DateTime>("emprcliDP_fechamodificado");
                     column.emprcliDP_modificado = row.Field<int?>("emprcliDP_modificado");
                     column.cdgimnasio = cdgimnasio;
+                    column.bits_replica = "000000000000000000000000000000";
                     competencias.Add(column);
                 }
                 return comando.GuardarPlanesEmpresasCliente(competencias, cdgimnasio);
@@ -742,6 +747,7 @@ namespace Solnotra.NorriVo.WebServices
                     bean.emp_modificado = dr.Field<int>("emp_modificado");
                     bean.emp_tipoEmpleado = dr.Field<int?>("emp_tipoEmpleado");
                     bean.cdgimnasio = cdgimnasio;
+                    bean.bits_replica = "000000000000000000000000000000";
                     lst.Add(bean);
                 }
                 return bll.UpdateInsertNetWebEmpleados(lst);
@@ -825,6 +831,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.det_modificado = short.Parse(DetalleFactura.Rows[i]["det_modificado"].ToString());
                     column.det_sede = short.Parse(DetalleFactura.Rows[i]["det_sede"].ToString());
                     column.bool_modificado_replica = bool.Parse(DetalleFactura.Rows[i]["bool_modificado_replica"].ToString());
+                    column.bits_replica = "000000000000000000000000000000";
                     competencias.Add(column);
                 }
                 RetornarFkpla_Clie = comando.mGuardarDetalleFactura(competencias);
@@ -961,6 +968,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.pag_modificado = null;
                     if (FormasPago.Rows[i]["pag_generacredito"].ToString() == "") { column.pag_generacredito = null; } else { column.pag_generacredito = bool.Parse(FormasPago.Rows[i]["pag_generacredito"].ToString()); }
                     column.bool_modificado_replica = null;
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     column.pag_codigo_web = FormasPago.Rows[i]["pag_codigo_web"].ToString();
                     column.pag_tipo = tipo;
@@ -996,6 +1004,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.gim_descuento_grupo = descuento;
                     column.gim_modificado = 0;
                     column.bool_modificado_replica = false;
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                 }
@@ -1185,6 +1194,7 @@ namespace Solnotra.NorriVo.WebServices
                     string identi = Convert.ToString(valid);
                     column.intmeg_identifi_cliente = identi;
                     column.bool_modificado_replica = null;
+                    column.bits_replica = "000000000000000000000000000000";
 
                     competencias.Add(column);
                 }
@@ -1536,6 +1546,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.pla_min_hasta_adicional = row.Field<int>("pla_min_hasta_adicional");
                     column.pla_modificado = row.Field<int>("pla_modificado");
                     column.bool_modificado_replica = row.Field<bool?>("bool_modificado_replica");
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                 }
@@ -1564,6 +1575,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.plansuc_bitPuedeIngresar = row.Field<bool?>("plansuc_bitPuedeIngresar");
                     column.plansuc_modificado = row.Field<int>("plansuc_modificado");
                     column.bool_modificado_replica = row.Field<bool?>("bool_modificado_replica");
+                    column.bits_replica = "000000000000000000000000000000";
                     column.plansuc_ventanuevosclientes = row.Field<bool?>("plansuc_ventanuevosclientes");
                     column.plansuc_ventaonline = row.Field<bool?>("plansuc_ventaonline");
                     column.cdgimnasio = cdgimnasio;
@@ -1592,6 +1604,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.sucing_intfkSucursalVender = row.Field<int>("sucing_intfkSucursalVender");
                     column.sucing_modificado = row.Field<int?>("sucing_modificado");
                     column.bool_modificado_replica = row.Field<bool?>("bool_modificado_replica");
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                 }
@@ -2389,6 +2402,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.sex_nombre = Sexos.Rows[i]["sex_nombre"].ToString();
                     column.sex_modificado = false;
                     column.bool_modificado_replica = null;
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                 }
@@ -2422,6 +2436,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.subg_intEdadFinal = row.Field<int>("subg_intEdadFinal");
                     column.subg_modificado = false;
                     column.bool_modificado_replica = false;
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                 }
@@ -2464,6 +2479,7 @@ namespace Solnotra.NorriVo.WebServices
                     bean.suc_strDatoFtp = dr.Field<string>("suc_strDatoFtp");
                     bean.suc_strDatoPagina = dr.Field<string>("suc_strDatoPagina");
                     bean.bool_modificado_replica = dr.Field<bool?>("bool_modificado_replica");
+                    bean.bits_replica = "000000000000000000000000000000";
                     bean.strNuCLA = dr.Field<string>("strNuCLA");
                     bean.suc_intfkCodigoDianWeb = dr.Field<int?>("suc_intfkCodigoDianWeb");
                     bean.cdgimnasio = cdgimnasio;
@@ -2493,6 +2509,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.tipoiden_descripc = TipoIDs.Rows[i]["tipoiden_descripc"].ToString();
                     column.tipoiden_modificado = null;
                     column.bool_modificado_replica = null;
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                 }
