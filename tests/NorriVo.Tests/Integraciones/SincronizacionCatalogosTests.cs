@@ -41,7 +41,10 @@ namespace NorriVo.Tests.Integraciones
                 ("gim_como_supo", "com_numero", "com_descripcion", t => ws.InsertarModificarRetornarComoSupo(t, 1)),
                 ("gim_profesiones", "pro_codigo", "pro_descripc", t => ws.InsertarModificarRetornarProfesiones(t, 1)),
                 ("gim_entMedicinaPrepa", "entmedprep_codigo", "entmedprep_descripcion", t => ws.InsertarModificarRetornarMEDPrepa(t, 1)),
-                ("gim_mediostransporte", "medtrans_codigo", "medtrans_descripcion", t => ws.InsertarModificarRetornarMediodeTransp(t, 1)) };
+                ("gim_mediostransporte", "medtrans_codigo", "medtrans_descripcion", t => ws.InsertarModificarRetornarMediodeTransp(t, 1)),
+                ("gim_departamentos", "dep_codigo", "dep_nombre", t => ws.InsertarModificarRetornarDepartamentos(t, 1)),
+                ("gim_sexos", "sex_codigo", "sex_nombre", t => ws.InsertarModificarRetornarSexos(t, 1)),
+                ("gim_tipo_identificacion", "tipoiden_codigo", "tipoiden_descripc", t => ws.InsertarModificarRetornarTipoIDs(t, 1)) };
             foreach (var c in catalogos)
                 foreach (var nombre in new[] { "NUEVO " + codigo, "CAMBIADO " + codigo })
                 {
@@ -74,7 +77,7 @@ namespace NorriVo.Tests.Integraciones
         }
 
         [Fact]
-        public void PlanWithClassTicketsFromTheDesktopIsAddedThenUpdated()
+        public void PlanWithClassTicketsFromTheDesktopIsAddedThenUpdatedAndSoldAtABranch()
         {
             int codigo = azar.Next(10000, 99999);
             var plan = Fila("gim_planes",
@@ -94,6 +97,10 @@ namespace NorriVo.Tests.Integraciones
                 r["pla_codigo"] = codigo; r["pla_descripc"] = "CLASES " + codigo; r["pla_tipo"] = "T"; r["pla_valor"] = valor; r["pla_can_tiq_spi"] = tiquetes;
                 Assert.Equal(new[] { codigo }, ws.InsertarModificarRetornarPlanes(plan, 1));
             }
+            var sede = Fila("gim_planes_sucursal", (typeof(int), "plansuc_intpkPlan plansuc_intpkSucursal plansuc_modificado"), (typeof(double), "plansuc_floValor"),
+                (typeof(bool), "plansuc_bitActiva plansuc_bitPuedeIngresar bool_modificado_replica plansuc_ventanuevosclientes plansuc_ventaonline"));
+            sede.Rows[0]["plansuc_intpkPlan"] = codigo; sede.Rows[0]["plansuc_intpkSucursal"] = 1; sede.Rows[0]["plansuc_bitActiva"] = true;
+            Assert.True(ws.InsertarModificarRetornarPlanesSucursal(sede, 1));
             using (var dc = new AbstractEntityDataContext(1))
             {
                 var guardado = dc.gim_planes.Single(p => p.cdgimnasio == 1 && p.pla_codigo == codigo);
