@@ -370,7 +370,7 @@ namespace Solnotra.NorriVo.Cliente
         #region Renderizacion de Ubicaciones
         private void RenderizarReservas(DateTime fechaClase)
         {
-            ObjSession sessActiva = new ObjSession();
+            ObjSession sessActiva = (ObjSession)Session["Cliente"];
             List<gim_reservas> Reservas = new List<gim_reservas>();
 
             ReservasBll objReservasBLL = new ReservasBll();

@@ -13,7 +13,7 @@
     if (clase == 'SELECCIONE') return;
     var hoy = new Date();
     var x = new XMLHttpRequest();
-    x.open('POST', location.pathname + '/GetEvens', true);
+    x.open('POST', 'Reservar.aspx/GetEvens', true);
     x.setRequestHeader('Content-Type', 'application/json; charset=utf-8');
     x.onload = function () {
       var r = JSON.parse(x.responseText);

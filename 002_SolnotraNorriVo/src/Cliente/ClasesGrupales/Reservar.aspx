@@ -12,7 +12,7 @@
   // booking page.
   function metodo(nombre, datos, alTerminar) {
     var x = new XMLHttpRequest();
-    x.open('POST', location.pathname + '/' + nombre, true);
+    x.open('POST', 'Reservar.aspx/' + nombre, true);
     x.setRequestHeader('Content-Type', 'application/json; charset=utf-8');
     x.onload = function () {
       var r = JSON.parse(x.responseText);
