@@ -35,7 +35,7 @@ Intensidad <select id="selIntensidad"><option>Alta</option><option selected="sel
       mes: String(hoy.getMonth() + 1), year: String(hoy.getFullYear()) }, function (lista) {
       eventos = lista || [];
       $('#divHorarios').html($.map(eventos, function (ev, i) {
-        return '<p>' + texto(ev.start) + ' - ' + texto(ev.end) + ' ' + texto(ev.title) + ' <input type="button" value="Reservar" onclick="reservar(' + i + ')" /> <a href="' + enlaceReservas(ev) + '">Reservas de la sesión</a></p>';
+        return '<p>' + texto(ev.start) + ' - ' + texto(ev.end) + ' ' + texto(ev.title) + ' <input type="button" value="Reservar" onclick="reservar(' + i + ')" /> <a href="' + enlaceReservas(ev) + '">Reservas de la sesión</a> <a href="' + enlaceAsistencia(ev) + '">Asistencia</a></p>';
       }).join(''));
     });
   }
@@ -43,6 +43,13 @@ Intensidad <select id="selIntensidad"><option>Alta</option><option selected="sel
   function enlaceReservas(ev) {
     return '/Empleado/Empleado_EstadosCliente.aspx?cdclase=' + encodeURIComponent($('#selClase').val()) + '&cdhorario_clase=' + encodeURIComponent(ev.cdhorario_clase) +
       '&cdfecha_clase=' + encodeURIComponent((ev.start || '').split(/[ T]/)[0]) + '&claseNombre=' + encodeURIComponent(ev.title || '') +
+      '&id=' + encodeURIComponent(new URLSearchParams(window.location.search).get('id') || '');
+  }
+  // The session's attendance (Empleado_AsistenciaCliente: the class, the session's day and its starting hour, the class's name).
+  function enlaceAsistencia(ev) {
+    var inicio = (ev.start || '').split(/[ T]/);
+    return '/Empleado/Empleado_AsistenciaCliente.aspx?cdclase=' + encodeURIComponent($('#selClase').val()) + '&cdfecha_clase=' + encodeURIComponent(inicio[0]) +
+      '&cdhorario_clase=' + encodeURIComponent((inicio[1] || '').substring(0, 5)) + '&claseNombre=' + encodeURIComponent(ev.title || '') +
       '&id=' + encodeURIComponent(new URLSearchParams(window.location.search).get('id') || '');
   }
   function reservar(i) {
