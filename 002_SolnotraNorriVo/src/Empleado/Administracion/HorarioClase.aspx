@@ -53,27 +53,52 @@ function metodo(nombre, datos) {
     return $.ajax({ type: 'POST', url: 'HorarioClase.aspx/' + nombre, data: JSON.stringify(datos), contentType: 'application/json; charset=utf-8', dataType: 'json' });
 }
 function guardarHorario() {
-    var chek = [], profesores = [], inicio = [], fin = [];
+    var chek = [], profesores = [], inicio = [], fin = [], ids = [];
     $.each(dias, function (i, d) {
         var chk = $('[id$="chk' + d[0] + '"]');
         if (chk.is(':checked')) {
             chek.push($('label[for="' + chk.attr('id') + '"]').text());
             profesores.push($('[id$="txtProfesor' + d[0] + '"]').val());
             inicio.push($('[id$="txtHoraInicial"]').val()); fin.push($('[id$="txtHoraFinal"]').val());
+            ids.push(editando[$('label[for="' + chk.attr('id') + '"]').text()] || '');
         }
     });
+    var idsEditados = $.grep(ids, function (id) { return id != ''; }).length ? ids.join(',') : '';
     var dato = [{ getfechainicio: $('[id$="txtVigenciaInicial"]').val(), getfechafin: $('[id$="txtVigenciaFinal"]').val(), gethorainicio: inicio.join(','),
-        gethorafin: fin.join(','), getchek: chek.join(','), getprofesores: profesores.join(','), getcdHorario: '' }];
-    metodo('GuardarHorario', { dato: JSON.stringify(dato) }).done(cargarHorarios).fail(function (x) {
+        gethorafin: fin.join(','), getchek: chek.join(','), getprofesores: profesores.join(','), getcdHorario: idsEditados }];
+    metodo('GuardarHorario', { dato: JSON.stringify(dato) }).done(function () { editando = {}; cargarHorarios(); }).fail(function (x) {
         var m = (x.responseJSON && x.responseJSON.Message) || x.statusText; if (window.abrirError) abrirError(m); else alert(m);
     });
 }
 function cargarHorarios() {
     metodo('cargarInforme', { cdclase: <%= Convert.ToInt32(Request.QueryString["cdclase"]) %> }).done(function (r) {
         var filas = $.map(r.d || [], function (h) {
-            return '<tr><td>' + h.dia + '</td><td>' + h.horainicio + '</td><td>' + h.hora_fin + '</td><td>' + $('<span>').text(h.profesorP).html() + '</td><td>' + h.reservas + '</td></tr>';
+            return '<tr><td>' + h.dia + '</td><td>' + h.horainicio + '</td><td>' + h.hora_fin + '</td><td>' + $('<span>').text(h.profesorP).html() + '</td><td>' + h.reservas + '</td><td><button type="button" onclick="editarHorario(\'' + h.cdhorario_clase + '\')">Editar</button> <button type="button" onclick="anularHorario(\'' + h.cdhorario_clase + '\')">Anular</button></td></tr>';
         });
-        $('#listaHorarios').html('<table><tr><th>Días</th><th>Inicio</th><th>Fin</th><th>Profesor</th><th>Reservas</th></tr>' + filas.join('') + '</table>');
+        $('#listaHorarios').html('<table><tr><th>Días</th><th>Inicio</th><th>Fin</th><th>Profesor</th><th>Reservas</th><th></th></tr>' + filas.join('') + '</table>');
+    });
+}
+// EditarHorario gives each day of a timetable row (its id, hours, span and teacher) to fill the form, whose save then
+// updates those days (GuardarHorario with their ids); CancelarHorario annuls the row's days.
+var editando = {};
+function editarHorario(ids) {
+    metodo('EditarHorario', { dato: JSON.stringify([{ getHorarioId: ids }]) }).done(function (r) {
+        editando = {};
+        $.each(dias, function (i, d) { $('[id$="chk' + d[0] + '"]').prop('checked', false); });
+        $.each(r.d || [], function (i, h) {
+            var dia = $.grep(dias, function (d) { return $('label[for="' + $('[id$="chk' + d[0] + '"]').attr('id') + '"]').text() == h.dia; })[0];
+            if (!dia) return;
+            editando[h.dia] = h.cdHorarioC;
+            $('[id$="chk' + dia[0] + '"]').prop('checked', true);
+            $('[id$="txtProfesor' + dia[0] + '"]').val(h.profesorP);
+            $('[id$="txtHoraInicial"]').val(h.horainicio.substring(0, 5)); $('[id$="txtHoraFinal"]').val(h.hora_fin.substring(0, 5));
+            $('[id$="txtVigenciaInicial"]').val(h.fechaInicial); $('[id$="txtVigenciaFinal"]').val(h.fechaFinal);
+        });
+    });
+}
+function anularHorario(ids) {
+    metodo('CancelarHorario', { dato: JSON.stringify([{ getHorarioId: ids }]) }).done(cargarHorarios).fail(function (x) {
+        var m = (x.responseJSON && x.responseJSON.Message) || x.statusText; if (window.abrirError) abrirError(m); else alert(m);
     });
 }
 $(cargarHorarios);
