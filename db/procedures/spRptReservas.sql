@@ -1,7 +1,8 @@
 -- dbo.spRptReservas: the class bookings (gim_reservas) of the days from @initialDate to @finalDate, of the class hours
 -- from @initialHour to @finalHour ('HH:mm'; '' no limit), of branch @branchId, of the branches of company @strNit, of
 -- client @clientId, class @GClass and coach @coach (each left out by the caller when not chosen), of state @state
--- ('', '0' or 'Todos': all): the booking, class, schedule (gim_horarios_clase: hour, end, coach), client and, for the
+-- ('', '0' or 'Todos': all): the booking, class, schedule (gim_horarios_clase: hour, end, coach, kept by cdempleado; @coach is
+-- the coach's identification, as the page's coach list gives it), client and, for the
 -- client in those days, bookings attended (estado 'Asistio'), not attended (the others not cancelled) and attended
 -- in percent. Caller: Informes_InfReservas.GetinfReservas (and InformeBll.GetinfReservas).
 CREATE PROCEDURE dbo.spRptReservas
@@ -34,7 +35,7 @@ BEGIN
     FROM dbo.gim_reservas r
     LEFT JOIN dbo.gim_clases cl ON cl.cdgimnasio = r.cdgimnasio AND cl.cdclase = r.cdclase
     LEFT JOIN dbo.gim_horarios_clase h ON h.cdgimnasio = r.cdgimnasio AND h.cdhorario_clase = r.cdhorario_clase
-    LEFT JOIN dbo.gim_empleados e ON e.cdgimnasio = r.cdgimnasio AND e.emp_identifi = h.profesor
+    LEFT JOIN dbo.gim_empleados e ON e.cdgimnasio = r.cdgimnasio AND CAST(e.cdempleado AS VARCHAR(20)) = h.profesor
     LEFT JOIN dbo.gim_clientes c ON c.cdgimnasio = r.cdgimnasio AND c.cli_identifi = r.IdentificacionCliente
     LEFT JOIN dbo.gim_sucursales s ON s.cdgimnasio = r.cdgimnasio AND s.suc_intpkIdentificacion = r.cdsucursal
     WHERE r.cdgimnasio = @gymId
@@ -45,7 +46,7 @@ BEGIN
       AND (ISNULL(@strNit, '0') IN ('0', '') OR s.suc_strfkGimnasioNit = @strNit)
       AND (ISNULL(@clientId, '') = '' OR r.IdentificacionCliente = @clientId)
       AND (ISNULL(@GClass, '0') IN ('0', '') OR CAST(r.cdclase AS VARCHAR(20)) = @GClass)
-      AND (ISNULL(@coach, '0') IN ('0', '') OR h.profesor = @coach)
+      AND (ISNULL(@coach, '0') IN ('0', '') OR e.emp_identifi = @coach)
       AND (ISNULL(@state, '') IN ('', '0', 'Todos', 'TODOS') OR r.estado = @state);
 
     SELECT r.*,

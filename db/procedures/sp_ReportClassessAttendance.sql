@@ -1,6 +1,7 @@
 -- dbo.sp_ReportClassessAttendance: the booked classes that were attended (ClassAttendance: the class started for the
 -- booking), with the booking (gim_reservas), the class and its schedule (gim_clases, gim_horarios_clase), the
--- schedule's trainer (profesor, an employee's identification) and the client, of the booked days between @dateFrom and
+-- schedule's trainer (profesor, kept by the employee's cdempleado; @employee is the trainer's identification, as the
+-- page's list gives it) and the client, of the booked days between @dateFrom and
 -- @dateTo (yyyy-MM-dd), of the company @nit, branch @idBranch, trainer @employee and class @idClass (each left out:
 -- all). dateClass is the class's day at its schedule's hour; timeDelay the minutes from then to the start; state
 -- 'Finalizada' once it ended, else 'En curso'.
@@ -32,13 +33,13 @@ BEGIN
     INNER JOIN dbo.gim_horarios_clase h ON h.cdgimnasio = a.cdgimnasio AND h.cdhorario_clase = a.cdhorario_clase
     LEFT JOIN dbo.gim_clases cl ON cl.cdgimnasio = a.cdgimnasio AND cl.cdclase = a.cdclase
     LEFT JOIN dbo.gim_sucursales s ON s.cdgimnasio = a.cdgimnasio AND s.suc_intpkIdentificacion = ISNULL(r.cdsucursal, h.sede)
-    LEFT JOIN dbo.gim_empleados e ON e.cdgimnasio = a.cdgimnasio AND e.emp_identifi = h.profesor
+    LEFT JOIN dbo.gim_empleados e ON e.cdgimnasio = a.cdgimnasio AND CAST(e.cdempleado AS VARCHAR(20)) = h.profesor
     LEFT JOIN dbo.gim_clientes c ON c.cdgimnasio = r.cdgimnasio AND c.cli_identifi = r.IdentificacionCliente
     WHERE a.cdgimnasio = @cdgimnasio
       AND CAST(r.fecha_clase AS DATE) BETWEEN CAST(@dateFrom AS DATE) AND CAST(@dateTo AS DATE)
       AND (@nit IS NULL OR @nit IN ('', '0') OR s.suc_strfkGimnasioNit = @nit)
       AND (ISNULL(@idBranch, 0) = 0 OR ISNULL(r.cdsucursal, h.sede) = @idBranch)
-      AND (@employee IS NULL OR @employee IN ('', '0') OR h.profesor = @employee)
+      AND (@employee IS NULL OR @employee IN ('', '0') OR e.emp_identifi = @employee)
       AND (ISNULL(@idClass, 0) = 0 OR a.cdclase = @idClass)
     ORDER BY dateClass, className;
 END
