@@ -265,6 +265,7 @@ CREATE FUNCTION datepart(text, timestamp) RETURNS integer LANGUAGE sql IMMUTABLE
   WHEN 'weekday' THEN extract(dow FROM $2) + 1 WHEN 'hour' THEN extract(hour FROM $2) WHEN 'minute' THEN extract(minute FROM $2)
   WHEN 'second' THEN floor(extract(second FROM $2)) WHEN 'millisecond' THEN floor(extract(milliseconds FROM $2)) % 1000
   ELSE extract(day FROM $2) END)::int$$;
+CREATE FUNCTION datepart(text, time) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT datepart($1, '1900-01-01'::date + $2)$$;
 CREATE FUNCTION datename(text, timestamp) RETURNS text LANGUAGE sql IMMUTABLE AS $$SELECT CASE tsql_part($1)
   WHEN 'month' THEN trim(to_char($2, 'FMMonth')) WHEN 'weekday' THEN trim(to_char($2, 'FMDay')) ELSE datepart($1, $2)::text END$$;
 CREATE FUNCTION scope_identity() RETURNS numeric LANGUAGE plpgsql AS $$BEGIN RETURN lastval(); EXCEPTION WHEN others THEN RETURN NULL; END$$;

@@ -696,7 +696,7 @@ namespace NorriVo.Core.BLL
         /// <summary>
         /// The branch's appointments still to come (neither attended nor cancelled, starting after
         /// now), soonest first, with the professional's name, in the layout of
-        /// ConsultarUltimaCitaPendienteAR plus the appointment id and the patient.
+        /// ConsultarUltimaCitaPendienteAR plus the appointment id, the patient and whether it is attended or cancelled.
         /// </summary>
         public DataTable ConsultarCitasPendientesAR(int idSucursal, int idEmpresa)
         {
@@ -717,7 +717,9 @@ namespace NorriVo.Core.BLL
                                 HoraIncioCita = cita.timHoraInicialCita,
                                 HoraFinCita = cita.timHoraFinalCita,
                                 NombresMedico = prof.emp_nombre + " " + prof.emp_primer_apellido + " " + prof.emp_segundo_apellido,
-                                IdProfesional = prof.emp_identifi
+                                IdProfesional = prof.emp_identifi,
+                                Atendida = cita.bitAtendida,
+                                Cancelada = cita.bitCancelada
                             };
 
                 DataTable dtbReturn = new FuncionesGenerales().LINQToDataTable(query.ToList());

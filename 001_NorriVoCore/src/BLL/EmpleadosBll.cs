@@ -825,7 +825,7 @@ namespace NorriVo.Core.BLL
 
             List<CalendarEvents> eventos = new List<CalendarEvents>();
             dtAgenda = controller.consultarAgendaProfesional(Convert.ToInt32(cdgimnasio)); //Selecciona la agenda de profesional
-            dtTemp = filtrarAgenda(dtAgenda, Convert.ToInt32(sucursal), profesional); //Este metodo filtra la agenda
+            dtTemp = AgendaBll.filtrarAgenda(dtAgenda, Convert.ToInt32(sucursal), profesional); //Este metodo filtra la agenda (por el profesional)
 
            
 

@@ -23,7 +23,7 @@
   // professional from txtIDProfesional.
   function llamar(metodo, datos, ok) {
     var x = new XMLHttpRequest();
-    x.open('POST', location.pathname + '/' + metodo, true);
+    x.open('POST', location.pathname.replace(/^\/+/, '/') + '/' + metodo, true); // the menu may link the page as //Cliente/...
     x.setRequestHeader('Content-Type', 'application/json; charset=utf-8');
     x.onload = function () { var r = x.responseText ? JSON.parse(x.responseText) : {}; if (x.status != 200) { document.getElementById('divCitas').innerText = r.Message; return; } ok(r.d); };
     x.send(JSON.stringify(datos));

@@ -5,6 +5,9 @@
 Identificación del profesional <input type="text" id="txtProfesional" />
 Fecha <input type="date" id="txtFecha" /> Hora inicial <input type="time" id="txtHoraInicial" /> Hora final <input type="time" id="txtHoraFinal" />
 <input type="button" id="btnRegistrarCita" value="Registrar cita" onclick="registrarCita()" /></p>
+<p><input type="button" id="btnDisponibles" value="Ver citas disponibles" onclick="disponibles()" /></p>
+<div id="divDisponibles"></div>
+<p>Cita bloqueada (id) <input type="text" id="txtCitaBloqueada" /> <input type="button" id="btnLiberar" value="Liberar cita bloqueada" onclick="liberar()" /></p>
 <div id="divMensaje"></div>
 <script type="text/javascript">
   // The page's web methods: ConsultarSucursales and ConsultarProfesiones fill the branch and specialty choices,
@@ -19,6 +22,21 @@ Fecha <input type="date" id="txtFecha" /> Hora inicial <input type="time" id="tx
     metodo('ConsultarSucursales', {}, function (l) { llenar('#selSucursal', l); });
     metodo('ConsultarProfesiones', {}, function (l) { llenar('#selEspecialidad', l); });
   });
+  // cargarCitasDisponibles: the free slots of the chosen specialty in the chosen branch; "Tomar" puts one in the form.
+  function disponibles() {
+    metodo('cargarCitasDisponibles', { dato: $('#selEspecialidad').val() || '0', dsucursal: parseInt($('#selSucursal').val() || '0', 10) }, function (l) {
+      var libres = $.grep(l || [], function (c) { return c.strEstado === 'Activo'; });
+      if (!libres.length) { $('#divDisponibles').text('No hay citas disponibles'); return; }
+      $('#divDisponibles').empty().append($('<table>').append($('<tr><th>Profesional</th><th>Inicio</th><th>Fin</th><th></th></tr>'), $.map(libres, function (c) {
+        return $('<tr>').append($('<td>').text(c.title), $('<td>').text(c.start.replace('T', ' ')), $('<td>').text(c.end.replace('T', ' ')),
+          $('<td>').append($('<input type="button" value="Tomar">').click(function () {
+            $('#txtProfesional').val(c.profesorP); $('#txtFecha').val(c.start.substring(0, 10));
+            $('#txtHoraInicial').val(c.start.substring(11, 16)); $('#txtHoraFinal').val(c.end.substring(11, 16));
+          })));
+      })));
+    });
+  }
+  function liberar() { metodo('LiberarCitaBloqueada', { idcita: $('#txtCitaBloqueada').val() }, function (m) { $('#divMensaje').text(m); }); }
   function registrarCita() {
     var fecha = $('#txtFecha').val();
     var dato = [{ tipo: '1', idCliente: $('#txtCliente').val(), idEspecialidad: $('#selEspecialidad').val() || '0', idProfesional: $('#txtProfesional').val(),
