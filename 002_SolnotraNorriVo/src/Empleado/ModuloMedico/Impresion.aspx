@@ -1,3 +1,60 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empleado.master" Inherits="Solnotra.NorriVo.Empleado.ModuloMedico.Empleado_ModuloMedico_Impresion" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<h3>Impresión de historias clínicas</h3>
+<p>Desde <input type="date" id="txtDesde" /> Hasta <input type="date" id="txtHasta" /> Sede <input type="text" id="txtSede" value="1" />
+Cliente (identificación) <input type="text" id="txtCliente" /> <input type="button" id="btnConsultar" value="Consultar consultas" onclick="consultar()" /></p>
+<div id="divConsultas"></div>
+<p>Motivo de la impresión <input type="text" id="txtMotivo" /> <input type="button" id="btnVer" value="Ver la impresión" onclick="imprimir()" />
+<input type="button" id="btnImprimir" value="Imprimir" onclick="window.print()" /></p>
+<div id="divMensaje"></div>
+<div id="divImpresion"></div>
+<script type="text/javascript">
+  // The page's web methods: getConsultation lists the consultations of a client in a branch between two dates;
+  // getConsultationDetail gives the print of the chosen ones (and logs the print with its reason), getSignature the
+  // professionals' signatures; the print shows as text, and the browser prints it.
+  function metodo(nombre, datos, alTerminar) {
+    $.ajax({ type: 'POST', url: location.pathname.replace(/^\/+/, '/') + '/' + nombre, data: JSON.stringify(datos), contentType: 'application/json; charset=utf-8', dataType: 'json' })
+      .done(function (r) { alTerminar(r.d); })
+      .fail(function (x) { $('#divMensaje').text((x.responseJSON && x.responseJSON.Message) || x.statusText); });
+  }
+  $(function () { var hoy = new Date().toISOString().substring(0, 10); $('#txtDesde').val(hoy.substring(0, 8) + '01'); $('#txtHasta').val(hoy); });
+  function consultar() {
+    metodo('getConsultation', { initialDate: $('#txtDesde').val(), endDate: $('#txtHasta').val() + 'T23:59:59', branchID: parseInt($('#txtSede').val() || '0', 10), clientID: $('#txtCliente').val() }, function (l) {
+      if (!l || !l.length) { $('#divConsultas').text('No hay consultas para mostrar'); return; }
+      $('#divConsultas').empty().append($('<table>').append('<tr><th></th><th>Consulta</th><th>Cita No.</th><th>Paciente</th><th>Fecha</th><th>Especialidad</th><th>Profesional</th><th>Sede</th></tr>', $.map(l, function (c) {
+        return $('<tr>').append($('<td>').append($('<input type="checkbox" class="consulta" checked="checked">').val(c.medicalConsultationID)), $('<td>').text(c.medicalConsultationID),
+          $('<td>').text(c.numberAppointment), $('<td>').text(c.clientName), $('<td>').text(c.consultationDate), $('<td>').text(c.speciality), $('<td>').text(c.professionalName), $('<td>').text(c.Sucursal));
+      })));
+    });
+  }
+  function nombre(n) { return String(n).replace(/([a-z])([A-Z])/g, '$1 $2'); }
+  // An object as its named values, a list as a table of its items; empty values are left out.
+  function pintar(valor) {
+    if ($.isArray(valor)) {
+      if (!valor.length) return null;
+      if (typeof valor[0] !== 'object') return $('<p>').text(valor.join(', '));
+      return $('<div>').append($.map(valor, function (v) { return pintar(v); }));
+    }
+    var dl = $('<dl>');
+    $.each(valor || {}, function (k, v) {
+      if (k === '__type' || v === null || v === '' || v === undefined) return;
+      if (typeof v === 'object') { var d = pintar(v); if (d) dl.append($('<dt>').text(nombre(k)), $('<dd>').append(d)); }
+      else dl.append($('<dt>').text(nombre(k)), $('<dd>').text(v));
+    });
+    return dl;
+  }
+  function imprimir() {
+    var ids = $('.consulta:checked').map(function () { return parseInt($(this).val(), 10); }).get();
+    if (!ids.length) { $('#divMensaje').text('Seleccione las consultas a imprimir'); return; }
+    metodo('getConsultationDetail', { consultations: ids, reason: $('#txtMotivo').val() }, function (l) {
+      $('#divImpresion').empty().append($.map(l || [], function (h) { return $('<div class="historia">').append(pintar(h)); }));
+      metodo('getSignature', { consultations: ids }, function (f) {
+        $.each(f || [], function (i, s) {
+          $('#divImpresion').append($('<p>').text('Firma del profesional ' + s.employedID + ' (registro ' + (s.register || '') + ')'),
+            s.signature ? $('<img>').attr('src', 'data:image/png;base64,' + s.signature) : '');
+        });
+      });
+    });
+  }
+</script>
 </asp:Content>
