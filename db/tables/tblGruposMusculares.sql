@@ -3,7 +3,7 @@ CREATE TABLE [dbo].[tblGruposMusculares] (
     [intPkGrupoMuscular] INT IDENTITY(1,1) NOT NULL,
     [bitActivo] BIT NOT NULL,
     [datFechaCreacion] DATETIME NOT NULL,
-    [datFechaModificacion] DATETIME NOT NULL,
+    [datFechaModificacion] DATETIME NULL,
     [intEmpresa] INT NOT NULL,
     [intTipoMedicion] INT NOT NULL,
     [strDescripcion] NVARCHAR(MAX) NULL,

@@ -108,8 +108,9 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Exercises of the gym with their muscle group (strGrupo), picture file (imagenArchivo)
-        /// and video file (strArchivo), by description, as a table with every exercise column.
+        /// Exercises of the gym with their muscle group (strGrupo), picture (imagen, imagenArchivo),
+        /// video (video, strArchivo and videoArchivo) and machine (maquina), by description, as a
+        /// table with every exercise column.
         /// </summary>
         private DataTable TablaEjercicios(AbstractEntityDataContext dbContext, IQueryable<tblEjercicios> ejercicios)
         {
@@ -120,6 +121,8 @@ namespace NorriVo.Core.BLL
                          from I in ij.DefaultIfEmpty()
                          join V in dbContext.tblVideosEjercicios on E.intFKVideoEjercicio equals V.intPKVideoEjercicio into vj
                          from V in vj.DefaultIfEmpty()
+                         join M in dbContext.tblMaquinas on E.intFKMaquina equals M.intPKMaquina into mj
+                         from M in mj.DefaultIfEmpty()
                          orderby E.strDescripcion
                          select new
                          {
@@ -138,7 +141,11 @@ namespace NorriVo.Core.BLL
                              E.strUbicacionGim,
                              E.intTipoMedicion,
                              imagenArchivo = I.strNombreArchivo,
-                             strArchivo = V.strNombreArchivo
+                             strArchivo = V.strNombreArchivo,
+                             imagen = I.strDescripcion,
+                             video = V.strDescripcion,
+                             videoArchivo = V.strNombreArchivo,
+                             maquina = M.strDescripcion
                          }).ToList();
             DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
             if (dt.Columns.Count == 0)
@@ -146,7 +153,7 @@ namespace NorriVo.Core.BLL
                 foreach (string col in new[] { "intPkEjercicio", "intFkGrupoMuscular", "intEmpresa", "intFKMaquina", "intFKVideoEjercicio", "intFKImagenEjercicio", "intTipoMedicion" })
                     dt.Columns.Add(col, typeof(int));
                 dt.Columns.Add("bitActivo", typeof(bool));
-                foreach (string col in new[] { "strDescripcion", "strGrupo", "strTipoEjercicio", "strTips", "strObservacion", "strUbicacionGim", "imagenArchivo", "strArchivo" })
+                foreach (string col in new[] { "strDescripcion", "strGrupo", "strTipoEjercicio", "strTips", "strObservacion", "strUbicacionGim", "imagenArchivo", "strArchivo", "imagen", "video", "videoArchivo", "maquina" })
                     dt.Columns.Add(col, typeof(string));
             }
             dt.TableName = "Ejercicios";

@@ -16,7 +16,7 @@ namespace NorriVo.Core.DAL
 		
 		private System.DateTime _datFechaCreacion;
 		
-		private System.DateTime _datFechaModificacion;
+		private System.Nullable<System.DateTime> _datFechaModificacion;
 		
 		private int _intEmpresa;
 		
@@ -40,7 +40,7 @@ namespace NorriVo.Core.DAL
     partial void OnbitActivoChanged();
     partial void OndatFechaCreacionChanging(System.DateTime value);
     partial void OndatFechaCreacionChanged();
-    partial void OndatFechaModificacionChanging(System.DateTime value);
+    partial void OndatFechaModificacionChanging(System.Nullable<System.DateTime> value);
     partial void OndatFechaModificacionChanged();
     partial void OnintEmpresaChanging(int value);
     partial void OnintEmpresaChanged();
@@ -77,6 +77,26 @@ namespace NorriVo.Core.DAL
 					this._intPkGrupoMuscular = value;
 					this.SendPropertyChanged("intPkGrupoMuscular");
 					this.OnintPkGrupoMuscularChanged();
+				}
+			}
+		}
+		
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_strDescripcion", DbType="NVarChar(MAX)")]
+		public string strDescripcion
+		{
+			get
+			{
+				return this._strDescripcion;
+			}
+			set
+			{
+				if ((this._strDescripcion != value))
+				{
+					this.OnstrDescripcionChanging(value);
+					this.SendPropertyChanging();
+					this._strDescripcion = value;
+					this.SendPropertyChanged("strDescripcion");
+					this.OnstrDescripcionChanged();
 				}
 			}
 		}
@@ -121,8 +141,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_datFechaModificacion", DbType="DateTime NOT NULL")]
-		public System.DateTime datFechaModificacion
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_datFechaModificacion", DbType="DateTime")]
+		public System.Nullable<System.DateTime> datFechaModificacion
 		{
 			get
 			{
@@ -177,26 +197,6 @@ namespace NorriVo.Core.DAL
 					this._intTipoMedicion = value;
 					this.SendPropertyChanged("intTipoMedicion");
 					this.OnintTipoMedicionChanged();
-				}
-			}
-		}
-		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_strDescripcion", DbType="NVarChar(MAX)")]
-		public string strDescripcion
-		{
-			get
-			{
-				return this._strDescripcion;
-			}
-			set
-			{
-				if ((this._strDescripcion != value))
-				{
-					this.OnstrDescripcionChanging(value);
-					this.SendPropertyChanging();
-					this._strDescripcion = value;
-					this.SendPropertyChanged("strDescripcion");
-					this.OnstrDescripcionChanged();
 				}
 			}
 		}

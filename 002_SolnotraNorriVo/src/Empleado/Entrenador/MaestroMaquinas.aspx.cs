@@ -231,6 +231,8 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                     camMae.strUsuarioModificacion = usuario;
                     camMae.datFechaModificacion = DateTime.Now;
                     camMae.strImagen = respuesta;
+                    // actualizar always writes bitActivo: an edit keeps the machine active, as the muscle groups' edit does.
+                    camMae.bitActivo = true;
 
                     if (Maestro.actualizar(camMae, cdgimnasio, idMaestro))
                         mensaje = "Exitoso,El maestro se actualizo correctamente";
