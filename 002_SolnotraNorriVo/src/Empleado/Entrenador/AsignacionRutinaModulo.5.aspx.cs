@@ -217,11 +217,11 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                     RutinaTipoEjercicioBll bllRutinaTipoEjercicio = new RutinaTipoEjercicioBll();
                     RutinaEjercicioClienteBll bllRutinaEjercicioCliente = new RutinaEjercicioClienteBll();
 
-                    var arlEjercicios = (dynamic[])json["Ejercicios"];
+                    var arlEjercicios = new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray(); // an array of the JSON: object[] on .NET, ArrayList on Mono
                     List<tblRutinaEjercicioCliente> lstEjerciciosDeRutina = new List<tblRutinaEjercicioCliente>();
                     List<tblRutinaTipoEjercicio> lstTipos = bllRutinaTipoEjercicio.ConsultarTipos();
 
-                    foreach (var objEjercicio in arlEjercicios)
+                    foreach (dynamic objEjercicio in arlEjercicios)
                     {
                         tblRutinaEjercicioCliente auxEjercicio = ConstruirTblRutinaEjercicio(objEjercicio, lstTipos);
                         if (auxEjercicio.intSeries < 1) throw new Exception("Las series del ejercicio tienen que ser mayor a cero");
