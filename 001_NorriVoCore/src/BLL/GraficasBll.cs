@@ -83,44 +83,44 @@ namespace NorriVo.Core.BLL
                                 Select(ge => ge.strColorBarraIdeal).ToList().Count == 0 ? "" :
                                  db.tblGraficasEmpresa.
                                 Where(ge => ge.intEmpresa == cdgimnasio && ge.intFKGrafica == G.intPKGrafica).
-                                Select(ge => ge.strColorBarraIdeal).ToList()[0].ToString(),
+                                Select(ge => ge.strColorBarraIdeal).FirstOrDefault().ToString(),
                                 strColorBarraActual = db.tblGraficasEmpresa.
                                 Where(ge => ge.intEmpresa == cdgimnasio && ge.intFKGrafica == G.intPKGrafica).
                                 Select(ge => ge.strColorBarraActual).ToList().Count == 0 ? "" :
                                  db.tblGraficasEmpresa.
                                 Where(ge => ge.intEmpresa == cdgimnasio && ge.intFKGrafica == G.intPKGrafica).
-                                Select(ge => ge.strColorBarraActual).ToList()[0].ToString(),
+                                Select(ge => ge.strColorBarraActual).FirstOrDefault().ToString(),
                                 strColorBarraAnterior1 = db.tblGraficasEmpresa.
                                 Where(ge => ge.intEmpresa == cdgimnasio && ge.intFKGrafica == G.intPKGrafica).
                                 Select(ge => ge.strColorBarraAnterior1).ToList().Count == 0 ? "" :
                                  db.tblGraficasEmpresa.
                                 Where(ge => ge.intEmpresa == cdgimnasio && ge.intFKGrafica == G.intPKGrafica).
-                                Select(ge => ge.strColorBarraAnterior1).ToList()[0].ToString(),
+                                Select(ge => ge.strColorBarraAnterior1).FirstOrDefault().ToString(),
                                 strColorBarraAnterior2 = db.tblGraficasEmpresa.
                                 Where(ge => ge.intEmpresa == cdgimnasio && ge.intFKGrafica == G.intPKGrafica).
                                 Select(ge => ge.strColorBarraAnterior2).ToList().Count == 0 ? "" :
                                  db.tblGraficasEmpresa.
                                 Where(ge => ge.intEmpresa == cdgimnasio && ge.intFKGrafica == G.intPKGrafica).
-                                Select(ge => ge.strColorBarraAnterior2).ToList()[0].ToString(),
+                                Select(ge => ge.strColorBarraAnterior2).FirstOrDefault().ToString(),
                                 GraficaActiva = db.tblGraficasEmpresa.
                                 Where(ge => ge.intEmpresa == cdgimnasio && ge.intFKGrafica == G.intPKGrafica).
                                 Select(ge => ge.bitActivo).ToList().Count == 0 ? "True" :
                                  Convert.ToBoolean(
                                  db.tblGraficasEmpresa.
                                 Where(ge => ge.intEmpresa == cdgimnasio && ge.intFKGrafica == G.intPKGrafica).
-                                Select(ge => ge.bitActivo).ToList()[0].ToString()).ToString(),
+                                Select(ge => ge.bitActivo).FirstOrDefault().ToString()).ToString(),
                                 strInformacion = db.tblGraficasEmpresa.
                                 Where(ge => ge.intEmpresa == cdgimnasio && ge.intFKGrafica == G.intPKGrafica).
                                 Select(ge => ge.strDescripcion ).ToList().Count == 0 ? "" : 
                                 db.tblGraficasEmpresa.
                                 Where(ge => ge.intEmpresa == cdgimnasio && ge.intFKGrafica == G.intPKGrafica).
-                                Select(ge => ge.strDescripcion).ToList()[0].ToString(),
+                                Select(ge => ge.strDescripcion).FirstOrDefault().ToString(),
                                 intOrden =  db.tblGraficasEmpresa.
                                 Where(ge => ge.intEmpresa == cdgimnasio && ge.intFKGrafica == G.intPKGrafica).
                                 Select(ge => ge.intOrden).ToList().Count == 0 ? "0"  :
                                 Convert.ToInt32(db.tblGraficasEmpresa.
                                 Where(ge => ge.intEmpresa == cdgimnasio && ge.intFKGrafica == G.intPKGrafica).
-                                Select(ge => ge.intOrden).ToList()[0].ToString()).ToString(),
+                                Select(ge => ge.intOrden).FirstOrDefault().ToString()).ToString(),
                                 G.bitRendimiento
                             };
 

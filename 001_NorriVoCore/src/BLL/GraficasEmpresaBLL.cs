@@ -131,9 +131,8 @@ namespace NorriVo.Core.BLL
                             select new { GE = GE, G = G }).Select(GE => GE.GE).ToList<tblGraficasEmpresa>();
             }
 
-            // Returns null, never an empty list, when the gym has no active charts, so callers
-            // must check for null.
-            return (charts != null && charts.Count > 0) ? charts : null;
+            // An empty list when the gym has no active charts: the save's movement loops over it.
+            return charts;
         }
 
         /// <summary>
