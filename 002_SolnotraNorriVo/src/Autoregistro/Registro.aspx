@@ -32,7 +32,9 @@ Código promocional <asp:TextBox ID="txt_Codigo_Promocional" runat="server"></as
 Código de referido <asp:TextBox ID="txt_Codigo_Referido" runat="server"></asp:TextBox>
 <div id="div_Fecha" runat="server"></div>
 <asp:Label ID="lbl_Fecha" runat="server"></asp:Label>
-<div id="div_Calendario" runat="server"></div>
+<div id="div_Calendario" runat="server">
+  <p>Fecha de inicio <input type="date" id="txtFechaInicioPlan" onchange="calcularFecha()" /> <span id="spnProximoPago"></span></p>
+</div>
 <div id="divInformacionPago" runat="server"></div>
 <asp:Label ID="lblValorPlan" runat="server"></asp:Label>
 <asp:Label ID="lblValorInscripcion" runat="server"></asp:Label>
@@ -50,4 +52,17 @@ Código de referido <asp:TextBox ID="txt_Codigo_Referido" runat="server"></asp:T
 <asp:Label ID="lbl_Tiquetera" runat="server"></asp:Label>
 <div id="div1" runat="server"></div>
 <asp:LinkButton ID="btn_Siguiente" Text="Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
+<script type="text/javascript">
+  // calcularFecha(strFecha, CodigoPlan, cdgimnasio) keeps the start date chosen for the plan and answers the months it
+  // covers and the next payment's day, month and year.
+  function calcularFecha() {
+    var f = document.getElementById('txtFechaInicioPlan').value.split('-');
+    var gimnasio = /[?&]id=(\d+)/i.exec(location.search);
+    if (f.length != 3 || !gimnasio) return;
+    $.ajax({ type: 'POST', url: location.pathname + '/calcularFecha', contentType: 'application/json; charset=utf-8', dataType: 'json',
+             data: JSON.stringify({ strFecha: f[2] + '/' + f[1] + '/' + f[0], CodigoPlan: parseInt($('#<%= ddl_Planes.ClientID %>').val(), 10) || 0, cdgimnasio: parseInt(gimnasio[1], 10) }) })
+      .done(function (r) { document.getElementById('spnProximoPago').innerText = 'Próximo pago: ' + r.d[1] + '/' + r.d[2] + '/' + r.d[3] + ' (' + r.d[0] + ' meses)'; })
+      .fail(function (x) { abrirError('Error', x.responseJSON && x.responseJSON.Message ? x.responseJSON.Message : x.statusText); });
+  }
+</script>
 </asp:Content>

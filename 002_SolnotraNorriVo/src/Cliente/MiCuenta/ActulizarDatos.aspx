@@ -22,6 +22,10 @@
   <p>Teléfono de contacto <input type="text" id="contactPhone" /></p>
   <input type="button" id="btnGuardar" value="Guardar" onclick="guardar()" />
 </div>
+<div id="divCambioSede" style="display:none">
+  <p>Cambiar la sede de mi plan <select id="ddlSedeIngreso"></select>
+  <input type="button" id="btnCambiarSede" value="Cambiar de sede" onclick="cambiarSede()" /></p>
+</div>
 <div id="divMensaje"></div>
 <script type="text/javascript">
   // The page's [WebMethod]s: getDataClient() gives the member's data and the lists to choose from,
@@ -61,6 +65,19 @@
     c.numberChidren = parseInt(c.numberChidren, 10) || 0;
     metodo('updateDataClient', { client: c }, function () { mensaje('Datos actualizados'); });
   }
+  // Changing the branch of the member's plan: offered when the gym allows it (ValidarCambiodesucursal), with the branches
+  // the plan may move to (SucursalesIngreso, which also checks the changes left) and made by changeplanbranch.
+  function sedes() {
+    metodo('SucursalesIngreso', { identificacion: document.getElementById('clientID').value }, function (lista) {
+      var sel = document.getElementById('ddlSedeIngreso'); sel.innerHTML = '';
+      (lista || []).forEach(function (b) { var o = document.createElement('option'); o.value = b.BranchId; o.text = b.Name; sel.add(o); });
+    });
+  }
+  function cambiarSede() {
+    metodo('changeplanbranch', { identificacion: document.getElementById('clientID').value, idsucursal: parseInt(document.getElementById('ddlSedeIngreso').value, 10) || 0 },
+      function (ok) { mensaje(ok ? 'Sede del plan cambiada' : 'No se pudo cambiar la sede del plan'); });
+  }
+  metodo('ValidarCambiodesucursal', {}, function (permite) { if (permite) { document.getElementById('divCambioSede').style.display = ''; sedes(); } });
   cargar();
 </script>
 </asp:Content>
