@@ -16,5 +16,29 @@
 <input type="hidden" data-parametro="tipofirma" value="D" />
 <input type="button" value="Firmar" onclick="consultarInforme('GuardarFirmacontrato', '#firma, #cliente')" />
 </div>
+<fieldset id="m_ConsultarContratosPlan"><legend>Contrato del plan</legend>
+<p>Gimnasio <input type="text" data-parametro="cdgimnasio" data-tipo="entero" /></p>
+<p>Sede <input type="text" data-parametro="IdSucursal" data-tipo="entero" /></p>
+<p>Factura del plan <input type="text" data-parametro="codplan" data-tipo="entero" /></p>
+<p>Identificación <input type="text" data-parametro="identificacion" /></p>
+<input type="button" value="Ver contrato del plan" onclick="consultarInforme('ConsultarContratosPlan', '#m_ConsultarContratosPlan')" />
+</fieldset>
+<fieldset id="m_ConsultarClientesAcudiente"><legend>Firma del acudiente</legend>
+<p>Gimnasio <input type="text" data-parametro="cdgimnasio" /></p>
+<p>Identificación <input type="text" data-parametro="ID" /></p>
+<input type="button" value="¿Firma su acudiente?" onclick="consultarInforme('ConsultarClientesAcudiente', '#m_ConsultarClientesAcudiente')" />
+</fieldset>
+<fieldset id="m_ValidarExistenciaHuellaCliente"><legend>Huella</legend>
+<p>Gimnasio <input type="text" data-parametro="cdgimnasio" data-tipo="entero" /></p>
+<p>Identificación <input type="text" data-parametro="identificacion" /></p>
+<p>Huella leída (plantilla del lector, base64) <input type="text" data-parametro="huella" /></p>
+<input type="button" value="Validar huella" onclick="consultarInforme('ValidarExistenciaHuellaCliente', '#m_ValidarExistenciaHuellaCliente')" />
+</fieldset>
+<fieldset id="m_getConfigurationServer"><legend>Configuración del quiosco</legend>
+<p>Gimnasio <input type="text" data-parametro="cdgimnasio" data-tipo="entero" /></p>
+<p>Sede <input type="text" data-parametro="branchId" data-tipo="entero" /></p>
+<input type="hidden" data-parametro="hasPreInvoice" value="false" /><input type="hidden" data-parametro="preInvoiceId" data-tipo="entero" value="0" />
+<input type="button" value="Ver configuración" onclick="consultarInforme('getConfigurationServer', '#m_getConfigurationServer')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

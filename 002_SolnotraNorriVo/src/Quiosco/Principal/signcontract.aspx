@@ -14,5 +14,16 @@
 <input type="hidden" data-parametro="tipofirma" value="F" />
 <input type="button" value="Firmar" onclick="consultarInforme('GuardarFirmacontrato', '#firma, #cliente')" />
 </div>
+<fieldset id="m_ValidarExistenciaHuellaCliente"><legend>Huella</legend>
+<p>Gimnasio <input type="text" data-parametro="cdgimnasio" data-tipo="entero" /></p>
+<p>Identificación <input type="text" data-parametro="identificacion" /></p>
+<p>Huella leída (plantilla del lector, base64) <input type="text" data-parametro="huella" /></p>
+<input type="button" value="Validar huella" onclick="consultarInforme('ValidarExistenciaHuellaCliente', '#m_ValidarExistenciaHuellaCliente')" />
+</fieldset>
+<fieldset id="m_getConfigurationServer"><legend>Configuración del quiosco</legend>
+<p>Gimnasio <input type="text" data-parametro="cdgimnasio" data-tipo="entero" /></p>
+<p>Sede <input type="text" data-parametro="branchId" data-tipo="entero" /></p>
+<input type="button" value="Ver configuración" onclick="consultarInforme('getConfigurationServer', '#m_getConfigurationServer')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>
