@@ -1,0 +1,90 @@
+using System;
+using System.Linq;
+using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
+using Xunit;
+using I = Solnotra.NorriVo.Empleado.Informacion;
+using F = Solnotra.NorriVo.FirmaVirtual.FirmadeContratoVirtual;
+
+namespace NorriVo.Tests.Socios
+{
+    /// <summary>
+    /// The member's pages on a plan sold at the billing page (each test on a branch, plan and client of its own, as
+    /// PaginasFacturacionTests makes them): the plan history of "Mis compras" and the virtual signing page.
+    /// </summary>
+    public class PaginasSocioTests
+    {
+        public class Pagina : Facturacion.PaginasFacturacionTests.Pagina
+        {
+            /// <summary>The history's payment forms of the plan sold, once the gym names its payment form 1.</summary>
+            public string[] HistorialDePlanes()
+            {
+                Vender();
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    if (!ctx.gim_formas_pago.Any(f => f.cdgimnasio == 1 && f.pag_codigo == 1)) // as the payment forms page saves it
+                        ctx.gim_formas_pago.InsertOnSubmit(new gim_formas_pago { pag_codigo = 1, pag_descrip = "EFECTIVO", cdgimnasio = 1, bits_replica = "1", pag_ventaennet = true, pag_ventaenweb = false });
+                    ctx.SubmitChanges();
+                }
+                var plan = new PlanesUsuarioBll(1).GetHistorialPlanesConPreaList(Cliente, 1).Single();
+                string nombre = new AbstractEntityDataContext().gim_formas_pago.First(f => f.cdgimnasio == 1 && f.pag_codigo == 1).pag_descrip;
+                return new[] { plan.NombrePlan + "|" + plan.NumFactura, string.Join(",", plan.FormasPago), nombre };
+            }
+
+            /// <summary>The client's pending contract of a type the kiosk settings activate, signed on the page with a drawn signature.</summary>
+            public string[] FirmaVirtual()
+            {
+                const int tipo = 6;
+                Vender();
+                var configuracion = new ConfiguracionBll(1);
+                if (configuracion.GetConfiguration(1) == null) // the general settings row, as the settings page saves it
+                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+                var quiosco = new Configuration_Contracts_QuioscoBLL(1);
+                var activos = quiosco.GetConfigurationContracts(1).Where(c => c.configurationContractsState == true).Select(c => c.contractTypeId).ToList();
+                activos.Add(tipo);
+                quiosco.ValidateToInsertOrUpdateContractTypes(activos, quiosco.GetConfigurationContracts(1), new ContratoBll(1).getTipoContratos(1), 1);
+                var actual = I.ContratoDatosNew.WM_ConsultaPrincipal().SingleOrDefault(c => c.int_fkTipoContrato == tipo);
+                I.ContratoDatosNew.GuardarActualizar(new I.ContratoDatosNew.DatoContrato { int_fkTipoContrato = tipo, cont_texto = "Reglamento de <<NombreCliente>>", cont_firma_responsable = "",
+                    cuestionario = "", codigo = "", updateSave = actual != null, cont_codigo = actual == null ? 0 : actual.cont_codigo });
+
+                var pendientes = F.consultarContratosPendientesCliente(Cliente, 1);
+                var contrato = pendientes.lstContratos.Single(c => c.tipocontrato == tipo);
+                pendientes.firmaCliente = "data:image/png;base64,iVBORw0KGgo=";
+                bool firmado = F.GuardarFirmaContrato(pendientes);
+                var despues = F.consultarContratosPendientesCliente(Cliente, 1).lstContratos.Where(c => c.tipocontrato == tipo).ToList();
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    var fila = ctx.gim_detalle_contrato.Single(d => d.cdgimnasio == 1 && d.dtcont_doc_cliente == double.Parse(Cliente) && d.dtcont_FKcontrato == tipo);
+                    return new[] { pendientes.nombreCliente, contrato.cont_texto, firmado + "|" + despues.Count, fila.dtcont_numero_plan + "|" + fila.dtcont_sucursal_plan,
+                                   Convert.ToBase64String(fila.dtcont_firma_cliente.ToArray()) };
+                }
+            }
+        }
+
+        private static T EnPagina<T>(Func<Pagina, T> trabajo)
+        {
+            var pagina = Aparte.Crear<Pagina>();
+            pagina.Entrar();
+            return trabajo(pagina);
+        }
+
+        [Fact]
+        public void PlanHistoryOfMisComprasNamesThePaymentFormsOfTheInvoice()
+        {
+            var r = EnPagina(p => p.HistorialDePlanes());
+            Assert.StartsWith("MES ", r[0]);
+            Assert.Equal(r[2], r[1]);
+        }
+
+        [Fact]
+        public void PendingContractIsSignedOnTheVirtualSigningPageForThePlanSold()
+        {
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.FirmaVirtual()).ToArray());
+            Assert.Equal("Ana Prueba" + r[0], r[1]);
+            Assert.Equal("Reglamento de Ana Prueba" + r[0] + " ", r[2]);
+            Assert.Equal("True|0", r[3]);
+            Assert.Equal("1|" + r[0], r[4]);
+            Assert.Equal("iVBORw0KGgo=", r[5]);
+        }
+    }
+}
