@@ -43,7 +43,7 @@ namespace NorriVo.Tests.Socios
                 var activos = quiosco.GetConfigurationContracts(1).Where(c => c.configurationContractsState == true).Select(c => c.contractTypeId).ToList();
                 activos.Add(tipo);
                 quiosco.ValidateToInsertOrUpdateContractTypes(activos, quiosco.GetConfigurationContracts(1), new ContratoBll(1).getTipoContratos(1), 1);
-                var actual = I.ContratoDatosNew.WM_ConsultaPrincipal().SingleOrDefault(c => c.int_fkTipoContrato == tipo);
+                var actual = I.ContratoDatosNew.WM_ConsultaPrincipal().FirstOrDefault(c => c.int_fkTipoContrato == tipo);
                 I.ContratoDatosNew.GuardarActualizar(new I.ContratoDatosNew.DatoContrato { int_fkTipoContrato = tipo, cont_texto = "Reglamento de <<NombreCliente>>", cont_firma_responsable = "",
                     cuestionario = "", codigo = "", updateSave = actual != null, cont_codigo = actual == null ? 0 : actual.cont_codigo });
 
@@ -58,6 +58,27 @@ namespace NorriVo.Tests.Socios
                     return new[] { pendientes.nombreCliente, contrato.cont_texto, firmado + "|" + despues.Count, fila.dtcont_numero_plan + "|" + fila.dtcont_sucursal_plan,
                                    Convert.ToBase64String(fila.dtcont_firma_cliente.ToArray()) };
                 }
+            }
+
+            /// <summary>"Mi cuenta" of the member signed in (the session the members' sign-in stores) with the plan sold: the status and
+            /// the message, as its Page_Load fills them.</summary>
+            public string[] MiCuenta()
+            {
+                Vender();
+                string correo = "socio" + Cliente + "@example.com";
+                new UsuariosBll().Insert(new gim_usuarios { usu_documento = Cliente, usu_usuario = correo, usu_contrasena = new NorriVo.Core.Helpers.CryptoMD5().GetMD5("Clave123"),
+                    usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1);
+                var contexto = SesionEmpleado.Entrar(null, "/Cliente/MiCuenta.aspx?id=1");
+                new Solnotra.NorriVo.AppCode.RegistrarSesion().registrarInicioSesion_Cliente(1, Sucursal, correo);
+                var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.Cliente_MiCuenta>(contexto);
+                // Each control of the page as its markup makes it.
+                foreach (var campo in typeof(Solnotra.NorriVo.Cliente.Cliente_MiCuenta).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Where(c => typeof(System.Web.UI.Control).IsAssignableFrom(c.FieldType) && !c.FieldType.IsAbstract))
+                    campo.SetValue(pagina, Activator.CreateInstance(campo.FieldType));
+                Integraciones.Pagina.Pulsar(pagina, "Page_Load");
+                Func<string, string> texto = n => ((System.Web.UI.WebControls.Label)typeof(Solnotra.NorriVo.Cliente.Cliente_MiCuenta)
+                    .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Text;
+                return new[] { texto("lblMensaje"), texto("lbl_Plan"), texto("lbl_NumFactura") };
             }
         }
 
@@ -85,6 +106,15 @@ namespace NorriVo.Tests.Socios
             Assert.Equal("True|0", r[3]);
             Assert.Equal("1|" + r[0], r[4]);
             Assert.Equal("iVBORw0KGgo=", r[5]);
+        }
+
+        [Fact]
+        public void MiCuentaShowsThePlanSoldWithTheBranchOfTheMembersGym()
+        {
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.MiCuenta()).ToArray());
+            Assert.Equal("", r[1]);
+            Assert.Equal("MES " + r[0] + " Sede " + r[0], r[2]);
+            Assert.Equal("#1", r[3].Trim());
         }
     }
 }
