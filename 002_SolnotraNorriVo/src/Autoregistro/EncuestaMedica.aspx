@@ -13,11 +13,11 @@
 </ItemTemplate></asp:TemplateField>
 </Columns>
 </asp:GridView>
-<asp:DropDownList ID="ddl_EPS" runat="server"></asp:DropDownList>
+<p>EPS <asp:DropDownList ID="ddl_EPS" runat="server"></asp:DropDownList></p>
 <div id="lbl_txt_OtraEPS" runat="server"></div>
-<asp:TextBox ID="txt_OtraEPS" runat="server"></asp:TextBox>
-<asp:DropDownList ID="ddl_Salud_Prepagada" runat="server"></asp:DropDownList>
+<p>Otra EPS <asp:TextBox ID="txt_OtraEPS" runat="server"></asp:TextBox></p>
+<p>Salud prepagada <asp:DropDownList ID="ddl_Salud_Prepagada" runat="server"></asp:DropDownList></p>
 <div id="lbl_txt_OtraEntidadSalud" runat="server"></div>
-<asp:TextBox ID="txt_OtraEntidadSalud" runat="server"></asp:TextBox>
+<p>Otra entidad de salud <asp:TextBox ID="txt_OtraEntidadSalud" runat="server"></asp:TextBox></p>
 <asp:LinkButton ID="btn_Siguiente" Text="Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>
 </asp:Content>

@@ -8,25 +8,25 @@
 <asp:Label ID="lbl_MensajePendiente" runat="server"></asp:Label>
 <div id="div_ListaResultados" runat="server"></div>
 <asp:Label ID="lbl_Resultado" runat="server"></asp:Label>
-<asp:TextBox ID="lbl_NIT" runat="server"></asp:TextBox>
-<asp:TextBox ID="lbl_RazonSocial" runat="server"></asp:TextBox>
-<asp:TextBox ID="lbl_Nombres" runat="server"></asp:TextBox>
-<asp:TextBox ID="lbl_CorreoComprador" runat="server"></asp:TextBox>
-<asp:TextBox ID="lbl_Plan" runat="server"></asp:TextBox>
-<asp:TextBox ID="lbl_Sucursal" runat="server"></asp:TextBox>
-<asp:TextBox ID="lbl_FechaInicio" runat="server"></asp:TextBox>
+<p>NIT <asp:TextBox ID="lbl_NIT" runat="server"></asp:TextBox></p>
+<p>Razón social <asp:TextBox ID="lbl_RazonSocial" runat="server"></asp:TextBox></p>
+<p>Nombres <asp:TextBox ID="lbl_Nombres" runat="server"></asp:TextBox></p>
+<p>Correo del comprador <asp:TextBox ID="lbl_CorreoComprador" runat="server"></asp:TextBox></p>
+<p>Plan <asp:TextBox ID="lbl_Plan" runat="server"></asp:TextBox></p>
+<p>Sede <asp:TextBox ID="lbl_Sucursal" runat="server"></asp:TextBox></p>
+<p>Fecha de inicio <asp:TextBox ID="lbl_FechaInicio" runat="server"></asp:TextBox></p>
 <textarea id="lbl_Contacto" runat="server"></textarea>
-<asp:TextBox ID="lbl_Valor" runat="server"></asp:TextBox>
-<asp:TextBox ID="lbl_IVA" runat="server"></asp:TextBox>
-<asp:TextBox ID="lbl_Fecha" runat="server"></asp:TextBox>
+<p>Valor <asp:TextBox ID="lbl_Valor" runat="server"></asp:TextBox></p>
+<p>IVA <asp:TextBox ID="lbl_IVA" runat="server"></asp:TextBox></p>
+<p>Fecha <asp:TextBox ID="lbl_Fecha" runat="server"></asp:TextBox></p>
 <textarea id="lbl_Motivo" runat="server"></textarea>
-<asp:TextBox ID="lbl_Franquicia" runat="server"></asp:TextBox>
-<asp:TextBox ID="lbl_Banco" runat="server"></asp:TextBox>
-<asp:TextBox ID="lbl_Descripcion" runat="server"></asp:TextBox>
-<asp:TextBox ID="lbl_Autorizacion" runat="server"></asp:TextBox>
-<asp:TextBox ID="lbl_Recibo" runat="server"></asp:TextBox>
-<asp:TextBox ID="lbl_Referencia" runat="server"></asp:TextBox>
-<asp:TextBox ID="lbl_IP" runat="server"></asp:TextBox>
+<p>Franquicia <asp:TextBox ID="lbl_Franquicia" runat="server"></asp:TextBox></p>
+<p>Banco <asp:TextBox ID="lbl_Banco" runat="server"></asp:TextBox></p>
+<p>Descripción <asp:TextBox ID="lbl_Descripcion" runat="server"></asp:TextBox></p>
+<p>Autorización <asp:TextBox ID="lbl_Autorizacion" runat="server"></asp:TextBox></p>
+<p>Recibo <asp:TextBox ID="lbl_Recibo" runat="server"></asp:TextBox></p>
+<p>Referencia <asp:TextBox ID="lbl_Referencia" runat="server"></asp:TextBox></p>
+<p>IP <asp:TextBox ID="lbl_IP" runat="server"></asp:TextBox></p>
 <asp:LinkButton ID="btn_Imprimir" Text="Imprimir" runat="server" OnClick="btn_Imprimir_Click"></asp:LinkButton>
 <asp:LinkButton ID="btn_Reintentar" runat="server" OnClick="btn_Reintentar_Click"></asp:LinkButton>
 <asp:LinkButton ID="btn_Siguiente" Text="Siguiente" runat="server" OnClick="btn_Siguiente_Click"></asp:LinkButton>

@@ -3,11 +3,11 @@
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <div id="div_link" runat="server"></div>
 <asp:Label ID="lbl_Link" runat="server"></asp:Label>
-<asp:TextBox ID="txt_IdentificacionBen" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_IdentificacionEmp" runat="server"></asp:TextBox>
+<p>Identificación del beneficiario <asp:TextBox ID="txt_IdentificacionBen" runat="server"></asp:TextBox></p>
+<p>Identificación del empleado <asp:TextBox ID="txt_IdentificacionEmp" runat="server"></asp:TextBox></p>
 <asp:Button ID="btn_Guardar" Text="Guardar" runat="server" OnClick="btn_Guardar_Click"></asp:Button>
-<asp:DropDownList ID="ddl_SucursalIns" runat="server" OnSelectedIndexChanged="ddl_SucursalIns_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
-<asp:DropDownList ID="ddl_Planes" runat="server" OnSelectedIndexChanged="ddl_Planes_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
+<p>Sede <asp:DropDownList ID="ddl_SucursalIns" runat="server" OnSelectedIndexChanged="ddl_SucursalIns_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList></p>
+<p>Plan <asp:DropDownList ID="ddl_Planes" runat="server" OnSelectedIndexChanged="ddl_Planes_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList></p>
 <asp:CheckBox ID="chk_Filtros" runat="server" OnCheckedChanged="chk_Filtros_CheckedChanged" AutoPostBack="true"></asp:CheckBox>
 <asp:CheckBox ID="chk_Resgitro" runat="server" Text="Registro de beneficiarios" AutoPostBack="true" OnCheckedChanged="chk_Registro_CheckedChanged"></asp:CheckBox>
 <div id="div_filtros" runat="server"></div>
@@ -42,7 +42,7 @@
 <div id="div_Total" runat="server"></div>
 <asp:Label ID="lbl_Total" runat="server"></asp:Label>
 <div id="div_calendario" runat="server"></div>
-<asp:TextBox ID="txt_Fecha" runat="server"></asp:TextBox>
+<p>Fecha <asp:TextBox ID="txt_Fecha" runat="server"></asp:TextBox></p>
 <asp:Button ID="btn_Cancelar" Text="Cancelar" runat="server" OnClick="btn_Cancelar_Click"></asp:Button>
 <asp:Button ID="btn_Pagar" Text="Pagar" runat="server" OnClick="btn_Pagar_Click"></asp:Button>
 </asp:Content>

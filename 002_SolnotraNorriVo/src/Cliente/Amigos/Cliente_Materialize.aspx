@@ -2,16 +2,16 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <div id="div_CancelarPlan" runat="server"></div>
-<asp:TextBox ID="txt_Comentarios" runat="server"></asp:TextBox>
+<p>Comentarios <asp:TextBox ID="txt_Comentarios" runat="server"></asp:TextBox></p>
 <asp:Button ID="btn_DeclinarCancelacion" Text="Declinar cancelación" runat="server" OnClick="btn_DeclinarCancelacion_Click"></asp:Button>
 <asp:Button ID="btn_AceptarCancelacion" Text="Aceptar cancelación" runat="server" OnClick="btn_AceptarCancelacion_Click"></asp:Button>
 <div id="div_ConfirmarCancelacion" runat="server"></div>
-<asp:DropDownList ID="ddl_MotivosCancel" runat="server"></asp:DropDownList>
+<p>Motivo de la cancelación <asp:DropDownList ID="ddl_MotivosCancel" runat="server"></asp:DropDownList></p>
 <asp:Button ID="btn_CancelarConfirmacion" Text="Cancelar" runat="server" OnClick="btn_CancelarConfirmacion_Click"></asp:Button>
 <asp:Button ID="btn_AceptarConfirmacion" Text="Aceptar" runat="server" OnClick="btn_AceptarConfirmacion_Click"></asp:Button>
 <div id="div_ActivarRecurrencia" runat="server"></div>
-<asp:DropDownList ID="ddl_Planes" runat="server"></asp:DropDownList>
-<asp:DropDownList ID="ddl_Tokens" runat="server"></asp:DropDownList>
+<p>Plan <asp:DropDownList ID="ddl_Planes" runat="server"></asp:DropDownList></p>
+<p>Tarjeta <asp:DropDownList ID="ddl_Tokens" runat="server"></asp:DropDownList></p>
 <asp:Button ID="btn_ActivarRecurrencia" Text="Activar recurrencia" runat="server" OnClick="btn_ActivarRecurrencia_Click"></asp:Button>
 <div id="div_Cuerpo" runat="server"></div>
 <asp:Label ID="lbl_MisComprasRecurrentes" runat="server"></asp:Label>

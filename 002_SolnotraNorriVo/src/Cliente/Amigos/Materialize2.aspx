@@ -17,15 +17,15 @@
 <asp:Label ID="lbl_Sucursal" runat="server"></asp:Label>
 <asp:Label ID="lbl_Inicia" runat="server"></asp:Label>
 <div id="DivCheckPagoRecu" runat="server"></div>
-<asp:RadioButton ID="rbtn_Pago_Automatico" runat="server"></asp:RadioButton>
+<asp:RadioButton ID="rbtn_Pago_Automatico" runat="server" Text="Pago automático"></asp:RadioButton>
 <div id="div_Pago_Auto" runat="server"></div>
 <div id="DivCheckPagoUni" runat="server"></div>
-<asp:RadioButton ID="rbtn_Pago_Unico" runat="server"></asp:RadioButton>
+<asp:RadioButton ID="rbtn_Pago_Unico" runat="server" Text="Pago único"></asp:RadioButton>
 <div id="div_Pago_Unico" runat="server"></div>
 <div id="DivCheckPagoEfec" runat="server"></div>
-<asp:RadioButton ID="rbtn_PagoEfectivo" runat="server"></asp:RadioButton>
+<asp:RadioButton ID="rbtn_PagoEfectivo" runat="server" Text="Pago en efectivo"></asp:RadioButton>
 <div id="div_PagoEfectivo" runat="server"></div>
-<asp:TextBox ID="txt_CodigoEfectivo" runat="server"></asp:TextBox>
+<p>Código de pago en efectivo <asp:TextBox ID="txt_CodigoEfectivo" runat="server"></asp:TextBox></p>
 <asp:Button ID="btn_Anterior" Text="Anterior" runat="server"></asp:Button>
 <asp:Button ID="btn_Siguiente" Text="Siguiente" runat="server"></asp:Button>
 </asp:Content>

@@ -2,8 +2,8 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <input type="hidden" id="txtTeminoRegistro" runat="server" />
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
-<asp:TextBox ID="txt_Identificacion" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_Correo" runat="server"></asp:TextBox>
+<p>Identificación <asp:TextBox ID="txt_Identificacion" runat="server"></asp:TextBox></p>
+<p>Correo <asp:TextBox ID="txt_Correo" runat="server"></asp:TextBox></p>
 <asp:LinkButton ID="btn_IniciarProceso" Text="Iniciar proceso" runat="server" OnClick="btn_IniciarProceso_Click"></asp:LinkButton>
 <asp:GridView ID="grv_Membresias" runat="server"></asp:GridView>
 </asp:Content>

@@ -3,7 +3,7 @@
 <asp:Label ID="lblMensaje" runat="server"></asp:Label>
 <asp:LinkButton ID="btnCancelar" Text="Cancelar" runat="server" OnClick="btnCancelar_Click"></asp:LinkButton>
 <asp:LinkButton ID="btnGuardar" Text="Guardar" runat="server" OnClick="btnGuardar_Click"></asp:LinkButton>
-<asp:TextBox ID="txt_Contraseña" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_NuevaContraseña" runat="server"></asp:TextBox>
-<asp:TextBox ID="txt_NuevaContraseñaConf" runat="server"></asp:TextBox>
+<p>Contraseña actual <asp:TextBox ID="txt_Contraseña" runat="server" TextMode="Password"></asp:TextBox></p>
+<p>Nueva contraseña <asp:TextBox ID="txt_NuevaContraseña" runat="server" TextMode="Password"></asp:TextBox></p>
+<p>Confirmar nueva contraseña <asp:TextBox ID="txt_NuevaContraseñaConf" runat="server" TextMode="Password"></asp:TextBox></p>
 </asp:Content>
