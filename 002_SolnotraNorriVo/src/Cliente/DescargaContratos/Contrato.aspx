@@ -18,5 +18,9 @@
 <input type="hidden" data-parametro="cdgimnasio" data-tipo="entero" value="<%= HttpUtility.HtmlAttributeEncode(idcdgimnasio) %>" />
 <input type="button" value="Datos del gimnasio" onclick="consultarInforme('CargarDatos', '#m_CargarDatos')" />
 </fieldset>
+<fieldset id="m_cargarClientesGen"><legend>Buscar cliente (personal del gimnasio)</legend>
+<p>Identificación o nombre <input type="text" data-parametro="cc" /></p>
+<input type="button" value="Buscar cliente" onclick="consultarInforme('cargarClientesGen', '#m_cargarClientesGen')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>
