@@ -5,7 +5,7 @@ Sucursal <select id="ddl_sucursal"></select>
 Proveedor <select id="ddl_proveedor"><option value="">Ninguno</option></select>
 Tipo de gasto <select id="ddl_tipoGasto" onchange="subgrupos()"></select>
 Subgrupo <select id="ddl_subGrupo"></select>
-Valor (<%= simboloMoneda %>) <input type="number" id="txtValor" />
+Valor (<%= simboloMoneda %>) <input type="number" id="txtValor" required="required" />
 Forma de pago <select id="ddl_formaPago"><option>EFECTIVO</option><option>TRANSFERENCIA</option><option>TARJETA</option><option>CHEQUE</option></select>
 Fecha del gasto <input type="date" id="txtFechaGasto" />
 Nota <input type="text" id="txtNota" />
@@ -60,6 +60,8 @@ Número <input type="text" id="txtAnular" /> Motivo <input type="text" id="txtMo
   document.getElementById('txtFechaGasto').value = hoy.getFullYear() + '-' + ('0' + (hoy.getMonth() + 1)).slice(-2) + '-' + ('0' + hoy.getDate()).slice(-2);
   listar();
   function guardar() {
+    // The lists read every expense's value: an expense is saved with one.
+    if (valor('txtValor') === '') { document.getElementById('lblMensaje').innerText = 'Ingrese el valor del gasto'; return; }
     var gasto = { g_intIdSucursal: parseInt(valor('ddl_sucursal'), 10), g_intIdProveedor: valor('ddl_proveedor') ? parseInt(valor('ddl_proveedor'), 10) : null,
       g_intIdTipoGasto: parseInt(valor('ddl_tipoGasto'), 10), g_intIdSubGrupoTipoGasto: parseInt(valor('ddl_subGrupo'), 10), g_floValor: parseFloat(valor('txtValor')),
       g_strFormaPago: valor('ddl_formaPago'), g_strNota: valor('txtNota'), dtmFechaGasto: valor('txtFechaGasto') };
