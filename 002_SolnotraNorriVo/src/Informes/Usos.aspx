@@ -5,17 +5,25 @@
 <h3>Informe de usos</h3>
 <!-- The report names are the ones sp_Informes and sp_Informes_Det answer (the page's own dropdowns are not in the repository). -->
 <div id="comun">
-<label for="informes">Informe</label> <select id="informes" data-parametro="informes"><option value="EntradasPorHora">Entradas por hora</option><option value="EdadesPorSexo">Edades por sexo</option></select>
 <label for="sucursal">Sucursal (0: todas)</label> <input type="number" id="sucursal" data-parametro="sucursal" data-tipo="entero" value="0" />
 <label for="fDesde">Desde</label> <input type="date" id="fDesde" data-parametro="fDesde" />
 <label for="fHasta">Hasta</label> <input type="date" id="fHasta" data-parametro="fHasta" />
 </div>
-<input type="button" value="Entradas por hora" onclick="consultarInforme('consultarDatosInformesGenericoWS', '#comun')" />
-<input type="button" value="Edades por sexo" onclick="consultarInforme('consultarDatosInformeSexosWS', '#comun')" />
+<div id="horas"><input type="hidden" data-parametro="informes" value="EntradasPorHora" />
+<input type="button" value="Entradas por hora" onclick="consultarInforme('consultarDatosInformesGenericoWS', '#comun, #horas')" />
+</div>
+<div id="sexos"><input type="hidden" data-parametro="informes" value="EdadesPorSexo" />
+<input type="button" value="Edades por sexo" onclick="consultarInforme('consultarDatosInformeSexosWS', '#comun, #sexos')" />
+</div>
 <div id="detalle">
 <label for="idComando">Hora (HH:00)</label> <input type="text" id="idComando" data-parametro="idComando" value="07:00" />
 <label for="sexo">Sexo</label> <select id="sexo" data-parametro="sexo"><option value="">Todos</option><option>MASCULINO</option><option>FEMENINO</option></select>
-<input type="button" value="Personas de la hora" onclick="consultarInforme('cargarInformeDetalleWS', '#comun, #detalle')" />
+<input type="button" value="Personas de la hora" onclick="consultarInforme('cargarInformeDetalleWS', '#comun, #horas, #detalle')" />
+</div>
+<div id="grafico">
+<label for="informes">Gráfico del informe</label> <select id="informes" data-parametro="informes"><option value="EntradasPorHora">Entradas por hora</option><option value="EdadesPorSexo">Edades por sexo</option></select>
+<input type="button" value="Generar gráfico" onclick="consultarInforme('GenerarConsultas', '#comun, #grafico')" />
+<span id="datosGrafico"><input type="button" value="Ver datos del gráfico" onclick="consultarInforme('informeAsync', '#datosGrafico')" /></span>
 </div>
 <div id="resultadoInforme"></div>
 <script type="text/javascript">
