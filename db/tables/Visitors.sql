@@ -16,7 +16,7 @@ CREATE TABLE [dbo].[Visitors] (
     [vis_intGenre] INT NOT NULL,
     [vis_intPK] INT NOT NULL,
     [vis_intTypeId] INT NOT NULL,
-    [vis_ModifiedDate] DATETIME NOT NULL,
+    [vis_ModifiedDate] DATETIME NULL,
     [vis_ModifiedUser] NVARCHAR(MAX) NULL,
     [vis_strAddress] NVARCHAR(MAX) NULL,
     [vis_strEmail] NVARCHAR(MAX) NULL,

@@ -1,11 +1,12 @@
 -- dbo.vw_VisitsList: mapped by vw_VisitsList (001_NorriVoCore/src/DAL/vw_VisitsList.cs)
--- Visits with the names of the visitor, the visited and authorising employees and the users who wrote the row.
+-- Visits with the names of the visitor (a prospect, else a plain visitor), the visited and authorising employees and the users who wrote the row.
 CREATE VIEW [dbo].[vw_VisitsList]
 AS
 SELECT
     vi.Id AS [Id],
     vi.VisitorId AS [VisitorId],
-    ISNULL(v.cli_nombres, '') + ' ' + ISNULL(v.cli_primer_apellido, '') + ' ' + ISNULL(v.cli_segundo_apellido, '') AS [name],
+    CASE WHEN v.cli_identifi IS NOT NULL THEN ISNULL(v.cli_nombres, '') + ' ' + ISNULL(v.cli_primer_apellido, '') + ' ' + ISNULL(v.cli_segundo_apellido, '')
+         ELSE ISNULL(vs.vis_strName, '') + ' ' + ISNULL(vs.vis_strFirstLastName, '') + ' ' + ISNULL(vs.vis_strSecondLastName, '') END AS [name],
     vi.Branch AS [Branch],
     s.suc_strNombre AS [suc_strNombre],
     vi.VisitedPerson AS [VisitedPersonId],
@@ -32,6 +33,7 @@ SELECT
     vi.cdgimnasio AS [cdgimnasio]
 FROM dbo.Visit vi
     LEFT JOIN dbo.gim_clientes_especiales v ON CAST(CAST(v.cli_identifi AS BIGINT) AS VARCHAR(50)) = vi.VisitorId AND v.cdgimnasio = vi.cdgimnasio
+    LEFT JOIN dbo.Visitors vs ON vs.vis_strVisitorId = vi.VisitorId AND vs.cdgimnasio = vi.cdgimnasio
     LEFT JOIN dbo.gim_sucursales s ON s.suc_intpkIdentificacion = vi.Branch AND s.cdgimnasio = vi.cdgimnasio
     LEFT JOIN dbo.gim_empleados ev ON ev.emp_identifi = vi.VisitedPerson AND ev.cdgimnasio = vi.cdgimnasio
     LEFT JOIN dbo.gim_empleados ea ON ea.emp_identifi = vi.WhoAuthorized AND ea.cdgimnasio = vi.cdgimnasio

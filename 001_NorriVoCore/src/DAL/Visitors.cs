@@ -42,7 +42,7 @@ namespace NorriVo.Core.DAL
 		
 		private int _vis_intTypeId;
 		
-		private System.DateTime _vis_ModifiedDate;
+		private System.Nullable<System.DateTime> _vis_ModifiedDate;
 		
 		private string _vis_ModifiedUser;
 		
@@ -94,7 +94,7 @@ namespace NorriVo.Core.DAL
     partial void Onvis_intPKChanged();
     partial void Onvis_intTypeIdChanging(int value);
     partial void Onvis_intTypeIdChanged();
-    partial void Onvis_ModifiedDateChanging(System.DateTime value);
+    partial void Onvis_ModifiedDateChanging(System.Nullable<System.DateTime> value);
     partial void Onvis_ModifiedDateChanged();
     partial void Onvis_ModifiedUserChanging(string value);
     partial void Onvis_ModifiedUserChanged();
@@ -439,8 +439,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_vis_ModifiedDate", DbType="DateTime NOT NULL")]
-		public System.DateTime vis_ModifiedDate
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_vis_ModifiedDate", DbType="DateTime")]
+		public System.Nullable<System.DateTime> vis_ModifiedDate
 		{
 			get
 			{
