@@ -826,7 +826,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                         l_DatosContratoTipos = GymContratoBL.ContratoTipo(Sesion.cdgimnasio, Convert.ToInt32(item.ToString()));
                         if (l_DatosContratoTipos != null)
                         {
-                            dtResultadoR = GymContratoBLL.ConsultaSp("VALIDARCONTRATOFIRMADO", identificacion, l_DatosContratoTipos.cont_codigo, Sesion.cdgimnasio);
+                            dtResultadoR = GymContratoBLL.ConsultaSp("VALIDARCONTRATOFIRMADO", identificacion, Convert.ToInt32(l_DatosContratoTipos.int_fkTipoContrato), Sesion.cdgimnasio);
                             if (dtResultadoR.Rows.Count > 0)
                             {
                                 throw new Exception("El contrato " + tipoContract + " ya fue firmado, por lo tanto será quitada su selección");
