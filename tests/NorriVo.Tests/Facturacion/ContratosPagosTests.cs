@@ -74,6 +74,16 @@ namespace NorriVo.Tests.Facturacion
                                informe.NOMBRE + "|" + informe.contractTypeName };
             }
 
+            /// <summary>A contract of a type whose gym contract code is not the type (6, rules of use), signed once.</summary>
+            public string[] FirmaDeOtroTipo()
+            {
+                VenderConContrato(6);
+                int antes = I.SignContracts.ConsultaClienteV(Cliente, "6", false, 18).Count;
+                bool firmado = I.SignContracts.GuardarActualizar(new I.SignContracts.gimdetalle_contrato { tipo = "6", chkSignvalue = true, dtcont_doc_cliente = double.Parse(Cliente),
+                    dtcont_firma_cliente = "data:image/png;base64,iVBORw0KGgo=", dtcont_txtContrato = "", bits_replica = "1", cuestionario = "", cuestionarioRespuesta = "" });
+                return new[] { antes + "|" + firmado, Error(() => I.SignContracts.ConsultaClienteV(Cliente, "6", false, 18)) };
+            }
+
             public string[] FirmaSuprema()
             {
                 VenderConContrato(1);
@@ -158,6 +168,14 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal("True|El contrato Contrato General ya fue firmado, por lo tanto será quitada su selección", r[3]);
             Assert.Equal("El cliente no tiene plan vigente, por lo tanto no tiene contratos por firmar", r[4]);
             Assert.Equal("Ana Prueba" + r[0] + "|Contrato General", r[5]);
+        }
+
+        [Fact]
+        public void SignedContractOfAnotherTypeIsNoLongerOffered()
+        {
+            var r = EnPagina(p => p.FirmaDeOtroTipo());
+            Assert.Equal("1|True", r[0]);
+            Assert.Equal("El contrato Consentimiento de datos biométricos ya fue firmado, por lo tanto será quitada su selección", r[1]);
         }
 
         [Fact]
