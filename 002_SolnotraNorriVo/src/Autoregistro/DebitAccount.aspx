@@ -4,9 +4,9 @@
 <head runat="server"><title>NorriVo</title>
 <script src="/javascript/jquery/jquery.min.js"></script><script src="/Scripts/mensajes.js"></script><script src="/Scripts/informes.js"></script>
 <script>
-// The page's own script: the gym of the page's address (id) fills the fields of the parameters that take it.
-// The page's web methods read the page's own query string (id, rn, SucId, PlanId, ClienteId, ...): its calls carry it.
+// The page's own script. The page's web methods read the page's own query string (id, rn, SucId, PlanId, ClienteId, ...): its calls carry it.
 $.ajaxPrefilter(function (o) { if (o.url.indexOf(location.pathname + '/') === 0) o.url += location.search; });
+// The gym of the page's address (id) fills the fields of the parameters that take it.
 $(function () {
     var id = (/[?&]id=(\d+)/i.exec(location.search) || [])[1];
     if (id) $('[data-parametro]').filter(function () { return /^(cdgimnasio|gymId|cdgym|cdGym|gym|IdGym|idgym|datosRegistro\.cdgimnasio)$/.test($(this).attr('data-parametro')); }).val(id);
