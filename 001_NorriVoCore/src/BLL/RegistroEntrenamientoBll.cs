@@ -269,9 +269,11 @@ namespace NorriVo.Core.BLL
                              join g in cn.tblGruposMusculares on e.intFkGrupoMuscular equals g.intPkGrupoMuscular
                              where r.cdGimnasio == cdgimnasio && r.strIdentificacionClienteReg.Trim() == identificacion.Trim()
                              && r.dtmFecha >= desde && r.dtmFecha < hasta
-                             group r by new { g.intPkGrupoMuscular, g.strDescripcion } into grp
-                             orderby grp.Key.strDescripcion
-                             select new
+                             select new { g.intPkGrupoMuscular, g.strDescripcion, r.intDistancia }).ToList()
+                             // Summed here: the data host answers a SUM of an int column as a bigint, which LINQ to SQL cannot read as int.
+                             .GroupBy(x => new { x.intPkGrupoMuscular, x.strDescripcion })
+                             .OrderBy(grp => grp.Key.strDescripcion)
+                             .Select(grp => new
                              {
                                  intPkGrupoMuscular = grp.Key.intPkGrupoMuscular,
                                  strDescripcion = grp.Key.strDescripcion,
