@@ -1,6 +1,7 @@
 using System;
 using System.Collections.Generic;
 using System.Linq;
+using NorriVo.Core.BLL;
 using Solnotra.NorriVo.Empleado.Entrenador;
 using Xunit;
 
@@ -60,6 +61,30 @@ namespace NorriVo.Tests.Clases
                 Assert.Equal("Zona 1", editar.ubicacion);
                 Assert.Equal("Fuerza", editar.tipo);
                 Assert.Equal("Espalda recta", editar.tips);
+            });
+        }
+
+        [Fact]
+        public void AnExerciseDoneIsRecordedAndAddedUpByMuscleGroup()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdplusu;
+                string cedula = Datos.ClienteConPlan(out cdplusu), grupo = "Piernas " + cedula;
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Entrenador/Empleado_Entrenador_MaetroGrupouscular.aspx?id=1");
+                Empleado_Entrenador_MaetroGrupouscular.guardarMaestros(grupo, "tblGruposMusculares", 1);
+                int idGrupo = Empleado_Entrenador_MaetroGrupouscular.cargarMaestros("tblGruposMusculares").Single(m => m.descripcion == grupo).idMaestro;
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Entrenador/MaestroEjercicios.aspx?id=1");
+                MaestroEjercicios.guardarEjercicios("Trote " + cedula, "", "", idGrupo, "3", 0, 0, 0, "", 1);
+                int ejercicio = MaestroEjercicios.cargarEjercicios().Single(e => e.descripcion == "Trote " + cedula).idMaestro;
+
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Entrenador/RealizarEjercicio.aspx?id=1");
+                Assert.Equal("", Empleado_Entrenador_RealizarEjercicio.guardarRegistroEntrenamiento(cedula, 0, ejercicio.ToString(), 1, 20, 0, 3, 0));
+                Assert.Equal("", Empleado_Entrenador_RealizarEjercicio.guardarRegistroEntrenamiento(cedula, 0, "0," + ejercicio, 1, 10, 0, 2, 0));
+                // What the progress charts read: the week's distance by muscle group (the data host sums an int as a bigint).
+                var semana = new RegistroEntrenamientoBll(1).ListarEjercicioGrupoMuscular(1, cedula, DateTime.Today.ToString("yyyy/MM/dd") + " 00:00", DateTime.Today.AddDays(1).ToString("yyyy/MM/dd") + " 00:00");
+                Assert.Equal(grupo, semana.Rows.Cast<System.Data.DataRow>().Single()["strDescripcion"]);
+                Assert.Equal(5, Convert.ToInt32(semana.Rows[0]["intDistancia"]));
             });
         }
     }
