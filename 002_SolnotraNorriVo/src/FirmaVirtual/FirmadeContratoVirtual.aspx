@@ -3,8 +3,6 @@
 <html>
 <head runat="server"><title>NorriVo</title>
 <script src="/Scripts/mensajes.js"></script>
-<script>// The signing link is the site root plus "/FirmaVirtual/..." ("//FirmaVirtual/..." at the root): one "/" for the page's own calls.
-if (/^\/\/+/.test(location.pathname)) history.replaceState(null, "", location.pathname.replace(/^\/+/, "/") + location.search + location.hash);</script>
 </head>
 <body>
 <form id="form1" runat="server">
