@@ -30,10 +30,11 @@ hasta <asp:TextBox ID="txtVigenciaFinal" runat="server"></asp:TextBox>
 <asp:DropDownList ID="txtProfesorFestivos" runat="server"></asp:DropDownList>
 <button type="button" id="btnGuardarHorario" onclick="guardarHorario()">Guardar horario</button>
 <div id="listaHorarios"></div>
-<asp:TextBox ID="txtHoraIniReemplazo" runat="server"></asp:TextBox>
-<asp:TextBox ID="txtHoraFinReemplazo" runat="server"></asp:TextBox>
-<asp:TextBox ID="txtFechaVigRemmplazo" runat="server"></asp:TextBox>
-<asp:TextBox ID="txtFechaFinRemmplazo" runat="server"></asp:TextBox>
+<h4>Reemplazo del profesor <span id="horarioReemplazo"></span></h4>
+Hora inicial <asp:TextBox ID="txtHoraIniReemplazo" runat="server"></asp:TextBox>
+Hora final <asp:TextBox ID="txtHoraFinReemplazo" runat="server"></asp:TextBox>
+Desde <asp:TextBox ID="txtFechaVigRemmplazo" runat="server"></asp:TextBox>
+hasta <asp:TextBox ID="txtFechaFinRemmplazo" runat="server"></asp:TextBox>
 <asp:CheckBox ID="chkLunesReemplazo" runat="server"></asp:CheckBox>
 <asp:CheckBox ID="chkMartesReemplazo" runat="server"></asp:CheckBox>
 <asp:CheckBox ID="chkMiercolesReemplazo" runat="server"></asp:CheckBox>
@@ -42,7 +43,9 @@ hasta <asp:TextBox ID="txtVigenciaFinal" runat="server"></asp:TextBox>
 <asp:CheckBox ID="chkSabadoReemplazo" runat="server"></asp:CheckBox>
 <asp:CheckBox ID="chkDomingoReemplazo" runat="server"></asp:CheckBox>
 <asp:CheckBox ID="chkFestivoReemplazo" runat="server"></asp:CheckBox>
-<asp:DropDownList ID="dllProfecionalReemplazo" runat="server"></asp:DropDownList>
+Profesor <asp:DropDownList ID="dllProfecionalReemplazo" runat="server"></asp:DropDownList>
+<button type="button" id="btnGuardarReemplazo" onclick="guardarReemplazo()">Guardar reemplazo</button>
+<div id="listaReemplazos"></div>
 </form>
 <script>
 // The timetable of the class as the page's web methods take and give it: GuardarHorario gets the checked days (the
@@ -73,7 +76,7 @@ function guardarHorario() {
 function cargarHorarios() {
     metodo('cargarInforme', { cdclase: <%= Convert.ToInt32(Request.QueryString["cdclase"]) %> }).done(function (r) {
         var filas = $.map(r.d || [], function (h) {
-            return '<tr><td>' + h.dia + '</td><td>' + h.horainicio + '</td><td>' + h.hora_fin + '</td><td>' + $('<span>').text(h.profesorP).html() + '</td><td>' + h.reservas + '</td><td><button type="button" onclick="editarHorario(\'' + h.cdhorario_clase + '\')">Editar</button> <button type="button" onclick="anularHorario(\'' + h.cdhorario_clase + '\')">Anular</button></td></tr>';
+            return '<tr><td>' + h.dia + '</td><td>' + h.horainicio + '</td><td>' + h.hora_fin + '</td><td>' + $('<span>').text(h.profesorP).html() + '</td><td>' + h.reservas + '</td><td><button type="button" onclick="editarHorario(\'' + h.cdhorario_clase + '\')">Editar</button> <button type="button" onclick="anularHorario(\'' + h.cdhorario_clase + '\')">Anular</button> <button type="button" onclick="elegirReemplazo(\'' + h.cdhorario_clase + '\', \'' + h.dia + ' ' + h.horainicio + '\')">Reemplazo</button></td></tr>';
         });
         $('#listaHorarios').html('<table><tr><th>Días</th><th>Inicio</th><th>Fin</th><th>Profesor</th><th>Reservas</th><th></th></tr>' + filas.join('') + '</table>');
     });
@@ -101,7 +104,30 @@ function anularHorario(ids) {
         var m = (x.responseJSON && x.responseJSON.Message) || x.statusText; if (window.abrirError) abrirError(m); else alert(m);
     });
 }
+// A substitute teacher for a timetable row's days (GuardarReemplazo: the row's ids, the span, the hours and the teacher),
+// listed by cargarInformeReemplazo and annulled by CancelarHorarioReemplazo.
+var horariosReemplazo = '';
+function elegirReemplazo(ids, texto) { horariosReemplazo = ids; $('#horarioReemplazo').text(texto); }
+function guardarReemplazo() {
+    var dato = [{ getfechainicio: $('[id$="txtFechaVigRemmplazo"]').val(), getfechafin: $('[id$="txtFechaFinRemmplazo"]').val(), gethorainicio: $('[id$="txtHoraIniReemplazo"]').val(),
+        gethorafin: $('[id$="txtHoraFinReemplazo"]').val(), getcodClase: '', getprofesores: $('[id$="dllProfecionalReemplazo"]').val(), getcdHorario: horariosReemplazo, getupdateReemplazo: 'false' }];
+    metodo('GuardarReemplazo', { dato: JSON.stringify(dato) }).done(cargarReemplazos).fail(function (x) {
+        var m = (x.responseJSON && x.responseJSON.Message) || x.statusText; if (window.abrirError) abrirError(m); else alert(m);
+    });
+}
+function cargarReemplazos() {
+    metodo('cargarInformeReemplazo', { cdclase: <%= Convert.ToInt32(Request.QueryString["cdclase"]) %> }).done(function (r) {
+        var filas = $.map(r.d || [], function (h) {
+            return '<tr><td>' + h.dia + '</td><td>' + h.horainicio + '</td><td>' + h.hora_fin + '</td><td>' + $('<span>').text(h.profesorP).html() + '</td><td>' + h.desde + '</td><td>' + h.hasta + '</td><td><button type="button" onclick="anularReemplazo(\'' + h.cdhorario_clase + '\')">Anular reemplazo</button></td></tr>';
+        });
+        $('#listaReemplazos').html('<table><tr><th>Días</th><th>Inicio</th><th>Fin</th><th>Reemplazo</th><th>Desde</th><th>Hasta</th><th></th></tr>' + filas.join('') + '</table>');
+    });
+}
+function anularReemplazo(ids) {
+    metodo('CancelarHorarioReemplazo', { dato: JSON.stringify([{ getHorarioId: ids, getcodClase: '<%= Convert.ToInt32(Request.QueryString["cdclase"]) %>' }]) }).done(cargarReemplazos);
+}
 $(cargarHorarios);
+$(cargarReemplazos);
 </script>
 </body>
 </html>
