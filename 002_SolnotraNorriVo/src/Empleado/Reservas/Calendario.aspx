@@ -4,6 +4,7 @@
 Clase <select id="selClase"><option value="0">SELECCIONE</option></select></p>
 <p>Identificación del cliente <input type="text" id="txtCedula" />
 Intensidad <select id="selIntensidad"><option>Alta</option><option selected="selected">Media</option><option>Baja</option></select>
+Posición (0: sin posición) <input type="number" id="txtUbicacion" value="0" />
 <input type="button" id="btnHorarios" value="Ver horarios" onclick="cargarHorarios()" />
 <input type="button" id="btnReservasCliente" value="Reservas del cliente" onclick="cargarReservas()" /></p>
 <div id="divMensaje"></div>
@@ -35,7 +36,7 @@ Intensidad <select id="selIntensidad"><option>Alta</option><option selected="sel
       mes: String(hoy.getMonth() + 1), year: String(hoy.getFullYear()) }, function (lista) {
       eventos = lista || [];
       $('#divHorarios').html($.map(eventos, function (ev, i) {
-        return '<p>' + texto(ev.start) + ' - ' + texto(ev.end) + ' ' + texto(ev.title) + ' <input type="button" value="Reservar" onclick="reservar(' + i + ')" /> <a href="' + enlaceReservas(ev) + '">Reservas de la sesión</a> <a href="' + enlaceAsistencia(ev) + '">Asistencia</a></p>';
+        return '<p>' + texto(ev.start) + ' - ' + texto(ev.end) + ' ' + texto(ev.title) + ' <input type="button" value="Reservar" onclick="reservar(' + i + ')" /> <a href="' + enlaceReservas(ev) + '">Reservas de la sesión</a> <a href="' + enlaceAsistencia(ev) + '">Asistencia</a> <input type="button" value="Posiciones ocupadas" onclick="cargarUbicaciones(' + i + ')" /></p>';
       }).join(''));
     });
   }
@@ -56,7 +57,7 @@ Intensidad <select id="selIntensidad"><option>Alta</option><option selected="sel
     var ev = eventos[i], inicio = (ev.start || '').split(/[ T]/), fin = (ev.end || '').split(/[ T]/);
     var dia = inicio[0].split('-');
     var dato = [{ getCedula: $('#txtCedula').val(), getcdhorario_clase: String(ev.cdhorario_clase), getFecha: dia.length == 3 ? dia[2] + '/' + dia[1] + '/' + dia[0] : inicio[0],
-      getClase: ev.title, getIntensidad: $('#selIntensidad').val(), getUbicacion: '0', getHorai: inicio[1] || '', getHoraf: fin[1] || '',
+      getClase: ev.title, getIntensidad: $('#selIntensidad').val(), getUbicacion: $('#txtUbicacion').val() || '0', getHorai: inicio[1] || '', getHoraf: fin[1] || '',
       getProfesor: ev.profesorP || ' ', getPlanActua: '0', getEspecial: 'false', getDataType: 'Factura' }];
     metodo('GuardarDatosReserva', { dato: JSON.stringify(dato) }, function (r) {
       cargarReservas();
@@ -67,9 +68,21 @@ Intensidad <select id="selIntensidad"><option>Alta</option><option selected="sel
     metodo('ConsultaReservasClientes', { dato: JSON.stringify([{ getIdCliente: $('#txtCedula').val() }]) }, function (lista) {
       $('#divReservas').html('<table><tr><th>Reserva</th><th>Clase</th><th>Fecha</th><th>Profesor</th><th>Estado</th><th></th></tr>' + $.map(lista || [], function (r) {
         return '<tr><td>' + texto(r.idreserva) + '</td><td>' + texto(r.Clase) + '</td><td>' + texto(r.Fecha_clase) + '</td><td>' + texto(r.Profesor) + '</td><td>' + texto(r.Estado) +
-          '</td><td><input type="button" value="Anular" onclick="anular(\'' + r.idreserva + '\')" /></td></tr>';
+          '</td><td><input type="button" value="Anular" onclick="anular(\'' + r.idreserva + '\')" /> <input type="button" value="Asistió" onclick="asistencia(\'' + r.idreserva + '\')" /></td></tr>';
       }).join('') + '</table>');
     });
+  }
+  // The session's taken positions (cargarDatosUbicaciones) and a booking's attendance (GuardarDatosAsit).
+  function cargarUbicaciones(i) {
+    var ev = eventos[i], sesion = (ev.start || '').replace('T', ' ').substring(0, 16) + ':00';
+    metodo('cargarDatosUbicaciones', { dato: JSON.stringify([{ getcdclase: $('#selClase').val(), getFechaHora: sesion, getcdhorario_clase: String(ev.cdhorario_clase), getFecha: sesion, getHora: sesion }]) },
+      function (lista) {
+        $('#divMensaje').text('Posiciones ocupadas: ' + ($.map(lista || [], function (u) { return u.UBICACION + ' (' + u.CLIENTE + ')'; }).join(', ') || 'ninguna'));
+      });
+  }
+  function asistencia(id) {
+    var dato = [{ getReservas: id, getcdhorario_clase: '0', getobservacion: 'Asistencia registrada en el calendario', getEstado: 'Asistio' }];
+    metodo('GuardarDatosAsit', { dato: JSON.stringify(dato) }, function () { cargarReservas(); });
   }
   function anular(id) {
     var dato = [{ getReservas: id, getobservacion: 'Anulada por el gimnasio', getEstado: 'Anulada' }];
