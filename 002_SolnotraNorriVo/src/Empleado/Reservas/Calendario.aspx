@@ -5,6 +5,7 @@ Clase <select id="selClase"><option value="0">SELECCIONE</option></select></p>
 <p>Identificación del cliente <input type="text" id="txtCedula" />
 Intensidad <select id="selIntensidad"><option>Alta</option><option selected="selected">Media</option><option>Baja</option></select>
 Posición (0: sin posición) <input type="number" id="txtUbicacion" value="0" />
+Reserva periódica desde <input type="date" id="txtPeriodicaDesde" /> hasta <input type="date" id="txtPeriodicaHasta" />
 <input type="button" id="btnHorarios" value="Ver horarios" onclick="cargarHorarios()" />
 <input type="button" id="btnReservasCliente" value="Reservas del cliente" onclick="cargarReservas()" /></p>
 <div id="divMensaje"></div>
@@ -36,7 +37,7 @@ Posición (0: sin posición) <input type="number" id="txtUbicacion" value="0" />
       mes: String(hoy.getMonth() + 1), year: String(hoy.getFullYear()) }, function (lista) {
       eventos = lista || [];
       $('#divHorarios').html($.map(eventos, function (ev, i) {
-        return '<p>' + texto(ev.start) + ' - ' + texto(ev.end) + ' ' + texto(ev.title) + ' <input type="button" value="Reservar" onclick="reservar(' + i + ')" /> <a href="' + enlaceReservas(ev) + '">Reservas de la sesión</a> <a href="' + enlaceAsistencia(ev) + '">Asistencia</a> <input type="button" value="Posiciones ocupadas" onclick="cargarUbicaciones(' + i + ')" /></p>';
+        return '<p>' + texto(ev.start) + ' - ' + texto(ev.end) + ' ' + texto(ev.title) + ' <input type="button" value="Reservar" onclick="reservar(' + i + ')" /> <a href="' + enlaceReservas(ev) + '">Reservas de la sesión</a> <a href="' + enlaceAsistencia(ev) + '">Asistencia</a> <input type="button" value="Posiciones ocupadas" onclick="cargarUbicaciones(' + i + ')" /> <input type="button" value="Reserva periódica" onclick="reservaPeriodica(' + i + ')" /></p>';
       }).join(''));
     });
   }
@@ -83,6 +84,19 @@ Posición (0: sin posición) <input type="number" id="txtUbicacion" value="0" />
   function asistencia(id) {
     var dato = [{ getReservas: id, getcdhorario_clase: '0', getobservacion: 'Asistencia registrada en el calendario', getEstado: 'Asistio' }];
     metodo('GuardarDatosAsit', { dato: JSON.stringify(dato) }, function () { cargarReservas(); });
+  }
+  // The session (its weekday's timetable) booked each week from one date to another (GetEvensCalendarioR gives the
+  // class's sessions at that hour in the span, ReservaPeriodica books those of the session's weekday with the client's
+  // current plan).
+  function reservaPeriodica(i) {
+    var ev = eventos[i], inicio = (ev.start || '').split(/[ T]/), fin = (ev.end || '').split(/[ T]/);
+    metodo('GetEvensCalendarioR', { fechaDesde: $('#txtPeriodicaDesde').val(), FechaHasta: $('#txtPeriodicaHasta').val(), reservaMasiva: false, cc: $('#txtCedula').val(),
+      horaini: (inicio[1] || '').substring(0, 5), horafin: (fin[1] || '').substring(0, 5), cdClase: parseInt($('#selClase').val(), 10) }, function (lista) {
+      var dia = new Date(inicio[0] + 'T00:00:00').getDay();
+      var sesiones = $.grep(lista || [], function (s) { return new Date(s.start.split(/[ T]/)[0] + 'T00:00:00').getDay() == dia; });
+      metodo('ReservaPeriodica', { lista: JSON.stringify(sesiones), ubicacion: $('#txtUbicacion').val() || '0', intensidad: $('#selIntensidad').val(), cli_identifi: $('#txtCedula').val(),
+        cdhorario_clase: String(ev.cdhorario_clase), cdPlusu: '0', typoPlan: 'Factura' }, function (r) { cargarReservas(); $('#divMensaje').text((r || []).join(' / ')); });
+    });
   }
   function anular(id) {
     var dato = [{ getReservas: id, getobservacion: 'Anulada por el gimnasio', getEstado: 'Anulada' }];
