@@ -30,5 +30,26 @@
     document.getElementById('<%= hfPosicion.ClientID %>').value = n;
     document.getElementById('posicionElegida').innerText = 'Posición ' + n;
   }
+  // The class's session booked each week from one date to another: GetEvens gives the sessions of the span at this
+  // session's hour, ReservaPeriodica books those of this session's weekday.
+  function reservaPeriodica() {
+    var dia = new Date(new URLSearchParams(location.search).get('date').split(' ')[0].split('/').reverse().join('-') + 'T00:00:00').getDay();
+    llamar('GetEvens', { fechaDesde: document.getElementById('txtPeriodicaDesde').value, FechaHasta: document.getElementById('txtPeriodicaHasta').value, reservaMasiva: false }, function (lista) {
+      var sesiones = (lista || []).filter(function (s) { return new Date(s.start.split(/[ T]/)[0] + 'T00:00:00').getDay() == dia; });
+      llamar('ReservaPeriodica', { lista: JSON.stringify(sesiones), ubicacion: document.getElementById('<%= hfPosicion.ClientID %>').value || '0',
+        intensidad: document.getElementById('<%= DropDownList_Intensidad.ClientID %>').value == '-1' ? 'Baja' : document.getElementById('<%= DropDownList_Intensidad.ClientID %>').value },
+        function (r) { document.getElementById('respuestaPeriodica').innerText = (r || []).join('\n'); });
+    });
+  }
+  function llamar(metodo, datos, alTerminar) {
+    var x = new XMLHttpRequest();
+    x.open('POST', 'ReservaInsert.aspx/' + metodo, true);
+    x.setRequestHeader('Content-Type', 'application/json; charset=utf-8');
+    x.onload = function () { var r = JSON.parse(x.responseText); if (x.status != 200) document.getElementById('respuestaPeriodica').innerText = r.Message; else alTerminar(r.d); };
+    x.send(JSON.stringify(datos));
+  }
 </script>
+<p>Reserva periódica desde <input type="date" id="txtPeriodicaDesde" /> hasta <input type="date" id="txtPeriodicaHasta" />
+<input type="button" value="Reserva periódica" onclick="reservaPeriodica()" /></p>
+<div id="respuestaPeriodica"></div>
 </asp:Content>
