@@ -31,6 +31,14 @@
 <asp:DropDownList ID="DropDownList_PlanActual" runat="server" DataValueField="IdPlan" DataTextField="PlanName"></asp:DropDownList>
 <asp:DropDownList ID="DropDownList_Intensidad" runat="server" OnSelectedIndexChanged="DropDownList_Intensidad_SelectedIndexChanged" AutoPostBack="true"></asp:DropDownList>
 <asp:Panel ID="Panel1" runat="server"></asp:Panel>
+<span id="posicionElegida"></span>
+<script type="text/javascript">
+  // Each free position of the class calls reservar(n): the booking takes the position from hfPosicion.
+  function reservar(n) {
+    document.getElementById('<%= hfPosicion.ClientID %>').value = n;
+    document.getElementById('posicionElegida').innerText = 'Posición ' + n;
+  }
+</script>
 <asp:LinkButton ID="btnReservar" Text="Reservar" runat="server" OnClick="btnReservar_Click"></asp:LinkButton>
 <asp:TextBox ID="TexfechaDesde" runat="server"></asp:TextBox>
 <asp:TextBox ID="TexfechaHasta" runat="server"></asp:TextBox>
