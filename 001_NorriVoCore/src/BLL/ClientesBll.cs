@@ -1422,12 +1422,13 @@ namespace NorriVo.Core.BLL
                                  c.cli_segundo_apellido,
                                  c.cli_celular,
                                  c.cli_telefono,
+                                 c.cli_estado,
                                  sex_nombre = dc.gim_sexos.Where(s => s.cdgimnasio == cdgimnasio && s.sex_codigo == c.cli_sexo).Select(s => s.sex_nombre).FirstOrDefault()
                              }).ToList();
                 DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
                 if (dt.Columns.Count == 0)
                 {
-                    foreach (string col in new[] { "cli_identifi", "cli_nombres", "cli_primer_apellido", "cli_segundo_apellido", "cli_celular", "cli_telefono", "sex_nombre" })
+                    foreach (string col in new[] { "cli_identifi", "cli_nombres", "cli_primer_apellido", "cli_segundo_apellido", "cli_celular", "cli_telefono", "cli_estado", "sex_nombre" })
                         dt.Columns.Add(col, typeof(string));
                 }
                 dt.TableName = "Clientes";

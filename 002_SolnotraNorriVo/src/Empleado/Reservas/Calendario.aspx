@@ -2,7 +2,7 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <p>Sede <select id="selSucursal" onchange="cargarClases()"><%= ListSucursal %></select>
 Clase <select id="selClase"><option value="0">SELECCIONE</option></select></p>
-<p>Identificación del cliente <input type="text" id="txtCedula" />
+<p>Identificación del cliente <input type="text" id="txtCedula" list="listaClientes" /><datalist id="listaClientes"></datalist>
 Intensidad <select id="selIntensidad"><option>Alta</option><option selected="selected">Media</option><option>Baja</option></select>
 Posición (0: sin posición) <input type="number" id="txtUbicacion" value="0" />
 Reserva periódica desde <input type="date" id="txtPeriodicaDesde" /> hasta <input type="date" id="txtPeriodicaHasta" />
@@ -37,7 +37,7 @@ Reserva periódica desde <input type="date" id="txtPeriodicaDesde" /> hasta <inp
       mes: String(hoy.getMonth() + 1), year: String(hoy.getFullYear()) }, function (lista) {
       eventos = lista || [];
       $('#divHorarios').html($.map(eventos, function (ev, i) {
-        return '<p>' + texto(ev.start) + ' - ' + texto(ev.end) + ' ' + texto(ev.title) + ' <input type="button" value="Reservar" onclick="reservar(' + i + ')" /> <a href="' + enlaceReservas(ev) + '">Reservas de la sesión</a> <a href="' + enlaceAsistencia(ev) + '">Asistencia</a> <input type="button" value="Posiciones ocupadas" onclick="cargarUbicaciones(' + i + ')" /> <input type="button" value="Reserva periódica" onclick="reservaPeriodica(' + i + ')" /></p>';
+        return '<p>' + texto(ev.start) + ' - ' + texto(ev.end) + ' ' + texto(ev.title) + ' <input type="button" value="Reservar" onclick="reservar(' + i + ')" /> <a href="' + enlaceReservas(ev) + '">Reservas de la sesión</a> <a href="' + enlaceAsistencia(ev) + '">Asistencia</a> <input type="button" value="Posiciones ocupadas" onclick="cargarUbicaciones(' + i + ')" /> <input type="button" value="Reserva periódica" onclick="reservaPeriodica(' + i + ')" /> <input type="button" value="Cupos" onclick="cupos(' + i + ')" /></p>';
       }).join(''));
     });
   }
@@ -98,6 +98,20 @@ Reserva periódica desde <input type="date" id="txtPeriodicaDesde" /> hasta <inp
         cdhorario_clase: String(ev.cdhorario_clase), cdPlusu: '0', typoPlan: 'Factura' }, function (r) { cargarReservas(); $('#divMensaje').text((r || []).join(' / ')); });
     });
   }
+  // The session's free places (cargarDatosClases), and the gym's clients for the identification box (cargarClientes).
+  function cupos(i) {
+    var ev = eventos[i], sesion = (ev.start || '').replace('T', ' ').substring(0, 16) + ':00';
+    metodo('cargarDatosClases', { dato: JSON.stringify([{ getcdclase: $('#selClase').val(), getFechaHora: sesion, getcdhorario_clase: String(ev.cdhorario_clase), getFecha: sesion, getHora: sesion }]) },
+      function (lista) {
+        var c = (lista || [])[0] || {};
+        $('#divMensaje').text(ev.title + ' ' + sesion + ': cupos disponibles ' + c.CUPOS);
+      });
+  }
+  $(function () {
+    metodo('cargarClientes', {}, function (lista) {
+      $.each(lista || [], function (i, c) { $('#listaClientes').append($('<option>').val($.trim(c.idDocumento)).text(c.nombre)); });
+    });
+  });
   function anular(id) {
     var dato = [{ getReservas: id, getobservacion: 'Anulada por el gimnasio', getEstado: 'Anulada' }];
     metodo('GuardarDatosAnulacion', { dato: JSON.stringify(dato) }, function () { cargarReservas(); });
