@@ -37,6 +37,26 @@ namespace NorriVo.Tests.Clases
         }
 
         [Fact]
+        public void StaffEditATimetablesHoursAndAnnulIt()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdclase;
+                int horario = Datos.ClaseConHorario(DateTime.Today.AddDays(2), out cdclase);
+                var dia = Empleado_HorarioClase.EditarHorario("[{getHorarioId:'" + horario + "'}]").Single();
+                Assert.Equal("1", dia.profesorP);
+                Assert.True(Empleado_HorarioClase.GuardarHorario("[{getfechainicio:'" + DateTime.Today.ToShortDateString() + "',getfechafin:'" + DateTime.Today.AddMonths(1).ToShortDateString() +
+                    "',gethorainicio:'09:00',gethorafin:'10:00',getchek:'" + dia.dia + "',getprofesores:'1',getcdHorario:'" + horario + "'}]"));
+                var fila = Empleado_HorarioClase.cargarInforme(cdclase).Single();
+                Assert.Equal(horario.ToString(), fila.cdhorario_clase);
+                Assert.Equal("09:00:00", fila.horainicio);
+
+                Assert.True(Empleado_HorarioClase.CancelarHorario("[{getHorarioId:'" + horario + "'}]"));
+                Assert.Empty(Empleado_HorarioClase.cargarInforme(cdclase));
+            });
+        }
+
+        [Fact]
         public void ASubstituteTeacherIsListedOnTheTimetableButNotTheTeacherWhoAlreadyTeachesThatHour()
         {
             Aparte.Correr(() =>

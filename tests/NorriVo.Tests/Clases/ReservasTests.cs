@@ -35,5 +35,24 @@ namespace NorriVo.Tests.Clases
                 Assert.Null(Empleado_Calendario.ConsultaReservasClientes("[{getIdCliente:'" + cedula + "'}]"));
             });
         }
+
+        [Fact]
+        public void StaffBookAClientIntoTheSameSessionEachWeek()
+        {
+            Aparte.Correr(() =>
+            {
+                DateTime dia = DateTime.Today.AddDays(1);
+                int cdclase, cdplusu;
+                int horario = Datos.ClaseConHorario(dia, out cdclase);
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/Calendario.aspx?id=1");
+                // The class's sessions at its hour over two weeks (the timetable's weekday only), as the calendar's periodic booking takes them.
+                var sesiones = Empleado_Calendario.GetEvensCalendarioR(dia.ToString("yyyy-MM-dd"), dia.AddDays(7).ToString("yyyy-MM-dd"), false, cedula, "07:00", "08:00", cdclase);
+                Assert.Equal(2, sesiones.Count);
+                var respuesta = Empleado_Calendario.ReservaPeriodica(Newtonsoft.Json.JsonConvert.SerializeObject(sesiones), "0", "Media", cedula, horario.ToString(), "0", "Factura");
+                Assert.All(respuesta, r => Assert.EndsWith("La reserva se realizó correctamente", r));
+                Assert.Equal(2, Empleado_Calendario.ConsultaReservasClientes("[{getIdCliente:'" + cedula + "'}]").Count);
+            });
+        }
     }
 }
