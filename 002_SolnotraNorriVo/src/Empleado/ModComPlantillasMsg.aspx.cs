@@ -62,6 +62,7 @@ namespace Solnotra.NorriVo.Empleado
             if (!this.IsPostBack)
             {
                 this.LlenarInfoHorario();
+                this.GridView_ModComPlantillasMsg.DataBind();
             }
         }
 
@@ -285,7 +286,7 @@ namespace Solnotra.NorriVo.Empleado
 
                         TexBoxDescripcion.Text = currenH.ModCom_plant_descripcion;
 
-                        this.ddlEstado.SelectedValue = currenH.estado.ToString();
+                        this.ddlEstado.SelectedValue = currenH.estado ? "1" : "0";
 
                         Empleado_ModComPlantillasMsg.currenH = currenH;
                     }
@@ -318,6 +319,15 @@ namespace Solnotra.NorriVo.Empleado
             ModComPlantillasMsgBll CrudDB = new ModComPlantillasMsgBll(obEmpleado.cdgimnasio);
             // The grid only ever lists templates of the session's gym.
             e.Result = CrudDB.GetAllList(obEmpleado.cdgimnasio);
+        }
+
+        /// <summary>
+        /// Mono's LinqDataSource never raises Selecting: the grid binds the list its handler gives.
+        /// </summary>
+        protected void GridView_ModComPlantillasMsg_DataBinding(object sender, EventArgs e)
+        {
+            ObjSession obEmpleado = (ObjSession)Session["Empleado"];
+            this.GridView_ModComPlantillasMsg.DataSource = new ModComPlantillasMsgBll(obEmpleado.cdgimnasio).GetAllList(obEmpleado.cdgimnasio);
         }
 
         /// <summary>

@@ -1,13 +1,13 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_Notificaciones_Notificacion" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><title>NorriVo</title>
-<script src="/Scripts/mensajes.js"></script>
-</head>
-<body>
-<form runat="server">
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Admin.master" Inherits="Admin_Notificaciones_Notificacion" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
-<select id="ddlGimnasio"><%= dlGymList %></select>
-</form>
-</body>
-</html>
+<script src="/Scripts/informes.js"></script>
+<h3>Notificaciones</h3>
+<input type="button" value="Consultar gimnasios" onclick="consultarInforme('CargarGimnasios')" />
+<div id="m_CargarTemplates">
+<p>Gimnasio <select id="ddlGimnasio" data-parametro="cdgimnasio" data-tipo="entero"><%= dlGymList %></select>
+Plantillas del tipo <select data-parametro="typeTemplate" data-tipo="entero"><option value="3">Correo electrónico</option><option value="4">Mensaje de texto</option><option value="5">Whatsapp</option></select>
+<input type="button" value="Consultar plantillas" onclick="consultarInforme('CargarTemplates', '#m_CargarTemplates')" /></p>
+</div>
+<div id="resultadoInforme"></div>
+</asp:Content>
