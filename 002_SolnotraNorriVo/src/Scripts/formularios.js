@@ -4,10 +4,11 @@
 // text holding either) fills each field of destino marked data-respuesta with that member: a checkbox is checked by a
 // true value, a date (\/Date(ms)\/) shows as yyyy-MM-dd. The save then goes through consultarInforme (Scripts/informes.js).
 // llenarLista fills a select (lista) with the list a web method answers: each item's member clave as the value, texto as
-// the text. A method named by its path (/Admin/Version.aspx/GetApplicationsServer) is another page's.
+// the text. A method named by its path (/Admin/Version.aspx/GetApplicationsServer) is another page's; an ambito given as
+// an object is sent as the method's parameters.
 function llamarMetodo(metodo, ambito, hecho) {
-    var datos = {};
-    $(ambito || []).find('[data-parametro]').each(function () {
+    var datos = $.isPlainObject(ambito) ? ambito : {};
+    if (!$.isPlainObject(ambito)) $(ambito || []).find('[data-parametro]').each(function () {
         var campo = $(this);
         datos[campo.attr('data-parametro')] = campo.attr('data-tipo') === 'entero' ? parseInt(campo.val() || '0', 10) : campo.val();
     });
@@ -18,7 +19,7 @@ function llamarMetodo(metodo, ambito, hecho) {
 }
 function llenarLista(metodo, ambito, lista, clave, texto) {
     llamarMetodo(metodo, ambito, function (filas) {
-        var select = $(lista).empty().append($('<option value="0">Seleccione</option>'));
+        var select = $(lista).empty().append($('<option>').val($(lista).is('[data-nulo]') ? '' : '0').text('Seleccione'));
         $.each(filas || [], function (i, fila) { select.append($('<option>').val(fila[clave]).text(fila[texto])); });
     });
 }

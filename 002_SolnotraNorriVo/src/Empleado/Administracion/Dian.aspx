@@ -38,4 +38,25 @@ function guardarDian() {
 }
 $(cargarDian);
 </script>
+<script src="/Scripts/informes.js"></script><script src="/Scripts/formularios.js"></script>
+<h3>Editar una resolución</h3>
+<input type="button" value="Datos de facturación del gimnasio" onclick="consultarInforme('getDataDian')" />
+<div id="m_geteDian">
+<p>Resolución (código) <input type="text" id="txtCodigoDian" data-parametro="codigo" data-tipo="entero" />
+<input type="button" value="Cargar" onclick="cargarFormulario('geteDian', { code: parseInt($('#txtCodigoDian').val() || '0', 10) }, '#m_saveEditDian')" />
+<input type="button" value="Detalle" onclick="consultarInforme('ConsultaDetalle', '#m_geteDian')" /></p>
+</div>
+<div id="m_saveEditDian">
+<p>Código <input type="text" data-parametro="dian.code" data-respuesta="code" data-tipo="entero" readonly="readonly" /> Nombre <input type="text" data-parametro="dian.name" data-respuesta="name" />
+Número de resolución <input type="text" data-parametro="dian.resolutionNumber" data-respuesta="resolutionNumber" /> Prefijo <input type="text" data-parametro="dian.prefix" data-respuesta="prefix" /></p>
+<p>Régimen <input type="text" data-parametro="dian.regime" data-respuesta="regime" /> Desde <input type="number" data-parametro="dian.numberFrom" data-respuesta="numberFrom" data-tipo="entero" /> Hasta <input type="number" data-parametro="dian.numberUp" data-respuesta="numberUp" data-tipo="entero" />
+Número inicial <input type="number" data-parametro="dian.initialNumber" data-respuesta="initialNumber" data-tipo="entero" /> Número actual <input type="number" data-parametro="dian.actualNumber" data-respuesta="actualNumber" data-tipo="entero" /></p>
+<p><label><input type="checkbox" data-parametro="dian.iva" data-respuesta="iva" /> IVA</label> IVA % <input type="number" data-parametro="dian.ivaPercentage" data-respuesta="ivaPercentage" data-tipo="entero" />
+<label><input type="checkbox" data-parametro="dian.ivaIncluded" data-respuesta="ivaIncluded" /> IVA incluido</label> <label><input type="checkbox" data-parametro="dian.printResolution" data-respuesta="printResolution" /> Imprimir resolución</label>
+<label><input type="checkbox" data-parametro="dian.sellOnline" data-respuesta="sellOnline" /> Venta en línea</label></p>
+<p>Mensajes <input type="text" data-parametro="dian.messageOne" data-respuesta="messageOne" /> <input type="text" data-parametro="dian.messageTwo" data-respuesta="messageTwo" /> <input type="text" data-parametro="dian.messageThree" data-respuesta="messageThree" /></p>
+<p>Fecha inicial <input type="text" data-parametro="dian.initialDate" data-respuesta="initialDate" /> Fecha final <input type="text" data-parametro="dian.finalDate" data-respuesta="finalDate" /> (aaaa-mm-dd)</p>
+<input type="button" value="Guardar cambios" onclick="consultarInforme('saveEditDian', '#m_saveEditDian')" />
+</div>
+<div id="resultadoInforme"></div>
 </asp:Content>
