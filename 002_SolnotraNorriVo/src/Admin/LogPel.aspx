@@ -1,10 +1,5 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="LogPel" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><title>NorriVo</title>
-</head>
-<body>
-<form runat="server">
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Admin.master" Inherits="LogPel" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <h3>Log de servicios</h3>
 Desde <input type="datetime-local" id="txtFechainihora" /> Hasta <input type="datetime-local" id="txtFechaFinhora" />
 Gimnasio (código, 0 todos) <input type="text" id="ddlGym" value="0" />
@@ -52,6 +47,4 @@ Tipo <select id="txtTipo"><option value="">Todos</option><option value="Error">E
       txtServicio: valor('txtServicio'), txtTipo: valor('txtTipo') }, 'divDatos');
   }
 </script>
-</form>
-</body>
-</html>
+</asp:Content>

@@ -1,10 +1,3 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_Notification" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><title>NorriVo</title>
-</head>
-<body>
-<form runat="server">
-</form>
-</body>
-</html>
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Admin.master" Inherits="Admin_Notification" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+</asp:Content>
