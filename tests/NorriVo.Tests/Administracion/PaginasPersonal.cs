@@ -1,4 +1,5 @@
 using System;
+using System.Collections.Generic;
 using System.Linq;
 using NorriVo.Core.Entidades;
 using Xunit;
@@ -79,6 +80,41 @@ namespace NorriVo.Tests.Administracion
             });
         }
 
+        /// <summary>Saves the gym's settings twice on the settings page, the data authorization message changed each time
+        /// (the first save inserts the row, the second updates it): "first|second|message stored".</summary>
+        public string ConfiguracionGuardadaDosVeces(string mensaje)
+        {
+            return Correr("/Empleado/Configuracion/Empleado_Configuracion_Configuraciones.aspx?id=1", () =>
+            {
+                Func<string, bool> guardar = m =>
+                {
+                    var conf = new eConfiguration { socialNetworks = new List<eSocialNetwork>(), bank = new List<eBank>(), accountTypesList = new List<EKeyValue>(),
+                        tabletConfigurations = new List<eTabletConfiguration>(), TabletConfigurationMaestroInterfacesContables = new List<eTabletConfigMaestroInterfacesContables>(),
+                        contractTypesQuiosco = new List<int>(), appConfigurations = new eAppConfigurations() };
+                    foreach (var campo in typeof(eConfiguration).GetProperties().Where(c => c.PropertyType == typeof(string) && c.CanWrite))
+                        campo.SetValue(conf, ""); // the form sends each text field, empty or not
+                    conf.strMsgDataAuthorization = m;
+                    return Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_Configuraciones.guardarConfiguracion(conf);
+                };
+                return guardar(mensaje + " 1") + "|" + guardar(mensaje + " 2") + "|" + new NorriVo.Core.BLL.ConfiguracionBll(1).GetConfiguration(1).strMsgDataAuthorization;
+            });
+        }
+
+        /// <summary>Lists the graphs settings, saves two charts with their colour and order, and lists them again:
+        /// "charts listed|save answer|colour and order of the first chart as listed after the save".</summary>
+        public string GraficasListadasYGuardadas(string color)
+        {
+            return Correr("/Empleado/Configuracion/ConfiguracionGraficas.aspx?id=1", () =>
+            {
+                var graficas = Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_ConfiguracionGraficas.cargarGraficas();
+                string tabla = Newtonsoft.Json.JsonConvert.SerializeObject(graficas.Take(2).Select((g, i) => new { id = g.idGrafica, descripcion = g.Descripcion, colorIdeal = color,
+                    colorActual = "", colorAnterior1 = "", colorAnterior2 = "", orden = i + 1 }));
+                string guardado = Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_ConfiguracionGraficas.guardarGraficas(tabla);
+                var primera = Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_ConfiguracionGraficas.cargarGraficas().First(g => g.idGrafica == graficas[0].idGrafica);
+                return graficas.Count + "|" + guardado + "|" + primera.ColorIdeal + ":" + primera.Orden;
+            });
+        }
+
         /// <summary>Branch 1 on the Users page (Empleado/Seguridad/Users) with whether the user may enter it: "1:enters".</summary>
         public string SucursalesDelUsuario(string usuario)
         {
@@ -153,6 +189,25 @@ namespace NorriVo.Tests.Administracion
         {
             string appId = "app" + new Random().Next(1000, 9999);
             Assert.Equal("Facebook:False:,Google:True:" + appId + "#Google", PaginasPersonal.En(p => p.RedesSocialesDeLaConfiguracion(appId)));
+        }
+    }
+
+    /// <summary>The gym's settings saved again (Empleado/Configuracion/Empleado_Configuracion_Configuraciones) and the graphs
+    /// settings (Empleado/Configuracion/ConfiguracionGraficas), through the pages' web methods.</summary>
+    public class ConfiguracionGuardadaTests
+    {
+        [Fact]
+        public void TheSettingsAreSavedAgainWithTheirChange()
+        {
+            string mensaje = "Autorizo " + new Random().Next(1000, 9999);
+            Assert.Equal("True|True|" + mensaje + " 2", PaginasPersonal.En(p => p.ConfiguracionGuardadaDosVeces(mensaje)));
+        }
+
+        [Fact]
+        public void TheGraphsSettingsListTheChartsAndSaveTheChosenOnes()
+        {
+            string color = "#" + new Random().Next(100000, 999999);
+            Assert.Equal("7|Exitoso,Configuracion Guardada Exitosamente|" + color + ":1", PaginasPersonal.En(p => p.GraficasListadasYGuardadas(color)));
         }
     }
 
