@@ -20,7 +20,7 @@
 <p>Página web <asp:TextBox ID="txt_PaginaWeb" runat="server" data-parametro="PaginaWeb" data-respuesta="PaginaWeb"></asp:TextBox></p>
 <p>Estado <asp:DropDownList ID="ddl_Estado" runat="server" data-parametro="Estado" data-respuesta="Estado"><asp:ListItem Value="Activo" Text="Activo"></asp:ListItem><asp:ListItem Value="Inactivo" Text="Inactivo"></asp:ListItem></asp:DropDownList></p>
 <p>Logo (archivo en images/Gimnasios) <input type="text" data-parametro="UrlImagen" data-respuesta="UrlImagen" /></p>
-<p>Código del gimnasio <asp:TextBox ID="txt_cdgimnasio" runat="server" data-parametro="cdgimnasio" data-respuesta="cdgimnasio" data-tipo="entero"></asp:TextBox></p>
+<p id="pCodigoGimnasio">Código del gimnasio <asp:TextBox ID="txt_cdgimnasio" runat="server" data-parametro="cdgimnasio" data-respuesta="cdgimnasio" data-tipo="entero"></asp:TextBox></p>
 <p>Empresa en la plataforma central <asp:TextBox ID="txt_IdMelleTia" runat="server" data-parametro="IdMelleTia" data-respuesta="IdMelleTia" data-tipo="entero"></asp:TextBox></p>
 <p>Rol de empleado <asp:TextBox ID="txt_IdEmpleadoSPAW" runat="server" data-parametro="IdEmpleadoSPAW" data-respuesta="IdEmpleadoSPAW" data-tipo="entero"></asp:TextBox></p>
 <p><label><input type="checkbox" data-parametro="PlanPorMegas" data-respuesta="PlanPorMegas" /> Planes por megas</label>
@@ -33,7 +33,8 @@
 <label><input type="checkbox" data-parametro="BotonDebitoAutomatico" data-respuesta="BotonDebitoAutomatico" /> Botón de cancelar débito automático</label>
 <label><input type="checkbox" data-parametro="permitirReservaConVencidaSinAsistir" data-respuesta="bitPermitirReservaConVencidaSinAsistir" /> Reserva con plan vencido sin asistir</label>
 <label><input type="checkbox" data-parametro="permitirComprasEnLineaClientesExistentes" data-respuesta="bitPermitirComprasEnLineaClientesExistentes" /> Compras en línea de clientes existentes</label></p>
-<p>Pasarela de pago (id) <input type="text" data-parametro="paymentGateway" data-respuesta="paymentGateway" data-tipo="entero" /></p>
+<p id="pPasarela">Pasarela de pago <select id="ddlPasarela" data-parametro="paymentGateway" data-respuesta="paymentGateway" data-tipo="entero"></select>
+<input type="button" value="¿Se puede cambiar la pasarela?" onclick="consultarInforme('ChangePaymentGateway', '#pCodigoGimnasio, #pPasarela')" /></p>
 <p><label><input type="checkbox" data-parametro="applyTermPlan" data-respuesta="applyTermPlan" /> Plan a término</label>
 <label><input type="checkbox" data-parametro="applyCreditRegistrationPlan" data-respuesta="applyCreditRegistrationPlan" /> Plan de registro a crédito</label>
 <label><input type="checkbox" data-parametro="AdditionalDataAutoRegister" data-respuesta="AdditionalDataAutoRegister" /> Datos adicionales en el autorregistro</label>
@@ -50,6 +51,9 @@
 <p>Subir un logo (PNG) <asp:FileUpload ID="files" runat="server" data-parametro="Logo"></asp:FileUpload> con el nombre <input type="text" data-parametro="NombreArchivo" /> <input type="button" value="Subir logo" onclick="consultarInforme('SubirLogo', '#subirLogo')" /></p>
 </div>
 <div id="resultadoInforme"></div>
+<script type="text/javascript">
+  $(function () { llenarLista('GetPaymentGateways', null, '#ddlPasarela', 'PaymentGatewayID', 'Name'); });
+</script>
 <asp:GridView ID="grvFiltros" runat="server" AutoGenerateColumns="false" DataKeyNames="DataField,Titulo,Tipo" OnRowDataBound="grvFiltros_RowDataBound"><Columns>
   <asp:BoundField DataField="Titulo" HeaderText="Campo" />
   <asp:TemplateField HeaderText="Filtro"><ItemTemplate><asp:DropDownList ID="ddl_Filtro" runat="server"></asp:DropDownList><asp:TextBox ID="txt_Filtro" runat="server"></asp:TextBox></ItemTemplate></asp:TemplateField>
