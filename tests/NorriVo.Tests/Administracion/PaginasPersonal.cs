@@ -115,6 +115,18 @@ namespace NorriVo.Tests.Administracion
             });
         }
 
+        /// <summary>Saves a text-message template as the templates page does and lists the gym's templates of that type on the
+        /// notifications page: "how many of them hold it".</summary>
+        public string PlantillaGuardadaYListada(string descripcion)
+        {
+            return Correr("/Empleado/Notificaciones/Notificacion.aspx?id=1", () =>
+            {
+                new NorriVo.Core.BLL.ModComPlantillasMsgBll(1).Insert(new NorriVo.Core.DAL.gim_ModCom_plantillasMsg { ModCom_plant_descripcion = descripcion, ModCom_plant_tipo = 4,
+                    ModCom_plant_archivo = "Hola", estado = true, ModCom_plant_modificado = 1, cdgimnasio = 1 });
+                return Solnotra.NorriVo.Empleado.Notificaciones.Empleado_Notificaciones_Notificacion.CargarTemplates(4).Count(t => t.ModCom_plant_descripcion == descripcion).ToString();
+            });
+        }
+
         /// <summary>Branch 1 on the Users page (Empleado/Seguridad/Users) with whether the user may enter it: "1:enters".</summary>
         public string SucursalesDelUsuario(string usuario)
         {
@@ -192,8 +204,9 @@ namespace NorriVo.Tests.Administracion
         }
     }
 
-    /// <summary>The gym's settings saved again (Empleado/Configuracion/Empleado_Configuracion_Configuraciones) and the graphs
-    /// settings (Empleado/Configuracion/ConfiguracionGraficas), through the pages' web methods.</summary>
+    /// <summary>The gym's settings saved again (Empleado/Configuracion/Empleado_Configuracion_Configuraciones), the graphs
+    /// settings (Empleado/Configuracion/ConfiguracionGraficas) and the message templates (Empleado/ModComPlantillasMsg,
+    /// listed on Empleado/Notificaciones/Notificacion), through the pages' web methods.</summary>
     public class ConfiguracionGuardadaTests
     {
         [Fact]
@@ -208,6 +221,13 @@ namespace NorriVo.Tests.Administracion
         {
             string color = "#" + new Random().Next(100000, 999999);
             Assert.Equal("7|Exitoso,Configuracion Guardada Exitosamente|" + color + ":1", PaginasPersonal.En(p => p.GraficasListadasYGuardadas(color)));
+        }
+
+        [Fact]
+        public void ATextMessageTemplateIsListedUnderItsTypeOnTheNotificationsPage()
+        {
+            string descripcion = "Plantilla " + new Random().Next(1000, 9999);
+            Assert.Equal("1", PaginasPersonal.En(p => p.PlantillaGuardadaYListada(descripcion)));
         }
     }
 
