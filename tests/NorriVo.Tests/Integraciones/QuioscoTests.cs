@@ -52,8 +52,7 @@ namespace NorriVo.Tests.Integraciones
         [Fact]
         public void TheKioskListsTheContractsTheSettingsPageChoseAndTheClientSignsThem()
         {
-            // a gym whose settings were never saved (the settings page saves them on its insert path; its update path stops
-            // at a row whose tempSesion is NULL, as every insert of the code leaves it), its general contract (type 1) as the
+            // a gym whose settings were never saved (the settings page saves them on its insert path), its general contract (type 1) as the
             // contracts page keeps it, and a client of it holding a plan
             int gym = new Random().Next(100000, 999999);
             string id = "7" + new Random().Next(100000000, 999999999);
