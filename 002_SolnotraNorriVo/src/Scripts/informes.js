@@ -8,7 +8,8 @@
 // JSON; "fecha": a date, left out when empty; data-nulo: an empty number is null); an answer of JSON text shows as
 // the list or object it holds; a yes/no or other text answer (a save's result) shows as the site's message.
 // A field may stand for several parameters (names separated by spaces); a field named "lista[].campo" is a member of
-// the one item of the list parameter "lista"; a file field sends its file as a data URL (data:image/png;base64,...);
+// the one item of the list parameter "lista"; a file field sends its file as a data URL (data:image/png;base64,...),
+// or its base64 text alone where marked data-base64;
 // a field marked data-respuesta takes that column of the answer's first row.
 function consultarInforme(metodo, ambito) {
     var datos = {}, lecturas = [];
@@ -28,7 +29,7 @@ function consultarInforme(metodo, ambito) {
             destino[clave] = campo.is(':file') ? '' : valor;
             if (archivo) {
                 var lectura = $.Deferred(), lector = new FileReader();
-                lector.onload = function () { destino[clave] = lector.result; lectura.resolve(); };
+                lector.onload = function () { destino[clave] = campo.is('[data-base64]') ? lector.result.split(',')[1] : lector.result; lectura.resolve(); };
                 lector.readAsDataURL(archivo); lecturas.push(lectura);
             }
         });

@@ -24,5 +24,18 @@
 <fieldset id="m_getAccountDebitAccountPending"><legend>Cuentas por inscribir en el banco</legend>
 <input type="button" value="Consultar" onclick="consultarInforme('getAccountDebitAccountPending', '#m_getAccountDebitAccountPending')" />
 </fieldset>
+<fieldset id="m_CargaMasivaDebitosExcel"><legend>Carga masiva de débitos (Excel)</legend>
+<label for="CargaMasivaDebitosExcel_BaseEncoding">BaseEncoding</label> <input type="file" id="CargaMasivaDebitosExcel_BaseEncoding" data-parametro="BaseEncoding" data-base64="" />
+<input type="button" value="Carga masiva de débitos (Excel)" onclick="consultarInforme('CargaMasivaDebitosExcel', '#m_CargaMasivaDebitosExcel')" />
+</fieldset>
+<fieldset id="m_uploadResponseSubscription"><legend>Cargar respuesta del banco</legend>
+<label for="uploadResponseSubscription_file64">file64</label> <input type="file" id="uploadResponseSubscription_file64" data-parametro="file64" data-base64="" />
+<label for="uploadResponseSubscription_name">name</label> <input type="text" id="uploadResponseSubscription_name" data-parametro="name" />
+<input type="button" value="Cargar respuesta del banco" onclick="consultarInforme('uploadResponseSubscription', '#m_uploadResponseSubscription')" />
+</fieldset>
+<fieldset id="m_updateSubscriptionDownload"><legend>Marcar cuentas descargadas</legend>
+<label for="updateSubscriptionDownload_accounts">accounts</label> <textarea id="updateSubscriptionDownload_accounts" data-parametro="accounts" data-tipo="json"></textarea>
+<input type="button" value="Marcar cuentas descargadas" onclick="consultarInforme('updateSubscriptionDownload', '#m_updateSubscriptionDownload')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

@@ -13,6 +13,21 @@
 <label for="GuardarPago_valor">Valor</label> <input type="number" id="GuardarPago_valor" />
 <input type="hidden" id="GuardarPago_dato" data-parametro="dato" />
 <input type="button" value="Guardar pago" onclick="$('#GuardarPago_dato').val(JSON.stringify([{ getFormaPago: $('#GuardarPago_forma').val(), dato: [{ getcodigo: $('#GuardarPago_credito').val(), getValor: $('#GuardarPago_valor').val() }] }])); consultarInforme('GuardarPago', '#m_GuardarPago')" />
+<span id="m_SavePayment"><label for="SavePayment_branchId">Sede del crédito</label> <input type="number" id="SavePayment_branchId" data-parametro="branchId" data-tipo="entero" value="0" />
+<input type="button" value="Guardar pago en la sede del crédito" onclick="$('#GuardarPago_dato').val(JSON.stringify([{ getFormaPago: $('#GuardarPago_forma').val(), dato: [{ getcodigo: $('#GuardarPago_credito').val(), getValor: $('#GuardarPago_valor').val() }] }])); consultarInforme('SavePayment', '#m_GuardarPago')" /></span>
+</fieldset>
+<fieldset id="m_GetCreditInformation"><legend>Cuotas de un crédito</legend>
+<label for="GetCreditInformation_clientId">Cliente</label> <input type="text" id="GetCreditInformation_clientId" data-parametro="clientId" />
+<label for="GetCreditInformation_branchCreditId">Sede</label> <input type="number" id="GetCreditInformation_branchCreditId" data-parametro="branchCreditId" data-tipo="entero" value="0" />
+<label for="GetCreditInformation_invoiceCreditId">Factura</label> <input type="number" id="GetCreditInformation_invoiceCreditId" data-parametro="invoiceCreditId" data-tipo="entero" value="0" />
+<input type="button" value="Ver cuotas" onclick="consultarInforme('GetCreditInformation', '#m_GetCreditInformation')" />
+</fieldset>
+<fieldset id="m_ValidatePendingFees"><legend>Cuotas pendientes del cliente</legend>
+<label for="ValidatePendingFees_clientId">Cliente</label> <input type="text" id="ValidatePendingFees_clientId" data-parametro="clientId" />
+<input type="button" value="¿Tiene cuotas pendientes?" onclick="consultarInforme('ValidatePendingFees', '#m_ValidatePendingFees')" />
+</fieldset>
+<fieldset id="m_CargarDatosParaImpr"><legend>Recibo del último pago</legend>
+<input type="button" value="Datos para imprimir" onclick="consultarInforme('CargarDatosParaImpr', '#m_CargarDatosParaImpr')" />
 </fieldset>
 <fieldset id="m_GuardarPagoF"><legend>Cambiar fecha de pago</legend>
 <label for="GuardarPagoF_credito">Crédito</label> <input type="number" id="GuardarPagoF_credito" />

@@ -11,5 +11,9 @@
 <label for="rpt_intsucursal">intsucursal</label> <input type="number" id="rpt_intsucursal" data-parametro="rpt.intsucursal" data-tipo="entero" value="0" />
 </div>
 <input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('CargarReporte')" />
+<fieldset id="m_CargarDatos"><legend>Encabezado del informe</legend>
+<label for="CargarDatos_nit">nit</label> <input type="text" id="CargarDatos_nit" data-parametro="nit" />
+<input type="button" value="Encabezado del informe" onclick="consultarInforme('CargarDatos', '#m_CargarDatos')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

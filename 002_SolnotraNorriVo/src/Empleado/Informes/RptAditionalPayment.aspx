@@ -10,5 +10,6 @@
 <label for="opts_ddlcomercialEmpleado">ddlcomercialEmpleado</label> <input type="text" id="opts_ddlcomercialEmpleado" data-parametro="opts.ddlcomercialEmpleado" value="0" />
 </div>
 <input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('GetReport')" />
+<input type="button" id="btnInactivos" value="Cobros adicionales inactivos" onclick="consultarInforme('GetReportInac')" />
 <div id="resultadoInforme"></div>
 </asp:Content>

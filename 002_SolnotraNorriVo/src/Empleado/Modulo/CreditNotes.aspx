@@ -36,5 +36,28 @@
 <label>Identificación del cliente <input type="text" data-parametro="cc" /></label>
 <input type="button" value="Descargar nota crédito" onclick="consultarInforme('ConsultarNotasCreditoDescargar', '#m_ConsultarNotasCreditoDescargar')" />
 </fieldset>
+<fieldset id="m_getInvoices"><legend>Facturas del cliente</legend>
+<label for="getInvoices_cc">cc</label> <input type="text" id="getInvoices_cc" data-parametro="cc" />
+<input type="button" value="Facturas del cliente" onclick="consultarInforme('getInvoices', '#m_getInvoices')" />
+</fieldset>
+<fieldset id="m_GetCreditNotesFilterDetailByInvoice"><legend>Notas crédito de la factura</legend>
+<label for="GetCreditNotesFilterDetailByInvoice_Invoice">Invoice</label> <input type="number" id="GetCreditNotesFilterDetailByInvoice_Invoice" data-parametro="Invoice" data-tipo="entero" value="0" />
+<label for="GetCreditNotesFilterDetailByInvoice_DianID">DianID</label> <input type="number" id="GetCreditNotesFilterDetailByInvoice_DianID" data-parametro="DianID" data-tipo="entero" value="0" />
+<input type="button" value="Notas crédito de la factura" onclick="consultarInforme('GetCreditNotesFilterDetailByInvoice', '#m_GetCreditNotesFilterDetailByInvoice')" />
+</fieldset>
+<fieldset id="m_LoadDetailInvoiceWithCreditNotes"><legend>Líneas de la factura con sus notas</legend>
+<label for="LoadDetailInvoiceWithCreditNotes_fact">fact</label> <input type="text" id="LoadDetailInvoiceWithCreditNotes_fact" data-parametro="fact" />
+<label for="LoadDetailInvoiceWithCreditNotes_iddian">iddian</label> <input type="text" id="LoadDetailInvoiceWithCreditNotes_iddian" data-parametro="iddian" />
+<input type="button" value="Líneas de la factura con sus notas" onclick="consultarInforme('LoadDetailInvoiceWithCreditNotes', '#m_LoadDetailInvoiceWithCreditNotes')" />
+</fieldset>
+<fieldset id="m_LoadSpecificCreditNote"><legend>Ver nota crédito</legend>
+<label for="LoadSpecificCreditNote_fact">fact</label> <input type="number" id="LoadSpecificCreditNote_fact" data-parametro="fact" data-tipo="entero" value="0" />
+<label for="LoadSpecificCreditNote_cnote">cnote</label> <input type="number" id="LoadSpecificCreditNote_cnote" data-parametro="cnote" data-tipo="entero" value="0" />
+<input type="button" value="Ver nota crédito" onclick="consultarInforme('LoadSpecificCreditNote', '#m_LoadSpecificCreditNote')" />
+</fieldset>
+<fieldset id="m_LoadingCreditNoteImp"><legend>Imprimir nota crédito</legend>
+<label for="LoadingCreditNoteImp_CreditNoteID">CreditNoteID</label> <input type="number" id="LoadingCreditNoteImp_CreditNoteID" data-parametro="CreditNoteID" data-tipo="entero" value="0" />
+<input type="button" value="Imprimir nota crédito" onclick="consultarInforme('LoadingCreditNoteImp', '#m_LoadingCreditNoteImp')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

@@ -7,5 +7,10 @@
 <label for="endDate">endDate</label> <input type="date" id="endDate" data-parametro="endDate" />
 </div>
 <input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport')" />
+<fieldset id="m_GetLogsFromServer"><legend>Consultar registros</legend>
+<label for="GetLogsFromServer_clientId">clientId</label> <input type="text" id="GetLogsFromServer_clientId" data-parametro="clientId" />
+<label for="GetLogsFromServer_date">date</label> <input type="text" id="GetLogsFromServer_date" data-parametro="date" />
+<input type="button" value="Consultar registros" onclick="consultarInforme('GetLogsFromServer', '#m_GetLogsFromServer')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

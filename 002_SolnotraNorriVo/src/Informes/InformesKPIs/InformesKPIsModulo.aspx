@@ -7,7 +7,7 @@ Periodo <select id="ddlPeriodo"><%= ListPeriodoFact %></select>
 <input type="button" value="Afiliados" onclick="consultar('CargarInformeKPIs')" />
 <input type="button" value="Captación y fidelización" onclick="consultar('CargarInformeKPIsCaptacionFidelizacion')" />
 <br />Detalle (lupa) <select id="ddlLupa"><option value="CargarAfiliados_GenerosLupa">Géneros</option><option value="CargarAfiliadosPorPlanes_Lupa">Planes</option>
-<option value="CargarAfiliadosPorEdadLupa">Edades</option><option value="CargarAfiliadosPorAccesos_Lupa">Accesos</option><option value="CargarAfiliadosEnRiesgo_Lupa">En riesgo</option><option value="CargarAfiliadosPorEdadVisitantes">Visitantes</option></select>
+<option value="CargarAfiliadosPorEdadLupa">Edades</option><option value="CargarAfiliadosPorAccesos_Lupa">Accesos</option><option value="CargarAfiliadosEnRiesgo_Lupa">En riesgo</option><option value="CargarAfiliadosPorEdadVisitantes">Visitantes</option><option value="CargarAfiliadosAntiguosContinuos">Antigüedad continua</option></select>
 desde <select id="ddlPeriodoDesde"><%= ListPeriodoFact %></select> hasta <select id="ddlPeriodoHasta"><%= ListPeriodoFact %></select>
 <input type="button" value="Ver detalle" onclick="consultar(valor('ddlLupa'), true)" />
 <div id="divDatos"></div>
@@ -47,7 +47,7 @@ desde <select id="ddlPeriodoDesde"><%= ListPeriodoFact %></select> hasta <select
   }
   function consultar(metodo, lupa) {
     var datos = { strNit: valor('ddlEmpresa'), branchId: parseInt(valor('ddlSucursal') || '0'), periodo: valor('ddlPeriodo') };
-    if (metodo == 'CargarInformeKPIs' || /GenerosLupa|Planes_Lupa|EdadLupa/.test(metodo)) datos.categoriaInforme = '1';
+    if (metodo == 'CargarInformeKPIs' || /GenerosLupa|Planes_Lupa|EdadLupa|AntiguosContinuos/.test(metodo)) datos.categoriaInforme = '1';
     if (lupa) { datos.periodoDesde = valor('ddlPeriodoDesde'); datos.periodoHasta = valor('ddlPeriodoHasta'); }
     llamar(metodo, datos, function (r) { var div = document.getElementById('divDatos'); div.innerHTML = ''; mostrar(div, 'Informe', r); });
   }

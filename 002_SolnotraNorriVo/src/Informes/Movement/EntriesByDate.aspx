@@ -21,5 +21,12 @@
 <label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <input type="text" id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado" value="0" />
 </div>
 <input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport')" />
+<fieldset id="m_GetEntriesByClient"><legend>Entradas del cliente</legend>
+<label for="GetEntriesByClient_clientId">clientId</label> <input type="text" id="GetEntriesByClient_clientId" data-parametro="clientId" />
+<label for="GetEntriesByClient_dateEntry">dateEntry</label> <input type="text" id="GetEntriesByClient_dateEntry" data-parametro="dateEntry" />
+<label for="GetEntriesByClient_invoiceId">invoiceId</label> <input type="number" id="GetEntriesByClient_invoiceId" data-parametro="invoiceId" data-tipo="entero" value="0" />
+<label for="GetEntriesByClient_branchId">branchId</label> <input type="number" id="GetEntriesByClient_branchId" data-parametro="branchId" data-tipo="entero" value="0" />
+<input type="button" value="Entradas del cliente" onclick="consultarInforme('GetEntriesByClient', '#m_GetEntriesByClient')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

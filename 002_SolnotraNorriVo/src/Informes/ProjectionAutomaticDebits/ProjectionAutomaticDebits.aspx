@@ -12,5 +12,6 @@
 <label for="opts_dateToComparative">dateToComparative</label> <input type="date" id="opts_dateToComparative" data-parametro="opts.dateToComparative" />
 </div>
 <input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('getMainProjectionServer')" />
+<input type="button" id="btnGrafico" value="Datos del gráfico" onclick="consultarInforme('getMainProjectionServerGraph')" />
 <div id="resultadoInforme"></div>
 </asp:Content>
