@@ -23,5 +23,85 @@
 <label>Motivo <input type="text" data-parametro="dato.plusu_descripc_anulada" /></label>
 <input type="button" value="Aplicar la acción" onclick="consultarInforme('GuardarAcciones', '#m_GuardarAcciones')" />
 </fieldset>
+<fieldset id="m_guardarFactura"><legend>Cortesía (plan especial)</legend>
+<label for="guardarFactura_identificacion">identificacion</label> <input type="text" id="guardarFactura_identificacion" data-parametro="identificacion" />
+<label for="guardarFactura_fechaInicio">fechaInicio</label> <input type="text" id="guardarFactura_fechaInicio" data-parametro="fechaInicio" />
+<label for="guardarFactura_fechaVcto">fechaVcto</label> <input type="text" id="guardarFactura_fechaVcto" data-parametro="fechaVcto" />
+<label for="guardarFactura_sucursalPlan">sucursalPlan</label> <input type="number" id="guardarFactura_sucursalPlan" data-parametro="sucursalPlan" data-tipo="entero" value="0" />
+<label for="guardarFactura_emailPromo">emailPromo</label> <input type="checkbox" id="guardarFactura_emailPromo" data-parametro="emailPromo" />
+<label for="guardarFactura_plan">plan</label> <input type="number" id="guardarFactura_plan" data-parametro="plan" data-tipo="entero" value="0" />
+<label for="guardarFactura_tiquetes">tiquetes</label> <input type="number" id="guardarFactura_tiquetes" data-parametro="tiquetes" data-tipo="entero" value="0" />
+<label for="guardarFactura_observaciones">observaciones</label> <input type="text" id="guardarFactura_observaciones" data-parametro="observaciones" />
+<input type="button" value="Guardar cortesía" onclick="consultarInforme('guardarFactura', '#m_guardarFactura')" />
+</fieldset>
+<fieldset id="m_CargarDetalleFacturaEnc"><legend>Encabezado de una factura</legend>
+<label for="CargarDetalleFacturaEnc_cc">cc</label> <input type="text" id="CargarDetalleFacturaEnc_cc" data-parametro="cc" />
+<label for="CargarDetalleFacturaEnc_fact">fact</label> <input type="text" id="CargarDetalleFacturaEnc_fact" data-parametro="fact" />
+<label for="CargarDetalleFacturaEnc_iddian">iddian</label> <input type="text" id="CargarDetalleFacturaEnc_iddian" data-parametro="iddian" />
+<input type="button" value="Encabezado de una factura" onclick="consultarInforme('CargarDetalleFacturaEnc', '#m_CargarDetalleFacturaEnc')" />
+</fieldset>
+<fieldset id="m_CargarDetalleFac"><legend>Líneas de una factura</legend>
+<label for="CargarDetalleFac_fact">fact</label> <input type="text" id="CargarDetalleFac_fact" data-parametro="fact" />
+<label for="CargarDetalleFac_iddian">iddian</label> <input type="text" id="CargarDetalleFac_iddian" data-parametro="iddian" />
+<label for="CargarDetalleFac_idsucursal">idsucursal</label> <input type="number" id="CargarDetalleFac_idsucursal" data-parametro="idsucursal" data-tipo="entero" value="0" />
+<input type="button" value="Líneas de una factura" onclick="consultarInforme('CargarDetalleFac', '#m_CargarDetalleFac')" />
+</fieldset>
+<fieldset id="m_ConsultadeCongelacion"><legend>Congelaciones de una factura</legend>
+<label for="ConsultadeCongelacion_getidplan">getidplan</label> <input type="text" id="ConsultadeCongelacion_getidplan" data-parametro="getidplan" />
+<label for="ConsultadeCongelacion_getidentificacion">getidentificacion</label> <input type="text" id="ConsultadeCongelacion_getidentificacion" data-parametro="getidentificacion" />
+<label for="ConsultadeCongelacion_factura">factura</label> <input type="number" id="ConsultadeCongelacion_factura" data-parametro="factura" data-tipo="entero" value="0" />
+<input type="button" value="Congelaciones de una factura" onclick="consultarInforme('ConsultadeCongelacion', '#m_ConsultadeCongelacion')" />
+</fieldset>
+<fieldset id="m_ConsultaHisticoCongelacion"><legend>Historial de congelaciones</legend>
+<label for="ConsultaHisticoCongelacion_factura">factura</label> <input type="number" id="ConsultaHisticoCongelacion_factura" data-parametro="factura" data-tipo="entero" value="0" />
+<input type="button" value="Historial de congelaciones" onclick="consultarInforme('ConsultaHisticoCongelacion', '#m_ConsultaHisticoCongelacion')" />
+</fieldset>
+<fieldset id="formFactura"><legend>Vender un plan</legend>
+<div id="resolucion"></div>
+<label>Identificación del cliente <input id="txtCliente" /></label>
+<label>Plan <select id="ddlPlan"></select></label>
+<label>Fecha de inicio <input id="txtFechaInicio" type="date" /></label>
+<label>Fecha de vencimiento <input id="txtFechaVencimiento" type="date" /></label>
+<label>Valor <input id="txtValor" type="number" /></label>
+<label>IVA <input id="txtIva" type="number" /></label>
+<label>Forma de pago <select id="ddlFormaPago"></select></label>
+<label>Valor pagado <input id="txtPago" type="number" /></label>
+<button type="button" id="btnFacturar" onclick="facturar()">Facturar</button>
+<div id="mensajeFactura"></div>
+</fieldset>
 <div id="resultadoInforme"></div>
+<script>
+// A plan sold to a client: the branch's resolution and next number (DIANCODIGO), the plans (cargarPlanes), the gym's payment
+// forms (CargarFormasdePago) and the invoice saved by GuardarFacturaGeneral with its plan line and the chosen payment form.
+var sede = '0';
+function llamar(metodo, datos) {
+    return $.ajax({ type: 'POST', url: 'Facturacion.aspx/' + metodo, data: JSON.stringify(datos || {}), contentType: 'application/json; charset=utf-8', dataType: 'json' });
+}
+function fecha(valor) { var p = valor.split('-'); return p[2] + '/' + p[1] + '/' + p[0]; }
+function cargarResolucion() {
+    llamar('DIANCODIGO').done(function (r) {
+        var d = r.d;
+        if (!d) { $('#resolucion').text('La sucursal no tiene resolución de facturación'); return; }
+        sede = d.User;
+        $('#resolucion').text('Resolución ' + d.dia_resolucion + ': próxima factura ' + (d.dia_numero_actual + 1));
+    });
+}
+function opciones(lista) { return $.map(lista || [], function (p) { return $('<option>').val(p.id).text(p.nombre).prop('outerHTML'); }).join(''); }
+function facturar() {
+    var plan = $('#ddlPlan option:selected'), forma = $('#ddlFormaPago option:selected'), valor = $('#txtValor').val(), iva = $('#txtIva').val() || '0', total = String(+valor + +iva);
+    var dato = [{ dato: [{ getidentificacion: $('#txtCliente').val(), getidplan: +plan.val(), getsucursalplan: sede, getComercial: '0', getfechainicio: fecha($('#txtFechaInicio').val()),
+            getfechavcto: fecha($('#txtFechaVencimiento').val()), getvalor: valor, getiva: iva, getdescuento: '0,00', getdescripcion: '', getmotivo: 'FACTURA', getmotivodesc: '',
+            getusuariodescCC: '', getcantidad: '1', getEmpresa: '0', getAutorizacion: '', getglo_cambioPlan: false, getBitBolsaDinero: false }],
+        dato2: [{ getcodigof: plan.val(), gettipof: 'Plan', getdescripcionf: plan.text(), getivaf: iva, getvaloruf: valor, getcantidadf: '1', gettotalf: total, isAdministration: 'false' }],
+        dato3: [], dato4: [{ getcodigopago: forma.val(), getformapago: forma.text(), getvalorpago: $('#txtPago').val() || total, getcomprobante: '', getdescripcion: '', getProveedorDatafono: '0' }], dato5: [] }];
+    llamar('GuardarFacturaGeneral', { dato: JSON.stringify(dato) })
+        .done(function (r) { $('#mensajeFactura').text('Factura ' + r.d + ' guardada'); cargarResolucion(); })
+        .fail(function (x) { $('#mensajeFactura').text((x.responseJSON && x.responseJSON.Message) || 'Error al facturar'); });
+}
+$(function () {
+    cargarResolucion();
+    llamar('cargarPlanes').done(function (r) { $('#ddlPlan').html(opciones(r.d)); });
+    llamar('CargarFormasdePago').done(function (r) { $('#ddlFormaPago').html(opciones(r.d)); });
+});
+</script>
 </asp:Content>
