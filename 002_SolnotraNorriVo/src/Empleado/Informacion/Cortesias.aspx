@@ -27,5 +27,39 @@
 <label>Sucursal <input type="text" data-parametro="dato.intsucursal" value="0" /></label>
 <input type="button" value="Congelar cortesías y abonados de la sede" onclick="consultarInforme('GuardarAccionesCongelacionMasiva', '#m_GuardarAccionesCongelacionMasiva')" />
 </fieldset>
+<fieldset id="m_ConsultarClientes"><legend>Buscar cliente</legend>
+<label for="ConsultarClientes_id">id</label> <input type="text" id="ConsultarClientes_id" data-parametro="id" />
+<input type="button" value="Buscar cliente" onclick="consultarInforme('ConsultarClientes', '#m_ConsultarClientes')" />
+</fieldset>
+<fieldset id="m_guardarCortesia"><legend>Guardar cortesía</legend>
+<label for="guardarCortesia_identificacion">identificacion</label> <input type="text" id="guardarCortesia_identificacion" data-parametro="identificacion" />
+<label for="guardarCortesia_fechaInicio">fechaInicio</label> <input type="date" id="guardarCortesia_fechaInicio" data-parametro="fechaInicio" />
+<label for="guardarCortesia_fechaVcto">fechaVcto</label> <input type="date" id="guardarCortesia_fechaVcto" data-parametro="fechaVcto" />
+<label for="guardarCortesia_sucursalPlan">sucursalPlan</label> <input type="number" id="guardarCortesia_sucursalPlan" data-parametro="sucursalPlan" data-tipo="entero" value="0" />
+<label for="guardarCortesia_emailPromo">emailPromo</label> <input type="checkbox" id="guardarCortesia_emailPromo" data-parametro="emailPromo" />
+<label for="guardarCortesia_plan">plan</label> <input type="number" id="guardarCortesia_plan" data-parametro="plan" data-tipo="entero" value="0" />
+<label for="guardarCortesia_tiquetes">tiquetes</label> <input type="number" id="guardarCortesia_tiquetes" data-parametro="tiquetes" data-tipo="entero" value="0" />
+<label for="guardarCortesia_observaciones">observaciones</label> <input type="text" id="guardarCortesia_observaciones" data-parametro="observaciones" />
+<label for="guardarCortesia_bComercial">bComercial</label> <input type="number" step="any" id="guardarCortesia_bComercial" data-parametro="bComercial" data-tipo="numero" value="0" />
+<label for="guardarCortesia_iva">iva</label> <input type="number" step="any" id="guardarCortesia_iva" data-parametro="iva" data-tipo="numero" value="0" />
+<label for="guardarCortesia_total">total</label> <input type="number" step="any" id="guardarCortesia_total" data-parametro="total" data-tipo="numero" value="0" />
+<label for="guardarCortesia_glo_idplan">glo_idplan</label> <input type="number" id="guardarCortesia_glo_idplan" data-parametro="glo_idplan" data-tipo="entero" value="0" />
+<label for="guardarCortesia_glo_trasladoPlan">glo_trasladoPlan</label> <input type="checkbox" id="guardarCortesia_glo_trasladoPlan" data-parametro="glo_trasladoPlan" />
+<label for="guardarCortesia_glo_trasladoPlancant">glo_trasladoPlancant</label> <input type="number" id="guardarCortesia_glo_trasladoPlancant" data-parametro="glo_trasladoPlancant" data-tipo="entero" value="0" />
+<label for="guardarCortesia_glo_trasladoPlancc">glo_trasladoPlancc</label> <input type="text" id="guardarCortesia_glo_trasladoPlancc" data-parametro="glo_trasladoPlancc" />
+<label for="guardarCortesia_glo_trasladoPlanNcort">glo_trasladoPlanNcort</label> <input type="number" id="guardarCortesia_glo_trasladoPlanNcort" data-parametro="glo_trasladoPlanNcort" data-tipo="entero" value="0" />
+<input type="button" value="Guardar cortesía" onclick="consultarInforme('guardarCortesia', '#m_guardarCortesia')" />
+</fieldset>
+<fieldset id="m_cargarCortesias"><legend>Cortesías del gimnasio</legend>
+<input type="button" value="Cortesías del gimnasio" onclick="consultarInforme('cargarCortesias', '#m_cargarCortesias')" />
+</fieldset>
+<fieldset id="m_cargarEditarCortesias"><legend>Ver una cortesía</legend>
+<label for="cargarEditarCortesias_id">id</label> <input type="number" id="cargarEditarCortesias_id" data-parametro="id" data-tipo="entero" value="0" />
+<input type="button" value="Ver una cortesía" onclick="consultarInforme('cargarEditarCortesias', '#m_cargarEditarCortesias')" />
+</fieldset>
+<fieldset id="m_ConsultaHisticoCongelacion"><legend>Historial de congelaciones</legend>
+<label for="ConsultaHisticoCongelacion_factura">factura</label> <input type="number" id="ConsultaHisticoCongelacion_factura" data-parametro="factura" data-tipo="entero" value="0" />
+<input type="button" value="Historial de congelaciones" onclick="consultarInforme('ConsultaHisticoCongelacion', '#m_ConsultaHisticoCongelacion')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

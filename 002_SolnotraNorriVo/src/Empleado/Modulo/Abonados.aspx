@@ -28,5 +28,25 @@
 <label>idAbonado <input type="number" data-parametro="idAbonado" data-tipo="entero" value="0" /></label>
 <input type="button" value="Ver productos" onclick="consultarInforme('CargarDetalleAbonadosProductos', '#m_CargarDetalleAbonadosProductos')" />
 </fieldset>
+<fieldset id="m_GetTiquetesPlan"><legend>Tiquetes del plan del abonado</legend>
+<label for="GetTiquetesPlan_idAbonado">idAbonado</label> <input type="number" id="GetTiquetesPlan_idAbonado" data-parametro="idAbonado" data-tipo="entero" value="0" />
+<input type="button" value="Tiquetes del plan del abonado" onclick="consultarInforme('GetTiquetesPlan', '#m_GetTiquetesPlan')" />
+</fieldset>
+<fieldset id="m_ConsultadeCongelacion"><legend>¿Se puede congelar?</legend>
+<label for="ConsultadeCongelacion_getidplan">getidplan</label> <input type="text" id="ConsultadeCongelacion_getidplan" data-parametro="getidplan" />
+<label for="ConsultadeCongelacion_getidentificacion">getidentificacion</label> <input type="text" id="ConsultadeCongelacion_getidentificacion" data-parametro="getidentificacion" />
+<label for="ConsultadeCongelacion_factura">factura</label> <input type="number" id="ConsultadeCongelacion_factura" data-parametro="factura" data-tipo="entero" value="0" />
+<input type="button" value="¿Se puede congelar?" onclick="consultarInforme('ConsultadeCongelacion', '#m_ConsultadeCongelacion')" />
+</fieldset>
+<fieldset id="m_GuardarAcciones" data-texto="dato" data-arreglo=""><legend>Anular, congelar o descongelar un abono</legend>
+<label>Acción <select data-parametro="dato.strTipoAccionUpd"><option>Anular</option><option>Congelar</option><option>Descongelar</option></select></label>
+<label>Número <input type="text" data-parametro="dato.plusu_numero_fact" /></label>
+<input type="hidden" data-parametro="dato.plusu_fkdia_codigo" value="0" />
+<label>Desde <input type="text" data-parametro="dato.plusu_fecha_inicio" placeholder="aaaa/mm/dd" /></label>
+<label>Hasta <input type="text" data-parametro="dato.plusu_fecha_vcto" placeholder="aaaa/mm/dd" /></label>
+<label>Días <input type="text" data-parametro="dato.plusu_dias_congelados" value="0" /></label>
+<label>Motivo <input type="text" data-parametro="dato.plusu_descripc_anulada" /></label>
+<input type="button" value="Aplicar la acción" onclick="consultarInforme('GuardarAcciones', '#m_GuardarAcciones')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

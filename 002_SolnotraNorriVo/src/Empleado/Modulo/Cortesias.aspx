@@ -46,5 +46,17 @@
 <label>Motivo <input type="text" data-parametro="dato.plusu_descripc_anulada" /></label>
 <input type="button" value="Aplicar la acción" onclick="consultarInforme('GuardarAcciones', '#m_GuardarAcciones')" />
 </fieldset>
+<fieldset id="m_ConsultarClientes"><legend>Buscar cliente</legend>
+<label for="ConsultarClientes_id">id</label> <input type="text" id="ConsultarClientes_id" data-parametro="id" />
+<input type="button" value="Buscar cliente" onclick="consultarInforme('ConsultarClientes', '#m_ConsultarClientes')" />
+</fieldset>
+<fieldset id="m_CargarDetalleAbonados"><legend>Detalle de una cortesía</legend>
+<label for="CargarDetalleAbonados_idAbonado">idAbonado</label> <input type="number" id="CargarDetalleAbonados_idAbonado" data-parametro="idAbonado" data-tipo="entero" value="0" />
+<input type="button" value="Detalle de una cortesía" onclick="consultarInforme('CargarDetalleAbonados', '#m_CargarDetalleAbonados')" />
+</fieldset>
+<fieldset id="m_ConsultaHisticoCongelacion"><legend>Historial de congelaciones</legend>
+<label for="ConsultaHisticoCongelacion_factura">factura</label> <input type="number" id="ConsultaHisticoCongelacion_factura" data-parametro="factura" data-tipo="entero" value="0" />
+<input type="button" value="Historial de congelaciones" onclick="consultarInforme('ConsultaHisticoCongelacion', '#m_ConsultaHisticoCongelacion')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>
