@@ -11,5 +11,17 @@
 <label for="rpt_comercial">Vendedor (0: todos)</label> <input type="text" id="rpt_comercial" data-parametro="rpt.ddlcomercialEmpleado" value="0" />
 </div>
 <input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('CargarReporte')" />
+<fieldset id="m_GetContractsToPrint"><legend>Imprimir contratos</legend>
+<label for="GetContractsToPrint_lista">Números de los contratos (separados por coma)</label> <input type="text" id="GetContractsToPrint_lista" />
+<input type="hidden" id="GetContractsToPrint_json" data-parametro="contractsToPrint" data-tipo="json" />
+<input type="button" value="Contratos para imprimir" onclick="$('#GetContractsToPrint_json').val(JSON.stringify($.map($('#GetContractsToPrint_lista').val().split(','), function (n) { return parseInt(n, 10); }))); consultarInforme('GetContractsToPrint', '#m_GetContractsToPrint')" />
+</fieldset>
+<fieldset id="m_Preguntas"><legend>Preguntas de un contrato</legend>
+<label for="Preguntas_cdcontrato">Contrato</label> <input type="number" id="Preguntas_cdcontrato" data-parametro="cdcontrato" data-tipo="entero" value="0" />
+<input type="button" value="Ver preguntas" onclick="consultarInforme('Preguntas', '#m_Preguntas')" />
+</fieldset>
+<fieldset id="m_CargarDatos"><legend>Encabezado del informe</legend>
+<input type="button" value="Encabezado del informe" onclick="consultarInforme('CargarDatos', '#m_CargarDatos')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

@@ -25,5 +25,17 @@
 <label>Hasta <input type="date" data-parametro="fechaHasta" /></label>
 <input type="button" value="Buscar campañas" onclick="consultarInforme('CargarReporteCodigosCampanas', '#m_CargarReporteCodigosCampanas')" />
 </fieldset>
+<fieldset id="m_CargarCodigosPromocionalesCampana"><legend>Códigos de las campañas</legend>
+<input type="button" value="Códigos de las campañas" onclick="consultarInforme('CargarCodigosPromocionalesCampana', '#m_CargarCodigosPromocionalesCampana')" />
+</fieldset>
+<fieldset id="m_CargarCodigosPromocionalesFiltro"><legend>Abrir una campaña</legend>
+<label for="CargarCodigosPromocionalesFiltro_idCampana">idCampana</label> <input type="text" id="CargarCodigosPromocionalesFiltro_idCampana" data-parametro="idCampana" />
+<input type="button" value="Abrir una campaña" onclick="consultarInforme('CargarCodigosPromocionalesFiltro', '#m_CargarCodigosPromocionalesFiltro')" />
+</fieldset>
+<fieldset id="m_consultarCodigoCreadoCampanas"><legend>¿El código ya está en una campaña?</legend>
+<label for="consultarCodigoCreadoCampanas_codigoPromocional">codigoPromocional</label> <input type="text" id="consultarCodigoCreadoCampanas_codigoPromocional" data-parametro="codigoPromocional" />
+<label for="consultarCodigoCreadoCampanas_ddlPlan">ddlPlan</label> <input type="text" id="consultarCodigoCreadoCampanas_ddlPlan" data-parametro="ddlPlan" />
+<input type="button" value="¿El código ya está en una campaña?" onclick="consultarInforme('consultarCodigoCreadoCampanas', '#m_consultarCodigoCreadoCampanas')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>
