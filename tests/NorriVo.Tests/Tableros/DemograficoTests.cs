@@ -27,6 +27,8 @@ namespace NorriVo.Tests.Tableros
             var proyeccion = JArray.Parse(Pagina.Web(suc, "/Informes/InfProyeccionClientes.aspx?id=1", typeof(InfProyeccionClientes), "cargarInforme",
                 0, dia.AddDays(2), dia.AddDays(3), true));
             Assert.All(proyeccion, p => Assert.Equal("0", (string)p["cancelacionesRecurrencia"]));
+            // The projection's default branch 0 is all branches: the plan sold in the test's branch counts.
+            Assert.Equal(1, new NorriVo.Core.BLL.PlanesUsuarioBll(1).listaPlanesActivosByCodigoSucursalFecha(1, 0, 0, dia.AddDays(2), dia.AddDays(3)).Rows.Count);
         }
     }
 }
