@@ -14,6 +14,21 @@
 <label>Productos <textarea data-parametro="Jsondato.DetalleProductos" data-tipo="json">[{"codigo":"1","tipoProducto":"Plan","iva":"0","valorUnitario":"0","Cantidad":"1","Total":"0","porcentajeIva":"0"}]</textarea></label>
 <input type="button" value="Guardar cortesía" onclick="consultarInforme('guardarAbonado', '#m_guardarAbonado')" />
 </fieldset>
+<fieldset id="m_guardarAbonadoTranslado" data-texto="Jsondato" data-arreglo=""><legend>Trasladar una cortesía a otro cliente</legend>
+<label>Cortesía (número) <input type="text" data-parametro="Jsondato.numeroFactura" /></label>
+<label>Cliente que la tiene <input type="text" data-parametro="Jsondato.trasladoPlancc" /></label>
+<label>Cliente que la recibe <input type="text" data-parametro="Jsondato.identificacion" /></label>
+<label>Plan <input type="number" data-parametro="Jsondato.idPlan" data-tipo="entero" value="1" /></label>
+<label>Desde <input type="date" data-parametro="Jsondato.fechaInicio" /></label>
+<label>Hasta <input type="date" data-parametro="Jsondato.fechaFinal" /></label>
+<label>Sucursal del plan <input type="number" data-parametro="Jsondato.idSucursalPlan" data-tipo="entero" value="1" /></label>
+<label>Observaciones <input type="text" data-parametro="Jsondato.observaciones" /></label>
+<label>Traslados anteriores <input type="number" data-parametro="Jsondato.cantidadCambio" data-tipo="entero" value="0" /></label>
+<input type="hidden" data-parametro="Jsondato.subTotal Jsondato.iva Jsondato.idcomercial Jsondato.idFactura Jsondato.numRes" data-tipo="entero" value="0" />
+<input type="hidden" data-parametro="Jsondato.nitEmpresa" value="" />
+<label>Productos <textarea data-parametro="Jsondato.DetalleProductos" data-tipo="json">[{"codigo":"1","tipoProducto":"Plan","iva":"0","valorUnitario":"0","Cantidad":"1","Total":"0","porcentajeIva":"0"}]</textarea></label>
+<input type="button" value="Trasladar cortesía" onclick="consultarInforme('guardarAbonadoTranslado', '#m_guardarAbonadoTranslado')" />
+</fieldset>
 <fieldset id="m_ConsultaAbonadosFiltro"><legend>Cortesías</legend>
 <label>Desde <input type="date" data-parametro="fechadesde" /></label>
 <label>Hasta <input type="date" data-parametro="fechahasta" /></label>
