@@ -3,4 +3,15 @@
 <asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hdCdGimnasio" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hdEmpresa" runat="server"></asp:HiddenField>
+<h3>Mis citas médicas</h3>
+<script src="/Scripts/informes.js"></script>
+<script type="text/javascript">$.ajaxPrefilter(function (o) { o.url = o.url.replace(/^\/\/+/, '/'); }); // the menu may link the page as //Cliente/...</script>
+<fieldset id="m_CargarCitas"><legend>Mis citas</legend>
+<input type="button" value="Consultar mis citas" onclick="consultarInforme('CargarCitas', '#m_CargarCitas')" />
+</fieldset>
+<fieldset id="m_EliminarCita"><legend>Cancelar una cita</legend>
+<label>Cita (idCita) <input type="text" data-parametro="idCita" /></label>
+<input type="button" value="Cancelar cita" onclick="consultarInforme('EliminarCita', '#m_EliminarCita')" />
+</fieldset>
+<div id="resultadoInforme"></div>
 </asp:Content>

@@ -8,6 +8,7 @@ Cliente (identificación) <input type="text" id="txtCliente" /> <input type="but
 <input type="button" id="btnImprimir" value="Imprimir" onclick="window.print()" /></p>
 <div id="divMensaje"></div>
 <div id="divImpresion"></div>
+<script src="ImpresionHistoria.js"></script>
 <script type="text/javascript">
   // The page's web methods: getConsultation lists the consultations of a client in a branch between two dates;
   // getConsultationDetail gives the print of the chosen ones (and logs the print with its reason), getSignature the
@@ -27,33 +28,12 @@ Cliente (identificación) <input type="text" id="txtCliente" /> <input type="but
       })));
     });
   }
-  function nombre(n) { return String(n).replace(/([a-z])([A-Z])/g, '$1 $2'); }
-  // An object as its named values, a list as a table of its items; empty values are left out.
-  function pintar(valor) {
-    if ($.isArray(valor)) {
-      if (!valor.length) return null;
-      if (typeof valor[0] !== 'object') return $('<p>').text(valor.join(', '));
-      return $('<div>').append($.map(valor, function (v) { return pintar(v); }));
-    }
-    var dl = $('<dl>');
-    $.each(valor || {}, function (k, v) {
-      if (k === '__type' || v === null || v === '' || v === undefined) return;
-      if (typeof v === 'object') { var d = pintar(v); if (d) dl.append($('<dt>').text(nombre(k)), $('<dd>').append(d)); }
-      else dl.append($('<dt>').text(nombre(k)), $('<dd>').text(v));
-    });
-    return dl;
-  }
   function imprimir() {
     var ids = $('.consulta:checked').map(function () { return parseInt($(this).val(), 10); }).get();
     if (!ids.length) { $('#divMensaje').text('Seleccione las consultas a imprimir'); return; }
     metodo('getConsultationDetail', { consultations: ids, reason: $('#txtMotivo').val() }, function (l) {
-      $('#divImpresion').empty().append($.map(l || [], function (h) { return $('<div class="historia">').append(pintar(h)); }));
-      metodo('getSignature', { consultations: ids }, function (f) {
-        $.each(f || [], function (i, s) {
-          $('#divImpresion').append($('<p>').text('Firma del profesional ' + s.employedID + ' (registro ' + (s.register || '') + ')'),
-            s.signature ? $('<img>').attr('src', 'data:image/png;base64,' + s.signature) : '');
-        });
-      });
+      $('#divImpresion').empty().append($.map(l || [], function (h) { return $('<div class="historia">').append(pintarHistoria(h)); }));
+      metodo('getSignature', { consultations: ids }, function (f) { pintarFirmas('#divImpresion', f); });
     });
   }
 </script>
