@@ -228,6 +228,8 @@ namespace NorriVo.Core.BLL
             using (AbstractEntityDataContext dc = instanciaOBJCn())
             {
                 var paciente = (from c in dc.gim_clientes
+                                join s in dc.gim_sucursales on new { suc = c.cli_sucursal, gym = c.cdgimnasio } equals new { suc = (int?)s.suc_intpkIdentificacion, gym = s.cdgimnasio } into sucursales
+                                from s in sucursales.DefaultIfEmpty()
                                 where c.cdgimnasio == IdEmpresa && c.cli_identifi == identificacion
                                 select new
                                 {
@@ -240,7 +242,28 @@ namespace NorriVo.Core.BLL
                                     c.cli_mail,
                                     c.cli_telefono,
                                     c.cli_celular,
-                                    c.cli_estado
+                                    c.cli_estado,
+                                    // the patient's update page reads the rest of the client's data
+                                    c.cli_fecha_nacimien,
+                                    c.cli_direccio,
+                                    c.cli_telefono_oficina,
+                                    c.cli_sexo,
+                                    c.cli_rh,
+                                    c.cli_numero_hijos,
+                                    c.cli_nombre_Allamar,
+                                    c.cli_telefono_emergencia,
+                                    c.cli_Parentesco,
+                                    c.cli_barrio,
+                                    c.cli_intestrato,
+                                    c.cli_cod_como_supo,
+                                    c.cli_intmediotransp,
+                                    c.cli_universidad,
+                                    c.cli_dispositivo,
+                                    c.cli_intepsc,
+                                    c.cli_tipoAfiliacion,
+                                    c.cli_intentmedicinaprepa,
+                                    pro_codigo = c.cli_profesion,
+                                    suc_strNombre = s == null ? "" : s.suc_strNombre
                                 }).ToList();
                 return new FuncionesGenerales().LINQToDataTable(paciente);
             }
