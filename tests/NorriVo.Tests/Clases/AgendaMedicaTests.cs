@@ -4,6 +4,7 @@ using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Helpers;
 using Solnotra.NorriVo.AppCode;
+using Solnotra.NorriVo.Cliente;
 using Solnotra.NorriVo.Cliente.CitaMedica;
 using Solnotra.NorriVo.Medisoft.Citas;
 using Xunit;
@@ -55,6 +56,42 @@ namespace NorriVo.Tests.Clases
                 var calendario = Cliente_CitasMedicas_ReservarCita.cargarCalendario("1", DateTime.Today);
                 Assert.Contains(calendario, s => Convert.ToDateTime(s.start) == dia.AddHours(5.5));
                 Assert.DoesNotContain(calendario, s => Convert.ToDateTime(s.start) == dia.AddHours(5));
+            });
+        }
+
+        [Fact]
+        public void TheAgendaPageListsTheAgendaAndTheMembersCalendarGivesTheChosenProfessionalsSlots()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdplusu;
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                DateTime dia = DateTime.Today.AddDays(new Random().Next(3001, 5000));
+                var sesion = SesionEmpleado.Crear();
+                SesionEmpleado.Entrar(sesion, "/Medisoft/Citas/Agenda.aspx?id=1");
+                Datos.Especialista();
+                var agendaBll = new AgendaBll(1);
+                int id = agendaBll.insertarAgenda(new tblAgenda { timHoraInicial = new TimeSpan(5, 0, 0), timHoraFinal = new TimeSpan(6, 0, 0), intIntervalo = 30,
+                    datFechaInicialVigencia = dia, datFechaFinalVigencia = dia, bitLunes = true, bitMartes = true, bitMiercoles = true, bitJueves = true, bitViernes = true,
+                    bitSabado = true, bitDomingo = true, intEmpresa = 1, bitActivo = true, strUsuarioCreacion = sesion.NombreUsuario, datFechaCreacion = DateTime.Now });
+                agendaBll.insertarAgendaProfesional(new tblAgendaProfesional { intFkAgenda = id, strIdentificacionEmpleado = "1000000001", intIdSucursal = 1, intEmpresa = 1,
+                    bitActivo = true, strUsuarioCreacion = sesion.NombreUsuario, datFechaCreacion = DateTime.Now });
+
+                // The agenda page lists it with its branch (the list read columns the agendas did not carry).
+                var agenda = Agenda.consultarAgendaProfesional().Single(a => a.intPkAgenda == id);
+                Assert.Equal("1000000001", agenda.strIdentificacionEmpleado);
+                Assert.False(string.IsNullOrEmpty(agenda.suc_strNombre));
+
+                // The member's booking page offers the slots of the professional he picks (they were filtered by specialty).
+                var configuracion = new ConfiguracionBll(1);
+                if (configuracion.GetConfiguration(1) == null)
+                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+                string correo = "medico" + cedula + "@example.com";
+                Assert.True(new UsuariosBll().Insert(new gim_usuarios { usu_documento = cedula, usu_usuario = correo, usu_contrasena = new CryptoMD5().GetMD5("Clave123"),
+                    usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1));
+                SesionEmpleado.Entrar(null, "/Cliente/ReservarCitaMedica.aspx?id=1");
+                Assert.True(new RegistrarSesion().registrarInicioSesion_Cliente(1, 1, correo));
+                Assert.Contains(ReservarCitaMedica.cargarCalendario("1000000001", DateTime.Today), s => Convert.ToDateTime(s.start) == dia.AddHours(5));
             });
         }
     }
