@@ -14,6 +14,7 @@
 <input type="button" value="Consultar sus objetivos del registro" onclick="consultarInforme('CargarObjetivosRegistro', '#m_cliente')" />
 <label>Encuesta (key de la lista) <input type="text" id="txtEncuesta" /></label>
 <input type="button" value="Ver las respuestas de la encuesta" onclick="respuestas()" />
+<input type="button" value="Imprimir" onclick="window.print()" />
 </fieldset>
 <div id="m_cliente"></div><div id="m_ninguno"></div>
 <div id="resultadoInforme"></div>
