@@ -14,12 +14,46 @@
     lector.onload = function () { $('#hdArchivo').val(String(lector.result).split(',')[1] || ''); $('#hdTipoArchivo').val(f.type); };
     lector.readAsDataURL(f);
   }
+  // The patient's data of the appointment (getDataAppointment) fills the update form.
+  function traerPaciente() {
+    $.ajax({ type: 'POST', url: window.location.pathname + '/getDataAppointment', data: '{}', contentType: 'application/json; charset=utf-8', dataType: 'json' })
+      .done(function (r) { var p = (r.d && r.d.patient) || {}; $('#m_updateClient [data-parametro]').each(function () { var v = p[$(this).attr('data-parametro').split('.')[1]]; $(this).val(v == null ? '' : v); }); })
+      .fail(function (x) { MostrarError((x.responseJSON && x.responseJSON.Message) || x.statusText); });
+  }
   // Lists of the consultation are written as JSON: [{"masterID":1,"observation":"..."}] for objectives, histories and
   // exercises (the master ids of the lists below), [{"id":1,"value":"..."}] for the others.
 </script>
 <h4>Cita y paciente</h4>
 <fieldset id="m_getDataAppointment"><legend>Datos de la cita y del paciente</legend>
 <input type="button" value="Datos de la cita y del paciente" onclick="consultarInforme('getDataAppointment', '#m_getDataAppointment')" />
+</fieldset>
+<fieldset id="m_updateClient"><legend>Actualizar los datos del paciente</legend>
+<input type="button" value="Traer los datos del paciente" onclick="traerPaciente()" />
+<label>Tipo de identificación (id) <input type="text" data-parametro="patient.typeID" /></label>
+<label>Nombres <input type="text" data-parametro="patient.nameClient" /></label>
+<label>Apellidos <input type="text" data-parametro="patient.lastNameClient" /></label>
+<label>Fecha de nacimiento <input type="text" data-parametro="patient.birthDateClient" /></label>
+<label>Dirección <input type="text" data-parametro="patient.addressClient" /></label>
+<label>Teléfono <input type="text" data-parametro="patient.phoneClient" /></label>
+<label>Teléfono de oficina <input type="text" data-parametro="patient.officePhoneClient" /></label>
+<label>Celular <input type="text" data-parametro="patient.cellPhoneClient" /></label>
+<label>Correo <input type="text" data-parametro="patient.mailClient" /></label>
+<label>Género (id) <input type="text" data-parametro="patient.genderClient" /></label>
+<label>Universidad <input type="text" data-parametro="patient.universityClient" /></label>
+<label>Profesión (id) <input type="text" data-parametro="patient.professionClient" /></label>
+<label>Barrio (id) <input type="text" data-parametro="patient.neighborhoodClient" /></label>
+<label>Estrato (id) <input type="text" data-parametro="patient.stratumClient" /></label>
+<label>¿Cómo nos conoció? (id) <input type="text" data-parametro="patient.referenceClient" /></label>
+<label>RH <input type="text" data-parametro="patient.rhClient" /></label>
+<label>Número de hijos <input type="text" data-parametro="patient.numberChildrenClient" /></label>
+<label>Contacto <input type="text" data-parametro="patient.nameContactClient" /></label>
+<label>Teléfono del contacto <input type="text" data-parametro="patient.phoneContactClient" /></label>
+<label>Parentesco <input type="text" data-parametro="patient.relationshipContactClient" /></label>
+<label>Medio de transporte (id) <input type="text" data-parametro="patient.conveyanceClient" /></label>
+<label>Medicina prepagada (id) <input type="text" data-parametro="patient.prepaidHealthClient" /></label>
+<label>EPS (id) <input type="text" data-parametro="patient.epsClient" /></label>
+<label>Tipo de afiliación <input type="text" data-parametro="patient.affiliationTypeClient" /></label>
+<input type="button" value="Actualizar paciente" onclick="consultarInforme('updateClient', '#m_updateClient')" />
 </fieldset>
 <fieldset id="m_getContentClinicHistory"><legend>Historia clínica del paciente (secciones y valores anteriores)</legend>
 <input type="button" value="Historia clínica del paciente (secciones y valores anteriores)" onclick="consultarInforme('getContentClinicHistory', '#m_getContentClinicHistory')" />
