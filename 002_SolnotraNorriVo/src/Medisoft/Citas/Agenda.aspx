@@ -42,8 +42,8 @@
 <fieldset><legend>Agenda de un profesional</legend>
 <label>Sede <asp:DropDownList ID="ddlSucursales" runat="server"></asp:DropDownList></label>
 <label>Profesional <asp:DropDownList ID="ddlProfesionales" runat="server"></asp:DropDownList></label>
-<label>Hora inicial <asp:TextBox ID="txtHoraInicial" runat="server" type="time"></asp:TextBox></label>
-<label>Hora final <asp:TextBox ID="txtHoraFinal" runat="server" type="time"></asp:TextBox></label>
+<label>Hora inicial (hh:mm) <asp:TextBox ID="txtHoraInicial" runat="server"></asp:TextBox></label>
+<label>Hora final (hh:mm) <asp:TextBox ID="txtHoraFinal" runat="server"></asp:TextBox></label>
 <label>Intervalo de las citas (minutos) <asp:DropDownList ID="ddlIntervaloCita" runat="server">
 <asp:ListItem Value="-1" Text="Seleccionar"></asp:ListItem>
 <asp:ListItem Value="15" Text="15"></asp:ListItem>
@@ -51,8 +51,8 @@
 <asp:ListItem Value="30" Text="30"></asp:ListItem>
 <asp:ListItem Value="60" Text="60"></asp:ListItem>
 </asp:DropDownList></label>
-<label>Vigencia inicial <asp:TextBox ID="txtVigenciaInicial" runat="server" type="date"></asp:TextBox></label>
-<label>Vigencia final <asp:TextBox ID="txtVigenciaFinal" runat="server" type="date"></asp:TextBox></label>
+<label>Vigencia inicial (aaaa-mm-dd) <asp:TextBox ID="txtVigenciaInicial" runat="server"></asp:TextBox></label>
+<label>Vigencia final (aaaa-mm-dd) <asp:TextBox ID="txtVigenciaFinal" runat="server"></asp:TextBox></label>
 <asp:CheckBox ID="chkLunes" runat="server" Text="Lunes"></asp:CheckBox>
 <asp:CheckBox ID="chkMartes" runat="server" Text="Martes"></asp:CheckBox>
 <asp:CheckBox ID="chkMiercoles" runat="server" Text="Miércoles"></asp:CheckBox>
