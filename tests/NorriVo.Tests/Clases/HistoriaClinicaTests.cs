@@ -48,5 +48,26 @@ namespace NorriVo.Tests.Clases
                 Assert.Equal("Bajar de peso", impresion.consultation.objetives.Single().valueAux3);
             });
         }
+
+        [Fact]
+        public void TheClinicalHistoryUpdatesThePatientsData()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdplusu;
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                var sesion = SesionEmpleado.Crear();
+                sesion.especialityid = 1; sesion.especiality = "Médico";
+                SesionEmpleado.Entrar(sesion, "/Empleado/ModuloMedico/HistoriaClinica.aspx?id=1&type=2&idClient=" + cedula);
+                // The form as the page fills it from the appointment's patient, with what the user adds (the identity
+                // document is checked against its RIPS equivalence, seed 821).
+                var paciente = Empleado_ModuloMedico_HistoriaClinica.getDataAppointment().patient;
+                foreach (var campo in paciente.GetType().GetProperties().Where(c => c.PropertyType == typeof(string) && c.GetValue(paciente) == null))
+                    campo.SetValue(paciente, ""); // an empty box of the form
+                paciente.typeID = "1"; paciente.birthDateClient = "1990/05/10"; paciente.rhClient = "O+"; paciente.phoneClient = "6041234567"; paciente.cellPhoneClient = "3001234567"; paciente.genderClient = "1"; paciente.mailClient = "paciente" + cedula + "@example.com";
+                Assert.True(Empleado_ModuloMedico_HistoriaClinica.updateClient(paciente));
+                Assert.Equal("O+", new ClientesBll().GetClienteByIdentificacionYGym(cedula, 1).cli_rh);
+            });
+        }
     }
 }
