@@ -114,19 +114,19 @@
 <input type="button" value="Guardar la consulta del médico" onclick="consultarInforme('saveConsultationDoctor', '#m_saveConsultationDoctor')" />
 </fieldset>
 <fieldset id="m_saveConsultationPhysiotherapist"><legend>Guardar la consulta del fisioterapeuta</legend>
-<label>Consulta (JSON con los campos de la consulta de su especialidad) <input type="text" data-parametro="consultation" data-tipo="json" value='{}' /></label>
+<label>Consulta (JSON con los campos de la consulta de su especialidad; las listas como en la del médico) <textarea data-parametro="consultation" data-tipo="json" rows="3" cols="100">{"companionName":"","currentDisease":"","referredTo":[],"diagnostics":[],"objetives":[],"personalHistory":[],"familyBackground":[],"sportsBackground":[],"occupationalHistory":[],"medicine":[],"nutritionalSupplement":[],"feedingSchedule":[],"recommendedExercises":[],"contraindicatedExercises":[],"evaluationBySystems":[],"files":[],"flexibility":[],"AMA":[],"bodySegment":[]}</textarea></label>
 <label>Cerrar la historia (la cita queda atendida) <input type="checkbox" data-parametro="closeFile" /></label>
 <input type="hidden" data-parametro="performFields" data-tipo="json" value='{"performFields":[]}' />
 <input type="button" value="Guardar la consulta del fisioterapeuta" onclick="consultarInforme('saveConsultationPhysiotherapist', '#m_saveConsultationPhysiotherapist')" />
 </fieldset>
 <fieldset id="m_saveConsultationEvaluator"><legend>Guardar la consulta del evaluador</legend>
-<label>Consulta (JSON con los campos de la consulta de su especialidad) <input type="text" data-parametro="consultation" data-tipo="json" value='{}' /></label>
+<label>Consulta (JSON con los campos de la consulta de su especialidad; las listas como en la del médico) <textarea data-parametro="consultation" data-tipo="json" rows="3" cols="100">{"companionName":"","currentDisease":"","referredTo":[],"diagnostics":[],"objetives":[],"personalHistory":[],"familyBackground":[],"sportsBackground":[],"occupationalHistory":[],"medicine":[],"nutritionalSupplement":[],"feedingSchedule":[],"recommendedExercises":[],"contraindicatedExercises":[],"evaluationBySystems":[],"files":[],"flexibility":[],"AMA":[],"bodySegment":[]}</textarea></label>
 <label>Cerrar la historia (la cita queda atendida) <input type="checkbox" data-parametro="closeFile" /></label>
 <input type="hidden" data-parametro="performFields" data-tipo="json" value='{"performFields":[]}' />
 <input type="button" value="Guardar la consulta del evaluador" onclick="consultarInforme('saveConsultationEvaluator', '#m_saveConsultationEvaluator')" />
 </fieldset>
 <fieldset id="m_saveConsultationNutritionist"><legend>Guardar la consulta del nutricionista</legend>
-<label>Consulta (JSON con los campos de la consulta de su especialidad) <input type="text" data-parametro="consultation" data-tipo="json" value='{}' /></label>
+<label>Consulta (JSON con los campos de la consulta de su especialidad; las listas como en la del médico) <textarea data-parametro="consultation" data-tipo="json" rows="3" cols="100">{"companionName":"","currentDisease":"","referredTo":[],"diagnostics":[],"objetives":[],"personalHistory":[],"familyBackground":[],"sportsBackground":[],"occupationalHistory":[],"medicine":[],"nutritionalSupplement":[],"feedingSchedule":[],"recommendedExercises":[],"contraindicatedExercises":[],"evaluationBySystems":[],"files":[],"flexibility":[],"AMA":[],"bodySegment":[]}</textarea></label>
 <label>Cerrar la historia (la cita queda atendida) <input type="checkbox" data-parametro="closeFile" /></label>
 <input type="hidden" data-parametro="performFields" data-tipo="json" value='{"performFields":[]}' />
 <input type="button" value="Guardar la consulta del nutricionista" onclick="consultarInforme('saveConsultationNutritionist', '#m_saveConsultationNutritionist')" />
