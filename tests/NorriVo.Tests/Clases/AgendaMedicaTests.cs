@@ -47,7 +47,7 @@ namespace NorriVo.Tests.Clases
                 // The member, signed in, finds the half hour still free in the booking calendar.
                 var configuracion = new ConfiguracionBll(1); // the gym's settings row, as the gym's creation saves it (gym 1 of db/seed has none)
                 if (configuracion.GetConfiguration(1) == null)
-                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
                 string correo = "cita" + cedula + "@example.com";
                 Assert.True(new UsuariosBll().Insert(new gim_usuarios { usu_documento = cedula, usu_usuario = correo, usu_contrasena = new CryptoMD5().GetMD5("Clave123"),
                     usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1));
@@ -85,7 +85,7 @@ namespace NorriVo.Tests.Clases
                 // The member's booking page offers the slots of the professional he picks (they were filtered by specialty).
                 var configuracion = new ConfiguracionBll(1);
                 if (configuracion.GetConfiguration(1) == null)
-                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
                 string correo = "medico" + cedula + "@example.com";
                 Assert.True(new UsuariosBll().Insert(new gim_usuarios { usu_documento = cedula, usu_usuario = correo, usu_contrasena = new CryptoMD5().GetMD5("Clave123"),
                     usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1));

@@ -114,7 +114,7 @@ namespace NorriVo.Tests.Facturacion
             {
                 var configuracion = new ConfiguracionBll(1);
                 if (configuracion.GetConfiguration(1) == null) // the general settings row, as the settings page saves it
-                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
                 Vender();
                 var cuenta = new NorriVo.Core.Entidades.eDataDebitAccount { clientID = Cliente, holderIdType = 1, holderID = Cliente, holderName = "Ana Prueba", accountType = 1,
                     numberAccount = "0013" + Cliente, bankID = new BankBll().get().Single(b => b.bankCode == "012").bankID };

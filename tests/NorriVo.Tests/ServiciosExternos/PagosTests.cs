@@ -34,7 +34,7 @@ namespace NorriVo.Tests.ServiciosExternos
             }
             var configuracion = new ConfiguracionBll(1);
             if (configuracion.GetConfiguration(1) == null)
-                configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111" });
+                configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
             var comercio = new DataCommerceBll(1);
             foreach (int metodo in new[] { 1, 2 })
                 if (comercio.getByGymBranchPaymentMethod(1, 1, metodo) == null)
