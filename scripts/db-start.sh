@@ -36,7 +36,7 @@ rm -rf "$PGDATA"; mkdir -p "$PGDATA"
 [ "$(id -u)" = 0 ] && chown postgres:postgres "$PGDATA"
 as_pg "$PGBIN/initdb" -D "$PGDATA" -U "$PGUSER_" -A trust -E UTF8 --locale=C.UTF-8 >/dev/null
 as_pg "$PGBIN/pg_ctl" -D "$PGDATA" -l "$PGDATA/log" -w \
-  -o "-c listen_addresses=127.0.0.1 -p $PGPORT -k $PGDATA -c fsync=off -c synchronous_commit=off -c max_connections=200" start >/dev/null
+  -o "-c listen_addresses=127.0.0.1 -p $PGPORT -k $PGDATA -c fsync=off -c synchronous_commit=off -c max_connections=600" start >/dev/null
 
 STANDIN=
 cleanup() {

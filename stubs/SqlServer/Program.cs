@@ -95,7 +95,7 @@ namespace SqlServerStandIn
                 try { new NpgsqlCommand("CREATE DATABASE \"" + pgName + "\" TEMPLATE template0 ENCODING 'UTF8' LOCALE_PROVIDER icu ICU_LOCALE 'und' LOCALE 'C.UTF-8'", admin).ExecuteNonQuery(); }
                 catch (PostgresException) { new NpgsqlCommand("CREATE DATABASE \"" + pgName + "\" TEMPLATE template0 ENCODING 'UTF8'", admin).ExecuteNonQuery(); }
             }
-            var db = new Database { Name = name, ConnStr = pgBase + ";Database=" + pgName + ";Include Error Detail=true", Pending = new List<string>() };
+            var db = new Database { Name = name, ConnStr = pgBase + ";Database=" + pgName + ";Include Error Detail=true;Maximum Pool Size=500", Pending = new List<string>() };
             dbs[name] = db; first ??= db;
             using (var c = new NpgsqlConnection(db.ConnStr)) { c.Open(); new NpgsqlCommand(Compat, c).ExecuteNonQuery(); }
             if (dir == null || !Directory.Exists(dir)) { Console.Error.WriteLine("sqlserver: " + name + ": no scripts folder " + dir); db.Pending = null; return; }

@@ -89,7 +89,10 @@ namespace NorriVo.Tests.Administracion
                 Func<string, bool> guardar = m =>
                 {
                     var conf = new eConfiguration { socialNetworks = new List<eSocialNetwork>(), bank = new List<eBank>(), accountTypesList = new List<EKeyValue>(),
-                        tabletConfigurations = new List<eTabletConfiguration>(), TabletConfigurationMaestroInterfacesContables = new List<eTabletConfigMaestroInterfacesContables>(),
+                        tabletConfigurations = new List<eTabletConfiguration>(),
+                        // the gym's accounting interface parameters as the form shows them (the save replaces them with the list sent)
+                        TabletConfigurationMaestroInterfacesContables = new NorriVo.Core.DAL.AbstractEntityDataContext(1).gim_MaestroInterfacesContables.Where(i => i.cdgimnasio == 1).ToList()
+                            .Select(i => new eTabletConfigMaestroInterfacesContables { interContableId = i.CodigoInterfacesContable, formId = i.Parametro, tabletId = i.ValorParametro }).ToList(),
                         contractTypesQuiosco = new List<int>(), appConfigurations = new eAppConfigurations() };
                     foreach (var campo in typeof(eConfiguration).GetProperties().Where(c => c.PropertyType == typeof(string) && c.CanWrite))
                         campo.SetValue(conf, ""); // the form sends each text field, empty or not

@@ -85,7 +85,7 @@ namespace NorriVo.Tests.Administracion
         {
             var fila = new EquivalenciasBLL().getListEquivalencias("gim_tipo_identificacion", 1, 2, 0).Single(e => e.intIDMaestro == 1);
             Assert.Equal("CC", fila.equi_strEquivalencia);
-            Assert.Equal("", new EquivalenciasBLL().getListEquivalencias("gim_tipo_identificacion", 1, 4, 0).Single(e => e.intIDMaestro == 1).equi_strEquivalencia);
+            Assert.Equal("", new EquivalenciasBLL().getListEquivalencias("gim_tipo_identificacion", 1, 5, 0).Single(e => e.intIDMaestro == 1).equi_strEquivalencia);
         }
     }
 }

@@ -14,6 +14,31 @@ namespace NorriVo.Tests.Clases
     /// <summary>Medical module (job 4 of issue 14): the professional's agenda gives the free slots that staff and the member book.</summary>
     public class AgendaMedicaTests
     {
+        /// <summary>The agenda as the agenda page's save writes it: one day, 05:00 to 06:00, every half hour, for employee 1000000001.</summary>
+        static int AgendaDelDia(DateTime dia, string usuario)
+        {
+            var agendaBll = new AgendaBll(1);
+            int id = agendaBll.insertarAgenda(new tblAgenda { timHoraInicial = new TimeSpan(5, 0, 0), timHoraFinal = new TimeSpan(6, 0, 0), intIntervalo = 30,
+                datFechaInicialVigencia = dia, datFechaFinalVigencia = dia, bitLunes = true, bitMartes = true, bitMiercoles = true, bitJueves = true, bitViernes = true,
+                bitSabado = true, bitDomingo = true, intEmpresa = 1, bitActivo = true, strUsuarioCreacion = usuario, datFechaCreacion = DateTime.Now });
+            Assert.True(agendaBll.insertarAgendaProfesional(new tblAgendaProfesional { intFkAgenda = id, strIdentificacionEmpleado = "1000000001", intIdSucursal = 1, intEmpresa = 1,
+                bitActivo = true, strUsuarioCreacion = usuario, datFechaCreacion = DateTime.Now }));
+            return id;
+        }
+
+        /// <summary>The member of the identification signs in on the page: the gym's settings row (as the gym's creation saves it;
+        /// gym 1 of db/seed has none) and the member's user.</summary>
+        static void SocioEntra(string cedula, string pagina)
+        {
+            var configuracion = new ConfiguracionBll(1);
+            if (configuracion.GetConfiguration(1) == null)
+                configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
+            string correo = "cita" + cedula + "@example.com";
+            Assert.True(new UsuariosBll().Insert(new gim_usuarios { usu_documento = cedula, usu_usuario = correo, usu_contrasena = new CryptoMD5().GetMD5("Clave123"),
+                usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1));
+            SesionEmpleado.Entrar(null, pagina);
+            Assert.True(new RegistrarSesion().registrarInicioSesion_Cliente(1, 1, correo));
+        }
         [Fact]
         public void TheProfessionalsAgendaGivesSlotsThatABookingTakes()
         {
@@ -25,13 +50,7 @@ namespace NorriVo.Tests.Clases
                 var sesion = SesionEmpleado.Crear();
                 SesionEmpleado.Entrar(sesion, "/Medisoft/Citas/Agenda.aspx?id=1");
                 Datos.Especialista();
-                // The agenda as the page's save button writes it: one day, 05:00 to 06:00, every half hour.
-                var agendaBll = new AgendaBll(1);
-                int id = agendaBll.insertarAgenda(new tblAgenda { timHoraInicial = new TimeSpan(5, 0, 0), timHoraFinal = new TimeSpan(6, 0, 0), intIntervalo = 30,
-                    datFechaInicialVigencia = dia, datFechaFinalVigencia = dia, bitLunes = true, bitMartes = true, bitMiercoles = true, bitJueves = true, bitViernes = true,
-                    bitSabado = true, bitDomingo = true, intEmpresa = 1, bitActivo = true, strUsuarioCreacion = sesion.NombreUsuario, datFechaCreacion = DateTime.Now });
-                Assert.True(agendaBll.insertarAgendaProfesional(new tblAgendaProfesional { intFkAgenda = id, strIdentificacionEmpleado = "1000000001", intIdSucursal = 1, intEmpresa = 1,
-                    bitActivo = true, strUsuarioCreacion = sesion.NombreUsuario, datFechaCreacion = DateTime.Now }));
+                AgendaDelDia(dia, sesion.NombreUsuario);
 
                 // The slots of the specialty (the value its list gives the calendar, which filters the agendas by it).
                 SesionEmpleado.Entrar(sesion, "/Medisoft/Citas/AsignarCitas.aspx?id=1");
@@ -45,14 +64,7 @@ namespace NorriVo.Tests.Clases
                 Assert.Contains(libres, s => s.start == cincoYMedia);
 
                 // The member, signed in, finds the half hour still free in the booking calendar.
-                var configuracion = new ConfiguracionBll(1); // the gym's settings row, as the gym's creation saves it (gym 1 of db/seed has none)
-                if (configuracion.GetConfiguration(1) == null)
-                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
-                string correo = "cita" + cedula + "@example.com";
-                Assert.True(new UsuariosBll().Insert(new gim_usuarios { usu_documento = cedula, usu_usuario = correo, usu_contrasena = new CryptoMD5().GetMD5("Clave123"),
-                    usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1));
-                SesionEmpleado.Entrar(null, "/Cliente/CitaMedica/ReservarCita.aspx?id=1");
-                Assert.True(new RegistrarSesion().registrarInicioSesion_Cliente(1, 1, correo));
+                SocioEntra(cedula, "/Cliente/CitaMedica/ReservarCita.aspx?id=1");
                 var calendario = Cliente_CitasMedicas_ReservarCita.cargarCalendario("1", DateTime.Today);
                 Assert.Contains(calendario, s => Convert.ToDateTime(s.start) == dia.AddHours(5.5));
                 Assert.DoesNotContain(calendario, s => Convert.ToDateTime(s.start) == dia.AddHours(5));
@@ -70,12 +82,7 @@ namespace NorriVo.Tests.Clases
                 var sesion = SesionEmpleado.Crear();
                 SesionEmpleado.Entrar(sesion, "/Medisoft/Citas/Agenda.aspx?id=1");
                 Datos.Especialista();
-                var agendaBll = new AgendaBll(1);
-                int id = agendaBll.insertarAgenda(new tblAgenda { timHoraInicial = new TimeSpan(5, 0, 0), timHoraFinal = new TimeSpan(6, 0, 0), intIntervalo = 30,
-                    datFechaInicialVigencia = dia, datFechaFinalVigencia = dia, bitLunes = true, bitMartes = true, bitMiercoles = true, bitJueves = true, bitViernes = true,
-                    bitSabado = true, bitDomingo = true, intEmpresa = 1, bitActivo = true, strUsuarioCreacion = sesion.NombreUsuario, datFechaCreacion = DateTime.Now });
-                agendaBll.insertarAgendaProfesional(new tblAgendaProfesional { intFkAgenda = id, strIdentificacionEmpleado = "1000000001", intIdSucursal = 1, intEmpresa = 1,
-                    bitActivo = true, strUsuarioCreacion = sesion.NombreUsuario, datFechaCreacion = DateTime.Now });
+                int id = AgendaDelDia(dia, sesion.NombreUsuario);
 
                 // The agenda page lists it with its branch (the list read columns the agendas did not carry).
                 var agenda = Agenda.consultarAgendaProfesional().Single(a => a.intPkAgenda == id);
@@ -83,14 +90,7 @@ namespace NorriVo.Tests.Clases
                 Assert.False(string.IsNullOrEmpty(agenda.suc_strNombre));
 
                 // The member's booking page offers the slots of the professional he picks (they were filtered by specialty).
-                var configuracion = new ConfiguracionBll(1);
-                if (configuracion.GetConfiguration(1) == null)
-                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
-                string correo = "medico" + cedula + "@example.com";
-                Assert.True(new UsuariosBll().Insert(new gim_usuarios { usu_documento = cedula, usu_usuario = correo, usu_contrasena = new CryptoMD5().GetMD5("Clave123"),
-                    usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1));
-                SesionEmpleado.Entrar(null, "/Cliente/ReservarCitaMedica.aspx?id=1");
-                Assert.True(new RegistrarSesion().registrarInicioSesion_Cliente(1, 1, correo));
+                SocioEntra(cedula, "/Cliente/ReservarCitaMedica.aspx?id=1");
                 Assert.Contains(ReservarCitaMedica.cargarCalendario("1000000001", DateTime.Today), s => Convert.ToDateTime(s.start) == dia.AddHours(5));
             });
         }

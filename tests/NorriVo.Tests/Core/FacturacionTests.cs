@@ -41,7 +41,10 @@ namespace NorriVo.Tests.Core
             Assert.Equal(119000d, Convert.ToDouble(fila["TOTAL"]));
             Assert.Equal("PRESENCIAL", fila["TIPO_VENTA"]);
             Assert.Equal("Principal", fila["VENDIDO_EN"]);
-            Assert.Equal("1, 2", fila["FORMAS_DE_PAGO"]);
+            // each payment form by the name the gym gives it, else by its code (another test may name form 1)
+            var formas = new AbstractEntityDataContext().gim_formas_pago.Where(f => f.cdgimnasio == 1).ToList();
+            Func<int, string> forma = c => formas.Where(f => f.pag_codigo == c).Select(f => f.pag_descrip).FirstOrDefault() ?? c.ToString();
+            Assert.Equal(forma(1) + ", " + forma(2), fila["FORMAS_DE_PAGO"]);
             Assert.Equal(0, new PlanesUsuarioBll(1).ConsultaFacturasSpFiltro1(new NorriVo.Core.Entidades.eFacturaFiltroModulo { intresolucion = dian, stridentificacion = "999" }, 1, "1000000001").Rows.Count);
         }
 

@@ -20,12 +20,14 @@ namespace NorriVo.Tests.Integraciones
             string id = ServiciosWebTests.Cliente(DateTime.Today.AddMonths(1));
             using (var dc = new AbstractEntityDataContext(1))
             {
-                // the gym's plan contract (type 1) and consent (type 5), as the contracts page keeps them (code = type, ContratoDatosNew.GuardarActualizar)
+                // the gym's plan contract (type 1) and consent (type 5), each under the gym's next code as ContratoDatos saves one (another test's contract may hold the code equal to the type)
                 foreach (int tipo in new[] { 1, 5 })
                     if (!dc.gim_contrato.Any(c => c.cdgimnasio == 1 && c.int_fkTipoContrato == tipo))
-                        dc.gim_contrato.InsertOnSubmit(new gim_contrato { cdgimnasio = 1, cont_codigo = tipo, int_fkTipoContrato = tipo, cont_activar = true, cont_mostrar_contrato = true,
-                            bits_replica = "", cont_texto = "Yo <<NombreCliente>>, <<IdentificacionCliente>>, firmo el " + tipo });
-                dc.SubmitChanges();
+                    {
+                        dc.gim_contrato.InsertOnSubmit(new gim_contrato { cdgimnasio = 1, cont_codigo = (dc.gim_contrato.Where(c => c.cdgimnasio == 1).Max(c => (int?)c.cont_codigo) ?? 0) + 1,
+                            int_fkTipoContrato = tipo, cont_activar = true, cont_mostrar_contrato = true, bits_replica = "", cont_texto = "Yo <<NombreCliente>>, <<IdentificacionCliente>>, firmo el " + tipo });
+                        dc.SubmitChanges();
+                    }
             }
             int factura = new PlanesUsuarioBll(1).GetPlanActualDelCliente(id, 1).plusu_numero_fact;
             Assert.Contains("Ana Prueba", signcontract.ConsultarContratosPlan(1, 1, factura, id).Single().cont_texto);

@@ -100,6 +100,7 @@ namespace NorriVo.Tests.Integraciones
             var sede = Fila("gim_planes_sucursal", (typeof(int), "plansuc_intpkPlan plansuc_intpkSucursal plansuc_modificado"), (typeof(double), "plansuc_floValor"),
                 (typeof(bool), "plansuc_bitActiva plansuc_bitPuedeIngresar bool_modificado_replica plansuc_ventanuevosclientes plansuc_ventaonline"));
             sede.Rows[0]["plansuc_intpkPlan"] = codigo; sede.Rows[0]["plansuc_intpkSucursal"] = 1; sede.Rows[0]["plansuc_bitActiva"] = true;
+            sede.Rows.Add(1, 1, 1, 100000d, true, true, false, true, true); // the save replaces the gym's whole set: plan 1 stays at branch 1 (seed 022)
             Assert.True(ws.InsertarModificarRetornarPlanesSucursal(sede, 1));
             using (var dc = new AbstractEntityDataContext(1))
             {
