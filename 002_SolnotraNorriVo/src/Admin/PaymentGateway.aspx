@@ -1,11 +1,6 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_PaymentGateway" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><title>NorriVo</title>
-<script src="/javascript/jquery/jquery.min.js"></script><script src="/Scripts/mensajes.js"></script><script src="/Scripts/informes.js"></script>
-</head>
-<body>
-<form runat="server">
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Admin.master" Inherits="Admin_PaymentGateway" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<script src="/Scripts/informes.js"></script>
 <fieldset id="m_getPaymentsGateway"><legend>getPaymentsGateway</legend>
 <label for="getPaymentsGateway_gymID">gymID</label> <input type="number" id="getPaymentsGateway_gymID" data-parametro="gymID" data-tipo="entero" value="0" />
 <input type="button" value="getPaymentsGateway" onclick="consultarInforme('getPaymentsGateway', '#m_getPaymentsGateway')" />
@@ -40,6 +35,4 @@
 <input type="button" value="getDataPaymentGatewayAdmin" onclick="consultarInforme('getDataPaymentGatewayAdmin', '#m_getDataPaymentGatewayAdmin')" />
 </fieldset>
 <div id="resultadoInforme"></div>
-</form>
-</body>
-</html>
+</asp:Content>

@@ -1,11 +1,6 @@
-<%@ Page Language="C#" AutoEventWireup="true" Inherits="Admin_PaymentGateway_PaymentGateway" %>
-<!DOCTYPE html>
-<html>
-<head runat="server"><title>NorriVo</title>
-<script src="/javascript/jquery/jquery.min.js"></script><script src="/Scripts/mensajes.js"></script><script src="/Scripts/informes.js"></script>
-</head>
-<body>
-<form runat="server">
+<%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Admin.master" Inherits="Admin_PaymentGateway_PaymentGateway" %>
+<asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
+<script src="/Scripts/informes.js"></script>
 <fieldset id="m_getPaymentGateway"><legend>getPaymentGateway</legend>
 <input type="button" value="getPaymentGateway" onclick="consultarInforme('getPaymentGateway', '#m_getPaymentGateway')" />
 </fieldset>
@@ -23,6 +18,4 @@
 <input type="button" value="deletePaymentGateway" onclick="consultarInforme('deletePaymentGateway', '#m_deletePaymentGateway')" />
 </fieldset>
 <div id="resultadoInforme"></div>
-</form>
-</body>
-</html>
+</asp:Content>
