@@ -326,8 +326,9 @@ namespace Solnotra.NorriVo.Empleado
         /// </summary>
         protected void GridView_ModComPlantillasMsg_DataBinding(object sender, EventArgs e)
         {
-            ObjSession obEmpleado = (ObjSession)Session["Empleado"];
-            this.GridView_ModComPlantillasMsg.DataSource = new ModComPlantillasMsgBll(obEmpleado.cdgimnasio).GetAllList(obEmpleado.cdgimnasio);
+            LinqDataSourceSelectEventArgs args = new LinqDataSourceSelectEventArgs(null, null, null, null, null, null);
+            this.LinqDataSource_ModComPlantillasMsg_Selecting1(sender, args);
+            this.GridView_ModComPlantillasMsg.DataSource = args.Result;
         }
 
         /// <summary>

@@ -12,10 +12,7 @@ function llamarMetodo(metodo, ambito, hecho) {
         var campo = $(this);
         datos[campo.attr('data-parametro')] = campo.attr('data-tipo') === 'entero' ? parseInt(campo.val() || '0', 10) : campo.val();
     });
-    $.ajax({ type: 'POST', url: metodo.charAt(0) === '/' ? metodo : window.location.pathname + '/' + metodo, data: JSON.stringify(datos),
-         contentType: 'application/json; charset=utf-8', dataType: 'json' })
-        .done(function (respuesta) { hecho(respuesta.d); })
-        .fail(function (x) { MostrarError(x.responseJSON && x.responseJSON.Message ? x.responseJSON.Message : x.statusText); });
+    llamarPagina(metodo, datos, hecho);
 }
 function llenarLista(metodo, ambito, lista, clave, texto) {
     llamarMetodo(metodo, ambito, function (filas) {

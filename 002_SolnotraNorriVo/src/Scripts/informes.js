@@ -38,11 +38,16 @@ function consultarInforme(metodo, ambito) {
         // A method that takes its object as JSON text (data-texto on the block names it; data-arreglo: a list of it).
         var bloque = $(ambito || []), texto = bloque.attr('data-texto');
         if (texto) datos[texto] = JSON.stringify(bloque.is('[data-arreglo]') ? [datos[texto]] : datos[texto]);
-        $.ajax({ type: 'POST', url: window.location.pathname + '/' + metodo, data: JSON.stringify(datos),
-                 contentType: 'application/json; charset=utf-8', dataType: 'json' })
-            .done(function (respuesta) { mostrarInforme(respuesta.d); })
-            .fail(function (x) { MostrarError(x.responseJSON && x.responseJSON.Message ? x.responseJSON.Message : x.statusText); });
+        llamarPagina(metodo, datos, mostrarInforme);
     });
+}
+// Posts datos to the page's web method (a method named by its path, /Admin/Version.aspx/GetApplicationsServer, is
+// another page's) and hands its answer to hecho; an error shows the code's message.
+function llamarPagina(metodo, datos, hecho) {
+    $.ajax({ type: 'POST', url: metodo.charAt(0) === '/' ? metodo : window.location.pathname + '/' + metodo, data: JSON.stringify(datos),
+             contentType: 'application/json; charset=utf-8', dataType: 'json' })
+        .done(function (respuesta) { hecho(respuesta.d); })
+        .fail(function (x) { MostrarError(x.responseJSON && x.responseJSON.Message ? x.responseJSON.Message : x.statusText); });
 }
 
 function mostrarInforme(datos) {

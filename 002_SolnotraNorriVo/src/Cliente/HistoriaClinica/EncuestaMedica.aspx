@@ -21,12 +21,8 @@
 <div id="resultadoInforme"></div>
 <script type="text/javascript">
   // selectOnlyQuestions: the gym's questions, each answered Sí/No; saveAnswers keeps the answers as the member's survey.
-  function llamar(metodo, datos, alTerminar) {
-    $.ajax({ type: 'POST', url: location.pathname.replace(/^\/+/, '/') + '/' + metodo, data: JSON.stringify(datos), contentType: 'application/json; charset=utf-8', dataType: 'json' })
-      .done(function (r) { alTerminar(r.d); }).fail(function (x) { MostrarError((x.responseJSON && x.responseJSON.Message) || x.statusText); });
-  }
   function cargarPreguntas() {
-    llamar('selectOnlyQuestions', {}, function (l) {
+    llamarPagina('selectOnlyQuestions', {}, function (l) {
       $('#divPreguntas').empty().append($.map(l || [], function (q) {
         return $('<p>').append($('<span>').text(q.strDescription + ' '), $('<select class="respuesta"><option value="false">No</option><option value="true">Sí</option></select>')
           .attr('data-pregunta', q.intIdAnamnesis).attr('data-alerta', q.bitAlert));
@@ -35,7 +31,7 @@
   }
   function guardarEncuesta() {
     var lista = $('#divPreguntas select.respuesta').map(function () { return { codigopregunta: String($(this).attr('data-pregunta')), bitAlerta: $(this).attr('data-alerta') === 'true', respuesta: $(this).val() }; }).get();
-    llamar('saveAnswers', { listaencuesta: lista }, function (r) { abrirError('Resultado', r ? 'La encuesta se guardó' : 'La encuesta no se guardó'); });
+    llamarPagina('saveAnswers', { listaencuesta: lista }, function (r) { abrirError('Resultado', r ? 'La encuesta se guardó' : 'La encuesta no se guardó'); });
   }
 </script>
 </asp:Content>

@@ -29,13 +29,9 @@
   // LoadSurvey gives the gym's questions for the client (each answered SI/NO); SaveSurvey takes the answers as
   // "question_SI,question_NO", with the EPS, prepaid medicine, how the client knew the gym, contact and objectives.
   $(function () { var id = new URLSearchParams(location.search).get('id'); if (id) $('#txtGimnasio').val(id); $('#txtGimnasio').on('input', function () { $('.gimnasio').val($(this).val()); }).trigger('input'); });
-  function llamar(metodo, datos, alTerminar) {
-    $.ajax({ type: 'POST', url: location.pathname.replace(/^\/+/, '/') + '/' + metodo, data: JSON.stringify(datos), contentType: 'application/json; charset=utf-8', dataType: 'json' })
-      .done(function (r) { alTerminar(r.d); }).fail(function (x) { MostrarError((x.responseJSON && x.responseJSON.Message) || x.statusText); });
-  }
   function ids() { return { idGym: parseInt($('#txtGimnasio').val(), 10), idBranch: parseInt($('#txtSede').val(), 10), idClient: $('#txtCliente').val() }; }
   function cargar(metodo) {
-    llamar(metodo, ids(), function (l) {
+    llamarPagina(metodo, ids(), function (l) {
       $('#divPreguntas').empty().append($.map(l || [], function (q) {
         return $('<p>').append($('<span>').text(q.strDescription + ' '), $('<select class="respuesta"><option>NO</option><option>SI</option></select>').attr('data-pregunta', q.intIdAnamnesis));
       }));
@@ -47,7 +43,7 @@
     datos.idEPS = $('#txtEps').val(); datos.idMP = $('#txtMp').val(); datos.HowKnew = parseInt($('#txtComoSupo').val() || '0', 10);
     datos.ContactName = $('#txtContacto').val(); datos.ContactPhone = $('#txtTelefonoContacto').val(); datos.FirstTime = $('#chkPrimeraVez').is(':checked');
     datos.Obj = $('#txtObjetivos').val(); datos.AdditionalData = $('#chkDatosAdicionales').is(':checked'); datos.Objectives = $('#chkObjetivos').is(':checked');
-    llamar('SaveSurvey', datos, function (r) { mostrarInforme(r); });
+    llamarPagina('SaveSurvey', datos, function (r) { mostrarInforme(r); });
   }
 </script>
 </asp:Content>

@@ -16,9 +16,7 @@
   }
   // The patient's data of the appointment (getDataAppointment) fills the update form.
   function traerPaciente() {
-    $.ajax({ type: 'POST', url: window.location.pathname + '/getDataAppointment', data: '{}', contentType: 'application/json; charset=utf-8', dataType: 'json' })
-      .done(function (r) { var p = (r.d && r.d.patient) || {}; $('#m_updateClient [data-parametro]').each(function () { var v = p[$(this).attr('data-parametro').split('.')[1]]; $(this).val(v == null ? '' : v); }); })
-      .fail(function (x) { MostrarError((x.responseJSON && x.responseJSON.Message) || x.statusText); });
+    llamarPagina('getDataAppointment', {}, function (d) { var p = (d && d.patient) || {}; $('#m_updateClient [data-parametro]').each(function () { var v = p[$(this).attr('data-parametro').split('.')[1]]; $(this).val(v == null ? '' : v); }); });
   }
   // Lists of the consultation are written as JSON: [{"masterID":1,"observation":"..."}] for objectives, histories and
   // exercises (the master ids of the lists below), [{"id":1,"value":"..."}] for the others.

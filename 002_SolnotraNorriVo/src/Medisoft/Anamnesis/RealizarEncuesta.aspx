@@ -21,13 +21,9 @@
 <script type="text/javascript">
   // The client's field answers each method: clientId (or identificacion) goes with every call of #m_cliente.
   $(function () { $('#txtCliente').on('input', function () { $('#m_cliente').empty().append($('<input type="hidden">').attr('data-parametro', 'clientId identificacion').val($(this).val())); }); });
-  function llamar(metodo, datos, alTerminar) {
-    $.ajax({ type: 'POST', url: location.pathname.replace(/^\/+/, '/') + '/' + metodo, data: JSON.stringify(datos), contentType: 'application/json; charset=utf-8', dataType: 'json' })
-      .done(function (r) { alTerminar(r.d); }).fail(function (x) { MostrarError((x.responseJSON && x.responseJSON.Message) || x.statusText); });
-  }
   // selectOnlyQuestions: the gym's questions, each answered Sí/No; saveAnswers keeps the answers as the client's survey.
   function cargarPreguntas() {
-    llamar('selectOnlyQuestions', {}, function (l) {
+    llamarPagina('selectOnlyQuestions', {}, function (l) {
       $('#divPreguntas').empty().append($.map(l || [], function (q) {
         return $('<p>').append($('<span>').text(q.strDescription + ' '), $('<select class="respuesta"><option value="false">No</option><option value="true">Sí</option></select>')
           .attr('data-pregunta', q.intIdAnamnesis).attr('data-alerta', q.bitAlert));
@@ -36,10 +32,10 @@
   }
   function guardarEncuesta() {
     var lista = $('#divPreguntas select.respuesta').map(function () { return { codigopregunta: String($(this).attr('data-pregunta')), bitAlerta: $(this).attr('data-alerta') === 'true', respuesta: $(this).val() }; }).get();
-    llamar('saveAnswers', { clientId: $('#txtCliente').val(), listaencuesta: lista }, function (r) { abrirError('Resultado', r ? 'La encuesta se guardó' : 'La encuesta no se guardó'); });
+    llamarPagina('saveAnswers', { clientId: $('#txtCliente').val(), listaencuesta: lista }, function (r) { abrirError('Resultado', r ? 'La encuesta se guardó' : 'La encuesta no se guardó'); });
   }
   function respuestas() {
-    llamar('selectAnwersAndQuestionsByIdSurvey', { clientId: $('#txtCliente').val(), idSurvey: parseInt($('#txtEncuesta').val() || '0', 10) }, mostrarInforme);
+    llamarPagina('selectAnwersAndQuestionsByIdSurvey', { clientId: $('#txtCliente').val(), idSurvey: parseInt($('#txtEncuesta').val() || '0', 10) }, mostrarInforme);
   }
 </script>
 </asp:Content>
