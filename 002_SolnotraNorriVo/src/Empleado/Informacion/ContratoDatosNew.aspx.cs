@@ -188,11 +188,11 @@ namespace Solnotra.NorriVo.Empleado.Informacion
             gim_contrato clsContrato = new gim_contrato();
             ContratoBll insertUpdate = new ContratoBll();
             List<gim_contrato> listCont = new List<gim_contrato>();
-            // Contracts are looked up by contract type, which is also used as the contract code,
-            // so each gym has at most one contract per type.
-            listCont = insertUpdate.ContratoCodigo(objSession.cdgimnasio,jsonClase.int_fkTipoContrato);
+            // Contracts are looked up by contract type, so each gym has at most one contract per type;
+            // an update keeps the code of the contract found (an insert takes the gym's next code).
+            listCont = insertUpdate.GetAllsContratoByGymList(objSession.cdgimnasio).Where(c => c.int_fkTipoContrato == jsonClase.int_fkTipoContrato).ToList();
             clsContrato.cdgimnasio = objSession.cdgimnasio;
-            clsContrato.cont_codigo = jsonClase.int_fkTipoContrato;
+            clsContrato.cont_codigo = listCont.Count > 0 ? listCont[0].cont_codigo : jsonClase.int_fkTipoContrato;
             // If the image string cannot be decoded, the signature is stored as null. On update,
             // that can replace an existing signature.
             clsContrato.cont_firma_responsable = Base64ToImage(jsonClase.cont_firma_responsable);
