@@ -7,7 +7,8 @@
 -- 12 nombre (the event's title), 13 fecha_inicio, 14 fecha_fin, 15 salon, 16 tipo_clase, 17 min_puntos,
 -- 18 cupo_maximo, 19 horas_anticipa_reserva, 20 the booking window in minutes (horas_anticipa_reserva, which the code
 -- reads as minutes everywhere, HorariosClaseBll.classCanBeReserved too).
--- @cdclase 0 gives every class; @idprofesional 0 every teacher, else the employee of that cdempleado.
+-- @cdclase 0 gives every class; @idprofesional 0 every teacher, else the employee of that cdempleado; -1, the "TODAS"
+-- of ReservarEmpleado's lists, is all too.
 CREATE PROCEDURE dbo.spGetReservas
     @cdgimnasio INT,
     @cdclase INT,
@@ -44,8 +45,8 @@ BEGIN
     INNER JOIN @dias D ON LOWER(H.dia) IN (D.nombre, D.nombre2)
     LEFT JOIN dbo.gim_empleados E ON CONVERT(VARCHAR(20), E.cdempleado) = H.profesor AND E.cdgimnasio = H.cdgimnasio
     WHERE H.cdgimnasio = @cdgimnasio
-      AND (@cdclase = 0 OR H.cdclase = @cdclase)
-      AND (@idprofesional = 0 OR E.cdempleado = @idprofesional)
+      AND (@cdclase IN (0, -1) OR H.cdclase = @cdclase)
+      AND (@idprofesional IN (0, -1) OR E.cdempleado = @idprofesional)
       AND ISNULL(H.estado, 'Activo') = 'Activo' AND C.estado = 1
       AND D.fecha >= CONVERT(DATE, H.fecha_inicio) AND D.fecha <= H.fecha_fin
     ORDER BY D.fecha, H.hora;

@@ -30,7 +30,37 @@
 <asp:DropDownList ID="DropDownList_Intensidad" runat="server" OnSelectedIndexChanged="DropDownList_Intensidad_SelectedIndexChanged"></asp:DropDownList>
 <asp:Panel ID="Panel1" runat="server"></asp:Panel>
 <asp:Button ID="btnReservar" Text="Reservar" runat="server"></asp:Button>
-<asp:TextBox ID="TexfechaDesde" runat="server"></asp:TextBox>
-<asp:TextBox ID="TexfechaHasta" runat="server"></asp:TextBox>
-<asp:CheckBox ID="chkReservaMasiva" runat="server"></asp:CheckBox>
+<span id="posicionElegida"></span>
+<p>Reserva periódica desde <asp:TextBox ID="TexfechaDesde" runat="server" TextMode="Date"></asp:TextBox>
+hasta <asp:TextBox ID="TexfechaHasta" runat="server" TextMode="Date"></asp:TextBox>
+<asp:CheckBox ID="chkReservaMasiva" runat="server" Text="Todas las sesiones"></asp:CheckBox>
+<input type="button" value="Ver sesiones del periodo" onclick="verSesiones()" />
+<input type="button" value="Reservar las sesiones marcadas" onclick="reservarSesiones()" /></p>
+<div id="divSesiones"></div>
+<script src="/Scripts/informes.js"></script>
+<script type="text/javascript">
+  // Each free position of the class calls reservar(n): the bookings take the position from hfPosicion.
+  function reservar(n) {
+    $('#<%= hfPosicion.ClientID %>').val(n);
+    $('#posicionElegida').text('Posición ' + n);
+  }
+  // The page's web methods: GetEvens(fechaDesde, FechaHasta, reservaMasiva) gives the client's sessions of this class
+  // and hour in the span (all marked when reservaMasiva), ReservaPeriodica(lista, ubicacion, intensidad) books those sent.
+  var sesiones = [];
+  function verSesiones() {
+    var todas = $('#<%= chkReservaMasiva.ClientID %>').is(':checked');
+    llamarPagina('GetEvens', { fechaDesde: $('#<%= TexfechaDesde.ClientID %>').val(), FechaHasta: $('#<%= TexfechaHasta.ClientID %>').val(), reservaMasiva: todas }, function (lista) {
+      sesiones = lista || [];
+      $('#divSesiones').empty().append($.map(sesiones, function (s, i) {
+        return $('<p>').append($('<label>').append($('<input type="checkbox" class="sesion">').val(i).prop('checked', todas), ' ' + s.start + ' - ' + s.end + ' ' + s.title));
+      }));
+      if (!sesiones.length) $('#divSesiones').text('No hay datos para mostrar');
+    });
+  }
+  function reservarSesiones() {
+    var marcadas = $.map($('#divSesiones .sesion:checked'), function (c) { return sesiones[parseInt(c.value, 10)]; });
+    llamarPagina('ReservaPeriodica', { lista: JSON.stringify(marcadas), ubicacion: $('#<%= hfPosicion.ClientID %>').val() || '0',
+      intensidad: $('#<%= DropDownList_Intensidad.ClientID %>').val() }, function (r) { $('#divSesiones').text((r || []).join(' / ')); });
+  }
+</script>
 </asp:Content>
