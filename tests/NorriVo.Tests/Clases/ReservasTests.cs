@@ -54,5 +54,18 @@ namespace NorriVo.Tests.Clases
                 Assert.Equal(2, Empleado_Calendario.ConsultaReservasClientes("[{getIdCliente:'" + cedula + "'}]").Count);
             });
         }
+
+        [Fact]
+        public void StaffSeeEveryClassSessionForTheClientWhenTheListsSayAll()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdclase;
+                int horario = Datos.ClaseConHorario(DateTime.Today.AddDays(1), out cdclase);
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/ReservarEmpleado.aspx?id=1");
+                // ReservarEmpleado's class and teacher lists begin with "TODAS" (-1).
+                Assert.Contains(Empleado_Reservas_ReservarEmpleado.GetEvens(-1, -1), e => e.cdhorario_clase == horario && e.url.StartsWith("ReservaInsert.aspx?"));
+            });
+        }
     }
 }
