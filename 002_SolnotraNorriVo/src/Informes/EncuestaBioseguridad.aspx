@@ -8,6 +8,10 @@
 <label for="endTime">endTime</label> <input type="time" id="endTime" data-parametro="endTime" value="23:59" />
 <label for="identifi">identifi</label> <input type="text" id="identifi" data-parametro="identifi" />
 </div>
-<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('ConsultarReporte')" />
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('ConsultarReporte', '#filtrosInforme')" />
+<fieldset id="m_cargarPersonas"><legend>cargarPersonas</legend>
+<label for="cargarPersonas_cc">cc</label> <input type="text" id="cargarPersonas_cc" data-parametro="cc" />
+<input type="button" value="cargarPersonas" onclick="consultarInforme('cargarPersonas', '#m_cargarPersonas')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

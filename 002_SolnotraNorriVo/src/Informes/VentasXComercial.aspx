@@ -6,9 +6,18 @@
 <label for="idSucursal">idSucursal</label> <input type="number" id="idSucursal" data-parametro="idSucursal" data-tipo="entero" value="0" />
 <label for="fechaDesde">fechaDesde</label> <input type="date" id="fechaDesde" data-parametro="fechaDesde" />
 <label for="fechaHasta">fechaHasta</label> <input type="date" id="fechaHasta" data-parametro="fechaHasta" />
-<label for="idAsesor">idAsesor</label> <input type="text" id="idAsesor" data-parametro="idAsesor" value="0" />
+<label for="idAsesor">idAsesor</label> <select id="idAsesor" data-parametro="idAsesor"><option value="0">Todos</option></select>
 <label for="incDetalleFact">incDetalleFact</label> <input type="checkbox" id="incDetalleFact" data-parametro="incDetalleFact" />
 </div>
-<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('cargarInforme')" />
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('cargarInforme', '#filtrosInforme')" />
 <div id="resultadoInforme"></div>
+<script>
+// The form's lists from the page's own web methods.
+function lista(metodo, datos, destino, clave, texto) {
+    llamarPagina(metodo, datos, function (filas) {
+        $.each(filas || [], function (i, o) { $(destino).append($('<option>').val(o[clave]).text(o[texto])); });
+    });
+}
+lista('cargarAsesores', {}, '#idAsesor', 'identificacion', 'nombre');
+</script>
 </asp:Content>

@@ -10,8 +10,17 @@
 <label for="visitedPerson">Visitado (identificación del empleado)</label> <input type="text" id="visitedPerson" data-parametro="visitedPerson" />
 <label for="company">Empresa</label> <select id="company" data-parametro="company"><%= ListEmpresa %></select>
 <label for="idsucursal">Sucursal (0: todas)</label> <input type="number" id="idsucursal" data-parametro="idsucursal" data-tipo="entero" value="0" />
-<input type="hidden" data-parametro="ddlcomercialEmpleado" value="0" />
+<label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <select id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado"><option value="0">Todos</option></select>
 </div>
-<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('GetVisitsToReport')" />
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('GetVisitsToReport', '#filtrosInforme')" />
 <div id="resultadoInforme"></div>
+<script>
+// The form's lists from the page's own web methods.
+function lista(metodo, datos, destino, clave, texto) {
+    llamarPagina(metodo, datos, function (filas) {
+        $.each(filas || [], function (i, o) { $(destino).append($('<option>').val(o[clave]).text(o[texto])); });
+    });
+}
+lista('GetDropDownInformation', {'ddlName': 'Seller'}, '#ddlcomercialEmpleado', 'Value', 'Description');
+</script>
 </asp:Content>

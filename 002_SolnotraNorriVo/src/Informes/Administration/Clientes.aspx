@@ -11,8 +11,17 @@
 <label for="bitno">bitno</label> <input type="checkbox" id="bitno" data-parametro="bitno" />
 <label for="bitPlanvigEnt">bitPlanvigEnt</label> <input type="checkbox" id="bitPlanvigEnt" data-parametro="bitPlanvigEnt" />
 <label for="estadoCliente">estadoCliente</label> <input type="number" id="estadoCliente" data-parametro="estadoCliente" data-tipo="entero" value="0" />
-<label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <input type="text" id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado" value="0" />
+<label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <select id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado"><option value="0">Todos</option></select>
 </div>
-<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('GetClients')" />
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('GetClients', '#filtrosInforme')" />
 <div id="resultadoInforme"></div>
+<script>
+// The form's lists from the page's own web methods.
+function lista(metodo, datos, destino, clave, texto) {
+    llamarPagina(metodo, datos, function (filas) {
+        $.each(filas || [], function (i, o) { $(destino).append($('<option>').val(o[clave]).text(o[texto])); });
+    });
+}
+lista('GetDropDownInformation', {'ddlName': 'Seller'}, '#ddlcomercialEmpleado', 'Value', 'Description');
+</script>
 </asp:Content>

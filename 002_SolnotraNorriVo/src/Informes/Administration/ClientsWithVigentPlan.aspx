@@ -10,10 +10,20 @@
 <label for="includeCourtesy">includeCourtesy</label> <input type="checkbox" id="includeCourtesy" data-parametro="includeCourtesy" />
 <label for="company">company</label> <input type="text" id="company" data-parametro="company" value="0" />
 <label for="BitUnificarPlanesVigentesPorCliente">BitUnificarPlanesVigentesPorCliente</label> <input type="checkbox" id="BitUnificarPlanesVigentesPorCliente" data-parametro="BitUnificarPlanesVigentesPorCliente" />
-<label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <input type="text" id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado" value="0" />
-<label for="tipoContrato">tipoContrato</label> <input type="number" id="tipoContrato" data-parametro="tipoContrato" data-tipo="entero" value="0" />
+<label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <select id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado"><option value="0">Todos</option></select>
+<label for="tipoContrato">tipoContrato</label> <select id="tipoContrato" data-parametro="tipoContrato" data-tipo="entero"><option value="0">Todos</option></select>
 <label for="estadoFirmaContrato">estadoFirmaContrato</label> <input type="number" id="estadoFirmaContrato" data-parametro="estadoFirmaContrato" data-tipo="entero" value="0" />
 </div>
-<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport')" />
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport', '#filtrosInforme')" />
 <div id="resultadoInforme"></div>
+<script>
+// The form's lists from the page's own web methods.
+function lista(metodo, datos, destino, clave, texto) {
+    llamarPagina(metodo, datos, function (filas) {
+        $.each(filas || [], function (i, o) { $(destino).append($('<option>').val(o[clave]).text(o[texto])); });
+    });
+}
+lista('GetDropDownInformation', {'ddlName': 'Seller'}, '#ddlcomercialEmpleado', 'Value', 'Description');
+lista('GetTiposContrato', {}, '#tipoContrato', 'key', 'value');
+</script>
 </asp:Content>

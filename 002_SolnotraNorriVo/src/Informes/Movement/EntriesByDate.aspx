@@ -15,12 +15,12 @@
 <label for="includeEmployee">includeEmployee</label> <input type="checkbox" id="includeEmployee" data-parametro="includeEmployee" />
 <label for="onlyAgreement">onlyAgreement</label> <input type="checkbox" id="onlyAgreement" data-parametro="onlyAgreement" />
 <label for="includeOnlyEmployee">includeOnlyEmployee</label> <input type="checkbox" id="includeOnlyEmployee" data-parametro="includeOnlyEmployee" />
-<label for="groupId">groupId</label> <input type="number" id="groupId" data-parametro="groupId" data-tipo="entero" value="0" />
+<label for="groupId">groupId</label> <select id="groupId" data-parametro="groupId" data-tipo="entero"><option value="0">Todos</option></select>
 <label for="groupEntriesByClient">groupEntriesByClient</label> <input type="checkbox" id="groupEntriesByClient" data-parametro="groupEntriesByClient" />
 <label for="groupByWeek">groupByWeek</label> <input type="checkbox" id="groupByWeek" data-parametro="groupByWeek" />
-<label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <input type="text" id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado" value="0" />
+<label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <select id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado"><option value="0">Todos</option></select>
 </div>
-<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport')" />
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport', '#filtrosInforme')" />
 <fieldset id="m_GetEntriesByClient"><legend>Entradas del cliente</legend>
 <label for="GetEntriesByClient_clientId">clientId</label> <input type="text" id="GetEntriesByClient_clientId" data-parametro="clientId" />
 <label for="GetEntriesByClient_dateEntry">dateEntry</label> <input type="text" id="GetEntriesByClient_dateEntry" data-parametro="dateEntry" />
@@ -29,4 +29,14 @@
 <input type="button" value="Entradas del cliente" onclick="consultarInforme('GetEntriesByClient', '#m_GetEntriesByClient')" />
 </fieldset>
 <div id="resultadoInforme"></div>
+<script>
+// The form's lists from the page's own web methods.
+function lista(metodo, datos, destino, clave, texto) {
+    llamarPagina(metodo, datos, function (filas) {
+        $.each(filas || [], function (i, o) { $(destino).append($('<option>').val(o[clave]).text(o[texto])); });
+    });
+}
+lista('GetDropDownInformation', {'ddlName': 'Seller'}, '#ddlcomercialEmpleado', 'Value', 'Description');
+lista('GetGroup', {}, '#groupId', 'key', 'value');
+</script>
 </asp:Content>

@@ -9,10 +9,20 @@
 <label for="includeCourtesy">includeCourtesy</label> <input type="checkbox" id="includeCourtesy" data-parametro="includeCourtesy" />
 <label for="onlyExpirated">onlyExpirated</label> <input type="checkbox" id="onlyExpirated" data-parametro="onlyExpirated" />
 <label for="expiratedByClient">expiratedByClient</label> <input type="checkbox" id="expiratedByClient" data-parametro="expiratedByClient" />
-<label for="plan">plan</label> <input type="text" id="plan" data-parametro="plan" value="" />
+<label for="plan">plan</label> <select id="plan" data-parametro="plan"><option value="0">Todos</option></select>
 <label for="nit">nit</label> <input type="text" id="nit" data-parametro="nit" value="0" />
-<label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <input type="text" id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado" value="0" />
+<label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <select id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado"><option value="0">Todos</option></select>
 </div>
-<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport')" />
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport', '#filtrosInforme')" />
 <div id="resultadoInforme"></div>
+<script>
+// The form's lists from the page's own web methods.
+function lista(metodo, datos, destino, clave, texto) {
+    llamarPagina(metodo, datos, function (filas) {
+        $.each(filas || [], function (i, o) { $(destino).append($('<option>').val(o[clave]).text(o[texto])); });
+    });
+}
+lista('GetDropDownInformation', {'ddlName': 'Seller'}, '#ddlcomercialEmpleado', 'Value', 'Description');
+lista('GetPlans', {}, '#plan', 'key', 'value');
+</script>
 </asp:Content>

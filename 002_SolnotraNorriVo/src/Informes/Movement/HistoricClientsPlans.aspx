@@ -5,6 +5,10 @@
 <label for="branchId">branchId</label> <input type="number" id="branchId" data-parametro="branchId" data-tipo="entero" value="0" />
 <label for="clientId">clientId (vendedor; 0: todos)</label> <input type="text" id="clientId" data-parametro="clientId" value="0" />
 </div>
-<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport')" />
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport', '#filtrosInforme')" />
+<fieldset id="m_GetClients"><legend>GetClients</legend>
+<label for="GetClients_entry">entry</label> <input type="text" id="GetClients_entry" data-parametro="entry" />
+<input type="button" value="GetClients" onclick="consultarInforme('GetClients', '#m_GetClients')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

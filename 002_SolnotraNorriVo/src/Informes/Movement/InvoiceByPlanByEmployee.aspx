@@ -2,13 +2,24 @@
 <asp:Content ID="Content0" ContentPlaceHolderID="head" runat="server"><script src="/Scripts/informes.js"></script></asp:Content>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <div id="filtrosInforme">
-<label for="branchId">branchId</label> <input type="number" id="branchId" data-parametro="branchId" data-tipo="entero" value="0" />
-<label for="employeeId">employeeId</label> <input type="text" id="employeeId" data-parametro="employeeId" value="0" />
+<label for="branchId">branchId</label> <select id="branchId" data-parametro="branchId" data-tipo="entero"><option value="0">Todos</option></select>
+<label for="employeeId">employeeId</label> <select id="employeeId" data-parametro="employeeId"><option value="0">Todos</option></select>
 <label for="startDate">startDate</label> <input type="date" id="startDate" data-parametro="startDate" />
 <label for="endDate">endDate</label> <input type="date" id="endDate" data-parametro="endDate" />
 <label for="company">company</label> <input type="text" id="company" data-parametro="company" value="0" />
-<label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <input type="text" id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado" value="0" />
+<label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <select id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado"><option value="0">Todos</option></select>
 </div>
-<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport')" />
+<input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport', '#filtrosInforme')" />
 <div id="resultadoInforme"></div>
+<script>
+// The form's lists from the page's own web methods.
+function lista(metodo, datos, destino, clave, texto) {
+    llamarPagina(metodo, datos, function (filas) {
+        $.each(filas || [], function (i, o) { $(destino).append($('<option>').val(o[clave]).text(o[texto])); });
+    });
+}
+lista('GetDropDownInformation', {'ddlName': 'Seller'}, '#ddlcomercialEmpleado', 'Value', 'Description');
+lista('LoadBranches', {}, '#branchId', 'key', 'value');
+lista('LoadEmployees', {'branchId': 0}, '#employeeId', 'key', 'value');
+</script>
 </asp:Content>
