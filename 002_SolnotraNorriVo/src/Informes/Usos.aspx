@@ -5,7 +5,7 @@
 <h3>Informe de usos</h3>
 <!-- The report names are the ones sp_Informes and sp_Informes_Det answer (the page's own dropdowns are not in the repository). -->
 <div id="comun">
-<label for="sucursal">Sucursal (0: todas)</label> <input type="number" id="sucursal" data-parametro="sucursal" data-tipo="entero" value="0" />
+<label for="sucursal">Sucursal (0: todas)</label> <select id="sucursal" data-parametro="sucursal" data-tipo="entero"><option value="0">Todas</option></select>
 <label for="fDesde">Desde</label> <input type="date" id="fDesde" data-parametro="fDesde" />
 <label for="fHasta">Hasta</label> <input type="date" id="fHasta" data-parametro="fHasta" />
 </div>
@@ -33,5 +33,14 @@
     if (datos && datos.length == 1 && datos[0].masculino) { mostrarBloque({ masculino: datos[0].masculino, femenino: datos[0].femenino }); return; }
     mostrarBloque(datos);
   };
+</script>
+<script>
+// The branches, from the page's own web method (each branch's name in key, its code in value).
+function lista(metodo, datos, destino, clave, texto) {
+    llamarPagina(metodo, datos, function (filas) {
+        $.each(filas || [], function (i, o) { $(destino).append($('<option>').val(o[clave]).text(o[texto])); });
+    });
+}
+lista('cargarSucursalesWS', {}, '#sucursal', 'value', 'key');
 </script>
 </asp:Content>
