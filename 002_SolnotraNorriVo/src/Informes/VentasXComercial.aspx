@@ -3,7 +3,7 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <div id="filtrosInforme">
 <label for="nit">nit</label> <select id="nit" data-parametro="nit"><%= ListEmpresa %></select>
-<label for="idSucursal">idSucursal</label> <input type="number" id="idSucursal" data-parametro="idSucursal" data-tipo="entero" value="0" />
+<label for="idSucursal">idSucursal</label> <select id="idSucursal" data-parametro="idSucursal" data-tipo="entero"><option value="0">Todos</option></select>
 <label for="fechaDesde">fechaDesde</label> <input type="date" id="fechaDesde" data-parametro="fechaDesde" />
 <label for="fechaHasta">fechaHasta</label> <input type="date" id="fechaHasta" data-parametro="fechaHasta" />
 <label for="idAsesor">idAsesor</label> <select id="idAsesor" data-parametro="idAsesor"><option value="0">Todos</option></select>
@@ -19,5 +19,6 @@ function lista(metodo, datos, destino, clave, texto) {
     });
 }
 lista('cargarAsesores', {}, '#idAsesor', 'identificacion', 'nombre');
+lista('cargarSucursales', {}, '#idSucursal', 'id', 'nombre');
 </script>
 </asp:Content>
