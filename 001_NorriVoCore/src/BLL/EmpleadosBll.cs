@@ -499,7 +499,7 @@ namespace NorriVo.Core.BLL
 
         /// <summary>
         /// The gym's active employees who teach at least one class (gim_horarios_clase.profesor
-        /// holds their identification): cdempleado and emp_nombre (full name), by name.
+        /// holds their cdempleado, as the timetable page's teacher lists give it): cdempleado and emp_nombre (full name), by name.
         /// </summary>
         public DataTable GetListadoEmpleadosConClases(int cdgimnasio)
         {
@@ -507,7 +507,7 @@ namespace NorriVo.Core.BLL
             {
                 var empleados = (from e in db.gim_empleados
                                  where e.cdgimnasio == cdgimnasio && e.emp_estado == true
-                                       && db.gim_horarios_clase.Any(h => h.cdgimnasio == cdgimnasio && h.profesor == e.emp_identifi)
+                                       && db.gim_horarios_clase.Any(h => h.cdgimnasio == cdgimnasio && h.profesor == e.cdempleado.ToString())
                                  orderby e.emp_nombre, e.emp_primer_apellido
                                  select new
                                  {
