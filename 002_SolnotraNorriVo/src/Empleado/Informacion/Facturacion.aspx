@@ -46,6 +46,12 @@
 <label for="CargarDetalleFac_idsucursal">idsucursal</label> <input type="number" id="CargarDetalleFac_idsucursal" data-parametro="idsucursal" data-tipo="entero" value="0" />
 <input type="button" value="Líneas de una factura" onclick="consultarInforme('CargarDetalleFac', '#m_CargarDetalleFac')" />
 </fieldset>
+<fieldset id="m_CargarDetalleFacForm"><legend>Formas de pago de una factura</legend>
+<label for="CargarDetalleFacForm_fact">Número</label> <input type="text" id="CargarDetalleFacForm_fact" data-parametro="fact" />
+<label for="CargarDetalleFacForm_iddian">Resolución</label> <input type="text" id="CargarDetalleFacForm_iddian" data-parametro="iddian" />
+<label for="CargarDetalleFacForm_idsucursal">Sucursal</label> <input type="number" id="CargarDetalleFacForm_idsucursal" data-parametro="idsucursal" data-tipo="entero" value="0" />
+<input type="button" value="Formas de pago de una factura" onclick="consultarInforme('CargarDetalleFacForm', '#m_CargarDetalleFacForm')" />
+</fieldset>
 <fieldset id="m_ConsultadeCongelacion"><legend>Congelaciones de una factura</legend>
 <label for="ConsultadeCongelacion_getidplan">getidplan</label> <input type="text" id="ConsultadeCongelacion_getidplan" data-parametro="getidplan" />
 <label for="ConsultadeCongelacion_getidentificacion">getidentificacion</label> <input type="text" id="ConsultadeCongelacion_getidentificacion" data-parametro="getidentificacion" />
