@@ -57,6 +57,21 @@
 <label for="cargarEditarCortesias_id">id</label> <input type="number" id="cargarEditarCortesias_id" data-parametro="id" data-tipo="entero" value="0" />
 <input type="button" value="Ver una cortesía" onclick="consultarInforme('cargarEditarCortesias', '#m_cargarEditarCortesias')" />
 </fieldset>
+<fieldset id="m_GuardarAcciones" data-texto="dato" data-arreglo=""><legend>Anular, congelar o descongelar una cortesía</legend>
+<label>Acción <select data-parametro="dato.strTipoAccionUpd"><option>Anular</option><option>Congelar</option><option>Descongelar</option></select></label>
+<label>Número <input type="text" data-parametro="dato.plusu_numero_fact" /></label>
+<label>Desde <input type="date" data-parametro="dato.plusu_fecha_inicio" /></label>
+<label>Hasta <input type="date" data-parametro="dato.plusu_fecha_vcto" /></label>
+<label>Días <input type="text" data-parametro="dato.plusu_dias_congelados" value="0" /></label>
+<label>Motivo <input type="text" data-parametro="dato.plusu_descripc_anulada" /></label>
+<input type="button" value="Aplicar la acción" onclick="consultarInforme('GuardarAcciones', '#m_GuardarAcciones')" />
+</fieldset>
+<fieldset id="m_ConsultatCobrorecurrenteClient"><legend>Cobro recurrente del cliente (traslado de plan)</legend>
+<label>Identificación <input type="text" data-parametro="identificacion" /></label>
+<label>Plan <input type="number" data-parametro="cdplan" data-tipo="entero" value="0" /></label>
+<label>Cancelarlo <input type="checkbox" data-parametro="cancelar" /></label>
+<input type="button" value="Consultar o cancelar el cobro recurrente" onclick="consultarInforme('ConsultatCobrorecurrenteClient', '#m_ConsultatCobrorecurrenteClient')" />
+</fieldset>
 <fieldset id="m_ConsultaHisticoCongelacion"><legend>Historial de congelaciones</legend>
 <label for="ConsultaHisticoCongelacion_factura">factura</label> <input type="number" id="ConsultaHisticoCongelacion_factura" data-parametro="factura" data-tipo="entero" value="0" />
 <input type="button" value="Historial de congelaciones" onclick="consultarInforme('ConsultaHisticoCongelacion', '#m_ConsultaHisticoCongelacion')" />
