@@ -63,7 +63,7 @@
 <label>Desde <input type="date" data-parametro="dato.plusu_fecha_inicio" /></label>
 <label>Hasta <input type="date" data-parametro="dato.plusu_fecha_vcto" /></label>
 <label>Días <input type="text" data-parametro="dato.plusu_dias_congelados" value="0" /></label>
-<label>Motivo <input type="text" data-parametro="dato.plusu_descripc_anulada" /></label>
+<label>Motivo <select class="motivos" data-parametro="dato.plusu_descripc_anulada"><option value="">Ninguno</option></select></label>
 <input type="button" value="Aplicar la acción" onclick="consultarInforme('GuardarAcciones', '#m_GuardarAcciones')" />
 </fieldset>
 <fieldset id="m_ConsultatCobrorecurrenteClient"><legend>Cobro recurrente del cliente (traslado de plan)</legend>
@@ -77,4 +77,12 @@
 <input type="button" value="Historial de congelaciones" onclick="consultarInforme('ConsultaHisticoCongelacion', '#m_ConsultaHisticoCongelacion')" />
 </fieldset>
 <div id="resultadoInforme"></div>
+<script>
+// The gym's reasons (the page's own GetMotivos) in the reason lists.
+$(function () {
+    llamarPagina('GetMotivos', {}, function (lista) {
+        $.each(lista || [], function (i, m) { $('select.motivos').append($('<option>').val(m.mot_Descripcion).text(m.mot_Descripcion)); });
+    });
+});
+</script>
 </asp:Content>

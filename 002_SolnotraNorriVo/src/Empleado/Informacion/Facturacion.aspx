@@ -20,7 +20,7 @@
 <label>Desde <input type="text" data-parametro="dato.plusu_fecha_inicio" placeholder="aaaa/mm/dd" /></label>
 <label>Hasta <input type="text" data-parametro="dato.plusu_fecha_vcto" placeholder="aaaa/mm/dd" /></label>
 <label>Días <input type="text" data-parametro="dato.plusu_dias_congelados" value="0" /></label>
-<label>Motivo <input type="text" data-parametro="dato.plusu_descripc_anulada" /></label>
+<label>Motivo <select class="motivos" data-parametro="dato.plusu_descripc_anulada"><option value="">Ninguno</option></select></label>
 <input type="button" value="Aplicar la acción" onclick="consultarInforme('GuardarAcciones', '#m_GuardarAcciones')" />
 </fieldset>
 <fieldset id="m_guardarFactura"><legend>Cortesía (plan especial)</legend>
@@ -76,6 +76,14 @@
 <div id="mensajeFactura"></div>
 </fieldset>
 <div id="resultadoInforme"></div>
+<script>
+// The gym's reasons (the page's own GetMotivos) in the reason lists.
+$(function () {
+    llamarPagina('GetMotivos', {}, function (lista) {
+        $.each(lista || [], function (i, m) { $('select.motivos').append($('<option>').val(m.mot_Descripcion).text(m.mot_Descripcion)); });
+    });
+});
+</script>
 <script>
 // A plan sold to a client: the branch's resolution and next number (DIANCODIGO), the plans (cargarPlanes), the gym's payment
 // forms (CargarFormasdePago) and the invoice saved by GuardarFacturaGeneral with its plan line and the chosen payment form.

@@ -32,7 +32,7 @@
 <fieldset id="m_GuardarPagoF"><legend>Cambiar fecha de pago</legend>
 <label for="GuardarPagoF_credito">Crédito</label> <input type="number" id="GuardarPagoF_credito" />
 <label for="GuardarPagoF_fecha">Fecha</label> <input type="date" id="GuardarPagoF_fecha" />
-<label for="GuardarPagoF_motivo">Motivo</label> <input type="text" id="GuardarPagoF_motivo" />
+<label for="GuardarPagoF_motivo">Motivo</label> <select class="motivos" id="GuardarPagoF_motivo"><option value="">Ninguno</option></select>
 <input type="hidden" id="GuardarPagoF_dato" data-parametro="dato" />
 <input type="button" value="Guardar fecha" onclick="$('#GuardarPagoF_dato').val(JSON.stringify([{ dato: [{ getcodigo: $('#GuardarPagoF_credito').val(), getFecha: $('#GuardarPagoF_fecha').val(), getMotivo: $('#GuardarPagoF_motivo').val() }] }])); consultarInforme('GuardarPagoF', '#m_GuardarPagoF')" />
 </fieldset>
@@ -45,4 +45,12 @@
 <input type="button" value="Ver detalle" onclick="consultarInforme('CargarDetallePago', '#m_CargarDetallePago')" />
 </fieldset>
 <div id="resultadoInforme"></div>
+<script>
+// The gym's reasons (the page's own GetMotivos) in the reason lists.
+$(function () {
+    llamarPagina('GetMotivos', {}, function (lista) {
+        $.each(lista || [], function (i, m) { $('select.motivos').append($('<option>').val(m.mot_Descripcion).text(m.mot_Descripcion)); });
+    });
+});
+</script>
 </asp:Content>
