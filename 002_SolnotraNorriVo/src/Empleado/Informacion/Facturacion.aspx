@@ -5,9 +5,11 @@
 <label>Desde <input type="date" data-parametro="dato.getFechaDesde" /></label>
 <label>Hasta <input type="date" data-parametro="dato.getFechaHasta" /></label>
 <label>Número <input type="text" data-parametro="dato.getnumero_fac" value="0" /></label>
-<label>Identificación del cliente <input type="text" data-parametro="dato.getidentificacion" /></label>
-<input type="hidden" data-parametro="dato.getcdPlan" value="0" /><input type="hidden" data-parametro="dato.getEmpleado" value="0" />
-<input type="hidden" data-parametro="dato.getComercial" value="0" /><input type="hidden" data-parametro="dato.getTipo" value="1" />
+<label>Identificación del cliente <input type="text" list="lstClientes" data-parametro="dato.getidentificacion" oninput="sugerir(this, 'GetClientsAll', '#lstClientes', 'cli_identifi', 'cli_nombres')" /></label>
+<label>Empleado que facturó (identificación; 0: todos) <input type="text" data-parametro="dato.getEmpleado" value="0" /></label>
+<label>Comercial (0: todos) <input type="text" list="lstComerciales" data-parametro="dato.getComercial" value="0" oninput="sugerir(this, 'GetcommercialAll', '#lstComerciales', 'emp_identifi', 'emp_nombre')" /></label>
+<datalist id="lstClientes"></datalist><datalist id="lstComerciales"></datalist>
+<input type="hidden" data-parametro="dato.getcdPlan" value="0" /><input type="hidden" data-parametro="dato.getTipo" value="1" />
 <input type="button" value="Buscar facturas" onclick="consultarInforme('cargarFacturasFecha', '#m_cargarFacturasFecha')" />
 </fieldset>
 <fieldset id="m_cargarFacturas"><legend>Facturas de los últimos tres meses</legend>
@@ -77,6 +79,14 @@
 </fieldset>
 <div id="resultadoInforme"></div>
 <script>
+// The search's clients and sellers as the user types (the page's own GetClientsAll, GetcommercialAll).
+function sugerir(campo, metodo, lista, valor, texto) {
+    if (campo.value.length < 2) return;
+    llamarPagina(metodo, { busqueda: campo.value }, function (filas) {
+        $(lista).empty();
+        $.each(filas || [], function (i, f) { $(lista).append($('<option>').val(f[valor]).text(f[texto])); });
+    });
+}
 // The gym's reasons (the page's own GetMotivos) in the reason lists.
 $(function () {
     llamarPagina('GetMotivos', {}, function (lista) {
