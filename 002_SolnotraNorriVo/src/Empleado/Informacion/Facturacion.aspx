@@ -70,6 +70,7 @@
 <label>Plan <select id="ddlPlan"></select></label>
 <label>Fecha de inicio <input id="txtFechaInicio" type="date" /></label>
 <label>Fecha de vencimiento <input id="txtFechaVencimiento" type="date" /></label>
+<button type="button" id="btnFechas" onclick="calcularFechas()">Calcular las fechas del plan</button>
 <label>Valor <input id="txtValor" type="number" /></label>
 <label>IVA <input id="txtIva" type="number" /></label>
 <label>Forma de pago <select id="ddlFormaPago"></select></label>
@@ -109,6 +110,13 @@ function cargarResolucion() {
         sede = d.User;
         $('#resolucion').text('Resolución ' + d.dia_resolucion + ': próxima factura ' + (d.dia_numero_actual + 1));
     });
+}
+// The plan's dates for the client from the start given (today when empty), as the code works them out (CargarDatosGenerados).
+function calcularFechas() {
+    var iso = function (t) { var p = t.split('/'); return p[2] + '-' + p[1] + '-' + p[0]; };
+    llamar('CargarDatosGenerados', { getidentificacion: $('#txtCliente').val(), getidplan: $('#ddlPlan').val(), getfechainicio: $('#txtFechaInicio').val() || new Date().toISOString().substring(0, 10), getCantidadVent: '1' })
+        .done(function (r) { var d = r.d && r.d[0]; if (d) { $('#txtFechaInicio').val(iso(d.fechainicio)); $('#txtFechaVencimiento').val(iso(d.fechafin)); } })
+        .fail(function (x) { $('#mensajeFactura').text((x.responseJSON && x.responseJSON.Message) || 'Error al calcular las fechas'); });
 }
 function opciones(lista) { return $.map(lista || [], function (p) { return $('<option>').val(p.id).text(p.nombre).prop('outerHTML'); }).join(''); }
 function facturar() {
