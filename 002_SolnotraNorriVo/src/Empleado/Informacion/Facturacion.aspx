@@ -68,6 +68,7 @@
 <div id="resolucion"></div>
 <label>Identificación del cliente <input id="txtCliente" /></label>
 <label>Plan <select id="ddlPlan"></select></label>
+<label>Comercial <select id="ddlComercial"><option value="0">Ninguno</option></select></label>
 <label>Fecha de inicio <input id="txtFechaInicio" type="date" /></label>
 <label>Fecha de vencimiento <input id="txtFechaVencimiento" type="date" /></label>
 <button type="button" id="btnFechas" onclick="calcularFechas()">Calcular las fechas del plan</button>
@@ -121,7 +122,7 @@ function calcularFechas() {
 function opciones(lista) { return $.map(lista || [], function (p) { return $('<option>').val(p.id).text(p.nombre).prop('outerHTML'); }).join(''); }
 function facturar() {
     var plan = $('#ddlPlan option:selected'), forma = $('#ddlFormaPago option:selected'), valor = $('#txtValor').val(), iva = $('#txtIva').val() || '0', total = String(+valor + +iva);
-    var dato = [{ dato: [{ getidentificacion: $('#txtCliente').val(), getidplan: +plan.val(), getsucursalplan: sede, getComercial: '0', getfechainicio: fecha($('#txtFechaInicio').val()),
+    var dato = [{ dato: [{ getidentificacion: $('#txtCliente').val(), getidplan: +plan.val(), getsucursalplan: sede, getComercial: $('#ddlComercial').val(), getfechainicio: fecha($('#txtFechaInicio').val()),
             getfechavcto: fecha($('#txtFechaVencimiento').val()), getvalor: valor, getiva: iva, getdescuento: '0,00', getdescripcion: '', getmotivo: 'FACTURA', getmotivodesc: '',
             getusuariodescCC: '', getcantidad: '1', getEmpresa: '0', getAutorizacion: '', getglo_cambioPlan: false, getBitBolsaDinero: false }],
         dato2: [{ getcodigof: plan.val(), gettipof: 'Plan', getdescripcionf: plan.text(), getivaf: iva, getvaloruf: valor, getcantidadf: '1', gettotalf: total, isAdministration: 'false' }],
@@ -134,6 +135,7 @@ $(function () {
     cargarResolucion();
     llamar('cargarPlanes').done(function (r) { $('#ddlPlan').html(opciones(r.d)); });
     llamar('CargarFormasdePago').done(function (r) { $('#ddlFormaPago').html(opciones(r.d)); });
+    llamar('cargarComerciales').done(function (r) { $.each(r.d || [], function (i, c) { $('#ddlComercial').append($('<option>').val(c.identificacion).text(c.nombre)); }); });
 });
 </script>
 </asp:Content>
