@@ -74,6 +74,8 @@
 <button type="button" id="btnFechas" onclick="calcularFechas()">Calcular las fechas del plan</button>
 <label>Valor <input id="txtValor" type="number" /></label>
 <label>IVA <input id="txtIva" type="number" /></label>
+<label>Cobro adicional <select id="ddlCobro" onchange="$('#txtValorCobro').val($(this).find('option:selected').attr('data-valor') || '')"><option value="">Ninguno</option></select></label>
+<label>Valor del cobro <input id="txtValorCobro" type="number" /></label>
 <label>Forma de pago <select id="ddlFormaPago"></select></label>
 <label>Valor pagado <input id="txtPago" type="number" /></label>
 <button type="button" id="btnFacturar" onclick="facturar()">Facturar</button>
@@ -98,7 +100,8 @@ $(function () {
 </script>
 <script>
 // A plan sold to a client: the branch's resolution and next number (DIANCODIGO), the plans (cargarPlanes), the gym's payment
-// forms (CargarFormasdePago) and the invoice saved by GuardarFacturaGeneral with its plan line and the chosen payment form.
+// forms (CargarFormasdePago) and the invoice saved by GuardarFacturaGeneral with its plan line, the additional charge chosen
+// among the branch's (cargarProductos) and the chosen payment form.
 var sede = '0';
 function llamar(metodo, datos) {
     return $.ajax({ type: 'POST', url: 'Facturacion.aspx/' + metodo, data: JSON.stringify(datos || {}), contentType: 'application/json; charset=utf-8', dataType: 'json' });
@@ -121,11 +124,13 @@ function calcularFechas() {
 }
 function opciones(lista) { return $.map(lista || [], function (p) { return $('<option>').val(p.id).text(p.nombre).prop('outerHTML'); }).join(''); }
 function facturar() {
-    var plan = $('#ddlPlan option:selected'), forma = $('#ddlFormaPago option:selected'), valor = $('#txtValor').val(), iva = $('#txtIva').val() || '0', total = String(+valor + +iva);
+    var plan = $('#ddlPlan option:selected'), forma = $('#ddlFormaPago option:selected'), valor = $('#txtValor').val(), iva = $('#txtIva').val() || '0', totalPlan = String(+valor + +iva);
+    var cobro = $('#ddlCobro option:selected'), valorCobro = cobro.val() ? String(+$('#txtValorCobro').val() || 0) : '0', total = String(+totalPlan + +valorCobro);
     var dato = [{ dato: [{ getidentificacion: $('#txtCliente').val(), getidplan: +plan.val(), getsucursalplan: sede, getComercial: $('#ddlComercial').val(), getfechainicio: fecha($('#txtFechaInicio').val()),
-            getfechavcto: fecha($('#txtFechaVencimiento').val()), getvalor: valor, getiva: iva, getdescuento: '0,00', getdescripcion: '', getmotivo: 'FACTURA', getmotivodesc: '',
+            getfechavcto: fecha($('#txtFechaVencimiento').val()), getvalor: String(+valor + +valorCobro), getiva: iva, getdescuento: '0,00', getdescripcion: '', getmotivo: 'FACTURA', getmotivodesc: '',
             getusuariodescCC: '', getcantidad: '1', getEmpresa: '0', getAutorizacion: '', getglo_cambioPlan: false, getBitBolsaDinero: false }],
-        dato2: [{ getcodigof: plan.val(), gettipof: 'Plan', getdescripcionf: plan.text(), getivaf: iva, getvaloruf: valor, getcantidadf: '1', gettotalf: total, isAdministration: 'false' }],
+        dato2: [{ getcodigof: plan.val(), gettipof: 'Plan', getdescripcionf: plan.text(), getivaf: iva, getvaloruf: valor, getcantidadf: '1', gettotalf: totalPlan, isAdministration: 'false' }].concat(cobro.val() ? [{ getcodigof: cobro.val(), gettipof: 'Cobro adicional',
+            getdescripcionf: cobro.text(), getivaf: '0', getvaloruf: valorCobro, getcantidadf: '1', gettotalf: valorCobro, isAdministration: 'false' }] : []),
         dato3: [], dato4: [{ getcodigopago: forma.val(), getformapago: forma.text(), getvalorpago: $('#txtPago').val() || total, getcomprobante: '', getdescripcion: '', getProveedorDatafono: '0' }], dato5: [] }];
     llamar('GuardarFacturaGeneral', { dato: JSON.stringify(dato) })
         .done(function (r) { $('#mensajeFactura').text('Factura ' + r.d + ' guardada'); cargarResolucion(); })
@@ -135,6 +140,7 @@ $(function () {
     cargarResolucion();
     llamar('cargarPlanes').done(function (r) { $('#ddlPlan').html(opciones(r.d)); });
     llamar('CargarFormasdePago').done(function (r) { $('#ddlFormaPago').html(opciones(r.d)); });
+    llamar('cargarProductos').done(function (r) { $.each(r.d || [], function (i, c) { $('#ddlCobro').append($('<option>').val(c.id).text(c.nombre).attr('data-valor', c.valor)); }); });
     llamar('cargarComerciales').done(function (r) { $.each(r.d || [], function (i, c) { $('#ddlComercial').append($('<option>').val(c.identificacion).text(c.nombre)); }); });
 });
 </script>
