@@ -1592,7 +1592,7 @@ namespace NorriVo.Core.BLL
             dt.Columns.Add("valoruni", typeof(double));
             dt.Columns.Add("poriva", typeof(double));
             dt.Columns.Add("tipo", typeof(string));
-            foreach (gim_planes_usuario_Detalle d in DetalleFacturaNuevo2023(cdgimnasio, numeroFactura, idDian, idSucursal))
+            foreach (gim_planes_usuario_Detalle d in DetalleFacturaNuevo2023(cdgimnasio, numeroFactura, idDian, idSucursal).Where(d => d.bitEsPlan != true))
                 dt.Rows.Add(d.Codigo_producto.ToString(), d.Descripcion, d.cantidad_venta ?? 0, d.ValorUnitario ?? 0, d.porcentajeIva, d.Tipo_producto);
             return dt;
         }
