@@ -9,11 +9,11 @@ CREATE TABLE [dbo].[tblConfiguracion_Programa_Puntos] (
     [Estado] BIT NOT NULL,
     [fechaFinal] DATETIME NULL,
     [fechaInicio] DATETIME NOT NULL,
-    [fechaLimite] DATETIME NOT NULL,
+    [fechaLimite] DATETIME NULL,
     [id] INT IDENTITY(1,1) NOT NULL,
     [nombrePrograma] NVARCHAR(MAX) NULL,
     [numeroIngresos] INT NOT NULL,
-    [tipoCadaXIngreso] NVARCHAR(MAX) NULL,
+    [tipoCadaXIngreso] INT NOT NULL,
     CONSTRAINT [PK_tblConfiguracion_Programa_Puntos] PRIMARY KEY ([id])
 );
 GO

@@ -28,7 +28,7 @@ namespace NorriVo.Core.DAL
 		
 		private System.DateTime _fechaInicio;
 		
-		private System.DateTime _fechaLimite;
+		private System.Nullable<System.DateTime> _fechaLimite;
 		
 		private int _id;
 		
@@ -36,7 +36,7 @@ namespace NorriVo.Core.DAL
 		
 		private int _numeroIngresos;
 		
-		private string _tipoCadaXIngreso;
+		private int _tipoCadaXIngreso;
 		
     #region Extensibility Method Definitions
     partial void OnCreated();
@@ -58,7 +58,7 @@ namespace NorriVo.Core.DAL
     partial void OnfechaFinalChanged();
     partial void OnfechaInicioChanging(System.DateTime value);
     partial void OnfechaInicioChanged();
-    partial void OnfechaLimiteChanging(System.DateTime value);
+    partial void OnfechaLimiteChanging(System.Nullable<System.DateTime> value);
     partial void OnfechaLimiteChanged();
     partial void OnidChanging(int value);
     partial void OnidChanged();
@@ -66,7 +66,7 @@ namespace NorriVo.Core.DAL
     partial void OnnombreProgramaChanged();
     partial void OnnumeroIngresosChanging(int value);
     partial void OnnumeroIngresosChanged();
-    partial void OntipoCadaXIngresoChanging(string value);
+    partial void OntipoCadaXIngresoChanging(int value);
     partial void OntipoCadaXIngresoChanged();
     #endregion
 		
@@ -255,8 +255,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_fechaLimite", DbType="DateTime NOT NULL")]
-		public System.DateTime fechaLimite
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_fechaLimite", DbType="DateTime")]
+		public System.Nullable<System.DateTime> fechaLimite
 		{
 			get
 			{
@@ -335,8 +335,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_tipoCadaXIngreso", DbType="NVarChar(MAX)")]
-		public string tipoCadaXIngreso
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_tipoCadaXIngreso", DbType="Int NOT NULL")]
+		public int tipoCadaXIngreso
 		{
 			get
 			{
