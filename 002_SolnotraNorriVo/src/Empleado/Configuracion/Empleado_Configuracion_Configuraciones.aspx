@@ -89,11 +89,24 @@
 <fieldset id="m_ConsultarSedes"><legend>ConsultarSedes</legend>
 <input type="button" value="ConsultarSedes" onclick="consultarInforme('ConsultarSedes', '#m_ConsultarSedes')" />
 </fieldset>
-<fieldset id="m_guardarProgramasPuntos"><legend>guardarProgramasPuntos</legend>
-<label for="guardarProgramasPuntos_datosProgramaPuntos">datosProgramaPuntos</label> <input type="text" id="guardarProgramasPuntos_datosProgramaPuntos" data-parametro="datosProgramaPuntos" />
-<label for="guardarProgramasPuntos_datosProgramaSede">datosProgramaSede</label> <input type="text" id="guardarProgramasPuntos_datosProgramaSede" data-parametro="datosProgramaSede" />
-<label for="guardarProgramasPuntos_datosProgramaCobrosAdicionales">datosProgramaCobrosAdicionales</label> <input type="text" id="guardarProgramasPuntos_datosProgramaCobrosAdicionales" data-parametro="datosProgramaCobrosAdicionales" />
-<input type="button" value="guardarProgramasPuntos" onclick="consultarInforme('guardarProgramasPuntos', '#m_guardarProgramasPuntos')" />
+<fieldset id="m_guardarProgramasPuntos" data-texto="datosProgramaPuntos" data-arreglo=""><legend>Programa de puntos: crear o editar</legend>
+<label>Guardar como <select data-parametro="datosProgramaPuntos.tipoGuardado"><option value="nuevo">nuevo</option><option value="editar">editar</option></select></label>
+<label>Programa a editar (id) <input type="text" data-parametro="datosProgramaPuntos.idProgramaPuntos" value="0" /></label>
+<label>Nombre <input type="text" data-parametro="datosProgramaPuntos.nombrePrograPuntos" /></label>
+<label>Fecha inicial <input type="date" data-parametro="datosProgramaPuntos.fechaInicial" /></label>
+<label>Fecha final <input type="date" data-parametro="datosProgramaPuntos.fechafinal" /></label>
+<label>Fecha límite <input type="date" data-parametro="datosProgramaPuntos.fechaLimite" /></label>
+<label>Acumular puntos por factura <input type="checkbox" data-parametro="datosProgramaPuntos.bitPuntosFacturaPuntos" /></label>
+<label>Por cada (dinero) <input type="text" data-parametro="datosProgramaPuntos.cantidadDineroPuntos" value="0" /></label>
+<label>Puntos por factura <input type="text" data-parametro="datosProgramaPuntos.cantPuntosFactura" value="0" /></label>
+<label>Acumular puntos por ingresos <input type="checkbox" data-parametro="datosProgramaPuntos.bitProgramaPuntosIngresos" /></label>
+<label>Número de ingresos <input type="text" data-parametro="datosProgramaPuntos.cantidadIngresosPuntos" value="0" /></label>
+<label>Tipo (cada x ingresos) <input type="text" data-parametro="datosProgramaPuntos.tipoIngresoPuntos" value="0" /></label>
+<label>Puntos por ingresos <input type="text" data-parametro="datosProgramaPuntos.cantidadPuntosIngreso" value="0" /></label>
+<label>Activo <input type="checkbox" data-parametro="datosProgramaPuntos.estado" checked="checked" /></label>
+<label>Sedes ([{"idSedePuntos":"1"}]) <input type="text" id="guardarProgramasPuntos_datosProgramaSede" data-parametro="datosProgramaSede" value='[{"idSedePuntos":"1"}]' /></label>
+<label>Cobros adicionales ([{"idCobroAdicional":"1","valorPuntosCobroAdicional":"100"}]) <input type="text" id="guardarProgramasPuntos_datosProgramaCobrosAdicionales" data-parametro="datosProgramaCobrosAdicionales" value="[]" /></label>
+<input type="button" value="Guardar programa de puntos" onclick="consultarInforme('guardarProgramasPuntos', '#m_guardarProgramasPuntos')" />
 </fieldset>
 <fieldset id="m_cargarProgramasPuntos"><legend>cargarProgramasPuntos</legend>
 <input type="button" value="cargarProgramasPuntos" onclick="consultarInforme('cargarProgramasPuntos', '#m_cargarProgramasPuntos')" />
