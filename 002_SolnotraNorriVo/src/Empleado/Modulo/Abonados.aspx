@@ -11,8 +11,11 @@
 <label>Valor <input type="number" data-parametro="Jsondato.subTotal" data-tipo="numero" value="0" /></label>
 <label>IVA <input type="number" data-parametro="Jsondato.iva" data-tipo="numero" value="0" /></label>
 <label>Observaciones <input type="text" data-parametro="Jsondato.observaciones" /></label>
-<input type="hidden" data-parametro="Jsondato.idcomercial Jsondato.idFactura Jsondato.numRes" data-tipo="entero" value="0" />
-<input type="hidden" data-parametro="Jsondato.cantidad" data-tipo="entero" value="1" /><input type="checkbox" data-parametro="Jsondato.bolsaDinero" style="display:none" />
+<input type="hidden" data-parametro="Jsondato.idcomercial" data-tipo="entero" value="0" />
+<input type="hidden" data-parametro="Jsondato.cantidad" data-tipo="entero" value="1" />
+<label><input type="checkbox" data-parametro="Jsondato.bolsaDinero" /> Con cargo a una bolsa de dinero</label>
+<label>Factura de la bolsa <input type="number" data-parametro="Jsondato.idFactura" data-tipo="entero" value="0" /></label>
+<label>Resolución de la bolsa <input type="number" data-parametro="Jsondato.numRes" data-tipo="entero" value="0" /></label>
 <label>Productos <textarea data-parametro="Jsondato.DetalleProductos" data-tipo="json">[{"codigo":"1","tipoProducto":"Plan","iva":"0","valorUnitario":"0","Cantidad":"1","Total":"0","porcentajeIva":"0"}]</textarea></label>
 <input type="button" value="Guardar plan de abonado" onclick="consultarInforme('guardarAbonado', '#m_guardarAbonado')" />
 </fieldset>
@@ -47,6 +50,16 @@
 <label>Días <input type="text" data-parametro="dato.plusu_dias_congelados" value="0" /></label>
 <label>Motivo <input type="text" data-parametro="dato.plusu_descripc_anulada" /></label>
 <input type="button" value="Aplicar la acción" onclick="consultarInforme('GuardarAcciones', '#m_GuardarAcciones')" />
+</fieldset>
+<fieldset id="m_BuscaridentificacionCliente"><legend>Buscar cliente</legend>
+<label>Identificación del cliente <input type="text" data-parametro="cc" /></label>
+<input type="button" value="Buscar cliente" onclick="consultarInforme('BuscaridentificacionCliente', '#m_BuscaridentificacionCliente')" />
+</fieldset>
+
+<fieldset id="m_valoresBolsaDinero"><legend>Bolsa de dinero de una factura</legend>
+<label>Factura <input type="number" data-parametro="intNumeroFactura" data-tipo="entero" value="0" /></label>
+<label>Resolución <input type="number" data-parametro="intNumeroResolucion" data-tipo="entero" value="0" /></label>
+<input type="button" value="Ver bolsa de dinero" onclick="consultarInforme('valoresBolsaDinero', '#m_valoresBolsaDinero')" />
 </fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

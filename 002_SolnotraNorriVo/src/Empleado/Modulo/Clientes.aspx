@@ -62,6 +62,8 @@
 <input type="button" value="Historial de pesaje" onclick="consultarInforme('consultarHistoricoPesaje', '#m_Ficha2')" />
 <input type="button" value="Datos de paciente" onclick="consultarInforme('cargarInfoPaciente', '#m_Ficha2')" />
 <input type="button" value="Carné" onclick="consultarInforme('convertImageCarnet', '#m_Ficha2')" />
+<input type="button" value="Foto" onclick="consultarInforme('convertImage3', '#m_Ficha2')" />
+<input type="button" value="Autorización de menor" onclick="consultarInforme('convertImage2', '#m_Ficha2')" />
 </fieldset>
 <fieldset id="m_EliminarDatosdeCliente"><legend>Eliminar los datos de un cliente</legend>
 <label for="EliminarDatosdeCliente_identificacion">Identificación</label> <input type="text" id="EliminarDatosdeCliente_identificacion" data-parametro="identificacion" />

@@ -73,5 +73,19 @@
 <label for="ConsultaHisticoCongelacion_factura">factura</label> <input type="number" id="ConsultaHisticoCongelacion_factura" data-parametro="factura" data-tipo="entero" value="0" />
 <input type="button" value="Historial de congelaciones" onclick="consultarInforme('ConsultaHisticoCongelacion', '#m_ConsultaHisticoCongelacion')" />
 </fieldset>
+<fieldset id="m_CargarDetalleAbonadosProductos"><legend>Productos de una cortesía</legend>
+<label>Cortesía <input type="number" data-parametro="idAbonado" data-tipo="entero" value="0" /></label>
+<input type="button" value="Ver productos" onclick="consultarInforme('CargarDetalleAbonadosProductos', '#m_CargarDetalleAbonadosProductos')" />
+</fieldset>
+<fieldset id="m_CargarClientesNuevos"><legend>Clientes con plan vigente</legend>
+<label>Identificación o nombre <input type="text" data-parametro="id" /></label>
+<input type="button" value="Buscar clientes con plan vigente" onclick="consultarInforme('CargarClientesNuevos', '#m_CargarClientesNuevos')" />
+</fieldset>
+
+<fieldset id="m_valoresBolsaDinero"><legend>Bolsa de dinero de una factura</legend>
+<label>Factura <input type="number" data-parametro="intNumeroFactura" data-tipo="entero" value="0" /></label>
+<label>Resolución <input type="number" data-parametro="intNumeroResolucion" data-tipo="entero" value="0" /></label>
+<input type="button" value="Ver bolsa de dinero" onclick="consultarInforme('valoresBolsaDinero', '#m_valoresBolsaDinero')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 </asp:Content>

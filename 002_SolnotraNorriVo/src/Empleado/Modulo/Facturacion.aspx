@@ -11,6 +11,7 @@
 <label>IVA <input id="txtIva" type="number" /></label>
 <label>Forma de pago <select id="ddlFormaPago"></select></label>
 <label>Valor pagado <input id="txtPago" type="number" /></label>
+<label><input id="chkBolsaDinero" type="checkbox" /> Bolsa de dinero</label>
 <button type="button" id="btnFacturar" onclick="facturar()">Facturar</button>
 </div>
 <div id="mensajeFactura"></div>
@@ -141,6 +142,42 @@
 <fieldset id="m_FacturarAbonados"><legend>Facturar abonados (cuentas por cobrar)</legend>
 <input type="button" value="Facturar abonados (cuentas por cobrar)" onclick="consultarInforme('FacturarAbonados', '#m_FacturarAbonados')" />
 </fieldset>
+<fieldset id="m_guardarFechaIni_FacCortesias"><legend>Cambiar la fecha de inicio o de vencimiento de una factura o cortesía</legend>
+<label>Cambio <select data-parametro="tipo"><option value="CambiarFechaInicio">Fecha de inicio</option><option value="CambiarFechaVencimiento">Fecha de vencimiento</option></select></label>
+<label>Tipo de plan <select data-parametro="objCambioFecha.tipoDePlan"><option>Factura</option><option>Cortesia</option></select></label>
+<label>Número <input type="text" data-parametro="objCambioFecha.numeroDelPlan" /></label>
+<label>Identificación del cliente <input type="text" data-parametro="objCambioFecha.identificacionDelAfiliado" /></label>
+<label>Nombre del cliente <input type="text" data-parametro="objCambioFecha.nombreDelAfiliado" /></label>
+<label>Inicio actual <input type="text" data-parametro="objCambioFecha.fechaInicioActual" placeholder="aaaa/mm/dd" /></label>
+<label>Vencimiento actual <input type="text" data-parametro="objCambioFecha.fechaVencimientoActual" placeholder="aaaa/mm/dd" /></label>
+<label>Cantidad vendida <input type="text" data-parametro="objCambioFecha.cantidadVent" value="1" /></label>
+<label>Nueva fecha de inicio <input type="text" data-parametro="objCambioFecha.nuevaFechaCambioInicio" placeholder="aaaa/mm/dd" /></label>
+<label>Motivo del cambio de inicio <input type="text" data-parametro="objCambioFecha.motivoCambioInicio" /></label>
+<label>Observación del cambio de inicio <input type="text" data-parametro="objCambioFecha.otroCambioFechaInicio" /></label>
+<label>Nuevo vencimiento <input type="text" data-parametro="objCambioFecha.nuevaFechaCambioVCTO" placeholder="aaaa/mm/dd" /></label>
+<label>Motivo del cambio de vencimiento <input type="text" data-parametro="objCambioFecha.motivoCambioVCTO" /></label>
+<label>Observación del cambio de vencimiento <input type="text" data-parametro="objCambioFecha.otroCambioFechaVCTO" /></label>
+<label>Tiquetes disponibles <input type="text" data-parametro="objCambioFecha.plusu_tiq_disponible" /></label>
+<label>Tiquetes de entrada <input type="text" data-parametro="objCambioFecha.plusu_tiq_disponibleEnt" /></label>
+<input type="button" value="Cambiar la fecha" onclick="consultarInforme('guardarFechaIni_FacCortesias', '#m_guardarFechaIni_FacCortesias')" />
+</fieldset>
+<fieldset id="m_FacturasMasivas"><legend>Imprimir o enviar por correo una factura</legend>
+<label>Identificación del cliente <input type="text" data-parametro="datosFac[].cc" /></label>
+<label>Factura <input type="text" data-parametro="datosFac[].fac" /></label>
+<label>Resolución <input type="text" data-parametro="datosFac[].dian" /></label>
+<label>Sucursal <input type="text" data-parametro="datosFac[].sucursal" value="1" /></label>
+<input type="button" value="Imprimir" onclick="consultarInforme('cargarDatosPagoFactMasiva', '#m_FacturasMasivas')" />
+<input type="button" value="Enviar por correo" onclick="consultarInforme('enviarCorreoMasivamente', '#m_FacturasMasivas')" />
+</fieldset>
+<fieldset id="m_FacturaElectronica"><legend>Documentos de una factura electrónica</legend>
+<span id="FacturaElectronica_a"><label>Identificación del cliente <input type="text" data-parametro="cc" /></label>
+<label>Factura <input type="text" data-parametro="IdFactura" /></label></span>
+<span id="FacturaElectronica_b"><label>Empresa <input type="text" data-parametro="empresa" value="0" /></label></span>
+<input type="button" value="PDF (SeFactura)" onclick="consultarInforme('cargarDatosSeFactura', '#m_FacturaElectronica')" />
+<input type="button" value="XML (SeFactura)" onclick="consultarInforme('cargarDatosSeFacturaXML', '#m_FacturaElectronica')" />
+<input type="button" value="PDF (proveedor tecnológico)" onclick="consultarInforme('ObtenerDetalleDocumentosElectronicosUUID', '#FacturaElectronica_a')" />
+<input type="button" value="XML (proveedor tecnológico)" onclick="consultarInforme('ObtenerDetalleDocumentosElectronicosUUID_XML', '#FacturaElectronica_a')" />
+</fieldset>
 <div id="resultadoInforme"></div>
 <script>
 // A plan sold to a client: the branch's resolution and next number (DIANCODIGO), the branch's plans (cargarPlanes), and the
@@ -174,7 +211,7 @@ function facturar() {
     var plan = $('#ddlPlan option:selected'), forma = $('#ddlFormaPago option:selected'), valor = $('#txtValor').val(), iva = $('#txtIva').val() || '0', total = String(+valor + +iva);
     var dato = [{ dato: [{ getidentificacion: $('#txtCliente').val(), getidplan: +plan.val(), getsucursalplan: sede, getComercial: '0', getfechainicio: fecha($('#txtFechaInicio').val()),
             getfechavcto: fecha($('#txtFechaVencimiento').val()), getvalor: valor, getiva: iva, getdescuento: '0,00', getdescripcion: '', getmotivo: 'FACTURA', getmotivodesc: '',
-            getusuariodescCC: '', getcantidad: '1', getEmpresa: '0', getAutorizacion: '', getglo_cambioPlan: false, getBitBolsaDinero: false }],
+            getusuariodescCC: '', getcantidad: '1', getEmpresa: '0', getAutorizacion: '', getglo_cambioPlan: false, getBitBolsaDinero: $('#chkBolsaDinero').is(':checked') }],
         dato2: [{ getcodigof: plan.val(), gettipof: 'Plan', getdescripcionf: plan.text(), getivaf: iva, getvaloruf: valor, getcantidadf: '1', gettotalf: total, isAdministration: 'false' }],
         dato3: [], dato4: [{ getcodigopago: forma.val(), getformapago: forma.text(), getvalorpago: $('#txtPago').val() || total, getcomprobante: '', getdescripcion: '', getProveedorDatafono: '0' }], dato5: [] }];
     llamar('GuardarFacturaGeneral', { dato: JSON.stringify(dato) })
