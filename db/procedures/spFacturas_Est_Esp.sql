@@ -1,7 +1,8 @@
 -- dbo.spFacturas_Est_Esp: spFacturas_Est for a courtesy or subscriber plan (gim_planes_usuario_especiales, numbered
 -- per gym by plusu_numero_fact; freezes in gim_con_fac_esp), with the parameters AccionesFactura.EjecutarEspecial
 -- sends (courtesy, subscriber and billing pages) and the same actions: Anular, Congelar, Descongelar, and any other
--- (date changes) setting the dates given. The callers read no result.
+-- (date changes) setting the dates given, and the tickets when given (the billing page's expiry change sends both
+-- counts). The callers read no result.
 CREATE PROCEDURE dbo.spFacturas_Est_Esp
     @strTipoAccionUpd VARCHAR(50),
     @plusu_fecha_inicio VARCHAR(20) = NULL,
@@ -14,6 +15,7 @@ CREATE PROCEDURE dbo.spFacturas_Est_Esp
     @idsucursal INT = 0,
     @plusu_usuario VARCHAR(50) = NULL,
     @plusu_tiq_disponible INT = NULL,
+    @plusu_tiq_disponibleEnt INT = NULL,
     @fHasta VARCHAR(20) = NULL
 AS
 BEGIN
@@ -53,6 +55,7 @@ BEGIN
         SET plusu_fecha_inicio = ISNULL(@inicio, plusu_fecha_inicio), plusu_fecha_vcto = ISNULL(@vcto, plusu_fecha_vcto),
             plusu_dias_congelados = CASE WHEN @strTipoAccionUpd = 'Descongelar' THEN @dias ELSE plusu_dias_congelados END,
             plusu_tiq_disponible = ISNULL(@plusu_tiq_disponible, plusu_tiq_disponible),
+            plusu_intcantidadtotaltiquetes = ISNULL(@plusu_tiq_disponibleEnt, plusu_intcantidadtotaltiquetes),
             plusu_modificado = 1
         WHERE cdgimnasio = @cdgimnasio AND plusu_numero_fact = @factura;
     END
