@@ -1645,9 +1645,13 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Print data of invoice fac (resolution dian) of client cc: number, client, plan code
-        /// (codplan), plan name and its type (pla_tipoPlan: M monthly, T ticket book), dates and
-        /// values; empty when there is no such invoice.
+        /// Print and mail data of invoice fac (resolution dian) of client cc, as the invoice mail
+        /// reads it: the client (nombre_cliente, dirCliente, telCliente, mail), the plan (codplan,
+        /// descripcionPlan, pla_tipoPlan: M monthly, T ticket book), the header's value before VAT,
+        /// VAT and discount (factotal, factiva, factdesc; procentajeDesc the discount's share of
+        /// the value before it), its dates (fechagen the purchase, fechaini, fechafin), the client
+        /// company (empresa) and the resolution's prefix and number (EstablishmentInvoiceNumber,
+        /// InvoiceNumber); empty when there is no such invoice.
         /// </summary>
         public DataTable consultarDatosFacturaImpresion(int cdgimnasio, string Identificacion, int numeroFactura, int idDian)
         {
@@ -1656,20 +1660,33 @@ namespace NorriVo.Core.BLL
                 var lista = (from pu in db.gim_planes_usuario
                              join pl in db.gim_planes on new { cod = pu.plusu_codigo_plan, gym = pu.cdgimnasio } equals new { cod = (int?)pl.pla_codigo, gym = pl.cdgimnasio } into plj
                              from pl in plj.DefaultIfEmpty()
+                             join cl in db.gim_clientes on new { id = pu.plusu_identifi_cliente, gym = pu.cdgimnasio } equals new { id = cl.cli_identifi, gym = cl.cdgimnasio } into clj
+                             from cl in clj.DefaultIfEmpty()
+                             join di in db.gim_dian on new { cod = pu.plusu_fkdia_codigo, gym = pu.cdgimnasio } equals new { cod = di.dia_codigo, gym = di.cdgimnasio } into dij
+                             from di in dij.DefaultIfEmpty()
                              where pu.cdgimnasio == cdgimnasio && pu.plusu_numero_fact == numeroFactura
                              && pu.plusu_fkdia_codigo == idDian && pu.plusu_identifi_cliente.Trim() == Identificacion.Trim()
                              select new
                              {
                                  factura = pu.plusu_numero_fact,
                                  identificacion = pu.plusu_identifi_cliente,
+                                 nombre_cliente = cl == null ? "" : ((cl.cli_nombres ?? "") + " " + (cl.cli_primer_apellido ?? "") + " " + (cl.cli_segundo_apellido ?? "")).Trim(),
+                                 dirCliente = cl == null ? "" : cl.cli_direccio ?? "",
+                                 telCliente = cl == null ? "" : cl.cli_telefono ?? "",
+                                 mail = cl == null ? "" : cl.cli_mail ?? "",
                                  codplan = pu.plusu_codigo_plan,
-                                 plan = pl == null ? "" : pl.pla_descripc,
+                                 descripcionPlan = pl == null ? "" : pl.pla_descripc,
                                  pla_tipoPlan = pl == null ? "" : pl.pla_tipo,
-                                 fecha_compra = pu.plusu_fecha_compra,
-                                 fecha_inicio = pu.plusu_fecha_inicio,
-                                 fecha_vcto = pu.plusu_fecha_vcto,
-                                 valor = pu.plusu_valor,
-                                 iva = pu.plusu_valor_iva,
+                                 fechagen = pu.plusu_fecha_compra,
+                                 fechaini = pu.plusu_fecha_inicio,
+                                 fechafin = pu.plusu_fecha_vcto,
+                                 factotal = pu.plusu_valor ?? 0,
+                                 factiva = pu.plusu_valor_iva ?? 0,
+                                 factdesc = pu.plusu_descuento ?? 0,
+                                 procentajeDesc = (pu.plusu_valor ?? 0) + (pu.plusu_descuento ?? 0) == 0 ? 0 : (pu.plusu_descuento ?? 0) * 100 / ((pu.plusu_valor ?? 0) + (pu.plusu_descuento ?? 0)),
+                                 empresa = pu.plusu_empresasclientes ?? "",
+                                 EstablishmentInvoiceNumber = di == null ? "" : di.dia_prefijo ?? "",
+                                 InvoiceNumber = pu.plusu_numero_fact,
                                  sucursal = pu.plusu_sucursal
                              }).ToList();
                 DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
