@@ -631,7 +631,8 @@ namespace NorriVo.Core.BLL
 
         /// <summary>
         /// Balance of a money-bag invoice (number and resolution): its value with tax, what the
-        /// plans charged to it (plusu_numero_fact_titular and plusu_fkdia_codigo) used, and what is
+        /// plans, subscriber plans and courtesies charged to it (plusu_numero_fact_titular and
+        /// plusu_fkdia_codigo) used, and what is
         /// left in valorAbonados. An empty table when the invoice is not a money bag.
         /// </summary>
         public DataTable obtenerValoresBolsaDinero(int cdgimnasio, int numeroFactura, int idResolucion)
@@ -657,6 +658,11 @@ namespace NorriVo.Core.BLL
                         && pu.plusu_fkdia_codigo == idResolucion && pu.plusu_est_anulada != true
                         && pu.plusu_bitBolsaDinero != true)
                     .Sum(pu => (double?)((pu.plusu_valor ?? 0) + (pu.plusu_valor_iva ?? 0))) ?? 0;
+                // Subscriber plans and courtesies charged to the bag are kept among the special plans.
+                valorConsumido += context.gim_planes_usuario_especiales
+                    .Where(pe => pe.cdgimnasio == cdgimnasio && pe.plusu_numero_fact_titular == numeroFactura
+                        && pe.plusu_fkdia_codigo == idResolucion && pe.plusu_est_anulada != true)
+                    .Sum(pe => (double?)((pe.plusu_valor ?? 0) + (pe.plusu_valor_iva ?? 0))) ?? 0;
 
                 dt.Rows.Add(bolsa.plusu_numero_fact, bolsa.plusu_identifi_cliente, valorFactura, valorConsumido, valorFactura - valorConsumido);
                 return dt;
