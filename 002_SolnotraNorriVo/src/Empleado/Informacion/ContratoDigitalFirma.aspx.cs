@@ -422,7 +422,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                     objContrato = objContratoBll.ContratoTipo(session.cdgimnasio, Convert.ToInt32(tipocont[i].ToString()));
                     if (objContrato != null)
                     {
-                        dtchul = objContratoFirmaBLL.ConsultaSp("VALIDARCONTRATOFIRMADO", identificacion, objContrato.cont_codigo, session.cdgimnasio);
+                        dtchul = objContratoFirmaBLL.ConsultaSp("VALIDARCONTRATOFIRMADO", identificacion, Convert.ToInt32(objContrato.int_fkTipoContrato), session.cdgimnasio);
                         if (dtchul.Rows.Count > 0)
                         {
                             throw new Exception("El contrato " + tipocontrato + " ya fue firmado, por lo tanto será quitada su selección");

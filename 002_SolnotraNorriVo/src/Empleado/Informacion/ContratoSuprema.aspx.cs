@@ -268,7 +268,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                     if (cont != null)
                     {
                         // Valida si ya existe la firma del vigente
-                        dtC = contrB.ConsultaSp("VALIDARCONTRATOFIRMADO", identificacion, cont.cont_codigo, datoSsion.cdgimnasio);
+                        dtC = contrB.ConsultaSp("VALIDARCONTRATOFIRMADO", identificacion, Convert.ToInt32(cont.int_fkTipoContrato), datoSsion.cdgimnasio);
                         if (dtC.Rows.Count > 0)
                         {
                             throw new Exception("El contrato " + contratoName + " ya fue firmado, por lo tanto será quitada su selección");
