@@ -30,9 +30,7 @@ namespace NorriVo.Tests.Clases
         /// gym 1 of db/seed has none) and the member's user.</summary>
         static void SocioEntra(string cedula, string pagina)
         {
-            var configuracion = new ConfiguracionBll(1);
-            if (configuracion.GetConfiguration(1) == null)
-                configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
+            SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
             string correo = "cita" + cedula + "@example.com";
             Assert.True(new UsuariosBll().Insert(new gim_usuarios { usu_documento = cedula, usu_usuario = correo, usu_contrasena = new CryptoMD5().GetMD5("Clave123"),
                 usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1));

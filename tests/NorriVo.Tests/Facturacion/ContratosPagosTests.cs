@@ -112,9 +112,7 @@ namespace NorriVo.Tests.Facturacion
 
             public string[] CuentaBancaria()
             {
-                var configuracion = new ConfiguracionBll(1);
-                if (configuracion.GetConfiguration(1) == null) // the general settings row, as the settings page saves it
-                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
+                SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
                 Vender();
                 var cuenta = new NorriVo.Core.Entidades.eDataDebitAccount { clientID = Cliente, holderIdType = 1, holderID = Cliente, holderName = "Ana Prueba", accountType = 1,
                     numberAccount = "0013" + Cliente, bankID = new BankBll().get().Single(b => b.bankCode == "012").bankID };

@@ -20,9 +20,7 @@ namespace NorriVo.Tests.Facturacion
         {
             public string[] Tablets()
             {
-                var configuracion = new ConfiguracionBll(1);
-                if (configuracion.GetConfiguration(1) == null) // the general settings row, as the settings page saves it
-                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
+                SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
                 Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_Configuraciones.saveTabletsConfigurations(new List<eTabletConfiguration> {
                     new eTabletConfiguration { branchId = Sucursal, formId = 1, tabletId = 1 }, new eTabletConfiguration { branchId = Sucursal, formId = 2, tabletId = 1 } }, 1);
                 Func<eConfiguration, string> tablets = c => string.Join(",", c.tabletConfigurations.Select(t => t.branch + "|" + t.form + "|" + t.tablet));

@@ -140,9 +140,7 @@ namespace NorriVo.Tests.Facturacion
 
             public string[] DatosDePago()
             {
-                var configuracion = new NorriVo.Core.BLL.ConfiguracionBll(1);
-                if (configuracion.GetConfiguration(1) == null) // the general settings row, as the settings page saves it
-                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
+                SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
                 Vender();
                 var datos = I.Empleado_Informacion_DatosDePago.GetDatosPago(Cliente);
                 return new[] { datos.clientID, (datos.debAuto == null) + "|" + (datos.debitAccount == null), datos.sucursal.Single(s => s.sucursal.codigo == Sucursal).sucursal.nombre + "|" + datos.planActivo.fechaVcto };

@@ -43,9 +43,7 @@ namespace NorriVo.Tests.Facturacion
 
             public string[] Sonfsin()
             {
-                var configuracion = new NorriVo.Core.BLL.ConfiguracionBll(1);
-                if (configuracion.GetConfiguration(1) == null) // the general settings row, as the settings page saves it
-                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
+                SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
                 Guardar(0, false, ""); // the branch with its cost centre, as the branches page saves it
                 using (var ctx = new AbstractEntityDataContext()) // the resolution's prefix, empty as the resolutions page saves it
                     ctx.ExecuteCommand("UPDATE dbo.gim_dian SET dia_prefijo = '' WHERE cdgimnasio = 1 AND dia_codigo = {0}", Sucursal);

@@ -14,9 +14,7 @@ namespace NorriVo.Tests.ServiciosExternos
             Aparte.Correr(() =>
             {
                 string id = NotificacionesTests.Cliente(out string correo);
-                var configuracion = new global::NorriVo.Core.BLL.ConfiguracionBll(1);
-                if (configuracion.GetConfiguration(1) == null) // the gym's settings row, which the page reads, as the settings page saves it
-                    configuracion.Insert(new global::NorriVo.Core.DAL.tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
+                SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
                 Aparte.Pedido("/Cliente/MisDatosDePago.aspx", "id=1").Session["Cliente"] = new ObjSession { cdgimnasio = 1, IdSucursal = 1, IdentificacionUsuario = id, CorreoUsuario = correo };
                 var cuenta = new global::NorriVo.Core.Entidades.eDataDebitAccount { holderIdType = 1, holderID = id, holderName = "Ana Paz", bankID = 1, accountType = 1,
                     numberAccount = "0013" + id, confirmNumberAccount = "0013" + id };

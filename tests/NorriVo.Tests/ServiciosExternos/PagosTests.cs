@@ -32,9 +32,7 @@ namespace NorriVo.Tests.ServiciosExternos
                 ctx.Franquise.InsertOnSubmit(new Franquise { PaymentGatewayId = pasarela, Description = "VISA", Code = "VISA", PaymentForm = "TC" });
                 ctx.SubmitChanges();
             }
-            var configuracion = new ConfiguracionBll(1);
-            if (configuracion.GetConfiguration(1) == null)
-                configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
+            SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
             var comercio = new DataCommerceBll(1);
             foreach (int metodo in new[] { 1, 2 })
                 if (comercio.getByGymBranchPaymentMethod(1, 1, metodo) == null)

@@ -36,9 +36,7 @@ namespace NorriVo.Tests.Socios
             {
                 const int tipo = 6;
                 Vender();
-                var configuracion = new ConfiguracionBll(1);
-                if (configuracion.GetConfiguration(1) == null) // the general settings row, as the settings page saves it
-                    configuracion.Insert(new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
+                SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
                 var quiosco = new Configuration_Contracts_QuioscoBLL(1);
                 var activos = quiosco.GetConfigurationContracts(1).Where(c => c.configurationContractsState == true).Select(c => c.contractTypeId).ToList();
                 activos.Add(tipo);
