@@ -4,16 +4,18 @@
 Clase <select id="selClase"><option value="0">SELECCIONE</option></select></p>
 <p>Identificación del cliente <input type="text" id="txtCedula" list="listaClientes" /><datalist id="listaClientes"></datalist>
 Intensidad <select id="selIntensidad"><option>Alta</option><option selected="selected">Media</option><option>Baja</option></select>
-Posición (0: sin posición) <input type="number" id="txtUbicacion" value="0" />
+Posición <select id="selUbicacion"><option value="0">Sin posición</option></select>
 Reserva periódica desde <input type="date" id="txtPeriodicaDesde" /> hasta <input type="date" id="txtPeriodicaHasta" />
 <input type="button" id="btnHorarios" value="Ver horarios" onclick="cargarHorarios()" />
 <input type="button" id="btnReservasCliente" value="Reservas del cliente" onclick="cargarReservas()" /></p>
+<p id="pReserva" style="display:none"><span id="spnReserva"></span> <input type="button" id="btnConfirmar" value="Confirmar reserva" onclick="confirmarReserva()" /></p>
 <div id="divMensaje"></div>
 <div id="divHorarios"></div>
 <div id="divReservas"></div>
 <script type="text/javascript">
   // The page's web methods: GetDropDownInformation('Clases', branch) gives the branch's classes, GetEvens3 the class's
-  // sessions of this month, GuardarDatosReserva books the client into one (with the client's current plan, cdplusu 0),
+  // sessions of this month, cargarDatosReserva the client's booking data of a session (for a class with positions its
+  // rows and columns), GuardarDatosReserva books the client into it (with the client's current plan, cdplusu 0),
   // ConsultaReservasClientes lists the client's active bookings and GuardarDatosAnulacion cancels one.
   function metodo(nombre, datos, alTerminar) {
     $('#divMensaje').text('');
@@ -33,6 +35,8 @@ Reserva periódica desde <input type="date" id="txtPeriodicaDesde" /> hasta <inp
   var eventos = [];
   function cargarHorarios() {
     var hoy = new Date();
+    $('#pReserva').hide();
+    $('#selUbicacion').html('<option value="0">Sin posición</option>');
     metodo('GetEvens3', { sucursal: parseInt($('#selSucursal').val(), 10) || 0, cdclass: parseInt($('#selClase').val(), 10), cdProfesional: 0,
       mes: String(hoy.getMonth() + 1), year: String(hoy.getFullYear()) }, function (lista) {
       eventos = lista || [];
@@ -54,13 +58,38 @@ Reserva periódica desde <input type="date" id="txtPeriodicaDesde" /> hasta <inp
       '&cdhorario_clase=' + encodeURIComponent((inicio[1] || '').substring(0, 5)) + '&claseNombre=' + encodeURIComponent(ev.title || '') +
       '&id=' + encodeURIComponent(new URLSearchParams(window.location.search).get('id') || '');
   }
+  // A session chosen: its booking data for the client, and the positions it offers: for a class with positions, its own,
+  // 1 to rows x columns as the member's booking page numbers them, less those taken (cargarDatosUbicaciones); else none.
+  var sesionElegida = -1;
   function reservar(i) {
-    var ev = eventos[i], inicio = (ev.start || '').split(/[ T]/), fin = (ev.end || '').split(/[ T]/);
+    var ev = eventos[i], sesion = (ev.start || '').replace('T', ' ').substring(0, 16) + ':00';
+    var clase = { getcdclase: $('#selClase').val(), getFechaHora: sesion, getcdhorario_clase: String(ev.cdhorario_clase), getFecha: sesion, getHora: sesion };
+    $('#pReserva').hide();
+    metodo('cargarDatosReserva', { dato: JSON.stringify([$.extend({ getIdCliente: $('#txtCedula').val() }, clase)]) }, function (lista) {
+      var d = (lista || [])[0] || {};
+      metodo('cargarDatosUbicaciones', { dato: JSON.stringify([clase]) }, function (ocupadas) {
+        var tomadas = $.map(ocupadas || [], function (u) { return u.UBICACION; });
+        $('#selUbicacion').empty();
+        if (d.UBICACION == 'SI') {
+          for (var n = 1; n <= d.fila * d.col; n++) if ($.inArray(n, tomadas) < 0) $('#selUbicacion').append($('<option>').val(n).text(n));
+        } else {
+          $('#selUbicacion').append($('<option>').val('0').text('Sin posición'));
+        }
+        sesionElegida = i;
+        $('#spnReserva').text(d.CLIENTE + ': ' + d.CLASE + ' ' + d.FechaReserva + ' ' + d.HORA_INICIO + ', cupos ' + d.CUPOS + ', tiquetes ' + d.TIQUETES +
+          (d.UBICACION == 'SI' ? ', posiciones ' + d.fila + ' x ' + d.col : ''));
+        $('#pReserva').show();
+      });
+    });
+  }
+  function confirmarReserva() {
+    var ev = eventos[sesionElegida], inicio = (ev.start || '').split(/[ T]/), fin = (ev.end || '').split(/[ T]/);
     var dia = inicio[0].split('-');
     var dato = [{ getCedula: $('#txtCedula').val(), getcdhorario_clase: String(ev.cdhorario_clase), getFecha: dia.length == 3 ? dia[2] + '/' + dia[1] + '/' + dia[0] : inicio[0],
-      getClase: ev.title, getIntensidad: $('#selIntensidad').val(), getUbicacion: $('#txtUbicacion').val() || '0', getHorai: inicio[1] || '', getHoraf: fin[1] || '',
+      getClase: ev.title, getIntensidad: $('#selIntensidad').val(), getUbicacion: $('#selUbicacion').val() || '0', getHorai: inicio[1] || '', getHoraf: fin[1] || '',
       getProfesor: ev.profesorP || ' ', getPlanActua: '0', getEspecial: 'false', getDataType: 'Factura' }];
     metodo('GuardarDatosReserva', { dato: JSON.stringify(dato) }, function (r) {
+      $('#pReserva').hide();
       cargarReservas();
       $('#divMensaje').text(r.Respuesta ? 'Reserva ' + r.NumeroReserva + ': ' + r.Clase + ' ' + r.FechaInicio : 'No se realizó la reserva');
     });
@@ -94,7 +123,7 @@ Reserva periódica desde <input type="date" id="txtPeriodicaDesde" /> hasta <inp
       horaini: (inicio[1] || '').substring(0, 5), horafin: (fin[1] || '').substring(0, 5), cdClase: parseInt($('#selClase').val(), 10) }, function (lista) {
       var dia = new Date(inicio[0] + 'T00:00:00').getDay();
       var sesiones = $.grep(lista || [], function (s) { return new Date(s.start.split(/[ T]/)[0] + 'T00:00:00').getDay() == dia; });
-      metodo('ReservaPeriodica', { lista: JSON.stringify(sesiones), ubicacion: $('#txtUbicacion').val() || '0', intensidad: $('#selIntensidad').val(), cli_identifi: $('#txtCedula').val(),
+      metodo('ReservaPeriodica', { lista: JSON.stringify(sesiones), ubicacion: $('#selUbicacion').val() || '0', intensidad: $('#selIntensidad').val(), cli_identifi: $('#txtCedula').val(),
         cdhorario_clase: String(ev.cdhorario_clase), cdPlusu: '0', typoPlan: 'Factura' }, function (r) { cargarReservas(); $('#divMensaje').text((r || []).join(' / ')); });
     });
   }
