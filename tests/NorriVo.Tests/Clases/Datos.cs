@@ -12,9 +12,9 @@ namespace NorriVo.Tests.Clases
     /// save them, and a client of gym 1 holding plan 1 (a row as the billing page's sale leaves it).</summary>
     public static class Datos
     {
-        /// <summary>Saves a class of branch 1 (cdclase) and its 07:00-08:00 timetable on the weekday of <paramref name="dia"/>, taught by employee 1
-        /// (the cdempleado the page's teacher lists give); returns the timetable id.</summary>
-        public static int ClaseConHorario(DateTime dia, out int cdclase, string nombre = null)
+        /// <summary>Saves a class of branch 1 (cdclase) and its timetable (07:00-08:00 unless given) on the weekday of <paramref name="dia"/>, taught by
+        /// employee 1 (the cdempleado the page's teacher lists give); returns the timetable id.</summary>
+        public static int ClaseConHorario(DateTime dia, out int cdclase, string nombre = null, string desde = "07:00", string hasta = "08:00")
         {
             var sesion = SesionEmpleado.Crear();
             SesionEmpleado.Entrar(sesion, "/Empleado/Administracion/Clases.aspx?id=1");
@@ -28,7 +28,7 @@ namespace NorriVo.Tests.Clases
             string diaSemana = new CultureInfo("es-ES").DateTimeFormat.GetDayName(dia.DayOfWeek);
             diaSemana = char.ToUpper(diaSemana[0]) + diaSemana.Substring(1); // as the timetable page's day labels give it
             Assert.True(Empleado_HorarioClase.GuardarHorario("[{getfechainicio:'" + DateTime.Today.ToShortDateString() + "',getfechafin:'" + DateTime.Today.AddMonths(1).ToShortDateString() +
-                "',gethorainicio:'07:00',gethorafin:'08:00',getchek:'" + diaSemana + "',getprofesores:'1',getcdHorario:''}]"));
+                "',gethorainicio:'" + desde + "',gethorafin:'" + hasta + "',getchek:'" + diaSemana + "',getprofesores:'1',getcdHorario:''}]"));
             return Convert.ToInt32(Empleado_HorarioClase.cargarInforme(cdclase).Single().cdhorario_clase);
         }
 

@@ -60,8 +60,11 @@ namespace NorriVo.Tests.Clases
         {
             Aparte.Correr(() =>
             {
+                // GetEvens reads the current month's sessions whose booking window is open: tomorrow's, or tonight's on a month's last day.
+                DateTime dia = DateTime.Today.AddDays(1);
+                bool ultimoDia = dia.Month != DateTime.Today.Month;
                 int cdclase;
-                int horario = Datos.ClaseConHorario(DateTime.Today.AddDays(1), out cdclase);
+                int horario = Datos.ClaseConHorario(ultimoDia ? DateTime.Today : dia, out cdclase, null, ultimoDia ? "23:58" : "07:00", ultimoDia ? "23:59" : "08:00");
                 SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/ReservarEmpleado.aspx?id=1");
                 // ReservarEmpleado's class and teacher lists begin with "TODAS" (-1).
                 Assert.Contains(Empleado_Reservas_ReservarEmpleado.GetEvens(-1, -1), e => e.cdhorario_clase == horario && e.url.StartsWith("ReservaInsert.aspx?"));
