@@ -1,5 +1,10 @@
 using System;
+using System.Data;
+using System.IO;
 using System.Linq;
+using System.Text.RegularExpressions;
+using System.Web.UI.WebControls;
+using NorriVo.Core.DAL;
 using Solnotra.NorriVo.Empleado.Reservas;
 using Xunit;
 
@@ -53,6 +58,37 @@ namespace NorriVo.Tests.Clases
                 Assert.All(respuesta, r => Assert.EndsWith("La reserva se realizó correctamente", r));
                 Assert.Equal(2, Empleado_Calendario.ConsultaReservasClientes("[{getIdCliente:'" + cedula + "'}]").Count);
             });
+        }
+
+        [Fact]
+        public void StaffBookingsPageListsTheClientsPlanAndTheBooking()
+        {
+            Aparte.Correr(() =>
+            {
+                DateTime manana = DateTime.Today.AddDays(1);
+                int cdclase, cdplusu;
+                int horario = Datos.ClaseConHorario(manana, out cdclase);
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/Calendario.aspx?id=1");
+                var reserva = Empleado_Calendario.GuardarDatosReserva("[{getCedula:'" + cedula + "',getcdhorario_clase:'" + horario + "',getFecha:'" + manana.ToShortDateString() +
+                    "',getClase:'Clase',getIntensidad:'Media',getUbicacion:'0',getHorai:'07:00',getHoraf:'08:00',getProfesor:'1000000001',getPlanActua:'" + cdplusu + "',getEspecial:'false',getDataType:'Factura'}]");
+                // The client's plan as the row's btnSeleccionar passes it on, the booking as its btnCancelarReserva does.
+                Assert.Equal("Ana Prueba|" + cdplusu, Filas("sds_Clientes", cedula, "Cliente", "cdplusu").Single());
+                Assert.Equal(reserva.NumeroReserva + "|Activa|" + manana.AddHours(6), Filas("sds_Reservas", cedula, "cdreserva", "estado", "fecha_maxima_cancelacion").Single());
+            });
+        }
+
+        /// <summary>The rows of Reservas.aspx's data source <paramref name="origen"/> (its markup's select, cdgimnasio 1 as the page
+        /// sets it) for the client, their columns joined by "|".</summary>
+        private static string[] Filas(string origen, string cedula, params string[] columnas)
+        {
+            string marcado = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_SolnotraNorriVo/src/Empleado/Reservas/Reservas.aspx"));
+            var sds = new SqlDataSource(new AbstractEntityDataContext().Connection.ConnectionString,
+                System.Web.HttpUtility.HtmlDecode(Regex.Match(marcado, "ID=\"" + origen + "\"[^\\n]*?SelectCommand=\"([^\"]*)\"").Groups[1].Value));
+            sds.SelectParameters.Add(new Parameter("cdgimnasio") { DefaultValue = "1" });
+            var vista = (DataView)sds.Select(System.Web.UI.DataSourceSelectArguments.Empty);
+            return vista.Table.Rows.Cast<DataRow>().Where(f => f["Identificacion"].ToString() == cedula)
+                .Select(f => string.Join("|", columnas.Select(c => f[c].ToString()))).ToArray();
         }
 
         [Fact]
