@@ -8,7 +8,8 @@
 // JSON; "fecha": a date, left out when empty; data-nulo: an empty number is null); an answer of JSON text shows as
 // the list or object it holds; a yes/no or other text answer (a save's result) shows as the site's message.
 // A field may stand for several parameters (names separated by spaces); a field named "lista[].campo" is a member of
-// the one item of the list parameter "lista"; a file field sends its file as a data URL (data:image/png;base64,...),
+// the one item of the list parameter "lista" (the list may itself be a member: "objeto.lista[].campo"), and a select
+// of several choices (multiple) sends one item for each chosen value; a file field sends its file as a data URL (data:image/png;base64,...),
 // or its base64 text alone where marked data-base64;
 // a field marked data-respuesta takes that column of the answer's first row.
 function consultarInforme(metodo, ambito) {
@@ -16,6 +17,7 @@ function consultarInforme(metodo, ambito) {
     $(ambito || document).find('[data-parametro]').each(function () {
         var campo = $(this), valor, tipo = campo.attr('data-tipo');
         if (campo.is(':checkbox')) valor = campo.is(':checked');
+        else if (campo.is('select[multiple]')) valor = $.map(campo.val() || [], function (v) { return tipo === 'entero' ? parseInt(v, 10) : v; });
         else if ((tipo === 'entero' || tipo === 'numero') && campo.val() === '' && campo.is('[data-nulo]')) valor = null;
         else if (tipo === 'entero') valor = parseInt(campo.val() || '0', 10);
         else if (tipo === 'numero') valor = parseFloat(campo.val() || '0');
@@ -24,8 +26,13 @@ function consultarInforme(metodo, ambito) {
         else valor = campo.val();
         var archivo = campo.is(':file') ? this.files[0] : null;
         $.each(campo.attr('data-parametro').split(' '), function (i, parametro) {
-            var nombre = parametro.split('.'), destino = datos, lista = /\[\]$/.test(nombre[0]), raiz = nombre[0].replace('[]', ''), clave = nombre[nombre.length - 1];
-            if (nombre.length > 1) destino = lista ? (datos[raiz] = datos[raiz] || [{}])[0] : (datos[raiz] = datos[raiz] || {});
+            var nombre = parametro.split('.'), destino = datos, lista = null, clave = nombre.pop();
+            $.each(nombre, function (i, parte) {
+                var raiz = parte.replace('[]', '');
+                if (/\[\]$/.test(parte)) destino = (lista = destino[raiz] = destino[raiz] || [{}])[0];
+                else destino = destino[raiz] = destino[raiz] || {};
+            });
+            if (lista && $.isArray(valor)) { lista.splice(0, lista.length); $.each(valor, function (i, v) { var item = {}; item[clave] = v; lista.push(item); }); return; }
             destino[clave] = campo.is(':file') ? '' : valor;
             if (archivo) {
                 var lectura = $.Deferred(), lector = new FileReader();

@@ -16,7 +16,7 @@ Estado <select data-parametro="filters.estado"><option value="">Todos</option><o
 <p>Descripción <textarea data-parametro="eAliados.descripcion" data-respuesta="descripcion" rows="2" cols="60"></textarea></p>
 <p>Condiciones y restricciones <textarea data-parametro="eAliados.condicionesyRestricciones" data-respuesta="condicionesyRestricciones" rows="2" cols="60"></textarea></p>
 <p>Descuento <input type="text" data-parametro="eAliados.descuento" data-respuesta="descuento" /></p>
-<p>Categoría <select id="ddlCategoria" data-parametro="eAliados.categorias[].idCategoria" data-tipo="entero"></select></p>
+<p>Categorías <select id="ddlCategoria" multiple="multiple" data-parametro="eAliados.categorias[].idCategoria" data-respuesta="categorias[].idCategoria" data-tipo="entero"></select></p>
 <p>Logo <input type="file" accept="image/png,image/jpeg" data-parametro="eAliados.logoBase64" /></p>
 <p>País <select id="ddlPais" data-parametro="eAliados.idPais" data-respuesta="idPais" data-tipo="entero" onchange="llenarLista('GetDepartamentos', { idPais: parseInt(this.value, 10) }, '#ddlDepartamento', 'Value', 'Description')"></select>
 Departamento <select id="ddlDepartamento" data-parametro="eAliados.idDepartamento" data-respuesta="idDepartamento" data-tipo="entero" onchange="llenarLista('GetCiudades', { idDepartamento: parseInt(this.value, 10) }, '#ddlCiudad', 'Value', 'Description')"></select>
