@@ -12,7 +12,7 @@ namespace NorriVo.Core.DAL
 		
 		private int _cdGimnasio;
 		
-		private System.DateTime _dtmFechaEspecial;
+		private System.Nullable<System.DateTime> _dtmFechaEspecial;
 		
 		private short _intAno;
 		
@@ -24,7 +24,7 @@ namespace NorriVo.Core.DAL
     partial void OnCreated();
     partial void OncdGimnasioChanging(int value);
     partial void OncdGimnasioChanged();
-    partial void OndtmFechaEspecialChanging(System.DateTime value);
+    partial void OndtmFechaEspecialChanging(System.Nullable<System.DateTime> value);
     partial void OndtmFechaEspecialChanged();
     partial void OnintAnoChanging(short value);
     partial void OnintAnoChanged();
@@ -59,8 +59,8 @@ namespace NorriVo.Core.DAL
 			}
 		}
 		
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_dtmFechaEspecial", DbType="DateTime NOT NULL")]
-		public System.DateTime dtmFechaEspecial
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_dtmFechaEspecial", DbType="DateTime")]
+		public System.Nullable<System.DateTime> dtmFechaEspecial
 		{
 			get
 			{
