@@ -42,7 +42,21 @@
 <label for="editarMaestros_tabla">tabla</label> <input type="text" id="editarMaestros_tabla" data-parametro="tabla" list="tablasMaestros" />
 <label for="editarMaestros_grupoMuscular">grupoMuscular</label> <input type="number" id="editarMaestros_grupoMuscular" data-parametro="grupoMuscular" data-tipo="entero" value="0" />
 <label for="editarMaestros_grupoEjercicios">grupoEjercicios</label> <input type="text" id="editarMaestros_grupoEjercicios" data-parametro="grupoEjercicios" />
-<input type="button" value="editarMaestros" onclick="consultarInforme('editarMaestros', '#m_editarMaestros')" />
+<input type="button" value="editarMaestros" onclick="editarMaestro()" />
 </fieldset>
+<script type="text/javascript">
+  // editarMaestros saves the entry without its state, so that the edit leaves it inactive: an entry that was active
+  // (cargarMaestros) is enabled again through habilitarMaestro, and the state stays the one its switch gave it.
+  function editarMaestro() {
+    var id = parseInt($('#editarMaestros_id').val() || '0', 10), tabla = $('#editarMaestros_tabla').val();
+    llamarPagina('cargarMaestros', { dato: tabla }, function (maestros) {
+      var activo = $.grep(maestros || [], function (m) { return m.idMaestro === id && m.bitActivo; }).length > 0;
+      llamarPagina('editarMaestros', { id: id, valor: $('#editarMaestros_valor').val(), tabla: tabla, grupoMuscular: parseInt($('#editarMaestros_grupoMuscular').val() || '0', 10), grupoEjercicios: $('#editarMaestros_grupoEjercicios').val() }, function (respuesta) {
+        if (!activo || !/^Exitoso/.test(respuesta)) { mostrarInforme(respuesta); return; }
+        llamarPagina('habilitarMaestro', { dato: JSON.stringify([{ idMaestro: id, tabla: tabla }]) }, function () { mostrarInforme(respuesta); });
+      });
+    });
+  }
+</script>
 <div id="resultadoInforme"></div>
 </asp:Content>
