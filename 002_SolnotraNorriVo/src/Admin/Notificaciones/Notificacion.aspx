@@ -3,7 +3,6 @@
 <asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
 <script src="/Scripts/informes.js"></script>
 <h3>Notificaciones</h3>
-<input type="button" value="Consultar gimnasios" onclick="consultarInforme('CargarGimnasios')" />
 <div id="m_CargarTemplates">
 <p>Gimnasio <select id="ddlGimnasio" data-parametro="cdgimnasio" data-tipo="entero"><%= dlGymList %></select>
 Plantillas del tipo <select data-parametro="typeTemplate" data-tipo="entero"><option value="3">Correo electrónico</option><option value="4">Mensaje de texto</option><option value="5">Whatsapp</option></select>
