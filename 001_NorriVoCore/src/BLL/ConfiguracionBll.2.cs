@@ -301,7 +301,9 @@ namespace NorriVo.Core.BLL
                     additionalDataSelfRegistration = c.bitAddDataAutoRegister == null ? false : Convert.ToBoolean(c.bitAddDataAutoRegister),
                     bank = bankDebitAccountBll.getBankByGym(cdgimnasio),
                     accountTypesList = GetAccountTypes(cdgimnasio),
-                    tabletConfigurations = GetTabletConfigurations(cnx, cdgimnasio)
+                    tabletConfigurations = GetTabletConfigurations(cnx, cdgimnasio),
+                    TabletConfigurationMaestroInterfacesContables = new InterfacesContablesBll(cdgimnasio).GetTabletConfigurationMaestroInterfacesContables(cdgimnasio),
+                    appConfigurations = getAppconfigurations(cdgimnasio)
                 };
                 return conf;
             }

@@ -1,6 +1,6 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Empleado.master" Inherits="Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_Configuraciones" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
-<script src="/Scripts/informes.js"></script>
+<script src="/Scripts/informes.js"></script><script src="/Scripts/formularios.js"></script>
 <fieldset id="m_getParametroServer"><legend>getParametroServer</legend>
 <input type="button" value="getParametroServer" onclick="consultarInforme('getParametroServer', '#m_getParametroServer')" />
 </fieldset>
@@ -360,4 +360,14 @@
 <input type="button" value="getMaestroInterfacesContablesServer" onclick="consultarInforme('getMaestroInterfacesContablesServer', '#m_getMaestroInterfacesContablesServer')" />
 </fieldset>
 <div id="resultadoInforme"></div>
+<script type="text/javascript">
+  // guardarConfiguracion writes the whole settings row and its lists from the form: the form opens with the gym's
+  // saved settings (ConsultaPrincipal: the row and its lists, the networks the gym has; GetContractTypes: the kiosk's).
+  $(function () {
+    $('#m_guardarConfiguracion [data-parametro^="conf."]').attr('data-respuesta', function () { return 'configuration.' + $(this).attr('data-parametro').substring(5); });
+    cargarFormulario('ConsultaPrincipal', null, '#m_guardarConfiguracion');
+    llamarMetodo('ConsultaPrincipal', null, function (datos) { $('#guardarConfiguracion_conf_socialNetworks').val(JSON.stringify($.map($.grep(datos.socialNetworks || [], function (r) { return r.isCheck; }), function (r) { return { id: r.id, applicationId: r.applicationId, applicationKey: r.applicationKey }; }))); });
+    llamarMetodo('GetContractTypes', null, function (tipos) { $('#guardarConfiguracion_conf_contractTypesQuiosco').val(JSON.stringify($.map($.grep(tipos || [], function (t) { return t.isChecked; }), function (t) { return t.id; }))); });
+  });
+</script>
 </asp:Content>
