@@ -60,6 +60,13 @@ namespace NorriVo.Tests.Administracion
         }
 
         [Fact]
+        public void ASpecialDateLeftEmptyIsSavedAndListedWithoutADate()
+        {
+            short ano = (short)new Random().Next(2100, 9000);
+            Assert.Equal("3:", PaginasPersonal.En(p => p.FechaEspecialVaciaGuardada(ano)));
+        }
+
+        [Fact]
         public void TheAdministrationFeeIsOwedOnTheFirstPlanOrInItsCollectionMonth()
         {
             int gym = new Random().Next(100000, 999999), cobro = 7;

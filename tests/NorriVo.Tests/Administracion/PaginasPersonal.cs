@@ -149,6 +149,31 @@ namespace NorriVo.Tests.Administracion
             });
         }
 
+        /// <summary>Saves a special date of a year left empty, as the special dates page does with an empty box, and lists the
+        /// year's dates: "type:date" of each.</summary>
+        public string FechaEspecialVaciaGuardada(short ano)
+        {
+            return Correr("/Empleado/Administracion/FechasEspecialesDiasProfesion.aspx?id=1", () =>
+            {
+                new NorriVo.Core.BLL.FechaEspecialesBll().insertarFechaEspecial(new NorriVo.Core.DAL.tblFechasEspeciales { cdGimnasio = 1, intAno = ano, intidTipoFecha = 3 });
+                return string.Join(",", new NorriVo.Core.BLL.FechaEspecialesBll().consultarFechasEspeciales(1, ano).Rows.Cast<System.Data.DataRow>()
+                    .Select(r => r["intidTipoFecha"] + ":" + r["dtmFechaEspecial"]));
+            });
+        }
+
+        /// <summary>Gives gym 1 an accounting interface parameter and reads the settings as the settings page opens with them
+        /// (ConsultaPrincipal): "the parameter's value as the form gets it|whether the app settings come".</summary>
+        public string ConfiguracionAlAbrir(string parametro)
+        {
+            return Correr("/Empleado/Configuracion/Empleado_Configuracion_Configuraciones.aspx?id=1", () =>
+            {
+                SesionEmpleado.FilaDeConfiguracion();
+                new NorriVo.Core.BLL.InterfacesContablesBll(1).insertMaestroInterfacesContables(new NorriVo.Core.DAL.gim_MaestroInterfacesContables { cdgimnasio = 1, CodigoInterfacesContable = "01", Parametro = parametro, ValorParametro = "V" });
+                var conf = Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_Configuraciones.ConsultaPrincipal().configuration;
+                return string.Join(",", conf.TabletConfigurationMaestroInterfacesContables.Where(i => i.formId == parametro).Select(i => i.tabletId)) + "|" + (conf.appConfigurations != null);
+            });
+        }
+
         /// <summary>Saves a zone of branch 1 and lists the gym's zones, active zones and the zones of branch 1 with that name.</summary>
         public string ZonaGuardadaYListada(string nombre, bool activa)
         {
@@ -204,6 +229,13 @@ namespace NorriVo.Tests.Administracion
         {
             string appId = "app" + new Random().Next(1000, 9999);
             Assert.Equal("Facebook:False:,Google:True:" + appId + "#Google", PaginasPersonal.En(p => p.RedesSocialesDeLaConfiguracion(appId)));
+        }
+
+        [Fact]
+        public void TheSettingsPageOpensWithTheGymsAccountingInterfacesAndAppSettings()
+        {
+            string parametro = "PRUEBA_" + new Random().Next(100000, 999999);
+            Assert.Equal("V|True", PaginasPersonal.En(p => p.ConfiguracionAlAbrir(parametro)));
         }
     }
 
