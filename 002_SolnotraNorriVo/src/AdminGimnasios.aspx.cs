@@ -809,7 +809,7 @@ public class AdminGimnasios : System.Web.UI.Page
             gim.gim_MostrarBtnCancelarDebitoAtomatico = BotonDebitoAutomatico;
             gim.gim_bitPermitirReservaConVencidaSinAsistir = permitirReservaConVencidaSinAsistir;
             gim.gim_bitPermitirComprasEnLineaClientesExistentes = permitirComprasEnLineaClientesExistentes;
-            gim.paymentGatewayID = paymentGateway;
+            gim.paymentGatewayID = paymentGateway == 0 ? (int?)null : paymentGateway; // "Seleccione" (0) leaves the gym without a gateway
             gim.gim_objetivosRegistro = ObligatoryObjectives;
             gim.bitModuleTrainingHealth = bitModuleTrainingHealth;
             gim.gim_urlRegistro = urlRegister;
@@ -969,7 +969,7 @@ public class AdminGimnasios : System.Web.UI.Page
                 gim.gim_MostrarBtnCancelarDebitoAtomatico = BotonDebitoAutomatico;
                 gim.gim_bitPermitirReservaConVencidaSinAsistir = permitirReservaConVencidaSinAsistir;
                 gim.gim_bitPermitirComprasEnLineaClientesExistentes = permitirComprasEnLineaClientesExistentes;
-                gim.paymentGatewayID = paymentGateway;
+                gim.paymentGatewayID = paymentGateway == 0 ? (int?)null : paymentGateway; // "Seleccione" (0) leaves the gym without a gateway
                 gim.gim_objetivosRegistro= ObligatoryObjectives;
                 gim.bitModuleTrainingHealth = bitModuleTrainingHealth;
                 gim.gim_urlRegistro = urlRegister;
