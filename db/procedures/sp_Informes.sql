@@ -3,11 +3,11 @@
 -- AbstractEntityDataContext.sp_Informes when those are not given), of the branch @cdsucursal (0: all) of the company
 -- @nit ('0' or '': all). The report names come from the pages' dropdowns, which the repository does not hold; the
 -- names answered are the ones the pages' markup offers, each in the shape its callers read:
---   VentasPorPlan: id (plan), label (its name), cantidad (plans sold: invoices not annulled) - Informes/Ventas and
---     InformePrueba (id, label, cantidad by position); the clients behind a bar: sp_Informes_Det.
+--   VentasPorPlan: id (plan), label (its name), cantidad (plans sold: invoices not annulled) - Informes/Ventas
+--     (id, label, cantidad by position); the clients behind a bar: sp_Informes_Det.
 --   EntradasPorHora: Hora (label and id), Entradas, Hombres, Mujeres, Empleados (entries of gim_entradas_usuarios by hour
---     of entry; men and women by the client's cli_sexo, gim_sexos; employees' own entries) - Informes/Usos and
---     InformePrueba (columns 0 to 4 by position), and the chart pages.
+--     of entry; men and women by the client's cli_sexo, gim_sexos; employees' own entries) - Informes/Usos (columns 0 to 4
+--     by position), InformePrueba (columns 0 and 1: the hour, its entries), and the chart pages.
 --   EdadesPorSexo: Sexo (MASCULINO / FEMENINO) and the 13 age bands (under 15, 15-20, ..., 66-70, over 70) of the clients
 --     who came in the range - Usos and InformePrueba (consultarDatosInformeSexos).
 --   ClientesNuevos: Fecha, Clientes (clients who joined, cli_fecha_ingreso, by day) - Informes/Registro's chart.

@@ -304,8 +304,8 @@ namespace Solnotra.NorriVo.Informes
                 lst.Add(new infChartsJs()
                 {
                     id = row[0].ToString(),
-                    label = row[1].ToString(),
-                    cantidad = row[2].ToString()
+                    label = row[0].ToString(),
+                    cantidad = row[1].ToString()
                 });
             }
             return lst;

@@ -91,6 +91,18 @@ namespace NorriVo.Tests.Informes
         }
 
         [Fact]
+        public void TestUsesPageShowsEachHourWithItsEntries()
+        {
+            int suc = Sucursal();
+            var dia = new DateTime(2091, 1, 1).AddDays(suc % 9000);
+            Entradas(suc, Datos.Cliente(suc, Hoy), dia);
+            Entradas(suc, Datos.Cliente(suc, Hoy), dia.AddHours(0.5));
+
+            var horas = JArray.Parse(Pagina.Web(suc, "/Informes/InformePrueba.aspx?id=1", typeof(Formularios_InformePrueba), "consultarDatosInformesGenericoWS", "EntradasPorHora", suc, dia, dia));
+            Assert.Equal(new[] { "07:00|2", "18:00|2" }, horas.Select(h => (string)h["label"] + "|" + (string)h["cantidad"]));
+        }
+
+        [Fact]
         public void OperationsReportAddsTheBranchsSalesAndTheAppointmentReportHeadsWithThePatient()
         {
             int suc = Sucursal();
