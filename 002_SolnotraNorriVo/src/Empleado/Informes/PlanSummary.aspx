@@ -5,7 +5,7 @@
 <label for="opts_dateFrom">Desde</label> <input type="date" id="opts_dateFrom" data-parametro="opts.dateFrom" />
 <label for="opts_dateTo">Hasta</label> <input type="date" id="opts_dateTo" data-parametro="opts.dateTo" />
 <label for="opts_planFrom">Desde el plan</label> <input type="number" id="opts_planFrom" data-parametro="opts.planFrom" data-tipo="entero" value="0" />
-<label for="opts_planTo">Hasta el plan</label> <input type="number" id="opts_planTo" data-parametro="opts.planTo" data-tipo="entero" value="9999" />
+<label for="opts_planTo">Hasta el plan</label> <input type="number" id="opts_planTo" data-parametro="opts.planTo" data-tipo="entero" value="99999999" />
 <label for="opts_nit">Empresa</label> <select id="opts_nit" data-parametro="opts.nit" onchange="sucursales()"><%= ListEmpresa %></select>
 <label for="opts_includeUsers">Con los clientes</label> <input type="checkbox" id="opts_includeUsers" data-parametro="opts.includeUsers" />
 <label for="opts_idBranch">Sucursal</label> <select id="opts_idBranch" data-parametro="opts.idBranch" data-tipo="entero"><option value="0">Todas</option></select>

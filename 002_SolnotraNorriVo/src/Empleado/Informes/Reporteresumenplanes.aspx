@@ -5,7 +5,7 @@
 <label for="rpt_Fechadesde">Fechadesde</label> <input type="date" id="rpt_Fechadesde" data-parametro="rpt.Fechadesde" />
 <label for="rpt_Fechahasta">Fechahasta</label> <input type="date" id="rpt_Fechahasta" data-parametro="rpt.Fechahasta" />
 <label for="rpt_desde">desde</label> <input type="number" id="rpt_desde" data-parametro="rpt.desde" data-tipo="entero" value="0" />
-<label for="rpt_hasta">hasta</label> <input type="number" id="rpt_hasta" data-parametro="rpt.hasta" data-tipo="entero" value="9999" />
+<label for="rpt_hasta">hasta</label> <input type="number" id="rpt_hasta" data-parametro="rpt.hasta" data-tipo="entero" value="99999999" />
 <label for="rpt_nitempresa">nitempresa</label> <input type="text" id="rpt_nitempresa" data-parametro="rpt.nitempresa" value="0" />
 <label for="rpt_usuario">usuario</label> <input type="checkbox" id="rpt_usuario" data-parametro="rpt.usuario" />
 <label for="rpt_intsucursal">intsucursal</label> <input type="number" id="rpt_intsucursal" data-parametro="rpt.intsucursal" data-tipo="entero" value="0" />

@@ -2,15 +2,15 @@
 <asp:Content ID="Content0" ContentPlaceHolderID="head" runat="server"><script src="/Scripts/informes.js"></script></asp:Content>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <div id="filtrosInforme">
-<label for="branchId">branchId</label> <input type="number" id="branchId" data-parametro="branchId" data-tipo="entero" value="0" />
+<label for="branchId">branchId</label> <select id="branchId" data-parametro="branchId" data-tipo="entero"><option value="0">Todas</option></select>
 <label for="epsId">epsId</label> <input type="number" id="epsId" data-parametro="epsId" data-tipo="entero" value="0" />
 <label for="startDate">startDate</label> <input type="date" id="startDate" data-parametro="startDate" />
 <label for="endDate">endDate</label> <input type="date" id="endDate" data-parametro="endDate" />
 <label for="includeCourtesy">includeCourtesy</label> <input type="checkbox" id="includeCourtesy" data-parametro="includeCourtesy" />
 <label for="onlyExpirated">onlyExpirated</label> <input type="checkbox" id="onlyExpirated" data-parametro="onlyExpirated" />
 <label for="expiratedByClient">expiratedByClient</label> <input type="checkbox" id="expiratedByClient" data-parametro="expiratedByClient" />
-<label for="plan">plan</label> <select id="plan" data-parametro="plan"><option value="0">Todos</option></select>
-<label for="nit">nit</label> <input type="text" id="nit" data-parametro="nit" value="0" />
+<label for="plan">plan</label> <select id="plan" data-parametro="plan"><option value="">Todos</option></select>
+<label for="nit">nit</label> <select id="nit" data-parametro="nit" onchange="sucursalesInforme(this, '#branchId')"><%= ListEmpresa %></select>
 <label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <select id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado"><option value="0">Todos</option></select>
 </div>
 <input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport', '#filtrosInforme')" />
