@@ -6,7 +6,8 @@
 <label for="fechaInicio">Desde</label> <input type="date" id="fechaInicio" data-parametro="fechaInicio" />
 <label for="fechaFin">Hasta</label> <input type="date" id="fechaFin" data-parametro="fechaFin" />
 <label for="tipoCodigo">Tipo (0: todos, 1: convenio, 2: referido)</label> <select id="tipoCodigo" data-parametro="tipoCodigo" data-tipo="entero"><option value="0">Todos</option></select>
-<label for="sucursal">Sucursal (0: todas)</label> <input type="number" id="sucursal" data-parametro="sucursal" data-tipo="entero" value="0" />
+<label for="empresa">Empresa</label> <select id="empresa" onchange="sucursalesInforme(this, '#sucursal')"><%= ListEmpresa %></select>
+<label for="sucursal">Sucursal</label> <select id="sucursal" data-parametro="sucursal" data-tipo="entero"><option value="0">Todas</option></select>
 <label for="codigo">Código (vacío: todos)</label> <input type="text" id="codigo" data-parametro="codigo" />
 <label for="ddlcomercialEmpleado">Vendedor (0: todos)</label> <select id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado"><option value="0">Todos</option></select>
 </div>

@@ -5,7 +5,8 @@
 <div id="filtrosInforme">
 <label for="fechaDesde">Desde</label> <input type="date" id="fechaDesde" data-parametro="fechaDesde" />
 <label for="fechaHasta">Hasta</label> <input type="date" id="fechaHasta" data-parametro="fechaHasta" />
-<label for="idSucursal">Sucursal (0: todas)</label> <input type="number" id="idSucursal" data-parametro="idSucursal" data-tipo="entero" value="0" />
+<label for="empresa">Empresa</label> <select id="empresa" onchange="sucursalesInforme(this, '#idSucursal')"><%= ListEmpresa %></select>
+<label for="idSucursal">Sucursal</label> <select id="idSucursal" data-parametro="idSucursal" data-tipo="entero"><option value="0">Todas</option></select>
 <label for="consolidado">Consolidado</label> <input type="checkbox" id="consolidado" data-parametro="consolidado" checked="checked" />
 </div>
 <input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('cargarInforme')" />

@@ -2,7 +2,8 @@
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <script src="/Scripts/informes.js"></script>
 <div id="filtrosInforme">
-<label for="idSucursal">idSucursal</label> <input type="number" id="idSucursal" data-parametro="idSucursal" data-tipo="entero" value="0" />
+<label for="empresa">Empresa</label> <select id="empresa" onchange="sucursalesInforme(this, '#idSucursal')"><%= ListEmpresa %></select>
+<label for="idSucursal">idSucursal</label> <select id="idSucursal" data-parametro="idSucursal" data-tipo="entero"><option value="0">Todas</option></select>
 <label for="fechaDesde">fechaDesde</label> <input type="date" id="fechaDesde" data-parametro="fechaDesde" />
 <label for="fechaHasta">fechaHasta</label> <input type="date" id="fechaHasta" data-parametro="fechaHasta" />
 <label for="incluirCliente">incluirCliente</label> <input type="checkbox" id="incluirCliente" data-parametro="incluirCliente" checked="checked" />

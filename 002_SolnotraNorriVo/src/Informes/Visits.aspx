@@ -8,8 +8,8 @@
 <label for="visitorId">Visitante</label> <input type="text" id="visitorId" data-parametro="visitorId" />
 <label for="whoRegistered">Registró (identificación del empleado)</label> <input type="text" id="whoRegistered" data-parametro="whoRegistered" />
 <label for="visitedPerson">Visitado (identificación del empleado)</label> <input type="text" id="visitedPerson" data-parametro="visitedPerson" />
-<label for="company">Empresa</label> <select id="company" data-parametro="company"><%= ListEmpresa %></select>
-<label for="idsucursal">Sucursal (0: todas)</label> <input type="number" id="idsucursal" data-parametro="idsucursal" data-tipo="entero" value="0" />
+<label for="company">Empresa</label> <select id="company" data-parametro="company" onchange="sucursalesInforme(this, '#idsucursal')"><%= ListEmpresa %></select>
+<label for="idsucursal">Sucursal</label> <select id="idsucursal" data-parametro="idsucursal" data-tipo="entero"><option value="0">Todas</option></select>
 <label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <select id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado"><option value="0">Todos</option></select>
 </div>
 <input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('GetVisitsToReport', '#filtrosInforme')" />

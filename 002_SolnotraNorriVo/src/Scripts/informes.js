@@ -50,6 +50,15 @@ function llamarPagina(metodo, datos, hecho) {
         .fail(function (x) { MostrarError(x.responseJSON && x.responseJSON.Message ? x.responseJSON.Message : x.statusText); });
 }
 
+// The branches of the company chosen in the list empresa (its nit), from the page's own CargarSucursales, into the branch
+// list(s) destino, whose first option ("Todas", 0) stays.
+function sucursalesInforme(empresa, destino) {
+    llamarPagina('CargarSucursales', { nit: $(empresa).val() || '' }, function (filas) {
+        $(destino).find('option:gt(0)').remove();
+        $.each(filas || [], function (i, s) { $(destino).append($('<option>').val(s.Value).text(s.Description)); });
+    });
+}
+
 function mostrarInforme(datos) {
     var destino = $('#resultadoInforme').empty();
     if (typeof datos === 'string' && /^\s*[\[{]/.test(datos)) {

@@ -2,11 +2,11 @@
 <asp:Content ID="Content0" ContentPlaceHolderID="head" runat="server"><script src="/Scripts/informes.js"></script></asp:Content>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <div id="filtrosInforme">
-<label for="branchId">branchId</label> <input type="number" id="branchId" data-parametro="branchId" data-tipo="entero" value="0" />
+<label for="branchId">branchId</label> <select id="branchId" data-parametro="branchId" data-tipo="entero"><option value="0">Todas</option></select>
 <label for="employeeId">employeeId</label> <input type="text" id="employeeId" data-parametro="employeeId" value="0" />
 <label for="startDate">startDate</label> <input type="date" id="startDate" data-parametro="startDate" />
 <label for="endDate">endDate</label> <input type="date" id="endDate" data-parametro="endDate" />
-<label for="Company">Company</label> <input type="text" id="Company" data-parametro="Company" value="0" />
+<label for="Company">Company</label> <select id="Company" data-parametro="Company" onchange="sucursalesInforme(this, '#branchId')"><%= ListEmpresa %></select>
 <label for="ddlcomercialEmpleado">ddlcomercialEmpleado</label> <select id="ddlcomercialEmpleado" data-parametro="ddlcomercialEmpleado"><option value="0">Todos</option></select>
 </div>
 <input type="button" id="btnConsultar" value="Consultar" onclick="consultarInforme('LoadDataReport', '#filtrosInforme')" />

@@ -2,7 +2,8 @@
 <asp:Content ID="Content0" ContentPlaceHolderID="head" runat="server"><script src="/Scripts/informes.js"></script></asp:Content>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <div id="filtrosInforme">
-<label for="branchId">branchId</label> <input type="number" id="branchId" data-parametro="branchId" data-tipo="entero" value="0" />
+<label for="empresa">Empresa</label> <select id="empresa" onchange="sucursalesInforme(this, '#branchId, #GetEntriesByClient_branchId')"><%= ListEmpresa %></select>
+<label for="branchId">branchId</label> <select id="branchId" data-parametro="branchId" data-tipo="entero"><option value="0">Todas</option></select>
 <label for="epsId">epsId</label> <input type="number" id="epsId" data-parametro="epsId" data-tipo="entero" value="0" />
 <label for="startDate">startDate</label> <input type="date" id="startDate" data-parametro="startDate" />
 <label for="endDate">endDate</label> <input type="date" id="endDate" data-parametro="endDate" />
@@ -25,7 +26,7 @@
 <label for="GetEntriesByClient_clientId">clientId</label> <input type="text" id="GetEntriesByClient_clientId" data-parametro="clientId" />
 <label for="GetEntriesByClient_dateEntry">dateEntry</label> <input type="text" id="GetEntriesByClient_dateEntry" data-parametro="dateEntry" />
 <label for="GetEntriesByClient_invoiceId">invoiceId</label> <input type="number" id="GetEntriesByClient_invoiceId" data-parametro="invoiceId" data-tipo="entero" value="0" />
-<label for="GetEntriesByClient_branchId">branchId</label> <input type="number" id="GetEntriesByClient_branchId" data-parametro="branchId" data-tipo="entero" value="0" />
+<label for="GetEntriesByClient_branchId">branchId</label> <select id="GetEntriesByClient_branchId" data-parametro="branchId" data-tipo="entero"><option value="0">Todas</option></select>
 <input type="button" value="Entradas del cliente" onclick="consultarInforme('GetEntriesByClient', '#m_GetEntriesByClient')" />
 </fieldset>
 <div id="resultadoInforme"></div>
