@@ -191,7 +191,14 @@ namespace SqlServerStandIn
 
         // ---------------- PostgreSQL access ----------------
         Translator Tr(Scope sc = null) => new Translator { TranCount = () => tranCount, Udf = sc == null ? null : (f => Udf(f, sc)),
-            VarType = n => sc != null && sc.Vars.TryGetValue(n, out var v) ? v.PgType : null };
+            VarType = n => sc != null && sc.Vars.TryGetValue(n, out var v) ? v.PgType : null, ColType = ColType };
+
+        string ColType(string table, string column)
+        {
+            using var q = new NpgsqlCommand("SELECT format_type(atttypid, atttypmod) FROM pg_attribute WHERE attrelid = to_regclass(@t) AND attname = @c AND attnum > 0 AND NOT attisdropped", pg, tx);
+            q.Parameters.AddWithValue("t", table); q.Parameters.AddWithValue("c", column);
+            return q.ExecuteScalar() as string;
+        }
 
         int udfSeq;
         /// <summary>A call of a T-SQL scalar function (CREATE FUNCTION, or a procedure mapped as composable): run by the
@@ -285,6 +292,7 @@ namespace SqlServerStandIn
             string t = pgType ?? "text";
             if (v is bool b && t != "boolean" && !t.StartsWith("varchar") && t != "text" && !t.StartsWith("char")) v = b ? 1 : 0;
             if (v is DateOnly d0) v = d0.ToDateTime(TimeOnly.MinValue);
+            if (v is string s0 && s0.Trim().Length == 0 && Translator.ZeroForBlank(t)) v = 0; // SQL Server reads an empty text as 0 there
             if (v is string s8 && (t == "date" || t.StartsWith("timestamp")) && Regex.IsMatch(s8.Trim(), @"^\d{8}$")) v = DateTime.ParseExact(s8.Trim(), "yyyyMMdd", ci); // unseparated ISO date text, as SQL Server reads it
             switch (t)
             {

@@ -27,6 +27,8 @@ namespace SqlServerStandIn
         public Func<FunctionCall, string> Udf;
         /// <summary>PostgreSQL type of a variable (lower case, without the @; null: not known).</summary>
         public Func<string, string> VarType = _ => null;
+        /// <summary>PostgreSQL type of a table's column (the table as the SQL names it, the column in lower case; null: not known).</summary>
+        public Func<string, string, string> ColType = (_, __) => null;
 
         static NotSupportedException No(TSqlFragment f) =>
             new NotSupportedException("The stand-in does not support " + f.GetType().Name + " (line " + f.StartLine + "): " + Text(f));
@@ -105,6 +107,15 @@ namespace SqlServerStandIn
             var pg = PgType(t);
             return pg == "text" || pg.StartsWith("varchar") || pg.StartsWith("char") ? pg + " COLLATE tsql_ci" : pg;
         }
+
+        /// <summary>Types to which SQL Server converts an empty (or blank) text as 0, where PostgreSQL refuses it: bit, the
+        /// integers, float, real and numeric (money is numeric here).</summary>
+        public static bool ZeroForBlank(string pgType) => pgType is "boolean" or "integer" or "smallint" or "bigint" or "double precision" or "real"
+            || pgType != null && pgType.StartsWith("numeric");
+
+        /// <summary>A value given to a column (SET, INSERT ... VALUES): a blank text literal is '0' for a bit or number column.</summary>
+        string Assigned(string table, Identifier column, ScalarExpression value) =>
+            Strip(value) is StringLiteral s && s.Value.Trim().Length == 0 && ZeroForBlank(ColType(table, column.Value.ToLowerInvariant())) ? "'0'" : Expr(value);
 
         /// <summary>Type for CAST/CONVERT: strings without a length are unbounded.</summary>
         static string CastType(DataTypeReference t)
@@ -544,7 +555,9 @@ namespace SqlServerStandIn
             {
                 case ValuesInsertSource v when v.IsDefaultValues: sb.Append(" DEFAULT VALUES"); break;
                 case ValuesInsertSource v:
-                    sb.Append(" VALUES ").Append(string.Join(", ", v.RowValues.Select(r => "(" + string.Join(", ", r.ColumnValues.Select(Expr)) + ")"))); break;
+                    string target = Target(i.Target);
+                    sb.Append(" VALUES ").Append(string.Join(", ", v.RowValues.Select(r => "(" + string.Join(", ", r.ColumnValues.Select((x, k) =>
+                        k < i.Columns.Count ? Assigned(target, i.Columns[k].MultiPartIdentifier.Identifiers.Last(), x) : Expr(x))) + ")"))); break;
                 case SelectInsertSource q: sb.Append(" ").Append(Query(q.Select)); break;
                 case ExecuteInsertSource x when execSource != null: sb.Append(" ").Append(execSource(x)); break;
                 default: throw No(i.InsertSource);
@@ -628,7 +641,7 @@ namespace SqlServerStandIn
             {
                 if (c is AssignmentSetClause a && a.Column != null && a.Variable == null)
                 {
-                    string col = Id(a.Column.MultiPartIdentifier.Identifiers.Last()), v = Expr(a.NewValue);
+                    string col = Id(a.Column.MultiPartIdentifier.Identifiers.Last()), v = Assigned(table, a.Column.MultiPartIdentifier.Identifiers.Last(), a.NewValue);
                     if (a.AssignmentKind == AssignmentKind.AddEquals) v = col + " + " + v;
                     else if (a.AssignmentKind == AssignmentKind.SubtractEquals) v = col + " - " + v;
                     else if (a.AssignmentKind != AssignmentKind.Equals) throw No(c);

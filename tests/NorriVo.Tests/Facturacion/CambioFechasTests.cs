@@ -8,7 +8,7 @@ namespace NorriVo.Tests.Facturacion
 {
     /// <summary>
     /// The billing page's expiry change of a subscriber plan charged to a money bag (guardarFechaIni_FacCortesias), which
-    /// sends spFacturas_Est_Esp both ticket counts.
+    /// sends spFacturas_Est_Esp both ticket counts, here the boxes left empty (read as 0, as SQL Server reads an empty text for a number).
     /// </summary>
     public class CambioFechasTests
     {
@@ -29,7 +29,7 @@ namespace NorriVo.Tests.Facturacion
                 string nuevo = DateTime.Today.AddDays(40).ToString("yyyy/MM/dd");
                 M.Empleado_Modulo_Facturacion.guardarFechaIni_FacCortesias(new M.Empleado_Modulo_Facturacion.objCambioFechaOD2704 { tipoDePlan = "Cortesia", numeroDelPlan = abonado,
                     identificacionDelAfiliado = Cliente, fechaInicioActual = DateTime.Today.ToString("yyyy/MM/dd"), nuevaFechaCambioVCTO = nuevo, motivoCambioVCTO = "prueba",
-                    plusu_tiq_disponible = "0", plusu_tiq_disponibleEnt = "0" }, "CambiarFechaVencimiento");
+                    plusu_tiq_disponible = "", plusu_tiq_disponibleEnt = "" }, "CambiarFechaVencimiento");
                 using (var ctx = new AbstractEntityDataContext())
                     return ctx.gim_planes_usuario_especiales.Single(p => p.cdgimnasio == 1 && p.plusu_numero_fact == Convert.ToInt32(abonado)).plusu_fecha_vcto.Value.ToString("yyyy/MM/dd") + "|" + nuevo;
             }
