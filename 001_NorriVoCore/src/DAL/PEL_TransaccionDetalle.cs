@@ -62,6 +62,8 @@ namespace NorriVo.Core.DAL
 		
 		private string _FK_strReferencia;
 		
+		private EntityRef<PEL_Transaccion> _PEL_Transaccion;
+		
     #region Extensibility Method Definitions
     partial void OnCreated();
     partial void Onbits_replicaChanging(string value);
@@ -640,6 +642,21 @@ namespace NorriVo.Core.DAL
 					this.SendPropertyChanged("FK_strReferencia");
 					this.OnFK_strReferenciaChanged();
 				}
+			}
+		}
+		
+		// The detail's transaction (its reference in the gym): the desktop sync's table of details
+		// (WSComunicaNetVigente) leaves this relation out by its name.
+		[global::System.Data.Linq.Mapping.AssociationAttribute(Name="PEL_Transaccion_PEL_TransaccionDetalle", Storage="_PEL_Transaccion", ThisKey="FK_strReferencia,cdgimnasio", OtherKey="tran_strReferencia,cdgimnasio", IsForeignKey=true)]
+		public PEL_Transaccion PEL_Transaccion
+		{
+			get
+			{
+				return this._PEL_Transaccion.Entity;
+			}
+			set
+			{
+				this._PEL_Transaccion.Entity = value;
 			}
 		}
 		

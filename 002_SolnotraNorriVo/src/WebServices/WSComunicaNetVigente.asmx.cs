@@ -1300,7 +1300,7 @@ namespace Solnotra.NorriVo.WebServices
                 foreach (PropertyInfo pinfo in beanType.GetProperties())
                 {
                     DataColumn column = new DataColumn(pinfo.Name);
-                    column.DataType = pinfo.PropertyType;
+                    column.DataType = Nullable.GetUnderlyingType(pinfo.PropertyType) ?? pinfo.PropertyType;
                     dt.Columns.Add(column);
                 }
 
@@ -1372,7 +1372,7 @@ namespace Solnotra.NorriVo.WebServices
                 foreach (PropertyInfo pinfo in beanType.GetProperties())
                 {
                     DataColumn column = new DataColumn(pinfo.Name);
-                    column.DataType = pinfo.PropertyType;
+                    column.DataType = Nullable.GetUnderlyingType(pinfo.PropertyType) ?? pinfo.PropertyType;
                     dt.Columns.Add(column);
                 }
 

@@ -69,6 +69,23 @@ namespace NorriVo.Tests.Integraciones
         }
 
         [Fact]
+        public void DeclinedGatewayTransactionGoesToTheDesktopWithItsDetail()
+        {
+            string referencia = "NV" + Guid.NewGuid().ToString("N").Substring(0, 20);
+            // the shop's card payment as the gateway's answer leaves it, declined (PEL_TransaccionesBll.InsertTransaction)
+            new PEL_TransaccionesBll(1).InsertTransaction(new PEL_Transaccion { tran_strReferencia = referencia, cdgimnasio = 1, tran_strMedioPago = "TC", tran_strTipoPago = "UNICO",
+                tran_dtmFecha = DateTime.Now, tran_strEstado = "RECHAZADA", tran_strReasonCode = "05", tran_strReasonText = "La transacción ha sido rechazada", tran_strNombreBanco = "BANCO",
+                tran_strTipoMoneda = "COP", tran_PaymentGatewayId = 1 },
+                new PEL_TransaccionDetalle { FK_strReferencia = referencia, cdgimnasio = 1, det_intIdPlan = 1, det_intIdSucursal = 1, det_strIdentificacion = ServiciosWebTests.Cliente(),
+                    det_dcmValor_CI = 100000, det_dcmValor_SI = 84033.61m, det_dtmFechaInicio = DateTime.Today, det_strTipoCompra = "COMPRA NORMAL" });
+            var ws = new WSComunicaNetVigente();
+            var transacciones = ws.InsertarModificarRetornarPelTransaccionWEBtoNET(1, 1);
+            Assert.Equal("RECHAZADA", transacciones.Select("tran_strReferencia = '" + referencia + "'").Single()["tran_strEstado"]);
+            Assert.Equal(DBNull.Value, transacciones.Select("tran_strReferencia = '" + referencia + "'").Single()["Quote"]);
+            Assert.Equal(100000m, ws.InsertarModificarRetornarPelDetalleTransaccionWEBtoNET(1).Select("FK_strReferencia = '" + referencia + "'").Single()["det_dcmValor_CI"]);
+        }
+
+        [Fact]
         public void PaymentLogIsWrittenForAKnownTransactionOnly()
         {
             string referencia = "NV" + Guid.NewGuid().ToString("N").Substring(0, 20);
