@@ -1663,6 +1663,7 @@ namespace Solnotra.NorriVo.WebServices
                         bean.plusu_identifi_cliente = row.Field<double>("plusu_identifi_cliente").ToString();
                         bean.plusu_identifi_desc = row.Field<double?>("plusu_identifi_desc");
                         bean.plusu_intcantidadtotaltiquetes = row.Field<int?>("plusu_intcantidadtotaltiquetes");
+                        bean.plusu_intfkSucursalPlan = row.Field<int?>("plusu_intfkSucursalPlan");
                         bean.plusu_intturno = row.Field<short?>("plusu_intturno");
                         bean.plusu_modificado = 0;
                         bean.plusu_motivo_descuento = row.Field<int?>("plusu_motivo_descuento");

@@ -116,14 +116,14 @@ namespace NorriVo.Tests.Integraciones
             int numero = azar.Next(100000, 999999);
             var factura = Fila("gim_planes_usuario",
                 (typeof(int), "plusu_Cantidad plusu_codigo_plan plusu_com_numero plusu_descuento plusu_dias_congelados plusu_intcantidadtotaltiquetes plusu_motivo_descuento " +
-                    "plusu_nueva_factura plusu_numero_fact plusu_puntosdisponibles plusu_sede plusu_sucursal plusu_tiq_disponible plusu_fkdia_codigo"),
+                    "plusu_nueva_factura plusu_numero_fact plusu_puntosdisponibles plusu_sede plusu_sucursal plusu_tiq_disponible plusu_fkdia_codigo plusu_intfkSucursalPlan"),
                 (typeof(bool), "plusu_avisado plusu_bitAbonado plusu_bitBolsaDinero plusu_bitCambioPlan plusu_bitEsConvenio plusu_bitregistroonline plusu_est_anulada plusu_est_copia plusu_est_impreso"),
                 (typeof(double), "plusu_comercial plusu_identifi_beca plusu_identifi_cliente plusu_identifi_desc plusu_numero_fact_titular plusu_usuario plusu_usuario_anula plusu_valor plusu_valor_iva"),
                 (typeof(string), "plusu_descripc_anulada plusu_empresasclientes plusu_forma_pago plusu_strAutorizacion"),
                 (typeof(DateTime), "plusu_fecha_anulada plusu_fecha_compra plusu_fecha_inicio plusu_fecha_vcto"),
                 (typeof(short), "plusu_intturno"));
             var r = factura.Rows[0];
-            r["plusu_numero_fact"] = numero; r["plusu_sucursal"] = 1; r["plusu_fkdia_codigo"] = 1; r["plusu_sede"] = 1; r["plusu_codigo_plan"] = 1; r["plusu_Cantidad"] = 1;
+            r["plusu_numero_fact"] = numero; r["plusu_sucursal"] = 1; r["plusu_fkdia_codigo"] = 1; r["plusu_sede"] = 1; r["plusu_codigo_plan"] = 1; r["plusu_Cantidad"] = 1; r["plusu_intfkSucursalPlan"] = 1;
             r["plusu_identifi_cliente"] = double.Parse(cliente); r["plusu_usuario"] = 1000000001d; r["plusu_forma_pago"] = "1";
             r["plusu_fecha_compra"] = r["plusu_fecha_inicio"] = DateTime.Today;
             var ws = new WSComunicaNetVigente();
@@ -135,7 +135,7 @@ namespace NorriVo.Tests.Integraciones
             using (var dc = new AbstractEntityDataContext(1))
             {
                 var guardada = dc.gim_planes_usuario.Single(p => p.cdgimnasio == 1 && p.plusu_numero_fact == numero && p.plusu_sucursal == 1 && p.plusu_fkdia_codigo == 1);
-                Assert.Equal((120000d, DateTime.Today.AddDays(60), cliente), ((double)guardada.plusu_valor, (DateTime)guardada.plusu_fecha_vcto, guardada.plusu_identifi_cliente));
+                Assert.Equal((120000d, DateTime.Today.AddDays(60), cliente, 1), ((double)guardada.plusu_valor, (DateTime)guardada.plusu_fecha_vcto, guardada.plusu_identifi_cliente, guardada.plusu_intfkSucursalPlan));
             }
         }
     }
