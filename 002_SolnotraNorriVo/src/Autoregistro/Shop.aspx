@@ -2,7 +2,7 @@
 <!DOCTYPE html>
 <html>
 <head runat="server"><title>NorriVo</title>
-<script src="/javascript/jquery/jquery.min.js"></script><script src="/Scripts/mensajes.js"></script><script src="/Scripts/informes.js"></script>
+<script src="/javascript/jquery/jquery.min.js"></script><script src="/Scripts/mensajes.js"></script><script src="/Scripts/informes.js"></script><script src="/Scripts/formularios.js"></script>
 <script>
 // The shop's own script. The values its links carry (Mis compras: Id, rn, ClienteId; the gateway's way back: id, ref,
 // autoDeb, initDate, SucId, PlanId, ClienteId) fill the fields of the parameters they stand for; back from the gateway
@@ -32,6 +32,20 @@ $(function () {
         else $(this).val(valor);
     });
     if (q.ref) consultarInforme('GetDataTransaction', '#m_GetDataTransaction');
+    // The buyer's codes come from their lists: the gym's identification types and genders, the plan's payment methods;
+    // the guardian field says "Mayor" for an adult, as the purchase's check reads it (a minor's takes the guardian's id).
+    var D = '#datosCompra_datosRegistro_', metodos = function () {
+        llenarLista('loadPaymentMethod', { plan: parseInt($(D + 'idPlan').val() || '0', 10), cdgimnasio: parseInt(q.id || '0', 10) }, D + 'metodoPago', 'mp_id', 'mp_descripcion');
+    };
+    llenarLista('MaestroTipoIdentificacion', { Id: q.id || '0' }, D + 'typeIdentifiClient', 'codigo', 'nombre');
+    llenarLista('MaestroSexo', { Id: q.id || '0' }, D + 'genero', 'codigo', 'nombre');
+    $(D + 'idPlan').change(metodos); metodos();
+    $(D + 'birthDate').change(function () {
+        var nacido = new Date(this.value), acudiente = $(D + 'acudientId');
+        if (isNaN(nacido)) return;
+        if ((new Date() - nacido) / 864e5 / 365 >= 18) acudiente.val('Mayor');
+        else if (acudiente.val() === 'Mayor') acudiente.val('');
+    });
 });
 var mostrarRespuesta = mostrarInforme;
 mostrarInforme = function (datos) {
@@ -272,7 +286,7 @@ mostrarInforme = function (datos) {
 <fieldset id="datosCompra"><legend>datosRegistro</legend>
 <label for="datosCompra_datosRegistro_idBranch">datosRegistro.idBranch</label> <input type="number" id="datosCompra_datosRegistro_idBranch" data-parametro="datosRegistro.idBranch" data-tipo="entero" value="0" />
 <label for="datosCompra_datosRegistro_idPlan">datosRegistro.idPlan</label> <input type="number" id="datosCompra_datosRegistro_idPlan" data-parametro="datosRegistro.idPlan" data-tipo="entero" value="0" />
-<label for="datosCompra_datosRegistro_typeIdentifiClient">datosRegistro.typeIdentifiClient</label> <input type="number" id="datosCompra_datosRegistro_typeIdentifiClient" data-parametro="datosRegistro.typeIdentifiClient" data-tipo="entero" value="0" />
+<label for="datosCompra_datosRegistro_typeIdentifiClient">datosRegistro.typeIdentifiClient</label> <select id="datosCompra_datosRegistro_typeIdentifiClient" data-parametro="datosRegistro.typeIdentifiClient" data-tipo="entero"></select>
 <label for="datosCompra_datosRegistro_identifiClient">datosRegistro.identifiClient</label> <input type="text" id="datosCompra_datosRegistro_identifiClient" data-parametro="datosRegistro.identifiClient" />
 <label for="datosCompra_datosRegistro_nameClient">datosRegistro.nameClient</label> <input type="text" id="datosCompra_datosRegistro_nameClient" data-parametro="datosRegistro.nameClient" />
 <label for="datosCompra_datosRegistro_lastName">datosRegistro.lastName</label> <input type="text" id="datosCompra_datosRegistro_lastName" data-parametro="datosRegistro.lastName" />
@@ -280,10 +294,10 @@ mostrarInforme = function (datos) {
 <label for="datosCompra_datosRegistro_mail">datosRegistro.mail</label> <input type="text" id="datosCompra_datosRegistro_mail" data-parametro="datosRegistro.mail" />
 <label for="datosCompra_datosRegistro_cellPhone">datosRegistro.cellPhone</label> <input type="text" id="datosCompra_datosRegistro_cellPhone" data-parametro="datosRegistro.cellPhone" />
 <label for="datosCompra_datosRegistro_phone">datosRegistro.phone</label> <input type="text" id="datosCompra_datosRegistro_phone" data-parametro="datosRegistro.phone" />
-<label for="datosCompra_datosRegistro_birthDate">datosRegistro.birthDate</label> <input type="text" id="datosCompra_datosRegistro_birthDate" data-parametro="datosRegistro.birthDate" />
-<label for="datosCompra_datosRegistro_genero">datosRegistro.genero</label> <input type="text" id="datosCompra_datosRegistro_genero" data-parametro="datosRegistro.genero" />
+<label for="datosCompra_datosRegistro_birthDate">datosRegistro.birthDate</label> <input type="date" id="datosCompra_datosRegistro_birthDate" data-parametro="datosRegistro.birthDate" />
+<label for="datosCompra_datosRegistro_genero">datosRegistro.genero</label> <select id="datosCompra_datosRegistro_genero" data-parametro="datosRegistro.genero" data-nulo></select>
 <label for="datosCompra_datosRegistro_foto">datosRegistro.foto</label> <input type="text" id="datosCompra_datosRegistro_foto" data-parametro="datosRegistro.foto" />
-<label for="datosCompra_datosRegistro_metodoPago">datosRegistro.metodoPago</label> <input type="text" id="datosCompra_datosRegistro_metodoPago" data-parametro="datosRegistro.metodoPago" />
+<label for="datosCompra_datosRegistro_metodoPago">datosRegistro.metodoPago</label> <select id="datosCompra_datosRegistro_metodoPago" data-parametro="datosRegistro.metodoPago"></select>
 <label for="datosCompra_datosRegistro_dateInit">datosRegistro.dateInit</label> <input type="text" id="datosCompra_datosRegistro_dateInit" data-parametro="datosRegistro.dateInit" />
 <label for="datosCompra_datosRegistro_cdgimnasio">datosRegistro.cdgimnasio</label> <input type="number" id="datosCompra_datosRegistro_cdgimnasio" data-parametro="datosRegistro.cdgimnasio" data-tipo="entero" value="0" />
 <label for="datosCompra_datosRegistro_acudientId">datosRegistro.acudientId</label> <input type="text" id="datosCompra_datosRegistro_acudientId" data-parametro="datosRegistro.acudientId" />
