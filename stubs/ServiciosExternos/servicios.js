@@ -35,7 +35,9 @@ function placetopay(m, p, b) {
     return json({ requestId: +(id || ++siguiente), status: st, request: r,
       payment: [{ status: st, internalReference: ++siguiente, reference: ref, paymentMethod: 'visa', paymentMethodName: 'Visa',
         issuerName: 'BANCO', amount: { from: monto, to: monto, factor: 1 }, authorization: '000000', receipt: String(siguiente),
-        franchise: 'CR_VS', refunded: false, processorFields: [] }], subscription: null });
+        franchise: 'CR_VS', refunded: false, processorFields: [] }],
+      // a session that asked for a subscription (a card's token) gets it answered, declined: no token
+      subscription: r.subscription ? { type: 'token', status: st, instrument: [] } : null });
   }
   const op = (b.match(/<(?:\w+:)?Body[^>]*>\s*<(?:\w+:)?(\w+)/) || [])[1] || 'operation';
   const ns = (b.match(/<(?:\w+:)?\w+ [^>]*xmlns(?::\w+)?="(https:\/\/api\.placetopay[^"]*)"/) || [])[1] || '';

@@ -187,6 +187,31 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void MembersCardForAutomaticPaymentThroughPlaceToPayIsDeclinedAndRecordedAsRejected()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("01", "placetopay");
+                string id = NotificacionesTests.Cliente(out string correo);
+                var contexto = Aparte.Pedido("/Cliente/MisDatosDePago.aspx", "id=1");
+                contexto.Session["Cliente"] = new global::NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdSucursal = 1, IdentificacionUsuario = id, CorreoUsuario = correo };
+                var sesion = Solnotra.NorriVo.Cliente.MisDatosDePago.getSessionSubscription();
+                Assert.StartsWith("http://127.0.0.1:8090/placetopay/checkout/", sesion.PageRedirect);
+
+                // Back from the gateway's page on the card's answer page, which asks the gateway for the subscription.
+                Aparte.Pedido("/Cliente/AnswerTokenize.aspx", "id=1&ref=" + sesion.Reference).Session["Cliente"] = contexto.Session["Cliente"];
+                var respuesta = Solnotra.NorriVo.Cliente.Cliente_AnswerTokenize.GetDataTransaction(sesion.Reference);
+                Assert.Equal("SUBSCRIPCIÓN RECHAZADA", respuesta.ResultadoTran);
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    var t = ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == sesion.Reference);
+                    Assert.Equal("RECHAZADA", t.tran_strEstado);
+                    Assert.Equal("05", t.tran_strReasonCode);
+                }
+            });
+        }
+
+        [Fact]
         public void ShopPurchaseThroughWompiIsDeclinedAndRecordedAsRejected()
         {
             Aparte.Correr(() =>
