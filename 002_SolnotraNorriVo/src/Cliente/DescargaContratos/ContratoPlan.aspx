@@ -1,6 +1,23 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.DescargaContratos.Cliente_DescargaContratos_ContratoPlan" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <script src="/Scripts/informes.js"></script>
+<script>
+// The page's own script: the signed contract that CargarReporte answers shows as the document it is: the contract's
+// text (HTML), the client, plan and branch, and the client's signature and fingerprint (base64 images) drawn.
+var mostrarRespuesta = mostrarInforme;
+mostrarInforme = function (datos) {
+    if (!$.isArray(datos) || !datos.length || datos[0].TEXTO_CONTRATO === undefined) { mostrarRespuesta(datos); return; }
+    var destino = $('#resultadoInforme').empty();
+    $.each(datos, function (i, c) {
+        var doc = $('<div class="contrato">').appendTo(destino);
+        doc.append($('<h2>').text(c.Title || c.TIPOCONTRATO));
+        doc.append($('<p>').text(c.NOMBRE + ', identificación ' + c.ID + '. Plan ' + c.TIPOPLAN + ' (factura ' + c.NUMEROPLAN + '), sede ' + c.SUCURSAL + '. Firmado el ' + c.FECHA + '.'));
+        doc.append($('<div>').html(c.TEXTO_CONTRATO));
+        if (c.FIRMA_CLIENTE) doc.append($('<p>').text('Firma del cliente'), $('<img alt="Firma del cliente">').attr('src', 'data:image/png;base64,' + c.FIRMA_CLIENTE));
+        if (c.Huella_Cliente) doc.append($('<p>').text('Huella del cliente'), $('<img alt="Huella del cliente">').attr('src', 'data:image/png;base64,' + c.Huella_Cliente));
+    });
+};
+</script>
 <h3><%= HttpUtility.HtmlEncode(strTipo) %></h3>
 <p><%= HttpUtility.HtmlEncode(Nombre) %></p>
 <fieldset id="m_CargarReporte"><legend>Contrato</legend>
