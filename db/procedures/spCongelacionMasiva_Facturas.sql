@@ -2,8 +2,8 @@
 -- (Empleado_Modulo_Facturacion.accionesCongelacionMasiva / accionesDescongelacionSelectiva), by @accion:
 --   CongelacionMasiva     every current invoice of the branch @intsucursal (0: all branches) that is not annulled and
 --                         ends on or after the freeze's start gets a freeze (gim_con_fac) from @fechainicio_congelacion
---                         to @fechafin_congelacion with @motivo, and its expiry moves on by @dias_congelados (the days of
---                         that period when none is given), as spFacturas_Est's Congelar does for one invoice. Answers one
+--                         to @fechafin_congelacion with @motivo, and its expiry moves on by the days between those dates,
+--                         the days that the unfreeze (here and Empleado_Modulo_Facturacion.4) gives back. Answers one
 --                         row a branch: Sucursal, intcantidadCongelacion, intdesde_fac, inthasta_fac (first and last
 --                         invoice frozen), id (the branch's first freeze number), fechaRegistro and the values sent;
 --                         with no invoice to freeze, one column, respuesta.
@@ -26,7 +26,7 @@ BEGIN
 
     IF @accion = 'CongelacionMasiva'
     BEGIN
-        DECLARE @dias INT = ISNULL(@dias_congelados, DATEDIFF(DAY, @fechainicio_congelacion, @fechafin_congelacion));
+        DECLARE @dias INT = DATEDIFF(DAY, @fechainicio_congelacion, @fechafin_congelacion);
         SELECT pu.plusu_numero_fact AS factura, pu.plusu_sucursal AS sucursal, pu.plusu_fkdia_codigo AS dian,
                ISNULL(m.ultimo, 0) + ROW_NUMBER() OVER (PARTITION BY pu.plusu_sucursal ORDER BY pu.plusu_numero_fact, pu.plusu_fkdia_codigo) AS numero
         INTO #congelar

@@ -6,7 +6,8 @@
 --   Congelar     a freeze (gim_con_fac) from @plusu_fecha_inicio to @plusu_fecha_vcto with the reason; the plan's
 --                expiry moves on by @plusu_dias_congelados days (the days of that period when none is given);
 --   Descongelar  the open freezes end (on @fHasta, today when not given) and the plan takes the dates given and
---                @plusu_dias_congelados;
+--                @plusu_dias_congelados; with no expiry given, its expiry and frozen days go back by the frozen days
+--                not yet used (all of a freeze not begun), as the mass unfreeze of spCongelacionMasiva_Facturas does;
 --   any other (CambiarFechaInicio, the expiry change) the plan takes the dates given, and the tickets when given.
 -- The callers read no result.
 CREATE PROCEDURE dbo.spFacturas_Est
@@ -53,13 +54,23 @@ BEGIN
     END
     ELSE
     BEGIN
+        DECLARE @hoy DATETIME = CAST(GETDATE() AS DATE);
+        DECLARE @sinUsar INT = 0;
         IF @strTipoAccionUpd = 'Descongelar'
+        BEGIN
+            IF @vcto IS NULL
+                SELECT @sinUsar = ISNULL(SUM(CASE WHEN fec_ter_con > CASE WHEN fec_ini_con > @hoy THEN fec_ini_con ELSE @hoy END
+                                                  THEN DATEDIFF(DAY, CASE WHEN fec_ini_con > @hoy THEN fec_ini_con ELSE @hoy END, fec_ter_con) ELSE 0 END), 0)
+                FROM dbo.gim_con_fac
+                WHERE cdgimnasio = @cdgimnasio AND num_fac_con = @factura AND con_fkdia_codigo = @plusu_fkdia_codigo AND des_con = 0;
             UPDATE dbo.gim_con_fac
             SET des_con = 1, fec_ter_con = CASE WHEN ISNULL(@fHasta, '') = '' THEN CAST(GETDATE() AS DATE) ELSE CONVERT(DATETIME, @fHasta, 111) END, con_modificado = 1
             WHERE cdgimnasio = @cdgimnasio AND num_fac_con = @factura AND con_fkdia_codigo = @plusu_fkdia_codigo AND des_con = 0;
+        END
         UPDATE dbo.gim_planes_usuario
-        SET plusu_fecha_inicio = ISNULL(@inicio, plusu_fecha_inicio), plusu_fecha_vcto = ISNULL(@vcto, plusu_fecha_vcto),
-            plusu_dias_congelados = CASE WHEN @strTipoAccionUpd = 'Descongelar' THEN @dias ELSE plusu_dias_congelados END,
+        SET plusu_fecha_inicio = ISNULL(@inicio, plusu_fecha_inicio), plusu_fecha_vcto = ISNULL(@vcto, DATEADD(DAY, -@sinUsar, plusu_fecha_vcto)),
+            plusu_dias_congelados = CASE WHEN @strTipoAccionUpd <> 'Descongelar' THEN plusu_dias_congelados
+                                         WHEN @vcto IS NULL THEN ISNULL(plusu_dias_congelados, 0) - @sinUsar ELSE @dias END,
             plusu_tiq_disponible = ISNULL(@plusu_tiq_disponible, plusu_tiq_disponible),
             plusu_intcantidadtotaltiquetes = ISNULL(@plusu_tiq_disponibleEnt, plusu_intcantidadtotaltiquetes),
             plusu_modificado = 1
