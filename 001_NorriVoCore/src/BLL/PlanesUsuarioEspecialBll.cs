@@ -1469,11 +1469,43 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// consultaCortesiaUsuariosGymComp with the same date as both ends of the range.
+        /// The gym's courtesies bought in the three months up to fechaFiltro (on that day alone when filtrarFechas), with
+        /// the columns the courtesies page reads: the courtesy's, the client's names and the plan's description, joined
+        /// as spCortesiasMigracionWeb joins them.
         /// </summary>
         public DataTable consultaCortesiasUsuariosGym(int cdGimnasio, bool filtrarFechas, DateTime fechaFiltro)
         {
-            return consultaCortesiaUsuariosGymComp(cdGimnasio, filtrarFechas, fechaFiltro, fechaFiltro);
+            using (AbstractEntityDataContext context = this.instanciaOBJCn())
+            {
+                DateTime desde = filtrarFechas ? fechaFiltro.Date : fechaFiltro.AddMonths(-3).Date;
+                DateTime hasta = fechaFiltro.Date.AddDays(1);
+                var lista = (from pe in context.gim_planes_usuario_especiales
+                             join cl in context.gim_clientes on new { id = pe.plusu_identifi_cliente, gym = pe.cdgimnasio } equals new { id = cl.cli_identifi, gym = cl.cdgimnasio } into clj
+                             from cl in clj.DefaultIfEmpty()
+                             join pl in context.gim_planes on new { cod = pe.plusu_codigo_plan, gym = pe.cdgimnasio } equals new { cod = (int?)pl.pla_codigo, gym = pl.cdgimnasio } into plj
+                             from pl in plj.DefaultIfEmpty()
+                             where pe.cdgimnasio == cdGimnasio && pe.plusu_fecha_compra >= desde && pe.plusu_fecha_compra < hasta
+                             orderby pe.plusu_fecha_compra descending, pe.plusu_numero_fact descending
+                             select new
+                             {
+                                 pe.cdplusuesp,
+                                 pe.plusu_numero_fact,
+                                 pe.plusu_codigo_plan,
+                                 pla_descripc = pl == null ? "" : pl.pla_descripc,
+                                 pe.plusu_identifi_cliente,
+                                 cli_nombres = cl == null ? "" : cl.cli_nombres,
+                                 cli_primer_apellido = cl == null ? "" : cl.cli_primer_apellido,
+                                 cli_segundo_apellido = cl == null ? "" : cl.cli_segundo_apellido,
+                                 pe.plusu_fecha_compra,
+                                 pe.plusu_fecha_vcto,
+                                 plusu_avisado = pe.plusu_avisado ?? false,
+                                 pe.plusu_fecha_inicio,
+                                 plusu_est_anulada = pe.plusu_est_anulada ?? false
+                             }).ToList();
+                DataTable dt = new FuncionesGenerales().LINQToDataTable(lista);
+                dt.TableName = "dtCortesia";
+                return dt;
+            }
         }
 
         #region Métodos instanciaOBJCn        

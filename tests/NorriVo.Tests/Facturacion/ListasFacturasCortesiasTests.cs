@@ -8,20 +8,33 @@ namespace NorriVo.Tests.Facturacion
 {
     /// <summary>
     /// The invoice and courtesy lists of the information pages, read from the views vw_consultafactura and
-    /// vw_consultadeCortesia (every column their mappings read), on a plan sold and a courtesy given by the billing pages.
+    /// vw_consultadeCortesia (every column their mappings read) and, for the gym's courtesies, from the courtesy table with
+    /// its client and plan, on a plan sold and a courtesy given by the billing pages.
     /// </summary>
     public class ListasFacturasCortesiasTests
     {
         public class Listas : PaginasFacturacionTests.Pagina
         {
-            public string[] CortesiaListada()
+            private string DarCortesia()
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-CO"); // the site's culture (web.config)
-                string numero = M.Cortesias.guardarAbonado("[{'idPlan':" + Plan + ",'identificacion':'" + Cliente + "','fechaInicio':'" + DateTime.Today.ToString("yyyy-MM-dd") + "','fechaFinal':'" +
+                return M.Cortesias.guardarAbonado("[{'idPlan':" + Plan + ",'identificacion':'" + Cliente + "','fechaInicio':'" + DateTime.Today.ToString("yyyy-MM-dd") + "','fechaFinal':'" +
                     DateTime.Today.AddDays(7).ToString("yyyy-MM-dd") + "','observaciones':'cortesia','subTotal':0,'iva':0,'cantidad':1,'idSucursalPlan':" + Sucursal +
                     ",'nitEmpresa':'','idcomercial':0,'txtTipo':'Cliente','DetalleProductos':[{'codigo':'" + Plan + "','tipoProducto':'Plan','iva':'0','valorUnitario':'0','Cantidad':'1','Total':'0','porcentajeIva':'0'}]}]");
+            }
+
+            public string[] CortesiaListada()
+            {
+                string numero = DarCortesia();
                 var fila = I.Empleado_Informacion_Cortesias.cargarCOrtesias().Single(f => f.Documento == Cliente);
                 return new[] { numero, fila.NRO + "|" + fila.PRODUCTO + "|" + fila.CLIENTE.Trim() + "|" + fila.F__COMPRA + "|" + fila.F__VENCIMIENTO + "|" + fila.Plan_Tipo_Tarifa + "|" + fila.Vendido_en };
+            }
+
+            public string CortesiaDelGimnasio()
+            {
+                string numero = DarCortesia();
+                var fila = I.Empleado_Informacion_Cortesias.cargarCortesias().Single(f => f.documento == Cliente);
+                return numero + "|" + fila.numero + "|" + fila.codigoPlan + "|" + fila.Producto + "|" + fila.nombre.Trim() + "|" + fila.fechaVcto + "|" + fila.Anulado;
             }
 
             public bool FacturasListadas()
@@ -39,6 +52,15 @@ namespace NorriVo.Tests.Facturacion
             var r = pagina.CortesiaListada();
             Assert.Equal(r[0] + "|MES " + pagina.Sucursal + "|Ana Prueba" + pagina.Sucursal + "|" + DateTime.Today.ToString("dd/MM/yyyy") + "|" +
                          DateTime.Today.AddDays(7).ToString("dd/MM/yyyy") + "|Mensual|Sede " + pagina.Sucursal, r[1]);
+        }
+
+        [Fact]
+        public void CourtesyGivenIsAmongTheGymsCourtesies()
+        {
+            var pagina = Aparte.Crear<Listas>();
+            pagina.Entrar();
+            string[] r = pagina.CortesiaDelGimnasio().Split('|');
+            Assert.Equal(new[] { r[0], pagina.Plan.ToString(), "MES " + pagina.Plan, "Ana Prueba" + pagina.Sucursal, DateTime.Today.AddDays(7).ToString("dd/MM/yyyy"), "False" }, r.Skip(1));
         }
 
         [Fact]
