@@ -7,7 +7,7 @@ namespace NorriVo.Tests.Facturacion
 {
     /// <summary>
     /// Mass freezes of a branch's current plans (spCongelacionMasiva_Facturas, spCongelacionMasiva_CortesiasAbonados) from the
-    /// billing and courtesies pages' web methods, on a plan sold and a courtesy given there.
+    /// billing and courtesies pages' web methods, on a plan sold and a courtesy given there, and one invoice's freeze undone.
     /// </summary>
     public class CongelacionMasivaTests
     {
@@ -34,6 +34,16 @@ namespace NorriVo.Tests.Facturacion
                 string vigentes = M.Cortesias.ConsultadeCongelacionMasivaexistencia(Sucursal);
                 string descongelada = M.Empleado_Modulo_Facturacion.GuardarAccionesdescongelacionselectiva(Dato("DescongelarVarios").Replace("'plusu_numero_fact':'0'", "'plusu_numero_fact':'" + numero + "','tipocongelacion':'2'"));
                 return new[] { vacia, numero, congelada, vence, vigentes, descongelada, Vence(numero), M.Cortesias.ConsultadeCongelacionMasivaexistencia(Sucursal) };
+            }
+
+            public string[] Unica()
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-CO");
+                string numero = Vender();
+                Accion("Congelar", numero, DateTime.Today.AddDays(5).ToString("yyyy/MM/dd"), DateTime.Today.AddDays(15).ToString("yyyy/MM/dd"), 0, false);
+                string congelada = Vence(numero);
+                Accion("Descongelar", numero, "", "", 0, false);
+                return new[] { congelada, Vence(numero) };
             }
 
             public string[] Cortesias()
@@ -65,6 +75,16 @@ namespace NorriVo.Tests.Facturacion
             Assert.StartsWith("Se descongeló ", r[5]); Assert.Contains(" facturas con éxito.", r[5]);
             Assert.Equal(DateTime.Today.AddMonths(1).ToString("d", co), r[6]);
             Assert.Equal("", r[7]);
+        }
+
+        [Fact]
+        public void InvoiceUnfrozenBeforeItsFreezeBeginsGetsItsExpiryBack()
+        {
+            var pagina = Aparte.Crear<Congelar>();
+            pagina.Entrar();
+            var r = pagina.Unica();
+            var co = new System.Globalization.CultureInfo("es-CO");
+            Assert.Equal(new[] { DateTime.Today.AddMonths(1).AddDays(10).ToString("d", co), DateTime.Today.AddMonths(1).ToString("d", co) }, r);
         }
 
         [Fact]
