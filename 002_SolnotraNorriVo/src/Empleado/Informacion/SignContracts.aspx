@@ -35,8 +35,8 @@
 <input type="button" value="DetalleContratoDatosBiometricos" onclick="consultarInforme('DetalleContratoDatosBiometricos', '#m_DetalleContratoDatosBiometricos')" />
 </fieldset>
 <fieldset id="m_Preguntas"><legend>Preguntas</legend>
-<label for="Preguntas_cdcontrato">cdcontrato</label> <input type="number" id="Preguntas_cdcontrato" data-parametro="cdcontrato" data-tipo="entero" value="0" />
-<input type="button" value="Preguntas" onclick="consultarInforme('Preguntas', '#m_Preguntas')" />
+<label for="Preguntas_cdcontrato">cdcontrato (cont_codigo de DetalleContrato)</label> <input type="number" id="Preguntas_cdcontrato" data-parametro="cdcontrato" data-tipo="entero" value="0" />
+<input type="button" value="Preguntas" onclick="cargarPreguntas()" />
 </fieldset>
 <fieldset id="m_CobroAdicionalListCliente"><legend>CobroAdicionalListCliente</legend>
 <label for="CobroAdicionalListCliente_nfactura">nfactura</label> <input type="text" id="CobroAdicionalListCliente_nfactura" data-parametro="nfactura" />
@@ -59,16 +59,36 @@
 <label for="GuardarActualizar_jsonClase_dtcont_firma_cliente">dtcont_firma_cliente</label> <input type="file" id="GuardarActualizar_jsonClase_dtcont_firma_cliente" data-parametro="jsonClase.dtcont_firma_cliente" />
 <label for="GuardarActualizar_jsonClase_dtcont_txtContrato">dtcont_txtContrato</label> <input type="text" id="GuardarActualizar_jsonClase_dtcont_txtContrato" data-parametro="jsonClase.dtcont_txtContrato" />
 <label for="GuardarActualizar_jsonClase_bits_replica">bits_replica</label> <input type="text" id="GuardarActualizar_jsonClase_bits_replica" data-parametro="jsonClase.bits_replica" value="1" />
-<label for="GuardarActualizar_jsonClase_cuestionario">cuestionario</label> <input type="text" id="GuardarActualizar_jsonClase_cuestionario" data-parametro="jsonClase.cuestionario" />
-<label for="GuardarActualizar_jsonClase_cuestionarioRespuesta">cuestionarioRespuesta</label> <input type="text" id="GuardarActualizar_jsonClase_cuestionarioRespuesta" data-parametro="jsonClase.cuestionarioRespuesta" />
+<div id="cuestionarioPreguntas"></div>
+<input type="hidden" id="GuardarActualizar_jsonClase_cuestionario" data-parametro="jsonClase.cuestionario" />
+<input type="hidden" id="GuardarActualizar_jsonClase_cuestionarioRespuesta" data-parametro="jsonClase.cuestionarioRespuesta" />
 <label for="GuardarActualizar_jsonClase_dtcont_huella_cliente">dtcont_huella_cliente</label> <input type="file" id="GuardarActualizar_jsonClase_dtcont_huella_cliente" data-parametro="jsonClase.dtcont_huella_cliente" />
 <label for="GuardarActualizar_jsonClase_Id_Acudiente">Id_Acudiente</label> <input type="text" id="GuardarActualizar_jsonClase_Id_Acudiente" data-parametro="jsonClase.Id_Acudiente" />
 <label for="GuardarActualizar_jsonClase_nombre_Acudiente">nombre_Acudiente</label> <input type="text" id="GuardarActualizar_jsonClase_nombre_Acudiente" data-parametro="jsonClase.nombre_Acudiente" />
-<input type="button" value="GuardarActualizar" onclick="consultarInforme('GuardarActualizar', '#m_GuardarActualizar')" />
+<input type="button" value="GuardarActualizar" onclick="llenarCuestionario(); consultarInforme('GuardarActualizar', '#m_GuardarActualizar')" />
 </fieldset>
 <fieldset id="m_EnvioCorreoContratoFirmaVirtual"><legend>EnvioCorreoContratoFirmaVirtual</legend>
 <label for="EnvioCorreoContratoFirmaVirtual_identificacion">identificacion</label> <input type="text" id="EnvioCorreoContratoFirmaVirtual_identificacion" data-parametro="identificacion" />
 <input type="button" value="EnvioCorreoContratoFirmaVirtual" onclick="consultarInforme('EnvioCorreoContratoFirmaVirtual', '#m_EnvioCorreoContratoFirmaVirtual')" />
 </fieldset>
 <div id="resultadoInforme"></div>
+<script>
+// The contract's questions (the page's own Preguntas) with a yes/no choice each; the signing sends their codes and the
+// answers chosen (true/false), '|'-separated in the same order, as the code's DetallePreguntas reads them.
+function cargarPreguntas() {
+    llamarPagina('Preguntas', { cdcontrato: parseInt($('#Preguntas_cdcontrato').val() || '0', 10) }, function (preguntas) {
+        var destino = $('#cuestionarioPreguntas').empty();
+        $.each(preguntas || [], function (i, p) {
+            destino.append($('<label>').text(p.preg_descripcion + ' ').append($('<select>').attr('data-pregunta', p.preg_codigo)
+                .append($('<option>').val('true').text('Sí'), $('<option>').val('false').text('No'))), ' ');
+        });
+        if (!destino.children().length) destino.text('El contrato no tiene preguntas');
+    });
+}
+function llenarCuestionario() {
+    var preguntas = $('#cuestionarioPreguntas select');
+    $('#GuardarActualizar_jsonClase_cuestionario').val(preguntas.map(function () { return $(this).attr('data-pregunta'); }).get().join('|'));
+    $('#GuardarActualizar_jsonClase_cuestionarioRespuesta').val(preguntas.map(function () { return $(this).val(); }).get().join('|'));
+}
+</script>
 </asp:Content>
