@@ -43,7 +43,7 @@ namespace NorriVo.Tests.Integraciones
             string id = ServiciosWebTests.Cliente();
             int factura = new Random().Next(100000, 999999);
             var cortesia = new gim_planes_usuario_especiales { cdgimnasio = 1, plusu_numero_fact = factura, plusu_fecha_compra = DateTime.Today, plusu_identifi_cliente = id,
-                plusu_codigo_plan = 1, plusu_tiq_disponible = 0, plusu_fecha_vcto = DateTime.Today.AddDays(7), plusu_usuario = "1000000001", plusu_sucursal = 1,
+                plusu_codigo_plan = 1, plusu_tiq_disponible = 0, plusu_fecha_inicio = DateTime.Today, plusu_fecha_vcto = DateTime.Today.AddDays(7), plusu_usuario = "1000000001", plusu_sucursal = 1,
                 plusu_intfkSucursalPlan = 1, plusu_sede = 1, plusu_modificado = 1, plusu_fkdia_codigo = 1 };
             var bll = new PlanesUsuarioEspecialBll(1);
             bll.GuardarPlanesUsuariosEspeciales(new List<gim_planes_usuario_especiales> { cortesia });
