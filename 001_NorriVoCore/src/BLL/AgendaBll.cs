@@ -201,11 +201,13 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Only the agendas of professionals who attend high-risk patients.
+        /// The agendas of every professional, those who attend high-risk patients among them (the
+        /// callers give them to a client who may see the high-risk agenda; each row carries
+        /// bitAtenderAltoRiesgo, which the events mark).
         /// </summary>
         public DataTable consultarAgendaProfesionesAltoRiesgoAPI(int cdgimnasio)
         {
-            return consultarAgendas(cdgimnasio, true);
+            return consultarAgendas(cdgimnasio, null);
         }
 
         /// <summary>

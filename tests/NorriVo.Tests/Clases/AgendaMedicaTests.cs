@@ -92,5 +92,46 @@ namespace NorriVo.Tests.Clases
                 Assert.Contains(ReservarCitaMedica.cargarCalendario("1000000001", DateTime.Today), s => Convert.ToDateTime(s.start) == dia.AddHours(5));
             });
         }
+
+        [Fact]
+        public void TheSignUpsAppointmentStepOffersASpecialtyWhoseProfessionalDoesNotAttendHighRisk()
+        {
+            Aparte.Correr(() =>
+            {
+                // A physiotherapist (specialty 2) who does not attend high risk, registered on the agenda page, with an agenda.
+                string cedula = "8" + new Random().Next(10000000, 99999999);
+                using (var db = new AbstractEntityDataContext(1))
+                {
+                    db.gim_empleados.InsertOnSubmit(new gim_empleados { cdgimnasio = 1, emp_identifi = cedula, emp_nombre = "Fisio", emp_primer_apellido = "Prueba", emp_estado = true, emp_sucursal = 1, emp_modificado = 1, bits_replica = "" });
+                    db.SubmitChanges();
+                }
+                var sesion = SesionEmpleado.Crear();
+                SesionEmpleado.Entrar(sesion, "/Medisoft/Citas/Agenda.aspx?id=1");
+                Assert.StartsWith("Exitoso", Agenda.guardarConfigEspecialidad("[{idEspecialidad:'2',idEmpleado:'" + cedula + "',nRegistro:'2',riesgo:'false',colorcitas:'#000000',firmaDigital:''}]"));
+                var agendaBll = new AgendaBll(1);
+                int id = agendaBll.insertarAgenda(new tblAgenda { timHoraInicial = new TimeSpan(5, 0, 0), timHoraFinal = new TimeSpan(6, 0, 0), intIntervalo = 30, datFechaInicialVigencia = DateTime.Today,
+                    datFechaFinalVigencia = DateTime.Today.AddDays(10), bitLunes = true, bitMartes = true, bitMiercoles = true, bitJueves = true, bitViernes = true, bitSabado = true, bitDomingo = true,
+                    intEmpresa = 1, bitActivo = true, strUsuarioCreacion = sesion.NombreUsuario, datFechaCreacion = DateTime.Now });
+                Assert.True(agendaBll.insertarAgendaProfesional(new tblAgendaProfesional { intFkAgenda = id, strIdentificacionEmpleado = cedula, intIdSucursal = 1, intEmpresa = 1,
+                    bitActivo = true, strUsuarioCreacion = sesion.NombreUsuario, datFechaCreacion = DateTime.Now }));
+
+                // The appointment step lists the specialty for a member who may see every agenda (the gym does not restrict high risk).
+                Assert.True(Cliente_CitasMedicas_ReservarCita.obtenerSiTieneCitasDisponibles(1, 1, "2", true));
+            });
+        }
+
+        [Fact]
+        public void TheMedicalAgendaListsTheProfessionalsAndTheirColours()
+        {
+            Aparte.Correr(() =>
+            {
+                var sesion = SesionEmpleado.Crear();
+                SesionEmpleado.Entrar(sesion, "/Medisoft/Citas/Agenda.aspx?id=1");
+                Datos.Especialista();
+                SesionEmpleado.Entrar(sesion, "/Medisoft/Citas/AgendaMedica.aspx?id=1");
+                var profesional = AgendaMedica.cargarColores("", "", "").Single(p => p.emp_identifi == "1000000001");
+                Assert.Equal(1, profesional.intEmpresa);
+            });
+        }
     }
 }
