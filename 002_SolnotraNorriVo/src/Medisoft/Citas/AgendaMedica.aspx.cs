@@ -536,9 +536,7 @@ namespace Solnotra.NorriVo.Medisoft.Citas
                     rTemp.emp_primer_apellido = r["emp_primer_apellido"].ToString();
                     rTemp.emp_segundo_apellido = r["emp_segundo_apellido"].ToString();
                     rTemp.emp_telefono = r["emp_telefono"].ToString();
-                    // intEmpresa is filled from the emp_telefono column, so a phone number that is
-                    // not numeric or that overflows Int32 throws here.
-                    rTemp.intEmpresa = Convert.ToInt32(r["emp_telefono"].ToString());
+                    rTemp.intEmpresa = Convert.ToInt32(r["cdgimnasio"].ToString());
                     rTemp.intFkEspecialidad = Convert.ToInt32(r["intFkEspecialidad"]);
                     rTemp.intPkEspecialidad = Convert.ToInt32(r["intPkEspecialidad"]);
                     rTemp.intPkEspecialidadEmpleado = Convert.ToInt32(r["intPkEspecialidadEmpleado"]);
