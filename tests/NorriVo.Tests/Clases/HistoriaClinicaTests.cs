@@ -46,6 +46,8 @@ namespace NorriVo.Tests.Clases
                 Assert.Equal("Luis", impresion.header.companionName);
                 Assert.Equal(71.5.ToString(), impresion.consultation.physicalExam.goalAndVitalSign.actualWeight);
                 Assert.Equal("Bajar de peso", impresion.consultation.objetives.Single().valueAux3);
+                // The print's signature: the professional who attended it.
+                Assert.Equal("1000000001", Empleado_ModuloMedico_Impresion.getSignature(new List<int> { id }).Single().employedID);
             });
         }
 
