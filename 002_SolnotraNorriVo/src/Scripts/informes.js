@@ -10,7 +10,8 @@
 // A field may stand for several parameters (names separated by spaces); a field named "lista[].campo" is a member of
 // the one item of the list parameter "lista"; a file field sends its file as a data URL (data:image/png;base64,...),
 // or its base64 text alone where marked data-base64;
-// a field marked data-respuesta takes that column of the answer's first row.
+// a field marked data-respuesta takes that column of the answer's first row (a list: the option of that value, or
+// else of that text).
 function consultarInforme(metodo, ambito) {
     var datos = {}, lecturas = [];
     $(ambito || document).find('[data-parametro]').each(function () {
@@ -66,7 +67,14 @@ function mostrarInforme(datos) {
         destino.text('No hay datos para mostrar');
         return;
     }
-    if ($.isArray(datos)) { $('[data-respuesta]').each(function () { $(this).val(datos[0][$(this).attr('data-respuesta')]); }); destino.append(tablaInforme(datos)); return; }
+    if ($.isArray(datos)) {
+        $('[data-respuesta]').each(function () {
+            var campo = $(this), valor = datos[0][campo.attr('data-respuesta')];
+            campo.val(valor);
+            if (campo.is('select') && campo.val() === null) campo.find('option').filter(function () { return $(this).text() === String(valor); }).prop('selected', true);
+        });
+        destino.append(tablaInforme(datos)); return;
+    }
     $.each(datos, function (nombre, valor) {
         if (nombre === '__type') return;
         if ($.isArray(valor)) destino.append($('<h3>').text(nombre), valor.length ? tablaInforme(valor) : $('<p>').text('No hay datos para mostrar'));

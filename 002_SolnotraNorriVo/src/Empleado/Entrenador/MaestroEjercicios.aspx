@@ -10,7 +10,7 @@
 <label>Ubicación en el gimnasio <asp:TextBox ID="txtUbicacion" runat="server" data-parametro="ubicacion" data-respuesta="ubicacion"></asp:TextBox></label>
 <label>Observación <asp:TextBox ID="txtObservacion" runat="server" data-parametro="observacion" data-respuesta="observacion"></asp:TextBox></label>
 <label>Grupo muscular <asp:DropDownList ID="ddlGrupoMuscular" runat="server" data-parametro="grupomuscular grupoMuscular" data-tipo="entero" data-respuesta="grupomuscular"></asp:DropDownList></label>
-<label>Tipo de ejercicio <asp:DropDownList ID="ddlTipoEjercicio" runat="server" data-parametro="tipo"><asp:ListItem Value="1" Text="Flexibilidad"></asp:ListItem><asp:ListItem Value="2" Text="Fuerza"></asp:ListItem><asp:ListItem Value="3" Text="Cardio"></asp:ListItem></asp:DropDownList></label>
+<label>Tipo de ejercicio <asp:DropDownList ID="ddlTipoEjercicio" runat="server" data-parametro="tipo" data-respuesta="tipo"><asp:ListItem Value="1" Text="Flexibilidad"></asp:ListItem><asp:ListItem Value="2" Text="Fuerza"></asp:ListItem><asp:ListItem Value="3" Text="Cardio"></asp:ListItem></asp:DropDownList></label>
 <label>Máquina (código, 0: ninguna) <input type="number" data-parametro="maquina" data-tipo="entero" value="0" data-respuesta="idmaquina" /></label>
 <label>Video (código, 0: ninguno) <input type="number" data-parametro="video" data-tipo="entero" value="0" data-respuesta="idvideo" /></label>
 <label>Imagen (código, 0: ninguna) <input type="number" data-parametro="imagen" data-tipo="entero" value="0" data-respuesta="idimagen" /></label>
