@@ -971,6 +971,139 @@ namespace NorriVo.Core.BLL
             }
 
             /// <summary>
+            /// One consultation of the gym (idcita is the consultation key, as the member's clinical
+            /// history lists it) as one row for the appointment detail pages: the patient's data
+            /// (gim_clientes, with the names of sex, EPS, prepaid health and profession), the
+            /// professional, specialty and consultation type, the date and the hour of the
+            /// appointment it attended (tblCitas, found by patient, professional and day, as
+            /// CitasBll.consultarCitasDetalle does), its number among the patient's consultations,
+            /// the patient's last plan ("description|expiry"), and the physical exam taken in it
+            /// (tblExamenFisico). The narrative fields that no table holds come back present and
+            /// empty. An empty table when the consultation is not of this gym.
+            /// </summary>
+            public DataTable ConsultarInfoPaciente(int idcita, int cdgimnasio)
+            {
+                DataTable dt = new DataTable("InfoPaciente");
+                string[] columnas = { "Sucursal", "Identificacion", "Nombres", "Apellidos", "FechaNacimeinto", "Sexo", "RH", "EPS", "TipoAfiliacion",
+                    "MedicinaPrepagada", "Correo", "Telefono", "Celular", "Direccion", "Profesion", "Responsable", "ParentescoResponble", "TelefonoResponsable",
+                    "NombreProfesional", "Especialidad", "TipoEspecialidad", "FechaCita", "FotoPaciente", "HoraCita", "NumeroCita", "Plan", "TipoConsulta",
+                    "FechaExmaneFisico", "PesoExamenFisico", "EstaturaExamenFisico", "IMCExamenFisico", "PGrasa", "AHAExamenFisico", "PASistolicaExamenFisico",
+                    "PADiastolicaExamenFisico", "YuhaszExamenFisico", "IndiceAdiposidadExamenFisico", "DCJacksonYPollockExamenFisico",
+                    "DCDurningYWomersleyExamenFisico", "PesoProporcionalExamenFisico", "PesoGrasoExamenFisico", "CinturaCaderaExamenFisico",
+                    "PGJacksonYPollockExamenFisico", "PGDurningYWomersleyExamenFisico", "PesoMagroJPExamenFisico", "PesoMagroDWExamenFisico",
+                    "PesoGrasoJPExamenFisico", "PesoGrasoDWExamenFisico", "PresionArterialMediaExamenFisico", "ClasificacionAHAExamenFisico", "DobleProducto",
+                    "RecomendacionREExamenFisico", "RecomendacionCIExamenFisico", "RecomendacionCSExamenFisico", "FuerzaAbdominal", "ObsFuerzaAbdominal",
+                    "ValoracionCore", "ObsCore", "SentadillaBasica", "ObsSentadillaB", "SentadillaProfunda", "ObsSentadillaP",
+                    // Narrative fields of the consultation with no mapped column: always empty.
+                    "NombreAcompanante", "TelefonoAcompanante", "ParentescoAcompanante", "EnfermedadActual", "RecomendacionConsulta", "DiasSemana",
+                    "TiempoDiario", "Rangos", "DiasProxima", "Remitido", "NSesionFisio", "ValoracionFisio", "EvolucionFisio", "SesionPositiva",
+                    "ResultadosExamenes", "Observaciones", "Fuma", "FrecuenciaFuma", "Licor", "FrecuenciaLicor", "HoraLevantada", "HoraAcuesta", "HoraEntrena",
+                    "TiempoEntrenamiento", "AlimentosNoConsume", "AlimentosConsume", "NSesionNutri" };
+                foreach (string columna in columnas)
+                    dt.Columns.Add(columna, typeof(string));
+                dt.Columns.Add("Apto", typeof(bool));
+
+                using (AbstractEntityDataContext ctx = new AbstractEntityDataContext(cdgimnasio))
+                {
+                    tblConsulta c = ctx.tblConsulta.FirstOrDefault(x => x.intPkConsulta == idcita && x.intEmpresa == cdgimnasio);
+                    if (c == null)
+                        return dt;
+                    gim_clientes cl = ctx.gim_clientes.FirstOrDefault(x => x.cli_identifi == c.strIdentificacionPaciente && x.cdgimnasio == cdgimnasio);
+                    gim_empleados e = ctx.gim_empleados.FirstOrDefault(x => x.emp_identifi == c.strIdentificacionEmpleado && x.cdgimnasio == cdgimnasio);
+                    tblEspecialidades esp = (from ee in ctx.tblEspecialidadEmpleado
+                                             join es in ctx.tblEspecialidades on ee.intFkEspecialidad equals es.intPkEspecialidad
+                                             where ee.strIdentificacionEmpleado == c.strIdentificacionEmpleado && ee.intEmpresa == cdgimnasio
+                                             select es).FirstOrDefault();
+                    tblTipoConsultas tipo = ctx.tblTipoConsultas.FirstOrDefault(x => x.intPkTipoConsulta == c.intFkTipoConsulta);
+                    tblCitas cita = ctx.tblCitas.FirstOrDefault(x => x.intEmpresa == cdgimnasio && x.strIdentificacionPaciente == c.strIdentificacionPaciente
+                                                                 && x.strIdentificacionEmpleado == c.strIdentificacionEmpleado && x.datFechaCita.Date == c.datFechaCita.Date);
+                    gim_sucursales suc = cita == null ? null : ctx.gim_sucursales.FirstOrDefault(x => x.suc_intpkIdentificacion == cita.intIdSucursal && x.cdgimnasio == cdgimnasio);
+                    tblExamenFisico ef = ctx.tblExamenFisico.Where(x => x.intFkConsulta == idcita && x.intEmpresa == cdgimnasio).OrderByDescending(x => x.datFechaCreacion).FirstOrDefault();
+                    var plan = (from pu in ctx.gim_planes_usuario
+                                join pl in ctx.gim_planes on new { cod = (int)pu.plusu_codigo_plan, gym = pu.cdgimnasio } equals new { cod = pl.pla_codigo, gym = pl.cdgimnasio }
+                                where pu.cdgimnasio == cdgimnasio && pu.plusu_identifi_cliente == c.strIdentificacionPaciente && pu.plusu_est_anulada == false
+                                orderby pu.plusu_fecha_vcto descending
+                                select new { pl.pla_descripc, pu.plusu_fecha_vcto }).FirstOrDefault();
+
+                    DataRow r = dt.NewRow();
+                    foreach (string columna in columnas)
+                        r[columna] = "";
+                    r["Identificacion"] = c.strIdentificacionPaciente;
+                    r["NombreProfesional"] = e == null ? "" : (e.emp_nombre + " " + e.emp_primer_apellido + " " + e.emp_segundo_apellido).Trim();
+                    r["Especialidad"] = esp == null ? "" : esp.strDescripcion;
+                    r["TipoEspecialidad"] = esp == null ? "" : esp.intPkEspecialidad.ToString();
+                    r["TipoConsulta"] = tipo == null ? "" : tipo.strDescripcion;
+                    r["FechaCita"] = c.datFechaCita.ToString("yyyy-MM-dd");
+                    r["HoraCita"] = (cita == null ? c.datFechaCita.TimeOfDay : cita.timHoraInicialCita).ToString(@"hh\:mm");
+                    r["Sucursal"] = suc == null ? "" : suc.suc_strNombre;
+                    r["NumeroCita"] = ctx.tblConsulta.Count(x => x.intEmpresa == cdgimnasio && x.strIdentificacionPaciente == c.strIdentificacionPaciente && x.intPkConsulta <= idcita).ToString();
+                    r["Plan"] = plan == null ? "" : plan.pla_descripc + "|" + string.Format("{0:yyyy-MM-dd}", plan.plusu_fecha_vcto);
+                    if (cl != null)
+                    {
+                        r["Nombres"] = cl.cli_nombres;
+                        r["Apellidos"] = (cl.cli_primer_apellido + " " + cl.cli_segundo_apellido).Trim();
+                        r["FechaNacimeinto"] = cl.cli_fecha_nacimien == null ? "" : cl.cli_fecha_nacimien.Value.ToString("yyyy-MM-dd");
+                        r["Sexo"] = ctx.gim_sexos.Where(x => x.sex_codigo == cl.cli_sexo && x.cdgimnasio == cdgimnasio).Select(x => x.sex_nombre).FirstOrDefault() ?? "";
+                        r["RH"] = cl.cli_rh ?? "";
+                        r["EPS"] = ctx.gim_eps.Where(x => x.eps_codigo == cl.cli_intepsc && x.cdgimnasio == cdgimnasio).Select(x => x.eps_nombre).FirstOrDefault() ?? "";
+                        r["TipoAfiliacion"] = cl.cli_tipoAfiliacion ?? "";
+                        r["MedicinaPrepagada"] = ctx.gim_entMedicinaPrepa.Where(x => x.entmedprep_codigo == cl.cli_intentmedicinaprepa && x.cdgimnasio == cdgimnasio).Select(x => x.entmedprep_descripcion).FirstOrDefault() ?? "";
+                        r["Correo"] = cl.cli_mail ?? "";
+                        r["Telefono"] = cl.cli_telefono ?? "";
+                        r["Celular"] = cl.cli_celular ?? "";
+                        r["Direccion"] = cl.cli_direccio ?? "";
+                        r["Profesion"] = ctx.gim_profesiones.Where(x => x.pro_codigo == cl.cli_profesion && x.cdgimnasio == cdgimnasio).Select(x => x.pro_descripc).FirstOrDefault() ?? "";
+                        r["Responsable"] = cl.cli_nombre_Allamar ?? "";
+                        r["ParentescoResponble"] = cl.cli_Parentesco ?? "";
+                        r["TelefonoResponsable"] = cl.cli_telefono_emergencia ?? "";
+                        r["FotoPaciente"] = cl.cli_foto == null ? "" : Convert.ToBase64String(cl.cli_foto.ToArray());
+                        r["Apto"] = (object)cl.cli_Apto ?? DBNull.Value;
+                    }
+                    else
+                        r["Apto"] = DBNull.Value;
+                    if (ef != null)
+                    {
+                        r["FechaExmaneFisico"] = ef.datFechaCreacion.ToString("yyyy-MM-dd");
+                        r["PesoExamenFisico"] = ef.strPeso ?? "";
+                        r["EstaturaExamenFisico"] = ef.strTalla ?? "";
+                        r["IMCExamenFisico"] = ef.strIMC ?? "";
+                        r["PGrasa"] = ef.strPorcentajeGrasa ?? "";
+                        r["AHAExamenFisico"] = ef.strAHA ?? "";
+                        r["PASistolicaExamenFisico"] = ef.strPresionArterialSistolica ?? "";
+                        r["PADiastolicaExamenFisico"] = ef.strPresionArterialDiastolica ?? "";
+                        r["YuhaszExamenFisico"] = ef.strYuhasz ?? "";
+                        r["IndiceAdiposidadExamenFisico"] = ef.strIndiceAdiposidad ?? "";
+                        r["DCJacksonYPollockExamenFisico"] = ef.strDensidadCorporalJacksonPollock ?? "";
+                        r["DCDurningYWomersleyExamenFisico"] = ef.strDensidadCorporalDurinWomersley ?? "";
+                        r["PesoProporcionalExamenFisico"] = ef.strPesoProporcional ?? "";
+                        r["PesoGrasoExamenFisico"] = ef.strPesoGraso ?? "";
+                        r["CinturaCaderaExamenFisico"] = ef.strRelacionCinturaCadera ?? "";
+                        r["PGJacksonYPollockExamenFisico"] = ef.strPorcentajeGrasaJacksonPollock ?? "";
+                        r["PGDurningYWomersleyExamenFisico"] = ef.strPorcentajeDurinWomersley ?? "";
+                        r["PesoMagroJPExamenFisico"] = ef.strDistribucionCorporalJacksonPollockMagro ?? "";
+                        r["PesoMagroDWExamenFisico"] = ef.strDistribucionCorporalDurinWomersleyMagro ?? "";
+                        r["PesoGrasoJPExamenFisico"] = ef.strDistribucionCorporalJacksonPollockGraso ?? "";
+                        r["PesoGrasoDWExamenFisico"] = ef.strDistribucionCorporalDurinWomersleyGraso ?? "";
+                        r["PresionArterialMediaExamenFisico"] = ef.strPresionArterialMedia ?? "";
+                        r["DobleProducto"] = ef.strDobleProducto ?? "";
+                        r["RecomendacionREExamenFisico"] = ef.strRecomendacionRiesgoEspalda ?? "";
+                        r["RecomendacionCIExamenFisico"] = ef.strRecomendacionRiesgoCaderaInferior ?? "";
+                        r["RecomendacionCSExamenFisico"] = ef.strRecomendacionRiesgoCaderaSuperior ?? "";
+                        r["FuerzaAbdominal"] = ef.FuerzaAbdominal == null ? "" : ef.FuerzaAbdominal.ToString();
+                        r["ObsFuerzaAbdominal"] = ef.ObservacionFuerzaAbdominal ?? "";
+                        r["ValoracionCore"] = ef.ValoracionCore == null ? "" : ef.ValoracionCore.ToString();
+                        r["ObsCore"] = ef.ObservacionCore ?? "";
+                        r["SentadillaBasica"] = ef.SentadillaBasica == null ? "" : ef.SentadillaBasica.ToString();
+                        r["ObsSentadillaB"] = ef.ObservacionSentadillaB ?? "";
+                        r["SentadillaProfunda"] = ef.SentadillaProfunda == null ? "" : ef.SentadillaProfunda.ToString();
+                        r["ObsSentadillaP"] = ef.ObseracionSentadillaP ?? "";
+                    }
+                    dt.Rows.Add(r);
+                }
+                return dt;
+            }
+
+            /// <summary>
             /// Returns null when no consultation has this key.
             /// </summary>
             public tblConsulta get(int id)

@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
 using Solnotra.NorriVo.Empleado.ModuloMedico;
 using Xunit;
@@ -48,6 +49,35 @@ namespace NorriVo.Tests.Clases
                 Assert.Equal("Bajar de peso", impresion.consultation.objetives.Single().valueAux3);
                 // The print's signature: the professional who attended it.
                 Assert.Equal("1000000001", Empleado_ModuloMedico_Impresion.getSignature(new List<int> { id }).Single().employedID);
+            });
+        }
+
+        [Fact]
+        public void TheMedisoftHistorySavedIsReadBackThereAndInTheMembersAppointmentDetail()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdplusu;
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                using (var db = new AbstractEntityDataContext(1))
+                {
+                    db.gim_clientes.Single(c => c.cdgimnasio == 1 && c.cli_identifi == cedula).cli_fecha_nacimien = new DateTime(1990, 5, 10); // as sign-up saves it
+                    db.SubmitChanges();
+                }
+                var sesion = SesionEmpleado.Crear();
+                sesion.especialityid = 1; sesion.especiality = "Médico"; // as sign-in keeps the professional's specialty
+                SesionEmpleado.Entrar(sesion, "/Medisoft/Paciente/HistoriaClinica.aspx?id=1");
+                // The form's history: no appointment booked, the exam's weight and height.
+                string respuesta = Solnotra.NorriVo.Medisoft.Paciente.HistoriaClinica.guardarHistoriaClinica("[{datosCita:{Identificacion:'" + cedula + "',tipoConsulta:0,Objetivos:[]," +
+                    "AntecedentesPersonales:[],AntecedentesFamiliares:[],AntecedentesDeportivos:[],AntecedentesOcupacionales:[],Diagnosticos:[]}},{},{examenFisico:[{strPeso:'82',strTalla:'175'}]}]", "");
+                Assert.StartsWith("Exitoso", respuesta);
+                int consulta = int.Parse(respuesta.Substring(respuesta.LastIndexOf(' ') + 1));
+
+                Assert.Equal("82", Solnotra.NorriVo.Medisoft.Paciente.HistoriaClinica.cargarDatosFisicos(cedula).Single().strPeso);
+                Assert.Equal(consulta, Solnotra.NorriVo.Medisoft.Paciente.HistoriaClinica.cargarDatosCitaDetalle(cedula, consulta).Single().idConsulta);
+                var detalle = Solnotra.NorriVo.Cliente.CitaMedica.Cliente_HistoriaClinica_DetalleCita.CargarPaciente(consulta, 1);
+                Assert.Equal(cedula, detalle.Identificacion);
+                Assert.Equal("175", detalle.EstaturaExamenFisico);
             });
         }
 

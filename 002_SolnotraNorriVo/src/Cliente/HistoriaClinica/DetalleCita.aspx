@@ -1,6 +1,9 @@
 <%@ Page Language="C#" AutoEventWireup="true" MasterPageFile="~/master pages/Cliente.master" Inherits="Solnotra.NorriVo.Cliente.HistoriaClinica.Cliente_HistoriaClinica_DetalleCita" %>
 <asp:Content ID="Content1" ContentPlaceHolderID="ContentPlaceHolder1" runat="server">
 <asp:HiddenField ID="hdMensajeError" runat="server"></asp:HiddenField>
+<script src="/Scripts/informes.js"></script>
+<script src="/Scripts/detalleCita.js"></script>
+<div id="divDetalle"></div>
 <asp:HiddenField ID="hdIdPaciente" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hdFoto" runat="server"></asp:HiddenField>
 <asp:HiddenField ID="hdAltoRiesgo" runat="server"></asp:HiddenField>

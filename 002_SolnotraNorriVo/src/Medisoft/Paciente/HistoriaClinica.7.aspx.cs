@@ -26,10 +26,7 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
                 if (obSession == null)
                     throw new Exception("DeadSession");
 
-                // The specialty is read from the current request's session through a throwaway
-                // Page instance; if the "Especialidad" key was never set, ToString throws and the
-                // caller gets the wrapped exception instead of a value.
-                return new System.Web.UI.Page().Session["Especialidad"].ToString();
+                return obSession.especiality;
             }
             catch (Exception error)
             {
@@ -67,9 +64,7 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
                 detallePlan = detallePlanUsuario(obSession.cdgimnasio, Convert.ToInt32(ultimoPlan.plusu_codigo_plan));
 
                 data.nombreProfesional = obSession.NombreUsuario;
-                // Like validarEspecialidad, this depends on "Especialidad" being in the session;
-                // without it the whole call falls into the catch below.
-                data.especialidad = new System.Web.UI.Page().Session["Especialidad"].ToString();
+                data.especialidad = obSession.especiality;
                 // Date and time are formatted with the server's current culture at the moment of
                 // the call, not taken from a stored appointment.
                 data.fechaCita = DateTime.Now.ToShortDateString();
@@ -190,7 +185,7 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
                 if (obSession == null)
                     throw new Exception("DeadSession");
 
-                string especialidad = new System.Web.UI.Page().Session["Especialidad"].ToString();
+                string especialidad = obSession.especiality;
 
 
                 // The browser payload is parsed into a dynamic object, so missing or misnamed

@@ -90,6 +90,69 @@
 <input type="button" value="Pliegues" onclick="consultarInforme('obtenerPliegues', '#m_consulta')" />
 <input type="button" value="Signos vitales" onclick="consultarInforme('obtenerSignoVital', '#m_consulta')" />
 </fieldset>
+<h4>Guardar la historia clínica de una cita</h4>
+<fieldset id="m_guardarHistoria"><legend>Historia clínica (la del paciente de arriba)</legend>
+<label>Cita agendada (código; vacío: la pendiente del paciente con usted) <input type="text" id="txtCitaAgendada" /></label>
+<label>Tipo de consulta (código, maestro tblTipoConsultas) <input type="text" data-campo="tipoConsulta" data-tipo="entero" value="0" /></label>
+<label>Objetivos ([{"idObjetivo":1,"descObjetivo":"..."}]) <input type="text" data-campo="Objetivos" data-tipo="json" value="[]" /></label>
+<label>Antecedentes personales ([{"idAntecedentePersonal":1,"descAntecedentePersonal":"..."}]) <input type="text" data-campo="AntecedentesPersonales" data-tipo="json" value="[]" /></label>
+<label>Antecedentes familiares ([{"idAntecedenteFamiliar":1,"descAntecedenteFamiliar":"..."}]) <input type="text" data-campo="AntecedentesFamiliares" data-tipo="json" value="[]" /></label>
+<label>Antecedentes deportivos ([{"idAntecedenteDeportivo":1,"descAntecedenteDeportivo":"..."}]) <input type="text" data-campo="AntecedentesDeportivos" data-tipo="json" value="[]" /></label>
+<label>Antecedentes ocupacionales ([{"idAntecedenteOcupacional":1,"descAntecedenteOcupacional":"..."}]) <input type="text" data-campo="AntecedentesOcupacionales" data-tipo="json" value="[]" /></label>
+<label>Diagnósticos ([{"Diagnostico":1,"notadiagnostico":"..."}]) <input type="text" data-campo="Diagnosticos" data-tipo="json" value="[]" /></label>
+<label>Peso <input type="text" data-examen="strPeso" /></label>
+<label>Talla <input type="text" data-examen="strTalla" /></label>
+<label>Frecuencia cardiaca <input type="text" data-examen="strFrecuenciaCardiaca" /></label>
+<label>Presión sistólica <input type="text" data-examen="strPresionArterialSistolica" /></label>
+<label>Presión diastólica <input type="text" data-examen="strPresionArterialDiastolica" /></label>
+<label>Temperatura <input type="text" data-examen="strTemperatura" /></label>
+<label>IMC <input type="text" data-examen="strIMC" /></label>
+<label>% grasa <input type="text" data-examen="strPorcentajeGrasa" /></label>
+<label>AHA <input type="text" data-examen="strAHA" /></label>
+<label>Relación cintura-cadera <input type="text" data-examen="strRelacionCinturaCadera" /></label>
+<input type="button" value="Guardar la historia clínica" onclick="guardarHistoria()" />
+</fieldset>
+<script type="text/javascript">
+  // guardarHistoriaClinica(dato, idCita) takes the history as JSON text: [{datosCita: {Identificacion, tipoConsulta,
+  // Objetivos, the four Antecedentes..., Diagnosticos}}, {}, {examenFisico: [{the exam under tblExamenFisico's names}]}];
+  // it answers the consultation's code, which the reads below take as "Cita".
+  function guardarHistoria() {
+    var datosCita = { Identificacion: $('#txtPaciente').val() }, examen = {};
+    $('#m_guardarHistoria [data-campo]').each(function () {
+      var c = $(this), t = c.attr('data-tipo');
+      datosCita[c.attr('data-campo')] = t === 'json' ? JSON.parse(c.val() || '[]') : t === 'entero' ? parseInt(c.val() || '0', 10) : c.val();
+    });
+    $('#m_guardarHistoria [data-examen]').each(function () { examen[$(this).attr('data-examen')] = $(this).val(); });
+    llamarPagina('guardarHistoriaClinica', { dato: JSON.stringify([{ datosCita: datosCita }, {}, { examenFisico: [examen] }]), idCita: $('#txtCitaAgendada').val() }, mostrarInforme);
+  }
+</script>
+<h4>La historia clínica guardada (Cita: el código de la consulta)</h4>
+<fieldset id="m_citaGuardada">
+<input type="hidden" class="paciente" data-parametro="identificacion" />
+<input type="hidden" class="cita" data-parametro="idCita" data-tipo="entero" />
+<input type="button" value="Datos de la cita" onclick="consultarInforme('cargarDatosCitaDetalle', '#m_citaGuardada')" />
+</fieldset>
+<fieldset id="m_historiaGuardada">
+<input type="hidden" class="paciente" data-parametro="identificacion" />
+<input type="hidden" class="cita" data-parametro="cita" data-tipo="entero" />
+<input type="button" value="Objetivos de la cita" onclick="consultarInforme('cargarObjetivosDetalle', '#m_historiaGuardada')" />
+<input type="button" value="Antecedentes personales de la cita" onclick="consultarInforme('cargarAntecedentesPersonalesDetalle', '#m_historiaGuardada')" />
+<input type="button" value="Antecedentes familiares de la cita" onclick="consultarInforme('cargarAntecedentesFamiliaresDetalle', '#m_historiaGuardada')" />
+<input type="button" value="Antecedentes deportivos de la cita" onclick="consultarInforme('cargarAntecedentesDeportivosDetalle', '#m_historiaGuardada')" />
+<input type="button" value="Antecedentes ocupacionales de la cita" onclick="consultarInforme('cargarAntecedentesOcupacionalesDetalle', '#m_historiaGuardada')" />
+</fieldset>
+<fieldset id="m_diagnosticosGuardados">
+<input type="hidden" class="paciente" data-parametro="identificacion" />
+<input type="hidden" class="cita" data-parametro="idCita" />
+<input type="button" value="Diagnósticos de la cita" onclick="consultarInforme('obtenerDiagnosticos', '#m_diagnosticosGuardados')" />
+</fieldset>
+<fieldset id="m_datosFisicos">
+<input type="hidden" class="paciente" data-parametro="identificacion" />
+<input type="button" value="Último examen físico" onclick="consultarInforme('cargarDatosFisicos', '#m_datosFisicos')" />
+<input type="button" value="Datos de la cita de hoy" onclick="consultarInforme('cargarDatosCita', '#m_datosFisicos')" />
+<input type="button" value="Mi especialidad" onclick="consultarInforme('validarEspecialidad', '#m_ninguno')" />
+</fieldset>
+<div id="m_ninguno"></div>
 <h4>Informe resumen de la cita</h4>
 <fieldset id="m_resumen">
 <label>Informe <input type="text" data-parametro="informe" /></label>
