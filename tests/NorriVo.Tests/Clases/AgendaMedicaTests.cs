@@ -127,6 +127,7 @@ namespace NorriVo.Tests.Clases
             {
                 var sesion = SesionEmpleado.Crear();
                 SesionEmpleado.Entrar(sesion, "/Medisoft/Citas/Agenda.aspx?id=1");
+                new EspecialidadesBll(1).listarEspecialidades(1); // the gym's specialties, which the agenda page's list writes the first time
                 Datos.Especialista();
                 SesionEmpleado.Entrar(sesion, "/Medisoft/Citas/AgendaMedica.aspx?id=1");
                 var profesional = AgendaMedica.cargarColores("", "", "").Single(p => p.emp_identifi == "1000000001");
