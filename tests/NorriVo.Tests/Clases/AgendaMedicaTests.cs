@@ -26,8 +26,8 @@ namespace NorriVo.Tests.Clases
             return id;
         }
 
-        /// <summary>The member of the identification signs in on the page: the gym's settings row (as the gym's creation saves it;
-        /// gym 1 of db/seed has none) and the member's user.</summary>
+        /// <summary>The member of the identification signs in on the page: the gym's settings row (as the gym's creation saves it)
+        /// and the member's user.</summary>
         static void SocioEntra(string cedula, string pagina)
         {
             SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
