@@ -50,14 +50,6 @@ namespace NorriVo.Tests
             return contexto;
         }
 
-        /// <summary>Gym 1's general settings row, which many pages read, as the settings page saves it, where there is none yet.</summary>
-        public static void FilaDeConfiguracion()
-        {
-            var configuracion = new ConfiguracionBll(1);
-            if (configuracion.GetConfiguration(1) == null)
-                configuracion.Insert(new NorriVo.Core.DAL.tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
-        }
-
         /// <summary>Entrar, with the test's own configuration put back afterwards: System.Web, once started, would answer it
         /// from a site's hosting.</summary>
         public static void EntrarConLaConfiguracion(ObjSession sesion, string pagina)

@@ -167,7 +167,6 @@ namespace NorriVo.Tests.Administracion
         {
             return Correr("/Empleado/Configuracion/Empleado_Configuracion_Configuraciones.aspx?id=1", () =>
             {
-                SesionEmpleado.FilaDeConfiguracion();
                 new NorriVo.Core.BLL.InterfacesContablesBll(1).insertMaestroInterfacesContables(new NorriVo.Core.DAL.gim_MaestroInterfacesContables { cdgimnasio = 1, CodigoInterfacesContable = "01", Parametro = parametro, ValorParametro = "V" });
                 var conf = Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_Configuraciones.ConsultaPrincipal().configuration;
                 return string.Join(",", conf.TabletConfigurationMaestroInterfacesContables.Where(i => i.formId == parametro).Select(i => i.tabletId)) + "|" + (conf.appConfigurations != null);

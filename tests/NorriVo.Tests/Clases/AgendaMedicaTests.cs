@@ -30,7 +30,6 @@ namespace NorriVo.Tests.Clases
         /// and the member's user.</summary>
         static void SocioEntra(string cedula, string pagina)
         {
-            SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
             string correo = "cita" + cedula + "@example.com";
             Assert.True(new UsuariosBll().Insert(new gim_usuarios { usu_documento = cedula, usu_usuario = correo, usu_contrasena = new CryptoMD5().GetMD5("Clave123"),
                 usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1));

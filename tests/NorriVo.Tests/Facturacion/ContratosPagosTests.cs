@@ -112,7 +112,6 @@ namespace NorriVo.Tests.Facturacion
 
             public string[] CuentaBancaria()
             {
-                SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
                 Vender();
                 var cuenta = new NorriVo.Core.Entidades.eDataDebitAccount { clientID = Cliente, holderIdType = 1, holderID = Cliente, holderName = "Ana Prueba", accountType = 1,
                     numberAccount = "0013" + Cliente, bankID = new BankBll().get().Single(b => b.bankCode == "012").bankID };

@@ -20,7 +20,6 @@ namespace NorriVo.Tests.Facturacion
         {
             public string[] Tablets()
             {
-                SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
                 Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_Configuraciones.saveTabletsConfigurations(new List<eTabletConfiguration> {
                     new eTabletConfiguration { branchId = Sucursal, formId = 1, tabletId = 1 }, new eTabletConfiguration { branchId = Sucursal, formId = 2, tabletId = 1 } }, 1);
                 Func<eConfiguration, string> tablets = c => string.Join(",", c.tabletConfigurations.Select(t => t.branch + "|" + t.form + "|" + t.tablet));

@@ -140,7 +140,6 @@ namespace NorriVo.Tests.Facturacion
 
             public string[] DatosDePago()
             {
-                SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
                 Vender();
                 var datos = I.Empleado_Informacion_DatosDePago.GetDatosPago(Cliente);
                 return new[] { datos.clientID, (datos.debAuto == null) + "|" + (datos.debitAccount == null), datos.sucursal.Single(s => s.sucursal.codigo == Sucursal).sucursal.nombre + "|" + datos.planActivo.fechaVcto };

@@ -24,11 +24,7 @@ namespace NorriVo.Tests.Facturacion
                 bool? antes;
                 using (var ctx = new AbstractEntityDataContext())
                 {
-                    var conf = ctx.tblConfiguracion.FirstOrDefault(c => c.cdgimnasio == 1);
-                    if (conf == null) // the general settings row, as the settings page saves it
-                        ctx.tblConfiguracion.InsertOnSubmit(conf = new tblConfiguracion { intpkIdConfiguracion = 1, cdgimnasio = 1, bits_replica = "11111111111111111111111111111111111111", tempSesion = "" });
-                    antes = conf.bitRenovateReservationsNewBuy;
-                    ctx.SubmitChanges();
+                    antes = ctx.tblConfiguracion.First(c => c.cdgimnasio == 1).bitRenovateReservationsNewBuy; // the seed's settings row
                     ctx.ExecuteCommand("UPDATE dbo.tblConfiguracion SET bitRenovateReservationsNewBuy = {0} WHERE cdgimnasio = 1", true);
                 }
                 try

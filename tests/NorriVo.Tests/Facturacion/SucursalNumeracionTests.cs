@@ -43,7 +43,6 @@ namespace NorriVo.Tests.Facturacion
 
             public string[] Sonfsin()
             {
-                SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
                 Guardar(0, false, ""); // the branch with its cost centre, as the branches page saves it
                 using (var ctx = new AbstractEntityDataContext()) // the resolution's prefix, empty as the resolutions page saves it
                     ctx.ExecuteCommand("UPDATE dbo.gim_dian SET dia_prefijo = '' WHERE cdgimnasio = 1 AND dia_codigo = {0}", Sucursal);

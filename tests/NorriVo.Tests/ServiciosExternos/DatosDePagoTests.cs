@@ -14,7 +14,6 @@ namespace NorriVo.Tests.ServiciosExternos
             Aparte.Correr(() =>
             {
                 string id = NotificacionesTests.Cliente(out string correo);
-                SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
                 Aparte.Pedido("/Cliente/MisDatosDePago.aspx", "id=1").Session["Cliente"] = new ObjSession { cdgimnasio = 1, IdSucursal = 1, IdentificacionUsuario = id, CorreoUsuario = correo };
                 var cuenta = new global::NorriVo.Core.Entidades.eDataDebitAccount { holderIdType = 1, holderID = id, holderName = "Ana Paz", bankID = 1, accountType = 1,
                     numberAccount = "0013" + id, confirmNumberAccount = "0013" + id };

@@ -32,7 +32,6 @@ namespace NorriVo.Tests.ServiciosExternos
                 ctx.Franquise.InsertOnSubmit(new Franquise { PaymentGatewayId = pasarela, Description = "VISA", Code = "VISA", PaymentForm = "TC" });
                 ctx.SubmitChanges();
             }
-            SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
             var comercio = new DataCommerceBll(1);
             foreach (int metodo in new[] { 1, 2 })
                 if (comercio.getByGymBranchPaymentMethod(1, 1, metodo) == null)

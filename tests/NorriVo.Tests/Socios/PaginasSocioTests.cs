@@ -36,7 +36,6 @@ namespace NorriVo.Tests.Socios
             {
                 const int tipo = 6;
                 Vender();
-                SesionEmpleado.FilaDeConfiguracion(); // the gym's settings row, which the page reads
                 var quiosco = new Configuration_Contracts_QuioscoBLL(1);
                 var activos = quiosco.GetConfigurationContracts(1).Where(c => c.configurationContractsState == true).Select(c => c.contractTypeId).ToList();
                 activos.Add(tipo);
