@@ -546,7 +546,7 @@ namespace NorriVo.Core.BLL
             {
                 dt.Rows.Add(e.employeeID,
                             string.Join(" ", new[] { e.name, e.firstLastName, e.secondLastName }.Where(p => !string.IsNullOrWhiteSpace(p))),
-                            e.telephone, e.cellPhone, e.mail, e.address, e.admissionDate, e.gym, e.cdgimnasio.ToString(), e.branch);
+                            e.telephone, e.cellPhone, e.mail, e.address, e.admissionDate == "" ? "1900-01-01" : e.admissionDate, e.gym, e.cdgimnasio.ToString(), e.branch);
             }
             return dt;
         }

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Session;
 using NorriVo.Tests.Integraciones;
@@ -21,6 +22,16 @@ namespace NorriVo.Tests.Administracion
             sucursal.suc_strTelefono = telefono;
             Assert.True(sucursales.Update(sucursal));
             Assert.Equal(telefono, new SucursalesBll(1).GetSucursalById(1, 1).suc_strTelefono);
+        }
+
+        [Fact]
+        public void TheEmployeesPageListsAnEmployeeWithoutAdmissionDate()
+        {
+            // as the gym's settings save creates its online-billing employee: no admission date
+            Pagina.Entrar("/Admin/Empleados.aspx", "Admin", new ObjSession { IdentificacionUsuario = "1000000001" });
+            string id = "9" + new Random().Next(10000000, 99999999);
+            new EmpleadosBll(1).Insert(new NorriVo.Core.DAL.gim_empleados { emp_identifi = id, cdgimnasio = 1, emp_nombre = "Facturador en línea", bits_replica = "1", emp_estado = true });
+            Assert.Equal("01/01/1900", Admin_Empleados.WM_ConsultaPrincipal(1).Single(e => e.identificacion == id).fecha);
         }
 
         [Fact]
