@@ -79,6 +79,16 @@ namespace NorriVo.Tests.Administracion
         }
 
         [Fact]
+        public void ANewRoleIsSavedOnTheProfilesPageWithItsFormsStartingId()
+        {
+            SesionEmpleado.EntrarConLaConfiguracion(SesionEmpleado.Crear(), "/Empleado/Seguridad/Profiles.aspx?id=1");
+            string nombre = "Rol " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            // the fields of the page's SaveRoll form: the id as it starts (0), name, description and the forms allowed and not
+            int id = Solnotra.NorriVo.Empleado.Seguridad.Profiles.SaveRoll("{\"id\":0,\"name\":\"" + nombre + "\",\"description\":\"Caja\",\"idfof\":\"2_puedeIngresar\",\"idnotfor\":\"3_puedeIngresar\"}");
+            Assert.Contains(Solnotra.NorriVo.Empleado.Seguridad.Profiles.GetDropDownInformation(), r => r.Value == id && r.Description == nombre);
+        }
+
+        [Fact]
         public void StaffSignInReadsNoGraceDaysPastTheLicenceEnd()
         {
             Assert.Equal("0", new RegistrarSesion().ConsultarDiasdeGracias().Rows[0]["Dias_De_Gracia_SYLATO"].ToString());

@@ -14,7 +14,7 @@
 <input type="button" value="GetPermission" onclick="consultarInforme('GetPermission', '#m_GetPermission')" />
 </fieldset>
 <fieldset id="m_SaveRoll" data-texto="Roll"><legend>SaveRoll</legend>
-<label for="SaveRoll_Roll_id">id</label> <input type="text" id="SaveRoll_Roll_id" data-parametro="Roll.id" />
+<label for="SaveRoll_Roll_id">id</label> <input type="number" id="SaveRoll_Roll_id" data-parametro="Roll.id" data-tipo="entero" value="0" />
 <label for="SaveRoll_Roll_name">name</label> <input type="text" id="SaveRoll_Roll_name" data-parametro="Roll.name" />
 <label for="SaveRoll_Roll_description">description</label> <input type="text" id="SaveRoll_Roll_description" data-parametro="Roll.description" />
 <label for="SaveRoll_Roll_idfof">idfof</label> <input type="text" id="SaveRoll_Roll_idfof" data-parametro="Roll.idfof" />
