@@ -1153,7 +1153,7 @@ namespace NorriVo.Core.BLL
             {
                 var lista = (from plusu in db.gim_planes_usuario
                              join plan in db.gim_planes on plusu.plusu_codigo_plan equals plan.pla_codigo
-                             join suc in db.gim_sucursales on plusu.plusu_sucursal equals suc.suc_intpkIdentificacion into sucj
+                             join suc in db.gim_sucursales on new { id = plusu.plusu_sucursal, gym = plusu.cdgimnasio } equals new { id = suc.suc_intpkIdentificacion, gym = suc.cdgimnasio } into sucj
                              from suc in sucj.DefaultIfEmpty()
                              where plusu.plusu_identifi_cliente.Trim() == Identificacion.Trim() && plusu.cdgimnasio == cdgimnasio
                              && plan.cdgimnasio == cdgimnasio && plusu.plusu_est_anulada != true && plusu.plusu_codigo_plan != 999
@@ -1231,7 +1231,7 @@ namespace NorriVo.Core.BLL
             {
                 var lista = (from plusu in db.gim_planes_usuario
                              join plan in db.gim_planes on plusu.plusu_codigo_plan equals plan.pla_codigo
-                             join suc in db.gim_sucursales on plusu.plusu_sucursal equals suc.suc_intpkIdentificacion into sucj
+                             join suc in db.gim_sucursales on new { id = plusu.plusu_sucursal, gym = plusu.cdgimnasio } equals new { id = suc.suc_intpkIdentificacion, gym = suc.cdgimnasio } into sucj
                              from suc in sucj.DefaultIfEmpty()
                              where plusu.plusu_identifi_cliente.Trim() == Identificacion.Trim() && plusu.cdgimnasio == cdgimnasio
                              && plan.cdgimnasio == cdgimnasio && plusu.plusu_codigo_plan != 999

@@ -24,11 +24,13 @@ namespace NorriVo.Tests.Socios
                 {
                     if (!ctx.gim_formas_pago.Any(f => f.cdgimnasio == 1 && f.pag_codigo == 1)) // as the payment forms page saves it
                         ctx.gim_formas_pago.InsertOnSubmit(new gim_formas_pago { pag_codigo = 1, pag_descrip = "EFECTIVO", cdgimnasio = 1, bits_replica = "1", pag_ventaennet = true, pag_ventaenweb = false });
+                    // another gym's branch of the same number (as the administrator's branch page saves it)
+                    ctx.gim_sucursales.InsertOnSubmit(new gim_sucursales { suc_intpkIdentificacion = Sucursal, suc_strCodigo = "N" + Sucursal, suc_strNombre = "Norte " + Sucursal, cdgimnasio = 2, bits_replica = "1", suc_bitActiva = true });
                     ctx.SubmitChanges();
                 }
                 var plan = new PlanesUsuarioBll(1).GetHistorialPlanesConPreaList(Cliente, 1).Single();
                 string nombre = new AbstractEntityDataContext().gim_formas_pago.First(f => f.cdgimnasio == 1 && f.pag_codigo == 1).pag_descrip;
-                return new[] { plan.NombrePlan + "|" + plan.NumFactura, string.Join(",", plan.FormasPago), nombre };
+                return new[] { plan.NombrePlan + "|" + plan.NumFactura + "|" + plan.Sucursal, string.Join(",", plan.FormasPago), nombre };
             }
 
             /// <summary>The client's pending contract of a type the kiosk settings activate, signed on the page with a drawn signature.</summary>
@@ -87,10 +89,10 @@ namespace NorriVo.Tests.Socios
         }
 
         [Fact]
-        public void PlanHistoryOfMisComprasNamesThePaymentFormsOfTheInvoice()
+        public void PlanHistoryOfMisComprasListsTheInvoiceOnceWithItsBranchAndPaymentForms()
         {
             var r = EnPagina(p => p.HistorialDePlanes());
-            Assert.StartsWith("MES ", r[0]);
+            Assert.Matches("^MES [0-9]+\\|1\\|Sede ", r[0]);
             Assert.Equal(r[2], r[1]);
         }
 
