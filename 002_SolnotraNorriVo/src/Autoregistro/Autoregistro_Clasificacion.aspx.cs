@@ -79,8 +79,7 @@ namespace Solnotra.NorriVo.Autoregistro
                 dato = objClientesBll.GetClienteByIdentificacion(objCliente.IdentificacionUsuario, objCliente.cdgimnasio);
                 if (dato == null)
                     throw new Exception("El cliente no existe");
-                string path = HttpContext.Current.Server.MapPath("~/images/FotosUsuarios/") + dato.cli_foto;
-                byte[] imageByteData = System.IO.File.ReadAllBytes(path);
+                byte[] imageByteData = dato.cli_foto == null ? new byte[0] : dato.cli_foto.ToArray();
                 string imageBase64Data = Convert.ToBase64String(imageByteData);
                 AnamnesisBll objAnamnesisBll = new AnamnesisBll(dato.cdgimnasio);
 

@@ -66,8 +66,7 @@ namespace Solnotra.NorriVo.Cliente
                 cliente = clientesBll.GetClienteByIdentificacion(session_usuario.IdentificacionUsuario);
                 if (cliente == null)
                     throw new Exception("El cliente no existe");
-                string ruta = System.Web.HttpContext.Current.Server.MapPath("~/images/FotosUsuarios/") + cliente.cli_foto;
-                byte[] imageArray = File.ReadAllBytes(ruta);
+                byte[] imageArray = cliente.cli_foto == null ? new byte[0] : cliente.cli_foto.ToArray();
                 string base64ImageRepresentation = Convert.ToBase64String(imageArray);
                 SucursalesBll sucursalBll = new SucursalesBll();
 

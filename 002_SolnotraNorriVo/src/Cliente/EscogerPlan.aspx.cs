@@ -33,8 +33,7 @@ namespace Solnotra.NorriVo.Cliente
 
                 if (regCliente == null) throw new Exception("El cliente no existe");
 
-                string path = System.Web.HttpContext.Current.Server.MapPath("~/images/FotosUsuarios/") + regCliente.cli_foto;
-                byte[] imageByteData = System.IO.File.ReadAllBytes(path);
+                byte[] imageByteData = regCliente.cli_foto == null ? new byte[0] : regCliente.cli_foto.ToArray();
                 string imageBase64Data = Convert.ToBase64String(imageByteData);
                 hdFoto.Value = imageBase64Data;
                 txtNombreCliente.Text = regCliente.cli_nombres + " " + regCliente.cli_primer_apellido + " " + regCliente.cli_segundo_apellido;

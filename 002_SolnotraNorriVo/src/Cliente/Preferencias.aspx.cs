@@ -37,10 +37,8 @@ namespace Solnotra.NorriVo.Cliente
                     throw new Exception("El cliente no existe");
 
 
-                // The stored photo file name is appended to the users' photo folder and sent to
-                // the page as base64.
-                string rutaBd = HttpContext.Current.Server.MapPath("~/images/FotosUsuarios/") + cliente.cli_foto;
-                byte[] imageBytes = System.IO.File.ReadAllBytes(rutaBd);
+                // The stored photo (its bytes) is sent to the page as base64.
+                byte[] imageBytes = cliente.cli_foto == null ? new byte[0] : cliente.cli_foto.ToArray();
                 string base64String = Convert.ToBase64String(imageBytes);
 
                 hdFoto.Value = base64String;
@@ -52,7 +50,7 @@ namespace Solnotra.NorriVo.Cliente
             catch (Exception ex)
             {
                 // The "Error," prefix travels to the page through this hidden field. Any failure
-                // above, such as a missing photo file, lands here.
+                // above lands here.
                 hdMensajeError.Value = "Error," + ex.Message;
             }
         }

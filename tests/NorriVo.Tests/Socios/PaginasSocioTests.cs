@@ -59,6 +59,29 @@ namespace NorriVo.Tests.Socios
                 }
             }
 
+            /// <summary>The plan choice (EscogerPlan) of the member signed in, whose photo the client's row holds: the photo the page
+            /// keeps, its message, and whether the member's branch is listed.</summary>
+            public string[] EscogerPlan()
+            {
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    ctx.gim_clientes.Single(c => c.cli_identifi == Cliente && c.cdgimnasio == 1).cli_foto = new System.Data.Linq.Binary(new byte[] { 1, 2, 3 });
+                    ctx.SubmitChanges();
+                }
+                string correo = "socio" + Cliente + "@example.com";
+                new UsuariosBll().Insert(new gim_usuarios { usu_documento = Cliente, usu_usuario = correo, usu_contrasena = new NorriVo.Core.Helpers.CryptoMD5().GetMD5("Clave123"),
+                    usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1);
+                var contexto = SesionEmpleado.Entrar(null, "/Cliente/EscogerPlan.aspx?id=1");
+                new Solnotra.NorriVo.AppCode.RegistrarSesion().registrarInicioSesion_Cliente(1, Sucursal, correo);
+                var sucursales = new System.Web.UI.WebControls.DropDownList();
+                var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.Cliente_EscogerPlan>(contexto, "hdFoto", new System.Web.UI.WebControls.HiddenField(),
+                    "hdMensajeError", new System.Web.UI.WebControls.HiddenField(), "txtNombreCliente", new System.Web.UI.WebControls.TextBox(), "ddlSucursales", sucursales);
+                Integraciones.Pagina.Pulsar(pagina, "Page_Load");
+                Func<string, string> valor = n => ((System.Web.UI.WebControls.HiddenField)typeof(Solnotra.NorriVo.Cliente.Cliente_EscogerPlan)
+                    .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Value;
+                return new[] { valor("hdFoto"), valor("hdMensajeError"), (sucursales.Items.FindByValue(Sucursal.ToString()) != null).ToString() };
+            }
+
             /// <summary>"Mi cuenta" of the member signed in (the session the members' sign-in stores) with the plan sold: the status and
             /// the message, as its Page_Load fills them.</summary>
             public string[] MiCuenta()
@@ -105,6 +128,12 @@ namespace NorriVo.Tests.Socios
             Assert.Equal("True|0", r[3]);
             Assert.Equal("1|" + r[0], r[4]);
             Assert.Equal("iVBORw0KGgo=", r[5]);
+        }
+
+        [Fact]
+        public void ThePlanChoiceOpensWithTheMembersStoredPhotoAndListsTheBranches()
+        {
+            Assert.Equal(new[] { "AQID", "", "True" }, EnPagina(p => p.EscogerPlan()));
         }
 
         [Fact]
