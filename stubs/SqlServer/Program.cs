@@ -210,6 +210,13 @@ CREATE FUNCTION tsql_int(boolean) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SE
 CREATE FUNCTION tsql_int(integer) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT $1$$; -- the others as they are (integer and
 CREATE FUNCTION tsql_int(smallint) RETURNS smallint LANGUAGE sql IMMUTABLE AS $$SELECT $1$$; -- smallint by name: their implicit casts
 CREATE FUNCTION tsql_int(anyelement) RETURNS anyelement LANGUAGE sql IMMUTABLE AS $$SELECT $1$$; -- would make the choice ambiguous)
+-- SUM as T-SQL types it (Translator.Function): int of int, smallint and tinyint, bigint of bigint (PostgreSQL's sum widens them)
+CREATE AGGREGATE tsql_sum(integer) (SFUNC = int4pl, STYPE = integer);
+CREATE FUNCTION tsql_sum_int2(integer, smallint) RETURNS integer LANGUAGE sql IMMUTABLE AS $$SELECT COALESCE($1 + $2, $1, $2)$$;
+CREATE AGGREGATE tsql_sum(smallint) (SFUNC = tsql_sum_int2, STYPE = integer);
+CREATE AGGREGATE tsql_sum(bigint) (SFUNC = int8pl, STYPE = bigint);
+CREATE AGGREGATE tsql_sum(numeric) (SFUNC = numeric_add, STYPE = numeric);
+CREATE AGGREGATE tsql_sum(double precision) (SFUNC = float8pl, STYPE = double precision);
 DO $$ DECLARE t text; o text; n text; BEGIN
   -- a string compared with a number or a date is converted to it, as T-SQL converts (varchar = int: the varchar to int)
   FOREACH t IN ARRAY ARRAY['int2', 'int4', 'int8', 'numeric', 'float8', 'timestamp', 'date'] LOOP

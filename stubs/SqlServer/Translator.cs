@@ -288,6 +288,7 @@ namespace SqlServerStandIn
                 case "SYSDATETIMEOFFSET": return "now()";
                 case "COUNT": return "CAST(count(" + distinct + All() + ")" + over + " AS integer)";
                 case "COUNT_BIG": return "count(" + distinct + All() + ")" + over;
+                case "SUM": return "tsql_sum(" + distinct + All() + ")" + over;
                 case "NEWID": return "gen_random_uuid()";
                 case "LOG": return ps.Count == 1 ? "ln(" + A(0) + ")" : "log(" + A(1) + ", " + A(0) + ")";
                 case "LOG10": return "log(" + A(0) + ")";

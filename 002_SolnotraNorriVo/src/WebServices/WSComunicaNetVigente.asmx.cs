@@ -652,6 +652,7 @@ namespace Solnotra.NorriVo.WebServices
 
                     gim_empresasclientes column = new gim_empresasclientes();
                     column.emprcli_strNit = ObjFunciones.extraerNumeros(row.Field<string>("emprcli_strNit")).ToString();
+                    column.RealNIT = column.emprcli_strNit;
                     column.emprcli_strNombre = row.Field<string>("emprcli_strNombre");
                     column.emprcli_strContacto = row.Field<string>("emprcli_strContacto");
                     column.emprcli_strTelefono = row.Field<string>("emprcli_strTelefono");
@@ -1195,6 +1196,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.intmeg_identifi_cliente = identi;
                     column.bool_modificado_replica = null;
                     column.bits_replica = "000000000000000000000000000000";
+                    column.cdgimnasio = cdgimnasio;
 
                     competencias.Add(column);
                 }

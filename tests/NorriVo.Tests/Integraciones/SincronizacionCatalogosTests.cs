@@ -2,13 +2,14 @@ using System;
 using System.Collections.Generic;
 using System.Data;
 using System.Linq;
+using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using Solnotra.NorriVo.WebServices;
 using Xunit;
 
 namespace NorriVo.Tests.Integraciones
 {
-    /// <summary>What the gym's desktop system sends to the web (WSComunicaNetVigente): plans, the catalogue rows, neighbourhoods, cities, invoices.</summary>
+    /// <summary>What the gym's desktop system sends to the web (WSComunicaNetVigente): plans, the catalogue rows, neighbourhoods, cities, client companies, invoices.</summary>
     public class SincronizacionCatalogosTests
     {
         static readonly Random azar = new Random();
@@ -53,6 +54,22 @@ namespace NorriVo.Tests.Integraciones
                     Assert.Equal(new[] { codigo }, c.guardar(fila));
                     Assert.Equal(nombre, Guardado("SELECT " + c.nombre + " FROM dbo." + c.tabla + " WHERE " + c.codigo + " = {0}", codigo));
                 }
+        }
+
+        [Fact]
+        public void ClientCompanyFromTheDesktopIsSavedThenUpdatedByItsNit()
+        {
+            string nit = "9" + azar.Next(10000000, 99999999);
+            var empresa = Fila("gim_empresasclientes", (typeof(string), "emprcli_strNit emprcli_strNombre emprcli_strContacto emprcli_strTelefono emprcli_strDireccion emprcli_strEmail"),
+                (typeof(bool), "emprcli_boolFactUltDiaMes emprcli_boolFactCxC emprcli_bitconvenio emprcli_bitcorporativo"),
+                (typeof(int), "emprcli_intNumDiaFact emprcli_intCodCobroAdic emprcli_intplan emprcli_intnumempleados emprcli_intgrupo emprcli_intsubgrupo"));
+            var ws = new WSComunicaNetVigente();
+            foreach (var nombre in new[] { "EMPRESA NUEVA", "EMPRESA CAMBIADA" })
+            {
+                empresa.Rows[0]["emprcli_strNit"] = nit; empresa.Rows[0]["emprcli_strNombre"] = nombre;
+                Assert.Equal(new[] { nit }, ws.InsertarModificarRetornarEmpresasClientes(empresa, 1));
+            }
+            Assert.Equal("EMPRESA CAMBIADA", new EmpresasClientesBll(1).getEmpresaByNit(nit, 1).emprcli_strNombre);
         }
 
         [Fact]

@@ -65,14 +65,15 @@ namespace NorriVo.Tests.Integraciones
             var megas = new DataTable("gim_megas");
             megas.Columns.Add("intmeg_Fknumero_transaccion", typeof(int)); megas.Columns.Add("intmeg_puntos", typeof(int)); megas.Columns.Add("strmeg_tipotrasaccion", typeof(string));
             megas.Columns.Add("datmeg_fecha_compra", typeof(DateTime)); megas.Columns.Add("intmeg_sucursal_transaccion", typeof(int)); megas.Columns.Add("intmeg_identifi_cliente", typeof(double));
-            megas.Rows.Add(transaccion, 10, "COMPRA", DateTime.Today, 1, double.Parse(ServiciosWebTests.Cliente()));
+            string cliente = ServiciosWebTests.Cliente();
+            megas.Rows.Add(transaccion, 10, "COMPRA", DateTime.Today, 1, double.Parse(cliente));
             var ws = new WSComunicaNetVigente();
             Assert.NotNull(ws.InsertarModificarRetornarMegas(megas, 1));
             megas.Rows[0]["intmeg_puntos"] = 25;
             // the second send overwrites the row with the code's own UPDATE (bool_modificado_replica='')
             Assert.NotNull(ws.InsertarModificarRetornarMegas(megas, 1));
-            using (var dc = new AbstractEntityDataContext(1))
-                Assert.Equal(25, dc.gim_megas.Single(m => m.intmeg_Fknumero_transaccion == transaccion).intmeg_puntos);
+            // the member's pages read them under the member's gym (Cliente.master)
+            Assert.Equal(25, new PlanesUsuarioBll(1).GetMegasDisponibles(1, cliente));
         }
 
         [Fact]
