@@ -14,7 +14,7 @@ SELECT
     ISNULL(e.emp_nombre, '') + ' ' + ISNULL(e.emp_primer_apellido, '') AS [profesorP],
     h.estado AS [estado],
     ISNULL(h.sede, cl.cdsucursal) AS [cdsucursal],
-    ISNULL(h.cupo, cl.cupo_maximo) AS [cupo_maximo],
+    ISNULL(NULLIF(h.cupo, 0), cl.cupo_maximo) AS [cupo_maximo],
     (SELECT COUNT(*) FROM dbo.gim_reservas r WHERE r.cdhorario_clase = h.cdhorario_clase AND r.cdgimnasio = h.cdgimnasio AND r.fecha_clase >= CAST(GETDATE() AS DATE)) AS [reservas],
     CONVERT(NVARCHAR(5), h.hora, 108) + ' - ' + CONVERT(NVARCHAR(5), h.hora_fin, 108) AS [horashorario],
     h.fecha_fin AS [fecha_fin],

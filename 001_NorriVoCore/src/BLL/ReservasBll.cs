@@ -506,7 +506,7 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Obtener las reservas del gimnasio que no estan activas.
+        /// Obtener las reservas activas del gimnasio.
         /// </summary>
         /// <param name="cdgimnasio"></param>
         /// <returns></returns>
@@ -514,10 +514,10 @@ namespace NorriVo.Core.BLL
         {
             using (var db = instanciaOBJCn())
             {
-                // Returns every status except "Activa", which includes cancelled and attended
-                // reservations.
+                // Returns only the "Activa" reservations; cancelled and attended ones are left
+                // out.
                 var reservasClase = (from R in db.gim_reservas
-                                     where R.cdgimnasio == cdgimnasio && R.estado != "Activa"
+                                     where R.cdgimnasio == cdgimnasio && R.estado == "Activa"
                                      select R).ToList();
 
                 return reservasClase;

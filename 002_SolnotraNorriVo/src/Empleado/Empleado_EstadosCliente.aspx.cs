@@ -375,13 +375,14 @@ namespace Solnotra.NorriVo.Empleado
             // se asigna la estructura de la lista
             DataTable lstReturn = new DataTable();
 
-            // Clone copies only the columns, so the rows are imported one by one. The result has
-            // the same schema and rows as the input.
+            // Clone copies only the columns, so the rows of the session's date and hour are
+            // imported one by one.
             lstReturn = asistencia.Clone();
 
             foreach (DataRow dr in asistencia.Rows)
             {
-                lstReturn.ImportRow(dr);
+                if (Convert.ToDateTime(dr["fecha_clase"]).Date == Convert.ToDateTime(fecha).Date && Convert.ToDateTime(dr["fecha_clase"]).TimeOfDay == horarioClase)
+                    lstReturn.ImportRow(dr);
             }
 
             return lstReturn;

@@ -31,5 +31,18 @@ namespace NorriVo.Tests.Clases
                 Assert.Equal("Activa", reserva.estado);
             });
         }
+
+        [Fact]
+        public void AppTimetablesGiveTheClassCapacity()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdclase;
+                Datos.ClaseConHorario(DateTime.Today.AddDays(2), out cdclase);
+                Aparte.Pedido("/WebServices/WSComunicaNetVigente.asmx", "id=1");
+                // The timetable saves no capacity of its own: the class's (20) is given.
+                Assert.Equal(20, Convert.ToInt32(new WSComunicaNetVigente().ConsultarHorarios(cdclase).Rows.Cast<DataRow>().Single()["cupo_maximo"]));
+            });
+        }
     }
 }

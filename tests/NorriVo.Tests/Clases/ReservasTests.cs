@@ -78,6 +78,50 @@ namespace NorriVo.Tests.Clases
             });
         }
 
+        [Fact]
+        public void StaffSeeTheSessionsCapacityLessItsActiveBookings()
+        {
+            Aparte.Correr(() =>
+            {
+                // As below: tomorrow's session, or tonight's on a month's last day, so that ReservarEmpleado lists it.
+                DateTime dia = DateTime.Today.AddDays(1);
+                bool ultimoDia = dia.Month != DateTime.Today.Month;
+                if (ultimoDia) dia = DateTime.Today;
+                string desde = ultimoDia ? "23:58" : "07:00", hasta = ultimoDia ? "23:59" : "08:00";
+                int cdclase, cdplusu;
+                int horario = Datos.ClaseConHorario(dia, out cdclase, null, desde, hasta);
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/Calendario.aspx?id=1");
+                Assert.True(Empleado_Calendario.GuardarDatosReserva("[{getCedula:'" + cedula + "',getcdhorario_clase:'" + horario + "',getFecha:'" + dia.ToShortDateString() +
+                    "',getClase:'Clase',getIntensidad:'Media',getUbicacion:'0',getHorai:'" + desde + "',getHoraf:'" + hasta + "',getProfesor:'1000000001',getPlanActua:'" + cdplusu + "',getEspecial:'false',getDataType:'Factura'}]").Respuesta);
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/ReservarEmpleado.aspx?id=1");
+                // The class's capacity (20) less its one active booking.
+                Assert.Equal(19, Empleado_Reservas_ReservarEmpleado.GetEvens(cdclase, -1).Single(e => e.cdhorario_clase == horario).cupo);
+            });
+        }
+
+        [Fact]
+        public void SessionBookingsListOnlyThatSessionsDateAndHour()
+        {
+            Aparte.Correr(() =>
+            {
+                DateTime dia = DateTime.Today.AddDays(1);
+                int cdclase, cdplusu;
+                int horario = Datos.ClaseConHorario(dia, out cdclase);
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                var contexto = SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/Calendario.aspx?id=1");
+                var sesiones = Empleado_Calendario.GetEvensCalendarioR(dia.ToString("yyyy-MM-dd"), dia.AddDays(7).ToString("yyyy-MM-dd"), false, cedula, "07:00", "08:00", cdclase);
+                Empleado_Calendario.ReservaPeriodica(Newtonsoft.Json.JsonConvert.SerializeObject(sesiones), "0", "Media", cedula, horario.ToString(), "0", "Factura");
+                // "Reservas de la sesión" of the first week's session (Empleado_EstadosCliente's Page_Load: the timetable's bookings, filtered).
+                var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Empleado.Empleado_EstadosCliente>(contexto);
+                var privado = System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic;
+                pagina.GetType().GetProperty("cdhorarioClase", privado).SetValue(pagina, horario);
+                var filas = (DataTable)pagina.GetType().GetMethod("filtrarAsistencia", privado).Invoke(pagina,
+                    new object[] { new NorriVo.Core.BLL.ReservasBll(1).GetReservasHorario(1, cdclase, horario), dia.ToString("yyyy-MM-dd"), horario });
+                Assert.Equal(dia.AddHours(7), Convert.ToDateTime(filas.Rows.Cast<DataRow>().Single()["fecha_clase"]));
+            });
+        }
+
         /// <summary>The rows of Reservas.aspx's data source <paramref name="origen"/> (its markup's select, cdgimnasio 1 as the page
         /// sets it) for the client, their columns joined by "|".</summary>
         private static string[] Filas(string origen, string cedula, params string[] columnas)

@@ -7,7 +7,7 @@
 <asp:Label ID="Label_Megas_Retornar" runat="server"></asp:Label>
 <asp:Literal ID="Literal_Mensaje" runat="server"></asp:Literal>
 <div id="div_megas" runat="server"></div>
-<div id="ul_error" runat="server"></div>
+<ul id="ul_error" runat="server" visible="false" enableviewstate="false"><li>El campo observación de cancelación es obligatorio</li></ul>
 <asp:TextBox ID="TextBoxObservaciones" runat="server"></asp:TextBox>
 <asp:LinkButton ID="btn_Finalizar" Text="Finalizar" runat="server" OnClick="btn_Finalizar_Click"></asp:LinkButton>
 </asp:Content>
