@@ -11,6 +11,8 @@
 --   Insert: saves the note and its lines (@CreditNoteDetail, table type dbo.ttCreditNoteDetail with the columns of
 --     DataInvoiceDetailSave) and answers its NumeroNotaCredito and CreditNoteID.
 --   GetSpecificCreditNote, GetSpecificCreditNoteDetail: one note (@CreditNoteID) and its lines.
+--   ImpCreditNotes: the print of one note (@CreditNoteID): the note with the gym's name, NIT, address, phone and
+--     city, then its lines.
 CREATE TYPE dbo.ttCreditNoteDetail AS TABLE (
     CreditNoteDetailID INT,
     CreditNoteID INT,
@@ -143,6 +145,24 @@ BEGIN
         LEFT JOIN dbo.gim_planes PL ON PL.cdgimnasio = D.GYMID AND PL.pla_codigo = D.ProductID AND D.IsProduct = 0
         LEFT JOIN dbo.gim_cobros_adicionales CA ON CA.cdgimnasio = D.GYMID AND CA.nro_cobro = D.ProductID AND CA.cobro_adi_sucursal = N.BranchID AND D.IsProduct = 1
         WHERE N.GYMID = @GYMID AND N.CreditNoteID = @CreditNoteID AND (ISNULL(@InvoiceID, 0) = 0 OR N.InvoiceID = @InvoiceID);
+    END
+    ELSE IF @action = 'ImpCreditNotes'
+    BEGIN
+        SELECT N.CreditNoteID, N.ClientID, N.CreditNoteValue, N.CreditNoteValueIVA, N.CreditNoteTotalValue, ISNULL(N.Comment, '') AS Comment, N.CreationDate,
+               ISNULL(G.gim_nombre_gimnasio, '') AS GymName, ISNULL(G.gim_nit, '') AS Nit, ISNULL(G.gim_direccion, '') AS Direccion,
+               ISNULL(G.gim_telefono, '') AS Telefono, ISNULL(CI.ciu_nombre, '') AS Ciudad
+        FROM dbo.CreditNote N
+        LEFT JOIN dbo.gim_gimnasio G ON G.cdgimnasio = N.GYMID
+        LEFT JOIN dbo.gim_ciudades CI ON CI.cdgimnasio = G.cdgimnasio AND CI.ciu_codigo = G.gim_ciudad
+        WHERE N.GYMID = @GYMID AND N.CreditNoteID = @CreditNoteID;
+
+        SELECT D.ProductID, CASE WHEN D.IsProduct = 1 THEN CA.detalle_cobro ELSE PL.pla_descripc END AS ProducName, D.IsProduct AS isProduct,
+               D.CreditNoteValue, D.CreditNoteValueIVA
+        FROM dbo.CreditNote N
+        INNER JOIN dbo.CreditNoteDetail D ON D.GYMID = N.GYMID AND D.CreditNoteID = N.CreditNoteID
+        LEFT JOIN dbo.gim_planes PL ON PL.cdgimnasio = D.GYMID AND PL.pla_codigo = D.ProductID AND D.IsProduct = 0
+        LEFT JOIN dbo.gim_cobros_adicionales CA ON CA.cdgimnasio = D.GYMID AND CA.nro_cobro = D.ProductID AND CA.cobro_adi_sucursal = N.BranchID AND D.IsProduct = 1
+        WHERE N.GYMID = @GYMID AND N.CreditNoteID = @CreditNoteID;
     END
 END
 GO

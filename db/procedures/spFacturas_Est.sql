@@ -4,7 +4,9 @@
 -- as "yyyy/MM/dd" text. Actions (@strTipoAccionUpd):
 --   Anular       the invoice is annulled with the reason @plusu_descripc_anulada, today, by @plusu_usuario;
 --   Congelar     a freeze (gim_con_fac) from @plusu_fecha_inicio to @plusu_fecha_vcto with the reason; the plan's
---                expiry moves on by @plusu_dias_congelados days (the days of that period when none is given);
+--                expiry moves on by the days between those dates, the days the unfreeze gives back (the days typed,
+--                @plusu_dias_congelados, count from the first day to the last, as the mass freeze's, and are taken only
+--                when a date is missing);
 --   Descongelar  the open freezes end (on @fHasta, today when not given) and the plan takes the dates given and
 --                @plusu_dias_congelados; with no expiry given, its expiry and frozen days go back by the frozen days
 --                not yet used (all of a freeze not begun), as the mass unfreeze of spCongelacionMasiva_Facturas does;
@@ -41,7 +43,7 @@ BEGIN
     END
     ELSE IF @strTipoAccionUpd = 'Congelar'
     BEGIN
-        IF @dias = 0 AND @inicio IS NOT NULL AND @vcto IS NOT NULL
+        IF @inicio IS NOT NULL AND @vcto IS NOT NULL
             SET @dias = DATEDIFF(DAY, @inicio, @vcto);
         INSERT INTO dbo.gim_con_fac (con_con_fac, num_fac_con, fec_ini_con, fec_ter_con, des_con, desc_mot_cong, con_sucursal, con_modificado,
                                      con_sede, bool_modificado_replica, cdgimnasio, con_fkdia_codigo, bits_replica)

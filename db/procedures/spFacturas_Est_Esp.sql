@@ -1,8 +1,9 @@
 -- dbo.spFacturas_Est_Esp: spFacturas_Est for a courtesy or subscriber plan (gim_planes_usuario_especiales, numbered
 -- per gym by plusu_numero_fact; freezes in gim_con_fac_esp), with the parameters AccionesFactura.EjecutarEspecial
--- sends (courtesy, subscriber and billing pages) and the same actions: Anular, Congelar, Descongelar, and any other
--- (date changes) setting the dates given, and the tickets when given (the billing page's expiry change sends both
--- counts). The callers read no result.
+-- sends (courtesy, subscriber and billing pages) and the same actions: Anular, Congelar (the expiry moves on by the
+-- days between the freeze's dates), Descongelar (with no expiry given, the expiry and frozen days go back by the frozen
+-- days not yet used), and any other (date changes) setting the dates given, and the tickets when given (the billing
+-- page's expiry change sends both counts). The callers read no result.
 CREATE PROCEDURE dbo.spFacturas_Est_Esp
     @strTipoAccionUpd VARCHAR(50),
     @plusu_fecha_inicio VARCHAR(20) = NULL,
@@ -34,7 +35,7 @@ BEGIN
     END
     ELSE IF @strTipoAccionUpd = 'Congelar'
     BEGIN
-        IF @dias = 0 AND @inicio IS NOT NULL AND @vcto IS NOT NULL
+        IF @inicio IS NOT NULL AND @vcto IS NOT NULL
             SET @dias = DATEDIFF(DAY, @inicio, @vcto);
         INSERT INTO dbo.gim_con_fac_esp (con_con_fac, num_fac_con, fec_ini_con, fec_ter_con, des_con, desc_mot_cong, con_esp_modificado,
                                          con_esp_sede, con_intfkSucursal, bool_modificado_replica, cdgimnasio, bits_replica)
@@ -47,13 +48,23 @@ BEGIN
     END
     ELSE
     BEGIN
+        DECLARE @hoy DATETIME = CAST(GETDATE() AS DATE);
+        DECLARE @sinUsar INT = 0;
         IF @strTipoAccionUpd = 'Descongelar'
+        BEGIN
+            IF @vcto IS NULL
+                SELECT @sinUsar = ISNULL(SUM(CASE WHEN fec_ter_con > CASE WHEN fec_ini_con > @hoy THEN fec_ini_con ELSE @hoy END
+                                                  THEN DATEDIFF(DAY, CASE WHEN fec_ini_con > @hoy THEN fec_ini_con ELSE @hoy END, fec_ter_con) ELSE 0 END), 0)
+                FROM dbo.gim_con_fac_esp
+                WHERE cdgimnasio = @cdgimnasio AND num_fac_con = @factura AND des_con = 0;
             UPDATE dbo.gim_con_fac_esp
             SET des_con = 1, fec_ter_con = CASE WHEN ISNULL(@fHasta, '') = '' THEN CAST(GETDATE() AS DATE) ELSE CONVERT(DATETIME, @fHasta, 111) END, con_esp_modificado = 1
             WHERE cdgimnasio = @cdgimnasio AND num_fac_con = @factura AND des_con = 0;
+        END
         UPDATE dbo.gim_planes_usuario_especiales
-        SET plusu_fecha_inicio = ISNULL(@inicio, plusu_fecha_inicio), plusu_fecha_vcto = ISNULL(@vcto, plusu_fecha_vcto),
-            plusu_dias_congelados = CASE WHEN @strTipoAccionUpd = 'Descongelar' THEN @dias ELSE plusu_dias_congelados END,
+        SET plusu_fecha_inicio = ISNULL(@inicio, plusu_fecha_inicio), plusu_fecha_vcto = ISNULL(@vcto, DATEADD(DAY, -@sinUsar, plusu_fecha_vcto)),
+            plusu_dias_congelados = CASE WHEN @strTipoAccionUpd <> 'Descongelar' THEN plusu_dias_congelados
+                                         WHEN @vcto IS NULL THEN ISNULL(plusu_dias_congelados, 0) - @sinUsar ELSE @dias END,
             plusu_tiq_disponible = ISNULL(@plusu_tiq_disponible, plusu_tiq_disponible),
             plusu_intcantidadtotaltiquetes = ISNULL(@plusu_tiq_disponibleEnt, plusu_intcantidadtotaltiquetes),
             plusu_modificado = 1

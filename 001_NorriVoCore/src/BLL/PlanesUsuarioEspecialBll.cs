@@ -1469,7 +1469,7 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// The gym's courtesies bought in the three months up to fechaFiltro (on that day alone when filtrarFechas), with
+        /// The gym's courtesies (not the subscriber plans, plusu_bitAbonado) bought in the three months up to fechaFiltro (on that day alone when filtrarFechas), with
         /// the columns the courtesies page reads: the courtesy's, the client's names and the plan's description, joined
         /// as spCortesiasMigracionWeb joins them.
         /// </summary>
@@ -1484,7 +1484,7 @@ namespace NorriVo.Core.BLL
                              from cl in clj.DefaultIfEmpty()
                              join pl in context.gim_planes on new { cod = pe.plusu_codigo_plan, gym = pe.cdgimnasio } equals new { cod = (int?)pl.pla_codigo, gym = pl.cdgimnasio } into plj
                              from pl in plj.DefaultIfEmpty()
-                             where pe.cdgimnasio == cdGimnasio && pe.plusu_fecha_compra >= desde && pe.plusu_fecha_compra < hasta
+                             where pe.cdgimnasio == cdGimnasio && pe.plusu_bitAbonado != true && pe.plusu_fecha_compra >= desde && pe.plusu_fecha_compra < hasta
                              orderby pe.plusu_fecha_compra descending, pe.plusu_numero_fact descending
                              select new
                              {

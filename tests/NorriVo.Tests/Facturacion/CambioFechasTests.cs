@@ -7,8 +7,9 @@ using M = Solnotra.NorriVo.Empleado.Modulo;
 namespace NorriVo.Tests.Facturacion
 {
     /// <summary>
-    /// The billing page's expiry change of a subscriber plan charged to a money bag (guardarFechaIni_FacCortesias), which
-    /// sends spFacturas_Est_Esp both ticket counts, here the boxes left empty (read as 0, as SQL Server reads an empty text for a number).
+    /// The billing page's expiry change (guardarFechaIni_FacCortesias) of a plain invoice (spFacturas_Est), and of a subscriber
+    /// plan charged to a money bag, which sends spFacturas_Est_Esp both ticket counts, here the boxes left empty (read as 0, as
+    /// SQL Server reads an empty text for a number).
     /// </summary>
     public class CambioFechasTests
     {
@@ -33,6 +34,28 @@ namespace NorriVo.Tests.Facturacion
                 using (var ctx = new AbstractEntityDataContext())
                     return ctx.gim_planes_usuario_especiales.Single(p => p.cdgimnasio == 1 && p.plusu_numero_fact == Convert.ToInt32(abonado)).plusu_fecha_vcto.Value.ToString("yyyy/MM/dd") + "|" + nuevo;
             }
+
+            public string VenceFactura()
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-CO");
+                using (var ctx = new AbstractEntityDataContext()) // a number of its own: the page finds the invoice by its number alone
+                { var dian = ctx.gim_dian.Single(d => d.cdgimnasio == 1 && d.dia_codigo == Sucursal); dian.dia_numero_actual = Sucursal; dian.dia_hasta_numero = Sucursal + 10; ctx.SubmitChanges(); }
+                string numero = Vender(), nuevo = DateTime.Today.AddDays(40).ToString("yyyy/MM/dd");
+                M.Empleado_Modulo_Facturacion.guardarFechaIni_FacCortesias(new M.Empleado_Modulo_Facturacion.objCambioFechaOD2704 { tipoDePlan = "Factura", numeroDelPlan = numero,
+                    identificacionDelAfiliado = Cliente, fechaInicioActual = DateTime.Today.ToString("yyyy/MM/dd"), nuevaFechaCambioVCTO = nuevo, motivoCambioVCTO = "prueba",
+                    plusu_tiq_disponible = "0", plusu_tiq_disponibleEnt = "0" }, "CambiarFechaVencimiento");
+                using (var ctx = new AbstractEntityDataContext())
+                    return ctx.gim_planes_usuario.Single(p => p.cdgimnasio == 1 && p.plusu_numero_fact == Convert.ToInt32(numero) && p.plusu_fkdia_codigo == Sucursal).plusu_fecha_vcto.Value.ToString("yyyy/MM/dd") + "|" + nuevo;
+            }
+        }
+
+        [Fact]
+        public void PlainInvoiceTakesTheNewExpiry()
+        {
+            var pagina = Aparte.Crear<Cambio>();
+            pagina.Entrar();
+            var r = pagina.VenceFactura().Split('|');
+            Assert.Equal(r[1], r[0]);
         }
 
         [Fact]

@@ -7,7 +7,7 @@ namespace NorriVo.Tests.Facturacion
 {
     /// <summary>
     /// Mass freezes of a branch's current plans (spCongelacionMasiva_Facturas, spCongelacionMasiva_CortesiasAbonados) from the
-    /// billing and courtesies pages' web methods, on a plan sold and a courtesy given there, and one invoice's freeze undone.
+    /// billing and courtesies pages' web methods, on a plan sold and a courtesy given there, and one invoice's and one courtesy's freeze undone.
     /// </summary>
     public class CongelacionMasivaTests
     {
@@ -40,10 +40,23 @@ namespace NorriVo.Tests.Facturacion
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-CO");
                 string numero = Vender();
-                Accion("Congelar", numero, DateTime.Today.AddDays(5).ToString("yyyy/MM/dd"), DateTime.Today.AddDays(15).ToString("yyyy/MM/dd"), 0, false);
+                Accion("Congelar", numero, DateTime.Today.AddDays(5).ToString("yyyy/MM/dd"), DateTime.Today.AddDays(15).ToString("yyyy/MM/dd"), 11, false); // the days typed count the first and last day
                 string congelada = Vence(numero);
                 Accion("Descongelar", numero, "", "", 0, false);
                 return new[] { congelada, Vence(numero) };
+            }
+
+            public string[] CortesiaUnica()
+            {
+                System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-CO");
+                string numero = M.Cortesias.guardarAbonado("[{'idPlan':" + Plan + ",'identificacion':'" + Cliente + "','fechaInicio':'" + DateTime.Today.ToString("yyyy-MM-dd") + "','fechaFinal':'" +
+                    DateTime.Today.AddDays(7).ToString("yyyy-MM-dd") + "','observaciones':'cortesia','subTotal':0,'iva':0,'cantidad':1,'idSucursalPlan':" + Sucursal +
+                    ",'nitEmpresa':'','idcomercial':0,'txtTipo':'Cliente','DetalleProductos':[{'codigo':'" + Plan + "','tipoProducto':'Plan','iva':'0','valorUnitario':'0','Cantidad':'1','Total':'0','porcentajeIva':'0'}]}]");
+                Func<string> vence = () => M.Cortesias.ConsultaAbonadosFiltro("", "", 0, Cliente, "0", "0").Single().vigencia;
+                Accion("Congelar", numero, DateTime.Today.AddDays(2).ToString("yyyy/MM/dd"), DateTime.Today.AddDays(6).ToString("yyyy/MM/dd"), 5, true);
+                string congelada = vence();
+                Accion("Descongelar", numero, "", "", 0, true);
+                return new[] { congelada, vence() };
             }
 
             public string[] Cortesias()
@@ -85,6 +98,16 @@ namespace NorriVo.Tests.Facturacion
             var r = pagina.Unica();
             var co = new System.Globalization.CultureInfo("es-CO");
             Assert.Equal(new[] { DateTime.Today.AddMonths(1).AddDays(10).ToString("d", co), DateTime.Today.AddMonths(1).ToString("d", co) }, r);
+        }
+
+        [Fact]
+        public void CourtesyUnfrozenBeforeItsFreezeBeginsGetsItsExpiryBack()
+        {
+            var pagina = Aparte.Crear<Congelar>();
+            pagina.Entrar();
+            var r = pagina.CortesiaUnica();
+            string inicio = DateTime.Today.ToString("yyyy/MM/dd") + " - ";
+            Assert.Equal(new[] { inicio + DateTime.Today.AddDays(11).ToString("yyyy/MM/dd"), inicio + DateTime.Today.AddDays(7).ToString("yyyy/MM/dd") }, r);
         }
 
         [Fact]

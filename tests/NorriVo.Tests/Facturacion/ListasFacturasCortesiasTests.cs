@@ -9,7 +9,7 @@ namespace NorriVo.Tests.Facturacion
     /// <summary>
     /// The invoice and courtesy lists of the information pages, read from the views vw_consultafactura and
     /// vw_consultadeCortesia (every column their mappings read) and, for the gym's courtesies, from the courtesy table with
-    /// its client and plan, on a plan sold and a courtesy given by the billing pages.
+    /// its client and plan (courtesies only, not subscriber plans), on a plan sold and a courtesy given by the billing pages.
     /// </summary>
     public class ListasFacturasCortesiasTests
     {
@@ -37,6 +37,16 @@ namespace NorriVo.Tests.Facturacion
                 return numero + "|" + fila.numero + "|" + fila.codigoPlan + "|" + fila.Producto + "|" + fila.nombre.Trim() + "|" + fila.fechaVcto + "|" + fila.Anulado;
             }
 
+            public string CortesiasSinAbonados()
+            {
+                string numero = DarCortesia();
+                M.Empleado_Modulo_Abonados.guardarAbonado("[{'idPlan':" + Plan + ",'identificacion':'" + Cliente + "','fechaInicio':'" + DateTime.Today.ToString("yyyy-MM-dd") +
+                    "','fechaFinal':'" + DateTime.Today.AddDays(30).ToString("yyyy-MM-dd") + "','observaciones':'abonado','subTotal':50000,'iva':0,'cantidad':1,'idSucursalPlan':" + Sucursal +
+                    ",'nitEmpresa':'900" + Sucursal + "','idcomercial':0,'bolsaDinero':false,'idFactura':0,'numRes':0,'DetalleProductos':[{'codigo':'" + Plan +
+                    "','tipoProducto':'Plan','iva':'0','valorUnitario':'50000','Cantidad':'1','Total':'50000','porcentajeIva':'0'}]}]");
+                return numero + "|" + string.Join(",", I.Empleado_Informacion_Cortesias.cargarCortesias().Where(f => f.documento == Cliente).Select(f => f.numero));
+            }
+
             public bool FacturasListadas()
             {
                 Vender();
@@ -61,6 +71,15 @@ namespace NorriVo.Tests.Facturacion
             pagina.Entrar();
             string[] r = pagina.CortesiaDelGimnasio().Split('|');
             Assert.Equal(new[] { r[0], pagina.Plan.ToString(), "MES " + pagina.Plan, "Ana Prueba" + pagina.Sucursal, DateTime.Today.AddDays(7).ToString("dd/MM/yyyy"), "False" }, r.Skip(1));
+        }
+
+        [Fact]
+        public void GymsCourtesiesLeaveOutSubscriberPlans()
+        {
+            var pagina = Aparte.Crear<Listas>();
+            pagina.Entrar();
+            string[] r = pagina.CortesiasSinAbonados().Split('|');
+            Assert.Equal(r[0], r[1]);
         }
 
         [Fact]

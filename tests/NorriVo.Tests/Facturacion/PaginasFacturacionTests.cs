@@ -182,6 +182,16 @@ namespace NorriVo.Tests.Facturacion
                 return new[] { siguiente + "|" + guardada, lista.CreditNoteNumber + "|" + lista.Invoice + "|" + lista.Client + "|" + lista.Total, nota.ClientID + "|" + nota.CreditNoteTotalValue,
                                linea.Id + "|" + linea.Value + "|" + linea.ValueCnote + "|" + linea.ApplyCnote, M.CreditNotes.LastCreditNoteNumber() };
             }
+            public string NotaCreditoImpresa()
+            {
+                string numero = Vender();
+                M.CreditNotes.SaveCreditNote(new NorriVo.Core.Entidades.DataCreditNote { ClientID = Cliente, InvoiceID = int.Parse(numero), DianID = Sucursal, ConceptCreditNoteID = 1,
+                    CreditNoteValue = "50000", CreditNoteValueIVA = "9500", CreditNoteTotalValue = "59500", strComment = "devolución",
+                    DataCreditNotesDetailSave = new System.Collections.Generic.List<NorriVo.Core.Entidades.DataInvoiceDetailSave> { new NorriVo.Core.Entidades.DataInvoiceDetailSave {
+                        ProductID = Plan, IsProduct = false, MaxValueCreditNote = 100000, CreditNoteValue = 50000, CreditNoteValueIVA = 9500 } } });
+                var nota = M.CreditNotes.LoadingCreditNoteImp(int.Parse(M.CreditNotes.GetCreditNotesFilter("", "", 0, 0, Cliente).Single().CreditNoteID));
+                return nota.ClientID + "|" + nota.CreditNoteValue + "|" + nota.CreditNoteTotalValue + "|" + nota.strComment + "|" + nota.strNit;
+            }
             public string[] ResolucionDeSede()
             {
                 string nombre = "Mostrador " + Sucursal;
@@ -300,6 +310,13 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal(r[0] + "|59500", r[5]);
             Assert.Equal(r[2] + "|100000|50000|SI", r[6]);
             Assert.Equal("2", r[7]);
+        }
+
+        [Fact]
+        public void CreditNoteSavedPrintsWithItsClientAndValues()
+        {
+            var r = EnPagina(p => new[] { p.Cliente, p.NotaCreditoImpresa() });
+            Assert.Equal(r[0] + "|50000|59500|devolución|900000001", r[1]);
         }
 
         [Fact]

@@ -851,7 +851,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         }
 
         [System.Web.Services.WebMethod]
-        public static List<DataInvoiceClient> LoadingCreditNoteImp(int CreditNoteID)
+        public static DataInvoice LoadingCreditNoteImp(int CreditNoteID)
         {
 
             ObjSession objSession = new ObjSession();
@@ -861,14 +861,14 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 
             if (objSession == null) throw new Exception("DeadSession");
 
-            return null;
+            return LoadingCreditNoteImp(objSession.cdgimnasio, CreditNoteID);
         }
 
-        public DataInvoice LoadingCreditNoteImp(int cdgimnasio, int CreditNoteID)
+        public static DataInvoice LoadingCreditNoteImp(int cdgimnasio, int CreditNoteID)
         {
             DataInvoice objInvoice = new DataInvoice();
             CreditNotesBLL objCreditNotesBLL = new CreditNotesBLL();
-            var DataSet = objCreditNotesBLL.LoadingCreditNoteImp(CreditNoteID, cdgimnasio);
+            var DataSet = objCreditNotesBLL.LoadingCreditNoteImp(cdgimnasio, CreditNoteID);
 
             DataTable DTCreditNote = DataSet.Tables[0],
             DTCreditNoteE = DataSet.Tables[1];
@@ -888,7 +888,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             objInvoice.strCiudad = DTCreditNote.Rows[0]["Ciudad"].ToString();
 
 
-            return null;
+            return objInvoice;
         }
 
         /// <summary>

@@ -59,12 +59,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                     {
 
                         connetionString = _ctx.Connection.ConnectionString;
-                        // The inner join keeps an invoiced plan only if it has at least one
-                        // complimentary plan pointing to it as holder, so a plan without
-                        // complimentary plans yields null here.
+                        // The invoiced plan, found by its own number in the gym.
                         var plan = (from pu in _ctx.gim_planes_usuario
-                                    join pue in _ctx.gim_planes_usuario_especiales on (double)pu.plusu_numero_fact equals pue.plusu_numero_fact_titular
-                                    where pu.cdgimnasio == objSession.cdgimnasio && pue.cdgimnasio == objSession.cdgimnasio && pu.plusu_numero_fact == Convert.ToInt32(objCambioFecha.numeroDelPlan)
+                                    where pu.cdgimnasio == objSession.cdgimnasio && pu.plusu_numero_fact == Convert.ToInt32(objCambioFecha.numeroDelPlan)
                                     select pu).FirstOrDefault();
                         // Only the day code is guarded against a null plan; the reads of
                         // plusu_numero_fact and plusu_codigo_plan below still need a row.
@@ -322,11 +319,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                     using (var _ctx = new AbstractEntityDataContext(objSession.cdgimnasio))
                     {
                         valUserString = _ctx.Connection.ConnectionString;
-                        // Looks up the complimentary plan by its own number, still only when its
-                        // holder invoice exists in the same gym.
+                        // Looks up the complimentary plan by its own number in the gym.
                         var cortesia = (from pue in _ctx.gim_planes_usuario_especiales
-                                        join pu in _ctx.gim_planes_usuario on pue.plusu_numero_fact_titular equals (double)pu.plusu_numero_fact
-                                        where pu.cdgimnasio == objSession.cdgimnasio && pue.cdgimnasio == objSession.cdgimnasio && pue.plusu_numero_fact == Convert.ToInt32(objCambioFecha.numeroDelPlan)
+                                        where pue.cdgimnasio == objSession.cdgimnasio && pue.plusu_numero_fact == Convert.ToInt32(objCambioFecha.numeroDelPlan)
                                         select pue).FirstOrDefault();
                         descUser = tipo;
                         // # factura del plan seleccionado
@@ -413,8 +408,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                     using (var _ctx = new AbstractEntityDataContext(objSession.cdgimnasio))
                     {
                         var plan = (from pu in _ctx.gim_planes_usuario
-                                    join pue in _ctx.gim_planes_usuario_especiales on (double)pu.plusu_numero_fact equals pue.plusu_numero_fact_titular
-                                    where pu.cdgimnasio == objSession.cdgimnasio && pue.cdgimnasio == objSession.cdgimnasio && pu.plusu_numero_fact == Convert.ToInt32(objCambioFecha.numeroDelPlan)
+                                    where pu.cdgimnasio == objSession.cdgimnasio && pu.plusu_numero_fact == Convert.ToInt32(objCambioFecha.numeroDelPlan)
                                     select pu).FirstOrDefault();
                         if (plan != null)
                         {
@@ -523,8 +517,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                     using (var _ctx = new AbstractEntityDataContext(objSession.cdgimnasio))
                     {
                         var cortesia = (from pue in _ctx.gim_planes_usuario_especiales
-                                        join pu in _ctx.gim_planes_usuario on pue.plusu_numero_fact_titular equals (double)pu.plusu_numero_fact
-                                        where pu.cdgimnasio == objSession.cdgimnasio && pue.cdgimnasio == objSession.cdgimnasio && pue.plusu_numero_fact == Convert.ToInt32(objCambioFecha.numeroDelPlan)
+                                        where pue.cdgimnasio == objSession.cdgimnasio && pue.plusu_numero_fact == Convert.ToInt32(objCambioFecha.numeroDelPlan)
                                         select pue).FirstOrDefault();
                         var tipoAccion = tipo;
                         // numero de la factura del plan
