@@ -4,12 +4,12 @@
 -- as "yyyy/MM/dd" text. Actions (@strTipoAccionUpd):
 --   Anular       the invoice is annulled with the reason @plusu_descripc_anulada, today, by @plusu_usuario;
 --   Congelar     a freeze (gim_con_fac) from @plusu_fecha_inicio to @plusu_fecha_vcto with the reason; the plan's
---                expiry moves on by the days between those dates, the days the unfreeze gives back (the days typed,
---                @plusu_dias_congelados, count from the first day to the last, as the mass freeze's, and are taken only
---                when a date is missing);
+--                expiry moves on by @plusu_dias_congelados days (when none is given, the freeze's days from the first
+--                to the last);
 --   Descongelar  the open freezes end (on @fHasta, today when not given) and the plan takes the dates given and
 --                @plusu_dias_congelados; with no expiry given, its expiry and frozen days go back by the frozen days
---                not yet used (all of a freeze not begun), as the mass unfreeze of spCongelacionMasiva_Facturas does;
+--                not yet used (all the days from the first to the last of a freeze not begun, the days a freeze typed
+--                for its dates added);
 --   any other (CambiarFechaInicio, the expiry change) the plan takes the dates given, and the tickets when given.
 -- The callers read no result.
 CREATE PROCEDURE dbo.spFacturas_Est
@@ -43,8 +43,8 @@ BEGIN
     END
     ELSE IF @strTipoAccionUpd = 'Congelar'
     BEGIN
-        IF @inicio IS NOT NULL AND @vcto IS NOT NULL
-            SET @dias = DATEDIFF(DAY, @inicio, @vcto);
+        IF @dias = 0 AND @inicio IS NOT NULL AND @vcto IS NOT NULL
+            SET @dias = DATEDIFF(DAY, @inicio, @vcto) + 1;
         INSERT INTO dbo.gim_con_fac (con_con_fac, num_fac_con, fec_ini_con, fec_ter_con, des_con, desc_mot_cong, con_sucursal, con_modificado,
                                      con_sede, bool_modificado_replica, cdgimnasio, con_fkdia_codigo, bits_replica)
         SELECT ISNULL(MAX(con_con_fac), 0) + 1, @factura, @inicio, @vcto, 0, @plusu_descripc_anulada, @idsucursal, 1,
@@ -61,8 +61,8 @@ BEGIN
         IF @strTipoAccionUpd = 'Descongelar'
         BEGIN
             IF @vcto IS NULL
-                SELECT @sinUsar = ISNULL(SUM(CASE WHEN fec_ter_con > CASE WHEN fec_ini_con > @hoy THEN fec_ini_con ELSE @hoy END
-                                                  THEN DATEDIFF(DAY, CASE WHEN fec_ini_con > @hoy THEN fec_ini_con ELSE @hoy END, fec_ter_con) ELSE 0 END), 0)
+                SELECT @sinUsar = ISNULL(SUM(CASE WHEN fec_ini_con > @hoy THEN DATEDIFF(DAY, fec_ini_con, fec_ter_con) + 1
+                                                  WHEN fec_ter_con > @hoy THEN DATEDIFF(DAY, @hoy, fec_ter_con) ELSE 0 END), 0)
                 FROM dbo.gim_con_fac
                 WHERE cdgimnasio = @cdgimnasio AND num_fac_con = @factura AND con_fkdia_codigo = @plusu_fkdia_codigo AND des_con = 0;
             UPDATE dbo.gim_con_fac

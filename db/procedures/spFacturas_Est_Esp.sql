@@ -1,9 +1,9 @@
 -- dbo.spFacturas_Est_Esp: spFacturas_Est for a courtesy or subscriber plan (gim_planes_usuario_especiales, numbered
 -- per gym by plusu_numero_fact; freezes in gim_con_fac_esp), with the parameters AccionesFactura.EjecutarEspecial
--- sends (courtesy, subscriber and billing pages) and the same actions: Anular, Congelar (the expiry moves on by the
--- days between the freeze's dates), Descongelar (with no expiry given, the expiry and frozen days go back by the frozen
--- days not yet used), and any other (date changes) setting the dates given, and the tickets when given (the billing
--- page's expiry change sends both counts). The callers read no result.
+-- sends (courtesy, subscriber and billing pages) and the same actions: Anular, Congelar, Descongelar (with no expiry
+-- given, the expiry and frozen days go back by the frozen days not yet used, as spFacturas_Est's), and any
+-- other (date changes) setting the dates given, and the tickets when given (the billing page's expiry change sends
+-- both counts). The callers read no result.
 CREATE PROCEDURE dbo.spFacturas_Est_Esp
     @strTipoAccionUpd VARCHAR(50),
     @plusu_fecha_inicio VARCHAR(20) = NULL,
@@ -35,8 +35,8 @@ BEGIN
     END
     ELSE IF @strTipoAccionUpd = 'Congelar'
     BEGIN
-        IF @inicio IS NOT NULL AND @vcto IS NOT NULL
-            SET @dias = DATEDIFF(DAY, @inicio, @vcto);
+        IF @dias = 0 AND @inicio IS NOT NULL AND @vcto IS NOT NULL
+            SET @dias = DATEDIFF(DAY, @inicio, @vcto) + 1;
         INSERT INTO dbo.gim_con_fac_esp (con_con_fac, num_fac_con, fec_ini_con, fec_ter_con, des_con, desc_mot_cong, con_esp_modificado,
                                          con_esp_sede, con_intfkSucursal, bool_modificado_replica, cdgimnasio, bits_replica)
         SELECT ISNULL(MAX(con_con_fac), 0) + 1, @factura, @inicio, @vcto, 0, @plusu_descripc_anulada, 1,
@@ -53,8 +53,8 @@ BEGIN
         IF @strTipoAccionUpd = 'Descongelar'
         BEGIN
             IF @vcto IS NULL
-                SELECT @sinUsar = ISNULL(SUM(CASE WHEN fec_ter_con > CASE WHEN fec_ini_con > @hoy THEN fec_ini_con ELSE @hoy END
-                                                  THEN DATEDIFF(DAY, CASE WHEN fec_ini_con > @hoy THEN fec_ini_con ELSE @hoy END, fec_ter_con) ELSE 0 END), 0)
+                SELECT @sinUsar = ISNULL(SUM(CASE WHEN fec_ini_con > @hoy THEN DATEDIFF(DAY, fec_ini_con, fec_ter_con) + 1
+                                                  WHEN fec_ter_con > @hoy THEN DATEDIFF(DAY, @hoy, fec_ter_con) ELSE 0 END), 0)
                 FROM dbo.gim_con_fac_esp
                 WHERE cdgimnasio = @cdgimnasio AND num_fac_con = @factura AND des_con = 0;
             UPDATE dbo.gim_con_fac_esp

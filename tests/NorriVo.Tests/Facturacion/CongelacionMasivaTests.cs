@@ -97,7 +97,7 @@ namespace NorriVo.Tests.Facturacion
             pagina.Entrar();
             var r = pagina.Unica();
             var co = new System.Globalization.CultureInfo("es-CO");
-            Assert.Equal(new[] { DateTime.Today.AddMonths(1).AddDays(10).ToString("d", co), DateTime.Today.AddMonths(1).ToString("d", co) }, r);
+            Assert.Equal(new[] { DateTime.Today.AddMonths(1).AddDays(11).ToString("d", co), DateTime.Today.AddMonths(1).ToString("d", co) }, r);
         }
 
         [Fact]
@@ -107,7 +107,7 @@ namespace NorriVo.Tests.Facturacion
             pagina.Entrar();
             var r = pagina.CortesiaUnica();
             string inicio = DateTime.Today.ToString("yyyy/MM/dd") + " - ";
-            Assert.Equal(new[] { inicio + DateTime.Today.AddDays(11).ToString("yyyy/MM/dd"), inicio + DateTime.Today.AddDays(7).ToString("yyyy/MM/dd") }, r);
+            Assert.Equal(new[] { inicio + DateTime.Today.AddDays(12).ToString("yyyy/MM/dd"), inicio + DateTime.Today.AddDays(7).ToString("yyyy/MM/dd") }, r);
         }
 
         [Fact]
