@@ -4,7 +4,8 @@
 -- header (ePrintHeader: gym, branch, professional, speciality, client, companion) and every column the section
 -- builders read (the module's detail row with the names they use; the body composition of the weighing saved with the
 -- consultation, tblHistorico_Pesajes; fields that no table holds are NULL). Tables 1 to 19 (and 20): the saved lists
--- as spHistoricalClinicHistory gives them, id being the consultation's id (the builders filter "id=" on it).
+-- as spHistoricalClinicHistory gives them (objectives and antecedents with their masters' names), id being the
+-- consultation's id (the builders filter "id=" on it).
 CREATE PROCEDURE dbo.spPrintClinicHistory
     @consultations VARCHAR(MAX),
     @cdgimnasio INT
@@ -87,30 +88,35 @@ BEGIN
     INNER JOIN dbo.ConsultationDiagnostic x ON x.MedicalConsultationID = c.MedicalConsultationID
     LEFT JOIN dbo.Diagnostic g ON g.DiagnosticID = x.DiagnosticID;
 
-    -- 2: ConsultationObjetive (key the master's id; no table holds the masters' names, so value is empty; valueAux3 the observation)
-    SELECT c.id, CAST(x.ObjetiveID AS VARCHAR(20)) AS [key], CAST(NULL AS VARCHAR(10)) AS value, CAST(NULL AS VARCHAR(10)) AS valueAux, CAST(NULL AS VARCHAR(10)) AS valueAux1, x.Observation AS valueAux3, c.isEditable
+    -- 2: ConsultationObjetive (key the master's id, value its name in tblObjetivos, the master the page chose it from; valueAux3 the observation)
+    SELECT c.id, CAST(x.ObjetiveID AS VARCHAR(20)) AS [key], m.strDescripcion AS value, CAST(NULL AS VARCHAR(10)) AS valueAux, CAST(NULL AS VARCHAR(10)) AS valueAux1, x.Observation AS valueAux3, c.isEditable
     FROM #c c
-    INNER JOIN dbo.ConsultationObjetive x ON x.MedicalConsultationID = c.MedicalConsultationID;
+    INNER JOIN dbo.ConsultationObjetive x ON x.MedicalConsultationID = c.MedicalConsultationID
+    LEFT JOIN dbo.tblObjetivos m ON m.intPkObjetivo = x.ObjetiveID;
 
-    -- 3: ConsultationPersonalHistory (key the master's id; no table holds the masters' names, so value is empty; valueAux3 the observation)
-    SELECT c.id, CAST(x.PersonalHistoryID AS VARCHAR(20)) AS [key], CAST(NULL AS VARCHAR(10)) AS value, CAST(NULL AS VARCHAR(10)) AS valueAux, CAST(NULL AS VARCHAR(10)) AS valueAux1, x.Observation AS valueAux3, c.isEditable
+    -- 3: ConsultationPersonalHistory (key the master's id, value its name in tblAntecedentesPersonales, the master the page chose it from; valueAux3 the observation)
+    SELECT c.id, CAST(x.PersonalHistoryID AS VARCHAR(20)) AS [key], m.strDescripcion AS value, CAST(NULL AS VARCHAR(10)) AS valueAux, CAST(NULL AS VARCHAR(10)) AS valueAux1, x.Observation AS valueAux3, c.isEditable
     FROM #c c
-    INNER JOIN dbo.ConsultationPersonalHistory x ON x.MedicalConsultationID = c.MedicalConsultationID;
+    INNER JOIN dbo.ConsultationPersonalHistory x ON x.MedicalConsultationID = c.MedicalConsultationID
+    LEFT JOIN dbo.tblAntecedentesPersonales m ON m.intPkAntecedentePersonal = x.PersonalHistoryID;
 
-    -- 4: ConsultationFamilyBackground (key the master's id; no table holds the masters' names, so value is empty; valueAux3 the observation)
-    SELECT c.id, CAST(x.FamilyBackgroundID AS VARCHAR(20)) AS [key], CAST(NULL AS VARCHAR(10)) AS value, CAST(NULL AS VARCHAR(10)) AS valueAux, CAST(NULL AS VARCHAR(10)) AS valueAux1, x.Observation AS valueAux3, c.isEditable
+    -- 4: ConsultationFamilyBackground (key the master's id, value its name in tblAntecedentesFamiliares, the master the page chose it from; valueAux3 the observation)
+    SELECT c.id, CAST(x.FamilyBackgroundID AS VARCHAR(20)) AS [key], m.strDescripcion AS value, CAST(NULL AS VARCHAR(10)) AS valueAux, CAST(NULL AS VARCHAR(10)) AS valueAux1, x.Observation AS valueAux3, c.isEditable
     FROM #c c
-    INNER JOIN dbo.ConsultationFamilyBackground x ON x.MedicalConsultationID = c.MedicalConsultationID;
+    INNER JOIN dbo.ConsultationFamilyBackground x ON x.MedicalConsultationID = c.MedicalConsultationID
+    LEFT JOIN dbo.tblAntecedentesFamiliares m ON m.intPkAntecedenteFamiliar = x.FamilyBackgroundID;
 
-    -- 5: ConsultationSportsBackground (key the master's id; no table holds the masters' names, so value is empty; valueAux3 the observation)
-    SELECT c.id, CAST(x.SportsBackgroundID AS VARCHAR(20)) AS [key], CAST(NULL AS VARCHAR(10)) AS value, CAST(NULL AS VARCHAR(10)) AS valueAux, CAST(NULL AS VARCHAR(10)) AS valueAux1, x.Observation AS valueAux3, c.isEditable
+    -- 5: ConsultationSportsBackground (key the master's id, value its name in tblAntecedentesDeportivos, the master the page chose it from; valueAux3 the observation)
+    SELECT c.id, CAST(x.SportsBackgroundID AS VARCHAR(20)) AS [key], m.strDescripcion AS value, CAST(NULL AS VARCHAR(10)) AS valueAux, CAST(NULL AS VARCHAR(10)) AS valueAux1, x.Observation AS valueAux3, c.isEditable
     FROM #c c
-    INNER JOIN dbo.ConsultationSportsBackground x ON x.MedicalConsultationID = c.MedicalConsultationID;
+    INNER JOIN dbo.ConsultationSportsBackground x ON x.MedicalConsultationID = c.MedicalConsultationID
+    LEFT JOIN dbo.tblAntecedentesDeportivos m ON m.intPkAntecedenteDeportivo = x.SportsBackgroundID;
 
-    -- 6: ConsultationOccupationalHistory (key the master's id; no table holds the masters' names, so value is empty; valueAux3 the observation)
-    SELECT c.id, CAST(x.OccupationalHistoryID AS VARCHAR(20)) AS [key], CAST(NULL AS VARCHAR(10)) AS value, CAST(NULL AS VARCHAR(10)) AS valueAux, CAST(NULL AS VARCHAR(10)) AS valueAux1, x.Observation AS valueAux3, c.isEditable
+    -- 6: ConsultationOccupationalHistory (key the master's id, value its name in tblAntecedentesOcupacionales, the master the page chose it from; valueAux3 the observation)
+    SELECT c.id, CAST(x.OccupationalHistoryID AS VARCHAR(20)) AS [key], m.strDescripcion AS value, CAST(NULL AS VARCHAR(10)) AS valueAux, CAST(NULL AS VARCHAR(10)) AS valueAux1, x.Observation AS valueAux3, c.isEditable
     FROM #c c
-    INNER JOIN dbo.ConsultationOccupationalHistory x ON x.MedicalConsultationID = c.MedicalConsultationID;
+    INNER JOIN dbo.ConsultationOccupationalHistory x ON x.MedicalConsultationID = c.MedicalConsultationID
+    LEFT JOIN dbo.tblAntecedentesOcupacionales m ON m.intPkAntecedenteOcupacional = x.OccupationalHistoryID;
 
     -- 7: tblEjerciciosRecomendados (key the exercise, value its description, valueAux the note)
     SELECT c.id, CAST(x.intFkEjercicio AS VARCHAR(20)) AS [key], e.strDescripcion AS value, x.strNota AS valueAux, CAST(NULL AS VARCHAR(10)) AS valueAux1, x.strNota AS valueAux3, c.isEditable

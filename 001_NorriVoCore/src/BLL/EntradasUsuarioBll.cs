@@ -103,13 +103,11 @@ namespace NorriVo.Core.BLL
         public List<string> GetUltimoIngresoSalidaCliente(string Identificacion, int cdgimnasio) {
             using (AbstractEntityDataContext db = instanciaOBJCn())
             {
-                // Only entries that already have an exit date are considered, so an open visit is
-                // skipped and the previous closed one is returned.
+                // The latest entry, open or closed: an open visit gives an empty exit at index 1.
                 var lastEntryOut = (from entrada in db.gim_entradas_usuarios
                                     where
                                     entrada.enusu_identifi.Trim() == Identificacion.Trim() &&
-                                    entrada.cdgimnasio == cdgimnasio &&
-                                    entrada.enusu_fecha_salida != null
+                                    entrada.cdgimnasio == cdgimnasio
                                     orderby entrada.enusu_fecha_entrada descending
                                     select new
                                     {

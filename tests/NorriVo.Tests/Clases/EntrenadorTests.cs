@@ -8,7 +8,8 @@ using Xunit;
 namespace NorriVo.Tests.Clases
 {
     /// <summary>Trainers (job 3 of issue 14): a routine assigned to a client on the trainer's page and listed there;
-    /// (issue 28) the masters of muscle groups and exercises saved and read back on their pages.</summary>
+    /// (issue 28) the masters of muscle groups and exercises saved and read back on their pages; (issue 44) the session
+    /// page finds the entry registered today.</summary>
     public class EntrenadorTests
     {
         [Fact]
@@ -85,6 +86,20 @@ namespace NorriVo.Tests.Clases
                 var semana = new RegistroEntrenamientoBll(1).ListarEjercicioGrupoMuscular(1, cedula, DateTime.Today.ToString("yyyy/MM/dd") + " 00:00", DateTime.Today.AddDays(1).ToString("yyyy/MM/dd") + " 00:00");
                 Assert.Equal(grupo, semana.Rows.Cast<System.Data.DataRow>().Single()["strDescripcion"]);
                 Assert.Equal(5, Convert.ToInt32(semana.Rows[0]["intDistancia"]));
+            });
+        }
+
+        [Fact]
+        public void TheSessionPageFindsTheEntryRegisteredToday()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdplusu;
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Entrenador/RealizarPlanEntrenamiento.aspx?id=1");
+                Empleado_Entrenador_RealizarPlanEntrenamiento.insertarMarcacion(cedula);
+                // The day's exercises end with "!!!1" when the client has today's entry without exit.
+                Assert.EndsWith("!!!1", Empleado_Entrenador_RealizarPlanEntrenamiento.cargarEjercicioClienteDia("1", cedula, 0));
             });
         }
     }

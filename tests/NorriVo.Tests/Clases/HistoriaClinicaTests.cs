@@ -10,7 +10,7 @@ using Xunit;
 namespace NorriVo.Tests.Clases
 {
     /// <summary>Medical module (job 4 of issue 14): a patient attended, the consultation read back in the clinical
-    /// history's past values and in its print.</summary>
+    /// history's past values and in its print; (issue 44) the print names what the consultation chose from its lists.</summary>
     public class HistoriaClinicaTests
     {
         [Fact]
@@ -49,6 +49,46 @@ namespace NorriVo.Tests.Clases
                 Assert.Equal("Bajar de peso", impresion.consultation.objetives.Single().valueAux3);
                 // The print's signature: the professional who attended it.
                 Assert.Equal("1000000001", Empleado_ModuloMedico_Impresion.getSignature(new List<int> { id }).Single().employedID);
+            });
+        }
+
+        [Fact]
+        public void ThePrintNamesTheDiagnosisMedicineObjectiveAndAntecedentChosenFromTheLists()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdplusu;
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                var sesion = SesionEmpleado.Crear();
+                sesion.especialityid = 1; sesion.especiality = "Médico";
+                SesionEmpleado.Entrar(sesion, "/Medisoft/Citas/Agenda.aspx?id=1");
+                Datos.Especialista();
+                // The objective and the antecedent, saved on the medical masters page.
+                SesionEmpleado.Entrar(sesion, "/Medisoft/Maestros/ConfigurarMaestros.aspx?id=1");
+                Solnotra.NorriVo.Medisoft.Maestros.Medisoft_Maestros_ConfigurarMaestros.guardarMaestros("Objetivo " + cedula, "tblObjetivos");
+                Solnotra.NorriVo.Medisoft.Maestros.Medisoft_Maestros_ConfigurarMaestros.guardarMaestros("Asma " + cedula, "tblAntecedentesPersonales");
+                SesionEmpleado.Entrar(sesion, "/Empleado/ModuloMedico/HistoriaClinica.aspx?id=1&type=2&idClient=" + cedula);
+                Empleado_ModuloMedico_HistoriaClinica.getDataAppointment();
+                // Each chosen from the consultation's lists (the diagnoses, their types and the medicines of seed 823).
+                var diagnosticos = Empleado_ModuloMedico_HistoriaClinica.getDiagnosticMaster("M545");
+                int objetivo = Empleado_ModuloMedico_HistoriaClinica.getObjetivesMaster(cedula).Single().id;
+                int antecedente = Empleado_ModuloMedico_HistoriaClinica.getPersonalHistoryMaster().Single(a => a.value == "Asma " + cedula).id;
+                var consulta = new eMedicalModuleDoctor { diagnostics = new List<eDiagnostic> { new eDiagnostic { diagnosticID = diagnosticos.diagnostic.Single().id, diagnosticTypeID = diagnosticos.diagnosticType.First().id, isPrimal = true } },
+                    objetives = new List<eGenericMaster> { new eGenericMaster { masterID = objetivo, observation = "" } }, personalHistory = new List<eGenericMaster> { new eGenericMaster { masterID = antecedente, observation = "" } },
+                    familyBackground = new List<eGenericMaster>(), sportsBackground = new List<eGenericMaster>(), occupationalHistory = new List<eGenericMaster>(),
+                    medicine = new List<eGenericEntity> { new eGenericEntity { id = Empleado_ModuloMedico_HistoriaClinica.getMedicineMaster("Ibuprofeno").Single().id, key = "Cada 8 horas", value = "1", valueAux = "Dolor" } },
+                    nutritionalSupplement = new List<eGenericEntity>(), feedingSchedule = new List<eGenericEntity>(), recommendedExercises = new List<eGenericMaster>(),
+                    contraindicatedExercises = new List<eGenericMaster>(), evaluationBySystems = new List<eGenericEntity>(), files = new List<eGenericEntity>(), flexibility = new List<eGenericEntity>(),
+                    AMA = new List<eGenericEntity>(), bodySegment = new List<eGenericEntity>(), referredTo = new List<eGenericEntity>() };
+                Assert.True(Empleado_ModuloMedico_HistoriaClinica.saveConsultationDoctor(consulta, true, new ePerformFieldsToSave { performFields = new List<ePerformFieldsDetail>() }));
+
+                SesionEmpleado.Entrar(sesion, "/Empleado/ModuloMedico/Impresion.aspx?id=1");
+                int id = Empleado_ModuloMedico_Impresion.getConsultation(DateTime.Today.AddDays(-1), DateTime.Today.AddDays(1), 1, cedula).Single().medicalConsultationID;
+                var impresion = Empleado_ModuloMedico_Impresion.getConsultationDetail(new List<int> { id }, "Prueba").Single().consultation;
+                Assert.Equal("LUMBAGO NO ESPECIFICADO", impresion.diagnosticDiseases.diagnostics.Single().value);
+                Assert.Equal("Ibuprofeno 400 mg tableta", impresion.habitAndConsumption.consumption.medicine.Single().valueAux3);
+                Assert.Equal("Objetivo " + cedula, impresion.objetives.Single().value);
+                Assert.Equal("Asma " + cedula, impresion.background.personalBackground.Single().value);
             });
         }
 

@@ -16,8 +16,17 @@
 <fieldset id="m_editar"><legend>Editar una máquina</legend>
 <input type="hidden" data-parametro="tabla" value="tblMaquinas" />
 <label>Código de la máquina <input type="number" data-parametro="id" data-tipo="entero" value="0" /></label>
-<input type="button" value="Cargar máquina" onclick="consultarInforme('cargarEditarMaestros', '#m_editar')" />
+<input type="button" value="Cargar máquina" onclick="cargarMaquina()" />
 </fieldset>
+<script type="text/javascript">
+  // The loaded machine fills the form above, and its picture (imgMaquina: the image's address) shows.
+  function cargarMaquina() {
+    llamarPagina('cargarEditarMaestros', { tabla: 'tblMaquinas', id: parseInt($('#m_editar [data-parametro=id]').val() || '0', 10) }, function (l) {
+      mostrarInforme(l);
+      $('[id$=imgMaquina]').attr('src', l && l.length ? l[0].imgMaquina : '');
+    });
+  }
+</script>
 <fieldset id="m_estado" data-texto="dato" data-arreglo=""><legend>Habilitar, inhabilitar o eliminar una máquina</legend>
 <label>Código de la máquina <input type="number" data-parametro="dato.idMaestro" data-tipo="entero" value="0" /></label>
 <input type="button" value="Habilitar" onclick="consultarInforme('habilitarMaestro', '#m_estado')" />

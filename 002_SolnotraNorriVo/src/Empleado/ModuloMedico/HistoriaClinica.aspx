@@ -91,12 +91,12 @@
 <label>Recomendaciones <input type="text" data-parametro="consultation.diagnosticRecommendations" /></label>
 <label>Días para la próxima cita <input type="text" data-parametro="consultation.nextAppointmentDays" data-tipo="entero" data-nulo="" /></label>
 <label>Objetivos <input type="text" data-parametro="consultation.objetives" data-tipo="json" value='[]' /></label>
-<label>Diagnósticos ([{"diagnosticID":1,"observation":"..."}]) <input type="text" data-parametro="consultation.diagnostics" data-tipo="json" value='[]' /></label>
+<label>Diagnósticos ([{"diagnosticID":1,"diagnosticTypeID":1,"isPrimal":true}], de las listas de diagnósticos y tipos) <input type="text" data-parametro="consultation.diagnostics" data-tipo="json" value='[]' /></label>
 <label>personalHistory <input type="text" data-parametro="consultation.personalHistory" data-tipo="json" value='[]' /></label>
 <label>familyBackground <input type="text" data-parametro="consultation.familyBackground" data-tipo="json" value='[]' /></label>
 <label>sportsBackground <input type="text" data-parametro="consultation.sportsBackground" data-tipo="json" value='[]' /></label>
 <label>occupationalHistory <input type="text" data-parametro="consultation.occupationalHistory" data-tipo="json" value='[]' /></label>
-<label>medicine <input type="text" data-parametro="consultation.medicine" data-tipo="json" value='[]' /></label>
+<label>medicine ([{"id":1,"key":"horario","value":"dosis","valueAux":"propósito"}], de la lista de medicamentos) <input type="text" data-parametro="consultation.medicine" data-tipo="json" value='[]' /></label>
 <label>nutritionalSupplement <input type="text" data-parametro="consultation.nutritionalSupplement" data-tipo="json" value='[]' /></label>
 <label>feedingSchedule <input type="text" data-parametro="consultation.feedingSchedule" data-tipo="json" value='[]' /></label>
 <label>recommendedExercises <input type="text" data-parametro="consultation.recommendedExercises" data-tipo="json" value='[]' /></label>

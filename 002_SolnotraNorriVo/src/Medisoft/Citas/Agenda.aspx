@@ -7,7 +7,7 @@
 <label>Especialidad <asp:DropDownList ID="ddlEspecialidad" runat="server" data-parametro="dato.idEspecialidad"></asp:DropDownList></label>
 <label>Número de registro <input type="text" data-parametro="dato.nRegistro" /></label>
 <label>Atiende alto riesgo <input type="checkbox" data-parametro="dato.riesgo" /></label>
-<label>Color de sus citas <input type="color" data-parametro="dato.colorcitas" value="#2196f3" /></label>
+<label>Color de sus citas <input type="color" value="#2196f3" onchange="color(this)" /><input type="hidden" data-parametro="dato.colorcitas" value="2196f3" /></label>
 <label>Firma digital <input type="file" accept="image/*" onchange="firma(this, '#hdFirma')" /></label><input type="hidden" id="hdFirma" data-parametro="dato.firmaDigital" value="" />
 <input type="button" value="Registrar profesional" onclick="consultarInforme('guardarConfigEspecialidad', '#m_guardarConfigEspecialidad')" />
 </fieldset>
@@ -24,7 +24,7 @@
 <label>Especialidad <select data-parametro="dato.idEspecialidad"><option value="1">Médico</option><option value="2">Fisioterapeuta</option><option value="3">Evaluador</option><option value="4">Nutricionista</option></select></label>
 <label>Número de registro <input type="text" data-parametro="dato.nRegistro" /></label>
 <label>Atiende alto riesgo <input type="checkbox" data-parametro="dato.riesgo" /></label>
-<label>Color de sus citas <input type="color" data-parametro="dato.colorcitas" value="#2196f3" /></label>
+<label>Color de sus citas <input type="color" value="#2196f3" onchange="color(this)" /><input type="hidden" data-parametro="dato.colorcitas" value="2196f3" /></label>
 <label>Firma digital <input type="file" accept="image/*" onchange="firma(this, '#hdFirmaEditar')" /></label><input type="hidden" id="hdFirmaEditar" data-parametro="dato.firmaDigital" value="" />
 <input type="button" value="Modificar profesional" onclick="consultarInforme('editarConfigEspecialidad', '#m_editarConfigEspecialidad')" />
 </fieldset>
@@ -72,6 +72,8 @@
 </fieldset>
 <div id="resultadoInforme"></div>
 <script type="text/javascript">
+  // The colour is kept without its "#" (the agenda's booked slots add one, AgendaMedica's crearEventsFiltroFechas).
+  function color(campo) { $(campo).next().val(campo.value.substring(1)); }
   // The signature goes to the page methods as the base64 text of the image, which they decode (Convert.FromBase64String).
   function firma(archivo, destino) {
     var lector = new FileReader();

@@ -4,10 +4,14 @@
 <script src="/Scripts/informes.js"></script>
 <p>Identificación del paciente <input type="text" id="txtPaciente" /> Cita <input type="text" id="txtCita" /></p>
 <script type="text/javascript">
-  // The patient and the appointment typed above go with each query below that takes them.
+  // The patient and the appointment typed above go with each query below that takes them. Opened from an appointment
+  // of AtenderPaciente (idCita: the patient's identification, idReal: the appointment), the page takes both.
   $(function () {
     $('#txtPaciente').on('input', function () { $('.paciente').val($(this).val()); });
     $('#txtCita').on('input', function () { $('.cita').val($(this).val()); });
+    var q = new URLSearchParams(window.location.search);
+    if (q.get('idCita')) $('#txtPaciente').val(q.get('idCita')).trigger('input');
+    if (q.get('idReal')) $('#txtCitaAgendada').val(q.get('idReal'));
   });
 </script>
 <h4>Pacientes, maestros y listas</h4>
