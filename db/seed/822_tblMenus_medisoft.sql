@@ -1,7 +1,8 @@
 -- The medical module's pages on the central platform, as seeds 041-043 register the other pages for gym 1: the staff's
--- Medisoft pages (agenda, appointments, anamnesis, masters, attending patients) under a staff menu "Medisoft", with the gym administrator's
--- permissions on them (role 4), and the member's appointments, clinical histories and medical survey under the member
--- menu "Citas" (menu 270 of seed 043). No page of the site writes the central platform's forms or menus.
+-- Medisoft pages (agenda, appointments, anamnesis, masters, attending patients) under a staff menu "Medisoft", with the
+-- gym administrator's permissions on them (role 4), and the member's appointments, clinical histories and medical
+-- survey under the member menu "Citas" (menu 270 of seed 043). No page of the site writes the central platform's forms
+-- or menus.
 SET IDENTITY_INSERT dbo.tblFormularios ON;
 GO
 INSERT INTO dbo.tblFormularios (intpkIdFormulario, intfkIdAplicacion, strNombreFormulario, strDescripcion, intfkEstado) VALUES (891, 8, 'Medisoft/Citas/Agenda.aspx', N'Agenda', NULL);
