@@ -70,13 +70,13 @@ namespace NorriVo.Tests.Informes
             Assert.Equal(new[] { pagina.Plan + "|1", pagina.Plan + "|1" }, pagina.Resumenes(resumen));
         }
 
-        /// <summary>Each report page whose code has CargarSucursales takes the branch from a list (none is a number box), filled from
+        /// <summary>Each report page (Informes, Empleado/Informes) whose code has CargarSucursales takes the branch from a list (none is a number box), filled from
         /// that method when its company is chosen.</summary>
         [Fact]
         public void ReportPagesWithCargarSucursalesTakeTheBranchFromAList()
         {
-            var raiz = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_SolnotraNorriVo/src/Informes");
-            var paginas = Directory.GetFiles(raiz, "*.aspx", SearchOption.AllDirectories)
+            var raiz = Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_SolnotraNorriVo/src/");
+            var paginas = new[] { "Informes", "Empleado/Informes" }.SelectMany(c => Directory.GetFiles(raiz + c, "*.aspx", SearchOption.AllDirectories))
                 .Where(a => File.Exists(a + ".cs") && File.ReadAllText(a + ".cs").Contains(" CargarSucursales(string nit)")).ToList();
             Assert.NotEmpty(paginas);
             var cajas = paginas.Where(a => Regex.IsMatch(File.ReadAllText(a), "<input type=\"number\" id=\"[^\"]*(ucursal|ranch)[^\"]*\"", RegexOptions.IgnoreCase))
