@@ -1,5 +1,6 @@
 -- dbo.spRptCobrosAdicionalesMWeb: the additional charges sold between two days (text yyyyMMdd): the invoice lines of
--- kind 'COBRO ADICIONAL' (gim_planes_usuario_Detalle) of invoices not annulled, of one branch or all (0), of the
+-- kind 'COBRO ADICIONAL' (gim_planes_usuario_Detalle) and the charges the desktop sends (gim_cobro_factura) of invoices
+-- not annulled, of one branch or all (0), of the
 -- branches of company @nitempresa ('0' or '': all), ordered by branch. TOTAL_FACTURA and IVA are the line's;
 -- FORMA_PAGO the invoice's payment methods, VALOR_PAGO what was paid on the invoice. Callers:
 -- InformeBll.RptCobrosAdicionalesMWeb (Empleado/Informes/ReporteCobroAdicional) and RptAditionalPayment.
@@ -26,14 +27,19 @@ BEGIN
              WHERE d.cdgimnasio = pu.cdgimnasio AND d.det_factura = pu.plusu_numero_fact
                AND d.det_sucursal = pu.plusu_sucursal AND d.det_fkdia_codigo = pu.plusu_fkdia_codigo) AS VALOR_PAGO,
            ISNULL(ca.detalle_cobro, dt.Descripcion) AS COBRO_ADICIONAL
-    FROM dbo.gim_planes_usuario_Detalle dt
+    FROM (SELECT d.cdgimnasio, d.Numero_de_factura, d.intSucursal, d.intCodigo_DIAN, CAST(d.Codigo_producto AS VARCHAR(20)) AS Codigo_producto,
+                 d.Descripcion, d.Total, d.Iva_Venta
+          FROM dbo.gim_planes_usuario_Detalle d WHERE d.Tipo_producto = 'COBRO ADICIONAL'
+          UNION ALL
+          SELECT c.cdgimnasio, c.numero_fact_cobro, c.cobro_sucursal, c.cob_fkdia_codigo, LTRIM(RTRIM(c.nro_cobro_factura)),
+                 c.nro_cobro_factura, CAST(c.cobro_valor AS FLOAT), CAST(NULLIF(LTRIM(RTRIM(c.Iva_venta)), '') AS FLOAT)
+          FROM dbo.gim_cobro_factura c) dt
     INNER JOIN dbo.gim_planes_usuario pu ON pu.cdgimnasio = dt.cdgimnasio AND pu.plusu_numero_fact = dt.Numero_de_factura
           AND pu.plusu_sucursal = dt.intSucursal AND pu.plusu_fkdia_codigo = dt.intCodigo_DIAN
-    LEFT JOIN dbo.gim_cobros_adicionales ca ON ca.cdgimnasio = dt.cdgimnasio AND ca.nro_cobro = dt.Codigo_producto
+    LEFT JOIN dbo.gim_cobros_adicionales ca ON ca.cdgimnasio = dt.cdgimnasio AND CAST(ca.nro_cobro AS VARCHAR(20)) = dt.Codigo_producto
     LEFT JOIN dbo.gim_clientes c ON c.cdgimnasio = pu.cdgimnasio AND c.cli_identifi = pu.plusu_identifi_cliente
     LEFT JOIN dbo.gim_sucursales s ON s.cdgimnasio = pu.cdgimnasio AND s.suc_intpkIdentificacion = pu.plusu_sucursal
     WHERE dt.cdgimnasio = @cdgimnasio
-      AND dt.Tipo_producto = 'COBRO ADICIONAL'
       AND ISNULL(pu.plusu_est_anulada, 0) = 0
       AND (ISNULL(@intSucursal, 0) = 0 OR pu.plusu_sucursal = @intSucursal)
       AND (ISNULL(@nitempresa, '0') IN ('0', '') OR s.suc_strfkGimnasioNit = @nitempresa)

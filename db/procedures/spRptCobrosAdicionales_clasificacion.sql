@@ -1,5 +1,6 @@
 -- dbo.spRptCobrosAdicionales_clasificacion: the additional charges sold between @DATEINI and @DATEFIN (invoice lines
--- of kind 'COBRO ADICIONAL', invoices not annulled), of branch @CDSUCURSAL (NULL: all), of the branches of company
+-- of kind 'COBRO ADICIONAL' of the site's sale and the charges the desktop sends, gim_cobro_factura; invoices not
+-- annulled), of branch @CDSUCURSAL (NULL: all), of the branches of company
 -- @COMPANY (NULL: all), of the charge classification @CLASIFICACION (gim_cobros_adicionales.clasificacion_cobro,
 -- named in ClassificationAditionalPayment; NULL: all), of the commercial adviser @ddlcomercialEmpleado ('0' or '':
 -- all); one row a line (TipoRegistro 'FACTURA'). Caller: InformeBll.RptAditionalPaymentt
@@ -22,15 +23,20 @@ BEGIN
            c.cli_telefono AS TELEFONO, c.cli_celular AS CELULAR, ISNULL(ca.detalle_cobro, dt.Descripcion) AS COBRO_ADICIONAL,
            ISNULL(dt.Total, 0) AS TOTAL_FACTURA, ISNULL(dt.Iva_Venta, 0) AS IVA, ca.clasificacion_cobro AS IDCLASIFICACION,
            cl.NomClassification AS CLASIFICACION, 'FACTURA' AS TipoRegistro
-    FROM dbo.gim_planes_usuario_Detalle dt
+    FROM (SELECT d.cdgimnasio, d.Numero_de_factura, d.intSucursal, d.intCodigo_DIAN, CAST(d.Codigo_producto AS VARCHAR(20)) AS Codigo_producto,
+                 d.Descripcion, d.Total, d.Iva_Venta
+          FROM dbo.gim_planes_usuario_Detalle d WHERE d.Tipo_producto = 'COBRO ADICIONAL'
+          UNION ALL
+          SELECT c.cdgimnasio, c.numero_fact_cobro, c.cobro_sucursal, c.cob_fkdia_codigo, LTRIM(RTRIM(c.nro_cobro_factura)),
+                 c.nro_cobro_factura, CAST(c.cobro_valor AS FLOAT), CAST(NULLIF(LTRIM(RTRIM(c.Iva_venta)), '') AS FLOAT)
+          FROM dbo.gim_cobro_factura c) dt
     INNER JOIN dbo.gim_planes_usuario pu ON pu.cdgimnasio = dt.cdgimnasio AND pu.plusu_numero_fact = dt.Numero_de_factura
           AND pu.plusu_sucursal = dt.intSucursal AND pu.plusu_fkdia_codigo = dt.intCodigo_DIAN
-    LEFT JOIN dbo.gim_cobros_adicionales ca ON ca.cdgimnasio = dt.cdgimnasio AND ca.nro_cobro = dt.Codigo_producto
+    LEFT JOIN dbo.gim_cobros_adicionales ca ON ca.cdgimnasio = dt.cdgimnasio AND CAST(ca.nro_cobro AS VARCHAR(20)) = dt.Codigo_producto
     LEFT JOIN dbo.ClassificationAditionalPayment cl ON cl.cdgimnasio = ca.cdgimnasio AND cl.IdClassification = ca.clasificacion_cobro
     LEFT JOIN dbo.gim_clientes c ON c.cdgimnasio = pu.cdgimnasio AND c.cli_identifi = pu.plusu_identifi_cliente
     LEFT JOIN dbo.gim_sucursales s ON s.cdgimnasio = pu.cdgimnasio AND s.suc_intpkIdentificacion = pu.plusu_sucursal
     WHERE dt.cdgimnasio = @CDGIMNASIO
-      AND dt.Tipo_producto = 'COBRO ADICIONAL'
       AND ISNULL(pu.plusu_est_anulada, 0) = 0
       AND (@CDSUCURSAL IS NULL OR pu.plusu_sucursal = @CDSUCURSAL)
       AND (@COMPANY IS NULL OR s.suc_strfkGimnasioNit = @COMPANY)

@@ -33,7 +33,8 @@
 -- Income of the invoices sold in the range (one row each with valor; @formaPago not 0: only invoices paid with it):
 -- CuotasMensuales and CuotasNoMensuales (the plan's value), IngresosMembresias (additional charges that are a plan's
 -- sign-up, gim_planes.pla_planinscripcion), EntrenamientosPersonalizados (charges marked cobro_adi_bitentrenamiento),
--- OtrosCobrosAdicionales (the other charges); TotalPorFormaPago: what they were paid with (idFormaPago, FormaPago, valor).
+-- OtrosCobrosAdicionales (the other charges): the charges the desktop sends (gim_cobro_factura) and the charge lines of
+-- the site's sale (gim_planes_usuario_Detalle, 'COBRO ADICIONAL'); TotalPorFormaPago: what they were paid with (idFormaPago, FormaPago, valor).
 CREATE PROCEDURE dbo.sp_InformeVentasConsolidado
     @cdgimnasio INT,
     @cdsucursal INT = 0,
@@ -193,10 +194,16 @@ BEGIN
         SELECT v.factura, v.valor AS valor FROM #v v
         WHERE (@Accion = N'CuotasMensuales' AND v.mensual = 1) OR (@Accion = N'CuotasNoMensuales' AND v.mensual = 0);
     ELSE IF @Accion IN (N'IngresosMembresias', N'EntrenamientosPersonalizados', N'OtrosCobrosAdicionales')
-        SELECT v.factura, CAST(cf.cobro_valor AS FLOAT) AS valor
-        FROM #v v
-        INNER JOIN dbo.gim_cobro_factura cf ON cf.cdgimnasio = @cdgimnasio AND cf.numero_fact_cobro = v.factura
-              AND cf.cob_fkdia_codigo = v.resolucion AND cf.cobro_sucursal = v.sucursal
+        SELECT cf.factura, cf.valor
+        FROM (SELECT v.factura, CAST(c.cobro_valor AS FLOAT) AS valor, c.nro_cobro_factura
+              FROM #v v
+              INNER JOIN dbo.gim_cobro_factura c ON c.cdgimnasio = @cdgimnasio AND c.numero_fact_cobro = v.factura
+                    AND c.cob_fkdia_codigo = v.resolucion AND c.cobro_sucursal = v.sucursal
+              UNION ALL
+              SELECT v.factura, dt.Total, CAST(dt.Codigo_producto AS VARCHAR(20))
+              FROM #v v
+              INNER JOIN dbo.gim_planes_usuario_Detalle dt ON dt.cdgimnasio = @cdgimnasio AND dt.Numero_de_factura = v.factura
+                    AND dt.intCodigo_DIAN = v.resolucion AND dt.intSucursal = v.sucursal AND dt.Tipo_producto = 'COBRO ADICIONAL') cf
         WHERE (@Accion = N'IngresosMembresias' AND EXISTS (SELECT 1 FROM dbo.gim_planes pl WHERE pl.cdgimnasio = @cdgimnasio
                                                           AND CAST(pl.pla_planinscripcion AS VARCHAR(20)) = LTRIM(RTRIM(cf.nro_cobro_factura))))
            OR (@Accion = N'EntrenamientosPersonalizados' AND EXISTS (SELECT 1 FROM dbo.gim_cobros_adicionales ca WHERE ca.cdgimnasio = @cdgimnasio

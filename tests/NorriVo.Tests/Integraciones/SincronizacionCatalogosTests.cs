@@ -14,7 +14,7 @@ namespace NorriVo.Tests.Integraciones
         static readonly Random azar = new Random();
 
         /// <summary>A one-row table of the desktop with these columns by type, each at its empty value (0, false, "", no date).</summary>
-        static DataTable Fila(string tabla, params (Type tipo, string columnas)[] grupos)
+        internal static DataTable Fila(string tabla, params (Type tipo, string columnas)[] grupos)
         {
             var t = new DataTable(tabla);
             foreach (var g in grupos)
