@@ -100,16 +100,27 @@ function mostrarInforme(datos) {
 }
 
 function tablaInforme(filas) {
+    // A list of plain values (text, numbers) shows as one column.
+    if (filas[0] === null || typeof filas[0] !== 'object') filas = $.map(filas, function (v) { return { valor: v }; });
     var columnas = $.grep(Object.keys(filas[0]), function (c) { return c !== '__type'; });
     var tabla = $('<table border="1">'), encabezado = $('<tr>');
     $.each(columnas, function (i, c) { encabezado.append($('<th>').text(c)); });
     tabla.append(encabezado);
     $.each(filas, function (i, fila) {
         var tr = $('<tr>');
-        $.each(columnas, function (j, c) { tr.append($('<td>').text(valorInforme(fila[c]))); });
+        $.each(columnas, function (j, c) { tr.append(celdaInforme(fila[c])); });
         tabla.append(tr);
     });
     return tabla;
+}
+
+// A cell of a row: a list within it (the payment forms of a figure, the values of a day, the plans of a branch) shows as
+// a table inside the cell, an object as a one-row table; any other value as text.
+function celdaInforme(valor) {
+    var celda = $('<td>');
+    if ($.isArray(valor)) return valor.length ? celda.append(tablaInforme(valor)) : celda;
+    if (valor !== null && typeof valor === 'object') return celda.append(tablaInforme([valor]));
+    return celda.text(valorInforme(valor));
 }
 
 // A date of the answer (\/Date(ms)\/) as yyyy/MM/dd; a date before the year 400 (DateTime.MinValue and the like: an empty date of the code) as nothing.
