@@ -37,11 +37,19 @@ namespace NorriVo.Tests.Clases
         {
             Aparte.Correr(() =>
             {
-                int cdclase;
-                Datos.ClaseConHorario(DateTime.Today.AddDays(2), out cdclase);
+                int cdclase, cdplusu, otro;
+                DateTime dia = DateTime.Today.AddDays(2);
+                int horario = Datos.ClaseConHorario(dia, out cdclase);
+                string cedula = Datos.ClienteConPlan(out cdplusu), segundo = Datos.ClienteConPlan(out otro);
                 Aparte.Pedido("/WebServices/WSComunicaNetVigente.asmx", "id=1");
-                // The timetable saves no capacity of its own: the class's (20) is given.
-                Assert.Equal(20, Convert.ToInt32(new WSComunicaNetVigente().ConsultarHorarios(cdclase).Rows.Cast<DataRow>().Single()["cupo_maximo"]));
+                var ws = new WSComunicaNetVigente();
+                ws.InsertarReserva(segundo, 1, horario, dia.ToShortDateString(), "Media", 0, 0, "0");
+                int cancelada = Convert.ToInt32(ws.InsertarReserva(cedula, 1, horario, dia.ToShortDateString(), "Media", 0, 0, "0"));
+                // Cancelled as the cancellation pages cancel it (ReservasBll.CancelarReserva): it no longer counts.
+                new ReservasBll(1).CancelarReserva(cancelada, "prueba", 0, cdplusu, false, 1, cedula, 1, "Factura");
+                var fila = ws.ConsultarHorarios(cdclase).Rows.Cast<DataRow>().Single();
+                // The timetable saves no capacity of its own: the class's (20) is given, with its one active booking.
+                Assert.Equal("20|1", Convert.ToInt32(fila["cupo_maximo"]) + "|" + Convert.ToInt32(fila["reservas"]));
             });
         }
     }
