@@ -136,16 +136,6 @@ BEGIN
         LEFT JOIN dbo.gim_clientes CL ON CL.cdgimnasio = N.GYMID AND CL.cli_identifi = N.ClientID
         WHERE N.GYMID = @GYMID AND N.CreditNoteID = @CreditNoteID AND (ISNULL(@InvoiceID, 0) = 0 OR N.InvoiceID = @InvoiceID);
     END
-    ELSE IF @action = 'GetSpecificCreditNoteDetail'
-    BEGIN
-        SELECT D.ProductID, CASE WHEN D.IsProduct = 1 THEN CA.detalle_cobro ELSE PL.pla_descripc END AS ProducName, D.IsProduct AS isProduct,
-               D.CreditNoteValue, D.CreditNoteValueIVA
-        FROM dbo.CreditNote N
-        INNER JOIN dbo.CreditNoteDetail D ON D.GYMID = N.GYMID AND D.CreditNoteID = N.CreditNoteID
-        LEFT JOIN dbo.gim_planes PL ON PL.cdgimnasio = D.GYMID AND PL.pla_codigo = D.ProductID AND D.IsProduct = 0
-        LEFT JOIN dbo.gim_cobros_adicionales CA ON CA.cdgimnasio = D.GYMID AND CA.nro_cobro = D.ProductID AND CA.cobro_adi_sucursal = N.BranchID AND D.IsProduct = 1
-        WHERE N.GYMID = @GYMID AND N.CreditNoteID = @CreditNoteID AND (ISNULL(@InvoiceID, 0) = 0 OR N.InvoiceID = @InvoiceID);
-    END
     ELSE IF @action = 'ImpCreditNotes'
     BEGIN
         SELECT N.CreditNoteID, N.ClientID, N.CreditNoteValue, N.CreditNoteValueIVA, N.CreditNoteTotalValue, ISNULL(N.Comment, '') AS Comment, N.CreationDate,
@@ -155,14 +145,16 @@ BEGIN
         LEFT JOIN dbo.gim_gimnasio G ON G.cdgimnasio = N.GYMID
         LEFT JOIN dbo.gim_ciudades CI ON CI.cdgimnasio = G.cdgimnasio AND CI.ciu_codigo = G.gim_ciudad
         WHERE N.GYMID = @GYMID AND N.CreditNoteID = @CreditNoteID;
+    END
 
+    -- The lines of one note: GetSpecificCreditNoteDetail's answer, and the print's second table after its note.
+    IF @action IN ('GetSpecificCreditNoteDetail', 'ImpCreditNotes')
         SELECT D.ProductID, CASE WHEN D.IsProduct = 1 THEN CA.detalle_cobro ELSE PL.pla_descripc END AS ProducName, D.IsProduct AS isProduct,
                D.CreditNoteValue, D.CreditNoteValueIVA
         FROM dbo.CreditNote N
         INNER JOIN dbo.CreditNoteDetail D ON D.GYMID = N.GYMID AND D.CreditNoteID = N.CreditNoteID
         LEFT JOIN dbo.gim_planes PL ON PL.cdgimnasio = D.GYMID AND PL.pla_codigo = D.ProductID AND D.IsProduct = 0
         LEFT JOIN dbo.gim_cobros_adicionales CA ON CA.cdgimnasio = D.GYMID AND CA.nro_cobro = D.ProductID AND CA.cobro_adi_sucursal = N.BranchID AND D.IsProduct = 1
-        WHERE N.GYMID = @GYMID AND N.CreditNoteID = @CreditNoteID;
-    END
+        WHERE N.GYMID = @GYMID AND N.CreditNoteID = @CreditNoteID AND (ISNULL(@InvoiceID, 0) = 0 OR N.InvoiceID = @InvoiceID);
 END
 GO

@@ -27,13 +27,7 @@ BEGIN
              WHERE d.cdgimnasio = pu.cdgimnasio AND d.det_factura = pu.plusu_numero_fact
                AND d.det_sucursal = pu.plusu_sucursal AND d.det_fkdia_codigo = pu.plusu_fkdia_codigo) AS VALOR_PAGO,
            ISNULL(ca.detalle_cobro, dt.Descripcion) AS COBRO_ADICIONAL
-    FROM (SELECT d.cdgimnasio, d.Numero_de_factura, d.intSucursal, d.intCodigo_DIAN, CAST(d.Codigo_producto AS VARCHAR(20)) AS Codigo_producto,
-                 d.Descripcion, d.Total, d.Iva_Venta
-          FROM dbo.gim_planes_usuario_Detalle d WHERE d.Tipo_producto = 'COBRO ADICIONAL'
-          UNION ALL
-          SELECT c.cdgimnasio, c.numero_fact_cobro, c.cobro_sucursal, c.cob_fkdia_codigo, LTRIM(RTRIM(c.nro_cobro_factura)),
-                 c.nro_cobro_factura, CAST(c.cobro_valor AS FLOAT), CAST(NULLIF(LTRIM(RTRIM(c.Iva_venta)), '') AS FLOAT)
-          FROM dbo.gim_cobro_factura c) dt
+    FROM dbo.vw_CobrosAdicionalesFactura dt
     INNER JOIN dbo.gim_planes_usuario pu ON pu.cdgimnasio = dt.cdgimnasio AND pu.plusu_numero_fact = dt.Numero_de_factura
           AND pu.plusu_sucursal = dt.intSucursal AND pu.plusu_fkdia_codigo = dt.intCodigo_DIAN
     LEFT JOIN dbo.gim_cobros_adicionales ca ON ca.cdgimnasio = dt.cdgimnasio AND CAST(ca.nro_cobro AS VARCHAR(20)) = dt.Codigo_producto

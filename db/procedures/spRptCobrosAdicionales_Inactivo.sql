@@ -17,13 +17,7 @@ BEGIN
 
     SELECT s.suc_strNombre AS SUCURSAL, pu.plusu_sucursal AS IDSUCURSAL, ca.detalle_cobro AS COBRO_ADICIONAL,
            SUM(ISNULL(dt.Total, 0)) AS TOTAL_FACTURA, MAX(cl.NomClassification) AS CLASIFICACION, 'INACTIVO' AS TipoRegistro
-    FROM (SELECT d.cdgimnasio, d.Numero_de_factura, d.intSucursal, d.intCodigo_DIAN, CAST(d.Codigo_producto AS VARCHAR(20)) AS Codigo_producto,
-                 d.Descripcion, d.Total, d.Iva_Venta
-          FROM dbo.gim_planes_usuario_Detalle d WHERE d.Tipo_producto = 'COBRO ADICIONAL'
-          UNION ALL
-          SELECT c.cdgimnasio, c.numero_fact_cobro, c.cobro_sucursal, c.cob_fkdia_codigo, LTRIM(RTRIM(c.nro_cobro_factura)),
-                 c.nro_cobro_factura, CAST(c.cobro_valor AS FLOAT), CAST(NULLIF(LTRIM(RTRIM(c.Iva_venta)), '') AS FLOAT)
-          FROM dbo.gim_cobro_factura c) dt
+    FROM dbo.vw_CobrosAdicionalesFactura dt
     INNER JOIN dbo.gim_planes_usuario pu ON pu.cdgimnasio = dt.cdgimnasio AND pu.plusu_numero_fact = dt.Numero_de_factura
           AND pu.plusu_sucursal = dt.intSucursal AND pu.plusu_fkdia_codigo = dt.intCodigo_DIAN
     INNER JOIN dbo.gim_cobros_adicionales ca ON ca.cdgimnasio = dt.cdgimnasio AND CAST(ca.nro_cobro AS VARCHAR(20)) = dt.Codigo_producto

@@ -23,13 +23,7 @@ BEGIN
            c.cli_telefono AS TELEFONO, c.cli_celular AS CELULAR, ISNULL(ca.detalle_cobro, dt.Descripcion) AS COBRO_ADICIONAL,
            ISNULL(dt.Total, 0) AS TOTAL_FACTURA, ISNULL(dt.Iva_Venta, 0) AS IVA, ca.clasificacion_cobro AS IDCLASIFICACION,
            cl.NomClassification AS CLASIFICACION, 'FACTURA' AS TipoRegistro
-    FROM (SELECT d.cdgimnasio, d.Numero_de_factura, d.intSucursal, d.intCodigo_DIAN, CAST(d.Codigo_producto AS VARCHAR(20)) AS Codigo_producto,
-                 d.Descripcion, d.Total, d.Iva_Venta
-          FROM dbo.gim_planes_usuario_Detalle d WHERE d.Tipo_producto = 'COBRO ADICIONAL'
-          UNION ALL
-          SELECT c.cdgimnasio, c.numero_fact_cobro, c.cobro_sucursal, c.cob_fkdia_codigo, LTRIM(RTRIM(c.nro_cobro_factura)),
-                 c.nro_cobro_factura, CAST(c.cobro_valor AS FLOAT), CAST(NULLIF(LTRIM(RTRIM(c.Iva_venta)), '') AS FLOAT)
-          FROM dbo.gim_cobro_factura c) dt
+    FROM dbo.vw_CobrosAdicionalesFactura dt
     INNER JOIN dbo.gim_planes_usuario pu ON pu.cdgimnasio = dt.cdgimnasio AND pu.plusu_numero_fact = dt.Numero_de_factura
           AND pu.plusu_sucursal = dt.intSucursal AND pu.plusu_fkdia_codigo = dt.intCodigo_DIAN
     LEFT JOIN dbo.gim_cobros_adicionales ca ON ca.cdgimnasio = dt.cdgimnasio AND CAST(ca.nro_cobro AS VARCHAR(20)) = dt.Codigo_producto

@@ -33,8 +33,8 @@
 -- Income of the invoices sold in the range (one row each with valor; @formaPago not 0: only invoices paid with it):
 -- CuotasMensuales and CuotasNoMensuales (the plan's value), IngresosMembresias (additional charges that are a plan's
 -- sign-up, gim_planes.pla_planinscripcion), EntrenamientosPersonalizados (charges marked cobro_adi_bitentrenamiento),
--- OtrosCobrosAdicionales (the other charges): the charges the desktop sends (gim_cobro_factura) and the charge lines of
--- the site's sale (gim_planes_usuario_Detalle, 'COBRO ADICIONAL'); TotalPorFormaPago: what they were paid with (idFormaPago, FormaPago, valor).
+-- OtrosCobrosAdicionales (the other charges), the site's and the desktop's (vw_CobrosAdicionalesFactura);
+-- TotalPorFormaPago: what they were paid with (idFormaPago, FormaPago, valor).
 CREATE PROCEDURE dbo.sp_InformeVentasConsolidado
     @cdgimnasio INT,
     @cdsucursal INT = 0,
@@ -194,25 +194,19 @@ BEGIN
         SELECT v.factura, v.valor AS valor FROM #v v
         WHERE (@Accion = N'CuotasMensuales' AND v.mensual = 1) OR (@Accion = N'CuotasNoMensuales' AND v.mensual = 0);
     ELSE IF @Accion IN (N'IngresosMembresias', N'EntrenamientosPersonalizados', N'OtrosCobrosAdicionales')
-        SELECT cf.factura, cf.valor
-        FROM (SELECT v.factura, CAST(c.cobro_valor AS FLOAT) AS valor, c.nro_cobro_factura
-              FROM #v v
-              INNER JOIN dbo.gim_cobro_factura c ON c.cdgimnasio = @cdgimnasio AND c.numero_fact_cobro = v.factura
-                    AND c.cob_fkdia_codigo = v.resolucion AND c.cobro_sucursal = v.sucursal
-              UNION ALL
-              SELECT v.factura, dt.Total, CAST(dt.Codigo_producto AS VARCHAR(20))
-              FROM #v v
-              INNER JOIN dbo.gim_planes_usuario_Detalle dt ON dt.cdgimnasio = @cdgimnasio AND dt.Numero_de_factura = v.factura
-                    AND dt.intCodigo_DIAN = v.resolucion AND dt.intSucursal = v.sucursal AND dt.Tipo_producto = 'COBRO ADICIONAL') cf
+        SELECT v.factura, cf.Total AS valor
+        FROM #v v
+        INNER JOIN dbo.vw_CobrosAdicionalesFactura cf ON cf.cdgimnasio = @cdgimnasio AND cf.Numero_de_factura = v.factura
+              AND cf.intCodigo_DIAN = v.resolucion AND cf.intSucursal = v.sucursal
         WHERE (@Accion = N'IngresosMembresias' AND EXISTS (SELECT 1 FROM dbo.gim_planes pl WHERE pl.cdgimnasio = @cdgimnasio
-                                                          AND CAST(pl.pla_planinscripcion AS VARCHAR(20)) = LTRIM(RTRIM(cf.nro_cobro_factura))))
+                                                          AND CAST(pl.pla_planinscripcion AS VARCHAR(20)) = cf.Codigo_producto))
            OR (@Accion = N'EntrenamientosPersonalizados' AND EXISTS (SELECT 1 FROM dbo.gim_cobros_adicionales ca WHERE ca.cdgimnasio = @cdgimnasio
-                                                          AND CAST(ca.nro_cobro AS VARCHAR(20)) = LTRIM(RTRIM(cf.nro_cobro_factura)) AND ca.cobro_adi_bitentrenamiento = 1))
+                                                          AND CAST(ca.nro_cobro AS VARCHAR(20)) = cf.Codigo_producto AND ca.cobro_adi_bitentrenamiento = 1))
            OR (@Accion = N'OtrosCobrosAdicionales'
                AND NOT EXISTS (SELECT 1 FROM dbo.gim_planes pl WHERE pl.cdgimnasio = @cdgimnasio
-                                                          AND CAST(pl.pla_planinscripcion AS VARCHAR(20)) = LTRIM(RTRIM(cf.nro_cobro_factura)))
+                                                          AND CAST(pl.pla_planinscripcion AS VARCHAR(20)) = cf.Codigo_producto)
                AND NOT EXISTS (SELECT 1 FROM dbo.gim_cobros_adicionales ca WHERE ca.cdgimnasio = @cdgimnasio
-                                                          AND CAST(ca.nro_cobro AS VARCHAR(20)) = LTRIM(RTRIM(cf.nro_cobro_factura)) AND ca.cobro_adi_bitentrenamiento = 1));
+                                                          AND CAST(ca.nro_cobro AS VARCHAR(20)) = cf.Codigo_producto AND ca.cobro_adi_bitentrenamiento = 1));
     ELSE IF @Accion = N'TotalPorFormaPago'
         SELECT d.det_codigo_pago AS idFormaPago, ISNULL(MAX(fp.pag_descrip), '') AS FormaPago, SUM(d.det_valor_pago) AS valor
         FROM #v v

@@ -370,6 +370,7 @@ namespace Solnotra.NorriVo.Empleado
 
             HorariosClaseBll horarioBll = new HorariosClaseBll(objSesion.cdgimnasio);
             TimeSpan horarioClase = horarioBll.GetById(cdhorarioClase).hora.TimeOfDay;
+            DateTime sesion = Convert.ToDateTime(fecha).Date + horarioClase;
 
 
             // se asigna la estructura de la lista
@@ -381,7 +382,7 @@ namespace Solnotra.NorriVo.Empleado
 
             foreach (DataRow dr in asistencia.Rows)
             {
-                if (Convert.ToDateTime(dr["fecha_clase"]).Date == Convert.ToDateTime(fecha).Date && Convert.ToDateTime(dr["fecha_clase"]).TimeOfDay == horarioClase)
+                if (Convert.ToDateTime(dr["fecha_clase"]) == sesion)
                     lstReturn.ImportRow(dr);
             }
 

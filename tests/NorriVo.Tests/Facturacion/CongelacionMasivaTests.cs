@@ -46,12 +46,18 @@ namespace NorriVo.Tests.Facturacion
                 return new[] { congelada, Vence(numero) };
             }
 
+            // A week's courtesy of the plan to the client, given on the courtesies page; its number.
+            string DarCortesia()
+            {
+                return M.Cortesias.guardarAbonado("[{'idPlan':" + Plan + ",'identificacion':'" + Cliente + "','fechaInicio':'" + DateTime.Today.ToString("yyyy-MM-dd") + "','fechaFinal':'" +
+                    DateTime.Today.AddDays(7).ToString("yyyy-MM-dd") + "','observaciones':'cortesia','subTotal':0,'iva':0,'cantidad':1,'idSucursalPlan':" + Sucursal +
+                    ",'nitEmpresa':'','idcomercial':0,'txtTipo':'Cliente','DetalleProductos':[{'codigo':'" + Plan + "','tipoProducto':'Plan','iva':'0','valorUnitario':'0','Cantidad':'1','Total':'0','porcentajeIva':'0'}]}]");
+            }
+
             public string[] CortesiaUnica()
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-CO");
-                string numero = M.Cortesias.guardarAbonado("[{'idPlan':" + Plan + ",'identificacion':'" + Cliente + "','fechaInicio':'" + DateTime.Today.ToString("yyyy-MM-dd") + "','fechaFinal':'" +
-                    DateTime.Today.AddDays(7).ToString("yyyy-MM-dd") + "','observaciones':'cortesia','subTotal':0,'iva':0,'cantidad':1,'idSucursalPlan':" + Sucursal +
-                    ",'nitEmpresa':'','idcomercial':0,'txtTipo':'Cliente','DetalleProductos':[{'codigo':'" + Plan + "','tipoProducto':'Plan','iva':'0','valorUnitario':'0','Cantidad':'1','Total':'0','porcentajeIva':'0'}]}]");
+                string numero = DarCortesia();
                 Func<string> vence = () => M.Cortesias.ConsultaAbonadosFiltro("", "", 0, Cliente, "0", "0").Single().vigencia;
                 Accion("Congelar", numero, DateTime.Today.AddDays(2).ToString("yyyy/MM/dd"), DateTime.Today.AddDays(6).ToString("yyyy/MM/dd"), 5, true);
                 string congelada = vence();
@@ -62,9 +68,7 @@ namespace NorriVo.Tests.Facturacion
             public string[] Cortesias()
             {
                 System.Threading.Thread.CurrentThread.CurrentCulture = new System.Globalization.CultureInfo("es-CO");
-                M.Cortesias.guardarAbonado("[{'idPlan':" + Plan + ",'identificacion':'" + Cliente + "','fechaInicio':'" + DateTime.Today.ToString("yyyy-MM-dd") + "','fechaFinal':'" +
-                    DateTime.Today.AddDays(7).ToString("yyyy-MM-dd") + "','observaciones':'cortesia','subTotal':0,'iva':0,'cantidad':1,'idSucursalPlan':" + Sucursal +
-                    ",'nitEmpresa':'','idcomercial':0,'txtTipo':'Cliente','DetalleProductos':[{'codigo':'" + Plan + "','tipoProducto':'Plan','iva':'0','valorUnitario':'0','Cantidad':'1','Total':'0','porcentajeIva':'0'}]}]");
+                DarCortesia();
                 string congelada = M.Cortesias.GuardarAccionesCongelacionMasiva(Dato("CongelacionMasiva"));
                 var fila = M.Cortesias.ConsultaAbonadosFiltro("", "", 0, Cliente, "0", "0").Single();
                 string detalle = M.Cortesias.CargarDetalleAbonados(Convert.ToInt32(fila.idAbonado));
