@@ -122,6 +122,22 @@ namespace NorriVo.Tests.Clases
         }
 
         [Fact]
+        public void TheClinicalHistorySavesAntecedentsOfTwoTypesThatItsListsShow()
+        {
+            Aparte.Correr(() =>
+            {
+                string marca = new Random().Next(1, 999999).ToString();
+                var sesion = SesionEmpleado.Crear();
+                SesionEmpleado.Entrar(sesion, "/Empleado/ModuloMedico/HistoriaClinica.aspx?id=1&type=2&idClient=1");
+                // "Guardar un antecedente" as the page's form sends it: the signed-in employee's user creates it.
+                Assert.True(Empleado_ModuloMedico_HistoriaClinica.saveAntecedent(new eAntecedent { strDescription = "Asma " + marca, strTable = "tblPersonal", strUser = sesion.Usuario }));
+                Assert.True(Empleado_ModuloMedico_HistoriaClinica.saveAntecedent(new eAntecedent { strDescription = "Diabetes " + marca, strTable = "tblFamily", strUser = sesion.Usuario }));
+                Assert.Single(Empleado_ModuloMedico_HistoriaClinica.getPersonalHistoryMaster(), a => a.value == "Asma " + marca);
+                Assert.Single(Empleado_ModuloMedico_HistoriaClinica.getFamilyBackgroundMaster(), a => a.value == "Diabetes " + marca);
+            });
+        }
+
+        [Fact]
         public void TheClinicalHistoryUpdatesThePatientsData()
         {
             Aparte.Correr(() =>

@@ -132,6 +132,7 @@
 <h4>Antecedentes y maestros</h4>
 <fieldset id="m_saveAntecedent"><legend>Guardar un antecedente</legend>
 <label>Descripción <input type="text" data-parametro="antecedent.strDescription" /></label>
+<input type="hidden" data-parametro="antecedent.strUser" value="<%: ((NorriVo.Core.Session.ObjSession)Session["Empleado"]).Usuario %>" />
 <label>Tipo <select data-parametro="antecedent.strTable"><option value="tblPersonal">Personal</option><option value="tblFamily">Familiar</option><option value="tblSports">Deportivo</option><option value="tblOccupational">Ocupacional</option><option value="tblObjetives">Objetivo</option></select></label>
 <input type="button" value="Guardar antecedente" onclick="consultarInforme('saveAntecedent', '#m_saveAntecedent')" />
 </fieldset>
