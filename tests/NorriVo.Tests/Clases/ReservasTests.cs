@@ -101,6 +101,48 @@ namespace NorriVo.Tests.Clases
         }
 
         [Fact]
+        public void StaffCuposShowTheClassCapacityOfASessionNobodyBookedAndLessItsBookingsOnceBooked()
+        {
+            Aparte.Correr(() =>
+            {
+                // As above: tomorrow's session, or tonight's on a month's last day, so that this month's calendar lists it.
+                DateTime dia = DateTime.Today.AddDays(1);
+                bool ultimoDia = dia.Month != DateTime.Today.Month;
+                if (ultimoDia) dia = DateTime.Today;
+                string desde = ultimoDia ? "23:58" : "07:00", hasta = ultimoDia ? "23:59" : "08:00";
+                int cdclase, cdplusu;
+                int horario = Datos.ClaseConHorario(dia, out cdclase, null, desde, hasta);
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/Calendario.aspx?id=1");
+                var sesion = Empleado_Calendario.GetEvens3(0, cdclase, 0, dia.Month.ToString(), dia.Year.ToString()).Single(e => e.cdhorario_clase == horario);
+                Assert.EndsWith("cupos disponibles 20", Cupos(sesion, cdclase));
+                Assert.True(Empleado_Calendario.GuardarDatosReserva("[{getCedula:'" + cedula + "',getcdhorario_clase:'" + horario + "',getFecha:'" + dia.ToShortDateString() +
+                    "',getClase:'Clase',getIntensidad:'Media',getUbicacion:'0',getHorai:'" + desde + "',getHoraf:'" + hasta + "',getProfesor:'1000000001',getPlanActua:'" + cdplusu + "',getEspecial:'false',getDataType:'Factura'}]").Respuesta);
+                Assert.EndsWith("cupos disponibles 19", Cupos(sesion, cdclase));
+            });
+        }
+
+        /// <summary>What the calendar's "Cupos" shows for the session as the page listed it: the markup's cupos function, run in node
+        /// over the session and cargarDatosClases' answer for it.</summary>
+        private static string Cupos(NorriVo.Core.Helpers.CalendarEvents sesion, int cdclase)
+        {
+            string hora = sesion.start.Replace('T', ' ').Substring(0, 16) + ":00";
+            var lista = Empleado_Calendario.cargarDatosClases("[{getcdclase:'" + cdclase + "',getFechaHora:'" + hora + "',getcdhorario_clase:'" + sesion.cdhorario_clase +
+                "',getFecha:'" + hora + "',getHora:'" + hora + "'}]");
+            string marcado = File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_SolnotraNorriVo/src/Empleado/Reservas/Calendario.aspx"));
+            string guion = Path.GetTempFileName();
+            File.WriteAllText(guion, "var eventos = [" + Newtonsoft.Json.JsonConvert.SerializeObject(sesion) + "], mensaje;\n" +
+                "function metodo(nombre, datos, alTerminar) { alTerminar(" + Newtonsoft.Json.JsonConvert.SerializeObject(lista) + "); }\n" +
+                "function $(s) { return { val: function () { return '" + cdclase + "'; }, text: function (t) { mensaje = t; } }; }\n" +
+                Regex.Match(marcado, @"function cupos\(i\) \{.*?\n  \}", RegexOptions.Singleline).Value + "\ncupos(0); console.log(mensaje);");
+            var node = System.Diagnostics.Process.Start(new System.Diagnostics.ProcessStartInfo("node", guion) { UseShellExecute = false, RedirectStandardOutput = true });
+            string salida = node.StandardOutput.ReadToEnd().Trim();
+            node.WaitForExit();
+            File.Delete(guion);
+            return salida;
+        }
+
+        [Fact]
         public void SessionBookingsListOnlyThatSessionsDateAndHour()
         {
             Aparte.Correr(() =>

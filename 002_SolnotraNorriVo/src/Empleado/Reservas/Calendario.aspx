@@ -127,12 +127,13 @@ Reserva periódica desde <input type="date" id="txtPeriodicaDesde" /> hasta <inp
         cdhorario_clase: String(ev.cdhorario_clase), cdPlusu: '0', typoPlan: 'Factura' }, function (r) { cargarReservas(); $('#divMensaje').text((r || []).join(' / ')); });
     });
   }
-  // The session's free places (cargarDatosClases), and the gym's clients for the identification box (cargarClientes).
+  // The session's free places (cargarDatosClases: a row per taken place, none when nobody booked it, and then the class's
+  // capacity, the session's free and taken places as the list gave them), and the gym's clients for the identification box (cargarClientes).
   function cupos(i) {
     var ev = eventos[i], sesion = (ev.start || '').replace('T', ' ').substring(0, 16) + ':00';
     metodo('cargarDatosClases', { dato: JSON.stringify([{ getcdclase: $('#selClase').val(), getFechaHora: sesion, getcdhorario_clase: String(ev.cdhorario_clase), getFecha: sesion, getHora: sesion }]) },
       function (lista) {
-        var c = (lista || [])[0] || {};
+        var c = (lista || [])[0] || { CUPOS: ev.cupo + ev.cantEst1 };
         $('#divMensaje').text(ev.title + ' ' + sesion + ': cupos disponibles ' + c.CUPOS);
       });
   }
