@@ -1195,13 +1195,16 @@ namespace NorriVo.Core.BLL
 
         /// <summary>
         /// The gym's clients changed on the web that the desktop program has not taken yet
-        /// (bool_modificado_replica true).
+        /// (bool_modificado_replica true), without their photo: the web service answers them as a
+        /// DataTable, which cannot serialize a System.Data.Linq.Binary value.
         /// </summary>
         public List<gim_clientes> listaClientesWebNet(int cdgimnasio)
         {
             using (AbstractEntityDataContext dc = instanciaOBJCn())
             {
-                return dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && c.bool_modificado_replica == true).ToList();
+                List<gim_clientes> clientes = dc.gim_clientes.Where(c => c.cdgimnasio == cdgimnasio && c.bool_modificado_replica == true).ToList();
+                clientes.ForEach(c => c.cli_foto = null);
+                return clientes;
             }
         }
 

@@ -4,6 +4,8 @@ using System.Linq;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using System.Collections.Generic;
+using System.IO;
+using System.Xml.Serialization;
 using Newtonsoft.Json.Linq;
 using Solnotra.NorriVo.Empleado.Informacion;
 using Solnotra.NorriVo.WebServices;
@@ -52,6 +54,22 @@ namespace NorriVo.Tests.Integraciones
             var lista = Empleado_Informacion_Cortesias2.listFacturasFecha(1, 1, filtro);
             Assert.Equal(factura, Convert.ToInt32(lista.Rows.Cast<DataRow>().Single()["plusu_numero_fact"]));
             Assert.Equal("Ana Prueba", lista.Rows[0]["NombreCliente"]);
+        }
+
+        [Fact]
+        public void ClientWithAPhotoChangedOnTheWebGoesToTheDesktop()
+        {
+            string id = "8" + new Random().Next(100000000, 999999999);
+            using (var dc = new AbstractEntityDataContext(1))
+            {
+                // a buyer saved by the shop with a photo (Autoregistro_Shop.SaveClient_SesionDatosCliente: modified for the desktop)
+                dc.gim_clientes.InsertOnSubmit(new gim_clientes { cdgimnasio = 1, cli_identifi = id, cli_nombres = "Foto", cli_primer_apellido = "Tienda", cli_estado = true,
+                    cli_sucursal = 1, cli_foto = new byte[] { 137, 80, 78, 71 }, cli_modificado = 1, bool_modificado_replica = true, TypePersonID = 1, TaxSystemID = 1, bits_replica = "" });
+                dc.SubmitChanges();
+            }
+            var clientes = new WSComunicaNetVigente().InsertarModificarRetornarClienteWEBtoNET(1);
+            new XmlSerializer(typeof(DataTable)).Serialize(new StringWriter(), clientes); // as the SOAP answer writes it
+            Assert.Equal("Foto", clientes.Select("cli_identifi = '" + id + "'").Single()["cli_nombres"]);
         }
 
         [Fact]
