@@ -557,15 +557,17 @@ namespace NorriVo.Core.BLL
                 foreach (gim_entradas_usuarios item in listaIngresos)
                 {
                     gim_entradas_usuarios ingreso = new gim_entradas_usuarios();
-                    // A record that already exists, matched by number and gym, is only marked as
-                    // replicated, with both modified flags cleared, and its other fields are not
-                    // updated. Each match is submitted immediately.
+                    // A record that already exists, matched by number and gym, takes the item's exit
+                    // date and hour and is marked as replicated, with both modified flags cleared; its
+                    // other fields are not updated. Each match is submitted immediately.
                     ingreso = (from p in db.gim_entradas_usuarios
                                where p.enusu_numero == item.enusu_numero && p.cdgimnasio == item.cdgimnasio
                                select p).FirstOrDefault();
 
                     if (ingreso != null)
                     {
+                        ingreso.enusu_fecha_salida = item.enusu_fecha_salida;
+                        ingreso.enusu_hora_salida = item.enusu_hora_salida;
                         ingreso.enusu_modificado = 0;
                         ingreso.bool_modificado_replica = false;
                         db.SubmitChanges();

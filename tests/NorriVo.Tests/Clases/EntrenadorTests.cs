@@ -2,6 +2,7 @@ using System;
 using System.Collections.Generic;
 using System.Linq;
 using NorriVo.Core.BLL;
+using NorriVo.Core.DAL;
 using Solnotra.NorriVo.Empleado.Entrenador;
 using Xunit;
 
@@ -9,7 +10,7 @@ namespace NorriVo.Tests.Clases
 {
     /// <summary>Trainers (job 3 of issue 14): a routine assigned to a client on the trainer's page and listed there;
     /// (issue 28) the masters of muscle groups and exercises saved and read back on their pages; (issue 44) the session
-    /// page finds the entry registered today.</summary>
+    /// page finds the entry registered today; (issue 51) it records the entry's exit.</summary>
     public class EntrenadorTests
     {
         [Fact]
@@ -100,6 +101,31 @@ namespace NorriVo.Tests.Clases
                 Empleado_Entrenador_RealizarPlanEntrenamiento.insertarMarcacion(cedula);
                 // The day's exercises end with "!!!1" when the client has today's entry without exit.
                 Assert.EndsWith("!!!1", Empleado_Entrenador_RealizarPlanEntrenamiento.cargarEjercicioClienteDia("1", cedula, 0));
+            });
+        }
+
+        [Fact]
+        public void TheSessionPageRecordsTheExitOfTodaysEntry()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdplusu;
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                // The exit finds its entry by number and gym, and the page numbers a branch's entries after its highest:
+                // yesterday's entry in branch 1, after every number of the gym, keeps today's clear of other tests' branches.
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    int numero = (ctx.gim_entradas_usuarios.Where(x => x.cdgimnasio == 1).Max(x => (int?)x.enusu_numero) ?? 0) + 1;
+                    ctx.gim_entradas_usuarios.InsertOnSubmit(new gim_entradas_usuarios { cdgimnasio = 1, enusu_numero = numero, enusu_sucursal = 1, enusu_identifi = cedula, enusu_plan = 0,
+                        enusu_fecha_entrada = DateTime.Today.AddDays(-1), enusu_hora_entrada = DateTime.Today.AddDays(-1), bits_replica = "" });
+                    ctx.SubmitChanges();
+                }
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Entrenador/RealizarPlanEntrenamiento.aspx?id=1");
+                Empleado_Entrenador_RealizarPlanEntrenamiento.insertarMarcacion(cedula);
+                Empleado_Entrenador_RealizarPlanEntrenamiento.actualizarMarcacion(cedula);
+                // "Registrar salida" sets the exit on the entry, so the day's exercises end with "!!!0" again.
+                Assert.NotNull(new EntradasUsuarioBll(1).GetUltimoIngresoSalidaIdCliente(cedula, 1).enusu_hora_salida);
+                Assert.EndsWith("!!!0", Empleado_Entrenador_RealizarPlanEntrenamiento.cargarEjercicioClienteDia("1", cedula, 0));
             });
         }
     }
