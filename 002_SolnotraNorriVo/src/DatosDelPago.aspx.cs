@@ -906,7 +906,7 @@ public partial class DatosDelPago : System.Web.UI.Page
                     TipoIdentificacionBll tipoIdentificacionBll = new TipoIdentificacionBll();
 
                     gim_tipo_identificacion tipo = new gim_tipo_identificacion();
-                    ddl_Tipo_Doc.DataSource = tipoIdentificacionBll.ListaTipoIdentificacionByGym(cdgimnasio);
+                    ddl_Tipo_Doc.DataSource = tipoIdentificacionBll.ListaTipoIdentificacionByGym(cdgimnasio).ConvertAll(t => new { tipoiden_equivalencia = t.tipoiden_equivalencia ?? "", t.tipoiden_descripc });
                     ddl_Tipo_Doc.DataValueField = "tipoiden_equivalencia";
                     ddl_Tipo_Doc.DataTextField = "tipoiden_descripc";
                     ddl_Tipo_Doc.DataBind();

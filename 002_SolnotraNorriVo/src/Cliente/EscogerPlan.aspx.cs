@@ -60,7 +60,7 @@ namespace Solnotra.NorriVo.Cliente
                 global::NorriVo.Core.Session.ObjSession objSession = new global::NorriVo.Core.Session.ObjSession();
                 objSession = (global::NorriVo.Core.Session.ObjSession)Session["Cliente"];
 
-                global::NorriVo.Core.DAL.gim_clientes dcCliente = new global::NorriVo.Core.DAL.gim_clientes();
+                global::NorriVo.Core.DAL.gim_clientes dcCliente = new ClientesBll().GetClienteByIdentificacion(objSession.IdentificacionUsuario);
                 if (hdIdPlan.Value == "") throw new Exception("Por favor seleccionar un plan");
                 int planCodigo = Convert.ToInt32(hdIdPlan.Value);
 
@@ -202,6 +202,7 @@ namespace Solnotra.NorriVo.Cliente
             //si es cliente activo, no cobrar inscripcion, no importa el dia que se cortó
                 if (Session["Cliente"] != null)
                 {
+                    objSession = (global::NorriVo.Core.Session.ObjSession)Session["Cliente"];
                     Funciones objFunciones=new Funciones();                                        
                     string mensajePlanActual="";
                     if (Session["RegalarMembresia"] != null)

@@ -82,6 +82,61 @@ namespace NorriVo.Tests.Socios
                 return new[] { valor("hdFoto"), valor("hdMensajeError"), (sucursales.Items.FindByValue(Sucursal.ToString()) != null).ToString() };
             }
 
+            /// <summary>"Pagar" on the plan choice (EscogerPlan) of a member signed in with a pending appointment, the branch's plan chosen:
+            /// the page's message, and the plan, value and start the payment page (Autoregistro/Pago.aspx) is handed.</summary>
+            public string[] Pagar(DateTime cita)
+            {
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    ctx.gim_planes_sucursal.InsertOnSubmit(new gim_planes_sucursal { plansuc_intpkPlan = Plan, plansuc_intpkSucursal = Sucursal, plansuc_floValor = 100000, plansuc_bitActiva = true,
+                        plansuc_bitPuedeIngresar = true, plansuc_modificado = 1, cdgimnasio = 1, plansuc_ventaonline = true, plansuc_ventanuevosclientes = true, plansuc_ventaantiguos = true, bits_replica = "" });
+                    ctx.gim_sucursales.Single(s => s.suc_intpkIdentificacion == Sucursal && s.cdgimnasio == 1).suc_intfkCodigoDianWeb = Sucursal; // its resolution sells online
+                    ctx.SubmitChanges();
+                }
+                new CitasBll(1).insertarCita(new tblCitas { strIdentificacionPaciente = Cliente, strIdentificacionEmpleado = "1000000001", datFechaCita = cita, timHoraInicialCita = new TimeSpan(6, 0, 0),
+                    timHoraFinalCita = new TimeSpan(6, 30, 0), bitCancelada = false, bitAtendida = false, bitActivo = true, intEmpresa = 1, intIdSucursal = Sucursal, strUsuarioCreacion = "Ana", datFechaCreacion = DateTime.Now });
+                string correo = "socio" + Cliente + "@example.com";
+                new UsuariosBll().Insert(new gim_usuarios { usu_documento = Cliente, usu_usuario = correo, usu_contrasena = new NorriVo.Core.Helpers.CryptoMD5().GetMD5("Clave123"),
+                    usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1);
+                var contexto = SesionEmpleado.Entrar(null, "/Cliente/EscogerPlan.aspx?id=1");
+                new Solnotra.NorriVo.AppCode.RegistrarSesion().registrarInicioSesion_Cliente(1, Sucursal, correo);
+                var mensaje = new System.Web.UI.WebControls.HiddenField();
+                var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.Cliente_EscogerPlan>(contexto, "hdMensajeError", mensaje,
+                    "hdIdPlan", new System.Web.UI.WebControls.HiddenField { Value = Plan.ToString() }, "hdIdSucursal", new System.Web.UI.WebControls.HiddenField { Value = Sucursal.ToString() });
+                Integraciones.Pagina.Pulsar(pagina, "lnkPagar_Click");
+                var plan = contexto.Session["Plan_Seleccionado"] as NorriVo.Core.Session.ObjSession;
+                return new[] { mensaje.Value, plan == null ? "" : plan.NombrePlan + "|" + plan.Valor_CI.ToString("0") + "|" + plan.FechaInicio.ToString("yyyy-MM-dd") };
+            }
+
+            /// <summary>The payment data page (PEL/DatosDelPago.aspx) of the member signed in, once the desktop has sent the gym a document
+            /// type without an equivalence: its message, the buyer's mail and names it fills, and the document types it lists.</summary>
+            public string[] DatosDelPago()
+            {
+                var tipo = Integraciones.SincronizacionCatalogosTests.Fila("gim_tipo_identificacion", (typeof(int), "tipoiden_codigo"), (typeof(string), "tipoiden_descripc"));
+                tipo.Rows[0]["tipoiden_codigo"] = new Random().Next(10000, 30000); tipo.Rows[0]["tipoiden_descripc"] = "PASAPORTE";
+                new Solnotra.NorriVo.WebServices.WSComunicaNetVigente().InsertarModificarRetornarTipoIDs(tipo, 1);
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    var cliente = ctx.gim_clientes.Single(c => c.cli_identifi == Cliente && c.cdgimnasio == 1); // the address and phones the sign-up asks for
+                    cliente.cli_direccio = "Calle 1 # 2-3"; cliente.cli_celular = "3001234567"; cliente.cli_telefono = "6041234567";
+                    ctx.SubmitChanges();
+                }
+                string correo = "socio" + Cliente + "@example.com";
+                new UsuariosBll().Insert(new gim_usuarios { usu_documento = Cliente, usu_usuario = correo, usu_contrasena = new NorriVo.Core.Helpers.CryptoMD5().GetMD5("Clave123"),
+                    usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1);
+                var contexto = SesionEmpleado.Entrar(null, "/PEL/DatosDelPago.aspx?TipoPago=U&id=1");
+                new Solnotra.NorriVo.AppCode.RegistrarSesion().registrarInicioSesion_Cliente(1, Sucursal, correo);
+                var pagina = Integraciones.Pagina.Crear<global::DatosDelPago>(contexto);
+                Func<string, object> control = n => typeof(global::DatosDelPago).GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina);
+                foreach (var campo in typeof(global::DatosDelPago).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Where(c => typeof(System.Web.UI.Control).IsAssignableFrom(c.FieldType) && !c.FieldType.IsAbstract))
+                    campo.SetValue(pagina, Activator.CreateInstance(campo.FieldType));
+                typeof(global::DatosDelPago).GetMethod("cargarDatos", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(pagina, new object[] { Cliente, 1 });
+                var tipos = (System.Web.UI.WebControls.DropDownList)control("ddl_Tipo_Doc");
+                return new[] { ((System.Web.UI.WebControls.Label)control("lblMensaje")).Text, ((System.Web.UI.WebControls.TextBox)control("txt_Correo")).Text,
+                    ((System.Web.UI.WebControls.TextBox)control("txt_Nombres")).Text, (tipos.Items.FindByText("PASAPORTE") != null) + "|" + tipos.Items.FindByText("CEDULA DE CIUDADANIA")?.Value };
+            }
+
             /// <summary>"Mi cuenta" of the member signed in (the session the members' sign-in stores) with the plan sold: the status and
             /// the message, as its Page_Load fills them.</summary>
             public string[] MiCuenta()
@@ -134,6 +189,25 @@ namespace NorriVo.Tests.Socios
         public void ThePlanChoiceOpensWithTheMembersStoredPhotoAndListsTheBranches()
         {
             Assert.Equal(new[] { "AQID", "", "True" }, EnPagina(p => p.EscogerPlan()));
+        }
+
+        [Fact]
+        public void PayOnThePlanChoiceHandsThePaymentPageThePlanStartingOnTheAppointmentsDate()
+        {
+            DateTime cita = DateTime.Today.AddDays(new Random().Next(1, 5000));
+            var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.Pagar(cita)).ToArray());
+            Assert.Equal("", r[1]);
+            Assert.Equal("MES " + r[0] + "|100000|" + cita.ToString("yyyy-MM-dd"), r[2]);
+        }
+
+        [Fact]
+        public void PaymentDataPageFillsTheBuyerOnceTheGymHasADocumentTypeWithoutEquivalence()
+        {
+            var r = EnPagina(p => new[] { p.Cliente }.Concat(p.DatosDelPago()).ToArray());
+            Assert.Equal("", r[1]);
+            Assert.Equal(r[0] + "@correo.co", r[2]);
+            Assert.Equal("Ana", r[3]);
+            Assert.Equal("True|CC", r[4]);
         }
 
         [Fact]
