@@ -83,20 +83,11 @@ namespace NorriVo.Tests.Clases
         {
             Aparte.Correr(() =>
             {
-                // As below: tomorrow's session, or tonight's on a month's last day, so that ReservarEmpleado lists it.
-                DateTime dia = DateTime.Today.AddDays(1);
-                bool ultimoDia = dia.Month != DateTime.Today.Month;
-                if (ultimoDia) dia = DateTime.Today;
-                string desde = ultimoDia ? "23:58" : "07:00", hasta = ultimoDia ? "23:59" : "08:00";
-                int cdclase, cdplusu;
-                int horario = Datos.ClaseConHorario(dia, out cdclase, null, desde, hasta);
-                string cedula = Datos.ClienteConPlan(out cdplusu);
-                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/Calendario.aspx?id=1");
-                Assert.True(Empleado_Calendario.GuardarDatosReserva("[{getCedula:'" + cedula + "',getcdhorario_clase:'" + horario + "',getFecha:'" + dia.ToShortDateString() +
-                    "',getClase:'Clase',getIntensidad:'Media',getUbicacion:'0',getHorai:'" + desde + "',getHoraf:'" + hasta + "',getProfesor:'1000000001',getPlanActua:'" + cdplusu + "',getEspecial:'false',getDataType:'Factura'}]").Respuesta);
+                var sesion = new SesionDelMes();
+                Assert.True(sesion.Reservar());
                 SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/ReservarEmpleado.aspx?id=1");
                 // The class's capacity (20) less its one active booking.
-                Assert.Equal(19, Empleado_Reservas_ReservarEmpleado.GetEvens(cdclase, -1).Single(e => e.cdhorario_clase == horario).cupo);
+                Assert.Equal(19, Empleado_Reservas_ReservarEmpleado.GetEvens(sesion.Clase, -1).Single(e => e.cdhorario_clase == sesion.Horario).cupo);
             });
         }
 
@@ -105,21 +96,37 @@ namespace NorriVo.Tests.Clases
         {
             Aparte.Correr(() =>
             {
-                // As above: tomorrow's session, or tonight's on a month's last day, so that this month's calendar lists it.
-                DateTime dia = DateTime.Today.AddDays(1);
-                bool ultimoDia = dia.Month != DateTime.Today.Month;
-                if (ultimoDia) dia = DateTime.Today;
-                string desde = ultimoDia ? "23:58" : "07:00", hasta = ultimoDia ? "23:59" : "08:00";
-                int cdclase, cdplusu;
-                int horario = Datos.ClaseConHorario(dia, out cdclase, null, desde, hasta);
-                string cedula = Datos.ClienteConPlan(out cdplusu);
+                var sesion = new SesionDelMes();
                 SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/Calendario.aspx?id=1");
-                var sesion = Empleado_Calendario.GetEvens3(0, cdclase, 0, dia.Month.ToString(), dia.Year.ToString()).Single(e => e.cdhorario_clase == horario);
-                Assert.EndsWith("cupos disponibles 20", Cupos(sesion, cdclase));
-                Assert.True(Empleado_Calendario.GuardarDatosReserva("[{getCedula:'" + cedula + "',getcdhorario_clase:'" + horario + "',getFecha:'" + dia.ToShortDateString() +
-                    "',getClase:'Clase',getIntensidad:'Media',getUbicacion:'0',getHorai:'" + desde + "',getHoraf:'" + hasta + "',getProfesor:'1000000001',getPlanActua:'" + cdplusu + "',getEspecial:'false',getDataType:'Factura'}]").Respuesta);
-                Assert.EndsWith("cupos disponibles 19", Cupos(sesion, cdclase));
+                var listada = Empleado_Calendario.GetEvens3(0, sesion.Clase, 0, sesion.Dia.Month.ToString(), sesion.Dia.Year.ToString()).Single(e => e.cdhorario_clase == sesion.Horario);
+                Assert.EndsWith("cupos disponibles 20", Cupos(listada, sesion.Clase));
+                Assert.True(sesion.Reservar());
+                Assert.EndsWith("cupos disponibles 19", Cupos(listada, sesion.Clase));
             });
+        }
+
+        /// <summary>A class's session of this month whose booking window is open (tomorrow 07:00-08:00, or tonight 23:58-23:59 on a month's
+        /// last day, so that this month's calendar and ReservarEmpleado list it) and a client with a plan.</summary>
+        private class SesionDelMes
+        {
+            public readonly DateTime Dia = DateTime.Today.AddDays(1);
+            public readonly string Desde = "07:00", Hasta = "08:00", Cedula;
+            public readonly int Clase, Horario, PlanDelCliente;
+
+            public SesionDelMes()
+            {
+                if (Dia.Month != DateTime.Today.Month) { Dia = DateTime.Today; Desde = "23:58"; Hasta = "23:59"; }
+                Horario = Datos.ClaseConHorario(Dia, out Clase, null, Desde, Hasta);
+                Cedula = Datos.ClienteConPlan(out PlanDelCliente);
+            }
+
+            /// <summary>The client booked on the session as the staff calendar's "Confirmar reserva" books: whether it answers done.</summary>
+            public bool Reservar()
+            {
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/Calendario.aspx?id=1");
+                return Empleado_Calendario.GuardarDatosReserva("[{getCedula:'" + Cedula + "',getcdhorario_clase:'" + Horario + "',getFecha:'" + Dia.ToShortDateString() +
+                    "',getClase:'Clase',getIntensidad:'Media',getUbicacion:'0',getHorai:'" + Desde + "',getHoraf:'" + Hasta + "',getProfesor:'1000000001',getPlanActua:'" + PlanDelCliente + "',getEspecial:'false',getDataType:'Factura'}]").Respuesta;
+            }
         }
 
         /// <summary>What the calendar's "Cupos" shows for the session as the page listed it: the markup's cupos function, run in node

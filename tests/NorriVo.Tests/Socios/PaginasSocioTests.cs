@@ -68,11 +68,7 @@ namespace NorriVo.Tests.Socios
                     ctx.gim_clientes.Single(c => c.cli_identifi == Cliente && c.cdgimnasio == 1).cli_foto = new System.Data.Linq.Binary(new byte[] { 1, 2, 3 });
                     ctx.SubmitChanges();
                 }
-                string correo = "socio" + Cliente + "@example.com";
-                new UsuariosBll().Insert(new gim_usuarios { usu_documento = Cliente, usu_usuario = correo, usu_contrasena = new NorriVo.Core.Helpers.CryptoMD5().GetMD5("Clave123"),
-                    usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1);
-                var contexto = SesionEmpleado.Entrar(null, "/Cliente/EscogerPlan.aspx?id=1");
-                new Solnotra.NorriVo.AppCode.RegistrarSesion().registrarInicioSesion_Cliente(1, Sucursal, correo);
+                var contexto = EntrarSocio("/Cliente/EscogerPlan.aspx?id=1");
                 var sucursales = new System.Web.UI.WebControls.DropDownList();
                 var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.Cliente_EscogerPlan>(contexto, "hdFoto", new System.Web.UI.WebControls.HiddenField(),
                     "hdMensajeError", new System.Web.UI.WebControls.HiddenField(), "txtNombreCliente", new System.Web.UI.WebControls.TextBox(), "ddlSucursales", sucursales);
@@ -95,11 +91,7 @@ namespace NorriVo.Tests.Socios
                 }
                 new CitasBll(1).insertarCita(new tblCitas { strIdentificacionPaciente = Cliente, strIdentificacionEmpleado = "1000000001", datFechaCita = cita, timHoraInicialCita = new TimeSpan(6, 0, 0),
                     timHoraFinalCita = new TimeSpan(6, 30, 0), bitCancelada = false, bitAtendida = false, bitActivo = true, intEmpresa = 1, intIdSucursal = Sucursal, strUsuarioCreacion = "Ana", datFechaCreacion = DateTime.Now });
-                string correo = "socio" + Cliente + "@example.com";
-                new UsuariosBll().Insert(new gim_usuarios { usu_documento = Cliente, usu_usuario = correo, usu_contrasena = new NorriVo.Core.Helpers.CryptoMD5().GetMD5("Clave123"),
-                    usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1);
-                var contexto = SesionEmpleado.Entrar(null, "/Cliente/EscogerPlan.aspx?id=1");
-                new Solnotra.NorriVo.AppCode.RegistrarSesion().registrarInicioSesion_Cliente(1, Sucursal, correo);
+                var contexto = EntrarSocio("/Cliente/EscogerPlan.aspx?id=1");
                 var mensaje = new System.Web.UI.WebControls.HiddenField();
                 var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.Cliente_EscogerPlan>(contexto, "hdMensajeError", mensaje,
                     "hdIdPlan", new System.Web.UI.WebControls.HiddenField { Value = Plan.ToString() }, "hdIdSucursal", new System.Web.UI.WebControls.HiddenField { Value = Sucursal.ToString() });
@@ -121,20 +113,34 @@ namespace NorriVo.Tests.Socios
                     cliente.cli_direccio = "Calle 1 # 2-3"; cliente.cli_celular = "3001234567"; cliente.cli_telefono = "6041234567";
                     ctx.SubmitChanges();
                 }
-                string correo = "socio" + Cliente + "@example.com";
-                new UsuariosBll().Insert(new gim_usuarios { usu_documento = Cliente, usu_usuario = correo, usu_contrasena = new NorriVo.Core.Helpers.CryptoMD5().GetMD5("Clave123"),
-                    usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1);
-                var contexto = SesionEmpleado.Entrar(null, "/PEL/DatosDelPago.aspx?TipoPago=U&id=1");
-                new Solnotra.NorriVo.AppCode.RegistrarSesion().registrarInicioSesion_Cliente(1, Sucursal, correo);
+                var contexto = EntrarSocio("/PEL/DatosDelPago.aspx?TipoPago=U&id=1");
                 var pagina = Integraciones.Pagina.Crear<global::DatosDelPago>(contexto);
                 Func<string, object> control = n => typeof(global::DatosDelPago).GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina);
-                foreach (var campo in typeof(global::DatosDelPago).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Where(c => typeof(System.Web.UI.Control).IsAssignableFrom(c.FieldType) && !c.FieldType.IsAbstract))
-                    campo.SetValue(pagina, Activator.CreateInstance(campo.FieldType));
+                Controles(pagina);
                 typeof(global::DatosDelPago).GetMethod("cargarDatos", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(pagina, new object[] { Cliente, 1 });
                 var tipos = (System.Web.UI.WebControls.DropDownList)control("ddl_Tipo_Doc");
                 return new[] { ((System.Web.UI.WebControls.Label)control("lblMensaje")).Text, ((System.Web.UI.WebControls.TextBox)control("txt_Correo")).Text,
                     ((System.Web.UI.WebControls.TextBox)control("txt_Nombres")).Text, (tipos.Items.FindByText("PASAPORTE") != null) + "|" + tipos.Items.FindByText("CEDULA DE CIUDADANIA")?.Value };
+            }
+
+            /// <summary>The member signs in as the members' sign-in stores the session (a user of the client's document) and opens the page:
+            /// the page's request.</summary>
+            private System.Web.HttpContext EntrarSocio(string ruta)
+            {
+                string correo = "socio" + Cliente + "@example.com";
+                new UsuariosBll().Insert(new gim_usuarios { usu_documento = Cliente, usu_usuario = correo, usu_contrasena = new NorriVo.Core.Helpers.CryptoMD5().GetMD5("Clave123"),
+                    usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1);
+                var contexto = SesionEmpleado.Entrar(null, ruta);
+                new Solnotra.NorriVo.AppCode.RegistrarSesion().registrarInicioSesion_Cliente(1, Sucursal, correo);
+                return contexto;
+            }
+
+            /// <summary>Each control of the page as its markup makes it.</summary>
+            private static void Controles(System.Web.UI.Page pagina)
+            {
+                foreach (var campo in pagina.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
+                    .Where(c => typeof(System.Web.UI.Control).IsAssignableFrom(c.FieldType) && !c.FieldType.IsAbstract))
+                    campo.SetValue(pagina, Activator.CreateInstance(campo.FieldType));
             }
 
             /// <summary>"Mi cuenta" of the member signed in (the session the members' sign-in stores) with the plan sold: the status and
@@ -142,16 +148,9 @@ namespace NorriVo.Tests.Socios
             public string[] MiCuenta()
             {
                 Vender();
-                string correo = "socio" + Cliente + "@example.com";
-                new UsuariosBll().Insert(new gim_usuarios { usu_documento = Cliente, usu_usuario = correo, usu_contrasena = new NorriVo.Core.Helpers.CryptoMD5().GetMD5("Clave123"),
-                    usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1);
-                var contexto = SesionEmpleado.Entrar(null, "/Cliente/MiCuenta.aspx?id=1");
-                new Solnotra.NorriVo.AppCode.RegistrarSesion().registrarInicioSesion_Cliente(1, Sucursal, correo);
+                var contexto = EntrarSocio("/Cliente/MiCuenta.aspx?id=1");
                 var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.Cliente_MiCuenta>(contexto);
-                // Each control of the page as its markup makes it.
-                foreach (var campo in typeof(Solnotra.NorriVo.Cliente.Cliente_MiCuenta).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Where(c => typeof(System.Web.UI.Control).IsAssignableFrom(c.FieldType) && !c.FieldType.IsAbstract))
-                    campo.SetValue(pagina, Activator.CreateInstance(campo.FieldType));
+                Controles(pagina);
                 Integraciones.Pagina.Pulsar(pagina, "Page_Load");
                 Func<string, string> texto = n => ((System.Web.UI.WebControls.Label)typeof(Solnotra.NorriVo.Cliente.Cliente_MiCuenta)
                     .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Text;
