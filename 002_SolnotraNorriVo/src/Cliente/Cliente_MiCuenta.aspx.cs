@@ -146,7 +146,7 @@ namespace Solnotra.NorriVo.Cliente
                 // Passing false avoids ending the response with ThreadAbortException inside the
                 // try. The rest of the page lifecycle therefore still runs after the redirect is
                 // queued.
-                Response.Redirect(ResolveUrl("~/Autoregistro/Pago.aspx?Tipo=PAD"), false);
+                Response.Redirect(ResolveUrl("~/Autoregistro/Pago.aspx?Tipo=PAD&id=" + ots.cdgimnasio), false);
 
             }
             catch (System.Exception ex)
@@ -705,7 +705,7 @@ namespace Solnotra.NorriVo.Cliente
             // session.
             Session["PlanUsuario"] = null;
 
-            Response.Redirect(ResolveUrl("~/Autoregistro/Pago.aspx"), false);
+            Response.Redirect(ResolveUrl("~/Autoregistro/Pago.aspx?id=" + ots.cdgimnasio), false);
         }
     }
 }

@@ -140,7 +140,7 @@ namespace Solnotra.NorriVo.Cliente
 
                 Session["ListaValores"] = null;
 
-                Response.Redirect(this.ResolveUrl("~/Autoregistro/Pago.aspx"), false);
+                Response.Redirect(this.ResolveUrl("~/Autoregistro/Pago.aspx?id=" + objSession.cdgimnasio), false);
 
             }
             catch (Exception ex)

@@ -301,7 +301,7 @@ namespace Solnotra.NorriVo.Empresa
                 crearSessionPlan();
                 // Passing false avoids ending the request with a thread abort, which the
                 // surrounding catch would report as an error.
-                Response.Redirect(ResolveUrl("~/Autoregistro/Pago.aspx"), false);
+                Response.Redirect(ResolveUrl("~/Autoregistro/Pago.aspx?id=" + ((ObjSession)Session["Empresa"]).cdgimnasio), false);
             }
             catch (Exception ex)
             {

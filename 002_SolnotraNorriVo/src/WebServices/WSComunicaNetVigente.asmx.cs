@@ -1835,6 +1835,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.bool_modificado_replica = row.Field<bool?>("bool_modificado_replica");
                     column.plusu_puntosdisponibles = row.Field<int?>("plusu_puntosdisponibles");
                     column.plusu_com_numero = row.Field<int?>("plusu_com_numero");
+                    column.plusu_fkdia_codigo = row.Field<int?>("plusu_fkdia_codigo");
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                     comando.GuardarPlanesUsuariosEspeciales(competencias);
