@@ -65,4 +65,9 @@
   <asp:LinkButton ID="btn_Cancelar" runat="server" Text="Cancelar" OnClick="btn_Cancelar_Click"></asp:LinkButton>
   <asp:LinkButton ID="btn_ConfirmarPago" runat="server" Text="Confirmar pago" OnClick="btn_ConfirmarPago_Click"></asp:LinkButton>
 </div>
+<script type="text/javascript">
+  // cargarDatos leaves the buyer's document type (its equivalence code) in tipoIdentifi: the list shows it until the buyer picks one.
+  $(function () { var t = $('#<%= ddl_Tipo_Doc.ClientID %>'), v = $('#<%= tipoIdentifi.ClientID %>').val();
+    if (t.val() == '0' && t.find('option').filter(function () { return this.value == v; }).length) t.val(v); });
+</script>
 </asp:Content>

@@ -79,7 +79,7 @@ namespace NorriVo.Tests.Socios
             }
 
             /// <summary>"Pagar" on the plan choice (EscogerPlan) of a member signed in with a pending appointment, the branch's plan chosen:
-            /// the page's message, and the plan, value and start the payment page (Autoregistro/Pago.aspx) is handed.</summary>
+            /// the page's message, the plan, value and start the payment page is handed, and the address it goes to.</summary>
             public string[] Pagar(DateTime cita)
             {
                 using (var ctx = new AbstractEntityDataContext())
@@ -97,7 +97,8 @@ namespace NorriVo.Tests.Socios
                     "hdIdPlan", new System.Web.UI.WebControls.HiddenField { Value = Plan.ToString() }, "hdIdSucursal", new System.Web.UI.WebControls.HiddenField { Value = Sucursal.ToString() });
                 Integraciones.Pagina.Pulsar(pagina, "lnkPagar_Click");
                 var plan = contexto.Session["Plan_Seleccionado"] as NorriVo.Core.Session.ObjSession;
-                return new[] { mensaje.Value, plan == null ? "" : plan.NombrePlan + "|" + plan.Valor_CI.ToString("0") + "|" + plan.FechaInicio.ToString("yyyy-MM-dd") };
+                return new[] { mensaje.Value, plan == null ? "" : plan.NombrePlan + "|" + plan.Valor_CI.ToString("0") + "|" + plan.FechaInicio.ToString("yyyy-MM-dd"),
+                               contexto.Response.RedirectLocation };
             }
 
             /// <summary>The payment data page (PEL/DatosDelPago.aspx) of the member signed in, once the desktop has sent the gym a document
@@ -197,6 +198,7 @@ namespace NorriVo.Tests.Socios
             var r = EnPagina(p => new[] { p.Sucursal.ToString() }.Concat(p.Pagar(cita)).ToArray());
             Assert.Equal("", r[1]);
             Assert.Equal("MES " + r[0] + "|100000|" + cita.ToString("yyyy-MM-dd"), r[2]);
+            Assert.Equal("/Autoregistro/Pago.aspx?id=1", r[3]); // the gym, which the payment page's Siguiente hands DatosDelPago
         }
 
         [Fact]
