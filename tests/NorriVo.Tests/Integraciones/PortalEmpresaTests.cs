@@ -67,6 +67,29 @@ namespace NorriVo.Tests.Integraciones
         }
 
         [Fact]
+        public void CompanysPagarOpensThePaymentPageOfItsGym()
+        {
+            string id = ServiciosWebTests.Cliente(), nit = "903" + new Random().Next(100000, 999999);
+            using (var dc = new AbstractEntityDataContext(1))
+            {
+                dc.gim_empresasclientes.InsertOnSubmit(new gim_empresasclientes { cdgimnasio = 1, emprcli_strNit = nit, RealNIT = nit, emprcli_strNombre = "Empresa " + nit,
+                    emprcli_strEmail = "empresa" + nit + "@example.com", emprcli_intnumempleados = 5, emprcli_modificado = 1, TypePersonID = 1, bits_replica = "" });
+                dc.SubmitChanges();
+            }
+            // the beneficiary past the sign-up's appointment (step 4, as ReservarCita records it), saved and selected as the list page saves him
+            new PasosRegistroBll(1).InsertarPaso(id + "@norrivo.local", 1, 4, "~/Autoregistro/Enrolamiento.aspx?id=1");
+            new BeneficiariosEmpresaClienteBll(1).Insert(new gim_BeneficiariosEmpresaCliente { cdgimnasio = 1, ben_dtmFechaRegistro = DateTime.Now, ben_intSucursal = 1, ben_modificado = 1,
+                ben_Seleccionado = true, ben_strIdentificacionBeneficiario = id, ben_strIdentificacionEmpleado = "E" + id, ben_strNitEmpresa = nit, ben_intPlan = 1 });
+            var contexto = Pagina.Entrar("/Empresa/ListaBeneficiarios.aspx", "Empresa", new ObjSession { cdgimnasio = 1, IdSucursal = 1, IdentificacionUsuario = nit, NumEmpleados = 5 });
+            var mensaje = new Label();
+            Pagina.Pulsar(Pagina.Crear<ListaBeneficiarios>(contexto, "lblMensaje", mensaje, "txt_Fecha", new TextBox { Text = DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") }), "btn_Pagar_Click");
+            Assert.Equal("", mensaje.Text);
+            // the payment page's Siguiente builds DatosDelPago's address from this id
+            Assert.Equal("/Autoregistro/Pago.aspx?id=1", contexto.Response.RedirectLocation);
+            Assert.Equal("EMPRESA CLIENTE", ((ObjSession)contexto.Session["Plan_Seleccionado"]).TipoCompra);
+        }
+
+        [Fact]
         public void TheGymsOwnSessionWithoutAUserOpensTheCompanyHome()
         {
             // the shop's entry (Autoregistro/Shop_inicioSesion.aspx?id=1) keeps the gym's session under "Empresa", with no user
