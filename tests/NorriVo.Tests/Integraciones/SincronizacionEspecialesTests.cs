@@ -59,6 +59,17 @@ namespace NorriVo.Tests.Integraciones
         }
 
         [Fact]
+        public void CourtesyFromTheDesktopsArrayOperationKeepsItsDianCodeForTheMembersHome()
+        {
+            string cliente = ServiciosWebTests.Cliente();
+            double factura = azar.Next(100000, 999999);
+            new WSComunicaNetVigente().InsertarModificarRetornarPlanesUsuariosEspeciales(Cortesia(factura, cliente, DateTime.Today.AddDays(7)), 1);
+            // the member's home lists the month's courtesies from here (ConsultaCortesiasCliente) and converts the DIAN code
+            var lista = new PlanesUsuarioBll(1).dtCortesiasCliente(cliente, 1, DateTime.Today, DateTime.Today);
+            Assert.Equal(1, Convert.ToInt32(lista.Rows.Cast<DataRow>().Single()["iddian"].ToString()));
+        }
+
+        [Fact]
         public void PointsFromTheDesktopAreAddedThenUpdated()
         {
             int transaccion = azar.Next(100000000, 999999999);
