@@ -158,15 +158,14 @@ namespace Solnotra.NorriVo.Cliente
         }
 
         /// <summary>
-        /// Session["Cliente"] is read here but not used. The handler only sends the member to the
-        /// registration page.
+        /// The handler only sends the member to the registration page of the session's gym.
         /// </summary>
         protected void lnkbtn_ComprarRenovar_Click(object sender, EventArgs e)
         {
             NorriVo.Core.Session.ObjSession ots = new NorriVo.Core.Session.ObjSession();
             ots = (NorriVo.Core.Session.ObjSession)Session["Cliente"];
 
-            Response.Redirect(ResolveUrl("~/Autoregistro/Registro.aspx"), false);
+            Response.Redirect(ResolveUrl("~/Autoregistro/Registro.aspx?id=" + ots.cdgimnasio), false);
         }
 
         protected void btn_Cancelar_Click(object sender, EventArgs e)
@@ -578,6 +577,7 @@ namespace Solnotra.NorriVo.Cliente
         private void crearSessionPago()
         {
             NorriVo.Core.Session.ObjSession ots = new NorriVo.Core.Session.ObjSession();
+            ots = (NorriVo.Core.Session.ObjSession)Session["Cliente"];
             NorriVo.Core.DAL.gim_planes_usuario ent = new NorriVo.Core.DAL.gim_planes_usuario();
             // Without a stored plan there is nothing to renew, so the member goes to registration.
             ent = (NorriVo.Core.DAL.gim_planes_usuario)Session["PlanUsuario"];
@@ -586,7 +586,7 @@ namespace Solnotra.NorriVo.Cliente
 
             if (ent == null)
             {
-                Response.Redirect(ResolveUrl("~/Autoregistro/Registro.aspx"), false);
+                Response.Redirect(ResolveUrl("~/Autoregistro/Registro.aspx?id=" + ots.cdgimnasio), false);
                 return;
             }
             NorriVo.Core.BLL.PEL_CobrosRecurrentesBll bll_cuentasRec = new NorriVo.Core.BLL.PEL_CobrosRecurrentesBll();

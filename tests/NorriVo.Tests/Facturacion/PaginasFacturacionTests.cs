@@ -44,9 +44,9 @@ namespace NorriVo.Tests.Facturacion
                 SesionEmpleado.EntrarConLaConfiguracion(SesionEmpleado.Crear(1, Sucursal), "/Empleado/Modulo/Facturacion.aspx?id=1");
             }
 
-            public string Vender()
+            public string Vender(DateTime? inicio = null, DateTime? vencimiento = null)
             {
-                string hoy = DateTime.Today.ToString("dd/MM/yyyy"), mes = DateTime.Today.AddMonths(1).ToString("dd/MM/yyyy");
+                string hoy = (inicio ?? DateTime.Today).ToString("dd/MM/yyyy"), mes = (vencimiento ?? DateTime.Today.AddMonths(1)).ToString("dd/MM/yyyy");
                 return M.Empleado_Modulo_Facturacion.GuardarFacturaGeneral("[{'dato':[{'getidentificacion':'" + Cliente + "','getidplan':" + Plan + ",'getsucursalplan':'" + Sucursal +
                     "','getComercial':'0','getfechainicio':'" + hoy + "','getfechavcto':'" + mes + "','getvalor':'100000','getiva':'19000','getdescuento':'0,00','getdescripcion':'','getmotivo':'FACTURA'," +
                     "'getmotivodesc':'','getusuariodescCC':'','getcantidad':'1','getEmpresa':'0','getAutorizacion':'','getglo_cambioPlan':false,'getBitBolsaDinero':false}]," +

@@ -82,13 +82,7 @@ namespace NorriVo.Tests.Socios
             /// the page's message, and the plan, value and start the payment page (Autoregistro/Pago.aspx) is handed.</summary>
             public string[] Pagar(DateTime cita)
             {
-                using (var ctx = new AbstractEntityDataContext())
-                {
-                    ctx.gim_planes_sucursal.InsertOnSubmit(new gim_planes_sucursal { plansuc_intpkPlan = Plan, plansuc_intpkSucursal = Sucursal, plansuc_floValor = 100000, plansuc_bitActiva = true,
-                        plansuc_bitPuedeIngresar = true, plansuc_modificado = 1, cdgimnasio = 1, plansuc_ventaonline = true, plansuc_ventanuevosclientes = true, plansuc_ventaantiguos = true, bits_replica = "" });
-                    ctx.gim_sucursales.Single(s => s.suc_intpkIdentificacion == Sucursal && s.cdgimnasio == 1).suc_intfkCodigoDianWeb = Sucursal; // its resolution sells online
-                    ctx.SubmitChanges();
-                }
+                VentaEnLinea();
                 new CitasBll(1).insertarCita(new tblCitas { strIdentificacionPaciente = Cliente, strIdentificacionEmpleado = "1000000001", datFechaCita = cita, timHoraInicialCita = new TimeSpan(6, 0, 0),
                     timHoraFinalCita = new TimeSpan(6, 30, 0), bitCancelada = false, bitAtendida = false, bitActivo = true, intEmpresa = 1, intIdSucursal = Sucursal, strUsuarioCreacion = "Ana", datFechaCreacion = DateTime.Now });
                 var contexto = EntrarSocio("/Cliente/EscogerPlan.aspx?id=1");
@@ -98,6 +92,18 @@ namespace NorriVo.Tests.Socios
                 Integraciones.Pagina.Pulsar(pagina, "lnkPagar_Click");
                 var plan = contexto.Session["Plan_Seleccionado"] as NorriVo.Core.Session.ObjSession;
                 return new[] { mensaje.Value, plan == null ? "" : plan.NombrePlan + "|" + plan.Valor_CI.ToString("0") + "|" + plan.FechaInicio.ToString("yyyy-MM-dd") };
+            }
+
+            /// <summary>The branch sells the plan online at 100000, with its resolution.</summary>
+            private void VentaEnLinea()
+            {
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    ctx.gim_planes_sucursal.InsertOnSubmit(new gim_planes_sucursal { plansuc_intpkPlan = Plan, plansuc_intpkSucursal = Sucursal, plansuc_floValor = 100000, plansuc_bitActiva = true,
+                        plansuc_bitPuedeIngresar = true, plansuc_modificado = 1, cdgimnasio = 1, plansuc_ventaonline = true, plansuc_ventanuevosclientes = true, plansuc_ventaantiguos = true, bits_replica = "" });
+                    ctx.gim_sucursales.Single(s => s.suc_intpkIdentificacion == Sucursal && s.cdgimnasio == 1).suc_intfkCodigoDianWeb = Sucursal; // its resolution sells online
+                    ctx.SubmitChanges();
+                }
             }
 
             /// <summary>The payment data page (PEL/DatosDelPago.aspx) of the member signed in, once the desktop has sent the gym a document
@@ -155,6 +161,24 @@ namespace NorriVo.Tests.Socios
                 Func<string, string> texto = n => ((System.Web.UI.WebControls.Label)typeof(Solnotra.NorriVo.Cliente.Cliente_MiCuenta)
                     .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Text;
                 return new[] { texto("lblMensaje"), texto("lbl_Plan"), texto("lbl_NumFactura") };
+            }
+
+            /// <summary>"Mi cuenta" of the member signed in, whose plan the billing page sold starting after its expiry (late, as Mi cuenta
+            /// counts it): the message and status, and where "PONERME AL DÍA" and "RENOVAR PLAN" send the member.</summary>
+            public string[] MiCuentaPonermeAlDiaYRenovar()
+            {
+                VentaEnLinea();
+                Vender(DateTime.Today.AddDays(40), DateTime.Today.AddDays(10));
+                var contexto = EntrarSocio("/Cliente/MiCuenta.aspx?id=1");
+                var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.Cliente_MiCuenta>(contexto);
+                Controles(pagina);
+                Integraciones.Pagina.Pulsar(pagina, "Page_Load");
+                Func<string, string> texto = n => ((System.Web.UI.WebControls.Label)typeof(Solnotra.NorriVo.Cliente.Cliente_MiCuenta)
+                    .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Text;
+                Integraciones.Pagina.Pulsar(pagina, "lnkbtn_PonermeAlDia_Click");
+                string alDia = contexto.Response.RedirectLocation;
+                Integraciones.Pagina.Pulsar(pagina, "lnkbtn_ComprarRenovar_Click");
+                return new[] { texto("lblMensaje"), texto("lbl_Estado"), alDia, contexto.Response.RedirectLocation };
             }
         }
 
@@ -216,6 +240,12 @@ namespace NorriVo.Tests.Socios
             Assert.Equal("", r[1]);
             Assert.Equal("MES " + r[0] + " Sede " + r[0], r[2]);
             Assert.Equal("#1", r[3].Trim());
+        }
+
+        [Fact]
+        public void MiCuentasCatchUpAndRenewalOpenThePaymentStepsWithTheMembersGym()
+        {
+            Assert.Equal(new[] { "", "EN MORA", "/Autoregistro/Pago.aspx?Tipo=PAD&id=1", "/Autoregistro/Registro.aspx?id=1" }, EnPagina(p => p.MiCuentaPonermeAlDiaYRenovar()));
         }
     }
 }
