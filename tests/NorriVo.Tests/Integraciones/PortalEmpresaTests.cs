@@ -57,10 +57,8 @@ namespace NorriVo.Tests.Integraciones
             DateTime vence = DateTime.Today.AddMonths(1);
             string id = ServiciosWebTests.Cliente(vence), nit = "901" + new Random().Next(100000, 999999);
             // as the list page's save button stores him (btn_Guardar_Click), then the list it binds (cargarGridBeneficiarios)
-            var bll = new BeneficiariosEmpresaClienteBll(1);
-            bll.Insert(new gim_BeneficiariosEmpresaCliente { cdgimnasio = 1, ben_dtmFechaRegistro = DateTime.Now, ben_intSucursal = 1, ben_modificado = 1, ben_Seleccionado = true,
-                ben_strIdentificacionBeneficiario = id, ben_strIdentificacionEmpleado = "E" + id, ben_strNitEmpresa = nit, ben_intPlan = 1 });
-            var fila = Assert.Single(bll.GetListaEneficiariosEmpresaCliente(nit, 1));
+            Beneficiario(id, nit);
+            var fila = Assert.Single(new BeneficiariosEmpresaClienteBll(1).GetListaEneficiariosEmpresaCliente(nit, 1));
             Assert.Equal(("Ana", id, "E" + id, "SI", vence, true), (fila.Nombres, fila.IdentificacionBen, fila.IdentificacionEmp, fila.PlanVigente, fila.FechaVencimiento, fila.Seleccionado));
             Assert.NotEmpty(fila.Sede);
             Assert.NotEmpty(fila.Plan);
@@ -78,8 +76,7 @@ namespace NorriVo.Tests.Integraciones
             }
             // the beneficiary past the sign-up's appointment (step 4, as ReservarCita records it), saved and selected as the list page saves him
             new PasosRegistroBll(1).InsertarPaso(id + "@norrivo.local", 1, 4, "~/Autoregistro/Enrolamiento.aspx?id=1");
-            new BeneficiariosEmpresaClienteBll(1).Insert(new gim_BeneficiariosEmpresaCliente { cdgimnasio = 1, ben_dtmFechaRegistro = DateTime.Now, ben_intSucursal = 1, ben_modificado = 1,
-                ben_Seleccionado = true, ben_strIdentificacionBeneficiario = id, ben_strIdentificacionEmpleado = "E" + id, ben_strNitEmpresa = nit, ben_intPlan = 1 });
+            Beneficiario(id, nit);
             var contexto = Pagina.Entrar("/Empresa/ListaBeneficiarios.aspx", "Empresa", new ObjSession { cdgimnasio = 1, IdSucursal = 1, IdentificacionUsuario = nit, NumEmpleados = 5 });
             var mensaje = new Label();
             Pagina.Pulsar(Pagina.Crear<ListaBeneficiarios>(contexto, "lblMensaje", mensaje, "txt_Fecha", new TextBox { Text = DateTime.Today.AddDays(1).ToString("yyyy-MM-dd") }), "btn_Pagar_Click");
@@ -107,5 +104,10 @@ namespace NorriVo.Tests.Integraciones
             Assert.False(cabecera.Visible);
             Assert.Equal("SALIR", salir.Text);
         }
+
+        /// <summary>The company's beneficiary, selected, with plan 1 in branch 1, as the list page's save button stores him (btn_Guardar_Click).</summary>
+        private static void Beneficiario(string id, string nit) =>
+            new BeneficiariosEmpresaClienteBll(1).Insert(new gim_BeneficiariosEmpresaCliente { cdgimnasio = 1, ben_dtmFechaRegistro = DateTime.Now, ben_intSucursal = 1, ben_modificado = 1,
+                ben_Seleccionado = true, ben_strIdentificacionBeneficiario = id, ben_strIdentificacionEmpleado = "E" + id, ben_strNitEmpresa = nit, ben_intPlan = 1 });
     }
 }

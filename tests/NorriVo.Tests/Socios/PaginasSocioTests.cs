@@ -155,14 +155,23 @@ namespace NorriVo.Tests.Socios
             public string[] MiCuenta()
             {
                 Vender();
-                var contexto = EntrarSocio("/Cliente/MiCuenta.aspx?id=1");
+                var pagina = AbrirMiCuenta(out _);
+                return new[] { Texto(pagina, "lblMensaje"), Texto(pagina, "lbl_Plan"), Texto(pagina, "lbl_NumFactura") };
+            }
+
+            /// <summary>Mi cuenta (Cliente/MiCuenta.aspx) of the member signed in, its controls made and its Page_Load run: the page, and its request.</summary>
+            private Solnotra.NorriVo.Cliente.Cliente_MiCuenta AbrirMiCuenta(out System.Web.HttpContext contexto)
+            {
+                contexto = EntrarSocio("/Cliente/MiCuenta.aspx?id=1");
                 var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.Cliente_MiCuenta>(contexto);
                 Controles(pagina);
                 Integraciones.Pagina.Pulsar(pagina, "Page_Load");
-                Func<string, string> texto = n => ((System.Web.UI.WebControls.Label)typeof(Solnotra.NorriVo.Cliente.Cliente_MiCuenta)
-                    .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Text;
-                return new[] { texto("lblMensaje"), texto("lbl_Plan"), texto("lbl_NumFactura") };
+                return pagina;
             }
+
+            /// <summary>The text of Mi cuenta's label n.</summary>
+            private static string Texto(Solnotra.NorriVo.Cliente.Cliente_MiCuenta pagina, string n) => ((System.Web.UI.WebControls.Label)typeof(Solnotra.NorriVo.Cliente.Cliente_MiCuenta)
+                .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Text;
 
             /// <summary>"Mi cuenta" of the member signed in, whose plan the billing page sold starting after its expiry (late, as Mi cuenta
             /// counts it): the message and status, and where "PONERME AL DÍA" and "RENOVAR PLAN" send the member.</summary>
@@ -170,16 +179,11 @@ namespace NorriVo.Tests.Socios
             {
                 VentaEnLinea();
                 Vender(DateTime.Today.AddDays(40), DateTime.Today.AddDays(10));
-                var contexto = EntrarSocio("/Cliente/MiCuenta.aspx?id=1");
-                var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.Cliente_MiCuenta>(contexto);
-                Controles(pagina);
-                Integraciones.Pagina.Pulsar(pagina, "Page_Load");
-                Func<string, string> texto = n => ((System.Web.UI.WebControls.Label)typeof(Solnotra.NorriVo.Cliente.Cliente_MiCuenta)
-                    .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Text;
+                var pagina = AbrirMiCuenta(out var contexto);
                 Integraciones.Pagina.Pulsar(pagina, "lnkbtn_PonermeAlDia_Click");
                 string alDia = contexto.Response.RedirectLocation;
                 Integraciones.Pagina.Pulsar(pagina, "lnkbtn_ComprarRenovar_Click");
-                return new[] { texto("lblMensaje"), texto("lbl_Estado"), alDia, contexto.Response.RedirectLocation };
+                return new[] { Texto(pagina, "lblMensaje"), Texto(pagina, "lbl_Estado"), alDia, contexto.Response.RedirectLocation };
             }
         }
 
