@@ -589,6 +589,7 @@ namespace Solnotra.NorriVo.WebServices
                     column.bool_modificado_replica = false;
                     column.dia_imprimirresolucion = bool.Parse(Dian.Rows[i]["dia_imprimirresolucion"].ToString());
                     column.dia_bitventaonline = bool.Parse(Dian.Rows[i]["dia_bitventaonline"].ToString());
+                    column.bits_replica = "000000000000000000000000000000";
                     column.cdgimnasio = cdgimnasio;
                     competencias.Add(column);
                 }
