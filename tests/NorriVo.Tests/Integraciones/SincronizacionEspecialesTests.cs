@@ -13,8 +13,8 @@ namespace NorriVo.Tests.Integraciones
     {
         static readonly Random azar = new Random();
 
-        /// <summary>A courtesy row of the desktop, typed as the web methods read it.</summary>
-        static DataTable Cortesia(double factura, string cliente, DateTime vence)
+        /// <summary>A courtesy row of the desktop, typed as the web methods read it (dian null: an empty DIAN code).</summary>
+        static DataTable Cortesia(double factura, string cliente, DateTime vence, int? dian = 1)
         {
             var t = new DataTable("gim_planes_usuario_especiales");
             var valores = new (string, Type, object)[] {
@@ -27,7 +27,7 @@ namespace NorriVo.Tests.Integraciones
                 ("plusu_fecha_inicio", typeof(DateTime), DateTime.Today), ("plusu_cantidad", typeof(int), 1), ("plusu_dias_congelados", typeof(int), 0), ("plusu_motivo_descuento", typeof(int), 0),
                 ("plusu_modificado", typeof(int), 1), ("plusu_sede", typeof(int), 1), ("plusu_numero_fact_titular", typeof(double), 0d), ("plusu_intcantidadtotaltiquetes", typeof(int), 0),
                 ("plusu_bitEsConvenio", typeof(bool), false), ("plusu_bitCambioPlan", typeof(bool), false), ("plusu_intturno", typeof(short), (short)0), ("plusu_intfkSucursalPlan", typeof(int), 1),
-                ("bool_modificado_replica", typeof(bool), true), ("plusu_puntosdisponibles", typeof(int), 0), ("plusu_com_numero", typeof(int), 0), ("plusu_fkdia_codigo", typeof(int), 1) };
+                ("bool_modificado_replica", typeof(bool), true), ("plusu_puntosdisponibles", typeof(int), 0), ("plusu_com_numero", typeof(int), 0), ("plusu_fkdia_codigo", typeof(int), (object)dian ?? DBNull.Value) };
             foreach (var v in valores) t.Columns.Add(v.Item1, v.Item2);
             t.Rows.Add(valores.Select(v => v.Item3).ToArray());
             return t;
@@ -58,15 +58,17 @@ namespace NorriVo.Tests.Integraciones
             Assert.Equal(0, cortesia.plusu_modificado);
         }
 
-        [Fact]
-        public void CourtesyFromTheDesktopsArrayOperationKeepsItsDianCodeForTheMembersHome()
+        [Theory]
+        [InlineData(1, 1)]
+        [InlineData(null, 0)] // an empty code is stored as 0, as ...DT sends it
+        public void CourtesyFromTheDesktopsArrayOperationKeepsItsDianCodeForTheMembersHome(int? dian, int listado)
         {
             string cliente = ServiciosWebTests.Cliente();
             double factura = azar.Next(100000, 999999);
-            new WSComunicaNetVigente().InsertarModificarRetornarPlanesUsuariosEspeciales(Cortesia(factura, cliente, DateTime.Today.AddDays(7)), 1);
+            new WSComunicaNetVigente().InsertarModificarRetornarPlanesUsuariosEspeciales(Cortesia(factura, cliente, DateTime.Today.AddDays(7), dian), 1);
             // the member's home lists the month's courtesies from here (ConsultaCortesiasCliente) and converts the DIAN code
             var lista = new PlanesUsuarioBll(1).dtCortesiasCliente(cliente, 1, DateTime.Today, DateTime.Today);
-            Assert.Equal(1, Convert.ToInt32(lista.Rows.Cast<DataRow>().Single()["iddian"].ToString()));
+            Assert.Equal(listado, Convert.ToInt32(lista.Rows.Cast<DataRow>().Single()["iddian"].ToString()));
         }
 
         [Fact]
