@@ -301,7 +301,7 @@ mostrarInforme = function (datos) {
 <label for="datosCompra_datosRegistro_dateInit">datosRegistro.dateInit</label> <input type="text" id="datosCompra_datosRegistro_dateInit" data-parametro="datosRegistro.dateInit" />
 <label for="datosCompra_datosRegistro_cdgimnasio">datosRegistro.cdgimnasio</label> <input type="number" id="datosCompra_datosRegistro_cdgimnasio" data-parametro="datosRegistro.cdgimnasio" data-tipo="entero" value="0" />
 <label for="datosCompra_datosRegistro_acudientId">datosRegistro.acudientId</label> <input type="text" id="datosCompra_datosRegistro_acudientId" data-parametro="datosRegistro.acudientId" />
-<label for="datosCompra_datosRegistro_commercialAdviser">datosRegistro.commercialAdviser</label> <input type="text" id="datosCompra_datosRegistro_commercialAdviser" data-parametro="datosRegistro.commercialAdviser" />
+<label for="datosCompra_datosRegistro_commercialAdviser">datosRegistro.commercialAdviser</label> <input type="text" id="datosCompra_datosRegistro_commercialAdviser" data-parametro="datosRegistro.commercialAdviser" value="0" />
 <label for="datosCompra_datosRegistro_withCode">datosRegistro.withCode</label> <input type="checkbox" id="datosCompra_datosRegistro_withCode" data-parametro="datosRegistro.withCode" />
 <label for="datosCompra_datosRegistro_typeCode">datosRegistro.typeCode</label> <input type="number" id="datosCompra_datosRegistro_typeCode" data-parametro="datosRegistro.typeCode" data-tipo="entero" value="0" />
 <label for="datosCompra_datosRegistro_promotionalCode">datosRegistro.promotionalCode</label> <input type="text" id="datosCompra_datosRegistro_promotionalCode" data-parametro="datosRegistro.promotionalCode" />

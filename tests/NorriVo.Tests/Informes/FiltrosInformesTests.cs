@@ -13,7 +13,7 @@ namespace NorriVo.Tests.Informes
     /// branch of its own.</summary>
     public class FiltrosInformesTests
     {
-        static string Marcado(string pagina)
+        internal static string Marcado(string pagina)
         {
             return File.ReadAllText(Path.Combine(AppDomain.CurrentDomain.BaseDirectory, "../../../../002_SolnotraNorriVo/src/" + pagina));
         }

@@ -2,6 +2,7 @@ using System;
 using System.Collections;
 using System.Collections.Generic;
 using System.Linq;
+using System.Text.RegularExpressions;
 using System.Web;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
@@ -96,6 +97,23 @@ namespace NorriVo.Tests.ServiciosExternos
                     Assert.Equal("RECHAZADA", ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == q["ref"]).tran_strEstado);
                     Assert.Equal("Ana", ctx.gim_clientes.Single(c => c.cdgimnasio == 1 && c.cli_identifi == id).cli_nombres);
                 }
+            });
+        }
+
+        [Fact]
+        public void ShopsBuyerWhoLeavesTheAdviserAsTheFormOpensIsSavedWithTheGymsDefaultAdviser()
+        {
+            Aparte.Correr(() =>
+            {
+                string id = new Random().Next(70000000, 79999999).ToString();
+                var datos = Datos(id, "asesor" + id + "@example.com");
+                // The adviser field as the shop's form opens: its value, as the page's script collects a text field.
+                datos.commercialAdviser = Regex.Match(Informes.FiltrosInformesTests.Marcado("Autoregistro/Shop.aspx"),
+                    "id=\"datosCompra_datosRegistro_commercialAdviser\"(?:[^>]*value=\"([^\"]*)\")?").Groups[1].Value;
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                Autoregistro_Shop.GuardarDatosClienteAutoregistro(1, false, 1, datos);
+                using (var ctx = new AbstractEntityDataContext())
+                    Assert.Equal(999999, ctx.gim_clientes.Single(c => c.cdgimnasio == 1 && c.cli_identifi == id).cli_comercial);
             });
         }
 
