@@ -60,10 +60,11 @@ namespace NorriVo.Tests.Integraciones
         public void DianResolutionFromTheDesktopIsStoredAndAnsweredWithItsCode()
         {
             int codigo = new Random().Next(10000, 32000);
-            var dian = new DataTable("gim_dian"); // the columns the desktop's resolution rows carry
-            foreach (var c in new[] { "dia_codigo", "dia_desde_numero", "dia_hasta_numero", "dia_resolucion", "dia_numero_inicio", "dia_numero_actual", "dia_prefijo", "dia_regimen",
-                "dia_iva", "dia_iva_por", "dia_iva_incluido", "dia_mensaje1", "dia_mensaje2", "dia_mensaje3", "dia_imprimirresolucion", "dia_bitventaonline" }) dian.Columns.Add(c);
-            dian.Rows.Add(codigo, 779100, 779199, "Resolución " + codigo, 779100, 779100, "NUE", "COMUN", true, 19, true, "", "", "", true, true);
+            // the columns the desktop's resolution rows carry
+            var dian = SincronizacionCatalogosTests.Fila("gim_dian", (typeof(int), "dia_codigo dia_desde_numero dia_hasta_numero dia_numero_inicio dia_numero_actual dia_iva_por"),
+                (typeof(string), "dia_resolucion dia_prefijo dia_regimen dia_mensaje1 dia_mensaje2 dia_mensaje3"), (typeof(bool), "dia_iva dia_iva_incluido dia_imprimirresolucion dia_bitventaonline"));
+            var fila = dian.Rows[0];
+            fila["dia_codigo"] = codigo; fila["dia_desde_numero"] = 779100; fila["dia_hasta_numero"] = 779199; fila["dia_prefijo"] = "NUE";
             Assert.Equal(new List<int> { codigo }, new WSComunicaNetVigente().InsertarModificarRetornarDianNETtoWEB(dian, 1));
             Assert.Equal("NUE", new DianBll(1).GetDianByIdDian(codigo, 1).dia_prefijo);
         }
