@@ -221,12 +221,12 @@ namespace NorriVo.Core.BLL
             using (AbstractEntityDataContext objEntyti = instanciaOBJCn())
             {
                 PEL_AccountInfo PEL_AccountInfo = new PEL_AccountInfo();
-                // Looks up the account by number and bank only, across all gyms; the first match
+                // Looks up the account by number and bank within cdgimnasio; the first match
                 // supplies the member identification, and that row is the one that ends up
-                // selected even when its gym differs from cdgimnasio.
-                PEL_AccountInfo = objEntyti.PEL_AccountInfo.FirstOrDefault(p => p.aci_strNumero == Cuenta && p.aci_intBanco == Banco);
-                // Throws when no account has this number and bank; nothing has been changed by
-                // then.
+                // selected.
+                PEL_AccountInfo = objEntyti.PEL_AccountInfo.FirstOrDefault(p => p.aci_strNumero == Cuenta && p.aci_intBanco == Banco && p.aci_cdgimnasio == cdgimnasio);
+                // Throws when no account in this gym has this number and bank; nothing has been
+                // changed by then.
                 if (PEL_AccountInfo == null)
                     throw new Exception("No se encontró la cuenta a editar.");
 
