@@ -41,7 +41,8 @@ namespace NorriVo.Core.BLL
                         // GetNextId opens its own connection, so reading the next id and inserting
                         // it are two separate steps, not one atomic operation. Two inserts at the
                         // same moment can get the same id.
-                        command.Parameters.AddWithValue("@id", GetNextId(accountType.gymId));
+                        accountType.id = GetNextId(accountType.gymId);
+                        command.Parameters.AddWithValue("@id", (object)accountType.id);
                         command.Parameters.AddWithValue("@account_type_description", (object)accountType.description);
                         command.Parameters.AddWithValue("@cdgimnasio", (object)accountType.gymId);
                         command.Parameters.AddWithValue("@creation_user", (object)accountType.creationUser);
