@@ -373,10 +373,10 @@ namespace NorriVo.Core.BLL
                 cantidadCitas = Convert.ToInt32((horafinal - horainicio).TotalMinutes) / intervalo;
                 strIdentificacionEmpleado = dr["strIdentificacionEmpleado"].ToString();
                 strNombreEmpleado = dr["emp_nombre"].ToString() + " " + dr["emp_primer_apellido"].ToString() + " " + dr["emp_segundo_apellido"].ToString();
-                // A DataRow indexer returns DBNull, never null, so this check is always true. A
-                // DBNull value reaches Convert with an empty string.
-                bitAtenderAltoRiesgo = dr["bitAtenderAltoRiesgo"] != null ? Convert.ToBoolean(dr["bitAtenderAltoRiesgo"].ToString()) : false;
-                speciality = dr["intFkEspecialidad"] != null ? Convert.ToInt32(dr["intFkEspecialidad"]) : 0;
+                // A DataRow indexer returns DBNull, never null, so these checks compare against
+                // DBNull.Value and a DBNull value falls back to the default.
+                bitAtenderAltoRiesgo = dr["bitAtenderAltoRiesgo"] != DBNull.Value ? Convert.ToBoolean(dr["bitAtenderAltoRiesgo"].ToString()) : false;
+                speciality = dr["intFkEspecialidad"] != DBNull.Value ? Convert.ToInt32(dr["intFkEspecialidad"]) : 0;
 
                 
                 for (int j = 0; j < cantidadDias; j++)
@@ -532,8 +532,8 @@ namespace NorriVo.Core.BLL
                 cantidadCitas = Convert.ToInt32((horafinal - horainicio).TotalMinutes) / intervalo;
                 strIdentificacionEmpleado = dr["strIdentificacionEmpleado"].ToString();
                 strNombreEmpleado = dr["emp_nombre"].ToString() + " " + dr["emp_primer_apellido"].ToString() + " " + dr["emp_segundo_apellido"].ToString();
-                bitAtenderAltoRiesgo = dr["bitAtenderAltoRiesgo"] != null ? Convert.ToBoolean(dr["bitAtenderAltoRiesgo"].ToString()) : false;
-                speciality = dr["intFkEspecialidad"] != null ? Convert.ToInt32(dr["intFkEspecialidad"]) : 0;
+                bitAtenderAltoRiesgo = dr["bitAtenderAltoRiesgo"] != DBNull.Value ? Convert.ToBoolean(dr["bitAtenderAltoRiesgo"].ToString()) : false;
+                speciality = dr["intFkEspecialidad"] != DBNull.Value ? Convert.ToInt32(dr["intFkEspecialidad"]) : 0;
 
 
                 for (int j = 0; j < cantidadDias; j++)
@@ -686,9 +686,8 @@ namespace NorriVo.Core.BLL
 
             bool highRiskClient = false;
             gim_clientes client = new gim_clientes();
-           // Here configuracion is used without the null check applied above. A missing
-           // configuration throws NullReferenceException.
-           if (configuracion.bitRestrictHighRiskAgenda) // verificar si esta el parametro de configuración en true para restriccion de clientes de alto riesgo
+           // The flag set above already accounts for a missing configuration.
+           if (bitRestrictHighRiskRestrictHighRisk) // verificar si esta el parametro de configuración en true para restriccion de clientes de alto riesgo
             {
                 ClientesBll clientesBll = new ClientesBll(Convert.ToInt32(cdgimnasio));
                 // A client who is not found counts as not high-risk, so only non-high-risk
@@ -724,7 +723,7 @@ namespace NorriVo.Core.BLL
 
             // LimitAssingTime is the booking notice in minutes. A null value converts to 0, which
             // means no notice.
-            int limitAssignTime = Convert.ToInt32(configuracion.LimitAssingTime);
+            int limitAssignTime = configuracion != null ? Convert.ToInt32(configuracion.LimitAssingTime) : 0;
 
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -733,7 +732,7 @@ namespace NorriVo.Core.BLL
                 if (dtagenda.Rows.Count == 0)
                     return null;
 
-                Events = crearEvents(dtagenda, Convert.ToInt32(cdgimnasio));
+                Events = crearEventsNewApi(dtagenda, Convert.ToInt32(cdgimnasio), inicio, fin);
 
                 List<eCalendarEvents> ListEvents = new List<eCalendarEvents>();
                 foreach (eCalendarEvents a in Events)
@@ -778,11 +777,12 @@ namespace NorriVo.Core.BLL
             ClientesBll clientesBll = new ClientesBll(cdgimnasio);
             client = clientesBll.GetClienteByIdentificacion(idClient, cdgimnasio);
 
-            if (configuracion.bitRestrictHighRiskAgenda)
+            // A missing configuration counts as the restriction being off.
+            if (configuracion != null && configuracion.bitRestrictHighRiskAgenda)
             {
                 // A client whose high-risk flag is null is treated as not high-risk. A client that
-                // is not found throws here.
-                if (!client.cli_altoRiesgo.GetValueOrDefault())
+                // is not found is treated the same way.
+                if (client == null || !client.cli_altoRiesgo.GetValueOrDefault())
                     return false;
                 else
                     return true;
@@ -839,9 +839,9 @@ namespace NorriVo.Core.BLL
 
             bool highRiskClient = false;
             gim_clientes client = new gim_clientes();
-            // As in consultaragendaAPI, a null configuracion throws here despite the earlier
-            // check.
-            if (configuracion.bitRestrictHighRiskAgenda) // verificar si esta el parametro de configuración en true para restriccion de clientes de alto riesgo
+            // As in consultaragendaAPI, the flag set above already accounts for a missing
+            // configuration.
+            if (bitRestrictHighRiskRestrictHighRisk) // verificar si esta el parametro de configuración en true para restriccion de clientes de alto riesgo
             {
                 ClientesBll clientesBll = new ClientesBll(Convert.ToInt32(cdgimnasio));
                 client = clientesBll.GetClienteByIdentificacionYGym(identificacion, Convert.ToInt32(cdgimnasio));
@@ -874,7 +874,7 @@ namespace NorriVo.Core.BLL
 
             dt = filtrarAgendaAPI(dtagendas, Convert.ToInt32(sucursal), profesional);
 
-            int limitAssignTime = Convert.ToInt32(configuracion.LimitAssingTime);
+            int limitAssignTime = configuracion != null ? Convert.ToInt32(configuracion.LimitAssingTime) : 0;
 
             if (dt != null && dt.Rows.Count > 0)
             {
@@ -956,12 +956,21 @@ namespace NorriVo.Core.BLL
                 }
                 catch (Exception e)
                 {
-                    // consultarAgenda loads through its own context. Deleting that object here may
-                    // fail, and if it does, that error replaces the original one.
-                    db.tblAgenda.DeleteOnSubmit(consultarAgenda(agendaProfesional.intEmpresa, agendaProfesional.intFkAgenda));
-                    db.SubmitChanges();
-                    // "throw e" resets the stack trace to this line.
-                    throw e;
+                    // The pending or inserted professional row and the agenda are removed through
+                    // this context. A cleanup failure does not replace the original error.
+                    try
+                    {
+                        db.tblAgendaProfesional.DeleteOnSubmit(agendaProfesional);
+                        tblAgenda agenda = db.tblAgenda.FirstOrDefault(p => p.intPkAgenda == agendaProfesional.intFkAgenda &&
+                                                                            p.intEmpresa == agendaProfesional.intEmpresa);
+                        if (agenda != null)
+                            db.tblAgenda.DeleteOnSubmit(agenda);
+                        db.SubmitChanges();
+                    }
+                    catch (Exception)
+                    {
+                    }
+                    throw;
                 }
             }
         }
