@@ -208,7 +208,7 @@ namespace NorriVo.Core.BLL
                 List<NorriVo.Core.DAL.AliadosXFotos> _AliadosXFotosList = db.AliadosXFotos.Where(x => x.IdAliado == idAliado).ToList();
                 foreach (var item in _AliadosXFotosList)
                 {
-                    byte[] fotos = item.Imagen.ToArray();
+                    byte[] fotos = item.Imagen != null ? item.Imagen.ToArray() : new byte[0];
                     _ePhotosList.Add(new NorriVo.Core.Entidades.eAliados.Photos()
                     {
                         idAliado = (int)item.IdAliado,
@@ -322,8 +322,8 @@ namespace NorriVo.Core.BLL
                             _eAliadosCategoria.cdgimnasio = item.cdgimnasio.Value;
                             _eAliadosCategoria.nombre = item.Nombre;
 
-                            byte[] imagenFondoBinary = item.ImagenFondo.ToArray();
-                            byte[] iconoSVGBinary = item.IconoSVG.ToArray();
+                            byte[] imagenFondoBinary = item.ImagenFondo != null ? item.ImagenFondo.ToArray() : new byte[0];
+                            byte[] iconoSVGBinary = item.IconoSVG != null ? item.IconoSVG.ToArray() : new byte[0];
 
                             _eAliadosCategoria.imagenFondoBase64 = (imagenFondoBinary.Length > 0) ? "data:image/jpg;base64," + Convert.ToBase64String(imagenFondoBinary) : null;
                             _eAliadosCategoria.iconoSVGBase64 = iconoSVGBinary.Length > 0 ? "data:image/svg+xml;base64," + Convert.ToBase64String(iconoSVGBinary) : null;
@@ -372,7 +372,7 @@ namespace NorriVo.Core.BLL
 
         public string GetLogoBase64(System.Data.Linq.Binary Logo)
         {
-            byte[] profile = Logo.ToArray();
+            byte[] profile = Logo != null ? Logo.ToArray() : new byte[0];
 
             string img_Profile = null;
             if (profile.Length > 0)
@@ -675,14 +675,14 @@ namespace NorriVo.Core.BLL
 
                 string jsonOld = _oConvertEntityToJSON.GetJSONFromEntity(_AliadosCategoria);
 
-                byte[] profileImagenFondo = _AliadosCategoria.ImagenFondo.ToArray();
+                byte[] profileImagenFondo = _AliadosCategoria.ImagenFondo != null ? _AliadosCategoria.ImagenFondo.ToArray() : null;
                 if (_eAliadosCategoria.imagenFondoBase64 != null && _eAliadosCategoria.imagenFondoBase64 != string.Empty)
                 {
                     _eAliadosCategoria.imagenFondoBase64 = _eAliadosCategoria.imagenFondoBase64.Replace("data:image/jpeg;base64,", "").Replace("data:image/png;base64,", "").Replace("data:image/jpg;base64,", "").Replace("data:image/svg+xml;base64,", "");
                     profileImagenFondo = Convert.FromBase64String(_eAliadosCategoria.imagenFondoBase64).ToArray();
                 }
 
-                byte[] profileIconoSVG = _AliadosCategoria.IconoSVG.ToArray();
+                byte[] profileIconoSVG = _AliadosCategoria.IconoSVG != null ? _AliadosCategoria.IconoSVG.ToArray() : null;
                 if (_eAliadosCategoria.iconoSVGBase64 != null && _eAliadosCategoria.iconoSVGBase64 != string.Empty)
                 {
                     _eAliadosCategoria.iconoSVGBase64 = _eAliadosCategoria.iconoSVGBase64.Replace("data:image/jpeg;base64,", "").Replace("data:image/png;base64,", "").Replace("data:image/jpg;base64,", "").Replace("data:image/svg+xml;base64,", "");
@@ -723,7 +723,7 @@ namespace NorriVo.Core.BLL
 
                 string jsonOld = _oConvertEntityToJSON.GetJSONFromEntity(_Aliados);
 
-                byte[] profile = _Aliados.Logo.ToArray();
+                byte[] profile = _Aliados.Logo != null ? _Aliados.Logo.ToArray() : null;
                 if (_eAliados.logoBase64 != null && _eAliados.logoBase64 != string.Empty)
                 {
                     _eAliados.logoBase64 = _eAliados.logoBase64.Replace("data:image/jpeg;base64,", "").Replace("data:image/png;base64,", "").Replace("data:image/jpg;base64,", "");
@@ -747,56 +747,67 @@ namespace NorriVo.Core.BLL
                 _Aliados.Descuento = _eAliados.descuento;
                 _Aliados.Estado = _eAliados.estado;
 
-                List<NorriVo.Core.DAL.AliadosXCategoria> _AliadosXcategoriasList = db.AliadosXCategoria.Where(x => x.IdAliado == _Aliados.Id).ToList();
-                if (_AliadosXcategoriasList.Count > 0)
+                db.Connection.Open();
+                db.Transaction = db.Connection.BeginTransaction();
+                try
                 {
-                    db.AliadosXCategoria.DeleteAllOnSubmit(_AliadosXcategoriasList);
-                    db.SubmitChanges();
-                }
-
-                List<NorriVo.Core.DAL.AliadosXFotos> _AliadosXFotosList = db.AliadosXFotos.Where(x => x.IdAliado == _Aliados.Id).ToList();
-                if (_AliadosXFotosList.Count > 0)
-                {
-                    db.AliadosXFotos.DeleteAllOnSubmit(_AliadosXFotosList);
-                    db.SubmitChanges();
-                }
-
-                if (_eAliados.categorias != null)
-                {
-                    _AliadosXcategoriasList = new List<NorriVo.Core.DAL.AliadosXCategoria>();
-                    foreach (NorriVo.Core.Entidades.eAliados.Categories _category in _eAliados.categorias)
+                    List<NorriVo.Core.DAL.AliadosXCategoria> _AliadosXcategoriasList = db.AliadosXCategoria.Where(x => x.IdAliado == _Aliados.Id).ToList();
+                    if (_AliadosXcategoriasList.Count > 0)
                     {
-                        _AliadosXcategoriasList.Add(new NorriVo.Core.DAL.AliadosXCategoria
-                        {
-                            IdAliado = _Aliados.Id,
-                            IdCategoria = _category.idCategoria
-                        });
+                        db.AliadosXCategoria.DeleteAllOnSubmit(_AliadosXcategoriasList);
+                        db.SubmitChanges();
                     }
-                    db.AliadosXCategoria.InsertAllOnSubmit(_AliadosXcategoriasList);
-                }
 
-                if (_eAliados.fotos != null)
-                {
-                    _AliadosXFotosList = new List<NorriVo.Core.DAL.AliadosXFotos>();
-                    foreach (NorriVo.Core.Entidades.eAliados.Photos _photo in _eAliados.fotos)
+                    List<NorriVo.Core.DAL.AliadosXFotos> _AliadosXFotosList = db.AliadosXFotos.Where(x => x.IdAliado == _Aliados.Id).ToList();
+                    if (_AliadosXFotosList.Count > 0)
                     {
-                        byte[] fotos = null;
-                        if (_photo.imagenBase64 != null && _photo.imagenBase64 != string.Empty)
+                        db.AliadosXFotos.DeleteAllOnSubmit(_AliadosXFotosList);
+                        db.SubmitChanges();
+                    }
+
+                    if (_eAliados.categorias != null)
+                    {
+                        _AliadosXcategoriasList = new List<NorriVo.Core.DAL.AliadosXCategoria>();
+                        foreach (NorriVo.Core.Entidades.eAliados.Categories _category in _eAliados.categorias)
                         {
-                            _photo.imagenBase64 = _photo.imagenBase64.Replace("data:image/jpeg;base64,", "").Replace("data:image/png;base64,", "").Replace("data:image/jpg;base64,", "");
-                            fotos = Convert.FromBase64String(_photo.imagenBase64).ToArray();
+                            _AliadosXcategoriasList.Add(new NorriVo.Core.DAL.AliadosXCategoria
+                            {
+                                IdAliado = _Aliados.Id,
+                                IdCategoria = _category.idCategoria
+                            });
                         }
-
-                        _AliadosXFotosList.Add(new NorriVo.Core.DAL.AliadosXFotos
-                        {
-                            IdAliado = _Aliados.Id,
-                            Imagen = fotos
-                        });
+                        db.AliadosXCategoria.InsertAllOnSubmit(_AliadosXcategoriasList);
                     }
-                    db.AliadosXFotos.InsertAllOnSubmit(_AliadosXFotosList);
-                }
 
-                db.SubmitChanges();
+                    if (_eAliados.fotos != null)
+                    {
+                        _AliadosXFotosList = new List<NorriVo.Core.DAL.AliadosXFotos>();
+                        foreach (NorriVo.Core.Entidades.eAliados.Photos _photo in _eAliados.fotos)
+                        {
+                            byte[] fotos = null;
+                            if (_photo.imagenBase64 != null && _photo.imagenBase64 != string.Empty)
+                            {
+                                _photo.imagenBase64 = _photo.imagenBase64.Replace("data:image/jpeg;base64,", "").Replace("data:image/png;base64,", "").Replace("data:image/jpg;base64,", "");
+                                fotos = Convert.FromBase64String(_photo.imagenBase64).ToArray();
+                            }
+
+                            _AliadosXFotosList.Add(new NorriVo.Core.DAL.AliadosXFotos
+                            {
+                                IdAliado = _Aliados.Id,
+                                Imagen = fotos
+                            });
+                        }
+                        db.AliadosXFotos.InsertAllOnSubmit(_AliadosXFotosList);
+                    }
+
+                    db.SubmitChanges();
+                    db.Transaction.Commit();
+                }
+                catch
+                {
+                    db.Transaction.Rollback();
+                    throw;
+                }
 
                 //movement
                 string jsonNew = _oConvertEntityToJSON.GetJSONFromEntity(_Aliados);
