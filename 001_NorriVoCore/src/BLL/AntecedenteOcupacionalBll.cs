@@ -303,11 +303,11 @@ namespace NorriVo.Core.BLL
 
             using (AbstractEntityDataContext db = instanciaOBJCn())
             {
-                // This is a case-insensitive substring match, not an equality check. For example,
-                // with an existing "Docente universitario", the input "docente" returns true. A
+                // This is a case-insensitive equality check. For example, with an existing
+                // "Docente universitario", the input "docente" returns false. A
                 // descripcion of null throws.
                 var result = (from AUX in db.tblAntecedentesOcupacionales
-                              where AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())
+                              where AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()
                               select AUX).ToList();
 
 
