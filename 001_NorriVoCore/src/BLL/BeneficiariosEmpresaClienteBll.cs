@@ -122,7 +122,7 @@ namespace NorriVo.Core.BLL
                 "ben.[ben_strIdentificacionBeneficiario] AS [IdentificacionBen], ben.[ben_strIdentificacionEmpleado] AS [IdentificacionEmp], cli.[cli_mail] AS [Correo], " +
                 " cli.[cli_telefono] AS [Telefono],  " +
                 "suc.[suc_strNombre] AS [Sede], ben.[cdgimnasio], ben.[ben_intSucursal] AS [IdSucursal], " +
-                "(CASE   WHEN plasuc.[plansuc_floValor] is null THEN 0  ELSE CONVERT(NVarChar(50),plasuc.[plansuc_floValor])  END) AS  [Valor] , ben.[ben_Seleccionado] AS [Seleccionado], " +
+                "(CASE   WHEN plasuc.[plansuc_floValor] is null THEN 0  ELSE plasuc.[plansuc_floValor]  END) AS  [Valor] , ben.[ben_Seleccionado] AS [Seleccionado], " +
                 "pla.[pla_descripc] AS [Plan],    " +
                 " pla.pla_codigo AS [IdPlan]" +
                  "FROM [gim_BeneficiariosEmpresaCliente] AS ben " +
@@ -221,7 +221,7 @@ namespace NorriVo.Core.BLL
             {
                 // The identification is trimmed on both sides, so stored values with padding still
                 // match.
-                return comandos.gim_BeneficiariosEmpresaCliente.FirstOrDefault(p =>  p.ben_strIdentificacionBeneficiario.Trim() == IdentificacionBen.Trim());
+                return comandos.gim_BeneficiariosEmpresaCliente.FirstOrDefault(p =>  p.ben_strIdentificacionBeneficiario.Trim() == IdentificacionBen.Trim() && p.ben_strNitEmpresa.Trim() == Nit.Trim() && p.cdgimnasio == cdgimnasio);
             }
         }
 
@@ -230,9 +230,9 @@ namespace NorriVo.Core.BLL
             using (AbstractEntityDataContext comandos = instanciaOBJCn())
             {
                 gim_BeneficiariosEmpresaCliente beneficiarioOBJ = new gim_BeneficiariosEmpresaCliente();
-                // Only the first record with this identification is checked, and the
+                // Only records with this identification in the same company and gym are checked, and the
                 // identification is trimmed on both sides before the comparison.
-                beneficiarioOBJ = comandos.gim_BeneficiariosEmpresaCliente.FirstOrDefault(p => p.ben_strIdentificacionBeneficiario.Trim() == beneficiario.ben_strIdentificacionBeneficiario.Trim());
+                beneficiarioOBJ = comandos.gim_BeneficiariosEmpresaCliente.FirstOrDefault(p => p.ben_strIdentificacionBeneficiario.Trim() == beneficiario.ben_strIdentificacionBeneficiario.Trim() && p.ben_strNitEmpresa == beneficiario.ben_strNitEmpresa && p.cdgimnasio == beneficiario.cdgimnasio);
                 if (beneficiarioOBJ != null)
                 {
                     // A duplicate is rejected only when the existing record belongs to the same
@@ -256,9 +256,9 @@ namespace NorriVo.Core.BLL
             using (AbstractEntityDataContext comandos = instanciaOBJCn())
             {
                 gim_BeneficiariosEmpresaCliente beneficiarioOBJ = new gim_BeneficiariosEmpresaCliente();
-                // The target row is found by trimmed identification; if none exists, an exception
+                // The target row is found by trimmed identification, company Nit and gym; if none exists, an exception
                 // is thrown instead of inserting a new row.
-                beneficiarioOBJ = comandos.gim_BeneficiariosEmpresaCliente.FirstOrDefault(p => p.ben_strIdentificacionBeneficiario.Trim() == beneficiario.ben_strIdentificacionBeneficiario.Trim());
+                beneficiarioOBJ = comandos.gim_BeneficiariosEmpresaCliente.FirstOrDefault(p => p.ben_strIdentificacionBeneficiario.Trim() == beneficiario.ben_strIdentificacionBeneficiario.Trim() && p.ben_strNitEmpresa == beneficiario.ben_strNitEmpresa && p.cdgimnasio == beneficiario.cdgimnasio);
                 if (beneficiarioOBJ == null)
                     throw new Exception("No se puede actualizar el beneficiario porque este no existe. Por favor intente nuevamente");
 
@@ -281,7 +281,7 @@ namespace NorriVo.Core.BLL
             using (AbstractEntityDataContext comandos = instanciaOBJCn())
             {
                 gim_BeneficiariosEmpresaCliente beneficiarioOBJ = new gim_BeneficiariosEmpresaCliente();
-                beneficiarioOBJ = comandos.gim_BeneficiariosEmpresaCliente.FirstOrDefault(p => p.ben_strIdentificacionBeneficiario.Trim() == beneficiario.ben_strIdentificacionBeneficiario.Trim());
+                beneficiarioOBJ = comandos.gim_BeneficiariosEmpresaCliente.FirstOrDefault(p => p.ben_strIdentificacionBeneficiario.Trim() == beneficiario.ben_strIdentificacionBeneficiario.Trim() && p.ben_strNitEmpresa == beneficiario.ben_strNitEmpresa && p.cdgimnasio == beneficiario.cdgimnasio);
                 // A missing record is not an error; SubmitChanges then has nothing pending and the
                 // call does nothing.
                 if (beneficiarioOBJ != null)
