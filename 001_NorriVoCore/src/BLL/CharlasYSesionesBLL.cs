@@ -282,10 +282,9 @@ namespace NorriVo.Core.BLL
                 oBJCn.CommandTimeout = 0;
 
                 CharlasYSesionesVistas entity = new CharlasYSesionesVistas();
-                // Looks for an existing viewed mark by gym and talk only; the client is not part
-                // of the match, so the first client to view marks the item for all clients of that
-                // gym.
-                entity = oBJCn.CharlasYSesionesVistas.FirstOrDefault(x => x.cdgimnasio == _eCharlasYSesionesVistas.cdgimnasio && x.IdCharlasYSesiones == _eCharlasYSesionesVistas.idCharlasYSesiones);
+                // Looks for an existing viewed mark by gym, talk and client, so each client of
+                // the gym gets its own mark.
+                entity = oBJCn.CharlasYSesionesVistas.FirstOrDefault(x => x.cdgimnasio == _eCharlasYSesionesVistas.cdgimnasio && x.IdCharlasYSesiones == _eCharlasYSesionesVistas.idCharlasYSesiones && x.IdCliente == _eCharlasYSesionesVistas.idCliente);
 
                 if(entity == null)
                 {
@@ -337,9 +336,8 @@ namespace NorriVo.Core.BLL
                 // shows both versions.
                 string entityJSONOld = convertEntityToJSON.GetJSONFromEntity(entity);
 
-                // Throws if the stored row has no photo, because Foto is dereferenced before
-                // checking for null.
-                byte[] bFoto = entity.Foto.ToArray();
+                // A stored row without a photo starts with no image.
+                byte[] bFoto = entity.Foto?.ToArray();
 
                 // An empty or null photo keeps the stored image instead of clearing it.
                 if (_eCharlasYSesiones.fotoBase64 != null && _eCharlasYSesiones.fotoBase64 != string.Empty)
