@@ -400,7 +400,7 @@ namespace NorriVo.Core.BLL
                      // The total number of seats comes from the grid size, for example 3 rows by 4
                      // columns gives 12. Seats are numbered from 1.
                      int totalPosiciones = (int)(gim_clase.num_FilasPosiciones * gim_clase.num_ColumnasPosiciones);
-                    for (int i = 1; i < totalPosiciones; i++)
+                    for (int i = 1; i <= totalPosiciones; i++)
                     {
                         // Runs one query per seat. ubi_reserva is compared as text, so a seat is
                         // taken only when an active booking on that exact fecha_clase stores the
