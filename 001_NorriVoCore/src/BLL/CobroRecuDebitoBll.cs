@@ -182,6 +182,7 @@ namespace NorriVo.Core.BLL
                 PEL_CobroRecuDebito crDebito = new PEL_CobroRecuDebito();
                 crDebito = (from p in ctx.PEL_CobroRecuDebito
                           where p.crd_strIdentificacion == Identificacion && p.crd_cdgimnasio == cdgimnasio
+                          orderby p.crd_activa descending
                           select p).FirstOrDefault();
                 if (crDebito == null)
                     throw new Exception("No se encontró el cobroDebito a editar.");
@@ -222,6 +223,7 @@ namespace NorriVo.Core.BLL
                 PEL_CobroRecuDebito crDebito = new PEL_CobroRecuDebito();
                 crDebito = (from p in ctx.PEL_CobroRecuDebito
                             where p.crd_strIdentificacion == Identificacion && p.crd_cdgimnasio == cdgimnasio
+                            orderby p.crd_activa descending
                             select p).FirstOrDefault();
                 if (crDebito == null)
                     throw new Exception("No se encontró el cobroDebito a editar.");
@@ -254,6 +256,7 @@ namespace NorriVo.Core.BLL
                 PEL_CobroRecuDebito crDebito = new PEL_CobroRecuDebito();
                 crDebito = (from p in ctx.PEL_CobroRecuDebito
                             where p.crd_strIdentificacion == Identificacion && p.crd_cdgimnasio == cdgimnasio
+                            orderby p.crd_activa descending
                             select p).FirstOrDefault();
                 if (crDebito == null)
                     throw new Exception("No se encontró el cobroDebito a editar.");
