@@ -671,7 +671,16 @@ namespace NorriVo.Core.BLL
                                 // after submit, so each insert goes in alone.
                                 _listaCobrosAdicionalesInsertar.Add(item);
                                 objcn.gim_cobros_adicionales.InsertAllOnSubmit(_listaCobrosAdicionalesInsertar);
-                                objcn.SubmitChanges();
+                                try
+                                {
+                                    objcn.SubmitChanges();
+                                }
+                                catch
+                                {
+                                    objcn.gim_cobros_adicionales.DeleteOnSubmit(item);
+                                    _listaCobrosAdicionalesInsertar.Clear();
+                                    throw;
+                                }
                                 _listaCobrosAdicionalesInsertar.Clear();
                                 _dtRespuesta.Rows.Add(true, item.nro_cobro, item.cobro_adi_sucursal, "");
                             }
