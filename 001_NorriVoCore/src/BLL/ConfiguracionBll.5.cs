@@ -334,8 +334,8 @@ namespace NorriVo.Core.BLL
                 List<DAL.tblConfiguracionAptitud_Enc> listEnc = new List<tblConfiguracionAptitud_Enc>();
                 using (AbstractEntityDataContext db = this.instanciaOBJCn())
                 {
-                    // Returns every header row. idEmpresa is not used to filter.
-                    listEnc = db.tblConfiguracionAptitud_Enc.ToList();
+                    // Returns the header rows of idEmpresa.
+                    listEnc = db.tblConfiguracionAptitud_Enc.Where(x => x.cdgimnasio == idEmpresa).ToList();
                 }
                 return listEnc;
             }
@@ -352,8 +352,8 @@ namespace NorriVo.Core.BLL
                 List<DAL.tblConfiguracionAptitud_Det> listDet = new List<tblConfiguracionAptitud_Det>();
                 using (AbstractEntityDataContext db = this.instanciaOBJCn())
                 {
-                    // Returns every detail row. idEmpresa is not used to filter.
-                    listDet = db.tblConfiguracionAptitud_Det.ToList();
+                    // Returns the detail rows of idEmpresa.
+                    listDet = db.tblConfiguracionAptitud_Det.Where(x => x.cdgimnasio == idEmpresa).ToList();
                 }
                 return listDet;
             }
@@ -447,10 +447,13 @@ namespace NorriVo.Core.BLL
                                         {
                                             DAL.tblConfiguracionAptitud_Det dataDetalle = new DAL.tblConfiguracionAptitud_Det();
                                             // A flagged detail with id 0 is never in the table, so
-                                            // this returns null, and DeleteOnSubmit(null) throws.
+                                            // this returns null and nothing is deleted.
                                             dataDetalle = db.tblConfiguracionAptitud_Det.Where(x => x.id == detalle.id && x.idAptitud == cabecera.id).FirstOrDefault();
-                                            db.tblConfiguracionAptitud_Det.DeleteOnSubmit(dataDetalle);
-                                            db.SubmitChanges();
+                                            if (dataDetalle != null)
+                                            {
+                                                db.tblConfiguracionAptitud_Det.DeleteOnSubmit(dataDetalle);
+                                                db.SubmitChanges();
+                                            }
                                         }
                                     }
                                 }
@@ -520,8 +523,11 @@ namespace NorriVo.Core.BLL
                                         {
                                             DAL.tblConfiguracionAptitud_Det dataDetalle = new DAL.tblConfiguracionAptitud_Det();
                                             dataDetalle = db.tblConfiguracionAptitud_Det.Where(x => x.id == detalle.id && x.idAptitud == dataNewEncabezado.id).FirstOrDefault();
-                                            db.tblConfiguracionAptitud_Det.DeleteOnSubmit(dataDetalle);
-                                            db.SubmitChanges();
+                                            if (dataDetalle != null)
+                                            {
+                                                db.tblConfiguracionAptitud_Det.DeleteOnSubmit(dataDetalle);
+                                                db.SubmitChanges();
+                                            }
                                         }
                                     }
                                 }
@@ -620,8 +626,8 @@ namespace NorriVo.Core.BLL
 
         /// <summary>
         /// Stores a two-factor code on the user whose document matches, valid for five minutes from
-        /// now (server local time). Nothing is stored when two-factor is off for the first
-        /// configuration row or when no user has that document; the caller is not told which case
+        /// now (server local time). Nothing is stored when two-factor is off for _cdgimnasio, when
+        /// it has no configuration row or when no user has that document; the caller is not told which case
         /// happened.
         /// </summary>
         public void prepararCodigo(string codigo, string documento)
@@ -630,11 +636,10 @@ namespace NorriVo.Core.BLL
             gim_usuarios usuario=new gim_usuarios();
             using (AbstractEntityDataContext db = new AbstractEntityDataContext(_cdgimnasio))
             {
-                // Takes the first configuration row with no gym filter, unlike
-                // dobleFactorAutenticacionActivo, which filters by _cdgimnasio. If the table is
-                // empty, configuracion is null and the next line throws.
-                configuracion = db.tblConfiguracion.FirstOrDefault();
-                if(Convert.ToBoolean(configuracion.bitDobleFactorAutenticacion))
+                // Takes the configuration row of _cdgimnasio, like
+                // dobleFactorAutenticacionActivo. A missing row counts as off.
+                configuracion = db.tblConfiguracion.Where(x => x.cdgimnasio == _cdgimnasio).FirstOrDefault();
+                if(configuracion != null && Convert.ToBoolean(configuracion.bitDobleFactorAutenticacion))
                 {
                     usuario = db.gim_usuarios.Where(x => x.usu_documento == documento).FirstOrDefault();
                     if(usuario!=null)
