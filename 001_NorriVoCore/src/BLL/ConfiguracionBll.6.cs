@@ -70,7 +70,7 @@ namespace NorriVo.Core.BLL
         {
             string folder = ConfigurationManager.AppSettings["pathDocumentosSoporteCongelaciones"].ToString();
             DateTime fecha = DateTime.Now; 
-            string r = Path.GetFileName(solicitud.extension);
+            string r = Guid.NewGuid().ToString("N") + "_" + Path.GetFileName(solicitud.extension);
             gim_congelacion_solicitud solicitudDb = new gim_congelacion_solicitud();
             using (var gymdc = new AbstractEntityDataContext(_cdgimnasio))
             {
@@ -144,10 +144,11 @@ namespace NorriVo.Core.BLL
                     var oGimnasio = gymdc.gim_gimnasio.Where(x => x.cdgimnasio == _cdgimnasio).FirstOrDefault();
 
                     NorriVo.Core.DAL.tblConfiguracion config = gymdc.tblConfiguracion.Where(x => x.cdgimnasio == _cdgimnasio).FirstOrDefault();
-                    var aprobador = gymdc.gim_empleados.Where(x => x.emp_identifi == config.ddlAprobador).FirstOrDefault();
+                    var aprobador = config == null ? null : gymdc.gim_empleados.Where(x => x.emp_identifi == config.ddlAprobador).FirstOrDefault();
 
                     enviarCorreosSolicitud(solicitud.documento, cliente.cli_nombres, nombrePlan, solicitud.fechaInicia.Date.ToString("d"), solicitud.fechaFin.Date.ToString("d"), solicitud.mensajeCliente, solicitud.archivo != null ? r : "", oGimnasio.gim_nombre_gimnasio, "Solicitud de congelación de plan en la app móvil para el cliente", cliente.cli_mail, "");
-                    enviarCorreosSolicitud(solicitud.documento, cliente.cli_nombres, nombrePlan, solicitud.fechaInicia.Date.ToString("d"), solicitud.fechaFin.Date.ToString("d"), solicitud.mensajeCliente, solicitud.archivo != null ? r : "", oGimnasio.gim_nombre_gimnasio, "Solicitud de congelación de plan en la app móvil para el empleado", aprobador.emp_mail, aprobador.emp_nombre);
+                    if (aprobador != null)
+                        enviarCorreosSolicitud(solicitud.documento, cliente.cli_nombres, nombrePlan, solicitud.fechaInicia.Date.ToString("d"), solicitud.fechaFin.Date.ToString("d"), solicitud.mensajeCliente, solicitud.archivo != null ? r : "", oGimnasio.gim_nombre_gimnasio, "Solicitud de congelación de plan en la app móvil para el empleado", aprobador.emp_mail, aprobador.emp_nombre);
 
                     return "Solicitud creada correctamente";
                 }
