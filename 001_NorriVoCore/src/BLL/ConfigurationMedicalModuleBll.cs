@@ -152,7 +152,7 @@ namespace NorriVo.Core.BLL
                     Mandatory = mmc.Mandatory,
                     ModuleID = mmc.ModuleID,
                     Order = mmc.Order,
-                    RootID = mmc.Order,
+                    RootID = mmc.RootID,
                     SectionID = mmc.SectionID,
                     State = mmc.State,
                     Type = mmc.Type,
