@@ -56,7 +56,8 @@ namespace NorriVo.Core.BLL
                 cdgimnasio = cdGimnasio
             };
 
-            HttpContext.Current.Session["Channel"] = objChannel;
+            if (HttpContext.Current.Session != null)
+                HttpContext.Current.Session["Channel"] = objChannel;
 
             return connectionString;
         }
@@ -74,6 +75,7 @@ namespace NorriVo.Core.BLL
             }
             catch (Exception)
             {
+                connection = null;
             }
             if (connection == null)
             {
