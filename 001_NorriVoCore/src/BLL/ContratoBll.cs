@@ -421,7 +421,7 @@ namespace NorriVo.Core.BLL
                 var objSPreguntas = (from g in objCn.gim_detalle_preguntas
                                      join p in objCn.gim_preguntas
                                           on g.detpreg_Fkpregunta equals p.preg_codigo
-                                     where g.cdgimnasio == cdgimnasio &&
+                                     where g.cdgimnasio == cdgimnasio && g.cdgimnasio == p.cdgimnasio &&
                                      g.detpreg_Fkdetallecontrato == cdcontrato
                                      select new
                                      {
@@ -604,10 +604,10 @@ namespace NorriVo.Core.BLL
 
                 if (preguntasBD == null)
                 {
-                    // Here the new code is the number of the gym's questions plus one, not the
-                    // maximum plus one. For example, codes 1, 2 and 5 give 4.
+                    // Here the new code is the gym's highest question code plus one, or 1 when it
+                    // has none. For example, codes 1, 2 and 5 give 6.
                     var objLista = objCn.gim_preguntas.Where(g => g.cdgimnasio == preguntas.cdgimnasio).ToList();
-                    int intTotal = objLista.Count() + 1;
+                    int intTotal = objLista.Count > 0 ? objLista.Max(g => g.preg_codigo) + 1 : 1;
 
                     objCn.CommandTimeout = 0;
 
