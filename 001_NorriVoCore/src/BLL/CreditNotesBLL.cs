@@ -195,14 +195,14 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Unlike the other queries, this one builds its context with the parameterless constructor
-        /// whatever gym id this instance holds. The context is not disposed.
+        /// Like the other queries, this one builds its context through instanciaOBJCn, so the gym id
+        /// this instance holds decides the connection. The context is not disposed.
         /// </summary>
         public DataTable GetInvoicesByIDs(int GYMID, int BranchID, int InvoiceID, int DianID)
         {
             try
             {
-                var cnn = new AbstractEntityDataContext();
+                var cnn = instanciaOBJCn();
                 DataTable dsGenerico = new DataTable();
                 string connectionString = cnn.Connection.ConnectionString;
 
