@@ -513,9 +513,8 @@ namespace NorriVo.Core.BLL
                             foreach (var  mov in ListaMovimientos)
                             {
 
-                                // The cast fails on a null det_pag_val_abo. The catch then returns
-                                // 0.0 for the whole total, not just for that row.
-                                var valorAbono = (double) mov;
+                                // A null det_pag_val_abo counts as 0 for that row only.
+                                var valorAbono = mov ?? 0.0;
                                 TotalFacturas = TotalFacturas + valorAbono;
                             }
                             return TotalFacturas;
@@ -555,9 +554,9 @@ namespace NorriVo.Core.BLL
                     if (cdgimnasio > 0)
                     {
 
-                        // The join is made on both note id and gym id. Each detail row with
-                        // MaxValueCreditNote > 0 yields the note's full total again, so a note
-                        // with two such details is counted twice.
+                        // The join is made on both note id and gym id. Notes are made distinct,
+                        // so a note with several details with MaxValueCreditNote > 0 is counted
+                        // once.
                         ListaMovimientos = (from notaCredito in db.CreditNote
                                             join detalle in db.CreditNoteDetail on new { o1=notaCredito.CreditNoteID, o2=notaCredito.GYMID} equals new { o1 = detalle.CreditNoteID, o2 = detalle.GYMID}
                                             where detalle.GYMID == cdgimnasio
@@ -565,7 +564,7 @@ namespace NorriVo.Core.BLL
                                                 && notaCredito.BranchID == sucursal
                                                 && (notaCredito.CreationDate >= fechaIncial && notaCredito.CreationDate <= DateTime.Now)
                                                 && detalle.MaxValueCreditNote > 0
-                                            select notaCredito.CreditNoteTotalValue).ToList();
+                                            select new { notaCredito.CreditNoteID, notaCredito.CreditNoteTotalValue }).Distinct().Select(n => n.CreditNoteTotalValue).ToList();
 
 
                         if (ListaMovimientos.Count > 0) { 
