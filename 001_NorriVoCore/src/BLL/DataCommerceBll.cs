@@ -277,14 +277,14 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// branchID is accepted but not used in the filter: this returns the first row for the gym
-        /// and payment method in any branch.
+        /// Returns the first row for the gym, branch and payment method, or null when none
+        /// matches.
         /// </summary>
         public DataCommerce getBBranchPaymentMethod(int cdgimnasio, int branchID, int paymentMethodID)
         {
             using (AbstractEntityDataContext dataContext = instanciaOBJCn())
             {
-                return dataContext.DataCommerce.Where(x => x.cdgimnasio == cdgimnasio && x.PaymentMethodID == paymentMethodID).FirstOrDefault();
+                return dataContext.DataCommerce.Where(x => x.cdgimnasio == cdgimnasio && x.BranchID == branchID && x.PaymentMethodID == paymentMethodID).FirstOrDefault();
             }
         }
 
