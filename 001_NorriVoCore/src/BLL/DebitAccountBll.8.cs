@@ -151,7 +151,7 @@ namespace NorriVo.Core.BLL
             else
             {
                 result.valuePlanWithoutIva = Convert.ToDecimal(i.valuePlan ?? decimal.Zero);
-                result.valuePlanWithIva = Convert.ToDecimal((i.valuePlan ?? decimal.Zero) * ((decimal)number + i.ivaPlan / (decimal)number2));
+                result.valuePlanWithIva = Convert.ToDecimal((i.valuePlan ?? decimal.Zero) * ((decimal)number + (i.ivaPlan ?? decimal.Zero) / (decimal)number2));
             }
             if (i.ivaInscription.HasValue && i.ivaInscription > decimal.Zero)
             {
@@ -168,7 +168,7 @@ namespace NorriVo.Core.BLL
             }
             else
             {
-                result.valueAdditionalPaymentWithIva = Convert.ToDecimal((i.inscription ?? decimal.Zero) * ((decimal)number + i.ivaInscription / (decimal)number2));
+                result.valueAdditionalPaymentWithIva = Convert.ToDecimal((i.inscription ?? decimal.Zero) * ((decimal)number + (i.ivaInscription ?? decimal.Zero) / (decimal)number2));
                 result.valueAdditionalPaymentWithoutIva = Convert.ToDecimal(i.inscription ?? decimal.Zero);
             }
             if (i.ivaAdministration.HasValue && i.ivaAdministration > decimal.Zero)
@@ -186,7 +186,7 @@ namespace NorriVo.Core.BLL
             }
             else
             {
-                result.valueAdminPaymentWithIva = Convert.ToDecimal((i.administration ?? decimal.Zero) * ((decimal)number + i.ivaAdministration / (decimal)number2));
+                result.valueAdminPaymentWithIva = Convert.ToDecimal((i.administration ?? decimal.Zero) * ((decimal)number + (i.ivaAdministration ?? decimal.Zero) / (decimal)number2));
                 result.valueAdminPaymentWithoutIva = Convert.ToDecimal(i.administration ?? decimal.Zero);
             }
             // When the commission does not apply, the commission fields keep the values eValuePlan
@@ -246,8 +246,8 @@ namespace NorriVo.Core.BLL
                 }
                 else
                 {
-                    result.valueAdditionalPaymentWithIva = ((result.valueAdditionalPaymentWithIva - num6 < decimal.Zero) ? result.valueAdditionalPaymentWithIva : (result.valueAdditionalPaymentWithIva - num6));
-                    result.valueAdditionalPaymentWithoutIva = ((result.valueAdditionalPaymentWithoutIva - num6 < decimal.Zero) ? result.valueAdditionalPaymentWithoutIva : (result.valueAdditionalPaymentWithoutIva - num6));
+                    result.valueAdditionalPaymentWithIva = ((result.valueAdditionalPaymentWithIva - num6 < decimal.Zero) ? decimal.Zero : (result.valueAdditionalPaymentWithIva - num6));
+                    result.valueAdditionalPaymentWithoutIva = ((result.valueAdditionalPaymentWithoutIva - num6 < decimal.Zero) ? decimal.Zero : (result.valueAdditionalPaymentWithoutIva - num6));
                     result.valueAdminPaymentWithIva = ((result.valueAdminPaymentWithIva - num6 < decimal.Zero) ? decimal.Zero : (result.valueAdminPaymentWithIva - num6));
                     result.valueAdminPaymentWithoutIva = ((result.valueAdminPaymentWithoutIva - num6 < decimal.Zero) ? decimal.Zero : (result.valueAdminPaymentWithoutIva - num6));
                     result.valuePlanWithIva = ((result.valuePlanWithIva - num6 < decimal.Zero) ? decimal.Zero : (result.valuePlanWithIva - num6));
