@@ -419,6 +419,7 @@ namespace NorriVo.Core.BLL
                                   && id.det_fkdia_codigo == fact.plusu_fkdia_codigo
                                   && id.cdgimnasio == fact.cdgimnasio
                                   && id.cdgimnasio == gymId
+                                  && fact.plusu_identifi_cliente == identificacion
                               select id).ToList()
                               ;
 
