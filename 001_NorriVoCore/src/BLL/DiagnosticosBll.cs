@@ -172,16 +172,16 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Returns true when at least one description of the company already contains the given
-        /// text.
+        /// Returns true when at least one description of the company already equals the given
+        /// text, ignoring case.
         /// </summary>
         public bool validarRegistroUnico(int cdgimnasio, string descripcion)
         {
             using (AbstractEntityDataContext instanciaObjCn = instanciaOBJCn())
             {
-                // Matches by case-insensitive substring, not equality: with "gingivitis" stored,
-                // checking "gingi" returns true. A null descripcion makes ToLower throw.
-                List<tblDiagnosticos> EntityListDiagnostico = instanciaObjCn.tblDiagnosticos.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())).ToList<tblDiagnosticos>();
+                // Matches by case-insensitive equality: with "gingivitis" stored,
+                // checking "gingi" returns false. A null descripcion makes ToLower throw.
+                List<tblDiagnosticos> EntityListDiagnostico = instanciaObjCn.tblDiagnosticos.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()).ToList<tblDiagnosticos>();
                 if (EntityListDiagnostico.Count() == 0)
                 {
                     return false;
