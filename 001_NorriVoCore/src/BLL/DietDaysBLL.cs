@@ -42,7 +42,7 @@ namespace NorriVo.Core.BLL
 
         public gim_dietDay InsertDietDay(eDietDay _eFoodDietDay, int cdgimnasio)
         {
-            using (AbstractEntityDataContext _objCn = new AbstractEntityDataContext())
+            using (AbstractEntityDataContext _objCn = instanciaOBJCn())
             {
                 gim_dietDay DietDay = new gim_dietDay
                 {
@@ -67,7 +67,7 @@ namespace NorriVo.Core.BLL
                 FK_feedingSessionsId = itemFeedingSessionDet.FK_feedingSessionId,
                 Description = itemFeedingSessionDet.description
             };
-            using (AbstractEntityDataContext _objCn = new AbstractEntityDataContext())
+            using (AbstractEntityDataContext _objCn = instanciaOBJCn())
             {
                 _objCn.gim_feedingSessionDetail.InsertOnSubmit(feedignSessionDet);
                 _objCn.SubmitChanges();
@@ -82,7 +82,7 @@ namespace NorriVo.Core.BLL
                 FK_foodDetailId = (itemFoodDetailDiet.FK_foodDetailId),
                 cdgimnasio = cdgimnasio
             };
-            using (AbstractEntityDataContext _objCn = new AbstractEntityDataContext())
+            using (AbstractEntityDataContext _objCn = instanciaOBJCn())
             {
                 _objCn.gim_foodDetailDiet.InsertOnSubmit(foodDetailDiet);
                 _objCn.SubmitChanges();
@@ -95,7 +95,7 @@ namespace NorriVo.Core.BLL
             menuDetailDiet.FK_feedingSessionDetailId = (itemMenuDetailDiet.FK_feedingSessionDetailId);
             menuDetailDiet.FK_menuId = (itemMenuDetailDiet.FK_menuId);
             menuDetailDiet.cdgimnasio = cdgimnasio;
-            using (AbstractEntityDataContext _objCn = new AbstractEntityDataContext())
+            using (AbstractEntityDataContext _objCn = instanciaOBJCn())
             {
                 _objCn.gim_menuDetailDiet.InsertOnSubmit(menuDetailDiet);
                 _objCn.SubmitChanges();
