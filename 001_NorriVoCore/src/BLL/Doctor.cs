@@ -543,6 +543,7 @@ namespace NorriVo.Core.BLL
 
 
                 case 97: // Riesgo en ejercicio de parte superior
+                case 100:
                     lstHistorico = getRiskPast(ds, 12);
                     break;
 
