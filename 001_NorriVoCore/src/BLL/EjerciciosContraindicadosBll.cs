@@ -67,9 +67,9 @@ namespace NorriVo.Core.BLL
         /// </summary>
         public void delete(int medicalConsultationID)
         {
-            // This opens the default connection whatever gym code the instance holds. It is used
+            // This opens the connection for the gym code the instance holds. It is used
             // to clear a consultation's list before saving the edited one.
-            using (AbstractEntityDataContext ctx = new AbstractEntityDataContext())
+            using (AbstractEntityDataContext ctx = instanciaOBJCn())
             {
                 var resultado = ctx.tblEjerciciosContraindicados.Where(ec => ec.intFkConsulta == medicalConsultationID).ToList();
                 // All rows of the consultation are removed in one submit. With no rows, nothing is
