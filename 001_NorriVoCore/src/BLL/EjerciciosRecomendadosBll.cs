@@ -64,9 +64,9 @@ namespace NorriVo.Core.BLL
         /// </summary>
         public void delete(int medicalConsultationID)
         {
-            // This opens the default connection whatever gym code the instance holds. All
+            // This opens the connection that matches the gym code the instance holds. All
             // recommendations of the consultation are removed together.
-            using (AbstractEntityDataContext ctx = new AbstractEntityDataContext())
+            using (AbstractEntityDataContext ctx = instanciaOBJCn())
             {
                 var resultado = ctx.tblEjerciciosRecomendados.Where(er => er.intFkConsulta == medicalConsultationID).ToList();
                 // Nothing is submitted when the consultation has no rows.
