@@ -293,27 +293,18 @@ namespace NorriVo.Core.BLL
                 editEmployee.emp_nombre = employee.name;
                 editEmployee.emp_primer_apellido = employee.firstLastName;
                 editEmployee.emp_segundo_apellido = employee.secondLastName;
-                editEmployee.emp_fecha_nacimien = DateTime.Now.Date;
-                editEmployee.emp_nrohijos = 0;
+                editEmployee.emp_fecha_nacimien = editEmployee.emp_fecha_nacimien;
                 editEmployee.emp_mail = employee.mail;
-                editEmployee.emp_gruposanguineo = "";
-                editEmployee.emp_sexo = 0;
                 editEmployee.emp_direccio = employee.address;
                 editEmployee.emp_telefono = telephone;
                 editEmployee.emp_celular = cellPhone;
-                editEmployee.emp_tipoEmpleado = 0;
-                editEmployee.emp_strcodtarjeta = "";
-                editEmployee.emp_codigo_profesio = 0;
-                editEmployee.emp_codigo_cargo = 0;
-                editEmployee.emp_strEmpresa = "";
+                editEmployee.emp_strcodtarjeta = editEmployee.emp_strcodtarjeta;
                 editEmployee.emp_sucursal = employee.branchID;
-                editEmployee.emp_sueldo = 0;
                 editEmployee.bits_replica = "111111111111111111111111111111";
-                editEmployee.emp_foto = null;
-                editEmployee.emp_sin_huella = false;
+                editEmployee.emp_foto = editEmployee.emp_foto;
                 editEmployee.bool_modificado_replica = true;
                 editEmployee.emp_modificado = 1;
-                editEmployee.bitEsGerente = false;
+                editEmployee.bitEsGerente = editEmployee.bitEsGerente;
                 db.SubmitChanges();
 
             }
@@ -1100,10 +1091,9 @@ namespace NorriVo.Core.BLL
             int intervalo = 0, diasRotacion = 0, vueltasDia = 0;
             string dia = string.Empty;
             bool fechaValidacion = false, validacionDia = false;
-            // LimitAssingTime is read without a null check on the configuration itself, so a
-            // configuration row must exist for the gym. A null limit converts to 0, which means no
-            // advance limit.
-            int ltimeassign = Convert.ToInt32(datoslimitrtime.LimitAssingTime);
+            // A missing configuration row is treated as a limit of 0. A null limit converts to 0,
+            // which means no advance limit.
+            int ltimeassign = datoslimitrtime == null ? 0 : Convert.ToInt32(datoslimitrtime.LimitAssingTime);
             foreach (DataRow row in dtAgenda.Rows)
             {
                 horaInicial = TimeSpan.Parse(row["timHoraInicial"].ToString());
@@ -1476,7 +1466,7 @@ namespace NorriVo.Core.BLL
                         select new
                         {
                             Name = e.emp_nombre + " " + e.emp_primer_apellido + " " + e.emp_segundo_apellido
-                        }).FirstOrDefault().Name;
+                        }).Select(x => x.Name).FirstOrDefault() ?? "";
             }
         }
 
