@@ -604,13 +604,13 @@ namespace NorriVo.Core.BLL
                 // Precondition: a company with this gym and trimmed NIT must exist. Otherwise the
                 // next line dereferences null.
                 updEnterprise = getDbContext.gim_empresas.Where(g => g.cdgimnasio == enterprise.cdgimnasio && g.gim_nit == enterprise.nit.Trim()).FirstOrDefault();
-                if (enterprise.imageEnterprise.Trim() != "") updEnterprise.gim_logo = base64ToImage(enterprise.imageEnterprise);
                 MovementsBll conetxMovements = new MovementsBll(updEnterprise.cdgimnasio);
                 string loginEmployee = conetxMovements.GetSessionEmployee().IdentificacionUsuario ?? string.Empty;
                 var convertEntityToJSON = new ConvertEntityToJSON<NorriVo.Core.DAL.gim_empresas>();
-                // The before-image is captured after the logo assignment above, so a new logo
-                // already appears in RegisterBefore.
+                // The before-image is captured before the logo assignment below, so RegisterBefore
+                // keeps the previous logo.
                 var registerBefore = convertEntityToJSON.GetJSONFromEntity(updEnterprise);
+                if (enterprise.imageEnterprise.Trim() != "") updEnterprise.gim_logo = base64ToImage(enterprise.imageEnterprise);
 
                 updEnterprise.bits_replica = "111111111111111111111111111111";
                 updEnterprise.bool_modificado_replica = true;
@@ -739,13 +739,10 @@ namespace NorriVo.Core.BLL
         {
             try
             {
-                // Strips a fixed 22-character header from the front of the string before decoding.
-                // For example, "data:image/png;base64," is exactly 22 characters, so a PNG data
-                // URL decodes cleanly. A header of any other length leaves stray characters or
-                // cuts into the payload, and Convert.FromBase64String then throws a
-                // FormatException. A string shorter than 22 characters throws
-                // ArgumentOutOfRangeException.
-                base64String = base64String.Remove(0, 22);
+                // Strips the data URL header, up to and including the first comma, before
+                // decoding, so headers of any image type and length decode cleanly. A string
+                // without a comma is decoded as it is.
+                base64String = base64String.Substring(base64String.IndexOf(',') + 1);
                 Byte[] bytes = Convert.FromBase64String(base64String);
                 return bytes;
             }
