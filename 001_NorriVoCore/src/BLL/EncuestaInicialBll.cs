@@ -357,11 +357,10 @@ namespace NorriVo.Core.BLL
                     {
                         foreach (String item in respuestas)
                         {
-                            // This is a plain substring test against the high-risk list, so a
-                            // short question id also matches inside longer ids. For example, "1"
-                            // is found in "12,15". The answer row records the high-risk flag, not
-                            // the member's own answer after the colon.
-                            altoRiesgo = preguntasAltoRiesgo.Contains(item.Split(':')[0]) ? true : false;
+                            // The question id is compared with each whole entry of the
+                            // comma-separated high-risk list. The answer row records the high-risk
+                            // flag, not the member's own answer after the colon.
+                            altoRiesgo = preguntasAltoRiesgo.Split(',').Select(p => p.Trim()).Contains(item.Split(':')[0].Trim()) ? true : false;
 
 
                             tblRespuestaAnamnesis objRespuesta = new tblRespuestaAnamnesis();
