@@ -193,12 +193,11 @@ namespace NorriVo.Core.BLL
         {
             using (var obj = instanciaOBJCn())
             {
-                // Matches by case-insensitive substring, not by equality. For example, "piel"
-                // finds "Piel y anexos", so true means some description within the gym contains
-                // the text.
+                // Matches by case-insensitive equality, so true means some description within the
+                // gym equals the text.
                 var resultado = obj.tblEvaluacionPorSistemas.Where(AUX =>
                             AUX.intEmpresa == cdgimnasio &&
-                            AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())
+                            AUX.strDescripcion.ToLower() == descripcion.ToLower()
                             ).ToList();
 
                 if (resultado.Count() == 0)
