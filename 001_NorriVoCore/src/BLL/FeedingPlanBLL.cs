@@ -304,13 +304,14 @@ namespace NorriVo.Core.BLL
                             else
                             {
                                 // When a day fails to save, the plan already inserted is deleted.
-                                // The loop keeps going after that, and so do the recommendation
-                                // and objective steps that follow.
+                                // Nothing more is saved after that, and the message is returned.
                                 bool deleted = DeleteFeedingPlan(feedingPlanInserted.PK_feedingPlanId);
                                 // This assignment replaces the message instead of appending to it,
                                 // so any earlier error text is lost. If the delete itself fails,
-                                // the message is left as it was.
+                                // the day error is appended instead.
                                 if (deleted) message = "Hubo un error al guardar los días de la dieta, por ende no se guardó dicha.";
+                                else message += "Hubo un error al guardar los días de la dieta.";
+                                return message;
                             }
                         }
                     }
