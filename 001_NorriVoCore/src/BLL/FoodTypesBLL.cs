@@ -285,7 +285,7 @@ namespace NorriVo.Core.BLL {
             data.foodTypesToRemove = RemoveDuplicates(data.foodTypesToRemove);
             List<eFoodsToRemove> eFoodsToRemove = RemoveInnecesaryFoods(data);
 
-            bool validation = validateFoodsToRemove(eFoodsToRemove, data.cdgimnasio);
+            bool validation = validateFoodsToRemove(eFoodsToRemove, data.cdgimnasio) || validateFoodTypesToRemove(data.foodTypesToRemove, data.cdgimnasio);
             if (validation == true)
                 throw new Exception("No puede modificar esta guía porque trató de eliminar alimentos que ya estan referenciados en un plan de alimentación. Recargue la página e intente sin eliminar estos alimentos");
 
@@ -304,8 +304,8 @@ namespace NorriVo.Core.BLL {
 
                 foreach (var itemFTRemove in data.foodTypesToRemove) {
                     bool check = false;
-                    // Every food under the section is deleted here. None of these foods is checked
-                    // against diet plans, because they were filtered out of the validated list.
+                    // Every food under the section is deleted here. These foods were checked
+                    // against diet plans per section before anything was deleted.
                     IEnumerable<gim_foodDetail> foodsToDelete = db.gim_foodDetail.Where(f => f.FK_foodTypeDetailId == itemFTRemove.pkFoodType && f.cdgimnasio == data.cdgimnasio);
                     if (foodsToDelete.Count() > 0) {
                         db.gim_foodDetail.DeleteAllOnSubmit(foodsToDelete);
@@ -351,6 +351,22 @@ namespace NorriVo.Core.BLL {
         }
 
         /// <summary>
+        /// Returns true as soon as one food under a section being removed has a gim_foodDetailDiet
+        /// row in this gym.
+        /// </summary>
+        private bool validateFoodTypesToRemove(List<eFoodTypesToRemove> foodTypesToRemove, int cdgimnasio) {
+            using (AbstractEntityDataContext db = new AbstractEntityDataContext()) {
+                foreach (var foodType in foodTypesToRemove) {
+                    foreach (var food in db.gim_foodDetail.Where(f => f.FK_foodTypeDetailId == foodType.pkFoodType && f.cdgimnasio == cdgimnasio).ToList()) {
+                        if (db.gim_foodDetailDiet.Any(d => d.FK_foodDetailId == food.PK_foodDetailId && d.cdgimnasio == cdgimnasio))
+                            return true;
+                    }
+                }
+                return false;
+            }
+        }
+
+        /// <summary>
         /// Keeps the first entry for each pair of foodTypeId and pkFoodType. Entries that share a
         /// pkFoodType but differ in foodTypeId both remain; the second one then finds nothing left
         /// to delete.
@@ -367,8 +383,8 @@ namespace NorriVo.Core.BLL {
 
         /// <summary>
         /// Drops foods whose foodTypeId belongs to a section also being removed, because those
-        /// foods are deleted with their section. Only the remaining foods go through the diet-plan
-        /// check. For example, removing section type 3 together with foods of types 3 and 5 leaves
+        /// foods are deleted with their section. Only the remaining foods go through the per-food
+        /// diet-plan check. For example, removing section type 3 together with foods of types 3 and 5 leaves
         /// only the type 5 foods to check and delete one by one.
         /// </summary>
         private List<eFoodsToRemove> RemoveInnecesaryFoods(eNutritionGuideSave data) {
