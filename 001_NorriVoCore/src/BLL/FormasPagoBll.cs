@@ -129,7 +129,7 @@ public class FormasPagoBll
     {
         using (AbstractEntityDataContext objCn = instanciaOBJCn())
         {
-            return (from p in objCn.gim_metodos_formas_pago where p.mfp_fkintMetodoPago.Equals(idmetodopago) && p.mfp_fkintPagCodigo.Equals(codigoformadepago) select p).FirstOrDefault();
+            return (from p in objCn.gim_metodos_formas_pago where p.mfp_fkintMetodoPago.Equals(idmetodopago) && p.mfp_fkintPagCodigo.Equals(codigoformadepago) && p.cdgimnasio.Equals(cdgimnasio) select p).FirstOrDefault();
         }
     }
 
