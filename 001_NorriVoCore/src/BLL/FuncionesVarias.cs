@@ -294,8 +294,8 @@ namespace NorriVo.Core.BLL
         public bool IsAlphaNumeric1(string texto)
         {
             // Words of letters, digits or Ñ/ñ, separated by at most one space each. Because the
-            // outer group may repeat zero times, an empty or all-blank string also returns true.
-            string pattern = @"^([0-9a-zA-ZÑñ]+\s?[0-9a-zA-ZÑñ]*)*$";
+            // outer group is optional, an empty or all-blank string also returns true.
+            string pattern = @"^([0-9a-zA-ZÑñ]+(\s[0-9a-zA-ZÑñ]+)*)?$";
             if (Regex.IsMatch(texto.Trim(), pattern))
             {
                 return true;
@@ -437,7 +437,7 @@ namespace NorriVo.Core.BLL
             {
                 // Same word-and-single-space rule as IsAlphaNumeric1 but letters only. An empty
                 // string also returns true.
-                string pattern = @"^([a-zA-ZÑñ]+\s?[a-zA-ZÑñ]*)*$";
+                string pattern = @"^([a-zA-ZÑñ]+(\s[a-zA-ZÑñ]+)*)?$";
 
                 if (Regex.IsMatch(texto.Trim(), pattern))
                 {
@@ -465,11 +465,14 @@ namespace NorriVo.Core.BLL
 
                 int totaldigitos = 0;
                 char[] digits = cardNumber.ToCharArray();
+                if (digits.Length == 0 || digits.Any(c => c < '0' || c > '9'))
+                {
+                    return false;
+                }
 
                 for (int i = digits.Length - 1; i > -1; i--)
                 {
-                    // The digit value is the character code minus 48. A non-digit in a doubled
-                    // position indexes outside pesos and the catch returns false.
+                    // The digit value is the character code minus 48.
                     int digito = digits[i] - 48;
                     totaldigitos += digito;
                     // if the result from (the current length - ith) % 2 is 0, calculate the weight of ith digit
