@@ -25,9 +25,9 @@ namespace NorriVo.Core.BLL
         {
             using (AbstractEntityDataContext db = new AbstractEntityDataContext())
             {
-                // The group code is matched against the expense number, so at most the one expense
-                // with that number is returned.
-                return db.gim_gastos.Where(gas => gas.cdgimnasio == cdgimnasio && gas.g_intNumeroEgreso == codgrupo).OrderBy(gas => gas.g_intNumeroEgreso).ToList();
+                // The group code is matched against the expense type, so every expense of that
+                // group is returned in ascending number order.
+                return db.gim_gastos.Where(gas => gas.cdgimnasio == cdgimnasio && gas.g_intIdTipoGasto == codgrupo).OrderBy(gas => gas.g_intNumeroEgreso).ToList();
             }
         }
 
