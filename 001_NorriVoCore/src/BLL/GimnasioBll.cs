@@ -728,7 +728,7 @@ namespace NorriVo.Core.BLL
                 MovementsBll mbll = new MovementsBll(entity.cdgimnasio);
                 string Identificacion = mbll.GetSessionEmployee().IdentificacionUsuario ?? string.Empty;
                 ConvertEntityToJSON<gim_gimnasio> converter = new ConvertEntityToJSON<gim_gimnasio>();
-                string jsonOld = converter.GetJSONFromEntity(entity);
+                string jsonOld = gim != null ? converter.GetJSONFromEntity(gim) : string.Empty;
                 if (gim != null)
                 {
                     gim.bitLMoCom = entity.bitLMoCom;
