@@ -441,7 +441,7 @@ namespace NorriVo.Core.BLL
                         ideal = ideal.Replace('.', ',');
                         ideal = ideal.Replace('|', '.');
 
-                        _grafica.Ideal = double.Parse(ideal == "" ? "0" : ideal);
+                        _grafica.Ideal = double.Parse(ideal == "" ? "0" : ideal) * 60;
                     }
 
 
@@ -736,7 +736,7 @@ namespace NorriVo.Core.BLL
                         string ideal = "";
                         ideal = _examenFisico.Rows[0]["strIdealHorasSemanales"].ToString() == "" ? "0" : _examenFisico.Rows[0]["strIdealHorasSemanales"].ToString();
 
-                        _grafica.Ideal = double.Parse(ideal == "" ? "0" : ideal);
+                        _grafica.Ideal = double.Parse(ideal == "" ? "0" : ideal) * 60;
                     }
 
 
