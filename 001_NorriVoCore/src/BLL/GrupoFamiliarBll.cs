@@ -27,7 +27,7 @@ namespace NorriVo.Core.BLL
         {
             using (AbstractEntityDataContext contexto = new AbstractEntityDataContext())
             {
-                // The id is taken from the current row count, so it must be set before the insert
+                // The id is taken from the highest existing group id, so it must be set before the insert
                 // is queued.
                 grupo.gim_gf_pk_IDgrupo = getFollowingId(contexto);                 
                 grupo.bits_replica = "111111111111111111111111111111";
@@ -71,23 +71,23 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Counts every group row across all gyms and returns count plus one; an empty table gives
-        /// 1, and 4 rows give 5.
+        /// Takes the highest group id across all gyms and returns it plus one; an empty table gives
+        /// 1, and a highest id of 4 gives 5.
         /// </summary>
         public int getFollowingId(AbstractEntityDataContext db)
         {
             int k = 0;
             var grupoFamilia =
                 (from grupoM in db.gim_grupoFamiliar_Maestro
-                 select grupoM).ToList();
-            if (grupoFamilia.Count == 0)
+                 select (int?)grupoM.gim_gf_pk_IDgrupo).Max();
+            if (grupoFamilia == null)
             {
                 k = 1;
                 return k;
             }
             else
             {
-                return grupoFamilia.Count + 1;
+                return grupoFamilia.Value + 1;
             }
             
         }
