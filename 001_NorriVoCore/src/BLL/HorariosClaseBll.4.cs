@@ -451,15 +451,15 @@ namespace NorriVo.Core.BLL
 
 			List<vw_HorariosClase> query = GetPlanesVigentes(cdgimnasio);
 
-			// cdclass is a comma-separated list of class ids, and Contains does a text match on
-			// each schedule's cdclase. An id "1" therefore also matches 10, 21 and so on.
+			// cdclass is a comma-separated list of class ids, and a schedule is kept when its
+			// cdclase equals one of the listed ids.
 			// Schedules are kept only when their whole fecha_inicio to fecha_fin range lies within
 			// fechaDesde to fechaHasta.
 			if (cdclass != "")
 			{
 				vw_HorariosClase v = new vw_HorariosClase(); 
 				query = (from p in query
-						 where (p.cdclase.ToString().Contains(cdclass) && p.fecha_inicio>=fechaDesde.Date && p.fecha_fin <= fechaHasta.Date)
+						 where (cdclass.Split(',').Select(s => s.Trim()).Contains(p.cdclase.ToString()) && p.fecha_inicio>=fechaDesde.Date && p.fecha_fin <= fechaHasta.Date)
 						 orderby p.cdclase
 						 select p).ToList();
 				return llenarCalendarioReservaPeriodicaFactura(query, fechaDesde, fechaHasta, diasGracia, fechaHastaPlan, SeleccionaTodas, cdclass, cdgimnasio);
@@ -482,8 +482,8 @@ namespace NorriVo.Core.BLL
 			int cupo = 0;
 			int ii = 0;
 			// Each id in the list is parsed with Convert.ToInt32, so an empty or non-numeric entry
-			// throws. Every id is paired with every schedule in query, so remaining places are
-			// worked out per listed class, not per the schedule's own class.
+			// throws. Every id is paired only with the schedules of that class, so remaining
+			// places are worked out per the schedule's own class.
 			string[] cdclases = strcdclase.Split(',');
 			if (cdclases.Length > 0)
 			{
@@ -493,6 +493,7 @@ namespace NorriVo.Core.BLL
 					clase = clasesBll.GetClaseById(cdclass);
 					foreach (var item in query)
 					{
+						if (item.cdclase != cdclass) continue;
 						List<DateTime> lista = new List<DateTime>();
 
 						if (item.estado.ToString() == "Activo")
@@ -610,12 +611,13 @@ namespace NorriVo.Core.BLL
 			int cupo = 0;
 			int ii = 0;
 			// The class is loaded once from the cdclase argument, so cupo_maximo and the
-			// reservation count come from that class for every schedule. When cdclase is 0, every
-			// schedule in the query uses class 0's figures.
-			clase = clasesBll.GetClaseById(cdclase);
+			// reservation count come from that class for every schedule. When cdclase is 0, each
+			// schedule uses the figures of its own class.
+			if (cdclase != 0) clase = clasesBll.GetClaseById(cdclase);
 
 			foreach (var item in query)
 			{
+				if (cdclase == 0) clase = clasesBll.GetClaseById(item.cdclase);
 				List<DateTime> lista = new List<DateTime>();
 
 				if (item.estado.ToString() == "Activo")
@@ -697,7 +699,7 @@ namespace NorriVo.Core.BLL
 						evento.id = ii;
 						ii++;
 						cupo = 0;
-						cupo = reservasBll.reservasDeClase(cdgimnasio, cdclase, Convert.ToDateTime(evento.start));
+						cupo = reservasBll.reservasDeClase(cdgimnasio, item.cdclase, Convert.ToDateTime(evento.start));
 						evento.cupo = clase.cupo_maximo - cupo;
 
 						calendario.Add(evento);
