@@ -68,12 +68,12 @@ namespace NorriVo.Core.BLL
                         var lstclasses = new List<ClassShedule>();
                         foreach (var values in query)
                         {
-                            // The loop runs from fechaInicio up to but not including fechaFin, so
-                            // a session falling on the end date itself is never listed; equal
-                            // dates give zero days and no sessions.
+                            // The loop runs from fechaInicio up to and including fechaFin, so
+                            // a session falling on the end date itself is listed; equal
+                            // dates give a single day.
                             int countDias = (values.fechaFin - values.fechaInicio).Days;
 
-                            for (int i = 0; i < countDias; i++)
+                            for (int i = 0; i <= countDias; i++)
                             {
                                 bool validarDia = true;
                                 DateTime fechaDia = values.fechaInicio.AddDays(i);
