@@ -28,7 +28,7 @@ namespace NorriVo.Core.BLL
             using (AbstractEntityDataContext ctx = instanciaOBJCn())
             {
                 gim_horarios_clase horarioOriginal = new gim_horarios_clase();
-                horarioOriginal = ctx.gim_horarios_clase.FirstOrDefault(p => p.cdhorario_clase == Horario.cdhorario_clase);
+                horarioOriginal = ctx.gim_horarios_clase.FirstOrDefault(p => p.cdhorario_clase == Horario.cdhorario_clase && p.cdclase == Horario.cdclase && p.cdgimnasio == Horario.cdgimnasio);
                 if (horarioOriginal == null)
                 {
                     throw new Exception("No existe el horario para actualizar.");
@@ -92,7 +92,7 @@ namespace NorriVo.Core.BLL
                 // earlier slots already changed.
                 foreach (var item in HorariosClases)
                 {
-                    horarioOriginal = ctx.gim_horarios_clase.FirstOrDefault(p => p.cdhorario_clase == item.cdhorario_clase);
+                    horarioOriginal = ctx.gim_horarios_clase.FirstOrDefault(p => p.cdhorario_clase == item.cdhorario_clase && p.cdclase == item.cdclase && p.cdgimnasio == item.cdgimnasio);
 
                     //----------- Se modifica el registro
                     MovementsBll MovBll = new MovementsBll(item.cdgimnasio);
@@ -178,7 +178,7 @@ namespace NorriVo.Core.BLL
 
             using (AbstractEntityDataContext ctx = instanciaOBJCn())
             {
-                var obj = ctx.gim_horarios_clase.FirstOrDefault(p => p.cdhorario_clase == idHorarioClase);
+                var obj = ctx.gim_horarios_clase.FirstOrDefault(p => p.cdhorario_clase == idHorarioClase && p.cdgimnasio == cdgimnasio);
                 if (obj != null)
                 {
 
@@ -270,7 +270,7 @@ namespace NorriVo.Core.BLL
 
                         //en lugar de borrarlo, cambiamos el estado
                         gim_horarios_clase objHorarioModificar = new gim_horarios_clase();
-                        objHorarioModificar = ctx.gim_horarios_clase.FirstOrDefault(p => p.cdhorario_clase == idHorarioClase);
+                        objHorarioModificar = ctx.gim_horarios_clase.FirstOrDefault(p => p.cdhorario_clase == idHorarioClase && p.cdgimnasio == cdgimnasio);
                         objHorarioModificar.estado = "Inactivo";
                         ctx.SubmitChanges();
 
