@@ -164,9 +164,9 @@ namespace NorriVo.Core.BLL
             {
                 // Matches when identifi occurs within the tail of hue_identifi that is as long as
                 // identifi. Example: hue_identifi "12345", identifi "45" gives start 3, tail "45".
-                // When identifi is as long or longer, the start is clamped to 1, so the first
-                // character is skipped.
-                var datos = oDataContext.gim_huellas.Where(h => h.cdgimnasio == cdgimnasio && h.hue_identifi.Substring(h.hue_identifi.Length - identifi.Length <= 0 ? 1 : h.hue_identifi.Length - identifi.Length, h.hue_identifi.Length).Contains(identifi))
+                // When identifi is as long or longer, the start is clamped to 0, so the whole
+                // value is searched.
+                var datos = oDataContext.gim_huellas.Where(h => h.cdgimnasio == cdgimnasio && h.hue_identifi.Substring(h.hue_identifi.Length - identifi.Length <= 0 ? 0 : h.hue_identifi.Length - identifi.Length, h.hue_identifi.Length).Contains(identifi))
                 .ToList();
 
                 var huellas = new List<eHuellas>();
@@ -238,8 +238,9 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Throws when no fingerprint has this id. The lookup is by hue_id alone, and hue_id is
-        /// only unique within a gym, so this deletes the first match from any gym.
+        /// Throws when no fingerprint has this id. When the instance was built for a gym, the
+        /// lookup is limited to that gym; otherwise it is by hue_id alone, and hue_id is only
+        /// unique within a gym, so this deletes the first match from any gym.
         /// </summary>
         public bool Elimnar(int id)
         {
@@ -247,7 +248,7 @@ namespace NorriVo.Core.BLL
             {
                 var myType = new gim_huellas();
                 myType = oDataContext.gim_huellas
-                    .FirstOrDefault(p => p.hue_id == id);
+                    .FirstOrDefault(p => p.hue_id == id && (_cdgimnasio == 0 || p.cdgimnasio == _cdgimnasio));
                 if (myType == null)
                     throw new Exception("No se encontró una huella");
 
