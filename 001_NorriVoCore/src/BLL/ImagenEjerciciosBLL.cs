@@ -269,9 +269,9 @@ namespace NorriVo.Core.BLL
         {
             using (AbstractEntityDataContext objCN = instanciaOBJCn())
             {
-                // Case-insensitive substring match, so "Squat" counts as taken when "Front squat"
-                // exists; an empty description matches every picture of the gym.
-                List<tblImagenEjercicio> ls = objCN.tblImagenEjercicio.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())).ToList();
+                // Case-insensitive whole-description match, so "Squat" is taken only when a picture
+                // of the gym is described exactly "squat" in any letter case.
+                List<tblImagenEjercicio> ls = objCN.tblImagenEjercicio.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()).ToList();
 
                 // True means a matching description exists for this gym.
                 if (ls.Count() == 0)
