@@ -713,10 +713,9 @@ namespace NorriVo.Core.BLL
                         // reports.
                         cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
                         cmd.Parameters.AddWithValue("@strNit", strNit);
-                        // The test checks mesDesde and anioDesde for both null and empty. For the
-                        // "to" values it checks only mesHasta against null and only anioHasta
-                        // against "". Changing it changes which calls get the range form.
-                        if (mesDesde != null && mesDesde != "" && anioDesde != null && anioDesde != "" && mesHasta != null && anioHasta != "")
+                        // The test checks mesDesde, anioDesde, mesHasta and anioHasta for both
+                        // null and empty. Changing it changes which calls get the range form.
+                        if (mesDesde != null && mesDesde != "" && anioDesde != null && anioDesde != "" && mesHasta != null && mesHasta != "" && anioHasta != null && anioHasta != "")
                         {
                             cmd.Parameters.AddWithValue("@mes", mesDesde);
                             cmd.Parameters.AddWithValue("@anio", anioDesde);
@@ -808,9 +807,9 @@ public DataTable cargarInformeKPIs_generosAfiliados_Lupa(string strNit, int cdgi
                         cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
                         cmd.Parameters.AddWithValue("@strNit", strNit);
                         cmd.Parameters.AddWithValue("@intsucursal", branchId);
-                        // This uses the same uneven null and empty test as the continuity report,
+                        // This uses the same null and empty test as the continuity report,
                         // so the two choose between range and single month identically.
-                        if (mesDesde != null && mesDesde != "" && anioDesde != null && anioDesde != "" && mesHasta != null && anioHasta != "")
+                        if (mesDesde != null && mesDesde != "" && anioDesde != null && anioDesde != "" && mesHasta != null && mesHasta != "" && anioHasta != null && anioHasta != "")
                         {
                             cmd.Parameters.AddWithValue("@mes", mesDesde);
                             cmd.Parameters.AddWithValue("@anio", anioDesde);
