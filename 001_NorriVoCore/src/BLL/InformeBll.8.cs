@@ -79,11 +79,11 @@ namespace NorriVo.Core.BLL
                         com.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
                         com.Parameters.AddWithValue("@strNit", strNit);
                         com.Parameters.AddWithValue("@intsucursal", branchId);
-                        // Range mode needs mesDesde and anioDesde non-empty, mesHasta non-null and
-                        // anioHasta non-empty. Only then is the span sent as @mes/@anio (start)
+                        // Range mode needs mesDesde, anioDesde, mesHasta and anioHasta all non-null
+                        // and non-empty. Only then is the span sent as @mes/@anio (start)
                         // plus @mesHasta/@anioHasta (end). Otherwise only the single mes/anio pair
                         // is sent, and the procedure gets no @mesHasta/@anioHasta.
-                        if (mesDesde!= null && mesDesde != "" && anioDesde != null && anioDesde != "" && mesHasta != null && anioHasta != "")
+                        if (mesDesde!= null && mesDesde != "" && anioDesde != null && anioDesde != "" && mesHasta != null && mesHasta != "" && anioHasta != null && anioHasta != "")
                         {
                             com.Parameters.AddWithValue("@mes", mesDesde);
                             com.Parameters.AddWithValue("@anio", anioDesde);
@@ -131,10 +131,10 @@ namespace NorriVo.Core.BLL
                         com.Parameters.AddWithValue("@strNit", strNit);
                         com.Parameters.AddWithValue("@intsucursal", branchId);
                         // Same rule as the age report: the span is used only when mesDesde,
-                        // anioDesde and anioHasta are non-empty and mesHasta is non-null. The
+                        // anioDesde, mesHasta and anioHasta are all non-null and non-empty. The
                         // start month goes in @mes/@anio, so those names carry the start of the
                         // range here and a single month otherwise.
-                        if (mesDesde != null && mesDesde != "" && anioDesde != null && anioDesde != "" && mesHasta != null && anioHasta != "")
+                        if (mesDesde != null && mesDesde != "" && anioDesde != null && anioDesde != "" && mesHasta != null && mesHasta != "" && anioHasta != null && anioHasta != "")
                         {
                             com.Parameters.AddWithValue("@mes", mesDesde);
                             com.Parameters.AddWithValue("@anio", anioDesde);
@@ -651,7 +651,7 @@ namespace NorriVo.Core.BLL
                     // "5-3".
                     result.DiaMes = i["Dia"].ToString() + '-' + i["MES"].ToString();
 
-                    result.use = result.quantity + " de " + result.quantity + " " + result.usePercent + "%";
+                    result.use = result.quantityAvailableTickets + " de " + result.quantity + " " + result.usePercent + "%";
 
                     string tipovalor = i["Tipo"].ToString();
                     // Blank day, invoice and branch values become "0" so the Convert.ToInt32 calls
