@@ -893,7 +893,8 @@ namespace NorriVo.Core.BLL
                     if (cli_exigirAcudiente)
                     {
                         DateTime fechaCompra = Convert.ToDateTime(row["plusu_fecha_compra"].ToString());
-                        DateTime fechaNac = Convert.ToDateTime(row["cli_fecha_nacimien"].ToString());
+                        string sFechaNac = row["cli_fecha_nacimien"].ToString();
+                        DateTime fechaNac = sFechaNac == "" ? DateTime.MinValue : Convert.ToDateTime(sFechaNac);
                         // Age is the number of whole years between birth and purchase. Subtracting
                         // the ticks gives a date counted from year 1, so its Year minus 1 is the
                         // age. For example, born 2010-06-01 and bought 2024-05-31 gives 13.
@@ -1439,8 +1440,8 @@ namespace NorriVo.Core.BLL
 
                                 // The counterpart line repeats the same amount on the counterpart
                                 // account and is written only when that account is configured.
-                                Account = cuentasFP.cuecont_strCounterpartAccount.ToString();
-                                TipoCuenta = cuentasFP.cuecont_strCounterpartAccountType.ToString() == "Débito" ? "D" : "C";
+                                Account = cuentasFP.cuecont_strCounterpartAccount;
+                                TipoCuenta = cuentasFP.cuecont_strCounterpartAccountType == "Débito" ? "D" : "C";
                                 //ID CLIENTE - De esta se extrae el valor de la fila    
                                 Cliente = sCuentaBancaria;
                                 if (Account != null && Account != "" && TipoCuenta != null && TipoCuenta != "")
