@@ -106,9 +106,9 @@ namespace NorriVo.Core.BLL
 
         public List<eGenericEntity> getLocalidadesByGymSelect(int cdgimnasio)
         {
-            // This method builds the parameterless context directly rather than going through
-            // instanciaOBJCn, so it ignores the gym given to the constructor.
-            using (var model = new AbstractEntityDataContext())
+            // This method builds its context through instanciaOBJCn, so it follows the gym given
+            // to the constructor.
+            using (var model = instanciaOBJCn())
             {
                 var localidadesSelect = model.tbl_Maestro_Localidades.Where(br => br.cdgimnasio == cdgimnasio).OrderBy(br => br.descripcion).Select(br => new eGenericEntity
                 {
