@@ -904,7 +904,7 @@ namespace NorriVo.Core.BLL
         }
         /// <summary>
         /// Replaces the evaluation-by-system rows. The state is parsed with Convert.ToBoolean, and
-        /// the commentary is taken from valueAux1.ToString(), so a null valueAux1 throws there.
+        /// the commentary is taken from valueAux1.ToString(), and a null valueAux1 is stored as null.
         /// </summary>
         public void insertEvaluationBySystem(List<eGenericEntity> evaluationBySystems, int medicalConsultationID)
         {
@@ -921,7 +921,7 @@ namespace NorriVo.Core.BLL
                         EvaluationBySystemID = evaluationBySystem.id,
                         MedicalConsultationID = medicalConsultationID,
                         State = Convert.ToBoolean(evaluationBySystem.value),
-                        Commentary = evaluationBySystem.valueAux1.ToString()
+                        Commentary = evaluationBySystem.valueAux1 != null ? evaluationBySystem.valueAux1.ToString() : null
                     };
                     consultBB.insert(consultationEvaluationBySystem);
 
