@@ -122,12 +122,12 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Returns a query that has not run yet. The context is disposed when the method returns,
-        /// so the caller has to enumerate the result while that context can still be used.
+        /// Returns a query that has not run yet. The context is left open so the caller can
+        /// enumerate the result after this method returns.
         /// </summary>
         public IQueryable<vw_ListaClientesModCom> GetByGym(int cdgimnasio)
         {
-            using (AbstractEntityDataContext obj = instanciaOBJCn())
+            AbstractEntityDataContext obj = instanciaOBJCn();
             {
                 return obj.vw_ListaClientesModCom.Where(p => p.cdgimnasio == cdgimnasio);                
                 
@@ -212,9 +212,9 @@ namespace NorriVo.Core.BLL
                     query = query.Where(x => x.cli_fecha_ingreso.Value.Day == filtro.fechainscripciondia && x.cli_fecha_ingreso.Value.Month == filtro.fechainscripcionmes);
                 }
 
-                if (filtro.fechanacimientodia != 0 && filtro.fechanacimientodia != 0)
+                if (filtro.fechanacimientodia != 0 && filtro.fechanacimientomes != 0)
                 {
-                    query = query.Where(x => x.cli_fecha_nacimien.Value.Day == filtro.fechanacimientodia && x.cli_fecha_nacimien.Value.Month == filtro.fechanacimientodia);
+                    query = query.Where(x => x.cli_fecha_nacimien.Value.Day == filtro.fechanacimientodia && x.cli_fecha_nacimien.Value.Month == filtro.fechanacimientomes);
                 }
 
                 if (filtro.planvigente != 0)
@@ -249,12 +249,12 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Same query as GetByGym. It also returns a query that has not run, so it depends on the
-        /// disposed context in the same way.
+        /// Same query as GetByGym. It also returns a query that has not run, and leaves its
+        /// context open in the same way.
         /// </summary>
         public IQueryable<vw_ListaClientesModCom> GetAllList(int gimid)
         {
-            using (AbstractEntityDataContext obj = instanciaOBJCn())
+            AbstractEntityDataContext obj = instanciaOBJCn();
             {
                 return obj.vw_ListaClientesModCom.Where(p => p.cdgimnasio == gimid);
             }
