@@ -10,7 +10,7 @@ namespace NorriVo.Core.BLL
         {
             using (var db = new AbstractEntityDataContext())
             {
-                return db.vw_ListaActividadesModCom.Where(p => p.cdgimnasio == cdgimnasio);
+                return db.vw_ListaActividadesModCom.Where(p => p.cdgimnasio == cdgimnasio).ToList().AsQueryable();
             }
         }
 
@@ -18,7 +18,7 @@ namespace NorriVo.Core.BLL
         {
             using (var db = new AbstractEntityDataContext())
             {
-                return db.vw_ListaActividadesModCom.Where(p => p.cdgimnasio == gimid);
+                return db.vw_ListaActividadesModCom.Where(p => p.cdgimnasio == gimid).ToList().AsQueryable();
             }
         }
 
