@@ -16,7 +16,7 @@ namespace NorriVo.Core.BLL
                 var tipoActividad = from tipoActividades in db.gim_ModCom_tipoActividades
                                     select tipoActividades;
 
-                return tipoActividad;
+                return tipoActividad.ToList().AsQueryable();
             }
         }
 
