@@ -18,8 +18,8 @@ namespace NorriVo.Core.BLL
             // The data source's field names must match the property names below, or DataBind
             // throws.
             ddl.DataSource = listadoMotivos(cdgimnasio);
-            ddl.DataValueField = "motcancel_codigo";
-            ddl.DataTextField = "motcancel_descripcion";
+            ddl.DataValueField = "mot_Numero";
+            ddl.DataTextField = "mot_Descripcion";
             ddl.DataBind();
             // The placeholder is inserted after binding so it stays first; its value is a text,
             // not a number, so callers must check for it before parsing.
