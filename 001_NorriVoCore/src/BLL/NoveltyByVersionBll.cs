@@ -153,9 +153,8 @@ namespace NorriVo.Core.BLL
                         // "Order" must hold an integer; its string form is parsed, so an empty
                         // value throws a FormatException.
                         itemToAdd.intOrder = Convert.ToInt32(row["Order"].ToString());
-                        // "hh" is the 12-hour clock with no AM/PM marker, so 14:05 and 02:05 both
-                        // show as 02:05.
-                        itemToAdd.strCreationDate = (Convert.ToDateTime(row["DateCreation"])).ToString("yyyy/MM/dd hh:mm");
+                        // "HH" is the 24-hour clock, so 14:05 and 02:05 show as distinct times.
+                        itemToAdd.strCreationDate = (Convert.ToDateTime(row["DateCreation"])).ToString("yyyy/MM/dd HH:mm");
                         itemToAdd.creationUser = row["UserCreation"].ToString();
                         // The modification date is kept in the server's default string form, which
                         // is empty for DBNull, unlike the formatted creation date.
@@ -221,7 +220,7 @@ namespace NorriVo.Core.BLL
                         itemToAdd.bitState = Convert.ToBoolean(row["State"]);
                         itemToAdd.bitDelete = Convert.ToBoolean(row["Del"]);
                         itemToAdd.intOrder = Convert.ToInt32(row["Order"].ToString());
-                        itemToAdd.strCreationDate = (Convert.ToDateTime(row["DateCreation"])).ToString("yyyy/MM/dd hh:mm");
+                        itemToAdd.strCreationDate = (Convert.ToDateTime(row["DateCreation"])).ToString("yyyy/MM/dd HH:mm");
                         itemToAdd.creationUser = row["UserCreation"].ToString();
                         itemToAdd.strModifiedDate = row["DateModify"].ToString();
                         itemToAdd.modifiedUser = row["UserModify"].ToString();
