@@ -673,6 +673,7 @@ namespace NorriVo.Core.BLL
                         Ncobro.cr_intReintentos = cobro.cr_intReintentos;
                         Ncobro.cr_strIdentificacion = cobro.cr_strIdentificacion;
                         Ncobro.FK_strTokenUtilizado = NewToken.Trim();
+                        Ncobro.cr_PaymentGatewayId = OldCobro.cr_PaymentGatewayId;
                         // The state is forced to true after being copied, so the replacement is
                         // always active.
                         Ncobro.cr_bitEstado = true;
@@ -974,8 +975,8 @@ namespace NorriVo.Core.BLL
                 oActiveCobro = oCtx.PEL_CobrosRecurrentes.FirstOrDefault(p => p.cr_strIdentificacion.Trim() == Identificacion.Trim() && p.cr_intIdPlan == IdPlan && p.cr_intIdSucursal == IdSuc && p.cdgimnasio == cdgimnasio && p.cr_bitEstado == true);
                 //insertar movimiento
                 ePEL_CobrosRecurrentes crdb = new ePEL_CobrosRecurrentes();
-                crdb = crdb.getEntityWithoutFK(oActiveCobro);
-                MovementsBll mvBll = new MovementsBll(oActiveCobro.cdgimnasio);
+                if (oActiveCobro != null) crdb = crdb.getEntityWithoutFK(oActiveCobro);
+                MovementsBll mvBll = new MovementsBll(cdgimnasio);
                 ConvertEntityToJSON<ePEL_CobrosRecurrentes> cj = new ConvertEntityToJSON<ePEL_CobrosRecurrentes>();
                 string CrObjOld = string.Empty;
                 // CrObjOld is never filled, so the movement holds only the state after
@@ -1004,9 +1005,12 @@ namespace NorriVo.Core.BLL
                     oCtx.SubmitChanges();
                 }
                 //Insertar movimiento
-                crdb = crdb.getEntityWithoutFK(oActiveCobro);
-                NewNewSu = cj.GetJSONFromEntity(crdb);
-                mvBll.InsertMovement("PEL_CobrosRecurrentes", "Cobros recurrentes", "U", oActiveCobro.cdgimnasio, CrObjOld, NewNewSu);
+                if (oActiveCobro != null)
+                {
+                    crdb = crdb.getEntityWithoutFK(oActiveCobro);
+                    NewNewSu = cj.GetJSONFromEntity(crdb);
+                    mvBll.InsertMovement("PEL_CobrosRecurrentes", "Cobros recurrentes", "U", oActiveCobro.cdgimnasio, CrObjOld, NewNewSu);
+                }
                 //Insertar en la tabla Cancelacion plan
                 CancelacionPlanBll oCancelacionPlanBll = new CancelacionPlanBll();
                 gim_CancelacionPlan oCancelacionPlan = new gim_CancelacionPlan();
@@ -1284,7 +1288,7 @@ namespace NorriVo.Core.BLL
                 foreach (var item in crs)
                 {
                     // Borra el cobro recurrente
-                    if (DeleteCobroRecurrente(item.cr_strIdentificacion, item.cr_intIdPlan, item.cr_intIdSucursal, item.cdgimnasio, "CANCELACION DÉBITO AUTOMÁTICO", item.cr_Id, motivoid, "Cambió la pasarela del gimnasio"))
+                    if (item.cr_bitEstado == true && DeleteCobroRecurrente(item.cr_strIdentificacion, item.cr_intIdPlan, item.cr_intIdSucursal, item.cdgimnasio, "CANCELACION DÉBITO AUTOMÁTICO", item.cr_Id, motivoid, "Cambió la pasarela del gimnasio"))
                     {
                         //Inserta el log de eliminar el pagador recurrente
                         log = new LogMovimientoDebitoAutomatico();
