@@ -393,6 +393,27 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
+        /// Same as DeleteToken but the row is looked up by token id within the given gym only.
+        /// </summary>
+        private bool DeleteTokenInGym(string id_token, int cdgimnasio)
+        {
+            using (var _db = new DAL.AbstractEntityDataContext())
+            {
+                DAL.PEL_Tokens TokenToUpdate = _db.PEL_Tokens.FirstOrDefault<DAL.PEL_Tokens>(p => (p.tk_TokenId.Trim() == id_token.Trim()) && (p.tk_Activa == true) && (p.cdgimnasio == cdgimnasio));
+                if (TokenToUpdate == null) throw new Exception("No se encuentra la recurrencia con este id");
+
+                MovementsBll inserMov = new MovementsBll(TokenToUpdate.cdgimnasio);
+                NorriVo.Core.Helpers.ConvertEntityToJSON<DAL.PEL_Tokens> change = new Helpers.ConvertEntityToJSON<DAL.PEL_Tokens>();
+                string entidadVieja = change.GetJSONFromEntity(TokenToUpdate);
+                TokenToUpdate.tk_Activa = false;
+                _db.SubmitChanges();
+                string entidadNueva = change.GetJSONFromEntity(TokenToUpdate);
+                inserMov.InsertMovement("PEL_Tokens", "Tokens", "U", TokenToUpdate.cdgimnasio, entidadVieja, entidadNueva);
+                return true;
+            }
+        }
+
+        /// <summary>
         /// Deactivates every active token of a gym and writes a debit log entry per card. The first
         /// failure stops the loop, leaving earlier cards already deactivated, and is rethrown with
         /// its message appended.
@@ -408,10 +429,9 @@ namespace NorriVo.Core.BLL
 
                 foreach (var item in lista)
                 {
-                    // DeleteToken finds the row by id alone, so with an id shared across gyms it
-                    // may deactivate another gym's row while this gym's log entry is still
-                    // written.
-                    if (DeleteToken(item.tk_TokenId) == true)
+                    // The row is looked up by id within this gym, so another gym's row with the
+                    // same id is left untouched.
+                    if (DeleteTokenInGym(item.tk_TokenId, cdgimnasio) == true)
                     {
                         log = new DAL.LogMovimientoDebitoAutomatico();
                         log.cdgimnasio = cdgimnasio;
