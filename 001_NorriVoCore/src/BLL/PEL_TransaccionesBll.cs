@@ -45,7 +45,7 @@ namespace NorriVo.Core.BLL
          
         /// <summary>
         /// Returns true when the gym has any transaction with payment type "RECURRENTE DC" and
-        /// state "PENDIENTE DC". clientID plays no part in the filter.
+        /// state "PENDIENTE DC" for the client given by clientID.
         /// </summary>
         public bool withTransactionPendingDebitAccount(string clientID, int cdgimnasio)
         {
@@ -53,7 +53,7 @@ namespace NorriVo.Core.BLL
             {
                 var Transaction = (from t in db.PEL_Transaccion
                                    join td in db.PEL_TransaccionDetalle on t.tran_strReferencia equals td.FK_strReferencia
-                                   where t.cdgimnasio == cdgimnasio && td.cdgimnasio ==cdgimnasio && td.cdgimnasio == cdgimnasio && t.tran_strTipoPago ==
+                                   where t.cdgimnasio == cdgimnasio && td.cdgimnasio ==cdgimnasio && td.det_strIdentificacion == clientID && t.tran_strTipoPago ==
                                    "RECURRENTE DC" && t.tran_strEstado == "PENDIENTE DC" 
                                    select t).FirstOrDefault();
 
