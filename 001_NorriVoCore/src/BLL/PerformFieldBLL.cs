@@ -151,11 +151,14 @@ namespace NorriVo.Core.BLL
                     // sibling rows, because the incoming data may already carry new values for
                     // them.
                     var objFirst = dc.gim_performFields.FirstOrDefault(p => p.PK_performFieldId == data.performFieldId && p.cdgimnasio == cdgimnasio);
+                    var oldName = objFirst.Name;
+                    var oldSectionId = objFirst.sectionId;
+                    var oldSubSectionId = objFirst.subSectionId;
                     foreach (var spec in data.speciallyties)
                     {
                         if (spec != 0)
                         {
-                            NorriVo.Core.DAL.gim_performFields obj = dc.gim_performFields.FirstOrDefault(p => p.Name == objFirst.Name && p.SpeciallityId == spec && p.cdgimnasio == cdgimnasio && p.sectionId == objFirst.sectionId && p.subSectionId == objFirst.subSectionId);
+                            NorriVo.Core.DAL.gim_performFields obj = dc.gim_performFields.FirstOrDefault(p => p.Name == oldName && p.SpeciallityId == spec && p.cdgimnasio == cdgimnasio && p.sectionId == oldSectionId && p.subSectionId == oldSubSectionId);
 
                             // A specialty added while editing has no sibling row yet, so it gets a
                             // new one. Specialties left out of the list keep their rows unchanged.
