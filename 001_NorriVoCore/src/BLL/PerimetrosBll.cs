@@ -184,9 +184,9 @@ namespace NorriVo.Core.BLL
             using (AbstractEntityDataContext objContext = new AbstractEntityDataContext())
             {
 
-                // This is a case-insensitive substring match, so "Brazo" also matches an existing
-                // "Antebrazo". Any match returns true.
-                var resultado = objContext.tblPerimetros.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())).ToList();
+                // This is a case-insensitive match on the whole description, so "Brazo" does not
+                // match an existing "Antebrazo". Any match returns true.
+                var resultado = objContext.tblPerimetros.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()).ToList();
 
                 if (resultado.Count() > 0)
                     return true;
