@@ -142,10 +142,9 @@ namespace NorriVo.Core.BLL
                                         {
                                             tblConfiguracion_Periodos_Prorrateo_Det dataWhere = new tblConfiguracion_Periodos_Prorrateo_Det();
                                             // A detail flagged for deletion but with no matching
-                                            // row gives null here, and the delete call receives
-                                            // that null.
+                                            // row gives null here, and then nothing is deleted.
                                             dataWhere = cn.tblConfiguracion_Periodos_Prorrateo_Det.Where(x => x.id == detalle.id && x.intFkIdPeriodo == cabecera.intIdPeriodo).FirstOrDefault();
-                                            cn.tblConfiguracion_Periodos_Prorrateo_Det.DeleteOnSubmit(dataWhere);
+                                            if (dataWhere != null) cn.tblConfiguracion_Periodos_Prorrateo_Det.DeleteOnSubmit(dataWhere);
                                             cn.SubmitChanges();
                                         }
                                     }
@@ -209,7 +208,7 @@ namespace NorriVo.Core.BLL
                                         {
                                             tblConfiguracion_Periodos_Prorrateo_Det dataWhere = new tblConfiguracion_Periodos_Prorrateo_Det();
                                             dataWhere = cn.tblConfiguracion_Periodos_Prorrateo_Det.Where(x => x.id == detalle.id && x.intFkIdPeriodo == dataNewEncabezado.intIdPeriodo).FirstOrDefault();
-                                            cn.tblConfiguracion_Periodos_Prorrateo_Det.DeleteOnSubmit(dataWhere);
+                                            if (dataWhere != null) cn.tblConfiguracion_Periodos_Prorrateo_Det.DeleteOnSubmit(dataWhere);
                                             cn.SubmitChanges();
                                         }
                                     }
