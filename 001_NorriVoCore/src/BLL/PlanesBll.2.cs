@@ -110,7 +110,7 @@ namespace NorriVo.Core.BLL
                 sunday = pl.pla_domingo.ToString().Trim() == "" ? false : pl.pla_domingo.ToString() == null ? false : Convert.ToBoolean(pl.pla_domingo.ToString()),
                 suspendValue = pl.pla_valor_conge.ToString().Trim() == "" ? 0 : pl.pla_valor_conge.ToString() == null ? 0 : Convert.ToDouble(pl.pla_valor_conge),
                 termTime = pl.pla_intMesesPermanencia.ToString().Trim() == "" ? 0 : pl.pla_intMesesPermanencia.ToString() == null ? 0 : Convert.ToInt32(pl.pla_intMesesPermanencia),
-                thursday = pl.pla_miercoles.ToString().Trim() == "" ? false : pl.pla_miercoles.ToString() == null ? false : Convert.ToBoolean(pl.pla_miercoles.ToString()),
+                thursday = pl.pla_jueves.ToString().Trim() == "" ? false : pl.pla_jueves.ToString() == null ? false : Convert.ToBoolean(pl.pla_jueves.ToString()),
                 ticketsSpinning = pl.pla_can_tiq_spi.ToString().Trim() == "" ? 0 : pl.pla_can_tiq_spi.ToString() == null ? 0 : Convert.ToInt32(pl.pla_can_tiq_spi),
                 toHour = pl.pla_hasta_hora.ToString().Trim() == "" ? 0 : pl.pla_hasta_hora.ToString() == null ? 0 : Convert.ToInt32(pl.pla_hasta_hora),
                 toMinutes = pl.pla_min_hasta.ToString().Trim() == "" ? 0 : pl.pla_min_hasta.ToString() == null ? 0 : Convert.ToInt32(pl.pla_min_hasta),
@@ -118,7 +118,7 @@ namespace NorriVo.Core.BLL
                 Type = pl.pla_tipo.ToString(),
                 Validity = pl.pla_vigencia.ToString().Trim() == "" ? 0 : pl.pla_vigencia.ToString() == null ? 0 : Convert.ToInt32(pl.pla_vigencia),
                 value = pl.pla_valor.ToString().Trim() == "" ? 0 : pl.pla_valor.ToString() == null ? 0 : Convert.ToDouble(pl.pla_valor),
-                wednesday = pl.pla_jueves.ToString().Trim() == "" ? false : pl.pla_jueves.ToString() == null ? false : Convert.ToBoolean(pl.pla_jueves.ToString()),
+                wednesday = pl.pla_miercoles.ToString().Trim() == "" ? false : pl.pla_miercoles.ToString() == null ? false : Convert.ToBoolean(pl.pla_miercoles.ToString()),
                 applyMembershipCredit = pl.pla_bitApplyMembershipCredit.ToString().Trim() == "" ? false : pl.pla_bitApplyMembershipCredit.ToString() == null ? false : Convert.ToBoolean(pl.pla_bitApplyMembershipCredit.ToString()),
                 quantityFee = pl.pla_intQuantityFee.ToString().Trim() == "" ? 0 : pl.pla_intQuantityFee.ToString() == null ? 0 : Convert.ToInt32(pl.pla_intQuantityFee.ToString()),
                 addCashCancellation = pl.pla_intAdditionalCashingCancellation.ToString().Trim() == "" ? 0 : pl.pla_intAdditionalCashingCancellation.ToString() == null ? 0 : Convert.ToInt32(pl.pla_intAdditionalCashingCancellation.ToString()),
@@ -152,6 +152,10 @@ namespace NorriVo.Core.BLL
                 bitConservar_fecha_inicio_plan_segun_ultima_compra_consecutiva_del_cliente = Convert.ToBoolean(pl.bitConservar_fecha_inicio_plan_segun_ultima_compra_consecutiva_del_cliente == null ? false : pl.bitConservar_fecha_inicio_plan_segun_ultima_compra_consecutiva_del_cliente),
                 objDiasSinVigenciaPlan = tblDiasSinVigenciaPlanBLL.obtenerByIdPlan(gymId, planId)
                }).FirstOrDefault();
+                if (objPlan == null)
+                {
+                    return null;
+                }
 
                 // This is the reverse lookup: rows where this plan is the package content
                 // (pla_codigo_paquete) rather than the main plan. A plan can appear in several
@@ -199,12 +203,12 @@ namespace NorriVo.Core.BLL
                 // This instance is always overwritten by the query result, so it is never what the
                 // method returns.
                 eTiquetes et=new eTiquetes();
-                // The join matches plans only by code. The gym filter applies to the special-plan
-                // row, not to gim_planes.
+                // The join matches plans by code. The gym filter applies to both the special-plan
+                // row and gim_planes.
                 var eTiquetes =
                     from pl in db.gim_planes_usuario_especiales
                     join a in db.gim_planes on pl.plusu_codigo_plan equals a.pla_codigo
-                    where pl.cdgimnasio == gymId && idAbonado == pl.plusu_numero_fact
+                    where pl.cdgimnasio == gymId && a.cdgimnasio == gymId && idAbonado == pl.plusu_numero_fact
                     select
                         new eTiquetes
                         {
