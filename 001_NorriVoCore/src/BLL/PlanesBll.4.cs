@@ -75,11 +75,11 @@ namespace NorriVo.Core.BLL
         {
             using (AbstractEntityDataContext db = instanciaOBJCn())
             {
-                // Plans linked to several online-sale branch rows come back once per row, since
-                // the join result is not made distinct.
-                return db.gim_planes.Join(db.gim_planes_sucursal, planes => planes.pla_codigo,
-                    planesucu => planesucu.plansuc_intpkPlan, (planes, planesucu) => new { planes, planesucu })
-                    .Where(h => h.planes.cdgimnasio == cdgimnasio && h.planesucu.plansuc_ventaonline == true).Select(h => h.planes).ToList();
+                // A plan is kept once if at least one online-sale branch row of the same gym links
+                // to it, however many such rows exist.
+                return db.gim_planes.Where(planes => planes.cdgimnasio == cdgimnasio && db.gim_planes_sucursal.Any(planesucu =>
+                    planesucu.cdgimnasio == cdgimnasio && planesucu.plansuc_intpkPlan == planes.pla_codigo && planesucu.plansuc_ventaonline == true))
+                    .ToList();
             }
         }
     }
