@@ -91,12 +91,12 @@ namespace NorriVo.Core.BLL
                 System.Linq.IQueryable<gim_planes> queryLP;
                 System.Collections.Generic.List<gim_planes> lstPlanes = new System.Collections.Generic.List<gim_planes>();
                 // The join only filters, yet a plan linked to several matching branch rows comes
-                // back once per link, so the list can hold duplicates. With idsuc 0 the branch
+                // back once per link, so Distinct keeps each plan once. With idsuc 0 the branch
                 // test compares the column with itself and matches every branch of the gym.
                 queryLP = dataContext.gim_planes
 
                 .Join(dataContext.gim_planes_sucursal, p => p.pla_codigo, ps => ps.plansuc_intpkPlan,
-                (p, ps) => new { p, ps }).Where(h => h.p.cdgimnasio == cdgimnasio && ((h.ps.plansuc_intpkSucursal == (idsuc == 0 ? h.ps.plansuc_intpkSucursal : idsuc)) && h.ps.cdgimnasio == cdgimnasio)).Select(h => h.p);
+                (p, ps) => new { p, ps }).Where(h => h.p.cdgimnasio == cdgimnasio && ((h.ps.plansuc_intpkSucursal == (idsuc == 0 ? h.ps.plansuc_intpkSucursal : idsuc)) && h.ps.cdgimnasio == cdgimnasio)).Select(h => h.p).Distinct();
 
                 lstPlanes = queryLP.ToList();
                 return lstPlanes;
