@@ -36,14 +36,14 @@ namespace NorriVo.Core.BLL
 
 
         /// <summary>
-        /// The query is returned unexecuted while its context is disposed at the end of the using
-        /// block. Enumerating it afterwards therefore uses a disposed context.
+        /// The query is executed before its context is disposed at the end of the using
+        /// block, so the returned plans are enumerated in memory.
         /// </summary>
         public IQueryable<vw_ListaPlanesClase> GetPlanByClase(int cdclase)
         {
             using (AbstractEntityDataContext db = instanciaOBJCn())
             {
-                var plan = db.vw_ListaPlanesClase.Where(p => p.cdclase == cdclase);
+                var plan = db.vw_ListaPlanesClase.Where(p => p.cdclase == cdclase).ToList().AsQueryable();
                 return plan;
             }
         }
@@ -63,7 +63,7 @@ namespace NorriVo.Core.BLL
             {
                 var info = GetPlanByClase(claseId);
                 search = search.ToLower();
-                info = info.Where(x => x.pla_descripc.ToLower().Contains(search));
+                info = info.Where(x => x.pla_descripc != null && x.pla_descripc.ToLower().Contains(search));
                 return info;
             }
         }
