@@ -122,6 +122,9 @@ namespace NorriVo.Core.BLL
                     oldJson = JsonConverter.GetJSONFromListEntity(lpsoldjson);
                 }
 
+                db.Connection.Open();
+                db.Transaction = db.Connection.BeginTransaction();
+
                 //Borro todos los insert anteriores
                 db.ExecuteCommand("delete from gim_planes_sucursal_ingreso where sucing_intfkCodigoPlan = {0} and cdgimnasio = {1}", planId, cdgimnasio);
 
@@ -129,8 +132,8 @@ namespace NorriVo.Core.BLL
 
                 List<gim_planes_sucursal_ingreso> lpsinewjson = new List<gim_planes_sucursal_ingreso>();
 
-                // Each row is submitted on its own, so a failure partway leaves the rows already
-                // inserted in place after the delete.
+                // Each row is submitted on its own inside the transaction, so a failure partway
+                // rolls back the delete and the rows already inserted.
                 foreach (gim_planes_sucursal_ingreso psingreso in plansucursal)
                 {
                     planSucursalList.Add(psingreso);
@@ -139,6 +142,7 @@ namespace NorriVo.Core.BLL
                     db.SubmitChanges();
                     planSucursalList.Clear();
                 }
+                db.Transaction.Commit();
 
                 if (lpsinewjson != null && lpsinewjson.Count > 0)
                 {
@@ -164,6 +168,8 @@ namespace NorriVo.Core.BLL
                 {
                     //Borro todos los insert anteriores
                     string queryDelete = "delete from gim_planes_sucursal_ingreso where cdgimnasio = {0}";
+                    db.Connection.Open();
+                    db.Transaction = db.Connection.BeginTransaction();
                     db.ExecuteCommand(queryDelete, cdgimnasio);
 
                     List<gim_planes_sucursal_ingreso> planSucursalList = new List<gim_planes_sucursal_ingreso>();
@@ -176,6 +182,7 @@ namespace NorriVo.Core.BLL
                         db.SubmitChanges();
                         planSucursalList.Clear();
                     }
+                    db.Transaction.Commit();
                     return true;
                 }
             }
