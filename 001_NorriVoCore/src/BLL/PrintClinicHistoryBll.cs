@@ -367,7 +367,7 @@ namespace NorriVo.Core.BLL
 
                 if (filterPerformField != null)
                 {
-                    PerformFieldBLL performFieldBLL = new PerformFieldBLL();
+                    PerformFieldBLL performFieldBLL = new PerformFieldBLL(filterPerformField.cdgimnasio);
                     filterPerformField.sectionName = "Diagnósticos y Enfermedades";
                     ent.performFields = performFieldBLL.getPerformFieldsHistToPrint(filterPerformField, false);
                 }
