@@ -379,8 +379,12 @@ namespace NorriVo.Core.BLL
                     // value is unaffected.
                     borrar = false;
                 }
-                // The insert result is not checked, and the method returns true either way.
+                // The method returns false when the insert fails.
                 var resp = InsertCobrosAdicionalesPuntos(cdgimnasio,programa);
+                if (!resp)
+                {
+                    return false;
+                }
             }
             return true;
         }
@@ -401,6 +405,10 @@ namespace NorriVo.Core.BLL
                     borrar = false;
                 }
                 var resp = InsertSedesPuntos(cdgimnasio, programa);
+                if (!resp)
+                {
+                    return false;
+                }
 
             }
             return true;
