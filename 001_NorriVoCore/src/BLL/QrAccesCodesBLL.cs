@@ -222,7 +222,7 @@ namespace NorriVo.Core.BLL
                                 {
                                     for (int i = 0; i < dsCreditsActual.Tables[0].Rows.Count; i++)
                                     {
-                                        DateTime fechaComprobante = dsCreditsActual.Tables[0].Rows[i]["cre_fecha"] == null ? DateTime.Now : Convert.ToDateTime(dsCreditsActual.Tables[0].Rows[i]["cre_fecha"].ToString());
+                                        DateTime fechaComprobante = dsCreditsActual.Tables[0].Rows[i]["cre_fecha"] == null || dsCreditsActual.Tables[0].Rows[i]["cre_fecha"] == DBNull.Value ? DateTime.Now : Convert.ToDateTime(dsCreditsActual.Tables[0].Rows[i]["cre_fecha"].ToString());
                                         if (DateTime.Now.Date > fechaComprobante.Date)//si la fecha actual es mayor a la de comprobante, implica que el cliente tiene al menos uno
                                         {
                                             haveQR = false;
