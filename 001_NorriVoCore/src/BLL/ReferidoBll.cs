@@ -194,7 +194,7 @@ namespace NorriVo.Core.BLL
 
         /// <summary>
         /// Matches by code across all gyms and marks the first match as used. If no row has the
-        /// code, obj is null and setting ref_Estado throws a NullReferenceException.
+        /// code, nothing is changed and false is returned.
         /// </summary>
         public bool UpdateEstado(string codigo)
         {
@@ -203,6 +203,8 @@ namespace NorriVo.Core.BLL
                 gim_Referido obj = new gim_Referido();
                 obj = db.gim_Referido
                     .FirstOrDefault(p => p.ref_Codigo_Referido.Trim() == codigo.Trim());
+                if (obj == null)
+                    return false;
                 // Once true, no method here sets ref_Estado back to false, so a code is consumed
                 // one time only.
                 obj.ref_Estado = true;
