@@ -8,6 +8,8 @@ namespace NorriVo.Core.BLL
     /// </summary>
     public class ReferidosNetBll
     {
+        private static readonly object ConsecutivoLock = new object();
+
         // Insertar referidos
         /// <summary>
         /// Inserts the specified object reference.
@@ -25,15 +27,18 @@ namespace NorriVo.Core.BLL
                 objRef.bits_replica = "111111111111111111111111111111";
                 // Cd Gimnasio
                 objRef.cdgimnasio = gymId;
-                // Id del Consecutivo del Referido
-                objRef.ref_conse_referido = GetId(gymId);
-                // Modificado
-                objRef.ref_modificado = 1;
-                // Guarda los datos
-                db.gim_referidos.InsertOnSubmit(objRef);
+                lock (ConsecutivoLock)
+                {
+                    // Id del Consecutivo del Referido
+                    objRef.ref_conse_referido = GetId(gymId);
+                    // Modificado
+                    objRef.ref_modificado = 1;
+                    // Guarda los datos
+                    db.gim_referidos.InsertOnSubmit(objRef);
 
-                //Envia los Cambios a BD
-                db.SubmitChanges();
+                    //Envia los Cambios a BD
+                    db.SubmitChanges();
+                }
 
                 #endregion
             }
