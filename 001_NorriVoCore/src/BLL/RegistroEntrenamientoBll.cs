@@ -136,7 +136,7 @@ namespace NorriVo.Core.BLL
             {
                 // DayOfWeek counts Sunday as 0. For a Wednesday (3) this adds -2 days, which lands
                 // on that week's Monday.
-                firstDayWeek = date.Date.AddDays(1 - Convert.ToDouble(date.Date.DayOfWeek));
+                firstDayWeek = date.Date.AddDays(-((Convert.ToDouble(date.Date.DayOfWeek) + 6) % 7));
                 lastDayWeek = date.Date.AddDays(7 - Convert.ToDouble(date.Date.DayOfWeek));
                 // The upper bound is the day before, so records on the date itself are not
                 // counted.
@@ -238,7 +238,7 @@ namespace NorriVo.Core.BLL
                 {
                     // Same Monday calculation as GetDayOfWeek: a creation date on Wednesday moves
                     // back two days.
-                    firstDayRoutine = oRutineToGet.datFechaCreacion.Value.AddDays(1 - Convert.ToDouble(oRutineToGet.datFechaCreacion.Value.DayOfWeek));
+                    firstDayRoutine = oRutineToGet.datFechaCreacion.Value.AddDays(-((Convert.ToDouble(oRutineToGet.datFechaCreacion.Value.DayOfWeek) + 6) % 7));
                     restDays = date.Date - firstDayRoutine.Value.Date;
                     sumDays = restDays.Value.Days;
                     // Integer division makes weeks whole. For example, 10 days after that Monday
