@@ -161,9 +161,8 @@ namespace NorriVo.Core.BLL
             foreach (var item in lstReservas)
             {
                 res = GetById(item.cdreserva);
-                // GetClaseById is called with res.cdclase before res is checked for null. The null
-                // check below therefore does not guard this line.
-                objClase = objBllClases.GetClaseById(res.cdclase);
+                // The class is looked up only when the reservation row exists.
+                objClase = res != null ? objBllClases.GetClaseById(res.cdclase) : null;
                 if (res != null)
                 {
                     if (res.cdsucursal == sucursal)
@@ -341,14 +340,14 @@ namespace NorriVo.Core.BLL
                     if (objGimnasio.megas && item.plusu_puntosdisponibles > 0)
                     {
                         objPlanUsuarioEspecial = item;
+                        banderaEspecial = true;
                         break;
                     }
                     if (!objGimnasio.megas && item.plusu_intcantidadtotaltiquetes > 0)
                     {
                         objPlanUsuarioEspecial = item;
-                        // banderaEspecial is set only in the ticket branch. For a megas gym a
-                        // courtesy plan found by points leaves it false, so the plan checks
-                        // further down compare objPlanUsuario, not objPlanUsuarioEspecial.
+                        // banderaEspecial makes the plan checks further down compare
+                        // objPlanUsuarioEspecial, not objPlanUsuario.
                         banderaEspecial = true;
                         break;
                     }
@@ -420,6 +419,7 @@ namespace NorriVo.Core.BLL
             bool planOK = false;
             bool validar = false; ;
             int codigoPlan = 0;
+            int cdplanCliente = 0;
             string descripcion = string.Empty;
             string nombre = string.Empty;
             string tipo = string.Empty;
@@ -461,6 +461,7 @@ namespace NorriVo.Core.BLL
             {
                 if (codigoPlan == lstPlanes[i].pla_codigo)
                 {
+                    cdplanCliente = lstPlanes[i].cdplan;
                     nombre = lstPlanes[i].pla_tipo;
                     descripcion = lstPlanes[i].pla_descripc;
                     tipo = lstPlanes[i].pla_tipo;
@@ -482,7 +483,7 @@ namespace NorriVo.Core.BLL
             PlanesClaseBll objPlanesClaseBll = new PlanesClaseBll();
             lstPlanesClase = objPlanesClaseBll.listaPlanesClase(objClase.cdclase, intCdgimnasio);
             // A class with no plans attached is open to any plan. Once at least one plan is
-            // attached, the member's plan code must be among them.
+            // attached, the member's plan (by its cdplan, not its code) must be among them.
             if (lstPlanesClase.Count > 0)
             {
                 banderaAsociado = true;
@@ -497,7 +498,7 @@ namespace NorriVo.Core.BLL
                 {
                     for (int i = 0; i < lstPlanesClase.Count; i++)
                     {
-                        if (lstPlanesClase[i].cdplan == objPlanUsuario.plusu_codigo_plan)
+                        if (lstPlanesClase[i].cdplan == cdplanCliente)
                         {
                             validarIngreso = true;
                             break;
@@ -508,7 +509,7 @@ namespace NorriVo.Core.BLL
                 {
                     for (int i = 0; i < lstPlanesClase.Count; i++)
                     {
-                        if (lstPlanesClase[i].cdplan == objPlanUsuarioEspecial.plusu_codigo_plan)
+                        if (lstPlanesClase[i].cdplan == cdplanCliente)
                         {
                             validarIngreso = true;
                             break;
