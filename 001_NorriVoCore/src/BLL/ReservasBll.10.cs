@@ -421,7 +421,7 @@ namespace NorriVo.Core.BLL
                         bitPlanVigente = true;
                     }
 
-                    if (Convert.ToDateTime(PlanUsuario.plusu_fecha_vcto).Date < _fechaclase.Date)
+                    if (!(bitPlanAvisado || bitPlanVigente) && Convert.ToDateTime(PlanUsuario.plusu_fecha_vcto).Date < _fechaclase.Date)
                     {
                         throw new Exception("053");
 
@@ -439,10 +439,6 @@ namespace NorriVo.Core.BLL
                         {
                             if (Convert.ToDateTime(PlanUsuario.plusu_fecha_vcto).AddDays(bitDiasGracia).Date < _fechaclase.Date)
                             { throw new Exception("053"); }
-                        }
-                        else
-                        {
-                            throw new Exception("053");
                         }
 
                     }
@@ -465,7 +461,7 @@ namespace NorriVo.Core.BLL
                         bitPlanVigente = true;
                     }
 
-                    if (Convert.ToDateTime(PlanUsuarioEspecial.plusu_fecha_vcto).Date <= _fechaclase.Date)
+                    if (!(bitPlanAvisado || bitPlanVigente) && Convert.ToDateTime(PlanUsuarioEspecial.plusu_fecha_vcto).Date <= _fechaclase.Date)
                     {
                         throw new Exception("053");
                     }
@@ -482,10 +478,6 @@ namespace NorriVo.Core.BLL
                         {
                             if (Convert.ToDateTime(PlanUsuarioEspecial.plusu_fecha_vcto).AddDays(bitDiasGracia).Date < _fechaclase.Date)
                             { throw new Exception("053"); }
-                        }
-                        else
-                        {
-                            throw new Exception("053");
                         }
 
                     }
@@ -514,7 +506,7 @@ namespace NorriVo.Core.BLL
                         bitPlanVigente = true;
                     }
 
-                    if (Convert.ToDateTime(PlanUsuario.plusu_fecha_vcto).Date <= _fechaclase.Date)
+                    if (!(bitPlanAvisado || bitPlanVigente) && Convert.ToDateTime(PlanUsuario.plusu_fecha_vcto).Date <= _fechaclase.Date)
                     {
                         throw new Exception("053");
                     }
@@ -531,10 +523,6 @@ namespace NorriVo.Core.BLL
                         {
                             if (Convert.ToDateTime(PlanUsuario.plusu_fecha_vcto).AddDays(bitDiasGracia).Date < _fechaclase.Date)
                             { throw new Exception("053"); }
-                        }
-                        else
-                        {
-                            throw new Exception("053");
                         }
 
                     }
@@ -556,7 +544,7 @@ namespace NorriVo.Core.BLL
                         bitPlanVigente = true;
                     }
 
-                    if (Convert.ToDateTime(PlanUsuarioEspecial.plusu_fecha_vcto).Date <= _fechaclase.Date)
+                    if (!(bitPlanAvisado || bitPlanVigente) && Convert.ToDateTime(PlanUsuarioEspecial.plusu_fecha_vcto).Date <= _fechaclase.Date)
                     {
                         throw new Exception("053");
                     }
@@ -573,10 +561,6 @@ namespace NorriVo.Core.BLL
                         {
                             if (Convert.ToDateTime(PlanUsuarioEspecial.plusu_fecha_vcto).AddDays(bitDiasGracia).Date < _fechaclase.Date)
                             { throw new Exception("053"); }
-                        }
-                        else
-                        {
-                            throw new Exception("053");
                         }
 
                     }
