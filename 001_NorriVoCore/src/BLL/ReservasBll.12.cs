@@ -185,7 +185,7 @@ namespace NorriVo.Core.BLL
                 // annulled even if no plan matches.
                 context.SubmitChanges();
 
-                gim_planes_usuario planuser = new gim_planes_usuario();
+                gim_planes_usuario planuser = null;
                 gim_planes_usuario_especiales planuserspecial = null;
 
                 // "Factura" searches only regular plans, "Cortesia" only courtesy plans, and an
