@@ -10,8 +10,8 @@ namespace NorriVo.Core.BLL
     {
         /// <summary>
         /// Collects the seat numbers already taken in one class on one date, for drawing the seat
-        /// map. Rows are filtered in memory after loading every reservation of the gym, and their
-        /// state is not checked.
+        /// map. Rows are filtered in memory after loading every reservation of the gym, and
+        /// cancelled ("Anulada") ones are skipped.
         /// </summary>
         public List<int> RenderizarReservas(DateTime fechaClase, int cdgym, int clase)
         {
@@ -22,7 +22,7 @@ namespace NorriVo.Core.BLL
             {
                 foreach (gim_reservas reserva in ListaReservas)
                 {
-                    if (fechaClase == reserva.fecha_clase && clase == reserva.cdclase)
+                    if (fechaClase == reserva.fecha_clase && clase == reserva.cdclase && reserva.estado != "Anulada")
                     {
                         // "0" is the seat value for a booking with no seat, so it is skipped. Any
                         // other value must parse as an integer, or Convert.ToInt32 throws.
@@ -59,10 +59,10 @@ namespace NorriVo.Core.BLL
                 // Cancelled ("Anulada") bookings do not take a place. Every other state counts
                 // toward the class's capacity for this schedule and date.
                 cuposReservados = (from res in _objCn.gim_reservas where (res.cdclase == entidadReserva.cdclase && res.cdgimnasio == entidadReserva.cdgimnasio && res.cdhorario_clase == entidadReserva.cdhorario_clase && res.fecha_clase == entidadReserva.fecha_clase && res.estado != "Anulada") select res).ToList().Count;
-                // The class counts as full only when the count equals cupo_maximo exactly. For
+                // The class counts as full once the count reaches or passes cupo_maximo. For
                 // example, with cupo_maximo 20, the 20th booking is accepted and the 21st is
                 // rejected.
-                if (((claseInfo.cupo_maximo) - (cuposReservados)) == 0)
+                if (((claseInfo.cupo_maximo) - (cuposReservados)) <= 0)
                 {
                     throw new Exception("No hay cupos disponibles para realizar la reserva");
                 }
@@ -189,7 +189,7 @@ namespace NorriVo.Core.BLL
                 int cuposReservados = 0;
                 claseInfo = (gim_clases)claseLogica.GetClaseById(entidadReserva.cdclase);
                 cuposReservados = (from res in _objCn.gim_reservas where (res.cdclase == entidadReserva.cdclase && res.cdgimnasio == entidadReserva.cdgimnasio && res.cdhorario_clase == entidadReserva.cdhorario_clase && res.fecha_clase == entidadReserva.fecha_clase && res.estado != "Anulada") select res).ToList().Count;
-                if (((claseInfo.cupo_maximo) - (cuposReservados)) == 0)
+                if (((claseInfo.cupo_maximo) - (cuposReservados)) <= 0)
                 {
                     throw new Exception("056");
                 }
@@ -309,16 +309,17 @@ namespace NorriVo.Core.BLL
                 claseInfo = (gim_clases)claseLogica.GetClaseById(entity.cdclase);
 
                 // The value returned by GetCuposDisponiblesReserva is subtracted from cupo_maximo.
-                // The class is refused only when the result is exactly zero.
-                if (((claseInfo.cupo_maximo) - (GetCuposDisponiblesReserva(entity.cdgimnasio, entity.cdclase, entity.fecha_clase))) == 0)
+                // The class is refused once the result reaches or passes zero.
+                if (((claseInfo.cupo_maximo) - (GetCuposDisponiblesReserva(entity.cdgimnasio, entity.cdclase, entity.fecha_clase))) <= 0)
                 {
                     throw new Exception("No hay cupos disponibles para realizar la reserva");
                 }
 
                 _objCn.gim_reservas.InsertOnSubmit(entity);
+                _objCn.SubmitChanges();
 
                 var mega = new gim_megas();
-                // cdreserva is read before the reservation has been submitted.
+                // cdreserva is read after the reservation has been submitted.
                 mega.intmeg_Fknumero_transaccion = entity.cdreserva;
                 mega.intmeg_puntos = entity.megas_utilizadas;
                 mega.strmeg_tipotrasaccion = "Restar puntos";
@@ -398,11 +399,11 @@ namespace NorriVo.Core.BLL
             using (var _objCn = new AbstractEntityDataContext())
             {
                 _objCn.gim_reservas.InsertAllOnSubmit(reservas);
+                _objCn.SubmitChanges();
 
                 foreach (gim_reservas reserva in reservas)
                 {
-                    // cdreserva is read before submit, so it holds whatever value each entity
-                    // carried in.
+                    // cdreserva is read after submit, so it holds the id the database assigned.
                     var mega = new gim_megas { intmeg_Fknumero_transaccion = reserva.cdreserva, intmeg_puntos = reserva.megas_utilizadas, strmeg_tipotrasaccion = "Restar puntos", datmeg_fecha_compra = DateTime.Now, bitmeg_modificado = true, intmeg_sucursal_transaccion = Sucursal, intmeg_identifi_cliente = Identificacion, bool_modificado_replica = true, bits_replica = "111111111111111111111111111111" };
                     var megaLogica = new MegasBll();
                     _objCn.gim_megas.InsertOnSubmit(mega);
