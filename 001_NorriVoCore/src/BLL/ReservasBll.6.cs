@@ -397,7 +397,7 @@ namespace NorriVo.Core.BLL
 
 						for (int p = 0; p < lstplanesclase.Count; p++)
 						{
-							if (lstplanesclase[p].cdplan == planClienteReservaEsp.plusu_codigo_plan)
+							if (lstplanesclase[p].cdplan == planEncontrado)
 							{
 								mostrarclasePlan = true;
 								break;
