@@ -146,6 +146,10 @@ namespace NorriVo.Core.BLL
                 if (Especial == false)
                 {
                     objPlanUsuario = objPlanUsuarioBll.GetPlanUsuarioByCdplusu(intCdPlanUsuario);
+                    if (objPlanUsuario != null && (objPlanUsuario.plusu_identifi_cliente.Trim() != strIdentificacion.Trim() || objPlanUsuario.cdgimnasio != intCdGimnasio))
+                    {
+                        throw new Exception("El plan del usuario seleccionado no existe");
+                    }
                 }
                 else
                 {
@@ -155,7 +159,7 @@ namespace NorriVo.Core.BLL
                 {
                     gim_planes_usuario_especiales objplanuesp = new gim_planes_usuario_especiales();
                     objplanuesp = objPlanesUsuariosESpecialbll.GetPlanUsuarioEspecialByCdplusu(intCdPlanUsuario);
-                    if (objplanuesp == null)
+                    if (objplanuesp == null || objplanuesp.plusu_identifi_cliente.Trim() != strIdentificacion.Trim() || objplanuesp.cdgimnasio != intCdGimnasio)
                     {
                         throw new Exception("El plan del usuario seleccionado no existe");
                     }
@@ -502,7 +506,7 @@ namespace NorriVo.Core.BLL
                     }
                     //Se valida que este vencido
                     DateTime fechavigencia = Convert.ToDateTime(objPlanValidaSaldo.plusu_fecha_compra);
-                    if (fechavigencia.Date > fechaactual.Date || Convert.ToDateTime(objPlanValidaSaldo.plusu_fecha_vcto).Date < fechaactual.Date)
+                    if (fechavigencia.Date > fechaactual.Date || Convert.ToDateTime(objPlanValidaSaldo.plusu_fecha_vcto).Date < fechaactual.Date || Convert.ToDateTime(objPlanValidaSaldo.plusu_fecha_vcto).Date < convFechaClase.Date)
                     {
                         DiasGraciaVencimientoPlan = true;
                     }
@@ -517,7 +521,7 @@ namespace NorriVo.Core.BLL
                         }
                         else
                         {
-                            if (Convert.ToDateTime(objPlanValidaSaldo.plusu_fecha_vcto).Date > convFechaClase.Date || Convert.ToDateTime(objPlanValidaSaldo.plusu_fecha_vcto).Date.AddDays(diasGraciareservado).Date < convFechaClase.Date)
+                            if (fechavigencia.Date > convFechaClase.Date || Convert.ToDateTime(objPlanValidaSaldo.plusu_fecha_vcto).Date.AddDays(diasGraciareservado).Date < convFechaClase.Date)
                             {
 
                                 throw new Exception("El plan esta vencido para esta fecha y la reserva se esta realizando para los dias que no tiene dias de gracia");
@@ -545,7 +549,7 @@ namespace NorriVo.Core.BLL
 
                     //Se valida que este vencido
                     DateTime fechavigencia = Convert.ToDateTime(olanespecialvalidadsaldo.plusu_fecha_compra);
-                    if (fechavigencia.Date > fechaactual.Date || Convert.ToDateTime(olanespecialvalidadsaldo.plusu_fecha_vcto).Date < fechaactual.Date)
+                    if (fechavigencia.Date > fechaactual.Date || Convert.ToDateTime(olanespecialvalidadsaldo.plusu_fecha_vcto).Date < fechaactual.Date || Convert.ToDateTime(olanespecialvalidadsaldo.plusu_fecha_vcto).Date < convFechaClase.Date)
                     {
                         DiasGraciaVencimientoPlan = true;
                     }
@@ -561,7 +565,7 @@ namespace NorriVo.Core.BLL
                         }
                         else
                         {
-                            if (Convert.ToDateTime(olanespecialvalidadsaldo.plusu_fecha_vcto).Date > convFechaClase.Date || Convert.ToDateTime(olanespecialvalidadsaldo.plusu_fecha_vcto).Date.AddDays(diasGraciareservado).Date < convFechaClase.Date)
+                            if (fechavigencia.Date > convFechaClase.Date || Convert.ToDateTime(olanespecialvalidadsaldo.plusu_fecha_vcto).Date.AddDays(diasGraciareservado).Date < convFechaClase.Date)
                             {
 
                                 throw new Exception("El plan esta vencido para esta fecha y la reserva se esta realizando para los dias que no tiene dias de gracia");
@@ -595,7 +599,7 @@ namespace NorriVo.Core.BLL
 
                     //Se valida que este vencido
                     DateTime fechavigencia = Convert.ToDateTime(objPlanValidaSaldo.plusu_fecha_compra);
-                    if (fechavigencia.Date > fechaactual.Date || Convert.ToDateTime(objPlanValidaSaldo.plusu_fecha_vcto).Date < fechaactual.Date)
+                    if (fechavigencia.Date > fechaactual.Date || Convert.ToDateTime(objPlanValidaSaldo.plusu_fecha_vcto).Date < fechaactual.Date || Convert.ToDateTime(objPlanValidaSaldo.plusu_fecha_vcto).Date < convFechaClase.Date)
                     {
                         DiasGraciaVencimientoPlan = true;
                     }
@@ -610,7 +614,7 @@ namespace NorriVo.Core.BLL
                             throw new Exception("El cliente esta avisado o vencido y no tiene dias de gracia");
                         }
                         else
-                            if (Convert.ToDateTime(objPlanValidaSaldo.plusu_fecha_vcto).Date > convFechaClase.Date || Convert.ToDateTime(objPlanValidaSaldo.plusu_fecha_vcto).Date.AddDays(diasGraciareservado).Date < convFechaClase.Date)
+                            if (fechavigencia.Date > convFechaClase.Date || Convert.ToDateTime(objPlanValidaSaldo.plusu_fecha_vcto).Date.AddDays(diasGraciareservado).Date < convFechaClase.Date)
                             {
 
                                 throw new Exception("El plan esta vencido para esta fecha y la reserva se esta realizando para los dias que no tiene dias de gracia");
@@ -633,7 +637,7 @@ namespace NorriVo.Core.BLL
                     }
                     //Se valida que este vencido
                     DateTime fechavigencia = Convert.ToDateTime(olanespecialvalidadsaldo.plusu_fecha_compra);
-                    if (fechavigencia.Date > fechaactual.Date || Convert.ToDateTime(olanespecialvalidadsaldo.plusu_fecha_vcto).Date < fechaactual.Date)
+                    if (fechavigencia.Date > fechaactual.Date || Convert.ToDateTime(olanespecialvalidadsaldo.plusu_fecha_vcto).Date < fechaactual.Date || Convert.ToDateTime(olanespecialvalidadsaldo.plusu_fecha_vcto).Date < convFechaClase.Date)
                     {
                         DiasGraciaVencimientoPlan = true;
                     }
@@ -649,7 +653,7 @@ namespace NorriVo.Core.BLL
                         }
                         else
                         {
-                            if (Convert.ToDateTime(olanespecialvalidadsaldo.plusu_fecha_vcto).Date > convFechaClase.Date || Convert.ToDateTime(olanespecialvalidadsaldo.plusu_fecha_vcto).Date.AddDays(diasGraciareservado).Date < convFechaClase.Date)
+                            if (fechavigencia.Date > convFechaClase.Date || Convert.ToDateTime(olanespecialvalidadsaldo.plusu_fecha_vcto).Date.AddDays(diasGraciareservado).Date < convFechaClase.Date)
                             {
 
                                 throw new Exception("El plan esta vencido para esta fecha y la reserva se esta realizando para los dias que no tiene dias de gracia");
