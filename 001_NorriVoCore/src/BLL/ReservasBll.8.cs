@@ -106,7 +106,7 @@ namespace NorriVo.Core.BLL
                 List<gim_planes_usuario> lstplanesuario = new List<gim_planes_usuario>();
                 List<gim_planes_usuario_especiales> lstplanesusuarioEspecial = new List<gim_planes_usuario_especiales>();
                 if (intCdplusu > 0) {
-                    gim_planes_usuario obgplanusu = new gim_planes_usuario();
+                    gim_planes_usuario obgplanusu = null;
                     if(typoPlan == "Factura" || typoPlan == "") { 
                         obgplanusu = blplanesUsuario.GetPlanUsuarioByCdplusu(intCdplusu);
                     }
@@ -158,6 +158,7 @@ namespace NorriVo.Core.BLL
                         if (objgym.megas && itemplanusuarioespecial.plusu_puntosdisponibles > 0)
                         {
                             objusuplanEspecial = itemplanusuarioespecial;
+                            avisado_vencido = true;
                             break;
                         }
                         if (!objgym.megas && itemplanusuarioespecial.plusu_intcantidadtotaltiquetes > 0)
@@ -212,6 +213,7 @@ namespace NorriVo.Core.BLL
                     throw new Exception("No exiten planes registrados al gimnasio");
                 }
                 int codigoPlanIngreso = 0;
+                int cdplanIngreso = 0;
                 string descripcionPlanIngreso = string.Empty;
                 string tipoplanIngreso = string.Empty;
                 string tipoPlan = string.Empty;
@@ -236,10 +238,15 @@ namespace NorriVo.Core.BLL
                         }
                     }
                 }
+                if (codigoPlanIngreso == 0)
+                {
+                    throw new Exception("El plan del cliente no esta configurado como plan de ingreso para esta sucursal");
+                }
                 for (int i = 0; i < lstplanes.Count; i++)
                 {
                     if (codigoPlanIngreso == lstplanes[i].pla_codigo)
                     {
+                        cdplanIngreso = lstplanes[i].cdplan;
                         tipoPlan = lstplanes[i].pla_tipo;
                         descripcionPlanIngreso = lstplanes[i].pla_descripc;
                         tipoplanIngreso = lstplanes[i].pla_tipo;
@@ -249,6 +256,7 @@ namespace NorriVo.Core.BLL
                 //Verifica los planes que puede realizar una clase
                 List<gim_planes_clase> lstplanesclase = new List<gim_planes_clase>();
                 bool valideclasesxplancliente = false;
+                bool planClasePermitido = false;
                 PlanesClaseBll blplanclase = new PlanesClaseBll(Convert.ToInt32(cdgimnasio));
                 lstplanesclase = blplanclase.listaPlanesClase(objclase.cdclase, codigoGimnasio);
                 if (lstplanesclase.Count > 0) {
@@ -258,19 +266,25 @@ namespace NorriVo.Core.BLL
                     if (!avisado_vencido) {
                         for (int i = 0; i < lstplanesclase.Count; i++)
                         {
-                            if (lstplanesclase[i].cdplan == objusuplan.plusu_codigo_plan) {
+                            if (lstplanesclase[i].cdplan == cdplanIngreso) {
+                                planClasePermitido = true;
                                 break;
                             }
                         }
                     }else {
                         for (int i = 0; i < lstplanesclase.Count; i++)
                         {
-                            if (lstplanesclase[i].cdplan == objusuplanEspecial.plusu_codigo_plan)
+                            if (lstplanesclase[i].cdplan == cdplanIngreso)
                             {
+                                planClasePermitido = true;
                                 break;
                             }
                         }
                     }                    
+                }
+                if (valideclasesxplancliente && !planClasePermitido)
+                {
+                    throw new Exception("El plan del cliente no permite reservar esta clase");
                 }
                 //verifica las megas en caso dado q la empresa trabaje mega
                 Boolean contvencido_avisao = false;
