@@ -300,6 +300,7 @@ namespace NorriVo.Core.BLL
             bool planencontrado = false;
             bool plansuc_permitido = false;
             int codigoplan = 0;
+            int cdplanCliente = 0;
             string tipoplan = string.Empty;
             string descripcion = string.Empty;
             string tiplx = string.Empty;
@@ -341,6 +342,7 @@ namespace NorriVo.Core.BLL
             {
                 if (codigoplan == lstgimplane[i].pla_codigo)
                 {
+                    cdplanCliente = lstgimplane[i].cdplan;
                     tipoplan = lstgimplane[i].pla_tipo;
                     descripcion = lstgimplane[i].pla_descripc;
                     tiplx = lstgimplane[i].pla_tipo;
@@ -366,15 +368,16 @@ namespace NorriVo.Core.BLL
             }
 
 
+            bool planEnClase = false;
             if (PuedeReservar == true)
             {
                 if (esCUL == false)
                 {
                     for (int lp = 0; lp < lst_plsclase.Count; lp++)
                     {
-                        if (lst_plsclase[lp].cdplan == obj_plus.plusu_codigo_plan)
+                        if (lst_plsclase[lp].cdplan == cdplanCliente)
                         {
-
+                            planEnClase = true;
                             break;
                         }
                     }
@@ -383,14 +386,18 @@ namespace NorriVo.Core.BLL
                 {
                     for (int lp = 0; lp < lst_plsclase.Count; lp++)
                     {
-                        if (lst_plsclase[lp].cdplan == obj_cortfil.plusu_codigo_plan)
+                        if (lst_plsclase[lp].cdplan == cdplanCliente)
                         {
-
+                            planEnClase = true;
                             break;
                         }
                     }
                 }
 
+                if (planEnClase == false)
+                {
+                    throw new Exception("El plan del cliente no esta autorizado para reservar esta clase");
+                }
             }
 
             #endregion
@@ -428,7 +435,7 @@ namespace NorriVo.Core.BLL
                     DateTime fcomp = Convert.ToDateTime(obj_plus.plusu_fecha_compra);
                     DateTime fvcto = Convert.ToDateTime(obj_plus.plusu_fecha_vcto);
 
-                    if (fcomp.Date <= solofechaactual.Date && fvcto.Date >= solofechaactual.Date)
+                    if (fcomp.Date <= solofechaactual.Date && fvcto.Date >= solofechaactual.Date && fvcto.Date >= fecha_clase.Date)
                     {
                         //PLAN ACTIVO
                     }
@@ -453,7 +460,7 @@ namespace NorriVo.Core.BLL
                         DateTime v_nfcomp = Convert.ToDateTime(obj_plus.plusu_fecha_vcto);
                         DateTime v_nfvcto = Convert.ToDateTime(v_nfcomp.AddDays(dias_gracia));
 
-                        if (v_nfcomp.Date <= fecha_clase.Date && v_nfvcto.Date >= fecha_clase.Date)
+                        if (fcomp.Date <= fecha_clase.Date && v_nfvcto.Date >= fecha_clase.Date)
                         {//SI QUEDA DENTRO DE LA FECHA DEL SISTEMA + DIAS DE GRACIA LA RESERVA ESTA PERMITIDAB}
                         }
                         else
@@ -487,7 +494,7 @@ namespace NorriVo.Core.BLL
                     DateTime fcomp = Convert.ToDateTime(obj_cortfil.plusu_fecha_compra);
                     DateTime fvcto = Convert.ToDateTime(obj_cortfil.plusu_fecha_vcto);
 
-                    if (fcomp.Date <= solofechaactual.Date && fvcto.Date >= solofechaactual.Date)
+                    if (fcomp.Date <= solofechaactual.Date && fvcto.Date >= solofechaactual.Date && fvcto.Date >= fecha_clase.Date)
                     {
                         //PLAN ACTIVO
                     }
@@ -512,7 +519,7 @@ namespace NorriVo.Core.BLL
                         DateTime v_nfcomp = Convert.ToDateTime(obj_cortfil.plusu_fecha_vcto);
                         DateTime v_nfvcto = Convert.ToDateTime(v_nfcomp.AddDays(dias_gracia));
 
-                        if (v_nfcomp.Date <= fecha_clase.Date && v_nfvcto.Date >= fecha_clase.Date)
+                        if (fcomp.Date <= fecha_clase.Date && v_nfvcto.Date >= fecha_clase.Date)
                         {//SI QUEDA DENTRO DE LA FECHA DEL SISTEMA + DIAS DE GRACIA LA RESERVA ESTA PERMITIDAB}
                         }
                         else
@@ -550,7 +557,7 @@ namespace NorriVo.Core.BLL
                     DateTime fcomp = Convert.ToDateTime(obj_plus.plusu_fecha_compra);
                     DateTime fvcto = Convert.ToDateTime(obj_plus.plusu_fecha_vcto);
 
-                    if (fcomp.Date <= solofechaactual.Date && fvcto.Date >= solofechaactual.Date)
+                    if (fcomp.Date <= solofechaactual.Date && fvcto.Date >= solofechaactual.Date && fvcto.Date >= fecha_clase.Date)
                     {
                         //PLAN ACTIVO
                     }
@@ -575,7 +582,7 @@ namespace NorriVo.Core.BLL
                         DateTime v_nfcomp = Convert.ToDateTime(obj_plus.plusu_fecha_vcto);
                         DateTime v_nfvcto = Convert.ToDateTime(v_nfcomp.AddDays(dias_gracia));
 
-                        if (v_nfcomp.Date <= fecha_clase.Date && v_nfvcto.Date >= fecha_clase.Date)
+                        if (fcomp.Date <= fecha_clase.Date && v_nfvcto.Date >= fecha_clase.Date)
                         {//SI QUEDA DENTRO DE LA FECHA DEL SISTEMA + DIAS DE GRACIA LA RESERVA ESTA PERMITIDAB}
                         }
                         else
@@ -607,7 +614,7 @@ namespace NorriVo.Core.BLL
                     DateTime fcomp = Convert.ToDateTime(obj_cortfil.plusu_fecha_compra);
                     DateTime fvcto = Convert.ToDateTime(obj_cortfil.plusu_fecha_vcto);
 
-                    if (fcomp.Date <= solofechaactual.Date && fvcto.Date >= solofechaactual.Date)
+                    if (fcomp.Date <= solofechaactual.Date && fvcto.Date >= solofechaactual.Date && fvcto.Date >= fecha_clase.Date)
                     {
                         //PLAN ACTIVO
                     }
@@ -632,7 +639,7 @@ namespace NorriVo.Core.BLL
                         DateTime v_nfcomp = Convert.ToDateTime(obj_cortfil.plusu_fecha_vcto);
                         DateTime v_nfvcto = Convert.ToDateTime(v_nfcomp.AddDays(dias_gracia));
 
-                        if (v_nfcomp.Date <= fecha_clase.Date && v_nfvcto.Date >= fecha_clase.Date)
+                        if (fcomp.Date <= fecha_clase.Date && v_nfvcto.Date >= fecha_clase.Date)
                         {//SI QUEDA DENTRO DE LA FECHA DEL SISTEMA + DIAS DE GRACIA LA RESERVA ESTA PERMITIDAB}
                         }
                         else
