@@ -233,9 +233,9 @@ namespace NorriVo.Core.BLL
         {
             using (var db = instanciaOBJCn())
             {
-                // The query runs lazily, but the context is disposed when the method returns, so
-                // the result must be enumerated inside a live context or enumeration fails.
-                return db.vw_ListaReservas.Where(p => p.cdgimnasio.Equals(cdgimnasio));
+                // The rows are read before the context is disposed, so the result can be
+                // enumerated after the method returns.
+                return db.vw_ListaReservas.Where(p => p.cdgimnasio.Equals(cdgimnasio)).ToList().AsQueryable();
             }
         }
         /// <summary>
