@@ -119,7 +119,7 @@ namespace NorriVo.Core.BLL
             using (AbstractEntityDataContext dc = instanciaOBJCn())
             {
                 tblRiesgoCaderaInferior ent = new tblRiesgoCaderaInferior();
-                ent = consultarRiesgoCaderaInferior(cdgimnasio, idMaestro);
+                ent = dc.tblRiesgoCaderaInferior.FirstOrDefault(x => x.intEmpresa == cdgimnasio && x.intPkRiesgoCaderaInferior == idMaestro);
 
                 if (ent == null)
                     throw new Exception("No se encontró un riesgo de cadera inferior");
@@ -180,7 +180,7 @@ namespace NorriVo.Core.BLL
             using (AbstractEntityDataContext dc = instanciaOBJCn())
             {
                 tblRiesgoCaderaInferior ent = new tblRiesgoCaderaInferior();
-                ent = consultarRiesgoCaderaInferior(cdgimnasio, idMaestro);
+                ent = dc.tblRiesgoCaderaInferior.FirstOrDefault(x => x.intEmpresa == cdgimnasio && x.intPkRiesgoCaderaInferior == idMaestro);
 
                 MovimientoRiesgoCaderaInferiorBll _movRiesgoCaderaInferiorBll = new MovimientoRiesgoCaderaInferiorBll();
                 tblMovimientoRiesgoCaderaInferior movimientoRCI = _movRiesgoCaderaInferiorBll.getRegisterMRCI(idMaestro);
@@ -205,15 +205,14 @@ namespace NorriVo.Core.BLL
 
 
         /// <summary>
-        /// Returns true when any entry of the gym, active or not, contains the given text, ignoring
-        /// case. This is a substring match, so "dolor" also matches "dolor agudo". It is not an
-        /// exact duplicate check.
+        /// Returns true when any entry of the gym, active or not, equals the given text, ignoring
+        /// case. So "dolor" does not match "dolor agudo".
         /// </summary>
         public bool validarRegistroUnico(int cdgimnasio, string descripcion)
         {
             using (AbstractEntityDataContext dc = instanciaOBJCn())
             {
-                var query = dc.tblRiesgoCaderaInferior.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())).ToList();
+                var query = dc.tblRiesgoCaderaInferior.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()).ToList();
 
                 if (query.Count() == 0)
                     return false;
