@@ -167,9 +167,8 @@ namespace NorriVo.Core.BLL
             }
         }
         /// <summary>
-        /// Returns true when any row of the center contains the text, ignoring case, not only when
-        /// a row matches it exactly. An empty description matches every row, so it returns true
-        /// whenever the center has any row. Inactive rows count too.
+        /// Returns true when any row of the center matches the text exactly, ignoring case.
+        /// Inactive rows count too.
         /// </summary>
         public bool validarRegistroUnico(int cdgimnasio, string descripcion)
         {
@@ -177,7 +176,7 @@ namespace NorriVo.Core.BLL
             {
                 var listaResultado = (from AUX in objCn.tblRiesgoEspalda
                                       where AUX.intEmpresa == cdgimnasio
-                                      && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())
+                                      && AUX.strDescripcion.ToLower() == descripcion.ToLower()
                                       select AUX).ToList();
                 if (listaResultado.Count() == 0)
                     return false;
