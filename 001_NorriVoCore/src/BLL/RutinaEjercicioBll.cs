@@ -88,19 +88,27 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Replace-all: the old rows are captured, deleted, and then the new ones are inserted,
-        /// each in its own context and submit. There is no shared transaction, so a failure part
-        /// way leaves the routine partly rebuilt and no audit entry written. Items are inserted as
+        /// Replace-all: the old rows are captured, deleted, and then the new ones are inserted. The
+        /// delete and the inserts share one context and transaction, so a failure part way rolls
+        /// the routine back and no audit entry is written. Items are inserted as
         /// given, and their routine id is not set from idRutina.
         /// </summary>
         public void InsertarEjerciciosPorRutina(List<tblRutinaEjercicio> ejercicios, int idRutina, int cdgimnasio)
         {
             // Must run before the delete, or the "before" snapshot would be empty.
             List<tblRutinaEjercicio> listaAntiguos = ConsultarPorRutina(idRutina);
-            EliminarPorRutina(idRutina);
-            foreach (tblRutinaEjercicio ejercicio in ejercicios)
+            using (AbstractEntityDataContext objCn = new AbstractEntityDataContext())
             {
-                Insertar(ejercicio);
+                objCn.Connection.Open();
+                using (System.Data.Common.DbTransaction transaccion = objCn.Connection.BeginTransaction())
+                {
+                    objCn.Transaction = transaccion;
+                    objCn.tblRutinaEjercicio.DeleteAllOnSubmit(objCn.tblRutinaEjercicio.Where(e => e.intFKRutina == idRutina).ToList());
+                    objCn.SubmitChanges();
+                    objCn.tblRutinaEjercicio.InsertAllOnSubmit(ejercicios);
+                    objCn.SubmitChanges();
+                    transaccion.Commit();
+                }
             }
             // After the inserts, the "after" list holds the database-assigned keys, so the log can
             // link old rows to new ones.
