@@ -198,18 +198,26 @@ namespace NorriVo.Core.BLL
 
         /// <summary>
         /// Same replace-all order as for template routines. The snapshot comes first, then the
-        /// delete, then one insert per item. Each step commits on its own, so a failure midway is
-        /// not rolled back. cdgimnasio is used only for the audit entry, while the context comes
-        /// from the constructor value.
+        /// delete, then one insert per item. The delete and the inserts share one transaction, so a
+        /// failure midway is rolled back. cdgimnasio is used only for the audit entry, while the
+        /// context comes from the constructor value.
         /// </summary>
         public void InsertarEjerciciosPorRutina(List<tblRutinaEjercicioCliente> ejercicios, int idRutina, int cdgimnasio)
         {
             // Taken before the delete, because afterwards the rows are gone.
             List<tblRutinaEjercicioCliente> listaAntiguos = ConsultarPorRutina(idRutina);
-            EliminarPorRutina(idRutina);
-            foreach (tblRutinaEjercicioCliente ejercicio in ejercicios)
+            using (AbstractEntityDataContext objCn = instanciaOBJCn())
             {
-                Insertar(ejercicio);
+                objCn.Connection.Open();
+                using (System.Data.Common.DbTransaction transaccion = objCn.Connection.BeginTransaction())
+                {
+                    objCn.Transaction = transaccion;
+                    objCn.tblRutinaEjercicioCliente.DeleteAllOnSubmit(objCn.tblRutinaEjercicioCliente.Where(e => e.intFKRutina == idRutina).ToList());
+                    objCn.SubmitChanges();
+                    objCn.tblRutinaEjercicioCliente.InsertAllOnSubmit(ejercicios);
+                    objCn.SubmitChanges();
+                    transaccion.Commit();
+                }
             }
             // Called after the inserts so the new rows carry their assigned keys in the "after"
             // JSON.
