@@ -166,7 +166,22 @@ namespace NorriVo.Core.BLL
             using (AbstractEntityDataContext context = new AbstractEntityDataContext()) {
 
                 tblRutinas rutinaAux = context.tblRutinas.FirstOrDefault(x => x.intPKRutina == rutinas.intPKRutina && x.intEmpresa == cdgimnasio);
-                tblRutinas before = rutinaAux;
+                tblRutinas before = rutinaAux == null ? null : new tblRutinas()
+                {
+                    bitActivo = rutinaAux.bitActivo,
+                    datFechaCreacion = rutinaAux.datFechaCreacion,
+                    datFechaModificacion = rutinaAux.datFechaModificacion,
+                    intDiasRutina = rutinaAux.intDiasRutina,
+                    intEmpresa = rutinaAux.intEmpresa,
+                    intOrientado = rutinaAux.intOrientado,
+                    intPKRutina = rutinaAux.intPKRutina,
+                    intTipoRutina = rutinaAux.intTipoRutina,
+                    strCiclo = rutinaAux.strCiclo,
+                    strDescripcion = rutinaAux.strDescripcion,
+                    strIdentificacionEmpleado = rutinaAux.strIdentificacionEmpleado,
+                    strUsuarioCreacion = rutinaAux.strUsuarioCreacion,
+                    strUsuarioModificacion = rutinaAux.strUsuarioModificacion,
+                };
                 if (rutinaAux == null)
                     throw new Exception("No se encontró la rutina");
                 rutinaAux.strDescripcion = rutinas.strDescripcion;
@@ -231,7 +246,7 @@ namespace NorriVo.Core.BLL
                 MovementsBll movementsBll = new MovementsBll(rutinaAux.intEmpresa);
                 ConvertEntityToJSON<tblRutinas> util = new ConvertEntityToJSON<tblRutinas>();
                 string jsonObjBefore = util.GetJSONFromEntity(rutinaAux);
-                List<string> errores = ValidarSiPuedeHabilitarRutina(rutinaAux);
+                List<string> errores = habilitado ? ValidarSiPuedeHabilitarRutina(rutinaAux) : new List<string>();
                 if (errores.Count == 0)
                 {
                     rutinaAux.bitActivo = habilitado;
@@ -258,7 +273,7 @@ namespace NorriVo.Core.BLL
 
         public bool validarRegistroUnico(int cdgimnasio, string descripcion) {
             using (AbstractEntityDataContext context = new AbstractEntityDataContext()) {
-                var lista = context.tblRutinas.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())).ToList();
+                var lista = context.tblRutinas.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()).ToList();
                 if (lista.Count() == 0)
                     return false;
                 else
