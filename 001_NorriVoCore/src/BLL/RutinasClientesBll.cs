@@ -614,7 +614,7 @@ namespace NorriVo.Core.BLL
             using (var db = instanciaOBJCn())
             {
                 var old = db.tblRutinasClientes.FirstOrDefault(x => x.intPKRutina == rutina.intPKRutina && x.intEmpresa == cdgimnasio);
-                var before = old;
+                var before = CopiarRutina(old);
                 if (old == null) throw new Exception("No se encontró la rutina");
                 old.strDescripcion = rutina.strDescripcion;
                 old.strCiclo = rutina.strCiclo;
@@ -645,7 +645,7 @@ namespace NorriVo.Core.BLL
             using (var db = instanciaOBJCn())
             {
                 var old = db.tblRutinasClientes.FirstOrDefault(x => x.intPKRutina == rutina && x.intEmpresa == cdgimnasio);
-                var before = old;
+                var before = CopiarRutina(old);
                 if (old == null) throw new Exception("No se encontró la rutina");
                 old.bitActivo = false;
                 db.SubmitChanges();
@@ -773,8 +773,8 @@ namespace NorriVo.Core.BLL
         #endregion inserciones y actualizaciones
 
         /// <summary>
-        /// Enables or disables a routine only when the checks pass, and returns the error codes
-        /// otherwise. The routine is found by id in any gym, and its own gym is used for the log.
+        /// Enables a routine only when the checks pass, and returns the error codes otherwise.
+        /// Disabling needs no check. The routine is found by id in any gym, and its own gym is used for the log.
         /// </summary>
         public List<string> HabilitarRutina(int idRutina, bool habilitado)
         {
@@ -787,9 +787,9 @@ namespace NorriVo.Core.BLL
                 ConvertEntityToJSON<DAL.tblRutinasClientes> jsonConvert = new ConvertEntityToJSON<DAL.tblRutinasClientes>();
                 string oldJSON = jsonConvert.GetJSONFromEntity(rutina);
 
-                // Validation runs for both enabling and disabling, so a routine with no exercises
-                // or no goals cannot be changed either way.
-                var mensajesError = ValidarSiPuedeHabilitarRutina(rutina);
+                // Validation runs only for enabling, so a routine with no exercises or no goals
+                // can still be disabled.
+                var mensajesError = habilitado ? ValidarSiPuedeHabilitarRutina(rutina) : new List<string>();
                 if (mensajesError.Count == 0)
                 {
                     rutina.bitActivo = habilitado;
@@ -817,6 +817,35 @@ namespace NorriVo.Core.BLL
                 db.SubmitChanges();
                 return true;
             }
+        }
+
+        /// <summary>
+        /// Detached copy of the fields that are written to the movement log.
+        /// </summary>
+        private DAL.tblRutinasClientes CopiarRutina(DAL.tblRutinasClientes r)
+        {
+            if (r == null) return null;
+            return new DAL.tblRutinasClientes
+            {
+                bitActivo = r.bitActivo,
+                datFechaCreacion = r.datFechaCreacion,
+                datFechaModificacion = r.datFechaModificacion,
+                intDiasRutina = r.intDiasRutina,
+                intEmpresa = r.intEmpresa,
+                intPKRutina = r.intPKRutina,
+                intTipoRutina = r.intTipoRutina,
+                strCiclo = r.strCiclo,
+                strDescripcion = r.strDescripcion,
+                strIdentificacionEmpleado = r.strIdentificacionEmpleado,
+                strUsuarioCreacion = r.strUsuarioCreacion,
+                strUsuarioModificacion = r.strUsuarioModificacion,
+                bitSolicitaMedicion = r.bitSolicitaMedicion,
+                datVigencia = r.datVigencia,
+                intMedicion = r.intMedicion,
+                intPlantilla = r.intPlantilla,
+                strComentarios = r.strComentarios,
+                strIdentificacionCliente = r.strIdentificacionCliente
+            };
         }
 
         /// <summary>
