@@ -288,7 +288,7 @@ namespace NorriVo.Core.BLL
 
                 // Sorting by appointmentId makes the entries come out in ascending appointment
                 // order; Distinct below keeps the first occurrence, so that order holds.
-                List<gim_performFieldDetail> lstPerformField = context.gim_performFieldDetail.Where(pfd => performIds.Contains(pfd.FK_performFieldId) && pfd.cdgimnasio == cdgimnasio && pfd.isEdit == false).OrderBy(pfd => pfd.appointmentId).ToList();
+                List<gim_performFieldDetail> lstPerformField = context.gim_performFieldDetail.Where(pfd => performIds.Contains(pfd.FK_performFieldId) && pfd.cdgimnasio == cdgimnasio && pfd.client_idenitfi == clientId && pfd.isEdit == false).OrderBy(pfd => pfd.appointmentId).ToList();
 
                 List<int> appoints = new List<int>();
                 // appointmentId.Value throws if any matching detail row has a null appointmentId.
