@@ -193,7 +193,7 @@ namespace NorriVo.Core.BLL
         {
             using (AbstractEntityDataContext Context = new AbstractEntityDataContext())
             {
-                List<tblArticulaciones> Item = Context.tblArticulaciones.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()).ToList();
+                List<tblSegmentosCorporales> Item = Context.tblSegmentosCorporales.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()).ToList();
 
                 // Zero matches means the description is unused.
                 if (Item.Count() == 0)
