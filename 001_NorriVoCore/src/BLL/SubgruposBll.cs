@@ -54,7 +54,7 @@ namespace NorriVo.Core.BLL
         {
             using (var dc = instanciaOBJCn())
             {
-                var subgrupos = dc.gim_subgrupos.Where(s => s.cdgimnasio == cdgimnasio);
+                var subgrupos = dc.gim_subgrupos.Where(s => s.cdgimnasio == cdgimnasio).ToList().AsQueryable();
                 
                 return subgrupos;
             }
