@@ -212,8 +212,7 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// The barnchID parameter is not used in the filter, so the currency comes from whichever
-        /// branch of the gym the database returns first.
+        /// The currency comes from the branch of the gym whose id is barnchID.
         /// </summary>
         public string getDivisa(int cdgimnasio, int barnchID)
         {
@@ -225,7 +224,7 @@ namespace NorriVo.Core.BLL
                    {
                        s,
                        d
-                   }).Where(x => x.s.cdgimnasio == cdgimnasio).Select(x => x.d).FirstOrDefault();
+                   }).Where(x => x.s.cdgimnasio == cdgimnasio && x.s.suc_intpkIdentificacion == barnchID).Select(x => x.d).FirstOrDefault();
 
                 // Gives the currency code and symbol separated by a space, for example "USD $";
                 // when no branch has a currency that joins, the fixed "COP $" is returned.
