@@ -248,9 +248,8 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Copies the editable fields; snTerminal, the replication string and the modified flag are
-        /// not set here, so Insert sets the latter two itself and snTerminal is not saved on
-        /// insert.
+        /// Copies the editable fields; the replication string and the modified flag are
+        /// not set here, so Insert sets them itself.
         /// </summary>
         Terminal ConvertToOriginalEntity(Entidades.eTerminal terminal)
         {
@@ -269,7 +268,8 @@ namespace NorriVo.Core.BLL
                 ter_strIpAddress = terminal.ipAddress,
                 ter_strPort = terminal.port,
                 ter_intId = terminal.terminalId,
-                Zonas = terminal.idZona
+                Zonas = terminal.idZona,
+                snTerminal = terminal.snTerminal
             };
             return terminalEntity;
         }
