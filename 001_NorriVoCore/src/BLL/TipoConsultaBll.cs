@@ -131,9 +131,9 @@ namespace NorriVo.Core.BLL
         {
             using (AbstractEntityDataContext db = new AbstractEntityDataContext())
             {
-                // Matches by case-insensitive substring, so "Nutri" also matches an existing
-                // "Nutrición"; returns true when any match exists.
-                List<tblTipoConsultas> lst = db.tblTipoConsultas.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())).ToList();
+                // Matches the whole description case-insensitively, so "Nutri" does not match an
+                // existing "Nutrición"; returns true when any match exists.
+                List<tblTipoConsultas> lst = db.tblTipoConsultas.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()).ToList();
                 if (lst.Count() == 0)
                     return false;
                 else
