@@ -38,8 +38,7 @@ namespace NorriVo.Core.BLL
         public List<gim_tipo_identificacion> ListaTipoIdentificacionByGym(int cdgimnasio)
         {
             var ListaDetalle = new List<gim_tipo_identificacion>();
-            // This always uses the parameterless context, whatever gym the instance was built for.
-            using (var Cn = new AbstractEntityDataContext())
+            using (var Cn = instanciaOBJCn())
             {
                 ListaDetalle = Cn.gim_tipo_identificacion.Where(x => x.cdgimnasio == cdgimnasio).OrderBy(x => x.tipoiden_descripc).ToList(); ;
             }
@@ -48,11 +47,10 @@ namespace NorriVo.Core.BLL
         public List<eGenericaMaestros> obtenerTodosSelect(int idEmpresa)
         {
             var data = new List<eGenericaMaestros>();
-            using (var Cn = new AbstractEntityDataContext())
+            using (var Cn = instanciaOBJCn())
             {
-                // No gym filter is applied and the argument is not used, so every row in the
-                // context is returned with the state set to 1.
-                var q = Cn.gim_tipo_identificacion.Select(a => new eGenericaMaestros { intId = a.tipoiden_codigo, strDescripcion = a.tipoiden_descripc, bitEstado = 1 });
+                // Only rows of the given gym are returned, with the state set to 1.
+                var q = Cn.gim_tipo_identificacion.Where(a => a.cdgimnasio == idEmpresa).Select(a => new eGenericaMaestros { intId = a.tipoiden_codigo, strDescripcion = a.tipoiden_descripc, bitEstado = 1 });
                 data = q.ToList();
             }
             return data;
