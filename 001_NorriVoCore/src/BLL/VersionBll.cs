@@ -158,11 +158,10 @@ namespace NorriVo.Core.BLL
                     // a DBNull value (empty string) throws a FormatException.
                     version.bitState = Convert.ToBoolean(dr["State"].ToString());
                     version.bitDelete = Convert.ToBoolean(dr["Del"].ToString());
-                    // The creation date is reformatted with "hh", a 12-hour clock with no AM/PM
-                    // marker. For example, 14:05 on 2020-03-01 becomes "2020/03/01 02:05", so
-                    // morning and afternoon cannot be told apart. Parsing the string form also
+                    // The creation date is reformatted with "HH", a 24-hour clock. For example,
+                    // 14:05 on 2020-03-01 becomes "2020/03/01 14:05". Parsing the string form also
                     // depends on the current culture.
-                    version.strCreationDate = Convert.ToDateTime(dr["DateCreation"].ToString()).ToString("yyyy/MM/dd hh:mm");
+                    version.strCreationDate = Convert.ToDateTime(dr["DateCreation"].ToString()).ToString("yyyy/MM/dd HH:mm");
                     version.creationUser = dr["UserCreation"].ToString();
                     // The modify date is kept as raw text in the current culture's format, unlike
                     // the creation date. A null value becomes an empty string.
@@ -293,7 +292,7 @@ namespace NorriVo.Core.BLL
                     version.strVersion = dr["Description"].ToString();
                     version.bitState = Convert.ToBoolean(dr["State"].ToString());
                     version.bitDelete = Convert.ToBoolean(dr["Del"].ToString());
-                    version.strCreationDate = Convert.ToDateTime(dr["DateCreation"].ToString()).ToString("yyyy/MM/dd hh:mm");
+                    version.strCreationDate = Convert.ToDateTime(dr["DateCreation"].ToString()).ToString("yyyy/MM/dd HH:mm");
                     version.creationUser = dr["UserCreation"].ToString();
                     version.strModifiedDate = dr["DateModify"].ToString();
                     version.modifiedUser = dr["UserModify"].ToString();
