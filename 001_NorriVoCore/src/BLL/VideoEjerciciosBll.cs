@@ -281,11 +281,11 @@ namespace NorriVo.Core.BLL
         {
             using (AbstractEntityDataContext objCn = instanciaOBJCn())
             {
-                // The match is a case-insensitive substring test, not equality: with "sentadilla"
-                // stored, checking "sentadilla" or "dilla" both report a duplicate. Public videos
+                // The match is a case-insensitive equality test: with "sentadilla" stored,
+                // checking "Sentadilla" reports a duplicate but "dilla" does not. Public videos
                 // of other gyms are not considered.
                 List<tblVideosEjercicios> lista = objCn.tblVideosEjercicios.
-                    Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())).ToList();
+                    Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()).ToList();
 
                 if (lista.Count() == 0)
                     return false;
