@@ -173,8 +173,8 @@ namespace NorriVo.Core.BLL
             }
         }
         /// <summary>
-        /// Takes the earliest-starting active type-3 message. Outside its window an empty object is
-        /// returned, not null, so callers test the fields.
+        /// Takes the earliest-starting active type-3 message inside its window. When none is inside
+        /// its window an empty object is returned, not null, so callers test the fields.
         /// </summary>
         public eClientMessage getClientMessageApi(int cdgym)
         {
@@ -201,8 +201,8 @@ namespace NorriVo.Core.BLL
                     eMessageApi.imagen = "data:image/png;base64," + Convert.ToBase64String(messageApi.men_ImgMsg.ToArray());
 
                 // This is the same window check as the list query, done in memory after the fetch.
-                // So a gym whose earliest message has expired gets nothing, even if later ones are
-                // active.
+                // The fetch already applies it, so expired messages are skipped in favour of active
+                // ones.
                 if (DateTime.Now.Date >= messageApi.men_fecha_inicio.Value.Date 
                     && DateTime.Now.Date <= messageApi.men_fecha_fin.Value.Date
                     && DateTime.Now.Hour >= messageApi.men_hora_inicio.Value.Hour 
@@ -225,7 +225,11 @@ namespace NorriVo.Core.BLL
                 // Type "3" is filtered as text, because men_tipo is compared as a string.
                 gim_mensajes_cliente messageApi = cn.gim_mensajes_cliente.Where(mc => mc.men_tipo == "3"
                     && mc.cdgimnasio == cdgym
-                    && mc.men_estado == true).OrderBy(mc => mc.men_fecha_inicio).FirstOrDefault();
+                    && mc.men_estado == true
+                    && DateTime.Now.Date >= mc.men_fecha_inicio.Value.Date
+                    && DateTime.Now.Date <= mc.men_fecha_fin.Value.Date
+                    && DateTime.Now.Hour >= mc.men_hora_inicio.Value.Hour
+                    && DateTime.Now.Hour <= mc.men_hora_fin.Value.Hour).OrderBy(mc => mc.men_fecha_inicio).FirstOrDefault();
 
                 return messageApi;
             }
