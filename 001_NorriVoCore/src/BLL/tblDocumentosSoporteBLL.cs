@@ -58,9 +58,9 @@ namespace NorriVo.Core.BLL
 
         public List<eGenericaMaestros> obtenerTodosSelect(int idEmpresa)
         {
-            // This context is built without idEmpresa, unlike the other methods here, so the list
-            // comes from whatever database the parameterless constructor opens.
-            using (AbstractEntityDataContext dbCn = new AbstractEntityDataContext())
+            // This context is built with idEmpresa, like the other methods here, so the list
+            // comes from the requested company's database.
+            using (AbstractEntityDataContext dbCn = new AbstractEntityDataContext(idEmpresa))
             {
                 // Only active configurations are listed. bitEstado is always set to 1 in the
                 // output because inactive ones are already filtered out.
@@ -268,12 +268,13 @@ namespace NorriVo.Core.BLL
             tblDocumentosSoporte_Configuracion item = new tblDocumentosSoporte_Configuracion();
             using (AbstractEntityDataContext dbCn = new AbstractEntityDataContext(idEmpresa))
             {
-                // The join is not narrowed by idSucursal, so the first configuration linked to any
-                // branch whose gym NIT matches is the one advanced. NITs are compared with dashes
+                // The join is narrowed to the branch idSucursal of this gym, so only the
+                // configuration that branch links to is advanced. NITs are compared with dashes
                 // removed, and the branch side is also trimmed.
                 item = (from suc in dbCn.gim_sucursales
                         join emp in dbCn.gim_empresas on suc.suc_strfkGimnasioNit.Trim().Replace("-", "") equals emp.gim_nit.Replace("-", "")
                         join cds in dbCn.tblDocumentosSoporte_Configuracion on suc.intFkIdDocumentoSoporte equals cds.intPkIdDocumentoSoporte
+                        where suc.suc_intpkIdentificacion == idSucursal && suc.cdgimnasio == idEmpresa
                         select cds).FirstOrDefault();
                 // The final number is inclusive. With a final number of 500, the current number
                 // can reach 500, and the call made at 500 throws.
