@@ -151,9 +151,11 @@ namespace NorriVo.Core.DAL
             }
             catch
             {
-                // Any exception, including a failed lookup for this gym code, lands the context on
-                // the shared config entry rather than the gym's own database.
+                // Any exception, including a failed lookup for this gym code, is passed on to the
+                // caller so the context never runs on the shared config entry instead of the gym's
+                // own database.
                 Connection.ConnectionString = ConfigurationManager.ConnectionStrings["strConexionSYLATO"].ToString();
+                throw;
             }
 
         }
