@@ -69,11 +69,10 @@ namespace NorriVo.Core.DAL
 		private System.Nullable<bool> _bool_modificado_replica;
 
 		/// <summary>
-		/// No IsPrimaryKey is declared on any column. Without a primary key, a DataContext treats
-		/// these entities as read-only, so Insert, Update and Delete through the context fail until
-		/// a key is marked.
+		/// per_PKcodigo is declared with IsPrimaryKey. Without a primary key, a DataContext treats
+		/// these entities as read-only, so Insert, Update and Delete through the context would fail.
 		/// </summary>
-		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_per_PKcodigo", DbType="Int NOT NULL")]
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_per_PKcodigo", DbType="Int NOT NULL", IsPrimaryKey=true)]
 		public int per_PKcodigo
 		{
 			get
