@@ -22,7 +22,7 @@ namespace NorriVo.Core
                 try
                 {
                     PropertyInfo property = ((object)local).GetType().GetProperty(info.Name);
-                    property.SetValue(local, Convert.ChangeType(row[info.Name], property.PropertyType), null);
+                    property.SetValue(local, Convert.ChangeType(row[info.Name], Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType), null);
                 }
                 catch { }
             }
@@ -47,7 +47,7 @@ namespace NorriVo.Core
                     try
                     {
                         PropertyInfo property = ((object)local).GetType().GetProperty(info.Name);
-                        property.SetValue(local, Convert.ChangeType(row[info.Name], property.PropertyType), null);
+                        property.SetValue(local, Convert.ChangeType(row[info.Name], Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType), null);
                     }
                     catch (Exception) { 
 
