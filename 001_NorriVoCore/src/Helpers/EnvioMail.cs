@@ -1092,6 +1092,9 @@ namespace NorriVo.Core.Helpers
                 planType = System.Web.HttpUtility.HtmlEncode(planType);
                 inscriptionValue = System.Web.HttpUtility.HtmlEncode(inscriptionValue);
                 userName = System.Web.HttpUtility.HtmlEncode(userName);
+                contract = contract ?? "";
+                startDate = startDate ?? "";
+                planType = planType ?? "";
                 if (bodyString.Trim() != string.Empty)
                 {
                     if (contract == null)
