@@ -138,7 +138,7 @@ namespace NorriVo.Core.Helpers
 
                     // Every descriptor but the last ends with a comma so the fragments can be
                     // joined directly.
-                    datos[0, j] = "{\"label\":\"" + title + "\",\"type\":\"" + tipo + "\"}" + ((j < noColumns - 1) ? "," : "");
+                    datos[0, j] = "{\"label\":\"" + HttpUtility.JavaScriptStringEncode(title) + "\",\"type\":\"" + tipo + "\"}" + ((j < noColumns - 1) ? "," : "");
                     j++;
                 }
                 for (int i = 0; i < dtView.Rows.Count; i++)
@@ -165,7 +165,7 @@ namespace NorriVo.Core.Helpers
                         // point, so "12,5" gives {"v":12.5,"f":"12,5"}. Every cell but the last in
                         // a row ends with a comma.
                         datos[i + 1, j1] =
-                            "{\"v\":" + ((tipo == "string") ? ((string.IsNullOrEmpty(dtvalue)) ? "0" : "\"" + dtvalue + "\"") : ((string.IsNullOrEmpty(dtvalue)) ? "0" : dtvalue.Replace(",", ".").ToString())) + ",\"f\":\"" + dtvalue + "\"}" + ((i >= dtView.Rows.Count || j1 >= noColumns - 1) ? "" : ",");
+                            "{\"v\":" + ((tipo == "string") ? ((string.IsNullOrEmpty(dtvalue)) ? "0" : "\"" + HttpUtility.JavaScriptStringEncode(dtvalue) + "\"") : ((string.IsNullOrEmpty(dtvalue)) ? "0" : (tipo == "date") ? valorFecha(dtView.Rows[i][j1]) : dtvalue.Replace(",", ".").ToString())) + ",\"f\":\"" + HttpUtility.JavaScriptStringEncode(dtvalue) + "\"}" + ((i >= dtView.Rows.Count || j1 >= noColumns - 1) ? "" : ",");
 
                     }
                 }
@@ -177,6 +177,12 @@ namespace NorriVo.Core.Helpers
                 ex.EscribirError(err);
                 throw err;
             }
+        }
+
+        private static string valorFecha(object valor)
+        {
+            DateTime fecha = (DateTime)valor;
+            return "\"Date(" + fecha.Year + "," + (fecha.Month - 1) + "," + fecha.Day + "," + fecha.Hour + "," + fecha.Minute + "," + fecha.Second + ")\"";
         }
         #endregion
     }
