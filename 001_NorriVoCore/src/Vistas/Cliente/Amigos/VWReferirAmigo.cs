@@ -133,7 +133,7 @@ namespace NorriVo.Core.Vistas.Cliente.Amigos
             get
             {
                 string part3 = "";
-                part3 +=        " </div>";
+                part3 +=        " </div></div>";
                 part3 +=        "<div class=\"four columns webform refercolum\" style=\"padding: 1%\">";
                 part3 +=        "<br /><div id=\"reftitulo\">PERSONAS REFERIDAS</div><br /><div>";
 
