@@ -386,6 +386,7 @@ namespace NorriVo.Core.Vistas.Cliente.Amigos
                 // Opens the container for the list of gifted plans. vwMFParte6 closes it.
                 string sStr = "" +
                     "</div>" +
+                    "</div>" +
                         "<div class=\"four columns webform refercolum\" style=\"padding: 1%\">" +
                             "<br />" +
                             "<div id=\"reftitulo\">PLANES OBSEQUIADOS</div>" +
