@@ -480,7 +480,7 @@ namespace NorriVo.Core.Vistas.Cliente.MisCompras
                          "</div>" +
                          "<div class=\"col m12 s12 center-align\">" +
                          "<div id=\"div_RenovarComprar\" runat=\"server\">" +
-                        "<h6>Para Comprar o Renovar tu plan selecciona la siguiente opción:<asp:LinkButton ID=\"lnkbtn_ComprarRenovar\" runat=\"server\" OnClick=\"lnkbtn_ComprarRenovar_Click\" ToolTip=\"Con esta opción podras comprar un nuevo plan (si no tienes uno) o renovar tu plan actual.\" OnClientClick=\"return confirm('Al comprar/renovar tu plan se cancelará tu débito automático actual (si lo tienes). \nPodrás continuar ingresando con tu(s) plan(es) actual(es) hasta que se venza(n). \nLa fecha de inicio de tu nuevo plan será el día que se venza tu último plan. ¿Desea continuar?');\">COMPRAR/RENOVAR PLAN</asp:LinkButton></h6>" +
+                        "<h6>Para Comprar o Renovar tu plan selecciona la siguiente opción:<asp:LinkButton ID=\"lnkbtn_ComprarRenovar\" runat=\"server\" OnClick=\"lnkbtn_ComprarRenovar_Click\" ToolTip=\"Con esta opción podras comprar un nuevo plan (si no tienes uno) o renovar tu plan actual.\" OnClientClick=\"return confirm('Al comprar/renovar tu plan se cancelará tu débito automático actual (si lo tienes). \\nPodrás continuar ingresando con tu(s) plan(es) actual(es) hasta que se venza(n). \\nLa fecha de inicio de tu nuevo plan será el día que se venza tu último plan. ¿Desea continuar?');\">COMPRAR/RENOVAR PLAN</asp:LinkButton></h6>" +
                         "</div>" +
                         "</div>" +
                         "</div>" +
