@@ -457,9 +457,9 @@ public class AdminGimnasios : System.Web.UI.Page
                 g.PaginaWeb = Convert.IsDBNull(row["gim_web"].ToString()) ? "" : row["gim_web"].ToString();
                 g.Estado = Convert.IsDBNull(row["estado"].ToString()) ? "" : row["estado"].ToString();
                 g.UrlImagen = Convert.IsDBNull(row["url_imagen"].ToString()) ? "" : row["url_imagen"].ToString();
-                g.cdgimnasio = Convert.IsDBNull(row["cdgimnasio"].ToString()) ? 0 : Convert.ToInt32(row["cdgimnasio"].ToString());
-                g.IdMelleTia = Convert.IsDBNull(row["IdMelleTia"].ToString()) ? 0 : Convert.ToInt32(row["IdMelleTia"].ToString());
-                g.IdEmpleadoSPAW = Convert.IsDBNull(row["IdRolEmpleado"].ToString()) ? 0 : Convert.ToInt32(row["IdRolEmpleado"].ToString());
+                g.cdgimnasio = Convert.IsDBNull(row["cdgimnasio"]) ? 0 : Convert.ToInt32(row["cdgimnasio"].ToString());
+                g.IdMelleTia = Convert.IsDBNull(row["IdMelleTia"]) ? 0 : Convert.ToInt32(row["IdMelleTia"].ToString());
+                g.IdEmpleadoSPAW = Convert.IsDBNull(row["IdRolEmpleado"]) ? 0 : Convert.ToInt32(row["IdRolEmpleado"].ToString());
                 // Boolean columns read as false when they are DBNull; otherwise their text is
                 // parsed.
                 g.PlanPorMegas = !Convert.IsDBNull(row["megas"]) && Convert.ToBoolean(row["megas"].ToString());
@@ -472,6 +472,7 @@ public class AdminGimnasios : System.Web.UI.Page
                 g.bitPermitirReservaConVencidaSinAsistir = !Convert.IsDBNull(row["gim_bitPermitirReservaConVencidaSinAsistir"]) && Convert.ToBoolean(row["gim_bitPermitirReservaConVencidaSinAsistir"].ToString());
                 g.bitPermitirComprasEnLineaClientesExistentes = !Convert.IsDBNull(row["gim_bitPermitirComprasEnLineaClientesExistentes"]) &&
                     Convert.ToBoolean(row["gim_bitPermitirComprasEnLineaClientesExistentes"].ToString());
+                g.CancelaRecurrenciaImnediata = !Convert.IsDBNull(row["gim_bitcancelarecurrenciainmediata"]) && Convert.ToBoolean(row["gim_bitcancelarecurrenciainmediata"].ToString());
                 if (g.CancelaRecurrenciaImnediata)
                 {
                     g.CancelaRecurrenciaConDias = false;
