@@ -21,17 +21,16 @@ public partial class AdminSucursales : System.Web.UI.Page
     }
     protected void Page_Load(object sender, EventArgs e)
     {
+        if (Session["Admin"] == null)
+        {
+            Response.Redirect(ResolveUrl("~/Admin/IniciaSesion.aspx"),true);
+            return;
+        }
         try
         {
             lblMensaje.Text = "";
             if (!IsPostBack)
             {
-                if (Session["Admin"] == null)
-                {
-                    Response.Redirect(ResolveUrl("~/Admin/IniciaSesion.aspx"),false);
-                    return;
-                }
-
                 Session["EditIdSucursal"] = null;
                 Session["Editcdgimnasio"] = null;
                 cargarGrvSucursales();
