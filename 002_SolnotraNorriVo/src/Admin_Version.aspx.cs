@@ -75,15 +75,14 @@ public partial class Admin_Version : System.Web.UI.Page
     #endregion
     #region ValidatePreviousVersion   
     /// <summary>
-    /// True when any stored version compares higher once its dots are removed; for example "1.10"
-    /// becomes 110, which is higher than "1.9" (19).
+    /// True when any stored version compares higher segment by segment; for example "1.10"
+    /// is higher than "1.9" because segment 10 is higher than 9.
     /// </summary>
     private static bool ValidatePreviousVersion(string text, int? applicationId, int? platformId)
     {
         string aux = string.Empty;
         // The version string must be digits and dots only; anything else makes Convert.ToInt64
         // throw and the save fails with that error.
-        text = text.Replace(".", "");
 
         List<NorriVo.Core.Entidades.eVersion> versions = new List<NorriVo.Core.Entidades.eVersion>();
         VersionBll  versionBLL = new VersionBll();
@@ -93,15 +92,30 @@ public partial class Admin_Version : System.Web.UI.Page
         {
             foreach (NorriVo.Core.Entidades.eVersion item in versions)
             {
-                aux = item.strVersion.Replace(".", "");
-                // Segments are not padded, so "2.0" (20) counts as lower than "1.10" (110).
-                if (Convert.ToInt64(text) < Convert.ToInt64(aux))
+                aux = item.strVersion;
+                // Segments are compared as numbers in order, so "2.0" counts as higher than "1.10".
+                if (CompareVersionSegments(text, aux) < 0)
                     return true;
             }
             return false;
         }
         else
             return false;
+    }
+
+    private static int CompareVersionSegments(string a, string b)
+    {
+        string[] x = a.Split('.');
+        string[] y = b.Split('.');
+        int count = Math.Max(x.Length, y.Length);
+        for (int i = 0; i < count; i++)
+        {
+            long p = (i < x.Length && x[i] != "") ? Convert.ToInt64(x[i]) : 0;
+            long q = (i < y.Length && y[i] != "") ? Convert.ToInt64(y[i]) : 0;
+            if (p != q)
+                return p < q ? -1 : 1;
+        }
+        return 0;
     }
     #endregion
     #region GetSpecificVersion
