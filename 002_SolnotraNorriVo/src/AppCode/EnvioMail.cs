@@ -1098,7 +1098,7 @@ namespace Solnotra.NorriVo.AppCode
 
             string linkdecarga = "<a href='" + rutaformulario + "?id=" + cdgimnasio + "&cli=" + documento + "'>" + "Descargar" + "</a>";
 
-            string medir = "";
+            string medir = rutaformulario + "?id=" + cdgimnasio + "&cli=" + documento;
             
             if (!string.IsNullOrEmpty(cuerpo))
             {
