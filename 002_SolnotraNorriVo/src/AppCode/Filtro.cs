@@ -208,9 +208,11 @@ namespace Solnotra.NorriVo.AppCode
         {
             Funciones fnc = new Funciones();
             // Parameters from a previous call are removed so indices restart at 0.
-            // FilterExpression is not reset here; it is only overwritten when at least one row
-            // applies a filter.
+            // FilterExpression is reset as well, so it only holds filters applied by this call.
             sdsDatos.FilterParameters.Clear();
+            sdsDatos.FilterExpression = "";
+            sdsDatos.Filtering -= escaparComillasFiltro;
+            sdsDatos.Filtering += escaparComillasFiltro;
             string FltrAEvalu = "";
             int NoFiltro = 0;
             foreach (GridViewRow row in grvFiltros.Rows)
@@ -287,6 +289,19 @@ namespace Solnotra.NorriVo.AppCode
                 }
             }
             return sdsDatos;
+        }
+
+        /// <summary>
+        /// Doubles single quotes in text filter values before they are placed inside the quoted
+        /// placeholders of the filter expression.
+        /// </summary>
+        private static void escaparComillasFiltro(object sender, SqlDataSourceFilteringEventArgs e)
+        {
+            foreach (object clave in e.ParameterValues.Keys.Cast<object>().ToList())
+            {
+                string valor = e.ParameterValues[clave] as string;
+                if (valor != null) e.ParameterValues[clave] = valor.Replace("'", "''");
+            }
         }
 
         public DataTable llenarGrvFiltro(GridView grvDatos, List<object> OrigenDatos)
@@ -375,16 +390,17 @@ namespace Solnotra.NorriVo.AppCode
                     }
                     // The property is resolved on the first item remaining after the previous
                     // filters, matching the name exactly, including case.
+                    if (Datos.Count == 0) continue;
                     System.Reflection.PropertyInfo prop = Datos[0].GetType().GetProperty(NombreCampo);
                     switch (Operador)
                     {
                         case "LIKE":
                             // Text filters compare ToString values with case-sensitive Contains
                             // and equality.
-                            Datos = Datos.Where(p => prop.GetValue(p, null).ToString().Contains(txt.Text)).ToList();
+                            Datos = Datos.Where(p => Convert.ToString(prop.GetValue(p, null)).Contains(txt.Text)).ToList();
                             break;
                         case "NOT LIKE":
-                            Datos = Datos.Where(p => !prop.GetValue(p, null).ToString().Contains(txt.Text)).ToList();
+                            Datos = Datos.Where(p => !Convert.ToString(prop.GetValue(p, null)).Contains(txt.Text)).ToList();
                             break;
                         case "IS NULL":
                             // A null value and a value whose text is empty both count as empty
@@ -397,8 +413,10 @@ namespace Solnotra.NorriVo.AppCode
                         case "=":
                             if (esNumero)
                                 Datos = Datos.Where(p => (Convert.ToDecimal(prop.GetValue(p, null)) == Convert.ToDecimal(txt.Text))).ToList();
+                            else if (TipoDatoCampo == typeof(System.DateTime))
+                                Datos = Datos.Where(p => (Convert.ToDateTime(prop.GetValue(p, null)) == Convert.ToDateTime(txt.Text))).ToList();
                             else
-                            Datos = Datos.Where(p => prop.GetValue(p, null).ToString() == txt.Text).ToList();
+                            Datos = Datos.Where(p => Convert.ToString(prop.GetValue(p, null)) == txt.Text).ToList();
                             break;
                         case "<>":
                             // For "<>" and the range operators, only numeric and DateTime fields
