@@ -306,7 +306,7 @@ namespace Solnotra.NorriVo.AppCode
         {
             try
             {
-                string pattern = @"^([a-zA-ZÑñ]+\s?[a-zA-ZÑñ]*)*$";
+                string pattern = @"^([a-zA-ZÑñ]+(\s[a-zA-ZÑñ]+)*\s?)?$";
                 if (Regex.IsMatch(texto.Trim(), pattern))
                     return true;
                 return false;
@@ -320,7 +320,7 @@ namespace Solnotra.NorriVo.AppCode
         {
             try
             {
-                string pattern = @"^([a-zA-ZÑñ0-9]+\s?[a-zA-ZÑñ0-9]*)*$";
+                string pattern = @"^([a-zA-ZÑñ0-9]+(\s[a-zA-ZÑñ0-9]+)*\s?)?$";
                 if (Regex.IsMatch(texto.Trim(), pattern))
                     return true;
                 return false;
