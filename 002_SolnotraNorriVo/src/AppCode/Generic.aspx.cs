@@ -1478,7 +1478,7 @@ namespace Solnotra.NorriVo.AppCode
             }
             
 
-            DateTime dtpDate = Convert.ToDateTime(dt_Date.ToString("dd/MM/yyyy") + " " + dtpHour.ToString("HH:mm:ss tt"));
+            DateTime dtpDate = dt_Date.Date.Add(dtpHour.TimeOfDay);
 
             foreach (string item in Client.id)
             {
