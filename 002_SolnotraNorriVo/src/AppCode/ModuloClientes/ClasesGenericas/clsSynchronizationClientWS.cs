@@ -44,7 +44,7 @@ namespace Solnotra.NorriVo.AppCode.ModuloClientes.ClasesGenericas
                         // again before the service call.
                         if (!string.IsNullOrEmpty(user) && !string.IsNullOrEmpty(pass))
                         {
-                            DatosCliente = this.GetClientPrivotec(user, pass, tipoId, id, gymId);
+                            DatosCliente = this.GetClientPrivotec(user, pass, tipoId, id, gymId) ?? new clsDatosCliente();
                         }
                         return DatosCliente;
                     }
@@ -189,9 +189,8 @@ namespace Solnotra.NorriVo.AppCode.ModuloClientes.ClasesGenericas
                 gim_Equivalencias DatosEquiv = new gim_Equivalencias();
                 string[] vCadena;
                 string tabla = string.Empty;
-                // Because of the ||, this branch is taken for every date, including
-                // DateTime.MinValue. The else is never reached.
-                if (personaNatural.demografia.fechaNacimiento != null || personaNatural.demografia.fechaNacimiento != DateTime.MinValue)
+                // An unset birth date (DateTime.MinValue) falls back to today in the else.
+                if (personaNatural.demografia.fechaNacimiento != null && personaNatural.demografia.fechaNacimiento != DateTime.MinValue)
                 {
                     DatosCliente.dtmFechaNac = personaNatural.demografia.fechaNacimiento;
                     DatosCliente.intAno = DatosCliente.dtmFechaNac.Year;
