@@ -79,9 +79,9 @@ namespace Solnotra.NorriVo.AppCode
                 if (poc_order != -1)
                     sql = sql.Substring(0, poc_order - 1);
 
-                // The rebuilt text stays in a local and is never assigned back to SelectCommand,
-                // so the rebind uses the original query.
+                // The rebuilt text is assigned back to SelectCommand before the rebind.
                 sql = sql + " ORDER BY " + Campo + " " + Orden;
+                sdsDatos.SelectCommand = sql;
                 sdsDatos.DataBind();
                 grv.DataBind();
             }
