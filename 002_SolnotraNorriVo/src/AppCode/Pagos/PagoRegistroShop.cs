@@ -313,9 +313,9 @@ namespace Solnotra.NorriVo.AppCode.Pagos
                 typeDocument = equi.equi_strEquivalencia;
             }
             string automaticDebit = "";
-            // The label is chosen from datos.automaticDebit, which is only assigned further down
-            // from metodoPago.
-            switch (datos.automaticDebit)
+            // The label is chosen from metodoPago, which is also assigned to datos.automaticDebit
+            // further down.
+            switch (Convert.ToInt32(datosRegistro.metodoPago.ToString()))
             {
                 case 1: automaticDebit = "UNICO"; break;
                 case 2: automaticDebit = "RECURRENTE"; break;
@@ -633,6 +633,7 @@ namespace Solnotra.NorriVo.AppCode.Pagos
             if (gimClient == null) throw new Exception("Ocurrió un error al consultar el cliente en nuestro sistema. Por favor intente nuevamente");
             
             string automaticDebit = "";
+            datos.automaticDebit = 2;//Recurrente
             switch (datos.automaticDebit)
             {
                 case 1: automaticDebit = "UNICO"; break;
@@ -723,6 +724,7 @@ namespace Solnotra.NorriVo.AppCode.Pagos
             gim_sucursales sucur = sucurBLL.GetSucursalById(tranDet.det_intIdSucursal, tran.cdgimnasio);
             if (gimClient == null) throw new Exception("Ocurrió un error al consultar el cliente en nuestro sistema. Por favor intente nuevamente");
             string automaticDebit = "";
+            datos.automaticDebit = 2;//Recurrente
             switch (datos.automaticDebit)
             {
                 case 1: automaticDebit = "UNICO"; break;
