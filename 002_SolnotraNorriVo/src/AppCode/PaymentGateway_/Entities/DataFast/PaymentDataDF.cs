@@ -148,8 +148,8 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.DataFast
                 payment = new paymentDataFast();
                 payment.reference = dp.reference;
                 payment.description = dp.description;
-                // Same banker's rounding as the token charge: 10.5 becomes "10".
-                payment.amount = new amountDataFast() { currency = dp.currency, total = Math.Round(dp.totalValue).ToString() };
+                // Sent with two decimals: 10.5 becomes "10.50".
+                payment.amount = new amountDataFast() { currency = dp.currency, total = dp.totalValue.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) };
                 payment.allowPartial = false;
 
                 DateTime dt = DateTime.Now;
