@@ -23,11 +23,12 @@ namespace NorriVo.Core.BLL
             gim_clases oClase = new gim_clases();
             int cb = 0;
             int cr = 0;
-            // The class is loaded once and used for capacity and id on every event, whatever class
-            // each schedule row names.
-            oClase = cBLL.GetClaseById(cdclase);
+            // The class is loaded once and used for capacity and id on every event; when cdclase is
+            // 0 (every class), each schedule row uses its own class.
+            if (cdclase != 0) oClase = cBLL.GetClaseById(cdclase);
             foreach (vw_HorariosClase consulta in query)
             {
+                if (cdclase == 0) oClase = cBLL.GetClaseById(consulta.cdclase);
                 List<DateTime> queryDias = new List<DateTime>();
                 // Only rows whose estado is exactly "Activo" produce dates. Other states, and day
                 // names not matched below, including ones without accents, leave queryDias empty
@@ -121,7 +122,7 @@ namespace NorriVo.Core.BLL
 
                         cb = 0;
                         // Totales de reservas del detalle de horarios por fecha
-                        cb = objReservas.reservasDeClase(cdgimnasio, cdclase, Convert.ToDateTime(evento.start));
+                        cb = objReservas.reservasDeClase(cdgimnasio, consulta.cdclase, Convert.ToDateTime(evento.start));
 
                         List<int> cdubicacion = new List<int>();//Reservaciones por calendario
                         cdubicacion = objReservas.RenderizarReservas(Convert.ToDateTime(evento.start), cdgimnasio, oClase.cdclase);
