@@ -75,9 +75,8 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.DataFast
                         }
                     }
 
-                    // Math.Round uses banker's rounding, so 10.5 becomes "10" and 11.5 becomes
-                    // "12"; the total is sent without decimals.
-                    payment.amount = new amountDataFast() { currency = equivalenciaDF, total = Math.Round(objdet.det_dcmValor_CI).ToString() };
+                    // Sent with two decimals: 10.5 becomes "10.50".
+                    payment.amount = new amountDataFast() { currency = equivalenciaDF, total = objdet.det_dcmValor_CI.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture) };
                     payment.allowPartial = false;
 
                     payer = new payerDataFast();
