@@ -143,9 +143,8 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.DataFast
 
                 currency = new amountDataFast();
                 currency.currency = dp.currency;
-                // Math.Round uses banker's rounding by default, so 10.5 becomes "10" and 11.5
-                // becomes "12"; no decimals are ever sent.
-                currency.total = Math.Round(dp.totalValue).ToString();
+                // Sent with two decimals: 10.5 becomes "10.50".
+                currency.total = dp.totalValue.ToString("0.00", System.Globalization.CultureInfo.InvariantCulture);
                 // A gateway with code "03" leaves paymentMethod null, and so does no gateway at
                 // all; any other code, or a missing gateway, gets the fixed card list.
                 if (pg == null || pg.Code != "03")
