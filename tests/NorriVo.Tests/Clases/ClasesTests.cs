@@ -57,6 +57,20 @@ namespace NorriVo.Tests.Clases
         }
 
         [Fact]
+        public void TheClassPlansPageListsThePlansLinkedToAClass()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdclase;
+                Datos.ClaseConHorario(DateTime.Today.AddDays(2), out cdclase);
+                var bll = new NorriVo.Core.BLL.PlanesClaseBll(1);
+                Assert.True(bll.Insert(new NorriVo.Core.DAL.gim_planes_clase { cdclase = cdclase, cdplan = 1, cdgimnasio = 1 }));
+                // What PlanClase.aspx's data source enumerates after the method has returned.
+                Assert.Single(bll.GetPlanByClase(cdclase).ToList());
+            });
+        }
+
+        [Fact]
         public void ASubstituteTeacherIsListedOnTheTimetableButNotTheTeacherWhoAlreadyTeachesThatHour()
         {
             Aparte.Correr(() =>

@@ -61,6 +61,24 @@ namespace NorriVo.Tests.Clases
         }
 
         [Fact]
+        public void PeriodicBookingCalendarForAllClassesGivesEachSessionItsOwnClassesPlaces()
+        {
+            Aparte.Correr(() =>
+            {
+                DateTime dia = DateTime.Today.AddDays(1);
+                int cdclase, cdplusu;
+                string nombre = "Clase " + new Random().Next(1, 999999);
+                Datos.ClaseConHorario(dia, out cdclase, nombre);
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                // Class 0 is all the gym's classes.
+                var eventos = new NorriVo.Core.BLL.HorariosClaseBll(1).GetCalendarReservaPeriodica(1, 0, cedula, dia, dia.AddDays(7), 0, DateTime.Today.AddMonths(1), false)
+                    .Where(e => e.title.StartsWith(nombre + " ")).ToList();
+                Assert.Equal(2, eventos.Count);
+                Assert.All(eventos, e => Assert.Equal(20, e.cupo));
+            });
+        }
+
+        [Fact]
         public void StaffBookingsPageListsTheClientsPlanAndTheBooking()
         {
             Aparte.Correr(() =>
