@@ -25,6 +25,21 @@ namespace NorriVo.Tests.Administracion
         }
 
         [Fact]
+        public void AGymThatCancelsRecurrenceAtOnceLoadsThatSettingForEditing()
+        {
+            // AdminGimnasios' edit form: listaGimnasioEditar, whose answer the form shows and saves back
+            using (var db = new NorriVo.Core.DAL.AbstractEntityDataContext(1))
+            {
+                var gimnasio = db.gim_gimnasio.Single(g => g.cdgimnasio == 1);
+                bool? antes = gimnasio.gim_bitcancelarecurrenciainmediata;
+                gimnasio.gim_bitcancelarecurrenciainmediata = true;
+                db.SubmitChanges();
+                try { Assert.True(AdminGimnasios.listaGimnasioEditar(1).Single().CancelaRecurrenciaImnediata); }
+                finally { gimnasio.gim_bitcancelarecurrenciainmediata = antes; db.SubmitChanges(); }
+            }
+        }
+
+        [Fact]
         public void TheEmployeesPageListsAnEmployeeWithoutAdmissionDate()
         {
             // as the gym's settings save creates its online-billing employee: no admission date
