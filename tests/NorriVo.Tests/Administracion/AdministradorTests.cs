@@ -25,17 +25,23 @@ namespace NorriVo.Tests.Administracion
         }
 
         [Fact]
-        public void AGymThatCancelsRecurrenceAtOnceLoadsThatSettingForEditing()
+        public void AGymWithoutAnEmployeeRoleThatCancelsRecurrenceAtOnceLoadsForEditingWithThatSetting()
         {
             // AdminGimnasios' edit form: listaGimnasioEditar, whose answer the form shows and saves back
             using (var db = new NorriVo.Core.DAL.AbstractEntityDataContext(1))
             {
                 var gimnasio = db.gim_gimnasio.Single(g => g.cdgimnasio == 1);
-                bool? antes = gimnasio.gim_bitcancelarecurrenciainmediata;
+                int? rol = gimnasio.IdRolEmpleado;
+                bool? cancela = gimnasio.gim_bitcancelarecurrenciainmediata;
+                gimnasio.IdRolEmpleado = null;
                 gimnasio.gim_bitcancelarecurrenciainmediata = true;
                 db.SubmitChanges();
-                try { Assert.True(AdminGimnasios.listaGimnasioEditar(1).Single().CancelaRecurrenciaImnediata); }
-                finally { gimnasio.gim_bitcancelarecurrenciainmediata = antes; db.SubmitChanges(); }
+                try
+                {
+                    var editado = AdminGimnasios.listaGimnasioEditar(1).Single();
+                    Assert.Equal("0|True", editado.IdEmpleadoSPAW + "|" + editado.CancelaRecurrenciaImnediata);
+                }
+                finally { gimnasio.IdRolEmpleado = rol; gimnasio.gim_bitcancelarecurrenciainmediata = cancela; db.SubmitChanges(); }
             }
         }
 
