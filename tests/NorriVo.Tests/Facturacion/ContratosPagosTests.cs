@@ -206,6 +206,26 @@ namespace NorriVo.Tests.Facturacion
         }
 
         [Fact]
+        public void ChangingTheGymsGatewayCancelsItsActiveDebitAndPassesOverOneCancelledBefore()
+        {
+            // a gym of its own with a debit cancelled earlier and an active one (AdminGimnasios cancels them all when the gateway changes)
+            int gym = new Random().Next(100000, 999999);
+            using (var dc = new AbstractEntityDataContext(gym))
+            {
+                foreach (bool activo in new[] { false, true })
+                    dc.PEL_CobrosRecurrentes.InsertOnSubmit(new PEL_CobrosRecurrentes { cdgimnasio = gym, cr_bitEstado = activo, cr_dtmFechaSiguientePago = DateTime.Today,
+                        cr_dtmFechaUltimoReintento = DateTime.Today, cr_intIdPlan = 1, cr_intIdSucursal = 1, cr_PaymentGatewayId = 1, cr_strIdentificacion = (activo ? "71" : "72") + gym, FK_strTokenUtilizado = "tk" + gym });
+                dc.SubmitChanges();
+            }
+            Assert.True(new PEL_CobrosRecurrentesBll(gym).deleteAllRecurrenceByGym(gym, "prueba"));
+            using (var dc = new AbstractEntityDataContext(gym))
+            {
+                Assert.False(dc.PEL_CobrosRecurrentes.Any(c => c.cdgimnasio == gym && c.cr_bitEstado));
+                Assert.Equal("71" + gym, dc.gim_CancelacionPlan.Single(c => c.cdgimnasio == gym).can_strIdentificacionCliente);
+            }
+        }
+
+        [Fact]
         public void StaffsCardForAutomaticPaymentIsRefusedByTheGatewayAndNoTokenIsKept()
         {
             Aparte.Correr(() =>

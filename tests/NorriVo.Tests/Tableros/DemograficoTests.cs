@@ -30,5 +30,24 @@ namespace NorriVo.Tests.Tableros
             // The projection's default branch 0 is all branches: the plan sold in the test's branch counts.
             Assert.Equal(1, new NorriVo.Core.BLL.PlanesUsuarioBll(1).listaPlanesActivosByCodigoSucursalFecha(1, 0, 0, dia.AddDays(2), dia.AddDays(3)).Rows.Count);
         }
+
+        [Fact]
+        public void TheProjectionOfAllBranchesListsAPlanOfTwoBranchesOnce()
+        {
+            int suc = Datos.Sucursal();
+            var dia = new DateTime(2070, 1, 1).AddDays(suc % 3000);
+            using (var ctx = new NorriVo.Core.DAL.AbstractEntityDataContext())
+            {
+                ctx.gim_planes.InsertOnSubmit(new NorriVo.Core.DAL.gim_planes { cdgimnasio = 1, pla_codigo = suc, pla_descripc = "MES " + suc, pla_tipo = "M", pla_tipoMensualidad = "M",
+                    pla_cantidad = 1, pla_vigencia = 30, pla_valor = 100000, pla_can_tiq_spi = 0, bits_replica = "1" });
+                foreach (int s in new[] { suc, suc + 1 })
+                    ctx.gim_planes_sucursal.InsertOnSubmit(new NorriVo.Core.DAL.gim_planes_sucursal { plansuc_intpkPlan = suc, plansuc_intpkSucursal = s, cdgimnasio = 1, bits_replica = "" });
+                ctx.SubmitChanges();
+            }
+
+            var proyeccion = JArray.Parse(Pagina.Web(suc, "/Informes/InfProyeccionClientes.aspx?id=1", typeof(InfProyeccionClientes), "cargarInforme", 0, dia, dia.AddDays(1), true));
+            var vendidos = proyeccion.First(p => (string)p["descripcion"] == "planesVendidos");
+            Assert.Single(vendidos["listaPlanes"].Where(p => (int)p["idPlan"] == suc));
+        }
     }
 }
