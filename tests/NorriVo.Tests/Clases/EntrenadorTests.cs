@@ -37,6 +37,43 @@ namespace NorriVo.Tests.Clases
         }
 
         [Fact]
+        public void TrainerDisablesATemplateRoutineThatHasNoExercisesYet()
+        {
+            Aparte.Correr(() =>
+            {
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Entrenador/PlanEntrenamiento.aspx?id=1");
+                var rutina = new Dictionary<string, object> { { "Id", 0 }, { "Descripcion", "Plantilla " + DateTime.Now.Ticks }, { "Ciclo", "Semanal" }, { "DiasRutina", 3 },
+                    { "Activo", true }, { "TipoRutina", 1 }, { "Ejercicios", new object[0] }, { "Objetivos", new object[0] } };
+                dynamic guardada = Empleado_Entrenador_PlanEntrenamiento1.GuardarRutina(rutina);
+                int id = (int)guardada.GetType().GetProperty("solicitudExitosa").GetValue(guardada, null);
+                Assert.True(id > 0, (string)guardada.GetType().GetProperty("mensaje").GetValue(guardada, null));
+                // Issue 61: only enabling needs exercises and goals; disabling is not refused.
+                Assert.Empty(Empleado_Entrenador_PlanEntrenamiento1.HabilitarRutina(id, false));
+                Assert.False(new RutinasBll().ConsultarRutina(id).bitActivo);
+            });
+        }
+
+        [Fact]
+        public void TrainerDisablesAClientRoutineThatHasNoExercisesYet()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdplusu;
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Entrenador/AsignacionRutina.aspx?id=1");
+                var rutina = new Dictionary<string, object> { { "Id", 0 }, { "Descripcion", "Fuerza " + cedula }, { "Ciclo", "Semanal" }, { "DiasRutina", 3 },
+                    { "Activo", true }, { "TipoRutina", 1 }, { "Comentarios", "" }, { "SolicitaMedicion", false }, { "Medicion", 0 }, { "Vigencia", DateTime.Today.AddMonths(1).ToShortDateString() },
+                    { "Ejercicios", new object[0] }, { "Objetivos", new object[0] } };
+                dynamic guardada = Empleado_Entrenador_AsignacionRutina.GuardarRutina(rutina, cedula, 0);
+                int id = (int)guardada.GetType().GetProperty("id").GetValue(guardada, null);
+                Assert.True(id > 0, (string)guardada.GetType().GetProperty("mensaje").GetValue(guardada, null));
+                // Issue 61: only enabling needs exercises and goals; disabling is not refused.
+                Assert.Empty(Empleado_Entrenador_AsignacionRutina.HabilitarRutina(id, false));
+                Assert.False(new RutinasClientesBll(1).ConsultarRutina(id).bitActivo);
+            });
+        }
+
+        [Fact]
         public void TrainerSavesAMuscleGroupAndFindsItByItsDescription()
         {
             Aparte.Correr(() =>

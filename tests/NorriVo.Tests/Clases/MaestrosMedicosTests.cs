@@ -18,5 +18,37 @@ namespace NorriVo.Tests.Clases
                 Assert.Contains(Medisoft_Maestros_ConfigurarMaestros.cargarMaestros("tblDiagnosticos"), m => m.descripcion == diagnostico);
             });
         }
+
+        [Fact]
+        public void AMasterWhoseNameIsPartOfAnotherIsStillSaved()
+        {
+            Aparte.Correr(() =>
+            {
+                string diagnostico = "Gastritis " + new System.Random().Next(1, 999999);
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Medisoft/Maestros/ConfigurarMaestros.aspx?id=1");
+                Assert.Equal("Exitoso,El maestro se registró correctamente", Medisoft_Maestros_ConfigurarMaestros.guardarMaestros(diagnostico + " crónica", "tblDiagnosticos"));
+                // Issue 61: only an equal description is a duplicate, not one contained in another.
+                Assert.Equal("Exitoso,El maestro se registró correctamente", Medisoft_Maestros_ConfigurarMaestros.guardarMaestros(diagnostico, "tblDiagnosticos"));
+                Assert.StartsWith("Error,", Medisoft_Maestros_ConfigurarMaestros.guardarMaestros(diagnostico.ToUpper(), "tblDiagnosticos"));
+            });
+        }
+
+        [Fact]
+        public void StaffRenameAndDeleteALowerHipRiskMaster()
+        {
+            Aparte.Correr(() =>
+            {
+                string riesgo = "Riesgo " + new System.Random().Next(1, 999999);
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Medisoft/Maestros/ConfigurarMaestros.aspx?id=1");
+                Assert.Equal("Exitoso,El maestro se registró correctamente", Medisoft_Maestros_ConfigurarMaestros.guardarMaestros(riesgo, "tblRiesgoCaderaInferior"));
+                int id = Medisoft_Maestros_ConfigurarMaestros.cargarMaestros("tblRiesgoCaderaInferior").Single(m => m.descripcion == riesgo).idMaestro;
+
+                Assert.Equal("Exitoso,El maestro se actualizó correctamente", Medisoft_Maestros_ConfigurarMaestros.actualizarMaestro(id.ToString(), "tblRiesgoCaderaInferior", riesgo + " alto"));
+                Assert.Contains(Medisoft_Maestros_ConfigurarMaestros.cargarMaestros("tblRiesgoCaderaInferior"), m => m.idMaestro == id && m.descripcion == riesgo + " alto");
+                Assert.Equal("Exitoso,El maestro se eliminó correctamente",
+                    Medisoft_Maestros_ConfigurarMaestros.EliminarMaestro("[{\"idMaestro\":" + id + ",\"tabla\":\"tblRiesgoCaderaInferior\"}]"));
+                Assert.DoesNotContain(Medisoft_Maestros_ConfigurarMaestros.cargarMaestros("tblRiesgoCaderaInferior") ?? new System.Collections.Generic.List<Medisoft_Maestros_ConfigurarMaestros.Maestros>(), m => m.idMaestro == id);
+            });
+        }
     }
 }
