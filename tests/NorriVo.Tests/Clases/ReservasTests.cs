@@ -42,6 +42,29 @@ namespace NorriVo.Tests.Clases
         }
 
         [Fact]
+        public void StaffCannotBookAClassAfterThePlanExpiresWhenTheClientHasNoGraceDays()
+        {
+            Aparte.Correr(() =>
+            {
+                DateTime dia = DateTime.Today.AddDays(3);
+                int cdclase, cdplusu;
+                int horario = Datos.ClaseConHorario(dia, out cdclase);
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                using (var db = new AbstractEntityDataContext(1))
+                {
+                    // Current today, but it expires before the class.
+                    db.gim_planes_usuario.Single(p => p.cdplusu == cdplusu).plusu_fecha_vcto = DateTime.Today.AddDays(1);
+                    db.SubmitChanges();
+                }
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Reservas/Calendario.aspx?id=1");
+                var ex = Assert.ThrowsAny<Exception>(() => Empleado_Calendario.GuardarDatosReserva("[{getCedula:'" + cedula + "',getcdhorario_clase:'" + horario + "',getFecha:'" + dia.ToShortDateString() +
+                    "',getClase:'Clase',getIntensidad:'Media',getUbicacion:'0',getHorai:'07:00',getHoraf:'08:00',getProfesor:'1000000001',getPlanActua:'" + cdplusu + "',getEspecial:'false',getDataType:'Factura'}]"));
+                Assert.Equal("El cliente esta avisado o vencido y no tiene dias de gracia para reserva", ex.Message);
+                Assert.Null(Empleado_Calendario.ConsultaReservasClientes("[{getIdCliente:'" + cedula + "'}]"));
+            });
+        }
+
+        [Fact]
         public void StaffBookAClientIntoTheSameSessionEachWeek()
         {
             Aparte.Correr(() =>
