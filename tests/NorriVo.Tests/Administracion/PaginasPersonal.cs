@@ -103,6 +103,26 @@ namespace NorriVo.Tests.Administracion
             });
         }
 
+        /// <summary>Saves a new fitness evaluation on the settings page with one range kept and one added then removed before
+        /// saving, then saves it again as listed with another range added then removed: "ranges listed after the first
+        /// save|after the second" (or the message of what a save threw).</summary>
+        public string EvaluacionGuardadaConRangoQuitado(string nombre)
+        {
+            return Correr("/Empleado/Configuracion/Empleado_Configuracion_Configuraciones.aspx?id=1", () =>
+            {
+                Func<eTblConfiguracionEvaluacionAF_Det> quitado = () => new eTblConfiguracionEvaluacionAF_Det { nombreRango = "18-30", repeticiones = "20", nombreResultado = "Bueno", bitBorrar = true };
+                Func<eTblConfiguracion_EvaluacionAF> listada = () => Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_Configuraciones.getDatosEvaluacionAF().Single(e => e.nombre == nombre);
+                Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_Configuraciones.guardarEvaluacionAF(new List<eTblConfiguracion_EvaluacionAF> { new eTblConfiguracion_EvaluacionAF {
+                    nombre = nombre, bitEstado = true, lstDetalles = new List<eTblConfiguracionEvaluacionAF_Det> {
+                        new eTblConfiguracionEvaluacionAF_Det { nombreRango = "18-30", repeticiones = "30", nombreResultado = "Excelente" }, quitado() } } });
+                var evaluacion = listada();
+                int primera = evaluacion.lstDetalles.Count;
+                evaluacion.lstDetalles.Add(quitado());
+                Solnotra.NorriVo.Empleado.Configuracion.Empleado_Configuracion_Configuraciones.guardarEvaluacionAF(new List<eTblConfiguracion_EvaluacionAF> { evaluacion });
+                return primera + "|" + listada().lstDetalles.Count;
+            });
+        }
+
         /// <summary>Lists the graphs settings, saves two charts with their colour and order, and lists them again:
         /// "charts listed|save answer|colour and order of the first chart as listed after the save".</summary>
         public string GraficasListadasYGuardadas(string color)
@@ -255,6 +275,13 @@ namespace NorriVo.Tests.Administracion
         {
             string color = "#" + new Random().Next(100000, 999999);
             Assert.Equal("7|Exitoso,Configuracion Guardada Exitosamente|" + color + ":1", PaginasPersonal.En(p => p.GraficasListadasYGuardadas(color)));
+        }
+
+        [Fact]
+        public void AFitnessEvaluationIsSavedWhenARangeAddedOnThePageIsRemovedBeforeSaving()
+        {
+            string nombre = "Evaluación " + new Random().Next(1000, 9999);
+            Assert.Equal("1|1", PaginasPersonal.En(p => p.EvaluacionGuardadaConRangoQuitado(nombre)));
         }
 
         [Fact]
