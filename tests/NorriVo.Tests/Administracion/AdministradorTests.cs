@@ -56,6 +56,20 @@ namespace NorriVo.Tests.Administracion
         }
 
         [Fact]
+        public void TheAdministratorsEditOfAnEmployeeKeepsTheDataItsFormDoesNotShow()
+        {
+            Pagina.Entrar("/Admin/Employees.aspx", "Admin", new ObjSession { IdentificacionUsuario = "1000000001" });
+            string id = "9" + new Random().Next(10000000, 99999999);
+            new EmpleadosBll(1).Insert(new NorriVo.Core.DAL.gim_empleados { emp_identifi = id, cdgimnasio = 1, emp_nombre = "Ana", bits_replica = "1", emp_estado = true,
+                emp_fecha_nacimien = new DateTime(1990, 1, 15), emp_strcodtarjeta = "T" + id, bitEsGerente = true, emp_sexo = 2, emp_sucursal = 1 });
+            Admin_Employee.saveEditEmployeeAdmin(new NorriVo.Core.Entidades.eEmployee { cdgimnasio = 1, branchID = 1, employeeID = id, name = "Ana María", firstLastName = "Ruiz",
+                secondLastName = "", mail = "ana@norrivo.local", address = "Calle 3", telephone = "6010000002", cellPhone = "3000000002" });
+            var guardado = new NorriVo.Core.DAL.AbstractEntityDataContext(1).gim_empleados.Single(e => e.cdgimnasio == 1 && e.emp_identifi == id);
+            Assert.Equal("Ana María|1990-01-15|T" + id + "|True|2", guardado.emp_nombre + "|" + guardado.emp_fecha_nacimien.Value.ToString("yyyy-MM-dd") + "|"
+                + guardado.emp_strcodtarjeta + "|" + guardado.bitEsGerente + "|" + guardado.emp_sexo);
+        }
+
+        [Fact]
         public void AMaintenanceNoticeIsSavedAndFoundByItsTitle()
         {
             Pagina.Entrar("/Admin/Mantenimiento.aspx", "Admin", new ObjSession { IdentificacionUsuario = "1000000001" });
