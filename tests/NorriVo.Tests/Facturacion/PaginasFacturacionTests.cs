@@ -192,6 +192,19 @@ namespace NorriVo.Tests.Facturacion
                 var nota = M.CreditNotes.LoadingCreditNoteImp(int.Parse(M.CreditNotes.GetCreditNotesFilter("", "", 0, 0, Cliente).Single().CreditNoteID));
                 return nota.ClientID + "|" + nota.CreditNoteValue + "|" + nota.CreditNoteTotalValue + "|" + nota.strComment + "|" + nota.strNit;
             }
+            /// <summary>What the till closing counts of the credit notes the employee made today at the branch: one note of 59500
+            /// on two lines of the invoice sold.</summary>
+            public double NotasCreditoDelCierre()
+            {
+                string numero = Vender();
+                M.CreditNotes.SaveCreditNote(new NorriVo.Core.Entidades.DataCreditNote { ClientID = Cliente, InvoiceID = int.Parse(numero), DianID = Sucursal, ConceptCreditNoteID = 1,
+                    CreditNoteValue = "50000", CreditNoteValueIVA = "9500", CreditNoteTotalValue = "59500", strComment = "devolución",
+                    DataCreditNotesDetailSave = new System.Collections.Generic.List<NorriVo.Core.Entidades.DataInvoiceDetailSave> {
+                        new NorriVo.Core.Entidades.DataInvoiceDetailSave { ProductID = Plan, IsProduct = false, MaxValueCreditNote = 100000, CreditNoteValue = 40000, CreditNoteValueIVA = 7600 },
+                        new NorriVo.Core.Entidades.DataInvoiceDetailSave { ProductID = Sucursal, IsProduct = true, MaxValueCreditNote = 10000, CreditNoteValue = 10000, CreditNoteValueIVA = 1900 } } });
+                var empleado = (NorriVo.Core.Session.ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
+                return new NorriVo.Core.BLL.CuadreCajaBLL(1).consultarNotasCreditoCaja(1, empleado.IdentificacionUsuario, Sucursal, DateTime.Today);
+            }
             public string[] ResolucionDeSede()
             {
                 string nombre = "Mostrador " + Sucursal;
@@ -317,6 +330,12 @@ namespace NorriVo.Tests.Facturacion
         {
             var r = EnPagina(p => new[] { p.Cliente, p.NotaCreditoImpresa() });
             Assert.Equal(r[0] + "|50000|59500|devolución|900000001", r[1]);
+        }
+
+        [Fact]
+        public void CreditNoteOnTwoInvoiceLinesCountsOnceInTheTillClosing()
+        {
+            Assert.Equal(59500d, EnPagina(p => p.NotasCreditoDelCierre()));
         }
 
         [Fact]

@@ -127,6 +127,20 @@ namespace NorriVo.Tests.Integraciones
         }
 
         [Fact]
+        public void AdditionalChargeTheWebRefusesLeavesTheNextChargesOfTheBatchSaved()
+        {
+            int codigo = azar.Next(100000, 999999);
+            var cobros = Fila("gim_cobros_adicionales", (typeof(int), "nro_cobro cobro_adi_sucursal por_iva cant_inicial cant_vend cant_final dias_locker"),
+                (typeof(string), "detalle_cobro codigo_barras pla_cod_cuenta"), (typeof(double), "base valor_cobro"), (typeof(bool), "sin_valor sin_cantidad locker cobro_adi_boolesquemapuntos cobro_adi_bitestado"));
+            cobros.Rows[0]["nro_cobro"] = codigo; cobros.Rows[0]["cobro_adi_sucursal"] = 1; cobros.Rows[0]["detalle_cobro"] = "TOALLA " + codigo;
+            cobros.Rows[0]["codigo_barras"] = new string('7', 60); // longer than the web's column
+            cobros.Rows.Add(codigo + 1, 1, 0, 0, 0, 0, 0, "AGUA " + codigo, "7701", "", 3000d, 3000d, false, false, false, false, true);
+            var respuesta = new WSComunicaNetVigente().InsertarModificarRetornarCobrosAdicionales(cobros, 1);
+            Assert.Equal(new object[] { false, true }, respuesta.Rows.Cast<DataRow>().Select(f => f["bActualizo"]));
+            Assert.Equal("AGUA " + codigo, Guardado("SELECT detalle_cobro FROM dbo.gim_cobros_adicionales WHERE cobro_adi_sucursal = 1 AND nro_cobro = {0}", codigo + 1));
+        }
+
+        [Fact]
         public void InvoiceFromTheDesktopIsAddedThenUpdatedByItsNumberBranchAndResolution()
         {
             string cliente = ServiciosWebTests.Cliente();
