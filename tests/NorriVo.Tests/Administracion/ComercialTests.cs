@@ -3,6 +3,8 @@ using System.Data;
 using System.Linq;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
+using NorriVo.Core.Helpers;
+using NorriVo.Tests.Tableros;
 using Xunit;
 
 namespace NorriVo.Tests.Administracion
@@ -30,6 +32,14 @@ namespace NorriVo.Tests.Administracion
             using (var db = new AbstractEntityDataContext(1))
                 Assert.Equal(new[] { "111|Llamada|1000000001", "222|Llamada|1000000001" },
                     db.gim_ModComProgramActividad.Where(a => a.strObjetivo == objetivo).OrderBy(a => a.cli_identifi).ToList().Select(a => a.cli_identifi + "|" + a.strNombreActividad + "|" + a.emp_identifi));
+        }
+
+        [Fact]
+        public void TheClientsFilterFindsAClientByBirthDayAndMonth()
+        {
+            string cliente = Datos.Cliente(Datos.Sucursal(), new DateTime(2020, 5, 15));   // born 1 May 1990
+            var filtro = new eFiltroModComProgramActividad { estado_cliente = true, fechanacimientodia = 1, fechanacimientomes = 5 };
+            Assert.Contains(cliente, new ModComProgramActividadBll(1).ApplyFilter(filtro, 1).Select(c => c.cli_identifi).ToList());
         }
     }
 }

@@ -76,6 +76,21 @@ namespace NorriVo.Tests.Informes
         }
 
         [Fact]
+        public void ACompanySavedOnItsPageWithAJpegLogoKeepsTheLogo()
+        {
+            Aparte.Correr(() =>
+            {
+                string nit = "902" + Datos.Sucursal();
+                byte[] logo = { 0xFF, 0xD8, 0xFF, 0xE0, 1, 2, 3 };
+                Entrar("/Empleado/Modulo/Empresa.aspx?id=1");
+                Solnotra.NorriVo.Empleado.Modulo.Empresa.saveNewEnterprise(new eEnterprise { nit = nit, businessName = "Empresa " + nit, name = "Empresa", address = "Calle 1",
+                    telephone1 = "6041234", imageEnterprise = "data:image/jpeg;base64," + Convert.ToBase64String(logo), technologicalSupplierUser = "", technologicalSupplierPassword = "", strRegistroMercantil = "" });
+                using (var ctx = new AbstractEntityDataContext(1))
+                    Assert.Equal(logo, ctx.gim_empresas.Single(e => e.cdgimnasio == 1 && e.gim_nit == nit).gim_logo.ToArray());
+            });
+        }
+
+        [Fact]
         public void PlanHistoryListsTheClientWithoutAPlanAndPlansInForceAndObtainedListTheClientsSale()
         {
             Aparte.Correr(() =>

@@ -1,4 +1,5 @@
 using System;
+using System.Linq;
 using System.Web.UI.WebControls;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
@@ -62,6 +63,19 @@ namespace NorriVo.Tests.Integraciones
             Assert.Equal(("Ana", id, "E" + id, "SI", vence, true), (fila.Nombres, fila.IdentificacionBen, fila.IdentificacionEmp, fila.PlanVigente, fila.FechaVencimiento, fila.Seleccionado));
             Assert.NotEmpty(fila.Sede);
             Assert.NotEmpty(fila.Plan);
+        }
+
+        [Fact]
+        public void ABeneficiaryOfTwoCompaniesRemovedByOneStaysWithTheOther()
+        {
+            string id = ServiciosWebTests.Cliente(), nit = "904" + new Random().Next(100000, 999999), otra = "905" + new Random().Next(100000, 999999);
+            Beneficiario(id, nit);
+            Beneficiario(id, otra);
+            // as the list page's delete (eliminarBeneficiario) removes him for the second company
+            var bll = new BeneficiariosEmpresaClienteBll(1);
+            bll.Delete(bll.GetBeneficiarioEmpresaClienteByIdentificacionBen(otra, id, 1));
+            using (var dc = new AbstractEntityDataContext(1))
+                Assert.Equal(nit, dc.gim_BeneficiariosEmpresaCliente.Single(b => b.ben_strIdentificacionBeneficiario == id).ben_strNitEmpresa);
         }
 
         [Fact]
