@@ -160,9 +160,9 @@ namespace NorriVo.Core.BLL
         {
             using (AbstractEntityDataContext OBJDC = instanciaOBJCn())
             {
-                // A case-insensitive substring match, not equality: "Fut" finds "Futbol", so a
-                // shorter description can be reported as already existing.
-                List<tblAntecedentesDeportivos> lsRegistros = OBJDC.tblAntecedentesDeportivos.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())).ToList();
+                // A case-insensitive equality match: "Fut" does not find "Futbol", so only an
+                // equal description is reported as already existing.
+                List<tblAntecedentesDeportivos> lsRegistros = OBJDC.tblAntecedentesDeportivos.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()).ToList();
 
                 // Returns true when at least one matching entry exists.
                 if (lsRegistros.Count() == 0)
