@@ -226,11 +226,11 @@ namespace NorriVo.Core.BLL
         {
             using (var dtaAccCn = instanciaOBJCn())
             {
-                // Case-insensitive substring match, not equality: "Asma" already stored makes
-                // "asm" report true. Inactive rows count too. A null descripcion throws before the
+                // Case-insensitive equality: "Asma" already stored makes "asma" report true and
+                // "asm" false. Inactive rows count too. A null descripcion throws before the
                 // query runs.
                 var queryTipoMembresia = (from AUX in dtaAccCn.tblAntecedentesFamiliares
-                                          where (AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower()))
+                                          where (AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower())
                                           select AUX).ToList();
                 // True means a matching description exists in this gym, so callers treat true as
                 // "not unique".
