@@ -252,14 +252,14 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Returns true when any description of the gym contains the given text ignoring case, so
-        /// "Asma" also matches "Asma crónica" and an empty text matches any existing item.
+        /// Returns true when any description of the gym equals the given text ignoring case, so
+        /// "Asma" does not match "Asma crónica".
         /// </summary>
         public bool validarRegistroUnico(int cdgimnasio, string descripcion)
         {
             using (AbstractEntityDataContext objCn = instanciaOBJCn())
             {
-                var lstquery = objCn.tblAntecedentesPersonales.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())).ToList();
+                var lstquery = objCn.tblAntecedentesPersonales.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()).ToList();
 
                 if (lstquery.Count() == 0)
                     return false;
