@@ -174,9 +174,8 @@ namespace NorriVo.Core.BLL
         #endregion
         #region GLOBALES
         /// <summary>
-        /// Returns true when any entry of the gym, active or not, has a description containing the
-        /// given text, ignoring case; "brazo" matches "Antebrazo", so this is a substring check,
-        /// not exact equality.
+        /// Returns true when any entry of the gym, active or not, has a description equal to the
+        /// given text, ignoring case; "brazo" does not match "Antebrazo".
         /// </summary>
         public Boolean validarRegistroUnico (int cdgimnasio, string descripcion)
         {
@@ -184,7 +183,7 @@ namespace NorriVo.Core.BLL
             {
 
                 var consulta = (from AUX in dataContext.tblGruposMusculares
-                                  where AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())
+                                  where AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()
                                   select AUX).ToList();
 
                 if (consulta.Count() <= 0)
