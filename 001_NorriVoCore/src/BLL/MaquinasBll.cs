@@ -266,15 +266,14 @@ namespace NorriVo.Core.BLL
 
         #region "Validaciones"
         /// <summary>
-        /// True when any machine of the gym has a description containing the given text,
-        /// case-insensitive; it is a substring match, so "Bici" matches "Bicicleta fija". A null
-        /// description throws.
+        /// True when any machine of the gym has a description equal to the given text,
+        /// case-insensitive, so "Bici" does not match "Bicicleta fija". A null description throws.
         /// </summary>
         public bool validarRegistroUnico(int cdgimnasio,string descripcion)
         {
             using (AbstractEntityDataContext dbAllenor = new AbstractEntityDataContext())
             {
-                List<tblMaquinas> Duplicados = dbAllenor.tblMaquinas.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())).ToList();
+                List<tblMaquinas> Duplicados = dbAllenor.tblMaquinas.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()).ToList();
                 if (Duplicados.Count() == 0)
                 {
                     return false;
