@@ -252,9 +252,9 @@ namespace NorriVo.Core.BLL
         {
             using (AbstractEntityDataContext context = instanciaOBJCn())
             {
-                // Case-insensitive substring match: for example "Fuerza Máxima" already present
-                // makes "fuerza" count as a duplicate.
-                List<tblObjetivos> list = context.tblObjetivos.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())).ToList();
+                // Case-insensitive equality: for example "Fuerza Máxima" already present makes
+                // "fuerza máxima" count as a duplicate, not "fuerza".
+                List<tblObjetivos> list = context.tblObjetivos.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()).ToList();
 
                 // True means a matching description already exists.
                 return list.Count() == 0 ? false : true;
