@@ -241,10 +241,9 @@ namespace NorriVo.Core.BLL
         {
             using (AbstractEntityDataContext db = new AbstractEntityDataContext(cdgimnasio))
             {
-                // Matches by substring, ignoring case, so a description contained in an existing
-                // one, for example "Bice" against "Biceps", counts as repeated; an empty
-                // description matches every site of the gym.
-                var datos = db.tblPliegues.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower().Contains(descripcion.ToLower())).ToList();
+                // Matches by equality, ignoring case, so a description contained in an existing
+                // one, for example "Bice" against "Biceps", does not count as repeated.
+                var datos = db.tblPliegues.Where(AUX => AUX.intEmpresa == cdgimnasio && AUX.strDescripcion.ToLower() == descripcion.ToLower()).ToList();
 
                 // True means a matching site already exists.
                 if(datos.Count() == 0)
