@@ -228,11 +228,11 @@ namespace NorriVo.Core.BLL
         {
             using (AbstractEntityDataContext OBJCn = instanciaOBJCn())
             {
-                // This is a case-insensitive substring match, not an exact match. For example, an
-                // existing "Dolor lumbar agudo" makes "lumbar" count as a duplicate. Inactive
-                // entries are matched too. A null descripcion throws when the query runs.
+                // This is a case-insensitive exact match. For example, an existing "Dolor lumbar
+                // agudo" does not make "lumbar" count as a duplicate. Inactive entries are matched
+                // too. A null descripcion throws when the query runs.
                 var AUX = (from RCS in OBJCn.tblRiesgoCaderaSuperior
-                           where RCS.intEmpresa == cdgimnasio && RCS.strDescripcion.ToLower().Contains(descripcion.ToLower()) == true
+                           where RCS.intEmpresa == cdgimnasio && RCS.strDescripcion.ToLower() == descripcion.ToLower()
                            select RCS).ToList();
 
                 if (AUX.Count == 0)
