@@ -150,7 +150,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     bool blnAltoRiesgo = false;
                     foreach (var item in arrayTemp)
                     {
-                        if (aRespuestas.Contains(item.Split(':')[0]) && item.Split(':')[1] == "Si")
+                        if (aRespuestas.Split(',').Select(p => p.Trim()).Contains(item.Split(':')[0].Trim()) && item.Split(':')[1] == "Si")
                         {
                             blnAltoRiesgo = true;
                             break;
