@@ -830,8 +830,8 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Replaces the system-by-system evaluation. A null valueAux1 throws NullReferenceException
-        /// on ToString, and value follows the same boolean rules as the joint rows.
+        /// Replaces the system-by-system evaluation. A null valueAux1 is stored as a null
+        /// commentary, and value follows the same boolean rules as the joint rows.
         /// </summary>
         public void insertEvaluationBySystem(List<eGenericEntity> evaluationBySystems, int medicalConsultationID)
         {
@@ -845,7 +845,7 @@ namespace NorriVo.Core.BLL
                     pla.EvaluationBySystemID = d.id;
                     pla.MedicalConsultationID = medicalConsultationID;
                     pla.State = Convert.ToBoolean(d.value);
-                    pla.Commentary = d.valueAux1.ToString();
+                    pla.Commentary = d.valueAux1 != null ? d.valueAux1.ToString() : null;
                     cdb.insert(pla);
                 }
             }
