@@ -805,7 +805,7 @@ namespace NorriVo.Core.BLL
 
         /// <summary>
         /// Replaces the system-by-system evaluation. value must convert to a boolean state.
-        /// valueAux1 is turned to text with ToString, so a null there throws.
+        /// valueAux1 is turned to text with ToString, and a null there is stored as null.
         /// </summary>
         public void insertEvaluationBySystem(List<eGenericEntity> evaluationBySystems, int medicalConsultationID)
         {
@@ -820,7 +820,7 @@ namespace NorriVo.Core.BLL
                     EvaluationBySystem.EvaluationBySystemID = e.id;
                     EvaluationBySystem.MedicalConsultationID = medicalConsultationID;
                     EvaluationBySystem.State = Convert.ToBoolean(e.value);
-                    EvaluationBySystem.Commentary = e.valueAux1.ToString();
+                    EvaluationBySystem.Commentary = e.valueAux1 != null ? e.valueAux1.ToString() : null;
 
                     ConsultationEvaluationBySystemBll.insert(EvaluationBySystem);
                 }
