@@ -791,8 +791,8 @@ namespace NorriVo.Core.BLL
         }       
 
         /// <summary>
-        /// State is parsed from value as a boolean. Commentary calls ToString on valueAux1, so a
-        /// null valueAux1 throws a NullReferenceException.
+        /// State is parsed from value as a boolean. Commentary calls ToString on valueAux1, and a
+        /// null valueAux1 is stored as null.
         /// </summary>
         public void insertEvaluationBySystem(List<eGenericEntity> evaluationBySystems, int medicalConsultationID)
         {
@@ -807,7 +807,7 @@ namespace NorriVo.Core.BLL
                     consultationEvaluationBySystem.EvaluationBySystemID = item.id;
                     consultationEvaluationBySystem.MedicalConsultationID = medicalConsultationID;
                     consultationEvaluationBySystem.State = Convert.ToBoolean(item.value);
-                    consultationEvaluationBySystem.Commentary = item.valueAux1.ToString();
+                    consultationEvaluationBySystem.Commentary = item.valueAux1 != null ? item.valueAux1.ToString() : null;
                     consultationEvaluationBySystemBll.insert(consultationEvaluationBySystem);
                 }
 
