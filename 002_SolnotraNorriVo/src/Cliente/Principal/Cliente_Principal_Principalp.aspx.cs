@@ -593,7 +593,7 @@ namespace Solnotra.NorriVo.Cliente.Principal
                     {
                         string ideal = "";
                         ideal = dtFisicos.Rows[0]["strIdealHorasSemanales"].ToString() == "" ? "0" : dtFisicos.Rows[0]["strIdealHorasSemanales"].ToString();
-                        EstGrafica.Ideal = double.Parse(ideal == "" ? "0" : ideal);
+                        EstGrafica.Ideal = double.Parse(ideal == "" ? "0" : ideal) * 60;
                     }
 
                     string[] arrCantidad = calculaMinutosSemana(dtDatosRecorrido, fechasemanaactual, fechasemanapasada).Split('|');
