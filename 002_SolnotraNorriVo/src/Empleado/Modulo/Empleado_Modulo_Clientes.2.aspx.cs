@@ -420,7 +420,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                     {
                         string ideal3 = "";
                         ideal3 = dtex.Rows[0]["strIdealHorasSemanales"].ToString() == "" ? "0" : dtex.Rows[0]["strIdealHorasSemanales"].ToString();
-                        grafica.Ideal = double.Parse(ideal3 == "" ? "0" : ideal3);
+                        grafica.Ideal = double.Parse(ideal3 == "" ? "0" : ideal3) * 60;
 
                     }
                     string[] datos;
