@@ -817,7 +817,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                         yad = yad.Replace('.', ',');
                         yad = yad.Replace('|', '.');
 
-                        objetoGrafica.Ideal = double.Parse(yad == "" ? "0" : yad);
+                        objetoGrafica.Ideal = double.Parse(yad == "" ? "0" : yad) * 60;
 
 
                     }
