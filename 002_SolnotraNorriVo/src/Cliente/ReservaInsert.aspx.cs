@@ -265,7 +265,7 @@ namespace Solnotra.NorriVo.Cliente
 
             int capacidadMax = Convert.ToInt32(objClases.cupo_maximo);
 
-            if (cuposDisponibles == capacidadMax)
+            if (cuposDisponibles >= capacidadMax)
                 throw new Exception("No hay cupos disponibles para esta clase");
 
             //Busco si el profesor sigue existiendo
