@@ -24,12 +24,15 @@ namespace NorriVo.Tests.Clases
         {
             Aparte.Correr(() =>
             {
-                string diagnostico = "Gastritis " + new System.Random().Next(1, 999999);
                 SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Medisoft/Maestros/ConfigurarMaestros.aspx?id=1");
-                Assert.Equal("Exitoso,El maestro se registró correctamente", Medisoft_Maestros_ConfigurarMaestros.guardarMaestros(diagnostico + " crónica", "tblDiagnosticos"));
-                // Issue 61: only an equal description is a duplicate, not one contained in another.
-                Assert.Equal("Exitoso,El maestro se registró correctamente", Medisoft_Maestros_ConfigurarMaestros.guardarMaestros(diagnostico, "tblDiagnosticos"));
-                Assert.StartsWith("Error,", Medisoft_Maestros_ConfigurarMaestros.guardarMaestros(diagnostico.ToUpper(), "tblDiagnosticos"));
+                foreach (string tabla in new[] { "tblDiagnosticos", "tblObjetivos" })
+                {
+                    string maestro = "Fuerza " + new System.Random().Next(1, 999999);
+                    Assert.Equal("Exitoso,El maestro se registró correctamente", Medisoft_Maestros_ConfigurarMaestros.guardarMaestros(maestro + " máxima", tabla));
+                    // Issue 61: only an equal name is a duplicate, not one contained in another.
+                    Assert.Equal("Exitoso,El maestro se registró correctamente", Medisoft_Maestros_ConfigurarMaestros.guardarMaestros(maestro, tabla));
+                    Assert.StartsWith("Error,", Medisoft_Maestros_ConfigurarMaestros.guardarMaestros(maestro.ToUpper(), tabla));
+                }
             });
         }
 
