@@ -327,16 +327,18 @@ namespace NorriVo.Core.BLL
 
         /// <summary>
         /// Deactivates rather than deletes: tk_Activa becomes false and the change is logged as an
-        /// update. Throws when no active row has this id.
+        /// update. Throws when no active row has this id (within cdgimnasio, when given).
         /// </summary>
-        public bool DeleteToken(string id_token)
+        public bool DeleteToken(string id_token, int? cdgimnasio = null)
         {
             using (var _db = new DAL.AbstractEntityDataContext())
             {
                 DAL.PEL_Tokens TokenToUpdate = new DAL.PEL_Tokens();
-                // Looked up by token id alone, so an id shared by several gyms or members
-                // deactivates only the first active match.
-                TokenToUpdate = _db.PEL_Tokens.FirstOrDefault<DAL.PEL_Tokens>(p => (p.tk_TokenId.Trim() == id_token.Trim()) && (p.tk_Activa == true));
+                // Without cdgimnasio it is looked up by token id alone, so an id shared by several
+                // gyms or members deactivates only the first active match.
+                var tokens = _db.PEL_Tokens.Where(p => (p.tk_TokenId.Trim() == id_token.Trim()) && (p.tk_Activa == true));
+                if (cdgimnasio != null) tokens = tokens.Where(p => p.cdgimnasio == cdgimnasio.Value);
+                TokenToUpdate = tokens.FirstOrDefault<DAL.PEL_Tokens>();
                 if (TokenToUpdate == null) throw new Exception("No se encuentra la recurrencia con este id");
 
                 MovementsBll inserMov = new MovementsBll(TokenToUpdate.cdgimnasio);
@@ -393,27 +395,6 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Same as DeleteToken but the row is looked up by token id within the given gym only.
-        /// </summary>
-        private bool DeleteTokenInGym(string id_token, int cdgimnasio)
-        {
-            using (var _db = new DAL.AbstractEntityDataContext())
-            {
-                DAL.PEL_Tokens TokenToUpdate = _db.PEL_Tokens.FirstOrDefault<DAL.PEL_Tokens>(p => (p.tk_TokenId.Trim() == id_token.Trim()) && (p.tk_Activa == true) && (p.cdgimnasio == cdgimnasio));
-                if (TokenToUpdate == null) throw new Exception("No se encuentra la recurrencia con este id");
-
-                MovementsBll inserMov = new MovementsBll(TokenToUpdate.cdgimnasio);
-                NorriVo.Core.Helpers.ConvertEntityToJSON<DAL.PEL_Tokens> change = new Helpers.ConvertEntityToJSON<DAL.PEL_Tokens>();
-                string entidadVieja = change.GetJSONFromEntity(TokenToUpdate);
-                TokenToUpdate.tk_Activa = false;
-                _db.SubmitChanges();
-                string entidadNueva = change.GetJSONFromEntity(TokenToUpdate);
-                inserMov.InsertMovement("PEL_Tokens", "Tokens", "U", TokenToUpdate.cdgimnasio, entidadVieja, entidadNueva);
-                return true;
-            }
-        }
-
-        /// <summary>
         /// Deactivates every active token of a gym and writes a debit log entry per card. The first
         /// failure stops the loop, leaving earlier cards already deactivated, and is rethrown with
         /// its message appended.
@@ -431,7 +412,7 @@ namespace NorriVo.Core.BLL
                 {
                     // The row is looked up by id within this gym, so another gym's row with the
                     // same id is left untouched.
-                    if (DeleteTokenInGym(item.tk_TokenId, cdgimnasio) == true)
+                    if (DeleteToken(item.tk_TokenId, cdgimnasio) == true)
                     {
                         log = new DAL.LogMovimientoDebitoAutomatico();
                         log.cdgimnasio = cdgimnasio;
