@@ -30,9 +30,9 @@ namespace NorriVo.Core.BLL
                         clientID = d.ClientID,
                         planID = d.PlanID,
                         branchID = d.BranchID,
-                        creationDate = ((DateTime?)d.CreationDate).Value.Year + "/" +
-                            ((DateTime?)d.CreationDate).Value.Month.ToString().PadLeft(2, '0') + "/" +
-                            ((DateTime?)d.CreationDate).Value.Day.ToString().PadLeft(2, '0'),
+                        creationDate = d.CreationDate.Year + "/" +
+                            d.CreationDate.Month.ToString().PadLeft(2, '0') + "/" +
+                            d.CreationDate.Day.ToString().PadLeft(2, '0'),
                         creationUser = d.CreationUser,
                         state = d.State,
                         accountDebitAccountID = d.AccountDebitAccountID,

@@ -57,7 +57,7 @@ namespace NorriVo.Core.BLL
                         clientID = d.ClientID,
                         planID = d.PlanID,
                         branchID = d.BranchID,
-                        creationDate = ((System.DateTime?)d.CreationDate).Value.Year.ToString() + "/" + ((System.DateTime?)d.CreationDate).Value.Month.ToString().PadLeft(2, '0') + "/" + ((System.DateTime?)d.CreationDate).Value.Day.ToString().PadLeft(2, '0'),
+                        creationDate = d.CreationDate.Year.ToString() + "/" + d.CreationDate.Month.ToString().PadLeft(2, '0') + "/" + d.CreationDate.Day.ToString().PadLeft(2, '0'),
                         creationUser = d.CreationUser,
                         state = d.State,
                         accountDebitAccountID = d.AccountDebitAccountID,
