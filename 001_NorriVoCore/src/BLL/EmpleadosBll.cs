@@ -293,18 +293,14 @@ namespace NorriVo.Core.BLL
                 editEmployee.emp_nombre = employee.name;
                 editEmployee.emp_primer_apellido = employee.firstLastName;
                 editEmployee.emp_segundo_apellido = employee.secondLastName;
-                editEmployee.emp_fecha_nacimien = editEmployee.emp_fecha_nacimien;
                 editEmployee.emp_mail = employee.mail;
                 editEmployee.emp_direccio = employee.address;
                 editEmployee.emp_telefono = telephone;
                 editEmployee.emp_celular = cellPhone;
-                editEmployee.emp_strcodtarjeta = editEmployee.emp_strcodtarjeta;
                 editEmployee.emp_sucursal = employee.branchID;
                 editEmployee.bits_replica = "111111111111111111111111111111";
-                editEmployee.emp_foto = editEmployee.emp_foto;
                 editEmployee.bool_modificado_replica = true;
                 editEmployee.emp_modificado = 1;
-                editEmployee.bitEsGerente = editEmployee.bitEsGerente;
                 db.SubmitChanges();
 
             }
