@@ -30,7 +30,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay
     {
         public amountPlaceToPay from { get; set; }
         public amountPlaceToPay to { get; set; }
-        public int factor { get; set; }
+        public decimal factor { get; set; }
     }
 
     public class processorFieldsPlaceToPay
