@@ -46,8 +46,8 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay
                 // The p2p flag starts as "true" and becomes "false" only for gateway codes "01"
                 // and "03" when automaticDebit is 1; every other code keeps "true".
                 string p2pBaseUrlTransacction = "true";
-                // A null gateway or null Code leaves the flag at "true", but the Code check
-                // further down still dereferences paymentGateway.
+                // A null gateway or null Code leaves the flag at "true", and the Code check
+                // further down treats a null gateway as not "03".
                 if (paymentGateway != null)
                     if (paymentGateway.Code != null)
                         switch (paymentGateway.Code)
@@ -105,7 +105,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay
                 currency.total = Math.Round(dp.totalValue).ToString();
 
                 // With gateway code "03", paymentMethod stays null, so no card list is sent.
-                if (paymentGateway.Code != "03")
+                if (paymentGateway == null || paymentGateway.Code != "03")
                 {
                     paymentMethod = "CR_VS,CR_CR,CR_VE,CR_DN,CR_AM,RM_MC";
                 }
