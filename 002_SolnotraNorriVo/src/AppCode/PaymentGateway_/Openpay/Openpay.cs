@@ -220,9 +220,9 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.Openpay
                         {
                             repResponse.respuestaStatus = charge.Status;
                             // A charge with no Card, which can happen before the member finishes
-                            // the redirect, would throw here.
-                            repResponse.brand = charge.Card.Brand;
-                            repResponse.bank_name = charge.Card.BankName;
+                            // the redirect, leaves brand and bank_name unset.
+                            repResponse.brand = charge.Card != null ? charge.Card.Brand : null;
+                            repResponse.bank_name = charge.Card != null ? charge.Card.BankName : null;
                             // The currency is set from the gateway code alone: "07" gives "MXN",
                             // any other code gives an empty string. Nothing is taken from the
                             // charge itself.
