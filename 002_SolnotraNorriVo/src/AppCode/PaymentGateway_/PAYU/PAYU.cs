@@ -18,6 +18,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
     {
         Funciones fun = new Funciones();
         bool contador = false;
+        bool reintentoSSL = false;
 
     public PAYU()
         {
@@ -110,9 +111,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
         /// <returns></returns>
         public TransactionInformationPlaceToPay getTransaction(string reference, int cdgimnasio, bool automaticDebit)
         {
-            // The flag is cleared on every call, including the recursive retries below. It becomes
-            // true only when the first GetResponse throws and the second attempt succeeds.
-            contador = false;
+            // A first call starts with contador false and the single SSL/TLS retry starts with it
+            // true. It also becomes true when the first GetResponse throws and the second succeeds.
+            contador = reintentoSSL;
+            reintentoSSL = false;
 
             try
             {
@@ -270,6 +272,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
                         {
                             myDeserializedClass = JsonConvert.DeserializeObject<TransactionInformationPayU>
                         (jsonStr.paymentResponse.ToString());
+                            throw;
                         }
 
                         httpResponse.Dispose();
@@ -290,6 +293,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
                     {
                         if (!contador)
                         {
+                            reintentoSSL = true;
                             return getTransaction(reference, cdgimnasio, automaticDebit);
                         }
                         else
@@ -313,6 +317,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
                 {
                     if (!contador)
                     {
+                        reintentoSSL = true;
                         return getTransaction(reference, cdgimnasio, automaticDebit);
                     }
                     else
