@@ -32,9 +32,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
         /// </summary>
         public TransactionInformationPlaceToPay getTransactionUsed(string reference, int cdgimnasio, bool automaticDebit)
         {
-            // Every call, including each retry, starts with contador false. It becomes true only
-            // when the second GetResponse in the inner catch succeeds.
-            contador = false;
+            // A first call starts with contador false and a retry starts with it true. It also
+            // becomes true when the second GetResponse in the inner catch succeeds.
+            contador = reintentoSSL;
+            reintentoSSL = false;
             try
             {
                 TransactionInformationPlaceToPay response = new TransactionInformationPlaceToPay();
@@ -175,9 +176,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
                         }
                         catch
                         {
-                            // If conversion fails, response keeps the empty object created at the
-                            // start and nothing is logged.
+                            // If conversion fails, the error is passed on to the caller and
+                            // nothing is logged.
                             paymentResponsePeU = JsonConvert.DeserializeObject<TransactionInformationPayU>(respose.paymentResponse.ToString());
+                            throw;
                         }
 
 
@@ -197,6 +199,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
                     {
                         if (contador == false)
                         {
+                            reintentoSSL = true;
                             return getTransactionUsed(reference, cdgimnasio, automaticDebit);
                         }
                         else
@@ -224,6 +227,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
                 {
                     if (contador == false)
                     {
+                        reintentoSSL = true;
                         return getTransactionUsed(reference, cdgimnasio, automaticDebit);
                     }
                     else
