@@ -213,9 +213,11 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
         /// </summary>
         public TransactionInformationPlaceToPay collectPayBeforeTokenize(dataTokenize tk, int cdgimnasio, string referenceCollect)
         {
-			// Resets the flag that limits the SSL/TLS resend path below; it becomes true only when
-			// the second GetResponse attempt in the inner catch succeeds.
-			contador = false;
+			// Resets the flag that limits the SSL/TLS resend path below, except on the single
+			// resend itself, which starts with it true; it also becomes true when the second
+			// GetResponse attempt in the inner catch succeeds.
+			contador = reintentoSSL;
+			reintentoSSL = false;
             try
             {
                 var tr = new TransactionInformationPlaceToPay();
@@ -279,10 +281,11 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
                             }
                             catch
                             {
-                                // On a mapping or logging failure the reply is deserialized again
-                                // but not mapped, so tr stays the empty object created at the
-                                // start and is returned as is.
+                                // On a mapping failure the reply is deserialized again but not
+                                // mapped, and the failure is passed on to the caller; a failed log
+                                // entry alone keeps the mapped answer of the charge made.
                                 obj = JsonConvert.DeserializeObject<answerCollectPayU>(responseObj.paymentResponse.ToString());
+                                if (tr.status == null) throw;
                             }
 
                         }
@@ -304,7 +307,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
 					// any other failure is rethrown unchanged.
 					if(e.Message.Contains("SSL/TLS"))
 					{
-						if(!contador){return collectPayBeforeTokenize(tk,cdgimnasio,referenceCollect);}
+						if(!contador){reintentoSSL = true; return collectPayBeforeTokenize(tk,cdgimnasio,referenceCollect);}
 						else{throw e;}
 					}
 					else{throw e;}
@@ -318,7 +321,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
 				// opening the request stream or loading the gateway settings.
 				if(e.Message.Contains("SSL/TLS"))
 				{
-					if(!contador){return collectPayBeforeTokenize(tk,cdgimnasio,referenceCollect);}
+					if(!contador){reintentoSSL = true; return collectPayBeforeTokenize(tk,cdgimnasio,referenceCollect);}
 					else{throw e;}
 				}
 				else{throw e;}
