@@ -112,9 +112,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
 
         public AnswerTokenize tokenize(dataTokenize tk)
         {
-            // The retry checks below read contador. It is reset here on every call, including the
-            // calls that tokenize makes on itself.
-            contador = false;
+            // The retry checks below read contador. A first call starts with it false and the
+            // single SSL/TLS retry that tokenize makes on itself starts with it true.
+            contador = reintentoSSL;
+            reintentoSSL = false;
 
             try
             {
@@ -192,6 +193,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
                     {
                         if (!contador)
                         {
+                            reintentoSSL = true;
                             return this.tokenize(tk);
                         }
                         else
@@ -212,6 +214,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
                 {
                     if (!contador)
                     {
+                        reintentoSSL = true;
                         return this.tokenize(tk);
                     }
                     else
