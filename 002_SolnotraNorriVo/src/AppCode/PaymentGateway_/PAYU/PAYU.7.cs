@@ -24,7 +24,8 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
         {
             // contador is a field, not a local. It is shared by every call on this instance, so
             // overlapping calls can overwrite each other's retry state.
-            contador = false;
+            contador = reintentoSSL;
+            reintentoSSL = false;
             try
             {
                 TransactionInformationPlaceToPay paymentInformation = new TransactionInformationPlaceToPay();
@@ -117,9 +118,9 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
                     {
                         if (!contador)
                         {
-                            // The recursive call starts by resetting contador to false. Its own
-                            // inner fallback then sets the flag, so the number of extra attempts
-                            // depends on where the second failure happens.
+                            // The recursive call starts with contador set to true, so it makes
+                            // no further retry.
+                            reintentoSSL = true;
                             return getTransactionLost(cdgimnasio, reference, sucursal);
                         }
                         else
@@ -144,6 +145,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
                 {
                     if (!contador)
                     {
+                        reintentoSSL = true;
                         return getTransactionLost(cdgimnasio, reference, sucursal);
                     }
                     else
@@ -167,7 +169,8 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
         /// <returns>objeto de consulta api payU</returns>
         public string getStatusTransaction(int cdgimnasio, string reference, int sucursal, int paymentmethodID)
         {
-            contador = false;
+            contador = reintentoSSL;
+            reintentoSSL = false;
             try
             {
                 TransactionInformationPlaceToPay paymentInformation = new TransactionInformationPlaceToPay();
@@ -235,6 +238,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
                     {
                         if (!contador)
                         {
+                            reintentoSSL = true;
                             return getStatusTransaction(cdgimnasio, reference, sucursal, paymentmethodID);
                         }
                         else
@@ -255,6 +259,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
                 {
                     if (!contador)
                     {
+                        reintentoSSL = true;
                         return getStatusTransaction(cdgimnasio, reference, sucursal, paymentmethodID);
                     }
                     else
