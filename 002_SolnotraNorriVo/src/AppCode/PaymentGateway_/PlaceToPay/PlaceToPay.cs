@@ -18,11 +18,12 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
     {
         Funciones fun = new Funciones();
         /// <summary>
-        /// Becomes true only when the second GetResponse call in a method returns. The SSL/TLS
-        /// handlers read it to choose between calling the method again and rethrowing. Every public
-        /// method resets it to false on entry.
+        /// Becomes true when the second GetResponse call in a method returns. The SSL/TLS
+        /// handlers read it to choose between calling the method again and rethrowing. A method
+        /// sets it on entry from reintentoSSL: false on a first call, true on its single retry.
         /// </summary>
         bool contador = false;
+        bool reintentoSSL = false;
 
         public PlaceToPay()
         {
@@ -41,7 +42,8 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
         /// </summary>
         public eSessionPay getSession(Pagos.DatosPago dp,bool renueve)
         {
-            contador = false;
+            contador = reintentoSSL;
+            reintentoSSL = false;
             try
             {
                 string resultjson = "";
@@ -148,11 +150,14 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                 {
                     // The retry matches on message text, because the secure-channel WebException
                     // message contains "SSL/TLS". The recursive call builds a new request and
-                    // resets contador to false on entry, then repeats the whole exchange.
+                    // starts with contador true, then repeats the whole exchange once.
                     if (ex.Message.Contains("SSL/TLS"))
                     {
                         if (!contador)
+                        {
+                            reintentoSSL = true;
                             return getSession(dp, renueve);
+                        }
                         else
                             throw ex;
                     }
@@ -171,7 +176,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                 if (ex.Message.Contains("SSL/TLS"))
                 {
                     if (!contador)
+                    {
+                        reintentoSSL = true;
                         return getSession(dp, renueve);
+                    }
                     else
                         throw ex;
                 }
