@@ -342,7 +342,7 @@ namespace Solnotra.NorriVo.AppCode
                 // The branch restriction is read from the first row of the unfiltered table, not
                 // from the filtered view. A value of "0" or an empty value means the user is not
                 // tied to one branch. The gym NIT stored in the session is the same in both cases.
-                if (dts.Rows[0]["intFkSucursal"].ToString() != "0" && dts.Rows[0]["intFkSucursal"].ToString() != "")
+                if (dts.Rows.Count > 0 && dts.Rows[0]["intFkSucursal"].ToString() != "0" && dts.Rows[0]["intFkSucursal"].ToString() != "")
                 {
                     SessionUser.intSucursal_Permitida = 1;
                     SessionUser.nitEmpresaSucursal = (Sucursal.suc_strfkGimnasioNit == null) ? "" : Sucursal.suc_strfkGimnasioNit;
