@@ -104,6 +104,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     case 1:
 
                         int valueWithIvaDA = 0;
+                        bool codPromo = false;
                         try
                         {
                             if (System.Web.HttpContext.Current.Request.QueryString["valueTotal"] == null || System.Web.HttpContext.Current.Request.QueryString["valueTotal"].ToString() == "")
@@ -117,11 +118,14 @@ namespace Solnotra.NorriVo.Autoregistro
                             bool debit = false;
                             debit = Convert.ToBoolean(System.Web.HttpContext.Current.Request.QueryString["debitAccount"].ToString());
 
+                            codPromo = true;
                             return processTransactionCodPromo(referencia, cdgimnasio, false, dateInit, renueve, debit, valueWithIvaDA);
                         }
-                        catch
+                        catch (Exception ex)
                         {
                             //si no viene el valor con iva, no debe hacer nada
+                            if (codPromo || ex is FormatException || ex is OverflowException)
+                                throw;
                         }
 
                         bool debiAccoutn = false;
