@@ -67,9 +67,13 @@ namespace Solnotra.NorriVo.Autoregistro
             try
             {
                 int idGimnasio = Convert.ToInt32(Request.QueryString["Id"]);
-                gim_clientes dato = new gim_clientes();
-                dato.cli_estado = true;
+                global::NorriVo.Core.MelleTiaControler.dEncriptaDesdencripta enc = new global::NorriVo.Core.MelleTiaControler.dEncriptaDesdencripta();
+                string identificacion = enc.Desencripta(Request.QueryString["codc"]);
                 ClientesBll objClientesBll = new ClientesBll();
+                gim_clientes dato = objClientesBll.GetClienteByIdentificacionInactivo(identificacion, idGimnasio);
+                if (dato == null)
+                    throw new Exception("La cuenta ya esta activa");
+                dato.cli_estado = true;
                 if (!objClientesBll.UpdateCliente(dato))
                     throw new Exception("Error al activar la cuenta");
 
