@@ -112,7 +112,7 @@ namespace Solnotra.NorriVo.Autoregistro
                 }
                 else
                 {
-                    ObjSession bClienteSesion = new ObjSession();
+                    ObjSession bClienteSesion = (ObjSession)Session["Cliente"];
                     EncuestaInicialBll _encuestaInicial = new EncuestaInicialBll();
 
                     System.Data.DataTable dt = new System.Data.DataTable();
@@ -157,7 +157,7 @@ namespace Solnotra.NorriVo.Autoregistro
                         }
                     }
                     ClientesBll objClientesBll = new ClientesBll();
-                    gim_clientes dato = new gim_clientes();
+                    gim_clientes dato = objClientesBll.GetClienteByIdentificacion(bClienteSesion.IdentificacionUsuario, bClienteSesion.cdgimnasio);
                     dato.cli_altoRiesgo = blnAltoRiesgo;
                     objClientesBll.UpdateCliente(dato);
                     //*******************************************
