@@ -297,7 +297,10 @@ namespace Solnotra.NorriVo.Autoregistro
 
                 default:
                     // EN CASO DE ERROR, TOMAR EL ERROR PARA RESPONDER A PVD
-                    updateDebitAccount(gimCli.cli_identifi, cdgimnasio, "FAILED");
+                    if (tICollect.status.status != "PENDING")
+                    {
+                        updateDebitAccount(gimCli.cli_identifi, cdgimnasio, "FAILED");
+                    }
                     respPago = getAnswerPetition(tICollect.status.status, pelTran, pelTranDet, gimCli, renueve);
                     break;
             }
@@ -544,6 +547,10 @@ namespace Solnotra.NorriVo.Autoregistro
                 ClientesBll cliBLL = new ClientesBll();
                 gim_clientes cliente = new gim_clientes(); 
                 cliente = cliBLL.GetClienteByIdentificacionYGym(tranDet.det_strIdentificacion, tranDet.cdgimnasio);
+                if (cliente == null)
+                {
+                    cliente = cliBLL.GetClienteByIdentificacionStringYGym(tranDet.det_strIdentificacion, tranDet.cdgimnasio);
+                }
 
                 tblClientesXCodigopromocional cod = new tblClientesXCodigopromocional();
                 cod.DescripcionCodigo = codigoPromo;
