@@ -30,6 +30,12 @@ namespace Solnotra.NorriVo.Autoregistro
                         throw new Exception("No se encontró la transacción enviada");
                     }
 
+                    // Sin ruta de recurso solo se aprueba la transacción de valor cero con código promocional.
+                    if (pel_Transaccion.tran_strNombreBanco != "Codigo Promo")
+                    {
+                        throw new Exception("No se recibió la ruta del recurso de pago de Datafast");
+                    }
+
                     pel_TransaccionDetalle = pel_TransaccionesBll.GetTransactionDetalleByReferencia(reference, cdgimnasio);
                     if (pel_TransaccionDetalle == null)
                     {
@@ -85,6 +91,10 @@ namespace Solnotra.NorriVo.Autoregistro
                             {
                                 throw new Exception("No se encontro registro del cliente");
                             }
+                        }
+                        else
+                        {
+                            throw new Exception("No se pudo generar la Factura");
                         }
                     }
                     else
