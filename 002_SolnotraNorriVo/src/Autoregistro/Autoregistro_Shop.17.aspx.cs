@@ -243,7 +243,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                             {
                                                 DetalleFacturaBll detFactura = new DetalleFacturaBll();
                                                 gim_detalle_factura det = new gim_detalle_factura();
-                                                det = detFactura.GetNumeroFactbyComprobante(Transaction.tran_strReferencia);
+                                                det = detFactura.GetNumeroFactbyComprobante(referencia_local);
                                                 if (det != null)
                                                 {
                                                     managmentPromotionalCodes(TransactionDetalle, det.det_factura);
@@ -301,7 +301,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                                 {
                                                     DetalleFacturaBll detFactura = new DetalleFacturaBll();
                                                     gim_detalle_factura det = new gim_detalle_factura();
-                                                    det = detFactura.GetNumeroFactbyComprobante(Transaction.tran_strReferencia);
+                                                    det = detFactura.GetNumeroFactbyComprobante(referencia_local);
                                                     if (det != null)
                                                     {
                                                         managmentPromotionalCodes(TransactionDetalle, det.det_factura);
