@@ -506,7 +506,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     string url = funtionsCode.getPaymenGatewayCodeByGym(cdgimnasio).UrlApi;
                     MercadoPagoEnvio ResponseEnvio = new MercadoPagoEnvio();
                     ResponseEnvio.url = url;
-                    ResponseEnvio.acces_token = eDataCommerce.transactionalKey;
+                    ResponseEnvio.acces_token = string.Empty;
 
                     return ResponseEnvio;
                 }
