@@ -400,7 +400,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                 throw new Exception("El token ya existe en la tabla de PEL_Tokens");
                             }
                             //Actualizar la Transacción de Subscripción
-                            TranSubs.tran_intTransactionId = Convert.ToInt32(entidad.issuer_id);
+                            TranSubs.tran_intTransactionId = Convert.ToInt32(payment1.Id);
                             TranSubs.tran_strEstado = "APROBADA";
                             TranSubs.tran_strAutorizacion_CUS = "";
                             TranSubs.ReferenceCollcet = "";
