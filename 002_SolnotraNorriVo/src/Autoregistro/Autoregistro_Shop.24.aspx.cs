@@ -53,7 +53,7 @@ namespace Solnotra.NorriVo.Autoregistro
                 throw new Exception("No se encontró la transacción enviada");
             }
 
-            if (transacShopInfo.tran_strEstado == "APROBADA")
+            if (transacShopInfo.tran_strEstado == "APROBADA" && transacShopInfo.tran_bitUsada)
             {
                 throw new Exception("Esta transacción ya se encuentra utilizada");
             }
@@ -77,7 +77,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
                     if (transaccionShopBll.updateTransaction(transacShopInfo))
                     {
-                        if (generateInvoice(referencia, cdgimnasio))
+                        if (new DetalleFacturaBll().GetNumeroFactbyComprobante(transacShopInfo.tran_strReferencia) != null || generateInvoice(referencia, cdgimnasio))
                         {
                             gim_detalle_factura Factura = new gim_detalle_factura();
                             DetalleFacturaBll facturaBll = new DetalleFacturaBll();
@@ -158,7 +158,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
                     if (transaccionShopBll.updateTransaction(transacShopInfo))
                     {
-                        if (generateInvoice(NequiWompiJson.data.reference, cdgimnasio))
+                        if (new DetalleFacturaBll().GetNumeroFactbyComprobante(transacShopInfo.tran_strReferencia) != null || generateInvoice(NequiWompiJson.data.reference, cdgimnasio))
                         {
                             gim_detalle_factura Factura = new gim_detalle_factura();
                             DetalleFacturaBll facturaBll = new DetalleFacturaBll();
@@ -317,7 +317,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     if (transaccionShopBll.updateTransaction(transacShopInfo))
                     {
 
-                        if (generateInvoice(TarjetasWompiJson.data.reference, cdgimnasio))
+                        if (new DetalleFacturaBll().GetNumeroFactbyComprobante(transacShopInfo.tran_strReferencia) != null || generateInvoice(TarjetasWompiJson.data.reference, cdgimnasio))
                         {
                             gim_detalle_factura Factura = new gim_detalle_factura();
                             DetalleFacturaBll facturaBll = new DetalleFacturaBll();
@@ -512,7 +512,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     transacShopInfo.tran_strCodigoFranquicia = "BANCOLOMBIA_COLLECT";
                     if (transaccionShopBll.updateTransaction(transacShopInfo))
                     {
-                        if (generateInvoice(PagoEfectivoBancolombiWompiJson.data.reference, cdgimnasio))
+                        if (new DetalleFacturaBll().GetNumeroFactbyComprobante(transacShopInfo.tran_strReferencia) != null || generateInvoice(PagoEfectivoBancolombiWompiJson.data.reference, cdgimnasio))
                         {
                             gim_detalle_factura Factura = new gim_detalle_factura();
                             DetalleFacturaBll facturaBll = new DetalleFacturaBll();
@@ -707,7 +707,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     transacShopInfo.tran_strCodigoFranquicia = "PSE";
                     if (transaccionShopBll.updateTransaction(transacShopInfo))
                     {
-                        if (generateInvoice(PSEWompiJson.data.reference, cdgimnasio))
+                        if (new DetalleFacturaBll().GetNumeroFactbyComprobante(transacShopInfo.tran_strReferencia) != null || generateInvoice(PSEWompiJson.data.reference, cdgimnasio))
                         {
                             gim_detalle_factura Factura = new gim_detalle_factura();
                             DetalleFacturaBll facturaBll = new DetalleFacturaBll();
@@ -902,7 +902,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
                     if (transaccionShopBll.updateTransaction(transacShopInfo))
                     {
-                        if (generateInvoice(TransferenciaBancolombiaJson.data.reference, cdgimnasio))
+                        if (new DetalleFacturaBll().GetNumeroFactbyComprobante(transacShopInfo.tran_strReferencia) != null || generateInvoice(TransferenciaBancolombiaJson.data.reference, cdgimnasio))
                         {
                             gim_detalle_factura Factura = new gim_detalle_factura();
                             DetalleFacturaBll facturaBll = new DetalleFacturaBll();
@@ -1098,7 +1098,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     transacShopInfo.tran_strCodigoFranquicia = "BANCOLOMBIA QR";
                     if (transaccionShopBll.updateTransaction(transacShopInfo))
                     {
-                        if (generateInvoice(BanColombiaQRJson.data.reference, cdgimnasio))
+                        if (new DetalleFacturaBll().GetNumeroFactbyComprobante(transacShopInfo.tran_strReferencia) != null || generateInvoice(BanColombiaQRJson.data.reference, cdgimnasio))
                         {
                             gim_detalle_factura Factura = new gim_detalle_factura();
                             DetalleFacturaBll facturaBll = new DetalleFacturaBll();
