@@ -46,7 +46,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
             //--RESPONSE PENDIENTE
             response.ResultadoTran = "TRANSACCIÓN PENDIENTE";
-            response.MensajeNuevo = "Su pago fue rechazado";
+            response.MensajeNuevo = "Su pago se encuentra pendiente";
             response.boton = "0";
             // Appending "" turns the numeric gym id into a string.
             response.IdGym = gimRestable.cdgimnasio + "";
