@@ -497,7 +497,7 @@ namespace Solnotra.NorriVo.Autoregistro
             }
             else
             {
-                if (transaccionNow.strTransaccionProcesada == null || transaccionNow.strTransaccionProcesada.ToString().ToUpper() == "EN PROCESO")
+                if (transaccionNow.strTransaccionProcesada == null || transaccionNow.strTransaccionProcesada.ToString().ToUpper() != "EN PROCESO")
                 {
                     transaccionNow.strTransaccionProcesada = "EN PROCESO";
                     objPELbll.updateTransaction(transaccionNow);
