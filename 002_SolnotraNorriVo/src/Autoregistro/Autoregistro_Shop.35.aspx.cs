@@ -296,7 +296,11 @@ namespace Solnotra.NorriVo.Autoregistro
                         {
                             cli.cli_celular = datosRegistro.cellPhone;
                             cli.RUC = datosRegistro.RUC;
-                            cli.cli_comercial = Convert.ToDouble(datosRegistro.commercialAdviser);
+                            double comercialCli;
+                            if (double.TryParse(datosRegistro.commercialAdviser, out comercialCli))
+                            {
+                                cli.cli_comercial = comercialCli;
+                            }
                             if ((datosRegistro.idPais != null) && (datosRegistro.idPais != 0))
                             {
                                 cli.cli_intPais = datosRegistro.idPais;
@@ -402,7 +406,7 @@ namespace Solnotra.NorriVo.Autoregistro
                             urlRedirect = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority).ToString() + HttpContext.Current.Request.ApplicationPath.ToString() + "/" + gi.gim_urlRegistro + "?Id=" + gi.cdgimnasio;
 
                         }
-                        respuesta = GuardarCortesia(Convert.ToInt32(cdgimnasio), datosRegistro.identifiClient, CodigoCortesiaAutoregistro, datosRegistro.idBranch, Convert.ToDouble(datosRegistro.commercialAdviser)).ToString();
+                        respuesta = GuardarCortesia(Convert.ToInt32(cdgimnasio), datosRegistro.identifiClient, Convert.ToInt32(gim.gim_codigo_plan_generacion_cortesias).ToString(), datosRegistro.idBranch, Convert.ToDouble(datosRegistro.commercialAdviser)).ToString();
                         if (respuesta != null && respuesta != "")
                         {
                             return urlRedirect;
