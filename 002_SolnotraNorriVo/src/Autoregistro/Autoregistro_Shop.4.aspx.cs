@@ -141,6 +141,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
                         if (objCliente != null)
                         {
+                            if (config == null) config = new tblConfiguracion();
                             if (Convert.ToBoolean(config.bitNovedadOBG))
                             {
                                 objCliente.cli_rh = datosRegistro.RH;
@@ -344,7 +345,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                             else
                                             {
                                                 dataWompi.identificacionCliente = objDatosPago.idClient.ToString().Trim();
-                                                dataWompi.nombreCompleto = objClienteFact.cli_nombres + " " + objClienteFact.cli_primer_apellido + " " + objClienteFact.cli_segundo_apellido;
+                                                dataWompi.nombreCompleto = objDatosPago.nameClient + " " + objDatosPago.surname;
                                             }
 
                                             gim_Equivalencias gimEquivalencias = new gim_Equivalencias();
@@ -486,7 +487,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                             else
                                             {
                                                 dataWompi.identificacionCliente = objDatosPago.idClient.ToString().Trim();
-                                                dataWompi.nombreCompleto = objClienteFact.cli_nombres + " " + objClienteFact.cli_primer_apellido + " " + objClienteFact.cli_segundo_apellido;
+                                                dataWompi.nombreCompleto = objDatosPago.nameClient + " " + objDatosPago.surname;
                                             }
 
                                             gim_Equivalencias gimEquivalencias = new gim_Equivalencias();
@@ -622,7 +623,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                             else
                                             {
                                                 dataWompi.identificacionCliente = objDatosPago.idClient.ToString().Trim();
-                                                dataWompi.nombreCompleto = objClienteFact.cli_nombres + " " + objClienteFact.cli_primer_apellido + " " + objClienteFact.cli_segundo_apellido;
+                                                dataWompi.nombreCompleto = objDatosPago.nameClient + " " + objDatosPago.surname;
                                             }
 
                                             gim_Equivalencias gimEquivalencias = new gim_Equivalencias();
@@ -944,7 +945,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                             else
                                             {
                                                 dataWompi.identificacionCliente = objDatosPago.idClient.ToString().Trim();
-                                                dataWompi.nombreCompleto = objClienteFact.cli_nombres + " " + objClienteFact.cli_primer_apellido + " " + objClienteFact.cli_segundo_apellido;
+                                                dataWompi.nombreCompleto = objDatosPago.nameClient + " " + objDatosPago.surname;
                                             }
 
                                             gim_Equivalencias gimEquivalencias = new gim_Equivalencias();
@@ -1081,7 +1082,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                             else
                                             {
                                                 dataWompi.identificacionCliente = objDatosPago.idClient.ToString().Trim();
-                                                dataWompi.nombreCompleto = objClienteFact.cli_nombres + " " + objClienteFact.cli_primer_apellido + " " + objClienteFact.cli_segundo_apellido;
+                                                dataWompi.nombreCompleto = objDatosPago.nameClient + " " + objDatosPago.surname;
                                             }
 
                                             gim_Equivalencias gimEquivalencias = new gim_Equivalencias();
@@ -1212,7 +1213,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                             else
                                             {
                                                 dataWompi.identificacionCliente = objDatosPago.idClient.ToString().Trim();
-                                                dataWompi.nombreCompleto = objClienteFact.cli_nombres + " " + objClienteFact.cli_primer_apellido + " " + objClienteFact.cli_segundo_apellido;
+                                                dataWompi.nombreCompleto = objDatosPago.nameClient + " " + objDatosPago.surname;
                                             }
 
                                             gim_Equivalencias gimEquivalencias = new gim_Equivalencias();
