@@ -151,6 +151,10 @@ namespace Solnotra.NorriVo.Autoregistro
 
                     if (cliente != null)
                     {
+                        if (config == null)
+                        {
+                            config = new tblConfiguracion();
+                        }
                         if (Convert.ToBoolean(config.bitNovedadOBG))
                         {
                                 cliente.cli_rh = datosRegistro.RH;
@@ -305,6 +309,10 @@ namespace Solnotra.NorriVo.Autoregistro
                             infoCheckout.customParameters_SHOPPER_VAL_BASE0 = "0";
                             infoCheckout.customParameters_SHOPPER_VAL_BASEIMP = "0";
                             infoCheckout.customParameters_SHOPPER_VAL_IVA = "0";
+                            if (datacommerce == null)
+                            {
+                                throw new Exception("No existen datos de comercio para este método de pago");
+                            }
                             infoCheckout.customParameters_SHOPPER_MID = datacommerce.identifier;
                             infoCheckout.customParameters_SHOPPER_TID = datacommerce.transactionalKey;
                             infoCheckout.customParameters_SHOPPER_ECI = "0103910";
@@ -379,6 +387,11 @@ namespace Solnotra.NorriVo.Autoregistro
                             if (pago.automaticDebit == 1)
                             {
                                url_checkout = datafast.CheckoutID(pago, renueve, infoCheckout, datacommerce);
+
+                                if (url_checkout == null || url_checkout == "")
+                                {
+                                    throw new Exception("No se pudo obtener el checkout de la pasarela Datafast");
+                                }
 
                                 if (url_checkout != null && url_checkout != "")
                                 {
@@ -583,6 +596,10 @@ namespace Solnotra.NorriVo.Autoregistro
                                 infoCheckout.customParameters_SHOPPER_VAL_BASE0 = "0";
                                 infoCheckout.customParameters_SHOPPER_VAL_BASEIMP = "0";
                                 infoCheckout.customParameters_SHOPPER_VAL_IVA = "0";
+                                if (datacommerce == null)
+                                {
+                                    throw new Exception("No existen datos de comercio para este método de pago");
+                                }
                                 infoCheckout.customParameters_SHOPPER_MID =   datacommerce.identifier;
                                 infoCheckout.customParameters_SHOPPER_TID =  datacommerce.transactionalKey;
                                 infoCheckout.customParameters_SHOPPER_ECI = "0103910";
@@ -658,6 +675,11 @@ namespace Solnotra.NorriVo.Autoregistro
                                 if(pago.automaticDebit == 1)
                                 {
                                     url_checkout = datafast.CheckoutID(pago, renueve, infoCheckout, datacommerce);
+
+                                    if (url_checkout == null || url_checkout == "")
+                                    {
+                                        throw new Exception("No se pudo obtener el checkout de la pasarela Datafast");
+                                    }
 
                                     if (url_checkout != null && url_checkout != "")
                                     {
