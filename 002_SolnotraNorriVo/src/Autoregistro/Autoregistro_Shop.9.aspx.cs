@@ -654,7 +654,7 @@ namespace Solnotra.NorriVo.Autoregistro
             PEL_TransaccionesBll tb = new PEL_TransaccionesBll();
             tran = tb.GetTransactionByReferencia(referenceCollect, cdgimnasio);
             tranDet = tb.GetTransactionDetalleByReferencia(referenceCollect, cdgimnasio);
-            if (tran.strTransaccionProcesada == null || tran.strTransaccionProcesada.ToString().ToUpper() != "EN PROCESO")
+            if (tran.strTransaccionProcesada == null || (tran.strTransaccionProcesada.ToString().ToUpper() != "EN PROCESO" && tran.strTransaccionProcesada.ToString().ToUpper() != "FACTURA GENERADA"))
             {
                 tran.strTransaccionProcesada = "EN PROCESO";
                 tb.updateTransaction(tran);
@@ -677,9 +677,9 @@ namespace Solnotra.NorriVo.Autoregistro
             }
             else
             {
-                // Any value other than "EN PROCESO", including "FACTURA GENERADA", is let through
-                // by the check above, so this branch fires only while another run is marked as in
-                // progress.
+                // The check above refuses both "EN PROCESO" and "FACTURA GENERADA", so this branch
+                // fires while another run is marked as in progress or once the invoice already
+                // exists.
                 throw new Exception("Se encontro que la trasaccion: " + tran.tran_strReferencia + " ya se encuentra en proceso por favor espera un aproximado de 15 minutos mientras la pasarela termina el proceso");
 
             }
