@@ -162,6 +162,10 @@ namespace Solnotra.NorriVo.Autoregistro
                         ClientesBll clibBll = new ClientesBll(datosRegistro.cdgimnasio);
                         gim_clientes clien = new gim_clientes();
                         clien = clibBll.GetClienteByIdentificacion(datosRegistro.identifiClient, datosRegistro.cdgimnasio);
+                        if (config == null)
+                        {
+                            config = new tblConfiguracion();
+                        }
                         if (clien != null)
                         {
                             if (Convert.ToBoolean(config.bitNovedadOBG))
@@ -270,7 +274,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
                         MP mp = new MP(ACCESS_TOKEN);
                         MP_auto_recurring a = new MP_auto_recurring();
-                        a.currency_id = datPay.currency != "MXN" ? "MXN" : datPay.currency;
+                        a.currency_id = string.IsNullOrEmpty(datPay.currency) ? "MXN" : datPay.currency;
                         a.transaction_amount = datPay.totalValue.ToString();
                         a.frequency = "1";
                         a.frequency_type = "months";
@@ -370,7 +374,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
                             MP mp = new MP(ACCESS_TOKEN);
                             MP_auto_recurring a = new MP_auto_recurring();
-                            a.currency_id = datPay.currency != "MXN" ? "MXN" : datPay.currency;
+                            a.currency_id = string.IsNullOrEmpty(datPay.currency) ? "MXN" : datPay.currency;
                             a.transaction_amount = datPay.totalValue.ToString();
                             a.frequency = "1";
                             a.frequency_type = "months";
