@@ -351,8 +351,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
         /// <summary>
         /// PayU variant. It reuses the collection reference already stored on the subscription
-        /// transaction instead of building one from the clock, and it has no fallback customer
-        /// lookup.
+        /// transaction instead of building one from the clock.
         /// </summary>
         private static global::NorriVo.Core.Entidades.eRespPago processPayBySubscriptionPAYU(AppCode.PaymentGateway_.Entities.PlaceToPay.TransactionInformationPlaceToPay tI, string referenceSubscription, int cdgimnasio, string dateInit, bool renueve)
         {
@@ -397,6 +396,10 @@ namespace Solnotra.NorriVo.Autoregistro
             global::NorriVo.Core.DAL.gim_gimnasio gim = new global::NorriVo.Core.DAL.gim_gimnasio();
             global::NorriVo.Core.BLL.GimnasioBll gimBll = new global::NorriVo.Core.BLL.GimnasioBll();
             cliente = clienteBll.GetClienteByIdentificacionYGym(tranDet.det_strIdentificacion, tran.cdgimnasio);
+            if (cliente == null)
+            {
+                cliente = clienteBll.GetClienteByIdentificacionStringYGym(tranDet.det_strIdentificacion, tran.cdgimnasio);
+            }
             gim = gimBll.GetGymById(tran.cdgimnasio);
 
             // The reference must already be set on the transaction; the invoice, the charge and
