@@ -539,9 +539,13 @@ namespace Solnotra.NorriVo.Autoregistro
                 ClientesBll cliBLL = new ClientesBll();
                 gim_clientes cli = new gim_clientes();
 
-                // The client is looked up only by the numeric-identification lookup here, unlike
-                // processPay, which also tries the string form.
+                // The client is looked up by the numeric identification first, then by the
+                // string form, as in processPay.
                 cli = cliBLL.GetClienteByIdentificacionYGym(tranDet.det_strIdentificacion, tranDet.cdgimnasio);
+                if (cli == null)
+                {
+                    cli = cliBLL.GetClienteByIdentificacionStringYGym(tranDet.det_strIdentificacion, tranDet.cdgimnasio);
+                }
 
                 tblClientesXCodigopromocional cliCodPro = new tblClientesXCodigopromocional();
                 cliCodPro.DescripcionCodigo = descripcionCodigo;
