@@ -487,6 +487,8 @@ namespace Solnotra.NorriVo.Autoregistro
                                         }
                                         else
                                         {
+                                            transaccionNueva.tran_strEstado = "RECHAZADA";
+                                            transacciones.updateTransaction(transaccionNueva);
                                             throw new Exception("Se rechazo la Transacción de cobro por datafast y por lo tanto no se puede generar la factura");
                                         }
                                     }
