@@ -57,7 +57,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
                     if (code != "")
                     {
-                        if (code.Contains("000.200.100") || code.Contains("000.100.110") || code.Contains("000.100.112") || code.Contains("000.200.100") || code.Contains("000.000.000") || code.StartsWith("000.", StringComparison.Ordinal))
+                        if (code.Contains("000.200.100") || code.Contains("000.100.110") || code.Contains("000.100.112") || code.Contains("000.200.100") || code.Contains("000.000.000"))
                         {
                             if (dictionaryRespuesta.ContainsKey("id"))
                             {
