@@ -514,7 +514,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     enviomp.autoregistro = Autoregistro;
                     enviomp.renueve = Renueve;
 
-                    enviomp.acces_token = eDataCommerce.transactionalKey;
+                    enviomp.acces_token = null;
                     enviomp.public_key = eDataCommerce.identifier;
 
                     enviomp.datosPago = DatosPagoShop;
