@@ -490,7 +490,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     string _initPoint = _MercadoPagoMethod.UrlApi;
                     MercadoPagoEnvio mercado = new MercadoPagoEnvio();
                     mercado.url = _initPoint;
-                    mercado.acces_token = dataCommerce.transactionalKey;
+                    mercado.acces_token = string.Empty;
                     return mercado;
                 }
                 else
