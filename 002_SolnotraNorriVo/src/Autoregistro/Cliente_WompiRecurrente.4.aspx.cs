@@ -268,7 +268,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                         DatosWompi.prefix = "+57";
                                     }
                                     string total = "";
-                                    total = Convert.ToDouble(Info_SioPago.totalValue).ToString();
+                                    total = Math.Round(Convert.ToDouble(Info_SioPago.totalValue), 2, MidpointRounding.AwayFromZero).ToString();
                                     if (total.Trim().Contains(","))
                                     {
                                         string[] cus = total.Split(',');
@@ -397,7 +397,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                         DatosWompi.prefix = "+57";
                                     }
                                     string total = "";
-                                    total = Convert.ToDouble(Info_SioPago.totalValue).ToString();
+                                    total = Math.Round(Convert.ToDouble(Info_SioPago.totalValue), 2, MidpointRounding.AwayFromZero).ToString();
                                     if (total.Trim().Contains(","))
                                     {
                                         string[] cus = total.Split(',');
@@ -628,7 +628,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                         DatosWompi.prefix = "+57";
                                     }
                                     string total = "";
-                                    total = Convert.ToDouble(Info_SioPago.totalValue).ToString();
+                                    total = Math.Round(Convert.ToDouble(Info_SioPago.totalValue), 2, MidpointRounding.AwayFromZero).ToString();
                                     if (total.Trim().Contains(","))
                                     {
                                         string[] cus = total.Split(',');
@@ -754,7 +754,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                     }
 
                                     string total = "";
-                                    total = Convert.ToDouble(Info_SioPago.totalValue).ToString();
+                                    total = Math.Round(Convert.ToDouble(Info_SioPago.totalValue), 2, MidpointRounding.AwayFromZero).ToString();
                                     if (total.Trim().Contains(","))
                                     {
                                         string[] cus = total.Split(',');
