@@ -311,6 +311,11 @@ namespace Solnotra.NorriVo.Autoregistro
                                     }
                                 }
 
+                                if (string.IsNullOrEmpty(response))
+                                {
+                                    throw new Exception("No se pudo obtener el identificador de pago de Datafast");
+                                }
+
                                 if (saveTransactionDataFast(datosPago))
                                 {
                                     datosPagoDatafast.Referencia_tran = datosPago.reference;
@@ -580,6 +585,11 @@ namespace Solnotra.NorriVo.Autoregistro
                                         datosPagoDatafast.url = url;
                                         datosPagoDatafast.urlDatafast = urlDatafast;
                                     }
+                                }
+
+                                if (string.IsNullOrEmpty(response))
+                                {
+                                    throw new Exception("No se pudo obtener el identificador de pago de Datafast");
                                 }
 
                                 if (saveTransactionDataFast(datosPago))
