@@ -593,7 +593,9 @@ namespace Solnotra.NorriVo.Autoregistro
                     case 1:
                         //ESCENARIO 2 (UNICO CON DEBITO A TU CUENTA ACTIVO)
                         bool debitAccount;
-                        int valuePromo;
+                        int valuePromo = 0;
+                        bool debitToAccount = false;
+                        bool promoRequested = false;
                         //Primero verificar si viene el valor
                         try
                         {
@@ -606,11 +608,14 @@ namespace Solnotra.NorriVo.Autoregistro
                             {
                                 throw new Exception("Ingrese débito a tu cuenta");
                             }
-                            bool debitToAccount = false;
                             debitToAccount = Convert.ToBoolean(HttpContext.Current.Request.QueryString["debitAccount"].ToString());
-                            return processTransactionCodPromo(referencia, cdgimnasio, false, dateInit, renueve, debitToAccount, valuePromo);
+                            promoRequested = true;
                         }
                         catch { }
+                        if (promoRequested)
+                        {
+                            return processTransactionCodPromo(referencia, cdgimnasio, false, dateInit, renueve, debitToAccount, valuePromo);
+                        }
 
                         //ESCENARIO NORMAL (UNICO)
                         debitAccount = false;
