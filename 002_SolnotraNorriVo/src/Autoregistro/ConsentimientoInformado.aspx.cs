@@ -68,9 +68,12 @@ namespace Solnotra.NorriVo.Autoregistro
         public string parsetext(string text, bool allow)
         {
             StringBuilder myBuilder = new StringBuilder(text);
-            // Each space becomes " &nbsp;" so runs of spaces survive HTML whitespace collapsing;
-            // "a  b" becomes "a &nbsp; &nbsp;b".
-            myBuilder.Replace(" ", " &nbsp;");
+            // Each space (outside markup tags when allow is true) becomes " &nbsp;" so runs of spaces
+            // survive HTML whitespace collapsing; "a  b" becomes "a &nbsp; &nbsp;b".
+            if (allow)
+                myBuilder = new StringBuilder(espaciosFueraDeEtiquetas(myBuilder.ToString()));
+            else
+                myBuilder.Replace(" ", " &nbsp;");
 
             // Markup and quotes are escaped only when allow is false; cargarContrato passes true,
             // so stored markup is rendered.
@@ -90,6 +93,18 @@ namespace Solnotra.NorriVo.Autoregistro
                 writer.Write(s + "<br>");
             }
             return writer.GetStringBuilder().ToString();
+        }
+        private static string espaciosFueraDeEtiquetas(string text)
+        {
+            StringBuilder sb = new StringBuilder();
+            bool enEtiqueta = false;
+            foreach (char c in text)
+            {
+                if (c == '<') enEtiqueta = true;
+                else if (c == '>') enEtiqueta = false;
+                sb.Append(c == ' ' && !enEtiqueta ? " &nbsp;" : c.ToString());
+            }
+            return sb.ToString();
         }
     }
 }
