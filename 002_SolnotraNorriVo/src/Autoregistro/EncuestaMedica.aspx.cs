@@ -79,7 +79,7 @@ namespace Solnotra.NorriVo.Autoregistro
                 global::NorriVo.Core.Session.ObjSession objSession = new global::NorriVo.Core.Session.ObjSession();
                 objSession = (global::NorriVo.Core.Session.ObjSession)Session["Cliente"];
                 //guardar encuesta
-                guardarEncuesta();
+                if (!guardarEncuesta()) throw new Exception("Ocurrió un error al guardar su encuesta, por favor intente nuevamente.");
                 //Actualizar datos cliente
                 if (consultarEncuestaCliente(objSession.cdgimnasio, objSession.IdentificacionUsuario, objSession.IdSucursal))
                 {
