@@ -63,7 +63,7 @@ namespace Solnotra.NorriVo.Autoregistro
                 lblMensaje.Text = "";
                 if (!IsPostBack)
                 {
-                    Informacion(_objSession.cdgimnasio);
+                    Informacion(cdgimnasio);
                 }
             }
             catch (Exception ex)
