@@ -7,7 +7,7 @@ namespace Solnotra.NorriVo.Autoregistro.OpenPay
 {
     public class OpenPayRecurrente : System.Web.UI.Page
     {
-        public static string inputStyle = "";
+        public string inputStyle = "";
         protected void Page_Load(object sender, EventArgs e)
         {
             if (Request.QueryString["id"] != null && Request.QueryString["id"] != "")
