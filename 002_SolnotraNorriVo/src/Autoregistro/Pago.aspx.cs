@@ -112,9 +112,9 @@ namespace Solnotra.NorriVo.Autoregistro
                 {
                     clavesha1 = Request.QueryString["all"].ToString();
                 }
-                Session["Empresa"] = null;
                 if (postregistro)
                 {
+                    Session["Empresa"] = null;
                     /*******  PARA INSCRIBIRSE POR URL  ******/
                     registrarSesion(cdgimnasio, idsucursal, fechaini, iden.ToString());//registra las sesiones 
                     gim_usuarios objUsuario = new gim_usuarios();
@@ -209,7 +209,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                         gim_empresasclientes mEmpresa = new gim_empresasclientes();
                                         mEmpresa = (gim_empresasclientes)Session["Convenio"];
                                         objSessionPost.CodigoCortConv = cConvenio.ToString();
-                                        liValores = b.calcularValoresConDescuento(mPlanes.pla_codigo, idsucursal, Convert.ToInt32(mPlanes.pla_planinscripcion), Convert.ToInt32(mEmpresa.emprcli_intsubgrupo), cdgimnasio, objUsuario.usu_documento);
+                                        liValores = b.calcularValoresConDescuento(mPlanes.pla_codigo, idsucursal, (ultimoPlan != null && (int)(DateTime.Now - ((DateTime)ultimoPlan.plusu_fecha_vcto)).TotalDays <= mPlanes.pla_diasinscripcion) ? 0 : Convert.ToInt32(mPlanes.pla_planinscripcion), Convert.ToInt32(mEmpresa.emprcli_intsubgrupo), cdgimnasio, objUsuario.usu_documento);
                                     }
                                 }
                                 if (cReferido.Trim() != "")
