@@ -622,7 +622,7 @@ namespace Solnotra.NorriVo.Autoregistro
                 lblMensaje.Text = objFun.Mostrar_Mensaje("El código de " + tipo + " es valido.", 1);
                 cargarLabelsFecha();
                 mostrarValores();
-                Mostrar_divCalendario = false;
+                if (tipo != "Convenio") Mostrar_divCalendario = false;
                 btn_Siguiente.Visible = true;
             }
             catch (Exception ex)
@@ -1316,6 +1316,7 @@ namespace Solnotra.NorriVo.Autoregistro
             gim_planes_usuario objUltimoPlan = new gim_planes_usuario();
 
             ObjSession objSession = new ObjSession();
+            if (Session["Cliente"] != null) objSession = (ObjSession)Session["Cliente"];
 
             if(objSession.IdentificacionUsuario != null)
             {
@@ -1777,6 +1778,7 @@ namespace Solnotra.NorriVo.Autoregistro
             try
             {
                 ObjSession objSession = new ObjSession();
+                if (Session["Cliente"] != null) objSession = (ObjSession)Session["Cliente"];
                 int codigoPlan = Convert.ToInt32(ddl_Planes.SelectedValue);
                 int cdgimnasio = Convert.ToInt32(ddl_Sucursales.SelectedValue);
                 gim_planes objPlan = new gim_planes();
@@ -1812,9 +1814,9 @@ namespace Solnotra.NorriVo.Autoregistro
                 {
                     DatosPago pagos4 = new DatosPago();
                     if (IdSubgrupo == 0)
-                        lstValores = pagos4.calcularValores(objPlan.pla_codigo, cdgimnasio, Convert.ToInt32(objPlan.pla_planinscripcion), this.cdgimnasio, objPlanUsuario.plusu_identifi_cliente);
+                        lstValores = pagos4.calcularValores(objPlan.pla_codigo, Convert.ToInt32(objPlanUsuario.plusu_sucursal), Convert.ToInt32(objPlan.pla_planinscripcion), this.cdgimnasio, objPlanUsuario.plusu_identifi_cliente);
                     else
-                        lstValores = pagos4.calcularValoresConDescuento(codigoPlan, cdgimnasio, Convert.ToInt32(objPlan.pla_planinscripcion), IdSubgrupo, this.cdgimnasio, objPlanUsuario.plusu_identifi_cliente);
+                        lstValores = pagos4.calcularValoresConDescuento(codigoPlan, Convert.ToInt32(objPlanUsuario.plusu_sucursal), Convert.ToInt32(objPlan.pla_planinscripcion), IdSubgrupo, this.cdgimnasio, objPlanUsuario.plusu_identifi_cliente);
            
                     List<decimal> lstValores2 = new List<decimal>();
                     if (IdSubgrupo == 0)
