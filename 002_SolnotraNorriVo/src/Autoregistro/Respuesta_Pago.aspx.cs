@@ -259,6 +259,12 @@ namespace Solnotra.NorriVo.Autoregistro
                         break;
                     case 1:
                         //aprobado
+                        if (Tran.tran_bitUsada == true)
+                        {
+                            btn_Siguiente.Visible = true;
+                            btn_Reintentar.Visible = false;
+                            break;
+                        }
                         Tran.tran_strEstado = "APROBADA";
                         // The invoice is generated only if the approved state was saved. If the
                         // save fails, the user gets the transaction reference to give to the gym.
@@ -907,6 +913,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     if (planEmpresa == null)
                     {
                         error.EscribirError("Ocurrió un error al insertar el paso de registro 6 para el usuario con identificación(No existe el plan elegido por el beneficiario): " + itemBeneficiario.IdentificacionBen);
+                        continue;
                     }
 
                     sucursalEmpresa = sucursalesBLL.GetSucursalById(itemBeneficiario.IdSucursal, Tran.cdgimnasio);
@@ -914,6 +921,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     if (sucursalEmpresa == null)
                     {
                         error.EscribirError("Ocurrió un error al insertar el paso de registro 6 para el usuario con identificación(No existe la sucursal elegida por el beneficiario): " + itemBeneficiario.IdentificacionBen);
+                        continue;
                     }
 
                     TransaccionDetalles.cdgimnasio = TranDet.cdgimnasio;
