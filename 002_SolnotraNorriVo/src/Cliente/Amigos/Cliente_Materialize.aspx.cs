@@ -77,8 +77,9 @@ namespace Solnotra.NorriVo.Cliente.Amigos
                     cargarGrvPagosRecurrentes(session_Clie.IdentificacionUsuario, session_Clie.cdgimnasio);
                     cargarGrvMediosDePago(session_Clie.IdentificacionUsuario, session_Clie.cdgimnasio);
                     // This also sets btn_Guardar, lbl_MisComprasRecurrentes and
-                    // div_ActivarRecurrencia. Because it runs last, the debit grid's emptiness
-                    // decides their final visibility over the card-based grid's result.
+                    // div_ActivarRecurrencia. Because it runs last, it decides their final
+                    // visibility; an empty debit grid hides the save button only when the
+                    // card-based grid is also empty.
                     cargarGrvPagosRecurrentesdebito(session_Clie.IdentificacionUsuario, session_Clie.cdgimnasio);
 
                 }
@@ -450,7 +451,7 @@ namespace Solnotra.NorriVo.Cliente.Amigos
                 grv_PagosRecurrentesDebito.DataSource = logicRecu.GetListaCobrosDebitoByCliente(Identificacion, cdgimnasio);
                 grv_PagosRecurrentesDebito.DataBind();
 
-                if (grv_PagosRecurrentesDebito.Rows.Count == 0)
+                if (grv_PagosRecurrentesDebito.Rows.Count == 0 && grv_PagosRecurrentes.Rows.Count == 0)
                 {
                     btn_Guardar.Visible = false;
                     lbl_MisComprasRecurrentes.Visible = false;
