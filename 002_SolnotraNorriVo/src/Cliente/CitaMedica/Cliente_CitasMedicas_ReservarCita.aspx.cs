@@ -755,6 +755,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
         public static bool AsignarSeleccionCalendario(string Fecha, string HoraInicio, string HoraFin, string FechaCita)
         {
             ObjSession sObject = new ObjSession();
+            sObject = (ObjSession)HttpContext.Current.Session["Cliente"];
             ConfiguracionBll cnf = new ConfiguracionBll();
             tblConfiguracion Ocg = cnf.GetConfiguration(sObject.cdgimnasio);
             DateTime HoraInicioD = Convert.ToDateTime(HoraInicio);
