@@ -194,7 +194,8 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
         /// </summary>
         public eSessionPay getSessionSubscription(Pagos.DatosPago dp, string page)
         {
-            contador = false;
+            contador = reintentoSSL;
+            reintentoSSL = false;
             try
             {
                 string resultjson = "";
@@ -278,7 +279,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                     if (ex.Message.Contains("SSL/TLS"))
                     {
                         if (!contador)
+                        {
+                            reintentoSSL = true;
                             return getSessionSubscription(dp, page);
+                        }
                         else
                             throw ex;
                     }
@@ -292,7 +296,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                 if (ex.Message.Contains("SSL/TLS"))
                 {
                     if (!contador)
+                    {
+                        reintentoSSL = true;
                         return getSessionSubscription(dp, page);
+                    }
                     else
                         throw ex;
                 }
@@ -307,7 +314,8 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
         /// </summary>
         public Entities.PlaceToPay.TransactionInformationPlaceToPay getTransaction(string reference, int cdgimnasio, bool automaticDebit)
         {
-            contador = false;
+            contador = reintentoSSL;
+            reintentoSSL = false;
             try
             {
                 Entities.PlaceToPay.TransactionInformationPlaceToPay result;
@@ -385,7 +393,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                     if (ex.Message.Contains("SSL/TLS"))
                     {
                         if (!contador)
+                        {
+                            reintentoSSL = true;
                             return getTransaction(reference, cdgimnasio, automaticDebit);
+                        }
                         else
                             throw ex;
                     }
@@ -399,7 +410,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                 if (ex.Message.Contains("SSL/TLS"))
                 {
                     if (!contador)
+                    {
+                        reintentoSSL = true;
                         return getTransaction(reference, cdgimnasio, automaticDebit);
+                    }
                     else
                         throw ex;
                 }
@@ -416,7 +430,8 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
         /// </summary>
         public Entities.PlaceToPay.TransactionInformationPlaceToPay getTransactionLost(int cdgimnasio, int requestID, int sucursal)
         {
-            contador = false;
+            contador = reintentoSSL;
+            reintentoSSL = false;
             try
             {
                 Entities.PlaceToPay.TransactionInformationPlaceToPay result;
@@ -473,7 +488,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                     if (ex.Message.Contains("SSL/TLS"))
                     {
                         if (!contador)
+                        {
+                            reintentoSSL = true;
                             return getTransactionLost(cdgimnasio, requestID, sucursal);
+                        }
                         else
                             throw ex;
                     }
@@ -487,7 +505,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                 if (ex.Message.Contains("SSL/TLS"))
                 {
                     if (!contador)
+                    {
+                        reintentoSSL = true;
                         return getTransactionLost(cdgimnasio, requestID, sucursal);
+                    }
                     else
                         throw ex;
                 }
@@ -505,7 +526,8 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
         /// </summary>
         public string getStatusTransaction(int cdgimnasio, string reference,int sucursal,int paymentmethodID)
         {
-            contador = false;
+            contador = reintentoSSL;
+            reintentoSSL = false;
 
             PEL_TransaccionesBll transaccionesBll = new PEL_TransaccionesBll(cdgimnasio);
             global::NorriVo.Core.DAL.PEL_Transaccion transaccion = new global::NorriVo.Core.DAL.PEL_Transaccion();
@@ -578,7 +600,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                 if (ex.Message.Contains("SSL/TLS"))
                 {
                     if (!contador)
+                    {
+                        reintentoSSL = true;
                         return getStatusTransaction(cdgimnasio, reference, sucursal, paymentmethodID);
+                    }
                     else
                         throw ex;
                 }
@@ -594,7 +619,8 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
         /// </summary>
         public string getTransactionTest(string reference, int cdgimnasio, bool automaticDebit, string id,int suc)
         {
-            contador = false;
+            contador = reintentoSSL;
+            reintentoSSL = false;
             try
             {
                 PEL_TransaccionesBll transaccionesBll = new PEL_TransaccionesBll(cdgimnasio);
@@ -665,7 +691,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                     if (ex.Message.Contains("SSL/TLS"))
                     {
                         if (!contador)
+                        {
+                            reintentoSSL = true;
                             return getTransactionTest(reference, cdgimnasio, automaticDebit, id, suc);
+                        }
                         else
                             throw ex;
                     }
@@ -681,7 +710,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                 if (ex.Message.Contains("SSL/TLS"))
                 {
                     if (!contador)
+                    {
+                        reintentoSSL = true;
                         return getTransactionTest(reference, cdgimnasio, automaticDebit, id, suc);
+                    }
                     else
                         throw ex;
                 }
@@ -697,7 +729,8 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
         /// </summary>
         public TransactionInformationPlaceToPay getTransactionSubscription(string reference, int cdgimnasio, bool automaticDebit)
         {
-            contador = false;
+            contador = reintentoSSL;
+            reintentoSSL = false;
             try
             {
                 Entities.PlaceToPay.TransactionInformationPlaceToPay result;
@@ -764,7 +797,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                     if (ex.Message.Contains("SSL/TLS"))
                     {
                         if (!contador)
+                        {
+                            reintentoSSL = true;
                             return getTransactionSubscription(reference, cdgimnasio, automaticDebit);
+                        }
                         else
                             throw ex;
                     }
@@ -778,7 +814,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                 if (ex.Message.Contains("SSL/TLS"))
                 {
                     if (!contador)
+                    {
+                        reintentoSSL = true;
                         return getTransactionSubscription(reference, cdgimnasio, automaticDebit);
+                    }
                     else
                         throw ex;
                 }
@@ -789,12 +828,13 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
 
         /// <summary>
         /// Charges a subscribed card through /api/collect, using the body CollectData builds from
-        /// tI and the two references. Each retry posts the same collect body again.
+        /// tI and the two references. The one SSL/TLS retry posts the same collect body again.
         /// </summary>
         public Entities.PlaceToPay.TransactionInformationPlaceToPay collectPay(Entities.PlaceToPay.TransactionInformationPlaceToPay tI, int cdgimnasio, string referenceSubscription, string referenceCollect)
         {
 
-            contador = false;
+            contador = reintentoSSL;
+            reintentoSSL = false;
             try
             {
                 Entities.PlaceToPay.TransactionInformationPlaceToPay result = new Entities.PlaceToPay.TransactionInformationPlaceToPay();
@@ -853,7 +893,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                     if (ex.Message.Contains("SSL/TLS"))
                     {
                         if (!contador)
+                        {
+                            reintentoSSL = true;
                             return collectPay(tI, cdgimnasio, referenceSubscription, referenceCollect);
+                        }
                         else
                             throw ex;
                     }
@@ -867,7 +910,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PlaceToPay
                 if (ex.Message.Contains("SSL/TLS"))
                 {
                     if (!contador)
+                    {
+                        reintentoSSL = true;
                         return collectPay(tI, cdgimnasio, referenceSubscription, referenceCollect);
+                    }
                     else
                         throw ex;
                 }
