@@ -166,6 +166,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
                 if (Obj_tblClientes != null)
                 {
+                    if (objConfiguracion == null) objConfiguracion = new DAL.tblConfiguracion();
                     if (Convert.ToBoolean(objConfiguracion.bitNovedadOBG))
                     {
                         Obj_tblClientes.cli_rh = datosRegistro.RH;
