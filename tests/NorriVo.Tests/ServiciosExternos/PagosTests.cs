@@ -272,5 +272,21 @@ namespace NorriVo.Tests.ServiciosExternos
                     Assert.Equal("RECHAZADA", ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == envio.Referencia_tran).tran_strEstado);
             });
         }
+
+        [Fact]
+        public void DataFastAnswerWithoutThePaymentsResourcePathLeavesThePurchasePending()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("04", "datafast");
+                string id = NotificacionesTests.Cliente(out string correo);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                var envio = Autoregistro_Shop.RealizarPagoDatafast(Datos(id, correo), true);
+                // The buyer is back from the checkout's page with no resource path: no payment was made.
+                Assert.ThrowsAny<Exception>(() => Autoregistro_Shop.DatosTarjetasDatafast(1, 1, "", envio.Referencia_tran, 1, DateTime.Now.ToString("yyyy-MM-dd")));
+                using (var ctx = new AbstractEntityDataContext())
+                    Assert.Equal("PENDIENTE", ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == envio.Referencia_tran).tran_strEstado);
+            });
+        }
     }
 }
