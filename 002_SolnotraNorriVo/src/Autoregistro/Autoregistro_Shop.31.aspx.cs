@@ -293,8 +293,8 @@ namespace Solnotra.NorriVo.Autoregistro
                 throw new Exception("No se encontró la transacción enviada");
             }
 
-            //Valido si la transaccion ya se encuentra como APROBADA, en caso de ser asi me devuelvo
-            if (Tran.tran_strEstado == "APROBADA")
+            //Valido si la transaccion ya se encuentra como APROBADA y usada, en caso de ser asi me devuelvo
+            if (Tran.tran_strEstado == "APROBADA" && Tran.tran_bitUsada)
             {
                 throw new Exception("Esta transacción ya se encuentra utilizada");
             }
@@ -318,7 +318,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     if (tranBLL.updateTransaction(Tran))
                     {
                         //Genera la facturación (Fija y temporal) en base al detalle de la transaccion
-                        if (generateInvoice(referencia, cdgimnasio))
+                        if (new DetalleFacturaBll().GetNumeroFactbyComprobante(Tran.tran_strReferencia) != null || generateInvoice(referencia, cdgimnasio))
                         { //actualiza tran_bitUsada en true  
                             //obtiene le numero de factura generado
                             gim_detalle_factura df = new gim_detalle_factura();
@@ -396,7 +396,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
                     if (tranBLL.updateTransaction(Tran))
                     {
-                        if (generateInvoice(referencia, cdgimnasio))
+                        if (new DetalleFacturaBll().GetNumeroFactbyComprobante(Tran.tran_strReferencia) != null || generateInvoice(referencia, cdgimnasio))
                         { //actualiza tran_bitUsada en true  
                             //obtiene le numero de factura generado
                             gim_detalle_factura df = new gim_detalle_factura();
