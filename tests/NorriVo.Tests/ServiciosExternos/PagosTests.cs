@@ -288,5 +288,50 @@ namespace NorriVo.Tests.ServiciosExternos
                     Assert.Equal("PENDIENTE", ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == envio.Referencia_tran).tran_strEstado);
             });
         }
+
+        [Fact]
+        public void ShopsMercadoPagoNotificationAnswerCarriesNoMerchantAccessToken()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("05", "mercadopago");
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                var envio = Autoregistro_Shop.NotificacionesMercadoPago(1, 1);
+                Assert.Equal("http://127.0.0.1:8090/mercadopago", envio.url);
+                Assert.NotEqual(new DataCommerceBll(1).getByGymBranchPaymentMethodMP(1, 1).transactionalKey, envio.acces_token);
+            });
+        }
+
+        [Fact]
+        public void MembersShopCourtesyWithTheAdviserLeftEmptyIsGranted()
+        {
+            Aparte.Correr(() =>
+            {
+                string id = NotificacionesTests.Cliente(out string correo);
+                int? plan;
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    var gimnasio = ctx.gim_gimnasio.Single(g => g.cdgimnasio == 1);
+                    plan = gimnasio.gim_codigo_plan_generacion_cortesias;
+                    gimnasio.gim_codigo_plan_generacion_cortesias = 1;
+                    ctx.SubmitChanges();
+                }
+                try
+                {
+                    Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                    Autoregistro_Shop.GuardarCortesiaAutoregistro("1", true, "1", "", "1", Datos(id, correo));
+                    using (var ctx = new AbstractEntityDataContext())
+                        Assert.Equal(1, ctx.gim_planes_usuario_especiales.Single(e => e.cdgimnasio == 1 && e.plusu_identifi_cliente == id).plusu_codigo_plan);
+                }
+                finally
+                {
+                    using (var ctx = new AbstractEntityDataContext())
+                    {
+                        ctx.gim_gimnasio.Single(g => g.cdgimnasio == 1).gim_codigo_plan_generacion_cortesias = plan;
+                        ctx.SubmitChanges();
+                    }
+                }
+            });
+        }
     }
 }
