@@ -29,5 +29,26 @@ namespace NorriVo.Tests.Core
             Assert.Equal(0, usuarios.validarUsuarioCliente(correo, new CryptoMD5().GetMD5("otra"), 1).Rows.Count);
             Assert.Equal(0, usuarios.validarUsuarioCliente(correo, clave, 2).Rows.Count);
         }
+
+        [Fact]
+        public void ActivateAccountLinkActivatesTheInactiveClientOfTheMail()
+        {
+            Aparte.Correr(() =>
+            {
+                string id = new Random().Next(60000000, 69999999).ToString();
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    ctx.gim_clientes.InsertOnSubmit(new gim_clientes { cdgimnasio = 1, cli_identifi = id, cli_nombres = "Ana", TypePersonID = 1, TaxSystemID = 1, cli_estado = false,
+                        cli_fecha_ingreso = DateTime.Now, bits_replica = "111111111111111111111111111111" });
+                    ctx.SubmitChanges();
+                }
+                // the link of the activation mail (EnvioMail): the identification encrypted, and the gym
+                string codc = new global::NorriVo.Core.MelleTiaControler.dEncriptaDesdencripta().Encripta(id);
+                var contexto = Aparte.Pedido("/Autoregistro/ActivarCuenta.aspx", "Id=1&codc=" + System.Web.HttpUtility.UrlEncode(codc));
+                var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Autoregistro.Autoregistro_ActivarCuenta>(contexto, "hdMensajeError", new System.Web.UI.WebControls.HiddenField());
+                Integraciones.Pagina.Pulsar(pagina, "lnkActivarCuenta_Click");
+                Assert.True(new ClientesBll().GetClienteByIdentificacionYGym(id, 1).cli_estado);
+            });
+        }
     }
 }
