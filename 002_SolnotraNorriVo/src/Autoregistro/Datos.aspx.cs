@@ -878,6 +878,7 @@ namespace Solnotra.NorriVo.Autoregistro
                 gim_BeneficiariosEmpresaCliente beneficiario = new gim_BeneficiariosEmpresaCliente();
 
                 ObjSession ObjSesion = new ObjSession();
+                ObjSesion = (ObjSession)Session["Plan_Seleccionado"];
 
                 beneficiario.cdgimnasio = cdgimnasio;
                 beneficiario.ben_dtmFechaRegistro = DateTime.Now;
