@@ -37,11 +37,11 @@ namespace Solnotra.NorriVo.Cliente.MiCuenta
                 Page.Form.DefaultButton = btnGuardar.UniqueID;
                 txt_Contraseña.Focus();
 
-                txt_Contraseña.Attributes.Add("value", txt_Contraseña.Text);
+                txt_Contraseña.Attributes.Remove("value");
 
-                txt_NuevaContraseña.Attributes.Add("value", txt_NuevaContraseña.Text);
+                txt_NuevaContraseña.Attributes.Remove("value");
 
-                txt_NuevaContraseñaConf.Attributes.Add("value", txt_NuevaContraseñaConf.Text);
+                txt_NuevaContraseñaConf.Attributes.Remove("value");
 
             }
             catch (Exception ex)
