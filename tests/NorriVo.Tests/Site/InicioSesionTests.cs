@@ -77,5 +77,24 @@ namespace NorriVo.Tests.Site
             Assert.Equal(new[] { "Pérez", "de la Cruz" }, f.dividirApellidos("Pérez de la Cruz"));
             Assert.Equal(new[] { "Gómez", "" }, f.dividirApellidos("Gómez"));
         }
+
+        [Fact]
+        public void StaffSignInOfAnEmployeeWithoutACentralUserGoesOnToTheLicenceCheck()
+        {
+            Aparte.Correr(() =>
+            {
+                // An employee of gym 1 (as the employees page saves one) whom the central platform has no user for.
+                string cedula = "6" + new Random().Next(10000000, 99999999);
+                using (var db = new NorriVo.Core.DAL.AbstractEntityDataContext(1))
+                {
+                    db.gim_empleados.InsertOnSubmit(new NorriVo.Core.DAL.gim_empleados { cdgimnasio = 1, emp_identifi = cedula, emp_nombre = "Recepción", emp_primer_apellido = "Prueba",
+                        emp_mail = "e" + cedula + "@example.com", emp_estado = true, emp_sucursal = 1, emp_modificado = 1, bits_replica = "" });
+                    db.SubmitChanges();
+                }
+                SesionEmpleado.Entrar(null, "/Empleado/Default.aspx?id=1");
+                var error = Assert.Throws<Exception>(() => new RegistrarSesion().registrarInicioSesion_Empleado(1, 1, cedula, ""));
+                Assert.StartsWith("No se encontró el pago de la licencia", error.Message);
+            });
+        }
     }
 }

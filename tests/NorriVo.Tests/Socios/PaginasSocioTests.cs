@@ -185,6 +185,53 @@ namespace NorriVo.Tests.Socios
                 Integraciones.Pagina.Pulsar(pagina, "lnkbtn_ComprarRenovar_Click");
                 return new[] { Texto(pagina, "lblMensaje"), Texto(pagina, "lbl_Estado"), alDia, contexto.Response.RedirectLocation };
             }
+
+            /// <summary>The debits page (Cliente/Amigos/Cliente_Materialize.aspx) of the member signed in, whose plan is paid by a card debit
+            /// (as the gateways' recurring payment saves it) and who has no bank debit: whether it shows Guardar and the enable-debit panel.</summary>
+            public bool[] DebitoConTarjeta()
+            {
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    ctx.PEL_CobrosRecurrentes.InsertOnSubmit(new PEL_CobrosRecurrentes { cdgimnasio = 1, cr_bitEstado = true, cr_dtmFechaSiguientePago = DateTime.Today.AddMonths(1),
+                        cr_dtmFechaUltimoReintento = DateTime.Today, cr_intIdPlan = Plan, cr_intIdSucursal = Sucursal, cr_PaymentGatewayId = 1, cr_strIdentificacion = Cliente, FK_strTokenUtilizado = "tk" + Cliente });
+                    ctx.SubmitChanges();
+                }
+                var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.Amigos.Cliente_Materialize>(EntrarSocio("/Cliente/Amigos/Cliente_Materialize.aspx?id=1"));
+                Controles(pagina);
+                Integraciones.Pagina.Pulsar(pagina, "Page_Load");
+                Func<string, bool> visible = n => ((System.Web.UI.Control)typeof(Solnotra.NorriVo.Cliente.Amigos.Cliente_Materialize)
+                    .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Visible;
+                return new[] { visible("btn_Guardar"), visible("div_ActivarRecurrencia") };
+            }
+
+            /// <summary>The member picks on the booking page (Cliente/CitaMedica/ReservarCita.aspx) a slot that starts in half an hour, with
+            /// the gym's booking limit (LimitAssingTime) at an hour: the page method's answer.</summary>
+            public bool CitaDentroDelLimite()
+            {
+                int? limite;
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    var config = ctx.tblConfiguracion.Single(c => c.cdgimnasio == 1);
+                    limite = config.LimitAssingTime;
+                    config.LimitAssingTime = 60;
+                    ctx.SubmitChanges();
+                }
+                try
+                {
+                    EntrarSocio("/Cliente/CitaMedica/ReservarCita.aspx?id=1");
+                    DateTime cita = DateTime.Now.AddMinutes(30);
+                    return Solnotra.NorriVo.Cliente.CitaMedica.Cliente_CitasMedicas_ReservarCita.AsignarSeleccionCalendario(cita.ToString("yyyy-MM-dd"), cita.ToString("HH:mm:ss"),
+                        cita.AddMinutes(30).ToString("HH:mm:ss"), cita.ToString("yyyy-MM-dd HH:mm:ss"));
+                }
+                finally
+                {
+                    using (var ctx = new AbstractEntityDataContext())
+                    {
+                        ctx.tblConfiguracion.Single(c => c.cdgimnasio == 1).LimitAssingTime = limite;
+                        ctx.SubmitChanges();
+                    }
+                }
+            }
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -252,6 +299,18 @@ namespace NorriVo.Tests.Socios
         public void MiCuentasCatchUpAndRenewalOpenThePaymentStepsWithTheMembersGym()
         {
             Assert.Equal(new[] { "", "EN MORA", "/Autoregistro/Pago.aspx?Tipo=PAD&id=1", "/Autoregistro/Registro.aspx?id=1" }, EnPagina(p => p.MiCuentaPonermeAlDiaYRenovar()));
+        }
+
+        [Fact]
+        public void DebitsPageOffersSaveToAMemberWhoseOnlyDebitIsByCard()
+        {
+            Assert.Equal(new[] { true, false }, EnPagina(p => p.DebitoConTarjeta()));
+        }
+
+        [Fact]
+        public void BookingPageRefusesASlotInsideTheGymsBookingLimit()
+        {
+            Assert.False(EnPagina(p => p.CitaDentroDelLimite()));
         }
     }
 }
