@@ -210,7 +210,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                         string codeR = "";
                                         codeR = dictionaryRespuestaRecurrente["result"]["code"];
 
-                                        if (codeR.Contains("000.200.100") || codeR.Contains("000.100.110") || codeR.Contains("000.100.112") || codeR.Contains("000.200.100") || codeR.Contains("000.000.000") || codeR.StartsWith("000.", StringComparison.Ordinal))
+                                        if (codeR.Contains("000.200.100") || codeR.Contains("000.100.110") || codeR.Contains("000.100.112") || codeR.Contains("000.200.100") || codeR.Contains("000.000.000"))
                                         {
                                             //Creacion del Debito automatico.
                                             int id_DebitoAutomatico = 0;
