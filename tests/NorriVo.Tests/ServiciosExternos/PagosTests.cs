@@ -333,5 +333,45 @@ namespace NorriVo.Tests.ServiciosExternos
                 }
             });
         }
+
+        [Fact]
+        public void MembersWompiPaymentOfAPriceWithThreeDecimalsAsksWompiForItsAmountInCents()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("06", "wompi");
+                string id = NotificacionesTests.Cliente(out string correo);
+                Func<double?, double?> precio = valor =>
+                {
+                    using (var ctx = new AbstractEntityDataContext())
+                    {
+                        var p = ctx.gim_planes_sucursal.Single(x => x.cdgimnasio == 1 && x.plansuc_intpkPlan == 1 && x.plansuc_intpkSucursal == 1);
+                        double? antes = p.plansuc_floValor;
+                        p.plansuc_floValor = valor;
+                        ctx.SubmitChanges();
+                        return antes;
+                    }
+                };
+                double? anterior = precio(100000.125);
+                try
+                {
+                    Aparte.Pedido("/Autoregistro/Cliente_WompiRecurrente.aspx", "id=1");
+                    var envio = Cliente_WompiRecurrente.RealizarPagoWompi(Datos(id, correo), true, "acept-1");
+                    Assert.Equal(Math.Round(envio.datosPago.totalValue * 100, MidpointRounding.AwayFromZero).ToString("0"), envio.total);
+                }
+                finally { precio(anterior); }
+            });
+        }
+
+        [Fact]
+        public void MercadoPagoDataThePaymentPageGetsLeaveOutTheMerchantsAccessToken()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("05", "mercadopago");
+                Aparte.Pedido("/Autoregistro/Cliente_WompiRecurrente.aspx", "id=1");
+                Assert.True(string.IsNullOrEmpty(Cliente_WompiRecurrente.NotificacionesMercadoPago(1, 1).acces_token));
+            });
+        }
     }
 }
