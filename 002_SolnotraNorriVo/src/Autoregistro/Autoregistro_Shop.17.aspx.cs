@@ -63,7 +63,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     if (responseCode != "")
                     {
                         if (responseCode.Contains("000.200.100") || responseCode.Contains("000.100.110") || responseCode.Contains("000.100.112") || responseCode.Contains("000.200.100")
-                            || responseCode.Contains("000.000.000") || responseCode.StartsWith("000.", StringComparison.Ordinal))
+                            || responseCode.Contains("000.000.000"))
                         {
                             if (result.ContainsKey("id"))
                             {
@@ -275,7 +275,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                         var RespCode = "";
                                         RespCode = payment["result"]["code"];
                                         if (RespCode.Contains("000.200.100") || RespCode.Contains("000.100.110") || RespCode.Contains("000.100.112")
-                                            || RespCode.Contains("000.200.100") || RespCode.Contains("000.000.000") || RespCode.StartsWith("000.", StringComparison.Ordinal))
+                                            || RespCode.Contains("000.200.100") || RespCode.Contains("000.000.000"))
                                         {
                                             int IdDebitAutomatic = 0;
                                             //Creacion de Debito automatico con Datafast
