@@ -450,7 +450,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.DataFast
                                 string selectedData = data["result"]["code"];
 
                                 if (selectedData == "000.200.100" || selectedData == "000.100.110" || selectedData == "000.100.112"
-                                        || selectedData == "000.000.000" || selectedData.StartsWith("000.", StringComparison.Ordinal))
+                                        || selectedData == "000.000.000")
                                 {
                                     //El cobro fue aprobado
                                     aprobado = true;
