@@ -386,7 +386,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                             }
 
                                             string TotalValor = "";
-                                            TotalValor = Convert.ToDouble(objDatosPago.totalValue).ToString();
+                                            TotalValor = Math.Round(Convert.ToDouble(objDatosPago.totalValue), 2, MidpointRounding.AwayFromZero).ToString();
                                             if (TotalValor.Trim().Contains(","))
                                             {
                                                 String[] cents = TotalValor.Split(',');
@@ -528,7 +528,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                             }
 
                                             string TotalValor = "";
-                                            TotalValor = Convert.ToDouble(objDatosPago.totalValue).ToString();
+                                            TotalValor = Math.Round(Convert.ToDouble(objDatosPago.totalValue), 2, MidpointRounding.AwayFromZero).ToString();
                                             if (TotalValor.Trim().Contains(","))
                                             {
                                                 String[] cents = TotalValor.Split(',');
@@ -664,7 +664,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                             }
 
                                             string TotalValor = "";
-                                            TotalValor = Convert.ToDouble(objDatosPago.totalValue).ToString();
+                                            TotalValor = Math.Round(Convert.ToDouble(objDatosPago.totalValue), 2, MidpointRounding.AwayFromZero).ToString();
                                             if (TotalValor.Trim().Contains(","))
                                             {
                                                 String[] cents = TotalValor.Split(',');
@@ -986,7 +986,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                             }
 
                                             string TotalValor = "";
-                                            TotalValor = Convert.ToDouble(objDatosPago.totalValue).ToString();
+                                            TotalValor = Math.Round(Convert.ToDouble(objDatosPago.totalValue), 2, MidpointRounding.AwayFromZero).ToString();
                                             if (TotalValor.Trim().Contains(","))
                                             {
                                                 String[] cents = TotalValor.Split(',');
@@ -1123,7 +1123,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                             }
 
                                             string TotalValor = "";
-                                            TotalValor = Convert.ToDouble(objDatosPago.totalValue).ToString();
+                                            TotalValor = Math.Round(Convert.ToDouble(objDatosPago.totalValue), 2, MidpointRounding.AwayFromZero).ToString();
                                             if (TotalValor.Trim().Contains(","))
                                             {
                                                 String[] cents = TotalValor.Split(',');
@@ -1254,7 +1254,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                             }
 
                                             string TotalValor = "";
-                                            TotalValor = Convert.ToDouble(objDatosPago.totalValue).ToString();
+                                            TotalValor = Math.Round(Convert.ToDouble(objDatosPago.totalValue), 2, MidpointRounding.AwayFromZero).ToString();
                                             if (TotalValor.Trim().Contains(","))
                                             {
                                                 String[] cents = TotalValor.Split(',');
