@@ -477,7 +477,7 @@ namespace Solnotra.NorriVo.Autoregistro
             transaccionNow = objPELbll.GetTransactionByReferencia(referenceCollect, cdgimnasio);
             transaccionDetalle = objPELbll.GetTransactionDetalleByReferencia(referenceCollect, cdgimnasio);
 
-            if (transaccionNow.strTransaccionProcesada == null || transaccionNow.strTransaccionProcesada.ToString().ToUpper() != "EN PROCESO")
+            if (transaccionNow.strTransaccionProcesada == null || (transaccionNow.strTransaccionProcesada.ToString().ToUpper() != "EN PROCESO" && transaccionNow.strTransaccionProcesada.ToString().ToUpper() != "FACTURA GENERADA"))
             {
                 transaccionNow.strTransaccionProcesada = "EN PROCESO";
                 objPELbll.updateTransaction(transaccionNow);
@@ -497,7 +497,7 @@ namespace Solnotra.NorriVo.Autoregistro
             }
             else
             {
-                if (transaccionNow.strTransaccionProcesada == null || transaccionNow.strTransaccionProcesada.ToString().ToUpper() != "EN PROCESO")
+                if (transaccionNow.strTransaccionProcesada == null || (transaccionNow.strTransaccionProcesada.ToString().ToUpper() != "EN PROCESO" && transaccionNow.strTransaccionProcesada.ToString().ToUpper() != "FACTURA GENERADA"))
                 {
                     transaccionNow.strTransaccionProcesada = "EN PROCESO";
                     objPELbll.updateTransaction(transaccionNow);
