@@ -602,9 +602,9 @@ namespace Solnotra.NorriVo.Autoregistro
             transactionDetail = transactionBll.GetTransactionDetalleByReferencia(referenceCollect, cdgimnasio);
             // The "EN PROCESO" mark works as a lock: a second call for the same reference while
             // the first is still running finds it set and throws instead of issuing a second
-            // invoice. If the value is null or anything else, including "FACTURA GENERADA", it is
-            // not blocked here.
-            if (transaction.strTransaccionProcesada == null || transaction.strTransaccionProcesada.ToString().ToUpper() != "EN PROCESO")
+            // invoice. "FACTURA GENERADA" is refused the same way, so an invoiced reference is
+            // not invoiced again.
+            if (transaction.strTransaccionProcesada == null || (transaction.strTransaccionProcesada.ToString().ToUpper() != "EN PROCESO" && transaction.strTransaccionProcesada.ToString().ToUpper() != "FACTURA GENERADA"))
             {
                 // The status is saved before the invoice is generated so that a concurrent request
                 // sees it. If invoice generation throws, the transaction stays "EN PROCESO" and
