@@ -180,7 +180,8 @@ namespace Solnotra.NorriVo.Autoregistro
         /// pre-opening branch), enables the client, logs the payment with the invoice number and
         /// records the promotional code. A rejected or failed payment marks the transaction used,
         /// emails the client and deactivates the debit account. A pending payment changes nothing.
-        /// A request status other than APPROVED also deactivates the debit account as FAILED.
+        /// A request status other than APPROVED or PENDING also deactivates the debit account as
+        /// FAILED.
         /// </summary>
         private static eRespPago processPay(TransactionInformationPlaceToPay tICollect, string reference, int cdgimnasio, string dateInit, bool renueve, bool debitAccount)
         {
@@ -313,7 +314,10 @@ namespace Solnotra.NorriVo.Autoregistro
                     eRespPago = getAnswerPay(tICollect, tran, tranDet, cli, renueve);
                     break;
                 default:
-                    updateDebitAccount(cli.cli_identifi, cdgimnasio, "FAILED");
+                    if (tICollect.status.status != "PENDING")
+                    {
+                        updateDebitAccount(cli.cli_identifi, cdgimnasio, "FAILED");
+                    }
                     eRespPago = getAnswerPetition(tICollect.status.status, tran, tranDet, cli, renueve);
                     break;
             }
