@@ -285,6 +285,10 @@ namespace Solnotra.NorriVo.Autoregistro
                             parametros.customParameters_SHOPPER_VAL_BASE0 = "0";
                             parametros.customParameters_SHOPPER_VAL_BASEIMP = "0";
                             parametros.customParameters_SHOPPER_VAL_IVA = "0";
+                            if (dataCommerce == null)
+                            {
+                                throw new Exception("No existen datos de comercio para este método de pago");
+                            }
                             parametros.customParameters_SHOPPER_MID = dataCommerce.identifier;
                             parametros.customParameters_SHOPPER_TID = dataCommerce.transactionalKey;
                             parametros.customParameters_SHOPPER_ECI = "0103910";
@@ -561,6 +565,10 @@ namespace Solnotra.NorriVo.Autoregistro
                             parametros.customParameters_SHOPPER_VAL_BASE0 = "0";
                             parametros.customParameters_SHOPPER_VAL_BASEIMP = "0";
                             parametros.customParameters_SHOPPER_VAL_IVA = "0";
+                            if (dataCommerce == null)
+                            {
+                                throw new Exception("No existen datos de comercio para este método de pago");
+                            }
                             parametros.customParameters_SHOPPER_MID = dataCommerce.identifier;
                             parametros.customParameters_SHOPPER_TID = dataCommerce.transactionalKey;
                             parametros.customParameters_SHOPPER_ECI = "0103910";
