@@ -347,7 +347,7 @@ namespace Solnotra.NorriVo.Autoregistro {
                             }
 
                         trans.tran_strEstado = "APROBADA";
-                        trans.tran_intTransactionId = Convert.ToInt32(entidad.issuer_id);
+                        trans.tran_intTransactionId = Convert.ToInt32(payment.Id);
                         trans.tran_strAutorizacion_CUS = "";
                         trans.ReferenceCollcet = "";
                         trans.CodigoPasarela = "05";
