@@ -52,10 +52,11 @@ namespace Solnotra.NorriVo.Autoregistro
             }
 
             // This is an exact, case-sensitive comparison with the value this method writes, and
-            // only APROBADA is refused. A transaction stored as RECHAZADA can come through again
-            // and be overwritten by a later gateway result, so the same reference can be paid
-            // again after a decline.
-            if (trans.tran_strEstado == "APROBADA")
+            // only APROBADA with tran_bitUsada true is refused. An APROBADA transaction whose
+            // invoice or following save failed can be settled again, and one stored as RECHAZADA
+            // can come through again and be overwritten by a later gateway result, so the same
+            // reference can be paid again after a decline.
+            if (trans.tran_strEstado == "APROBADA" && trans.tran_bitUsada)
             {
                 throw new Exception("Esta transacción ya se encuentra utilizada");
             }
@@ -110,15 +111,15 @@ namespace Solnotra.NorriVo.Autoregistro
 
                     // Approval is written in two saves around the invoice. The first save stores
                     // APROBADA with tran_bitUsada still false. Only after the invoice exists is
-                    // tran_bitUsada set true and saved again. Once this first save succeeds, the
-                    // check at the top refuses any further call for this reference, even if the
-                    // invoice, the second save or the member update below then throws.
+                    // tran_bitUsada set true and saved again. Until that second save, the check at
+                    // the top lets a further call for this reference through; an invoice that
+                    // already exists for it is not issued again.
                     if (transBll.updateTransaction(trans))
                     {
                         // The gateway reference is passed here. After validarReferenciaWompi it is
                         // known to equal referencia, so the invoice is issued for the stored
                         // transaction.
-                        if (generateInvoice(nequi.data.reference, cdgimnasio))
+                        if (new DetalleFacturaBll().GetNumeroFactbyComprobante(trans.tran_strReferencia) != null || generateInvoice(nequi.data.reference, cdgimnasio))
                         {
                             trans.tran_bitUsada = true;
                             // tran_bitUsada true records that the invoice was issued for this
@@ -218,8 +219,8 @@ namespace Solnotra.NorriVo.Autoregistro
                 else
                 {
                     // Any status that is neither APPROVED nor DECLINED is saved as RECHAZADA in
-                    // the same way. Because only APROBADA is refused at the top, a later call for
-                    // this reference can still turn it into an approval.
+                    // the same way. Because only a used APROBADA is refused at the top, a later
+                    // call for this reference can still turn it into an approval.
                     trans.tran_strEstado = "RECHAZADA";
                     trans.tran_intTransactionId = 1;
                     trans.tran_strAutorizacion_CUS = nequi.data.id;
@@ -283,7 +284,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
                     if (transBll.updateTransaction(trans))
                     {
-                        if (generateInvoice(Wom.data.reference, cdgimnasio))
+                        if (new DetalleFacturaBll().GetNumeroFactbyComprobante(trans.tran_strReferencia) != null || generateInvoice(Wom.data.reference, cdgimnasio))
                         {
                             trans.tran_bitUsada = true;
                             if (transBll.updateTransaction(trans))
@@ -465,7 +466,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
                     if (transBll.updateTransaction(trans))
                     {
-                        if (generateInvoice(paga.data.reference, cdgimnasio))
+                        if (new DetalleFacturaBll().GetNumeroFactbyComprobante(trans.tran_strReferencia) != null || generateInvoice(paga.data.reference, cdgimnasio))
                         {
                             trans.tran_bitUsada = true;
                             if (transBll.updateTransaction(trans))
@@ -648,7 +649,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     {
                         // Same approval sequence as the other methods. The invoice result is only
                         // held in a local before the test.
-                        Boolean facturaOk = generateInvoice(pse.data.reference, cdgimnasio);
+                        Boolean facturaOk = new DetalleFacturaBll().GetNumeroFactbyComprobante(trans.tran_strReferencia) != null || generateInvoice(pse.data.reference, cdgimnasio);
                         if (facturaOk == true)
                         {
                             trans.tran_bitUsada = true;
@@ -829,7 +830,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
                     if (transBll.updateTransaction(trans))
                     {
-                        if (generateInvoice(tarBank.data.reference, cdgimnasio))
+                        if (new DetalleFacturaBll().GetNumeroFactbyComprobante(trans.tran_strReferencia) != null || generateInvoice(tarBank.data.reference, cdgimnasio))
                         {
                             trans.tran_bitUsada = true;
                             if (transBll.updateTransaction(trans))
