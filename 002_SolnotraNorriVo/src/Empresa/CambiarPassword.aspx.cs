@@ -35,9 +35,9 @@ namespace Solnotra.NorriVo.Empresa
                 Page.Form.DefaultButton = this.btnGuardar.UniqueID;
                 txt_Contraseña.Focus();
 
-                txt_Contraseña.Attributes.Add("value", txt_Contraseña.Text);
-                txt_NuevaContraseña.Attributes.Add("value", txt_NuevaContraseña.Text);
-                txt_NuevaContraseñaConf.Attributes.Add("value", txt_NuevaContraseñaConf.Text);
+                txt_Contraseña.Attributes.Remove("value");
+                txt_NuevaContraseña.Attributes.Remove("value");
+                txt_NuevaContraseñaConf.Attributes.Remove("value");
 
                 if (!IsPostBack)
                 {
