@@ -50,8 +50,8 @@ namespace Solnotra.NorriVo.Empresa
                     return;
                 }
 
-                txt_NuevaContraseña.Attributes.Add("value", txt_NuevaContraseña.Text);
-                txt_NuevaContraseñaConf.Attributes.Add("value", txt_NuevaContraseñaConf.Text);
+                txt_NuevaContraseña.Attributes.Remove("value");
+                txt_NuevaContraseñaConf.Attributes.Remove("value");
 
                 if (!IsPostBack)
                 {
