@@ -15,13 +15,13 @@
 <asp:Button ID="btn_ActivarRecurrencia" Text="Activar recurrencia" runat="server" OnClick="btn_ActivarRecurrencia_Click"></asp:Button>
 <div id="div_Cuerpo" runat="server"></div>
 <asp:Label ID="lbl_MisComprasRecurrentes" runat="server"></asp:Label>
-<asp:GridView ID="grv_PagosRecurrentes" runat="server" OnRowDataBound="grv_PagosRecurrentes_RowDataBound" OnRowDeleting="grv_PagosRecurrentes_RowDeleting"></asp:GridView>
+<asp:GridView ID="grv_PagosRecurrentes" runat="server" DataKeyNames="FK_strTokenUtilizado,cr_intIdPlan,cr_intIdSucursal" OnRowDataBound="grv_PagosRecurrentes_RowDataBound" OnRowDeleting="grv_PagosRecurrentes_RowDeleting"><Columns><asp:TemplateField HeaderText="Tarjeta"><ItemTemplate><asp:DropDownList ID="ddl_Tokens" runat="server"></asp:DropDownList></ItemTemplate></asp:TemplateField><asp:CommandField ShowDeleteButton="true" DeleteText="Cancelar" /></Columns></asp:GridView>
 <asp:Label ID="Label2" runat="server"></asp:Label>
 <asp:LinkButton ID="btnAquiDebito" Text="Aquí" runat="server" OnClick="btnAquiDebito_Click"></asp:LinkButton>
-<asp:GridView ID="grv_PagosRecurrentesDebito" runat="server"></asp:GridView>
+<asp:GridView ID="grv_PagosRecurrentesDebito" runat="server" DataKeyNames="crd_intPlan,crd_intSucursal" OnRowDeleting="grv_PagosRecurrentesdebito_RowDeleting"><Columns><asp:CommandField ShowDeleteButton="true" DeleteText="Cancelar" /></Columns></asp:GridView>
 <asp:Label ID="lbl_MisMediosDePago" runat="server"></asp:Label>
-<asp:LinkButton ID="lblaqui" Text="aquí" runat="server"></asp:LinkButton>
-<asp:GridView ID="grv_MediosDePago" runat="server" OnRowDeleting="grv_MediosDePago_RowDeleting"></asp:GridView>
-<asp:LinkButton ID="btn_Volver" Text="Volver" runat="server"></asp:LinkButton>
-<asp:LinkButton ID="btn_Guardar" Text="Guardar" runat="server"></asp:LinkButton>
+<asp:LinkButton ID="lblaqui" Text="aquí" runat="server" OnClick="btnAqui_Click"></asp:LinkButton>
+<asp:GridView ID="grv_MediosDePago" runat="server" DataKeyNames="tk_TokenId" OnRowDeleting="grv_MediosDePago_RowDeleting"><Columns><asp:CommandField ShowDeleteButton="true" DeleteText="Eliminar" /></Columns></asp:GridView>
+<asp:LinkButton ID="btn_Volver" Text="Volver" runat="server" OnClick="btnCancelar_Click"></asp:LinkButton>
+<asp:LinkButton ID="btn_Guardar" Text="Guardar" runat="server" OnClick="btnGuardar_Click"></asp:LinkButton>
 </asp:Content>
