@@ -497,28 +497,7 @@ namespace Solnotra.NorriVo.Autoregistro
             }
             else
             {
-                if (transaccionNow.strTransaccionProcesada == null || (transaccionNow.strTransaccionProcesada.ToString().ToUpper() != "EN PROCESO" && transaccionNow.strTransaccionProcesada.ToString().ToUpper() != "FACTURA GENERADA"))
-                {
-                    transaccionNow.strTransaccionProcesada = "EN PROCESO";
-                    objPELbll.updateTransaction(transaccionNow);
-                    if (generarFactura(transaccionNow, transaccionDetalle))
-                    {
-                        PEL_TransaccionesBll objPELbll2 = new PEL_TransaccionesBll(cdgimnasio);
-                        PEL_Transaccion transaccionUp = new PEL_Transaccion();
-                        transaccionUp = objPELbll2.Get(referenceCollect, cdgimnasio);
-                        transaccionUp.strTransaccionProcesada = "FACTURA GENERADA";
-                        objPELbll2.updateTransaction(transaccionUp);
-                        return true;
-                    }
-                    else
-                    {
-                        throw new Exception("Su pago fue aprobado pero ocurrio un error al generra la factura");
-                    }
-                }
-                else
-                {
-                    throw new Exception("Se encontro que la trasaccion: " + transaccionNow.tran_strReferencia + " ya se encuentra en proceso por favor espera un aproximado de 15 minutos mientras la pasarela termina el proceso");
-                }
+                throw new Exception("Se encontro que la trasaccion: " + transaccionNow.tran_strReferencia + " ya se encuentra en proceso por favor espera un aproximado de 15 minutos mientras la pasarela termina el proceso");
             }
         }
 
