@@ -857,6 +857,12 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
         }
         #endregion
 
+        private static bool CitaDelCliente(int idcita, ObjSession objSession)
+        {
+            DataTable dtCita = new ConsultaBll(objSession.cdgimnasio).ConsultarInfoPaciente(idcita, objSession.cdgimnasio);
+            return dtCita.Rows.Count > 0 && dtCita.Rows[0]["Identificacion"].ToString() == objSession.IdentificacionUsuario;
+        }
+
         #region Cargar Datos Paciente
         [WebMethod]
         public static Paciente CargarDatosPaciente(string idcita)
@@ -869,6 +875,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             {
                 int mID = int.Parse(idcita);
                 p = CargarPaciente(mID, objSession.cdgimnasio);
+                if (p.Identificacion != null && p.Identificacion != objSession.IdentificacionUsuario) return null;
             }
             return p;
         }
@@ -896,6 +903,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             if (idcita != "")
             {
                 int mID = int.Parse(idcita);
+                if (!CitaDelCliente(mID, objSession)) return null;
                 return CargarAntecedentesPersonales(objSession.cdgimnasio, mID);
             }
             else
@@ -914,6 +922,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             if (idcita != "")
             {
                 int mID = int.Parse(idcita);
+                if (!CitaDelCliente(mID, objSession)) return null;
                 return CargarAntecedentesFamiliares(objSession.cdgimnasio, mID);
             }
             else
@@ -932,6 +941,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             if (idcita != "")
             {
                 int mID = int.Parse(idcita);
+                if (!CitaDelCliente(mID, objSession)) return null;
                 return CargarAntecedentesDeportivos(objSession.cdgimnasio, mID);
             }
             else
@@ -950,6 +960,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             if (idcita != "")
             {
                 int mID = int.Parse(idcita);
+                if (!CitaDelCliente(mID, objSession)) return null;
                 return CargarAntecedentesOcupacionales(objSession.cdgimnasio, mID);
             }
             else
@@ -968,6 +979,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             if (idcita != "")
             {
                 int mID = int.Parse(idcita);
+                if (!CitaDelCliente(mID, objSession)) return null;
                 return CargarPliegue(objSession.cdgimnasio, mID);
             }
             else
@@ -986,6 +998,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             if (idcita != "")
             {
                 int mID = int.Parse(idcita);
+                if (!CitaDelCliente(mID, objSession)) return null;
                 return CargarPerimetro(objSession.cdgimnasio, mID);
             }
             else
@@ -1004,6 +1017,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             if (idcita != "")
             {
                 int mID = int.Parse(idcita);
+                if (!CitaDelCliente(mID, objSession)) return null;
                 return CargarSignosVitales(objSession.cdgimnasio, mID);
             }
             else
@@ -1023,6 +1037,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             if (idcita != "")
             {
                 int mID = int.Parse(idcita);
+                if (!CitaDelCliente(mID, objSession)) return null;
                 return CargarRiesgosEspalda(objSession.cdgimnasio, mID);
             }
             else
@@ -1041,6 +1056,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             if (idcita != "")
             {
                 int mID = int.Parse(idcita);
+                if (!CitaDelCliente(mID, objSession)) return null;
                 return CargarRiesgosCaderaInferior(objSession.cdgimnasio, mID);
             }
             else
@@ -1059,6 +1075,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             if (idcita != "")
             {
                 int mID = int.Parse(idcita);
+                if (!CitaDelCliente(mID, objSession)) return null;
                 return CargarRiesgosCaderaSuperior(objSession.cdgimnasio, mID);
             }
             else
@@ -1094,6 +1111,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             if (idcita != "")
             {
                 int mID = int.Parse(idcita);
+                if (!CitaDelCliente(mID, objSession)) return null;
                 return CargarEvaluacionSistema(objSession.cdgimnasio, mID);
             }
             else
@@ -1112,6 +1130,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             if (idcita != "")
             {
                 int mID = int.Parse(idcita);
+                if (!CitaDelCliente(mID, objSession)) return null;
                 return CargarEjerciciosContraindicados(objSession.cdgimnasio, mID);
             }
             else
@@ -1130,6 +1149,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             if (idcita != "")
             {
                 int mID = int.Parse(idcita);
+                if (!CitaDelCliente(mID, objSession)) return null;
                 return CargarEjerciciosRecomendados(objSession.cdgimnasio, mID);
             }
             else
@@ -1148,6 +1168,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             if (idcita != "")
             {
                 int mID = int.Parse(idcita);
+                if (!CitaDelCliente(mID, objSession)) return null;
                 return CargarDiagnosticosFisio(objSession.cdgimnasio, mID);
             }
             else
@@ -1226,6 +1247,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             ObjSession objSession = new ObjSession();
             objSession = (ObjSession)HttpContext.Current.Session["Cliente"];
             if (objSession == null) return null;
+            if (!CitaDelCliente(Convert.ToInt32(idcita), objSession)) return null;
             return CargarFlexibilidad(Convert.ToInt32(idcita));
         }
         #endregion
@@ -1237,6 +1259,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             ObjSession objSession = new ObjSession();
             objSession = (ObjSession)HttpContext.Current.Session["Cliente"];
             if (objSession == null) return null;
+            if (!CitaDelCliente(Convert.ToInt32(idcita), objSession)) return null;
             return CargarSomatotipo(Convert.ToInt32(idcita));
         }
         #endregion
@@ -1248,6 +1271,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             ObjSession objSession = new ObjSession();
             objSession = (ObjSession)HttpContext.Current.Session["Cliente"];
             if (objSession == null) return null;
+            if (!CitaDelCliente(Convert.ToInt32(idcita), objSession)) return null;
             return CargarArticulacion(Convert.ToInt32(idcita));
         }
         #endregion
@@ -1259,6 +1283,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             ObjSession objSession = new ObjSession();
             objSession = (ObjSession)HttpContext.Current.Session["Cliente"];
             if (objSession == null) return null;
+            if (!CitaDelCliente(Convert.ToInt32(idcita), objSession)) return null;
             return CargarPostura(Convert.ToInt32(idcita));
         }
         #endregion
@@ -1271,6 +1296,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             ObjSession objSession = new ObjSession();
             objSession = (ObjSession)HttpContext.Current.Session["Cliente"];
             if (objSession == null) return null;
+            if (!CitaDelCliente(Convert.ToInt32(idcita), objSession)) return null;
             return CargarAdams(Convert.ToInt32(idcita));
         }
 #endregion
@@ -1284,6 +1310,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
                 ObjSession objSession = new ObjSession();
                 objSession = (ObjSession)HttpContext.Current.Session["Cliente"];
                 if (objSession == null) return null;
+                if (!CitaDelCliente(Convert.ToInt32(idCita), objSession)) return null;
                 MovimientoMedicamentoBll mmb = new MovimientoMedicamentoBll(objSession.cdgimnasio);
                 DataTable dtlMedicamentos = new DataTable();
                 List<DatosConsumoMedicamentos> lstConsumoMedicamentos = new List<DatosConsumoMedicamentos>();
@@ -1313,6 +1340,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
                 ObjSession objSession = new ObjSession();
                 objSession = (ObjSession)HttpContext.Current.Session["Cliente"];
                 if (objSession == null) return null;
+                if (!CitaDelCliente(Convert.ToInt32(idCita), objSession)) return null;
                 MovimientoComplementosNutriBll mmb = new MovimientoComplementosNutriBll(objSession.cdgimnasio);
                 DataTable dtlComplementos = new DataTable();
                 List<DatosConsumoComplementos> lstConsumoComplementos = new List<DatosConsumoComplementos>();
@@ -1341,6 +1369,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
                 ObjSession objSession = new ObjSession();
                 objSession = (ObjSession)HttpContext.Current.Session["Cliente"];
                 if (objSession == null) return null;
+                if (!CitaDelCliente(Convert.ToInt32(idCita), objSession)) return null;
                 MovimientoHoraAlimentacionBll mmb = new MovimientoHoraAlimentacionBll(objSession.cdgimnasio);
                 DataTable dtlAlimentos = new DataTable();
                 List<DatosConsumoAlimento> lstConsumoAlimentos = new List<DatosConsumoAlimento>();
