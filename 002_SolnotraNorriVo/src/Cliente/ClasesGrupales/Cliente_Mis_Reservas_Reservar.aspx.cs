@@ -46,13 +46,13 @@ namespace Solnotra.NorriVo.Cliente.ClasesGrupales
                 listasuc = sucbll.listaSucursalesByGymAct(session.cdgimnasio);
 
                 // Value 0 is the "nothing chosen" entry that the client-side script is expected to
-                // treat as no branch. The option values and names are concatenated into markup
-                // unescaped, so a branch name containing a quote or angle bracket alters the HTML.
+                // treat as no branch. The branch names are HTML-encoded before being concatenated
+                // into the option markup.
                 ListSucursal = "<option value='0' selected='selected'>Seleccione</option>";
 
                 foreach (gim_sucursales g in listasuc)
                 {
-                    ListSucursal = ListSucursal + "<option value='" + g.suc_intpkIdentificacion + "'>" + g.suc_strNombre + "</option>";
+                    ListSucursal = ListSucursal + "<option value='" + HttpUtility.HtmlEncode(Convert.ToString(g.suc_intpkIdentificacion)) + "'>" + HttpUtility.HtmlEncode(g.suc_strNombre) + "</option>";
                 }
             }
             catch (Exception ex)
@@ -182,7 +182,10 @@ namespace Solnotra.NorriVo.Cliente.ClasesGrupales
         {
             ObjSession session = new ObjSession();
             session = (ObjSession)HttpContext.Current.Session["Cliente"];
-           
+            if (session == null)
+            {
+                return;
+            }
 
 
             ClasesBll cllogic = new ClasesBll();
