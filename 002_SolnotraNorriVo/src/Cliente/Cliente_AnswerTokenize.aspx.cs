@@ -537,7 +537,7 @@ namespace Solnotra.NorriVo.Cliente
                 string validUntil = "";
                 string token = "";
                 string franchiseName = "";
-                string installments = "";
+                string installments = "0";
 
 
                 #region Guardar Token
@@ -603,6 +603,10 @@ namespace Solnotra.NorriVo.Cliente
                     LogProvider.Insert(LogProvidermodel);
 
 
+                }
+                else
+                {
+                    return false;
                 }
 
 
