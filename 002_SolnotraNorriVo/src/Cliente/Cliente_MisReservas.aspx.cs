@@ -28,7 +28,7 @@ namespace Solnotra.NorriVo.Cliente
         {
             if (Session["Cliente"] == null)
             {
-                Response.Redirect(ResolveUrl("~/Default.aspx"), false);
+                Response.Redirect(ResolveUrl("~/Default.aspx"), true);
             }
             else if (!IsPostBack)
             {
