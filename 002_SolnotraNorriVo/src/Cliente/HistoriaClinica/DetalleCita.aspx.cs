@@ -413,9 +413,8 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
         }
 
         /// <summary>
-        /// Reads the member's most recent physical exam by identification, not by appointment. The
-        /// fields are read from the returned object without a null check, so the call throws if no
-        /// exam is found.
+        /// Reads the member's most recent physical exam by identification, not by appointment. If no
+        /// exam is found, an empty result is returned.
         /// </summary>
         public static UltimoExamen CargarUltimoExamenFisico(int cdgimnasio, string identificacion)
         {
@@ -424,6 +423,8 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
 
             examen = objMaeG.consultarUltimoExamenFisico(cdgimnasio, identificacion);
             UltimoExamen ultimo = new UltimoExamen();
+            if (examen == null)
+                return ultimo;
 
             ultimo.AHAExamenFisico = examen.strAHA;
             ultimo.EstaturaExamenFisico = examen.strTalla;
