@@ -133,7 +133,14 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
                 {
                     ClientesBll cliente = new ClientesBll();
                     cliente.UpdateAltoRiesgoCliente(identificacion, cdgimnasio, tieneAlerta);
-                    enviarCorreoAltoRiesgo(cdgimnasio, identificacion, idsucursal);
+                    try
+                    {
+                        enviarCorreoAltoRiesgo(cdgimnasio, identificacion, idsucursal);
+                    }
+                    catch (Exception ex)
+                    {
+                        System.Diagnostics.Trace.TraceError(ex.ToString());
+                    }
                 }
 
                 return exito;
