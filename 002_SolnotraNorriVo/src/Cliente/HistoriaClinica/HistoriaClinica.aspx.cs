@@ -30,7 +30,7 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
                     string param = "";
 
                     if (Request.QueryString["id"] != null)
-                        param = "?id=" + Request.QueryString["idgim"].ToString();
+                        param = "?id=" + Request.QueryString["id"].ToString();
 
                     Response.Redirect(this.ResolveUrl("~/Cliente/Principal/IniciaSession.aspx" + param), true);
                 }
