@@ -141,9 +141,12 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
             ddlSecure = mpBll.GetMPByGym(idGym);
 
 
-            EKeyValue noneSecure = ddlSecure.Find(mp => mp.value.ToUpper() == "NINGUNA" || mp.value.ToUpper() == "NINGUNO");
-            ddlSecure.Remove(noneSecure);
-            ddlSecure.Insert(0, noneSecure);
+            EKeyValue noneSecure = ddlSecure != null ? ddlSecure.Find(mp => mp.value.ToUpper() == "NINGUNA" || mp.value.ToUpper() == "NINGUNO") : null;
+            if (noneSecure != null)
+            {
+                ddlSecure.Remove(noneSecure);
+                ddlSecure.Insert(0, noneSecure);
+            }
 
 
             if (ddlSecure == null || ddlSecure.Count == 0)
@@ -313,9 +316,9 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
         public static string SaveSurvey(string idEPS, string idMP, string list, int idGym, int idBranch, string idClient, int HowKnew, string ContactName, string ContactPhone, bool FirstTime, string Obj, bool AdditionalData, bool Objectives)
         {
 
-            if (idBranch == 0 && sucursal != 0)
+            if (idBranch == 0)
             {
-                idBranch = sucursal;
+                idBranch = GetClientBranch(idGym, idClient);
             }
 
             if (idEPS == "undefined" || idEPS == "0")
@@ -537,6 +540,22 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
 
         static int sucursal = 0;
 
+        private static int GetClientBranch(int idGym, string idClient)
+        {
+            gim_planes_usuario oPlan = new PlanesUsuarioBll().GetPlanActualDelCliente(idClient, idGym);
+            if (oPlan != null)
+            {
+                return oPlan.plusu_sucursal;
+            }
+            gim_planes_usuario_especiales oPlanEsp = new PlanesUsuarioEspecialBll(idGym).GetPlanActualDelCliente(idClient, idGym);
+            if (oPlanEsp != null)
+            {
+                return oPlanEsp.plusu_sucursal;
+            }
+            var preFactura = new PreInvoiceBLL(idGym).GetPreInvoice(idGym, idClient);
+            return preFactura != null ? preFactura.branchId : 0;
+        }
+
         private static bool ValidateData(string idEPS, string idMP, string list, string idClient, int idGym, int idBranch, int howKnew, string contactName, string contactPhone, bool firstTime, string obj, bool additionalData, bool objectives)
         {
 
@@ -554,7 +573,7 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
                     throw new Exception("Debe diligenciar todos los datos adicionales.");
                 }
             }
-            else
+
             {
                 if (string.IsNullOrEmpty(idEPS) || string.IsNullOrEmpty(idMP) || string.IsNullOrEmpty(list) || string.IsNullOrEmpty(idClient) || idGym == 0 || idGym.ToString() == "")
                 {
