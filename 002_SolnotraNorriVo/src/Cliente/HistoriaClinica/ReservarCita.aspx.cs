@@ -426,7 +426,7 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
 
                     if (fecha == Convert.ToDateTime(item.datFechaCita.ToShortDateString()))
                     {
-                        if (start < hourStartDate && end > hourStartDate || start < hourEndtDate && end > hourEndtDate)
+                        if (start < hourEndtDate && end > hourStartDate)
                         {
                             throw new Exception("Ya existe una cita reservada en este horario y se cruzaría con otra. Por favor elija otra cita.");
                         };
