@@ -203,7 +203,7 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
             Funciones fun = new Funciones();
             try
             {
-                ObjSession session = new ObjSession();
+                ObjSession session = (ObjSession)Session["Cliente"];
                 PlanesUsuarioBll PlanesUsuarioBll = new PlanesUsuarioBll();
                 gim_planes_usuario planUsuario = PlanesUsuarioBll.GetPlanActualDelCliente(session.IdentificacionUsuario, session.cdgimnasio);
 
