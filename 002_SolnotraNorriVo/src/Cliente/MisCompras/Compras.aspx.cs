@@ -387,9 +387,8 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
             bool permanencePolicy = false;
             ObjSession session = new ObjSession();
 
-            // The configuration is looked up with the gym id of a freshly constructed ObjSession,
-            // not with gymId.
-            configBe = configBll.GetConfiguration(session.cdgimnasio);
+            // The configuration is looked up with gymId.
+            configBe = configBll.GetConfiguration(gymId);
 
             // A missing configuration or a null applyTermPlan means no permanence check, so an
             // empty string is returned.
@@ -476,6 +475,7 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
         private bool ValidarRecurrencia()
         {
             var session = new ObjSession();
+            session = (ObjSession)Session["Cliente"];
 
             var credito = new PEL_CobrosRecurrentes();
             var creditoBll = new CobroRecurrenteBll();
@@ -553,6 +553,7 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
             try
             {
                 var session = new ObjSession();
+                session = (ObjSession)Session["Cliente"];
 
                 //se recupera el plan del cliente
                 var plan_usuario = new gim_planes_usuario();
@@ -646,6 +647,7 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
             string NomSede = "";
 
             var session = new ObjSession();
+            session = (ObjSession)Session["Cliente"];
 
             // The names for the email are read before the delete, while the record still exists.
             // The token supplies the last four card digits.
@@ -805,15 +807,15 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
                     this.lblMsj.Text = "Para cancelar tu plan selecciona la siguiente opción:";
                 }
 
-                // This check runs after the debit one and wins. Without an active recurring charge
-                // it hides the cancel button, even if the debit check above showed it.
+                // This check runs after the debit one. Without an active recurring charge it
+                // hides the cancel button, unless the debit check above showed it.
                 if (pel_debitoCust != null)
                 {
                     this.lnkbtn_ComprarRenovar.Visible = false;
                     this.lnkbtn_CancelarPlanRec.Visible = true;
                     this.lblMsj.Text = "Para cancelar tu plan selecciona la siguiente opción:";
                 }
-                else
+                else if (debitocust == null || debitocust.crd_activa != true)
                 {
                     lnkbtn_CancelarPlanRec.Visible = false;
                     // Only the button text changes. If an earlier step hid the button, it stays
@@ -906,6 +908,7 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
             if (Math.Truncate(daysQue) < 0)
             {
                 var session = new ObjSession();
+                session = (ObjSession)Session["Cliente"];
                 // Grace days extend validity past expiry. Example: 3 days past expiry with 5 grace
                 // days gives "EN MORA CON DÍAS DE GRACIA". 7 days past gives "EN MORA", shows the
                 // pay-arrears button and hides buy/renew.
