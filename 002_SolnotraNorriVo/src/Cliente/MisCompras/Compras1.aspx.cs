@@ -291,13 +291,16 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
                 else
                     ((RadioButton)contenedorPrincipal.FindControl("rbtn_Sexo2")).Checked = true;
 
-                // Casting a null nullable DateTime throws InvalidOperationException, so a client
-                // without a birth date fails the load. The day and year values match list items
-                // only when they fall in the ranges built by llenarFechas.
-                DateTime fechaNacimiento = (DateTime)cliente.cli_fecha_nacimien;
-                ((DropDownList)contenedorPrincipal.FindControl("ddl_Dia")).SelectedValue = fechaNacimiento.Day.ToString();
-                ((DropDownList)contenedorPrincipal.FindControl("ddl_Mes")).SelectedValue = fechaNacimiento.Month.ToString();
-                ((DropDownList)contenedorPrincipal.FindControl("ddl_Año")).SelectedValue = fechaNacimiento.Year.ToString();
+                // A client without a birth date leaves the date lists on their placeholders. The
+                // day and year values match list items only when they fall in the ranges built by
+                // llenarFechas.
+                if (cliente.cli_fecha_nacimien != null)
+                {
+                    DateTime fechaNacimiento = (DateTime)cliente.cli_fecha_nacimien;
+                    ((DropDownList)contenedorPrincipal.FindControl("ddl_Dia")).SelectedValue = fechaNacimiento.Day.ToString();
+                    ((DropDownList)contenedorPrincipal.FindControl("ddl_Mes")).SelectedValue = fechaNacimiento.Month.ToString();
+                    ((DropDownList)contenedorPrincipal.FindControl("ddl_Año")).SelectedValue = fechaNacimiento.Year.ToString();
+                }
 
                 // Surnames are shown joined by one space. On save, dividirApellidos splits the
                 // text back into first and second surname.
@@ -977,19 +980,19 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
 
                 // Items for month, children and blood type are inserted at fixed indexes. Index 0
                 // is the placeholder that validar treats as "not chosen".
-                ddl_Mes.Items.Insert(0, new ListItem("0", "MES"));
-                ddl_Mes.Items.Insert(1, new ListItem("1", "Enero"));
-                ddl_Mes.Items.Insert(2, new ListItem("2", "Febrero"));
-                ddl_Mes.Items.Insert(3, new ListItem("3", "Marzo"));
-                ddl_Mes.Items.Insert(4, new ListItem("4", "Abril"));
-                ddl_Mes.Items.Insert(5, new ListItem("5", "Mayo"));
-                ddl_Mes.Items.Insert(6, new ListItem("6", "Junio"));
-                ddl_Mes.Items.Insert(7, new ListItem("7", "Julio"));
-                ddl_Mes.Items.Insert(8, new ListItem("8", "Agosto"));
-                ddl_Mes.Items.Insert(9, new ListItem("9", "Septiembre"));
-                ddl_Mes.Items.Insert(10, new ListItem("10", "Octubre"));
-                ddl_Mes.Items.Insert(11, new ListItem("11", "Noviembre"));
-                ddl_Mes.Items.Insert(12, new ListItem("12", "Diciembre"));
+                ddl_Mes.Items.Insert(0, new ListItem("MES", "0"));
+                ddl_Mes.Items.Insert(1, new ListItem("Enero", "1"));
+                ddl_Mes.Items.Insert(2, new ListItem("Febrero", "2"));
+                ddl_Mes.Items.Insert(3, new ListItem("Marzo", "3"));
+                ddl_Mes.Items.Insert(4, new ListItem("Abril", "4"));
+                ddl_Mes.Items.Insert(5, new ListItem("Mayo", "5"));
+                ddl_Mes.Items.Insert(6, new ListItem("Junio", "6"));
+                ddl_Mes.Items.Insert(7, new ListItem("Julio", "7"));
+                ddl_Mes.Items.Insert(8, new ListItem("Agosto", "8"));
+                ddl_Mes.Items.Insert(9, new ListItem("Septiembre", "9"));
+                ddl_Mes.Items.Insert(10, new ListItem("Octubre", "10"));
+                ddl_Mes.Items.Insert(11, new ListItem("Noviembre", "11"));
+                ddl_Mes.Items.Insert(12, new ListItem("Diciembre", "12"));
 
                 ddl_Numero_Hijos.Items.Insert(0, new ListItem("SELECCIONE", "SELECCIONE"));
                 // These values are the child counts 0 to 10, converted to Int32 on save.
@@ -1179,19 +1182,19 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
                 div_Contrato.ID = "DivContrato";
 
 
-                ddl_Mes.Items.Insert(0, new ListItem("0", "MES"));
-                ddl_Mes.Items.Insert(1, new ListItem("1", "Enero"));
-                ddl_Mes.Items.Insert(2, new ListItem("2", "Febrero"));
-                ddl_Mes.Items.Insert(3, new ListItem("3", "Marzo"));
-                ddl_Mes.Items.Insert(4, new ListItem("4", "Abril"));
-                ddl_Mes.Items.Insert(5, new ListItem("5", "Mayo"));
-                ddl_Mes.Items.Insert(6, new ListItem("6", "Junio"));
-                ddl_Mes.Items.Insert(7, new ListItem("7", "Julio"));
-                ddl_Mes.Items.Insert(8, new ListItem("8", "Agosto"));
-                ddl_Mes.Items.Insert(9, new ListItem("9", "Septiembre"));
-                ddl_Mes.Items.Insert(10, new ListItem("10", "Octubre"));
-                ddl_Mes.Items.Insert(11, new ListItem("11", "Noviembre"));
-                ddl_Mes.Items.Insert(12, new ListItem("12", "Diciembre"));
+                ddl_Mes.Items.Insert(0, new ListItem("MES", "0"));
+                ddl_Mes.Items.Insert(1, new ListItem("Enero", "1"));
+                ddl_Mes.Items.Insert(2, new ListItem("Febrero", "2"));
+                ddl_Mes.Items.Insert(3, new ListItem("Marzo", "3"));
+                ddl_Mes.Items.Insert(4, new ListItem("Abril", "4"));
+                ddl_Mes.Items.Insert(5, new ListItem("Mayo", "5"));
+                ddl_Mes.Items.Insert(6, new ListItem("Junio", "6"));
+                ddl_Mes.Items.Insert(7, new ListItem("Julio", "7"));
+                ddl_Mes.Items.Insert(8, new ListItem("Agosto", "8"));
+                ddl_Mes.Items.Insert(9, new ListItem("Septiembre", "9"));
+                ddl_Mes.Items.Insert(10, new ListItem("Octubre", "10"));
+                ddl_Mes.Items.Insert(11, new ListItem("Noviembre", "11"));
+                ddl_Mes.Items.Insert(12, new ListItem("Diciembre", "12"));
 
                 ddl_Numero_Hijos.Items.Insert(0, new ListItem("SELECCIONE", "SELECCIONE"));
                 ddl_Numero_Hijos.Items.Insert(1, new ListItem("0", "0"));
