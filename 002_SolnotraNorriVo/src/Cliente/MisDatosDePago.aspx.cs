@@ -275,6 +275,11 @@ namespace Solnotra.NorriVo.Cliente
             }
             else
             {
+                PEL_CobrosRecurrentes cobroExistente = ValidarCobroRecurrente(cobroRec.cr_Id, cdgimnasio);
+                if (!mismoCliente(cobroExistente.cr_strIdentificacion, identifi))
+                {
+                    throw new Exception("El cobro enviado no existe");
+                }
                 if (cobrosRecBll.Update(cobroRec) == true)
                 {
                     log.Descripcion = "Actualización debito automático";
@@ -379,6 +384,11 @@ namespace Solnotra.NorriVo.Cliente
             }
             else
             {
+                eDebitAccount debitExistente = validateDebitAccount(dc.debitAccountID, cdgimnasio);
+                if (!mismoCliente(debitExistente.clientID, identifi))
+                {
+                    throw new Exception("El debito a tu cuenta enviado no existe");
+                }
                 dc.modifyUser = identifi;
                 dcBll.Update(dc);
                 log.Descripcion = "Actualización debito automático";
@@ -2843,6 +2853,15 @@ namespace Solnotra.NorriVo.Cliente
                 throw new Exception("No se encontró la transacción enviada");
             }
 
+            if (!mismoCliente(detTran.det_strIdentificacion, SessionObj.IdentificacionUsuario))
+            {
+                gim_clientes clienteSesion = new ClientesBll().GetClienteByIdentifiString(SessionObj.IdentificacionUsuario.Trim(), SessionObj.cdgimnasio);
+                if (clienteSesion == null || !mismoCliente(clienteSesion.cli_identifi.ToString(), detTran.det_strIdentificacion))
+                {
+                    throw new Exception("No se encontró la transacción enviada");
+                }
+            }
+
             string ultimos4 = "";
             if (datosTokenOpenPay.id != null && datosTokenOpenPay.id != "")
             {
@@ -2865,7 +2884,7 @@ namespace Solnotra.NorriVo.Cliente
                     tokenAInsertar.tk_Activa = false;
 
                     tokenAInsertar.DeviceSessionId = deviceSessionId;
-                    ultimos4 = datosTokenOpenPay.card.card_number.Substring(12, 4);
+                    ultimos4 = datosTokenOpenPay.card.card_number.Substring(datosTokenOpenPay.card.card_number.Length - 4, 4);
                     tokenAInsertar.tk_UltimosCuatro = ultimos4;
 
                     if (tokenB.InsertToken(tokenAInsertar))
