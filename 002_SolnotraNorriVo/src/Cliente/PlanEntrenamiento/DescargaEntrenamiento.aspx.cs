@@ -59,6 +59,8 @@ namespace Solnotra.NorriVo.Cliente.PlanEntrenamiento
             ObjetivosBll _clsObjetivos = new ObjetivosBll();
             EjerciciosBll _clsEjercicios = new EjerciciosBll();
             tblRutinasClientes _ultimaRutina = _clsRutinasClientes.ConsultarUltimaRutinaCliente(HttpContext.Current.Session["idCliente"].ToString(), Convert.ToInt32(HttpContext.Current.Session["idGym"]));
+            if (_ultimaRutina == null || _ultimaRutina.intPKRutina != idRutina)
+                return null;
             List<RutinaEjercicioClienteBll.ResultadoRutinaEjercicioCliente> listadoRutinaEjercicios = _clsRutinaEjercicioCliente.ObtenerEjerciciosPorRutina(idRutina);
             List<int> listadoObjetivos = _clsRutinaXObjetivoCliente.ConsultarIdsRutinasXObjetivos(idRutina);
             List<tblObjetivos> objetivos = _clsObjetivos.ObtenerObjetivosActivos(Convert.ToInt32(HttpContext.Current.Session["idGym"]));
