@@ -67,6 +67,8 @@ namespace Solnotra.NorriVo.Cliente.PlanEntrenamiento
             ObjetivosBll _clsObjetivos = new ObjetivosBll();
             EjerciciosBll _clsEjercicios = new EjerciciosBll();
             tblRutinasClientes _ultimaRutina = _clsRutinasClientes.ConsultarUltimaRutinaCliente(objSession.IdentificacionUsuario, objSession.cdgimnasio);
+            if (_ultimaRutina == null || _ultimaRutina.intPKRutina != idRutina)
+                throw new UnauthorizedAccessException();
             List<RutinaEjercicioClienteBll.ResultadoRutinaEjercicioCliente> listadoRutinaEjercicios = _clsRutinaEjercicioCliente.ObtenerEjerciciosPorRutina(idRutina);
             List<int> listadoObjetivos = _clsRutinaXObjetivoCliente.ConsultarIdsRutinasXObjetivos(idRutina);
             List<tblObjetivos> objetivos = _clsObjetivos.ObtenerObjetivosActivos(objSession.cdgimnasio);
