@@ -230,6 +230,8 @@ namespace Solnotra.NorriVo.Cliente
                 if (Session["ReservaCita"] == null)
                     throw new Exception("Por favor selecciona una cita en el calendario.");
                 var _DatosCita = (DatosCita)Session["ReservaCita"];
+                if (ddl_Profesional.SelectedValue == "SELECCIONE")
+                    throw new Exception("Por favor selecciona un profesional.");
 
                 //valido que el plan este vigente sino concuerdo el paso del registro:
                 if (obs.terminoRegistro(obs.Usuario, obs.cdgimnasio))
@@ -242,7 +244,7 @@ namespace Solnotra.NorriVo.Cliente
                 //si existe una cita pendiente no permitirle reservar otra
                 DataTable dtCitasCliente = new DataTable("Cita");
                 CitasBll citaBLL = new CitasBll();
-                citaBLL.consultarCitasClienteAR(obs.IdentificacionUsuario, obs.cdgimnasio, obs.IdSucursal);
+                dtCitasCliente = citaBLL.consultarCitasClienteAR(obs.IdentificacionUsuario, obs.cdgimnasio, obs.IdSucursal);
 
                 if (dtCitasCliente != null && dtCitasCliente.Rows.Count > 0)
                 {
