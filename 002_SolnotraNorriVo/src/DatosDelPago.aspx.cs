@@ -210,7 +210,7 @@ public partial class DatosDelPago : System.Web.UI.Page
                     // ("TC"). If any token exists, the tokens panel replaces the whole method
                     // selection and the method-specific setup below is skipped.
                     ListItem itemTC = ddl_MedioDePago.Items.FindByValue("TC");
-                    if (itemTC != null)
+                    if (itemTC != null && Request.QueryString["TipoPago"] != "IA")
                     {
                         if (consultarTokens(session_Clie.IdentificacionUsuario, session_Clie.cdgimnasio))
                         {
