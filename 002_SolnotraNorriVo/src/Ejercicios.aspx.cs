@@ -40,6 +40,11 @@ public partial class Admin_Ejercicios : System.Web.UI.Page
     }
     protected void btnGuardar_Click(object sender, EventArgs e)
     {
+        if (Session["Admin"] == null)
+        {
+            Response.Redirect(ResolveUrl("~/Admin/IniciaSesion.aspx"), false);
+            return;
+        }
         string Descripcion = txtDescripcionMaestro.Text;
         int Empresa = Convert.ToInt32(txtGimnasioId.Text);
         int Publico = Convert.ToInt32(txtGimnasioId.Text); ;
@@ -63,6 +68,11 @@ public partial class Admin_Ejercicios : System.Web.UI.Page
 
     protected void btnEditar_Click(object sender, EventArgs e)
     {
+        if (Session["Admin"] == null)
+        {
+            Response.Redirect(ResolveUrl("~/Admin/IniciaSesion.aspx"), false);
+            return;
+        }
         var id = Convert.ToInt32(hdidedit.Value);
         string Descripcion = txtDescripcionMaestro.Text;
         int Empresa = Convert.ToInt32(txtGimnasioId.Text);
@@ -440,7 +450,7 @@ public partial class Admin_Ejercicios : System.Web.UI.Page
         {
             try
             {
-                if (file_video.PostedFile.ContentType == "video/mp4")
+                if (file_video.PostedFile.ContentType == "video/mp4" && System.IO.Path.GetExtension(file_video.FileName).Equals(".mp4", StringComparison.OrdinalIgnoreCase))
                 {
                     if (file_video.PostedFile.ContentLength < 2097152)
                     {
@@ -475,7 +485,7 @@ public partial class Admin_Ejercicios : System.Web.UI.Page
         {
             try
             {
-                if (file_video.PostedFile.ContentType == "video/mp4")
+                if (file_video.PostedFile.ContentType == "video/mp4" && System.IO.Path.GetExtension(file_video.FileName).Equals(".mp4", StringComparison.OrdinalIgnoreCase))
                 {
                     if (file_video.PostedFile.ContentLength < 2097152)
                     {
