@@ -91,7 +91,8 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 {
                     imgActualizar.Enabled = false;
                     imgGuardar.Enabled = false;
-                    gridUsuarios.DataSource = objnUsuarios.ListarTodos();
+                    objeUsuarios.IdEmpresa = Convert.ToInt32(Session["IdEmpresa"]);
+                    gridUsuarios.DataSource = objnUsuarios.ListarPorEmpresa(objeUsuarios);
                     gridUsuarios.DataBind();
                 }
                 else if (Operacion == "Actualizar")
@@ -400,7 +401,9 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 DataTable dtValidar = new DataTable();
                 dtValidar = objnUsuarios.Validar(objeUsuarios);
 
-                if (dtValidar.Rows.Count > 1)
+                DataTable dtActual = objnUsuarios.ListarPorId(objeUsuarios);
+                bool booMismoNombre = dtActual.Rows.Count > 0 && string.Equals(dtActual.Rows[0]["strNombreUsuario"].ToString().Trim(), objeUsuarios.NombreUsuario, StringComparison.OrdinalIgnoreCase);
+                if (dtValidar.Rows.Count > 1 || (dtValidar.Rows.Count == 1 && !booMismoNombre))
                 {
                     string strFocus = "$('#txtNombreUsuario').focus();";
                     ClientScript.RegisterStartupScript(typeof(string), "focus", strFocus, true);
@@ -447,7 +450,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
         }
         protected void ddlAplicacion_SelectedIndexChanged(object sender, EventArgs e)
         {
-            if (ddlAplicacion.SelectedItem.Text != "---Seleccione---")
+            if (ddlAplicacion.SelectedIndex > 0)
             {
                 objeRoles.IdEmpresa = Convert.ToInt32(ddlEmpresa.SelectedValue);
                 objeRoles.IdAplicacion = Convert.ToInt32(ddlAplicacion.SelectedValue);
@@ -461,8 +464,8 @@ namespace Solnotra.NorriVo.Empleado.Administracion
             }
             else
             {
-                ddlAplicacion.Items.Clear();
-                ddlAplicacion.Items.Insert(0, "---Seleccione---");
+                ddlRol.Items.Clear();
+                ddlRol.Items.Insert(0, "---Seleccione---");
             }            
         }
         #endregion "Eventos"
