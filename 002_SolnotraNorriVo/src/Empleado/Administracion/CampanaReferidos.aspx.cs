@@ -77,6 +77,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 }
                 else
                 {
+                    validarCruceDeCampaña(values.cref_dtmFechaInicio, values.cref_dtmFechaFinal, values.cref_intIdCampaña, intempresa, values.cref_intIdSucursal);
                     oCampaña.Insert(values);
                 }
 
