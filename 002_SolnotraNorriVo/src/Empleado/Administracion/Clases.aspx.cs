@@ -50,7 +50,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                         // The DralaTix master page is given its own ScriptManager through
                         // Page.Items, under the ScriptManager type key.
                         Page.Items[typeof(ScriptManager)] = new ScriptManager();
-                        Theme = "";
+                        Theme = "Tema_DralaTix";
                         MasterPageFile = "~/master pages/Empleado1.master";
                     }
                 }
@@ -95,11 +95,13 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                     CargarControlesDralatix();
                 }
 
-                ((Label)divContenedorPrincipal.FindControl("lblMensaje")).Text = "";
+                Control lblActual = divContenedorPrincipal.FindControl("lblMensaje");
+                if (lblActual != null) ((Label)lblActual).Text = "";
                 // Stale messages from a previous request are cleared before the page is processed
                 // again.
                 hdMensajeError.Value = "";
-                ((TextBox)divContenedorPrincipal.FindControl("txt_Nombre")).Focus();
+                Control txtActual = divContenedorPrincipal.FindControl("txt_Nombre");
+                if (txtActual != null) txtActual.Focus();
                 // The grid is filled only on the first load. On postbacks its state comes from the
                 // restored controls.
                 if (!IsPostBack)
@@ -113,7 +115,8 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 // The error is written to the hidden field and to the label, so both client script
                 // and the visible message can show it.
                 hdMensajeError.Value = ex.Message;
-                ((Label)this.divContenedorPrincipal.FindControl("lblMensaje")).Text = fun.Mostrar_Mensaje(ex.Message, 2);
+                Control lblError = this.divContenedorPrincipal.FindControl("lblMensaje");
+                if (lblError != null) ((Label)lblError).Text = fun.Mostrar_Mensaje(ex.Message, 2);
             }
         }
 
