@@ -197,6 +197,11 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                                 sumarcero = sumarcero + "</br>Sucursal: " + "<b>" + prefijo + "</b>" + " último número de factura actual: " + "<b>" + numerofactura + "</b>";
                                 bandera = true;
                             }
+                            else if (numerofactura > valordesde)
+                            {
+                                sumarerror = sumarerror + "</br>Sucursal: " + "<b>" + prefijo + "</b>" + " último número de factura actual: " + "<b>" + numerofactura + "</b>";
+                                bandera2 = true;
+                            }
                         }
                         else if (numerofactura > sucursaluno)
                         {
