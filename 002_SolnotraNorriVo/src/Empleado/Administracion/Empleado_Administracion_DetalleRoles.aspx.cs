@@ -99,7 +99,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 {
                     DetalleMovimiento.IdMovimiento        = 8; //Movimiento actualizar
                     DetalleMovimiento.IdUsuarioCliente    = Convert.ToInt32(Session["IdUsuario"]);
-                    DetalleMovimiento.IdAfectado          = DetalleRoles.IdRol;
+                    DetalleMovimiento.IdAfectado          = DetalleRoles.IdDetalleRol;
                     DetalleMovimiento.RegistroAntes       = lblRegistroAntes.Text;
 
                     //Esta lista sirve para obtener el registro actualizado de la base de datos
@@ -166,6 +166,18 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 DetalleRoles.IdEmpresa    = Convert.ToInt32(Session["IdEmpresa"]);
                 DataTable ListaDetalleRoles = new DataTable();
                 ListaDetalleRoles         = NegocioDetalleRoles.ListarPorEmpresaDetalle(DetalleRoles);
+
+                //Guarda el registro antes de actualizar para el movimiento
+                DataTable DetalleRolesAntes = NegocioDetalleRoles.ListarPorId(DetalleRoles);
+                lblRegistroAntes.Text     = DetalleRolesAntes.Rows[0]["intpkIdDetalleRol"].ToString() + ", " +
+                                            DetalleRolesAntes.Rows[0]["intfkIdRol"].ToString() + ", " +
+                                            DetalleRolesAntes.Rows[0]["intfkIdFormulario"].ToString() + ", " +
+                                            DetalleRolesAntes.Rows[0]["bitIngresar"].ToString() + ", " +
+                                            DetalleRolesAntes.Rows[0]["bitGuardar"].ToString() + ", " +
+                                            DetalleRolesAntes.Rows[0]["bitModificar"].ToString() + ", " +
+                                            DetalleRolesAntes.Rows[0]["bitEliminar"].ToString() + ", " +
+                                            DetalleRolesAntes.Rows[0]["bitExportar"].ToString() + ", " +
+                                            DetalleRolesAntes.Rows[0]["bitImprimir"].ToString();
 
                 string Scrip;
                 Scrip = "$('#txtEmpresa').val('" + HttpUtility.JavaScriptStringEncode(ListaDetalleRoles.Rows[0]["strNombreEmpresa"].ToString()) + "');";
