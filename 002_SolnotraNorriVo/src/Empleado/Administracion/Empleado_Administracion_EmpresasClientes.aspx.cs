@@ -42,6 +42,9 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 // Respaldo con la sesion de variables
                 objSesion = (ObjSession)Session["Empleado"];
 
+                // Validamos que no se haya cerrado la sesion por seguridad
+                if (!RegistrarSesion.ValidarSiHaySesion()) return;
+
                 //// Traer terminos del sistema
 
                 TerminosSistemaBll objTerminosSistemaBll = new TerminosSistemaBll();
