@@ -206,6 +206,11 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 txtUbicacionesFilas.Text = clase.num_FilasPosiciones.ToString();
                 txtCoumnas.Text = clase.num_ColumnasPosiciones.ToString();
             }
+            else
+            {
+                txtUbicacionesFilas.Text = string.Empty;
+                txtCoumnas.Text = string.Empty;
+            }
                 
             txtActualizar.Text = cdCla.ToString();
             Session["ClaseEdit"] = clase;
