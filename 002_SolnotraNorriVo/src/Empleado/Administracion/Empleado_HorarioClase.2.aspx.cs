@@ -58,7 +58,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 {
 
                     //validación de que cuando se modifica un horario después no tiene opción de agregar el mismo en el mismo día
-                    bool repetido = validarNoRepetidos(cdgimnasio, idclase, HIni[cadacheck], fInicio, HFin[cadacheck], maestros[cadacheck], dias[cadacheck], editar);
+                    bool repetido = validarNoRepetidos(cdgimnasio, idclase, HIni[cadacheck], fInicio, fFin, maestros[cadacheck], dias[cadacheck], editar);
 
                     // si no hay choques se actualiza el horario
                     if (repetido == false)
@@ -88,12 +88,11 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                         gimhorasclase.sede = IdSucursal;
 
                         //Insertar el Horario
-                        if (editar == true)
+                        string valorcheck = editar == true && cadacheck < idhorarios.Length ? idhorarios[cadacheck].ToString() : "";
+                        if (valorcheck.Trim() != "" && valorcheck.Trim() != "0")
                         {
 
-                            string valorcheck = idhorarios[cadacheck].ToString() == "" ? idhorarios[cadacheck + 1].ToString() : idhorarios[cadacheck].ToString();
-                            if (valorcheck.Trim() != "" && valorcheck.Trim() != "0")
-                                gimhorasclase.cdhorario_clase = Convert.ToInt32(valorcheck.Trim());
+                            gimhorasclase.cdhorario_clase = Convert.ToInt32(valorcheck.Trim());
                             i++;
                             objhorario.Update(gimhorasclase);
 
