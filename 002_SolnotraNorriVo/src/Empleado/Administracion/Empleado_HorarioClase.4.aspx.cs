@@ -106,9 +106,9 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                             // Old date and start time come from the pre-change row, and the new
                             // ones from the reloaded item, so the mail shows both.
                             HtmlMessage = HtmlMessage + " La clase " + item.clase + ", para la que usted tiene una reserva para el " + row.fecha_clase.ToShortDateString() + " a las " +
-                                row.inicio.ToString("h:mm:ss") + " ha tenido un cambio de horario y se programó asi: <br/><br/> <b>Fecha:</b> " +
-                                item.fecha_clase.ToShortDateString() + "<br/> <b>Hora inicio:</b> " + item.inicio.ToString("h:mm:ss") +
-                                "<br> <b>Hora finalización:</b> " + item.hora_fin.ToString("h:mm:ss");
+                                row.inicio.ToString("H:mm:ss") + " ha tenido un cambio de horario y se programó asi: <br/><br/> <b>Fecha:</b> " +
+                                item.fecha_clase.ToShortDateString() + "<br/> <b>Hora inicio:</b> " + item.inicio.ToString("H:mm:ss") +
+                                "<br> <b>Hora finalización:</b> " + item.hora_fin.ToString("H:mm:ss");
                             HtmlMessage = HtmlMessage + "<br/><br/> <b>Nota:</b> Este es un mensaje generado automáticamente por la aplicación NorriVo. Si tiene alguna inquietud o desea información adicional, contacte a " +
                                 item.gim_nombre_gimnasio + " al " + item.gim_telefono;
                             // The subject uses the session's gym name, while the body uses the gym
