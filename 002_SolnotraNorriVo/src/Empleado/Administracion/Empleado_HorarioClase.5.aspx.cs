@@ -122,7 +122,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                         {
                             // Both checks use the same instructor, hours and weekday of the slot,
                             // and either hit rejects the whole request.
-                            repetido = validarNoRepetidosReemplazo(cdgimnasio, cdclase, hrainicio, fechadesde, hrafin, profesor, hrclasesentity.dia, boolhorario);
+                            repetido = validarNoRepetidosReemplazo(cdgimnasio, cdclase, hrainicio, fechadesde, fechahasta, profesor, hrclasesentity.dia, boolhorario);
                         }
 
                         if (repetido == false)

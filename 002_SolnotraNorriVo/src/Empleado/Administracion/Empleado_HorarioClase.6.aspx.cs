@@ -71,6 +71,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                         // Reached when day, time and dates overlap but the instructor or end date
                         // differs, so it stops the save instead of returning false.
                         if ( hora <= horash && hora_fin >= horash && fechaFin.Date >= fechash.Date 
+                              && fechaInicio.Date <= fechashfin.Date
                               && list.dia.ToUpper().ToString() == dia.ToUpper().Trim().ToString())
                         {
                             throw new Exception("Ya existe un reemplazo asignado para esas fechas desde y hasta");
