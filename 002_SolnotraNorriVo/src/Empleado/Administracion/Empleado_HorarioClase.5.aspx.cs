@@ -116,7 +116,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                         repetido = false;
                         // Conflicts are looked up among regular class slots first. Existing
                         // replacements are checked only when no regular conflict is found.
-                        repetido = validarNoRepetidos(cdgimnasio, cdclase, hrainicio, fechadesde, hrafin, profesor, hrclasesentity.dia, boolhorario);
+                        repetido = validarNoRepetidos(cdgimnasio, cdclase, hrainicio, fechadesde, fechahasta, profesor, hrclasesentity.dia, boolhorario);
 
                         if (repetido == false)
                         {

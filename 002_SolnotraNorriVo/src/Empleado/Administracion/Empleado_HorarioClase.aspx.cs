@@ -338,7 +338,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 }
                 else
                 {
-                    if (hora <= HoraInicio && horafin >= HoraInicio && FechaFinBD.Date >= FechaInicio.Date && Convert.ToInt32(a.profesor) == Convert.ToInt32(profesor) && a.dia.ToUpper().ToString() == dia.ToUpper().Trim().ToString())
+                    if (hora <= HoraInicio && horafin >= HoraInicio && FechaFinBD.Date >= FechaInicio.Date && FechaInicioBD.Date <= FechaFin.Date && Convert.ToInt32(a.profesor) == Convert.ToInt32(profesor) && a.dia.ToUpper().ToString() == dia.ToUpper().Trim().ToString())
                     {
                         ex = true;
                         break;
