@@ -79,7 +79,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                     {
                         DropDownList d = (DropDownList)grvFechaEspecialProfesion.Rows[i].FindControl("ddlProfesion");
                         TextBox t = (TextBox)grvFechaEspecialProfesion.Rows[i].FindControl("txtFecha");
-                        dtFechasEspecialesProfesion.Rows[i]["intfkIdProfesion"] = d.SelectedValue;
+                        dtFechasEspecialesProfesion.Rows[i]["intfkIdProfesion"] = d.SelectedValue != "Ninguna" ? (object)d.SelectedValue : -1;
                         if (t.Text != "")
                         {
                             dtFechasEspecialesProfesion.Rows[i]["strFechaEspecial"] = t.Text;
@@ -147,9 +147,13 @@ namespace Solnotra.NorriVo.Empleado.Administracion
               // per date type 1 to 4, so saving inserts them.
               if (dt == null || dt.Rows.Count == 0)
               {
-                dt.Columns.Add("intpkIdFechaEspecial", typeof(Int32));
-                dt.Columns.Add("intidTipoFecha", typeof(Int32));
-                dt.Columns.Add("dtmFechaEspecial", typeof(DateTime));
+                if (dt == null) dt = new DataTable();
+                if (dt.Columns.Count == 0)
+                {
+                  dt.Columns.Add("intpkIdFechaEspecial", typeof(Int32));
+                  dt.Columns.Add("intidTipoFecha", typeof(Int32));
+                  dt.Columns.Add("dtmFechaEspecial", typeof(DateTime));
+                }
                 dt.Rows.Add(new object[] { 0, 1, null });
                 dt.Rows.Add(new object[] { 0, 2, null });
                 dt.Rows.Add(new object[] { 0, 3, null });
@@ -207,9 +211,13 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 dtFechasEspecialesProfesion = _ofechaEspecialesBll.consultarFechasEspecialesProfesion(_osesion.cdgimnasio, int.Parse(ddlAnos.SelectedValue));
                 if (dtFechasEspecialesProfesion == null || dtFechasEspecialesProfesion.Rows.Count == 0)
                 {
-                    dtFechasEspecialesProfesion.Columns.Add("intpkIdFechaEspecial", typeof(Int32));
-                    dtFechasEspecialesProfesion.Columns.Add("intfkIdProfesion", typeof(Int32));
-                    dtFechasEspecialesProfesion.Columns.Add("dtmFechaEspecial", typeof(DateTime));
+                    if (dtFechasEspecialesProfesion == null) dtFechasEspecialesProfesion = new DataTable();
+                    if (dtFechasEspecialesProfesion.Columns.Count == 0)
+                    {
+                        dtFechasEspecialesProfesion.Columns.Add("intpkIdFechaEspecial", typeof(Int32));
+                        dtFechasEspecialesProfesion.Columns.Add("intfkIdProfesion", typeof(Int32));
+                        dtFechasEspecialesProfesion.Columns.Add("dtmFechaEspecial", typeof(DateTime));
+                    }
                 }
                 // A trailing blank row with id 0 and profession -1 is always appended for new
                 // entries.
@@ -268,6 +276,11 @@ namespace Solnotra.NorriVo.Empleado.Administracion
         {
             ObjSession _osesion = new ObjSession();
             _osesion = (ObjSession)Session["Empleado"];
+            if (_osesion == null)
+            {
+                Response.Redirect(ResolveUrl("~/Empleado/Default.aspx"), false);
+                return;
+            }
             FechaEspecialesBll _ofechaEspecialesBll = new FechaEspecialesBll();
             DataTable dtFEspeciales = (DataTable)Session["FechasEspeciales"];
             // Each grid row maps to the Session row at the same index; id 0 inserts, any other id
