@@ -810,12 +810,15 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 obj.bool_modificado_replica = true;
                 obj.cdgimnasio = cdgimnasio;
                 obj.pag_descrip = _newDescrp;
-                // Credit generation, voucher request and payment type are reset to these defaults
-                // on every save, edits included, because this page offers no field for them.
-                obj.pag_generacredito = false;
+                // Credit generation, voucher request and payment type get these defaults on
+                // insert only, because this page offers no field for them.
                 obj.pag_modificado = 1;
-                obj.pag_solic_comprobante = false;
-                obj.pag_tipo = 0;
+                if (_paramIdEdit == String.Empty)
+                {
+                    obj.pag_generacredito = false;
+                    obj.pag_solic_comprobante = false;
+                    obj.pag_tipo = 0;
+                }
                 obj.bits_replica = "111111111111111111111111111111";
 
                 if (_paramIdEdit != String.Empty)
@@ -1106,8 +1109,11 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 obj.gim_modificado = 1;
                 obj.cdgimnasio = cdgimnasio;
                 obj.gim_descripcion_grupo = _newDescrp;
-                // The group discount goes back to 0 on every save, edits included.
-                obj.gim_descuento_grupo = 0;
+                // The group discount starts at 0 on insert; edits keep the stored value.
+                if (_paramIdEdit == String.Empty)
+                {
+                    obj.gim_descuento_grupo = 0;
+                }
                 obj.bits_replica = "111111111111111111111111111111";
 
                 if (_paramIdEdit != String.Empty)
@@ -1845,8 +1851,8 @@ namespace Solnotra.NorriVo.Empleado.Administracion
             }
         }
         /// <summary>
-        /// A new entry is one with intId 0. Lookup by id is not scoped by gym; the gym is set
-        /// afterwards.
+        /// A new entry is one with intId 0. Lookup by id is not scoped by gym, so a record of
+        /// another gym is rejected.
         /// </summary>
         private bool InsertUpdateEquivalencias(eEquivalencias objEquivalencias, int cdgimnasio)
         {
@@ -1857,7 +1863,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 if (objEquivalencias.intId != 0)
                 {
                     obj = objNew.getEquivalencias(objEquivalencias.intId);
-                    if (obj == null)
+                    if (obj == null || obj.cdgimnasio != cdgimnasio)
                     {
                         throw new Exception("No se encontró equivalencia a editar. No se puede continuar");
                     }
@@ -1992,8 +1998,8 @@ namespace Solnotra.NorriVo.Empleado.Administracion
             }
         }
         /// <summary>
-        /// "new" and "save" both insert, and the method returns true whether or not Insert
-        /// succeeds; "edit" returns the result of Update. Any other eventName throws. The gym and
+        /// "new" and "save" both insert and return the result of Insert; "edit" returns the
+        /// result of Update. Any other eventName throws. The gym and
         /// user always come from the session, not from the client.
         /// </summary>
         [System.Web.Services.WebMethod]
@@ -2034,7 +2040,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                     }
                     else
                     {
-                        return true;
+                        return false;
                     }
                 }
                 else if (eventName == "edit")
@@ -2385,9 +2391,8 @@ namespace Solnotra.NorriVo.Empleado.Administracion
             Maestros page = new Maestros();
             ObjSession oSession = new ObjSession();
             oSession = (ObjSession)page.Session["Empleado"];
-            // An empty string is passed as the string code, so this entry point clears the
-            // country's string code on every save.
-            return page.InsertUpdatePaises(oSession.cdgimnasio, _paramIdEdit, _newDescrp,"");
+            // The sent equivalence value is passed on as the country's string code.
+            return page.InsertUpdatePaises(oSession.cdgimnasio, _paramIdEdit, _newDescrp, _equivalencia);
         }
 
         [System.Web.Services.WebMethod]
