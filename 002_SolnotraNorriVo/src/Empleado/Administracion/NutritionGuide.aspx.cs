@@ -346,16 +346,8 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                                     }
                                     else
                                     {
-                                        //eliminar el plan de nutricion que no tiene el detalle de alimentos                                  
-                                        bool result2 = nutritionalplanBLL.DeleteNutritionGuide(resultNutritionalPlan.PK_nutritionGuideId);
-                                        if (result2)
-                                        {
-                                            throw new Exception("Hubo un error al guardar los tipos de alimentos, por ende no se guardó la guía de nutrición.");
-                                        }
-                                        else
-                                        {
-                                            throw new Exception("Hubo un error al guardar los tipos de alimento, pero la guía fue creada sin estos.");
-                                        }
+                                        //la guía existente se conserva aunque no se pudo guardar el detalle de alimentos
+                                        throw new Exception("Hubo un error al guardar los tipos de alimentos. No se pudieron actualizar los datos");
                                     }
 
                                 }
