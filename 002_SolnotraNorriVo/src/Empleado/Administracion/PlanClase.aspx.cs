@@ -76,7 +76,8 @@ namespace Solnotra.NorriVo.Empleado.Administracion
 
                 foreach (gim_planes_clase plan_clase in _listaPlanesClase)
                 {
-                   _PlanesClaseBll.DeleteById(plan_clase.cdplan_clase);
+                   if (PlanEnPaginaActual(Convert.ToString(plan_clase.cdplan)))
+                       _PlanesClaseBll.DeleteById(plan_clase.cdplan_clase);
                 }
 
                 for (int i = 0; i < GridView_PlanesClase.Rows.Count; i++)
@@ -175,6 +176,16 @@ namespace Solnotra.NorriVo.Empleado.Administracion
         { 
         
         } 
+
+        private bool PlanEnPaginaActual(string cdplan)
+        {
+            foreach (GridViewRow row in GridView_PlanesClase.Rows)
+            {
+                var Id = (Label)row.FindControl("lblId");
+                if (Id != null && Id.Text.Trim() == cdplan) return true;
+            }
+            return false;
+        }
 
         private void CargarInformacionClase(int IdClase)
         {
