@@ -34,7 +34,8 @@ namespace Solnotra.NorriVo.Empleado.Administracion
         {
             ObjSession objSession = new ObjSession();
             objSession = (ObjSession)Session["Empleado"];
-            this.Theme = objSession.Seleccionar_Tema();
+            if (objSession != null)
+                this.Theme = objSession.Seleccionar_Tema();
         }
 
         protected void Page_Load(object sender, EventArgs e)
@@ -84,7 +85,9 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                             PEL_ConfiguracionRecurrencia config = new PEL_ConfiguracionRecurrencia();
                             config.cdgimnasio = objSession.cdgimnasio;
                             config.conf_intDiaMes = Convert.ToInt32(dia);
-                            config.conf_intNumeroDias = Convert.ToInt32(txt_Numero_Dias.Text.Trim());
+                            int numeroDias;
+                            int.TryParse(txt_Numero_Dias.Text.Trim(), out numeroDias);
+                            config.conf_intNumeroDias = numeroDias;
                             config.conf_intNumeroReintentos = 0;
                             config.conf_strTipoReintento = "FECHAS";
                             if (!negConfig.InsertarConfiguracion(config))
