@@ -34,9 +34,10 @@ namespace Solnotra.NorriVo.Empleado.Administracion
         {
             ObjSession s = new ObjSession();
             // The "Empleado" session object is read before the session check in Page_Load runs, so
-            // an expired session fails here rather than being redirected.
+            // the theme is only set when a session exists and Page_Load handles the redirect.
             s = (ObjSession)Session["Empleado"];
-            this.Theme = s.Seleccionar_Tema();
+            if (s != null)
+                this.Theme = s.Seleccionar_Tema();
         }
 
         protected void Page_Load(object sender, EventArgs e)
