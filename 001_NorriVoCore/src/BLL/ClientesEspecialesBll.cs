@@ -201,8 +201,8 @@ namespace NorriVo.Core.BLL
 
         /// <summary>
         /// Does the same as UpdateSpecialClient, with these differences. It also copies the
-        /// courtesy flag, commercial adviser, SMS and email consent, site and entry date. It does
-        /// not copy the vaccination card fields. It returns false when no row matches the gym and
+        /// courtesy flag, commercial adviser, SMS and email consent, site and entry date. It also
+        /// copies the vaccination card fields. It returns false when no row matches the gym and
         /// identity number.
         /// </summary>
         public bool UpdateSpecialClientBorrado(gim_clientes_especiales objSpecialClient, int gymId, string employeeId)
@@ -248,6 +248,8 @@ namespace NorriVo.Core.BLL
                 reference.cli_modificado = 1;
                 reference.bool_modificado_replica = true;
                 reference.cli_EntryFingerprint = objSpecialClient.cli_EntryFingerprint;
+                reference.bitCarnetdevacunaciondeCOVID19 = objSpecialClient.bitCarnetdevacunaciondeCOVID19;
+                reference.IMGCarnetdevacunaciondeCOVID19 = objSpecialClient.IMGCarnetdevacunaciondeCOVID19;
                 dbContext.SubmitChanges();
 
                 string newValue = convertClientEspe.GetJSONFromEntity(reference);

@@ -825,6 +825,23 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 throw new Exception("DeadSession");
             }
 
+            bool tienePermisoEliminar = false;
+            using (wsMelleTiaSoapClient pawClient = new wsMelleTiaSoapClient())
+            {
+                DataTable dtPermiso = pawClient.ConsultarPermisos(0, "ListarPorIdentification", session.IdentificacionUsuario, session.cdgimnasio_MSW);
+                foreach (DataRow dr in dtPermiso.Rows)
+                {
+                    if (Convert.ToInt32(dr[2].ToString()) == 34)
+                    {
+                        tienePermisoEliminar = true;
+                    }
+                }
+            }
+            if (!tienePermisoEliminar)
+            {
+                throw new Exception("No tiene permiso para eliminar los datos del visitante.");
+            }
+
             global::NorriVo.Core.DAL.gim_clientes_especiales entidad = new global::NorriVo.Core.DAL.gim_clientes_especiales();
             ClientesEspecialesBll clientesEspecialesBll = new ClientesEspecialesBll();
             entidad = clientesEspecialesBll.GetClienteByIdentificacionYGym(identificacion, session.cdgimnasio);
@@ -849,6 +866,8 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 entidad.cli_intEPS = 0;
                 entidad.cli_sede = 0;
                 entidad.cli_EntryFingerprint = false;
+                entidad.bitCarnetdevacunaciondeCOVID19 = false;
+                entidad.IMGCarnetdevacunaciondeCOVID19 = null;
 
                 if (clientesEspecialesBll.UpdateSpecialClientBorrado(entidad, session.cdgimnasio, session.IdentificacionUsuario))
                 {
