@@ -79,7 +79,7 @@ namespace Solnotra.NorriVo.Empleado.Aliados
                             calificacion = Convert.ToInt32(item["calificacion"]),
                             nombreCliente = item["nombreCliente"].ToString(),
                             comentarios = item["comentarios"].ToString(),
-                            fechaCreacion = item["fechaCreacion"] == null || item["fechaCreacion"] == DBNull.Value ? string.Empty : Convert.ToDateTime(item["fechaCreacion"]).ToString("yyyy-MM-dd hh:mm:ss")
+                            fechaCreacion = item["fechaCreacion"] == null || item["fechaCreacion"] == DBNull.Value ? string.Empty : Convert.ToDateTime(item["fechaCreacion"]).ToString("yyyy-MM-dd HH:mm:ss")
                         });
                     }
                     info.detalle = detalle;
