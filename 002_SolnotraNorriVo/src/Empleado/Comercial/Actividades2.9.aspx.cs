@@ -107,7 +107,7 @@ namespace Solnotra.NorriVo.Empleado.Comercial
                 row["strrazonRenueva"] = programActividad.strrazonRenueva;
                 row["strresultado"] = programActividad.strresultado;
                 int CodPromoCount = 0;
-                CodPromoCount = Convert.ToInt32(programActividad.tipo_categoria);
+                int.TryParse(Convert.ToString(programActividad.tipo_categoria), out CodPromoCount);
                 // The flag has to be present, non-blank and parse as a boolean. A non-blank value
                 // that is not "true" or "false" makes Convert.ToBoolean throw, which aborts the
                 // whole batch.
