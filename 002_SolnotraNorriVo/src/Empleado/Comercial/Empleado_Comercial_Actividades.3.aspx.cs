@@ -29,10 +29,11 @@ namespace Solnotra.NorriVo.Empleado.Comercial
                     con.Open();
                     SqlTransaction tran = con.BeginTransaction();
                     string consulta = @"UPDATE gim_ModCom_Det SET intEstado = '7'
-                                                WHERE intID = @idAct ";
+                                                WHERE intID = @idAct AND intIDActividad IN (SELECT intID FROM gim_ModCom_Enc WHERE cdgimnasio = @cdgimnasio) ";
                     using (SqlCommand cmd = new SqlCommand(consulta, con, tran))
                     {
                         cmd.Parameters.AddWithValue("@idAct", idAct);
+                        cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
                         cmd.ExecuteNonQuery();
                     }
 
@@ -85,10 +86,11 @@ namespace Solnotra.NorriVo.Empleado.Comercial
                     SqlTransaction tran = con.BeginTransaction();
                     string consulta = @"UPDATE gim_ModCom_Det SET intEstado = '7'
                                                 OUTPUT inserted.intID    
-                                                WHERE intIDActividad = @idAct AND intEstado IN('1','3')";
+                                                WHERE intIDActividad = @idAct AND intIDActividad IN (SELECT intID FROM gim_ModCom_Enc WHERE cdgimnasio = @cdgimnasio) AND intEstado IN('1','3')";
 
                     SqlCommand cmd = new SqlCommand(consulta, con, tran);
                     cmd.Parameters.AddWithValue("@idAct", idAct);
+                    cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
 
                     SqlDataReader reader = cmd.ExecuteReader();
                     while (reader.Read())
