@@ -353,7 +353,7 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
 
 
             string[] arrRespuesta = nuevoPath.Split(',');
-            ClientScript.RegisterStartupScript(this.GetType(), "mensaje", "abrirError('" + arrRespuesta[0] + "','" + arrRespuesta[1] + "');", true);
+            ClientScript.RegisterStartupScript(this.GetType(), "mensaje", "abrirError('" + arrRespuesta[0] + "','" + (arrRespuesta.Length > 1 ? arrRespuesta[1] : "") + "');", true);
         }
 
     }
