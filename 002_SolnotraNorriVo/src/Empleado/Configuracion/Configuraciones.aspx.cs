@@ -38,9 +38,9 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
                     // dates.
                     if (programa.fechaFinal == null) return false;
 
-                    // Only the new endpoints are tested against each range, so a new range that
-                    // fully encloses an existing one is not caught by this check.
-                    if ((inicio >= programa.fechaInicio && inicio <= programa.fechaFinal) || (nuevoInicio >= programa.fechaInicio && nuevoInicio <= programa.fechaFinal)) return false;
+                    // The new endpoints are tested against each range, and a new range that
+                    // fully encloses an existing one is also caught by this check.
+                    if ((inicio >= programa.fechaInicio && inicio <= programa.fechaFinal) || (nuevoInicio >= programa.fechaInicio && nuevoInicio <= programa.fechaFinal) || (inicio <= programa.fechaInicio && nuevoInicio >= programa.fechaFinal)) return false;
                 }
             }
             else
@@ -73,7 +73,7 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
                     {
                         if (programa.fechaFinal == null) return false;
 
-                        if ((inicio >= programa.fechaInicio && inicio <= programa.fechaFinal) || (nuevoInicio >= programa.fechaInicio && nuevoInicio <= programa.fechaFinal)) return false;
+                        if ((inicio >= programa.fechaInicio && inicio <= programa.fechaFinal) || (nuevoInicio >= programa.fechaInicio && nuevoInicio <= programa.fechaFinal) || (inicio <= programa.fechaInicio && nuevoInicio >= programa.fechaFinal)) return false;
                     }
                 }
             }
