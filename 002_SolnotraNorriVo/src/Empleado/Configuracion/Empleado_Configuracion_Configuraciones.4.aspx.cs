@@ -79,7 +79,7 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
                     bool result = objBLLProgramaPuntos.ActualizarProgramaPuntos(sesion.cdgimnasio, progPuntos, idProgramaPuntos);
 
                     //actualizar cobrosAdicionales
-                    if (cobrosAdicionales != null || cobrosAdicionales != 0)
+                    if (cobrosAdicionales != null)
                     {
                         // start is true only for the first charge's call, so the BLL can tell the
                         // first row of the batch from the rest.
@@ -120,7 +120,7 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
                     int idProgramaPuntos = objBLLProgramaPuntos.getConsecutivoProgramaPuntos(sesion.cdgimnasio);
 
                     //insertar cobrosAdicionales
-                    if (cobrosAdicionales != null || cobrosAdicionales != 0)
+                    if (cobrosAdicionales != null)
                     {
                         foreach (var cobroAdicional in cobrosAdicionales)
                         {
