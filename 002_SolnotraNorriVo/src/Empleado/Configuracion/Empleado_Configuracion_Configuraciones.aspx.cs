@@ -250,8 +250,8 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
                 }
             }
 
-            // Stays false only when both the company-data save and the platform-settings save
-            // fail; a successful platform save sets it to true even if the company save failed.
+            // Reflects the company-data save; a successful platform save does not set it to true
+            // when the company save failed.
             response = false;
 
             //Se guardan las tablets, sus formularios y sucursales
@@ -291,14 +291,14 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
             // takes no user.
             if (appConfiguration == null)
             {
-                if (config.insertAppConfiguration(conf.appConfigurations, cdgimnasio))
+                if (config.insertAppConfiguration(conf.appConfigurations, cdgimnasio) && response)
                 {
                     response = true;
                 }
             }
             else
             {
-                if (config.updateAppConfiguration(conf.appConfigurations, cdgimnasio, user))
+                if (config.updateAppConfiguration(conf.appConfigurations, cdgimnasio, user) && response)
                 {
                     response = true;
                 }
