@@ -71,7 +71,7 @@ namespace Solnotra.NorriVo.Empleado
 
                 if (tema == null)
                 {
-                    Theme = SesionEmpl.Seleccionar_Tema();
+                    Theme = (SesionEmpl ?? _objSession).Seleccionar_Tema();
                     if (Theme != "Tema_DralaTix")
                     {
                         Theme = "Tema_General";
@@ -276,7 +276,7 @@ namespace Solnotra.NorriVo.Empleado
 
             //Sesión de la aplicación
             global::NorriVo.Core.Session.ObjSession SesionMiembro = new global::NorriVo.Core.Session.ObjSession();
-            SesionMiembro = ((global::NorriVo.Core.Session.ObjSession)(Session["Empleado"]));
+            SesionMiembro = ((global::NorriVo.Core.Session.ObjSession)(Session["Empleado"])) ?? SesionMiembro;
 
             //asignamos el tema
             SesionMiembro.Asignar_Tema(cdgimnasio);
