@@ -80,7 +80,7 @@ namespace Solnotra.NorriVo.Empleado
                         nombreClase = gLL.GetClaseById(IdClase).nombre;
                     }
 
-                    lbl_NombreClase.Text = nombreClase;
+                    lbl_NombreClase.Text = Server.HtmlEncode(nombreClase);
 
                     if(String.IsNullOrEmpty(fechaClase) == false)
                         CargarGrid(CargarAsistencia(IdClase, SesionEmpl.cdgimnasio, fechaClase, horaClase, 0));
@@ -329,7 +329,7 @@ namespace Solnotra.NorriVo.Empleado
             {
                 if(mes == 0 && !String.IsNullOrEmpty(fechaClase))
                 {
-                    throw new Exception("La clase "+ nombreClase + " no tiene reservas para el dia " + fechaClase + " a la " + horaclase);
+                    throw new Exception("La clase "+ Server.HtmlEncode(nombreClase) + " no tiene reservas para el dia " + fechaClase + " a la " + horaclase);
                 }
                 else
                     throw new Exception("No existen reservas en el mes seleccionado");
