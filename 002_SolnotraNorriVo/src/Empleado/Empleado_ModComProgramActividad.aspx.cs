@@ -106,7 +106,7 @@ namespace Solnotra.NorriVo.Empleado
             {
                 // Any failure during load is shown in the browser through the client-side
                 // abrirError function, and the page then renders normally.
-                ClientScript.RegisterStartupScript(this.GetType(), "Error", "abrirError('Error','" + ex.Message + "');", true);
+                ClientScript.RegisterStartupScript(this.GetType(), "Error", "abrirError('Error','" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');", true);
             }
         }
 
