@@ -34,9 +34,9 @@ namespace Solnotra.NorriVo.Empleado
                 if (!string.IsNullOrEmpty(JSON_Datos[0].dataToSave.dtmfechaPosp.Value.ToString().Trim()))
                 {
                     DateTime convert = DateTime.ParseExact(JSON_Datos[0].dataToSave.dtmHoraPosp.Value.ToString().Trim(), "H:mm", null, System.Globalization.DateTimeStyles.None);
-                    // The time is rebuilt as "HH:mm:ss tt" and joined to the date text, so
+                    // The time is rebuilt as "HH:mm:ss" and joined to the date text, so
                     // Convert.ToDateTime parses both with the server's current culture.
-                    DateTime dateValue = Convert.ToDateTime(JSON_Datos[0].dataToSave.dtmfechaPosp.Value.ToString().Trim() + " " + convert.ToString("HH:mm:ss tt"));
+                    DateTime dateValue = Convert.ToDateTime(JSON_Datos[0].dataToSave.dtmfechaPosp.Value.ToString().Trim() + " " + convert.ToString("HH:mm:ss"));
                     nuevaActividad.dtmfechaComprom = dateValue;
                     nuevaActividad.dtmPosponerAlerta = dateValue;
                     // Whole days only: a postponement 36 hours after creation gives 1, and one
