@@ -65,15 +65,15 @@ namespace Solnotra.NorriVo.Empleado
         }
 
         /// <summary>
-        /// The theme has to be set in PreInit. Later page events are too late. This line assumes
-        /// the employee session object exists, and if it doesn't it throws NullReferenceException
-        /// before Page_Load's session check runs.
+        /// The theme has to be set in PreInit. Later page events are too late. When the employee
+        /// session object is missing, the theme is left unset and Page_Load's session check runs.
         /// </summary>
         protected void Page_PreInit(object sender, EventArgs e)
         {
             ObjSession empleado = new ObjSession();
             empleado = (ObjSession)Session["Empleado"];
-            Theme = empleado.Seleccionar_Tema();
+            if (empleado != null)
+                Theme = empleado.Seleccionar_Tema();
         }
 
         protected void Page_Load(object sender, EventArgs e) // Carga la Pagina
