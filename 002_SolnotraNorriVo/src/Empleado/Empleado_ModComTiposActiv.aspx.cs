@@ -58,7 +58,8 @@ namespace Solnotra.NorriVo.Empleado
         {
             ObjSession session = new ObjSession();
             session = (ObjSession)Session["Empleado"];
-            this.Theme = session.Seleccionar_Tema();            
+            if (session != null)
+                this.Theme = session.Seleccionar_Tema();            
         }
 
         protected void Page_Load(object sender, EventArgs e)
