@@ -404,6 +404,20 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                 rutina.strIdentificacionEmpleado = ObjS.IdentificacionUsuario;
                 ValidateData(rutina);
 
+                //Validamos los ejercicios antes de guardar el encabezado
+                if (json["Ejercicios"] != null)
+                {
+                    var tiposValidacion = new RutinaTipoEjercicioBll().ConsultarTipos();
+                    foreach (dynamic ejercicioValidar in new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray())
+                    {
+                        var tblValidar = ConstruirTblRutinaEjercicio(ejercicioValidar, tiposValidacion);
+                        if (tblValidar.intSeries < 1)
+                        {
+                            throw new Exception("Las series del ejercicio tienen que ser mayor a cero");
+                        }
+                    }
+                }
+
                 bool edicion = false;
 
                 //segun el id verificamos si se debe guardar o actualizar
