@@ -201,6 +201,16 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
 
                 ValidateData(objRutina);
 
+                if (json["Ejercicios"] != null)
+                {
+                    List<tblRutinaTipoEjercicio> lstTiposValidacion = new RutinaTipoEjercicioBll().ConsultarTipos();
+                    foreach (dynamic objEjercicioValidar in new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray())
+                    {
+                        tblRutinaEjercicioCliente auxValidar = ConstruirTblRutinaEjercicio(objEjercicioValidar, lstTiposValidacion);
+                        if (auxValidar.intSeries < 1) throw new Exception("Las series del ejercicio tienen que ser mayor a cero");
+                    }
+                }
+
                 bool rutinaEditando = false;
 
                 if(bllRutinas.RutinaExiste(objRutina.intPKRutina)) {
