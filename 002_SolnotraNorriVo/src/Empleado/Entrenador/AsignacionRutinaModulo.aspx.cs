@@ -30,7 +30,7 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                 _Empleado = (ObjSession)HttpContext.Current.Session["Empleado"];
                 if (_Empleado == null)
                 {
-                    Session["Empleado"] = (ObjSession)HttpContext.Current.Session["Cliente"];
+                    RegistrarSesion.ValidarSiHaySesion();
                 }
                 else
                 {
