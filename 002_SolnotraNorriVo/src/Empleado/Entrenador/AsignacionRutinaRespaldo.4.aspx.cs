@@ -107,6 +107,11 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
 
             ObjSession oSes = new ObjSession();
             oSes = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (oSes == null)
+            {
+                return null;
+            }
+
             RutinasClientesBll RutinasBll = new RutinasClientesBll(oSes.cdgimnasio);
 
             List<object> rutinas = new List<object>();
@@ -147,6 +152,11 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
         {
             ObjSession oSes = new ObjSession();
             oSes = (ObjSession)HttpContext.Current.Session["Empleado"];
+
+            if (oSes == null)
+            {
+                return null;
+            }
 
             RutinasClientesBll RuBll = new RutinasClientesBll(oSes.cdgimnasio);
             RutinaEjercicioClienteBll REBll = new RutinaEjercicioClienteBll(oSes.cdgimnasio);
@@ -228,6 +238,18 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                 rutina.strIdentificacionEmpleado = oSes.IdentificacionUsuario;
                 ValidateData(rutina);
 
+
+                if (json["Ejercicios"] != null)
+                {
+                    List<tblRutinaTipoEjercicio> tiposValidacion = new RutinaTipoEjercicioBll().ConsultarTipos();
+                    foreach (dynamic item in new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray())
+                    {
+                        if (ConstruirTblRutinaEjercicio(item, tiposValidacion).intSeries < 1)
+                        {
+                            throw new Exception("Las series del ejercicio tienen que ser mayor a cero");
+                        }
+                    }
+                }
 
                 bool insert = false;
                 if (rutinaBLL.RutinaExiste(rutina.intPKRutina))
