@@ -48,7 +48,8 @@ using ClosedXML.Excel;
             // fields. An Id of 0 therefore stands for the fallback, so that case needs care when
             // the record is saved. The validity date is parsed with the current thread culture.
             // Text that cannot be parsed makes Convert.ToDateTime throw FormatException, and then
-            // no record is returned. A null string gives DateTime.MinValue instead of an error.
+            // no record is returned. A null or blank string leaves the validity date null.
+            string vigencia = ObtenerStringDesdeDynamic(rutina, "Vigencia");
             var tblRut = new tblRutinasClientes
             {
                 intPKRutina = ObtenerEnteroDesdeDynamic(rutina, "Id", 0),
@@ -62,7 +63,7 @@ using ClosedXML.Excel;
                 strIdentificacionCliente = cliente,
                 bitSolicitaMedicion = ObtenerBoolDesdeDynamic(rutina, "SolicitaMedicion"),
                 intMedicion = ObtenerEnteroDesdeDynamic(rutina, "Medicion", 0),
-                datVigencia = Convert.ToDateTime(ObtenerStringDesdeDynamic(rutina, "Vigencia"))
+                datVigencia = string.IsNullOrWhiteSpace(vigencia) ? (DateTime?)null : Convert.ToDateTime(vigencia)
             };
             // The record is only built here and nothing is saved, so the caller must persist it.
             return tblRut;
