@@ -74,8 +74,10 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
 
                 try
                 {
-                    if (archivo.PostedFile.ContentType == "image/jpeg" || archivo.PostedFile.ContentType == "image/jpg" ||
-                        archivo.PostedFile.ContentType == "image/png")
+                    string extension = Path.GetExtension(archivo.FileName).ToLowerInvariant();
+                    if ((archivo.PostedFile.ContentType == "image/jpeg" || archivo.PostedFile.ContentType == "image/jpg" ||
+                        archivo.PostedFile.ContentType == "image/png") &&
+                        (extension == ".jpg" || extension == ".jpeg" || extension == ".png"))
                     {
                         if (archivo.PostedFile.ContentLength < 2024000)
                         {
