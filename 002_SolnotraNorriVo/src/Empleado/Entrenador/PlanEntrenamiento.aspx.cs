@@ -253,8 +253,10 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
 
             global::NorriVo.Core.Session.ObjSession objSession = new global::NorriVo.Core.Session.ObjSession();
             objSession = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
+            if (objSession == null) throw new Exception("DeadSession");
 
             var rutina = bll.ConsultarRutina(idRutina);
+            if (rutina == null || rutina.intEmpresa != objSession.cdgimnasio) return null;
             var ejercicios = rejRus.ObtenerEjerciciosPorRutinaConImagen(idRutina);
             var objetivos = obBb.ConsultarIdsRutinasXObjetivos(idRutina);
 
@@ -317,6 +319,14 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                 tblRutinas rutina = ConstruirTblRutinas(json);
                 bool esEdicion = false;
                 rutina.strIdentificacionEmpleado = objSession.IdentificacionUsuario;
+
+                if (json["Ejercicios"] != null)
+                {
+                    foreach (dynamic jsonEjercicioSeries in new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray())
+                    {
+                        if (ObtenerEnteroDesdeDynamic(jsonEjercicioSeries, "Series", 0) < 1) throw new Exception("Las series del ejercicio tienen que ser mayor a cero");
+                    }
+                }
 
                 if (bll.RutinaExiste(rutina.intPKRutina))
                 {
@@ -396,6 +406,9 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                 RutinasBll bll = new RutinasBll();
                 RutinaEjercicioBll rejerBll = new RutinaEjercicioBll();
                 RutinaXObjetivoBll rubroBll = new RutinaXObjetivoBll();
+                if (objSession == null) throw new Exception("DeadSession");
+                var rutinaEliminar = bll.ConsultarRutina(idRutina);
+                if (rutinaEliminar == null || rutinaEliminar.intEmpresa != objSession.cdgimnasio) throw new Exception("Rutina no encontrada");
 
                 rubroBll.Eliminar(idRutina);
                 rejerBll.EliminarPorRutina(idRutina);
@@ -414,6 +427,10 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
             try
             {
                 RutinasBll bll = new RutinasBll();
+                global::NorriVo.Core.Session.ObjSession objSession = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Empleado"];
+                if (objSession == null) throw new Exception("DeadSession");
+                var rutinaHabilitar = bll.ConsultarRutina(idRutina);
+                if (rutinaHabilitar == null || rutinaHabilitar.intEmpresa != objSession.cdgimnasio) throw new Exception("Rutina no encontrada");
                 return bll.HabilitarRutina(idRutina, habilitado);
             }
             catch (Exception e)
