@@ -170,6 +170,11 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
             ObjSession objsession = new ObjSession();
             objsession = (ObjSession)HttpContext.Current.Session["Empleado"];
 
+            if (objsession == null)
+            {
+                return null;
+            }
+
             string strTexto = "";
 
             RutinaEjercicioClienteBll objRutinaEjercicioClienteBll;
