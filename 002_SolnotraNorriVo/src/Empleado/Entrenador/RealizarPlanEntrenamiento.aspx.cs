@@ -87,10 +87,10 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
 
             foreach (RutinasClientesBll.ResultadoRutinasClientes objResRutinasClientes in lstRutinasClientes)
             {
-                if (printCli.IndexOf(objResRutinasClientes.cliente.cli_identifi) < 0)
+                if ((", " + printCli).IndexOf(", " + objResRutinasClientes.cliente.cli_identifi + ", ", StringComparison.Ordinal) < 0)
                 {
                     string txt = "<tr data-id='" + objResRutinasClientes.rutina.intPKRutina + "'>" +
-                                      "<td>" + objResRutinasClientes.cliente.cli_nombres + " " + objResRutinasClientes.cliente.cli_primer_apellido + " " + objResRutinasClientes.cliente.cli_segundo_apellido + "-" + objResRutinasClientes.cliente.cli_identifi + "</td>" +
+                                      "<td>" + HttpUtility.HtmlEncode(objResRutinasClientes.cliente.cli_nombres + " " + objResRutinasClientes.cliente.cli_primer_apellido + " " + objResRutinasClientes.cliente.cli_segundo_apellido + "-" + objResRutinasClientes.cliente.cli_identifi) + "</td>" +
                                       "</tr>";
                     datosGrid = datosGrid + txt;
                     printCli = printCli + objResRutinasClientes.cliente.cli_identifi + ", ";
