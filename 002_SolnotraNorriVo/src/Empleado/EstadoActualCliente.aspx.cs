@@ -36,9 +36,10 @@ namespace Solnotra.NorriVo.Empleado
         {
             ObjSession obj_Session = new ObjSession();
             obj_Session = (ObjSession)Session["Empleado"];
-            // Runs before Page_Load's session check, so a missing session throws here; the theme
-            // must be set in PreInit or it has no effect.
-            Theme = obj_Session.Seleccionar_Tema();
+            // Runs before Page_Load's session check, so the theme is skipped when there is no
+            // session; the theme must be set in PreInit or it has no effect.
+            if (obj_Session != null)
+                Theme = obj_Session.Seleccionar_Tema();
         }
 
         protected void Page_Load(object sender, EventArgs e)
