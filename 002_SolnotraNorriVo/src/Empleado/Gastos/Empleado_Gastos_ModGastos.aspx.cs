@@ -233,7 +233,7 @@ namespace Solnotra.NorriVo.Empleado.Gastos
                 {
                     id = Convert.ToInt32(dr["ID"]),
                     nEgreso = numeroEgreso,
-                    valor = simboloMoneda + Convert.ToDouble(dr["VALOR"]).ToString("C0").Replace(" ", ""),
+                    valor = simboloMoneda + Convert.ToDouble(dr["VALOR"]).ToString("N0").Replace(" ", ""),
                     formaPago = dr["FORMA_PAGO"].ToString(),
                     proveedor = dr["PROVEEDOR"].ToString(),
                     tipoGasto = dr["TIPO_DE_GASTO"].ToString(),
