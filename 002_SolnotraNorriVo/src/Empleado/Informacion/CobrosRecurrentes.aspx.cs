@@ -13,11 +13,12 @@ namespace Solnotra.NorriVo.Empleado.Informacion
     {
         protected void Page_PreInit(Object sender, EventArgs e)
         {
-            // The theme must be set in PreInit; this assumes the "Empleado" session exists and
-            // throws if it has expired.
+            // The theme must be set in PreInit; it is skipped if the "Empleado" session has
+            // expired, so the session check in Page_Load can redirect.
             global::NorriVo.Core.Session.ObjSession objSessiontheme = new global::NorriVo.Core.Session.ObjSession();
             objSessiontheme = (global::NorriVo.Core.Session.ObjSession)Session["Empleado"];
-            this.Theme = objSessiontheme.Seleccionar_Tema();
+            if (objSessiontheme != null)
+                this.Theme = objSessiontheme.Seleccionar_Tema();
         }
         protected void Page_Load(object sender, EventArgs e)
         {
@@ -63,9 +64,8 @@ namespace Solnotra.NorriVo.Empleado.Informacion
             Funciones f = new Funciones();
             try
             {
-                // SelectedIndex is set to the new page number, not PageIndex, so paging changes
-                // the selected row before the filter re-binds.
-                grv_CobrosRecurrentes.SelectedIndex = e.NewPageIndex;
+                // PageIndex is set to the new page number before the filter re-binds.
+                grv_CobrosRecurrentes.PageIndex = e.NewPageIndex;
                 btn_Filtrar_Click(sender, e);
             }
             catch (Exception ex)
