@@ -43,7 +43,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 {
                     //No se cargan  los contratos recursivos que ya se mostraron.
                     if (item.gim_codigo_contrato != 4)
-                        ListTipocontrato += "<option value='" + item.gim_codigo_contrato.ToString() + "'>" + item.gim_descripcion + "</option>";
+                        ListTipocontrato += "<option value='" + item.gim_codigo_contrato.ToString() + "'>" + HttpUtility.HtmlEncode(item.gim_descripcion) + "</option>";
                 }
             }
         }
@@ -194,7 +194,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
             clsContrato.cdgimnasio = objSession.cdgimnasio;
             clsContrato.cont_codigo = listCont.Count > 0 ? listCont[0].cont_codigo : jsonClase.int_fkTipoContrato;
             // If the image string cannot be decoded, the signature is stored as null. On update,
-            // that can replace an existing signature.
+            // the existing signature is kept instead.
             clsContrato.cont_firma_responsable = Base64ToImage(jsonClase.cont_firma_responsable);
             clsContrato.cont_texto = jsonClase.cont_texto;
             clsContrato.int_fkTipoContrato = jsonClase.int_fkTipoContrato;
@@ -232,6 +232,8 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 {
                     // A flag of 1 marks the row as changed, while a new insert keeps 0.
                     clsContrato.cont_modificado = 1;
+                    if (clsContrato.cont_firma_responsable == null)
+                        clsContrato.cont_firma_responsable = listCont[listCont.Count - 1].cont_firma_responsable;
                     funcionesContrato.ActualizarContrato(clsContrato);
                     // On update, the questions are keyed by the code the client sent, not by the
                     // contract type used as cont_codigo above.
