@@ -260,6 +260,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
             sesionUser = (ObjSession)HttpContext.Current.Session["Empleado"];
 
             List<LlenarReporte> ListContracts = new List<LlenarReporte>();
+            if (sesionUser == null) throw new Exception("DeadSession");
             ContratoBll ContratosBll = new ContratoBll(sesionUser.cdgimnasio);
             DataTable DT = new DataTable();
 
