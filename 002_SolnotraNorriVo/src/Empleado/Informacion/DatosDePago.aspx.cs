@@ -1277,7 +1277,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 string validUntil = "";
                 string newToken = "";
                 string franchiseName = "";
-                string installments = "";
+                string installments = "0";
                 foreach (PlaceToPay.processorFieldsPlaceToPay field in subscription.instrument)
                 {
                     if (field.keyword == "token")
@@ -1323,6 +1323,10 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                     log.UsuarioCreacion = identificacion;
                     log.Descripcion = "Tokenizar Tarjeta ****" + cardDigits;
                     logBll.Insert(log);
+                }
+                else
+                {
+                    return false;
                 }
 
                 return true;
