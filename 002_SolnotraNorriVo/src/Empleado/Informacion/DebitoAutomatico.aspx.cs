@@ -581,9 +581,9 @@ namespace Solnotra.NorriVo.Empleado.Informacion
         public static List<eErrorCargaMasivaDebitos> CargaMasivaDebitosExcel(string BaseEncoding)
         {
             global::NorriVo.Core.Session.ObjSession sesion = new global::NorriVo.Core.Session.ObjSession();
+            sesion = ((global::NorriVo.Core.Session.ObjSession)(System.Web.HttpContext.Current.Session["Empleado"]));
             DebitAccountBll bl = new DebitAccountBll(sesion.cdgimnasio);
 
-            sesion = ((global::NorriVo.Core.Session.ObjSession)(System.Web.HttpContext.Current.Session["Empleado"]));
             DataTable responseFile = new DataTable();
             responseFile = bl.CargaMasiva(BaseEncoding, sesion.cdgimnasio, sesion.IdentificacionUsuario, sesion.IdSucursal);
             ConvertDataTableToList<eErrorCargaMasivaDebitos> convertDataTableToList = new ConvertDataTableToList<eErrorCargaMasivaDebitos>();
