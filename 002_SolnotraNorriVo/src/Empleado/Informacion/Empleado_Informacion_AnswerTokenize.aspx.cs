@@ -422,7 +422,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 string validUntil = "";
                 string token = "";
                 string franquicia = "";
-                string installments = "";
+                string installments = "0";
                 //se guarda la información del token
                 foreach (Entities.PlaceToPay.processorFieldsPlaceToPay data in subscription.instrument)
                 {
@@ -469,8 +469,9 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                     logMovimiento.Descripcion = "Tokenizar Tarjeta ****" + ultimosCuatro;
 
                     logMovimientoBll.Insert(logMovimiento);
+                    return true;
                 }
-                return true;
+                return false;
             }
             else
             {
