@@ -187,9 +187,8 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 qrCASave.por_iva = jsonCobros["por_iva"] != null && jsonCobros["por_iva"] != "" ? Convert.ToInt32(jsonCobros["por_iva"]) : 0;
                 qrCASave.cant_inicial = jsonCobros["cant_inicial"] != null && jsonCobros["cant_inicial"] != "" ? Convert.ToInt32(jsonCobros["cant_inicial"]) : 0;
                 qrCASave.cant_vend = jsonCobros["cant_vend"] != null && jsonCobros["cant_vend"] != "" ? Convert.ToInt32(jsonCobros["cant_vend"]) : 0;
-                // cant_final is taken from cant_inicial, not from cant_vend, so a save always
-                // writes a final quantity equal to the initial quantity.
-                qrCASave.cant_final = jsonCobros["cant_inicial"] != null && jsonCobros["cant_inicial"] != "" ? Convert.ToInt32(jsonCobros["cant_inicial"]) : 0;
+                // cant_final is the initial quantity minus the units already sold.
+                qrCASave.cant_final = qrCASave.cant_inicial - qrCASave.cant_vend;
                 qrCASave.sin_valor = Convert.ToBoolean(jsonCobros["sin_valor"]);
                 qrCASave.sin_cantidad = Convert.ToBoolean(jsonCobros["sin_cantidad"]);
                 qrCASave.codigo_barras = jsonCobros["codigo_barras"];
