@@ -28,8 +28,8 @@ namespace Solnotra.NorriVo.Empleado.Informacion
             using (AbstractEntityDataContext context = new AbstractEntityDataContext(cdgimnasio))
             {
                 // Convertir el String a DateTime  
-                DateTime diaDesde = Convert.ToDateTime(fechaDesde);
-                DateTime diaHasta = Convert.ToDateTime(fechaHasta);
+                DateTime? diaDesde = (fechaDesde is DBNull) ? (DateTime?)null : (DateTime?)Convert.ToDateTime(fechaDesde);
+                DateTime? diaHasta = (fechaHasta is DBNull) ? (DateTime?)null : (DateTime?)Convert.ToDateTime(fechaHasta);
 
                 DataTable dt = new DataTable("XD");
                 String connectionString = context.Connection.ConnectionString;
@@ -42,8 +42,8 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                         cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
                         cmd.Parameters.AddWithValue("@filtro", gym);
                         cmd.Parameters.AddWithValue("@plusu_sucursal", idsucursal);
-                        cmd.Parameters.AddWithValue("@fechadesde", diaDesde.ToString("yyyy/MM/dd"));
-                        cmd.Parameters.AddWithValue("@fechahasta", diaHasta.ToString("yyyy/MM/dd"));
+                        cmd.Parameters.AddWithValue("@fechadesde", diaDesde.HasValue ? (object)diaDesde.Value.ToString("yyyy/MM/dd") : DBNull.Value);
+                        cmd.Parameters.AddWithValue("@fechahasta", diaHasta.HasValue ? (object)diaHasta.Value.ToString("yyyy/MM/dd") : DBNull.Value);
                         SqlDataAdapter da = new SqlDataAdapter(cmd);
                         da.Fill(dt);
                         conn.Close();
