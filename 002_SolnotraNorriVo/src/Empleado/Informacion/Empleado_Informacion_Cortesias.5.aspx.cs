@@ -30,7 +30,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                         stc.Parameters.AddWithValue("@strTipoAccionUpd", strTipoAccionUpd);
                         stc.Parameters.AddWithValue("@plusu_fecha_inicio", plusu_fecha_inicio.ToString("yyyy/MM/dd"));
                         stc.Parameters.AddWithValue("@plusu_fecha_vcto", plusu_fecha_vcto.ToString("yyyy/MM/dd"));
-                        stc.Parameters.AddWithValue("@plusu_fkdia_codigo", 0);
+                        stc.Parameters.AddWithValue("@plusu_fkdia_codigo", plusu_fkdia_codigo);
                         stc.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
                         var dt = new DataTable("XD");
                         new System.Data.SqlClient.SqlDataAdapter(stc).Fill(dt);
