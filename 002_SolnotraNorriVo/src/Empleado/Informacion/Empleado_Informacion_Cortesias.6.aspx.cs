@@ -43,7 +43,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                     ClientesBll clienteBll = new ClientesBll();
                     DataTable dt = clienteBll.GetClientesParaCortesiasByIdentificacionYGym(plan.plusu_identifi_cliente, objSession.cdgimnasio);
                     string nombre = "";
-                    if (dt != null)
+                    if (dt != null && dt.Rows.Count > 0)
                     {
 
 
@@ -389,8 +389,8 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 {
                     valorEstado = "Error, No se pudo insertar el registro";
                 }
-                // The stored procedure runs even when the insert failed. It uses fFinTemp, which
-                // for transfers is the computed range rather than the expiry that was saved.
+                // The stored procedure runs even when the insert failed. It uses the expiry
+                // that was saved on the courtesy.
                 using (AbstractEntityDataContext db = new AbstractEntityDataContext(objSession.cdgimnasio))
                 {
 
@@ -408,7 +408,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                             oSqlCommand.Parameters.AddWithValue("@suc", objSession.IdSucursal);
                             // The date is sent as a "yyyy/MM/dd" string rather than as a DateTime
                             // parameter.
-                            oSqlCommand.Parameters.AddWithValue("@plusu_fecha_vcto", fFinTemp.ToString("yyyy/MM/dd"));
+                            oSqlCommand.Parameters.AddWithValue("@plusu_fecha_vcto", Convert.ToDateTime(pus.plusu_fecha_vcto).ToString("yyyy/MM/dd"));
                             oSqlCommand.Parameters.AddWithValue("@client", identificacion);
                             oSqlCommand.ExecuteReader();
                             oSqlConnection.Close();
