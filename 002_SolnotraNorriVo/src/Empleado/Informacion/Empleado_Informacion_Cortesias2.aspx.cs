@@ -203,8 +203,8 @@ namespace Solnotra.NorriVo.Empleado.Informacion
 
             using (AbstractEntityDataContext dc = new AbstractEntityDataContext(cdgimnasio))
             {
-                DateTime fechadesde = Convert.ToDateTime(fecha);
-                DateTime fechahasta = Convert.ToDateTime(fechaHasta);
+                DateTime fechadesde = fecha is DBNull ? DateTime.MinValue : Convert.ToDateTime(fecha);
+                DateTime fechahasta = fechaHasta is DBNull ? DateTime.MinValue : Convert.ToDateTime(fechaHasta);
                 DataTable dt = new DataTable("XD");
                 string conn = dc.Connection.ConnectionString;
 
@@ -224,8 +224,8 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                         // Dates go to the procedure as "yyyy/MM/dd" strings, not DateTime values.
                         // For example, 5 March 2024 is sent as "2024/03/05", and any time of day
                         // is dropped.
-                        sqlCmd.Parameters.AddWithValue("@fechadesde", fechadesde.ToString("yyyy/MM/dd"));
-                        sqlCmd.Parameters.AddWithValue("@fechahasta", fechahasta.ToString("yyyy/MM/dd"));
+                        sqlCmd.Parameters.AddWithValue("@fechadesde", fecha is DBNull ? (object)DBNull.Value : fechadesde.ToString("yyyy/MM/dd"));
+                        sqlCmd.Parameters.AddWithValue("@fechahasta", fechaHasta is DBNull ? (object)DBNull.Value : fechahasta.ToString("yyyy/MM/dd"));
                         SqlDataAdapter sqlDa = new SqlDataAdapter(sqlCmd);
                         sqlDa.Fill(dt);
                         sqlCon.Close();
