@@ -230,12 +230,12 @@ namespace Solnotra.NorriVo.Empleado.Informacion
             try
             {
 
-                // Strips a fixed 22-character prefix before decoding, which assumes a data URL
-                // header of exactly that length. A header of another length leaves stray
-                // characters, so decoding fails and null is returned.
-                base64String = base64String.Remove(0, 22);
+                // Strips the data URL header, up to and including the first comma, before
+                // decoding.
+                base64String = base64String.Substring(base64String.IndexOf(',') + 1);
                 byte[] bytes = Convert.FromBase64String(base64String);
-                return bytes;
+                // An empty string (no logo sent) gives null, as before, not an empty image.
+                return bytes.Length > 0 ? bytes : null;
             }
             catch
             {
@@ -355,19 +355,22 @@ namespace Solnotra.NorriVo.Empleado.Informacion
 
             item.cdgimnasio = obj_Session.cdgimnasio;
             item.gim_nit = jsonClase.gim_nit;
-            // A missing or unreadable logo arrives here as null, so the stored logo is cleared
-            // rather than kept.
-            item.gim_logo = Base64ToImage(jsonClase.gim_logo);
-            // Every field is written on both insert and update, so the update overwrites the
-            // fields set to fixed empty or zero values below, not only the ones the form sends.
+            gim_empresas actual = variable ? null : empresas.ConsultadeRazonSocial(obj_Session.cdgimnasio, jsonClase.gim_nit);
+            // A missing or unreadable logo arrives here as null; on update the stored logo is
+            // kept.
+            byte[] logo = Base64ToImage(jsonClase.gim_logo);
+            if (logo != null || actual == null) item.gim_logo = logo;
+            else item.gim_logo = actual.gim_logo;
+            // Fields the form does not send get fixed empty or zero values below; on update they
+            // are taken from the stored record instead.
             item.bits_replica = "111111111111111111111111111111";
             item.bool_modificado_replica = true;
             item.gim_ban_codsuper = jsonClase.gim_ban_codsuper;
             item.gim_celular = jsonClase.gim_celular;
             item.gim_ciudad = jsonClase.gim_ciudad;
-            // The bank network code is always blanked on save, even though the listing reads it
-            // back from the table.
-            item.gim_codredeban = "";
+            // The bank network code is taken from the client; when none is sent, an update keeps the
+            // stored one and an insert leaves it blank.
+            item.gim_codredeban = jsonClase.gim_codredeban ?? (actual != null ? actual.gim_codredeban : "");
             item.gim_departamento = jsonClase.gim_departamento;
             item.gim_direccion = jsonClase.gim_direccion; 
             item.gim_fax = jsonClase.gim_fax;
@@ -399,6 +402,28 @@ namespace Solnotra.NorriVo.Empleado.Informacion
             item.gim_con_act = 0;
             item.gim_claveFTP = "";
             item.gim_acmolius = "";
+            if (actual != null)
+            {
+                item.gim_UsuarioFTP = actual.gim_UsuarioFTP;
+                item.gim_tiq_cortesia = actual.gim_tiq_cortesia;
+                item.gim_strnulius = actual.gim_strnulius;
+                item.gim_smtp = actual.gim_smtp;
+                item.gim_servidorFTP = actual.gim_servidorFTP;
+                item.gim_sede = actual.gim_sede;
+                item.gim_rutaXML = actual.gim_rutaXML;
+                item.gim_mensaje_mail = actual.gim_mensaje_mail;
+                item.gim_indVersXmlActual = actual.gim_indVersXmlActual;
+                item.gim_indVersActulizada = actual.gim_indVersActulizada;
+                item.gim_firma_mail = actual.gim_firma_mail;
+                item.gim_fec_pro = actual.gim_fec_pro;
+                item.gim_dias_f = actual.gim_dias_f;
+                item.gim_dias_cortesia = actual.gim_dias_cortesia;
+                item.gim_cupos_spinning = actual.gim_cupos_spinning;
+                item.gim_con_mes = actual.gim_con_mes;
+                item.gim_con_act = actual.gim_con_act;
+                item.gim_claveFTP = actual.gim_claveFTP;
+                item.gim_acmolius = actual.gim_acmolius;
+            }
 
             if (variable)
             {
