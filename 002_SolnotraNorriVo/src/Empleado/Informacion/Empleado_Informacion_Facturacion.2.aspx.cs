@@ -31,7 +31,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
 
                 // The 30-day limit is enforced only when none of the other filters holds a value.
                 // A search by invoice, client, plan, employee or seller may cover any date range.
-                if((numeroFact == "0" || numeroFact == "") && (identificacion == "0" || identificacion == "") && (cdPlan == "0" || cdPlan == "") && (nomEmpleado == "0" || nomEmpleado == "") && (nomComercial == "0" || nomComercial == ""))
+                if((Convert.ToString(numeroFact) == "0" || Convert.ToString(numeroFact) == "") && (identificacion == "0" || identificacion == "") && (Convert.ToString(cdPlan) == "0" || Convert.ToString(cdPlan) == "") && (Convert.ToString(nomEmpleado) == "0" || Convert.ToString(nomEmpleado) == "") && (Convert.ToString(nomComercial) == "0" || Convert.ToString(nomComercial) == ""))
                 {
                     DateTime fechaDesde = Convert.ToDateTime(strFechaDesde),
                              fechaHasta = Convert.ToDateTime(strFechaHasta);
@@ -63,7 +63,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
 
                 DataTable dtFacturas = new DataTable("XD");
                 PlanesUsuarioBll servicio = new PlanesUsuarioBll();
-                dtFacturas = servicio.ConsultaFacturasSp(cdgimnasio, strFechaDesde, strFechaHasta, Convert.ToInt32(cdPlan), Convert.ToInt32(numeroFact), identificacion, nomEmpleado, nomComercial, Convert.ToInt32(cdTipo), sucursal);
+                dtFacturas = servicio.ConsultaFacturasSp(cdgimnasio, strFechaDesde, strFechaHasta, cdPlan is DBNull ? 0 : Convert.ToInt32(cdPlan), numeroFact is DBNull ? 0 : Convert.ToInt32(numeroFact), identificacion, nomEmpleado, nomComercial, Convert.ToInt32(cdTipo), sucursal);
 
                 // Callers must handle null here, because an empty result is not returned as an
                 // empty list.
