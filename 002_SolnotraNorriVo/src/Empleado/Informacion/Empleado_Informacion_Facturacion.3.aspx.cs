@@ -157,13 +157,13 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                     {
                         pordiva = pl.pla_por_iva.Value;
 
-                        // With tax included, total is the percentage of the listed price and valor
-                        // is the price minus it. For a price of 119000 at 19, total is 22610 and
-                        // valor is 96390.
+                        // With tax included, total is the tax contained in the listed price and valor
+                        // is the price minus it. For a price of 119000 at 19, total is 19000 and
+                        // valor is 100000.
                         if (inclido == true)
                         {
                             pl2.inclido = "SI";
-                            total = Convert.ToDouble(Convert.ToDouble(pl.pla_valor) * Convert.ToDouble(Convert.ToDouble(pordiva) / 100));
+                            total = Convert.ToDouble(pl.pla_valor) - Convert.ToDouble(pl.pla_valor) / (1 + Convert.ToDouble(pordiva) / 100);
                             valoriva = Convert.ToDouble(pl.pla_valor) - total;
                         }
 
@@ -185,7 +185,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                         if (inclido == true)
                         {
                             pl2.inclido = "SI";
-                            total = Convert.ToDouble(Convert.ToDouble(pl.pla_valor) * Convert.ToDouble(Convert.ToDouble(pordiva) / 100));
+                            total = Convert.ToDouble(pl.pla_valor) - Convert.ToDouble(pl.pla_valor) / (1 + Convert.ToDouble(pordiva) / 100);
                             valoriva = Convert.ToDouble(pl.pla_valor) - total;
                         }
 
@@ -259,7 +259,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                         if (inclido == true)
                         {
                             pl2.inclido = "SI";
-                            total = Convert.ToDouble(Convert.ToDouble(pl.valor_cobro) * Convert.ToDouble(Convert.ToDouble(pordiva) / 100));
+                            total = Convert.ToDouble(pl.valor_cobro) - Convert.ToDouble(pl.valor_cobro) / (1 + Convert.ToDouble(pordiva) / 100);
                             valoriva = Convert.ToDouble(pl.valor_cobro) - total;
                         }
 
@@ -278,7 +278,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                         if (inclido == true)
                         {
                             pl2.inclido = "SI";
-                            total = Convert.ToDouble(Convert.ToDouble(pl.valor_cobro) * Convert.ToDouble(Convert.ToDouble(pordiva) / 100));
+                            total = Convert.ToDouble(pl.valor_cobro) - Convert.ToDouble(pl.valor_cobro) / (1 + Convert.ToDouble(pordiva) / 100);
                             valoriva = Convert.ToDouble(pl.valor_cobro) - total;
                         }
 
