@@ -233,6 +233,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 DateTime fecha_FinPrestamo = DateTime.Now;
                 DateTime fechavigencia = DateTime.Now;
                 DateTime fechaInicioPlan = Convert.ToDateTime(getfechainicio);
+                if (fechaInicioPlan.Date >= fecha_inicio.Date) fecha_inicio = fechaInicioPlan;
 
 
                 DateTime FechaHoy = DateTime.Now;
@@ -424,6 +425,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
 
                 var bllGetUltimoPlanDelCliente = new PlanesUsuarioBll();
                 var gim_planes_usuario = new gim_planes_usuario();
+                gim_planes_usuario = bllGetUltimoPlanDelCliente.GetUltimoPlanDelCliente(CC, cdgimnasio);
 
                 if (codigoPlan > 0)
                 {
@@ -442,6 +444,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 DateTime fecha_FinPrestamo = DateTime.Now;
                 DateTime fechavigencia = DateTime.Now;
                 DateTime fechaInicioPlan = Convert.ToDateTime(getfechainicio);
+                if (fechaInicioPlan.Date >= fecha_inicio.Date) fecha_inicio = fechaInicioPlan;
                 DateTime FechaHoy = DateTime.Now;
                 if (codigoplan > 0) //maneja los planes normales
                 {
