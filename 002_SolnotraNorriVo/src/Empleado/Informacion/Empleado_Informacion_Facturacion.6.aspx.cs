@@ -39,7 +39,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 // whatever the server culture is.
                 cmd.Parameters.AddWithValue("@plusu_fecha_inicio", plusu_fecha_inicio.ToString("yyyy/MM/dd"));
                 cmd.Parameters.AddWithValue("@plusu_fecha_vcto", plusu_fecha_vcto.ToString("yyyy/MM/dd"));
-                cmd.Parameters.AddWithValue("@plusu_fkdia_codigo", 0);
+                cmd.Parameters.AddWithValue("@plusu_fkdia_codigo", plusu_fkdia_codigo);
                 cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
                 DataTable 	dataTable = new DataTable("XD");
                 SqlDataAdapter adapter = new SqlDataAdapter(cmd);
