@@ -822,16 +822,16 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                         if (objbdian != null)
                         {
                             // When VAT is included, the line total is the unit price times
-                            // quantity, and the tax is the rate applied to that total. For
-                            // example, a unit price of 100 with qty 2 at 19% gives tax 38, total
-                            // 200, and valHita 100-38=62.
+                            // quantity, and the tax is the part of that total above its net
+                            // value. For example, a unit price of 119 with qty 2 at 19% gives tax
+                            // 38, total 238, and valHita 100.
                             if (objbdian.dia_iva_incluido == true)
                             {
                                 // iva incluido
                                 double valoruni = Convert.ToDouble(dt.Rows[i]["valoruni"].ToString());
                                 double cantidad = Convert.ToDouble(dt.Rows[i]["cantidad"].ToString());
-                                valHita = (valoruni - (Convert.ToDouble(valoruni * cantidad) * (impuesto / 100)));
-                                valImpuesto = Convert.ToDouble(valoruni * cantidad) * (impuesto / 100);
+                                valHita = valoruni / (1 + (impuesto / 100));
+                                valImpuesto = Convert.ToDouble(valoruni * cantidad) - (Convert.ToDouble(valoruni * cantidad) / (1 + (impuesto / 100)));
                                 totalLinea = Convert.ToDouble(valoruni * cantidad);
                             }
                             else
@@ -913,8 +913,8 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                                     // iva incluido
                                     double valoruni = Convert.ToDouble(dtPlan.Rows[i]["valoruni"].ToString());
                                     double cantidad = Convert.ToDouble(dtPlan.Rows[i]["cantidad"].ToString());
-                                    valHita = (valoruni - (Convert.ToDouble(valoruni * cantidad) * (impuesto / 100)));
-                                    valImpuesto = Convert.ToDouble(valoruni * cantidad) * (impuesto / 100);
+                                    valHita = valoruni / (1 + (impuesto / 100));
+                                    valImpuesto = Convert.ToDouble(valoruni * cantidad) - (Convert.ToDouble(valoruni * cantidad) / (1 + (impuesto / 100)));
                                     totalLinea = Convert.ToDouble(valoruni * cantidad);
                                 }
                                 else
