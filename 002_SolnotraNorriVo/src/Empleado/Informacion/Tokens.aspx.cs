@@ -18,7 +18,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
         {
             ObjSession datosSesion = new ObjSession();
             datosSesion = (ObjSession)Session["Empleado"];
-            Theme = datosSesion.Seleccionar_Tema();
+            if (datosSesion != null) Theme = datosSesion.Seleccionar_Tema();
         }
 
         protected void Page_Load(object sender, EventArgs e)
