@@ -85,7 +85,7 @@ namespace Solnotra.NorriVo.Empleado.Informes
                             {
                                 string desc = dtSucursales.Rows[i]["DESCRIPCION"].ToString();
                                 string value = dtSucursales.Rows[i]["ID"].ToString();
-                                ListEmpresa += "<option value='" + value + "'>" + desc + "</option>";
+                                ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(value) + "'>" + HttpUtility.HtmlEncode(desc) + "</option>";
 
                             }
                         }
@@ -101,7 +101,7 @@ namespace Solnotra.NorriVo.Empleado.Informes
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";//Se usa el identificador 0 para identifacar todas las empresas
                         foreach (var item in ListDatos)
                         {
-                            ListEmpresa += "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(item.gim_nit) + "'>" + HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                         }
                         #endregion
 
