@@ -94,7 +94,7 @@ namespace Solnotra.NorriVo.Empleado.Informes
                                 string varDescripcion = dt.Rows[i]["DESCRIPCION"].ToString();
                                 string varValue = dt.Rows[i]["ID"].ToString();
 
-                                ListEmpresa += "<option value='" + varValue + "'>" + varDescripcion + "</option>";
+                                ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(varValue) + "'>" + HttpUtility.HtmlEncode(varDescripcion) + "</option>";
                     }
                 }
                 }
@@ -106,7 +106,7 @@ namespace Solnotra.NorriVo.Empleado.Informes
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (gim_empresas _Empresa in EmpresasList)
                 {
-                            ListEmpresa += "<option value='" + _Empresa.gim_nit + "'>" + _Empresa.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(_Empresa.gim_nit) + "'>" + HttpUtility.HtmlEncode(_Empresa.gim_razon_social) + "</option>";
                         }
                     }
                     #endregion
