@@ -212,6 +212,7 @@ namespace Solnotra.NorriVo.Empleado.Informes
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            validarSession();
             List<Formulario> list = new List<Formulario>();
             DataTable Table = new DataTable("tbl_Roles");
 
