@@ -229,7 +229,7 @@ namespace Solnotra.NorriVo.Empleado.Informes
                     else
                     {
                         // On a branch change the finished branch is counted in the chart and added
-                        // to the grand totals before the counters are reset to zero.
+                        // to the grand totals before the counters restart with the new row.
                         LlenarGrafica LlenarGrafico = new LlenarGrafica();
                         LlenarGrafico.Sucursal = sucursalAct;
                         LlenarGrafico.Total = contadorFilas;
@@ -243,15 +243,31 @@ namespace Solnotra.NorriVo.Empleado.Informes
                                                      "<div class='col l3 m3 s3'> <p style='font-weight: bold;'>Total valor:</p></div>" +
                                                      "<div class='col l3 m3 s3'> <p style='font-weight: bold;'>" + TotalGeneral.ToString("C2") + "</p></div></div>";
                         ListFilas.Add(LlenarTotales);
-                        // The row that starts the new branch is only given a title here; it is not
-                        // output as a detail row and is not added to contadorFilas or
-                        // TotalGeneral.
+                        // The row that starts the new branch gets a title, is output as a detail
+                        // row and starts contadorFilas and TotalGeneral.
                         sucursalAct = row["SUCURSAL"].ToString();
-                        contadorFilas = 0;
-                        TotalGeneral = 0;
+                        contadorFilas = 1;
+                        TotalGeneral = Convert.ToDouble(row["TOTAL_FACTURA"].ToString());
                         LlenarFilas LlenarNuevaSurcursal = new LlenarFilas();
                         LlenarNuevaSurcursal.Fila = "<div class='row Pintar'><p style='font-weight: bold;'>Sucursal " + HttpUtility.HtmlEncode(row["SUCURSAL"].ToString()) + "</p></div>";
                         ListFilas.Add(LlenarNuevaSurcursal);
+                        DatosInformeMovimientoInventario = "<div class='row'><div class='col l2 m2 s2'> <p>" + factura + "</p></div>" +
+                                                                   "<div class='col l1 m1 s1'> <p>" + fecha + "</p></div>" +
+                                                                   "<div class='col l1 m1 s1'> <p>" + id + "</p></div>" +
+                                                                   "<div class='col l2 m2 s2'> <p>" + nombre + "</p></div>" +
+                                                                   "<div class='col l1 m1 s1'> <p>" + telefono + "</p></div>" +
+                                                                   "<div class='col l1 m1 s1'> <p>" + celular + "</p></div>" +
+                                                                   "<div class='col l2 m2 s2'> <p>" + totalfactura + "</p></div>" +
+                                                                   "<div class='col l2 m2 s2'> <p>" + iva + "</p></div></div>";
+                        DatosInformeMovimientoInventario += "<div class='row'><div class='col l4 m4 s4'> <p style='font-weight: bold;'>Forma de pago</p>" +
+                                                                   "<p style='font-weight: bold;'>" + formapago + "</p></div>" +
+                                                                   "<div class='col l4 m4 s4'> <p style='font-weight: bold;'>Valor</p>" +
+                                                                   "<p style='font-weight: bold;'>" + Valorpago + "</p></div>" +
+                                                                   "<div class='col l4 m4 s4'> <p style='font-weight: bold;'>Cobro adicional</p>" +
+                                                                   "<p class='bordear' style='font-weight: bold;'>" + Cobroadicional + "</p></div></div>";
+                        LlenarFilas LlenarFilaNueva = new LlenarFilas();
+                        LlenarFilaNueva.Fila = DatosInformeMovimientoInventario;
+                        ListFilas.Add(LlenarFilaNueva);
                     }
                 }
                 // Closes the last branch, which the loop never closes because no later row
