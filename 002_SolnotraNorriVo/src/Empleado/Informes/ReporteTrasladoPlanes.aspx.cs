@@ -74,7 +74,7 @@ namespace Solnotra.NorriVo.Empleado.Informes
                                 {
                                     string descripcionSucursal = tblSuc.Rows[i]["DESCRIPCION"].ToString();
                                     string id_Sucursal = tblSuc.Rows[i]["ID"].ToString();
-                                    ListEmpresa = ListEmpresa + "<option value='" + id_Sucursal + "'>" + descripcionSucursal + "</option>";
+                                    ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(id_Sucursal) + "'>" + HttpUtility.HtmlEncode(descripcionSucursal) + "</option>";
                                 }
                             }
                         }
@@ -86,7 +86,7 @@ namespace Solnotra.NorriVo.Empleado.Informes
                         List<gim_empresas> listaempresa = emp.ListsRazonSocialGym(Usuario.cdgimnasio);
                         ListEmpresa = ListEmpresa + "<option value='0' selected='selected'>Todas</option>";
                         foreach (gim_empresas G in listaempresa)
-                        { ListEmpresa = ListEmpresa + "<option value='" + G.gim_nit + "'>" + G.gim_razon_social + "</option>"; }
+                        { ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(G.gim_nit) + "'>" + HttpUtility.HtmlEncode(G.gim_razon_social) + "</option>"; }
                     }
                 }
             }
