@@ -203,7 +203,7 @@ namespace Solnotra.NorriVo.Empleado.Informes
                             {
                                 GranTotalGeneralCortesia = TotalCortesia.ToString("C2");                           
                                 SucursalAntiguaCortesia = row["SUCURSAL"].ToString();
-                                TotalCortesia = 0;
+                                TotalCortesia = Convert.ToDouble(row["DESCUENTO"].ToString());
                             }
                         }
                         FilaCantidadFactura = FilaCantidadFactura + 1;
