@@ -114,6 +114,7 @@ namespace Solnotra.NorriVo.Empleado.Informes
                     Obj.Cantidad = row["Cantidad"].ToString();
                     Obj.Codigo = row["Codigo"].ToString();
                     Obj.Cortesia = row["Cortesia"].ToString();
+                    if (row["Cortesia"].ToString() == "SI") GranTotalCortesia = GranTotalCortesia + Convert.ToDouble(row["Cantidad"].ToString());
                     // C2 formats using the server's current culture, so the currency symbol and
                     // separators depend on the host; for example, 1500 might show as "$ 1.500,00".
                     Obj.Iva = Convert.ToDouble(row["Iva"].ToString()).ToString("C2");
@@ -131,7 +132,7 @@ namespace Solnotra.NorriVo.Empleado.Informes
                     // holds the grand totals; the client must read them from the final element.
                     Obj.Gran_planes = dtaInformes.Rows.Count.ToString();
                     Obj.Gran_cantidad = GranTotalCantidad.ToString();
-                    // GranTotalCortesia is never increased, so this field is always "0".
+                    // GranTotalCortesia holds the running count of courtesy rows (Cortesia "SI").
                     Obj.Gran_cortesia = GranTotalCortesia.ToString();
                     Obj.Gran_total = GranTotalValor.ToString("C2");
                     Obj.Gran_iva = GranTotalIva.ToString("C2");
