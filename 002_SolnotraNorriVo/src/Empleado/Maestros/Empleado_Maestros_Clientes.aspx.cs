@@ -543,9 +543,8 @@ namespace Solnotra.NorriVo.Empleado.Maestros
                     paciente.FechaCita = item["FechaCita"] != null ? item["FechaCita"].ToString() : "";
                     paciente.Disentimiento = item["Disentimiento"] != null ? item["Disentimiento"].ToString() : null;
                     paciente.Atendida = item["Atendida"] != null ? item["Atendida"].ToString() : "";
-                    // Any value that is not null counts as fit, including DBNull, so this is true
-                    // whenever the column exists in the row.
-                    paciente.Apto = item["Apto"] != null ? true : false;
+                    // Only a stored true value counts as fit; false or DBNull counts as not fit.
+                    paciente.Apto = item["Apto"] != DBNull.Value && Convert.ToBoolean(item["Apto"]);
                 }
 
                 return paciente;
