@@ -163,7 +163,7 @@ namespace Solnotra.NorriVo.Empleado.Maestros
             List<gim_empresas> listGim_Empresas = empresasBllGym.ListsRazonSocialGym2(cdGimnasioAct);
             foreach (gim_empresas item in listGim_Empresas)
             {
-                empresasList += "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                empresasList += "<option value='" + HttpUtility.HtmlEncode(item.gim_nit) + "'>" + HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
             }
 
             //Empleado
@@ -173,7 +173,7 @@ namespace Solnotra.NorriVo.Empleado.Maestros
             empleadosList = "<option value='0'>Ninguno</option>";
             foreach (DataRow item in dtEmpleados.Rows)
             {
-                empleadosList += "<option value='" + item["identifica"] + "'>" + item["nombres"] + "</option>";
+                empleadosList += "<option value='" + HttpUtility.HtmlEncode(Convert.ToString(item["identifica"])) + "'>" + HttpUtility.HtmlEncode(Convert.ToString(item["nombres"])) + "</option>";
             }
 
             //Resolucion dian
@@ -183,10 +183,10 @@ namespace Solnotra.NorriVo.Empleado.Maestros
             resDianOnlineList = "<option value='0'>Ninguna</option>";
             foreach (gim_dian item in listDian)
             {
-                resDianList += "<option value='" + item.dia_codigo + "'>" + item.dia_resolucion + "</option>";
+                resDianList += "<option value='" + item.dia_codigo + "'>" + HttpUtility.HtmlEncode(item.dia_resolucion) + "</option>";
                 if (item.dia_bitventaonline ?? false)
                 {
-                    resDianOnlineList += "<option value='" + item.dia_codigo + "'>" + item.dia_resolucion + "</option>";
+                    resDianOnlineList += "<option value='" + item.dia_codigo + "'>" + HttpUtility.HtmlEncode(item.dia_resolucion) + "</option>";
                 }
             }
 
@@ -202,7 +202,7 @@ namespace Solnotra.NorriVo.Empleado.Maestros
             {
                 if (Convert.ToBoolean(item["bitEstado"].ToString()) == true)
                 {
-                    resCreditNotOnlineList += "<option value='" + item["Codigo"].ToString() + "'>" + item["NombreNumeracion"].ToString() + "</option>";
+                    resCreditNotOnlineList += "<option value='" + HttpUtility.HtmlEncode(item["Codigo"].ToString()) + "'>" + HttpUtility.HtmlEncode(item["NombreNumeracion"].ToString()) + "</option>";
                 }
             }
 
@@ -215,7 +215,7 @@ namespace Solnotra.NorriVo.Empleado.Maestros
             {
                 foreach (tblPaises item in listaPais)
                 {
-                    paisesList += "<option value='" + item.pai_codigo + "'>" + item.pai_nombre + "</option>";
+                    paisesList += "<option value='" + item.pai_codigo + "'>" + HttpUtility.HtmlEncode(item.pai_nombre) + "</option>";
                 }
             }
 
@@ -228,7 +228,7 @@ namespace Solnotra.NorriVo.Empleado.Maestros
             {
                 foreach (gim_departamentos item in listaDepartamento)
                 {
-                    dptoList += "<option value='" + item.dep_codigo + "'>" + item.dep_nombre + "</option>";
+                    dptoList += "<option value='" + item.dep_codigo + "'>" + HttpUtility.HtmlEncode(item.dep_nombre) + "</option>";
                 }
             }
 
@@ -241,7 +241,7 @@ namespace Solnotra.NorriVo.Empleado.Maestros
             {
                 foreach (gim_ciudades item in listaCiudad)
                 {
-                    ciudadesList += "<option value='" + item.ciu_codigo + "'>" + item.ciu_nombre + "</option>";
+                    ciudadesList += "<option value='" + item.ciu_codigo + "'>" + HttpUtility.HtmlEncode(item.ciu_nombre) + "</option>";
                 }
             }
 
@@ -255,7 +255,7 @@ namespace Solnotra.NorriVo.Empleado.Maestros
             {
                 foreach (gim_divisas item in listaDivisas)
                 {
-                    dividsaList += "<option value='" + item.div_intId + "'>" + item.div_strDescripcion + "</option>";
+                    dividsaList += "<option value='" + item.div_intId + "'>" + HttpUtility.HtmlEncode(item.div_strDescripcion) + "</option>";
                 }
             }
 
@@ -268,7 +268,7 @@ namespace Solnotra.NorriVo.Empleado.Maestros
             {
                 foreach (gim_barrios item in listaBarrios)
                 {
-                    barriosList += "<option value='" + item.bar_codigo + "'>" + item.bar_descripcion + "</option>";
+                    barriosList += "<option value='" + item.bar_codigo + "'>" + HttpUtility.HtmlEncode(item.bar_descripcion) + "</option>";
                 }
             }
 
@@ -281,7 +281,7 @@ namespace Solnotra.NorriVo.Empleado.Maestros
             {
                 foreach (tbl_Maestro_Localidades item in listaLocalidades)
                 {
-                    localidadesList += "<option value='" + item.id + "'>" + item.descripcion + "</option>";
+                    localidadesList += "<option value='" + item.id + "'>" + HttpUtility.HtmlEncode(item.descripcion) + "</option>";
                 }
             }
         }
@@ -571,10 +571,10 @@ namespace Solnotra.NorriVo.Empleado.Maestros
                     if (sucursalBll.Update(gim_Sucursales))
                     {
                         //Guardar imagenes
-                        SaveBranchImages(objSession.cdgimnasio, Convert.ToInt32(SupdSav.suc_strCodigo), SupdSav.imgList, objSession.IdentificacionUsuario);
+                        SaveBranchImages(objSession.cdgimnasio, SupdSav.suc_intpkIdentificacion, SupdSav.imgList, objSession.IdentificacionUsuario);
 
                         //Guarda los beneficios
-                        SaveBranchBenefits(objSession.cdgimnasio, Convert.ToInt32(SupdSav.suc_strCodigo), SupdSav.benefitsList);
+                        SaveBranchBenefits(objSession.cdgimnasio, SupdSav.suc_intpkIdentificacion, SupdSav.benefitsList);
 
                         return "Exitoso,La Sucursal se actualizó correctamente " + msjBlock;
                     }
