@@ -80,7 +80,7 @@ namespace Solnotra.NorriVo.Empleado.Maestros
             empleadosList = "<option value='0'>Ninguno</option>";
             foreach (DataRow p in templateEmpleado.Rows)
             {
-                empleadosList = empleadosList + "<option value='" + p["identifica"] + "'>" + p["nombres"] + "</option>";
+                empleadosList = empleadosList + "<option value='" + HttpUtility.HtmlEncode(Convert.ToString(p["identifica"])) + "'>" + HttpUtility.HtmlEncode(Convert.ToString(p["nombres"])) + "</option>";
             }
 
             //Cargar Resolución Dian
@@ -449,8 +449,8 @@ namespace Solnotra.NorriVo.Empleado.Maestros
 
                     if (c.Update(t))
                     {
-                        SaveBranchImages(s.cdgimnasio, Convert.ToInt32(SupdSav.suc_strCodigo), SupdSav.imgList, s.IdentificacionUsuario);
-                        SaveBranchBenefits(s.cdgimnasio, Convert.ToInt32(SupdSav.suc_strCodigo), SupdSav.benefitsList);
+                        SaveBranchImages(s.cdgimnasio, SupdSav.suc_intpkIdentificacion, SupdSav.imgList, s.IdentificacionUsuario);
+                        SaveBranchBenefits(s.cdgimnasio, SupdSav.suc_intpkIdentificacion, SupdSav.benefitsList);
                         return "Exitoso,La Sucursal se actualizó correctamente " + strSacarPreapertura;
                     }
                     else
