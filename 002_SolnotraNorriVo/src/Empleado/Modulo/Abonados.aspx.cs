@@ -435,13 +435,13 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 
                 if (iva > 0)
                 {
-                    // With tax included, the tax is taken as a straight percentage of the listed
-                    // price, and the net price is what remains. For example, 119000 at 19 gives
-                    // ivatotal 22610 and valor 96390, not a back-calculation from the gross.
+                    // With tax included, the tax is backed out of the listed price, and the net
+                    // price is what remains. For example, 119000 at 19 gives ivatotal 19000 and
+                    // valor 100000.
                     if (iva_incluido)
                     {
                         Planes.inclido = "SI";
-                        ivatotal = Convert.ToDouble(Convert.ToDouble(item.pla_valor) * Convert.ToDouble(Convert.ToDouble(iva) / 100d));
+                        ivatotal = Convert.ToDouble(item.pla_valor) * iva / (100d + iva);
                         valor = Convert.ToDouble(item.pla_valor) - ivatotal;
                     }
                     else
@@ -459,7 +459,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                     if (iva_incluido)
                     {
                         Planes.inclido = "SI";
-                        ivatotal = Convert.ToDouble(Convert.ToDouble(item.pla_valor) * Convert.ToDouble(Convert.ToDouble(iva) / 100d));
+                        ivatotal = Convert.ToDouble(item.pla_valor) * iva / (100d + iva);
                         valor = Convert.ToDouble(item.pla_valor) - ivatotal;
                     }
                     else
