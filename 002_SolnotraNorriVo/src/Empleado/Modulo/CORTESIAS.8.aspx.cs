@@ -68,8 +68,8 @@ public partial class Cortesias : System.Web.UI.Page
                         // mean no bulk freeze is in force for the branch.
                         if (dt.Rows.Count > 0)
                         {
-                            // The message is built as HTML, with row values inserted without
-                            // encoding, and is meant to be shown as markup. For example, 2 rows
+                            // The message is built as HTML, with text row values HTML-encoded,
+                            // and is meant to be shown as markup. For example, 2 rows
                             // give "Registros: 2" followed by entries "Registro #:1" and "Registro
                             // #:2".
                             conso = "Ya existen registros de congelaciones masivas vigentes.  <b>Registros: " + dt.Rows.Count.ToString() + "</b> ";
@@ -81,12 +81,12 @@ public partial class Cortesias : System.Web.UI.Page
                             {
 
                                 conso = conso + "<br> Registro #:" + h.ToString() +
-                                    "  <b>Sucursal: " + dt.Rows[i]["Sucursal"].ToString() + "</b>" +
+                                    "  <b>Sucursal: " + HttpUtility.HtmlEncode(dt.Rows[i]["Sucursal"].ToString()) + "</b>" +
                                     " Cantidad congelaciones: " + dt.Rows[i]["intcantidadCongelacion"].ToString() +
                                     " (desde: " + dt.Rows[i]["intdesde_fac"].ToString() + " hasta: " + dt.Rows[i]["inthasta_fac"].ToString() + ")" +
                                     " <b>ID de registro: " + dt.Rows[i]["id"].ToString() + " - Fecha de registro: " + dt.Rows[i]["fechaRegistro"].ToString() + "</b> Fecha de congelación: " + dt.Rows[i]["fechainicio_congelacion"].ToString() +
 				                    "-" + dt.Rows[i]["fechafin_congelacion"].ToString() + " dias congelados: " + dt.Rows[i]["dias_congelados"].ToString() + " Responsable: " +
-                                    dt.Rows[i]["identificacion_usuario"].ToString() + "-" + dt.Rows[i]["nombre_usuario"].ToString();
+                                    HttpUtility.HtmlEncode(dt.Rows[i]["identificacion_usuario"].ToString()) + "-" + HttpUtility.HtmlEncode(dt.Rows[i]["nombre_usuario"].ToString());
                                 h = h + 1;
                             }
                         }
