@@ -838,8 +838,8 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                             {
                                 foreach (var item in dplan)
                                 {
-                                    // Unlike creation, this loop does not skip blank or "0"
-                                    // entries, so every split value becomes a plan row.
+                                    // As in creation, blank and "0" entries are skipped.
+                                    if (item == "" || item == "0") continue;
                                     gim_Campanas_Det Det = new gim_Campanas_Det();
                                     Det.fk_CodigoPromocional = codigoPromocional;
                                     Det.PorcentajeDescuento = result.PorcentajeDescuento;
