@@ -156,14 +156,14 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                             objeto.TIPOPLAN = cot["TIPO_PLAN"].ToString();
                                             objeto.SUCURSAL = cot["SUCURSAL"].ToString();
                                             // Placeholders are substituted before conversion to
-                                            // HTML. <<FechaFirma>> takes today's date, not the
-                                            // stored signature date held in FECHA.
+                                            // HTML. <<FechaFirma>> takes the stored signature
+                                            // date held in FECHA.
                                             objeto.TEXTO_CONTRATO = convert.ConvertTextToHTML(cot["TEXTO_CONTRATO"].ToString()
                                                      .Replace("<<NombreCliente>>", cot["NOMBRE"].ToString())
                                                      .Replace("<<IdentificacionCliente>>", obj.CC.ToString())
                                                      .Replace("<<NombreEmpleado>>", Session.NombreUsuario + " " + Session.ApellidoUsuario)
                                                      .Replace("<<IdentificacionEmpleado>>", Session.IdentificacionUsuario)
-                                                     .Replace("<<FechaFirma>>", System.DateTime.Now.ToShortDateString()), false);
+                                                     .Replace("<<FechaFirma>>", objeto.FECHA), false);
 
                                             objeto.contra = cot["contra"].ToString();
                                             // Throws a FormatException when gim_codigo_contrato is
