@@ -186,9 +186,8 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 respuesta.FechaCita = row["FechaCita"] != null ? row["FechaCita"].ToString() : "";
                 respuesta.Disentimiento = row["Disentimiento"] != null ? row["Disentimiento"].ToString() : null;
                 respuesta.Atendida = row["Atendida"] != null ? row["Atendida"].ToString() : "";
-                // Following the note above, Apto is true for every row read here, whatever the
-                // stored value.
-                respuesta.Apto = row["Apto"] != null ? true : false;
+                // Apto takes the stored value; a database null counts as false.
+                respuesta.Apto = row["Apto"] != DBNull.Value ? Convert.ToBoolean(row["Apto"]) : false;
             }
             return respuesta;
         }
