@@ -84,7 +84,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         }
                         catch (Exception ec)
                         {
-                            throw new Exception("Error Correo");
+                            // El envío del correo no interrumpe la cancelación de las demás recurrencias
                         }
                     }
                 }
@@ -136,7 +136,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         }
                         catch (Exception ec)
                         {
-                            throw new Exception("Error Correo");
+                            // El envío del correo no interrumpe la cancelación de las demás recurrencias
                         }
                     }
 
@@ -192,7 +192,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         }
                         catch (Exception ec)
                         {
-                            throw new Exception("Error Correo");
+                            // El envío del correo no interrumpe la cancelación de las demás recurrencias
                         }
                     }
                 }
@@ -219,10 +219,11 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         public static List<eErrorCargaMasivaCliente> CargaMasivaCliente(string BaseEncoding)
         {
             ObjSession sessionUser = new ObjSession();
+            sessionUser = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (sessionUser == null) { throw new Exception("DeadSession"); }
             // Aqui se Instancia para obtener el DNS.
             ClientesBll _BLL = new ClientesBll(sessionUser.cdgimnasio);
 
-            sessionUser = (ObjSession)HttpContext.Current.Session["Empleado"];
             DataTable DTErrores = new DataTable();
             DTErrores = _BLL.CargaMasiva(BaseEncoding, sessionUser.cdgimnasio, sessionUser.IdentificacionUsuario);
 
