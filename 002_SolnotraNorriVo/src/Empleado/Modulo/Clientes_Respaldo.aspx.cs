@@ -541,7 +541,11 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         public static bool RetireClient(string clientId, int planId, string MotivoCancelacion)
         {
             Solnotra.NorriVo.AppCode.EnvioMail _envioMail = new Solnotra.NorriVo.AppCode.EnvioMail();
-            ObjSession ObjSesion = new ObjSession();
+            ObjSession ObjSesion = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (ObjSesion == null)
+            {
+                throw new Exception("DeadSession");
+            }
             ClientesBll _ClientesBll = new ClientesBll(ObjSesion.cdgimnasio);
             gim_clientes _ClientesDAL = new gim_clientes();
             PlanesBll _PlanesBll = new PlanesBll(ObjSesion.cdgimnasio);
