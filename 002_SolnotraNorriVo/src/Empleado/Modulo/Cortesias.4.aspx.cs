@@ -263,7 +263,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                                 // the day after the previous expiry and ends the day
                                                 // before the same date N months later. Example:
                                                 // expiry 10 Mar and 1 month gives 11 Mar to 10 Apr.
-                                                _datoFecha27 = _datoFecha27.AddDays(1);
+                                                _datoFecha27 = _datoFecha27.AddDays(planPermiteRenovacionSimultanea ? 0 : 1);
                                                 DateTime _datoFecha28 = _datoFecha27.AddMonths(cantidadDiaMes);
                                                 df = _datoFecha28.AddDays(cantidadDiaMes == 0 ? 0 : -1);
                                                 TimeSpan cantedias = df - _datoFecha27;
@@ -317,7 +317,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                             }
                                             else
                                             {
-                                                if (fechainiciovigencia.Date >= DateTime.Now.Date || planPermiteRenovacionSimultanea)
+                                                if (ultPlan != null)
                                                 {
 
                                                     if (conservaRenVencIguales)
@@ -437,7 +437,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                                 DateTime _datoFecha30 = auxfechainivige;
                                                 // The start is the day after the base date, and the
                                                 // end is N months later with no day subtracted.
-                                                _datoFecha30 = _datoFecha30.AddDays(1);
+                                                _datoFecha30 = _datoFecha30.AddDays(planPermiteRenovacionSimultanea ? 0 : 1);
                                                 df = _datoFecha30.AddMonths(cantidadDiaMes);
                                                 TimeSpan cantedias = df - _datoFecha30;
                                                 fechanueva = _datoFecha30;
@@ -482,7 +482,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                             }
                                             else
                                             {
-                                                if (fechainiciovigencia.Date >= DateTime.Now.Date || planPermiteRenovacionSimultanea)
+                                                if (ultPlan != null)
                                                 {
                                                     if (conservaRenVencIguales)
                                                     {
