@@ -45,14 +45,14 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             {
                 simboloMoneda = objSession.strSimboloMoneda;
                 // The grid header has fixed columns plus one column per branch, in the same order
-                // used for datosSucursales. Branch names go into the markup without encoding.
+                // used for datosSucursales. Branch names are HTML-encoded into the markup.
                 columnasGrid = "<tr><th class='notranslate'></th><th class='notranslate'>VenderEn</th><th class='notranslate'>Sucursal</th><th>Valor</th><th class='notranslate'>VentaOnLine</th><th class='notranslate'>VentaANuevos</th><th class='notranslate'>VentaAAntiguos</th>";
                 var lSucursalbyGym = new global::NorriVo.Core.BLL.SucursalesBll(objSession.cdgimnasio);
                 List<global::NorriVo.Core.DAL.gim_sucursales> lSucursales = lSucursalbyGym.listaSucursalesByGym(objSession.cdgimnasio);
 
                 foreach (var lSuc in lSucursales)
                 {
-                    columnasGrid += "<th class='notranslate'>" + lSuc.suc_strNombre + "</th>";
+                    columnasGrid += "<th class='notranslate'>" + HttpUtility.HtmlEncode(lSuc.suc_strNombre) + "</th>";
                 }
                 columnasGrid += "</tr>";
 
