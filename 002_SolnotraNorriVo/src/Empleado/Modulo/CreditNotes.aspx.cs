@@ -506,9 +506,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                     objInvoiceDetail.ClientID = ListDataInvoicenCNote.Rows[0]["ClientID"].ToString();
                     objInvoiceDetail.InvoiceID = fact.ToString();
                     objInvoiceDetail.ConceptCreditNoteID = Convert.ToInt32(ListDataInvoicenCNote.Rows[0]["ConceptCreditNoteID"].ToString());
-                    objInvoiceDetail.CreditNoteValue = Convert.ToInt32(ListDataInvoicenCNote.Rows[0]["CreditNoteValue"].ToString());
-                    objInvoiceDetail.CreditNoteValueIVA = Convert.ToInt32(ListDataInvoicenCNote.Rows[0]["CreditNoteValueIVA"].ToString());
-                    objInvoiceDetail.CreditNoteTotalValue = Convert.ToInt32(ListDataInvoicenCNote.Rows[0]["CreditNoteTotalValue"].ToString());
+                    objInvoiceDetail.CreditNoteValue = Convert.ToDouble(ListDataInvoicenCNote.Rows[0]["CreditNoteValue"]);
+                    objInvoiceDetail.CreditNoteValueIVA = Convert.ToDouble(ListDataInvoicenCNote.Rows[0]["CreditNoteValueIVA"]);
+                    objInvoiceDetail.CreditNoteTotalValue = Convert.ToDouble(ListDataInvoicenCNote.Rows[0]["CreditNoteTotalValue"]);
                     objInvoiceDetail.strComment = ListDataInvoicenCNote.Rows[0]["Comment"].ToString();
                     objInvoiceDetail.CreationDate = Convert.ToDateTime(ListDataInvoicenCNote.Rows[0]["CreationDate"]);
                     objInvoiceDetail.strName = ListDataInvoicenCNote.Rows[0]["ClientName"].ToString();
@@ -1127,7 +1127,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 if (subtotal_12 != cal_subtotal_12)
                 {
                     double onu_subtotal_12 = Math.Round(subtotal_12 - cal_subtotal_12, 2);
-                    if (onu_subtotal_12 > -0.04 || onu_subtotal_12 < 0.04)
+                    if (onu_subtotal_12 > -0.04 && onu_subtotal_12 < 0.04)
                     {
                         entidad.subtotal_12 = cal_subtotal_12;
                     }
@@ -1138,7 +1138,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 if (subtotal_0 != cal_subtotal_0)
                 {
                     double onu_subtotal_0 = Math.Round(subtotal_0 - cal_subtotal_0, 2);
-                    if (onu_subtotal_0 > -0.04 || onu_subtotal_0 < 0.04)
+                    if (onu_subtotal_0 > -0.04 && onu_subtotal_0 < 0.04)
                     {
                         entidad.subtotal_0 = cal_subtotal_0;
                     }
@@ -1152,7 +1152,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 if (iva != cal_iva)
                 {
                     double onu_iva = Math.Round(iva - cal_iva, 2);
-                    if (onu_iva > -0.04 || onu_iva < 0.04)
+                    if (onu_iva > -0.04 && onu_iva < 0.04)
                     {
                         entidad.iva = cal_iva;
                     }
@@ -1163,7 +1163,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 if (cal_total != entidad.total)
                 {
                     double onu_total = Math.Round(entidad.total - cal_total, 2);
-                    if (onu_total > -0.04 || onu_total < 0.04)
+                    if (onu_total > -0.04 && onu_total < 0.04)
                     {
                         entidad.total = cal_total;
                     }
