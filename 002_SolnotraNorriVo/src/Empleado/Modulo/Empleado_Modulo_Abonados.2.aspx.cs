@@ -174,7 +174,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                         var gv = Convert.ToInt32(ca) +
                                                  ctVendidos;
                                         var inventarioRestante = ctInicial - gv;
-                                        if (ctInicial > 0 && inventarioRestante > 0)
+                                        if (ctInicial > 0 && inventarioRestante >= 0)
                                         {
                                             cck.ActualizarCobroadicionalVendidos(Convert.ToInt32(indPro), mp,
                                                 obj.IdSucursal, Convert.ToInt32(ca), true);
