@@ -87,8 +87,8 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                     foreach (global::NorriVo.Core.DAL.gim_sucursales lSuc in lstsuc)
                     {
 
-                        // Branch names are concatenated into HTML without encoding.
-                        columnasGrid += "<th class='notranslate'>" + lSuc.suc_strNombre + "</th>";
+                        // Branch names are HTML-encoded before they are concatenated into the header.
+                        columnasGrid += "<th class='notranslate'>" + HttpUtility.HtmlEncode(lSuc.suc_strNombre) + "</th>";
                     }
 
                     columnasGrid += "</tr>";
@@ -391,10 +391,10 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             // so age 24. Leap days can shift the birthday boundary by a day.
             yearViejo = (new DateTime(DateTime.Today.Ticks - _fechaNacimiento.Ticks)).Year - 1;
 
-            // A missing lower or upper age bound becomes 0, so a plan with validation on and no
-            // upper bound only accepts clients aged 0, and every older client gets the exception.
+            // A missing lower age bound becomes 0, and a missing upper age bound leaves the range
+            // open above, so any client at or over the lower bound passes.
             yearMin = (consultPlan.pla_intEdadInicial == null) ? 0 : Convert.ToInt32(consultPlan.pla_intEdadInicial);
-            yearMax = (consultPlan.pla_intEdadFinal == null) ? 0 : Convert.ToInt32(consultPlan.pla_intEdadFinal);
+            yearMax = (consultPlan.pla_intEdadFinal == null) ? int.MaxValue : Convert.ToInt32(consultPlan.pla_intEdadFinal);
 
             // Both bounds are inclusive. A failed check throws instead of returning false, so the
             // client script receives the HTML message, with its <br> breaks, as the error text.
