@@ -149,7 +149,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 int diaActual = fechaActual.DayOfYear;
                 // The week number comes from the current culture's calendar, so it can differ
                 // between servers with different culture settings.
-                int numeroSemana = CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(fechaActual,CalendarWeekRule.FirstDay,fechaActual.DayOfWeek);
+                int numeroSemana = CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(fechaActual,CalendarWeekRule.FirstDay,CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek);
                 int anioActual = fechaActual.Year;
                 int semanaTemp = 0;
                 DateTime dateTemp;
@@ -158,7 +158,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 for (int i = 0; i < dtdatosEntradas.Rows.Count; i++)
                 {
                     dateTemp = Convert.ToDateTime(dtdatosEntradas.Rows[i]["enusu_hora_entrada"].ToString());
-                    semanaTemp = CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(dateTemp, CalendarWeekRule.FirstDay,dateTemp.DayOfWeek);
+                    semanaTemp = CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(dateTemp, CalendarWeekRule.FirstDay,CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek);
                     anioTemp = dateTemp.Year;
                     if (semanaTemp == numeroSemana && anioTemp == anioActual)
                     {
