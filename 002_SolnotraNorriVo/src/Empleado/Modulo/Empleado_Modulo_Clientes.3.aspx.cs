@@ -90,12 +90,15 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             {
                 throw new Exception("DeadSession");
             }
-            // A null id returns an empty string, but a non-null id that matches no client in this
-            // gym still reaches the property reads below on a null result.
+            // A null id, or an id that matches no client in this gym, returns an empty string.
             if (id != null)
             {
                 ClientesBll cliBll = new ClientesBll(objSession.cdgimnasio);
                 gim_clientes cliente = cliBll.GetClienteByIdentificacionYGym(id, objSession.cdgimnasio);
+                if (cliente == null)
+                {
+                    return "";
+                }
                 // Missing name parts become empty strings, so the result keeps its two separating
                 // spaces, e.g. "Ana" with no surnames gives "Ana  ".
                 return (cliente.cli_nombres ?? "") + " " + (cliente.cli_primer_apellido ?? "") + " " + (cliente.cli_segundo_apellido ?? "");
