@@ -29,7 +29,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         {
             // The setter stores a bool, so ToString gives "True" or "False", which bool.Parse
             // reads back.
-            get { return bool.Parse((HttpContext.Current.Session["Cli_IdentifiString"] ?? 0).ToString()); }
+            get { return bool.Parse((HttpContext.Current.Session["Cli_IdentifiString"] ?? false).ToString()); }
             set { HttpContext.Current.Session["Cli_IdentifiString"] = value; }
         }
 
