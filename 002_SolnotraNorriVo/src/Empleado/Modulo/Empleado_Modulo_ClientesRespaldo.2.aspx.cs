@@ -94,7 +94,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         /// <summary>
         /// Counts distinct entry days that fall in the same calendar week and year as the date
         /// seven days ago. Week numbers use the current culture's calendar, and the first day of
-        /// the week is taken from each date's own DayOfWeek. Rows must be ordered by entry time so
+        /// the week is the current culture's FirstDayOfWeek. Rows must be ordered by entry time so
         /// that same-day rows are adjacent. An empty table gives 0.
         /// </summary>
         public static int calculaDias(DataTable dtdatosEntradas)
@@ -106,14 +106,14 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 DateTime fechaBase = DateTime.Now.AddDays(-7);
 
                 int a = fechaBase.DayOfYear;
-                int semanaBase = CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(fechaBase, System.Globalization.CalendarWeekRule.FirstDay, fechaBase.DayOfWeek);
+                int semanaBase = CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(fechaBase, System.Globalization.CalendarWeekRule.FirstDay, CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek);
                 int AñoBase = fechaBase.Year;
                 int semanaVerificar = 0;
                 for (int i = 0; i < dtdatosEntradas.Rows.Count; i++)
                 {
                     DateTime fecha = Convert.ToDateTime(dtdatosEntradas.Rows[i]["enusu_hora_entrada"].ToString());
 
-                    semanaVerificar = CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(fecha, System.Globalization.CalendarWeekRule.FirstDay, fecha.DayOfWeek);
+                    semanaVerificar = CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(fecha, System.Globalization.CalendarWeekRule.FirstDay, CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek);
 
                     int Año2 = fecha.Year;
 
