@@ -78,9 +78,8 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 objP.FechaCita = dr["FechaCita"] != null? dr["FechaCita"].ToString() : "";
                 objP.Disentimiento = dr["Disentimiento"] != null ? dr["Disentimiento"].ToString() : null;
                 objP.Atendida = dr["Atendida"] != null ? dr["Atendida"].ToString() : ""; ;
-                // Apto is true whenever the column exists in the row, including when it holds
-                // DBNull, because DBNull is not null.
-                objP.Apto = dr["Apto"] != null ? true : false;
+                // Apto is false when the column holds DBNull; otherwise the stored value is used.
+                objP.Apto = dr["Apto"] != DBNull.Value ? Convert.ToBoolean(dr["Apto"]) : false;
             }
             return objP;
         }
