@@ -99,6 +99,11 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 
                 global::NorriVo.Core.DAL.gim_clientes clientes = cliente.GetClienteByIdentificacionYGym(id, ObjSession.cdgimnasio);
 
+                if (clientes == null)
+                {
+                    return "";
+                }
+
 
 
                 // Each name part is replaced with an empty string when null, but the separating
