@@ -69,7 +69,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 
                     ProductoPlan.inclido = "SI"; // variable string
 
-                    ivatotal = Convert.ToDouble(Convert.ToDouble(CobrosAdicionales.valor_cobro) * Convert.ToDouble(Convert.ToDouble(iva) / 100));
+                    ivatotal = Convert.ToDouble(Convert.ToDouble(CobrosAdicionales.valor_cobro) * Convert.ToDouble(Convert.ToDouble(iva) / (100 + Convert.ToDouble(iva))));
                     valor = Convert.ToDouble((CobrosAdicionales.valor_cobro)) - ivatotal;
                 }
                 else
@@ -91,7 +91,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 
                     ProductoPlan.inclido = "SI"; // variable string
 
-                    ivatotal = Convert.ToDouble(Convert.ToDouble((CobrosAdicionales.valor_cobro)) * Convert.ToDouble(Convert.ToDouble(iva) / 100));
+                    ivatotal = Convert.ToDouble(Convert.ToDouble((CobrosAdicionales.valor_cobro)) * Convert.ToDouble(Convert.ToDouble(iva) / (100 + Convert.ToDouble(iva))));
                     valor = Convert.ToDouble((CobrosAdicionales.valor_cobro)) - ivatotal;
                 }
                 else
