@@ -47,7 +47,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             TechnologicalSupplierBll technologicalSupplierBLL = new TechnologicalSupplierBll();
 
             plan_usuario_entidad = planesUsuarioBLL.getFacturaFE(ObjSession.cdgimnasio,Convert.ToInt32(IdFactura == "" ? "0" : IdFactura), ObjSession.IdSucursal, cc);
-            empresaEntidad = empresasBLL.getBearerTokenEmpresa(ObjSession.cdgimnasio, Convert.ToInt32(plan_usuario_entidad.TechnologicalSupplierID), plan_usuario_entidad.plusu_sucursal);
+            if (plan_usuario_entidad != null) empresaEntidad = empresasBLL.getBearerTokenEmpresa(ObjSession.cdgimnasio, Convert.ToInt32(plan_usuario_entidad.TechnologicalSupplierID), plan_usuario_entidad.plusu_sucursal);
             if (plan_usuario_entidad != null)
                {
                 if (plan_usuario_entidad.CUFE != null && plan_usuario_entidad.CUFE != "")
@@ -99,7 +99,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             TechnologicalSupplierBll technologicalSupplierBLL = new TechnologicalSupplierBll();            
 
             plan_usuario_entidad = planesUsuarioBLL.getFacturaFE(ObjSession.cdgimnasio, Convert.ToInt32(IdFactura == "" ? "0" : IdFactura), ObjSession.IdSucursal, cc);
-            empresaEntidad = empresasBLL.getBearerTokenEmpresa(ObjSession.cdgimnasio, Convert.ToInt32(plan_usuario_entidad.TechnologicalSupplierID), plan_usuario_entidad.plusu_sucursal);
+            if (plan_usuario_entidad != null) empresaEntidad = empresasBLL.getBearerTokenEmpresa(ObjSession.cdgimnasio, Convert.ToInt32(plan_usuario_entidad.TechnologicalSupplierID), plan_usuario_entidad.plusu_sucursal);
             if (plan_usuario_entidad != null)
             {
                 if (plan_usuario_entidad.CUFE != null && plan_usuario_entidad.CUFE != "")
