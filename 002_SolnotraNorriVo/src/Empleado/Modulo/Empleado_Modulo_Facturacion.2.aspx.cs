@@ -54,12 +54,12 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         {
                             for (int i = 0; i < dt.Rows.Count; i++)
                             {
-                                mensaje += "<b>Sucursal: " + dt.Rows[i]["Sucursal"].ToString() + "</b> Cantidad congelaciones: "
-                                    + dt.Rows[i]["intcantidadCongelacion"].ToString() + " (desde: " + dt.Rows[i]["intdesde_fac"].ToString()
-                                    + " hasta: " + dt.Rows[i]["inthasta_fac"].ToString() + ") <b>ID de registro: " + dt.Rows[i]["id"].ToString()
-                                    + " - Fecha de registro: " + dt.Rows[i]["fechaRegistro"].ToString()
-                                    + "</b> Fecha de congelación: " + dt.Rows[i]["fechainicio_congelacion"].ToString() + " - " + dt.Rows[i]["fechafin_congelacion"].ToString() + " dias congelados: " + dt.Rows[i]["dias_congelados"].ToString()
-                                    + "<br><b>Responsable: " + dt.Rows[i]["identificacion_usuario"].ToString() + "-" + dt.Rows[i]["nombre_usuario"].ToString() + "</b>";
+                                mensaje += "<b>Sucursal: " + HttpUtility.HtmlEncode(dt.Rows[i]["Sucursal"].ToString()) + "</b> Cantidad congelaciones: "
+                                    + HttpUtility.HtmlEncode(dt.Rows[i]["intcantidadCongelacion"].ToString()) + " (desde: " + HttpUtility.HtmlEncode(dt.Rows[i]["intdesde_fac"].ToString())
+                                    + " hasta: " + HttpUtility.HtmlEncode(dt.Rows[i]["inthasta_fac"].ToString()) + ") <b>ID de registro: " + HttpUtility.HtmlEncode(dt.Rows[i]["id"].ToString())
+                                    + " - Fecha de registro: " + HttpUtility.HtmlEncode(dt.Rows[i]["fechaRegistro"].ToString())
+                                    + "</b> Fecha de congelación: " + HttpUtility.HtmlEncode(dt.Rows[i]["fechainicio_congelacion"].ToString()) + " - " + HttpUtility.HtmlEncode(dt.Rows[i]["fechafin_congelacion"].ToString()) + " dias congelados: " + HttpUtility.HtmlEncode(dt.Rows[i]["dias_congelados"].ToString())
+                                    + "<br><b>Responsable: " + HttpUtility.HtmlEncode(dt.Rows[i]["identificacion_usuario"].ToString()) + "-" + HttpUtility.HtmlEncode(dt.Rows[i]["nombre_usuario"].ToString()) + "</b>";
                             }
                         }
                         else
