@@ -53,7 +53,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 }
                 var ident_usuario = indentificacionusuario;
                 //Se debe descongelar la factura. 
-                gim_planes_usuario planregresado = new PlanesUsuarioBll(cdgimnasio).GetPlanByNumFactura(Convert.ToInt32(plusu_numero_fact), cdgimnasio);
+                gim_planes_usuario planregresado = plusu_numero_fact is DBNull ? null : new PlanesUsuarioBll(cdgimnasio).GetPlanByNumFactura(Convert.ToInt32(plusu_numero_fact), cdgimnasio);
                 var planusumov = new MovementsBll(cdgimnasio);
                 var l_plan = new ConvertEntityToJSON<ePlanUsuarioMovements>();
                 ePlanUsuarioMovements valplanusuario = null;
@@ -158,18 +158,20 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                                 con.Close();
                                                 respuesta += " Se descongeló con éxito la factura: " + plusu_numero_fact + ". ";
 
-                                                if (planregresado != null)
+                                                if (planspormemoria != null)
                                                 {
-                                                    planregresado.plusu_dias_congelados = vdipasdiascongel;
-                                                    planregresado.plusu_fecha_inicio = dtminchida;
-                                                    planregresado.plusu_fecha_vcto = fhasta;
-                                                    planregresado.plusu_usuario = plusu_usuario;
-                                                    valplanusuario = GetGim_planes_usuarioEntityToMovement(planregresado);
+                                                    var valplanprevio = GetGim_planes_usuarioEntityToMovement(planspormemoria);
+                                                    string jsonPrevio = valplanprevio != null ? l_plan.GetJSONFromEntity(valplanprevio) : "";
+                                                    planspormemoria.plusu_dias_congelados = vdipasdiascongel;
+                                                    planspormemoria.plusu_fecha_inicio = dtminchida;
+                                                    planspormemoria.plusu_fecha_vcto = fhasta;
+                                                    planspormemoria.plusu_usuario = plusu_usuario;
+                                                    valplanusuario = GetGim_planes_usuarioEntityToMovement(planspormemoria);
                                                     if (valplanusuario != null)
                                                     {
                                                         string jsonActualizado = l_plan.GetJSONFromEntity(valplanusuario);
                                                         //Se almacena un registro de auditoría.
-                                                        planusumov.InsertMovement("gim_planes_usuario", "Facturas", "U", planregresado.cdgimnasio, jsonPlanUsu, jsonActualizado);
+                                                        planusumov.InsertMovement("gim_planes_usuario", "Facturas", "U", planspormemoria.cdgimnasio, jsonPrevio, jsonActualizado);
                                                     }
                                                 }
                                             }
