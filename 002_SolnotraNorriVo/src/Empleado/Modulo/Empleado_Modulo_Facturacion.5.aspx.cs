@@ -325,7 +325,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                                 // example, an expiry of 10 May with 1 month gives a
                                                 // start of 11 May and an end of 11 June.
                                                 var fechaFin = System.Convert.ToDateTime(fecha_fin);
-                                                fechaFin = fechaFin.AddDays(1);
+                                                fechaFin = fechaFin.AddDays(persim == true ? 0 : 1);
                                                 fecha1 = fechaFin.AddMonths(cantidadMes);
                                                 fecha1 = fecha1.AddDays(cantidadMes == 0 ? 0 : 0);
                                                 fechaini = fechaFin;
@@ -484,10 +484,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                 }
                                 else if (tiquetemes == true)
                                 {
-                                    // Here vigencia has already been multiplied by cantidadVent,
-                                    // so this multiplies by cantidadVent a second time. For
-                                    // example, 1 month sold twice gives 4 months.
-                                    meses = vigencia * cantidadVent;
+                                    // Here vigencia has already been multiplied by cantidadVent.
+                                    // For example, 1 month sold twice gives 2 months.
+                                    meses = vigencia;
                                     if (planusuario == null && planesxespeciales == null)
                                     {
                                         // This value is overwritten in both branches below.
@@ -545,13 +544,13 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                                 else if (codids.bitProrrateoXPeriodo == false && codids.bitApportionmentRate == true)
                                                 {
                                                     // Prorating by rate runs to the configured day of
-                                                    // the month, using the absolute difference in days.
+                                                    // the month.
                                                     // For example, a start on the 5th with day 20 gives
                                                     // 15 days, ending on the 20th. A start on the 25th
-                                                    // with day 20 gives 5 days, ending on the 30th.
+                                                    // with day 20 ends on the 20th of the next month.
                                                     diasmes = param - fechaactual.Day;
                                                     diasmes = diasmes < 0 ? diasmes * (-1) : diasmes;
-                                                    fecha1 = fechaactual.AddDays(diasmes);
+                                                    fecha1 = param < fechaactual.Day ? fechaactual.AddDays(-diasmes).AddMonths(1) : fechaactual.AddDays(diasmes);
                                                 }
                                                 else
                                                 {
@@ -583,7 +582,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                                         fechaini = fechaini.AddDays(1);
                                                     }
                                                     // These branches use vigencia, which was multiplied
-                                                    // by cantidadVent once, unlike meses above.
+                                                    // by cantidadVent once, like meses above.
                                                     fecha1 = fechaini.AddMonths(vigencia);
                                                     fecha1 = fecha1.AddDays(-1);
                                                 }
@@ -599,16 +598,16 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                             else
                                             {
                                                 // On this path, a plan that cannot overlap and whose
-                                                // expiry has already passed leaves fechaini and
-                                                // fecha1 unchanged.
-                                                if (fecha_fin.Date >= DateTime.Now.Date || persim == true)
+                                                // expiry has already passed follows on from that
+                                                // expiry.
+                                                if (fecha_fin.Date < DateTime.Now.Date || persim == true)
                                                 {
                                                     if (conservaFechaInicio == true)
                                                     {
-                                                        // This reads planusuario directly. The else branch
+                                                        // This reads planusuario when it exists. The else branch
                                                         // of the outer check is reached when planusuario is
-                                                        // null but a special plan exists.
-                                                        fechaini = !planusuario.plusu_fecha_vcto.HasValue ? DateTime.Now : Convert.ToDateTime(planusuario.plusu_fecha_vcto);
+                                                        // null but a special plan exists, and then fecha_fin is used.
+                                                        fechaini = planusuario == null ? fecha_fin : !planusuario.plusu_fecha_vcto.HasValue ? DateTime.Now : Convert.ToDateTime(planusuario.plusu_fecha_vcto);
                                                         fecha1 = fechaini.AddMonths(vigencia);
                                                         fecha1 = fecha1.AddDays(-1);
                                                     }
@@ -617,7 +616,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                                         // When there is no expiry date, the start is the
                                                         // current time. Otherwise it is the day after the
                                                         // expiry.
-                                                        fechaini = !planusuario.plusu_fecha_vcto.HasValue ? DateTime.Now : Convert.ToDateTime(planusuario.plusu_fecha_vcto).AddDays(1);
+                                                        fechaini = planusuario == null ? fecha_fin.AddDays(1) : !planusuario.plusu_fecha_vcto.HasValue ? DateTime.Now : Convert.ToDateTime(planusuario.plusu_fecha_vcto).AddDays(1);
                                                         fecha1 = fechaini.AddMonths(vigencia);
                                                     }
                                                 }
@@ -641,7 +640,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                 }
                                 else if (tiquetemes == true)
                                 {
-                                    meses = (vigencia * cantidadVent);
+                                    meses = vigencia;
                                     fechaini = fecha_fin;
                                     if (conservaFechaInicio == true)
                                     {
@@ -685,7 +684,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             TimeSpan diferenciaf = fecha1 - DateTime.Now;
             double counttraFormaPago = diferenciaf.Days;
             // For monthly plans this holds months, for day plans days, and for ticket-by-month
-            // plans possibly the doubled quantity.
+            // plans months.
             dia.diasVigencia = meses;
             dia.diasvence = counttraFormaPago.ToString();
             // These four fields all carry the current billing resolution number.
