@@ -547,6 +547,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             List<string> ListEvent = new List<string>();
             string strFecha = string.Empty;
             int cantReservas = 0;
+            int cantReservadas = 0;
             string nombreClases = "";
             ReservasBll reservaBll = new ReservasBll(objCliente.cdgimnasio);
             string strTabla = "<table><tr><td><strong> Nombre de la Clase </strong></td><td><strong> Fecha de la reserva </strong></td><td><strong> Hora inicial - Hora final </strong></td><td><strong> Instructor </strong></td><td><strong>Sucursal</strong></td></tr>";
@@ -564,10 +565,11 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                     {
                         cantReservas = Convert.ToInt32(resultado);
                         strTabla += "<tr><td>" + HttpUtility.HtmlEncode(Evento.title) + "</td><td> " + Convert.ToDateTime(Evento.start).Date.ToString("dd-MM-yyyy") + " </td><td>" + Convert.ToDateTime(Evento.start).ToString("HH:mm") + " - " + Convert.ToDateTime(Evento.end).ToString(" HH:mm") + "</td><td>" + HttpUtility.HtmlEncode(Evento.profesorP) + "</td><td>" + HttpUtility.HtmlEncode(objCliente.NombreSucursal) + "</td></tr>";
+                        cantReservadas++;
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
-                        ListEventCalendar.Add("Solicitud de reserva: " + strFecha + " - " + ex.Message);
+                        ListEventCalendar.Add("Solicitud de reserva: " + strFecha + " - " + resultado);
                     }
                 }
                 catch (Exception ex) { throw new Exception("Solicitud de reserva: " + strFecha + " - " + ex.Message); }
@@ -615,7 +617,11 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 
             }
 
-            string strResult = "<h6>Cliente: " + strNombrecompleto + "</h6> - Cantidad de reservas: " + ListaHorarios.Count.ToString() + " <br>" + strTabla;
+            string strResult = "<h6>Cliente: " + strNombrecompleto + "</h6> - Cantidad de reservas: " + cantReservadas.ToString() + " <br>" + strTabla;
+            if (ListEventCalendar.Count > 0)
+            {
+                strResult += "<br>" + string.Join("<br>", ListEventCalendar.Select(x => HttpUtility.HtmlEncode(x)));
+            }
             return strResult;
 
         }
