@@ -473,8 +473,8 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         anho = (DateTime.Now.AddMonths(1)).Year;
                         // The cut date is the configured day in the month after now. If that day
                         // doesn't exist in that month, for example 31 in a 30-day month, the
-                        // constructor throws.
-                        auxfechacal = new DateTime(anho, (DateTime.Now.AddMonths(1)).Month, diaPeriodo);
+                        // nearest valid day of that month is used.
+                        auxfechacal = getFecha(anho, (DateTime.Now.AddMonths(1)).Month, diaPeriodo);
 
                         fin = inicio.AddDays(cant);
                         if (fin.Date > auxfechacal.Date)
@@ -510,8 +510,8 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                       else if (diaPeriodo < fechaDesde.Day)
                       {
                         // The cut date falls in fechaDesde's month. If that month has fewer days
-                        // than diaPeriodo, the constructor throws.
-                        DateTime fechaCorte = new DateTime(fechaDesde.Year, fechaDesde.Month, diaPeriodo);
+                        // than diaPeriodo, the nearest valid day of that month is used.
+                        DateTime fechaCorte = getFecha(fechaDesde.Year, fechaDesde.Month, diaPeriodo);
                         fin = fechaDesde;
                         if (fin.Date > fechaCorte.Date)
                         {
@@ -546,7 +546,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         int anho;
                         DateTime auxfechacal;
                         anho = (DateTime.Now.AddMonths(1)).Year;
-                        auxfechacal = new DateTime(anho, (DateTime.Now.AddMonths(1)).Month, diaPeriodo);
+                        auxfechacal = getFecha(anho, (DateTime.Now.AddMonths(1)).Month, diaPeriodo);
 
                         fin = inicio.AddMonths(1);
                         if (fin.Date > auxfechacal.Date)
@@ -609,7 +609,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         int anho;
                         DateTime auxfechacal;
                         anho = (DateTime.Now.AddMonths(1)).Year;
-                        auxfechacal = new DateTime(anho, (DateTime.Now.AddMonths(1)).Month, diaPeriodo);
+                        auxfechacal = getFecha(anho, (DateTime.Now.AddMonths(1)).Month, diaPeriodo);
 
                         fin = inicio.AddDays(cant);
 
@@ -643,7 +643,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                       }
                       else if (diaPeriodo < fechaDesde.Day)
                       {
-                        DateTime fechaCorte = new DateTime(fechaDesde.Year, fechaDesde.Month, diaPeriodo);
+                        DateTime fechaCorte = getFecha(fechaDesde.Year, fechaDesde.Month, diaPeriodo);
                         fin = fechaDesde;
                         if (fin.Date > fechaCorte.Date)
                         {
@@ -675,7 +675,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         int anho;
                         DateTime auxfechacal;
                         anho = (DateTime.Now.AddMonths(1)).Year;
-                        auxfechacal = new DateTime(anho, (DateTime.Now.AddMonths(1)).Month, diaPeriodo);
+                        auxfechacal = getFecha(anho, (DateTime.Now.AddMonths(1)).Month, diaPeriodo);
 
                         fin = inicio.AddMonths(1);
                         if (fin.Date > auxfechacal.Date)
