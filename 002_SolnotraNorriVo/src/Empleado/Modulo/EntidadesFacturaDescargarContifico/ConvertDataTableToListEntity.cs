@@ -27,7 +27,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo.EntidadesFacturaDescargarContifico
                     try
                     {
                         var property = oEntidad.GetType().GetProperty(item.Name);
-                        property.SetValue(oEntidad, Convert.ChangeType(dr[item.Name], property.PropertyType), null);
+                        property.SetValue(oEntidad, Convert.ChangeType(dr[item.Name], Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType), null);
                     }
                     catch (Exception e) { e.Message.ToString(); };
                 }
