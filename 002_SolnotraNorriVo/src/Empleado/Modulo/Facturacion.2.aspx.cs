@@ -295,23 +295,18 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 dtmnow = Convert.ToDateTime(_objPlanUsuario.plusu_fecha_vcto).Date;
 
             }
-            // With only a special plan, the reference date stays today. That makes fechaatraso 0
-            // below, whatever the special plan's expiry date is.
+            // With only a special plan, the reference date is the special plan's expiry date.
             if ((_objPlanUsuario == null && _objPlanUsuarioEspecial != null))
             {
                 DateTime dtmnow1 = Convert.ToDateTime(_objPlanUsuarioEspecial.plusu_fecha_vcto);
-                dtmnow = DateTime.Now.Date;
+                dtmnow = dtmnow1.Date;
                 }
            
 
-            // fechaatraso is the number of whole days between the reference date and today, taken
-            // as an absolute value. Expiring 5 days ago and expiring 5 days ahead both give 5.
+            // fechaatraso is the number of whole days from the reference date to today. Expiring
+            // 5 days ago gives 5, and expiring 5 days ahead gives -5.
             var daysSpan = (dtmnow.Date - DateTime.Now.Date);
-            fechaatraso = daysSpan.Days;
-            if (fechaatraso < 0)
-            {
-                fechaatraso = fechaatraso * -1;
-            }
+            fechaatraso = daysSpan.Days * -1;
 
           
             _objPlan = _objPlanBLL.GetPlanByIdPlan(cdplan, cdgimnasio);
