@@ -68,12 +68,12 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 
                 string PrefijoCorregido = "";
                 // The padded establishment-point-number form is used when either part is present.
-                // Both parts are padded, so a null in the other part would throw.
+                // Both parts are padded, and a missing part is padded as empty.
                 if ((FEstableclimiento != null && FEstableclimiento != string.Empty) || (fnroFacturero != null && fnroFacturero != string.Empty))
                 {
                     // For example, establishment "1", point "2" and invoice "45" give
                     // "001-002-000000045".
-                    PrefijoCorregido = FEstableclimiento.PadLeft(3, '0') + "-" + fnroFacturero.PadLeft(3, '0') + "-" + facturaid.PadLeft(9, '0');
+                    PrefijoCorregido = (FEstableclimiento ?? "").PadLeft(3, '0') + "-" + (fnroFacturero ?? "").PadLeft(3, '0') + "-" + facturaid.PadLeft(9, '0');
                 }
                 else
                 {
