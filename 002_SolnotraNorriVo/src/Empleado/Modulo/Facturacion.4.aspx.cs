@@ -284,7 +284,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                 // tax percent derived from 19000/100000 is 19, so with quantity 1
                                 // the unit value is 129000/1.19 = 108403.36.
                                 double valorTotil = dblvalorunitmp + dblvalorDescuentoplan + dblvalorivatmp - prevSUm - prevSUmIva;
-                                double porcentajeiva = dblvalorivatmp / dblvalorunitmp * 100;
+                                double porcentajeiva = dblvalorunitmp != 0 ? dblvalorivatmp / dblvalorunitmp * 100 : dblporcentajeiva;
                                 double cantidad = Convert.ToDouble(dtbldatosfacturadetallePlan3.Rows[i]["cantidad"].ToString());
                                 var valoruni = valorTotil / cantidad / (1 + porcentajeiva / 100);
                                 // Grosses the stored tax back up to its pre-discount amount, then
@@ -297,6 +297,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                 obj.valoriva = valoriva.ToString();
                                 obj.valortotal = valorTotil.ToString();
                                 obj.cantidad = dtbldatosfacturadetallePlan3.Rows[i]["cantidad"].ToString();
+                                primeravuelta = false;
                              }
                             else
                             {
