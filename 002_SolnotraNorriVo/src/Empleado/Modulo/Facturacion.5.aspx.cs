@@ -445,6 +445,8 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             ObjSession obj = new ObjSession();
             obj = (ObjSession)HttpContext.Current.Session["Empleado"];
 
+            if (obj == null) throw new Exception("DeadSession");
+
             PlanesUsuarioBll planesUsuarioBll = new PlanesUsuarioBll(obj.cdgimnasio);
 
             eInvoiceOrCourtesy eEntity = planesUsuarioBll.GetPlanActualDelClienteEntity(CC, obj.cdgimnasio);
