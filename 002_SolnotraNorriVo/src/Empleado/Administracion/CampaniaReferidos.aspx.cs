@@ -169,6 +169,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 }   
                 else
                 {
+                   validarCruceDeCampaña(entidad.cref_dtmFechaInicio, entidad.cref_dtmFechaFinal, entidad.cref_intIdCampaña, intempresa, entidad.cref_intIdSucursal);
                    bll.Insert(entidad);
                 }
                 return true;
