@@ -32,7 +32,8 @@ namespace Solnotra.NorriVo.Empleado.Administracion
         {
             ObjSession s = new ObjSession();
             s = (ObjSession)Session["Empleado"];
-            this.Theme = s.Seleccionar_Tema();
+            if (s != null)
+                this.Theme = s.Seleccionar_Tema();
         }
 
         protected void Page_Load(object sender, EventArgs e)
