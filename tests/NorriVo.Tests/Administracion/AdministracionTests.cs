@@ -67,6 +67,22 @@ namespace NorriVo.Tests.Administracion
         }
 
         [Fact]
+        public void AReferralCampaignOverlappingAnotherOfTheBranchIsNotAdded()
+        {
+            Aparte.Correr(() =>
+            {
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Administracion/CampanaReferidos.aspx?id=1");
+                int ano = new Random().Next(2100, 9000);
+                Func<int, int, gim_CampañaReferidos> campana = (desde, hasta) => new gim_CampañaReferidos { cref_intIdSucursal = 1, cref_bitActivo = true, cref_intNumeroDias = 5,
+                    cref_strDescripcion = "Referidos " + ano + "-" + desde, cref_dtmFechaInicio = new DateTime(ano, 3, desde), cref_dtmFechaFinal = new DateTime(ano, 3, hasta) };
+                Assert.True(Solnotra.NorriVo.Empleado.Administracion.Empleado_Administracion_CampanaReferidos.saveCampaingServer(campana(10, 20), "new"));
+                var ex = Assert.ThrowsAny<Exception>(() => Solnotra.NorriVo.Empleado.Administracion.Empleado_Administracion_CampanaReferidos.saveCampaingServer(campana(15, 25), "new"));
+                Assert.Contains("se cruzarían", ex.Message);
+                Assert.Single(new CampañaReferidosBll().listadoCampañas(1).Where(c => c.cref_dtmFechaInicio.Year == ano));
+            });
+        }
+
+        [Fact]
         public void TheAdministrationFeeIsOwedOnTheFirstPlanOrInItsCollectionMonth()
         {
             int gym = new Random().Next(100000, 999999), cobro = 7;

@@ -57,6 +57,24 @@ namespace NorriVo.Tests.Clases
         }
 
         [Fact]
+        public void StaffAddADayWhileEditingATimetableAndBothDaysAreSaved()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdclase;
+                int horario = Datos.ClaseConHorario(DateTime.Today.AddDays(2), out cdclase);
+                var dia = Empleado_HorarioClase.EditarHorario("[{getHorarioId:'" + horario + "'}]").Single();
+                string otro = new System.Globalization.CultureInfo("es-ES").DateTimeFormat.GetDayName(DateTime.Today.AddDays(3).DayOfWeek);
+                otro = char.ToUpper(otro[0]) + otro.Substring(1);
+                // As the page's script posts it: the edited day with its id, the day checked anew with none.
+                Assert.True(Empleado_HorarioClase.GuardarHorario("[{getfechainicio:'" + DateTime.Today.ToShortDateString() + "',getfechafin:'" + DateTime.Today.AddMonths(1).ToShortDateString() +
+                    "',gethorainicio:'07:00,07:00',gethorafin:'08:00,08:00',getchek:'" + dia.dia + "," + otro + "',getprofesores:'1,1',getcdHorario:'" + horario + ",'}]"));
+                var dias = Empleado_HorarioClase.cargarInforme(cdclase).SelectMany(f => f.dia.Split(',')).OrderBy(d => d).ToList();
+                Assert.Equal(new[] { dia.dia, otro }.OrderBy(d => d).ToList(), dias);
+            });
+        }
+
+        [Fact]
         public void TheClassPlansPageListsThePlansLinkedToAClass()
         {
             Aparte.Correr(() =>
