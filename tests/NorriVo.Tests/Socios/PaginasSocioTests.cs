@@ -232,6 +232,41 @@ namespace NorriVo.Tests.Socios
                     }
                 }
             }
+
+            /// <summary>"Mis compras" (Cliente/MisCompras/Compras.aspx) of the member signed in, whose plan sold expired three days ago and
+            /// whose row gives five grace days: the status and the message, as its Page_Load fills them.</summary>
+            public string[] MisComprasConDiasDeGracia()
+            {
+                Vender(DateTime.Today.AddDays(-33), DateTime.Today.AddDays(-3));
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    ctx.gim_clientes.Single(c => c.cli_identifi == Cliente && c.cdgimnasio == 1).cli_dias_gracia = 5;
+                    ctx.SubmitChanges();
+                }
+                var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.MisCompras.Cliente_MisCompras_Compras>(EntrarSocio("/Cliente/MisCompras/Compras.aspx?id=1"));
+                Controles(pagina);
+                Integraciones.Pagina.Pulsar(pagina, "Page_Load");
+                return new[] { Etiqueta(pagina, "lbl_Estado"), Etiqueta(pagina, "lblMensaje") };
+            }
+
+            /// <summary>"Solicitar devolución" of the member signed in with the plan sold, on "Mis compras" (Compras.aspx) and on its plan
+            /// page (Plan.aspx): each page's message.</summary>
+            public string[] SolicitarDevolucion()
+            {
+                Vender();
+                var compras = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.MisCompras.Cliente_MisCompras_Compras>(EntrarSocio("/Cliente/MisCompras/Compras.aspx?id=1"));
+                Controles(compras);
+                Integraciones.Pagina.Pulsar(compras, "lnkbtn_SolicitarDevolucion_Click");
+                var plan = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.MisCompras.Cliente_MisCompras_Plan>(SesionEmpleado.Entrar(null, "/Cliente/MisCompras/Plan.aspx?id=1"));
+                new Solnotra.NorriVo.AppCode.RegistrarSesion().registrarInicioSesion_Cliente(1, Sucursal, "socio" + Cliente + "@example.com");
+                Controles(plan);
+                Integraciones.Pagina.Pulsar(plan, "lnkbtn_SolicitarDevolucion_Click");
+                return new[] { Etiqueta(compras, "lblMensaje"), Etiqueta(plan, "lblMensaje") };
+            }
+
+            /// <summary>The text of the page's label n.</summary>
+            private static string Etiqueta(System.Web.UI.Page pagina, string n) => ((System.Web.UI.WebControls.Label)pagina.GetType()
+                .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Text;
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -311,6 +346,22 @@ namespace NorriVo.Tests.Socios
         public void BookingPageRefusesASlotInsideTheGymsBookingLimit()
         {
             Assert.False(EnPagina(p => p.CitaDentroDelLimite()));
+        }
+
+        [Fact]
+        public void MisComprasCountsTheMembersGraceDaysOnAnExpiredPlan()
+        {
+            Assert.Equal(new[] { "EN MORA CON DÍAS DE GRACIA", "" }, EnPagina(p => p.MisComprasConDiasDeGracia()));
+        }
+
+        [Fact]
+        public void RefundRequestOnMisComprasFindsTheMembersCurrentPlan()
+        {
+            var r = EnPagina(p => p.SolicitarDevolucion());
+            Assert.DoesNotContain("No se encontró el plan del usuario", r[0]);
+            Assert.Contains("No se encontró el detalle de la transacción de pago", r[0]); // no gateway payment in the test: the next step's refusal
+            Assert.DoesNotContain("No se encontró el plan del usuario", r[1]);
+            Assert.Contains("No se encontró el detalle de la transacción de pago", r[1]);
         }
     }
 }
