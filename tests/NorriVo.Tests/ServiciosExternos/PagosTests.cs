@@ -373,5 +373,29 @@ namespace NorriVo.Tests.ServiciosExternos
                 Assert.True(string.IsNullOrEmpty(Cliente_WompiRecurrente.NotificacionesMercadoPago(1, 1).acces_token));
             });
         }
+
+        [Fact]
+        public void MembersFifteenDigitCardForAutomaticPaymentThroughOpenpayKeepsItsLastFourDigits()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("07", "openpay");
+                string id = NotificacionesTests.Cliente(out string correo);
+                var contexto = Aparte.Pedido("/Cliente/MisDatosDePago.aspx", "id=1");
+                contexto.Session["Cliente"] = new global::NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdSucursal = 1, IdentificacionUsuario = id, CorreoUsuario = correo, NombreUsuario = "Ana" };
+                string referencia = Solnotra.NorriVo.Cliente.MisDatosDePago.getSessionSubscriptionOP().datosPago.reference;
+
+                // The card the gateway's form tokenized (an American Express number has 15 digits); what the gateway answers next is not looked at here.
+                try
+                {
+                    Solnotra.NorriVo.Cliente.MisDatosDePago.ContinuarRecurrenciaOpenpay("dispositivo", new Solnotra.NorriVo.Cliente.MisDatosDePago.dataOpenpay { id = "op" + id,
+                        card = new Solnotra.NorriVo.Cliente.MisDatosDePago.CardOpenpay { brand = "american_express", card_number = "378282XXXXX0005" } },
+                        new Solnotra.NorriVo.AppCode.PaymentGateway_.Openpay.DatosPagoOpenpay { reference = referencia, cdgimnasio = 1 });
+                }
+                catch (Exception) { }
+                using (var ctx = new AbstractEntityDataContext())
+                    Assert.Equal("0005", ctx.PEL_Tokens.Single(t => t.tk_TokenId == "op" + id).tk_UltimosCuatro);
+            });
+        }
     }
 }
