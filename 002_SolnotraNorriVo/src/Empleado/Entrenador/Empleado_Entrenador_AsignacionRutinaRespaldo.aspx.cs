@@ -28,7 +28,7 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                     ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                     foreach (var item in listEmpresas)
                     {
-                        ListEmpresa += "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                        ListEmpresa += "<option value='" + System.Web.HttpUtility.HtmlEncode(item.gim_nit) + "'>" + System.Web.HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                     }
                 }
             }
