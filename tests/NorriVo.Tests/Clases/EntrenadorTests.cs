@@ -37,6 +37,25 @@ namespace NorriVo.Tests.Clases
         }
 
         [Fact]
+        public void ARoutineRefusedForAnExerciseWithoutSeriesIsNotLeftHalfSaved()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdplusu;
+                string cedula = Datos.ClienteConPlan(out cdplusu);
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Entrenador/AsignacionRutina.aspx?id=1");
+                // Issue 65: the exercises as the site's JSON reader gives them under Mono (an ArrayList), one of them with no series.
+                var ejercicio = new Dictionary<string, object> { { "NombreTipoEjercicio", "Fuerza" }, { "IdEjercicio", 1 }, { "Dia", 1 }, { "Secuencia", 1 }, { "Series", 0 }, { "Repeticiones", 10 } };
+                var rutina = new Dictionary<string, object> { { "Id", 0 }, { "Descripcion", "Fuerza " + cedula }, { "Ciclo", "Semanal" }, { "DiasRutina", 3 },
+                    { "Activo", true }, { "TipoRutina", 1 }, { "Comentarios", "" }, { "SolicitaMedicion", false }, { "Medicion", 0 }, { "Vigencia", DateTime.Today.AddMonths(1).ToShortDateString() },
+                    { "Ejercicios", new System.Collections.ArrayList { ejercicio } }, { "Objetivos", new System.Collections.ArrayList() } };
+                dynamic guardada = Empleado_Entrenador_AsignacionRutina.GuardarRutina(rutina, cedula, 0);
+                Assert.Equal("Las series del ejercicio tienen que ser mayor a cero", (string)guardada.GetType().GetProperty("mensaje").GetValue(guardada, null));
+                Assert.Empty(Empleado_Entrenador_AsignacionRutina.CargarRutinas("", 1, "", "", cedula, "", ""));
+            });
+        }
+
+        [Fact]
         public void TrainerDisablesATemplateRoutineThatHasNoExercisesYet()
         {
             Aparte.Correr(() =>

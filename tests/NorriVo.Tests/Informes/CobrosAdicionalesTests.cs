@@ -65,6 +65,14 @@ namespace NorriVo.Tests.Informes
                     .Concat(new[] { string.Concat(informe.ListFilas.Select(f => f.Fila)).Contains("TOALLA WEB").ToString() }).ToArray();
             }
 
+            /// <summary>The invoices ReporteCobroAdicional counts for the branch when it lists all branches.</summary>
+            public int FacturasEnTodasLasSedes()
+            {
+                var informe = E.Empleado_Informes_ReporteCobroAdicional.CargarReporte(new E.Empleado_Informes_ReporteCobroAdicional.ConsultaReporte { Fechadesde = DateTime.Today.ToString("yyyy-MM-dd"),
+                    Fechahasta = DateTime.Today.ToString("yyyy-MM-dd"), nitempresa = "0", intsucursal = 0 }).Single();
+                return informe.ListGrafica.Single(g => g.Sucursal == "Sede " + Sucursal).Total;
+            }
+
             /// <summary>The invoices SuspendedPlans lists for the branch (none: the page's method answers null).</summary>
             public int[] Congelados()
             {
@@ -88,6 +96,19 @@ namespace NorriVo.Tests.Informes
             pagina.Entrar();
             pagina.VenderConCobros();
             Assert.Equal(new[] { "1|10125", "500|37000", "2", "True" }, pagina.Cobros());
+        }
+
+        /// <summary>Issue 65: in the report of all branches, the first invoice of each branch after the first counts too.</summary>
+        [Fact]
+        public void TheAdditionalChargeReportOfAllBranchesCountsEveryInvoiceOfEachBranch()
+        {
+            var una = Aparte.Crear<Pagina>();
+            una.Entrar();
+            una.VenderConCobros();
+            var otra = Aparte.Crear<Pagina>();
+            otra.Entrar();
+            otra.VenderConCobros();
+            Assert.Equal(new[] { 2, 2 }, new[] { una.FacturasEnTodasLasSedes(), otra.FacturasEnTodasLasSedes() });
         }
 
         [Fact]
