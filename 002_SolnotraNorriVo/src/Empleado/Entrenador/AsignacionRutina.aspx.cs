@@ -102,7 +102,8 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
             tblRutinasClientes.strComentarios = ObtenerStringDesdeDynamic(rutina, "Comentarios");
             tblRutinasClientes.bitSolicitaMedicion = ObtenerBoolDesdeDynamic(rutina, "SolicitaMedicion");
             tblRutinasClientes.intMedicion = ObtenerEnteroDesdeDynamic(rutina, "Medicion", 0);
-            tblRutinasClientes.datVigencia = Convert.ToDateTime(ObtenerStringDesdeDynamic(rutina, "Vigencia"));
+            string vigencia = ObtenerStringDesdeDynamic(rutina, "Vigencia");
+            tblRutinasClientes.datVigencia = string.IsNullOrWhiteSpace(vigencia) ? (DateTime?)null : Convert.ToDateTime(vigencia);
 
             return tblRutinasClientes;
         }
