@@ -82,13 +82,13 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                     // the first starts directly after the previous one.
                                     for (int i = 0; i < dt.Rows.Count; i++)
                                     {
-                                        result += "<b>Sucursal: " + dt.Rows[i]["Sucursal"].ToString() + "</b>" +
+                                        result += "<b>Sucursal: " + System.Web.HttpUtility.HtmlEncode(dt.Rows[i]["Sucursal"].ToString()) + "</b>" +
                                                   " Cantidad congelaciones: " + dt.Rows[i]["intcantidadCongelacion"].ToString() + " (desde: "+ dt.Rows[i]["intdesde_fac"].ToString() + " hasta: " + dt.Rows[i]["inthasta_fac"].ToString()+")" +
                                                   " <b>ID de registro: " + dt.Rows[i]["id"].ToString() + " - Fecha de registro: "+ dt.Rows[i]["fechaRegistro"].ToString() + ""+
                                                   "</b> Fecha de congelación: " + dt.Rows[i]["fechainicio_congelacion"].ToString() + " - " + dt.Rows[i]["fechafin_congelacion"].ToString() +
                                                   " dias congelados: " + dt.Rows[i]["dias_congelados"].ToString() +
-                                                  "<br><b>Responsable: " + dt.Rows[i]["identificacion_usuario"].ToString() + "-" +
-                                                                            dt.Rows[i]["nombre_usuario"].ToString() +"</b>";
+                                                  "<br><b>Responsable: " + System.Web.HttpUtility.HtmlEncode(dt.Rows[i]["identificacion_usuario"].ToString()) + "-" +
+                                                                            System.Web.HttpUtility.HtmlEncode(dt.Rows[i]["nombre_usuario"].ToString()) +"</b>";
                                     }
                                 }
                             }
