@@ -112,7 +112,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                                     .Replace("<<IdentificacionCliente>>", objCCContrato.CC.ToString())
                                                     .Replace("<<NombreEmpleado>>", objSession.NombreUsuario + " " + objSession.ApellidoUsuario)
                                                     .Replace("<<IdentificacionEmpleado>>", objSession.IdentificacionUsuario)
-                                                    .Replace("<<FechaFirma>>", DateTime.Now.ToShortDateString())
+                                                    .Replace("<<FechaFirma>>", Convert.ToDateTime(dr["FECHA_FIRMA"].ToString()).ToShortDateString())
                                                     , false),
                                                 contra = dr["contra"].ToString(),
                                                 contractType = Convert.ToInt32(dr["gim_codigo_contrato"].ToString()),
