@@ -381,7 +381,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 // near the birthday.
                 nYear = (new DateTime(DateTime.Today.Ticks - _dateBirthday.Ticks)).Year - 1;
                 edadInicial = _plan.pla_intEdadInicial == null ? 0 : Convert.ToInt32(_plan.pla_intEdadInicial);
-                edadFinal = _plan.pla_intEdadFinal == null ? 0 : Convert.ToInt32(_plan.pla_intEdadFinal);
+                edadFinal = _plan.pla_intEdadFinal == null ? int.MaxValue : Convert.ToInt32(_plan.pla_intEdadFinal);
 
                 // validar edad
                 if ((nYear >= edadInicial) && (nYear <= edadFinal))
