@@ -445,7 +445,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                                 // Without boolConserva the plan starts the day after
                                                 // the old expiry. Example: expiry 10 May, 1 month
                                                 // gives 11 May to 10 Jun.
-                                                DateTime FinNext = FinAct.AddDays(1);
+                                                DateTime FinNext = FinAct.AddDays(boolpl_permitir_sim ? 0 : 1);
                                                 Hasta = FinNext.AddMonths(totVigencia).AddDays(totVigencia == 0 ? 0 : -1);
                                                 TimeSpan Dias = Hasta - FinNext;
                                                 Desde = FinNext;
@@ -491,10 +491,10 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                             else
                                             {
 
-                                                // Reached only when fechainicioUsuario is past; it
-                                                // is entered here only for simultaneous plans.
-                                                // Otherwise the dates stay at now.
-                                                if (fechainicioUsuario.Date >= DateTime.Now.Date || boolpl_permitir_sim)
+                                                // Reached when fechainicioUsuario is past and the
+                                                // enrollment is still in force: the new plan carries
+                                                // on from the last plan's expiry.
+                                                if (PlanesCompletosUsuario != null)
                                                 {
                                                     if (boolConserva)
                                                     {
@@ -622,7 +622,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                                     fechainicioUsuario = fechainicioUsuario.AddDays(1);
                                                 }
                                                 DateTime FinAct = fechainicioUsuario;
-                                                DateTime FinNext = FinAct.AddDays(1);
+                                                DateTime FinNext = FinAct.AddDays(boolpl_permitir_sim ? 0 : 1);
                                                 Hasta = FinNext.AddMonths(totVigencia);
                                                 TimeSpan Dias = Hasta - FinNext;
                                                 Desde = FinNext;
@@ -665,7 +665,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                             else
                                             {
 
-                                                if (fechainicioUsuario.Date >= DateTime.Now.Date || boolpl_permitir_sim)
+                                                if (PlanesCompletosUsuario != null)
                                                 {
                                                     if (boolConserva)
                                                     {
