@@ -512,7 +512,8 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         {
             EnvioMail sendMail = new EnvioMail();
 
-            ObjSession o = new ObjSession();
+            ObjSession o = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (o == null) { throw new Exception("DeadSession"); }
             ClientesBll clientbll = new ClientesBll(o.cdgimnasio);
             gim_clientes cliente = new gim_clientes();
 
