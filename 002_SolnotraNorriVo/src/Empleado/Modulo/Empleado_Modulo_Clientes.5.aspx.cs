@@ -102,7 +102,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         }
                         catch (Exception ex)
                         {
-                            throw new System.Exception("Error Correo");
+                            // El envío del correo no interrumpe la cancelación de las demás recurrencias
                         }
 
                     }
@@ -160,7 +160,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         }
                         catch (Exception ex)
                         {
-                            throw new System.Exception("Error Correo");
+                            // El envío del correo no interrumpe la cancelación de las demás recurrencias
                         }
 
                     }
@@ -223,7 +223,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         }
                         catch (Exception ex)
                         {
-                            throw new System.Exception("Error Correo");
+                            // El envío del correo no interrumpe la cancelación de las demás recurrencias
                         }
                     }
                 }
@@ -251,9 +251,10 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         public static List<eErrorCargaMasivaCliente> CargaMasivaCliente(string BaseEncoding)
         {
             ObjSession sesion = new ObjSession();
+            sesion = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (sesion == null) { throw new Exception("DeadSession"); }
             ClientesBll objBll = new ClientesBll(sesion.cdgimnasio);
 
-            sesion = (ObjSession)HttpContext.Current.Session["Empleado"];
 
             DataTable dt = new DataTable();
             dt = objBll.CargaMasiva(BaseEncoding, sesion.cdgimnasio, sesion.IdentificacionUsuario);
