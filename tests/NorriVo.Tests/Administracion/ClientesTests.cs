@@ -85,5 +85,24 @@ namespace NorriVo.Tests.Administracion
             var debito = new DebitAccountBll(1).GetSuscripcionPorCliente(1, cedula).Single();
             Assert.Equal(new[] { "Rosa Luna", "MENSUAL", "Principal", "Mercado Pago", "Activo" }, new[] { debito.nombreCliente, debito.nombrePlan, debito.sucursal, debito.tipo, debito.state });
         }
+
+        public class Paciente : Facturacion.PaginasFacturacionTests.Pagina
+        {
+            // The client's patient data on the clients page (cargarInfoPaciente) once the client is marked apto or not.
+            public bool Apto(bool apto)
+            {
+                using (var ctx = new AbstractEntityDataContext()) { ctx.gim_clientes.Single(c => c.cli_identifi == Cliente && c.cdgimnasio == 1).cli_Apto = apto; ctx.SubmitChanges(); }
+                return Solnotra.NorriVo.Empleado.Modulo.Empleado_Modulo_Clientes.cargarInfoPaciente(Cliente).Apto;
+            }
+        }
+
+        [Fact]
+        public void AClientNotMarkedFitShowsAsNotFitOnTheClientsPage()
+        {
+            var pagina = Aparte.Crear<Paciente>();
+            pagina.Entrar();
+            Assert.False(pagina.Apto(false));
+            Assert.True(pagina.Apto(true));
+        }
     }
 }

@@ -114,6 +114,14 @@ namespace NorriVo.Tests.Facturacion
                                M.Cortesias.ConsultaAbonadosFiltro("", "", 0, Cliente, "0", "0") == null ? "no es cortesia" : "cortesia" };
             }
 
+            // The branch's plan as the subscribers page lists it (cargarPlanes), under the branch's resolution (19 %, tax included).
+            public string PlanConIvaIncluido()
+            {
+                using (var ctx = new AbstractEntityDataContext()) { ctx.gim_sucursales.Single(s => s.suc_intpkIdentificacion == Sucursal && s.cdgimnasio == 1).suc_intfkCodigoDianWeb = Sucursal; ctx.SubmitChanges(); }
+                var plan = M.Empleado_Modulo_Abonados.cargarPlanes("0").Single(p => p.id == Plan);
+                return plan.valor + "|" + Math.Round(double.Parse(plan.ivatotal)) + "|" + plan.inclido;
+            }
+
             public string[] Empresa()
             {
                 string nit = "800" + Sucursal;
@@ -274,6 +282,13 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal("MES " + r[0] + "|50000|NO", r[2]);
             Assert.Equal("MES " + r[0] + "|50000", r[3]);
             Assert.Equal("no es cortesia", r[4]);
+        }
+
+        [Fact]
+        public void SubscriberPlanWithTaxIncludedBacksTheTaxOutOfItsPrice()
+        {
+            // 100000 with 19 % included: 84034 net and 15966 tax (not 81000 and 19000).
+            Assert.Equal("84034|15966|SI", EnPagina(p => p.PlanConIvaIncluido()));
         }
 
         [Fact]
