@@ -208,9 +208,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             // stored.
             byte[] reportBytes = { };
             string base64Img = "";
-            // objCliente is dereferenced without a null check, so an id not found for this gym
-            // throws a NullReferenceException.
-            if (objCliente.cli_imgdisentimiento != null)
+            // An id not found for this gym gives the same empty answer as a client with no
+            // consent image.
+            if (objCliente != null && objCliente.cli_imgdisentimiento != null)
             {
 
                 // The binary column is copied to a byte array and base64-encoded so it can travel
@@ -241,7 +241,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             string base64Img = "";
             // Same pattern as convertImage, but for the minor-authorisation image; an empty string
             // means none is stored.
-            if (objCliente.cli_imgAutorizacionMenor != null)
+            if (objCliente != null && objCliente.cli_imgAutorizacionMenor != null)
             {
 
                 reportBytes = objCliente.cli_imgAutorizacionMenor.ToArray();
@@ -285,7 +285,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             byte[] carnet = { };
             string base64Img = "";
             // Returns an empty string when no vaccination card image is stored.
-            if (objCliente.IMGCarnetdevacunaciondeCOVID19 != null)
+            if (objCliente != null && objCliente.IMGCarnetdevacunaciondeCOVID19 != null)
             {
                 carnet = objCliente.IMGCarnetdevacunaciondeCOVID19.ToArray();
                 base64Img = Convert.ToBase64String(carnet);
