@@ -96,7 +96,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             gim_clientes objCbll = objclie.GetClienteByIdentificacionYGym(id, objeto.cdgimnasio);
 
             string imagen = "";
-            if (objCbll.cli_imgdisentimiento != null)
+            if (objCbll != null && objCbll.cli_imgdisentimiento != null)
             {
                 // The stored consent image is sent as base64 so the page method can return it as a
                 // plain string; an empty string means no image is stored.
@@ -120,7 +120,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             gim_clientes objCbll = objclie.GetClienteByIdentificacionYGym(id, objeto.cdgimnasio);
 
             string imagen = "";
-            if (objCbll.cli_imgAutorizacionMenor != null)
+            if (objCbll != null && objCbll.cli_imgAutorizacionMenor != null)
             {
                 byte[] images1 = objCbll.cli_imgAutorizacionMenor.ToArray();
                 imagen = Convert.ToBase64String(images1);
@@ -155,7 +155,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 
             string imagen = "";
             // An empty string is returned when no vaccination card image is stored.
-            if (objCbll.IMGCarnetdevacunaciondeCOVID19 != null)
+            if (objCbll != null && objCbll.IMGCarnetdevacunaciondeCOVID19 != null)
             {
                 byte[] images1 = objCbll.IMGCarnetdevacunaciondeCOVID19.ToArray();
                 imagen = Convert.ToBase64String(images1);
