@@ -122,6 +122,28 @@ namespace NorriVo.Tests.Facturacion
                 return plan.valor + "|" + Math.Round(double.Parse(plan.ivatotal)) + "|" + plan.inclido;
             }
 
+            // The last unit in stock of a product sold with a subscriber plan: its sold and remaining counts afterwards.
+            public string UltimaUnidadVendida()
+            {
+                CobroAdicional();
+                int nro;
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    var c = ctx.gim_cobros_adicionales.Single(x => x.cdgimnasio == 1 && x.detalle_cobro == "Toalla " + Sucursal);
+                    c.cant_inicial = 1; c.cant_vend = 0; c.cant_final = 1; ctx.SubmitChanges(); nro = c.nro_cobro;
+                }
+                M.Empleado_Modulo_Abonados.guardarAbonado("[{'idPlan':" + Plan + ",'identificacion':'" + Cliente + "','fechaInicio':'" + DateTime.Today.ToString("yyyy-MM-dd") +
+                    "','fechaFinal':'" + DateTime.Today.AddDays(30).ToString("yyyy-MM-dd") + "','observaciones':'abonado','subTotal':55000,'iva':0,'cantidad':1,'idSucursalPlan':" + Sucursal +
+                    ",'nitEmpresa':'900" + Sucursal + "','idcomercial':0,'bolsaDinero':false,'idFactura':0,'numRes':0,'DetalleProductos':[{'codigo':'" + Plan +
+                    "','tipoProducto':'Plan','iva':'0','valorUnitario':'50000','Cantidad':'1','Total':'50000','porcentajeIva':'0'},{'codigo':'P" + nro +
+                    "','tipoProducto':'Producto','iva':'0','valorUnitario':'5000','Cantidad':'1','Total':'5000','porcentajeIva':'0'}]}]");
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    var c = ctx.gim_cobros_adicionales.Single(x => x.nro_cobro == nro && x.cdgimnasio == 1);
+                    return c.cant_vend + "|" + c.cant_final;
+                }
+            }
+
             public string[] Empresa()
             {
                 string nit = "800" + Sucursal;
@@ -289,6 +311,12 @@ namespace NorriVo.Tests.Facturacion
         {
             // 100000 with 19 % included: 84034 net and 15966 tax (not 81000 and 19000).
             Assert.Equal("84034|15966|SI", EnPagina(p => p.PlanConIvaIncluido()));
+        }
+
+        [Fact]
+        public void LastUnitInStockSoldWithASubscriberPlanIsCountedAsSold()
+        {
+            Assert.Equal("1|0", EnPagina(p => p.UltimaUnidadVendida()));
         }
 
         [Fact]
