@@ -349,10 +349,7 @@ namespace Solnotra.NorriVo.Empleado.Maestros
                         }
                         catch (Exception ex)
                         {
-                            // A mail failure is raised only after the cancellation has already
-                            // been saved. The caller sees an error, but the recurrence stays
-                            // cancelled, and any later billing sources are not processed.
-                            throw new Exception("Error Correo");
+                            // El envío del correo no interrumpe la cancelación de las demás recurrencias
                         }
 
                     }
@@ -413,7 +410,7 @@ namespace Solnotra.NorriVo.Empleado.Maestros
                         }
                         catch (Exception ex)
                         {
-                            throw new Exception("Error Correo");
+                            // El envío del correo no interrumpe la cancelación de las demás recurrencias
                         }
                     }
                     
@@ -476,7 +473,7 @@ namespace Solnotra.NorriVo.Empleado.Maestros
                         }
                         catch (Exception ex)
                         {
-                            throw new Exception("Error Correo");
+                            // El envío del correo no interrumpe la cancelación de las demás recurrencias
                         }
                     }
 
