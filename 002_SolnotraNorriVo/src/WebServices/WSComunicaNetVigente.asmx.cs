@@ -2729,7 +2729,7 @@ namespace Solnotra.NorriVo.WebServices
                         }
                         catch (Exception)
                         {
-                            throw new Exception("Error Correo");
+                            // El envío del correo no interrumpe la cancelación de las demás recurrencias
                         }
                     }
                 }
@@ -2786,7 +2786,7 @@ namespace Solnotra.NorriVo.WebServices
                         }
                         catch (Exception)
                         {
-                            throw new Exception("Error Correo");
+                            // El envío del correo no interrumpe la cancelación de las demás recurrencias
                         }
 
 
@@ -2851,7 +2851,7 @@ namespace Solnotra.NorriVo.WebServices
                         }
                         catch (Exception)
                         {
-                            throw new Exception("Error Correo");
+                            // El envío del correo no interrumpe la cancelación de las demás recurrencias
                         }
                     }
                 }
