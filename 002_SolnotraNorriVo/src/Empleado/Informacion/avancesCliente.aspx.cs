@@ -386,10 +386,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 DateTime tiempo3;
                 tiempo3 = DateTime.Now.AddDays(-7);
                 int dayno = tiempo3.DayOfYear;
-                // The week number uses that date's own weekday as the first day of the week.
-                // Entries are numbered with their own weekday too, so the two numbers follow
-                // different week definitions.
-                int semanaActual = System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(tiempo3, System.Globalization.CalendarWeekRule.FirstDay, tiempo3.DayOfWeek);
+                int semanaActual = System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(tiempo3, System.Globalization.CalendarWeekRule.FirstDay, System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek);
                 int added = tiempo3.Year;
 
                 int semanaUsuario = 0;
@@ -398,7 +395,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 for (int i = 0; i < dtdatosEntradas.Rows.Count; i++)
                 {
                     tiempoEntry = Convert.ToDateTime(dtdatosEntradas.Rows[i]["enusu_hora_entrada"].ToString());
-                    semanaUsuario = System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(tiempoEntry, System.Globalization.CalendarWeekRule.FirstDay, tiempoEntry.DayOfWeek);
+                    semanaUsuario = System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(tiempoEntry, System.Globalization.CalendarWeekRule.FirstDay, System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek);
                     int years = tiempoEntry.Year;
                     // Comparing the year as well keeps the same week number from a different year
                     // from matching.
