@@ -359,7 +359,7 @@ namespace Solnotra.NorriVo.Cliente.Principal
             {
                 DateTime auxDate = DateTime.Now.AddDays(-7);
                 int dia = auxDate.DayOfYear;
-                int SemanaDia = System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(auxDate, System.Globalization.CalendarWeekRule.FirstDay, auxDate.DayOfWeek);
+                int SemanaDia = System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(auxDate, System.Globalization.CalendarWeekRule.FirstDay, System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek);
                 int anio = auxDate.Year;
                 //Calcular el total por semana de días
                 int SemanaDiasDetalle = 0;
@@ -368,7 +368,7 @@ namespace Solnotra.NorriVo.Cliente.Principal
                 for (int i = 0; i < dtdatosEntradas.Rows.Count; i++)
                 {
                     DateTime auxDetalle = Convert.ToDateTime(dtdatosEntradas.Rows[i]["enusu_hora_entrada"].ToString());
-                    SemanaDiasDetalle = System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(auxDetalle, System.Globalization.CalendarWeekRule.FirstDay, auxDetalle.DayOfWeek);
+                    SemanaDiasDetalle = System.Globalization.CultureInfo.CurrentCulture.Calendar.GetWeekOfYear(auxDetalle, System.Globalization.CalendarWeekRule.FirstDay, System.Globalization.CultureInfo.CurrentCulture.DateTimeFormat.FirstDayOfWeek);
                     yearDetalle = auxDetalle.Year;
                     if (SemanaDiasDetalle == SemanaDia && yearDetalle == anio)
                     {
