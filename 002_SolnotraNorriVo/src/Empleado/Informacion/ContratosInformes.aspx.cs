@@ -126,7 +126,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
             ListTipocontrato += "<option value='0' selected>Todos</option>";
             foreach (gim_tipo_contrato tip in tipocontrato)
             {
-                ListTipocontrato += "<option value='" + tip.gim_codigo_contrato + "'>" + tip.gim_descripcion + "</option>";
+                ListTipocontrato += "<option value='" + tip.gim_codigo_contrato + "'>" + HttpUtility.HtmlEncode(tip.gim_descripcion) + "</option>";
             }
         }
 
