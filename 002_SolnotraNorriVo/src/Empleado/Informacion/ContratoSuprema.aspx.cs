@@ -56,7 +56,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 ListTipoc = "<option value='0' selected='selected'>Seleccione</option>";
                 foreach (var item in listaContratos)
                 {
-                    ListTipoc = ListTipoc + "<option value='" + item.gim_codigo_contrato + "'>" + item.gim_descripcion + "</option>";
+                    ListTipoc = ListTipoc + "<option value='" + item.gim_codigo_contrato + "'>" + System.Web.HttpUtility.HtmlEncode(item.gim_descripcion) + "</option>";
                 }
                 cdGym = datoSsion.cdgimnasio.ToString();
             }
