@@ -58,9 +58,8 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 cobro.por_iva = (jsonCobros["por_iva"] == "") ? 0 : ((jsonCobros["por_iva"] == null) ? 0 : Convert.ToInt32(jsonCobros["por_iva"]));
                 cobro.cant_inicial = (jsonCobros["cant_inicial"] == "") ? 0 : ((jsonCobros["cant_inicial"] == null) ? 0 : Convert.ToInt32(jsonCobros["cant_inicial"]));
                 cobro.cant_vend = (jsonCobros["cant_vend"] == "") ? 0 : ((jsonCobros["cant_vend"] == null) ? 0 : Convert.ToInt32(jsonCobros["cant_vend"]));
-                // cant_final takes the submitted cant_inicial, not a separately submitted value;
-                // cant_vend does not reduce it.
-                cobro.cant_final = (jsonCobros["cant_inicial"] == "") ? 0 : ((jsonCobros["cant_inicial"] == null) ? 0 : Convert.ToInt32(jsonCobros["cant_inicial"]));
+                // cant_final is the initial quantity minus the units already sold.
+                cobro.cant_final = cobro.cant_inicial - cobro.cant_vend;
                 cobro.sin_valor = Convert.ToBoolean(jsonCobros["sin_valor"]);
                 cobro.sin_cantidad = Convert.ToBoolean(jsonCobros["sin_cantidad"]);
                 cobro.codigo_barras = (string)jsonCobros["codigo_barras"];
