@@ -134,7 +134,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 gridcobroadicional.por_iva = jsonCobros["por_iva"] == null || jsonCobros["por_iva"] == "" ? 0 : (int?)Convert.ToInt32(jsonCobros["por_iva"]);
                 gridcobroadicional.cant_inicial = jsonCobros["cant_inicial"] == null || jsonCobros["cant_inicial"] == "" ? 0 : (int?)Convert.ToInt32(jsonCobros["cant_inicial"]);
                 gridcobroadicional.cant_vend = jsonCobros["cant_vend"] == null || jsonCobros["cant_vend"] == "" ? 0 : (int?)Convert.ToInt32(jsonCobros["cant_vend"]);
-                gridcobroadicional.cant_final = jsonCobros["cant_inicial"] == null || jsonCobros["cant_inicial"] == "" ? 0 : (int?)Convert.ToInt32(jsonCobros["cant_inicial"]);
+                gridcobroadicional.cant_final = gridcobroadicional.cant_inicial - gridcobroadicional.cant_vend;
                 // Convert.ToBoolean and Convert.ToInt32 on these flags and counts have no
                 // empty-string guard, so the form has to send them as valid values.
                 gridcobroadicional.sin_valor = Convert.ToBoolean(jsonCobros["sin_valor"]);
