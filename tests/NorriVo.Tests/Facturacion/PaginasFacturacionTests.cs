@@ -251,6 +251,24 @@ namespace NorriVo.Tests.Facturacion
                 string revisada = Solnotra.NorriVo.Empleado.Maestros.Empleado_Maestros_sucursales.ConsultarConsetivoDian(codigo.ToString(), Sucursal.ToString());
                 return new[] { codigo.ToString(), guardada, numero, factura.factura + "|" + factura.iddian, revisada };
             }
+
+            /// <summary>The information billing page: the invoice search with the invoice number and plan left blank, and the
+            /// plans' list under the branch's web resolution (VAT included, 19) for a plan listed at 119000.</summary>
+            public string[] BusquedaEnBlancoYPlanConIvaIncluido()
+            {
+                string numero = Vender();
+                var listada = I.Empleado_Informacion_Facturacion.cargarFacturasFecha("[{'getFechaDesde':'','getFechaHasta':'','getnumero_fac':'','getidentificacion':'" + Cliente +
+                    "','getcdPlan':'','getEmpleado':'0','getComercial':'0','getTipo':'1'}]").Single();
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    ctx.gim_sucursales.Single(s => s.suc_intpkIdentificacion == Sucursal && s.cdgimnasio == 1).suc_intfkCodigoDianWeb = Sucursal;
+                    ctx.gim_planes.Single(p => p.pla_codigo == Plan && p.cdgimnasio == 1).pla_valor = 119000;
+                    ctx.SubmitChanges();
+                }
+                var plan = I.Empleado_Informacion_Facturacion.cargarPlanes().Single(p => p.id == Plan);
+                return new[] { numero + "|" + listada.NUMERO_FACTURA + "|" + listada.PRODUCTO, plan.inclido + "|" + plan.iva + "|" + plan.valor,
+                               Math.Round(double.Parse(plan.ivatotal), 2).ToString(System.Globalization.CultureInfo.InvariantCulture) };
+            }
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -389,6 +407,15 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal("500", r[2]);
             Assert.Equal("500|" + r[0], r[3]);
             Assert.Equal("", r[4]);
+        }
+
+        [Fact]
+        public void InvoiceSearchWithBlankNumberAndPlanListsTheSaleAndAPlanWithVatIncludedShowsItsNetAndTax()
+        {
+            var r = EnPagina(p => new[] { p.Plan.ToString() }.Concat(p.BusquedaEnBlancoYPlanConIvaIncluido()).ToArray());
+            Assert.Equal("1|1|MES " + r[0], r[1]);
+            Assert.Equal("SI|19|100000", r[2]);   // 119000 with 19% included: net 100000
+            Assert.Equal("19000", r[3]);          // and tax 19000
         }
     }
 }

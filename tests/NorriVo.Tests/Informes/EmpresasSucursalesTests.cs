@@ -91,6 +91,34 @@ namespace NorriVo.Tests.Informes
         }
 
         [Fact]
+        public void ACompanyUpdatedOnTheInformationPageTakesItsJpegLogoAndKeepsWhatTheFormDoesNotSend()
+        {
+            Aparte.Correr(() =>
+            {
+                string nit = "903" + Datos.Sucursal();
+                byte[] logo = { 0xFF, 0xD8, 0xFF, 0xE0, 1, 2, 3 };
+                using (var ctx = new AbstractEntityDataContext(1))
+                {
+                    ctx.gim_empresas.InsertOnSubmit(new gim_empresas { cdgimnasio = 1, gim_nit = nit, gim_razon_social = "Empresa " + nit, gim_direccion = "Calle 1",
+                        gim_smtp = "smtp.empresa.co", gim_codredeban = "RB" + nit, bits_replica = "1", strRegistroMercantil = "" });
+                    ctx.SubmitChanges();
+                }
+                Entrar("/Empleado/Informacion/Empresa.aspx?id=1");
+                var empresa = new Solnotra.NorriVo.Empleado.Informacion.Empleado_Informacion_Empresa.Empresas { gim_nit = nit, gim_razon_social = "Empresa " + nit,
+                    gim_nombre_gimnasio = "Empresa", gim_direccion = "Calle 2", gim_telefono = "6041234", gim_logo = "data:image/jpeg;base64," + Convert.ToBase64String(logo), updateSave = false };
+                Assert.True(Solnotra.NorriVo.Empleado.Informacion.Empleado_Informacion_Empresa.GuardarActualizar(empresa));   // the update sends no bank code
+                empresa.gim_logo = "";
+                Assert.True(Solnotra.NorriVo.Empleado.Informacion.Empleado_Informacion_Empresa.GuardarActualizar(empresa));   // nor, here, a logo
+                using (var ctx = new AbstractEntityDataContext(1))
+                {
+                    var fila = ctx.gim_empresas.Single(e => e.cdgimnasio == 1 && e.gim_nit == nit);
+                    Assert.Equal("Calle 2|smtp.empresa.co|RB" + nit, fila.gim_direccion + "|" + fila.gim_smtp + "|" + fila.gim_codredeban);
+                    Assert.Equal(logo, fila.gim_logo == null ? null : fila.gim_logo.ToArray());
+                }
+            });
+        }
+
+        [Fact]
         public void PlanHistoryListsTheClientWithoutAPlanAndPlansInForceAndObtainedListTheClientsSale()
         {
             Aparte.Correr(() =>
