@@ -319,7 +319,8 @@ namespace Solnotra.NorriVo.Empleado.Reservas
         {
             ObjSession objSession = new ObjSession();
             objSession = (ObjSession)HttpContext.Current.Session["Empleado"];
-            this.Theme = objSession.Seleccionar_Tema();
+            if (objSession != null)
+                this.Theme = objSession.Seleccionar_Tema();
         }
         protected void Page_Load(object sender, EventArgs e)
         {
