@@ -26,7 +26,8 @@ namespace Solnotra.NorriVo.Empleado.Reservas
             //Session del Empleado
             oSession = (ObjSession)Session["Empleado"];
             //Asignando Estilo
-            this.Theme = oSession.Seleccionar_Tema();
+            if (oSession != null)
+                this.Theme = oSession.Seleccionar_Tema();
         }
         protected void Page_Load(object sender, EventArgs e)
         {
