@@ -199,6 +199,10 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         {
             var clsSession = new ObjSession();
             clsSession = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
+            if (clsSession == null)
+            {
+                throw new Exception("DeadSession");
+            }
             SucursalesBll sucursalesBLL = new SucursalesBll(clsSession.cdgimnasio);
             gim_sucursales sucursal = new gim_sucursales();
             ConfiguracionBll configBLL = new ConfiguracionBll(clsSession.cdgimnasio);
