@@ -269,6 +269,44 @@ namespace NorriVo.Tests.Facturacion
                 return new[] { numero + "|" + listada.NUMERO_FACTURA + "|" + listada.PRODUCTO, plan.inclido + "|" + plan.iva + "|" + plan.valor,
                                Math.Round(double.Parse(plan.ivatotal), 2).ToString(System.Globalization.CultureInfo.InvariantCulture) };
             }
+            /// <summary>An active additional charge of 119000 with a VAT of 19% of its own, numbered as the branch.</summary>
+            private int Cobro()
+            {
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    ctx.gim_cobros_adicionales.InsertOnSubmit(new gim_cobros_adicionales { nro_cobro = Sucursal, cobro_adi_sucursal = Sucursal, cdgimnasio = 1, detalle_cobro = "Inscripcion " + Sucursal,
+                        valor_cobro = 119000, por_iva = 19, cobro_adi_bitestado = true, bits_replica = "1" });
+                    ctx.SubmitChanges();
+                }
+                return Sucursal;
+            }
+            /// <summary>The net value and VAT the page gives for that charge, the resolution's VAT being included in prices.</summary>
+            public string CobroConIvaIncluido()
+            {
+                var cobro = M.Empleado_Modulo_Facturacion.GetAdditionalCashignToRetire(Cobro(), 0, false, false);
+                return Math.Round(double.Parse(cobro.valor), 2) + "|" + Math.Round(double.Parse(cobro.ivatotal), 2);
+            }
+            /// <summary>The charges the page adds when the plan, whose registration fee is that charge after 5 days without a plan,
+            /// is sold again to a client whose plan runs for another month.</summary>
+            public string CobrosAlRenovarPlanVigente()
+            {
+                int cobro = Cobro();
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    var plan = ctx.gim_planes.Single(p => p.pla_codigo == Plan && p.cdgimnasio == 1);
+                    plan.pla_planinscripcion = cobro; plan.pla_diasinscripcion = 5;
+                    ctx.SubmitChanges();
+                }
+                Vender();
+                return string.Join(",", M.Empleado_Modulo_Facturacion.ConsultaPlanMultaAdmin(0, Plan, Cliente).Select(c => c.tipo));
+            }
+            /// <summary>What the page answers for the electronic invoice PDF of an invoice number the branch never issued.</summary>
+            public string PdfDeFacturaInexistente()
+            {
+                string pdf = null;
+                string error = Error(() => pdf = M.Empleado_Modulo_Facturacion.cargarDatosSeFactura(Cliente, "", "987654"));
+                return error + "|" + (pdf ?? "null");
+            }
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -397,6 +435,24 @@ namespace NorriVo.Tests.Facturacion
         public void CreditNoteOnTwoInvoiceLinesCountsOnceInTheTillClosing()
         {
             Assert.Equal(59500d, EnPagina(p => p.NotasCreditoDelCierre()));
+        }
+
+        [Fact]
+        public void AdditionalChargeWithVatIncludedSplitsTheVatOutOfItsPrice()
+        {
+            Assert.Equal("100000|19000", EnPagina(p => p.CobroConIvaIncluido()));
+        }
+
+        [Fact]
+        public void RenewingAPlanThatStillRunsChargesNoRegistrationFee()
+        {
+            Assert.DoesNotContain("Inscripcion", EnPagina(p => p.CobrosAlRenovarPlanVigente()));
+        }
+
+        [Fact]
+        public void ElectronicInvoicePdfOfAnUnknownInvoiceIsNull()
+        {
+            Assert.Equal("|null", EnPagina(p => p.PdfDeFacturaInexistente()));
         }
 
         [Fact]
