@@ -421,7 +421,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             int Edad = 0;
             Edad = System.DateTime.Today.AddTicks(-FechaNacimiento.Ticks).Year - 1;
             int intInicioEdadPlan = (oProducto.pla_intEdadInicial == null) ? 0 : Convert.ToInt32(oProducto.pla_intEdadInicial);
-            int intFinEdadPlan = (oProducto.pla_intEdadFinal == null) ? 0 : Convert.ToInt32(oProducto.pla_intEdadFinal);
+            int intFinEdadPlan = (oProducto.pla_intEdadFinal == null) ? int.MaxValue : Convert.ToInt32(oProducto.pla_intEdadFinal);
 
             if ((Edad >= intInicioEdadPlan) && (Edad <= intFinEdadPlan))
                 return true;
