@@ -71,7 +71,7 @@ namespace Solnotra.NorriVo.Empleado
             }
             catch (Exception ex)
             {
-                ClientScript.RegisterStartupScript(this.GetType(), "Error", "abrirError('Error','" + ex.Message + "');", true);
+                ClientScript.RegisterStartupScript(this.GetType(), "Error", "abrirError('Error','" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');", true);
                 throw ex;
             }
         }
