@@ -86,7 +86,7 @@ namespace Solnotra.NorriVo.Empleado
             {
                 // The exception message is written into a JavaScript string literal; a quote in it
                 // ends the literal early.
-                this.ClientScript.RegisterStartupScript(this.GetType(), "Error", "abrirError('Error','" + ex.Message + "');", true);
+                this.ClientScript.RegisterStartupScript(this.GetType(), "Error", "abrirError('Error','" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');", true);
                 throw ex;
             }
         }
