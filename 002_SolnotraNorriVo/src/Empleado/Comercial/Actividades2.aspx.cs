@@ -315,7 +315,7 @@ namespace Solnotra.NorriVo.Empleado.Comercial
             }
             catch (Exception ex)
             {
-                ClientScript.RegisterStartupScript(GetType(), "Error", "abrirError('Error','" + ex.Message + "');", true);
+                ClientScript.RegisterStartupScript(GetType(), "Error", "abrirError('Error','" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');", true);
                 throw ex;
             }
         }
