@@ -260,7 +260,7 @@ namespace Solnotra.NorriVo.Empleado.Comercial
             }
             catch (Exception ex)
             {
-                ClientScript.RegisterStartupScript(this.GetType(), "Error", "abrirError('Error','" + ex.Message + "');", true);
+                ClientScript.RegisterStartupScript(this.GetType(), "Error", "abrirError('Error','" + HttpUtility.JavaScriptStringEncode(ex.Message) + "');", true);
                 throw ex;
             }
         }
