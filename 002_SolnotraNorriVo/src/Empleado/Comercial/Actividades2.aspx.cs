@@ -623,7 +623,7 @@ namespace Solnotra.NorriVo.Empleado.Comercial
                 strResultado = @strResultado,
                 bitRenueva = @bitRenueva,
                 strRazonRenueva = @strRazonRenueva, 
-                dtmFechaModificacion = GETDATE() WHERE intID = @intID ";
+                dtmFechaModificacion = GETDATE() WHERE intID = @intID AND intIDActividad IN (SELECT intID FROM gim_ModCom_Enc WHERE cdgimnasio = @cdgimnasio) ";
                         using (SqlCommand cmd_1 = new SqlCommand(stringConsulta, conn, transaction))
                         {
                             cmd_1.Parameters.AddWithValue("@intEstado", objSeguimiento.intEstado);
@@ -631,6 +631,7 @@ namespace Solnotra.NorriVo.Empleado.Comercial
                             cmd_1.Parameters.AddWithValue("@bitRenueva", Convert.ToBoolean(objSeguimiento.chkRenueva));
                             cmd_1.Parameters.AddWithValue("@strRazonRenueva", (object)objSeguimiento.strPorque ?? string.Empty);
                             cmd_1.Parameters.AddWithValue("@intID", objSeguimiento.intIdActividad);
+                            cmd_1.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
                             cmd_1.ExecuteNonQuery();
                         }
 
@@ -640,11 +641,12 @@ namespace Solnotra.NorriVo.Empleado.Comercial
                             dtm_HoraPosp = Convert.ToDateTime(objSeguimiento.dtmfechaPosp.ToString().Trim().Replace('-', '/') + ' ' + hmpost.ToString("HH:mm:ss tt"));
 
                             string stringConsulta_1 = @"UPDATE gim_ModCom_Det SET dtmFecha = @DATE
-                                                     WHERE intID = @intID ";
+                                                     WHERE intID = @intID AND intIDActividad IN (SELECT intID FROM gim_ModCom_Enc WHERE cdgimnasio = @cdgimnasio) ";
                             using (SqlCommand cmd_2 = new SqlCommand(stringConsulta_1, conn, transaction))
                             {
                                 cmd_2.Parameters.AddWithValue("@DATE", dtm_HoraPosp);
                                 cmd_2.Parameters.AddWithValue("@intID", objSeguimiento.intIdActividad);
+                                cmd_2.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
                                 cmd_2.ExecuteNonQuery();
                             }
                         }
