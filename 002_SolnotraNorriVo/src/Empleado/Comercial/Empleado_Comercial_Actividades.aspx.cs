@@ -538,7 +538,7 @@ namespace Solnotra.NorriVo.Empleado.Comercial
                 strResultado = @RESULTADO,
                 bitRenueva = @RENUEVA,
                 strRazonRenueva = @PORQUE, 
-                dtmFechaModificacion = GETDATE() WHERE intID = @ID ";
+                dtmFechaModificacion = GETDATE() WHERE intID = @ID AND intIDActividad IN (SELECT intID FROM gim_ModCom_Enc WHERE cdgimnasio = @cdgimnasio) ";
 
                     using (SqlCommand cmd = new SqlCommand(strSql, objConn, objTrans))
                     {
@@ -547,6 +547,7 @@ namespace Solnotra.NorriVo.Empleado.Comercial
                         cmd.Parameters.AddWithValue("@RENUEVA", Convert.ToBoolean(objSeguimiento.chkRenueva));
                         cmd.Parameters.AddWithValue("@PORQUE", (object)objSeguimiento.strPorque ?? string.Empty);
                         cmd.Parameters.AddWithValue("@ID", objSeguimiento.intIdActividad);
+                        cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
                         cmd.ExecuteNonQuery();
                     }
                     if(objSeguimiento.intEstado == 4)
@@ -554,10 +555,11 @@ namespace Solnotra.NorriVo.Empleado.Comercial
                         DateTime parsedTime = DateTime.ParseExact(objSeguimiento.dtmHoraPosp.ToString().Trim(), "H:mm", null);
                         fechaPospuesta = Convert.ToDateTime(objSeguimiento.dtmfechaPosp.ToString().Trim().Replace('-','/') + " " + parsedTime.ToString("HH:mm:ss tt"));
                         string strSql2 = string.Format(@"UPDATE gim_ModCom_Det SET dtmFecha = @DATE
-                                                     WHERE intID = '{0}' ", objSeguimiento.intIdActividad);
+                                                     WHERE intID = '{0}' AND intIDActividad IN (SELECT intID FROM gim_ModCom_Enc WHERE cdgimnasio = @cdgimnasio) ", objSeguimiento.intIdActividad);
                         using (SqlCommand cmd2 = new SqlCommand(strSql2, objConn, objTrans))
                         {
                             cmd2.Parameters.AddWithValue("@DATE", fechaPospuesta);
+                            cmd2.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
                             cmd2.ExecuteNonQuery();
                         }
                     }
