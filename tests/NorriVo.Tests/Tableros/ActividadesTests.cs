@@ -45,5 +45,38 @@ namespace NorriVo.Tests.Tableros
             Assert.Equal("Prueba Tablero", (string)detalle["strCliente"]);
             Assert.Equal("Prospecto", (string)detalle["strTipoCliente"]);
         }
+
+        [Fact]
+        public void AnnullingTouchesTheSessionGymsActivityRowsOnly()
+        {
+            int suc = Datos.Sucursal();
+            string cliente = Datos.Cliente(suc, DateTime.Today);
+            int propia, ajena, encAjena;
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                var enc1 = new gim_ModCom_Enc { cdgimnasio = 1, intSucursal = suc, intIDTipoActividad = 1, strDescripcion = "Propia " + suc, dtmFecha = DateTime.Today, dtmFechaCreacion = DateTime.Now };
+                var enc2 = new gim_ModCom_Enc { cdgimnasio = 2, intSucursal = suc, intIDTipoActividad = 1, strDescripcion = "Ajena " + suc, dtmFecha = DateTime.Today, dtmFechaCreacion = DateTime.Now };
+                ctx.gim_ModCom_Enc.InsertOnSubmit(enc1);
+                ctx.gim_ModCom_Enc.InsertOnSubmit(enc2);
+                ctx.SubmitChanges();
+                encAjena = enc2.intID;
+                var det1 = new gim_ModCom_Det { intIDActividad = enc1.intID, strCliIdentifi = cliente, intEstado = 1, dtmFecha = DateTime.Today };
+                var det2 = new gim_ModCom_Det { intIDActividad = enc2.intID, strCliIdentifi = cliente, intEstado = 1, dtmFecha = DateTime.Today };
+                ctx.gim_ModCom_Det.InsertOnSubmit(det1);
+                ctx.gim_ModCom_Det.InsertOnSubmit(det2);
+                ctx.SubmitChanges();
+                propia = det1.intID;
+                ajena = det2.intID;
+            }
+
+            Assert.Equal("true", Pagina.Web(suc, Ruta, typeof(Empleado_Comercial_Actividades), "anularActivitie", propia));
+            Pagina.Web(suc, Ruta, typeof(Empleado_Comercial_Actividades), "anularActivitie", ajena);
+            Pagina.Web(suc, Ruta, typeof(Empleado_Comercial_Actividades), "anularAllActivities", encAjena);
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                Assert.Equal(7, ctx.gim_ModCom_Det.Single(d => d.intID == propia).intEstado);
+                Assert.Equal(1, ctx.gim_ModCom_Det.Single(d => d.intID == ajena).intEstado);
+            }
+        }
     }
 }
