@@ -94,10 +94,10 @@ namespace NorriVo.Tests.Tableros
             Assert.Equal("001-002-" + numero.PadLeft(9, '0'), (string)nota["documento"]);
             Assert.Equal("devolución", (string)nota["adicional1"]);
             Assert.Equal(50000, (double)nota["detalles"].Single()["precio"]);
-            // The page's check (ValidarDatosEntidadValoresNotaCredito) takes the tax again at 12% of the taxed subtotal and
-            // the invoice's one payment for the whole.
-            Assert.Equal(56000, (double)nota["total"]);
-            Assert.Equal(56000, (double)nota["cobros"].Single()["monto"]);
+            // The page's check (ValidarDatosEntidadValoresNotaCredito) takes its own tax and total only within a rounding
+            // difference, so the note keeps its stored ones; the invoice's one payment is set to the note's total.
+            Assert.Equal(59500, (double)nota["total"]);
+            Assert.Equal(59500, (double)nota["cobros"].Single()["monto"]);
         }
 
         [Fact]
