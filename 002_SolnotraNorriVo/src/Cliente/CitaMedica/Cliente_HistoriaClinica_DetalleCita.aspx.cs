@@ -517,6 +517,7 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             tblExamenFisico = examenFisicoBll.consultarUltimoExamenFisico(cdgimnasio, identificacion);
 
             UltimoExamen ue = new UltimoExamen();
+            if (tblExamenFisico == null) return ue;
             ue.AHAExamenFisico = tblExamenFisico.strAHA;
             ue.EstaturaExamenFisico = tblExamenFisico.strTalla;
             ue.FechaExmaneFisico = tblExamenFisico.datFechaCreacion.ToString("dd/MM/yyyy");
