@@ -463,7 +463,14 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
 
                             riesgo = clientBll.UpdateAltoRiesgoCliente(idClient, idGym, true);
                             MedicalSurvey me = new MedicalSurvey();
-                            me.enviarCorreoAltoRiesgo(idGym, idClient, idBranch);
+                            try
+                            {
+                                me.enviarCorreoAltoRiesgo(idGym, idClient, idBranch);
+                            }
+                            catch (Exception ex)
+                            {
+                                System.Diagnostics.Trace.TraceError(ex.ToString());
+                            }
                             if (!riesgo)
                             {
                                 throw new Exception("Ocurrió un error guardando la encuesta, por favor vuelva a intentarlo.");
