@@ -92,6 +92,8 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
                 throw (new Exception("SessionFailed"));
             }
             List<ePrintClinicHistory> oePCH = new List<ePrintClinicHistory>();
+            List<eConsultation> propias = getMedicalHistory(new DateTime(1900, 1, 1), DateTime.Today, sessionCliente.IdentificacionUsuario, sessionCliente.cdgimnasio);
+            consultations = consultations.FindAll(id => propias.Exists(c => c.medicalConsultationID == id));
             oePCH = getConsultationDetail(consultations, sessionCliente.cdgimnasio);
 
             List<eMyMedicalHistory> oeMMH = new List<eMyMedicalHistory>();
