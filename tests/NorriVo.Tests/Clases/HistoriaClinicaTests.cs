@@ -122,6 +122,39 @@ namespace NorriVo.Tests.Clases
         }
 
         [Fact]
+        public void TheMembersAppointmentDetailGivesTheConsultationOnlyToItsPatient()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdplusu;
+                string cedula = Datos.ClienteConPlan(out cdplusu), otro = Datos.ClienteConPlan(out cdplusu);
+                using (var db = new AbstractEntityDataContext(1))
+                {
+                    db.gim_clientes.Single(c => c.cdgimnasio == 1 && c.cli_identifi == cedula).cli_fecha_nacimien = new DateTime(1990, 5, 10); // as sign-up saves it
+                    db.SubmitChanges();
+                }
+                var sesion = SesionEmpleado.Crear();
+                sesion.especialityid = 1; sesion.especiality = "Médico";
+                SesionEmpleado.Entrar(sesion, "/Medisoft/Paciente/HistoriaClinica.aspx?id=1");
+                string respuesta = Solnotra.NorriVo.Medisoft.Paciente.HistoriaClinica.guardarHistoriaClinica("[{datosCita:{Identificacion:'" + cedula + "',tipoConsulta:0,Objetivos:[]," +
+                    "AntecedentesPersonales:[],AntecedentesFamiliares:[],AntecedentesDeportivos:[],AntecedentesOcupacionales:[],Diagnosticos:[]}},{},{examenFisico:[{strPeso:'82',strTalla:'175'}]}]", "");
+                Assert.StartsWith("Exitoso", respuesta);
+                string consulta = respuesta.Substring(respuesta.LastIndexOf(' ') + 1);
+
+                // The detail page opened with the consultation's code by the patient, and by another member of the gym.
+                Func<string, Solnotra.NorriVo.Cliente.CitaMedica.Cliente_HistoriaClinica_DetalleCita.Paciente> abrir = socio =>
+                {
+                    SesionEmpleado.Entrar(null, "/Cliente/CitaMedica/Cliente_HistoriaClinica_DetalleCita.aspx?id=1&idcita=" + consulta);
+                    System.Web.HttpContext.Current.Session["Cliente"] = new NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdentificacionUsuario = socio };
+                    return Solnotra.NorriVo.Cliente.CitaMedica.Cliente_HistoriaClinica_DetalleCita.CargarDatosPaciente(consulta);
+                };
+                Assert.Equal("175", abrir(cedula).EstaturaExamenFisico);
+                Assert.Null(abrir(otro));
+                Assert.Null(Solnotra.NorriVo.Cliente.CitaMedica.Cliente_HistoriaClinica_DetalleCita.CargarDatosAntecedentesPersonales(consulta));
+            });
+        }
+
+        [Fact]
         public void TheClinicalHistorySavesAntecedentsOfTwoTypesThatItsListsShow()
         {
             Aparte.Correr(() =>

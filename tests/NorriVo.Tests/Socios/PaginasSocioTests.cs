@@ -267,6 +267,23 @@ namespace NorriVo.Tests.Socios
             /// <summary>The text of the page's label n.</summary>
             private static string Etiqueta(System.Web.UI.Page pagina, string n) => ((System.Web.UI.WebControls.Label)pagina.GetType()
                 .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Text;
+
+            /// <summary>The contract signed for the plan sold (as the billing test signs it), opened from the link of the gym's mail
+            /// (Cliente/DescargaContratos/Contrato.aspx?id=&amp;cli=&amp;idC=) by the member it belongs to, then by another member of the gym:
+            /// how many contracts the page's Descargar gives each.</summary>
+            public int[] DescargaDelContrato()
+            {
+                Contrato();
+                int numero;
+                using (var ctx = new AbstractEntityDataContext())
+                    numero = ctx.gim_detalle_contrato.Single(d => d.cdgimnasio == 1 && d.dtcont_doc_cliente == double.Parse(Cliente) && d.dtcont_FKcontrato == 1).dtcont_numcontrato;
+                var consulta = new Solnotra.NorriVo.Cliente.DescargaContratos.Cliente_DescargaContratos_Contrato.ConsultaReporte { cdgimnasio = 1, identificacion = Cliente, idContrato = numero };
+                EntrarSocio("/Cliente/DescargaContratos/Contrato.aspx?id=1&cli=" + Cliente + "&idC=" + numero + "&T=Contrato_General");
+                int propio = Solnotra.NorriVo.Cliente.DescargaContratos.Cliente_DescargaContratos_Contrato.CargarReporte(consulta).Count;
+                var otro = (NorriVo.Core.Session.ObjSession)System.Web.HttpContext.Current.Session["Cliente"];
+                otro.IdentificacionUsuario = "7" + new Random().Next(10000000, 99999999);
+                return new[] { propio, Solnotra.NorriVo.Cliente.DescargaContratos.Cliente_DescargaContratos_Contrato.CargarReporte(consulta).Count };
+            }
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -340,6 +357,12 @@ namespace NorriVo.Tests.Socios
         public void DebitsPageOffersSaveToAMemberWhoseOnlyDebitIsByCard()
         {
             Assert.Equal(new[] { true, false }, EnPagina(p => p.DebitoConTarjeta()));
+        }
+
+        [Fact]
+        public void TheContractFromTheMailsLinkIsGivenToItsMemberOnly()
+        {
+            Assert.Equal(new[] { 1, 0 }, EnPagina(p => p.DescargaDelContrato()));
         }
 
         [Fact]
