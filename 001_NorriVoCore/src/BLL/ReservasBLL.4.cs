@@ -161,10 +161,9 @@ namespace NorriVo.Core.BLL
             foreach (var item in lstReservas)
             {
                 res = GetById(item.cdreserva);
-                // The class is looked up only when the reservation row exists.
-                objClase = res != null ? objBllClases.GetClaseById(res.cdclase) : null;
                 if (res != null)
                 {
+                    objClase = objBllClases.GetClaseById(res.cdclase);
                     if (res.cdsucursal == sucursal)
                     {
 
@@ -494,26 +493,12 @@ namespace NorriVo.Core.BLL
             {
                 validarIngreso = false;
 
-                if (!banderaEspecial)
+                for (int i = 0; i < lstPlanesClase.Count; i++)
                 {
-                    for (int i = 0; i < lstPlanesClase.Count; i++)
+                    if (lstPlanesClase[i].cdplan == cdplanCliente)
                     {
-                        if (lstPlanesClase[i].cdplan == cdplanCliente)
-                        {
-                            validarIngreso = true;
-                            break;
-                        }
-                    }
-                }
-                else
-                {
-                    for (int i = 0; i < lstPlanesClase.Count; i++)
-                    {
-                        if (lstPlanesClase[i].cdplan == cdplanCliente)
-                        {
-                            validarIngreso = true;
-                            break;
-                        }
+                        validarIngreso = true;
+                        break;
                     }
                 }
             }

@@ -263,24 +263,13 @@ namespace NorriVo.Core.BLL
                     valideclasesxplancliente = true;
                 }
                 if (valideclasesxplancliente) {
-                    if (!avisado_vencido) {
-                        for (int i = 0; i < lstplanesclase.Count; i++)
-                        {
-                            if (lstplanesclase[i].cdplan == cdplanIngreso) {
-                                planClasePermitido = true;
-                                break;
-                            }
+                    for (int i = 0; i < lstplanesclase.Count; i++)
+                    {
+                        if (lstplanesclase[i].cdplan == cdplanIngreso) {
+                            planClasePermitido = true;
+                            break;
                         }
-                    }else {
-                        for (int i = 0; i < lstplanesclase.Count; i++)
-                        {
-                            if (lstplanesclase[i].cdplan == cdplanIngreso)
-                            {
-                                planClasePermitido = true;
-                                break;
-                            }
-                        }
-                    }                    
+                    }
                 }
                 if (valideclasesxplancliente && !planClasePermitido)
                 {

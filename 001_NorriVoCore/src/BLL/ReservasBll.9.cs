@@ -371,26 +371,12 @@ namespace NorriVo.Core.BLL
             bool planEnClase = false;
             if (PuedeReservar == true)
             {
-                if (esCUL == false)
+                for (int lp = 0; lp < lst_plsclase.Count; lp++)
                 {
-                    for (int lp = 0; lp < lst_plsclase.Count; lp++)
+                    if (lst_plsclase[lp].cdplan == cdplanCliente)
                     {
-                        if (lst_plsclase[lp].cdplan == cdplanCliente)
-                        {
-                            planEnClase = true;
-                            break;
-                        }
-                    }
-                }
-                else
-                {
-                    for (int lp = 0; lp < lst_plsclase.Count; lp++)
-                    {
-                        if (lst_plsclase[lp].cdplan == cdplanCliente)
-                        {
-                            planEnClase = true;
-                            break;
-                        }
+                        planEnClase = true;
+                        break;
                     }
                 }
 
