@@ -632,14 +632,10 @@ namespace NorriVo.Core.BLL
         /// </summary>
         public void prepararCodigo(string codigo, string documento)
         {
-            tblConfiguracion configuracion = new tblConfiguracion();
             gim_usuarios usuario=new gim_usuarios();
             using (AbstractEntityDataContext db = new AbstractEntityDataContext(_cdgimnasio))
             {
-                // Takes the configuration row of _cdgimnasio, like
-                // dobleFactorAutenticacionActivo. A missing row counts as off.
-                configuracion = db.tblConfiguracion.Where(x => x.cdgimnasio == _cdgimnasio).FirstOrDefault();
-                if(configuracion != null && Convert.ToBoolean(configuracion.bitDobleFactorAutenticacion))
+                if(dobleFactorAutenticacionActivo())
                 {
                     usuario = db.gim_usuarios.Where(x => x.usu_documento == documento).FirstOrDefault();
                     if(usuario!=null)
