@@ -248,7 +248,7 @@ namespace Solnotra.NorriVo.Cliente.DescargaContratos
         /// link of the gym's mail (Empleado/Informacion SignContracts, ContratoDigitalFirma, Quiosco) under the
         /// member's session, which the master page asks for.
         /// </summary>
-        private static bool SesionPermiteContrato(int cdgimnasio, string identificacion)
+        internal static bool SesionPermiteContrato(int cdgimnasio, string identificacion)
         {
             ObjSession empleado = (ObjSession)HttpContext.Current.Session["Empleado"];
             if (empleado != null) return empleado.cdgimnasio == cdgimnasio;

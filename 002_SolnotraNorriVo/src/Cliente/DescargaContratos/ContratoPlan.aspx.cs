@@ -85,7 +85,7 @@ namespace Solnotra.NorriVo.Cliente.DescargaContratos
             bool horario = true;
            
             List<LlenarReporte> reporte = new List<LlenarReporte>();
-            if (!SesionPermiteContrato(rpt.cdgimnasio, rpt.identificacion)) return reporte;
+            if (!Cliente_DescargaContratos_Contrato.SesionPermiteContrato(rpt.cdgimnasio, rpt.identificacion)) return reporte;
             DataTable _Consulta = new DataTable("XD");
             ContratoBll BllContrato = new ContratoBll();
             _Consulta = TablaDeInformesContratoIndividual(rpt.cdgimnasio, rpt.identificacion, rpt.sucursales, rpt.tipocontrato, rpt.idContrato);
@@ -222,7 +222,7 @@ namespace Solnotra.NorriVo.Cliente.DescargaContratos
             ContratoBll BLLcontrato = new ContratoBll();
             List<Preg> Preguntas = new List<Preg>();
             gim_detalle_contrato detalle = BLLcontrato.ContratoDetalleGym(cdgimnasio, cdcontrato);
-            if (detalle == null || !SesionPermiteContrato(cdgimnasio, ((long)detalle.dtcont_doc_cliente).ToString())) return Preguntas;
+            if (detalle == null || !Cliente_DescargaContratos_Contrato.SesionPermiteContrato(cdgimnasio, ((long)detalle.dtcont_doc_cliente).ToString())) return Preguntas;
             DataTable mostrarPreg = new DataTable("tablaresultado");
 
             mostrarPreg = BLLcontrato.getPreguntasDetalleIndividual(cdgimnasio, cdcontrato);
@@ -235,20 +235,6 @@ namespace Solnotra.NorriVo.Cliente.DescargaContratos
                 Preguntas.Add(_TPR);
             }
             return Preguntas;
-        }
-
-        /// <summary>
-        /// The contract may be read by the gym's staff, or by the member it belongs to: the page is opened from the
-        /// link of the gym's mail (Empleado/Informacion SignContracts, ContratoDigitalFirma, Quiosco) under the
-        /// member's session, which the master page asks for.
-        /// </summary>
-        private static bool SesionPermiteContrato(int cdgimnasio, string identificacion)
-        {
-            ObjSession empleado = (ObjSession)HttpContext.Current.Session["Empleado"];
-            if (empleado != null) return empleado.cdgimnasio == cdgimnasio;
-            ObjSession cliente = (ObjSession)HttpContext.Current.Session["Cliente"];
-            return cliente != null && cliente.cdgimnasio == cdgimnasio
-                && Convert.ToString(cliente.IdentificacionUsuario).Trim() == Convert.ToString(identificacion).Trim();
         }
 
         public class Preg
