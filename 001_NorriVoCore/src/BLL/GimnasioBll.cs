@@ -728,9 +728,9 @@ namespace NorriVo.Core.BLL
                 MovementsBll mbll = new MovementsBll(entity.cdgimnasio);
                 string Identificacion = mbll.GetSessionEmployee().IdentificacionUsuario ?? string.Empty;
                 ConvertEntityToJSON<gim_gimnasio> converter = new ConvertEntityToJSON<gim_gimnasio>();
-                string jsonOld = gim != null ? converter.GetJSONFromEntity(gim) : string.Empty;
                 if (gim != null)
                 {
+                    string jsonOld = converter.GetJSONFromEntity(gim);
                     gim.bitLMoCom = entity.bitLMoCom;
                     gim.bitReservasinTiq = entity.bitReservasinTiq;
                     gim.bool_modificado_replica = entity.bool_modificado_replica;

@@ -975,7 +975,6 @@ namespace NorriVo.Core.BLL
                 oActiveCobro = oCtx.PEL_CobrosRecurrentes.FirstOrDefault(p => p.cr_strIdentificacion.Trim() == Identificacion.Trim() && p.cr_intIdPlan == IdPlan && p.cr_intIdSucursal == IdSuc && p.cdgimnasio == cdgimnasio && p.cr_bitEstado == true);
                 //insertar movimiento
                 ePEL_CobrosRecurrentes crdb = new ePEL_CobrosRecurrentes();
-                if (oActiveCobro != null) crdb = crdb.getEntityWithoutFK(oActiveCobro);
                 MovementsBll mvBll = new MovementsBll(cdgimnasio);
                 ConvertEntityToJSON<ePEL_CobrosRecurrentes> cj = new ConvertEntityToJSON<ePEL_CobrosRecurrentes>();
                 string CrObjOld = string.Empty;

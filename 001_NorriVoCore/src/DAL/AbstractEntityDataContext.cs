@@ -154,7 +154,6 @@ namespace NorriVo.Core.DAL
                 // Any exception, including a failed lookup for this gym code, is passed on to the
                 // caller so the context never runs on the shared config entry instead of the gym's
                 // own database.
-                Connection.ConnectionString = ConfigurationManager.ConnectionStrings["strConexionSYLATO"].ToString();
                 throw;
             }
 

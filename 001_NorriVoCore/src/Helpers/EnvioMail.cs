@@ -1097,18 +1097,6 @@ namespace NorriVo.Core.Helpers
                 planType = planType ?? "";
                 if (bodyString.Trim() != string.Empty)
                 {
-                    if (contract == null)
-                    {
-                        contract = "";
-                    }
-                    if (startDate == null)
-                    {
-                        startDate = "";
-                    }
-                    if (planType == null)
-                    {
-                        planType = "";
-                    }
                     if (inscriptionValue == null)
                     {
                         inscriptionValue = "";

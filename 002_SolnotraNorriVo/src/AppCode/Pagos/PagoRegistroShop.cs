@@ -633,6 +633,8 @@ namespace Solnotra.NorriVo.AppCode.Pagos
             if (gimClient == null) throw new Exception("Ocurrió un error al consultar el cliente en nuestro sistema. Por favor intente nuevamente");
             
             string automaticDebit = "";
+            // Subscription charges are always recurring, whatever method the original transaction
+            // used.
             datos.automaticDebit = 2;//Recurrente
             switch (datos.automaticDebit)
             {
@@ -657,9 +659,6 @@ namespace Solnotra.NorriVo.AppCode.Pagos
             datos.currency = SimboloPago;
             datos.userAgent = "Chrome/59.0.3071.86";
             datos.description = "PROCESO DE REGISTRO";
-            // Subscription charges are always recurring, whatever method the original transaction
-            // used.
-            datos.automaticDebit = 2;//Recurrente
             datos.initDate = Convert.ToDateTime(dateInit);
             // The address comes from the current request, so this method has to run inside an HTTP
             // request.
@@ -724,6 +723,8 @@ namespace Solnotra.NorriVo.AppCode.Pagos
             gim_sucursales sucur = sucurBLL.GetSucursalById(tranDet.det_intIdSucursal, tran.cdgimnasio);
             if (gimClient == null) throw new Exception("Ocurrió un error al consultar el cliente en nuestro sistema. Por favor intente nuevamente");
             string automaticDebit = "";
+            // Subscription charges are always recurring, whatever method the original transaction
+            // used.
             datos.automaticDebit = 2;//Recurrente
             switch (datos.automaticDebit)
             {
@@ -748,7 +749,6 @@ namespace Solnotra.NorriVo.AppCode.Pagos
             datos.currency = SimboloPago;
             datos.userAgent = "Chrome/59.0.3071.86";
             datos.description = "COMPRA NORMAL";
-            datos.automaticDebit = 2;//Recurrente
             datos.initDate = initDate;
             datos.ipAdress = getPublicIP();
             datos.typePay = automaticDebit;

@@ -260,19 +260,16 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
                         }
                         else
                         {
-                            sucursal = preFactura.branchId;
                             idBranch = preFactura.branchId;
                         }
                     }
                     else
                     {
-                        sucursal = oPlanEsp.plusu_sucursal;
                         idBranch = oPlanEsp.plusu_sucursal;
                     }
                 }
                 else
                 {
-                    sucursal = oPlan.plusu_sucursal;
                     idBranch = oPlan.plusu_sucursal;
                 }
             }
@@ -544,8 +541,6 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
             sendMail.Enviar_Correo_Desde_Gimnasio(cdgimnasio, oSucursal.suc_strMail, gymName + " - Cliente con alto riesgo ", sendMail.Body_Mail_High_Risk(dClient.cli_nombres + " " + dClient.cli_primer_apellido + " " + dClient.cli_segundo_apellido, idCliente, dClient.cli_mail, cdgimnasio));
 
         }
-
-        static int sucursal = 0;
 
         private static int GetClientBranch(int idGym, string idClient)
         {

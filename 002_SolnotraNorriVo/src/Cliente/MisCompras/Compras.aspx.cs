@@ -385,7 +385,6 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
             var queryStringOptional = string.Empty;
             bool hasTermPlan = false;
             bool permanencePolicy = false;
-            ObjSession session = new ObjSession();
 
             // The configuration is looked up with gymId.
             configBe = configBll.GetConfiguration(gymId);

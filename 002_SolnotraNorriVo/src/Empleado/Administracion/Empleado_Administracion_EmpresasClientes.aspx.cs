@@ -70,9 +70,6 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 // Cuando cargue la pagina
                 if (!IsPostBack)
                 {
-                    // Validamos que no se haya cerrado la sesion por seguridad
-                    if (!RegistrarSesion.ValidarSiHaySesion()) return;
-
                     // The dropdowns are built only on the first load; their lists start empty on
                     // every request, so they are not filled on postbacks.
                     cargarDatosCombos(objSesion.cdgimnasio);

@@ -291,17 +291,11 @@ namespace Solnotra.NorriVo.Empleado.Configuracion
             // takes no user.
             if (appConfiguration == null)
             {
-                if (config.insertAppConfiguration(conf.appConfigurations, cdgimnasio) && response)
-                {
-                    response = true;
-                }
+                config.insertAppConfiguration(conf.appConfigurations, cdgimnasio);
             }
             else
             {
-                if (config.updateAppConfiguration(conf.appConfigurations, cdgimnasio, user) && response)
-                {
-                    response = true;
-                }
+                config.updateAppConfiguration(conf.appConfigurations, cdgimnasio, user);
             }
 
             //se guardan los contratos configurados en la bd, y se eliminan o ponen en false los que no estan en esta lista del front

@@ -25,17 +25,7 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
 
             if (!IsPostBack)
             {
-                ObjSession _Empleado = new ObjSession();
-
-                _Empleado = (ObjSession)HttpContext.Current.Session["Empleado"];
-                if (_Empleado == null)
-                {
-                    RegistrarSesion.ValidarSiHaySesion();
-                }
-                else
-                {
-                    RegistrarSesion.ValidarSiHaySesion();
-                }
+                RegistrarSesion.ValidarSiHaySesion();
             }
         }
 
