@@ -388,11 +388,6 @@ namespace Solnotra.NorriVo.Autoregistro
                             {
                                url_checkout = datafast.CheckoutID(pago, renueve, infoCheckout, datacommerce);
 
-                                if (url_checkout == null || url_checkout == "")
-                                {
-                                    throw new Exception("No se pudo obtener el checkout de la pasarela Datafast");
-                                }
-
                                 if (url_checkout != null && url_checkout != "")
                                 {
                                     data.CheckoutID = url_checkout;
@@ -401,6 +396,10 @@ namespace Solnotra.NorriVo.Autoregistro
                                     data.urlDatafast = UrlDatafast;
                                     data.TotalValue = Convert.ToString(pago.totalValue);
                                     data.automaticDebit = Convert.ToString(pago.automaticDebit);
+                                }
+                                else
+                                {
+                                    throw new Exception("No se pudo obtener el checkout de la pasarela Datafast");
                                 }
 
                                 if (saveTransactionDataFast(pago))
@@ -676,11 +675,6 @@ namespace Solnotra.NorriVo.Autoregistro
                                 {
                                     url_checkout = datafast.CheckoutID(pago, renueve, infoCheckout, datacommerce);
 
-                                    if (url_checkout == null || url_checkout == "")
-                                    {
-                                        throw new Exception("No se pudo obtener el checkout de la pasarela Datafast");
-                                    }
-
                                     if (url_checkout != null && url_checkout != "")
                                     {
                                         data.CheckoutID = url_checkout;
@@ -689,6 +683,10 @@ namespace Solnotra.NorriVo.Autoregistro
                                         data.urlDatafast = UrlDatafast;
                                         data.TotalValue = Convert.ToString(pago.totalValue);
                                         data.automaticDebit = Convert.ToString(pago.automaticDebit);
+                                    }
+                                    else
+                                    {
+                                        throw new Exception("No se pudo obtener el checkout de la pasarela Datafast");
                                     }
 
                                     if (saveTransactionDataFast(pago))

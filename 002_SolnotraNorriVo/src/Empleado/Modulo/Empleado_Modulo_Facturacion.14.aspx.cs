@@ -47,9 +47,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             TechnologicalSupplierBll technologicalSupplierBLL = new TechnologicalSupplierBll();
 
             plan_usuario_entidad = planesUsuarioBLL.getFacturaFE(ObjSession.cdgimnasio,Convert.ToInt32(IdFactura == "" ? "0" : IdFactura), ObjSession.IdSucursal, cc);
-            if (plan_usuario_entidad != null) empresaEntidad = empresasBLL.getBearerTokenEmpresa(ObjSession.cdgimnasio, Convert.ToInt32(plan_usuario_entidad.TechnologicalSupplierID), plan_usuario_entidad.plusu_sucursal);
             if (plan_usuario_entidad != null)
                {
+                empresaEntidad = empresasBLL.getBearerTokenEmpresa(ObjSession.cdgimnasio, Convert.ToInt32(plan_usuario_entidad.TechnologicalSupplierID), plan_usuario_entidad.plusu_sucursal);
                 if (plan_usuario_entidad.CUFE != null && plan_usuario_entidad.CUFE != "")
                 {
                     #region Extraer PDF
@@ -99,9 +99,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             TechnologicalSupplierBll technologicalSupplierBLL = new TechnologicalSupplierBll();            
 
             plan_usuario_entidad = planesUsuarioBLL.getFacturaFE(ObjSession.cdgimnasio, Convert.ToInt32(IdFactura == "" ? "0" : IdFactura), ObjSession.IdSucursal, cc);
-            if (plan_usuario_entidad != null) empresaEntidad = empresasBLL.getBearerTokenEmpresa(ObjSession.cdgimnasio, Convert.ToInt32(plan_usuario_entidad.TechnologicalSupplierID), plan_usuario_entidad.plusu_sucursal);
             if (plan_usuario_entidad != null)
             {
+                empresaEntidad = empresasBLL.getBearerTokenEmpresa(ObjSession.cdgimnasio, Convert.ToInt32(plan_usuario_entidad.TechnologicalSupplierID), plan_usuario_entidad.plusu_sucursal);
                 if (plan_usuario_entidad.CUFE != null && plan_usuario_entidad.CUFE != "")
                 {
                     #region Extraer XML
