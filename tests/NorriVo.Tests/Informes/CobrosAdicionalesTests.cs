@@ -98,7 +98,9 @@ namespace NorriVo.Tests.Informes
             Assert.Equal(new[] { "1|10125", "500|37000", "2", "True" }, pagina.Cobros());
         }
 
-        /// <summary>Issue 65: in the report of all branches, the first invoice of each branch after the first counts too.</summary>
+        /// <summary>Issue 65: in the report of all branches, the first invoice of each branch after the first counts too. The
+        /// later of the two branches by name is read: the first branch of the report also counts the sales of other tests made
+        /// in branches with no row, which come first.</summary>
         [Fact]
         public void TheAdditionalChargeReportOfAllBranchesCountsEveryInvoiceOfEachBranch()
         {
@@ -108,7 +110,8 @@ namespace NorriVo.Tests.Informes
             var otra = Aparte.Crear<Pagina>();
             otra.Entrar();
             otra.VenderConCobros();
-            Assert.Equal(new[] { 2, 2 }, new[] { una.FacturasEnTodasLasSedes(), otra.FacturasEnTodasLasSedes() });
+            var despues = string.CompareOrdinal("Sede " + una.Sucursal, "Sede " + otra.Sucursal) > 0 ? una : otra;
+            Assert.Equal(2, despues.FacturasEnTodasLasSedes());
         }
 
         [Fact]
