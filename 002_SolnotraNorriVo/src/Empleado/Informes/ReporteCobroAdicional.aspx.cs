@@ -166,6 +166,21 @@ namespace Solnotra.NorriVo.Empleado.Informes
                     string Valorpago = Convert.ToDouble(row["VALOR_PAGO"].ToString()).ToString("C2");
                     string Cobroadicional = row["COBRO_ADICIONAL"].ToString() == "" ? "0" : HttpUtility.HtmlEncode(row["COBRO_ADICIONAL"].ToString());
                     #endregion
+                    // The row's detail, written in each of the cases below.
+                    DatosInformeMovimientoInventario = "<div class='row'><div class='col l2 m2 s2'> <p>" + factura + "</p></div>" +
+                                                               "<div class='col l1 m1 s1'> <p>" + fecha + "</p></div>" +
+                                                               "<div class='col l1 m1 s1'> <p>" + id + "</p></div>" +
+                                                               "<div class='col l2 m2 s2'> <p>" + nombre + "</p></div>" +
+                                                               "<div class='col l1 m1 s1'> <p>" + telefono + "</p></div>" +
+                                                               "<div class='col l1 m1 s1'> <p>" + celular + "</p></div>" +
+                                                               "<div class='col l2 m2 s2'> <p>" + totalfactura + "</p></div>" +
+                                                               "<div class='col l2 m2 s2'> <p>" + iva + "</p></div></div>";
+                    DatosInformeMovimientoInventario += "<div class='row'><div class='col l4 m4 s4'> <p style='font-weight: bold;'>Forma de pago</p>" +
+                                                               "<p style='font-weight: bold;'>" + formapago + "</p></div>" +
+                                                               "<div class='col l4 m4 s4'> <p style='font-weight: bold;'>Valor</p>" +
+                                                               "<p style='font-weight: bold;'>" + Valorpago + "</p></div>" +
+                                                               "<div class='col l4 m4 s4'> <p style='font-weight: bold;'>Cobro adicional</p>" +
+                                                               "<p class='bordear' style='font-weight: bold;'>" + Cobroadicional + "</p></div></div>";
                     // There are three cases: another row of the current branch, the very first row
                     // (which writes the column header and the first branch title), or a change of
                     // branch (which closes the previous branch with its subtotal).
@@ -173,20 +188,6 @@ namespace Solnotra.NorriVo.Empleado.Informes
                     {
                         contadorFilas = contadorFilas + 1;
                         TotalGeneral = TotalGeneral + Convert.ToDouble(row["TOTAL_FACTURA"].ToString());
-                        DatosInformeMovimientoInventario = "<div class='row'><div class='col l2 m2 s2'> <p>" + factura + "</p></div>" +
-                                                                   "<div class='col l1 m1 s1'> <p>" + fecha + "</p></div>" +
-                                                                   "<div class='col l1 m1 s1'> <p>" + id + "</p></div>" +
-                                                                   "<div class='col l2 m2 s2'> <p>" + nombre + "</p></div>" +
-                                                                   "<div class='col l1 m1 s1'> <p>" + telefono + "</p></div>" +
-                                                                   "<div class='col l1 m1 s1'> <p>" + celular + "</p></div>" +
-                                                                   "<div class='col l2 m2 s2'> <p>" + totalfactura + "</p></div>" +
-                                                                   "<div class='col l2 m2 s2'> <p>" + iva + "</p></div></div>";
-                        DatosInformeMovimientoInventario += "<div class='row'><div class='col l4 m4 s4'> <p style='font-weight: bold;'>Forma de pago</p>" +
-                                                                   "<p style='font-weight: bold;'>" + formapago + "</p></div>" +
-                                                                   "<div class='col l4 m4 s4'> <p style='font-weight: bold;'>Valor</p>" +
-                                                                   "<p style='font-weight: bold;'>" + Valorpago + "</p></div>" +
-                                                                   "<div class='col l4 m4 s4'> <p style='font-weight: bold;'>Cobro adicional</p>" +
-                                                                   "<p class='bordear' style='font-weight: bold;'>" + Cobroadicional + "</p></div></div>";
                         LlenarFilas LlenarFila = new LlenarFilas();
                         LlenarFila.Fila = DatosInformeMovimientoInventario;
                         ListFilas.Add(LlenarFila);
@@ -208,20 +209,6 @@ namespace Solnotra.NorriVo.Empleado.Informes
                         ListFilas.Add(LlenarFila2);
                         contadorFilas = contadorFilas + 1;
                         TotalGeneral = TotalGeneral + Convert.ToDouble(row["TOTAL_FACTURA"].ToString());
-                        DatosInformeMovimientoInventario = "<div class='row'><div class='col l2 m2 s2'> <p>" + factura + "</p></div>" +
-                                                                   "<div class='col l1 m1 s1'> <p>" + fecha + "</p></div>" +
-                                                                   "<div class='col l1 m1 s1'> <p>" + id + "</p></div>" +
-                                                                   "<div class='col l2 m2 s2'> <p>" + nombre + "</p></div>" +
-                                                                   "<div class='col l1 m1 s1'> <p>" + telefono + "</p></div>" +
-                                                                   "<div class='col l1 m1 s1'> <p>" + celular + "</p></div>" +
-                                                                   "<div class='col l2 m2 s2'> <p>" + totalfactura + "</p></div>" +
-                                                                   "<div class='col l2 m2 s2'> <p>" + iva + "</p></div></div>";
-                        DatosInformeMovimientoInventario += "<div class='row'><div class='col l4 m4 s4'> <p style='font-weight: bold;'>Forma de pago</p>" +
-                                                                   "<p style='font-weight: bold;'>" + formapago + "</p></div>" +
-                                                                   "<div class='col l4 m4 s4'> <p style='font-weight: bold;'>Valor</p>" +
-                                                                   "<p style='font-weight: bold;'>" + Valorpago + "</p></div>" +
-                                                                   "<div class='col l4 m4 s4'> <p style='font-weight: bold;'>Cobro adicional</p>" +
-                                                                   "<p class='bordear' style='font-weight: bold;'>" + Cobroadicional + "</p></div></div>";
                         LlenarFilas LlenarFila = new LlenarFilas();
                         LlenarFila.Fila = DatosInformeMovimientoInventario;
                         ListFilas.Add(LlenarFila);
@@ -251,20 +238,6 @@ namespace Solnotra.NorriVo.Empleado.Informes
                         LlenarFilas LlenarNuevaSurcursal = new LlenarFilas();
                         LlenarNuevaSurcursal.Fila = "<div class='row Pintar'><p style='font-weight: bold;'>Sucursal " + HttpUtility.HtmlEncode(row["SUCURSAL"].ToString()) + "</p></div>";
                         ListFilas.Add(LlenarNuevaSurcursal);
-                        DatosInformeMovimientoInventario = "<div class='row'><div class='col l2 m2 s2'> <p>" + factura + "</p></div>" +
-                                                                   "<div class='col l1 m1 s1'> <p>" + fecha + "</p></div>" +
-                                                                   "<div class='col l1 m1 s1'> <p>" + id + "</p></div>" +
-                                                                   "<div class='col l2 m2 s2'> <p>" + nombre + "</p></div>" +
-                                                                   "<div class='col l1 m1 s1'> <p>" + telefono + "</p></div>" +
-                                                                   "<div class='col l1 m1 s1'> <p>" + celular + "</p></div>" +
-                                                                   "<div class='col l2 m2 s2'> <p>" + totalfactura + "</p></div>" +
-                                                                   "<div class='col l2 m2 s2'> <p>" + iva + "</p></div></div>";
-                        DatosInformeMovimientoInventario += "<div class='row'><div class='col l4 m4 s4'> <p style='font-weight: bold;'>Forma de pago</p>" +
-                                                                   "<p style='font-weight: bold;'>" + formapago + "</p></div>" +
-                                                                   "<div class='col l4 m4 s4'> <p style='font-weight: bold;'>Valor</p>" +
-                                                                   "<p style='font-weight: bold;'>" + Valorpago + "</p></div>" +
-                                                                   "<div class='col l4 m4 s4'> <p style='font-weight: bold;'>Cobro adicional</p>" +
-                                                                   "<p class='bordear' style='font-weight: bold;'>" + Cobroadicional + "</p></div></div>";
                         LlenarFilas LlenarFilaNueva = new LlenarFilas();
                         LlenarFilaNueva.Fila = DatosInformeMovimientoInventario;
                         ListFilas.Add(LlenarFilaNueva);
