@@ -29,31 +29,29 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 {
                     ObjSession session = new ObjSession();
                     session = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
-                    List<PermissionDetail> lstPermissiones = new List<PermissionDetail>();
-                    using (wsMelleTiaSoapClient pawClient = new wsMelleTiaSoapClient())
+                    bitpermisoEliminarDatos = PermiteEliminarDatos(session);
+                }
+            }
+        }
+
+        /// <summary>
+        /// Whether the central platform gives the employee's role permission 34, erasing a visitor's data: the page
+        /// shows the button by it, and EliminarDatosdeVisitante refuses the erase without it.
+        /// </summary>
+        private static bool PermiteEliminarDatos(ObjSession session)
+        {
+            using (wsMelleTiaSoapClient pawClient = new wsMelleTiaSoapClient())
+            {
+                DataTable dtPermiso = pawClient.ConsultarPermisos(0, "ListarPorIdentification", session.IdentificacionUsuario, session.cdgimnasio_MSW);
+                foreach (DataRow dr in dtPermiso.Rows)
+                {
+                    if (Convert.ToInt32(dr[2].ToString()) == 34)
                     {
-                        DataTable dtPermiso = pawClient.ConsultarPermisos(0, "ListarPorIdentification", session.IdentificacionUsuario, session.cdgimnasio_MSW);
-                        foreach (DataRow dr in dtPermiso.Rows)
-                        {
-                            PermissionDetail permiso = new PermissionDetail();
-                            permiso.idPermissionDetail = Convert.ToInt32(dr[0].ToString());
-                            permiso.idRoll = Convert.ToInt32(dr[1].ToString());
-                            permiso.idPermission = Convert.ToInt32(dr[2].ToString());
-                            permiso.activo = Convert.ToBoolean(dr[3].ToString());
-                            lstPermissiones.Add(permiso);
-                        }
-                    }
-                    if (lstPermissiones.Count > 0)
-                    {
-                        List<PermissionDetail> lstPermisoVisibilidad = new List<PermissionDetail>();
-                        lstPermisoVisibilidad = lstPermissiones.Where(p => p.idPermission.Equals(34)).ToList();
-                        if (lstPermisoVisibilidad.Count > 0)
-                        {
-                            bitpermisoEliminarDatos = true;
-                        }
+                        return true;
                     }
                 }
             }
+            return false;
         }
 
 
@@ -825,19 +823,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 throw new Exception("DeadSession");
             }
 
-            bool tienePermisoEliminar = false;
-            using (wsMelleTiaSoapClient pawClient = new wsMelleTiaSoapClient())
-            {
-                DataTable dtPermiso = pawClient.ConsultarPermisos(0, "ListarPorIdentification", session.IdentificacionUsuario, session.cdgimnasio_MSW);
-                foreach (DataRow dr in dtPermiso.Rows)
-                {
-                    if (Convert.ToInt32(dr[2].ToString()) == 34)
-                    {
-                        tienePermisoEliminar = true;
-                    }
-                }
-            }
-            if (!tienePermisoEliminar)
+            if (!PermiteEliminarDatos(session))
             {
                 throw new Exception("No tiene permiso para eliminar los datos del visitante.");
             }
