@@ -106,15 +106,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                     DataTable DetalleRolesActualizar = new DataTable();
                     DetalleRolesActualizar = NegocioDetalleRoles.ListarPorId(DetalleRoles);
 
-                    DetalleMovimiento.RegistroDespues     = DetalleRolesActualizar.Rows[0]["intpkIdDetalleRol"].ToString() + ", " +
-                                                            DetalleRolesActualizar.Rows[0]["intfkIdRol"].ToString() + ", " +
-                                                            DetalleRolesActualizar.Rows[0]["intfkIdFormulario"].ToString() + ", " +
-                                                            DetalleRolesActualizar.Rows[0]["bitIngresar"].ToString() + ", " +
-                                                            DetalleRolesActualizar.Rows[0]["bitGuardar"].ToString() + ", " +
-                                                            DetalleRolesActualizar.Rows[0]["bitModificar"].ToString() + ", " +
-                                                            DetalleRolesActualizar.Rows[0]["bitEliminar"].ToString() + ", " +
-                                                            DetalleRolesActualizar.Rows[0]["bitExportar"].ToString() + ", " +
-                                                            DetalleRolesActualizar.Rows[0]["bitImprimir"].ToString();
+                    DetalleMovimiento.RegistroDespues     = RegistroMovimiento(DetalleRolesActualizar);
 
 
                     if (NegocioMovimiento.Guardar(DetalleMovimiento) == false)
@@ -134,6 +126,23 @@ namespace Solnotra.NorriVo.Empleado.Administracion
             {
                 hdMensajeError.Value = "Error," + ex.Message;
             }
+        }
+
+        /// <summary>
+        /// The role detail's first row as the movements keep it, before and after an update: its id, role, form and
+        /// the six permissions, separated by ", ".
+        /// </summary>
+        private static string RegistroMovimiento(DataTable DetalleRolesTabla)
+        {
+            return DetalleRolesTabla.Rows[0]["intpkIdDetalleRol"].ToString() + ", " +
+                   DetalleRolesTabla.Rows[0]["intfkIdRol"].ToString() + ", " +
+                   DetalleRolesTabla.Rows[0]["intfkIdFormulario"].ToString() + ", " +
+                   DetalleRolesTabla.Rows[0]["bitIngresar"].ToString() + ", " +
+                   DetalleRolesTabla.Rows[0]["bitGuardar"].ToString() + ", " +
+                   DetalleRolesTabla.Rows[0]["bitModificar"].ToString() + ", " +
+                   DetalleRolesTabla.Rows[0]["bitEliminar"].ToString() + ", " +
+                   DetalleRolesTabla.Rows[0]["bitExportar"].ToString() + ", " +
+                   DetalleRolesTabla.Rows[0]["bitImprimir"].ToString();
         }
 
         protected void linkMostrarTodosRegistros0_Click(object sender, EventArgs e)
@@ -169,15 +178,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
 
                 //Guarda el registro antes de actualizar para el movimiento
                 DataTable DetalleRolesAntes = NegocioDetalleRoles.ListarPorId(DetalleRoles);
-                lblRegistroAntes.Text     = DetalleRolesAntes.Rows[0]["intpkIdDetalleRol"].ToString() + ", " +
-                                            DetalleRolesAntes.Rows[0]["intfkIdRol"].ToString() + ", " +
-                                            DetalleRolesAntes.Rows[0]["intfkIdFormulario"].ToString() + ", " +
-                                            DetalleRolesAntes.Rows[0]["bitIngresar"].ToString() + ", " +
-                                            DetalleRolesAntes.Rows[0]["bitGuardar"].ToString() + ", " +
-                                            DetalleRolesAntes.Rows[0]["bitModificar"].ToString() + ", " +
-                                            DetalleRolesAntes.Rows[0]["bitEliminar"].ToString() + ", " +
-                                            DetalleRolesAntes.Rows[0]["bitExportar"].ToString() + ", " +
-                                            DetalleRolesAntes.Rows[0]["bitImprimir"].ToString();
+                lblRegistroAntes.Text     = RegistroMovimiento(DetalleRolesAntes);
 
                 string Scrip;
                 Scrip = "$('#txtEmpresa').val('" + HttpUtility.JavaScriptStringEncode(ListaDetalleRoles.Rows[0]["strNombreEmpresa"].ToString()) + "');";
