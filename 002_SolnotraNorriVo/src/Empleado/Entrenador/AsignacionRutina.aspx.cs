@@ -405,17 +405,26 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                 rutina.strIdentificacionEmpleado = ObjS.IdentificacionUsuario;
                 ValidateData(rutina);
 
-                //Validamos los ejercicios antes de guardar el encabezado
+                //Los ejercicios se arman y validan antes de guardar el encabezado
+                List<tblRutinaEjercicioCliente> lista = new List<tblRutinaEjercicioCliente>();
                 if (json["Ejercicios"] != null)
                 {
-                    var tiposValidacion = new RutinaTipoEjercicioBll().ConsultarTipos();
-                    foreach (dynamic ejercicioValidar in new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray())
+                    //Inicio Toma la lista de ejercicios
+                    var rutinaTipoEjercicioBll = new RutinaTipoEjercicioBll();
+
+                    object[] jarray = new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray(); // an array of the JSON: object[] on .NET, ArrayList on Mono
+
+                    var tipos = rutinaTipoEjercicioBll.ConsultarTipos();
+
+                    foreach (dynamic ejercicio in jarray)
                     {
-                        var tblValidar = ConstruirTblRutinaEjercicio(ejercicioValidar, tiposValidacion);
-                        if (tblValidar.intSeries < 1)
+                        var tblRutinaEjercicioCliente = ConstruirTblRutinaEjercicio(ejercicio, tipos);
+                        if (tblRutinaEjercicioCliente.intSeries < 1)
                         {
                             throw new Exception("Las series del ejercicio tienen que ser mayor a cero");
                         }
+                        tblRutinaEjercicioCliente.intEmpresa = ObjS.cdgimnasio;
+                        lista.Add(tblRutinaEjercicioCliente);
                     }
                 }
 
@@ -435,25 +444,10 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                 //Si vienen ejercicios los insertamos
                 if (json["Ejercicios"] != null)
                 {
-                    //Inicio Toma la lista de ejercicios
-                    var rutinaTipoEjercicioBll = new RutinaTipoEjercicioBll();
                     var rutinasClientesEjerciciosBll = new RutinaEjercicioClienteBll();
-
-                    object[] jarray = new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray(); // an array of the JSON: object[] on .NET, ArrayList on Mono
-                    List<tblRutinaEjercicioCliente> lista = new List<tblRutinaEjercicioCliente>();
-
-                    var tipos = rutinaTipoEjercicioBll.ConsultarTipos();
-
-                    foreach (dynamic ejercicio in jarray)
+                    foreach (var tblRutinaEjercicioCliente in lista)
                     {
-                        var tblRutinaEjercicioCliente = ConstruirTblRutinaEjercicio(ejercicio, tipos);
-                        if (tblRutinaEjercicioCliente.intSeries < 1)
-                        {
-                            throw new Exception("Las series del ejercicio tienen que ser mayor a cero");
-                        }
                         tblRutinaEjercicioCliente.intFKRutina = rutina.intPKRutina;
-                        tblRutinaEjercicioCliente.intEmpresa = ObjS.cdgimnasio;
-                        lista.Add(tblRutinaEjercicioCliente);
                     }
                     rutinasClientesEjerciciosBll.InsertarEjerciciosPorRutina(lista, rutina.intPKRutina, ObjS.cdgimnasio);
                     //Fin ejercicios

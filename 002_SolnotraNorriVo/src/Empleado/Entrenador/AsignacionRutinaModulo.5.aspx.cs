@@ -201,13 +201,20 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
 
                 ValidateData(objRutina);
 
+                // The exercises are built and checked before the header is saved.
+                List<tblRutinaEjercicioCliente> lstEjerciciosDeRutina = new List<tblRutinaEjercicioCliente>();
                 if (json["Ejercicios"] != null)
                 {
-                    List<tblRutinaTipoEjercicio> lstTiposValidacion = new RutinaTipoEjercicioBll().ConsultarTipos();
-                    foreach (dynamic objEjercicioValidar in new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray())
+                    RutinaTipoEjercicioBll bllRutinaTipoEjercicio = new RutinaTipoEjercicioBll();
+
+                    var arlEjercicios = new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray(); // an array of the JSON: object[] on .NET, ArrayList on Mono
+                    List<tblRutinaTipoEjercicio> lstTipos = bllRutinaTipoEjercicio.ConsultarTipos();
+
+                    foreach (dynamic objEjercicio in arlEjercicios)
                     {
-                        tblRutinaEjercicioCliente auxValidar = ConstruirTblRutinaEjercicio(objEjercicioValidar, lstTiposValidacion);
-                        if (auxValidar.intSeries < 1) throw new Exception("Las series del ejercicio tienen que ser mayor a cero");
+                        tblRutinaEjercicioCliente auxEjercicio = ConstruirTblRutinaEjercicio(objEjercicio, lstTipos);
+                        if (auxEjercicio.intSeries < 1) throw new Exception("Las series del ejercicio tienen que ser mayor a cero");
+                        lstEjerciciosDeRutina.Add(auxEjercicio);
                     }
                 }
 
@@ -224,19 +231,11 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
 
                 if (json["Ejercicios"] != null)
                 {
-                    RutinaTipoEjercicioBll bllRutinaTipoEjercicio = new RutinaTipoEjercicioBll();
                     RutinaEjercicioClienteBll bllRutinaEjercicioCliente = new RutinaEjercicioClienteBll();
 
-                    var arlEjercicios = new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray(); // an array of the JSON: object[] on .NET, ArrayList on Mono
-                    List<tblRutinaEjercicioCliente> lstEjerciciosDeRutina = new List<tblRutinaEjercicioCliente>();
-                    List<tblRutinaTipoEjercicio> lstTipos = bllRutinaTipoEjercicio.ConsultarTipos();
-
-                    foreach (dynamic objEjercicio in arlEjercicios)
+                    foreach (tblRutinaEjercicioCliente auxEjercicio in lstEjerciciosDeRutina)
                     {
-                        tblRutinaEjercicioCliente auxEjercicio = ConstruirTblRutinaEjercicio(objEjercicio, lstTipos);
-                        if (auxEjercicio.intSeries < 1) throw new Exception("Las series del ejercicio tienen que ser mayor a cero");
                         auxEjercicio.intFKRutina = objRutina.intPKRutina;
-                        lstEjerciciosDeRutina.Add(auxEjercicio);
                     }
 
                     bllRutinaEjercicioCliente.InsertarEjerciciosPorRutina(lstEjerciciosDeRutina, objRutina.intPKRutina, objSession.cdgimnasio);

@@ -239,15 +239,27 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                 ValidateData(rutina);
 
 
+                // The exercises are built and checked before the header is saved.
+                List<tblRutinaEjercicioCliente> ejer = new List<tblRutinaEjercicioCliente>();
                 if (json["Ejercicios"] != null)
                 {
-                    List<tblRutinaTipoEjercicio> tiposValidacion = new RutinaTipoEjercicioBll().ConsultarTipos();
-                    foreach (dynamic item in new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray())
+                    RutinaTipoEjercicioBll tiposBLL = new RutinaTipoEjercicioBll();
+
+                    object[] ejercicios = new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray(); // an array of the JSON: object[] on .NET, ArrayList on Mono
+
+                    List<tblRutinaTipoEjercicio> tipos = tiposBLL.ConsultarTipos();
+
+                    foreach (dynamic item in ejercicios)
                     {
-                        if (ConstruirTblRutinaEjercicio(item, tiposValidacion).intSeries < 1)
+                        tblRutinaEjercicioCliente oEjer = ConstruirTblRutinaEjercicio(item, tipos);
+
+                        if (oEjer.intSeries < 1)
                         {
                             throw new Exception("Las series del ejercicio tienen que ser mayor a cero");
                         }
+
+                        oEjer.intEmpresa = oSes.cdgimnasio;
+                        ejer.Add(oEjer);
                     }
                 }
 
@@ -264,28 +276,11 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
 
                 if (json["Ejercicios"] != null)
                 {
-                    RutinaTipoEjercicioBll tiposBLL = new RutinaTipoEjercicioBll();
                     RutinaEjercicioClienteBll REBLL = new RutinaEjercicioClienteBll();
 
-                    object[] ejercicios = new System.Collections.ArrayList((System.Collections.ICollection)json["Ejercicios"]).ToArray(); // an array of the JSON: object[] on .NET, ArrayList on Mono
-
-                    List<tblRutinaEjercicioCliente> ejer = new List<tblRutinaEjercicioCliente>();
-
-
-                    List<tblRutinaTipoEjercicio> tipos = tiposBLL.ConsultarTipos();
-
-                    foreach (dynamic item in ejercicios)
+                    foreach (tblRutinaEjercicioCliente oEjer in ejer)
                     {
-                        tblRutinaEjercicioCliente oEjer = ConstruirTblRutinaEjercicio(item, tipos);
-
-                        if (oEjer.intSeries < 1)
-                        {
-                            throw new Exception("Las series del ejercicio tienen que ser mayor a cero");
-                        }
-
                         oEjer.intFKRutina = rutina.intPKRutina;
-                        oEjer.intEmpresa = oSes.cdgimnasio;
-                        ejer.Add(oEjer);
                     }
 
                     REBLL.InsertarEjerciciosPorRutina(ejer, rutina.intPKRutina, oSes.cdgimnasio);
