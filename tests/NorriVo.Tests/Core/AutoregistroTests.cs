@@ -61,9 +61,7 @@ namespace NorriVo.Tests.Core
                 contexto.Session["Empresa"] = new global::NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdentificacionUsuario = "900123456" };
                 contexto.Session["Plan_Seleccionado"] = new global::NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdPlan = 1, IdSucursal = 1, NombrePlan = "MENSUAL" };
                 var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Autoregistro.Pago>(contexto);
-                foreach (var campo in typeof(Solnotra.NorriVo.Autoregistro.Pago).GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic))
-                    if (typeof(System.Web.UI.Control).IsAssignableFrom(campo.FieldType) && !campo.FieldType.IsAbstract)
-                        campo.SetValue(pagina, Activator.CreateInstance(campo.FieldType));
+                Integraciones.Pagina.Controles(pagina);
                 typeof(System.Web.UI.Page).GetField("_form", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).SetValue(pagina, new System.Web.UI.HtmlControls.HtmlForm());
                 Integraciones.Pagina.Pulsar(pagina, "Page_Load");
                 Assert.NotNull(contexto.Session["Empresa"]);

@@ -51,6 +51,14 @@ namespace NorriVo.Tests.Integraciones
             return pagina;
         }
 
+        /// <summary>Each control of the page as its markup makes it.</summary>
+        public static void Controles(Page pagina)
+        {
+            foreach (var campo in pagina.GetType().GetFields(BindingFlags.Instance | BindingFlags.NonPublic))
+                if (typeof(Control).IsAssignableFrom(campo.FieldType) && !campo.FieldType.IsAbstract)
+                    campo.SetValue(pagina, Activator.CreateInstance(campo.FieldType));
+        }
+
         /// <summary>Runs the page's handler of a control's event (as its markup binds it).</summary>
         public static void Pulsar(Page pagina, string manejador) =>
             pagina.GetType().GetMethod(manejador, BindingFlags.Instance | BindingFlags.NonPublic | BindingFlags.Public).Invoke(pagina, new object[] { null, EventArgs.Empty });

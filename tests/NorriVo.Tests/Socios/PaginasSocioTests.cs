@@ -123,7 +123,7 @@ namespace NorriVo.Tests.Socios
                 var contexto = EntrarSocio("/PEL/DatosDelPago.aspx?TipoPago=U&id=1");
                 var pagina = Integraciones.Pagina.Crear<global::DatosDelPago>(contexto);
                 Func<string, object> control = n => typeof(global::DatosDelPago).GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina);
-                Controles(pagina);
+                Integraciones.Pagina.Controles(pagina);
                 typeof(global::DatosDelPago).GetMethod("cargarDatos", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).Invoke(pagina, new object[] { Cliente, 1 });
                 var tipos = (System.Web.UI.WebControls.DropDownList)control("ddl_Tipo_Doc");
                 return new[] { ((System.Web.UI.WebControls.Label)control("lblMensaje")).Text, ((System.Web.UI.WebControls.TextBox)control("txt_Correo")).Text,
@@ -142,14 +142,6 @@ namespace NorriVo.Tests.Socios
                 return contexto;
             }
 
-            /// <summary>Each control of the page as its markup makes it.</summary>
-            private static void Controles(System.Web.UI.Page pagina)
-            {
-                foreach (var campo in pagina.GetType().GetFields(System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic)
-                    .Where(c => typeof(System.Web.UI.Control).IsAssignableFrom(c.FieldType) && !c.FieldType.IsAbstract))
-                    campo.SetValue(pagina, Activator.CreateInstance(campo.FieldType));
-            }
-
             /// <summary>"Mi cuenta" of the member signed in (the session the members' sign-in stores) with the plan sold: the status and
             /// the message, as its Page_Load fills them.</summary>
             public string[] MiCuenta()
@@ -164,13 +156,13 @@ namespace NorriVo.Tests.Socios
             {
                 contexto = EntrarSocio("/Cliente/MiCuenta.aspx?id=1");
                 var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.Cliente_MiCuenta>(contexto);
-                Controles(pagina);
+                Integraciones.Pagina.Controles(pagina);
                 Integraciones.Pagina.Pulsar(pagina, "Page_Load");
                 return pagina;
             }
 
-            /// <summary>The text of Mi cuenta's label n.</summary>
-            private static string Texto(Solnotra.NorriVo.Cliente.Cliente_MiCuenta pagina, string n) => ((System.Web.UI.WebControls.Label)typeof(Solnotra.NorriVo.Cliente.Cliente_MiCuenta)
+            /// <summary>The text of the page's label n.</summary>
+            private static string Texto(System.Web.UI.Page pagina, string n) => ((System.Web.UI.WebControls.Label)pagina.GetType()
                 .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Text;
 
             /// <summary>"Mi cuenta" of the member signed in, whose plan the billing page sold starting after its expiry (late, as Mi cuenta
@@ -197,7 +189,7 @@ namespace NorriVo.Tests.Socios
                     ctx.SubmitChanges();
                 }
                 var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.Amigos.Cliente_Materialize>(EntrarSocio("/Cliente/Amigos/Cliente_Materialize.aspx?id=1"));
-                Controles(pagina);
+                Integraciones.Pagina.Controles(pagina);
                 Integraciones.Pagina.Pulsar(pagina, "Page_Load");
                 Func<string, bool> visible = n => ((System.Web.UI.Control)typeof(Solnotra.NorriVo.Cliente.Amigos.Cliente_Materialize)
                     .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Visible;
@@ -244,9 +236,9 @@ namespace NorriVo.Tests.Socios
                     ctx.SubmitChanges();
                 }
                 var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.MisCompras.Cliente_MisCompras_Compras>(EntrarSocio("/Cliente/MisCompras/Compras.aspx?id=1"));
-                Controles(pagina);
+                Integraciones.Pagina.Controles(pagina);
                 Integraciones.Pagina.Pulsar(pagina, "Page_Load");
-                return new[] { Etiqueta(pagina, "lbl_Estado"), Etiqueta(pagina, "lblMensaje") };
+                return new[] { Texto(pagina, "lbl_Estado"), Texto(pagina, "lblMensaje") };
             }
 
             /// <summary>"Solicitar devolución" of the member signed in with the plan sold, on "Mis compras" (Compras.aspx) and on its plan
@@ -255,18 +247,14 @@ namespace NorriVo.Tests.Socios
             {
                 Vender();
                 var compras = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.MisCompras.Cliente_MisCompras_Compras>(EntrarSocio("/Cliente/MisCompras/Compras.aspx?id=1"));
-                Controles(compras);
+                Integraciones.Pagina.Controles(compras);
                 Integraciones.Pagina.Pulsar(compras, "lnkbtn_SolicitarDevolucion_Click");
                 var plan = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.MisCompras.Cliente_MisCompras_Plan>(SesionEmpleado.Entrar(null, "/Cliente/MisCompras/Plan.aspx?id=1"));
                 new Solnotra.NorriVo.AppCode.RegistrarSesion().registrarInicioSesion_Cliente(1, Sucursal, "socio" + Cliente + "@example.com");
-                Controles(plan);
+                Integraciones.Pagina.Controles(plan);
                 Integraciones.Pagina.Pulsar(plan, "lnkbtn_SolicitarDevolucion_Click");
-                return new[] { Etiqueta(compras, "lblMensaje"), Etiqueta(plan, "lblMensaje") };
+                return new[] { Texto(compras, "lblMensaje"), Texto(plan, "lblMensaje") };
             }
-
-            /// <summary>The text of the page's label n.</summary>
-            private static string Etiqueta(System.Web.UI.Page pagina, string n) => ((System.Web.UI.WebControls.Label)pagina.GetType()
-                .GetField(n, System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Text;
 
             /// <summary>The contract signed for the plan sold (as the billing test signs it), opened from the link of the gym's mail
             /// (Cliente/DescargaContratos/Contrato.aspx?id=&amp;cli=&amp;idC=) by the member it belongs to, then by another member of the gym:
