@@ -502,14 +502,14 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                     if (IVA_INCLUIDO)
                     {
                         plan.inclido = "SI";
-                        ivavalor = 0;
-                        valor = 0;
+                        ivavalor = Convert.ToDouble(row.pla_valor) * prefijoInterno / (100d + prefijoInterno);
+                        valor = Convert.ToDouble(row.pla_valor) - ivavalor;
                     }
                     else
                     {
                         plan.inclido = "NO";
-                        ivavalor = 0;
-                        valor = 0;
+                        valor = Convert.ToDouble(row.pla_valor);
+                        ivavalor = valor * prefijoInterno / 100;
 
                     }
                 }
@@ -519,15 +519,14 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                     if (IVA_INCLUIDO)
                     {
                         plan.inclido = "SI";
-                        ivavalor = 0;
-                        valor = 0;
+                        ivavalor = Convert.ToDouble(row.pla_valor) * prefijoInterno / (100d + prefijoInterno);
+                        valor = Convert.ToDouble(row.pla_valor) - ivavalor;
                     }
                     else
                     {
                         plan.inclido = "NO";
-                        ivavalor = 0;
-                        valor = 0;
-                        Convert.ToDouble(Convert.ToDouble(row.pla_valor));
+                        valor = Convert.ToDouble(Convert.ToDouble(row.pla_valor));
+                        ivavalor = valor * prefijoInterno / 100;
                     }
                 }
 
@@ -701,14 +700,14 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                     if (IVA_INCLUIDO)
                     {
                         plan.inclido = "SI";
-                        ivavalor = 0;
-                        valor = 0;
+                        ivavalor = Convert.ToDouble(row.pla_valor == null ? 0 : row.pla_valor) * prefijoInterno / (100d + prefijoInterno);
+                        valor = Convert.ToDouble(row.pla_valor == null ? 0 : row.pla_valor) - ivavalor;
                     }
                     else
                     {
                         plan.inclido = "NO";
-                        ivavalor = 0;
-                        valor = 0;
+                        valor = Convert.ToDouble(row.pla_valor == null ? 0 : row.pla_valor);
+                        ivavalor = valor * prefijoInterno / 100;
 
                     }
                 }
@@ -718,15 +717,14 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                     if (IVA_INCLUIDO)
                     {
                         plan.inclido = "SI";
-                        ivavalor = 0;
-                        valor = 0;
+                        ivavalor = Convert.ToDouble(row.pla_valor == null ? 0 : row.pla_valor) * prefijoInterno / (100d + prefijoInterno);
+                        valor = Convert.ToDouble(row.pla_valor == null ? 0 : row.pla_valor) - ivavalor;
                     }
                     else
                     {
                         plan.inclido = "NO";
-                        ivavalor = 0;
-                        valor = 0;
-                        Convert.ToDouble(Convert.ToDouble(row.pla_valor == null ? 0 : row.pla_valor));
+                        valor = Convert.ToDouble(Convert.ToDouble(row.pla_valor == null ? 0 : row.pla_valor));
+                        ivavalor = valor * prefijoInterno / 100;
                     }
                 }
                 plan.valor = Math.Round(valor, 2).ToString();
