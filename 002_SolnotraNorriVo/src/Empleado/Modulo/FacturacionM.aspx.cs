@@ -434,10 +434,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         objClieAcudiente = objClieb.GetClienteByIdentificacion(objClie.cli_acudiente, objSesion.cdgimnasio);
                         if (objClieAcudiente != null)
                         {
-                            // The guardian's address, phone and document are filled only when the
-                            // guardian record has its own cli_acudiente set. Otherwise no customer
-                            // contact fields are set.
-                            if (objClieAcudiente.cli_acudiente != null && objClieAcudiente.cli_acudiente != "")
+                            // The guardian's address, phone and document are printed for the
+                            // client.
+                            if (objClie.cli_acudiente != null && objClie.cli_acudiente != "")
                             {
                                 obj.cli_direccion = objClieAcudiente.cli_direccio == null ? "" : objClieAcudiente.cli_direccio;
                                 obj.cli_telefono = objClieAcudiente.cli_telefono == null ? "" : objClieAcudiente.cli_telefono;
@@ -548,9 +547,10 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             //Metodo para las congelaciones
             CongelacionesBLL Bllclub = new CongelacionesBLL(cdgimnasio);
             List<DAL.gim_con_fac> ListaCongelaciones = new List<DAL.gim_con_fac>();
-            // Freezes are counted under the gym's current resolution, not the one the invoice was
-            // issued with.
-            ListaCongelaciones = Bllclub.ListaDeCongelaciones(factura, cdgimnasio, idfk.dia_codigo);
+            // Freezes are counted under the resolution the invoice was issued with. If the invoice
+            // is not found, the gym's current resolution is used.
+            DAL.gim_planes_usuario planFactura = objBllPlanUU.GetFacturaIDSuc(Getidentificacion, cdgimnasio, factura, sucursal);
+            ListaCongelaciones = Bllclub.ListaDeCongelaciones(factura, cdgimnasio, planFactura != null ? planFactura.plusu_fkdia_codigo : idfk.dia_codigo);
             int contador = 0;
             foreach (var congelacion in ListaCongelaciones)
             {
