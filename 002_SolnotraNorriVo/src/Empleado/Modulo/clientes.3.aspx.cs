@@ -70,12 +70,19 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             {
                 throw new Exception("La cantidad de puntos a redimir no es valida.");
             }
+            int sumaPuntosItems = 0;
             foreach (var item in j)
             {
-                if (Convert.ToInt32(item.puntos.Value) < 0)
+                int puntosItem = Convert.ToInt32(item.puntos.Value);
+                if (puntosItem < 0)
                 {
                     throw new Exception("La cantidad de puntos a redimir no es valida.");
                 }
+                sumaPuntosItems += puntosItem;
+            }
+            if (itotalPuntos < sumaPuntosItems)
+            {
+                throw new Exception("La cantidad de puntos a redimir no es valida.");
             }
             programaPuntosEncabezado.idFkProgramaPuntos = identificador;
             programaPuntosEncabezado.cdgimnasio = Iidgimnasio;
