@@ -760,7 +760,7 @@ namespace Solnotra.NorriVo.Empleado.ModuloMedico
             {
                 bitAplicaReglasBloqueo = (Boolean)confi.lockUserByAttendedAppointment;
 
-                if (confi.setDaysLockByAttendedAppointment != null && confi.setDaysLockByAttendedAppointment == true && confi.lockUserByAttendedAppointment != null)
+                if (confi.setDaysLockByAttendedAppointment != null && confi.setDaysLockByAttendedAppointment == true && confi.lockUserByAttendedAppointment == true)
                 {
                     bitAplicaReglasBloqueo = true;
                     dias = (int)confi.numberLockDaysAttendedAppointment;
@@ -848,6 +848,9 @@ namespace Solnotra.NorriVo.Empleado.ModuloMedico
                 closeAppointment(Convert.ToInt32(consultation.appointmentID));
                 dayLockAppointment(Convert.ToInt32(consultation.appointmentID), m.nextAppointmentDays, consultation.moduleID, consultation.clientID, cdgimnasio);
             }
+
+            PerformFieldBLL performFieldbll = new PerformFieldBLL();
+            performFieldbll.savePerformFieldsDetail(performFields, cdgimnasio, consultation.clientID, closeFile);
 
             return true;
         }
@@ -1450,8 +1453,7 @@ namespace Solnotra.NorriVo.Empleado.ModuloMedico
             client.cli_intentmedicinaprepa = (patient.prepaidHealthClient == null ? "" : patient.prepaidHealthClient) == "" ? client.cli_intentmedicinaprepa : Convert.ToInt32(patient.prepaidHealthClient);
             client.cli_intepsc = (patient.epsClient == null ? "" : patient.epsClient) == "" ? client.cli_intepsc : Convert.ToInt32(patient.epsClient);
             client.cli_tipoAfiliacion = (patient.affiliationTypeClient == null ? "" : patient.affiliationTypeClient) == "" ? client.cli_tipoAfiliacion : patient.affiliationTypeClient;
-            DateTime birthDateClient = Convert.ToDateTime(patient.birthDateClient);
-            client.cli_fecha_nacimien = birthDateClient;
+            client.cli_fecha_nacimien = (patient.birthDateClient == null ? "" : patient.birthDateClient.Trim()) == "" ? client.cli_fecha_nacimien : Convert.ToDateTime(patient.birthDateClient);
 
 
             return clientesBll.UpdateCliente(client);
