@@ -63,6 +63,10 @@ namespace Solnotra.NorriVo.Empleado.Principal
                 if (session == null)
                     throw new Exception("SesionMuerta");
 
+                gim_empleados empleado = new EmpleadosBll().GetEmpleadoPorCedulaYGimnasio(session.cdgimnasio, session.IdentificacionUsuario);
+                if (empleado == null || !Convert.ToBoolean(empleado.bitEsGerente == null ? false : empleado.bitEsGerente))
+                    throw new Exception("AccesoDenegado");
+
                 return ListaGraficasGerente(sucursal, year, session.cdgimnasio,session.strSimboloMoneda);
             }
             catch (Exception ex)
