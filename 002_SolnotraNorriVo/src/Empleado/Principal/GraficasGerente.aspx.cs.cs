@@ -78,6 +78,11 @@ namespace Solnotra.NorriVo.Empleado.Principal
             if (ses == null)
                 throw new Exception("SesionMuerta");
 
+            EmpleadosBll empBll = new EmpleadosBll(ses.cdgimnasio);
+            var empleado = empBll.GetEmpleadoPorCedulaYGimnasio(ses.cdgimnasio, ses.IdentificacionUsuario);
+            if (empleado == null || !Convert.ToBoolean(empleado.bitEsGerente == null ? false : empleado.bitEsGerente))
+                throw new Exception("NoAutorizado");
+
             List<eGraficasGerente> b = ListaGraficasGerente(sucursal, year, ses.cdgimnasio);
             return b;
         }
