@@ -96,7 +96,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
 
                             // A booking is cancelled only when a staff note was supplied;
                             // otherwise it is skipped and the result stays false.
-                            if (!string.IsNullOrEmpty(observacion))
+                            if (observacion is string && !string.IsNullOrEmpty((string)observacion))
                             {
                                 guarda = false;
 
