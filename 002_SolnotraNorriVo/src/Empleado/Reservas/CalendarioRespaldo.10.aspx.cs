@@ -290,7 +290,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                         }
                         catch (Exception excepcionInterna)
                         {
-                            listaMensajesRespuestaCliente.Add("Solicitud de reserva: " + fecha + " - " + excepcionInterna.Message);
+                            listaMensajesRespuestaCliente.Add("Solicitud de reserva: " + fecha + " - " + respuestaClienteDescripcion);
                         }
                     }
                     catch (Exception excepcionExterna)
