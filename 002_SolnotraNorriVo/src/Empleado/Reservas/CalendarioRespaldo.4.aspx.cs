@@ -51,15 +51,15 @@ namespace Solnotra.NorriVo.Empleado.Reservas
 
                         string datehora = Convert.ToString(rfecha);
                         // Keeps the first 10 characters as the date and swaps '-' for '/'; if
-                        // getFecha is empty, rfecha is DBNull, which converts to "" and makes
-                        // Substring throw.
-                        datehora = datehora.Substring(0, 10).Trim();
+                        // getFecha is empty, rfecha is DBNull, which converts to "" and is sent
+                        // as NULL.
+                        datehora = datehora.Length >= 10 ? datehora.Substring(0, 10).Trim() : datehora.Trim();
                         datehora = datehora.Replace("-", "/");
 
                         string horareal = Convert.ToString(rHora);
-                        // Takes 9 characters starting at index 10, so getHora must hold a full
-                        // date-time string; a shorter value throws ArgumentOutOfRangeException.
-                        horareal = horareal.Substring(10, 9).Trim();
+                        // Takes 9 characters starting at index 10 when getHora holds a full
+                        // date-time string; a shorter value is kept whole and an empty one is sent as NULL.
+                        horareal = horareal.Length >= 19 ? horareal.Substring(10, 9).Trim() : horareal.Trim();
 
                         // Zero removes the command timeout, so a slow procedure blocks the request
                         // with no limit.
@@ -68,8 +68,8 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                         cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
                         cmd.Parameters.AddWithValue("@cdclase", rcdclase);                        
                         cmd.Parameters.AddWithValue("@cdhorario", rcdhorario);                        
-                        cmd.Parameters.AddWithValue("@Fecha", datehora);
-                        cmd.Parameters.AddWithValue("@Hora", horareal);
+                        cmd.Parameters.AddWithValue("@Fecha", datehora != "" ? (object)datehora : DBNull.Value);
+                        cmd.Parameters.AddWithValue("@Hora", horareal != "" ? (object)horareal : DBNull.Value);
 
                         DataTable dt = new DataTable("Ubicaciones");
                         SqlDataAdapter da = new SqlDataAdapter(cmd);
