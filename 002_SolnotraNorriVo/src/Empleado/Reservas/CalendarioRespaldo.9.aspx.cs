@@ -48,10 +48,10 @@ namespace Solnotra.NorriVo.Empleado.Reservas
             List<eActivePlanUser> lsplanesActuales = new List<eActivePlanUser>();
             lsplanesActuales = objCliente.GetActivePlansByClient(idCliente as string, ses.cdgimnasio);
 
-            if (lsplanesActuales != null)
+            if (lsplanesActuales != null && CalenData != null)
             {
                 // Plans attach only to the first reservation row; if listDatosReserva returns an
-                // empty list this index throws.
+                // empty list (null) no plans are attached.
                 CalenData[0].lsplanesActuales = lsplanesActuales;
             }
 
