@@ -100,10 +100,12 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                         if (itemReservas.ubi_reserva!="0")
                         {
                             Panel btn;
-                            // Assumes a control "btn" + ubi_reserva exists inside Panel1, so
-                            // RenderizarUbicaciones must run first in the same request; if no such
-                            // control exists, FindControl returns null and the next line throws.
-                            btn = (Panel)Panel1.FindControl("btn" + itemReservas.ubi_reserva.ToString());
+                            // Looks for a control "btn" + ubi_reserva inside Panel1, so
+                            // RenderizarUbicaciones must run first in the same request; places
+                            // without such a control are skipped.
+                            btn = Panel1.FindControl("btn" + itemReservas.ubi_reserva.ToString()) as Panel;
+                            if (btn == null)
+                                continue;
                             btn.Attributes.Add("title", "Ubicacion reservada");
                             btn.Attributes.Add("disabled", "disabled");
                             btn.Attributes.Add("onclick", null);
