@@ -59,7 +59,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                             porcentaje = " " + por_can + "%   ";
                             desceninicial = (megUtilizados * por_can) / 100;
                             descMeg = desceninicial.ToString();
-                            if (!String.IsNullOrEmpty(observacion))
+                            if (observacion is string && !String.IsNullOrEmpty((string)observacion))
                             {
                                 respuesta = false;
                                 if (objReserva != null)
