@@ -49,7 +49,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
 
             #region obtengo fecha y hora de la reserva
 
-            if (cdclase != null && cdclase != "")
+            if (!(cdclase is System.DBNull) && cdclase != null && cdclase != "")
             {
 
                 gim_clases dt_clase = new global::NorriVo.Core.BLL.ClasesBll(objsessionempleado.cdgimnasio).GetClaseById(Convert.ToInt32(cdclase));
