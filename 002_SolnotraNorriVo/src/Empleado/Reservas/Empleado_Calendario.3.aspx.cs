@@ -68,10 +68,10 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                                 if (dt.Rows.Count > 0)
                                 {
                                     var psw = dt.Rows[0]["TIENERESERVA"].ToString();
-                                    // Only the first validation row's TIENERESERVA decides. If it
-                                    // is not "NO", every row is skipped and the method returns
-                                    // null.
-                                    if (psw == "NO")
+                                    // Only the first validation row's TIENERESERVA decides, given a
+                                    // class and slot. If it is not "NO", every row is skipped and
+                                    // the method returns null.
+                                    if (psw == "NO" && !(pcdclase is DBNull) && !(pcdhorario is DBNull))
                                     {
 
                                         // One entry is built per validation row. The class, slot
@@ -203,8 +203,8 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                                 }
                             }
                             // Callers get null, not an empty list, in every case where nothing was
-                            // added: no plan rows, no validation rows, or a booking already
-                            // exists.
+                            // added: no plan rows, no validation rows, no class or slot, or a
+                            // booking already exists.
                             if (ListClientes.Count == 0)
                             {
                                 return null;
