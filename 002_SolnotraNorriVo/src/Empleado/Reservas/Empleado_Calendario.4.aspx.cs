@@ -35,18 +35,17 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                         sqlComando.CommandType = CommandType.StoredProcedure;
 
                         string horaclase = Convert.ToString(dtoFechaInicio);
-                        // Keeps only the first 10 characters, the date part, so getFecha needs at
-                        // least 10 characters. Dashes become slashes before the value is sent as
+                        // Keeps only the first 10 characters, the date part, when getFecha is that
+                        // long. Dashes become slashes before the value is sent as
                         // @Fecha.
-                        horaclase = horaclase.Substring(0, 10).Trim();
+                        horaclase = horaclase.Substring(0, Math.Min(10, horaclase.Length)).Trim();
                         horaclase = horaclase.Replace("-", "/");
                         string horaInicioValido = Convert.ToString(dtoHoraInicio);
 
-                        // Takes 9 characters starting at index 10, so getHora must hold at least
-                        // 19 characters in a date-then-time layout. A shorter or blank value,
-                        // which Convert.ToString turns into an empty string, throws
-                        // ArgumentOutOfRangeException.
-                        horaInicioValido = horaInicioValido.Substring(10, 9).Trim();
+                        // Takes up to 9 characters starting at index 10 when getHora holds a
+                        // date-then-time layout. A value of 10 characters or fewer is used as it
+                        // is, and a blank value is sent as NULL.
+                        horaInicioValido = horaInicioValido.Length > 10 ? horaInicioValido.Substring(10, Math.Min(9, horaInicioValido.Length - 10)).Trim() : horaInicioValido;
 
 
                         // A timeout of 0 makes ADO.NET wait with no limit.
@@ -55,8 +54,8 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                         sqlComando.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
                         sqlComando.Parameters.AddWithValue("@cdclase", dtoCliente);
                         sqlComando.Parameters.AddWithValue("@cdhorario", dtoTipo);
-                        sqlComando.Parameters.AddWithValue("@Fecha", horaclase);
-                        sqlComando.Parameters.AddWithValue("@Hora", horaInicioValido);
+                        sqlComando.Parameters.AddWithValue("@Fecha", dtoFechaInicio is DBNull ? (object)DBNull.Value : horaclase);
+                        sqlComando.Parameters.AddWithValue("@Hora", dtoHoraInicio is DBNull ? (object)DBNull.Value : horaInicioValido);
 
                         var dtHistorial = new DataTable("Ubicaciones");
                         var dbAdaptador = new SqlDataAdapter(sqlComando);
