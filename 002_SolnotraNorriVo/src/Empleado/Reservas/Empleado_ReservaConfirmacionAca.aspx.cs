@@ -105,7 +105,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
 
                 barcodes codigo_bar = new barcodes();
                 codigo_bar.convertir_cod(idReservaFormat);
-                imgCod.ImageUrl = "~images/CodigosBarras/bc.png";
+                imgCod.ImageUrl = "~/images/CodigosBarras/bc.png";
             }
         }
 
