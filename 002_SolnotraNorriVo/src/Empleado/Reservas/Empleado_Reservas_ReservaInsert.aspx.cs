@@ -445,8 +445,10 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                 lblMensaje.Text = string.Empty;
                 if (bitUbicaciones == true)
                 {
+                    ObjSession objSession = (ObjSession)HttpContext.Current.Session["Empleado"];
+                    gim_horarios_clase pHorariosClase = new HorariosClaseBll(objSession.cdgimnasio).GetById(cdhorario_clase);
                     RenderizarUbicaciones(fila, columna);
-                    RenderizarReservas(FechaReserva);
+                    RenderizarReservas(Convert.ToDateTime(FechaReserva.ToShortDateString() + " " + pHorariosClase.hora.TimeOfDay));
                 }
             }
             catch (Exception ex)
