@@ -36,16 +36,16 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                     {
                         comand.CommandType = CommandType.StoredProcedure;
                         string mam = Convert.ToString(getmamEmpleado);
-                        // A DBNull date converts to an empty string, so Substring throws here; the
-                        // date value must have at least 10 characters.
-                        mam = mam.Substring(0, 10).Trim();
+                        // A DBNull date converts to an empty string; at most the first 10
+                        // characters of the date value are kept.
+                        mam = mam.Substring(0, Math.Min(10, mam.Length)).Trim();
                         // Dashes become slashes, e.g. "2024-03-05 08:00:00" gives "2024/03/05".
                         string Fecha = mam.Replace("-", "/");
                         mam = Convert.ToString(fechaHora);
-                        // Takes up to nine characters from position 10, so the hour value needs at
-                        // least 19 characters; "2024-03-05 08:00:00" yields "08:00:00" after
+                        // Takes up to nine characters from position 10, or the whole hour value when it
+                        // is shorter; "2024-03-05 08:00:00" yields "08:00:00" after
                         // trimming.
-                        string Hora = mam.Substring(10, 9).Trim();
+                        string Hora = mam.Length > 10 ? mam.Substring(10, Math.Min(9, mam.Length - 10)).Trim() : mam.Trim();
                         // Zero removes the command timeout, so the call waits as long as the
                         // procedure runs.
                         comand.CommandTimeout = 0;
