@@ -159,7 +159,7 @@ namespace Solnotra.NorriVo.Empleado.Seguridad
                                             {
                                                 DataTable entrar = new DataTable();
                                                 entrar = BLLUser.TablaSucursalIngresoUsuario(cdgym, identification, "Insert", "", Convert.ToInt32(dtSu.Rows[i]["ID"].ToString()), tipoy, 0, 0);
-                                                if (entrar == null && entrar.Rows.Count == 0)
+                                                if (entrar == null || entrar.Rows.Count == 0)
                                                 {
                                                     throw new Exception("No se puedo relacionar la sucursal de ingreso al usuario: " + userName);
                                                 }
@@ -256,7 +256,7 @@ namespace Solnotra.NorriVo.Empleado.Seguridad
                                             {
                                                 DataTable entrar = new DataTable();
                                                 entrar = BLLUser.TablaSucursalIngresoUsuario(cdgym, identification, "Insert", "", Convert.ToInt32(dtSu.Rows[i]["ID"].ToString()), tipoy, 0, 0);
-                                                if (entrar == null && entrar.Rows.Count == 0)
+                                                if (entrar == null || entrar.Rows.Count == 0)
                                                 {
                                                     throw new Exception("No se puedo relacionar la sucursal de ingreso al usuario: " + userName);
                                                 }
