@@ -214,12 +214,16 @@ namespace Solnotra.NorriVo.Empleado.Seguridad
                 if (oFam.IntpkIdRol != 0)
                 {
                     /* Guardar los datos que se modifican*/
+                    if (oFam.IntfkIdEmpresa != idEmpresa)
+                    {
+                        throw new Exception("Perfil no encontrado: " + idRoll);
+                    }
                     datosAnteriores = objO.GetJSONFromEntity(oFam);
 
                     oFam.IntfkIdAplicacion = oFam.IntfkIdAplicacion;
                     oFam.IntfkIdEmpresa = oFam.IntfkIdEmpresa;
                     oFam.StrNombre = Name;
-                    oFam.StrDescripcion = oFam.StrDescripcion;
+                    oFam.StrDescripcion = Descrip;
                     oFam.IntfkEstado = oFam.IntfkEstado;
                     op = sp.ActGuardarPerfilesInt(oFam, "Actualizar");
 
@@ -236,8 +240,8 @@ namespace Solnotra.NorriVo.Empleado.Seguridad
                     op = sp.ActGuardarPerfilesInt(oFam, "Guardar");
                     accion = "I";
                 }
-                string[] f = idf.Split(',');
-                string[] fFalse = idnot.Split(',');
+                string[] f = idf.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
+                string[] fFalse = idnot.Split(new[] { ',' }, StringSplitOptions.RemoveEmptyEntries);
                 if (f.Length > 0 && op > 0)
                 {
                     for (int i = 0; i < f.Length; i++)
