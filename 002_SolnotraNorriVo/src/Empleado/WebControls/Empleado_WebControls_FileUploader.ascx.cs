@@ -40,7 +40,7 @@ namespace Solnotra.NorriVo.Empleado.WebControls
 
         // retorna el nombre del archivo actual
         public string FileName { get { return GetFileName(); } 
-            set { this.HiddenField_Image.Value = value; }
+            set { this.HiddenField_Image.Value = value; ViewState["FileName"] = value; }
         }
 
         // tamaño máximo de la imagen
@@ -160,7 +160,7 @@ namespace Solnotra.NorriVo.Empleado.WebControls
                 // borra el archivo anterior
                 try
                 {
-                    filePath = Path.Combine(folderPath, Path.GetFileName(HiddenField_Image.Value));
+                    filePath = Path.Combine(folderPath, Path.GetFileName(Convert.ToString(ViewState["FileName"])));
                     File.Delete(filePath);
                 }
                 catch
