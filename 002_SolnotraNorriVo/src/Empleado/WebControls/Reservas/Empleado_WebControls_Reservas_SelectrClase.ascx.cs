@@ -18,6 +18,7 @@ namespace Solnotra.NorriVo.Empleado.WebControls.Reservas
 
         protected void Page_Load(object sender, EventArgs e)
         {
+            if (IsPostBack) return;
             ObjSession SessionTemp = new ObjSession();
             SessionTemp = (ObjSession)Session["Empleado"];
             ClasesBll entidadBLL = new ClasesBll(SessionTemp.cdgimnasio);
