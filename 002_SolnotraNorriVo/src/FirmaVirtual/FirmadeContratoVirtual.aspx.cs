@@ -335,6 +335,7 @@ namespace Solnotra.NorriVo.FirmaVirtual
                         {
                             DataTable dtcAcudiente = new DataTable();
                             dtcAcudiente = firmadeContratoVirtualBLL.consultarInformacionClientePorIdentificacion(acudiente, idgym);
+                            if (dtcAcudiente.Rows.Count > 0)
                             objContratos.nombreAcudiente = (dtcAcudiente.Rows[0]["cli_nombres"].ToString() +
                                 " " + dtcAcudiente.Rows[0]["cli_primer_apellido"].ToString() +
                                 " " + dtcAcudiente.Rows[0]["cli_segundo_apellido"].ToString()).Trim();
