@@ -45,7 +45,7 @@ public partial class Admin_ImagenesEjercicios : System.Web.UI.Page
         {
             hdMensajeError.Value = "";
             session_Adm = (ObjSession)Session["Admin"];
-            if (!IsPostBack)
+            if (!IsPostBack || Session["Admin"] == null)
             {
                 if (Session["Admin"] == null)
                 {
@@ -64,6 +64,7 @@ public partial class Admin_ImagenesEjercicios : System.Web.UI.Page
 
     protected void btnGuardar_Click(object sender, EventArgs e)
     {
+        if (Session["Admin"] == null) return;
         string Descripcion = txtDescripcionMaestro.Text;
         int Empresa = -1;
         int Publico = -1;
@@ -117,6 +118,7 @@ public partial class Admin_ImagenesEjercicios : System.Web.UI.Page
 
     protected void btnEditar_Click(object sender, EventArgs e)
     {
+        if (Session["Admin"] == null) return;
 
         int idImagen = Convert.ToInt32(hdidedit.Value);
         string Descripcion = txtDescripcionMaestro.Text;
@@ -404,7 +406,7 @@ public partial class Admin_ImagenesEjercicios : System.Web.UI.Page
             try
             {
 
-                if (file_Imagen.PostedFile.ContentType == "image/png")
+                if (file_Imagen.PostedFile.ContentType == "image/png" && Path.GetExtension(file_Imagen.FileName).ToLowerInvariant() == ".png")
                 {
                     if (file_Imagen.PostedFile.ContentLength < 2097152)
                     {
@@ -447,7 +449,7 @@ public partial class Admin_ImagenesEjercicios : System.Web.UI.Page
         {
             try
             {
-                if (file_Imagen.PostedFile.ContentType == "image/png")
+                if (file_Imagen.PostedFile.ContentType == "image/png" && Path.GetExtension(file_Imagen.FileName).ToLowerInvariant() == ".png")
                 {
                     if (file_Imagen.PostedFile.ContentLength < 2097152)
                     {
