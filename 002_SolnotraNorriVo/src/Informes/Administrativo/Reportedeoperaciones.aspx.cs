@@ -106,7 +106,7 @@ namespace Solnotra.NorriVo.Informes.Administrativo
                             {
                                 string descripcion = Empresas.Rows[i]["DESCRIPCION"].ToString();
                                 string id = Empresas.Rows[i]["ID"].ToString();
-                                ListEmpresa += "<option value='" + id + "'>" + descripcion + "</option>";
+                                ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(id) + "'>" + HttpUtility.HtmlEncode(descripcion) + "</option>";
                             }
                         }
                     }
@@ -119,7 +119,7 @@ namespace Solnotra.NorriVo.Informes.Administrativo
                         
                         foreach (var item in ListarEmpresas)
                         {
-                            ListEmpresa += "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(item.gim_nit) + "'>" + HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                         }
 
                     }
