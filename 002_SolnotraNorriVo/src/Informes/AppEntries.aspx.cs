@@ -283,7 +283,7 @@ namespace Solnotra.NorriVo.Informes
                         // summing rows.
                         objLst.quantity = 1;
                         // A null or DBNull entry date becomes an empty string instead of throwing.
-                        objLst.date = row["entryDate"] == null || row["entryDate"] == DBNull.Value ? string.Empty : Convert.ToDateTime(row["entryDate"]).ToString("yyyy-MM-dd hh:mm:ss");
+                        objLst.date = row["entryDate"] == null || row["entryDate"] == DBNull.Value ? string.Empty : Convert.ToDateTime(row["entryDate"]).ToString("yyyy-MM-dd HH:mm:ss");
                         lstAppEntries.Add(objLst);
                     }
                 }
