@@ -782,11 +782,11 @@ namespace Solnotra.NorriVo.Informes
 
                 acumulado = Convert.ToDouble(ingresosMembresias.total.ToString()) + Convert.ToDouble(cuotasMensuales.total.ToString())
                     + Convert.ToDouble(cuotasNoMensuales.total.ToString()) + Convert.ToDouble(entrenamientosPersonalizados.total.ToString()) + Convert.ToDouble(otrosCobrosAdicionales.total.ToString());
-                // In this path the total row's achievement is the sum of three percentages, not a
-                // ratio. For example, 80 + 90 + 100 gives 270. Only three of the five income
-                // concepts take part in the target and the achievement.
-                cumpliAcum = Convert.ToDouble(ingresosMembresias.cumplimiento.ToString()) + Convert.ToDouble(cuotasMensuales.cumplimiento.ToString()) + Convert.ToDouble(cuotasNoMensuales.cumplimiento.ToString());
+                // The total row's achievement is the ratio of summed income to summed target,
+                // with the same 100/0 fallback when there is no target. Only three of the five
+                // income concepts take part in the target.
                 metaAcum = Convert.ToDouble(ingresosMembresias.meta.ToString()) + Convert.ToDouble(cuotasMensuales.meta.ToString()) + Convert.ToDouble(cuotasNoMensuales.meta.ToString()) ;
+                cumpliAcum = (metaAcum > 0 && acumulado > 0) ? (acumulado * 100) / metaAcum : (acumulado > 0 ? 100 : 0);
 
                 // ivaTotal is created again here, so the sucursal set on it above does not carry
                 // over to this object.
@@ -1161,7 +1161,7 @@ namespace Solnotra.NorriVo.Informes
                     ivaTotal.total = acumulado.ToString();
                     ivaTotal.sucursal = comp.suc_strNombre;
                     ivaTotal.meta = metaAcum.ToString();
-                    // Unlike the single-branch path, the total row's achievement here is a real
+                    // As in the single-branch path, the total row's achievement here is a real
                     // ratio of summed income to summed target. For example, 5,000,000 against
                     // 4,000,000 gives 125. It uses the same 100/0 fallback when there is no
                     // target.
