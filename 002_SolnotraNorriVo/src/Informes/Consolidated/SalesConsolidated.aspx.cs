@@ -76,10 +76,9 @@ namespace Solnotra.NorriVo.Informes.Consolidated
                                 string descSuc = dtSuc.Rows[i]["DESCRIPCION"].ToString();
                                 string idSuc = dtSuc.Rows[i]["ID"].ToString();
 
-                                // Option markup is built by concatenating database text without
-                                // encoding, so descriptions containing quotes or angle brackets
-                                // change the markup.
-                                ListEmpresa += "<option value='" + idSuc + "'>" + descSuc + "</option>";
+                                // Option markup is built by concatenating HTML-encoded database
+                                // text.
+                                ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(idSuc) + "'>" + HttpUtility.HtmlEncode(descSuc) + "</option>";
                             }
                         }
                     }
@@ -91,7 +90,7 @@ namespace Solnotra.NorriVo.Informes.Consolidated
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (var item in empresas)
                         {
-                            ListEmpresa += "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(item.gim_nit) + "'>" + HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                         }
                     }
                 }
