@@ -76,9 +76,10 @@ namespace Solnotra.NorriVo.Informes.Formularios
         //eventos adicionales
         private void CargarEmpleados()
         {
-            // objSesion here is a new ObjSession, not the one stored in Session["Empleado"], so
-            // cdgimnasio is whatever that new instance holds.
+            // objSesion here is the one stored in Session["Empleado"], so cdgimnasio is the
+            // logged-in user's gym.
             ObjSession objSesion = new ObjSession();
+            objSesion = (ObjSession)Session["Empleado"] ?? objSesion;
             InformeBll informeBll = new InformeBll();
             ddlEmpleado.DataSource = informeBll.GetAllEmpleados(objSesion.cdgimnasio);
             ddlEmpleado.DataTextField = "Nombre";
