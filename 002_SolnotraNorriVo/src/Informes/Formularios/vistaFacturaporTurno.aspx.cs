@@ -51,7 +51,7 @@ namespace Solnotra.NorriVo.Informes.Formularios
             bool chkIncluirClientes = Request.QueryString["chkIncluirClientes"] != null ? Valida.IsBool(Request.QueryString["chkIncluirClientes"].ToString()) ? Convert.ToBoolean(Request.QueryString["chkIncluirClientes"]) : false : false;
 
 
-            CargarReporte(FechaDesde, FechaHasta, Tipo, Sucursal, cdgimnasio, chkSoloNuevos, chkSoloRenovados, PlanDesde, PlanHasta, iIdentificacion, CliDesde, CliHasta, chkCortesias, chkVencidos, chkVencidosPorCliente, chkFacturas,chkVigenciad,chkFechaCompra,UsuarioInicial, UsuarioHasta, codigoGrupo, ChkAgruparPorSemana, chkSoloEmpleados, chkAgruparTotal, chkSoloConvenio, chkIncluirEmpleado, chkAgrupar, chkIncluirCodigoPlan, HoraInicial, Horafinal, chkIncluirClientes);
+            CargarReporte(FechaDesde, FechaHasta, Tipo, Sucursal, cdgimnasio, chkSoloNuevos, chkSoloRenovados, PlanDesde, PlanHasta, iIdentificacion, CliDesde, CliHasta, chkCortesias, chkVencidos, chkVencidosPorCliente, chkFacturas,chkFechaCompra,chkVigenciad,UsuarioInicial, UsuarioHasta, codigoGrupo, ChkAgruparPorSemana, chkSoloEmpleados, chkAgruparTotal, chkSoloConvenio, chkIncluirEmpleado, chkAgrupar, chkIncluirCodigoPlan, HoraInicial, Horafinal, chkIncluirClientes);
         }
 
         private void CargarReporte(DateTime desde, DateTime fechaHasta, int tipo, int Sucursal, int cdgimnasio, bool chkSoloNuevos, bool chkSoloRenovados, int PlanDesde, int PlanHasta, string iIdentificacion, string CliDesde, string CliHasta, bool chkCortesias, bool chkVencidos, bool chkVencidosPorCliente, bool chkFacturas, bool chkFechaCompra, bool chkVigenciad,string UsuarioInicial, string UsuarioHasta, int codigoGrupo, bool ChkAgruparPorSemana, bool chkSoloEmpleados, bool chkAgruparTotal, bool chkSoloConvenio, bool chkIncluirEmpleado, bool chkAgrupar, bool chkIncluirCodigoPlan, DateTime HoraInicial, DateTime Horafinal, bool chkIncluirClientes)
@@ -60,6 +60,8 @@ namespace Solnotra.NorriVo.Informes.Formularios
             {
                 ObjSession objSesion = new ObjSession();
                 objSesion = (ObjSession) Session["Empleado"];
+                cdgimnasio = objSesion.cdgimnasio;
+                Sucursal = objSesion.IdSucursal;
                 DataSet ds = new DataSet();
                 InformeBll objBll = new InformeBll();
                 switch (tipo)
