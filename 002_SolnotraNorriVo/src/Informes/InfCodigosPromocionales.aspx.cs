@@ -66,7 +66,7 @@ namespace Solnotra.NorriVo.Informes
                                 // Retorno la informacion 
                                 string strDescription = dt.Rows[i]["DESCRIPCION"].ToString();
                                 string strValue = dt.Rows[i]["ID"].ToString();
-                                ListEmpresa += "<option value='" + strValue + "'>" + strDescription + "</option>";
+                                ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(strValue) + "'>" + HttpUtility.HtmlEncode(strDescription) + "</option>";
                             }
                         }
                     }
@@ -77,7 +77,7 @@ namespace Solnotra.NorriVo.Informes
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (global::NorriVo.Core.DAL.gim_empresas p in listRazonSocial)
                         {
-                            ListEmpresa += "<option value='" + p.gim_nit + "'>" + p.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(p.gim_nit) + "'>" + HttpUtility.HtmlEncode(p.gim_razon_social) + "</option>";
                         }
                     }
                 }
