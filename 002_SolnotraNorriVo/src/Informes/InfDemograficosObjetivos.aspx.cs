@@ -429,6 +429,31 @@ namespace Solnotra.NorriVo.Informes
             return list;
         }
 
+        /// <summary>
+        /// True when the branch is one of the branches the user may enter. Branch 0 (all) is never
+        /// one of them.
+        /// </summary>
+        private static bool SucursalPermitida(SucursalesIngresoUsrBll objSIurBLL, int cdgimnasio, string IdentificacionUsuario, int idSucursal)
+        {
+            if (idSucursal == 0)
+                return false;
+            DataTable dtEmpresas = objSIurBLL.TablaSucursalIngresoUsuario(cdgimnasio, IdentificacionUsuario, "EmpresaSucursal", "", 0, false, 0, 0);
+            if (dtEmpresas == null)
+                return false;
+            foreach (DataRow empresa in dtEmpresas.Rows)
+            {
+                DataTable dtSucursales = objSIurBLL.TablaSucursalIngresoUsuario(cdgimnasio, IdentificacionUsuario, "SucursalesIngreso", empresa["ID"].ToString().Trim(), 0, false, 0, 0);
+                if (dtSucursales == null)
+                    continue;
+                foreach (DataRow suc in dtSucursales.Rows)
+                {
+                    if (suc["ID"].ToString() == idSucursal.ToString())
+                        return true;
+                }
+            }
+            return false;
+        }
+
         #region Metodos ajax
         /// <summary>
         /// Ajax entry point for the report. The gym is always taken from the session, never from
@@ -447,6 +472,17 @@ namespace Solnotra.NorriVo.Informes
                 throw new Exception("SesionMuerta");
             }
             #endregion
+
+            // Users limited to specific branches may only ask for one of their own branches.
+            if (objSession.intSucursal_Permitida > 0)
+            {
+                SucursalesIngresoUsrBll objSIurBLL = new SucursalesIngresoUsrBll(objSession.cdgimnasio);
+                List<User_Branches_Entry> listUSB = objSIurBLL.List_User_Branches_Entry(objSession.cdgimnasio, objSession.IdentificacionUsuario);
+                if (listUSB.Count > 0 && !SucursalPermitida(objSIurBLL, objSession.cdgimnasio, objSession.IdentificacionUsuario, idSucursal))
+                {
+                    throw new Exception("SucursalNoPermitida");
+                }
+            }
 
             return ListaInforme(idSucursal, fechaDesde, fechaHasta, consolidado, objSession.cdgimnasio, incluirFactura, incluirCortesia);
         }
