@@ -77,7 +77,7 @@ namespace Solnotra.NorriVo.Informes
                                     string value = dt.Rows[i]["ID"].ToString();
                                     // Option markup is built by plain concatenation of database
                                     // text, so values and descriptions are emitted as stored.
-                                    ListEmpresa = ListEmpresa + "<option value='" + value + "'>" + description + "</option>";
+                                    ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(value) + "'>" + HttpUtility.HtmlEncode(description) + "</option>";
                                 }
                             }
 
@@ -93,7 +93,7 @@ namespace Solnotra.NorriVo.Informes
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (var item in listaEmpresas)
                         {
-                            ListEmpresa = ListEmpresa + "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(item.gim_nit) + "'>" + HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                         }
 
                     }
