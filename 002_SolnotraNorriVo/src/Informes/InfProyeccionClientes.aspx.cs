@@ -113,9 +113,8 @@ namespace Solnotra.NorriVo.Informes
                             {
                                 string txt = dtSuc.Rows[i]["DESCRIPCION"].ToString();
                                 string val = dtSuc.Rows[i]["ID"].ToString();
-                                // Option text and value are concatenated as stored, with no HTML
-                                // encoding.
-                                ListEmpresa = ListEmpresa + "<option value='" + val + "'>" + txt + "</option>";
+                                // Option text and value are HTML encoded before being concatenated.
+                                ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(val) + "'>" + HttpUtility.HtmlEncode(txt) + "</option>";
                             }
                         }
                     }
@@ -129,7 +128,7 @@ namespace Solnotra.NorriVo.Informes
                         ListEmpresa = ListEmpresa + "<option value='0' selected='selected'>Todas</option>";
                         foreach (var item in list)
                         {
-                            ListEmpresa = ListEmpresa + "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(item.gim_nit) + "'>" + HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                         }
                     }
 
@@ -248,6 +247,10 @@ namespace Solnotra.NorriVo.Informes
                 // then "3-2023" (Mar 1 to 10).
                 var fhdes = fechaDesde;
                 var fhhas = new DateTime(fYear, fMonth, DateTime.DaysInMonth(fYear, fMonth)).Date + horaFinal;
+                if (fhhas > fechaHasta)
+                {
+                    fhhas = fechaHasta;
+                }
 
                 while (!(aYear < fYear || aMonth < fMonth) || (aYear > fYear && aMonth <= fMonth))
                 {
@@ -285,7 +288,7 @@ namespace Solnotra.NorriVo.Informes
                     fhdes = new DateTime(fYear, fMonth, 1).Date + horaInicial;
                     fhhas = new DateTime(fYear, fMonth, DateTime.DaysInMonth(fYear, fMonth)).Date + horaFinal;
 
-                    // Only the end of a later month is cut back to fechaHasta; the start of those
+                    // The end of each month is cut back to fechaHasta; the start of later
                     // months is always day 1 at 00:00:00.
                     if (fhhas > fechaHasta)
                     {
@@ -357,6 +360,10 @@ namespace Solnotra.NorriVo.Informes
                     // each branch.
                     var fhdes = fechaDesde.Date + horaInicial;
                     var fhhas = new DateTime(fYear, fMonth, DateTime.DaysInMonth(fYear, fMonth)).Date + horaFinal;
+                    if (fhhas > fechaHasta)
+                    {
+                        fhhas = fechaHasta;
+                    }
 
                     while (!(aYear < fYear || aMonth < fMonth) || (aYear > fYear && aMonth <= fMonth))
                     {
