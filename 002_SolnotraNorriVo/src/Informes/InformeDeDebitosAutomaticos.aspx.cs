@@ -93,9 +93,9 @@ namespace Solnotra.NorriVo.Informes
                                 string value = "";
                                 value = dt.Rows[i]["ID"].ToString();
 
-                                // The description and id go into the HTML as they are, with no
-                                // encoding, so the text must not contain quotes or markup.
-                                ListEmpresa = ListEmpresa + "<option value='" + value + "'>" + text + "</option>";
+                                // The description and id are HTML-encoded before they go into the
+                                // markup.
+                                ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(value) + "'>" + HttpUtility.HtmlEncode(text) + "</option>";
                             }
                         }
                     }
@@ -110,7 +110,7 @@ namespace Solnotra.NorriVo.Informes
                         {
                             // Here the option value is the company nit, not a numeric id;
                             // CargarSucursales receives it back to load that company's branches.
-                            ListEmpresa = ListEmpresa + "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(Convert.ToString(item.gim_nit)) + "'>" + HttpUtility.HtmlEncode(Convert.ToString(item.gim_razon_social)) + "</option>";
 
                         }                        
                     }
