@@ -245,9 +245,9 @@ namespace Solnotra.NorriVo.Informes
                         {
                             for (int i = 0; i < dtSucursales.Rows.Count; i++)
                             {
-                                string tag = dtSucursales.Rows[i]["DESCRIPCION"].ToString();
+                                string tag = System.Web.HttpUtility.HtmlEncode(dtSucursales.Rows[i]["DESCRIPCION"].ToString());
                                 string value = dtSucursales.Rows[i]["ID"].ToString();
-                                ListEmpresa = ListEmpresa + "<option value='" + value + "'>" + tag + "</option>";
+                                ListEmpresa = ListEmpresa + "<option value='" + System.Web.HttpUtility.HtmlEncode(value) + "'>" + tag + "</option>";
                             }
                         }
                     }
@@ -259,7 +259,7 @@ namespace Solnotra.NorriVo.Informes
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (gim_empresas itemEmpre in lstempresas)
                         {
-                            ListEmpresa = ListEmpresa + "<option value='" + itemEmpre.gim_nit + "'>" + itemEmpre.gim_razon_social + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + System.Web.HttpUtility.HtmlEncode(itemEmpre.gim_nit) + "'>" + System.Web.HttpUtility.HtmlEncode(itemEmpre.gim_razon_social) + "</option>";
                         }
                     }
                 }
