@@ -21,8 +21,8 @@ namespace Solnotra.NorriVo.Informes
     {
         /// <summary>
         /// Raw HTML option markup that the .aspx writes out as it stands. Descriptions and values
-        /// are concatenated without encoding, so any quote or angle bracket in a name reaches the
-        /// markup unchanged.
+        /// are HTML-encoded before concatenation, so any quote or angle bracket in a name reaches
+        /// the markup as an entity.
         /// </summary>
         public string ListEmpresa = "";
         /// <summary>
@@ -102,7 +102,7 @@ namespace Solnotra.NorriVo.Informes
                                 {
                                     string Dato = dtSuc.Rows[i]["DESCRIPCION"].ToString();
                                     string Valor = dtSuc.Rows[i]["ID"].ToString();
-                                    ListEmpresa += "<option value='" + Valor + "'>" + Dato + "</option>";
+                                    ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(Valor) + "'>" + HttpUtility.HtmlEncode(Dato) + "</option>";
                                 }
                             }
                         }
@@ -118,7 +118,7 @@ namespace Solnotra.NorriVo.Informes
 
                         foreach (gim_empresas ob in listEmpresa)
                         {
-                            ListEmpresa += "<option value='" + ob.gim_nit + "'>" + ob.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(ob.gim_nit) + "'>" + HttpUtility.HtmlEncode(ob.gim_razon_social) + "</option>";
                         }
                     }
                 }
