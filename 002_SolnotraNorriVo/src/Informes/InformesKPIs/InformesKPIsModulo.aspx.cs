@@ -448,6 +448,37 @@ namespace Solnotra.NorriVo.Informes.InformesKPIs
 
 
         /// <summary>
+        /// A user limited to some branches may only ask for one of the branches the page lists for them.
+        /// </summary>
+        private static void ValidarSucursalPermitida(ObjSession variablesGlobalSession, string strNit, int branchId)
+        {
+            if (variablesGlobalSession.intSucursal_Permitida > 0)
+            {
+                SucursalesIngresoUsrBll SucursalesIngresoBll = new SucursalesIngresoUsrBll(variablesGlobalSession.cdgimnasio);
+                List<User_Branches_Entry> sucursalesI = SucursalesIngresoBll.List_User_Branches_Entry(variablesGlobalSession.cdgimnasio, variablesGlobalSession.IdentificacionUsuario);
+                if (sucursalesI != null && sucursalesI.Count > 0)
+                {
+                    bool sucursalPermitida = false;
+                    DataTable dtSuc = SucursalesIngresoBll.TablaSucursalIngresoUsuario(variablesGlobalSession.cdgimnasio, variablesGlobalSession.IdentificacionUsuario, "SucursalesIngreso", (strNit ?? "").Trim(), 0, false, 0, 0);
+                    if (dtSuc != null)
+                    {
+                        foreach (DataRow rowSuc in dtSuc.Rows)
+                        {
+                            if (rowSuc["ID"].ToString() == branchId.ToString())
+                            {
+                                sucursalPermitida = true;
+                            }
+                        }
+                    }
+                    if (!sucursalPermitida)
+                    {
+                        throw new Exception("Sucursal no permitida");
+                    }
+                }
+            }
+        }
+
+        /// <summary>
         /// Modulo Informes KPI'S
         /// Método que carga la data principal del Informe
         /// </summary>
@@ -494,6 +525,8 @@ namespace Solnotra.NorriVo.Informes.InformesKPIs
             campos = periodo.Split(new char[] { '_' });
             val1 = campos[0];
             val2 = campos[1];
+
+            ValidarSucursalPermitida(variablesGlobalSession, strNit, branchId);
 
             dataGeneral = Informe_BLL.cargarInformeKPIs_ResumenAfiliados(strNit, variablesGlobalSession.cdgimnasio, branchId, val1, val2, categoriaInforme, val3);
 
