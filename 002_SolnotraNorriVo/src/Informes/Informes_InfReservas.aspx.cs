@@ -50,9 +50,8 @@ namespace Solnotra.NorriVo.Informes
                 ListSucursal = "<option value='0' selected='selected'>Todas</option>";
                 foreach (gim_sucursales dr in lstSucu)
                 {
-                    // Names are concatenated into the HTML without encoding, so a quote or angle
-                    // bracket in a name changes the markup.
-                    ListSucursal = ListSucursal + "<option value='" + dr.suc_intpkIdentificacion + "'>" + dr.suc_strNombre + "</option>";
+                    // Names are HTML-encoded before being concatenated into the markup.
+                    ListSucursal = ListSucursal + "<option value='" + dr.suc_intpkIdentificacion + "'>" + HttpUtility.HtmlEncode(dr.suc_strNombre) + "</option>";
                 }
 
                 EmpresasBll bl = new EmpresasBll();
@@ -64,7 +63,7 @@ namespace Solnotra.NorriVo.Informes
                 this.ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                 foreach (gim_empresas gi in lstemp)
                 {
-                    ListEmpresa = ListEmpresa + "<option value='" + gi.gim_nit + "'>" + gi.gim_razon_social + "</option>";
+                    ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(gi.gim_nit) + "'>" + HttpUtility.HtmlEncode(gi.gim_razon_social) + "</option>";
                 }
 
 
