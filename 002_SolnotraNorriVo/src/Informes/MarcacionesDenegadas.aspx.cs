@@ -287,13 +287,14 @@ namespace Solnotra.NorriVo.Informes
                         temp.nombre = dt.Rows[i]["nombre"].ToString();
                         temp.codigoAcceso = dt.Rows[i]["codigoAcceso"].ToString();
                         temp.fecha = Convert.ToDateTime(dt.Rows[i]["entryHour"]).ToString("dd/MM/yyyy");
-                        // "hh" is a 12-hour clock with no AM/PM, so 15:20:00 shows as 03:20:00.
-                        temp.hora = Convert.ToDateTime(dt.Rows[i]["entryHour"]).ToString("hh:mm:ss");
+                        // "HH" is a 24-hour clock, so 15:20:00 shows as 15:20:00.
+                        temp.hora = Convert.ToDateTime(dt.Rows[i]["entryHour"]).ToString("HH:mm:ss");
                         temp.sucursal = dt.Rows[i]["sucursal"].ToString();
                         // The temperature is expected as at least three digits with an implied
-                        // decimal. For example, "365" becomes "36,5°". A shorter value makes
-                        // Substring throw.
-                        temp.temperaturaCorporal = dt.Rows[i]["temperature"].ToString().Substring(0, 2) + "," + dt.Rows[i]["temperature"].ToString().Substring(2, 1) + "°";
+                        // decimal. For example, "365" becomes "36,5°". A shorter value is
+                        // shown as it is.
+                        string temperatura = dt.Rows[i]["temperature"].ToString();
+                        temp.temperaturaCorporal = temperatura.Length >= 3 ? temperatura.Substring(0, 2) + "," + temperatura.Substring(2, 1) + "°" : temperatura;
                         temp.motivoDenegación = dt.Rows[i]["reason"].ToString();
                         temp.branchId = Convert.ToInt32(dt.Rows[i]["branchId"]);
                         temp.tipo = dt.Rows[i]["tipo"].ToString();
