@@ -71,7 +71,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                             {
                                 var descripcion = dt.Rows[i]["DESCRIPCION"].ToString();
                                 var idempresa = dt.Rows[i]["ID"].ToString();
-                                ListEmpresa += "<option value='" + idempresa + "'>" + descripcion + "</option>";
+                                ListEmpresa += "<option value='" + System.Web.HttpUtility.HtmlEncode(idempresa) + "'>" + System.Web.HttpUtility.HtmlEncode(descripcion) + "</option>";
                             }
                         }
                     }
@@ -82,7 +82,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (var item in lisEmpresas)
                         {
-                            ListEmpresa += "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + System.Web.HttpUtility.HtmlEncode(item.gim_nit) + "'>" + System.Web.HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                         }
                     }
 
