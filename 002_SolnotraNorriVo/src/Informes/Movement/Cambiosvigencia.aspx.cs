@@ -74,7 +74,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                             {
                                 string Descripcion = DtResultado.Rows[fila]["DESCRIPCION"].ToString();
                                 string rowId = DtResultado.Rows[fila]["ID"].ToString();
-                                ListEmpresa += "<option value='" + rowId + "'>" + Descripcion + "</option>";
+                                ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(rowId) + "'>" + HttpUtility.HtmlEncode(Descripcion) + "</option>";
                             }
                         }
                     }
@@ -86,7 +86,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (gim_empresas empressa in empresas)
                         {
-                            ListEmpresa += "<option value='" + empressa.gim_nit + "'>" + empressa.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(empressa.gim_nit) + "'>" + HttpUtility.HtmlEncode(empressa.gim_razon_social) + "</option>";
                         }
 
                     }
