@@ -77,7 +77,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                             {
                                 string name = dt.Rows[i]["DESCRIPCION"].ToString();
                                 string idSuc = dt.Rows[i]["ID"].ToString();
-                                ListEmpresa += "<option value='" + idSuc + "'>" + name + "</option>";
+                                ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(idSuc) + "'>" + HttpUtility.HtmlEncode(name) + "</option>";
                             }
 
                         }
@@ -91,7 +91,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (gim_empresas emp in empresas)
                         {
-                            ListEmpresa += "<option value='" + emp.gim_nit + "'>" + emp.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(emp.gim_nit) + "'>" + HttpUtility.HtmlEncode(emp.gim_razon_social) + "</option>";
                         }
                     }
 
