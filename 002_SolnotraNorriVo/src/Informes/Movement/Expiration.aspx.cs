@@ -79,7 +79,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                             {
                                 string name = dt.Rows[i]["DESCRIPCION"].ToString();
                                 string idSuc = dt.Rows[i]["ID"].ToString();
-                                ListEmpresa += "<option value='" + idSuc + "'>" + name + "</option>";
+                                ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(idSuc) + "'>" + HttpUtility.HtmlEncode(name) + "</option>";
                             }
 
                         }
@@ -93,7 +93,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (gim_empresas emp in empresas)
                         {
-                            ListEmpresa += "<option value='" + emp.gim_nit + "'>" + emp.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(Convert.ToString(emp.gim_nit)) + "'>" + HttpUtility.HtmlEncode(Convert.ToString(emp.gim_razon_social)) + "</option>";
                         }
                     }
 
