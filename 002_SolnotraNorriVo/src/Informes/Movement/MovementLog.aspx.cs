@@ -86,7 +86,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (var empresa in Empresas)
                         {
-                            ListEmpresa = ListEmpresa + "<option value='" + empresa.gim_nit + "'>" + empresa.gim_razon_social + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(empresa.gim_nit) + "'>" + HttpUtility.HtmlEncode(empresa.gim_razon_social) + "</option>";
                         }
                     }
 
