@@ -552,11 +552,10 @@ namespace Solnotra.NorriVo.Informes.ProjectionAutomaticDebits
                                     // cells.
                                     listReturn[y].AcomulatedValueValues = listReturn[y].AcomulatedValueValues + Convert.ToDouble(tableResult.Rows[x]["TotalValue"].ToString().Trim());
                                     listReturn[y].ValuesDates.values[z] = tableResult.Rows[x]["TotalValue"].ToString().Trim();
-                                    // Convert.ToInt32 on the raw TotalValue text accepts only
-                                    // integer text. A value written with decimals throws
-                                    // FormatException, and a total past int range throws
-                                    // OverflowException.
-                                    listReturn[y].AcomulatedValue = Convert.ToString(Convert.ToInt32(listReturn[y].AcomulatedValue) + Convert.ToInt32(listReturn[y].ValuesDates.values[z]));
+                                    // The raw TotalValue text is read as a double and rounded
+                                    // to an integer before it is added. A total past int range
+                                    // throws OverflowException.
+                                    listReturn[y].AcomulatedValue = Convert.ToString(Convert.ToInt32(listReturn[y].AcomulatedValue) + Convert.ToInt32(Convert.ToDouble(listReturn[y].ValuesDates.values[z])));
                                 }
                                 if (listReturn[y].typeDt == "PROYECCIÓN DE UNIDADES" && tableResult.Rows[x]["TypeDt"].ToString().Trim() == "Projection" && tableResult.Rows[x]["BranchName"].ToString().Trim() == listReturn[y].BranchName)
                                 {
@@ -570,7 +569,7 @@ namespace Solnotra.NorriVo.Informes.ProjectionAutomaticDebits
                                 {
                                     listReturn[y].AcomulatedValueValues = listReturn[y].AcomulatedValueValues + Convert.ToDouble(tableResult.Rows[x]["TotalValue"].ToString().Trim());
                                     listReturn[y].ValuesDates.values[z] = tableResult.Rows[x]["TotalValue"].ToString().Trim();
-                                    listReturn[y].AcomulatedValue = Convert.ToString(Convert.ToInt32(listReturn[y].AcomulatedValue) + Convert.ToInt32(listReturn[y].ValuesDates.values[z]));
+                                    listReturn[y].AcomulatedValue = Convert.ToString(Convert.ToInt32(listReturn[y].AcomulatedValue) + Convert.ToInt32(Convert.ToDouble(listReturn[y].ValuesDates.values[z])));
                                 }
                                 if (listReturn[y].typeDt == "UNIDADES CANCELADAS" && tableResult.Rows[x]["TypeDt"].ToString().Trim() == "cancellations" && tableResult.Rows[x]["BranchName"].ToString().Trim() == listReturn[y].BranchName)
                                 {
@@ -582,7 +581,7 @@ namespace Solnotra.NorriVo.Informes.ProjectionAutomaticDebits
                                 {
                                     listReturn[y].AcomulatedValueValues = listReturn[y].AcomulatedValueValues + Convert.ToDouble(tableResult.Rows[x]["TotalValue"].ToString().Trim());
                                     listReturn[y].ValuesDates.values[z] = tableResult.Rows[x]["TotalValue"].ToString().Trim();
-                                    listReturn[y].AcomulatedValue = Convert.ToString(Convert.ToInt32(listReturn[y].AcomulatedValue) + Convert.ToInt32(listReturn[y].ValuesDates.values[z]));
+                                    listReturn[y].AcomulatedValue = Convert.ToString(Convert.ToInt32(listReturn[y].AcomulatedValue) + Convert.ToInt32(Convert.ToDouble(listReturn[y].ValuesDates.values[z])));
                                 }
                                 if (listReturn[y].typeDt == "UNIDADES RECAUDADAS" && tableResult.Rows[x]["TypeDt"].ToString().Trim() == "collection" && tableResult.Rows[x]["BranchName"].ToString().Trim() == listReturn[y].BranchName)
                                 {
@@ -594,7 +593,7 @@ namespace Solnotra.NorriVo.Informes.ProjectionAutomaticDebits
                                 {
                                     listReturn[y].AcomulatedValueValues = listReturn[y].AcomulatedValueValues + Convert.ToDouble(tableResult.Rows[x]["TotalValue"].ToString().Trim());
                                     listReturn[y].ValuesDates.values[z] = tableResult.Rows[x]["TotalValue"].ToString().Trim();
-                                    listReturn[y].AcomulatedValue = Convert.ToString(Convert.ToInt32(listReturn[y].AcomulatedValue) + Convert.ToInt32(listReturn[y].ValuesDates.values[z]));
+                                    listReturn[y].AcomulatedValue = Convert.ToString(Convert.ToInt32(listReturn[y].AcomulatedValue) + Convert.ToInt32(Convert.ToDouble(listReturn[y].ValuesDates.values[z])));
                                 }
                                 if (listReturn[y].typeDt == "UNIDADES EN CARTERA" && tableResult.Rows[x]["TypeDt"].ToString().Trim() == "Carter" && tableResult.Rows[x]["BranchName"].ToString().Trim() == listReturn[y].BranchName)
                                 {
@@ -606,7 +605,7 @@ namespace Solnotra.NorriVo.Informes.ProjectionAutomaticDebits
                                 {
                                     listReturn[y].AcomulatedValueValues = listReturn[y].AcomulatedValueValues + Convert.ToDouble(tableResult.Rows[x]["TotalValue"].ToString().Trim());
                                     listReturn[y].ValuesDates.values[z] = tableResult.Rows[x]["TotalValue"].ToString().Trim();
-                                    listReturn[y].AcomulatedValue = Convert.ToString(Convert.ToInt32(listReturn[y].AcomulatedValue) + Convert.ToInt32(listReturn[y].ValuesDates.values[z]));
+                                    listReturn[y].AcomulatedValue = Convert.ToString(Convert.ToInt32(listReturn[y].AcomulatedValue) + Convert.ToInt32(Convert.ToDouble(listReturn[y].ValuesDates.values[z])));
                                 }
                                 if (listReturn[y].typeDt == "UNIDADES DE LAS CONGELACIONES" && tableResult.Rows[x]["TypeDt"].ToString().Trim() == "Freezing" && tableResult.Rows[x]["BranchName"].ToString().Trim() == listReturn[y].BranchName)
                                 {
