@@ -34,8 +34,6 @@ namespace Solnotra.NorriVo.Informes
 
         #region Carga
 
-        public static string[,] matrizDataTable;
-
         protected void Page_PreInit(object sender, EventArgs e)
         {
             ObjSession Empleado = new ObjSession();
@@ -130,22 +128,22 @@ namespace Solnotra.NorriVo.Informes
 
                 GoogleChartsClass gcc = new GoogleChartsClass();
                 if (chk_MostrarTodos.Checked)
-                    matrizDataTable = gcc.cargarDatos(ddl_Informe.SelectedValue, 0, Objempleado.cdgimnasio, DateTime.Now, DateTime.Now, "");
+                    Session["Registro.matrizDataTable"] = gcc.cargarDatos(ddl_Informe.SelectedValue, 0, Objempleado.cdgimnasio, DateTime.Now, DateTime.Now, "");
                 else
                 {
                     validar();
                     DateTime fechaIni = Convert.ToDateTime(txtFechaDesde.Text);
                     DateTime fechaFin = Convert.ToDateTime(txtFechaHasta.Text);
-                    matrizDataTable = gcc.cargarDatos(ddl_Informe.SelectedValue, 0, Objempleado.cdgimnasio, fechaIni, fechaFin, "");
+                    Session["Registro.matrizDataTable"] = gcc.cargarDatos(ddl_Informe.SelectedValue, 0, Objempleado.cdgimnasio, fechaIni, fechaFin, "");
                 }
             }
         }
 
-        [System.Web.Services.WebMethod]
+        [System.Web.Services.WebMethod(EnableSession = true)]
         public static object[] informeAsync() 
         {
             GoogleChartsClass gcc = new GoogleChartsClass();
-            object[] arreglo = gcc.devolverJsonAConvertir(matrizDataTable);   
+            object[] arreglo = gcc.devolverJsonAConvertir((string[,])HttpContext.Current.Session["Registro.matrizDataTable"]);   
             return arreglo;
         }
     }
