@@ -443,15 +443,15 @@ namespace Solnotra.NorriVo.Informes
                     if (teacherFound != null)
                     {
                         var teacher = new global::NorriVo.Core.BLL.EmpleadosBll(cdgimnasio);
-                        var teacherFind = new global::NorriVo.Core.DAL.gim_empleados();
+                        global::NorriVo.Core.DAL.gim_empleados teacherFind = null;
                         // Comparar la fecha en la que se hizo el reemplazo del maestro con la fecha de esta asistencia.
                         DateTime dateAsistencia = Convert.ToDateTime(Convert.ToDateTime(dtRow["Fecha"].ToString()).ToString("dd/MM/yyyy hh:mm"));
                         // Both bounds are inclusive, so an attendance exactly at fecha_inicio or
                         // fecha_fin counts as covered by the substitute.
                         if (Convert.ToDateTime(teacherFound.fecha_inicio) <= dateAsistencia && Convert.ToDateTime(teacherFound.fecha_fin) >= dateAsistencia)
                             teacherFind = teacher.GetEmpleadoById(Convert.ToInt32(teacherFound.profesor), cdgimnasio);
-                        // teacherFind was created with new just above, so this check passes even
-                        // when the date check skipped the lookup.
+                        // teacherFind stays null when the date check skipped the lookup, so the
+                        // regular instructor is kept.
                         if (teacherFind != null)
                         {
                             objCliente.Instructor = teacherFind.emp_nombre + " " + teacherFind.emp_primer_apellido + " " + teacherFind.emp_segundo_apellido;
