@@ -84,7 +84,7 @@ namespace Solnotra.NorriVo.Informes
                             {
                                 string Descripcion = auxSuc.Rows[i]["DESCRIPCION"].ToString();
                                 string ID = auxSuc.Rows[i]["ID"].ToString();
-                                ListEmpresa = ListEmpresa + "<option value='" + ID + "'>" + Descripcion + "</option>";
+                                ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(ID) + "'>" + HttpUtility.HtmlEncode(Descripcion) + "</option>";
                             }
                         }
                     }
@@ -97,7 +97,7 @@ namespace Solnotra.NorriVo.Informes
                         {
                             // Companies are identified by gim_nit here. That NIT is what
                             // CargarSucursales later receives to filter branches.
-                            ListEmpresa = ListEmpresa + "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(item.gim_nit) + "'>" + HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                         }
                     }                    
                 }
