@@ -73,7 +73,7 @@ namespace Solnotra.NorriVo.Informes
                             {
                                 string strDescripcion = postalCarrier.Rows[x]["DESCRIPCION"].ToString();
                                 string strValor = postalCarrier.Rows[x]["ID"].ToString();
-                                ListEmpresa += "<option value='" + strValor + "'>" + strDescripcion + "</option>";
+                                ListEmpresa += "<option value='" + System.Web.HttpUtility.HtmlAttributeEncode(strValor) + "'>" + System.Web.HttpUtility.HtmlEncode(strDescripcion) + "</option>";
                             }
                         }
                     }
@@ -85,7 +85,7 @@ namespace Solnotra.NorriVo.Informes
 
                         foreach (gim_empresas empresa in empresas)
                         {
-                            ListEmpresa += "<option value='" + empresa.gim_nit + "'>" + empresa.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + System.Web.HttpUtility.HtmlAttributeEncode(empresa.gim_nit) + "'>" + System.Web.HttpUtility.HtmlEncode(empresa.gim_razon_social) + "</option>";
                         }
                     }
                 }
@@ -269,7 +269,15 @@ namespace Solnotra.NorriVo.Informes
             sesion = (ObjSession)Current.Session["Empleado"];
 
             if (sesion == null) throw new Exception("SesionMuerta");
+            if (!sucursalPermitida(sesion, sucursal, nit)) throw new Exception("SucursalNoPermitida");
             return obj.consultarDatosInformesGenerico(sesion.cdgimnasio, informes, sucursal, bitFecha, fDesde, fHasta, nit);
+        }
+
+        private static bool sucursalPermitida(ObjSession sesion, int sucursal, string nit)
+        {
+            if (sesion.intSucursal_Permitida == 0 || sucursal == 0) return true;
+            string valor = sucursal.ToString();
+            return CargarSucursales(nit).Any(s => s.Value != null && s.Value.Trim() == valor);
         }
 
         [Serializable]
@@ -289,6 +297,7 @@ namespace Solnotra.NorriVo.Informes
             sesion = (ObjSession)Current.Session["Empleado"];
 
             if (sesion == null) throw new Exception("SesionMuerta");
+            if (!sucursalPermitida(sesion, branch, nit)) throw new Exception("SucursalNoPermitida");
             return obj.selectDataReport(sesion.cdgimnasio, action, branch, boolDate, dateFrom, dateTo, nit);
         }
 
