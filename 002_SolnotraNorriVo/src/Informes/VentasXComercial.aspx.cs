@@ -102,7 +102,7 @@ namespace Solnotra.NorriVo.Informes
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (var item in empresas)
                         {
-                            ListEmpresa += "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + item.gim_nit + "'>" + System.Web.HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                         }
                     }
                 }
