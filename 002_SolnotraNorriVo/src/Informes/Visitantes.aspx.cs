@@ -314,6 +314,10 @@ namespace Solnotra.NorriVo.Informes
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            ObjSession objeto = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (objeto == null)
+                throw new Exception("SesionMuerta");
+
             var permisos = new List<Formulario>();
             DataTable dtpermisos = new DataTable("tbl_Roles");
             Solnotra.NorriVo.wsMelleTia.wsMelleTiaSoapClient client = new Solnotra.NorriVo.wsMelleTia.wsMelleTiaSoapClient();
