@@ -79,9 +79,6 @@ public partial class Admin_IniciaSesion : System.Web.UI.Page
                 if (!string.IsNullOrEmpty(User))
                     if (txtNombre.Text.Trim().Length == 0)
                         txtNombre.Text = User;
-                if (!string.IsNullOrEmpty(Pwd))
-                    if (txtPassword.Text.Trim().Length == 0)
-                        txtPassword.Attributes.Add("value", Pwd);
             }
         }
         catch { }
