@@ -877,6 +877,7 @@ namespace Solnotra.NorriVo.Medisoft.Citas
                     profesional.strIdentificacionEmpleado = drPro["strIdentificacionEmpleado"].ToString();
                     profesional.strNumeroRegistro = drPro["strNumeroRegistro"].ToString();
                     profesional.emp_color = drPro["strColorCitas"].ToString();
+                    profesional.bitEstadoEspecialidad = string.IsNullOrEmpty(drPro["bitEstadoEspecialidad"].ToString()) ? true : Convert.ToBoolean(drPro["bitEstadoEspecialidad"]);
                     profesionalSalud.Add(profesional);
                 }
 
