@@ -16,9 +16,10 @@ namespace Solnotra.NorriVo.Medisoft.Maestros
     {
         #region variables globales
         /// <summary>
-        /// This is static, so one value is shared by every request in the application domain.
+        /// This is thread-static, so each thread holds its own value and concurrent requests do not share it.
         /// consultarMaestro writes it and listMaestros reads it right after.
         /// </summary>
+        [ThreadStatic]
         public static string descripMaestroSeleccionado = string.Empty;
         ObjSession session_Emp = new ObjSession();
         #endregion
