@@ -274,7 +274,8 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
                 _cliente.cli_mail = json[0].correo.Value;
                 _cliente.cli_telefono = json[0].telefonoFijo.Value;
                 _cliente.cli_celular = json[0].telefonoCelular.Value;
-                _cliente.cli_telefono_oficina = Convert.ToDouble(json[0].telefonoOficina.Value);
+                String telOficina = Convert.ToString(json[0].telefonoOficina.Value);
+                _cliente.cli_telefono_oficina = String.IsNullOrWhiteSpace(telOficina) ? 0 : Convert.ToDouble(telOficina);
                 _cliente.cli_nombre_Allamar = json[0].nombreContacto.Value;
                 _cliente.cli_telefono_emergencia = json[0].telefonoContacto.Value;
                 _cliente.cli_rh = json[0].rh.Value;
@@ -306,7 +307,8 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
                 _cliente.cli_profesion = Convert.ToInt32(json[0].profesion.Value);
                 _cliente.cli_cod_como_supo = Convert.ToInt32(json[0].comoSupo.Value);
                 _cliente.cli_dispositivo = json[0].dispositivoMovil.Value;
-                _cliente.cli_numero_hijos = Convert.ToInt32(json[0].numeroHijos.Value);
+                String numeroHijos = Convert.ToString(json[0].numeroHijos.Value);
+                _cliente.cli_numero_hijos = String.IsNullOrWhiteSpace(numeroHijos) ? 0 : Convert.ToInt32(numeroHijos);
                 // The EPS code is written to both the text and the integer column.
                 _cliente.cli_eps = json[0].eps.Value;
                 _cliente.cli_intepsc = Convert.ToInt32(json[0].eps.Value);
