@@ -22,7 +22,7 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
         public static Boolean guardarExamenFisicoPlieguesPerimetroSignos(Object JSON_Datos, int idConsulta, int cdgimnasio, string nombreEmpleado) {
             try
             {
-                Boolean aux = false;
+                Boolean aux = true;
                 if (((dynamic)JSON_Datos)[2].examenFisico[1] != null)
                 {
                     PlieguesBll PlieguesBLL = new PlieguesBll();
@@ -63,7 +63,7 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
                         // Each row gets its own DateTime.Now, so rows saved in one call can differ
                         // slightly in creation time.
                         movpliegues.datFechaCreacion = DateTime.Now;
-                        aux = MovimientoPliegueBLL.insertar(movpliegues);
+                        aux = MovimientoPliegueBLL.insertar(movpliegues) && aux;
                     }
 
                 }
@@ -102,7 +102,7 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
                         movperimetros.intEmpresa = cdgimnasio;
                         movperimetros.strUsuarioCreacion = nombreEmpleado;
                         movperimetros.datFechaCreacion = DateTime.Now;
-                        aux = MovimientoPerimetroBLL.insertar(movperimetros);
+                        aux = MovimientoPerimetroBLL.insertar(movperimetros) && aux;
                     }
 
                 }
@@ -141,14 +141,14 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
                         movsignovital.intEmpresa = cdgimnasio;
                         movsignovital.strUsuarioCreacion = nombreEmpleado;
                         movsignovital.datFechaCreacion = DateTime.Now;
-                        aux = MovimientoSignosVBLL.insertar(movsignovital);
+                        aux = MovimientoSignosVBLL.insertar(movsignovital) && aux;
                     }
 
                 }
 
-                // Returns true whenever no exception escapes, even if an insertar call returned
-                // false; aux keeps only the last insert's result and is never returned.
-                return true;
+                // Returns false if any insertar call returned false; aux stays true only while
+                // every insert succeeds.
+                return aux;
             }
             catch (Exception ex)
             {
