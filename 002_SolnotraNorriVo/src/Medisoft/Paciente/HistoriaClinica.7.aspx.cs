@@ -619,8 +619,7 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
                 // ends up in the catch below.
                 dt = objDiagnosticosBll.obtenerDiagnosticosXCedulaYCita(identificacion, Convert.ToInt32(idCita), obSession.cdgimnasio);
 
-                // Both no diagnoses and any failure, including a dead session, return null, so the
-                // caller cannot tell them apart.
+                // No diagnoses returns null; failures, including a dead session, are thrown.
                 if (dt.Rows.Count == 0) return null;
 
                 foreach (DataRow row in dt.Rows)
@@ -638,10 +637,9 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
                 }
                 return listaDatos;
             }
-            catch (Exception)
+            catch (Exception error)
             {
-                // Every exception is swallowed and reported as null.
-                return null;
+                throw new Exception("Error en obtenerDiagnosticos: " + error);
             }
         }
 
