@@ -190,7 +190,7 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
 
                 }
 
-                if ((bool)lockCustomer)
+                if ((bool)lockCustomer && lockDayValue != null)
                 {
                     gim_bloqueo_citas block = new gim_bloqueo_citas();
                     block.bitbloqueardiasdef = true;
