@@ -36,7 +36,7 @@ public partial class Admin_Notificaciones_Notificacion : System.Web.UI.Page
                 dlGymList = "<option value='0'>--Seleccione--</option>";
                 foreach (gim_gimnasio item in listaGimnasios)
                 {
-                    dlGymList += "<option  value='" + item.cdgimnasio + "'>" + item.gim_nombre_gimnasio + "</option>";
+                    dlGymList += "<option  value='" + item.cdgimnasio + "'>" + HttpUtility.HtmlEncode(item.gim_nombre_gimnasio) + "</option>";
                 }
             }
         }
