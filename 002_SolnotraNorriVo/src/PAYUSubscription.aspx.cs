@@ -219,7 +219,20 @@ public partial class PaymentGateway_PAYU_PAYUSubscription : System.Web.UI.Page
 
             if (collect(tk))
             {
-                if (tokenizeCard(tk))
+                bool tokenized;
+                try
+                {
+                    tokenized = tokenizeCard(tk);
+                }
+                catch (Exception ex)
+                {
+                    if (ex.Message.Contains("SSL/TLS"))
+                    {
+                        throw new Exception("Ocurrió un problema al tokenizar la trajeta", ex);
+                    }
+                    throw;
+                }
+                if (tokenized)
                 {
                     return true;
                 }
@@ -228,7 +241,7 @@ public partial class PaymentGateway_PAYU_PAYUSubscription : System.Web.UI.Page
                     throw new Exception("Ocurrió un problema al tokenizar la trajeta");
                 }
             }
-            return true;
+            return false;
         }
         catch (Exception)
         {
