@@ -20,15 +20,15 @@ public partial class Admin_Principal : System.Web.UI.Page
     {
         try
         {
+            if (Session["Admin"] == null)
+            {
+                Response.Redirect(ResolveUrl("~/Admin/IniciaSesion.aspx"), true);
+
+                return;
+            }
+
             if (!IsPostBack)
             {
-
-                if (Session["Admin"] == null)
-                {
-                    Response.Redirect(ResolveUrl("~/Admin/IniciaSesion.aspx"), false);
-
-                    return;
-                }
 
             }//No es posback
         }
