@@ -207,6 +207,10 @@ namespace Solnotra.NorriVo.Quiosco.Principal
                         contratoNew.dtcont_huella_cliente = null;
                         contratoNew.dtcont_firma_cliente = null;
                     }
+                    else
+                    {
+                        contratoNew.dtcont_firma_cliente = Base64ToImage(jsonClase.dtcont_firma_cliente);
+                    }
                     contratoNew.dtcont_txtContrato = jsonClase.dtcont_txtContrato;
                     contratoNew.bits_replica = jsonClase.bits_replica;
                     contratoNew.bool_modificado_replica = jsonClase.bool_modificado_replica;
