@@ -399,7 +399,9 @@ namespace Solnotra.NorriVo.Quiosco.Principal
                     obj.dtcont_FKcontrato = 4;
                     obj.dtcont_txtContrato = jsonClase.dtcont_txtContrato;
 
-                    if (!esPre && objPlanU != null)
+                    if (!esPre && objPlanU != null
+                        && Convert.ToInt32(objPlanU.plusu_numero_fact) == itm.invoiceId
+                        && Convert.ToInt32(objPlanU.plusu_sucursal) == itm.branchPlan)
                     {
                         obj.dtcont_fkdia_codigo = Convert.ToInt32(objPlanU.plusu_fkdia_codigo);
                         obj.dtcont_modificado = 1;
