@@ -246,6 +246,7 @@ namespace Solnotra.NorriVo
             }
             catch (Exception ex){
                 ScriptManager.RegisterStartupScript(this, typeof(Page), "MostrarMensaje", "abrirError('Error','" + ex.Message + "');", true);
+                throw;
             }
         }
 
