@@ -201,7 +201,6 @@ namespace Solnotra.NorriVo
             }
         }
 
-        [WebMethod]
         public static string generarChecksumWompi(string id, string status, int? amount_in_cents, int? timestamp)
         {
             int? cdgimnasio = null;
