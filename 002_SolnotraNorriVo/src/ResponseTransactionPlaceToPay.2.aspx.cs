@@ -228,8 +228,8 @@ namespace Solnotra.NorriVo
         }
 
         /// <summary>
-        /// This applies the notice result to the transaction. Rejected and pending statuses only
-        /// update the state. Approved subscriptions are marked used. Everything else goes to
+        /// This applies the notice result to the transaction. Rejected, failed and pending statuses
+        /// only update the state. Approved subscriptions are marked used. Everything else goes to
         /// invoice generation.
         /// </summary>
         public static async System.Threading.Tasks.Task<string> mensajeOK(AppCode.PaymentGateway_.Entities.PlaceToPay.statusPlaceToPay status, int requestId, string reference, string signature, int cdgimnasio, int sucursal, string dataReceived, int paymentGatewayID, string paymentGatewayName,NorriVo.Core.DAL.PEL_Transaccion Tran)
@@ -247,9 +247,8 @@ namespace Solnotra.NorriVo
                     if (tranDet != null)
                     {
                         // An approved SUBSCRIPCIÓN is marked as used without an invoice. Any other
-                        // approved type falls through to generarFactura. Statuses other than the
-                        // three checked here also fall through, and insertarFactura then rejects
-                        // FALLIDA, RECHAZADA, REJECTED and PENDIENTE.
+                        // approved type falls through to generarFactura. FALLIDA and REJECTED only
+                        // update the state. Any other status also falls through to generarFactura.
                         if (status.status.ToUpper() == "APROBADA")
                         {
                             Tran.tran_strEstado = status.status;
@@ -271,6 +270,12 @@ namespace Solnotra.NorriVo
                             Tran.tran_strEstado = status.status;
                             tranbll.updateTransaction(Tran);
                             return "OK: La petición fue exitosa y se le cambio el estado: " + status.status;
+                        }
+                        else if (status.status.ToUpper() == "FALLIDA" || status.status.ToUpper() == "REJECTED")
+                        {
+                            Tran.tran_strEstado = status.status;
+                            tranbll.updateTransaction(Tran);
+                            return "Transacción no aprobada, estado: " + status.status;
                         }
                         
                         // generarFactura either returns true or throws, so the else branch is
@@ -301,8 +306,25 @@ namespace Solnotra.NorriVo
             }
             catch (Exception e)
             {
-                // Every exception in this method is turned into this message. Nothing is written
-                // to the failure log or emailed from here.
+                // Every exception in this method is written to the failure log, emailed, and then
+                // turned into this message.
+                NorriVo.Core.BLL.LogFailedResponseTransactionBll logBll = new Core.BLL.LogFailedResponseTransactionBll();
+                NorriVo.Core.Entidades.eLogFailedResponseTransaction log = new NorriVo.Core.Entidades.eLogFailedResponseTransaction();
+
+                log.cdgimnasio = cdgimnasio;
+                log.branchID = sucursal;
+                log.clientID = "";
+                log.dataReceived = dataReceived;
+                log.date = DateTime.Now;
+                log.description = e.Message;
+                log.paymenGatewayID = paymentGatewayID;
+                log.paymentGatewayName = paymentGatewayName;
+
+                log = logBll.insertLog(log);
+
+                AppCode.Funciones fun = new AppCode.Funciones();
+                fun.sendMailFailedPaymentGatewayPost(log);
+
                 return "La petición fallo, no se pudo hacer el cambio";
             }
         }
