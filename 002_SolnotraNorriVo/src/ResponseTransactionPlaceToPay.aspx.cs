@@ -21,7 +21,7 @@ public partial class PaymentGateway_PlaceToPay_ResponseTransactionPlaceToPay : S
     }
 
     [WebMethod]
-    public static async void processTransaction(statusPlaceToPay status,int requestId,string reference,string signature)
+    public static void processTransaction(statusPlaceToPay status,int requestId,string reference,string signature)
     {
         try
         {
@@ -44,7 +44,8 @@ public partial class PaymentGateway_PlaceToPay_ResponseTransactionPlaceToPay : S
             
             logBll.insert(log);
 
-            Task.Run(() => processResponse(status, requestId, reference, signature, cdgimnasio, sucursal, rutaErorres));
+            Task.Run(() => processResponse(status, requestId, reference, signature, cdgimnasio, sucursal, rutaErorres))
+                .ContinueWith(t => new dLogs(rutaErorres).EscribirError("Error procesando respuesta ref:" + reference + " idRequest:" + requestId + " " + t.Exception.ToString()), TaskContinuationOptions.OnlyOnFaulted);
 
 
 
