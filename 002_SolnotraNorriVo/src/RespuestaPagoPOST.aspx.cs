@@ -32,7 +32,7 @@ public partial class RespuestaPagoPOST : System.Web.UI.Page
             string cdgim = Request.QueryString["cdgimnasio"].ToString();
             cdgimnasio = Convert.ToInt32(fun.extraerNumeros(cdgim));
             string identificacionCliente =Request.QueryString["referencia"].ToString().Replace(".", "");
-            string referencia = DateTime.Now.ToString("yyyyMMddHHmmssMM") + cdgimnasio.ToString();
+            string referencia = DateTime.Now.ToString("yyyyMMddHHmmssff") + cdgimnasio.ToString();
             string transactionId = transaccion;
             string moneda = Request.QueryString["moneda"].ToString();
             decimal valor =Convert.ToDecimal( Request.QueryString["valor"]);
