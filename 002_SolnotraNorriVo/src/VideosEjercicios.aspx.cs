@@ -54,6 +54,11 @@ public partial class Admin_VideosEjercicios : System.Web.UI.Page
 
     protected void btnGuardar_Click(object sender, EventArgs e)
     {
+        if (Session["Admin"] == null)
+        {
+            Response.Redirect(ResolveUrl("~/Admin/IniciaSesion.aspx"), false);
+            return;
+        }
 
         string DescripcionVideo = txtDescripcionMaestro.Text;
         int Empresa = -1;
@@ -89,6 +94,8 @@ public partial class Admin_VideosEjercicios : System.Web.UI.Page
                     if (obj == "True")
 
                         obj = "Exitoso, Video Guardado";
+                    else
+                        obj = "Error,El video no se pudo guardar";
                     string[] respuesta = obj.Split(',');
                     ClientScript.RegisterStartupScript(GetType(), "mensaje",
                                                  "abrirError('" + respuesta[0] + "','" + respuesta[1] + "');", true);
@@ -114,6 +121,11 @@ public partial class Admin_VideosEjercicios : System.Web.UI.Page
     }
     protected void btnEditar_Click(object sender, EventArgs e)
     {
+        if (Session["Admin"] == null)
+        {
+            Response.Redirect(ResolveUrl("~/Admin/IniciaSesion.aspx"), false);
+            return;
+        }
         int idVideo = Convert.ToInt32(hdidedit.Value);
         string Descripcion = txtDescripcionMaestro.Text;
         int Empresa = -1;
@@ -153,6 +165,8 @@ public partial class Admin_VideosEjercicios : System.Web.UI.Page
         string obj = editarVideo(idVideo, Descripcion, Empresa, publico, NombreArchivo, TipoEjercicio);
         if (obj == "True")
             obj = "Exitoso, Video Guardado";
+        else
+            obj = "Error,El video no se pudo guardar";
         string[] respuesta = obj.Split(',');
         ClientScript.RegisterStartupScript(GetType(), "mensaje",
                                      "abrirError('" + respuesta[0] + "','" + respuesta[1] + "');", true);
@@ -371,7 +385,7 @@ public partial class Admin_VideosEjercicios : System.Web.UI.Page
             string nombreVideo;
             try
             {
-                if (file_video.PostedFile.ContentType == "video/mp4")
+                if (file_video.PostedFile.ContentType == "video/mp4" && Path.GetExtension(file_video.FileName).Equals(".mp4", StringComparison.OrdinalIgnoreCase))
                 {
                     if (file_video.PostedFile.ContentLength < 2097152)
 
@@ -414,7 +428,7 @@ public partial class Admin_VideosEjercicios : System.Web.UI.Page
             string nombreVideo;
             try
             {
-                if (file_video.PostedFile.ContentType == "video/mp4")
+                if (file_video.PostedFile.ContentType == "video/mp4" && Path.GetExtension(file_video.FileName).Equals(".mp4", StringComparison.OrdinalIgnoreCase))
                 {
                     if (file_video.PostedFile.ContentLength < 2097152)
 
