@@ -21,14 +21,13 @@ namespace Solnotra.NorriVo.master_pages
                 CerrarSession();
             }
 
-            // The session check runs only on first load; postbacks are not redirected when the
+            // The session check runs on every request; postbacks are also redirected when the
             // Admin session is missing.
-            if (!IsPostBack)
             {
                 ObjSession objSession = new ObjSession();
                 objSession = (ObjSession)Session["Admin"];
                 if (objSession == null)
-                    Response.Redirect(this.ResolveUrl("~/Admin/IniciaSesion.aspx"), false);
+                    Response.Redirect(this.ResolveUrl("~/Admin/IniciaSesion.aspx"), true);
             }
         }
 
