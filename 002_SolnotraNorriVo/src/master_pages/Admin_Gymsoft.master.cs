@@ -12,14 +12,13 @@ namespace Solnotra.NorriVo.master_pages
             // Channel is reset on every request through this master, before the session check.
             Session["Channel"] = null;
 
-            // The check runs only on GET; a postback with no Admin session is not redirected here.
-            if (!IsPostBack)
+            // The check runs on every request, postbacks included; with no Admin session the request is redirected and ends here.
             {
 
                 ObjSession objSession = new ObjSession();
                 objSession = (ObjSession)Session["Admin"];
                 if (objSession == null)
-                    Response.Redirect(this.ResolveUrl("~/Admin/IniciaSesion.aspx"), false);
+                    Response.Redirect(this.ResolveUrl("~/Admin/IniciaSesion.aspx"), true);
             }
         }
 
