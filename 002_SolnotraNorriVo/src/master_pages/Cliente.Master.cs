@@ -35,10 +35,9 @@ namespace Solnotra.NorriVo.master_pages
         }
 
         /// <summary>
-        /// Static, so this value is shared by every request and every user in the application
-        /// domain, not kept per page or per session.
+        /// Instance field, so this value is kept per page request and not shared between users.
         /// </summary>
-        private static bool Mi_Cuenta;
+        private bool Mi_Cuenta;
 
         public bool Mostrar_Menu_Mi_Cuenta
         {
@@ -46,7 +45,7 @@ namespace Solnotra.NorriVo.master_pages
             set { Mi_Cuenta = value; }
         }
 
-        private static bool Reservas;
+        private bool Reservas;
 
         public bool Mostrar_Menu_Reservas
         {
@@ -54,7 +53,7 @@ namespace Solnotra.NorriVo.master_pages
             set { Reservas = value; }
         }
 
-        private static bool Citas;
+        private bool Citas;
 
         public bool Mostrar_Menu_Citas
         {
@@ -62,7 +61,7 @@ namespace Solnotra.NorriVo.master_pages
             set { Citas = value; }
         }
 
-        private static bool Referir;
+        private bool Referir;
 
         public bool Mostrar_Menu_Referir
         {
