@@ -41,13 +41,13 @@ namespace Solnotra.NorriVo.master_pages
         }
         /// <summary>
         /// Reads the gym id before clearing the session so the sign-in link keeps the same gym,
-        /// e.g. gym 7 gives "IniciaSession.aspx?id=7". With no "Cliente" session, reading the gym
-        /// id throws.
+        /// e.g. gym 7 gives "IniciaSession.aspx?id=7". With no "Cliente" session, the "id" query
+        /// value is kept if present.
         /// </summary>
         public void CerrarSession()
         {
             session_Cli = (global::NorriVo.Core.Session.ObjSession)Session["Cliente"];
-            int cdgimnasio = session_Cli.cdgimnasio;
+            string cdgimnasio = session_Cli != null ? session_Cli.cdgimnasio.ToString() : Request.QueryString["id"];
 
             Session["Cliente"] = null;
             Session["Empleado"] = null;
@@ -58,7 +58,8 @@ namespace Solnotra.NorriVo.master_pages
             this.Session.Clear();
 
             string ruta = "~/Cliente/Principal/IniciaSession.aspx";
-            ruta = ruta + "?id=" + cdgimnasio;
+            if (!string.IsNullOrEmpty(cdgimnasio))
+                ruta = ruta + "?id=" + cdgimnasio;
             Response.Redirect(ResolveUrl(ruta), false);
         }
     }
