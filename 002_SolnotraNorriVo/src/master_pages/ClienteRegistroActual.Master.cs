@@ -17,12 +17,12 @@ namespace Solnotra.NorriVo.master_pages
     public partial class ClienteRegistroActual : System.Web.UI.MasterPage
     {
         /// <summary>
-        /// Static, shared by all requests and users; a value set once persists until overwritten.
+        /// Per request instance; each request starts with the menus hidden.
         /// </summary>
-        private static Boolean Mi_Cuenta = false;
-        private static Boolean Reservas = false;
-        private static Boolean Citas = false;
-        private static Boolean Referir = false;
+        private Boolean Mi_Cuenta = false;
+        private Boolean Reservas = false;
+        private Boolean Citas = false;
+        private Boolean Referir = false;
 
         /// <summary>
         /// Serializable so an instance can be stored in session or view state if needed.
@@ -95,9 +95,9 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                // The colour defaults include a leading "#", while the script adds another "#", so
-                // defaults and stored values must follow the same format for the CSS to be valid.
-                diseño.colorBarraSup = "#2196F3";
+                // The colour defaults omit the leading "#", which the script adds, so defaults and
+                // stored values follow the same format for the CSS to be valid.
+                diseño.colorBarraSup = "2196F3";
             }
             if (gym.gim_colortextobarrasup != null)
             {
@@ -105,7 +105,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseño.colorTextoBarraSup = "#fff";
+                diseño.colorTextoBarraSup = "fff";
             }
             if (gym.gim_colorbarrainf != null)
             {
@@ -113,7 +113,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseño.colorBarraInf = "#f5f5f5";
+                diseño.colorBarraInf = "f5f5f5";
             }
             if (gym.gim_colortextobarrainf != null)
             {
@@ -121,7 +121,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseño.colorTextoBarraInf = "#000000";
+                diseño.colorTextoBarraInf = "000000";
             }
             if (gym.gim_colormenu != null)
             {
@@ -129,7 +129,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseño.colorMenu = "#ddd";
+                diseño.colorMenu = "ddd";
             }
             if (gym.gim_colortextomenu != null)
             {
@@ -137,7 +137,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseño.colorTextoMenu = "#444";
+                diseño.colorTextoMenu = "444";
             }
             if (gym.gim_colorboton != null)
             {
@@ -145,7 +145,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseño.colorBotones = "#43A047";
+                diseño.colorBotones = "43A047";
             }
             if (gym.gim_colortextoboton != null)
             {
@@ -153,7 +153,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseño.colorTextoBotones = "#FFF";
+                diseño.colorTextoBotones = "FFF";
             }
             if (gym.gim_tipoletra != null)
             {
@@ -170,7 +170,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseño.colorLetra = "#000000";
+                diseño.colorLetra = "000000";
             }
 
 
@@ -239,6 +239,17 @@ namespace Solnotra.NorriVo.master_pages
                 // Only the part of the id before any "?" is used, so "5?x" gives 5. A non-numeric
                 // id throws here, and this handler has no catch.
                 diseño = cargarDiseño(Convert.ToInt32(Request.QueryString["id"].ToString().Split('?')[0]));
+                diseño.ddlTipoLetra = HttpUtility.JavaScriptStringEncode(diseño.ddlTipoLetra);
+                diseño.colorLetra = HttpUtility.JavaScriptStringEncode(diseño.colorLetra);
+                diseño.url_fondo = HttpUtility.JavaScriptStringEncode(diseño.url_fondo);
+                diseño.colorBarraSup = HttpUtility.JavaScriptStringEncode(diseño.colorBarraSup);
+                diseño.colorTextoBarraSup = HttpUtility.JavaScriptStringEncode(diseño.colorTextoBarraSup);
+                diseño.colorBarraInf = HttpUtility.JavaScriptStringEncode(diseño.colorBarraInf);
+                diseño.colorTextoBarraInf = HttpUtility.JavaScriptStringEncode(diseño.colorTextoBarraInf);
+                diseño.colorMenu = HttpUtility.JavaScriptStringEncode(diseño.colorMenu);
+                diseño.colorTextoMenu = HttpUtility.JavaScriptStringEncode(diseño.colorTextoMenu);
+                diseño.colorBotones = HttpUtility.JavaScriptStringEncode(diseño.colorBotones);
+                diseño.colorTextoBotones = HttpUtility.JavaScriptStringEncode(diseño.colorTextoBotones);
 
                 StringBuilder script = new StringBuilder();
                 script.Append("$('body').css('font-family', '" + diseño.ddlTipoLetra + "');");
@@ -274,7 +285,7 @@ namespace Solnotra.NorriVo.master_pages
                 script.Append("$('#nav-mobile').css('font-family', '" + diseño.ddlTipoLetra + "');");
                 script.Append("$('#nav-mobile li ul li a').css('color', '#" + diseño.colorTextoMenu + "');");
                 script.Append("$('.collapsible-body').attr('style', 'background-color: #" + diseño.colorMenu + " !important;color:#" + diseño.colorTextoMenu + "');");
-                script.Append("$('#btnSalir').attr('style', 'background-color: #" + diseño.colorMenu + " !important;color:# " + diseño.colorTextoMenu + "');");
+                script.Append("$('#btnSalir').attr('style', 'background-color: #" + diseño.colorMenu + " !important;color:#" + diseño.colorTextoMenu + "');");
                 script.Append("$('#lnk_Cerrar_Sesion').attr('style', 'background-color: #" + diseño.colorMenu + " !important;color:#" + diseño.colorTextoMenu + "');");
                 script.Append("$('.btn').attr('style', 'background-color: #" + diseño.colorBotones + " !important');");
                 script.Append("$('.btn').css('color', '#" + diseño.colorTextoBotones + "');");
@@ -287,9 +298,9 @@ namespace Solnotra.NorriVo.master_pages
                 script.Append("$('.btn').removeClass('" + clases + "');");
                 // attr('style') replaces the whole inline style, so this line overwrites the
                 // colour set by the earlier .css call on .btn.
-                script.Append("$('.btn').attr('style', 'background-color: #" + diseño.colorBotones + " !important;color:# " + diseño.colorTextoBotones + "');");
-                script.Append("$('#btn_RecuperarPwd').attr('style', 'background-color: #" + diseño.colorBotones + " !important;color:# " + diseño.colorTextoBotones + "');");
-                script.Append("$('.btn-large').attr('style', 'background-color: #" + diseño.colorBotones + " !important;color:# " + diseño.colorTextoBotones + "');");
+                script.Append("$('.btn').attr('style', 'background-color: #" + diseño.colorBotones + " !important;color:#" + diseño.colorTextoBotones + "');");
+                script.Append("$('#btn_RecuperarPwd').attr('style', 'background-color: #" + diseño.colorBotones + " !important;color:#" + diseño.colorTextoBotones + "');");
+                script.Append("$('.btn-large').attr('style', 'background-color: #" + diseño.colorBotones + " !important;color:#" + diseño.colorTextoBotones + "');");
 
                 // Using the fixed key "msgbox" means only one script of this key is registered per
                 // page per request.
@@ -306,9 +317,9 @@ namespace Solnotra.NorriVo.master_pages
             try
             {
                 DiseñoGimnasio diseño = new DiseñoGimnasio();
-                // The design is loaded before the id null check below, so a request without an id
-                // throws here and lands in the catch.
-                diseño = cargarDiseño(Convert.ToInt32(Request.QueryString["id"].ToString().Split('?')[0]));
+                // The design is loaded only when the request carries an id.
+                if (Request.QueryString["id"] != null)
+                    diseño = cargarDiseño(Convert.ToInt32(Request.QueryString["id"].ToString().Split('?')[0]));
                 // Default logo used when no company session can be built from the id.
                 string strURLImagenEmpresa = this.Request.Url.GetLeftPart(UriPartial.Authority) + this.Request.ApplicationPath + "/images/Maquinas/noPhoto.jpg";
                 if (Request.QueryString["id"] != null)
