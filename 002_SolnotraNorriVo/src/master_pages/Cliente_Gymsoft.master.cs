@@ -141,10 +141,10 @@ namespace Solnotra.NorriVo.master_pages
                         script.Append("$('.btn').removeClass('" + clr + "');");
                         // The whole inline style is replaced, so any other inline style on these
                         // buttons is lost.
-                        script.Append("$('.btn').attr('style', 'background-color: #" + CadenaJs(diseñoColor.colorBotones) + " !important;color:# " + CadenaJs(diseñoColor.colorTextoBotones) + "');");
+                        script.Append("$('.btn').attr('style', 'background-color: #" + CadenaJs(diseñoColor.colorBotones) + " !important;color: #" + CadenaJs(diseñoColor.colorTextoBotones) + "');");
 
                         script.Append("$('.btn-large').removeClass('" + clr + "');");
-                        script.Append("$('.btn-large').attr('style', 'background-color: #" + CadenaJs(diseñoColor.colorBotones) + " !important;color:# " + CadenaJs(diseñoColor.colorTextoBotones) + "');");
+                        script.Append("$('.btn-large').attr('style', 'background-color: #" + CadenaJs(diseñoColor.colorBotones) + " !important;color: #" + CadenaJs(diseñoColor.colorTextoBotones) + "');");
 
                     }
 
@@ -226,14 +226,13 @@ namespace Solnotra.NorriVo.master_pages
 
         /// <summary>
         /// Maps the gym's stored design fields to a DiseñoGimnasio, putting a default in place of
-        /// each null. This method does not check for a missing gym, so a gym that is not found
-        /// throws a NullReferenceException.
+        /// each null. A gym that is not found gets all the defaults.
         /// </summary>
         public DiseñoGimnasio cargarDiseño(int cdgimnasio)
         {
             GimnasioBll GimBLL = new GimnasioBll(cdgimnasio);
             gim_gimnasio objGimnasio = new gim_gimnasio();
-            objGimnasio = GimBLL.GetGymById(cdgimnasio);
+            objGimnasio = GimBLL.GetGymById(cdgimnasio) ?? new gim_gimnasio();
 
 
             List<DiseñoGimnasio> lstdiseño = new List<DiseñoGimnasio>();
@@ -270,9 +269,9 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                // The defaults keep their leading '#', but the callers add another '#' in front of
-                // every colour, so a default is written as "##2196F3".
-                itemdiseño.colorBarraSup = "#2196F3";
+                // The defaults omit the leading '#', because the callers add it in front of
+                // every colour.
+                itemdiseño.colorBarraSup = "2196F3";
             }
 
             if (objGimnasio.gim_colortextobarrasup != null)
@@ -281,7 +280,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorTextoBarraSup = "#fff";
+                itemdiseño.colorTextoBarraSup = "fff";
             }
 
 
@@ -292,7 +291,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorBarraInf = "#f5f5f5";
+                itemdiseño.colorBarraInf = "f5f5f5";
             }
 
             if (objGimnasio.gim_colortextobarrainf != null)
@@ -301,7 +300,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorTextoBarraInf = "#000000";
+                itemdiseño.colorTextoBarraInf = "000000";
             }
 
 
@@ -315,7 +314,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorMenu = "#ddd";
+                itemdiseño.colorMenu = "ddd";
             }
 
 
@@ -325,7 +324,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorTextoMenu = "#444";
+                itemdiseño.colorTextoMenu = "444";
             }
 
             if (objGimnasio.gim_colorboton != null)
@@ -334,7 +333,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorBotones = "#43A047";
+                itemdiseño.colorBotones = "43A047";
             }
 
 
@@ -344,7 +343,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorTextoBotones = "#FFF";
+                itemdiseño.colorTextoBotones = "FFF";
             }
 
 
@@ -367,7 +366,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorLetra = "#000000";
+                itemdiseño.colorLetra = "000000";
             }
 
 
