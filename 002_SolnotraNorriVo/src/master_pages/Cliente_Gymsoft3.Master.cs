@@ -60,16 +60,16 @@ namespace Solnotra.NorriVo.master_pages
                 // single-quoted literals in the script below. A quote in a stored value would
                 // otherwise end the literal and break the script.
                 diseño.ddlTipoLetra = HttpUtility.JavaScriptStringEncode(diseño.ddlTipoLetra);
-                diseño.colorLetra = HttpUtility.JavaScriptStringEncode(diseño.colorLetra);
+                diseño.colorLetra = HttpUtility.JavaScriptStringEncode(diseño.colorLetra).TrimStart('#');
                 diseño.url_fondo = HttpUtility.JavaScriptStringEncode(diseño.url_fondo);
-                diseño.colorBarraInf = HttpUtility.JavaScriptStringEncode(diseño.colorBarraInf);
-                diseño.colorTextoBarraInf = HttpUtility.JavaScriptStringEncode(diseño.colorTextoBarraInf);
-                diseño.colorTextoBarraSup = HttpUtility.JavaScriptStringEncode(diseño.colorTextoBarraSup);
-                diseño.colorMenu = HttpUtility.JavaScriptStringEncode(diseño.colorMenu);
-                diseño.colorTextoMenu = HttpUtility.JavaScriptStringEncode(diseño.colorTextoMenu);
-                diseño.colorBotones = HttpUtility.JavaScriptStringEncode(diseño.colorBotones);
-                diseño.colorTextoBotones = HttpUtility.JavaScriptStringEncode(diseño.colorTextoBotones);
-                diseño.colorIconosMenu = HttpUtility.JavaScriptStringEncode(diseño.colorIconosMenu);
+                diseño.colorBarraInf = HttpUtility.JavaScriptStringEncode(diseño.colorBarraInf).TrimStart('#');
+                diseño.colorTextoBarraInf = HttpUtility.JavaScriptStringEncode(diseño.colorTextoBarraInf).TrimStart('#');
+                diseño.colorTextoBarraSup = HttpUtility.JavaScriptStringEncode(diseño.colorTextoBarraSup).TrimStart('#');
+                diseño.colorMenu = HttpUtility.JavaScriptStringEncode(diseño.colorMenu).TrimStart('#');
+                diseño.colorTextoMenu = HttpUtility.JavaScriptStringEncode(diseño.colorTextoMenu).TrimStart('#');
+                diseño.colorBotones = HttpUtility.JavaScriptStringEncode(diseño.colorBotones).TrimStart('#');
+                diseño.colorTextoBotones = HttpUtility.JavaScriptStringEncode(diseño.colorTextoBotones).TrimStart('#');
+                diseño.colorIconosMenu = HttpUtility.JavaScriptStringEncode(diseño.colorIconosMenu).TrimStart('#');
 
                 // generarMenus makes a web service call on every request that has a session. It
                 // must run before the page renders, since the markup reads menuDinamicoClientes.
@@ -78,8 +78,8 @@ namespace Solnotra.NorriVo.master_pages
 
                 script.Append("$('body').css('font-family', '" + diseño.ddlTipoLetra + "');");
                 // Colour values are written after a literal "#", so they are expected without one.
-                // The defaults in cargarDiseño already begin with "#". When a default is used the
-                // result is "##fff", which jQuery rejects as a colour.
+                // The defaults in cargarDiseño begin with "#", so a leading "#" is removed above
+                // to keep the result a valid colour.
                 script.Append("$('Label').css('color', '#" + diseño.colorLetra + "');");
                 script.Append("$('span').css('color', '#" + diseño.colorLetra + "');");
                 script.Append("$('h6').css('color', '#" + diseño.colorLetra + "');");
