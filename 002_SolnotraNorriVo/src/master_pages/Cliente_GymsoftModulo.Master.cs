@@ -46,8 +46,8 @@ namespace Solnotra.NorriVo.master_pages
                 StringBuilder str = new StringBuilder();
 
                 // Colours are stored without the leading '#', and the '#' is added here. A stored
-                // value that already has one (the colorLetra default "#000000") comes out as
-                // "##000000", and the browser drops that declaration.
+                // value that already has one comes out with "##", and the browser drops that
+                // declaration.
                 string style = "<style type=\"text/css\" rel=\"stylesheet\">.colorLetra{ color:#" + dd.colorLetra + " !important;}.backgroundColorBarraSuperior{ background-color:#" + dd.colorBarraSup + " !important; }.colorBarraSuperior{color:#" + dd.colorBarraSup + " !important;}.colorTextoBarraSuperior{color:#" + dd.colorTextoBarraSup + " !important;}.backgroundColorBarraInferior{ background-color:#" + dd.colorBarraInf + " !important; }.colorBarraInferior{color:#" + dd.colorBarraInf + " !important;}.colorTextoBarraInferior{color:#" + dd.colorTextoBarraInf + " !important;}.backgroundColorMenu{background-color: #" + dd.colorMenu + " !important;}.colorTextoMenu{color:#" + dd.colorTextoMenu + " !important;}.backgroundcolorColorBotones{background-color: #" + dd.colorBotones + " !important;}.backgroundColorBotones{background: #" + dd.colorBotones + " !important;}.colorColorBotones{color: #" + dd.colorBotones + " !important;}.colorTextoBotones{ color:#" + dd.colorTextoBotones + " !important; } .fontFamily{font-family:'Roboto' !important;} .inputAux:-webkit-autofill:focus { -webkit-box-shadow: 0 0 0 30px white inset; -webkit-text-fill-color:#" + dd.colorLetra + " !important; } .inputAux:-webkit-autofill { -webkit-box-shadow: 0 0 0 30px white inset; -webkit-text-fill-color: #" + dd.colorLetra + " !important; }"
                     + ".desingSwal .confirm{ background-color: #" + dd.colorBotones + " !important; background: #" + dd.colorBotones + " !important; font-family:" + dd.ddlTipoLetra + "!important;}.desingSwal { font-size:20px !important; font-family:" + dd.ddlTipoLetra + " !important;}.desingSwal h2 { font-size:20px !important;}div .dataTables_info{ color:#" + dd.colorLetra + " !important;}a.paginate_button  { color:#" + dd.colorLetra + " !important;}a.buttons-excel{background: #" + dd.colorBotones + " !important; color:#" + dd.colorTextoBotones + " !important; }.div-input-filter:before{color:#" + dd.colorLetra + " !important;}"
                     + ":root {--base-color:#" + dd.colorLetra + " !important;" +
@@ -335,9 +335,9 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                // This is the only default written with a leading '#'. All the other defaults in
-                // this method are bare hex, because the stylesheet adds '#' itself.
-                infoGimnasio.colorLetra = "#000000";
+                // Like all the other defaults in this method, this is bare hex, because the
+                // stylesheet adds '#' itself.
+                infoGimnasio.colorLetra = "000000";
             }
             if(gim.gim_coloriconomenu!= null)
             {
