@@ -14,6 +14,7 @@ namespace Solnotra.NorriVo.master_pages
         protected void Page_PreRender(object sender, EventArgs e)
         {
             var oSession = new global::NorriVo.Core.Session.ObjSession();
+            oSession = (global::NorriVo.Core.Session.ObjSession)Session["Empleado"];
 
             if (oSession != null)
             {
