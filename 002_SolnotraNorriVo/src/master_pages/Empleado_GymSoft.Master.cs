@@ -447,7 +447,7 @@ namespace Solnotra.NorriVo.master_pages
                             // Split always returns at least one element.
                             string[] url = row["NombreFormulario"].ToString().Split('/');
 
-                            if (url.Length != 0)
+                            if (url.Length != 0 && objSession.dtFormPermisos != null)
                             {
                                 // This leaves the filter set on the shared session view. The
                                 // PreRender permission check sets its own filter afterwards.
