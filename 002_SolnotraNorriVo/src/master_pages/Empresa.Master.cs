@@ -98,7 +98,7 @@ namespace Solnotra.NorriVo.master_pages
             this.Session["Plan_Seleccionado"] = null;
             Session.Abandon();
             Session.Clear();
-            Response.Redirect(ResolveUrl("~/Default.aspx?Id=" + objSession.cdgimnasio), false);
+            Response.Redirect(ResolveUrl(objSession != null ? "~/Default.aspx?Id=" + objSession.cdgimnasio : "~/Default.aspx"), false);
         }
         protected void lnkbtn_Login_Click(object sender, EventArgs e)
         {
