@@ -266,7 +266,7 @@ namespace Solnotra.NorriVo.master_pages
                         if (bool.Parse(row["Seleccion"].ToString()))
                         {
                             string[] ArrTemp = row["NombreFormulario"].ToString().Split('/');
-                            if (ArrTemp.Length != 0)
+                            if (ArrTemp.Length != 0 && objSession.dtFormPermisos != null)
                             {
                                 objSession.dtFormPermisos.Tables[0].DefaultView.RowFilter = "strNombreFormulario like '*" + ArrTemp[ArrTemp.Length - 1] + "*'";
 
@@ -450,7 +450,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorBarraSup = "#2196F3";
+                DiseñoGimnasio1.colorBarraSup = "2196F3";
             }
             if (gimnasio.gim_colortextobarrasup != null)
             {
@@ -458,7 +458,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorTextoBarraSup = "#fff";
+                DiseñoGimnasio1.colorTextoBarraSup = "fff";
             }
             if (gimnasio.gim_colorbarrainf != null)
             {
@@ -466,7 +466,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorBarraInf = "#f5f5f5";
+                DiseñoGimnasio1.colorBarraInf = "f5f5f5";
             }
             if (gimnasio.gim_colortextobarrainf != null)
             {
@@ -474,7 +474,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorTextoBarraInf = "#000000";
+                DiseñoGimnasio1.colorTextoBarraInf = "000000";
             }
             if (gimnasio.gim_colormenu != null)
             {
@@ -482,7 +482,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorMenu = "#ddd";
+                DiseñoGimnasio1.colorMenu = "ddd";
             }
             if (gimnasio.gim_colortextomenu != null)
             {
@@ -490,7 +490,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorTextoMenu = "#444";
+                DiseñoGimnasio1.colorTextoMenu = "444";
             }
             if (gimnasio.gim_colorboton != null)
             {
@@ -498,7 +498,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorBotones = "#43A047";
+                DiseñoGimnasio1.colorBotones = "43A047";
             }
             if (gimnasio.gim_colortextoboton != null)
             {
@@ -506,7 +506,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorTextoBotones = "#FFF";
+                DiseñoGimnasio1.colorTextoBotones = "FFF";
             }
             if (gimnasio.gim_tipoletra != null)
             {
@@ -522,7 +522,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorLetra = "#000000";
+                DiseñoGimnasio1.colorLetra = "000000";
             }
             DisenoGym.Add(DiseñoGimnasio1);
             return DiseñoGimnasio1;
