@@ -165,7 +165,7 @@ namespace Solnotra.NorriVo.master_pages
             ObjSession session_empleado = new ObjSession();
 
             // A client session takes priority over an employee one; with neither present,
-            // session_empleado is null and reading cdgimnasio throws.
+            // session_empleado is null and cdgimnasio stays 0.
             if ((ObjSession)Session["Cliente"] != null)
             {
                 session_empleado = (ObjSession)Session["Cliente"];
@@ -174,7 +174,8 @@ namespace Solnotra.NorriVo.master_pages
                 session_empleado = (ObjSession)Session["Empleado"];
             // The id has to be read before the session is cleared below, since it goes into the
             // redirect URL.
-            cdgimnasio = session_empleado.cdgimnasio;
+            if (session_empleado != null)
+                cdgimnasio = session_empleado.cdgimnasio;
 
             Session["Cliente"] = null;
             Session["Empleado"] = null;
