@@ -169,14 +169,14 @@ namespace Solnotra.NorriVo.master_pages
 
          /// <summary>
          /// Clears the client session and redirects to the client login page with the gym id. It
-         /// reads only the "Cliente" entry, so calling it without one throws a
-         /// NullReferenceException.
+         /// reads the gym id only from the "Cliente" entry; without one the login page is opened
+         /// without an id.
          /// </summary>
          public void CerrarSession()
          {
              ObjSession objCliente = new ObjSession();
              objCliente = (ObjSession)Session["Cliente"];
-             int cdgimnasio = objCliente.cdgimnasio;
+             int cdgimnasio = objCliente != null ? objCliente.cdgimnasio : 0;
 
 
 
@@ -193,7 +193,8 @@ namespace Solnotra.NorriVo.master_pages
 
 
              string cadenaControlador = "~/Cliente/Principal/IniciaSession.aspx";
-             cadenaControlador += "?id=" + cdgimnasio;
+             if (objCliente != null)
+                 cadenaControlador += "?id=" + cdgimnasio;
 
              this.Response.Redirect(this.ResolveUrl(cadenaControlador), false);
          }
