@@ -280,7 +280,7 @@ namespace Solnotra.NorriVo.master_pages
             {
                 global::NorriVo.Core.Session.ObjSession objSessionTemp = new global::NorriVo.Core.Session.ObjSession();
                 objSessionTemp = (global::NorriVo.Core.Session.ObjSession)Session["Cliente"];
-                int cdgimnasio = objSessionTemp.cdgimnasio;
+                int cdgimnasio = objSessionTemp != null ? objSessionTemp.cdgimnasio : 0;
 
                 Session["Cliente"] = null;
                 Session["Empleado"] = null;
@@ -291,7 +291,8 @@ namespace Solnotra.NorriVo.master_pages
                 this.Session.Clear();
 
                 string ruta = "~/Cliente/Principal/IniciaSession.aspx";
-                ruta = ruta + "?id=" + cdgimnasio;
+                if (objSessionTemp != null)
+                    ruta = ruta + "?id=" + cdgimnasio;
                 Response.Redirect(ResolveUrl(ruta), false);
             }
             catch (Exception ex)
