@@ -14,13 +14,12 @@ namespace Solnotra.NorriVo.master_pages
     public partial class ClienteRegistro : System.Web.UI.MasterPage
     {
         /// <summary>
-        /// These flags are static, so a value set by one request stays for every later request and
-        /// user in the application domain until set again.
+        /// Per request instance; each request starts with the menus hidden.
         /// </summary>
-        private static Boolean Mi_Cuenta = false;
-        private static Boolean Reservas = false;
-        private static Boolean Citas = false;
-        private static Boolean Referir = false;
+        private Boolean Mi_Cuenta = false;
+        private Boolean Reservas = false;
+        private Boolean Citas = false;
+        private Boolean Referir = false;
         
         public Boolean CabeceraSupVisible
         {
