@@ -84,9 +84,8 @@ namespace Solnotra.NorriVo.master_pages
                 ObjSession sesion = new ObjSession();
                 sesion = (ObjSession)Session["Cliente"];
 
-                // This throws when there is no session. The catch then reports the error and no
-                // redirect happens.
-                int codigoGym = sesion.cdgimnasio;
+                // Without a session the sign-in page is opened without an id.
+                int codigoGym = sesion != null ? sesion.cdgimnasio : 0;
 
                 
                 Session["Cliente"] = null;
@@ -105,7 +104,8 @@ namespace Solnotra.NorriVo.master_pages
 
                 string url = "~/Cliente/Principal/IniciaSession.aspx";
 
-                url = url + "?id=" + codigoGym;
+                if (sesion != null)
+                    url = url + "?id=" + codigoGym;
 
                 Response.Redirect(ResolveUrl(url), false);
 
