@@ -111,7 +111,7 @@ namespace Solnotra.NorriVo.master_pages
 
 
 
-                script.Append("$('#btnSalir').attr('style', 'background-color: #" + CadenaJs(diseñoColor.colorMenu) + " !important;color:# " + CadenaJs(diseñoColor.colorTextoMenu) + "');");
+                script.Append("$('#btnSalir').attr('style', 'background-color: #" + CadenaJs(diseñoColor.colorMenu) + " !important;color:#" + CadenaJs(diseñoColor.colorTextoMenu) + "');");
                 script.Append("$('#lnk_Cerrar_Sesion').attr('style', 'background-color: #" + CadenaJs(diseñoColor.colorMenu) + " !important;color:#" + CadenaJs(diseñoColor.colorTextoMenu) + "');");
 
 
@@ -126,11 +126,11 @@ namespace Solnotra.NorriVo.master_pages
                 // Button styles are written twice. The later attr call replaces the earlier colour
                 // and text settings.
                 script.Append("$('.btn').removeClass('" + clr + "');");
-                script.Append("$('.btn').attr('style', 'background-color: #" + CadenaJs(diseñoColor.colorBotones) + " !important;color:# " + CadenaJs(diseñoColor.colorTextoBotones) + "');");
+                script.Append("$('.btn').attr('style', 'background-color: #" + CadenaJs(diseñoColor.colorBotones) + " !important;color:#" + CadenaJs(diseñoColor.colorTextoBotones) + "');");
 
-                script.Append("$('#btn_RecuperarPwd').attr('style', 'background-color: #" + CadenaJs(diseñoColor.colorBotones) + " !important;color:# " + CadenaJs(diseñoColor.colorTextoBotones) + "');");
+                script.Append("$('#btn_RecuperarPwd').attr('style', 'background-color: #" + CadenaJs(diseñoColor.colorBotones) + " !important;color:#" + CadenaJs(diseñoColor.colorTextoBotones) + "');");
 
-                script.Append("$('.btn-large').attr('style', 'background-color: #" + CadenaJs(diseñoColor.colorBotones) + " !important;color:# " + CadenaJs(diseñoColor.colorTextoBotones) + "');");
+                script.Append("$('.btn-large').attr('style', 'background-color: #" + CadenaJs(diseñoColor.colorBotones) + " !important;color:#" + CadenaJs(diseñoColor.colorTextoBotones) + "');");
 
 
 
@@ -246,7 +246,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorBarraSup = "#2196F3";
+                itemdiseño.colorBarraSup = "2196F3";
             }
 
             if (objGimnasio.gim_colortextobarrasup != null)
@@ -255,7 +255,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorTextoBarraSup = "#fff";
+                itemdiseño.colorTextoBarraSup = "fff";
             }
 
 
@@ -266,7 +266,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorBarraInf = "#f5f5f5";
+                itemdiseño.colorBarraInf = "f5f5f5";
             }
 
             if (objGimnasio.gim_colortextobarrainf != null)
@@ -275,7 +275,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorTextoBarraInf = "#000000";
+                itemdiseño.colorTextoBarraInf = "000000";
             }
 
 
@@ -289,7 +289,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorMenu = "#ddd";
+                itemdiseño.colorMenu = "ddd";
             }
 
 
@@ -299,7 +299,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorTextoMenu = "#444";
+                itemdiseño.colorTextoMenu = "444";
             }
 
             if (objGimnasio.gim_colorboton != null)
@@ -308,7 +308,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorBotones = "#43A047";
+                itemdiseño.colorBotones = "43A047";
             }
 
 
@@ -318,7 +318,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorTextoBotones = "#FFF";
+                itemdiseño.colorTextoBotones = "FFF";
             }
 
 
@@ -340,7 +340,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                itemdiseño.colorLetra = "#000000";
+                itemdiseño.colorLetra = "000000";
             }
 
 
