@@ -123,7 +123,7 @@ namespace Solnotra.NorriVo.master_pages
                 script.Append("$('.collapsible-body').attr('style', 'background-color: #" + diseño.colorMenu + " !important;color:#" + diseño.colorTextoMenu + "');");
                 script.Append("$('.collapsible-body table').attr('style', 'color:#" + diseño.colorLetra + " !important');");
 
-                script.Append("$('#btnSalir').attr('style', 'background-color: #" + diseño.colorMenu + " !important;color:# " + diseño.colorTextoMenu + "');");
+                script.Append("$('#btnSalir').attr('style', 'background-color: #" + diseño.colorMenu + " !important;color:#" + diseño.colorTextoMenu + "');");
                 script.Append("$('#lnk_Cerrar_Sesion').attr('style', 'background-color: #" + diseño.colorMenu + " !important;color:#" + diseño.colorTextoMenu + "');");
 
 
@@ -148,11 +148,11 @@ namespace Solnotra.NorriVo.master_pages
                 // .btn a few lines above.
                 script.Append("$('.btn').removeClass('" + nombreClases + "');");
                 //cambiamos el color a los botones
-                script.Append("$('.btn').attr('style', 'background-color: #" + diseño.colorBotones + " !important;color:# " + diseño.colorTextoBotones + "');");
+                script.Append("$('.btn').attr('style', 'background-color: #" + diseño.colorBotones + " !important;color:#" + diseño.colorTextoBotones + "');");
 
                 script.Append("$('.btn-large').removeClass('" + nombreClases + "');");
                 //cambiamos el color a los botones
-                script.Append("$('.btn-large').attr('style', 'background-color: #" + diseño.colorBotones + " !important;color:# " + diseño.colorTextoBotones + "');");
+                script.Append("$('.btn-large').attr('style', 'background-color: #" + diseño.colorBotones + " !important;color:#" + diseño.colorTextoBotones + "');");
 
                 //colores del thead
                 script.Append("$('.theadnormal').attr('style', 'background: #" + diseño.colorBotones + ";color:#" + diseño.colorTextoBotones + " !important');");
@@ -473,7 +473,7 @@ namespace Solnotra.NorriVo.master_pages
             {
                 global::NorriVo.Core.Session.ObjSession objSesion = new global::NorriVo.Core.Session.ObjSession();
                 objSesion = (global::NorriVo.Core.Session.ObjSession)Session["Cliente"];
-                int cdgimnasioP = objSesion.cdgimnasio;
+                int cdgimnasioP = objSesion != null ? objSesion.cdgimnasio : 0;
                 Session["Cliente"] = null;
                 Session["Empleado"] = null;
                 Session["Empresa"] = null;
@@ -482,7 +482,8 @@ namespace Solnotra.NorriVo.master_pages
                 Session.Abandon();
                 Session.Clear();
                 string strUrlRedireccion = "~/Cliente/Principal/IniciaSession.aspx";
-                strUrlRedireccion = strUrlRedireccion + "?id=" + cdgimnasioP;
+                if (objSesion != null)
+                    strUrlRedireccion = strUrlRedireccion + "?id=" + cdgimnasioP;
                 Response.Redirect(ResolveUrl(strUrlRedireccion), false);
             }
             catch (Exception eLog)
