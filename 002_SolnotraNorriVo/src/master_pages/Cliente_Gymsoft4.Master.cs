@@ -275,7 +275,7 @@ namespace Solnotra.NorriVo.master_pages
             {
                 global::NorriVo.Core.Session.ObjSession objSesion = new global::NorriVo.Core.Session.ObjSession();
                 objSesion = (global::NorriVo.Core.Session.ObjSession)Session["Cliente"];
-                int cdgimnasioP = objSesion.cdgimnasio;
+                int cdgimnasioP = objSesion != null ? objSesion.cdgimnasio : 0;
                 Session["Cliente"] = null;
                 Session["Empleado"] = null;
                 Session["Empresa"] = null;
@@ -284,7 +284,8 @@ namespace Solnotra.NorriVo.master_pages
                 Session.Abandon();
                 Session.Clear();
                 string strUrlRedireccion = "~/Cliente/Principal/IniciaSession.aspx";
-                strUrlRedireccion = strUrlRedireccion + "?id=" + cdgimnasioP;
+                if (objSesion != null)
+                    strUrlRedireccion = strUrlRedireccion + "?id=" + cdgimnasioP;
                 Response.Redirect(ResolveUrl(strUrlRedireccion), false);
             }
             catch (Exception eLog)
