@@ -216,7 +216,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                d.colorBarraSup = "#2196F3";
+                d.colorBarraSup = "2196F3";
             }
 
             if (diseno.gim_colortextobarrasup != null)
@@ -225,7 +225,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                d.colorTextoBarraSup = "#fff";
+                d.colorTextoBarraSup = "fff";
             }
 
 
@@ -237,7 +237,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                d.colorBarraInf = "#f5f5f5";
+                d.colorBarraInf = "f5f5f5";
             }
 
             if (diseno.gim_colortextobarrainf != null)
@@ -246,7 +246,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                d.colorTextoBarraInf = "#000000";
+                d.colorTextoBarraInf = "000000";
             }
 
 
@@ -257,7 +257,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                d.colorMenu = "#ddd";
+                d.colorMenu = "ddd";
             }
 
             if (diseno.gim_colortextomenu != null)
@@ -266,7 +266,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                d.colorTextoMenu = "#444";
+                d.colorTextoMenu = "444";
             }
 
 
@@ -277,7 +277,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                d.colorBotones = "#43A047";
+                d.colorBotones = "43A047";
             }
 
             if (diseno.gim_colortextoboton != null)
@@ -286,7 +286,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                d.colorTextoBotones = "#FFF";
+                d.colorTextoBotones = "FFF";
             }
 
 
@@ -306,7 +306,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                d.colorLetra = "#000000";
+                d.colorLetra = "000000";
             }
 
             ls.Add(d);
