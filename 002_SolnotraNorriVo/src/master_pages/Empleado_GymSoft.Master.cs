@@ -174,7 +174,7 @@ namespace Solnotra.NorriVo.master_pages
                 diseñoGym = diseñoGym + "$('#nav-mobile').css('font-family', '" + CodificarJs(disenoGym.ddlTipoLetra) + "');";
                 diseñoGym = diseñoGym + "$('#nav-mobile li ul li a').css('color', '#" + CodificarJs(disenoGym.colorTextoMenu) + "');";
                 diseñoGym = diseñoGym + "$('.collapsibleMenu').attr('style', 'background-color: #" + CodificarJs(disenoGym.colorMenu) + " !important;color:#" + CodificarJs(disenoGym.colorTextoMenu) + "');";
-                diseñoGym = diseñoGym + "$('#btnSalir').attr('style', 'background-color: #" + CodificarJs(disenoGym.colorMenu) + " !important;color:# " + CodificarJs(disenoGym.colorTextoMenu) + "');";
+                diseñoGym = diseñoGym + "$('#btnSalir').attr('style', 'background-color: #" + CodificarJs(disenoGym.colorMenu) + " !important;color:#" + CodificarJs(disenoGym.colorTextoMenu) + "');";
                 diseñoGym = diseñoGym + "$('#lnk_Cerrar_Sesion').attr('style', 'background-color: #" + CodificarJs(disenoGym.colorMenu) + " !important;color:#" + CodificarJs(disenoGym.colorTextoMenu) + "');";
                 // Any anchor whose id contains "btn" gets the button colours, including anchors
                 // that are not styled as buttons.
@@ -194,7 +194,7 @@ namespace Solnotra.NorriVo.master_pages
                 diseñoGym = diseñoGym + "$('.btn').attr('style', 'background-color: #" + CodificarJs(disenoGym.colorBotones) + " !important;color:#" + CodificarJs(disenoGym.colorTextoBotones) + " !important');";
 
                 diseñoGym = diseñoGym + "$('.btn-large').removeClass('" + string.Join(" ", colorName) + "');";
-                diseñoGym = diseñoGym + "$('.btn-large').attr('style', 'background-color: #" + CodificarJs(disenoGym.colorBotones) + " !important;color:# " + CodificarJs(disenoGym.colorTextoBotones) + "');";
+                diseñoGym = diseñoGym + "$('.btn-large').attr('style', 'background-color: #" + CodificarJs(disenoGym.colorBotones) + " !important;color:#" + CodificarJs(disenoGym.colorTextoBotones) + "');";
                 diseñoGym = diseñoGym + "$('a[aria-controls]').attr('style', 'background: #" + CodificarJs(disenoGym.colorBotones) + " !important; color:#" + CodificarJs(disenoGym.colorTextoBotones) + " !important' );";
                 diseñoGym = diseñoGym + "$('.theadnormal').attr('style', 'background: #" + CodificarJs(disenoGym.colorBotones) + " !important;color:#" + CodificarJs(disenoGym.colorTextoBotones) + " !important');";
                 diseñoGym = diseñoGym + "$('.divColorTema').attr('style', 'background-color: #" + CodificarJs(disenoGym.colorBotones) + " !important');";
@@ -785,7 +785,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorBarraSup = "#2196F3";
+                objDisenoGym.colorBarraSup = "2196F3";
             }
             if (objGym.gim_colortextobarrasup != null)
             {
@@ -793,7 +793,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorTextoBarraSup = "#fff";
+                objDisenoGym.colorTextoBarraSup = "fff";
             }
             if (objGym.gim_colorbarrainf != null)
             {
@@ -801,7 +801,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorBarraInf = "#f5f5f5";
+                objDisenoGym.colorBarraInf = "f5f5f5";
             }
             if (objGym.gim_colortextobarrainf != null)
             {
@@ -809,7 +809,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorTextoBarraInf = "#000000";
+                objDisenoGym.colorTextoBarraInf = "000000";
             }
             if (objGym.gim_colormenu != null)
             {
@@ -817,7 +817,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorMenu = "#ddd";
+                objDisenoGym.colorMenu = "ddd";
             }
             if (objGym.gim_colortextomenu != null)
             {
@@ -825,7 +825,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorTextoMenu = "#444";
+                objDisenoGym.colorTextoMenu = "444";
             }
             if (objGym.gim_colorboton != null)
             {
@@ -833,7 +833,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorBotones = "#43A047";
+                objDisenoGym.colorBotones = "43A047";
             }
             if (objGym.gim_colortextoboton != null)
             {
@@ -841,7 +841,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorTextoBotones = "#FFF";
+                objDisenoGym.colorTextoBotones = "FFF";
             }
             if (objGym.gim_tipoletra != null)
             {
@@ -858,7 +858,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorLetra = "#000000";
+                objDisenoGym.colorLetra = "000000";
             }
             if (objGym.gim_coloriconomenu != null)
             {
@@ -866,7 +866,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorIconosMenu = "#000000";
+                objDisenoGym.colorIconosMenu = "000000";
             }
             lstDisenoGym.Add(objDisenoGym);
             return objDisenoGym;
@@ -903,7 +903,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorBarraSup = "#2196F3";
+                objDisenoGym.colorBarraSup = "2196F3";
             }
             if (objGym.gim_colortextobarrasup != null)
             {
@@ -911,7 +911,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorTextoBarraSup = "#fff";
+                objDisenoGym.colorTextoBarraSup = "fff";
             }
             if (objGym.gim_colorbarrainf != null)
             {
@@ -919,7 +919,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorBarraInf = "#f5f5f5";
+                objDisenoGym.colorBarraInf = "f5f5f5";
             }
             if (objGym.gim_colortextobarrainf != null)
             {
@@ -927,7 +927,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorTextoBarraInf = "#000000";
+                objDisenoGym.colorTextoBarraInf = "000000";
             }
             if (objGym.gim_colormenu != null)
             {
@@ -935,7 +935,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorMenu = "#ddd";
+                objDisenoGym.colorMenu = "ddd";
             }
             if (objGym.gim_colortextomenu != null)
             {
@@ -943,7 +943,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorTextoMenu = "#444";
+                objDisenoGym.colorTextoMenu = "444";
             }
             if (objGym.gim_colorboton != null)
             {
@@ -951,7 +951,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorBotones = "#43A047";
+                objDisenoGym.colorBotones = "43A047";
             }
             if (objGym.gim_colortextoboton != null)
             {
@@ -959,7 +959,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorTextoBotones = "#FFF";
+                objDisenoGym.colorTextoBotones = "FFF";
             }
             if (objGym.gim_tipoletra != null)
             {
@@ -975,7 +975,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorLetra = "#000000";
+                objDisenoGym.colorLetra = "000000";
             }
             if (objGym.gim_coloriconomenu != null)
             {
@@ -983,7 +983,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                objDisenoGym.colorIconosMenu = "#000000";
+                objDisenoGym.colorIconosMenu = "000000";
             }
             lstDisenoGym.Add(objDisenoGym);
             return objDisenoGym;
