@@ -85,8 +85,7 @@ namespace Solnotra.NorriVo.master_pages
 
                 StringBuilder strscript = new StringBuilder();
 
-                // Colour values are prefixed with "#" here, yet the defaults in cargarDiseño
-                // already start with "#", so a default such as "#2196F3" is emitted as "##2196F3".
+                // Colour values are prefixed with "#" here, so the defaults in cargarDiseño omit it.
                 strscript.Append("$('body').css('font-family', '" + diseño.ddlTipoLetra + "');");
 
                 strscript.Append("$('Label').css('color', '#" + diseño.colorLetra + "');");
@@ -141,7 +140,7 @@ namespace Solnotra.NorriVo.master_pages
                 strscript.Append("$('.collapsible-body').attr('style', 'background-color: #" + diseño.colorMenu + " !important;color:#" + diseño.colorTextoMenu + "');");
                 strscript.Append("$('.collapsible-body table').attr('style', 'color:#" + diseño.colorLetra + " !important');");
 
-                strscript.Append("$('#btnSalir').attr('style', 'background-color: #" + diseño.colorMenu + " !important;color:# " + diseño.colorTextoMenu + "');");
+                strscript.Append("$('#btnSalir').attr('style', 'background-color: #" + diseño.colorMenu + " !important;color:#" + diseño.colorTextoMenu + "');");
                 strscript.Append("$('#lnk_Cerrar_Sesion').attr('style', 'background-color: #" + diseño.colorMenu + " !important;color:#" + diseño.colorTextoMenu + "');");
 
                 /*Colores Botones*/
@@ -161,10 +160,10 @@ namespace Solnotra.NorriVo.master_pages
                 String clases = "grey blue orange green purple lime amber";
 
                 strscript.Append("$('.btn').removeClass('" + clases + "');");
-                strscript.Append("$('.btn').attr('style', 'background-color: #" + diseño.colorBotones + " !important;color:# " + diseño.colorTextoBotones + "');");
+                strscript.Append("$('.btn').attr('style', 'background-color: #" + diseño.colorBotones + " !important;color:#" + diseño.colorTextoBotones + "');");
 
                 strscript.Append("$('.btn-large').removeClass('" + clases + "');");
-                strscript.Append("$('.btn-large').attr('style', 'background-color: #" + diseño.colorBotones + " !important;color:# " + diseño.colorTextoBotones + "');");
+                strscript.Append("$('.btn-large').attr('style', 'background-color: #" + diseño.colorBotones + " !important;color:#" + diseño.colorTextoBotones + "');");
 
                 /*Colores de las celdas*/
                 strscript.Append("$('.theadnormal').attr('style', 'background: #" + diseño.colorBotones + ";color:#" + diseño.colorTextoBotones + " !important');");
@@ -415,10 +414,9 @@ namespace Solnotra.NorriVo.master_pages
             {
                 ObjSession objSession = new ObjSession();
                 objSession = (ObjSession)Session["Cliente"];
-                // Read before clearing so the login page can be reopened for the same gym. Throws
-                // when there is no "Cliente" session; the catch shows the message in
-                // hdMensajeError.
-                int cdgimnasio = objSession.cdgimnasio;
+                // Read before clearing so the login page can be reopened for the same gym; without a
+                // "Cliente" session it is opened without an id.
+                int cdgimnasio = objSession != null ? objSession.cdgimnasio : 0;
                 Session["Cliente"] = null;
                 Session["Empleado"] = null;
                 Session["Empresa"] = null;
@@ -427,7 +425,8 @@ namespace Solnotra.NorriVo.master_pages
                 Session.Abandon();
                 Session.Clear();
                 string url_IniciaSesion = "~/Cliente/Principal/IniciaSession.aspx";
-                url_IniciaSesion = url_IniciaSesion + "?id=" + cdgimnasio;
+                if (objSession != null)
+                    url_IniciaSesion = url_IniciaSesion + "?id=" + cdgimnasio;
                 Response.Redirect(this.ResolveUrl(url_IniciaSesion), false);
             }
             catch (Exception ex)
@@ -476,7 +475,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseñoSede.colorBarraSup = "#2196F3";
+                diseñoSede.colorBarraSup = "2196F3";
             }
 
             if (sedeDatos.gim_colortextobarrasup != null)
@@ -485,7 +484,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseñoSede.colorTextoBarraSup = "#fff";
+                diseñoSede.colorTextoBarraSup = "fff";
             }
 
             if (sedeDatos.gim_colorbarrainf != null)
@@ -494,7 +493,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseñoSede.colorBarraInf = "#f5f5f5";
+                diseñoSede.colorBarraInf = "f5f5f5";
             }
 
             if (sedeDatos.gim_colortextobarrainf != null)
@@ -503,7 +502,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseñoSede.colorTextoBarraInf = "#000000";
+                diseñoSede.colorTextoBarraInf = "000000";
             }
 
             if (sedeDatos.gim_colormenu != null)
@@ -512,7 +511,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseñoSede.colorMenu = "#ddd";
+                diseñoSede.colorMenu = "ddd";
             }
 
             if (sedeDatos.gim_colortextomenu != null)
@@ -521,7 +520,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseñoSede.colorTextoMenu = "#444";
+                diseñoSede.colorTextoMenu = "444";
             }
 
             if (sedeDatos.gim_colorboton != null)
@@ -530,7 +529,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseñoSede.colorBotones = "#43A047";
+                diseñoSede.colorBotones = "43A047";
             }
 
             if (sedeDatos.gim_colortextoboton != null)
@@ -539,7 +538,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseñoSede.colorTextoBotones = "#FFF";
+                diseñoSede.colorTextoBotones = "FFF";
             }
 
             if (sedeDatos.gim_tipoletra != null)
@@ -558,7 +557,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseñoSede.colorLetra = "#000000";
+                diseñoSede.colorLetra = "000000";
             }
 
             if (sedeDatos.gim_coloriconomenu != null)
@@ -567,7 +566,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                diseñoSede.colorIconosMenu = "#000000";
+                diseñoSede.colorIconosMenu = "000000";
             }
 
             lstDiseños.Add(diseñoSede);
