@@ -67,7 +67,7 @@ namespace Solnotra.NorriVo.master_pages
                                 " !important;color:#" + objDisenoGym.colorTextoMenu + "');");
 
                 strBuild.Append("$('#btnSalir').attr('style', 'background-color: #" + objDisenoGym.colorMenu +
-                                " !important;color:# " + objDisenoGym.colorTextoMenu + "');");
+                                " !important;color:#" + objDisenoGym.colorTextoMenu + "');");
                 strBuild.Append("$('#lnk_Cerrar_Sesion').attr('style', 'background-color: #" + objDisenoGym.colorMenu +
                                 " !important;color:#" + objDisenoGym.colorTextoMenu + "');");
 
@@ -87,11 +87,11 @@ namespace Solnotra.NorriVo.master_pages
 
                 strBuild.Append("$('.btn').removeClass('" + strClases + "');");
                 strBuild.Append("$('.btn').attr('style', 'background-color: #" + objDisenoGym.colorBotones +
-                                " !important;color:# " + objDisenoGym.colorTextoBotones + "');");
+                                " !important;color:#" + objDisenoGym.colorTextoBotones + "');");
 
                 strBuild.Append("$('.btn-large').removeClass('" + strClases + "');");
                 strBuild.Append("$('.btn-large').attr('style', 'background-color: #" + objDisenoGym.colorBotones +
-                                " !important;color:# " + objDisenoGym.colorTextoBotones + "');");
+                                " !important;color:#" + objDisenoGym.colorTextoBotones + "');");
 
                 Page.ClientScript.RegisterStartupScript(GetType(), "msgbox", strBuild.ToString(), true);
 
