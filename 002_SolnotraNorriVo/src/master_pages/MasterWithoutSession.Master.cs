@@ -63,7 +63,7 @@ namespace Solnotra.NorriVo.master_pages
                                 " !important;color:#" + DisenoGym.colorTextoMenu + "');");
 
                 strBuild.Append("$('#btnSalir').attr('style', 'background-color: #" + DisenoGym.colorMenu +
-                                " !important;color:# " + DisenoGym.colorTextoMenu + "');");
+                                " !important;color:#" + DisenoGym.colorTextoMenu + "');");
                 strBuild.Append("$('#lnk_Cerrar_Sesion').attr('style', 'background-color: #" + DisenoGym.colorMenu +
                                 " !important;color:#" + DisenoGym.colorTextoMenu + "');");
 
@@ -78,13 +78,13 @@ namespace Solnotra.NorriVo.master_pages
 
                 strBuild.Append("$('.btn').removeClass('" + strClases + "');");
                 strBuild.Append("$('.btn').attr('style', 'background-color: #" + DisenoGym.colorBotones +
-                                " !important;color:# " + DisenoGym.colorTextoBotones + "');");
+                                " !important;color:#" + DisenoGym.colorTextoBotones + "');");
 
                 strBuild.Append("$('#btn_RecuperarPwd').attr('style', 'background-color: #" + DisenoGym.colorBotones +
-                                " !important;color:# " + DisenoGym.colorTextoBotones + "');");
+                                " !important;color:#" + DisenoGym.colorTextoBotones + "');");
 
                 strBuild.Append("$('.btn-large').attr('style', 'background-color: #" + DisenoGym.colorBotones +
-                                " !important;color:# " + DisenoGym.colorTextoBotones + "');");
+                                " !important;color:#" + DisenoGym.colorTextoBotones + "');");
 
                 Page.ClientScript.RegisterStartupScript(GetType(), "msgbox", strBuild.ToString(), true);
             }
@@ -119,7 +119,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorBarraSup = "#2196F3";
+                DiseñoGimnasio1.colorBarraSup = "2196F3";
             }
 
             if (gimnasio != null && gimnasio.gim_colortextobarrasup != null)
@@ -128,7 +128,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorTextoBarraSup = "#fff";
+                DiseñoGimnasio1.colorTextoBarraSup = "fff";
             }
 
             if (gimnasio != null && gimnasio.gim_colorbarrainf != null)
@@ -137,7 +137,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorBarraInf = "#f5f5f5";
+                DiseñoGimnasio1.colorBarraInf = "f5f5f5";
             }
 
             if (gimnasio != null && gimnasio.gim_colortextobarrainf != null)
@@ -146,7 +146,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorTextoBarraInf = "#000000";
+                DiseñoGimnasio1.colorTextoBarraInf = "000000";
             }
 
             if (gimnasio != null && gimnasio.gim_colormenu != null)
@@ -155,7 +155,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorMenu = "#ddd";
+                DiseñoGimnasio1.colorMenu = "ddd";
             }
 
             if (gimnasio != null && gimnasio.gim_colortextomenu != null)
@@ -164,7 +164,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorTextoMenu = "#444";
+                DiseñoGimnasio1.colorTextoMenu = "444";
             }
 
             if (gimnasio != null && gimnasio.gim_colorboton != null)
@@ -173,7 +173,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorBotones = "#43A047";
+                DiseñoGimnasio1.colorBotones = "43A047";
             }
 
             if (gimnasio != null && gimnasio.gim_colortextoboton != null)
@@ -182,7 +182,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorTextoBotones = "#FFF";
+                DiseñoGimnasio1.colorTextoBotones = "FFF";
             }
             if (gimnasio != null && gimnasio.gim_tipoletra != null)
             {
@@ -198,7 +198,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                DiseñoGimnasio1.colorLetra = "#000000";
+                DiseñoGimnasio1.colorLetra = "000000";
             }
             return DiseñoGimnasio1;
         }
