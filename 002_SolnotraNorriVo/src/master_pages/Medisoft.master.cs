@@ -77,8 +77,7 @@ namespace Solnotra.NorriVo.master_pages
 
                     script.Append("$('body').css('font-family', '" + tipoLetra + "');");
                     // The stored colours are written after a literal "#", so they are expected
-                    // without one; the defaults from cargarDiseño already carry "#" and would give
-                    // "##2196F3", which the browser ignores.
+                    // without one, like the defaults from cargarDiseño.
                     script.Append("$('Label').css('color', '#" + colorLetra + "');");
 
                     //FONDO
@@ -134,9 +133,9 @@ namespace Solnotra.NorriVo.master_pages
                     {
                         string CadenaClasses = "grey blue orange green purple lime amber";
                         script.Append("$('.btn').removeClass('" + CadenaClasses + "');");
-                        script.Append("$('.btn').attr('style', 'background-color: #" + colorBotones + " !important;color:# " + colorTextoBotones + "');");
+                        script.Append("$('.btn').attr('style', 'background-color: #" + colorBotones + " !important;color:#" + colorTextoBotones + "');");
                         script.Append("$('.btn-large').removeClass('" + CadenaClasses + "');");
-                        script.Append("$('.btn-large').attr('style', 'background-color: #" + colorBotones + " !important;color:# " + colorTextoBotones + "');");
+                        script.Append("$('.btn-large').attr('style', 'background-color: #" + colorBotones + " !important;color:#" + colorTextoBotones + "');");
                     }
                     // The fixed key "msgbox" means only one startup script with this type and key
                     // is registered per page.
@@ -196,7 +195,7 @@ namespace Solnotra.NorriVo.master_pages
 
         /// <summary>
         /// Maps the gym record to a DiseñoGimnasio, filling each missing setting with a default.
-        /// Defaults include "#", unlike the kiosk version.
+        /// Defaults omit "#", like the kiosk version.
         /// </summary>
         public DiseñoGimnasio cargarDiseño(int cdgimnasio)
         {
@@ -231,7 +230,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                item.colorBarraSup = "#2196F3";
+                item.colorBarraSup = "2196F3";
             }
 
             if (gimDisenio.gim_colortextobarrasup != null)
@@ -241,7 +240,7 @@ namespace Solnotra.NorriVo.master_pages
 
             else
             {
-                item.colorTextoBarraSup = "#fff";
+                item.colorTextoBarraSup = "fff";
             }
 
             if (gimDisenio.gim_colorbarrainf != null)
@@ -250,7 +249,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                item.colorBarraInf = "#f5f5f5";
+                item.colorBarraInf = "f5f5f5";
             }
             if (gimDisenio.gim_colortextobarrainf != null)
             {
@@ -259,7 +258,7 @@ namespace Solnotra.NorriVo.master_pages
             else
             {
 
-                item.colorTextoBarraInf = "#000000";
+                item.colorTextoBarraInf = "000000";
             }
 
             if (gimDisenio.gim_colormenu != null)
@@ -268,7 +267,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                item.colorMenu = "#ddd";
+                item.colorMenu = "ddd";
             }
             if (gimDisenio.gim_colortextomenu != null)
             {
@@ -276,7 +275,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                item.colorTextoMenu = "#444";
+                item.colorTextoMenu = "444";
             }
             if (gimDisenio.gim_colorboton != null)
             {
@@ -284,7 +283,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                item.colorBotones = "#43A047";
+                item.colorBotones = "43A047";
             }
             if (gimDisenio.gim_colortextoboton != null)
             {
@@ -292,7 +291,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                item.colorTextoBotones = "#FFF";
+                item.colorTextoBotones = "FFF";
 
             }
             if (gimDisenio.gim_tipoletra != null)
@@ -311,7 +310,7 @@ namespace Solnotra.NorriVo.master_pages
             else
             {
 
-                item.colorLetra = "#000000";
+                item.colorLetra = "000000";
             }
 
 
