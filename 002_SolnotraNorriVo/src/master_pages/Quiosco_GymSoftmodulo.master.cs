@@ -33,8 +33,7 @@ namespace Solnotra.NorriVo.master_pages
             StringBuilder Style = new StringBuilder();
             // Every stored value passes through Css before it is placed into the style block,
             // which escapes characters that could close a rule or the style element. Colours are
-            // written after "#", so stored values are expected without it; colorLetra's default of
-            // "#000000" therefore gives "##000000" and that declaration is dropped by the browser.
+            // written after "#", so stored values and defaults are without it.
             string style = "<style type=\"text/css\" rel=\"stylesheet\">" +
                 ".colorLetra{ color:#" + Css(disenio.colorLetra) + " !important;}" +
                 ".backgroundColorBarraSuperior{ background-color:#" + Css(disenio.colorBarraSup) + " !important; }" +
@@ -346,7 +345,7 @@ namespace Solnotra.NorriVo.master_pages
             }
             else
             {
-                item.colorLetra = "#000000";
+                item.colorLetra = "000000";
             }
             if (gimDisenio.gim_coloriconomenu != null)
             {
