@@ -996,9 +996,9 @@ namespace Solnotra.NorriVo.WebServices
                 foreach (DataRow row in Grupos.Rows)
                 {
                     int descuento = 0;
-                    if (row.Field<string>("gim_descuento_grupo") != null)
+                    if (!row.IsNull("gim_descuento_grupo"))
                     {
-                        descuento = row.Field<int>("gim_descuento_grupo");
+                        descuento = Convert.ToInt32(row["gim_descuento_grupo"]);
                     }
                     gim_grupos column = new gim_grupos();
                     column.gim_codigo_grupo = row.Field<double>("gim_codigo_grupo");
@@ -2015,7 +2015,7 @@ namespace Solnotra.NorriVo.WebServices
                                         planUsuarioBean = planesUsuarioBll.GetPlanUsuarioById(int.Parse(item["cdplusu"].ToString()));
                                         if (planUsuarioBean != null)
                                         {
-                                            item["tiquetesTotales"] = planUsuarioBean.plusu_intcantidadtotaltiquetes.Value;
+                                            item["tiquetesTotales"] = planUsuarioBean.plusu_intcantidadtotaltiquetes.GetValueOrDefault();
                                         }
                                     }
                                     else
@@ -2024,7 +2024,7 @@ namespace Solnotra.NorriVo.WebServices
                                         gim_planes_usuario_especiales planUsuarioEspecialBean = log.GetPlanUsuarioEspecialByCdplusu(int.Parse(item["cdplusu"].ToString()));
                                         if (planUsuarioEspecialBean != null)
                                         {
-                                            item["tiquetesTotales"] = planUsuarioEspecialBean.plusu_intcantidadtotaltiquetes.Value;
+                                            item["tiquetesTotales"] = planUsuarioEspecialBean.plusu_intcantidadtotaltiquetes.GetValueOrDefault();
                                         }
                                     }
 
@@ -2089,7 +2089,7 @@ namespace Solnotra.NorriVo.WebServices
                                         planUsuarioBean = planesUsuarioBll.GetPlanUsuarioById(int.Parse(item["cdplusu"].ToString()));
                                         if (planUsuarioBean != null)
                                         {
-                                            item["tiquetesTotales"] = planUsuarioBean.plusu_intcantidadtotaltiquetes.Value;
+                                            item["tiquetesTotales"] = planUsuarioBean.plusu_intcantidadtotaltiquetes.GetValueOrDefault();
                                         }
                                     }
                                     else
@@ -2098,7 +2098,7 @@ namespace Solnotra.NorriVo.WebServices
                                         gim_planes_usuario_especiales planUsuarioEspecialBean = log.GetPlanUsuarioEspecialByCdplusu(int.Parse(item["cdplusu"].ToString()));
                                         if (planUsuarioEspecialBean != null)
                                         {
-                                            item["tiquetesTotales"] = planUsuarioEspecialBean.plusu_intcantidadtotaltiquetes.Value;
+                                            item["tiquetesTotales"] = planUsuarioEspecialBean.plusu_intcantidadtotaltiquetes.GetValueOrDefault();
                                         }
                                     }
 
@@ -2262,7 +2262,7 @@ namespace Solnotra.NorriVo.WebServices
                 }
                 else
                 {
-                    for (int i = 1; i < _lstListaMisReservas.Count; i++)
+                    for (int i = 0; i < _lstListaMisReservas.Count; i++)
                     {
                         if (_lstListaMisReservas[i].cdreserva > ultimaReserva)
                         {
