@@ -100,6 +100,8 @@ public partial class Admin_ImagenesEjercicios : System.Web.UI.Page
 
             if (resultado == "True")
                 resultado = "Exitoso, Imagen Guardada";
+            else
+                resultado = "Error,La imagen no se pudo guardar";
 
             string[] mensajes = resultado.Split(',');
             ClientScript.RegisterStartupScript(GetType(), "mensaje", "abrirError('" + mensajes[0] + "','" + mensajes[1] + "');", true);
@@ -162,6 +164,8 @@ public partial class Admin_ImagenesEjercicios : System.Web.UI.Page
 
         if (resultado == "True")
             resultado = "Exitoso, Imagen Guardada";
+        else
+            resultado = "Error,La imagen no se pudo guardar";
 
         string[] mensajes = resultado.Split(',');
         ClientScript.RegisterStartupScript(GetType(), "mensaje", "abrirError('" + mensajes[0] + "','" + mensajes[1] + "');", true);
