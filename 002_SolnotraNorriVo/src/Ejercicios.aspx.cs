@@ -56,6 +56,8 @@ public partial class Admin_Ejercicios : System.Web.UI.Page
             var resultado = guardarVideo(Descripcion, Empresa, Publico, NombreArchivo, TipoEjercicio);
             if (resultado == "True")
             { resultado = "Exitoso, Video Guardado"; }
+            else
+            { resultado = "Error,El video no se pudo guardar"; }
             string[] split = resultado.Split(',');
             ClientScript.RegisterStartupScript(GetType(), "mensaje", $"abrirError('{split[0]}','{split[1]}');", true);
         }
@@ -92,6 +94,8 @@ public partial class Admin_Ejercicios : System.Web.UI.Page
         var resultado = editarVideo(id, Descripcion, Empresa, Publico, NombreArchivo, TipoEjercicio);
         if (resultado == "True")
         { resultado = "Exitoso, Video Guardado"; }
+        else
+        { resultado = "Error,El video no se pudo guardar"; }
         string[] split = resultado.Split(',');
         ClientScript.RegisterStartupScript(GetType(), "mensaje", $"abrirError('{split[0]}','{split[1]}');", true);
     }
