@@ -38,7 +38,7 @@ public partial class Admin_Empleados : System.Web.UI.Page
                     ListEmpresa = "<option selected='selected' value='0'>Seleccione</option>";
                     foreach (eGym item in lstGimnasios.OrderBy(o=>o.name).ToList())
                     {
-                        ListEmpresa = ListEmpresa + "<option  value='" + item.cdgimnasio + "'>" + item.name + "</option>";
+                        ListEmpresa = ListEmpresa + "<option  value='" + item.cdgimnasio + "'>" + HttpUtility.HtmlEncode(item.name) + "</option>";
                     }
                 }
             }
