@@ -845,7 +845,7 @@ namespace Solnotra.NorriVo
         }
 
         [WebMethod]
-        public static async void processTransactionPRUEBA(
+        public static void processTransactionPRUEBA(
             string @event,
             GeneralNotificacionesWompi data,
             string environment,
