@@ -52,6 +52,25 @@ namespace NorriVo.Tests.Integraciones
         }
 
         [Fact]
+        public void ClientWithAPlanSignsTheConsentAndItKeepsHisSignature()
+        {
+            string id = ServiciosWebTests.Cliente(DateTime.Today.AddMonths(1));
+            using (var dc = new AbstractEntityDataContext(1))
+                if (!dc.gim_contrato.Any(c => c.cdgimnasio == 1 && c.int_fkTipoContrato == 5))
+                {
+                    dc.gim_contrato.InsertOnSubmit(new gim_contrato { cdgimnasio = 1, cont_codigo = (dc.gim_contrato.Where(c => c.cdgimnasio == 1).Max(c => (int?)c.cont_codigo) ?? 0) + 1,
+                        int_fkTipoContrato = 5, cont_activar = true, cont_mostrar_contrato = true, bits_replica = "", cont_texto = "Yo <<NombreCliente>>, <<IdentificacionCliente>>, consiento" });
+                    dc.SubmitChanges();
+                }
+            var firma = new signconsent.gimdetalle_contrato { cdgimnasio = 1, dtcont_doc_cliente = double.Parse(id), dtcont_txtContrato = "Yo Ana Prueba consiento",
+                dtcont_firma_cliente = "data:image/png;base64,iVBORw0KGgo=", bits_replica = "" };
+            Pagina.Entrar("/Quiosco/Principal/signconsent.aspx", null, null);
+            Assert.True(signconsent.GuardarFirmacontrato(firma, "F"));
+            using (var dc = new AbstractEntityDataContext(1))
+                Assert.Equal(8, dc.gim_detalle_contrato.Single(d => d.cdgimnasio == 1 && d.dtcont_doc_cliente == double.Parse(id) && d.dtcont_FKcontrato == 5).dtcont_firma_cliente.Length);
+        }
+
+        [Fact]
         public void TheKioskListsTheContractsTheSettingsPageChoseAndTheClientSignsThem()
         {
             // a gym whose settings were never saved (the settings page saves them on its insert path), its general contract (type 1) as the
