@@ -57,6 +57,17 @@ namespace NorriVo.Tests.Integraciones
         }
 
         [Fact]
+        public void GroupWithADiscountFromTheDesktopIsSaved()
+        {
+            int codigo = azar.Next(1000, 9999);
+            var grupo = Fila("gim_grupos", (typeof(double), "gim_codigo_grupo"), (typeof(string), "gim_descripcion_grupo"), (typeof(int), "gim_descuento_grupo"));
+            grupo.Rows[0]["gim_codigo_grupo"] = codigo; grupo.Rows[0]["gim_descripcion_grupo"] = "GRUPO " + codigo; grupo.Rows[0]["gim_descuento_grupo"] = 10;
+            Assert.Equal(new[] { (double)codigo }, new WSComunicaNetVigente().InsertarModificarRetornarGrupos(grupo, 1));
+            using (var dc = new AbstractEntityDataContext(1))
+                Assert.Equal(10, dc.ExecuteQuery<int>("SELECT gim_descuento_grupo FROM dbo.gim_grupos WHERE cdgimnasio = 1 AND gim_codigo_grupo = {0}", (double)codigo).Single());
+        }
+
+        [Fact]
         public void ClientCompanyFromTheDesktopIsSavedThenUpdatedByItsNit()
         {
             string nit = "9" + azar.Next(10000000, 99999999);
