@@ -75,6 +75,28 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void PlaceToPaysNoticeOfAFailedPaymentRecordsTheTransactionAsFailed()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("01", "placetopay");
+                string id = NotificacionesTests.Cliente(out string correo);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                var q = HttpUtility.ParseQueryString(new Uri(Autoregistro_Shop.RealizarPago(Datos(id, correo), true).PageAnswerPay).Query);
+                PEL_Transaccion t;
+                using (var ctx = new AbstractEntityDataContext())
+                    t = ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == q["ref"]);
+                // The gateway's notice to the answer page, signed as the page checks it.
+                var estado = new Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay.statusPlaceToPay { status = "FALLIDA", reason = "05", message = "Fallida", date = "2026-01-01" };
+                string firma = new Solnotra.NorriVo.AppCode.Pagos.Autenticacion().getSHA1(t.tran_intTransactionId + estado.status + estado.date + t.tran_LlaveTransaccional);
+                Aparte.Pedido("/ResponseTransactionPlaceToPay.aspx", "id=1&idBranch=1");
+                Solnotra.NorriVo.ResponseTransactionPlaceToPay.processTransaction(estado, t.tran_intTransactionId, q["ref"], firma).Wait();
+                using (var ctx = new AbstractEntityDataContext())
+                    Assert.Equal("FALLIDA", ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == q["ref"]).tran_strEstado);
+            });
+        }
+
+        [Fact]
         public void FirstTimeBuyersShopPurchaseRegistersThemIsDeclinedAndRecordedAsRejected()
         {
             Aparte.Correr(() =>
