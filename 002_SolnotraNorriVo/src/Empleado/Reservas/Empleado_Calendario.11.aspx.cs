@@ -46,7 +46,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
 
             // Plans are attached only to the first booking; this indexing throws if
             // listDatosReserva returns an empty list while plans exist.
-            if (getSesionSimultanea != null)
+            if (getSesionSimultanea != null && listDatosReserva != null)
             {
                 listDatosReserva[0].lsplanesActuales = getSesionSimultanea;
             }
