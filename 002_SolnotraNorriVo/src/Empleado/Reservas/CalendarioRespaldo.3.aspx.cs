@@ -86,7 +86,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                             // Only the first row decides whether the member already has a booking;
                             // every row is then processed as if it had the same answer.
                             var valida = table.Rows[0]["TIENERESERVA"].ToString();
-                            if (valida == "NO")
+                            if (valida == "NO" && !(cdclase is DBNull) && !(horario is DBNull))
                             {
                                 foreach (DataRow dr in table.Rows)
                                 {
