@@ -34,20 +34,19 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                     {
                         cmd.CommandType = CommandType.StoredProcedure;
                         string fechaSel = Convert.ToString(row);
-                        // Keeps only the first 10 characters, so the value needs at least 10. When
-                        // the field is blank, Convert.ToString of DBNull gives "", and Substring
-                        // then throws.
-                        fechaSel = fechaSel.Substring(0, 10).Trim(); // fecha
+                        // Keeps at most the first 10 characters. When the field is blank,
+                        // Convert.ToString of DBNull gives "", which is kept.
+                        fechaSel = fechaSel.Substring(0, Math.Min(10, fechaSel.Length)).Trim(); // fecha
                         // Dashes become slashes before the date is sent, so "yyyy-MM-dd" arrives
                         // as "yyyy/MM/dd".
                         fechaSel = fechaSel.Replace("-", "/");
 
                         string horaSel = Convert.ToString(hora);
-                        // Takes the 9 characters from index 10 and trims them, so the value must
-                        // hold at least 19 characters, with the time in the second part of a
-                        // "yyyy-MM-dd HH:mm:ss" style string. The date and time come from separate
+                        // Takes up to 9 characters from index 10 and trims them, the time in the
+                        // second part of a "yyyy-MM-dd HH:mm:ss" style string; a shorter value is
+                        // kept whole. The date and time come from separate
                         // fields (getFecha and getHora).
-                        horaSel = horaSel.Substring(10, 9).Trim(); // hora
+                        horaSel = horaSel.Length > 10 ? horaSel.Substring(10, Math.Min(9, horaSel.Length - 10)).Trim() : horaSel.Trim(); // hora
 
                         // A timeout of zero means the command waits with no time limit.
                         cmd.CommandTimeout = 0;
