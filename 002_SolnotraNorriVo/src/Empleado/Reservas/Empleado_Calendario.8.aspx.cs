@@ -75,7 +75,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                                 cantidad_megas = megas_actual * porcentaje_cancelacion / 100;
                                 Mensaje = cantidad_megas.ToString();
 
-                                if (string.IsNullOrEmpty(observacion))
+                                if (observacion is DBNull || string.IsNullOrEmpty(observacion))
                                 {
                                     result = false;
                                     throw new Exception("No se encontro una observacion");
