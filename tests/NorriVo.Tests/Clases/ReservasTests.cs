@@ -42,6 +42,31 @@ namespace NorriVo.Tests.Clases
         }
 
         [Fact]
+        public void StaffCancellingWithoutANoteLeavesTheBookingActive()
+        {
+            Aparte.Correr(() =>
+            {
+                var sesion = new SesionDelMes();
+                Assert.True(sesion.Reservar());
+                var activa = Empleado_Calendario.ConsultaReservasClientes("[{getIdCliente:'" + sesion.Cedula + "'}]").Single();
+                Assert.False(Empleado_Calendario.GuardarDatosAnulacion("[{getReservas:'" + activa.idreserva + "',getobservacion:'',getEstado:'Anulada'}]"));
+                Assert.Equal("Activa", Empleado_Calendario.ConsultaReservasClientes("[{getIdCliente:'" + sesion.Cedula + "'}]").Single().Estado);
+            });
+        }
+
+        [Fact]
+        public void StaffChoosingASessionTheClientAlreadyBookedIsOfferedNothing()
+        {
+            Aparte.Correr(() =>
+            {
+                var sesion = new SesionDelMes();
+                Assert.True(sesion.Reservar());
+                Assert.Null(Empleado_Calendario.cargarDatosReserva("[{getcdclase:'" + sesion.Clase + "',getFechaHora:'" + sesion.Dia.ToShortDateString() + "',getcdhorario_clase:'" +
+                    sesion.Horario + "',getIdCliente:'" + sesion.Cedula + "'}]"));
+            });
+        }
+
+        [Fact]
         public void StaffCannotBookAClassAfterThePlanExpiresWhenTheClientHasNoGraceDays()
         {
             Aparte.Correr(() =>
