@@ -66,7 +66,7 @@ namespace Solnotra.NorriVo.Informes.Administration
                                     string text = dtsuc.Rows[i]["DESCRIPCION"].ToString();
                                     string value = dtsuc.Rows[i]["ID"].ToString();
 
-                                    ListEmpresa = ListEmpresa + "<option value='" + value + "'>" + text + "</option>";
+                                    ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(value) + "'>" + HttpUtility.HtmlEncode(text) + "</option>";
                                 }
                             }
                         }
@@ -77,7 +77,7 @@ namespace Solnotra.NorriVo.Informes.Administration
                             ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                             foreach (gim_empresas enty in list)
                             {
-                                ListEmpresa = ListEmpresa + "<option value='" + enty.gim_nit + "'>" + enty.gim_razon_social + "</option>";
+                                ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(enty.gim_nit) + "'>" + HttpUtility.HtmlEncode(enty.gim_razon_social) + "</option>";
                             }
                         }
                     }
