@@ -73,7 +73,7 @@ namespace Solnotra.NorriVo.Informes.Administration
                                 {
                                     string strDescripcion = dt.Rows[j]["DESCRIPCION"].ToString();
                                     string strId = dt.Rows[j]["ID"].ToString();
-                                    ListEmpresa += "<option value='" + strId + "'>" + strDescripcion + "</option>";
+                                    ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(strId) + "'>" + HttpUtility.HtmlEncode(strDescripcion) + "</option>";
                                 }
                             }
                         }
@@ -87,7 +87,7 @@ namespace Solnotra.NorriVo.Informes.Administration
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (gim_empresas item in LisEmpresa)
                         {
-                            ListEmpresa += "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(item.gim_nit) + "'>" + HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                         }
                     }
                 }
