@@ -78,7 +78,7 @@ namespace Solnotra.NorriVo.Informes.Administration
                             {
                                 string desc = dt.Rows[i]["DESCRIPCION"].ToString();
                                 string val = dt.Rows[i]["ID"].ToString();
-                                this.ListEmpresa += "<option value='" + val + "'>" + desc + "</option>";
+                                this.ListEmpresa += "<option value='" + System.Web.HttpUtility.HtmlEncode(val) + "'>" + System.Web.HttpUtility.HtmlEncode(desc) + "</option>";
                             }
                         }
                     }
@@ -90,7 +90,7 @@ namespace Solnotra.NorriVo.Informes.Administration
 
                         foreach (gim_empresas o in lista)
                         {
-                            this.ListEmpresa += "<option value='" + o.gim_nit + "'>" + o.gim_razon_social + "</option>";
+                            this.ListEmpresa += "<option value='" + System.Web.HttpUtility.HtmlEncode(o.gim_nit) + "'>" + System.Web.HttpUtility.HtmlEncode(o.gim_razon_social) + "</option>";
                         }
                     }
                 }
