@@ -69,7 +69,7 @@ namespace Solnotra.NorriVo.Informes.Administration
                                 {
                                     string razonSo = dtSuc.Rows[i]["DESCRIPCION"].ToString();
                                     string gimnsit = dtSuc.Rows[i]["ID"].ToString();
-                                    ListEmpresa += "<option value='" + gimnsit + "'>" + razonSo + "</option>";
+                                    ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(gimnsit) + "'>" + HttpUtility.HtmlEncode(razonSo) + "</option>";
                                 }
                             }
                         }
@@ -81,7 +81,7 @@ namespace Solnotra.NorriVo.Informes.Administration
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (NorriVo.Core.DAL.gim_empresas obj in lista)
                         {
-                            ListEmpresa += "<option value='" + obj.gim_nit + "'>" + obj.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(obj.gim_nit) + "'>" + HttpUtility.HtmlEncode(obj.gim_razon_social) + "</option>";
                         }
                     }
                 }
