@@ -91,7 +91,7 @@ namespace Solnotra.NorriVo.Informes
                                 string Value = dtSuc.Rows[i]["ID"].ToString();
 
                                 //agrega las opciones NIT y nombre de empresa de la sucursal a la que el usuario tiene acceso
-                                ListEmpresa += "<option value='" + Value + "'>" + Description + "</option>";
+                                ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(Value) + "'>" + HttpUtility.HtmlEncode(Description) + "</option>";
                             }
                         }
                     }
@@ -107,7 +107,7 @@ namespace Solnotra.NorriVo.Informes
                         // en la opccion de gestion de empresa
                         foreach (var item in lstempresa)
                         {
-                            ListEmpresa += "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(item.gim_nit) + "'>" + HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                         }
                         
                     }
