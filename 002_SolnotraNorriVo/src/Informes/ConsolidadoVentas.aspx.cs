@@ -40,7 +40,7 @@ namespace Solnotra.NorriVo.Informes
                 ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                 foreach (gim_empresas n in lista)
                 {
-                    ListEmpresa += "<option value='" + n.gim_nit + "'>" + n.gim_razon_social + "</option>";
+                    ListEmpresa += "<option value='" + System.Web.HttpUtility.HtmlEncode(n.gim_nit) + "'>" + System.Web.HttpUtility.HtmlEncode(n.gim_razon_social) + "</option>";
 
 
                 }
