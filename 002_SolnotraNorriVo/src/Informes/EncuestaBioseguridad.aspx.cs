@@ -89,7 +89,7 @@ namespace Solnotra.NorriVo.Informes
                                 {
                                     string Dato = dtSuc.Rows[i]["DESCRIPCION"].ToString();
                                     string Valor = dtSuc.Rows[i]["ID"].ToString();
-                                    ListEmpresa += "<option value='" + Valor + "'>" + Dato + "</option>";
+                                    ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(Valor) + "'>" + HttpUtility.HtmlEncode(Dato) + "</option>";
                                 }
                             }
                         }
@@ -102,7 +102,7 @@ namespace Solnotra.NorriVo.Informes
 
                         foreach (gim_empresas ob in listEmpresa)
                         {
-                            ListEmpresa += "<option value='" + ob.gim_nit + "'>" + ob.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(ob.gim_nit) + "'>" + HttpUtility.HtmlEncode(ob.gim_razon_social) + "</option>";
                         }
                     }
                 }
