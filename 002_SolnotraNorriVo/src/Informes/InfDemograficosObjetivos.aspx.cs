@@ -99,7 +99,7 @@ namespace Solnotra.NorriVo.Informes
                             {
                                 string descripcion = dtGetSucursal.Rows[i]["DESCRIPCION"].ToString();
                                 string valor = dtGetSucursal.Rows[i]["ID"].ToString();
-                                ListEmpresa = ListEmpresa + "<option value='" + valor + "'" + ">" + descripcion + "</option>";
+                                ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(valor) + "'" + ">" + HttpUtility.HtmlEncode(descripcion) + "</option>";
                             }
                         }
                     }
@@ -111,7 +111,7 @@ namespace Solnotra.NorriVo.Informes
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (gim_empresas empresa in listemp)
                         {
-                            ListEmpresa = ListEmpresa + "<option value='" + empresa.gim_nit + "'" + ">" + empresa.gim_razon_social + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(empresa.gim_nit) + "'" + ">" + HttpUtility.HtmlEncode(empresa.gim_razon_social) + "</option>";
                         }
                     }
                 }
