@@ -71,7 +71,7 @@ namespace Solnotra.NorriVo.Informes.InformesKPIs
                                 {
                                     string descripcion = dtSuc.Rows[i]["DESCRIPCION"].ToString();
                                     string valor = dtSuc.Rows[i]["ID"].ToString();
-                                    ListEmpresa = ListEmpresa + "<option value='" + valor + "'>" + descripcion + "</option>";
+                                    ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(valor) + "'>" + HttpUtility.HtmlEncode(descripcion) + "</option>";
                                 }
                             }
                         }
@@ -83,7 +83,7 @@ namespace Solnotra.NorriVo.Informes.InformesKPIs
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (var empresa in _empresas)
                         {
-                            ListEmpresa = ListEmpresa + "<option value='" + empresa.gim_nit + "'>" + empresa.gim_razon_social + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(empresa.gim_nit) + "'>" + HttpUtility.HtmlEncode(empresa.gim_razon_social) + "</option>";
                         }
                     }
 
