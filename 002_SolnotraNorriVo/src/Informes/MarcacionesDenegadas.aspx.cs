@@ -96,7 +96,7 @@ namespace Solnotra.NorriVo.Informes
                                 {
                                     string valor = dt.Rows[iCount]["DESCRIPCION"].ToString();
                                     string text = dt.Rows[iCount]["ID"].ToString();
-                                    ListEmpresa = ListEmpresa + "<option value='" + text + "'>" + valor + "</option>";
+                                    ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(text) + "'>" + HttpUtility.HtmlEncode(valor) + "</option>";
                                 }
                             }
                         }
@@ -111,7 +111,7 @@ namespace Solnotra.NorriVo.Informes
                         this.ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (gim_empresas gi in lstemp)
                         {
-                            ListEmpresa = ListEmpresa + "<option value='" + gi.gim_nit + "'>" + gi.gim_razon_social + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(gi.gim_nit) + "'>" + HttpUtility.HtmlEncode(gi.gim_razon_social) + "</option>";
                         }
                     }
                 }
