@@ -73,7 +73,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                         {
                             var descripcion = dt.Rows[i]["DESCRIPCION"].ToString();
                             var idempresa = dt.Rows[i]["ID"].ToString();
-                            ListEmpresa += "<option value='" + idempresa + "'>" + descripcion + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(idempresa) + "'>" + HttpUtility.HtmlEncode(descripcion) + "</option>";
                         }
                     }
                 }
@@ -84,7 +84,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                     ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                     foreach (var item in lisEmpresas)
                     {
-                        ListEmpresa += "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                        ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(item.gim_nit) + "'>" + HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                     }
                 }
 
