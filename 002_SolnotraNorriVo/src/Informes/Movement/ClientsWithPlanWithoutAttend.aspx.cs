@@ -85,7 +85,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                             {
                                 string nombre = dtSuc.Rows[i]["DESCRIPCION"].ToString();
                                 string id = dtSuc.Rows[i]["ID"].ToString();
-                                ListEmpresa = ListEmpresa + "<option value='" + id + "'>" + nombre + "</option>";
+                                ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(id) + "'>" + HttpUtility.HtmlEncode(nombre) + "</option>";
 
                             }
 
@@ -100,7 +100,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                         ListEmpresa = ListEmpresa + "<option value='0' selected='selected'>Todas</option>";
                         foreach (var Lista in ListEmpresas)
                         {
-                            ListEmpresa = ListEmpresa + "<option value='" + Lista.gim_nit + "'>" + Lista.gim_razon_social + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(Lista.gim_nit) + "'>" + HttpUtility.HtmlEncode(Lista.gim_razon_social) + "</option>";
 
                         }
                     }
