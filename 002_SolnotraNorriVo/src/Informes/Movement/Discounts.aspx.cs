@@ -80,7 +80,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                             {
                                 string descripcionSucursal = dtSucursal.Rows[i]["DESCRIPCION"].ToString();
                                 string idSucursal = dtSucursal.Rows[i]["ID"].ToString();
-                                ListEmpresa = ListEmpresa + "<option value='" + idSucursal + "'>" + descripcionSucursal + "</option>";
+                                ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(idSucursal) + "'>" + HttpUtility.HtmlEncode(descripcionSucursal) + "</option>";
                             }
 
                         }
@@ -93,7 +93,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (gim_empresas item in listEmpresas)
                         {
-                            ListEmpresa = ListEmpresa + "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(item.gim_nit) + "'>" + HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                         }
 
                     }
