@@ -90,7 +90,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                                 {
                                     string NombreEmpresa = dtSuc.Rows[i]["DESCRIPCION"].ToString();
                                     string IdEmpresa = dtSuc.Rows[i]["ID"].ToString();
-                                    ListEmpresa = ListEmpresa + "<option value='" + IdEmpresa + "'>" + NombreEmpresa + "</option>";
+                                    ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(IdEmpresa) + "'>" + HttpUtility.HtmlEncode(NombreEmpresa) + "</option>";
                                 }
                             }
                         }
@@ -102,7 +102,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (var empresa in Empresas)
                         {
-                            ListEmpresa = ListEmpresa + "<option value='" + empresa.gim_nit + "'>" + empresa.gim_razon_social + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(empresa.gim_nit) + "'>" + HttpUtility.HtmlEncode(empresa.gim_razon_social) + "</option>";
                         }
                     }
                 }
