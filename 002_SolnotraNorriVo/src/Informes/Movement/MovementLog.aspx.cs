@@ -74,7 +74,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                                 {
                                     string NombreEmpresa = dtSuc.Rows[i]["DESCRIPCION"].ToString();
                                     string IdEmpresa = dtSuc.Rows[i]["ID"].ToString();
-                                    ListEmpresa = ListEmpresa + "<option value='" + IdEmpresa + "'>" + NombreEmpresa + "</option>";
+                                    ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(IdEmpresa) + "'>" + HttpUtility.HtmlEncode(NombreEmpresa) + "</option>";
                                 }
                             }
                         }
