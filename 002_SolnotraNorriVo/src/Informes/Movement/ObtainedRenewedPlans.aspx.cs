@@ -85,7 +85,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                             {
                                 string nombre = dtSuc.Rows[i]["DESCRIPCION"].ToString();
                                 string id = dtSuc.Rows[i]["ID"].ToString();
-                                ListEmpresa = ListEmpresa + "<option value='" + id + "'>" + nombre + "</option>";
+                                ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(id) + "'>" + HttpUtility.HtmlEncode(nombre) + "</option>";
 
                             }
 
