@@ -73,7 +73,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                             {
                                 var Descripcion = dtSuc.Rows[i]["DESCRIPCION"].ToString();
                                 var Id = dtSuc.Rows[i]["ID"].ToString();
-                                ListEmpresa = ListEmpresa + "<option value='" + Id + "'>" + Descripcion + "</option>";
+                                ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(Id) + "'>" + HttpUtility.HtmlEncode(Descripcion) + "</option>";
                             }
                         }
                     }
@@ -84,7 +84,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                         ListEmpresa = ListEmpresa + "<option value='0' selected='selected'>Todas</option>";
                         foreach (gim_empresas s in ListarRazonSocial)
                         {
-                            ListEmpresa = ListEmpresa + "<option value='" + s.gim_nit + "'>" + s.gim_razon_social +
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(s.gim_nit) + "'>" + HttpUtility.HtmlEncode(s.gim_razon_social) +
                                           "</option>";
                         }
                     }
