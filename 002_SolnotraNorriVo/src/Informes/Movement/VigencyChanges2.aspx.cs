@@ -68,7 +68,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                             {
                                 string Descripcion = dt.Rows[i]["DESCRIPCION"].ToString();
                                 string Id = dt.Rows[i]["ID"].ToString();
-                                this.ListEmpresa = this.ListEmpresa + "<option value='" + Id + "'>" + Descripcion + "</option>";
+                                this.ListEmpresa = this.ListEmpresa + "<option value='" + System.Web.HttpUtility.HtmlEncode(Id) + "'>" + System.Web.HttpUtility.HtmlEncode(Descripcion) + "</option>";
                             }
                         }
                     }
@@ -79,7 +79,7 @@ namespace Solnotra.NorriVo.Informes.Movement
                         this.ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (gim_empresas Emp in ListEmpresas)
                         {
-                            this.ListEmpresa = this.ListEmpresa + "<option value='" + Emp.gim_nit + "'>" + Emp.gim_razon_social + "</option>";
+                            this.ListEmpresa = this.ListEmpresa + "<option value='" + System.Web.HttpUtility.HtmlEncode(Emp.gim_nit) + "'>" + System.Web.HttpUtility.HtmlEncode(Emp.gim_razon_social) + "</option>";
                         }
                     }
                 }
