@@ -82,7 +82,7 @@ namespace Solnotra.NorriVo.Informes
                                 {
                                     string strText = dtrSuc.Rows[idtr]["DESCRIPCION"].ToString();
                                     string strValue = dtrSuc.Rows[idtr]["ID"].ToString();
-                                    this.ListEmpresa = this.ListEmpresa + "<option value='" + strValue + "'>" + strText + "</option>";
+                                    this.ListEmpresa = this.ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(strValue) + "'>" + HttpUtility.HtmlEncode(strText) + "</option>";
                                 }
                             }
                         }
@@ -95,7 +95,7 @@ namespace Solnotra.NorriVo.Informes
                         this.ListEmpresa = this.ListEmpresa + "<option value='0' selected='selected'>Todas</option>";
                         foreach (gim_empresas gemp in ListaEmpresaAddGimnasio)
                         {
-                            this.ListEmpresa = this.ListEmpresa + "<option value='" + gemp.gim_nit + "'>" + gemp.gim_razon_social + "</option>";
+                            this.ListEmpresa = this.ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(gemp.gim_nit) + "'>" + HttpUtility.HtmlEncode(gemp.gim_razon_social) + "</option>";
                         }
                     }
                 }
