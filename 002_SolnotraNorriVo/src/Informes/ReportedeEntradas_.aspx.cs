@@ -91,7 +91,7 @@ namespace Solnotra.NorriVo.Informes
                                     // the reverse.
                                     var value = tabla.Rows[n]["DESCRIPCION"].ToString();
                                     var descripcion = tabla.Rows[n]["ID"].ToString();
-                                    ListEmpresa += "<option value='" + descripcion + "'>" + value + "</option>";
+                                    ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(descripcion) + "'>" + HttpUtility.HtmlEncode(value) + "</option>";
                                 }
                             }
                         }
@@ -103,7 +103,7 @@ namespace Solnotra.NorriVo.Informes
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (gim_empresas razon in lstEmpresa)
                         {
-                            ListEmpresa += "<option value='" + razon.gim_nit + "'>" + razon.gim_razon_social + "</option>";
+                            ListEmpresa += "<option value='" + HttpUtility.HtmlEncode(razon.gim_nit) + "'>" + HttpUtility.HtmlEncode(razon.gim_razon_social) + "</option>";
                         }
                     }
                 }
