@@ -86,7 +86,7 @@ namespace Solnotra.NorriVo.Informes
                                     string id = dtSucPermitidas.Rows[i]["ID"].ToString();
                                     // Descriptions and ids are concatenated into HTML without
                                     // encoding, and the page emits ListEmpresa as markup.
-                                    ListEmpresa += "<option value='" + id + "'>" + descripcion + "</option>";
+                                    ListEmpresa += "<option value='" + System.Web.HttpUtility.HtmlEncode(id) + "'>" + System.Web.HttpUtility.HtmlEncode(descripcion) + "</option>";
                                 }
                             }
                         }
