@@ -78,7 +78,7 @@ namespace Solnotra.NorriVo.Informes
                                 {
                                     string descripcion = TablaSuc.Rows[i]["DESCRIPCION"].ToString();
                                     string id = TablaSuc.Rows[i]["ID"].ToString();
-                                    ListEmpresa = ListEmpresa + "<option value='" + id + "'>" + descripcion + "</option>";
+                                    ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(id) + "'>" + HttpUtility.HtmlEncode(descripcion) + "</option>";
                                 }
                             }
                         }
@@ -90,7 +90,7 @@ namespace Solnotra.NorriVo.Informes
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (var item in Empresas)
                         {
-                            ListEmpresa = ListEmpresa + "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(item.gim_nit) + "'>" + HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                         }
                     }
                 }
