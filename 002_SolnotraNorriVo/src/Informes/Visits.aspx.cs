@@ -85,7 +85,7 @@ namespace Solnotra.NorriVo.Informes
                         {
                             string Nombre = dt.Rows[i]["DESCRIPCION"].ToString();
                             string Codigo = dt.Rows[i]["ID"].ToString();
-                            ListEmpresa = ListEmpresa + "<option value='" + Codigo + "'>" + Nombre + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(Codigo) + "'>" + HttpUtility.HtmlEncode(Nombre) + "</option>";
                         }
                     }
                 }
@@ -99,7 +99,7 @@ namespace Solnotra.NorriVo.Informes
 
                     foreach (var items in Empresa)
                     {
-                        ListEmpresa = ListEmpresa + "<option value='" + items.gim_nit + "'>" + items.gim_razon_social + "</option>";
+                        ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(items.gim_nit) + "'>" + HttpUtility.HtmlEncode(items.gim_razon_social) + "</option>";
                     }
                 }
             }
