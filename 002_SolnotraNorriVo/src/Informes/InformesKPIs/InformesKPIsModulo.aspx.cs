@@ -938,6 +938,7 @@ namespace Solnotra.NorriVo.Informes.InformesKPIs
                 throw new Exception("DeadSession");
             }
             #endregion
+            ValidarSucursalPermitida(variablesGlobalSession, strNit, branchId);
 
             InformeBll Informe_BLL = new InformeBll(variablesGlobalSession.cdgimnasio);
 
@@ -1107,6 +1108,7 @@ namespace Solnotra.NorriVo.Informes.InformesKPIs
                 throw new Exception("DeadSession");
             }
             #endregion
+            ValidarSucursalPermitida(variablesGlobalSession, strNit, branchId);
 
             InformeBll Informe_BLL = new InformeBll(variablesGlobalSession.cdgimnasio);
 
@@ -1205,6 +1207,7 @@ namespace Solnotra.NorriVo.Informes.InformesKPIs
                 throw new Exception("DeadSession");
             }
             #endregion
+            ValidarSucursalPermitida(variablesGlobalSession, strNit, branchId);
 
             InformeBll Informe_BLL = new InformeBll(variablesGlobalSession.cdgimnasio);
 
@@ -1347,6 +1350,7 @@ namespace Solnotra.NorriVo.Informes.InformesKPIs
                 throw new Exception("DeadSession");
             }
             #endregion
+            ValidarSucursalPermitida(variablesGlobalSession, strNit, branchId);
 
 
             string val1 = "";
@@ -1475,6 +1479,7 @@ namespace Solnotra.NorriVo.Informes.InformesKPIs
                 throw new Exception("DeadSession");
             }
             #endregion
+            ValidarSucursalPermitida(variablesGlobalSession, strNit, branchId);
 
             InformeBll Informe_BLL = new InformeBll(variablesGlobalSession.cdgimnasio);
 
@@ -1571,6 +1576,7 @@ namespace Solnotra.NorriVo.Informes.InformesKPIs
                 throw new Exception("DeadSession");
             }
             #endregion
+            ValidarSucursalPermitida(variablesGlobalSession, strNit, branchId);
 
             InformeBll Informe_BLL = new InformeBll(variablesGlobalSession.cdgimnasio);
 
@@ -1682,6 +1688,7 @@ namespace Solnotra.NorriVo.Informes.InformesKPIs
                 throw new Exception("DeadSession");
             }
             #endregion
+            ValidarSucursalPermitida(variablesGlobalSession, strNit, branchId);
 
             InformeBll Informe_BLL = new InformeBll(variablesGlobalSession.cdgimnasio);
 
@@ -1860,6 +1867,7 @@ namespace Solnotra.NorriVo.Informes.InformesKPIs
                 throw new Exception("DeadSession");
             }
             #endregion
+            ValidarSucursalPermitida(variablesGlobalSession, strNit, branchId);
 
             InformeBll Informe_BLL = new InformeBll(variablesGlobalSession.cdgimnasio);
 
