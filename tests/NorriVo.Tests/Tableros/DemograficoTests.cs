@@ -49,5 +49,15 @@ namespace NorriVo.Tests.Tableros
             var vendidos = proyeccion.First(p => (string)p["descripcion"] == "planesVendidos");
             Assert.Single(vendidos["listaPlanes"].Where(p => (int)p["idPlan"] == suc));
         }
+
+        [Fact]
+        public void AUserLimitedToOneBranchGetsTheDemographicReportOfThatBranchAndNotOfAll()
+        {
+            string usuario = Datos.Identificacion(), ruta = "/Informes/InfDemograficosObjetivos.aspx?id=1";
+            new NorriVo.Core.BLL.SucursalesIngresoUsrBll(1).TablaSucursalIngresoUsuario(1, usuario, "Insert", "", 1, true, 0, 0);
+            var dia = new DateTime(2070, 1, 1);
+            Assert.Single(JArray.Parse(Pagina.WebRestringido(usuario, ruta, typeof(InfDemograficosObjetivos), "cargarInforme", 1, dia, dia, false, true, false)));
+            Assert.Contains("SucursalNoPermitida", Assert.Throws<Exception>(() => Pagina.WebRestringido(usuario, ruta, typeof(InfDemograficosObjetivos), "cargarInforme", 0, dia, dia, true, true, false)).Message);
+        }
     }
 }

@@ -70,5 +70,14 @@ namespace NorriVo.Tests.Tableros
             var visitas = JObject.Parse(Pagina.Web(suc, Ruta, typeof(InformesKPIsModulo), "CargarAfiliadosPorEdadVisitantes", "0", suc, periodo, desde, periodo));
             Assert.Equal("0", (string)visitas["visitantesGeneral"]["Cantidad"]);
         }
+
+        [Fact]
+        public void AUserLimitedToOneBranchGetsNoKpisOfAnotherBranch()
+        {
+            string usuario = Datos.Identificacion();
+            new NorriVo.Core.BLL.SucursalesIngresoUsrBll(1).TablaSucursalIngresoUsuario(1, usuario, "Insert", "", 1, true, 0, 0);
+            Assert.Contains("Sucursal no permitida", Assert.Throws<Exception>(() => Pagina.WebRestringido(usuario, Ruta, typeof(InformesKPIsModulo), "CargarInformeKPIs",
+                "900000001", Datos.Sucursal(), DateTime.Today.Month + "_" + DateTime.Today.Year, "1")).Message);
+        }
     }
 }

@@ -17,14 +17,21 @@ namespace NorriVo.Tests.Tableros
             return aparte.Value.Llamar(sucursal, ruta, pagina.FullName, metodo, argumentos);
         }
 
+        /// <summary>Web, as a user limited to the branches that User_Branches_Entry relates to usuario.</summary>
+        public static string WebRestringido(string usuario, string ruta, Type pagina, string metodo, params object[] argumentos)
+        {
+            return aparte.Value.Llamar(1, ruta, pagina.FullName, metodo, argumentos, usuario);
+        }
+
         public override object InitializeLifetimeService() { return null; }
 
         /// <summary>Calls one at a time (the type is named, not passed: the site's assembly loads in this domain once).</summary>
-        public string Llamar(int sucursal, string ruta, string pagina, string metodo, object[] argumentos)
+        public string Llamar(int sucursal, string ruta, string pagina, string metodo, object[] argumentos, string restringido = null)
         {
             lock (typeof(Pagina))
             {
                 var sesion = SesionEmpleado.Crear(sucursal: sucursal);
+                if (restringido != null) { sesion.intSucursal_Permitida = 1; sesion.IdentificacionUsuario = restringido; }
                 SesionEmpleado.EntrarConLaConfiguracion(sesion, ruta);
                 try { return JsonConvert.SerializeObject(typeof(Solnotra.NorriVo.AppCode.RegistrarSesion).Assembly.GetType(pagina).GetMethod(metodo).Invoke(null, argumentos)); }
                 catch (TargetInvocationException ex) { throw new Exception(ex.InnerException.ToString()); }
