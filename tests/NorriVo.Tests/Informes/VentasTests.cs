@@ -112,5 +112,14 @@ namespace NorriVo.Tests.Informes
             opts.dateFrom = opts.dateTo = new DateTime(2001, 1, 1);
             Assert.All(JArray.Parse(new SalesConsolidatedBll(1).salesConsolidatedJSON(1, opts)), i => Assert.Equal(0, (int)i["quantity"]));
         }
+
+        [Fact]
+        public void TheIncomeTotalRowsAchievementIsTheRatioOfIncomeToTargetNotASumOfPercentages()
+        {
+            int suc = Sucursal(out _, out _, out _, out _);
+            var total = JArray.Parse(Pagina.Web(suc, "/Informes/ConsolidadoVentas.aspx?id=1", typeof(ConsolidadoVentas), "cargarInformeIngresos", suc, Desde, Hasta, false, "0"))
+                .First(f => (int)f["variable"] == 0);
+            Assert.Equal("100.00", (string)total["cumplimiento"]); // income and no target, as each concept with income shows
+        }
     }
 }
