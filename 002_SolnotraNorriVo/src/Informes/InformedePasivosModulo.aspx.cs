@@ -332,8 +332,8 @@ namespace Solnotra.NorriVo.Informes
                         gym_informePasivoModuloesReporte.NombrePlan = row["NombrePlan"].ToString();
                         // "hh" is the 12-hour clock with no AM/PM marker, so 14:30 is shown as
                         // "02:30:00". Null plan dates become empty strings.
-                        gym_informePasivoModuloesReporte.FechaInicioPlan = row["FechaInicioPlan"] == DBNull.Value ? String.Empty : Convert.ToDateTime(row["FechaInicioPlan"]).ToString("yyyy-MM-dd hh:mm:ss");
-                        gym_informePasivoModuloesReporte.FechaVctoPlan = row["FechaVctoPlan"] == DBNull.Value ? String.Empty : Convert.ToDateTime(row["FechaVctoPlan"]).ToString("yyyy-MM-dd hh:mm:ss");
+                        gym_informePasivoModuloesReporte.FechaInicioPlan = row["FechaInicioPlan"] == DBNull.Value ? String.Empty : Convert.ToDateTime(row["FechaInicioPlan"]).ToString("yyyy-MM-dd HH:mm:ss");
+                        gym_informePasivoModuloesReporte.FechaVctoPlan = row["FechaVctoPlan"] == DBNull.Value ? String.Empty : Convert.ToDateTime(row["FechaVctoPlan"]).ToString("yyyy-MM-dd HH:mm:ss");
                         gym_informePasivoModuloesReporte.Consumidos = Convert.ToInt32(row["Consumidos"]);
                         gym_informePasivoModuloesReporte.Restantes = Convert.ToInt32(row["Restantes"]);
                         gym_informePasivoModuloesReporte.Pasivo = Convert.ToInt32(row["Pasivo"]);
