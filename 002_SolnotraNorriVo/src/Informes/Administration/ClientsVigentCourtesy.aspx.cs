@@ -192,6 +192,8 @@ namespace Solnotra.NorriVo.Informes.Administration
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            ObjSession ObjSesion = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (ObjSesion == null) throw new Exception("DeadSession");
             List<Formulario> formulario = new List<Formulario>();
             DataTable dtRoll = new DataTable("tbl_Roles");
             wsMelleTia.wsMelleTiaSoapClient objwssibo = new wsMelleTia.wsMelleTiaSoapClient();
