@@ -209,6 +209,8 @@ namespace Solnotra.NorriVo.Informes.Administration
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            ObjSession m_objSesion = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (m_objSesion == null) throw new Exception("DeadSession");
             List<Formulario> obFormularios = new List<Formulario>();
             DataTable dt = new DataTable("tbl_Roles");
             wsMelleTiaSoapClient ws = new wsMelleTiaSoapClient();
