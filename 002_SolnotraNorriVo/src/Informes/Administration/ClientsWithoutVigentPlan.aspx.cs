@@ -221,6 +221,8 @@ namespace Solnotra.NorriVo.Informes.Administration
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            ObjSession objSession = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
+            if (objSession == null) throw new Exception("DeadSession");
             List<Formulario> lst = new List<Formulario>();
             DataTable dt = new DataTable("tbl_Roles");
             wsMelleTiaSoapClient clientRest = new wsMelleTiaSoapClient();
