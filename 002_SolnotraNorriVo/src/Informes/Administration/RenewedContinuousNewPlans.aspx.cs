@@ -151,6 +151,8 @@ namespace Solnotra.NorriVo.Informes.Administration
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            ObjSession ObjSession = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (ObjSession == null) throw new Exception("DeadSession");
             List<Formulario> listaPermisos = new List<Formulario>();
             DataTable dtListPermisos = new DataTable("tbl_Roles");            
             Solnotra.NorriVo.wsMelleTia.wsMelleTiaSoapClient objRoles = new Solnotra.NorriVo.wsMelleTia.wsMelleTiaSoapClient();
