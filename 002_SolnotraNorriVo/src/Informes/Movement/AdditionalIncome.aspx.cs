@@ -222,6 +222,8 @@ namespace Solnotra.NorriVo.Informes.Movement
 
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll) {
+            ObjSession InfoUserSession = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (InfoUserSession == null) throw new Exception("DeadSession");
 
             List<Formulario> ListaFormulario = new List<Formulario>();
             System.Data.DataTable dtData = new System.Data.DataTable("tbl_Roles");
