@@ -213,6 +213,8 @@ namespace Solnotra.NorriVo.Informes.Movement
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(String idRoll)
         {
+            ObjSession userSession = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (userSession == null) throw new Exception("DeadSession");
             List<Formulario> listRoles = new List<Formulario>();
             DataTable dtRoles = new DataTable("tbl_Roles");
             wsMelleTiaSoapClient transacciones = new wsMelleTiaSoapClient();
