@@ -241,6 +241,8 @@ namespace Solnotra.NorriVo.Informes.Movement
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            ObjSession objSesion = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
+            if (objSesion == null) throw new Exception("DeadSession");
 
             List<Formulario> listaFormularios = new List<Formulario>();
 
