@@ -249,6 +249,8 @@ namespace Solnotra.NorriVo.Informes.Movement
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            ObjSession session = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
+            if (session == null) throw new Exception("DeadSession");
             List<Formulario> formulario = new List<Formulario>();
             DataTable roles = new DataTable("tbl_Roles");
             wsMelleTiaSoapClient roll = new wsMelleTiaSoapClient();
