@@ -281,6 +281,8 @@ namespace Solnotra.NorriVo.Informes.Movement
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            ObjSession ObjSession = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (ObjSession == null) throw new Exception("DeadSession");
             List<Formulario> formulario = new List<Formulario>();
             DataTable dt = new DataTable("tbl_Roles");
 
