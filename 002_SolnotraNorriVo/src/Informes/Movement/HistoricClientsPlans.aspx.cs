@@ -146,6 +146,8 @@ namespace Solnotra.NorriVo.Informes.Movement
         [System.Web.Services.WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            ObjSession miObjSession = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
+            if (miObjSession == null) throw new Exception("DeadSession");
             List<Formulario> lista = new List<Formulario>();
 
             DataTable datos = new DataTable("tbl_Roles");
