@@ -231,6 +231,8 @@ namespace Solnotra.NorriVo.Informes.Movement
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            ObjSession Objses = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (Objses == null) throw new Exception("DeadSession");
             List<Formulario> listaFormularioPermisos = new List<Formulario>();
             DataTable tabla = new DataTable("tbl_Roles");
             Solnotra.NorriVo.wsMelleTia.wsMelleTiaSoapClient instancia = new Solnotra.NorriVo.wsMelleTia.wsMelleTiaSoapClient();
