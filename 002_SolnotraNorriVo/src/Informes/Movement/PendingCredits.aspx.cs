@@ -222,6 +222,8 @@ namespace Solnotra.NorriVo.Informes.Movement
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            ObjSession objSession = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (objSession == null) throw new Exception("DeadSession");
             List<Formulario> lmenu = new List<Formulario>();
             DataTable table = new DataTable("tbl_Roles");
             wsMelleTiaSoapClient Menu = new wsMelleTiaSoapClient();
