@@ -189,6 +189,8 @@ namespace Solnotra.NorriVo.Informes.Movement
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            ObjSession OJBPayUser = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
+            if (OJBPayUser == null) throw new Exception("DeadSession");
             List<Formulario> LstRoles = new List<Formulario>();
             DataTable dt = new DataTable("tbl_Roles");
             wsMelleTiaSoapClient _obwsmelletia = new wsMelleTiaSoapClient();
