@@ -159,6 +159,8 @@ namespace Solnotra.NorriVo.Informes
         [System.Web.Services.WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            ObjSession objSesionGym = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (objSesionGym == null) throw new Exception("SesionMuerta");
             List<Formulario> listResult = new List<Formulario>();
             DataTable dtConsulta = new DataTable("tbl_Roles");
             wsMelleTiaSoapClient ws = new wsMelleTiaSoapClient();
