@@ -241,6 +241,8 @@ namespace Solnotra.NorriVo.Informes
         [WebMethod]
         public static List<Formulario> consultarPermisosExportar(string idRoll)
         {
+            ObjSession objSession = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (objSession == null) throw new Exception("DeadSession");
             List<Formulario> ListaPermisos = new List<Formulario>();
             DataTable dttPermisos = new DataTable("tbl_Roles");
             wsMelleTiaSoapClient cliente = new wsMelleTiaSoapClient();
