@@ -32,6 +32,20 @@ namespace NorriVo.Tests.Tableros
         }
 
         [Fact]
+        public void DeniedMarksReportShowsTheAfternoonHourAndAWholeDegreeTemperature()
+        {
+            int suc = Datos.Sucursal();
+            var hoy = DateTime.Today;
+            string cliente = Datos.Cliente(suc, hoy);
+            Assert.True(new CodigosQrBLL(1).canceledForTemperature("QR" + cliente, 1, suc, 40, cliente, hoy.AddHours(15).AddMinutes(20)));
+            string dia = hoy.ToString("yyyy-MM-dd");
+
+            var fila = JArray.Parse(Pagina.Web(suc, "/Informes/MarcacionesDenegadas.aspx?id=1", typeof(Solnotra.NorriVo.Informes.MarcacionesDenegadas), "ConsultarReporte", dia, dia, "0", "", suc)).Single();
+            Assert.Equal("15:20:00", (string)fila["hora"]);
+            Assert.Equal("40", (string)fila["temperaturaCorporal"]);
+        }
+
+        [Fact]
         public void AdditionalEntriesReportListsTheBranchsEntriesWithinTheHours()
         {
             int suc = Datos.Sucursal();
