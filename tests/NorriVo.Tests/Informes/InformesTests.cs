@@ -195,6 +195,40 @@ namespace NorriVo.Tests.Informes
             Assert.Empty(new InformeBll(1).GetinfReservas(1, "0", 0, cliente, Hoy, Hoy, "10:00", "12:00", clase, "0", "").Rows.Cast<DataRow>());
         }
 
+        [Fact]
+        public void AttendanceListKeepsTheRegularInstructorOutsideTheReplacementsDates()
+        {
+            // The page reads the class dates in the site's culture (es-CO).
+            Aparte.Correr(() =>
+            {
+                string cliente = NuevoCliente("Luz", "Asistencias");
+                int clase, horario;
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    var c = new gim_clases { cdgimnasio = 1, nombre = "YOGA " + cliente, intensidad_alta = "", intensidad_media = "", intensidad_baja = "", estado = 1, bits_replica = "1" };
+                    ctx.GetTable<gim_clases>().InsertOnSubmit(c);
+                    ctx.SubmitChanges();
+                    var h = new gim_horarios_clase { cdgimnasio = 1, cdclase = c.cdclase, hora = Hoy.AddHours(7), hora_fin = Hoy.AddHours(8), dia = "Lunes", profesor = "1", cupo = 10, bits_replica = "1" };
+                    ctx.GetTable<gim_horarios_clase>().InsertOnSubmit(h);
+                    ctx.SubmitChanges();
+                    ctx.GetTable<gim_reservas>().InsertOnSubmit(new gim_reservas { cdgimnasio = 1, IdentificacionCliente = cliente, cdclase = c.cdclase, cdhorario_clase = h.cdhorario_clase,
+                        cdsucursal = 1, fecha_clase = Hoy.AddHours(7), intensidad = "", estado = "Asistio", fecha_ultima_reserva = Hoy, observaciones_cancela = "",
+                        fecha_maxima_cancelacion = Hoy, descripcion_plan = "MENSUAL", tipo_plan = "M", fecha_vigencia_plan = Hoy.AddDays(30), dias_disponibles_plan = "",
+                        bits_replica = "1", tipo_Corte_Fact = "" });
+                    // A replacement that ended last week.
+                    ctx.GetTable<Professional_replacement_in_classes>().InsertOnSubmit(new Professional_replacement_in_classes { cdgimnasio = 1, cdclase = c.cdclase,
+                        cdhorario_clase = h.cdhorario_clase, sucursal = 1, hora = Hoy.AddHours(7), hora_fin = Hoy.AddHours(8), dia = "Lunes", fecha_inicio = Hoy.AddDays(-14),
+                        fecha_fin = Hoy.AddDays(-7), profesor = "1", estado = true, bits_replica = "1" });
+                    ctx.SubmitChanges();
+                    clase = c.cdclase;
+                    horario = h.cdhorario_clase;
+                }
+
+                var fila = Solnotra.NorriVo.Informes.ReservasyAsistencias.listaClientesConAsistencias(1, clase, horario, Hoy, Hoy).Single();
+                Assert.Equal("Administrador NorriVo", fila.Instructor.Trim());
+            });
+        }
+
         /// <summary>A client of gym 1, branch 1 (the clients' page belongs to billing); returns its identification.</summary>
         internal static string NuevoCliente(string nombre, string apellido)
         {
