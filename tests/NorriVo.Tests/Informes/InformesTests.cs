@@ -229,6 +229,22 @@ namespace NorriVo.Tests.Informes
             });
         }
 
+        [Fact]
+        public void AutomaticDebitsChartAddsADayWhoseDebitHasCents()
+        {
+            Aparte.Correr(() =>
+            {
+                var dia = new DateTime(2031, 3, 17).AddYears(new Random().Next(0, 60));
+                using (var ctx = new AbstractEntityDataContext())
+                    ctx.ExecuteCommand("INSERT INTO gim_MvtoDebAutom (mvtoDA_identifi, mvtoDA_fecha, mvtoDA_aprobado, mvtoDA_procesado, mvtoDA_descripcion, mvtoDA_valor, " +
+                        "mvtoDA_sucursal, mvtoDA_modificado, cdgimnasio) VALUES ({0}, {1}, 1, 1, {2}, {3}, 1, 0, 1)", "1000000001", dia, "Debito", 49900.25);
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Informes/ProjectionAutomaticDebits/ProjectionAutomaticDebits.aspx?id=1");
+                var filas = Solnotra.NorriVo.Informes.ProjectionAutomaticDebits.ProjectionAutomaticDebits.getMainProjectionServerGraph(
+                    new NorriVo.Core.Entidades.eProjectionAutomaticDebitsOptions.options { dateFrom = dia, dateTo = dia });
+                Assert.Equal("49900", filas.Single(f => f.typeDt == "INGRESOS RECAUDADOS").AcomulatedValue);
+            });
+        }
+
         /// <summary>A client of gym 1, branch 1 (the clients' page belongs to billing); returns its identification.</summary>
         internal static string NuevoCliente(string nombre, string apellido)
         {
