@@ -360,7 +360,7 @@ namespace Solnotra.NorriVo.Informes
                     objCliente.Nombre = Convert.ToString(dtRow["nombreCliente"].ToString());
                     // This is a display string. The substitute lookup uses dateClase, parsed
                     // separately from the same column.
-                    objCliente.FechaClase = Convert.ToDateTime(dtRow["Fecha"].ToString()).ToString("dd/MM/yyyy hh:mm");
+                    objCliente.FechaClase = Convert.ToDateTime(dtRow["Fecha"].ToString()).ToString("dd/MM/yyyy HH:mm");
                     objCliente.Estado = Convert.ToString(dtRow["Estado"].ToString());
 
                     var dateClase = Convert.ToDateTime(dtRow["Fecha"].ToString());
@@ -419,7 +419,7 @@ namespace Solnotra.NorriVo.Informes
                     Clientes objCliente = new Clientes();
                     objCliente.Identificacion = Convert.ToString(dtRow["Identificacion"].ToString());
                     objCliente.Nombre = Convert.ToString(dtRow["nombreCliente"].ToString());
-                    objCliente.FechaClase = Convert.ToDateTime(dtRow["Fecha"].ToString()).ToString("dd/MM/yyyy hh:mm");
+                    objCliente.FechaClase = Convert.ToDateTime(dtRow["Fecha"].ToString()).ToString("dd/MM/yyyy HH:mm");
                     objCliente.Estado = Convert.ToString(dtRow["Estado"].ToString());
                     var bllProfesional = new global::NorriVo.Core.BLL.HorariosClaseBll(cdgimnasio);
                     var profesional = new global::NorriVo.Core.DAL.gim_horarios_clase();
@@ -445,7 +445,7 @@ namespace Solnotra.NorriVo.Informes
                         var teacher = new global::NorriVo.Core.BLL.EmpleadosBll(cdgimnasio);
                         global::NorriVo.Core.DAL.gim_empleados teacherFind = null;
                         // Comparar la fecha en la que se hizo el reemplazo del maestro con la fecha de esta asistencia.
-                        DateTime dateAsistencia = Convert.ToDateTime(Convert.ToDateTime(dtRow["Fecha"].ToString()).ToString("dd/MM/yyyy hh:mm"));
+                        DateTime dateAsistencia = Convert.ToDateTime(Convert.ToDateTime(dtRow["Fecha"].ToString()).ToString("dd/MM/yyyy HH:mm"));
                         // Both bounds are inclusive, so an attendance exactly at fecha_inicio or
                         // fecha_fin counts as covered by the substitute.
                         if (Convert.ToDateTime(teacherFound.fecha_inicio) <= dateAsistencia && Convert.ToDateTime(teacherFound.fecha_fin) >= dateAsistencia)
