@@ -448,15 +448,15 @@ namespace Solnotra.NorriVo.Medisoft.Citas
 
                 if (configGimnasio != null)
                 {
-                    // A lock is applied only when lockUserByAttendedAppointment has a value and
-                    // setDaysLockByAttendedAppointment is true. The days flag overrides the stored
-                    // lock flag. With no configuration row, or a null lock flag, nothing is
+                    // A lock is applied only when lockUserByAttendedAppointment is true and
+                    // setDaysLockByAttendedAppointment is true, with a day count set.
+                    // With no configuration row, or a null lock flag, nothing is
                     // blocked.
                     if (configGimnasio.lockUserByAttendedAppointment != null)
                     {
                         lockUser = configGimnasio.lockUserByAttendedAppointment;
 
-                        if (configGimnasio.setDaysLockByAttendedAppointment != null && configGimnasio.setDaysLockByAttendedAppointment == true)
+                        if (configGimnasio.setDaysLockByAttendedAppointment != null && configGimnasio.setDaysLockByAttendedAppointment == true && configGimnasio.lockUserByAttendedAppointment == true)
                         {
                             lockUser = true;
                             lockDays = configGimnasio.numberLockDaysAttendedAppointment;
@@ -472,7 +472,7 @@ namespace Solnotra.NorriVo.Medisoft.Citas
                 // method returns false and no block is created.
                 if (citaBll.actualizarCita(gimCita))
                 {
-                    if (lockUser == true)
+                    if (lockUser == true && lockDays != null)
                     {
                         // The block counts from the appointment date, not from today.
                         DateTime newFecha = DateTime.Now;
