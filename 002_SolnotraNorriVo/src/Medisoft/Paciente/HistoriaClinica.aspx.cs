@@ -171,9 +171,8 @@ namespace Solnotra.NorriVo.Medisoft.Paciente
                     lockCustomer = itemConf.lockUserByAttendedAppointment;
 
                     // A fixed day count from configuration takes priority over the per-appointment
-                    // value. It also forces a lock even when lockUserByAttendedAppointment is
-                    // false, as long as that flag is not null.
-                    if (itemConf.setDaysLockByAttendedAppointment != null && itemConf.setDaysLockByAttendedAppointment == true)
+                    // value; both need lockUserByAttendedAppointment to be true.
+                    if (itemConf.setDaysLockByAttendedAppointment != null && itemConf.setDaysLockByAttendedAppointment == true && itemConf.lockUserByAttendedAppointment == true)
                     {
                         lockCustomer = true;
                         lockDayValue = itemConf.numberLockDaysAttendedAppointment;
