@@ -800,6 +800,7 @@ namespace Solnotra.NorriVo.Medisoft.Citas
                     profesional.strIdentificacionEmpleado = row["strIdentificacionEmpleado"].ToString();
                     profesional.strNumeroRegistro = row["strNumeroRegistro"].ToString();
                     profesional.emp_color = row["strColorCitas"].ToString();
+                    profesional.bitEstadoEspecialidad = string.IsNullOrEmpty(row["bitEstadoEspecialidad"].ToString()) == true ? true : Convert.ToBoolean(row["bitEstadoEspecialidad"]);
                     listProfesionales.Add(profesional);
                 }
                 return listProfesionales;
