@@ -762,8 +762,8 @@ namespace Solnotra.NorriVo.Empleado.ModuloMedico
 
                 if (confi.setDaysLockByAttendedAppointment != null && confi.setDaysLockByAttendedAppointment == true && confi.lockUserByAttendedAppointment == true)
                 {
-                    bitAplicaReglasBloqueo = true;
-                    dias = (int)confi.numberLockDaysAttendedAppointment;
+                    bitAplicaReglasBloqueo = confi.numberLockDaysAttendedAppointment != null;
+                    dias = Convert.ToInt32(confi.numberLockDaysAttendedAppointment);
                 }
                 else if (confi.lockUserByAttendedAppointment != null && confi.lockUserByAttendedAppointment == true)
                 {
