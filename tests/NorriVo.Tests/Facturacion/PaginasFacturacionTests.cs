@@ -307,6 +307,14 @@ namespace NorriVo.Tests.Facturacion
                 string error = Error(() => pdf = M.Empleado_Modulo_Facturacion.cargarDatosSeFactura(Cliente, "", "987654"));
                 return error + "|" + (pdf ?? "null");
             }
+            /// <summary>The billing page's plan list (cargarPlanes) for a plan listed at 119000 under the branch's resolution
+            /// (19 %, tax included).</summary>
+            public string PlanDeFacturacionConIvaIncluido()
+            {
+                using (var ctx = new AbstractEntityDataContext()) { ctx.gim_planes.Single(p => p.pla_codigo == Plan && p.cdgimnasio == 1).pla_valor = 119000; ctx.SubmitChanges(); }
+                var plan = M.Empleado_Modulo_Facturacion.cargarPlanes().Single(p => p.id == Plan);
+                return plan.inclido + "|" + plan.valor + "|" + Math.Round(double.Parse(plan.ivatotal), 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
+            }
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -472,6 +480,13 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal("1|1|MES " + r[0], r[1]);
             Assert.Equal("SI|19|100000", r[2]);   // 119000 with 19% included: net 100000
             Assert.Equal("19000", r[3]);          // and tax 19000
+        }
+
+        [Fact]
+        public void BillingPagePlanWithVatIncludedShowsItsNetAndTax()
+        {
+            // 119000 with 19 % included: net 100000 and tax 19000 (not 0 and 0).
+            Assert.Equal("SI|100000|19000", EnPagina(p => p.PlanDeFacturacionConIvaIncluido()));
         }
     }
 }
