@@ -89,6 +89,16 @@ namespace NorriVo.Tests.Administracion
         }
 
         [Fact]
+        public void AProfileSavedWithNoFormUncheckedKeepsTheDescriptionItIsEditedTo()
+        {
+            SesionEmpleado.EntrarConLaConfiguracion(SesionEmpleado.Crear(), "/Empleado/Seguridad/Profiles.aspx?id=1");
+            string nombre = "Rol " + Guid.NewGuid().ToString("N").Substring(0, 8);
+            int id = Solnotra.NorriVo.Empleado.Seguridad.Profiles.SaveRoll("{\"id\":0,\"name\":\"" + nombre + "\",\"description\":\"Caja\",\"idfof\":\"2_puedeIngresar\",\"idnotfor\":\"\"}");
+            Solnotra.NorriVo.Empleado.Seguridad.Profiles.SaveRoll("{\"id\":" + id + ",\"name\":\"" + nombre + "\",\"description\":\"Recepcion\",\"idfof\":\"2_puedeIngresar\",\"idnotfor\":\"\"}");
+            Assert.Equal("Recepcion", Solnotra.NorriVo.Empleado.Seguridad.Profiles.GetRollById(id).StrDescripcion);
+        }
+
+        [Fact]
         public void StaffSignInReadsNoGraceDaysPastTheLicenceEnd()
         {
             Assert.Equal("0", new RegistrarSesion().ConsultarDiasdeGracias().Rows[0]["Dias_De_Gracia_SYLATO"].ToString());
