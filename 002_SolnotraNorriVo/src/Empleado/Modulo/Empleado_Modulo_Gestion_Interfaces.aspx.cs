@@ -85,9 +85,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                             {
                                 string Nombre = dtSuc.Rows[i]["DESCRIPCION"].ToString();
                                 string ID = dtSuc.Rows[i]["ID"].ToString();
-                                // Names and IDs are concatenated into HTML as they are, and the
-                                // page renders the string as markup.
-                                ListEmpresa = ListEmpresa + "<option value='" + ID + "'>" + Nombre + "</option>";
+                                ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(ID) + "'>" + HttpUtility.HtmlEncode(Nombre) + "</option>";
                             }
                         }
                     }
@@ -101,7 +99,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         ListEmpresa += "<option value='0' selected='selected'>Todas</option>";
                         foreach (var item in Lista)
                         {
-                            ListEmpresa = ListEmpresa + "<option value='" + item.gim_nit + "'>" + item.gim_razon_social + "</option>";
+                            ListEmpresa = ListEmpresa + "<option value='" + HttpUtility.HtmlEncode(item.gim_nit) + "'>" + HttpUtility.HtmlEncode(item.gim_razon_social) + "</option>";
                         }
                     }
 
