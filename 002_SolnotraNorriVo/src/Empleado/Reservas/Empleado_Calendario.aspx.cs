@@ -49,9 +49,8 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                 ListSucursal = "<option value='SELECCIONE' selected='selected'>SELECCIONE</option>";
                 foreach (var item in ObjSucursal)
                 {
-                    // Names are joined into the HTML as they are; the option value is the branch's
-                    // suc_intpkIdentificacion.
-                    ListSucursal += "<option value='" + item.suc_intpkIdentificacion + "'>" + item.suc_strNombre + "</option>";
+                    // The option value is the branch's suc_intpkIdentificacion.
+                    ListSucursal += "<option value='" + item.suc_intpkIdentificacion + "'>" + HttpUtility.HtmlEncode(item.suc_strNombre) + "</option>";
                 }
             }
         }
