@@ -66,7 +66,7 @@ namespace Solnotra.NorriVo.Informes.Formularios
                 PlanDesde = Convert.ToInt32(txtPlanDesde.Text);
                 PlanHasta = Convert.ToInt32(txtPlanHasta.Text);
 
-                Response.Redirect("vistaInformes.aspx?FechaDesde=" + desde + "&fechaHasta=" + fechaHasta + "&PlanDesde=" + PlanDesde + "&PlanHasta="+ PlanHasta+ "&chkVigencia=" + chkVigencia.Checked.ToString() + "&chkFechaCompra=" + chkFechaCompra.Checked.ToString() + "&cdgimnasio=" + objPerfil.cdgimnasio + "&Sucursal=" + objPerfil.IdSucursal + "&tipo= 10", true);
+                Response.Redirect("vistaInformes.aspx?FechaDesde=" + desde + "&fechaHasta=" + fechaHasta + "&PlanDesde=" + PlanDesde + "&PlanHasta="+ PlanHasta+ "&chkVigenciad=" + chkVigencia.Checked.ToString() + "&chkFechaCompra=" + chkFechaCompra.Checked.ToString() + "&cdgimnasio=" + objPerfil.cdgimnasio + "&Sucursal=" + objPerfil.IdSucursal + "&tipo= 10", true);
             }
             catch (Exception Ex)
             {
