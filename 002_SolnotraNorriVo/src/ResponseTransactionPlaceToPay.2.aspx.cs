@@ -206,22 +206,7 @@ namespace Solnotra.NorriVo
             {
                 // Any failure before mensajeOK is stored with whatever gym, branch and gateway
                 // data had been resolved so far, and is then emailed.
-                NorriVo.Core.BLL.LogFailedResponseTransactionBll logBll = new Core.BLL.LogFailedResponseTransactionBll();
-                NorriVo.Core.Entidades.eLogFailedResponseTransaction log = new NorriVo.Core.Entidades.eLogFailedResponseTransaction();
-
-                log.cdgimnasio = cdgimnasio;
-                log.branchID = sucursal;
-                log.clientID = "";
-                log.dataReceived = dataReceived;
-                log.date = DateTime.Now;
-                log.description = ex.Message;
-                log.paymenGatewayID = paymentGatewayID;
-                log.paymentGatewayName = paymentGatewayName;
-
-                log = logBll.insertLog(log);
-
-                AppCode.Funciones fun = new AppCode.Funciones();
-                fun.sendMailFailedPaymentGatewayPost(log);
+                registrarFallo(cdgimnasio, sucursal, "", dataReceived, paymentGatewayID, paymentGatewayName, ex.Message);
 
                 return "No fue posible realizar la petición";
             }
@@ -308,22 +293,7 @@ namespace Solnotra.NorriVo
             {
                 // Every exception in this method is written to the failure log, emailed, and then
                 // turned into this message.
-                NorriVo.Core.BLL.LogFailedResponseTransactionBll logBll = new Core.BLL.LogFailedResponseTransactionBll();
-                NorriVo.Core.Entidades.eLogFailedResponseTransaction log = new NorriVo.Core.Entidades.eLogFailedResponseTransaction();
-
-                log.cdgimnasio = cdgimnasio;
-                log.branchID = sucursal;
-                log.clientID = "";
-                log.dataReceived = dataReceived;
-                log.date = DateTime.Now;
-                log.description = e.Message;
-                log.paymenGatewayID = paymentGatewayID;
-                log.paymentGatewayName = paymentGatewayName;
-
-                log = logBll.insertLog(log);
-
-                AppCode.Funciones fun = new AppCode.Funciones();
-                fun.sendMailFailedPaymentGatewayPost(log);
+                registrarFallo(cdgimnasio, sucursal, "", dataReceived, paymentGatewayID, paymentGatewayName, e.Message);
 
                 return "La petición fallo, no se pudo hacer el cambio";
             }
@@ -550,23 +520,32 @@ namespace Solnotra.NorriVo
             }
             catch (Exception e)
             {
-                NorriVo.Core.BLL.LogFailedResponseTransactionBll logBll = new Core.BLL.LogFailedResponseTransactionBll();
-                NorriVo.Core.Entidades.eLogFailedResponseTransaction log = new NorriVo.Core.Entidades.eLogFailedResponseTransaction();
-
-                log.cdgimnasio = cdgimnasio;
-                log.branchID = sucursal;
-                log.clientID = Identificacion;
-                log.dataReceived = dataReceived;
-                log.date = DateTime.Now;
-                log.description = e.Message;
-                log.paymenGatewayID = paymentGatewayID;
-                log.paymentGatewayName = paymentGatewayName;
-
-                log = logBll.insertLog(log);
-
-                AppCode.Funciones fun = new AppCode.Funciones();
-                fun.sendMailFailedPaymentGatewayPost(log);
+                registrarFallo(cdgimnasio, sucursal, Identificacion, dataReceived, paymentGatewayID, paymentGatewayName, e.Message);
             }
+        }
+
+        /// <summary>
+        /// This writes a failure to the failure log with the gym, branch and gateway data at hand, and
+        /// emails it.
+        /// </summary>
+        private static void registrarFallo(int? cdgimnasio, int? sucursal, string clientID, string dataReceived, int? paymentGatewayID, string paymentGatewayName, string descripcion)
+        {
+            NorriVo.Core.BLL.LogFailedResponseTransactionBll logBll = new Core.BLL.LogFailedResponseTransactionBll();
+            NorriVo.Core.Entidades.eLogFailedResponseTransaction log = new NorriVo.Core.Entidades.eLogFailedResponseTransaction();
+
+            log.cdgimnasio = cdgimnasio;
+            log.branchID = sucursal;
+            log.clientID = clientID;
+            log.dataReceived = dataReceived;
+            log.date = DateTime.Now;
+            log.description = descripcion;
+            log.paymenGatewayID = paymentGatewayID;
+            log.paymentGatewayName = paymentGatewayName;
+
+            log = logBll.insertLog(log);
+
+            AppCode.Funciones fun = new AppCode.Funciones();
+            fun.sendMailFailedPaymentGatewayPost(log);
         }
 
         /// <summary>
