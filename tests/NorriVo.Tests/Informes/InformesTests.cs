@@ -165,27 +165,31 @@ namespace NorriVo.Tests.Informes
             Assert.Single(informe.RptClienteConplanVigenteMWeb(hoy, hoy, 1, "0", false, true, 0, 1).Select("plusu_identifi_cliente = '" + cliente + "'"));
         }
 
+        /// <summary>Classes, schedules and bookings belong to the classes area: one class at 07:00 today with the given
+        /// instructor, booked and attended by the client. Gives the class's schedule.</summary>
+        private static gim_horarios_clase ReservaAsistida(AbstractEntityDataContext ctx, string nombre, string cliente, string profesor)
+        {
+            var c = new gim_clases { cdgimnasio = 1, nombre = nombre, intensidad_alta = "", intensidad_media = "", intensidad_baja = "", estado = 1, bits_replica = "1" };
+            ctx.GetTable<gim_clases>().InsertOnSubmit(c);
+            ctx.SubmitChanges();
+            var h = new gim_horarios_clase { cdgimnasio = 1, cdclase = c.cdclase, hora = Hoy.AddHours(7), hora_fin = Hoy.AddHours(8), dia = "Lunes", profesor = profesor, cupo = 10, bits_replica = "1" };
+            ctx.GetTable<gim_horarios_clase>().InsertOnSubmit(h);
+            ctx.SubmitChanges();
+            ctx.GetTable<gim_reservas>().InsertOnSubmit(new gim_reservas { cdgimnasio = 1, IdentificacionCliente = cliente, cdclase = c.cdclase, cdhorario_clase = h.cdhorario_clase,
+                cdsucursal = 1, fecha_clase = Hoy.AddHours(7), intensidad = "", estado = "Asistio", fecha_ultima_reserva = Hoy, observaciones_cancela = "",
+                fecha_maxima_cancelacion = Hoy, descripcion_plan = "MENSUAL", tipo_plan = "M", fecha_vigencia_plan = Hoy.AddDays(30), dias_disponibles_plan = "",
+                bits_replica = "1", tipo_Corte_Fact = "" });
+            ctx.SubmitChanges();
+            return h;
+        }
+
         [Fact]
         public void BookingsReportCountsTheClientsAttendance()
         {
             string cliente = NuevoCliente("Rosa", "Reservas");
             int clase;
             using (var ctx = new AbstractEntityDataContext())
-            {
-                // Classes, schedules and bookings belong to the classes area: one class at 07:00 today, booked and attended.
-                var c = new gim_clases { cdgimnasio = 1, nombre = "SPINNING " + cliente, intensidad_alta = "", intensidad_media = "", intensidad_baja = "", estado = 1, bits_replica = "1" };
-                ctx.GetTable<gim_clases>().InsertOnSubmit(c);
-                ctx.SubmitChanges();
-                var h = new gim_horarios_clase { cdgimnasio = 1, cdclase = c.cdclase, hora = Hoy.AddHours(7), hora_fin = Hoy.AddHours(8), dia = "Lunes", profesor = "1000000001", cupo = 10, bits_replica = "1" };
-                ctx.GetTable<gim_horarios_clase>().InsertOnSubmit(h);
-                ctx.SubmitChanges();
-                ctx.GetTable<gim_reservas>().InsertOnSubmit(new gim_reservas { cdgimnasio = 1, IdentificacionCliente = cliente, cdclase = c.cdclase, cdhorario_clase = h.cdhorario_clase,
-                    cdsucursal = 1, fecha_clase = Hoy.AddHours(7), intensidad = "", estado = "Asistio", fecha_ultima_reserva = Hoy, observaciones_cancela = "",
-                    fecha_maxima_cancelacion = Hoy, descripcion_plan = "MENSUAL", tipo_plan = "M", fecha_vigencia_plan = Hoy.AddDays(30), dias_disponibles_plan = "",
-                    bits_replica = "1", tipo_Corte_Fact = "" });
-                ctx.SubmitChanges();
-                clase = c.cdclase;
-            }
+                clase = ReservaAsistida(ctx, "SPINNING " + cliente, cliente, "1000000001").cdclase;
 
             DataRow fila = new InformeBll(1).GetinfReservas(1, "0", 0, cliente, Hoy, Hoy, "06:00", "09:00", clase, "0", "").Rows.Cast<DataRow>().Single();
             Assert.Equal("SPINNING " + cliente, fila["NombreClase"]);
@@ -205,22 +209,13 @@ namespace NorriVo.Tests.Informes
                 int clase, horario;
                 using (var ctx = new AbstractEntityDataContext())
                 {
-                    var c = new gim_clases { cdgimnasio = 1, nombre = "YOGA " + cliente, intensidad_alta = "", intensidad_media = "", intensidad_baja = "", estado = 1, bits_replica = "1" };
-                    ctx.GetTable<gim_clases>().InsertOnSubmit(c);
-                    ctx.SubmitChanges();
-                    var h = new gim_horarios_clase { cdgimnasio = 1, cdclase = c.cdclase, hora = Hoy.AddHours(7), hora_fin = Hoy.AddHours(8), dia = "Lunes", profesor = "1", cupo = 10, bits_replica = "1" };
-                    ctx.GetTable<gim_horarios_clase>().InsertOnSubmit(h);
-                    ctx.SubmitChanges();
-                    ctx.GetTable<gim_reservas>().InsertOnSubmit(new gim_reservas { cdgimnasio = 1, IdentificacionCliente = cliente, cdclase = c.cdclase, cdhorario_clase = h.cdhorario_clase,
-                        cdsucursal = 1, fecha_clase = Hoy.AddHours(7), intensidad = "", estado = "Asistio", fecha_ultima_reserva = Hoy, observaciones_cancela = "",
-                        fecha_maxima_cancelacion = Hoy, descripcion_plan = "MENSUAL", tipo_plan = "M", fecha_vigencia_plan = Hoy.AddDays(30), dias_disponibles_plan = "",
-                        bits_replica = "1", tipo_Corte_Fact = "" });
+                    var h = ReservaAsistida(ctx, "YOGA " + cliente, cliente, "1");
                     // A replacement that ended last week.
-                    ctx.GetTable<Professional_replacement_in_classes>().InsertOnSubmit(new Professional_replacement_in_classes { cdgimnasio = 1, cdclase = c.cdclase,
+                    ctx.GetTable<Professional_replacement_in_classes>().InsertOnSubmit(new Professional_replacement_in_classes { cdgimnasio = 1, cdclase = h.cdclase,
                         cdhorario_clase = h.cdhorario_clase, sucursal = 1, hora = Hoy.AddHours(7), hora_fin = Hoy.AddHours(8), dia = "Lunes", fecha_inicio = Hoy.AddDays(-14),
                         fecha_fin = Hoy.AddDays(-7), profesor = "1", estado = true, bits_replica = "1" });
                     ctx.SubmitChanges();
-                    clase = c.cdclase;
+                    clase = h.cdclase;
                     horario = h.cdhorario_clase;
                 }
 
