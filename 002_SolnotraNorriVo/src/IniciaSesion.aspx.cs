@@ -75,7 +75,6 @@ public partial class Admin_IniciaSesion : System.Web.UI.Page
             if (Request.Cookies["RecordarCredencial"] != null)
             {
                 string User = Request.Cookies["RecordarCredencial"]["User"].Trim();
-                string Pwd = DesprotegerClave(Request.Cookies["RecordarCredencial"]["Pwd"].Trim());
                 if (!string.IsNullOrEmpty(User))
                     if (txtNombre.Text.Trim().Length == 0)
                         txtNombre.Text = User;
@@ -105,21 +104,6 @@ public partial class Admin_IniciaSesion : System.Web.UI.Page
     {
         byte[] datos = MachineKey.Protect(Encoding.UTF8.GetBytes(clave), "RecordarCredencial");
         return HttpServerUtility.UrlTokenEncode(datos);
-    }
-
-    private static string DesprotegerClave(string valor)
-    {
-        try
-        {
-            if (string.IsNullOrEmpty(valor))
-                return string.Empty;
-            byte[] datos = MachineKey.Unprotect(HttpServerUtility.UrlTokenDecode(valor), "RecordarCredencial");
-            return Encoding.UTF8.GetString(datos);
-        }
-        catch
-        {
-            return string.Empty;
-        }
     }
 
     private gim_usuarios ValidarUsuario(string identificacion, string password)
