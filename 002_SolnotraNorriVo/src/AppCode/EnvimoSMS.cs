@@ -80,27 +80,15 @@ namespace Solnotra.NorriVo.AppCode
 
                     #region "Cargar datos archivo de token's o sender id"
 
-                    string dfifgmrefgs = "dif";
-                    string ModCom_plant_archivofgmrefgs = "dif";
-                    string cdgimnasiofgmrefgs = "";
-                    string ModCom_plant_archivoggmrefgs = "";
-                    string sc_ModCom_confenv_SMS_loginfgmrefgs = "";
-                    string sc_ModCom_confenv_SMS_pwdfgmrefgs = "";
-                    string sc_txtRemitentefgmrefgs = "";
+                    string textoPlantilla = "";
+                    string usuario = "";
+                    string contrasena = "";
+                    string remitente = "";
 
-                    cdgimnasiofgmrefgs = eDatos.cdgimnasio.ToString();
-                    ModCom_plant_archivoggmrefgs = eDatos.ModCom_plant_archivo.ToString();
-                    sc_ModCom_confenv_SMS_loginfgmrefgs = eDatos.sc_ModCom_confenv_SMS_login.ToString();
-                    sc_ModCom_confenv_SMS_pwdfgmrefgs = eDatos.sc_ModCom_confenv_SMS_pwd.ToString();
-                    sc_txtRemitentefgmrefgs = eDatos.sc_txtRemitente.ToString();
-                    if (dfifgmrefgs != cdgimnasiofgmrefgs || ModCom_plant_archivofgmrefgs != ModCom_plant_archivoggmrefgs)
-                    {
-
-                        dfifgmrefgs = cdgimnasiofgmrefgs;
-                        ModCom_plant_archivofgmrefgs = ModCom_plant_archivoggmrefgs;
-
-
-                    }
+                    textoPlantilla = eDatos.ModCom_plant_archivo.ToString();
+                    usuario = eDatos.sc_ModCom_confenv_SMS_login.ToString();
+                    contrasena = eDatos.sc_ModCom_confenv_SMS_pwd.ToString();
+                    remitente = eDatos.sc_txtRemitente.ToString();
 
                     #endregion
 
@@ -108,15 +96,15 @@ namespace Solnotra.NorriVo.AppCode
 
                     List<eSMSRecipients> lstRecipents = new List<eSMSRecipients>();
                     List<eSMSIds> lstIds = new List<eSMSIds>();
-                    eSMSRecipients acrechncbgsrs = new eSMSRecipients();
-                    acrechncbgsrs.gsm = eDatos.sc_ModCom_confenv_SMS_codigopais.ToString() + eDatos.celular.ToString();
-                    lstRecipents.Add(acrechncbgsrs);
+                    eSMSRecipients destinatario = new eSMSRecipients();
+                    destinatario.gsm = eDatos.sc_ModCom_confenv_SMS_codigopais.ToString() + eDatos.celular.ToString();
+                    lstRecipents.Add(destinatario);
 
                     string result = "";
 
                     if (eDatos.intCodigoPlataforma == 1) // si es nexmea sms
                     {
-                        result = sms(lstRecipents, ModCom_plant_archivoggmrefgs, sc_ModCom_confenv_SMS_loginfgmrefgs, sc_ModCom_confenv_SMS_pwdfgmrefgs, sc_txtRemitentefgmrefgs).Result;
+                        result = sms(lstRecipents, textoPlantilla, usuario, contrasena, remitente).Result;
                         if (result != "")
                         {
                             eSMSRootObject resultnesms = Newtonsoft.Json.JsonConvert.DeserializeObject<eSMSRootObject>(result);
@@ -165,7 +153,7 @@ namespace Solnotra.NorriVo.AppCode
                         if(eDatos.intCodigoPlataforma == 2) // si es sms colombia
                     {
 
-                        result = smscolred(lstRecipents, ModCom_plant_archivoggmrefgs, sc_ModCom_confenv_SMS_loginfgmrefgs, sc_ModCom_confenv_SMS_pwdfgmrefgs, sc_txtRemitentefgmrefgs);
+                        result = smscolred(lstRecipents, textoPlantilla, usuario, contrasena, remitente);
                         if (result != "")
                         {
                             string[] respSMSc = result.Split(':');
