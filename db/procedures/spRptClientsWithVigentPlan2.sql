@@ -1,4 +1,4 @@
--- dbo.spRptClientsWithVigentPlan2: the second reader of the clients with a current plan (InformeBLL.9.cs), with the
+-- dbo.spRptClientsWithVigentPlan2: the second reader of the clients with a current plan (InformeBll.InformeNotasCreditoYCartera.cs), with the
 -- parameters and columns of spRptClientsWithVigentPlan, whose rows it returns.
 CREATE PROCEDURE dbo.spRptClientsWithVigentPlan2
     @cdgimnasio INT,
