@@ -1,4 +1,4 @@
--- dbo.Bank: mapped by Bank (001_NorriVoCore/src/DAL/DAL.2.cs)
+-- dbo.Bank: mapped by Bank (001_NorriVoCore/src/DAL/DAL.ModComAndBank.cs)
 CREATE TABLE [dbo].[Bank] (
     [BankID] INT IDENTITY(1,1) NOT NULL,
     [Name] VARCHAR(MAX) NOT NULL,

@@ -1,4 +1,4 @@
--- dbo.gim_ModComProgramActividad: mapped by gim_ModComProgramActividad (001_NorriVoCore/src/DAL/DAL.2.cs)
+-- dbo.gim_ModComProgramActividad: mapped by gim_ModComProgramActividad (001_NorriVoCore/src/DAL/DAL.ModComAndBank.cs)
 CREATE TABLE [dbo].[gim_ModComProgramActividad] (
     [IntID] INT IDENTITY(1,1) NOT NULL,
     [cdgimnasio] INT NOT NULL,

@@ -1,4 +1,4 @@
--- dbo.gim_ModCom_Enc: mapped by gim_ModCom_Enc (001_NorriVoCore/src/DAL/DAL.2.cs)
+-- dbo.gim_ModCom_Enc: mapped by gim_ModCom_Enc (001_NorriVoCore/src/DAL/DAL.ModComAndBank.cs)
 CREATE TABLE [dbo].[gim_ModCom_Enc] (
     [intID] INT IDENTITY(1,1) NOT NULL,
     [intIDTipoActividad] INT NULL,

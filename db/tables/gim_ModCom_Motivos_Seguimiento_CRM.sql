@@ -1,4 +1,4 @@
--- dbo.gim_ModCom_Motivos_Seguimiento_CRM: mapped by gim_ModCom_Motivos_Seguimiento_CRM (001_NorriVoCore/src/DAL/DAL.2.cs)
+-- dbo.gim_ModCom_Motivos_Seguimiento_CRM: mapped by gim_ModCom_Motivos_Seguimiento_CRM (001_NorriVoCore/src/DAL/DAL.ModComAndBank.cs)
 CREATE TABLE [dbo].[gim_ModCom_Motivos_Seguimiento_CRM] (
     [id] INT IDENTITY(1,1) NOT NULL,
     [cdgimnasio] INT NOT NULL,
