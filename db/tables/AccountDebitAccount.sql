@@ -1,4 +1,4 @@
--- dbo.AccountDebitAccount: mapped by AccountDebitAccount (001_NorriVoCore/src/DAL/DataClasses1.2.cs)
+-- dbo.AccountDebitAccount: mapped by AccountDebitAccount (001_NorriVoCore/src/DAL/DataClasses1.DebitAccountsAndDetails.cs)
 CREATE TABLE [dbo].[AccountDebitAccount] (
     [AccountDebitAccountID] INT IDENTITY(1,1) NOT NULL,
     [ClientID] VARCHAR(MAX) NOT NULL,

@@ -1,4 +1,4 @@
--- dbo.DebitAccount: mapped by DebitAccount (001_NorriVoCore/src/DAL/DataClasses1.2.cs)
+-- dbo.DebitAccount: mapped by DebitAccount (001_NorriVoCore/src/DAL/DataClasses1.DebitAccountsAndDetails.cs)
 CREATE TABLE [dbo].[DebitAccount] (
     [DebitAccountID] INT IDENTITY(1,1) NOT NULL,
     [cdgimnasio] INT NOT NULL,

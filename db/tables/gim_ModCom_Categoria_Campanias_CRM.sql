@@ -1,4 +1,4 @@
--- dbo.gim_ModCom_Categoria_Campanias_CRM: mapped by gim_ModCom_Categoria_Campanias_CRM (001_NorriVoCore/src/DAL/DataClasses1.2.cs)
+-- dbo.gim_ModCom_Categoria_Campanias_CRM: mapped by gim_ModCom_Categoria_Campanias_CRM (001_NorriVoCore/src/DAL/DataClasses1.DebitAccountsAndDetails.cs)
 CREATE TABLE [dbo].[gim_ModCom_Categoria_Campanias_CRM] (
     [id] INT IDENTITY(1,1) NOT NULL,
     [cdgimnasio] INT NOT NULL,

@@ -1,4 +1,4 @@
--- dbo.gim_empresasclientes_DetalleCobroAdicional: mapped by gim_empresasclientes_DetalleCobroAdicional (001_NorriVoCore/src/DAL/DataClasses1.2.cs)
+-- dbo.gim_empresasclientes_DetalleCobroAdicional: mapped by gim_empresasclientes_DetalleCobroAdicional (001_NorriVoCore/src/DAL/DataClasses1.DebitAccountsAndDetails.cs)
 CREATE TABLE [dbo].[gim_empresasclientes_DetalleCobroAdicional] (
     [FKstrNit] VARCHAR(50) NOT NULL,
     [FKcodigoCobro] INT NOT NULL,

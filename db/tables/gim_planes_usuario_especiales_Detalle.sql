@@ -1,4 +1,4 @@
--- dbo.gim_planes_usuario_especiales_Detalle: mapped by gim_planes_usuario_especiales_Detalle (001_NorriVoCore/src/DAL/DataClasses1.2.cs)
+-- dbo.gim_planes_usuario_especiales_Detalle: mapped by gim_planes_usuario_especiales_Detalle (001_NorriVoCore/src/DAL/DataClasses1.DebitAccountsAndDetails.cs)
 CREATE TABLE [dbo].[gim_planes_usuario_especiales_Detalle] (
     [id] INT IDENTITY(1,1) NOT NULL,
     [cdgimnasio] INT NOT NULL,
