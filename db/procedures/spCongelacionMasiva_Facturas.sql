@@ -3,7 +3,7 @@
 --   CongelacionMasiva     every current invoice of the branch @intsucursal (0: all branches) that is not annulled and
 --                         ends on or after the freeze's start gets a freeze (gim_con_fac) from @fechainicio_congelacion
 --                         to @fechafin_congelacion with @motivo, and its expiry moves on by the days between those dates,
---                         the days that the unfreeze (here and Empleado_Modulo_Facturacion.4) gives back (the days typed,
+--                         the days that the unfreeze (here and Empleado_Modulo_Facturacion.DescongelacionSelectiva) gives back (the days typed,
 --                         @dias_congelados, count from the first day to the last and are not used). Answers one
 --                         row a branch: Sucursal, intcantidadCongelacion, intdesde_fac, inthasta_fac (first and last
 --                         invoice frozen), id (the branch's first freeze number), fechaRegistro and the values sent;

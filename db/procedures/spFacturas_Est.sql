@@ -1,6 +1,6 @@
 -- dbo.spFacturas_Est: the action the billing screens post for one invoice (gim_planes_usuario, number
 -- @plusu_numero_fact of resolution @plusu_fkdia_codigo): AppCode/AccionesFactura (invoice and information pages),
--- the selective and mass unfreeze (Empleado_Modulo_Facturacion.4) and the start/expiry date change (.12). Dates come
+-- the selective and mass unfreeze (Empleado_Modulo_Facturacion.DescongelacionSelectiva) and the start/expiry date change (.GuardarFechaIniFacCortesias). Dates come
 -- as "yyyy/MM/dd" text. Actions (@strTipoAccionUpd):
 --   Anular       the invoice is annulled with the reason @plusu_descripc_anulada, today, by @plusu_usuario;
 --   Congelar     a freeze (gim_con_fac) from @plusu_fecha_inicio to @plusu_fecha_vcto with the reason; the plan's
