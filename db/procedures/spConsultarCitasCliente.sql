@@ -1,5 +1,5 @@
 -- dbo.spConsultarCitasCliente: the medical appointments of a gym's client (CitasBll.ConsultarCitasCliente;
--- callers: Cliente/Principal ConsultaCitasreservas, Empleado/Modulo/Empleado_Modulo_Clientes.4,
+-- callers: Cliente/Principal ConsultaCitasreservas, Empleado/Modulo/Empleado_Modulo_Clientes.CitasYRetiro,
 -- Clientes_Respaldo). Each row: intPkCita, strIdentificacionPaciente, datFechaCita,
 -- timHoraInicialCita, timHoraFinalCita, bitCancelada, bitAtendida, the client's cli_nombres,
 -- cli_primer_apellido, cli_segundo_apellido, PROFESIONAL (the employee's name), ESPECIALIDAD (the

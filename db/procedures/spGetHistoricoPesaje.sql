@@ -1,5 +1,5 @@
 -- dbo.spGetHistoricoPesaje: a client's weigh-ins (Tbl_EvaluacionABBLL.obtenerInformeMensual; caller:
--- Empleado/Modulo Clientes.4 consultarHistoricoPesaje, which reads every column of tblHistorico_Pesajes and strFecha).
+-- Empleado/Modulo Clientes.HistoricoPesaje consultarHistoricoPesaje, which reads every column of tblHistorico_Pesajes and strFecha).
 -- The rows of tblHistorico_Pesajes of client @idPersona in gym @idEmpresa (both sent as text), oldest first, with
 -- strFecha, the date of the weigh-in as dd/mm/yyyy.
 CREATE PROCEDURE dbo.spGetHistoricoPesaje
