@@ -1,7 +1,7 @@
 -- dbo.spInformationGraphics: the physical exams of a gym's client, newest first, for the progress
 -- charts (ExamenFisicoBll.getInformationGraphics / consultarExamenFisicoFecha; callers:
 -- Cliente/Principal (cargarGraficas), Empleado/Modulo/Empleado_Modulo_Clientes.ListaGraficas,
--- Empleado_Modulo_ClientesRespaldo.2, Empleado/Informacion/avancesCliente). Callers read row 0 as
+-- Empleado_Modulo_ClientesRespaldo.ListaGraficas, Empleado/Informacion/avancesCliente). Callers read row 0 as
 -- the current values, rows 1 and 2 as the two before: strPeso, strPesoGraso, strIMC,
 -- strPorcentajeGrasa and the targets strIdealPeso, strIdealPesoMagro, strIdealIMC,
 -- strIdealPorcentajeGrasa, strIdealDias, strIdealHorasSemanales. An exam belongs to the client
