@@ -1,5 +1,5 @@
 -- dbo.spConsultarDatosClase: the places taken in one session of a class timetable (callers: ReservasBll
--- spClasesReservadas, which counts the rows; Empleado/Reservas empleado_calendario.7 listaClases, web method
+-- spClasesReservadas, which counts the rows; Empleado/Reservas Empleado_Calendario.ListaClases listaClases, web method
 -- cargarDatosClases, and CalendarioRespaldo.6, which read CUPO_DISPO). One row for each booking that takes a place
 -- (states "Activa" and "Asistio", as ReservasBll.GetCuposDisponiblesReserva counts them) of timetable @cdhorario on
 -- date @Fecha (text, yyyy/mm/dd or dd/mm/yyyy as the callers cut it) at time @Hora (hh:mm:ss); each row carries
