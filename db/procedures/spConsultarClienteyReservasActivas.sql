@@ -1,6 +1,6 @@
 -- dbo.spConsultarClienteyReservasActivas: a client's active class bookings from today on (callers:
 -- Empleado/Reservas Empleado_Calendario.ListCliente listDatosReservaCliente, web method ConsultaReservasClientes, and
--- CalendarioRespaldo.7). Each row: cdreserva, cliente (the client's names and surnames), cli_identifi, nombre (the
+-- CalendarioRespaldo.ListCliente). Each row: cdreserva, cliente (the client's names and surnames), cli_identifi, nombre (the
 -- class), estado, fecha_clase, intensidad, observaciones_cancela, emp_nombre (the teacher of the timetable, whose cdempleado the timetable page saves) and
 -- megas_utilizadas. Booking state "Activa" as ReservasBll writes it.
 CREATE PROCEDURE dbo.spConsultarClienteyReservasActivas

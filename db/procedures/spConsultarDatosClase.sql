@@ -1,6 +1,6 @@
 -- dbo.spConsultarDatosClase: the places taken in one session of a class timetable (callers: ReservasBll
 -- spClasesReservadas, which counts the rows; Empleado/Reservas Empleado_Calendario.ListaClases listaClases, web method
--- cargarDatosClases, and CalendarioRespaldo.6, which read CUPO_DISPO). One row for each booking that takes a place
+-- cargarDatosClases, and CalendarioRespaldo.ListaClases, which read CUPO_DISPO). One row for each booking that takes a place
 -- (states "Activa" and "Asistio", as ReservasBll.GetCuposDisponiblesReserva counts them) of timetable @cdhorario on
 -- date @Fecha (text, yyyy/mm/dd or dd/mm/yyyy as the callers cut it) at time @Hora (hh:mm:ss); each row carries
 -- cdreserva, IdentificacionCliente, ubi_reserva and CUPO_DISPO, the class's places left.

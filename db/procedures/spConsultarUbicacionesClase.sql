@@ -1,5 +1,5 @@
 -- dbo.spConsultarUbicacionesClase: the positions taken in one session of a class (callers: Empleado/Reservas
--- Empleado_Calendario.ListDatosUbicaciones listDatosUbicaciones, web method cargarDatosUbicaciones, and CalendarioRespaldo.4). One row
+-- Empleado_Calendario.ListDatosUbicaciones listDatosUbicaciones, web method cargarDatosUbicaciones, and CalendarioRespaldo.ListDatosUbicaciones). One row
 -- for each booking that takes a place (states "Activa" and "Asistio") of class @cdclase, timetable @cdhorario, on
 -- date @Fecha (text, yyyy/mm/dd or dd/mm/yyyy) at time @Hora (hh:mm:ss) with a position: CLIENTE (the client's
 -- name) and UBICACION (the position number of ubi_reserva; "0", no position, is left out).
