@@ -1,5 +1,5 @@
 -- dbo.spProfessional_replacement_in_classes: a class's substitute teachers (ReemplazoClaseBll.ConsultadeReemplazos;
--- caller: Empleado/Administracion Empleado_HorarioClase.6 cargarGrvHorariosClasesReemplazo, web method
+-- caller: Empleado/Administracion Empleado_HorarioClase.ValidarNoRepetidosReemplazo cargarGrvHorariosClasesReemplazo, web method
 -- cargarInformeReemplazo, which sends @Accion "Consulta"). For "Consulta": the active replacements (estado 1) of the
 -- class, one row for each substitute, hours and date range, as the timetable list groups them: horario_clase and dias
 -- (the replaced timetable ids and days, joined by commas; the page cancels by those ids), horainicio, hora_fin
