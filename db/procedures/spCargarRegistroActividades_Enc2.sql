@@ -1,5 +1,5 @@
 -- dbo.spCargarRegistroActividades_Enc2: the commercial activities of the log with its filters (caller:
--- Empleado/Comercial/Actividades2.10, selectEncabezadoActividades2): the columns of spCargarRegistroActividades_Enc,
+-- Empleado/Comercial/Actividades2.SelectHeaderActivities2, selectEncabezadoActividades2): the columns of spCargarRegistroActividades_Enc,
 -- of the category @cmbCategoria (gim_ModCom_Enc.tipo_categoria), the employee @cmbComercialConActividadesProgramadas
 -- (emp_identifi), the activity type @cmbTipoActividad and the dates @filtrofechadesde..@filtrofechahasta (text
 -- yyyy/MM/dd as Actividades2 sends it, yyyy-MM-dd or dd/MM/yyyy); an empty, '0', 'TODOS' or 'TODAS' filter takes all. Of
