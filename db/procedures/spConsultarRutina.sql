@@ -1,5 +1,5 @@
 -- dbo.spConsultarRutina: the routines assigned to a gym's clients, filtered (RutinasClientesBll.ConsultarRutinasTabla;
--- callers: Empleado/Entrenador AsignacionRutina web method CargarRutinas, AsignacionRutinaRespaldo.4). Each row:
+-- callers: Empleado/Entrenador AsignacionRutina web method CargarRutinas, AsignacionRutinaRespaldo.CargarGuardarRutina). Each row:
 -- cli_identifi, Nombre (the client's names and surnames), intPKRutina, strDescripcion, strCiclo, intDiasRutina,
 -- bitActivo, intEmpresa, intTipoRutina, FechaAsignacion (datFechaCreacion) and nombreEmp (the employee who assigned it,
 -- NULL when none). Filters, each left out when empty, NULL or 0: @IdBranch (the client's branch), @initialDate and
