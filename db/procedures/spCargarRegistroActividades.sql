@@ -1,6 +1,6 @@
 -- dbo.spCargarRegistroActividades: the commercial activity log's rows by person (callers: Empleado/Comercial/Actividades2
 -- and Empleado_Comercial_Actividades, filtrarActividadesPorTipoVenc: the overdue and due-soon ones, of the employee
--- @empleado (cdempleado) when not a manager; Empleado/Empleado_ModComRegActividad.2 with @codactividad). One row a
+-- @empleado (cdempleado) when not a manager; Empleado/Empleado_ModComRegActividad.ConsultasActividad with @codactividad). One row a
 -- client of an activity (gim_ModCom_Det of gim_ModCom_Enc): intID, cli_identifi, Actividad and strObjetivo (the
 -- activity's description), inttipoActividad, Estado and strEstado, strresultado, dtmfechaComprom (the row's date,
 -- else the activity's), dtmfechaCreacion, strTipo ('Cliente' when the person has an invoice, else 'Prospecto'),
