@@ -1,519 +1,179 @@
-#region
-
+using Solnotra.NorriVo.Clases;
+// using Solnotra.NorriVo.AuxiliaresCliente;  (namespace not in the project; nothing here uses it)
 using System;
-using System.IO;
-using System.Configuration;
-using Solnotra.NorriVo.wsMelleTia;
-using NorriVo.Core;
-using System.Data;
-using NorriVo.Core.BLL;
 using System.Collections.Generic;
-using NorriVo.Core.Session;
+using System.Web;
+using System.Web.UI;
+using System.Web.UI.WebControls;
+using NorriVo.Core.BLL;
+using Newtonsoft.Json;
+using Newtonsoft.Json.Linq;
+using Solnotra.NorriVo.wsMelleTia;
+using System.Configuration;
 using NorriVo.Core.DAL;
-
-#endregion
+using NorriVo.Core.Session;
 
 namespace Solnotra.NorriVo.master_pages
 {
-    public partial class Empleado_GymSoft1 : System.Web.UI.MasterPage
+    public partial class Empleado_GymSoft2 : System.Web.UI.MasterPage
     {
-        public DiseñoGimnasio disenoGym = new DiseñoGimnasio();
-        public List<DiseñoGimnasio> lstDisenoGym = new List<DiseñoGimnasio>();
-        public String numeroSoporte="";
-        public String pbStrgnNit = "";
-        public String pbStrgnCortesia = "";
-        public String pbStrgnSexo = "";
-        public bool vgbitVersionLite = false;
+        #region propiedades
 
-        #region Nested type: DiseñoGimnasio
+        public string menuDinamico { get; set; }
 
-        [Serializable]
-        public class DiseñoGimnasio
-        {
-            public int cdgimnasio { get; set; }
-            public String url_imagen { get; set; }
-            public String colorBarraSup { get; set; }
-            public String colorTextoBarraSup { get; set; }
-            public String colorBarraInf { get; set; }
-            public String colorTextoBarraInf { get; set; }
-            public String colorMenu { get; set; }
-            public String colorTextoMenu { get; set; }
-            public String colorBotones { get; set; }
-            public String colorTextoBotones { get; set; }
-            public String ddlTipoLetra { get; set; }
-            public String colorLetra { get; set; }
-            public String url_fondo { get; set; }
-            public String posicion_url_fondo { get; set; }
-        }
+        public string path { get; set; }
 
-        #endregion
+        #endregion propiedades
 
-        public String menuDinamico { get; set; }
-
-        public String path { get; set; }
-
-        private void generarMenus()
-        {
-
-            ObjSession sesion = new ObjSession();
-            sesion = (ObjSession) Session["Empleado"];
-
-            menuDinamico = "<li class='no-padding'>" +
-       "<ul class='collapsible'>" +
-        "<li>" +
-                 "<a class='collapsible.header waves-effect waves-orange' href='" + Request.Url.GetLeftPart(UriPartial.Authority) + Request.ApplicationPath + "/Empleado/Principal/GraficasGerente.aspx" + hdEmpresa.Value + "'>" +
-                 "<div style='display:inline;height:40px;vertical-align:middle'>" +
-                      "<img src='" + path + "icon-home.png' width='30px' style='vertical-align:middle' />" +
-                 "</div>" +
-                 "<div style='display:inline;height:40px;vertical-align:middle'>" +
-                      "<label style='vertical-align:middle;font-size:16px'> &nbsp Inicio</label>" +
-                 "</div>" +
-                 "</a> " +
-             "</li>" +
-       "</ul>" +
-       "</li>";
-            using (var modulos = new wsMelleTiaSoapClient())
-            {
-                var dtMenus = modulos.ConsultarMenusEmpleados(sesion.cdgimnasio_MSW);
-                dtMenus.DefaultView.Sort = "intfkIdPadre";
-                foreach (DataRowView rows in dtMenus.DefaultView)
-                {
-                    var nomImagen = "";
-                    var nomImagenFin = "";
-                    var mapCarpeta = ConfigurationManager.AppSettings["pathLocalImagenes"].ToString();
-                    if (File.Exists(mapCarpeta + rows["NombreMenu"].ToString() + ".jpg"))
-                    {
-                        nomImagen = "<div style='display:inline;height:40px;vertical-align:middle'>" +
-                             "<img src='" + path + rows["NombreMenu"].ToString() + ".jpg' width='30px' style='vertical-align:middle' />" +
-                        "</div>" +
-                        "<div style='display:inline;height:40px;vertical-align:middle'>" +
-                             "<label style='vertical-align:middle;font-size:16px'> &nbsp ";
-                        nomImagenFin = "</label>" +
-                        "</div>";
-                    }
-                    else if (File.Exists(mapCarpeta + rows["NombreMenu"].ToString() + ".png"))
-                    {
-                        nomImagen = "<div style='display:inline;height:40px;vertical-align:middle'>" +
-                             "<img src='" + path + rows["NombreMenu"].ToString() + ".png' width='30px' style='vertical-align:middle' />" +
-                        "</div>" +
-                        "<div style='display:inline;height:40px;vertical-align:middle'>" +
-                             "<label style='vertical-align:middle;font-size:16px'> &nbsp ";
-                        nomImagenFin = "</label>" +
-                        "</div>";
-                    }
-                    else if (File.Exists(mapCarpeta + rows["NombreMenu"].ToString() + ".jpeg"))
-                    {
-                        nomImagen = "<div style='display:inline;height:40px;vertical-align:middle'>" +
-                             "<img src='" + path + rows["NombreMenu"].ToString() + ".jpeg' width='30px' style='vertical-align:middle' />" +
-                        "</div>" +
-                        "<div style='display:inline;height:40px;vertical-align:middle'>" +
-                             "<label style='vertical-align:middle;font-size:16px'> &nbsp ";
-                        nomImagenFin = "</label>" +
-                        "</div>";
-                    }
-                    else if (File.Exists(mapCarpeta + rows["NombreMenu"].ToString() + ".gif"))
-                    {
-                        nomImagen = "<div style='display:inline;height:40px;vertical-align:middle'>" +
-                             "<img src='" + path + rows["NombreMenu"].ToString() + ".gif' width='30px' style='vertical-align:middle' />" +
-                        "</div>" +
-                        "<div style='display:inline;height:40px;vertical-align:middle'>" +
-                             "<label style='vertical-align:middle;font-size:16px'> &nbsp ";
-                        nomImagenFin = "</label>" +
-                        "</div>";
-                    }
-
-                    var menuInterno = "";
-                        var index = dtMenus.DefaultView.Find(rows["intpkIdModulo"]);
-                    if (index >= 0)
-                    {
-                        if (int.Parse(rows["intfkIdPadre"].ToString()) == 0)
-                        {
-                            if (Boolean.Parse(rows["Seleccion"].ToString()))
-                            {
-                                menuInterno = "<li class='no-padding'>" +
-                                              "<ul class='collapsible'>" +
-                                              "<li>" +
-                                              "<a class='collapsible-header waves-effect waves-orange'>" +
-                                              nomImagen + rows["NombreMenu"].ToString() + nomImagenFin + "</a><div class='collapsible-body collapsibleMenu'><ul>" +
-                                              llenarMenusAdicionales(int.Parse(rows["intpkIdModulo"].ToString()), dtMenus) + "</ul>" +
-                                              "</div>" +
-                                              "</li>" +
-                                              "</ul>" +
-                                              "</li>";
-                            }
-                        }
-                    }
-                    else
-                    {
-                        if (int.Parse(rows["intfkIdPadre"].ToString()) == 0)
-                        {
-                            if (rows["NombreFormulario"].ToString() != "")
-                            {
-                                if (Boolean.Parse(rows["Seleccion"].ToString()))
-                                {
-                                    menuInterno = "<li class='no-padding'>" +
-                                  "<ul class='collapsible'>" +
-                                    "<li>" +
-                                     "<a class='collapsible.header waves-effect waves-orange' href='" + Request.Url.GetLeftPart(UriPartial.Authority) + Request.ApplicationPath + rows["NombreFormulario"].ToString() + hdEmpresa.Value + "'>" +
-                                     nomImagen + rows["NombreMenu"].ToString() + nomImagenFin +
-                                     "</a>" +
-                                     "</li>" +
-                                   "</ul>" +
-                                  "</li>";
-                                }else
-                                {
-                                    menuInterno = "<li class='no-padding'>" +
-                                  "<ul class='collapsible'>" +
-                                    "<li>" +
-                                     "<a class='collapsible.header waves-effect waves-orange' onclick='abrirErroUsuarioSinPermiso();'>" +
-                                     nomImagen + rows["NombreMenu"].ToString() + nomImagenFin +
-                                     "</a>" +
-                                     "</li>" +
-                                   "</ul>" +
-                                  "</li>";
-                                }
-                            }
-                            else
-                            {
-                                if (Boolean.Parse(rows["Seleccion"].ToString()))
-                                {
-                                    menuInterno = "<li class='no-padding'>" +
-                                  "<ul class='collapsible'>" +
-                                    "<li>" +
-                                      "<a class='collapsible-header waves-effect waves-orange'>" +
-                                      nomImagen + rows["NombreMenu"].ToString() + nomImagenFin + "</a><div class='collapsible-body collapsibleMenu'><ul></ul>" +
-                                     "</div>" +
-                                     "</li>" +
-                                   "</ul>" +
-                                  "</li>";
-                                }
-
-                            }
-                        }
-                    }
-                    menuDinamico += menuInterno;
-                }
-            }
-            
-        }
-
-        private String llenarMenusAdicionales(int idPadre, DataTable dtMenus)
-        {
-            ObjSession sesion = new ObjSession();
-            sesion = (ObjSession) Session["Empleado"];
-
-            var menu = "";
-            var Menus = dtMenus.Copy();
-            Menus.DefaultView.RowFilter = "intfkIdPadre = " + idPadre;
-            foreach (DataRowView rows in Menus.DefaultView)
-            {
-                var nomImagen = "";
-                path = System.Configuration.ConfigurationManager.AppSettings["UrlMelleTiaAdministrativo"].ToString() + "imagenes/";
-                var mapCarpeta = ConfigurationManager.AppSettings["pathLocalImagenes"].ToString();
-                if (File.Exists(mapCarpeta + rows["NombreMenu"].ToString() + ".jpg"))
-                {
-                    nomImagen = "<div style='display:inline;height:40px;vertical-align:middle'>" +
-                         "<img src='" + path + rows["NombreMenu"].ToString() + ".jpg' width='30px' style='vertical-align:middle' />" +
-                         "</div> &nbsp ";
-                }
-                else if (File.Exists(mapCarpeta + rows["NombreMenu"].ToString() + ".png"))
-                {
-                    nomImagen = "<div style='display:inline;height:40px;vertical-align:middle'>" +
-                         "<img src='" + path + rows["NombreMenu"].ToString() + ".png' width='30px' style='vertical-align:middle' />" +
-                         "</div> &nbsp ";
-                }
-                else if (File.Exists(mapCarpeta + rows["NombreMenu"].ToString() + ".jpeg"))
-                {
-                    nomImagen = "<div style='display:inline;height:40px;vertical-align:middle'>" +
-                        "<img src='" + path + rows["NombreMenu"].ToString() + ".jpeg' width='30px' style='vertical-align:middle' />" +
-                        "</div> &nbsp ";
-                }
-                else if (File.Exists(mapCarpeta + rows["NombreMenu"].ToString() + ".gif"))
-                {
-                    nomImagen = "<div style='display:inline;height:40px;vertical-align:middle'>" +
-                         "<img src='" + path + rows["NombreMenu"].ToString() + ".gif' width='30px' style='vertical-align:middle' />" +
-                        "</div> &nbsp ";
-                }
-                var menuInterno = "";
-                var index = dtMenus.DefaultView.Find(rows["intpkIdModulo"]);
-                if (index >= 0)
-                {
-                    if (Boolean.Parse(rows["Seleccion"].ToString()))
-                    {
-                        menuInterno = "<li class='no-padding'>" +
-                                      "<ul class='collapsible'>" +
-                                      "<li>" +
-                                      "<a class='collapsible-header waves-effect waves-orange'>" +
-                                      nomImagen + rows["NombreMenu"].ToString() + "</a><div class='collapsible-body collapsibleMenu'><ul>" +
-                                      llenarMenusAdicionales(int.Parse(rows["intpkIdModulo"].ToString()), dtMenus) + "</ul>" +
-                                      "</div>" +
-                                      "</li>" +
-                                      "</ul>" +
-                                      "</li>";
-                    }
-                }
-                else
-                {
-                    if (rows["NombreFormulario"].ToString() != "")
-                    {
-                        if (Boolean.Parse(rows["Seleccion"].ToString()))
-                        {
-                            var Nombre = rows["NombreFormulario"].ToString().Split(char.Parse("/"));
-                            if (Nombre.Length != 0)
-                            {
-                                sesion.dtFormPermisos.Tables[0].DefaultView.RowFilter =
-                                    "strNombreFormulario like '*/" + Nombre[Nombre.Length - 1] + "*'";
-                                if (sesion.dtFormPermisos.Tables[0].DefaultView.Count == 0 ||
-                                    !bool.Parse(sesion.dtFormPermisos.Tables[0].DefaultView[0]["bitIngresar"].ToString())
-                                )
-                                {
-                                    menuInterno = "<li>" +
-                                                  "<a onclick='abrirErroUsuarioSinPermiso();''>" + nomImagen + rows["NombreMenu"].ToString() +
-                                                  "</a>" +
-                                                  "</li>";
-                                }
-                                else
-                                {
-                                    if (sesion.bitVersionLite)
-                                    {
-                                        switch (int.Parse(rows["intpkIdModulo"].ToString()))
-                                        {
-                                            case 329:
-                                            case 158:
-                                            case 343:
-                                            case 344:
-                                            case 326:
-                                            case 83:
-                                            case 325:
-                                            case 337:
-                                            case 36:
-                                            case 37:
-                                            case 39:
-                                            case 45:
-                                            case 321:
-                                            case 131:
-                                            case 322:
-                                            case 49:
-                                            case 103:
-                                            case 180:
-                                            case 331:   
-                                            case 51:
-                                            case 123:
-                                            case 52:
-                                            case 89:
-                                            case 130:
-                                            case 330:
-                                            case 138:
-                                            case 135:
-                                            case 117:
-                                            case 133:
-                                            case 181:
-                                            case 108:
-                                            case 90:
-                                            case 119:
-                                            case 104:
-                                            case 124:
-                                            case 105:
-                                            case 118:
-                                            case 48:
-                                            case 185:
-                                            case 353:
-                                            case 332:
-                                                menuInterno = "<li>" +
-                                                      "<a href='#' onclick='AbrirMensajeLite();'>" + nomImagen + rows["NombreMenu"].ToString() +
-                                                      "</a>" +
-                                                      "</li>";
-                                                break;
-                                            default:
-                                                menuInterno = "<li>" +
-                                                      "<a href='" + Request.Url.GetLeftPart(UriPartial.Authority) + Request.ApplicationPath + rows["NombreFormulario"].ToString() + hdEmpresa.Value + "'>" + nomImagen + rows["NombreMenu"].ToString() +
-                                                      "</a>" +
-                                                      "</li>";
-                                                break;
-                                        }
-                                    }
-                                    else
-                                    {
-                                        menuInterno = "<li>" +
-                                                      "<a href='" + Request.Url.GetLeftPart(UriPartial.Authority) + Request.ApplicationPath + rows["NombreFormulario"].ToString() + hdEmpresa.Value + "'>" + nomImagen + rows["NombreMenu"].ToString() +
-                                                      "</a>" +
-                                                      "</li>";
-                                    }
-                                }
-                            }
-                            else
-                            {
-                                menuInterno = "<li>" +
-                                              "<a onclick='abrirErroUsuarioSinPermiso();''>" + nomImagen + rows["NombreMenu"].ToString() +
-                                              "</a>" +
-                                              "</li>";
-                            }
-
-                        }
-                        else
-                        {
-                            menuInterno = "<li>" +
-                                          "<a onclick='abrirErroUsuarioSinPermiso();''>" + nomImagen + rows["NombreMenu"].ToString() + "</a>" +
-                                          "</li>";
-                        }
-                    }
-                    else
-                    {
-                        if (int.Parse(rows["intfkIdPadre"].ToString()) == 0)
-                        {
-                            if (Boolean.Parse(rows["Seleccion"].ToString()))
-                            {
-                                menuInterno = "<li class='no-padding'>" +
-                                              "<ul class='collapsible'>" +
-                                              "<li>" +
-                                              "<a class='collapsible-header waves-effect waves-orange'>" +
-                                              nomImagen + rows["NombreMenu"].ToString() + "</a><div class='collapsible-body collapsibleMenu'><ul></ul>" +
-                                              "</div>" +
-                                              "</li>" +
-                                              "</ul>" +
-                                              "</li>";
-                            }
-
-                        }
-                    }
-                }
-
-
-
-                menu += menuInterno;
-            }
-            return menu;
-        }
+        #region Eventos
 
         protected void Page_Load(object sender, EventArgs e)
         {
             try
             {
-                var pageToken = Page.ClientScript.GetPostBackEventReference(this, string.Empty);
+                #region Cerrar sesion
+
+                // The result is not used; the call makes ASP.NET emit the __doPostBack script,
+                // which client code needs in order to post the "CerrarSession" and "CambiarSede"
+                // event targets read below.
+                string eventArg = Page.ClientScript.GetPostBackEventReference(this, string.Empty);
+                // Both checks run before the session is read, so after a logout the session is
+                // already cleared and the redirect branch below runs as well.
                 if (Request.Params["__EVENTTARGET"] == "CerrarSession")
                 {
                     CerrarSession();
                 }
+
                 if (Request.Params["__EVENTTARGET"] == "CambiarSede")
                 {
                     CambiarSede();
                 }
 
+                #endregion Cerrar sesion
 
-                var sesion = new ObjSession();
-                sesion = (ObjSession) Session["Empleado"];
+                ObjSession vlobjSession = new ObjSession();
+                // Session["Empleado"] is the signed-in staff marker; a missing entry (expired or
+                // never set) sends the request to the branch login page below.
+                vlobjSession = (ObjSession)Session["Empleado"];
 
-                if (sesion != null)
+                if (vlobjSession != null)
                 {
+                    var path = vlobjSession.URLImagen;
 
-                    TerminosSistemaBll b = new TerminosSistemaBll();
-
-                    DataTable Terminos = new DataTable("XD");
-                    Terminos = b.getTerminoSistema("ConsultaGymTerminoSistemReemplazo", sesion.cdgimnasio, 0, "");
-
-                    if (Terminos != null)
-                    {
-                        Terminos.DefaultView.RowFilter = "IDTermino = 1";
-                        if (Terminos.DefaultView.Count > 0)
-                        {
-                            pbStrgnNit = Terminos.DefaultView[0]["Descripcion"].ToString();
-                        }
-                        
-                        Terminos.DefaultView.RowFilter = "IDTermino = 2";
-                        if (Terminos.DefaultView.Count > 0)
-                        {
-                            pbStrgnCortesia = Terminos.DefaultView[0]["Descripcion"].ToString();
-                        }
-
-                        Terminos.DefaultView.RowFilter = "IDTermino = 3";
-                        if (Terminos.DefaultView.Count > 0)
-                        {
-                            pbStrgnSexo = Terminos.DefaultView[0]["Descripcion"].ToString();
-                        }
-                    }
-
-                    var urlImagen = sesion.URLImagen;
-                    imgLogoEmpresa.ImageUrl = Request.Url.GetLeftPart(UriPartial.Authority) + Request.ApplicationPath + "/images/Gimnasios/" + sesion.URLImagen;
-                    lblUsuario.Text = "USUARIO: " + sesion.NombreUsuario;
-                    lblSede.Text = sesion.NombreSucursal;
-                    lblVersion.Text = "GYMSOFT Ver. " + "1.0.0.0" + " ";
-                    vgbitVersionLite = sesion.bitVersionLite;
-                    numeroSoporte = ConfigurationSettings.AppSettings["NumeroCelularParaSoporte"] == null ? "" : ConfigurationSettings.AppSettings["NumeroCelularParaSoporte"].ToString() == "" ? "" : ConfigurationSettings.AppSettings["NumeroCelularParaSoporte"].ToString();
-                    
+                    imgLogoEmpresa.ImageUrl = Request.Url.GetLeftPart(UriPartial.Authority) + Request.ApplicationPath + "/images/Gimnasios/" + vlobjSession.URLImagen;
+                    lblUsuario.Text = "USUARIO: " + vlobjSession.NombreUsuario;
+                    lblSede.Text = vlobjSession.NombreSucursal;
+                    lblVersion.Text = "GYMSOFT Ver. 1.0.0.0 ";
                 }
                 else
                 {
-                    var queryStringEmpresa = "";
+                    string eid = "";
                     if (Request.QueryString["id"] != null)
                     {
-                        var cadena = Request.QueryString["id"].ToString();
-                        cadena = cadena.Split(char.Parse("?"))[0];
-                        queryStringEmpresa = "?id=" + cadena;
+                        string id = Request.QueryString["id"].ToString();
+                        // Anything after a second '?' is dropped. For example, "id=7?x=1" yields
+                        // "7".
+                        id = id.Split('?')[0];
+                        eid = "?id=" + id;
                     }
                     else
                     {
-                        queryStringEmpresa = hdEmpresa.Value;
+                        // With no id in the query, the hidden field is used as is. It must already
+                        // carry its own "?id=..." prefix, because it is appended directly to the
+                        // page URL.
+                        eid = hdEmpresa.Value;
                     }
-                    Response.Redirect(ResolveUrl("~/Empleado/Principal/Default.aspx" + queryStringEmpresa), false);
+
+                    // Passing false does not end the response, so the code below still runs for
+                    // this request; the IsPostBack block returns early because the session is
+                    // null.
+                    Response.Redirect(ResolveUrl("~/Empleado/Principal/Default.aspx" + eid), false);
                 }
-
-
 
                 if (!IsPostBack)
                 {
-                    if (sesion == null)
+                    if (vlobjSession == null)
                     {
-                       
+                        return;
                     }
-                    else
-                    {
-                        path = System.Configuration.ConfigurationManager.AppSettings["UrlMelleTiaAdministrativo"].ToString() + "imagenes/";
 
-                        lnkNombreUsuario.Text = sesion.NombreUsuario;
-                    }
+                    // Reading the indexer throws if the "UrlMelleTiaAdministrativo" key is
+                    // missing; the outer catch then writes the message to hdMensajeError.
+                    path = ConfigurationManager.AppSettings["UrlMelleTiaAdministrativo"].ToString() + "imagenes/";
+
+                    lnkNombreUsuario.Text = vlobjSession.NombreUsuario;
                 }
             }
             catch (Exception ex)
             {
+                // Errors are not rethrown; they are passed to the page through the hidden field as
+                // "Error," followed by the message.
                 hdMensajeError.Value = "Error," + ex.Message;
             }
         }
 
+        #endregion Eventos
+
+        #region Metodos
+
+        /// <summary>
+        /// Clears the local session keys and then asks the remote session service to delete this
+        /// user's session. The user id and code come from the session or, failing that, from the
+        /// "RecordarUsr" cookie.
+        /// </summary>
         public void CerrarSession()
         {
             try
             {
-                ObjSession sesion = new ObjSession();
+                ObjSession vlobjSession = new ObjSession();
                 try
                 {
-                    sesion = (ObjSession) Session["Empleado"];
+                    // The cast is wrapped because a non-ObjSession value under this key would
+                    // otherwise abort the logout.
+                    vlobjSession = (ObjSession)Session["Empleado"];
                 }
                 catch
+                { }
+                int vlintIDGimnasio = 0;
+                if (vlobjSession != null)
                 {
-                }
+                    vlintIDGimnasio = vlobjSession.cdgimnasio;
+                }                
 
-                int cdgimnasio = 0;
-                if (sesion != null)
-                    cdgimnasio = sesion.cdgimnasio;
+                string pagina = "";
 
-                
-
+                //Accion para cerrar sesion
                 Session["Cliente"] = null;
                 Session["Empleado"] = null;
                 Session["Empresa"] = null;
                 Session["Codigos"] = null;
                 Session["Plan_Seleccionado"] = null;
 
-                if ((Session["IdUsuario"] != null) & (Session["Codigo"] != null))
+                // The single '&' evaluates both null checks. The result is the same as '&&' here,
+                // because neither side has side effects.
+                if (Session["IdUsuario"] != null & Session["Codigo"] != null)
                 {
-                    var ws = new wsMelleTiaSoapClient();
-                    var idUsuario = int.Parse(Session["IdUsuario"].ToString());
-                    var codigo = Session["Codigo"].ToString();
+                    wsMelleTiaSoapClient wsSiboar = new wsMelleTiaSoapClient();
+                    // This throws if IdUsuario is not numeric. The outer catch then skips the
+                    // abandon and the redirect below, leaving only the error message.
+                    int vlintIdUsuario = int.Parse(Session["IdUsuario"].ToString());
+                    string vlstrCodigo = Session["Codigo"].ToString();
+
                     try
                     {
-                        ws.MetodosSession("EliminarPorIdUsuarioconCodigo", idUsuario, 8, 0, DateTime.Now, codigo, "");
+                        // A failure of the remote call only clears the local session; logout still
+                        // carries on to the redirect.
+                        wsSiboar.MetodosSession(
+                                            "EliminarPorIdUsuarioconCodigo",
+                                            vlintIdUsuario,
+                                            (int)TiposUsuarios.Gym,
+                                            0,
+                                            DateTime.Now,
+                                            vlstrCodigo,
+                                            ""
+                                            );
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         Session.Clear();
                         Session.Abandon();
@@ -525,14 +185,25 @@ namespace Solnotra.NorriVo.master_pages
                     {
                         if (Request.Cookies["RecordarUsr"] != null)
                         {
-                            var ws = new wsMelleTiaSoapClient();
-                            var idUsuario = int.Parse(Request.Cookies["RecordarUsr"]["idusuario"].Trim());
-                            var codigo = Request.Cookies["RecordarUsr"]["codigo"].Trim();
+                            wsMelleTiaSoapClient wsSiboar = new wsMelleTiaSoapClient();
+                            // This throws if the cookie has no "idusuario" value or it is not
+                            // numeric; the inner catch clears the session.
+                            int vlintIdUsuario = int.Parse(Request.Cookies["RecordarUsr"]["idusuario"].Trim());
+                            string vlstrCodigo = Request.Cookies["RecordarUsr"]["codigo"].Trim();
+
                             try
                             {
-                                ws.MetodosSession("EliminarPorIdUsuarioconCodigo", idUsuario, 8, 0, DateTime.Now, codigo, "");
+                                wsSiboar.MetodosSession(
+                                                    "EliminarPorIdUsuarioconCodigo",
+                                                    vlintIdUsuario,
+                                                    (int)TiposUsuarios.Gym,
+                                                    0,
+                                                    DateTime.Now,
+                                                    vlstrCodigo,
+                                                    ""
+                                                    );
                             }
-                            catch (Exception ex)
+                            catch (Exception)
                             {
                                 Session.Clear();
                                 Session.Abandon();
@@ -544,162 +215,202 @@ namespace Solnotra.NorriVo.master_pages
                             Session.Abandon();
                         }
                     }
-                    catch (Exception ex)
+                    catch (Exception)
                     {
                         Session.Clear();
                         Session.Abandon();
                     }
                 }
 
+                // The session is always abandoned here, whatever path was taken above, so the next
+                // request gets a new session.
                 Session.Abandon();
                 Session.Clear();
 
-                String linkEmpresa = ResolveUrl("~/Empleado/Principal/Default.aspx");
-                linkEmpresa += hdEmpresa.Value;
-                Response.Redirect(linkEmpresa,false);
+                pagina = ResolveUrl("~/Empleado/Principal/Default.aspx");
+                // hdEmpresa.Value is appended directly, so it must hold the whole query string,
+                // such as "?id=5".
+                pagina += hdEmpresa.Value;
+                Response.Redirect(pagina, false);
             }
-            catch (Exception e)
+            catch (Exception ex)
             {
-                hdMensajeError.Value = "Error," + e.Message;
+                hdMensajeError.Value = "Error," + ex.Message;
             }
         }
 
+        /// <summary>
+        /// Sends the employee back to the branch selection page for the same gym.
+        /// </summary>
         public void CambiarSede()
         {
             try
             {
-                ObjSession sesion = new ObjSession();
-                sesion = (ObjSession)Session["Empleado"];
+                ObjSession vlobjSession = new ObjSession();
+                vlobjSession = (ObjSession)Session["Empleado"];
+                // If no employee is in session, this throws a NullReferenceException that the
+                // catch turns into an error message.
+                string consulta = "?id=" + vlobjSession.cdgimnasio;
+                string pagina = "";
 
-                String linkSede = "?id=" + sesion.cdgimnasio;
+                pagina = ResolveUrl("~/Empleado/Principal/Default.aspx");
+                pagina += consulta;
 
-                String linkEmpresa = ResolveUrl("~/Empleado/Principal/Default.aspx");
-                linkEmpresa += linkSede;
-                Response.Redirect(linkEmpresa, false);
+                Response.Redirect(pagina, false);
             }
-            catch (Exception e)
+            catch (Exception ex)
             {
-                hdMensajeError.Value = "Error," + e.Message;
+                hdMensajeError.Value = "Error," + ex.Message;
             }
         }
 
+        /// <summary>
+        /// Public fields that are never filled by this class; cargarDiseño returns a new local
+        /// object instead.
+        /// </summary>
+        public DiseñoGimnasio disenoGym = new DiseñoGimnasio();
+        public List<DiseñoGimnasio> lstDisenoGym = new List<DiseñoGimnasio>();
+
+        [Serializable]
+        public class DiseñoGimnasio
+        {
+            public int cdgimnasio { get; set; }
+            public string url_imagen { get; set; }
+            public string colorBarraSup { get; set; }
+            public string colorTextoBarraSup { get; set; }
+            public string colorBarraInf { get; set; }
+            public string colorTextoBarraInf { get; set; }
+            public string colorMenu { get; set; }
+            public string colorTextoMenu { get; set; }
+            public string colorBotones { get; set; }
+            public string colorTextoBotones { get; set; }
+            public string ddlTipoLetra { get; set; }
+            public string colorLetra { get; set; }
+            public string url_fondo { get; set; }
+            public string posicion_url_fondo { get; set; }
+        }
+
+        /// <summary>
+        /// Builds the theme from the gym record, filling each null column with a default. Here the
+        /// defaults carry a leading '#', unlike the other master page's version. If GetGymById
+        /// returns null, this throws.
+        /// </summary>
         public DiseñoGimnasio cargarDiseño(int cdgimnasio)
         {
-            GimnasioBll ogimnasio = new GimnasioBll(cdgimnasio);
-            var gimnasio = new gim_gimnasio();
-            gimnasio = ogimnasio.GetGymById(cdgimnasio);
 
-            List<DiseñoGimnasio> lstDisenoVisual = new List<DiseñoGimnasio>();
+            GimnasioBll objEmpleadoBll = new GimnasioBll(cdgimnasio);
+            gim_gimnasio vlobjUsuario = new gim_gimnasio();
+            vlobjUsuario = objEmpleadoBll.GetGymById(cdgimnasio);
+            List<DiseñoGimnasio> lstDisenoGym = new List<DiseñoGimnasio>();
+            DiseñoGimnasio disenoGym = new DiseñoGimnasio();
 
-            DiseñoGimnasio diseno = new DiseñoGimnasio();
+            disenoGym.cdgimnasio = cdgimnasio;
 
-            diseno.cdgimnasio = cdgimnasio;
-            if (gimnasio.gim_imagen_fondo != null)
+            if (vlobjUsuario.gim_imagen_fondo != null)
             {
-                diseno.url_fondo = gimnasio.gim_imagen_fondo;
+                disenoGym.url_fondo = vlobjUsuario.gim_imagen_fondo;
             }
 
-            if (gimnasio.gim_posicion_imagen_fondo != null)
+            if (vlobjUsuario.gim_posicion_imagen_fondo != null)
             {
-                diseno.posicion_url_fondo = gimnasio.gim_posicion_imagen_fondo;
+                disenoGym.posicion_url_fondo = vlobjUsuario.gim_posicion_imagen_fondo;
             }
             else
             {
-                diseno.posicion_url_fondo = "mosaico";
+                // "mosaico" is the background position used when the gym has none stored.
+                disenoGym.posicion_url_fondo = "mosaico";
             }
 
-            if (gimnasio.gim_colorbarrasup != null)
+            if (vlobjUsuario.gim_colorbarrasup != null)
             {
-                diseno.colorBarraSup = gimnasio.gim_colorbarrasup;
+                disenoGym.colorBarraSup = vlobjUsuario.gim_colorbarrasup;
             }
             else
             {
-                diseno.colorBarraSup = "#2196F3";
+                disenoGym.colorBarraSup = "#2196F3";
             }
-            if (gimnasio.gim_colortextobarrasup != null)
+            if (vlobjUsuario.gim_colortextobarrasup != null)
             {
-                diseno.colorTextoBarraSup = gimnasio.gim_colortextobarrasup;
+                disenoGym.colorTextoBarraSup = vlobjUsuario.gim_colortextobarrasup;
             }
             else
             {
-                diseno.colorTextoBarraSup = "#fff";
+                disenoGym.colorTextoBarraSup = "#fff";
             }
-            if (gimnasio.gim_colorbarrainf != null)
+            if (vlobjUsuario.gim_colorbarrainf != null)
             {
-                diseno.colorBarraInf = gimnasio.gim_colorbarrainf;
+                disenoGym.colorBarraInf = vlobjUsuario.gim_colorbarrainf;
             }
             else
             {
-                diseno.colorBarraInf = "#f5f5f5";
+                disenoGym.colorBarraInf = "#f5f5f5";
             }
-
-            if (gimnasio.gim_colortextobarrainf != null)
+            if (vlobjUsuario.gim_colortextobarrainf != null)
             {
-                diseno.colorTextoBarraInf = gimnasio.gim_colortextobarrainf;
+                disenoGym.colorTextoBarraInf = vlobjUsuario.gim_colortextobarrainf;
             }
             else
             {
-                diseno.colorTextoBarraInf = "#000000";
+                disenoGym.colorTextoBarraInf = "#000000";
             }
-
-            if (gimnasio.gim_colormenu != null)
+            if (vlobjUsuario.gim_colormenu != null)
             {
-                diseno.colorMenu = gimnasio.gim_colormenu;
+                disenoGym.colorMenu = vlobjUsuario.gim_colormenu;
             }
             else
             {
-                diseno.colorMenu = "#ddd";
+                disenoGym.colorMenu = "#ddd";
             }
-
-            if (gimnasio.gim_colortextomenu != null)
+            if (vlobjUsuario.gim_colortextomenu != null)
             {
-                diseno.colorTextoMenu = gimnasio.gim_colortextomenu;
+                disenoGym.colorTextoMenu = vlobjUsuario.gim_colortextomenu;
             }
             else
             {
-                diseno.colorTextoMenu = "#444";
+                disenoGym.colorTextoMenu = "#444";
             }
-            if (gimnasio.gim_colorboton != null)
+            if (vlobjUsuario.gim_colorboton != null)
             {
-                diseno.colorBotones = gimnasio.gim_colorboton;
+                disenoGym.colorBotones = vlobjUsuario.gim_colorboton;
+
             }
             else
             {
-                diseno.colorBotones = "#43A047";
+                disenoGym.colorBotones = "#43A047";
+
             }
-            if (gimnasio.gim_colortextoboton != null)
+            if (vlobjUsuario.gim_colortextoboton != null)
             {
-                diseno.colorTextoBotones = gimnasio.gim_colortextoboton;
+                disenoGym.colorTextoBotones = vlobjUsuario.gim_colortextoboton;
+
             }
             else
             {
-                diseno.colorTextoBotones = "#FFF";
+                disenoGym.colorTextoBotones = "#FFF";
             }
-
-            if (gimnasio.gim_tipoletra != null)
+            if (vlobjUsuario.gim_tipoletra != null)
             {
-                diseno.ddlTipoLetra = gimnasio.gim_tipoletra;
+                disenoGym.ddlTipoLetra = vlobjUsuario.gim_tipoletra;
             }
             else
             {
-                diseno.ddlTipoLetra = "0";
+                disenoGym.ddlTipoLetra = "0";
             }
-
-            if (gimnasio.gim_colorletra != null)
+            if (vlobjUsuario.gim_colorletra != null)
             {
-                diseno.colorLetra = gimnasio.gim_colorletra;
+                disenoGym.colorLetra = vlobjUsuario.gim_colorletra;
             }
             else
             {
-                diseno.colorLetra = "#000000";
+                disenoGym.colorLetra = "#000000";
             }
 
-            lstDisenoVisual.Add(diseno);
+            // The list is local and discarded; only the returned object is used.
+            lstDisenoGym.Add(disenoGym);
 
-
-            return diseno;
-
-
+            return disenoGym;
         }
+
+        #endregion Metodos
     }
 }
