@@ -1,4 +1,7 @@
-public partial class PaymentGateway_PlaceToPay_ResponseTransactionPlaceToPay
+namespace Solnotra.NorriVo
 {
-    protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    public partial class ResponseTransactionPlaceToPay
+    {
+        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
+    }
 }

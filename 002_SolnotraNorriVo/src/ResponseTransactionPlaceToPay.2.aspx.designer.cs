@@ -1,7 +1,0 @@
-namespace Solnotra.NorriVo
-{
-    public partial class ResponseTransactionPlaceToPay
-    {
-        protected global::System.Web.UI.HtmlControls.HtmlForm form1;
-    }
-}
