@@ -1,6 +1,0 @@
-namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
-{
-    public partial class PAYU : IPaymentGateway
-    {
-    }
-}
