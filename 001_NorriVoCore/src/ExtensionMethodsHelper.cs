@@ -13,20 +13,20 @@ namespace NorriVo.Core
     {
         public T DataRowToEntitie(DataRow row)
         {
-            T local = Activator.CreateInstance<T>();
-            foreach (PropertyInfo info in ((object)local).GetType().GetProperties())
+            T entidad = Activator.CreateInstance<T>();
+            foreach (PropertyInfo info in entidad.GetType().GetProperties())
             {
                 // A property with no matching column, a DBNull value or a type that will not
                 // convert is silently left at its default. One bad column does not stop the
                 // others.
                 try
                 {
-                    PropertyInfo property = ((object)local).GetType().GetProperty(info.Name);
-                    property.SetValue(local, Convert.ChangeType(row[info.Name], Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType), null);
+                    PropertyInfo property = entidad.GetType().GetProperty(info.Name);
+                    property.SetValue(entidad, Convert.ChangeType(row[info.Name], Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType), null);
                 }
                 catch { }
             }
-            return local;
+            return entidad;
         }
     }
 
@@ -41,19 +41,19 @@ namespace NorriVo.Core
             List<T> list = new List<T>();
             foreach (DataRow row in table.AsEnumerable())
             {
-                T local = Activator.CreateInstance<T>();
-                foreach (PropertyInfo info in ((object)local).GetType().GetProperties())
+                T entidad = Activator.CreateInstance<T>();
+                foreach (PropertyInfo info in entidad.GetType().GetProperties())
                 {
                     try
                     {
-                        PropertyInfo property = ((object)local).GetType().GetProperty(info.Name);
-                        property.SetValue(local, Convert.ChangeType(row[info.Name], Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType), null);
+                        PropertyInfo property = entidad.GetType().GetProperty(info.Name);
+                        property.SetValue(entidad, Convert.ChangeType(row[info.Name], Nullable.GetUnderlyingType(property.PropertyType) ?? property.PropertyType), null);
                     }
                     catch (Exception) { 
 
                     }
                 }
-                list.Add(local);
+                list.Add(entidad);
             }
             return list;
         }

@@ -43,8 +43,8 @@ namespace Errores
                 // Keeps only the text after the last backslash, normally the file name and line of
                 // the deepest frame. With no backslash, LastIndexOf gives -1 + 1 = 0 and the whole
                 // trace is kept.
-                int num = stackTrace.LastIndexOf(@"\") + 1;
-                stackTrace = stackTrace.Substring(num);
+                int inicio = stackTrace.LastIndexOf(@"\") + 1;
+                stackTrace = stackTrace.Substring(inicio);
                 // Trims to the first line, so only one frame is logged.
                 int length = stackTrace.IndexOf("\r\n");
                 if (length >= 0)
@@ -62,12 +62,12 @@ namespace Errores
             }
             else
             {
-                string str2 = Ex.ToString();
-                int num2 = str2.LastIndexOf(@"\") + 1;
-                str2 = str2.Substring(num2);
+                string traza = Ex.ToString();
+                int inicio = traza.LastIndexOf(@"\") + 1;
+                traza = traza.Substring(inicio);
                 StreamWriter writer2 = null;
                 writer2 = File.AppendText(this.RutaRaiz + @"\Errores-" + DateTime.Now.ToString("dd-MM-yyyy") + ".log");
-                writer2.WriteLine(DateTime.Now.ToString("hh:mm:ss") + " --> " + Ex.Message.Remove(Ex.Message.Length - 1) + " en " + str2);
+                writer2.WriteLine(DateTime.Now.ToString("hh:mm:ss") + " --> " + Ex.Message.Remove(Ex.Message.Length - 1) + " en " + traza);
                 writer2.Close();
             }
         }
