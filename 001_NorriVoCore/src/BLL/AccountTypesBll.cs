@@ -42,10 +42,10 @@ namespace NorriVo.Core.BLL
                         // it are two separate steps, not one atomic operation. Two inserts at the
                         // same moment can get the same id.
                         accountType.id = GetNextId(accountType.gymId);
-                        command.Parameters.AddWithValue("@id", (object)accountType.id);
-                        command.Parameters.AddWithValue("@account_type_description", (object)accountType.description);
-                        command.Parameters.AddWithValue("@cdgimnasio", (object)accountType.gymId);
-                        command.Parameters.AddWithValue("@creation_user", (object)accountType.creationUser);
+                        command.Parameters.AddWithValue("@id", accountType.id);
+                        command.Parameters.AddWithValue("@account_type_description", accountType.description);
+                        command.Parameters.AddWithValue("@cdgimnasio", accountType.gymId);
+                        command.Parameters.AddWithValue("@creation_user", accountType.creationUser);
 
                         cont = command.ExecuteNonQuery();
                         if (cont > 0)
@@ -155,10 +155,10 @@ namespace NorriVo.Core.BLL
                         command.CommandType = CommandType.StoredProcedure;
 
                         command.Parameters.AddWithValue("@action", "Update");
-                        command.Parameters.AddWithValue("@id", (object)accountType.id);
-                        command.Parameters.AddWithValue("@account_type_description", (object)accountType.description);
-                        command.Parameters.AddWithValue("@cdgimnasio", (object)accountType.gymId);
-                        command.Parameters.AddWithValue("@modified_user", (object)accountType.modifiedUser);
+                        command.Parameters.AddWithValue("@id", accountType.id);
+                        command.Parameters.AddWithValue("@account_type_description", accountType.description);
+                        command.Parameters.AddWithValue("@cdgimnasio", accountType.gymId);
+                        command.Parameters.AddWithValue("@modified_user", accountType.modifiedUser);
 
                         cont = command.ExecuteNonQuery();
                         if (cont > 0)

@@ -109,7 +109,7 @@ namespace Solnotra.NorriVo.Empleado.Gastos
                 {
                     id = sub.subtg_codigo,
                     value = sub.subtg_descripcion,
-                    exigeProveedor = Convert.ToBoolean((object)sub.subtg_exg_proveedor),
+                    exigeProveedor = Convert.ToBoolean(sub.subtg_exg_proveedor),
                     tipoGasto = sub.subtg_tipo_gasto
                 });
             }

@@ -121,7 +121,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
             {
                 AnswerTokenize an = new AnswerTokenize();
                 TokenizeDataPAYU tokenize = new TokenizeDataPAYU(tk);
-                var js = JsonConvert.SerializeObject((object)tokenize);
+                var js = JsonConvert.SerializeObject(tokenize);
                 string url = fun.getPaymenGatewayCodeByGym(tk.cdgimnasio).UrlApi;
                 string UrlPath = "/payments-api/4.0/service.cgi";
                 HttpWebRequest httpWebRequest = (HttpWebRequest)WebRequest.Create(url + UrlPath);
