@@ -16,7 +16,7 @@ namespace NorriVo.Core.BLL
         {
             int number = 1;
             int number2 = 100;
-            int num = 0;
+            int collectYear = 0;
             eValuePlan result = new eValuePlan();
             // Any non-zero enrolment fee drops the administration fee for this invoice, so the two
             // are never charged together.
@@ -29,14 +29,13 @@ namespace NorriVo.Core.BLL
                         // In this branch dateCollectAdmin must have a value, because .Value throws
                         // InvalidOperationException when it is null.
                         DateTime dateTime = i.dateCollectAdmin.Value;
-                        int? period;
-                        int? num4 = period = i.period;
+                        int? period = i.period;
                         if (period.HasValue)
                         {
                             // Period codes 1 to 6 move the due date forward by 12, 6, 4, 3, 2 and
                             // 1 months. A null period or any other code leaves the due date at the
                             // last collection date.
-                            switch (num4.GetValueOrDefault())
+                            switch (period.GetValueOrDefault())
                             {
                                 case 1:
                                     dateTime = i.dateCollectAdmin.Value.AddYears(1);
@@ -88,23 +87,23 @@ namespace NorriVo.Core.BLL
                                 // The next collection happens in the same year when the period's
                                 // collectMonth comes after the month of the last collection, and
                                 // otherwise in the following year. For example, a last collection
-                                // in October with collectMonth 2 makes num the next year.
+                                // in October with collectMonth 2 makes collectYear the next year.
                                 if (periodBuy.collectMonth > i.dateCollectAdmin.Value.Month)
                                 {
-                                    num = i.dateCollectAdmin.Value.Year;
+                                    collectYear = i.dateCollectAdmin.Value.Year;
                                 }
                                 else
                                 {
-                                    num = i.dateCollectAdmin.Value.Year + 1;
+                                    collectYear = i.dateCollectAdmin.Value.Year + 1;
                                 }
-                                // The fee is kept outright only in collectMonth of year num.
+                                // The fee is kept outright only in collectMonth of year collectYear.
                                 // Outside that month, the checks below decide whether it is
                                 // zeroed.
-                                if (actualDate.Month != periodBuy.collectMonth || num != actualDate.Year)
+                                if (actualDate.Month != periodBuy.collectMonth || collectYear != actualDate.Year)
                                 {
                                     if (actualDate.Month <= periodBuy.collectMonth || (actualDate.Month >= periodBuy.initialMonth && actualDate.Month <= periodBuy.endMonth && actualDate.Year <= i.dateCollectAdmin.Value.Year))
                                     {
-                                        if (!(actualDate.Month < periodBuy.collectMonth && actualDate.Year > i.dateCollectAdmin.Value.Year && actualDate.Year > num))
+                                        if (!(actualDate.Month < periodBuy.collectMonth && actualDate.Year > i.dateCollectAdmin.Value.Year && actualDate.Year > collectYear))
                                         {
                                             i.administration = 0m;
                                             i.ivaAdministration = 0m;
@@ -222,38 +221,38 @@ namespace NorriVo.Core.BLL
             {
                 ModComProgramActividadBll modComProgramActividadBll = new ModComProgramActividadBll(cdgimnasio);
                 gim_ModCom_Det gim_ModCom_Det = modComProgramActividadBll.Getgim_ModCom_Det_CodigoPromocion(i.clientID, i.strCodigoPromoActividad);
-                decimal num5 = default(decimal);
-                decimal num6 = default(decimal);
+                decimal discountPercentage = default(decimal);
+                decimal discountValue = default(decimal);
                 if (gim_ModCom_Det != null)
                 {
-                    num5 = Convert.ToDecimal(gim_ModCom_Det.PorcentajeDescuento_CodPro ?? 0.0) / new decimal(100);
-                    num6 = Convert.ToDecimal(gim_ModCom_Det.ValorDescuento_CodPro ?? 0.0);
+                    discountPercentage = Convert.ToDecimal(gim_ModCom_Det.PorcentajeDescuento_CodPro ?? 0.0) / new decimal(100);
+                    discountValue = Convert.ToDecimal(gim_ModCom_Det.ValorDescuento_CodPro ?? 0.0);
                 }
                 // A percentage discount takes precedence over a fixed amount, and the fixed amount
                 // is used only when the percentage is zero or missing. For example, 15 becomes
                 // 0.15 and cuts an amount of 200 to 170. It is applied to every amount, both with
                 // and without VAT.
-                if (num5 > decimal.Zero)
+                if (discountPercentage > decimal.Zero)
                 {
-                    result.valueAdditionalPaymentWithIva -= result.valueAdditionalPaymentWithIva * num5;
-                    result.valueAdditionalPaymentWithoutIva -= result.valueAdditionalPaymentWithoutIva * num5;
-                    result.valueAdminPaymentWithIva -= result.valueAdminPaymentWithIva * num5;
-                    result.valueAdminPaymentWithoutIva -= result.valueAdminPaymentWithoutIva * num5;
-                    result.valuePlanWithIva -= result.valuePlanWithIva * num5;
-                    result.valuePlanWithoutIva -= result.valuePlanWithoutIva * num5;
-                    result.valueCommissionDAWithIVA -= result.valueCommissionDAWithIVA * num5;
-                    result.valueCommissionDAWithoutIVA -= result.valueCommissionDAWithoutIVA * num5;
+                    result.valueAdditionalPaymentWithIva -= result.valueAdditionalPaymentWithIva * discountPercentage;
+                    result.valueAdditionalPaymentWithoutIva -= result.valueAdditionalPaymentWithoutIva * discountPercentage;
+                    result.valueAdminPaymentWithIva -= result.valueAdminPaymentWithIva * discountPercentage;
+                    result.valueAdminPaymentWithoutIva -= result.valueAdminPaymentWithoutIva * discountPercentage;
+                    result.valuePlanWithIva -= result.valuePlanWithIva * discountPercentage;
+                    result.valuePlanWithoutIva -= result.valuePlanWithoutIva * discountPercentage;
+                    result.valueCommissionDAWithIVA -= result.valueCommissionDAWithIVA * discountPercentage;
+                    result.valueCommissionDAWithoutIVA -= result.valueCommissionDAWithoutIVA * discountPercentage;
                 }
                 else
                 {
-                    result.valueAdditionalPaymentWithIva = ((result.valueAdditionalPaymentWithIva - num6 < decimal.Zero) ? decimal.Zero : (result.valueAdditionalPaymentWithIva - num6));
-                    result.valueAdditionalPaymentWithoutIva = ((result.valueAdditionalPaymentWithoutIva - num6 < decimal.Zero) ? decimal.Zero : (result.valueAdditionalPaymentWithoutIva - num6));
-                    result.valueAdminPaymentWithIva = ((result.valueAdminPaymentWithIva - num6 < decimal.Zero) ? decimal.Zero : (result.valueAdminPaymentWithIva - num6));
-                    result.valueAdminPaymentWithoutIva = ((result.valueAdminPaymentWithoutIva - num6 < decimal.Zero) ? decimal.Zero : (result.valueAdminPaymentWithoutIva - num6));
-                    result.valuePlanWithIva = ((result.valuePlanWithIva - num6 < decimal.Zero) ? decimal.Zero : (result.valuePlanWithIva - num6));
-                    result.valuePlanWithoutIva = ((result.valuePlanWithoutIva - num6 < decimal.Zero) ? decimal.Zero : (result.valuePlanWithoutIva - num6));
-                    result.valueCommissionDAWithIVA = ((result.valueCommissionDAWithIVA - num6 < decimal.Zero) ? decimal.Zero : (result.valueCommissionDAWithIVA - num6));
-                    result.valueCommissionDAWithoutIVA = ((result.valueCommissionDAWithoutIVA - num6 < decimal.Zero) ? decimal.Zero : (result.valueCommissionDAWithoutIVA - num6));
+                    result.valueAdditionalPaymentWithIva = ((result.valueAdditionalPaymentWithIva - discountValue < decimal.Zero) ? decimal.Zero : (result.valueAdditionalPaymentWithIva - discountValue));
+                    result.valueAdditionalPaymentWithoutIva = ((result.valueAdditionalPaymentWithoutIva - discountValue < decimal.Zero) ? decimal.Zero : (result.valueAdditionalPaymentWithoutIva - discountValue));
+                    result.valueAdminPaymentWithIva = ((result.valueAdminPaymentWithIva - discountValue < decimal.Zero) ? decimal.Zero : (result.valueAdminPaymentWithIva - discountValue));
+                    result.valueAdminPaymentWithoutIva = ((result.valueAdminPaymentWithoutIva - discountValue < decimal.Zero) ? decimal.Zero : (result.valueAdminPaymentWithoutIva - discountValue));
+                    result.valuePlanWithIva = ((result.valuePlanWithIva - discountValue < decimal.Zero) ? decimal.Zero : (result.valuePlanWithIva - discountValue));
+                    result.valuePlanWithoutIva = ((result.valuePlanWithoutIva - discountValue < decimal.Zero) ? decimal.Zero : (result.valuePlanWithoutIva - discountValue));
+                    result.valueCommissionDAWithIVA = ((result.valueCommissionDAWithIVA - discountValue < decimal.Zero) ? decimal.Zero : (result.valueCommissionDAWithIVA - discountValue));
+                    result.valueCommissionDAWithoutIVA = ((result.valueCommissionDAWithoutIVA - discountValue < decimal.Zero) ? decimal.Zero : (result.valueCommissionDAWithoutIVA - discountValue));
                 }
             }
             else if (i.strCodigoPromoConvenio != null && i.strCodigoPromoConvenio != "")
