@@ -19,14 +19,13 @@ namespace Solnotra.NorriVo.Empleado.Informacion
         [WebMethod]
         public static string guardarCobros(dynamic jsonCobros)
         {
-            string str3;
+            string respuesta;
             try
             {
                 ObjSession objSession = new ObjSession();
                 Funciones funciones = new Funciones();
-                bool flag = false;
-                string str = string.Empty;
-                int num = 0;
+                bool existeCobro = false;
+                int nroCobro = 0;
                 objSession = (ObjSession)HttpContext.Current.Session["Empleado"];
                 if (objSession == null)
                 {
@@ -36,22 +35,22 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 }
                 if (jsonCobros["nro_cobro"] != null && jsonCobros["nro_cobro"] != "")
                 {
-                    num = Convert.ToInt32(jsonCobros["nro_cobro"]);
+                    nroCobro = Convert.ToInt32(jsonCobros["nro_cobro"]);
                 }
                 else
                 {
-                    num = 0;
+                    nroCobro = 0;
                 }
                 CobrosAdicionalesBll bll = new CobrosAdicionalesBll(objSession.cdgimnasio);
                 // Whether the record exists decides update or insert. A missing or empty nro_cobro
                 // gives 0, which is looked up like any other number.
-                gim_cobros_adicionales cobroAdicionalByIdCobro = bll.GetCobroAdicionalByIdCobro2(num, objSession.cdgimnasio, objSession.IdSucursal);
+                gim_cobros_adicionales cobroAdicionalByIdCobro = bll.GetCobroAdicionalByIdCobro2(nroCobro, objSession.cdgimnasio, objSession.IdSucursal);
                 if (cobroAdicionalByIdCobro != null)
                 {
-                    flag = true;
+                    existeCobro = true;
                 }
                 gim_cobros_adicionales cobro = new gim_cobros_adicionales();
-                cobro.nro_cobro = Convert.ToInt32(num);
+                cobro.nro_cobro = nroCobro;
                 cobro.detalle_cobro = (string)jsonCobros["detalle_cobro"];
                 // An empty or null value stores 0; any other text must parse as an integer or the
                 // save fails.
@@ -63,20 +62,20 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 cobro.sin_valor = Convert.ToBoolean(jsonCobros["sin_valor"]);
                 cobro.sin_cantidad = Convert.ToBoolean(jsonCobros["sin_cantidad"]);
                 cobro.codigo_barras = (string)jsonCobros["codigo_barras"];
-                string str4 = (string)jsonCobros["base"];
+                string baseCobro = (string)jsonCobros["base"];
                 // The decimal point is swapped for a comma before parsing, so "12.5" parses as
                 // 12.5 only under a culture whose decimal separator is a comma; under an invariant
                 // culture the comma is read as a group separator.
-                cobro.@base = new double?((str4 == "") ? 0.0 : ((str4 == null) ? 0.0 : double.Parse(str4.Replace(".", ","))));
-                string str5 = (string)jsonCobros["valor_cobro"];
-                cobro.valor_cobro = new double?((str5 == "") ? 0.0 : ((str5 == null) ? 0.0 : double.Parse(str5.Replace(".", ","))));
+                cobro.@base = (baseCobro == "") ? 0.0 : ((baseCobro == null) ? 0.0 : double.Parse(baseCobro.Replace(".", ",")));
+                string valorCobro = (string)jsonCobros["valor_cobro"];
+                cobro.valor_cobro = (valorCobro == "") ? 0.0 : ((valorCobro == null) ? 0.0 : double.Parse(valorCobro.Replace(".", ",")));
                 cobro.locker = Convert.ToBoolean(jsonCobros["locker"]);
                 // Convert.ToInt32 and Convert.ToBoolean throw on an empty string, so these fields
                 // must always be sent with a value.
                 cobro.dias_locker = Convert.ToInt32(jsonCobros["dias_locker"]);
                 cobro.cobro_adi_modificado = 1;
                 cobro.pla_cod_cuenta = (string)jsonCobros["pla_cod_cuenta"];
-                if (flag)
+                if (existeCobro)
                 {
                     // An existing charge keeps its stored branch; only new charges take the branch
                     // from the session.
@@ -109,25 +108,25 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 cobro.Centro_de_costos_3 = jsonCobros["strCentroCostosTres"].ToString();
                 cobro.Clave_de_Productos_y_Servicios = jsonCobros["strClaveProductosYServicios"].ToString();
                 cobro.UnidadMedicion = jsonCobros["UnidadMedicion"].ToString();
-                if (flag)
+                if (existeCobro)
                 {
                     if (bll.Update(cobro))
                     {
-                        return str;
+                        return string.Empty;
                     }
                     return "Error,No se pudo actualizar el cobro";
                 }
                 if (bll.Insert(cobro))
                 {
-                    return str;
+                    return string.Empty;
                 }
-                str3 = "Error,No se pudo insertar el cobro";
+                respuesta = "Error,No se pudo insertar el cobro";
             }
             catch (Exception exception)
             {
-                str3 = "Error," + exception.Message;
+                respuesta = "Error," + exception.Message;
             }
-            return str3;
+            return respuesta;
         }
     }
 }
