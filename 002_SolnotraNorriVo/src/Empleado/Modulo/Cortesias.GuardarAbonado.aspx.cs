@@ -199,9 +199,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         if (Cliente != null)
                         {
                             UsuariosBll u = new UsuariosBll(objSessionEmpl.cdgimnasio);
-                            global::NorriVo.Core.DAL.gim_usuarios pepe = new global::NorriVo.Core.DAL.gim_usuarios();
-                            pepe = u.GetUsuarioByIdentificacion(Cliente.cli_identifi);
-                            if (pepe == null)
+                            global::NorriVo.Core.DAL.gim_usuarios usuarioExistente = new global::NorriVo.Core.DAL.gim_usuarios();
+                            usuarioExistente = u.GetUsuarioByIdentificacion(Cliente.cli_identifi);
+                            if (usuarioExistente == null)
                             {
                                 string gym = Response[0].txtTipo;
                                 global::NorriVo.Core.Helpers.CryptoMD5 m = new global::NorriVo.Core.Helpers.CryptoMD5();
@@ -218,8 +218,8 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                     email = Cliente.cli_mail,
                                     estado = "Activo"
                                 };
-                                global::NorriVo.Core.DAL.gim_usuarios pipo = edit;
-                                u.Insert(pipo, objSessionEmpl.cdgimnasio);
+                                global::NorriVo.Core.DAL.gim_usuarios usuarioNuevo = edit;
+                                u.Insert(usuarioNuevo, objSessionEmpl.cdgimnasio);
                             }
                         }
                     }
@@ -229,9 +229,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         if (Empleado != null)
                         {
                             UsuariosBll u = new UsuariosBll(objSessionEmpl.cdgimnasio);
-                            global::NorriVo.Core.DAL.gim_usuarios pepe = new global::NorriVo.Core.DAL.gim_usuarios();
-                            pepe = u.GetUsuarioByIdentificacion(Empleado.emp_identifi);
-                            if (pepe == null)
+                            global::NorriVo.Core.DAL.gim_usuarios usuarioExistente = new global::NorriVo.Core.DAL.gim_usuarios();
+                            usuarioExistente = u.GetUsuarioByIdentificacion(Empleado.emp_identifi);
+                            if (usuarioExistente == null)
                             {
                                 global::NorriVo.Core.Helpers.CryptoMD5 m = new global::NorriVo.Core.Helpers.CryptoMD5();
                                 global::NorriVo.Core.DAL.gim_usuarios edit = new global::NorriVo.Core.DAL.gim_usuarios
@@ -247,8 +247,8 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                     email = Empleado.emp_mail,
                                     estado = "Activo"
                                 };
-                                global::NorriVo.Core.DAL.gim_usuarios pipo = edit;
-                                u.Insert(pipo, objSessionEmpl.cdgimnasio);
+                                global::NorriVo.Core.DAL.gim_usuarios usuarioNuevo = edit;
+                                u.Insert(usuarioNuevo, objSessionEmpl.cdgimnasio);
                             }
                         }
                     }
