@@ -272,9 +272,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                                 cmdEsp.Parameters.AddWithValue("@idsucursal", objSession.IdSucursal);
                                                 cmdEsp.Parameters.AddWithValue("@plusu_usuario", objSession.IdentificacionUsuario);
 
-                                                DataTable dxtd = new DataTable("XD");
+                                                DataTable resultadoEsp = new DataTable("XD");
                                                 SqlDataAdapter sqlEsp = new SqlDataAdapter(cmdEsp);
-                                                sqlEsp.Fill(dxtd);
+                                                sqlEsp.Fill(resultadoEsp);
                                                 connEsp.Close();
                                                 // Now we can set the event executed to true
                                                 eventoEjecutado = true;
@@ -326,7 +326,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         descUser = tipo;
                         // # factura del plan seleccionado
                         descUserInt = cortesia.plusu_numero_fact;
-                        var tonto = objSession.IdentificacionUsuario;
+                        var identificacionUsuario = objSession.IdentificacionUsuario;
                         // A new gim_dian object is never null, so diaTrans is simply that object's
                         // default dia_codigo.
                         var gimDian = new gim_dian();
@@ -575,9 +575,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                 cmd.Parameters.AddWithValue("@idsucursal", objSession.IdSucursal);
                                 cmd.Parameters.AddWithValue("@plusu_usuario", objSession.IdentificacionUsuario);
 
-                                DataTable dxtr = new DataTable("XD");
+                                DataTable resultadoEsp = new DataTable("XD");
                                 SqlDataAdapter sql1 = new SqlDataAdapter(cmd);
-                                sql1.Fill(dxtr);
+                                sql1.Fill(resultadoEsp);
                                 // No change-history entry is written for a complimentary plan's
                                 // due-date change, unlike the invoiced-plan branch.
                                 conn.Close();
