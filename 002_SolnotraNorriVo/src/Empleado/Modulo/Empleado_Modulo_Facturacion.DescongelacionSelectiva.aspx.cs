@@ -134,10 +134,10 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                         using (SqlConnection con = new SqlConnection(CStr))
                                         {
                                             DateTime fhasta = DateTime.Now;
-                                            DateTime dtminchida = DateTime.Now;
+                                            DateTime finicio = DateTime.Now;
                                             DateTime localdt = DateTime.Now;
                                             fhasta = fechafinplan.AddDays(-1 * vdipasdiascongel);
-                                            dtminchida = Convert.ToDateTime(planspormemoria.plusu_fecha_inicio);
+                                            finicio = Convert.ToDateTime(planspormemoria.plusu_fecha_inicio);
                                             using (SqlCommand cmd = new SqlCommand("[spFacturas_Est]", con))
                                             {
                                                 cmd.CommandType = CommandType.StoredProcedure;
@@ -149,7 +149,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                                 cmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
                                                 cmd.Parameters.AddWithValue("@plusu_fecha_vcto", fhasta.ToString("yyyy/MM/dd"));
                                                 cmd.Parameters.AddWithValue("@fHasta", localdt.ToString("yyyy/MM/dd"));
-                                                cmd.Parameters.AddWithValue("@plusu_fecha_inicio", dtminchida.ToString("yyyy/MM/dd"));
+                                                cmd.Parameters.AddWithValue("@plusu_fecha_inicio", finicio.ToString("yyyy/MM/dd"));
                                                 cmd.Parameters.AddWithValue("@idsucursal", idsucursal);
                                                 cmd.Parameters.AddWithValue("@plusu_usuario", indentificacionusuario);
                                                 System.Data.DataTable dt = new System.Data.DataTable("XD");
@@ -163,7 +163,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                                     var valplanprevio = GetGim_planes_usuarioEntityToMovement(planspormemoria);
                                                     string jsonPrevio = valplanprevio != null ? l_plan.GetJSONFromEntity(valplanprevio) : "";
                                                     planspormemoria.plusu_dias_congelados = vdipasdiascongel;
-                                                    planspormemoria.plusu_fecha_inicio = dtminchida;
+                                                    planspormemoria.plusu_fecha_inicio = finicio;
                                                     planspormemoria.plusu_fecha_vcto = fhasta;
                                                     planspormemoria.plusu_usuario = plusu_usuario;
                                                     valplanusuario = GetGim_planes_usuarioEntityToMovement(planspormemoria);
