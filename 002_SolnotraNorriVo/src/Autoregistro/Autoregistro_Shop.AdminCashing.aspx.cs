@@ -33,7 +33,7 @@ namespace Solnotra.NorriVo.Autoregistro
         /// </summary>
         private static List<eListaValoresPlan> ValidateAdminCashing(string IdSucu, string IdGym, string identifi, List<eListaValoresPlan> listAux)
         {
-            List<eListaValoresPlan> lhcr = new List<eListaValoresPlan>();
+            List<eListaValoresPlan> listAuxReturn = new List<eListaValoresPlan>();
             AdministrationHelpers administration = new AdministrationHelpers();
             CobrosAdicionalesBll payment = new CobrosAdicionalesBll(Convert.ToInt32(IdGym));
             gim_cobros_adicionales thisPayment = new gim_cobros_adicionales();
@@ -228,12 +228,12 @@ namespace Solnotra.NorriVo.Autoregistro
                         // whole of its end day.
                         if (fechaFinVenta.Date >= DateTime.Now.Date)
                         {
-                            lhcr.Add(item); //validar que el plan este antes de la fecha de fin de venta para mostrar plan                                
+                            listAuxReturn.Add(item); //validar que el plan este antes de la fecha de fin de venta para mostrar plan                                
                         }
                     }
                     else
                     {
-                        lhcr.Add(item);
+                        listAuxReturn.Add(item);
                     }
 
                     // Reset at the end of each pass so that one plan's fee, rate or month never
@@ -255,7 +255,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     itAux.valorAdmin = 0;
                     itAux.valorAdminToPay = 0;
                     itAux.strSimboloMoneda = currencySymbol;
-                    lhcr.Add(itAux);
+                    listAuxReturn.Add(itAux);
                 }
             }
 
@@ -263,7 +263,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
             // Benefit texts are written with "$". Every "$" is swapped for the branch symbol,
             // including in plans that kept their zero fees.
-            foreach (var aux in lhcr)
+            foreach (var aux in listAuxReturn)
             {
                 for (int i = 0; i < aux.beneficios.Count; i++)
                 {
@@ -272,7 +272,7 @@ namespace Solnotra.NorriVo.Autoregistro
             }
 
 
-            return lhcr;
+            return listAuxReturn;
 
         }
 
@@ -283,7 +283,7 @@ namespace Solnotra.NorriVo.Autoregistro
         /// </summary>
         private static eListaValoresPlan eValidateAdminCashing(string IdSucu, string IdGym, string identifi, eListaValoresPlan listAux)
         {
-            eListaValoresPlan lhcr = new eListaValoresPlan();
+            eListaValoresPlan planAuxReturn = new eListaValoresPlan();
             AdministrationHelpers administration = new AdministrationHelpers();
             CobrosAdicionalesBll payment = new CobrosAdicionalesBll(Convert.ToInt32(IdGym));
             gim_cobros_adicionales thisPayment = new gim_cobros_adicionales();
@@ -445,12 +445,12 @@ namespace Solnotra.NorriVo.Autoregistro
                     {
                         if (fechaFinVenta.Date >= DateTime.Now.Date)
                         {
-                            lhcr = item; //validar que el plan este antes de la fecha de fin de venta para mostrar plan                                
+                            planAuxReturn = item; //validar que el plan este antes de la fecha de fin de venta para mostrar plan                                
                         }
                     }
                     else
                     {
-                        lhcr = item;
+                        planAuxReturn = item;
                     }
 
                     valComision = 0;
@@ -467,18 +467,18 @@ namespace Solnotra.NorriVo.Autoregistro
                 itAux.valorAdmin = 0;
                 itAux.valorAdminToPay = 0;
                 itAux.strSimboloMoneda = currencySymbol;
-                lhcr = itAux;
+                planAuxReturn = itAux;
             }
 
 
-            var aux = lhcr;
+            var aux = planAuxReturn;
             for (int i = 0; i < aux.beneficios.Count; i++)
             {
                 aux.beneficios[i] = aux.beneficios[i].Replace("$", currencySymbol);
             }
 
 
-            return lhcr;
+            return planAuxReturn;
         }
         /// <summary>
         /// Returns the name of the month the administration fee is collected in, for the period
