@@ -22,17 +22,17 @@ namespace Solnotra.NorriVo.Autoregistro
         public static bool crearWompiRecurrencia(global::NorriVo.Core.Entidades.eDatosRegistro datosRegistro, string referencia, int automaticDebit, string tokenContrato, string tokenTarjeta, int payment_source_id, string amount_in_cents, string prefix, string currency,string cuotas, string tipoPago)
         {
             Wompi wompi = new Wompi(datosRegistro.cdgimnasio);
-            bool tast = false;
+            bool cobroCreado = false;
 
             if (tipoPago == "CARD")
             {
-                tast = wompi.crearTransaccionCobroWompiTarjeta(datosRegistro, referencia, automaticDebit, tokenContrato, tokenTarjeta, payment_source_id, amount_in_cents, prefix, currency, cuotas, tipoPago);
-                return tast;
+                cobroCreado = wompi.crearTransaccionCobroWompiTarjeta(datosRegistro, referencia, automaticDebit, tokenContrato, tokenTarjeta, payment_source_id, amount_in_cents, prefix, currency, cuotas, tipoPago);
+                return cobroCreado;
             }
             else
             {
-                tast = wompi.crearTransaccionCobroWompiNequi(datosRegistro, referencia, automaticDebit, tokenContrato, payment_source_id, amount_in_cents, prefix, currency);
-                return tast;
+                cobroCreado = wompi.crearTransaccionCobroWompiNequi(datosRegistro, referencia, automaticDebit, tokenContrato, payment_source_id, amount_in_cents, prefix, currency);
+                return cobroCreado;
             }
         }
 

@@ -134,16 +134,16 @@ namespace Solnotra.NorriVo.Autoregistro
         public static bool crearWompiRecurrencia(eDatosRegistro datosRegistro, string referencia, int automaticDebit, string tokenContrato, string tokenTarjeta, int payment_source_id, string amount_in_cents, string prefix, string currency, string cuotas, string tipoPago)
         {
             Wompi wmp = new Wompi(datosRegistro.cdgimnasio);
-            bool rmw = false;
+            bool cobroCreado = false;
             if (tipoPago == "CARD")
             {
-                rmw = wmp.crearTransaccionCobroWompiTarjeta(datosRegistro, referencia, automaticDebit, tokenContrato, tokenTarjeta, payment_source_id, amount_in_cents, prefix, currency,cuotas,tipoPago);
-                return rmw;
+                cobroCreado = wmp.crearTransaccionCobroWompiTarjeta(datosRegistro, referencia, automaticDebit, tokenContrato, tokenTarjeta, payment_source_id, amount_in_cents, prefix, currency,cuotas,tipoPago);
+                return cobroCreado;
             }
             else
             {
-                rmw = wmp.crearTransaccionCobroWompiNequi(datosRegistro, referencia, automaticDebit, tokenContrato, payment_source_id, amount_in_cents, prefix, currency);
-                return rmw;
+                cobroCreado = wmp.crearTransaccionCobroWompiNequi(datosRegistro, referencia, automaticDebit, tokenContrato, payment_source_id, amount_in_cents, prefix, currency);
+                return cobroCreado;
             }
              
         }
