@@ -308,8 +308,8 @@ namespace Solnotra.NorriVo.Autoregistro
                             if (datosRegistro.foto != "")
                             {
                                 cli.cli_foto = Base64ToImage(datosRegistro.foto);
-                                Autoregistro_Shop agf = new Autoregistro_Shop();
-                                agf.GuardarFotoperfil(datosRegistro.foto, cli.cli_identifi, cli.cdgimnasio);
+                                Autoregistro_Shop autoregistroShop = new Autoregistro_Shop();
+                                autoregistroShop.GuardarFotoperfil(datosRegistro.foto, cli.cli_identifi, cli.cdgimnasio);
 
                             }
                             cb.UpdateCliente(cli);
