@@ -82,12 +82,12 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                         {
                             foreach (DataRow row in dt.Rows)
                             {
-                                Ubicaciones ocwu = new Ubicaciones();
-                                ocwu.CLIENTE = row["CLIENTE"].ToString();
+                                Ubicaciones ubicacion = new Ubicaciones();
+                                ubicacion.CLIENTE = row["CLIENTE"].ToString();
                                 // Goes through ToString, so a NULL UBICACION gives "" and the
                                 // conversion throws FormatException.
-                                ocwu.UBICACION = Convert.ToInt32(row["UBICACION"].ToString());
-                                lstunicaciones.Add(ocwu);
+                                ubicacion.UBICACION = Convert.ToInt32(row["UBICACION"].ToString());
+                                lstunicaciones.Add(ubicacion);
                             }
                         }
 
