@@ -265,23 +265,23 @@ namespace Solnotra.NorriVo.Autoregistro
                     if (fuentePagoWompi == "AVAILABLE")
                     {
                         //Actualizar la tabla de Tokens
-                        global::NorriVo.Core.DAL.PEL_Tokens syb = new global::NorriVo.Core.DAL.PEL_Tokens();
-                        global::NorriVo.Core.DAL.PEL_Tokens stbyb = new global::NorriVo.Core.DAL.PEL_Tokens();
-                        PEL_TokenBll ptbbyb = new PEL_TokenBll();
-                        stbyb = ptbbyb.GetTokenByIdToken(tokenTransaccioWompi);
-                        if (stbyb == null)
+                        global::NorriVo.Core.DAL.PEL_Tokens nuevoToken = new global::NorriVo.Core.DAL.PEL_Tokens();
+                        global::NorriVo.Core.DAL.PEL_Tokens tokenDB = new global::NorriVo.Core.DAL.PEL_Tokens();
+                        PEL_TokenBll tokenBll = new PEL_TokenBll();
+                        tokenDB = tokenBll.GetTokenByIdToken(tokenTransaccioWompi);
+                        if (tokenDB == null)
                         {
-                            syb.cdgimnasio = datosRegistro.cdgimnasio;
-                            syb.tk_Franquicia = rtb.data.brand;
-                            syb.tk_Identificacion = datosRegistro.identifiClient;
-                            syb.tk_NombreBanco = "";
-                            syb.tk_NumeroCuotas = Convert.ToInt32(continuarRec.ddlNCuotasWMP);
-                            syb.tk_TokenId = tokenTransaccioWompi;
-                            syb.tk_UltimosCuatro = "";
-                            syb.tk_Activa = false;
-                            syb.ID_FUENTE_DE_PAGO_WOMPI = rstfP.data.id.ToString();
-                            syb.TIPO_DE_PAGO_WOMPI = continuarRec.Tipo;
-                            if (ptbbyb.InsertToken(syb))
+                            nuevoToken.cdgimnasio = datosRegistro.cdgimnasio;
+                            nuevoToken.tk_Franquicia = rtb.data.brand;
+                            nuevoToken.tk_Identificacion = datosRegistro.identifiClient;
+                            nuevoToken.tk_NombreBanco = "";
+                            nuevoToken.tk_NumeroCuotas = Convert.ToInt32(continuarRec.ddlNCuotasWMP);
+                            nuevoToken.tk_TokenId = tokenTransaccioWompi;
+                            nuevoToken.tk_UltimosCuatro = "";
+                            nuevoToken.tk_Activa = false;
+                            nuevoToken.ID_FUENTE_DE_PAGO_WOMPI = rstfP.data.id.ToString();
+                            nuevoToken.TIPO_DE_PAGO_WOMPI = continuarRec.Tipo;
+                            if (tokenBll.InsertToken(nuevoToken))
                             {
                                 ///Log de Movimientos
                                 global::NorriVo.Core.DAL.LogMovimientoDebitoAutomatico pp = new global::NorriVo.Core.DAL.LogMovimientoDebitoAutomatico();
@@ -392,10 +392,10 @@ namespace Solnotra.NorriVo.Autoregistro
                                     {
                                         //Actualizar la tabla Tokens
                                         global::NorriVo.Core.DAL.PEL_Tokens oldTokenPDN = new global::NorriVo.Core.DAL.PEL_Tokens();
-                                        oldTokenPDN = ptbbyb.GetTokenByIdTokenINACTIVO(syb);
+                                        oldTokenPDN = tokenBll.GetTokenByIdTokenINACTIVO(nuevoToken);
                                         if (oldTokenPDN != null)
                                         {
-                                            ptbbyb.updateTokenEstado(oldTokenPDN);
+                                            tokenBll.updateTokenEstado(oldTokenPDN);
                                         }
 
                                         int resdad = 0;
@@ -459,10 +459,10 @@ namespace Solnotra.NorriVo.Autoregistro
                                     {
                                         //Actualizar la tabla Tokens
                                         global::NorriVo.Core.DAL.PEL_Tokens oldTokenPDN = new global::NorriVo.Core.DAL.PEL_Tokens();
-                                        oldTokenPDN = ptbbyb.GetTokenByIdTokenINACTIVO(syb);
+                                        oldTokenPDN = tokenBll.GetTokenByIdTokenINACTIVO(nuevoToken);
                                         if (oldTokenPDN != null)
                                         {
-                                            ptbbyb.updateTokenEstado(oldTokenPDN);
+                                            tokenBll.updateTokenEstado(oldTokenPDN);
                                         }
                                         newTransaccion.tran_strEstado = "PENDIENTE";
                                         newTransaccion.tran_strReasonCode = entidadDo.data[0].id;
