@@ -142,13 +142,13 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 
                 }
 
-                eDebitAccount BACDADAl = new eDebitAccount();
-                BACDADAl = _BLLDebitAccount_debug.getActiveByClient(clientId, gymId);
+                eDebitAccount objDebitAccount = new eDebitAccount();
+                objDebitAccount = _BLLDebitAccount_debug.getActiveByClient(clientId, gymId);
 
-                if (BACDADAl != null)
+                if (objDebitAccount != null)
                 {
-                    cr_Id = BACDADAl.debitAccountID;
-                    DeleteFlag = _BLLDebitAccount_debug.deleteByID(BACDADAl.clientID, BACDADAl.planID, BACDADAl.branchID, gymId, detllaCan, cr_Id, 0, string.Empty);
+                    cr_Id = objDebitAccount.debitAccountID;
+                    DeleteFlag = _BLLDebitAccount_debug.deleteByID(objDebitAccount.clientID, objDebitAccount.planID, objDebitAccount.branchID, gymId, detllaCan, cr_Id, 0, string.Empty);
 
 
                     if (DeleteFlag)
@@ -163,10 +163,10 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                         SucursalesBll _BLL15 = new SucursalesBll(gymId);
                         gim_sucursales Sucursal = new gim_sucursales();
 
-                        AccDebClient = _BLL_DebitAcc.getAccountDebitAccount(BACDADAl.accountDebitAccountID);
+                        AccDebClient = _BLL_DebitAcc.getAccountDebitAccount(objDebitAccount.accountDebitAccountID);
 
-                        Plan = _BLL14.GetPlanByIdPlan(BACDADAl.planID, gymId); //Obtiene Plan
-                        Sucursal = _BLL15.GetSucursalById(BACDADAl.branchID, gymId); //Obtiene Sucursal
+                        Plan = _BLL14.GetPlanByIdPlan(objDebitAccount.planID, gymId); //Obtiene Plan
+                        Sucursal = _BLL15.GetSucursalById(objDebitAccount.branchID, gymId); //Obtiene Sucursal
 
                         Clt = _BLL13.GetClienteByIdentificacionYGym(clientId, gymId); //OBTIENE EL EMAIL DEL CLIENTE
 
