@@ -39,7 +39,7 @@ namespace NorriVo.Core.BLL
 
                 using (SqlConnection SqlConn = new SqlConnection(ConnectionString))
                 {
-                    DataTable dtReporteGcgd = new DataTable("XD");
+                    DataTable dtSucursalesIngreso = new DataTable("XD");
                     using (SqlCommand Cmd = new SqlCommand("[spSucursalesPorUsuarioIngreso]", SqlConn))
                     {
                         Cmd.CommandType = CommandType.StoredProcedure;
@@ -56,8 +56,8 @@ namespace NorriVo.Core.BLL
 
                         using (SqlDataAdapter sqlda = new SqlDataAdapter(Cmd))
                         {
-                            sqlda.Fill(dtReporteGcgd);
-                            return dtReporteGcgd;
+                            sqlda.Fill(dtSucursalesIngreso);
+                            return dtSucursalesIngreso;
                         }
                     }
                 }
