@@ -13,12 +13,12 @@ namespace Solnotra.NorriVo.Empleado.Informacion
         /// </summary>
         private static System.Data.DataTable DetalleCreditoPago(int cdgimnasio, string cre_numero, int sucursal)
         {
-            System.Data.DataTable XD = new System.Data.DataTable("XD");
+            System.Data.DataTable dtDetalleCredito = new System.Data.DataTable("XD");
             global::NorriVo.Core.BLL.CreditosBLL Credito = new global::NorriVo.Core.BLL.CreditosBLL();
 
-            XD = Credito.ConsultaCreditosSp("SeleccionaParaGridDetalleC", cdgimnasio, "0", sucursal, cre_numero, 0, 0, "", 0, "", ""); 
+            dtDetalleCredito = Credito.ConsultaCreditosSp("SeleccionaParaGridDetalleC", cdgimnasio, "0", sucursal, cre_numero, 0, 0, "", 0, "", ""); 
 
-            return XD;
+            return dtDetalleCredito;
         }
         /// <summary>
         /// Builds a single-entry list with the company data printed on the receipt.
@@ -72,7 +72,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
         private static string DetalleCreditoValidacion(int cdgimnasio, string cc, int sucursal)
         {
             string dato = "";
-            System.Data.DataTable XD = new System.Data.DataTable("XD");
+            System.Data.DataTable dtCreditos = new System.Data.DataTable("XD");
 
             // A blank id is replaced by "0" before the query; cc must not be null, since Trim
             // would throw.
@@ -82,18 +82,18 @@ namespace Solnotra.NorriVo.Empleado.Informacion
             }
 
             global::NorriVo.Core.BLL.CreditosBLL Credito = new global::NorriVo.Core.BLL.CreditosBLL();
-            XD = Credito.ConsultaCreditosSp("SeleccionaParaGrid", cdgimnasio, cc, sucursal, "0", 0, 0, "", 0, "", "");
+            dtCreditos = Credito.ConsultaCreditosSp("SeleccionaParaGrid", cdgimnasio, cc, sucursal, "0", 0, 0, "", 0, "", "");
 
-            if (XD.Rows.Count > 0)
+            if (dtCreditos.Rows.Count > 0)
             {
-                for (int i = 0; i < XD.Rows.Count; i++)
+                for (int i = 0; i < dtCreditos.Rows.Count; i++)
                 {
                     DateTime FechaIni = DateTime.Now;
                     DateTime FechaF = DateTime.Now;
 
                     // FechaPago is parsed from its string form, so a null or unparseable value
                     // throws and aborts the whole check.
-                    FechaIni = Convert.ToDateTime(XD.Rows[i]["FechaPago"].ToString()).Date;
+                    FechaIni = Convert.ToDateTime(dtCreditos.Rows[i]["FechaPago"].ToString()).Date;
                     // Only the date parts are compared, so a credit whose payment date is today is
                     // not yet overdue; one past date is enough to set the warning.
                     if (FechaF.Date > FechaIni.Date)
