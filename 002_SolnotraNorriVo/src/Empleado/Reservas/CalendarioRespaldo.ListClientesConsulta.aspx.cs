@@ -35,12 +35,12 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                         // until it finishes.
                         sqlCmd.CommandTimeout = 0;
                         sqlCmd.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
-                        var xd = new System.Data.DataTable("XD");
+                        var dtClientes = new System.Data.DataTable("XD");
                         SqlDataAdapter da = new SqlDataAdapter(sqlCmd);
-                        da.Fill(xd);
+                        da.Fill(dtClientes);
                         connection.Close();
 
-                        foreach (System.Data.DataRow dr in xd.Rows)
+                        foreach (System.Data.DataRow dr in dtClientes.Rows)
                         {
                             Cliente cliente = new Cliente();
 

@@ -38,13 +38,13 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                         cmdSql.CommandTimeout = 0;
                         cmdSql.Parameters.AddWithValue("@cdgimnasio", cdgimnasio);
 
-                        var dtr = new DataTable("XD");
+                        var dtClientes = new DataTable("XD");
                         var sda = new SqlDataAdapter(cmdSql);
                         // Fill opens and closes the connection itself when it starts closed, so no
                         // explicit Open is needed.
-                        sda.Fill(dtr);
+                        sda.Fill(dtClientes);
                         cnnSql.Close();
-                        foreach (DataRow row in dtr.Rows)
+                        foreach (DataRow row in dtClientes.Rows)
                         {
                             var cliente = new Cliente();
                             cliente.identificacion = row["cli_identifi"].ToString();
