@@ -177,18 +177,18 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                     // bound goes to the upper-bound message. Example: submitted current 500 and
                     // upper 450; invoice 600 goes to the first message, invoice 480 to the second,
                     // and invoice 400 to neither.
-                    for (int xd = 0; xd < dtb.Rows.Count; xd++)
+                    for (int i = 0; i < dtb.Rows.Count; i++)
                     {
-                        numerofactura = Convert.ToInt32(dtb.Rows[xd]["factura"].ToString());
-                        sucursaluno = Convert.ToInt32(dtb.Rows[xd]["inicio"].ToString());
-                        valordesde = Convert.ToInt32(dtb.Rows[xd]["desde"].ToString());
+                        numerofactura = Convert.ToInt32(dtb.Rows[i]["factura"].ToString());
+                        sucursaluno = Convert.ToInt32(dtb.Rows[i]["inicio"].ToString());
+                        valordesde = Convert.ToInt32(dtb.Rows[i]["desde"].ToString());
                         // This replaces the "inicio" value read just above, so the current-number
                         // comparisons use the number being submitted.
                         sucursaluno = Convert.ToInt32(jsonGet["dia_numero_actual"]);
                         // This replaces the "desde" value read just above, so valordesde holds the
                         // submitted upper bound, not a lower one.
                         valordesde = Convert.ToInt32(jsonGet["dia_hasta_numero"]);
-                        prefijo = dtb.Rows[xd]["SUCURSAL"].ToString();
+                        prefijo = dtb.Rows[i]["SUCURSAL"].ToString();
                         if (numerofactura > numeroactual)
                         {
                             if (numerofactura > sucursaluno)
