@@ -387,9 +387,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                                     cmd.Parameters.AddWithValue("@idsucursal", objSession.IdSucursal);
                                     cmd.Parameters.AddWithValue("@plusu_usuario", objSession.IdentificacionUsuario);
 
-                                    DataTable dxt = new DataTable("XD");
+                                    DataTable resultadoEsp = new DataTable("XD");
                                     SqlDataAdapter sql = new SqlDataAdapter(cmd);
-                                    sql.Fill(dxt);
+                                    sql.Fill(resultadoEsp);
                                     conn.Close();
                                     // Now we can set the event executed to true
                                     eventoEjecutado = true;
