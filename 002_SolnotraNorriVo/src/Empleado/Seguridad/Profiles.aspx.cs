@@ -246,13 +246,13 @@ namespace Solnotra.NorriVo.Empleado.Seguridad
                 {
                     for (int i = 0; i < f.Length; i++)
                     {
-                        string[] foo = f[i].Split('_');
-                        if (Convert.ToInt32(foo[0]) > 0 && foo[1] == "puedeIngresar")
+                        string[] partes = f[i].Split('_');
+                        if (Convert.ToInt32(partes[0]) > 0 && partes[1] == "puedeIngresar")
                         {
                             oFam.BitIngresar = 1;
-                            oFam.BitExportar = metodoObtenerExportarPorIngresar(f, Convert.ToInt32(foo[0]), true);
+                            oFam.BitExportar = metodoObtenerExportarPorIngresar(f, Convert.ToInt32(partes[0]), true);
                             oFam.IntpkIdRol = op;
-                            oFam.IntpkIdFormularioD = Convert.ToInt32(foo[0]);
+                            oFam.IntpkIdFormularioD = Convert.ToInt32(partes[0]);
 
                             bool actualizar = sp.ActGuardarPerfiles(oFam, "ActualizarFormulariosPermiso");
                             if (!actualizar)
@@ -261,12 +261,12 @@ namespace Solnotra.NorriVo.Empleado.Seguridad
                             }
 
                         }
-                        if (Convert.ToInt32(foo[0]) > 0 && foo[1] == "exportarExcel")
+                        if (Convert.ToInt32(partes[0]) > 0 && partes[1] == "exportarExcel")
                         {
-                            oFam.BitIngresar = metodoObtenerExportarPorIngresar2(f, Convert.ToInt32(foo[0]), true);
+                            oFam.BitIngresar = metodoObtenerExportarPorIngresar2(f, Convert.ToInt32(partes[0]), true);
                             oFam.BitExportar = 1;
                             oFam.IntpkIdRol = op;
-                            oFam.IntpkIdFormularioD = Convert.ToInt32(foo[0]);
+                            oFam.IntpkIdFormularioD = Convert.ToInt32(partes[0]);
 
                             bool actualizar = sp.ActGuardarPerfiles(oFam, "ActualizarFormulariosPermiso");
                             if (!actualizar)
@@ -281,13 +281,13 @@ namespace Solnotra.NorriVo.Empleado.Seguridad
                 {
                     for (int i = 0; i < fFalse.Length; i++)
                     {
-                        string[] pepe = fFalse[i].Split('_');
-                        if (Convert.ToInt32(pepe[0]) > 0 && pepe[1] == "puedeIngresar")
+                        string[] partes = fFalse[i].Split('_');
+                        if (Convert.ToInt32(partes[0]) > 0 && partes[1] == "puedeIngresar")
                         {
                             oFam.BitIngresar = 0;
-                            oFam.BitExportar = metodoObtenerExportarPorIngresar(fFalse, Convert.ToInt32(pepe[0]), false);
+                            oFam.BitExportar = metodoObtenerExportarPorIngresar(fFalse, Convert.ToInt32(partes[0]), false);
                             oFam.IntpkIdRol = op;
-                            oFam.IntpkIdFormularioD = Convert.ToInt32(pepe[0]);
+                            oFam.IntpkIdFormularioD = Convert.ToInt32(partes[0]);
 
                             bool actualizar = sp.ActGuardarPerfiles(oFam, "ActualizarFormulariosPermiso");
                             if (!actualizar)
@@ -296,12 +296,12 @@ namespace Solnotra.NorriVo.Empleado.Seguridad
                             }
 
                         }
-                        if (Convert.ToInt32(pepe[0]) > 0 && pepe[1] == "exportarExcel")
+                        if (Convert.ToInt32(partes[0]) > 0 && partes[1] == "exportarExcel")
                         {
-                            oFam.BitIngresar = metodoObtenerExportarPorIngresar2(fFalse, Convert.ToInt32(pepe[0]), false);
+                            oFam.BitIngresar = metodoObtenerExportarPorIngresar2(fFalse, Convert.ToInt32(partes[0]), false);
                             oFam.BitExportar = 0;
                             oFam.IntpkIdRol = op;
-                            oFam.IntpkIdFormularioD = Convert.ToInt32(pepe[0]);
+                            oFam.IntpkIdFormularioD = Convert.ToInt32(partes[0]);
 
                             bool actualizar = sp.ActGuardarPerfiles(oFam, "ActualizarFormulariosPermiso");
                             if (!actualizar)
@@ -326,8 +326,8 @@ namespace Solnotra.NorriVo.Empleado.Seguridad
 
             for (int i = 0; i < lista.Length; i++)
             {
-                string[] foo = lista[i].Split('_');
-                if (foo[1] == "exportarExcel" && Convert.ToInt32(foo[0]) == idFormulario)
+                string[] partes = lista[i].Split('_');
+                if (partes[1] == "exportarExcel" && Convert.ToInt32(partes[0]) == idFormulario)
                 {
                     intResultado = esActivo ? 1 : 0;
                 }
@@ -342,8 +342,8 @@ namespace Solnotra.NorriVo.Empleado.Seguridad
 
             for (int i = 0; i < lista.Length; i++)
             {
-                string[] foo = lista[i].Split('_');
-                if (foo[1] == "puedeIngresar" && Convert.ToInt32(foo[0]) == idFormulario)
+                string[] partes = lista[i].Split('_');
+                if (partes[1] == "puedeIngresar" && Convert.ToInt32(partes[0]) == idFormulario)
                 {
                     intResultado = esActivo ? 1 : 0;
                 }
