@@ -1,5 +1,5 @@
 -- dbo.spClasesgrupales: the group classes of a gym for the class list (ClasesBll.llenarTablaClases; caller:
--- Empleado/Administracion Clases.CargarTabla CargarTabla, web method cargarInforme). Each row: cdclase, cdgimnasio,
+-- Empleado/Administracion Clases.CargarTabla, web method cargarInforme). Each row: cdclase, cdgimnasio,
 -- cdsucursal, nombre, cupo_maximo, reservas (the bookings of the class, as ClasesBll.llenarGridClases counts them),
 -- tiempo_maximo_reserva, horas_anticipa_reserva, horas_anticipa_reserva_Finaliza, min_puntos, estado ("Activo" for
 -- estado 1, "Inactiva" otherwise, as llenarGridClases shows it). @idsucursal 0 (the list's "SELECCIONE") gives every
