@@ -153,8 +153,8 @@ namespace NorriVo.Core.BLL
                                      pais = db.tblPaises.FirstOrDefault(y => y.pai_codigo == x.IdPais && y.cdgimnasio == cdgimnasio).pai_nombre,
                                      estado = (bool)x.Estado,
                                      descripcion = x.Descripcion,
-                                     categorias = GetCategories((int)x.Id),
-                                     calificacion = GetRate((int)x.Id, (int)cdgimnasio)
+                                     categorias = GetCategories(x.Id),
+                                     calificacion = GetRate(x.Id, cdgimnasio)
                                  }).ToList();
 
                 if (filters.nombre != null)
@@ -190,8 +190,8 @@ namespace NorriVo.Core.BLL
                 _eAliadosCategoriaList = (from x in _AliadosXCategoria
                                           select new NorriVo.Core.Entidades.eAliados.Categories()
                                           {
-                                              idAliado = (int)x.IdAliado,
-                                              idCategoria = (int)x.IdCategoria,
+                                              idAliado = x.IdAliado,
+                                              idCategoria = x.IdCategoria,
                                               categoria = db.AliadosCategoria.FirstOrDefault(y => y.Id == x.IdCategoria).Nombre
                                           }).ToList();
             }
@@ -211,7 +211,7 @@ namespace NorriVo.Core.BLL
                     byte[] fotos = item.Imagen != null ? item.Imagen.ToArray() : new byte[0];
                     _ePhotosList.Add(new NorriVo.Core.Entidades.eAliados.Photos()
                     {
-                        idAliado = (int)item.IdAliado,
+                        idAliado = item.IdAliado,
                         imagenBase64 = "data:image/jpg;base64," + Convert.ToBase64String(fotos)
                     });
                 }
@@ -718,7 +718,7 @@ namespace NorriVo.Core.BLL
                     return false;
 
                 //movement
-                MovementsBll _oMovementsBLL = new MovementsBll((int)_Aliados.cdgimnasio.Value);
+                MovementsBll _oMovementsBLL = new MovementsBll(_Aliados.cdgimnasio.Value);
                 NorriVo.Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.Aliados> _oConvertEntityToJSON = new NorriVo.Core.Helpers.ConvertEntityToJSON<NorriVo.Core.DAL.Aliados>();
 
                 string jsonOld = _oConvertEntityToJSON.GetJSONFromEntity(_Aliados);

@@ -601,7 +601,7 @@ namespace NorriVo.Core.BLL
                     year = b.dateAnswer.Year,
                     hour = b.dateAnswer.Hour.ToString(),
                     minutes = b.dateAnswer.Minute.ToString(),
-                    branchId = (int)b.branchId,                    
+                    branchId = b.branchId,                    
                     resolution = b.resolutionNumber,
                     invoiceNumber = b.invoiceNumber,
                     planType = b.planType,
@@ -687,7 +687,7 @@ namespace NorriVo.Core.BLL
                     isClient = b.isClient,
                     answer = b.answer,
                     answerDate = b.dateAnswer,
-                    branchId = (int)b.branchId,
+                    branchId = b.branchId,
                     resolution = b.resolutionNumber,
                     invoiceNumber = b.invoiceNumber,
                     planType = b.planType

@@ -55,12 +55,12 @@ namespace NorriVo.Core.BLL
                                secondLastName = (vis.cli_segundo_apellido == null ? "" : vis.cli_segundo_apellido.ToString()),
                                                        authorizeEmail = (vis.cli_envioemail == null ? false : Convert.ToBoolean(vis.cli_envioemail)),
                                authorizeSMS = (vis.cli_envioSMS == null ? false : Convert.ToBoolean(vis.cli_envioSMS)),
-                                                       courtesy = ((bool)(vis.cli_cortesia == null ? false : Convert.ToBoolean(vis.cli_cortesia))),
+                                                       courtesy = (vis.cli_cortesia == null ? false : Convert.ToBoolean(vis.cli_cortesia)),
                                                        branchId = (vis.cli_intfkSucursal == null ? 0 : Convert.ToInt32(vis.cli_intfkSucursal)),
                                howKnew = (vis.cli_como_supo == null ? 0 : Convert.ToInt32(vis.cli_como_supo)),
                                commercialAdviser = (vis.cli_comercial == null ? "" : vis.cli_comercial.ToString()),
                                                        userId = (vis.cli_strIdInvita == null ? "" : Convert.ToInt32(vis.cli_strIdInvita).ToString()),
-                               entryFingerprint = ((bool)(vis.cli_EntryFingerprint == null ? false : Convert.ToBoolean(vis.cli_EntryFingerprint)))
+                               entryFingerprint = (vis.cli_EntryFingerprint == null ? false : Convert.ToBoolean(vis.cli_EntryFingerprint))
                                         }).FirstOrDefault();
 
                 visitor = tmpClientSpecial;

@@ -93,7 +93,7 @@ namespace NorriVo.Core.BLL
             listado = listadoMedioTransporteByGym(cdgimnasio);
             int consecutivo = 1;
             if (listado != null && listado.Count > 0)
-                consecutivo = (int)listado.Max(p => p.medtrans_codigo) + 1;
+                consecutivo = listado.Max(p => p.medtrans_codigo) + 1;
             return consecutivo;
         }
 

@@ -74,7 +74,7 @@ namespace NorriVo.Core.BLL
                                 pmpm =>
                                 pmpm.cdgimnasio == cdgimnasio &&
                                 pmpm.mfp_fkintMetodoPago == pm.mp_id &&
-                                pmpm.mfp_fkintPagCodigo == id).Count() > 0 ? (bool)true : (bool)false
+                                pmpm.mfp_fkintPagCodigo == id).Count() > 0 ? true : false
                 }).ToList();
                 return lst;
             }

@@ -100,7 +100,7 @@ namespace NorriVo.Core.BLL
             using (var db = new AbstractEntityDataContext())
             {
                 gim_nivel_ingresos nivel = new gim_nivel_ingresos();
-                nivel = db.gim_nivel_ingresos.Where(p => p.niving_codigo == niveles.niving_codigo && p.cdgimnasio == (int)niveles.cdgimnasio).FirstOrDefault();
+                nivel = db.gim_nivel_ingresos.Where(p => p.niving_codigo == niveles.niving_codigo && p.cdgimnasio == niveles.cdgimnasio).FirstOrDefault();
 
                 // The audit record needs the stored row, so a missing level is an error rather
                 // than a silent no-op.

@@ -251,9 +251,9 @@ namespace NorriVo.Core.BLL
                             pr.pr_str_URL= elemento.pr_str_URL;
                             // These casts throw InvalidCastException when the procedure returns a
                             // null date, flag or gym for a row, and that aborts the whole list.
-                            pr.pr_Fecha = (DateTime)elemento.pr_Fecha;
-                            pr.pr_modificado = (int)elemento.pr_modificado;
-                            pr.cdgimnasio = (int)elemento.cdgimnasio;
+                            pr.pr_Fecha = elemento.pr_Fecha;
+                            pr.pr_modificado = elemento.pr_modificado;
+                            pr.cdgimnasio = elemento.cdgimnasio;
                             listaSalida.Add(pr);
                         }
                     }

@@ -90,7 +90,7 @@ namespace NorriVo.Core.BLL
                 }
  
                 var gimConfigIng = new gim_configuracion_ingreso();
-                gimConfigIng = cn_IQ.gim_configuracion_ingreso.Where(p => p.cdgimnasio == (int)cdgym && p.intfkSucursal == idBranch).FirstOrDefault();
+                gimConfigIng = cn_IQ.gim_configuracion_ingreso.Where(p => p.cdgimnasio == cdgym && p.intfkSucursal == idBranch).FirstOrDefault();
                 if (gimConfigIng != null)
                 {
                     Console.WriteLine("Se encontro configuracion de en la tabla gim_configuracion_ingreso ");
@@ -413,7 +413,7 @@ namespace NorriVo.Core.BLL
             else
             {
                 EmpleadosBll empl = new EmpleadosBll(cdgym);
-                var emp2 = empl.GetEmpleadoPorCedulaYGimnasio((int)cdgym, identify);
+                var emp2 = empl.GetEmpleadoPorCedulaYGimnasio(cdgym, identify);
                 if (emp2 != null)
                 {
                     return false;

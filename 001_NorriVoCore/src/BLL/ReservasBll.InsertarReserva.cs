@@ -55,7 +55,7 @@ namespace NorriVo.Core.BLL
                 gim_clases claseInfo = new gim_clases();
                 ClasesBll claseLogica = new ClasesBll(entidadReserva.cdgimnasio);
                 int cuposReservados = 0;
-                claseInfo = (gim_clases)claseLogica.GetClaseById(entidadReserva.cdclase);
+                claseInfo = claseLogica.GetClaseById(entidadReserva.cdclase);
                 // Cancelled ("Anulada") bookings do not take a place. Every other state counts
                 // toward the class's capacity for this schedule and date.
                 cuposReservados = (from res in _objCn.gim_reservas where (res.cdclase == entidadReserva.cdclase && res.cdgimnasio == entidadReserva.cdgimnasio && res.cdhorario_clase == entidadReserva.cdhorario_clase && res.fecha_clase == entidadReserva.fecha_clase && res.estado != "Anulada") select res).ToList().Count;
@@ -187,7 +187,7 @@ namespace NorriVo.Core.BLL
                 gim_clases claseInfo = new gim_clases();
                 ClasesBll claseLogica = new ClasesBll(entidadReserva.cdgimnasio);
                 int cuposReservados = 0;
-                claseInfo = (gim_clases)claseLogica.GetClaseById(entidadReserva.cdclase);
+                claseInfo = claseLogica.GetClaseById(entidadReserva.cdclase);
                 cuposReservados = (from res in _objCn.gim_reservas where (res.cdclase == entidadReserva.cdclase && res.cdgimnasio == entidadReserva.cdgimnasio && res.cdhorario_clase == entidadReserva.cdhorario_clase && res.fecha_clase == entidadReserva.fecha_clase && res.estado != "Anulada") select res).ToList().Count;
                 if (((claseInfo.cupo_maximo) - (cuposReservados)) <= 0)
                 {
@@ -306,7 +306,7 @@ namespace NorriVo.Core.BLL
                 gim_clases claseInfo = new gim_clases();
                 ClasesBll claseLogica = new ClasesBll(cdgimnasio);
 
-                claseInfo = (gim_clases)claseLogica.GetClaseById(entity.cdclase);
+                claseInfo = claseLogica.GetClaseById(entity.cdclase);
 
                 // The value returned by GetCuposDisponiblesReserva is subtracted from cupo_maximo.
                 // The class is refused once the result reaches or passes zero.
