@@ -753,7 +753,7 @@ namespace NorriVo.Core.DAL
       PropertyChangingEventHandler changingEventHandler = this.PropertyChanging;
       if (changingEventHandler == null)
         return;
-      changingEventHandler((object) this, gim_reservas.emptyChangingEventArgs);
+      changingEventHandler(this, gim_reservas.emptyChangingEventArgs);
     }
 
     /// <summary>
@@ -764,7 +764,7 @@ namespace NorriVo.Core.DAL
       PropertyChangedEventHandler changedEventHandler = this.PropertyChanged;
       if (changedEventHandler == null)
         return;
-      changedEventHandler((object) this, new PropertyChangedEventArgs(propertyName));
+      changedEventHandler(this, new PropertyChangedEventArgs(propertyName));
     }
   }
 }
