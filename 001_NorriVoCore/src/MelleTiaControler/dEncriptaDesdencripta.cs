@@ -39,9 +39,9 @@ namespace NorriVo.Core.MelleTiaControler
 
             using (MemoryStream memoryStream = new MemoryStream(EncriptarEnBytes))
             {
-                using (CryptoStream cryptoStream = new CryptoStream((Stream)memoryStream, objRijndael.CreateDecryptor(this.Clave, this.IV), CryptoStreamMode.Read))
+                using (CryptoStream cryptoStream = new CryptoStream(memoryStream, objRijndael.CreateDecryptor(this.Clave, this.IV), CryptoStreamMode.Read))
                 {
-                    using (StreamReader streamReader = new StreamReader((Stream)cryptoStream, true))
+                    using (StreamReader streamReader = new StreamReader(cryptoStream, true))
                         TextoDesencriptado = streamReader.ReadToEnd();
                 }
             }
