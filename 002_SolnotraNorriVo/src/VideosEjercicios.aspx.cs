@@ -485,10 +485,10 @@ public partial class Admin_VideosEjercicios : System.Web.UI.Page
             List<object> listado = new List<object>();
             foreach (DataRow dr in dtVideos.Rows)
             {
-                listado.Add((object)(new
+                listado.Add(new
                 {
                     Descripcion = dr["strDescripcion"].ToString()
-                }));
+                });
             }
             return listado;
         }

@@ -2215,7 +2215,7 @@ namespace Solnotra.NorriVo.WebServices
                     {
                         if (lstHorarios[i].dia.ToLower() == Cfcultura.DateTimeFormat.GetDayName(FechaReserva.DayOfWeek).ToLower())
                         {
-                            if (HoraReservaAux == (TimeSpan)(lstHorarios[i].hora.TimeOfDay))
+                            if (HoraReservaAux == lstHorarios[i].hora.TimeOfDay)
                             {
                                 beanHorario = lstHorarios[i];
                                 encontrado = true;

@@ -222,7 +222,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.DataFast
                 global::NorriVo.Core.BLL.DataCommerceBll BLLobjDC = new global::NorriVo.Core.BLL.DataCommerceBll(dp.cdgimnasio);
                 // Throws NullReferenceException if no gateway was found, because objPymt is cast
                 // here without a check.
-                objDC = BLLobjDC.getBBranchPaymentMethod(dp.cdgimnasio, dp.idBranch, (int)objPymt.PaymentGatewayID);
+                objDC = BLLobjDC.getBBranchPaymentMethod(dp.cdgimnasio, dp.idBranch, objPymt.PaymentGatewayID);
 
                 // Merchant, terminal and bearer values are sent only for gateway code 04.
                 if (objPymt.Code == "04")
