@@ -89,7 +89,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     tipoMensualidad = _planes.pla_tipoMensualidad;
                     cantidad = _planes.pla_cantidad.ToString() == null ? 0 : (_planes.pla_cantidad.ToString() == "" ? 0 : System.Convert.ToInt32(_planes.pla_cantidad.ToString()));
                     vigencia = _planes.pla_vigencia.ToString() == null ? 0 : (_planes.pla_vigencia.ToString() == "" ? 0 : System.Convert.ToInt32(_planes.pla_vigencia.ToString()));
-                    boolpuntos = _planes.pla_boolesquemapuntos.ToString() == null ? false : (bool)(_planes.pla_boolesquemapuntos.ToString() == "" ? false : System.Convert.ToBoolean(_planes.pla_boolesquemapuntos.ToString()));
+                    boolpuntos = _planes.pla_boolesquemapuntos.ToString() == null ? false : (_planes.pla_boolesquemapuntos.ToString() == "" ? false : System.Convert.ToBoolean(_planes.pla_boolesquemapuntos.ToString()));
                     Intpuntos = _planes.pla_intpuntos.ToString() == null ? 0 : (_planes.pla_intpuntos.ToString() == "" ? 0 : System.Convert.ToInt32(_planes.pla_intpuntos.ToString()));
                     Numtiquetes = _planes.pla_can_tiq_spi.ToString() == null ? 0 : (_planes.pla_can_tiq_spi.ToString() == "" ? 0 : System.Convert.ToInt32(_planes.pla_can_tiq_spi.ToString()));
 

@@ -76,7 +76,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     pelTran.tran_strMedioPago = getMethodByFranquiseAndPaymentGateway(franchise, Convert.ToInt32(pelTran.tran_PaymentGatewayId));
                     pelTran.tran_strNombreBanco = tICollect.payment[0].issuerName;
                     // DEJAR LA MONEDA COMO CADENA VACIA SI LLEGA NULA
-                    string money = (string)tICollect.payment[0].amount.from.currency;
+                    string money = tICollect.payment[0].amount.from.currency;
                     // Both a null value and the literal text "null" are stored as an empty string.
                     // For example, "COP" stays "COP" while "null" becomes "".
                     pelTran.tran_strTipoMoneda = money == "null" ? "" : money == null ? "" : money;

@@ -209,7 +209,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
                                 Autoregistro_Shop autoregistro_Shop = new Autoregistro_Shop();
 
-                                autoregistro_Shop.GuardarFotoperfil(datosRegistro.foto, objCliente.cli_identifi, (int)objCliente.cdgimnasio);
+                                autoregistro_Shop.GuardarFotoperfil(datosRegistro.foto, objCliente.cli_identifi, objCliente.cdgimnasio);
                             }
 
                             objClientesBll.UpdateCliente(objCliente);

@@ -297,7 +297,7 @@ namespace Solnotra.NorriVo.Autoregistro
                             objeto.valorplan = (double?)Convert.ToDouble(dt.Rows[0]["valorplan"]);
                             objeto.valorinscripcion = (double?)Convert.ToDouble(dt.Rows[0]["valorinscripcion"]);
                             objeto.nombre = dt.Rows[0]["nombre"].ToString();
-                            objeto.codigo = (int)Convert.ToInt32(dt.Rows[0]["codigo"]);
+                            objeto.codigo = Convert.ToInt32(dt.Rows[0]["codigo"]);
                             // Benefits are stored separated by pipes. Empty entries are kept, so
                             // an empty column yields one empty benefit.
                             string[] split = dt.Rows[0]["Beneficios"].ToString().Split(new string[] { "|" }, StringSplitOptions.None);
@@ -611,7 +611,7 @@ namespace Solnotra.NorriVo.Autoregistro
                 double idGroup = 0;
                 int idSubgroup = 0;
                 idGroup = objClient.cli_codigo_grupo == null ? 0 : Convert.ToDouble(objClient.cli_codigo_grupo);
-                idSubgroup = objClient.cli_intcodigo_subgrupo == null ? 0 : (int)Convert.ToInt32(objClient.cli_intcodigo_subgrupo);
+                idSubgroup = objClient.cli_intcodigo_subgrupo == null ? 0 : Convert.ToInt32(objClient.cli_intcodigo_subgrupo);
 
                 // Group discounts and the new-client check apply only to clients with a group code
                 // above 0. Unknown clients get no discount.

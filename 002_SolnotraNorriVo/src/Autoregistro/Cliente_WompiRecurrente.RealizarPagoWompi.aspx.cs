@@ -80,7 +80,7 @@ namespace Solnotra.NorriVo.Autoregistro
             planes = planesBll.GetPlanByIdPlan(datosRegistro.idPlan, datosRegistro.cdgimnasio);
 
             string PlanPre = "";
-            PlanPre = ((int?)planes.pla_planprerrequisito).ToString() ?? "";
+            PlanPre = planes.pla_planprerrequisito.ToString() ?? "";
 
             if (PlanPre != "" && PlanPre != "0")
             {
