@@ -494,8 +494,8 @@ namespace Solnotra.NorriVo.Cliente
             objCliente.cli_fecha_nacimien = Fecha;
             objCliente.cli_direccio = txt_Direccion.Text.Trim();
             objCliente.cli_mail = txt_Correo.Text.Trim();
-            objCliente.cli_telefono = (f.IsNull(txt_Telefono.Text, "") as string).Trim();
-            objCliente.cli_celular = (f.IsNull(txt_Celular.Text, "") as string).Trim();
+            objCliente.cli_telefono = f.IsNull(txt_Telefono.Text, "").Trim();
+            objCliente.cli_celular = f.IsNull(txt_Celular.Text, "").Trim();
             objCliente.cli_nombre_Allamar = txt_Llamar_A.Text.Trim();
             objCliente.cli_telefono_emergencia = txt_Telefono_Emergencia.Text.Trim();
             objCliente.cli_rh = ddl_RH.SelectedItem.ToString();

@@ -149,7 +149,7 @@ namespace Solnotra.NorriVo.Cliente
             GimnasioBll gymBll = new GimnasioBll();
 
 
-            cli = cliBll.GetClienteByIdentificacionYGym(tranDet.det_strIdentificacion, (int)tran.cdgimnasio);
+            cli = cliBll.GetClienteByIdentificacionYGym(tranDet.det_strIdentificacion, tran.cdgimnasio);
             gimnasio = gymBll.GetGymById(tran.cdgimnasio);
 
 

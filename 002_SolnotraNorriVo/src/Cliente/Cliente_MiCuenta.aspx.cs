@@ -511,7 +511,7 @@ namespace Solnotra.NorriVo.Cliente
         {
             NorriVo.Core.BLL.PEL_TransaccionesBll bll_transacciones = new NorriVo.Core.BLL.PEL_TransaccionesBll();
 
-            grv_HistorialPagos.DataSource = (List<NorriVo.Core.Entidades.eDetallesTransaccionUsuario>)bll_transacciones.GetHistorialTransacciones(Identificacion, cdgimnasio);
+            grv_HistorialPagos.DataSource = bll_transacciones.GetHistorialTransacciones(Identificacion, cdgimnasio);
             grv_HistorialPagos.DataBind();
 
             // Rows.Count counts only the current page. An empty history hides the heading, and any

@@ -27,8 +27,8 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
                 sesionUsuario = (ObjSession)System.Web.HttpContext.Current.Session["Cliente"];
                 if (sesionUsuario == null) throw new Exception("SessionFailed");
 
-                int cdgimnasio = ((ObjSession)sesionUsuario).cdgimnasio;
-                string identificacionUsuario = ((ObjSession)sesionUsuario).IdentificacionUsuario;
+                int cdgimnasio = sesionUsuario.cdgimnasio;
+                string identificacionUsuario = sesionUsuario.IdentificacionUsuario;
 
                 if (identificacionUsuario == string.Empty || identificacionUsuario == null) throw new Exception("No se pudo obtener la identificación del cliente.");
 
@@ -54,8 +54,8 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
             ObjSession sesionUsuario = new ObjSession();
             sesionUsuario = (ObjSession)System.Web.HttpContext.Current.Session["Cliente"];
             if (sesionUsuario == null) throw new Exception("SessionFailed");
-            int cdgimnasio = ((ObjSession)sesionUsuario).cdgimnasio;
-            string user = ((ObjSession)sesionUsuario).NombreUsuario;
+            int cdgimnasio = sesionUsuario.cdgimnasio;
+            string user = sesionUsuario.NombreUsuario;
 
             eProfesionalInformation profesional = new eProfesionalInformation
             {

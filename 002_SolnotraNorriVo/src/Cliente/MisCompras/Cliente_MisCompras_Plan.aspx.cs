@@ -406,7 +406,7 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
 
             PEL_TransaccionesBll TransBll = new PEL_TransaccionesBll();
 
-            grv_HistorialPagos.DataSource = (List<eDetallesTransaccionUsuario>)TransBll.GetHistorialTransacciones(Identificacion, cdgimnasio);
+            grv_HistorialPagos.DataSource = TransBll.GetHistorialTransacciones(Identificacion, cdgimnasio);
             grv_HistorialPagos.DataBind();
 
             if (grv_HistorialPagos.Rows.Count >= 1)

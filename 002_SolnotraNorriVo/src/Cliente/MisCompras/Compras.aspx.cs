@@ -180,7 +180,7 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
                     int cantidadDiasPlan = oDatosPago.calcularCantidadDiasPlan(plan.pla_codigo, sesion.cdgimnasio);
 
                     //Dias vencidos
-                    int dias_Vencidos = (int)((TimeSpan)(DateTime.Now - (DateTime)plan_usuario.plusu_fecha_vcto)).TotalDays;
+                    int dias_Vencidos = (int)(DateTime.Now - (DateTime)plan_usuario.plusu_fecha_vcto).TotalDays;
                     // Integer division counts whole plan periods overdue, plus the current one.
                     // Example: 45 days overdue on a 30-day plan gives 45 / 30 = 1, plus 1 = 2
                     // periods. Before expiry the days are negative. At -10 days this is -10 / 30 =
@@ -266,7 +266,7 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
                     int cantidadDiasPlan = oDatosPago.calcularCantidadDiasPlan(plan.pla_codigo, sesion.cdgimnasio);
 
                     //Dias vencidos
-                    int dias_Vencidos = (int)((TimeSpan)(DateTime.Now - (DateTime)plan_usuario_esp.plusu_fecha_vcto)).TotalDays;
+                    int dias_Vencidos = (int)(DateTime.Now - (DateTime)plan_usuario_esp.plusu_fecha_vcto).TotalDays;
                     int cantidad_Vigencias = (dias_Vencidos / cantidadDiasPlan) + 1;
 
                     if (cantidad_Vigencias <= 0)
