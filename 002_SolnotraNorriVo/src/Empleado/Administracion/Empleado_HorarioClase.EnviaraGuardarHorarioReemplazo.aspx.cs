@@ -91,7 +91,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 int cdclase = Convert.ToInt32(Session["cdclases"].ToString());
                 for (int i = 0; i < splitjsondatotmp.Length; i++)
                 {
-                    HorariosClaseBll hrclases = new HorariosClaseBll((int)cdgimnasio);
+                    HorariosClaseBll hrclases = new HorariosClaseBll(cdgimnasio);
                     gim_horarios_clase hrclasesentity = new gim_horarios_clase();
                     // The slot must belong to both the session's class and this gym. A slot that
                     // is not found is skipped without an error, which leaves numreg short.
@@ -127,7 +127,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
 
                         if (repetido == false)
                         {
-                            ReemplazoClaseBll reempl = new ReemplazoClaseBll((int)cdgimnasio);
+                            ReemplazoClaseBll reempl = new ReemplazoClaseBll(cdgimnasio);
                             var fechaDesdeGuardar = Convert.ToDateTime(fechadesde);
 
                             entityrempl.cdclase = cdclase;

@@ -2471,7 +2471,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
             gim_departamentos objN = new gim_departamentos();
             objN.bits_replica = "111111111111111111111111111111";
             objN.bool_modificado_replica = true;
-            objN.cdgimnasio = (int)oSession.cdgimnasio;
+            objN.cdgimnasio = oSession.cdgimnasio;
             objN.dep_equivalencia = "";
             objN.dep_modificado = 1;
             objN.dep_nombre = dept;

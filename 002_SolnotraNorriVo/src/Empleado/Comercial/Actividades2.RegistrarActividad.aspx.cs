@@ -48,7 +48,7 @@ namespace Solnotra.NorriVo.Empleado.Comercial
 
                     // Counts whole days only, e.g. a postponed date 1 day 20 hours after creation
                     // gives 1; a date in the past gives a negative count.
-                    doc.intposponerAlerta = (Int32)(fechaPosg - doc.dtmfechaCreacion).Days;
+                    doc.intposponerAlerta = (fechaPosg - doc.dtmfechaCreacion).Days;
                 }
                 else
                 {

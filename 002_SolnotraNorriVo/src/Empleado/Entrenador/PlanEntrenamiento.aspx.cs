@@ -92,7 +92,7 @@ namespace Solnotra.NorriVo.Empleado.Entrenador
                 {
                     list.Add(new
                     {
-                        id = Convert.IsDBNull(row["IdEjercicio"]) ? (int)0 : Convert.ToInt32(row["IdEjercicio"]),
+                        id = Convert.IsDBNull(row["IdEjercicio"]) ? 0 : Convert.ToInt32(row["IdEjercicio"]),
                         nombre = Convert.IsDBNull(row["Ejercicio"]) ? "" : row["Ejercicio"].ToString(),
                         imagen = Convert.IsDBNull(row["Imagen"]) ? "" : row["Imagen"].ToString(),
                         video = Convert.IsDBNull(row["Video"]) ? "" : row["Video"].ToString()

@@ -167,7 +167,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
             // When no signature is stored, an empty string is returned instead of null.
             if (contratodatos.cont_firma_responsable != null)
             {
-               byte[] byteArrayIn = (byte[])contratodatos.cont_firma_responsable.ToArray();
+               byte[] byteArrayIn = contratodatos.cont_firma_responsable.ToArray();
                imageBase64 = Convert.ToBase64String(byteArrayIn); 
             }
             

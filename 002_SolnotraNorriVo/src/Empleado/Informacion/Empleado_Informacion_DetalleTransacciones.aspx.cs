@@ -485,7 +485,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
             }
             BankBll BankBLL = new BankBll();
             eBank Bank = new eBank();
-            Bank = BankBLL.get((int)config.integrationWith);
+            Bank = BankBLL.get(config.integrationWith);
             if (Bank == null)
             {
                 throw new System.Exception("No se encontró el banco asociado a la integración");
@@ -499,7 +499,7 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                 eFileUploadCollect efile = new eFileUploadCollect();
                 efile.name = name;
                 efile.fileCollect = file64;
-                efile.bankID = (int)config.integrationWith;
+                efile.bankID = config.integrationWith;
                 efile.cdgimnasio = cdgimnasio;
                 FileUploadCollectBll.Insert(efile);
                 //validar

@@ -120,7 +120,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
                         Label_Porcentaje_Cancelacion.Text = " " + porcentaje + "%   ";
                         // Integer division truncates: 7 credits at 50% gives 350 / 100 = 3, not
                         // 3.5. A percentage of 0 returns nothing.
-                        _megasretornar = (int)(_megausadas * porcentaje) / 100;
+                        _megasretornar = (_megausadas * porcentaje) / 100;
                         Label_Megas_Retornar.Text = _megasretornar + "";
                     }
                 }

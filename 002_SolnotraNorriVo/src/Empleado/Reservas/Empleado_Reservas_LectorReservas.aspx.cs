@@ -26,7 +26,7 @@ namespace Solnotra.NorriVo.Empleado.Reservas
             set
             {
 
-                Session["Codigos"] = (List<global::NorriVo.Core.Helpers.eLectorReseva>)value;
+                Session["Codigos"] = value;
                 
             }
             get
