@@ -207,7 +207,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 
                 gim_clientes cliente = new gim_clientes();
                 ClientesBll clienteBll = new ClientesBll(cdgimnasio);
-                cliente = (gim_clientes)clienteBll.GetClienteByIdentificacionYGym(IdentificacionUsuario, cdgimnasio);
+                cliente = clienteBll.GetClienteByIdentificacionYGym(IdentificacionUsuario, cdgimnasio);
 
                 var LinkAqui = "";
                 System.Web.HttpRequest Request = System.Web.HttpContext.Current.Request;

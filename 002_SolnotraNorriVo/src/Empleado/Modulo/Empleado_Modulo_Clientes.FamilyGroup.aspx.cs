@@ -272,24 +272,24 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 // an unset field is reported as not required.
                 clientConfiguration clientConfiguration = new clientConfiguration()
                 {
-                    bitBarrioOBG = ((bool?)p_config.bitBarrioOBG).HasValue ? p_config.bitBarrioOBG : false,
-                    bitCelularOBG = ((bool?)p_config.bitCelularOBG).HasValue ? p_config.bitCelularOBG : false,
-                    bitDireccionOBG = ((bool?)p_config.bitDireccionOBG).HasValue ? p_config.bitDireccionOBG : false,
-                    bitEmailOBG = ((bool?)p_config.bitEmailOBG).HasValue ? p_config.bitEmailOBG : false,
-                    bitEpsOBG = ((bool?)p_config.bitEpsOBG).HasValue ? p_config.bitEpsOBG : false,
-                    bitFotoOBG = ((bool?)p_config.bitFotoOBG).HasValue ? p_config.bitFotoOBG : false,
-                    bitNovedadOBG = ((bool?)p_config.bitNovedadOBG).HasValue ? p_config.bitNovedadOBG : false,
-                    bitTelefonoOBG = ((bool?)p_config.bitTelefonoOBG).HasValue ? p_config.bitTelefonoOBG : false,
-                    edadCliente = Convert.ToInt32(((int?)p_config.intAnosMayoriaEdad).HasValue ? p_config.intAnosMayoriaEdad : 0),
-                    bitPaisOBG = ((bool?)p_config.bitPaisOBG).HasValue ? p_config.bitPaisOBG : false,
-                    bitDepartamentoOBG = ((bool?)p_config.bitDepartamentoOBG).HasValue ? p_config.bitDepartamentoOBG : false,
-                    bitCiudadOBG = ((bool?)p_config.bitCiudadOBG).HasValue ? p_config.bitCiudadOBG : false,
-                    bitValidateClientMail = ((bool?)p_config.bitValidateClientMail).HasValue ? p_config.bitValidateClientMail.GetValueOrDefault() : false,
-                    bitValidaciondelnumerocelulardelosclientes= ((bool?)p_config.bitValidaciondelnumerocelulardelosclientes).HasValue ? p_config.bitValidaciondelnumerocelulardelosclientes.GetValueOrDefault() : false,
-                    bitComoSupo = ((bool?)p_config.HowKnow).HasValue ? p_config.HowKnow : false,
-                    bitEstrato = ((bool?)p_config.bitEstratoOBG).HasValue ? p_config.bitEstratoOBG : false,
-                    bitObjetivosEntrenamiento = ((bool?)p_config.TrainingGoal).HasValue ? p_config.TrainingGoal : false,
-                    bitPrimeraVez = ((bool?)p_config.FirstTimeGym).HasValue ? p_config.FirstTimeGym : false
+                    bitBarrioOBG = p_config.bitBarrioOBG.HasValue ? p_config.bitBarrioOBG : false,
+                    bitCelularOBG = p_config.bitCelularOBG.HasValue ? p_config.bitCelularOBG : false,
+                    bitDireccionOBG = p_config.bitDireccionOBG.HasValue ? p_config.bitDireccionOBG : false,
+                    bitEmailOBG = p_config.bitEmailOBG.HasValue ? p_config.bitEmailOBG : false,
+                    bitEpsOBG = p_config.bitEpsOBG.HasValue ? p_config.bitEpsOBG : false,
+                    bitFotoOBG = p_config.bitFotoOBG.HasValue ? p_config.bitFotoOBG : false,
+                    bitNovedadOBG = p_config.bitNovedadOBG.HasValue ? p_config.bitNovedadOBG : false,
+                    bitTelefonoOBG = p_config.bitTelefonoOBG.HasValue ? p_config.bitTelefonoOBG : false,
+                    edadCliente = Convert.ToInt32(p_config.intAnosMayoriaEdad.HasValue ? p_config.intAnosMayoriaEdad : 0),
+                    bitPaisOBG = p_config.bitPaisOBG.HasValue ? p_config.bitPaisOBG : false,
+                    bitDepartamentoOBG = p_config.bitDepartamentoOBG.HasValue ? p_config.bitDepartamentoOBG : false,
+                    bitCiudadOBG = p_config.bitCiudadOBG.HasValue ? p_config.bitCiudadOBG : false,
+                    bitValidateClientMail = p_config.bitValidateClientMail.HasValue ? p_config.bitValidateClientMail.GetValueOrDefault() : false,
+                    bitValidaciondelnumerocelulardelosclientes= p_config.bitValidaciondelnumerocelulardelosclientes.HasValue ? p_config.bitValidaciondelnumerocelulardelosclientes.GetValueOrDefault() : false,
+                    bitComoSupo = p_config.HowKnow.HasValue ? p_config.HowKnow : false,
+                    bitEstrato = p_config.bitEstratoOBG.HasValue ? p_config.bitEstratoOBG : false,
+                    bitObjetivosEntrenamiento = p_config.TrainingGoal.HasValue ? p_config.TrainingGoal : false,
+                    bitPrimeraVez = p_config.FirstTimeGym.HasValue ? p_config.FirstTimeGym : false
             }; ;
                 return clientConfiguration;
             }

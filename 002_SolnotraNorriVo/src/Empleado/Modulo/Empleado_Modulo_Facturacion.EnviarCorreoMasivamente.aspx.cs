@@ -92,7 +92,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 {
                     // The explicit cast from the nullable flag throws when dia_iva_incluido has no
                     // value, so any tax record found here must have that flag set.
-                    dianiva = (bool)dian.dia_iva_incluido;
+                    dianiva = dian.dia_iva_incluido;
                 }
                 var iva = 0.0;
                 var total = 0.0;

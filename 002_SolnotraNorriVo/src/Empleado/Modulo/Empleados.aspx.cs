@@ -562,7 +562,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 // rethrown to the caller, while a missing image returns "".
                 if (listEmpCovidImg.IMGCarnetdevacunaciondeCOVID19 != null)
                 {
-                    byte[] datosFoto = (byte[])listEmpCovidImg.IMGCarnetdevacunaciondeCOVID19.ToArray();
+                    byte[] datosFoto = listEmpCovidImg.IMGCarnetdevacunaciondeCOVID19.ToArray();
                     foto = Convert.ToBase64String(datosFoto);
                 }
                 return foto;
@@ -636,7 +636,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                 // "".
                 if (listEmpleado.emp_foto != null)
                 {
-                    byte[] datosFoto = (byte[])listEmpleado.emp_foto.ToArray();
+                    byte[] datosFoto = listEmpleado.emp_foto.ToArray();
                     foto = Convert.ToBase64String(datosFoto);
                 }
                 return foto;
