@@ -60,7 +60,7 @@ namespace Solnotra.NorriVo.Empresa
             catch (Exception ex)
             {
                 Funciones objfunciones = new Funciones();
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
         protected void btn_Guardar_Click(object sender, EventArgs e)
@@ -107,12 +107,12 @@ namespace Solnotra.NorriVo.Empresa
                     // In insert mode the fresh entity is used, so duplicates rely on the data
                     // layer to reject them.
                     objBeneficiarioSP.Insert(objbeneficiario);
-                    lblMensaje.Text = objfunciones.Mostrar_Mensaje("El beneficiario se almacenó correctamente.", (int)Funciones.TipoMensaje.Exitoso);
+                    lblMensaje.Text = objfunciones.Mostrar_Mensaje("El beneficiario se almacenó correctamente.", Funciones.TipoMensaje.Exitoso);
                 }
                 else
                 {
                     objBeneficiarioSP.Update(objbeneficiario);
-                    lblMensaje.Text = objfunciones.Mostrar_Mensaje("El beneficiario se actualizó correctamente.", (int)Funciones.TipoMensaje.Exitoso);
+                    lblMensaje.Text = objfunciones.Mostrar_Mensaje("El beneficiario se actualizó correctamente.", Funciones.TipoMensaje.Exitoso);
                     Session["EditarBeneficiario"] = null;
                 }
                 // The form is reset only after success; on failure the entered values stay so the
@@ -130,7 +130,7 @@ namespace Solnotra.NorriVo.Empresa
             catch (Exception ex)
             {
                 txt_IdentificacionBen.Enabled = true;
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
         protected void btn_SeleccionTodos_Click(object sender, EventArgs e)
@@ -158,7 +158,7 @@ namespace Solnotra.NorriVo.Empresa
             catch (Exception ex)
             {
                 Funciones objfunciones = new Funciones();
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
         protected void btn_DesmarcarTodos_Click(object sender, EventArgs e)
@@ -181,7 +181,7 @@ namespace Solnotra.NorriVo.Empresa
             catch (Exception ex)
             {
                 Funciones objfunciones = new Funciones();
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
         protected void btn_EliminarSeleccionados_Click(object sender, EventArgs e)
@@ -204,12 +204,12 @@ namespace Solnotra.NorriVo.Empresa
                         eliminarBeneficiario(Identificacion);
                     }
                 }
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje("Beneficiarios eliminados satisfactoriamente y colocados en paso 5", (int)Funciones.TipoMensaje.Exitoso);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje("Beneficiarios eliminados satisfactoriamente y colocados en paso 5", Funciones.TipoMensaje.Exitoso);
                 cargarGridBeneficiarios();
             }
             catch (Exception ex)
             {
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
 
@@ -222,12 +222,12 @@ namespace Solnotra.NorriVo.Empresa
                 img = (ImageButton)sender;
                 var Identificacion = img.CommandArgument.ToString();
                 eliminarBeneficiario(Identificacion);
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje("Beneficiario eliminado satisfactoriamente y colocado en paso 5", (int)Funciones.TipoMensaje.Exitoso);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje("Beneficiario eliminado satisfactoriamente y colocado en paso 5", Funciones.TipoMensaje.Exitoso);
                 cargarGridBeneficiarios();
             }
             catch (Exception ex)
             {
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
         protected void btn_Editar_Click(object sender, EventArgs e)
@@ -268,7 +268,7 @@ namespace Solnotra.NorriVo.Empresa
             catch (Exception ex)
             {
                 Funciones objfunciones = new Funciones();
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
 
@@ -288,7 +288,7 @@ namespace Solnotra.NorriVo.Empresa
             }
             catch (Exception ex)
             {
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
         protected void btn_Pagar_Click(object sender, EventArgs e)
@@ -306,7 +306,7 @@ namespace Solnotra.NorriVo.Empresa
             catch (Exception ex)
             {
                 Funciones objfunciones = new Funciones();
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
         protected void btn_Cancelar_Click(object sender, EventArgs e)
@@ -337,7 +337,7 @@ namespace Solnotra.NorriVo.Empresa
             catch (Exception ex)
             {
                 Funciones objfunciones = new Funciones();
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
         protected void grv_Beneficiarios_RowDataBound(object sender, GridViewRowEventArgs e)
@@ -363,7 +363,7 @@ namespace Solnotra.NorriVo.Empresa
             catch (Exception ex)
             {
                 Funciones objfunciones = new Funciones();
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
         protected void chk_Seleccione_CheckedChanged(object sender, EventArgs e)
@@ -381,7 +381,7 @@ namespace Solnotra.NorriVo.Empresa
             catch (Exception ex)
             {
                 Funciones objfunciones = new Funciones();
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
         protected void chk_Registro_CheckedChanged(object sender, EventArgs e)
@@ -396,12 +396,12 @@ namespace Solnotra.NorriVo.Empresa
                 else
                 {
                     Desactivar(false);
-                    lblMensaje.Text = objfunciones.Mostrar_Mensaje("Se ha desactivado el registro para los beneficiarios de su empresa.", (int)Funciones.TipoMensaje.error);
+                    lblMensaje.Text = objfunciones.Mostrar_Mensaje("Se ha desactivado el registro para los beneficiarios de su empresa.", Funciones.TipoMensaje.error);
                 }
             }
             catch (Exception ex)
             {
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
         protected void chk_Filtros_CheckedChanged(object sender, EventArgs e)
@@ -416,7 +416,7 @@ namespace Solnotra.NorriVo.Empresa
             catch (Exception ex)
             {
                 Funciones objfunciones = new Funciones();
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
         protected void btn_Filtrar_Click(object sender, EventArgs e)
@@ -434,7 +434,7 @@ namespace Solnotra.NorriVo.Empresa
             catch (Exception ex)
             {
                 Funciones objfunciones = new Funciones();
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
         protected void grvFiltros_RowDataBound(object sender, GridViewRowEventArgs e)
@@ -447,7 +447,7 @@ namespace Solnotra.NorriVo.Empresa
             }
             catch (Exception ex)
             {
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
         #region Metodos
@@ -465,11 +465,11 @@ namespace Solnotra.NorriVo.Empresa
                 // is built regardless of it.
                 objempresa.emprcli_bitRegistroBene = Estado;
                 objEmpresaSP.updateEmpresaCliente(objempresa);
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje("Se ha activado el registro para los beneficiarios de su empresa.", (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje("Se ha activado el registro para los beneficiarios de su empresa.", Funciones.TipoMensaje.error);
             }
             catch (Exception ex)
             {
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message + "No se ha desactivado el registro de beneficiarios empresa", (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message + "No se ha desactivado el registro de beneficiarios empresa", Funciones.TipoMensaje.error);
             }
         }
         private void actualizarSeleccionado(string Identificacion, bool Seleccionado)
@@ -975,7 +975,7 @@ namespace Solnotra.NorriVo.Empresa
             catch (Exception ex)
             {
                 Funciones objfunciones = new Funciones();
-                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, (int)Funciones.TipoMensaje.error);
+                lblMensaje.Text = objfunciones.Mostrar_Mensaje(ex.Message, Funciones.TipoMensaje.error);
             }
         }
     }
