@@ -117,10 +117,10 @@ namespace Solnotra.NorriVo.Informes
         {
             try
             {
-                CheckBox ckEncabezado = (CheckBox)gridResultado.HeaderRow.FindControl("ckEncabezado") as CheckBox;
+                CheckBox ckEncabezado = (CheckBox)gridResultado.HeaderRow.FindControl("ckEncabezado");
                 foreach (GridViewRow rowx in gridResultado.Rows)
                 {
-                    CheckBox ckSeleccionado = (CheckBox)rowx.FindControl("ckSeleccione") as CheckBox;
+                    CheckBox ckSeleccionado = (CheckBox)rowx.FindControl("ckSeleccione");
                     if (ckEncabezado.Checked)
                         ckSeleccionado.Checked = true;
                     else

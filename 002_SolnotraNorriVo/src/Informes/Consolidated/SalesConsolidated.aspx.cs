@@ -129,7 +129,7 @@ namespace Solnotra.NorriVo.Informes.Consolidated
             }
             else
             {
-                eGE = (List<eGenericEntity>)sbll.getBranchsByGym(cdgimnasio).Where(x => x.id == opts.idBranch).ToList<eGenericEntity>();
+                eGE = sbll.getBranchsByGym(cdgimnasio).Where(x => x.id == opts.idBranch).ToList<eGenericEntity>();
             }
 
             foreach (var item in eGE)
@@ -229,7 +229,7 @@ namespace Solnotra.NorriVo.Informes.Consolidated
             }
             else
             {
-                eGE = (List<eGenericEntity>)sbll.getBranchsByGym(cdgimnasio).Where(x => x.id == opts.idBranch).ToList<eGenericEntity>();
+                eGE = sbll.getBranchsByGym(cdgimnasio).Where(x => x.id == opts.idBranch).ToList<eGenericEntity>();
             }
 
             foreach (var item in eGE)
