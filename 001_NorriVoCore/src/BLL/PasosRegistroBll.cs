@@ -249,8 +249,6 @@ namespace NorriVo.Core.BLL
                             pr.pr_str_Usuario = elemento.pr_str_Usuario;
                             pr.pr_int_Numero_Paso = elemento.pr_int_Numero_Paso;
                             pr.pr_str_URL= elemento.pr_str_URL;
-                            // These casts throw InvalidCastException when the procedure returns a
-                            // null date, flag or gym for a row, and that aborts the whole list.
                             pr.pr_Fecha = elemento.pr_Fecha;
                             pr.pr_modificado = elemento.pr_modificado;
                             pr.cdgimnasio = elemento.cdgimnasio;

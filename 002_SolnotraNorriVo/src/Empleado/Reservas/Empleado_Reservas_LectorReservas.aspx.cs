@@ -21,8 +21,8 @@ namespace Solnotra.NorriVo.Empleado.Reservas
         /// </summary>
         public List<global::NorriVo.Core.Helpers.eLectorReseva> Codigos
         {
-            // Holds the list of codes in session so it survives postbacks; the cast accepts null,
-            // which the getter then replaces with a new list.
+            // Holds the list of codes in session so it survives postbacks; a null value is
+            // replaced by the getter with a new list.
             set
             {
 

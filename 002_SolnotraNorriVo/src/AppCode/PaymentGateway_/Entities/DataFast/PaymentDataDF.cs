@@ -220,7 +220,7 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.DataFast
 
                 global::NorriVo.Core.DAL.DataCommerce objDC = new global::NorriVo.Core.DAL.DataCommerce();
                 global::NorriVo.Core.BLL.DataCommerceBll BLLobjDC = new global::NorriVo.Core.BLL.DataCommerceBll(dp.cdgimnasio);
-                // Throws NullReferenceException if no gateway was found, because objPymt is cast
+                // Throws NullReferenceException if no gateway was found, because objPymt is read
                 // here without a check.
                 objDC = BLLobjDC.getBBranchPaymentMethod(dp.cdgimnasio, dp.idBranch, objPymt.PaymentGatewayID);
 
