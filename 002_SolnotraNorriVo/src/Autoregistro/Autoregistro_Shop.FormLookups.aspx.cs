@@ -311,11 +311,18 @@ namespace Solnotra.NorriVo.Autoregistro
             return bll.GetActiveSocialNetworks(gymId);
         }
 
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static int sendCodeValidateMailServer(int gymId, string mail, string clientName)
         {
             Autoregistro_Shop a = new Autoregistro_Shop();
             return a.sendCodeValidateMail(gymId, mail, clientName);
+        }
+
+        // The code the member typed, checked against the one mailed to that address, which the session keeps.
+        [WebMethod(EnableSession = true)]
+        public static bool validateCodeMailServer(string mail, int code)
+        {
+            return Equals(HttpContext.Current.Session["CodeValidateMail"], mail + ":" + code);
         }
 
         private int sendCodeValidateMail(int gymId, string mail, string clientName)
@@ -335,7 +342,9 @@ namespace Solnotra.NorriVo.Autoregistro
 
             if(envioMail.Enviar_Correo_Desde_Gimnasio(gymId, mail, gimnasio.gim_nombre_gimnasio + " - Validación de cuenta de email", envioMail.Body_Mail_ValidateMailClient(clientName, gimnasio.gim_nombre_gimnasio, code, gymId)))
             {
-                return code;
+                // The code stays in the session; the caller learns only that it was sent.
+                HttpContext.Current.Session["CodeValidateMail"] = mail + ":" + code;
+                return 1;
             }
             else
                 return 0;

@@ -268,6 +268,11 @@ mostrarInforme = function (datos) {
 <label for="sendCodeValidateMailServer_clientName">clientName</label> <input type="text" id="sendCodeValidateMailServer_clientName" data-parametro="clientName" />
 <input type="button" value="sendCodeValidateMailServer" onclick="consultarInforme('sendCodeValidateMailServer', '#m_sendCodeValidateMailServer')" />
 </fieldset>
+<fieldset id="m_validateCodeMailServer"><legend>validateCodeMailServer</legend>
+<label for="validateCodeMailServer_mail">mail</label> <input type="text" id="validateCodeMailServer_mail" data-parametro="mail" />
+<label for="validateCodeMailServer_code">code</label> <input type="number" id="validateCodeMailServer_code" data-parametro="code" data-tipo="entero" value="0" />
+<input type="button" value="validateCodeMailServer" onclick="consultarInforme('validateCodeMailServer', '#m_validateCodeMailServer')" />
+</fieldset>
 <fieldset id="m_sendCodeValidateSMSServer"><legend>sendCodeValidateSMSServer</legend>
 <label for="sendCodeValidateSMSServer_cdgimnasio">cdgimnasio</label> <input type="number" id="sendCodeValidateSMSServer_cdgimnasio" data-parametro="cdgimnasio" data-tipo="entero" value="0" />
 <label for="sendCodeValidateSMSServer_IdSucursal">IdSucursal</label> <input type="number" id="sendCodeValidateSMSServer_IdSucursal" data-parametro="IdSucursal" data-tipo="entero" value="0" />

@@ -46,6 +46,14 @@ namespace NorriVo.Tests.ServiciosExternos
             return "";
         }
 
+        /// <summary>The code the validation mail to the address carries (its body is base64).</summary>
+        internal static int CodigoDelCorreo(string para)
+        {
+            string mensaje = Correo(para);
+            string cuerpo = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(mensaje.Substring(mensaje.IndexOf("\n\n") + 2)));
+            return int.Parse(System.Text.RegularExpressions.Regex.Match(cuerpo, @"\d{6}").Value);
+        }
+
         internal static string Cliente(out string correo)
         {
             string id = new Random().Next(60000000, 69999999).ToString();
@@ -84,9 +92,11 @@ namespace NorriVo.Tests.ServiciosExternos
                 ServidorDelGimnasio();
                 string id = Cliente(out string correo), celular = "3" + id + "0";
                 Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
-                int codigo = Autoregistro_Shop.sendCodeValidateMailServer(1, correo, "Ana");
-                Assert.True(codigo >= 100000);
-                Assert.Contains("To: " + correo, Correo(correo));
+                // The mailed code goes only to the inbox; the code the member types back is checked on the server.
+                Assert.Equal(1, Autoregistro_Shop.sendCodeValidateMailServer(1, correo, "Ana"));
+                int codigo = CodigoDelCorreo(correo);
+                Assert.False(Autoregistro_Shop.validateCodeMailServer(correo, codigo + 1));
+                Assert.True(Autoregistro_Shop.validateCodeMailServer(correo, codigo));
 
                 codigo = Autoregistro_Shop.sendCodeValidateSMSServer(1, 1, id, celular, "57");
                 var sms = File.ReadAllLines("/tmp/norrivo/servicios/sms.jsonl").Single(l => l.Contains("\"57" + celular + "\""));
