@@ -102,11 +102,18 @@ namespace Solnotra.NorriVo.Autoregistro
             return socialBll.GetActiveSocialNetworks(gymId);
         }
 
-        [System.Web.Services.WebMethod]
+        [System.Web.Services.WebMethod(EnableSession = true)]
         public static int sendCodeValidateMailServer(int gymId, string mail, string clientName)
         {
             Cliente_WompiRecurrente objCliente_Autoregistro = new Cliente_WompiRecurrente();
             return objCliente_Autoregistro.sendCodeValidateMail(gymId, mail, clientName);
+        }
+
+        // The code the member typed, checked against the one mailed to that address, which the session keeps.
+        [System.Web.Services.WebMethod(EnableSession = true)]
+        public static bool validateCodeMailServer(string mail, int code)
+        {
+            return Equals(System.Web.HttpContext.Current.Session["CodeValidateMail"], mail + ":" + code);
         }
         private int sendCodeValidateMail(int gymId, string mail, string clientName)
         {
@@ -120,7 +127,9 @@ namespace Solnotra.NorriVo.Autoregistro
             EnvioMail objenvioemail = new EnvioMail();
             if (objenvioemail.Enviar_Correo_Desde_Gimnasio(gymId, mail, gimnasioEntity.gim_nombre_gimnasio + " - Validación de cuenta de email", objenvioemail.Body_Mail_ValidateMailClient(clientName, gimnasioEntity.gim_nombre_gimnasio, codevertification, gymId)))
             {
-                return codevertification;
+                // The code stays in the session; the caller learns only that it was sent.
+                System.Web.HttpContext.Current.Session["CodeValidateMail"] = mail + ":" + codevertification;
+                return 1;
             }
             else
                 return 0;

@@ -143,6 +143,11 @@ $(function () {
 <label for="sendCodeValidateMailServer_clientName">clientName</label> <input type="text" id="sendCodeValidateMailServer_clientName" data-parametro="clientName" />
 <input type="button" value="sendCodeValidateMailServer" onclick="consultarInforme('sendCodeValidateMailServer', '#m_sendCodeValidateMailServer')" />
 </fieldset>
+<fieldset id="m_validateCodeMailServer"><legend>validateCodeMailServer</legend>
+<label for="validateCodeMailServer_mail">mail</label> <input type="text" id="validateCodeMailServer_mail" data-parametro="mail" />
+<label for="validateCodeMailServer_code">code</label> <input type="number" id="validateCodeMailServer_code" data-parametro="code" data-tipo="entero" value="0" />
+<input type="button" value="validateCodeMailServer" onclick="consultarInforme('validateCodeMailServer', '#m_validateCodeMailServer')" />
+</fieldset>
 <fieldset id="m_RegisterClientAndPreInvoice"><legend>RegisterClientAndPreInvoice</legend>
 <label for="RegisterClientAndPreInvoice_renewPlan">renewPlan</label> <input type="checkbox" id="RegisterClientAndPreInvoice_renewPlan" data-parametro="renewPlan" />
 <input type="button" value="RegisterClientAndPreInvoice" onclick="consultarInforme('RegisterClientAndPreInvoice', '#m_RegisterClientAndPreInvoice, #datosCompra')" />

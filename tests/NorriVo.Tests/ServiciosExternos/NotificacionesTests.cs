@@ -107,6 +107,19 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void RecurringShopsMailValidationKeepsTheCodeToTheInbox()
+        {
+            Aparte.Correr(() =>
+            {
+                ServidorDelGimnasio();
+                Cliente(out string correo);
+                Aparte.Pedido("/Autoregistro/Cliente_WompiRecurrente.aspx", "id=1");
+                Assert.Equal(1, Cliente_WompiRecurrente.sendCodeValidateMailServer(1, correo, "Ana"));
+                Assert.True(Cliente_WompiRecurrente.validateCodeMailServer(correo, CodigoDelCorreo(correo)));
+            });
+        }
+
+        [Fact]
         public void StaffBookingOfAClassMailsTheClientItsConfirmation()
         {
             // In the culture of the site's requests, which Aparte gives (the booking reads its dates in it).
