@@ -240,7 +240,7 @@ namespace Solnotra.NorriVo.Autoregistro
                         string url = "";
                         string urlmp = "";
                         url = fnc.getPaymenGatewayCodeByGym(datosRegistro.cdgimnasio).UrlApi;
-                        urlmp = "/checkout/preferences?access_token=" + aux.transactionalKey;
+                        urlmp = "/checkout/preferences";
                         url = url + urlmp;
 
                         string linkProceso = System.Web.HttpContext.Current.Request.Url.GetLeftPart(System.UriPartial.Authority).ToString() + System.Web.HttpContext.Current.Request.ApplicationPath.ToString() + "/" + gim.gim_PEL_PaginaRespuestaPago + "?id=" + pagos.cdgimnasio + "&ref=" + pagos.reference + "&autoDeb="+pagos.automaticDebit+"&initDate="+pagos.initDate.ToString("yyyy-MM-dd")+"&rn="+renueve.ToString().ToLower()+"&SucId="+pagos.idBranch+"&PlanId="+pagos.idPlan+"&ClienteId="+pagos.idClient;
@@ -304,7 +304,7 @@ namespace Solnotra.NorriVo.Autoregistro
                         MercadoPagoEnvio url_request = new MercadoPagoEnvio();
                         url_request.request = request;
                         url_request.url = url;
-                        url_request.acces_token = aux.transactionalKey;
+                        url_request.acces_token = null;
                         url_request.public_key = aux.identifier;
                         url_request.datosregistro = datosRegistro;
 

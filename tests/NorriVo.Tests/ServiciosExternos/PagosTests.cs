@@ -325,6 +325,20 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void ShopsMercadoPagoPaymentAnswerCarriesNoMerchantAccessToken()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("05", "mercadopago");
+                string id = NotificacionesTests.Cliente(out string correo);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                var envio = Autoregistro_Shop.RealizarPagoMercadoPago(Datos(id, correo), true);
+                Assert.Null(envio.acces_token);
+                Assert.Equal("http://127.0.0.1:8090/mercadopago/checkout/preferences", envio.url);
+            });
+        }
+
+        [Fact]
         public void MembersShopCourtesyWithTheAdviserLeftEmptyIsGranted()
         {
             Aparte.Correr(() =>
