@@ -191,7 +191,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     string bin = "";
                     string cli2 = "";
                     bin = funciones.getPaymenGatewayCodeByGym(datosRegistro.cdgimnasio).UrlApi;
-                    cli2 = "/checkout/preferences?access_token=" + dc.transactionalKey;
+                    cli2 = "/checkout/preferences";
                     bin = bin + cli2;
 
                     string cod = "";
@@ -268,7 +268,7 @@ namespace Solnotra.NorriVo.Autoregistro
                     MercadoPagoEnvio respuesta = new MercadoPagoEnvio();
                     respuesta.request = request;
                     respuesta.url = bin;
-                    respuesta.acces_token = dc.transactionalKey;
+                    respuesta.acces_token = null;
                     respuesta.public_key = dc.identifier;
                     respuesta.datosregistro = datosRegistro;
                     if (saveTransactionMercadoPago(datos))

@@ -411,6 +411,20 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void MembersMercadoPagoPaymentAnswerCarriesNoMerchantAccessToken()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("05", "mercadopago");
+                string id = NotificacionesTests.Cliente(out string correo);
+                Aparte.Pedido("/Autoregistro/Cliente_WompiRecurrente.aspx", "id=1");
+                var envio = Cliente_WompiRecurrente.RealizarPagoMercadoPago(Datos(id, correo), true);
+                Assert.Null(envio.acces_token);
+                Assert.Equal("http://127.0.0.1:8090/mercadopago/checkout/preferences", envio.url);
+            });
+        }
+
+        [Fact]
         public void MembersFifteenDigitCardForAutomaticPaymentThroughOpenpayKeepsItsLastFourDigits()
         {
             Aparte.Correr(() =>
