@@ -60,6 +60,12 @@ namespace Solnotra.NorriVo.Autoregistro
                     {
                         client = Cliente.GetClienteByIdentificacionStringYGym(TransactionDetalle.det_strIdentificacion, cdgimnasio);
                     }
+                    // La respuesta del registro no trae la referencia: trae el cliente que el checkout envió, que debe ser el de la transacción.
+                    string clienteDatafast = Convert.ToString(result["customer"]["merchantCustomerId"]).Trim();
+                    if (clienteDatafast != TransactionDetalle.det_strIdentificacion && (client == null || clienteDatafast != (client.cli_identifiString ?? "").Trim()))
+                    {
+                        throw new Exception("La respuesta de Datafast no corresponde a la transacción enviada");
+                    }
                     if (responseCode != "")
                     {
                         if (responseCode.Contains("000.200.100") || responseCode.Contains("000.100.110") || responseCode.Contains("000.100.112") || responseCode.Contains("000.200.100")

@@ -54,6 +54,10 @@ namespace Solnotra.NorriVo.Autoregistro
                     {
                         clientEntity = blCliente.GetClienteByIdentificacionStringYGym(objdalTransaccionDetalle.det_strIdentificacion, cdgimnasio);
                     }
+                    // La respuesta del registro no trae la referencia: trae el cliente que el checkout envió, que debe ser el de la transacción.
+                    string clienteDatafast = Convert.ToString(dictionaryRespuesta["customer"]["merchantCustomerId"]).Trim();
+                    if (clienteDatafast != objdalTransaccionDetalle.det_strIdentificacion && (clientEntity == null || clienteDatafast != (clientEntity.cli_identifiString ?? "").Trim()))
+                        throw new Exception("La respuesta de Datafast no corresponde a la transacción enviada");
 
                     if (code != "")
                     {

@@ -296,6 +296,31 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void DataFastCardRegistrationOfAnotherMembersCheckoutLeavesTheSubscriptionPending()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("04", "datafast");
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                Func<Autoregistro_Shop.DatosPagoEnvio> suscripcion = () =>
+                {
+                    var datos = Datos(NotificacionesTests.Cliente(out string correo), correo);
+                    datos.metodoPago = "2";
+                    return Autoregistro_Shop.RealizarPagoDatafast(datos, true);
+                };
+                var propia = suscripcion();
+                var otra = suscripcion();
+                string hoy = DateTime.Now.ToString("yyyy-MM-dd");
+                // The registration of another member's checkout is no answer for this subscription; its own is (declined by the stand-in).
+                Assert.ThrowsAny<Exception>(() => Autoregistro_Shop.DatosTarjetasDatafastStandAlone(1, 1, "/v1/checkouts/" + otra.CheckoutID + "/registration", propia.Referencia_tran, 2, hoy));
+                Assert.ThrowsAny<Exception>(() => Cliente_WompiRecurrente.DatosTarjetasDatafastStandAlone(1, 1, "/v1/checkouts/" + otra.CheckoutID + "/registration", propia.Referencia_tran, 2, hoy));
+                using (var ctx = new AbstractEntityDataContext())
+                    Assert.Equal("PENDIENTE", ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == propia.Referencia_tran).tran_strEstado);
+                Assert.Equal("TRANSACCIÓN RECHAZADA", Autoregistro_Shop.DatosTarjetasDatafastStandAlone(1, 1, "/v1/checkouts/" + propia.CheckoutID + "/registration", propia.Referencia_tran, 2, hoy).ResultadoTran);
+            });
+        }
+
+        [Fact]
         public void DataFastAnswerWithoutThePaymentsResourcePathLeavesThePurchasePending()
         {
             Aparte.Correr(() =>
