@@ -229,7 +229,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
                             if (debitoAutomaticoBLL.InsertTransaction(objPel_Transacccion, objPel_TransacccionDetalle))
                             {
-                                bitResultado = crearWompiRecurrencia(datosRegistro, referencia, 2, tokenContrato, "", objRespuestaSourcesNequi.data.id, amount_in_cents, prefix, currency, continuarRec.ddlNCuotasWMP, continuarRec.Tipo);
+                                bitResultado = crearWompiRecurrencia(datosRegistro, referencia, 2, tokenContrato, "", objRespuestaSourcesNequi.data.id, Math.Round(objPel_TransacccionDetalle.det_dcmValor_CI * 100, MidpointRounding.AwayFromZero).ToString("0"), prefix, currency, continuarRec.ddlNCuotasWMP, continuarRec.Tipo);
 
                                 System.Threading.Thread.Sleep(5000);
 

@@ -323,7 +323,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                 }
                                 else
                                 {
-                                    crearWompi = crearWompiRecurrencia(datosRegistro, referencia1, 2,tokenContrato, Token, FPtarjeta.data.id, amount_in_cents, prefix, currency, continuarRec.ddlNCuotasWMP,continuarRec.Tipo);
+                                    crearWompi = crearWompiRecurrencia(datosRegistro, referencia1, 2,tokenContrato, Token, FPtarjeta.data.id, Math.Round(detalleTransaccion.det_dcmValor_CI * 100, MidpointRounding.AwayFromZero).ToString("0"), prefix, currency, continuarRec.ddlNCuotasWMP,continuarRec.Tipo);
                                     Thread.Sleep(5000);
                                     if (crearWompi)
                                     {

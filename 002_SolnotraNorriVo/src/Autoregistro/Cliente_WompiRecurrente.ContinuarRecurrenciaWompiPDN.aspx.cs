@@ -382,7 +382,7 @@ namespace Solnotra.NorriVo.Autoregistro
                             if (bllTran.InsertTransaction(newTransaccion, newTransactionDetalle))
                             {
                                 swRes = crearWompiRecurrencia(datosRegistro, referenciaTransaccion, 2, tokenContrato, tokenTransaccioWompi,
-                                    rstfP.data.id, amount_in_cents, prefix, currency, continuarRec.ddlNCuotasWMP,continuarRec.Tipo);
+                                    rstfP.data.id, Math.Round(newTransactionDetalle.det_dcmValor_CI * 100, MidpointRounding.AwayFromZero).ToString("0"), prefix, currency, continuarRec.ddlNCuotasWMP,continuarRec.Tipo);
                                 Thread.Sleep(5000);
                                 if (swRes)
                                 {
