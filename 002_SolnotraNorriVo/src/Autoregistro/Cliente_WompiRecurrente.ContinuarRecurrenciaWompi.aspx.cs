@@ -194,7 +194,7 @@ namespace Solnotra.NorriVo.Autoregistro
                             if (transactBll.InsertTransaction(pelTrans, pelTransDet))//Inserta la transaccion nueva en BD (COBRO INICIAL)
                             {
                                 // Realizo el cobro
-                                statusBodyRecurrente = crearWompiRecurrencia(datosRegistro,cusCode, 2, tokenContrato,  userResponse, fuenteDeTarjeta.data.id, amount_in_cents, prefix, currency,
+                                statusBodyRecurrente = crearWompiRecurrencia(datosRegistro,cusCode, 2, tokenContrato,  userResponse, fuenteDeTarjeta.data.id, Math.Round(pelTransDet.det_dcmValor_CI * 100, MidpointRounding.AwayFromZero).ToString("0"), prefix, currency,
                                 continuarRec.ddlNCuotasWMP, continuarRec.Tipo);
 
                                 System.Threading.Thread.Sleep(5000);
@@ -637,7 +637,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                     if (transactBll.InsertTransaction(pelTrans, pelTransDet))//Inserta la transaccion nueva en BD (COBRO INICIAL)
                                     {
                                         // Realizo el cobro
-                                        statusBodyRecurrente = crearWompiRecurrencia(datosRegistro, cusCode, 2, tokenContrato, userResponse, fuenteDeNequi.data.id, amount_in_cents, prefix, currency,
+                                        statusBodyRecurrente = crearWompiRecurrencia(datosRegistro, cusCode, 2, tokenContrato, userResponse, fuenteDeNequi.data.id, Math.Round(pelTransDet.det_dcmValor_CI * 100, MidpointRounding.AwayFromZero).ToString("0"), prefix, currency,
                                         continuarRec.ddlNCuotasWMP, continuarRec.Tipo);
 
                                         System.Threading.Thread.Sleep(5000);

@@ -290,7 +290,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                 }
 
                                 //CREAR LA TRANSACCIÓN RECURRENTE
-                                enTransaccion = crearWompiRecurrencia(datosRegistro, referenciaTransaRecurrente, 2, tokenContrato, idTokenizarNumeroCel, respuestaFuenteDePagoTarjeta.data.id, amount_in_cents, prefix, currency, continuarRec.ddlNCuotasWMP, continuarRec.Tipo);
+                                enTransaccion = crearWompiRecurrencia(datosRegistro, referenciaTransaRecurrente, 2, tokenContrato, idTokenizarNumeroCel, respuestaFuenteDePagoTarjeta.data.id, Math.Round(transaccionDetalle.det_dcmValor_CI * 100, MidpointRounding.AwayFromZero).ToString("0"), prefix, currency, continuarRec.ddlNCuotasWMP, continuarRec.Tipo);
 
                                 Thread.Sleep(5000);
 
@@ -822,7 +822,7 @@ namespace Solnotra.NorriVo.Autoregistro
                                         }
 
                                         //CREAR LA TRANSACCIÓN RECURRENTE
-                                        enTransaccion = crearWompiRecurrencia(datosRegistro, referenciaTransaRecurrente, 2, tokenContrato, idTokenizarNumeroCel, respuestaFuenteDePagoNequi.data.id, amount_in_cents, prefix, currency, continuarRec.ddlNCuotasWMP, continuarRec.Tipo);
+                                        enTransaccion = crearWompiRecurrencia(datosRegistro, referenciaTransaRecurrente, 2, tokenContrato, idTokenizarNumeroCel, respuestaFuenteDePagoNequi.data.id, Math.Round(transaccionDetalle.det_dcmValor_CI * 100, MidpointRounding.AwayFromZero).ToString("0"), prefix, currency, continuarRec.ddlNCuotasWMP, continuarRec.Tipo);
 
                                         Thread.Sleep(5000);
 
