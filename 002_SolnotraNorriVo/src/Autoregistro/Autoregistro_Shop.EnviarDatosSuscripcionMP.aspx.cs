@@ -82,6 +82,10 @@ namespace Solnotra.NorriVo.Autoregistro
                             respApi = JsonConvert.DeserializeObject<MP_Respuesta_Suscripcion>(JsonConvert.SerializeObject(response));
                             if (respApi != null && (respApi.status == 201 || respApi.status == 200))
                             {
+                                if (respApi.response.external_reference != referenceBill)
+                                {
+                                    throw new Exception("La suscripción de Mercado Pago no corresponde a la transacción enviada.");
+                                }
                                 gim_clientes cli = new gim_clientes();
                                 ClientesBll cliBll = new ClientesBll(cdgimnasio);
                                 cli = cliBll.GetClienteByIdentificacion(TranDet.det_strIdentificacion, cdgimnasio);
