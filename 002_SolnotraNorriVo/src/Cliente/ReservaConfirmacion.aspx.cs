@@ -41,7 +41,9 @@ namespace Solnotra.NorriVo.Cliente
                 if (Request.QueryString["IdReserva"]!=null)
                 {
                     int idReserva = int.Parse(Request.QueryString["IdReserva"]);
-                    CargarRecibo(idReserva);
+                    gim_reservas reserva = new ReservasBll().GetById(idReserva);
+                    if (reserva != null && reserva.cdgimnasio == session.cdgimnasio && reserva.IdentificacionCliente == session.IdentificacionUsuario)
+                        CargarRecibo(idReserva);
                 }
             }
             catch (Exception ex)

@@ -38,5 +38,39 @@ namespace NorriVo.Tests.Clases
                 Assert.Equal("Factura", plan.PlanType);
             });
         }
+
+        [Fact]
+        public void TheBookingsReceiptShowsOnlyToItsMember()
+        {
+            Aparte.Correr(() =>
+            {
+                DateTime dia = DateTime.Today.AddDays(2);
+                int cdclase, cdplusu;
+                int horario = Datos.ClaseConHorario(dia, out cdclase);
+                string cedula = Datos.ClienteConPlan(out cdplusu), otro = Datos.ClienteConPlan(out cdplusu);
+                var reserva = new gim_reservas { cdgimnasio = 1, IdentificacionCliente = cedula, cdclase = cdclase, cdhorario_clase = horario, cdsucursal = 1, fecha_clase = dia.AddHours(7),
+                    intensidad = "Media", estado = "Reservada", fecha_ultima_reserva = DateTime.Today, observaciones_cancela = "", fecha_maxima_cancelacion = dia, descripcion_plan = "MENSUAL",
+                    tipo_plan = "M", fecha_vigencia_plan = dia.AddDays(30), dias_disponibles_plan = "", bits_replica = "1", tipo_Corte_Fact = "Factura" };
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    ctx.GetTable<gim_reservas>().InsertOnSubmit(reserva); // the booking as the booking page saves it
+                    ctx.SubmitChanges();
+                }
+                // The receipt pages (group classes' and "Mis reservas"') opened with the booking's id by a signed-in member: the name they show.
+                string Recibo<T>(string ruta, string socio) where T : System.Web.UI.Page, new()
+                {
+                    var contexto = Aparte.Pedido(ruta, "id=1&IdReserva=" + reserva.cdreserva);
+                    contexto.Session["Cliente"] = new NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdentificacionUsuario = socio };
+                    var pagina = Integraciones.Pagina.Crear<T>(contexto);
+                    Integraciones.Pagina.Controles(pagina);
+                    Integraciones.Pagina.Pulsar(pagina, "Page_Load");
+                    return ((System.Web.UI.ITextControl)typeof(T).GetField("Label_Nombre", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina)).Text;
+                }
+                Assert.Equal("Ana Prueba ", Recibo<Cliente_ClasesGrupales_ReservaConfirmacion>("/Cliente/ClasesGrupales/ReservaConfirmacion.aspx", cedula));
+                Assert.Equal("", Recibo<Cliente_ClasesGrupales_ReservaConfirmacion>("/Cliente/ClasesGrupales/ReservaConfirmacion.aspx", otro));
+                Assert.Equal("Ana Prueba ", Recibo<Solnotra.NorriVo.Cliente.ReservaConfirmacion>("/Cliente/ReservaConfirmacion.aspx", cedula));
+                Assert.Equal("", Recibo<Solnotra.NorriVo.Cliente.ReservaConfirmacion>("/Cliente/ReservaConfirmacion.aspx", otro));
+            });
+        }
     }
 }

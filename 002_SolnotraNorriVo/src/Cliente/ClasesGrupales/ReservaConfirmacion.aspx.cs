@@ -38,7 +38,9 @@ namespace Solnotra.NorriVo.Cliente.ClasesGrupales
                 if (Request.QueryString["IdReserva"] != null)
                 {
                     int idReserva = int.Parse(Request.QueryString["IdReserva"]);
-                    CargarRecibo(idReserva);
+                    gim_reservas reserva = new ReservasBll(sesion.cdgimnasio).GetById(idReserva);
+                    if (reserva != null && reserva.cdgimnasio == sesion.cdgimnasio && reserva.IdentificacionCliente == sesion.IdentificacionUsuario)
+                        CargarRecibo(idReserva);
                 }
             }
             catch (Exception)
