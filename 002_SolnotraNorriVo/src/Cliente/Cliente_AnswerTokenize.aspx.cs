@@ -60,6 +60,11 @@ namespace Solnotra.NorriVo.Cliente
             {
                 throw new Exception("SessionFailed");
             }
+            PEL_TransaccionDetalle propia = new PEL_TransaccionesBll().GetTransactionDetalleByReferencia(referencia, objSession.cdgimnasio);
+            if (propia == null || propia.det_strIdentificacion != objSession.IdentificacionUsuario)
+            {
+                throw new Exception("La transacción no es del cliente de la sesión");
+            }
             else
             {
                 return processTransaction(referencia, objSession.cdgimnasio);

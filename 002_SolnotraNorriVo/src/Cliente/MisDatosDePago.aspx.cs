@@ -1181,6 +1181,11 @@ namespace Solnotra.NorriVo.Cliente
             {
                 throw new Exception("SessionFailed");
             }
+            PEL_TransaccionDetalle propia = new PEL_TransaccionesBll().GetTransactionDetalleByReferencia(reference, SessionObj.cdgimnasio);
+            if (propia == null || propia.det_strIdentificacion != SessionObj.IdentificacionUsuario)
+            {
+                throw new Exception("La transacción no es del cliente de la sesión");
+            }
             return processTransaction(reference, SessionObj.cdgimnasio);
         }
 

@@ -251,6 +251,26 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void AnotherMemberAskingForTheCardsAnswerIsRefusedAndTheTransactionLeftAsItWas()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("01", "placetopay");
+                string id = NotificacionesTests.Cliente(out string correo), otro = NotificacionesTests.Cliente(out _);
+                var contexto = Aparte.Pedido("/Cliente/MisDatosDePago.aspx", "id=1");
+                contexto.Session["Cliente"] = new global::NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdSucursal = 1, IdentificacionUsuario = id, CorreoUsuario = correo };
+                var sesion = Solnotra.NorriVo.Cliente.MisDatosDePago.getSessionSubscription();
+
+                // The card's answer page and the debits page, with the member's reference, under another member's session.
+                Aparte.Pedido("/Cliente/AnswerTokenize.aspx", "id=1&ref=" + sesion.Reference).Session["Cliente"] = new global::NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdSucursal = 1, IdentificacionUsuario = otro };
+                Assert.Equal("La transacción no es del cliente de la sesión", Assert.ThrowsAny<Exception>(() => Solnotra.NorriVo.Cliente.Cliente_AnswerTokenize.GetDataTransaction(sesion.Reference)).Message);
+                Assert.Equal("La transacción no es del cliente de la sesión", Assert.ThrowsAny<Exception>(() => Solnotra.NorriVo.Cliente.MisDatosDePago.processTransaction(sesion.Reference)).Message);
+                using (var ctx = new AbstractEntityDataContext())
+                    Assert.NotEqual("RECHAZADA", ctx.PEL_Transaccion.Single(x => x.tran_strReferencia == sesion.Reference).tran_strEstado);
+            });
+        }
+
+        [Fact]
         public void ShopPurchaseThroughWompiIsDeclinedAndRecordedAsRejected()
         {
             Aparte.Correr(() =>
