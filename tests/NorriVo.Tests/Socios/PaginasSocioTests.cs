@@ -272,6 +272,24 @@ namespace NorriVo.Tests.Socios
                 otro.IdentificacionUsuario = "7" + new Random().Next(10000000, 99999999);
                 return new[] { propio, Solnotra.NorriVo.Cliente.DescargaContratos.Cliente_DescargaContratos_Contrato.CargarReporte(consulta).Count };
             }
+
+            /// <summary>The contract data of the plan sold, asked on the page the gym's payment mail links (Cliente/HistoriaClinica/DownloadContract.aspx?id=&amp;branchId=&amp;clientId=&amp;invoiceId=)
+            /// by the member it belongs to, then by another member of the gym, then with no member signed in: the client's mail given, or the refusal.</summary>
+            public string[] ContratoDelCorreoDePago()
+            {
+                int factura = int.Parse(Vender());
+                var contexto = EntrarSocio("/Cliente/HistoriaClinica/DownloadContract.aspx?id=1&branchId=" + Sucursal + "&clientId=" + Cliente + "&invoiceId=" + factura);
+                string Pedir()
+                {
+                    string correo = "";
+                    return Error(() => correo = Solnotra.NorriVo.Cliente.HistoriaClinica.Cliente_HistoriaClinica_DownloadContract.GetDataToDownloadContract(1, Cliente, factura, Sucursal).clientMail) + correo;
+                }
+                string propio = Pedir();
+                ((NorriVo.Core.Session.ObjSession)contexto.Session["Cliente"]).IdentificacionUsuario = "7" + new Random().Next(10000000, 99999999);
+                string otro = Pedir();
+                contexto.Session["Cliente"] = null;
+                return new[] { propio, otro, Pedir() };
+            }
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -351,6 +369,13 @@ namespace NorriVo.Tests.Socios
         public void TheContractFromTheMailsLinkIsGivenToItsMemberOnly()
         {
             Assert.Equal(new[] { 1, 0 }, EnPagina(p => p.DescargaDelContrato()));
+        }
+
+        [Fact]
+        public void TheContractDataOfThePaymentMailsLinkIsGivenToItsMemberOnly()
+        {
+            var r = EnPagina(p => new[] { p.Cliente }.Concat(p.ContratoDelCorreoDePago()).ToArray());
+            Assert.Equal(new[] { r[0] + "@correo.co", "SessionFailed", "SessionFailed" }, r.Skip(1).ToArray());
         }
 
         [Fact]

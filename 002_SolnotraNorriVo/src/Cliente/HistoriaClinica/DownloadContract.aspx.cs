@@ -46,6 +46,12 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
                 throw new Exception("Alguno de los datos enviados no es correcto, por lo tanto no se puede guardar la Encuesta Médica.");
             }
 
+            ObjSession session = (ObjSession)HttpContext.Current.Session["Cliente"];
+            if (session == null || session.cdgimnasio != gymId || session.IdentificacionUsuario != clientId)
+            {
+                throw new Exception("SessionFailed");
+            }
+
             if(gymBll.ValidateGym(gymId)) 
             {
                 if (sucursalBll.ValidateBranch(gymId, branchId))
