@@ -51,5 +51,42 @@ namespace NorriVo.Tests.Clases
                 Assert.Equal("Fuerza", (string)fila2["nombreTipoEjercicio"]);
             });
         }
+
+        [Fact]
+        public void TheRoutineOfTheMailsDownloadLinkIsGivenToItsMemberOnly()
+        {
+            Aparte.Correr(() =>
+            {
+                int cdplusu;
+                string cedula = Datos.ClienteConPlan(out cdplusu), otro = Datos.ClienteConPlan(out cdplusu);
+                var rutina = new tblRutinasClientes { strIdentificacionCliente = cedula, strDescripcion = "Fuerza " + cedula, intDiasRutina = 3, bitActivo = true, intEmpresa = 1,
+                    datVigencia = DateTime.Today.AddMonths(1), strCiclo = "Semanal", intTipoRutina = 1 };
+                using (var db = new AbstractEntityDataContext(1))
+                {
+                    db.tblRutinasClientes.InsertOnSubmit(rutina); // as the trainer's page saves it
+                    db.SubmitChanges();
+                }
+                // Pages opened by a signed-in member, one browser session each (the mail's link: descargaEntrenamiento.aspx?id=&cli=), and the routine its page method gives.
+                System.Web.SessionState.IHttpSessionState sesion = null;
+                object Abrir<T>(string socio, string ruta, string consulta) where T : System.Web.UI.Page, new()
+                {
+                    var contexto = Aparte.Pedido(ruta, consulta);
+                    if (sesion == null || ((NorriVo.Core.Session.ObjSession)sesion["Cliente"]).IdentificacionUsuario != socio)
+                        sesion = System.Web.SessionState.SessionStateUtility.GetHttpSessionStateFromContext(contexto);
+                    System.Web.SessionState.SessionStateUtility.RemoveHttpSessionStateFromContext(contexto);
+                    System.Web.SessionState.SessionStateUtility.AddHttpSessionStateToContext(contexto, sesion);
+                    sesion["Cliente"] = new NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdentificacionUsuario = socio };
+                    Integraciones.Pagina.Pulsar(Integraciones.Pagina.Crear<T>(contexto), "Page_Load");
+                    return Cliente_PlanEntrenamiento_DescargaEntrenamiento.CargarInformacionRutina(rutina.intPKRutina);
+                }
+                const string descarga = "/Cliente/PlanEntrenamiento/descargaEntrenamiento.aspx";
+                Assert.NotNull(Abrir<Cliente_PlanEntrenamiento_DescargaEntrenamiento>(cedula, descarga, "id=1&cli=" + cedula));
+                Assert.Null(Abrir<Cliente_PlanEntrenamiento_DescargaEntrenamiento>(otro, descarga, "id=1&cli=" + otro));
+                Assert.Null(Abrir<Cliente_PlanEntrenamiento_DescargaEntrenamiento>(otro, descarga, "id=1&cli=" + cedula));
+                // the contract pages' links (?id=&cli=&idC=) keep the client in the same session
+                Assert.Null(Abrir<Solnotra.NorriVo.Cliente.DescargaContratos.Cliente_DescargaContratos_Contrato>(otro, "/Cliente/DescargaContratos/Contrato.aspx", "id=1&cli=" + cedula + "&idC=1&T=Contrato"));
+                Assert.Null(Abrir<Solnotra.NorriVo.Cliente.DescargaContratos.Cliente_DescargaContratos_ContratoPlan>(otro, "/Cliente/DescargaContratos/ContratoPlan.aspx", "id=1&cli=" + cedula + "&idC=1&T=Contrato"));
+            });
+        }
     }
 }

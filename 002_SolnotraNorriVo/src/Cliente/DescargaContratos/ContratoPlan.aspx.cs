@@ -26,7 +26,8 @@ namespace Solnotra.NorriVo.Cliente.DescargaContratos
 
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (this.Page.Request.QueryString["id"] != null && this.Page.Request.QueryString["cli"] != null && this.Page.Request.QueryString["idC"] != null)
+            if (this.Page.Request.QueryString["id"] != null && this.Page.Request.QueryString["cli"] != null && this.Page.Request.QueryString["idC"] != null
+                && Cliente_DescargaContratos_Contrato.SesionPermiteContrato(Convert.ToInt32(this.Page.Request.QueryString["id"]), this.Page.Request.QueryString["cli"]))
             {
                 Session["idGym"] = this.Page.Request.QueryString["id"].ToString();
                 idcdgimnasio = this.Page.Request.QueryString["id"].ToString();

@@ -22,7 +22,9 @@ namespace Solnotra.NorriVo.Cliente.PlanEntrenamiento
         {
             try
             {
-                if (this.Page.Request.QueryString["id"] != null && this.Page.Request.QueryString["cli"] != null) {
+                ObjSession cliente = (ObjSession)Session["Cliente"];
+                if (this.Page.Request.QueryString["id"] != null && this.Page.Request.QueryString["cli"] != null && cliente != null
+                    && this.Page.Request.QueryString["id"] == cliente.cdgimnasio.ToString() && this.Page.Request.QueryString["cli"] == cliente.IdentificacionUsuario) {
 
                     Session["idGym"] = this.Page.Request.QueryString["id"].ToString();
                     Session["idCliente"] = this.Page.Request.QueryString["cli"].ToString();
