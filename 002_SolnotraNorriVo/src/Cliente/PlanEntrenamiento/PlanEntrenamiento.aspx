@@ -15,7 +15,7 @@
       .done(function (r) {
         var info = r.d, rutina = info.rutina, nombres = {};
         $.each(info.objetivos || [], function (i, o) { nombres[o.idObjetivo] = o.nombre; });
-        $('#lnkDescarga').attr('href', 'DescargaEntrenamiento.aspx?id=' + rutina.idEmpresa + '&cli=' + encodeURIComponent(info.cliente.identificacion));
+        $('#lnkDescarga').attr('href', 'descargaEntrenamiento.aspx?id=' + rutina.idEmpresa + '&cli=' + encodeURIComponent(info.cliente.identificacion));
         $('#divRutina').html('<p>' + texto(info.cliente.nombre) + ': ' + texto(rutina.nombre) + ', ' + texto(rutina.dias) + ' días, vigente hasta ' + texto(fecha(rutina.fechaV)) + '</p>' +
           '<p>Objetivos: ' + texto($.map(rutina.objetivos || [], function (id) { return nombres[id]; }).join(', ') || 'ninguno') + '</p><p>' + texto(rutina.Comentarios) + '</p>' +
           '<table><tr><th>Día</th><th>Secuencia</th><th>Ejercicio</th><th>Grupo muscular</th><th>Tipo</th><th>Circuito</th><th>Series</th><th>Repeticiones</th><th>Peso</th><th>Tiempo</th><th>Descanso</th></tr>' +
