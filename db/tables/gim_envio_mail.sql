@@ -6,6 +6,7 @@ CREATE TABLE [dbo].[gim_envio_mail] (
     [cdgimnasio] INT NOT NULL,
     [cdcliente] VARCHAR(15) NOT NULL,
     [activo] BIT NOT NULL,
+    [token] VARCHAR(32) NULL,
     CONSTRAINT [PK_gim_envio_mail] PRIMARY KEY ([send_mailId], [cdgimnasio])
 );
 GO

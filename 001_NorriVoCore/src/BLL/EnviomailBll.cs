@@ -5,8 +5,8 @@ namespace NorriVo.Core.BLL
 {
     /// <summary>
     /// Records of the e-mails that carry a one-time link (gim_envio_mail): registration,
-    /// password recovery, freeze requests. The record's id goes into the link, and the link stops
-    /// working once the record is made inactive.
+    /// password recovery, freeze requests. The record's id goes into the link (a recovery link also
+    /// carries the record's token), and the link stops working once the record is made inactive.
     /// </summary>
     public class EnviomailBll
     {

@@ -30,6 +30,8 @@ namespace NorriVo.Core.DAL
 
         private bool _activo;
 
+        private string _token;
+
         public gim_envio_mail()
 		{
 		}
@@ -152,6 +154,28 @@ namespace NorriVo.Core.DAL
 					this.SendPropertyChanging();
 					this._activo = value;
 					this.SendPropertyChanged("activo");
+				}
+			}
+		}
+		
+		/// <summary>
+		/// The random secret that a recovery link carries next to the record's id; null on the records
+		/// of other mails.
+		/// </summary>
+		[global::System.Data.Linq.Mapping.ColumnAttribute(Storage="_token", DbType="VarChar(32)")]
+		public string token
+		{
+			get
+			{
+				return this._token;
+			}
+			set
+			{
+				if ((this._token != value))
+				{
+					this.SendPropertyChanging();
+					this._token = value;
+					this.SendPropertyChanged("token");
 				}
 			}
 		}

@@ -467,7 +467,7 @@ namespace Solnotra.NorriVo.AppCode
         }
 
 
-        public string Cuerpo_Correo_RecuperarPassCliente(string NombreCliente, string documento, int IdMail, int cdgimnasio)
+        public string Cuerpo_Correo_RecuperarPassCliente(string NombreCliente, string documento, int IdMail, int cdgimnasio, string token)
         {
             FormatoCorreoBll fcbll = new FormatoCorreoBll(cdgimnasio);
             var mensaje = fcbll.GetCuerpoFormato("Recuperar Password", cdgimnasio);
@@ -480,7 +480,7 @@ namespace Solnotra.NorriVo.AppCode
                 rutaformulario = rutaServidor + "/Cliente/Principal/RecuperarPasswordCliente.aspx";
             }
 
-            string link = "<a href='" + rutaformulario + "?IdUsuario=" + documento.Trim() + "&IdMail=" + IdMail + "&Id=" + cdgimnasio + "'>" + "Recuperar Password" + "</a>";
+            string link = "<a href='" + rutaformulario + "?IdUsuario=" + documento.Trim() + "&IdMail=" + IdMail + "&token=" + token + "&Id=" + cdgimnasio + "'>" + "Recuperar Password" + "</a>";
 
             if (!string.IsNullOrEmpty(mensaje))
             {

@@ -258,10 +258,11 @@ namespace Solnotra.NorriVo.Autoregistro
             dt.cdgimnasio = cdgimnasio;
             dt.cdcliente = usuario.usu_documento;
             dt.activo = true;
+            dt.token = Guid.NewGuid().ToString("N");
             string MyCuerpo = "";
 
             Solnotra.NorriVo.AppCode.EnvioMail mail = new AppCode.EnvioMail();
-            MyCuerpo = mail.Cuerpo_Correo_RecuperarPassCliente(usuario.nombre, usuario.usu_documento.ToString(), IdEnvio, cdgimnasio);
+            MyCuerpo = mail.Cuerpo_Correo_RecuperarPassCliente(usuario.nombre, usuario.usu_documento.ToString(), IdEnvio, cdgimnasio, dt.token);
 
             mails.Insert(dt);
             if (mail.Enviar_Correo_Desde_Gimnasio(cdgimnasio, usuario.email.Trim(), nombreGym + " - Restaurar clave de acceso\u200F", MyCuerpo))
@@ -1138,14 +1139,15 @@ namespace Solnotra.NorriVo.Autoregistro
                 dt.cdgimnasio = cdgimnasio;
                 dt.cdcliente = identifyUser;
                 dt.activo = true;
+                dt.token = Guid.NewGuid().ToString("N");
                 mails.Insert(dt);
                 IdMail = dt.send_mailId;
                 if (cdgimnasio == 20)
                 {
-                    return "/Cliente/Principal/RecuperarPasswordCliente.aspx?IdUsuario=" + identifyUser + "&IdMail=" + IdMail + "&Id=" + cdgimnasio;
+                    return "/Cliente/Principal/RecuperarPasswordCliente.aspx?IdUsuario=" + identifyUser + "&IdMail=" + IdMail + "&token=" + dt.token + "&Id=" + cdgimnasio;
                 }
 
-                return "/Cliente/Principal/RecuperaPasswordCliente.aspx?IdUsuario=" + identifyUser + "&IdMail=" + IdMail + "&Id=" + cdgimnasio;
+                return "/Cliente/Principal/RecuperaPasswordCliente.aspx?IdUsuario=" + identifyUser + "&IdMail=" + IdMail + "&token=" + dt.token + "&Id=" + cdgimnasio;
             }
 
             return string.Empty;

@@ -1,7 +1,9 @@
 using System;
 using System.IO;
 using System.Linq;
+using System.Reflection;
 using System.Threading;
+using System.Web.UI.WebControls;
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
 using NorriVo.Core.Entidades;
@@ -81,6 +83,35 @@ namespace NorriVo.Tests.ServiciosExternos
                 string mensaje = Correo(correo);
                 Assert.Contains("To: " + correo, mensaje);
                 Assert.Contains("RecuperaPasswordCliente.aspx?IdUsuario=" + id, mensaje);
+            });
+        }
+
+        /// <summary>The reset page of a recovery link (its query): the new password typed twice, then "Guardar".</summary>
+        internal static void Restablecer(string consulta, string clave)
+        {
+            var pagina = new Cliente_Principal_RecuperaPasswordCliente();
+            typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.NonPublic | BindingFlags.Instance)
+                .Invoke(pagina, new object[] { Aparte.Pedido("/Cliente/Principal/RecuperaPasswordCliente.aspx", consulta) });
+            foreach (string campo in new[] { "txtContraseña", "txtContraseñaC" })
+                pagina.GetType().GetField(campo, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pagina, new TextBox { Text = clave });
+            pagina.btnGuardar_Click(pagina, EventArgs.Empty);
+        }
+
+        [Fact]
+        public void PasswordResetTakesTheMailedLinkWhole()
+        {
+            Aparte.Correr(() =>
+            {
+                ServidorDelGimnasio();
+                string id = Cliente(out string correo);
+                Aparte.Pedido("/Cliente/Principal/IniciaSessionp.aspx", "id=1");
+                Cliente_Principal_IniciaSessionp.RecuperarContrasena(id, correo, 1);
+                string consulta = System.Text.RegularExpressions.Regex.Match(Correo(correo), @"RecuperaPasswordCliente\.aspx\?([^']+)'").Groups[1].Value;
+                // The record's id and the document without the rest of the link change nothing; the link as mailed does.
+                Restablecer(System.Text.RegularExpressions.Regex.Replace(consulta, "&token=[^&]*", ""), "Otra123");
+                Assert.Equal(new CryptoMD5().GetMD5("Clave123"), new UsuariosBll().GetUsuarioByIdentificacion(id).usu_contrasena);
+                Restablecer(consulta, "Nueva123");
+                Assert.Equal(new CryptoMD5().GetMD5("Nueva123"), new UsuariosBll().GetUsuarioByIdentificacion(id).usu_contrasena);
             });
         }
 

@@ -294,9 +294,10 @@ namespace Solnotra.NorriVo.Cliente.Principal
                 envio_Mail.cdgimnasio = this.cdgimnasio;
                 envio_Mail.cdcliente = usuario.usu_documento;
                 envio_Mail.activo = true;
+                envio_Mail.token = Guid.NewGuid().ToString("N");
                 string body = "";
                 EnvioMail envio = new EnvioMail();
-                body = envio.Cuerpo_Correo_RecuperarPassCliente(usuario.nombre, usuario.usu_documento.ToString(), correlativo_id,Convert.ToInt32(Request.QueryString["Id"]));
+                body = envio.Cuerpo_Correo_RecuperarPassCliente(usuario.nombre, usuario.usu_documento.ToString(), correlativo_id,Convert.ToInt32(Request.QueryString["Id"]), envio_Mail.token);
                 enviomailBll.Insert(envio_Mail);
 
                 string nombre_gym = "";

@@ -238,10 +238,11 @@ namespace Solnotra.NorriVo.Cliente.Principal
                     mail.cdgimnasio = cdgimnasio;
                     mail.cdcliente = usuario.usu_documento;
                     mail.activo = true;
+                    mail.token = Guid.NewGuid().ToString("N");
 
                     string msg = "";
                     EnvioMail mailSend = new EnvioMail();
-                    msg = mailSend.Cuerpo_Correo_RecuperarPassCliente(usuario.nombre, usuario.usu_documento.ToString(), lastMail, cdgimnasio);
+                    msg = mailSend.Cuerpo_Correo_RecuperarPassCliente(usuario.nombre, usuario.usu_documento.ToString(), lastMail, cdgimnasio, mail.token);
                     sendMailBll.Insert(mail);
 
                     if (mailSend.Enviar_Correo_Desde_Gimnasio(cdgimnasio, usuario.email.Trim(), NombreGimnasio + " - Restaurar clave de acceso\u200F", msg))
@@ -1016,16 +1017,17 @@ namespace Solnotra.NorriVo.Cliente.Principal
                 mailEnvio.cdgimnasio = cdgimnasio;
                 mailEnvio.cdcliente = identifyUser;
                 mailEnvio.activo = true;
+                mailEnvio.token = Guid.NewGuid().ToString("N");
                 sendMailBll.Insert(mailEnvio);
                 send_mailId = mailEnvio.send_mailId;
 
                 if (cdgimnasio == 20)
                 {
-                    return "/Cliente/Principal/RecuperarPasswordCliente.aspx?IdUsuario=" + identifyUser + "&IdMail=" + send_mailId + "&Id=" + cdgimnasio;
+                    return "/Cliente/Principal/RecuperarPasswordCliente.aspx?IdUsuario=" + identifyUser + "&IdMail=" + send_mailId + "&token=" + mailEnvio.token + "&Id=" + cdgimnasio;
                 }
                 else
                 {
-                    return "/Cliente/Principal/RecuperaPasswordCliente.aspx?IdUsuario=" + identifyUser + "&IdMail=" + send_mailId + "&Id=" + cdgimnasio;
+                    return "/Cliente/Principal/RecuperaPasswordCliente.aspx?IdUsuario=" + identifyUser + "&IdMail=" + send_mailId + "&token=" + mailEnvio.token + "&Id=" + cdgimnasio;
                 }
             }
             else return string.Empty;
