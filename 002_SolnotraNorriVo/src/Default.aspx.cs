@@ -301,11 +301,12 @@ namespace Solnotra.NorriVo
                 correo.cdgimnasio = this.cdgimnasio;
                 correo.cdcliente = Usuario.usu_documento;
                 correo.activo = true;
+                correo.token = Guid.NewGuid().ToString("N");
 
                 string htmlCorreo = "";
                 AppCode.EnvioMail EnvioCorreo = new AppCode.EnvioMail();
 
-                htmlCorreo = EnvioCorreo.Cuerpo_Correo_RecuperarPass(Usuario.nombre, Usuario.usu_documento.ToString(), Contador, Convert.ToInt32(Request.QueryString["Id"]));
+                htmlCorreo = EnvioCorreo.Cuerpo_Correo_RecuperarPass(Usuario.nombre, Usuario.usu_documento.ToString(), Contador, Convert.ToInt32(Request.QueryString["Id"]), correo.token);
 
                 enviearMail.Insert(correo);
 

@@ -52,7 +52,7 @@ namespace Solnotra.NorriVo
                 correoEnviado = encontrarCorreo.GetById(int.Parse(Request.QueryString["IdMail"]));
                 if (correoEnviado != null)
                 {
-                    if (!correoEnviado.activo)
+                    if (!correoEnviado.activo || correoEnviado.token == null || Request.QueryString["token"] != correoEnviado.token)
                         throw new Exception("Este link ya ha sido utilizado. Por favor inicia el proceso de recuperar tu password nuevamente desde el comienzo.");
                     if (Request.QueryString["IdUsuario"].ToString() != correoEnviado.cdcliente)
                         throw new Exception("El documento no corresponde al documento del usuario que realizo la solicitud.");

@@ -445,12 +445,12 @@ namespace Solnotra.NorriVo.AppCode
 
         }
 
-        public string Cuerpo_Correo_RecuperarPass(string NombreCliente,string documento,int IdMail, int cdgimnasio)
+        public string Cuerpo_Correo_RecuperarPass(string NombreCliente,string documento,int IdMail, int cdgimnasio, string token)
         {
             FormatoCorreoBll fcbll = new FormatoCorreoBll(cdgimnasio);
             var mensaje = fcbll.GetCuerpoFormato("Recuperar Password", cdgimnasio);
             
-            string link = "<a href='" + ConfigurationManager.AppSettings["URL_RecuperarPass"] + "?IdUsuario=" + documento.Trim() + "&IdMail=" + IdMail + "&Id=" + cdgimnasio+ "'>" + "Recuperar Password" + "</a>";
+            string link = "<a href='" + ConfigurationManager.AppSettings["URL_RecuperarPass"] + "?IdUsuario=" + documento.Trim() + "&IdMail=" + IdMail + "&token=" + token + "&Id=" + cdgimnasio+ "'>" + "Recuperar Password" + "</a>";
 
             if (!string.IsNullOrEmpty(mensaje))
             {

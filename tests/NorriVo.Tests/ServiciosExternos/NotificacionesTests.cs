@@ -86,15 +86,22 @@ namespace NorriVo.Tests.ServiciosExternos
             });
         }
 
-        /// <summary>The reset page of a recovery link (its query): the new password typed twice, then "Guardar".</summary>
-        internal static void Restablecer(string consulta, string clave)
+        /// <summary>A reset page of a recovery link (its query): the new password typed in both its fields, then "Guardar".</summary>
+        internal static void Restablecer(System.Web.UI.Page pagina, string consulta, string clave)
         {
-            var pagina = new Cliente_Principal_RecuperaPasswordCliente();
             typeof(System.Web.UI.Page).GetMethod("SetContext", BindingFlags.NonPublic | BindingFlags.Instance)
                 .Invoke(pagina, new object[] { Aparte.Pedido("/Cliente/Principal/RecuperaPasswordCliente.aspx", consulta) });
-            foreach (string campo in new[] { "txtContraseña", "txtContraseñaC" })
-                pagina.GetType().GetField(campo, BindingFlags.NonPublic | BindingFlags.Instance).SetValue(pagina, new TextBox { Text = clave });
-            pagina.btnGuardar_Click(pagina, EventArgs.Empty);
+            foreach (var campo in pagina.GetType().GetFields(BindingFlags.NonPublic | BindingFlags.Instance | BindingFlags.DeclaredOnly).Where(c => typeof(System.Web.UI.Control).IsAssignableFrom(c.FieldType)))
+                campo.SetValue(pagina, campo.FieldType == typeof(TextBox) ? new TextBox { Text = clave } : Activator.CreateInstance(campo.FieldType));
+            pagina.GetType().GetMethod("btnGuardar_Click", BindingFlags.Public | BindingFlags.NonPublic | BindingFlags.Instance).Invoke(pagina, new object[] { pagina, EventArgs.Empty });
+        }
+
+        /// <summary>The query of the recovery link mailed to the member's address, after asking for it on the sign-in page.</summary>
+        private static string Enlace(string id, string correo)
+        {
+            Aparte.Pedido("/Cliente/Principal/IniciaSessionp.aspx", "id=1");
+            Cliente_Principal_IniciaSessionp.RecuperarContrasena(id, correo, 1);
+            return System.Text.RegularExpressions.Regex.Match(Correo(correo), @"RecuperaPasswordCliente\.aspx\?([^']+)'").Groups[1].Value;
         }
 
         [Fact]
@@ -103,14 +110,27 @@ namespace NorriVo.Tests.ServiciosExternos
             Aparte.Correr(() =>
             {
                 ServidorDelGimnasio();
-                string id = Cliente(out string correo);
-                Aparte.Pedido("/Cliente/Principal/IniciaSessionp.aspx", "id=1");
-                Cliente_Principal_IniciaSessionp.RecuperarContrasena(id, correo, 1);
-                string consulta = System.Text.RegularExpressions.Regex.Match(Correo(correo), @"RecuperaPasswordCliente\.aspx\?([^']+)'").Groups[1].Value;
+                string id = Cliente(out string correo), consulta = Enlace(id, correo);
                 // The record's id and the document without the rest of the link change nothing; the link as mailed does.
-                Restablecer(System.Text.RegularExpressions.Regex.Replace(consulta, "&token=[^&]*", ""), "Otra123");
+                Restablecer(new Cliente_Principal_RecuperaPasswordCliente(), System.Text.RegularExpressions.Regex.Replace(consulta, "&token=[^&]*", ""), "Otra123");
                 Assert.Equal(new CryptoMD5().GetMD5("Clave123"), new UsuariosBll().GetUsuarioByIdentificacion(id).usu_contrasena);
-                Restablecer(consulta, "Nueva123");
+                Restablecer(new Cliente_Principal_RecuperaPasswordCliente(), consulta, "Nueva123");
+                Assert.Equal(new CryptoMD5().GetMD5("Nueva123"), new UsuariosBll().GetUsuarioByIdentificacion(id).usu_contrasena);
+            });
+        }
+
+        [Fact]
+        public void OtherResetPagesTakeTheMailedLinkWholeToo()
+        {
+            Aparte.Correr(() =>
+            {
+                ServidorDelGimnasio();
+                string id = Cliente(out string correo), consulta = Enlace(id, correo), sinToken = System.Text.RegularExpressions.Regex.Replace(consulta, "&token=[^&]*", "");
+                // Gym 20's reset page and the start page's one.
+                Restablecer(new Cliente_Principal_RecuperarPasswordCliente(), sinToken, "Otra123");
+                Restablecer(new Solnotra.NorriVo.RecuperarPassword(), sinToken, "Otra123");
+                Assert.Equal(new CryptoMD5().GetMD5("Clave123"), new UsuariosBll().GetUsuarioByIdentificacion(id).usu_contrasena);
+                Restablecer(new Cliente_Principal_RecuperarPasswordCliente(), consulta, "Nueva123");
                 Assert.Equal(new CryptoMD5().GetMD5("Nueva123"), new UsuariosBll().GetUsuarioByIdentificacion(id).usu_contrasena);
             });
         }

@@ -52,7 +52,7 @@ namespace Solnotra.NorriVo.Cliente.Principal
                 if (mail != null)
                 {
 
-                    if (!mail.activo) throw new Exception("Este link ya ha sido utilizado. Por favor inicia el proceso de recuperar tu password nuevamente desde el comienzo.");
+                    if (!mail.activo || mail.token == null || Request.QueryString["token"] != mail.token) throw new Exception("Este link ya ha sido utilizado. Por favor inicia el proceso de recuperar tu password nuevamente desde el comienzo.");
 
                     if (Request.QueryString["IdUsuario"].ToString() != mail.cdcliente) throw new Exception("El documento no corresponde al documento del usuario que realizo la solicitud.");
 
