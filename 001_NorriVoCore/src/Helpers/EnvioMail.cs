@@ -614,7 +614,7 @@ namespace NorriVo.Core.Helpers
         /// <param name="NombreCliente"></param>
         /// <param name="IdRegistro"></param>
         /// <returns></returns>
-        public string Cuerpo_Correo_RecuperarPassEmpleado(string NombreEmpleado, string documento, int IdMail, int cdgimnasio)
+        public string Cuerpo_Correo_RecuperarPassEmpleado(string NombreEmpleado, string documento, int IdMail, int cdgimnasio, string token)
         {
             NombreEmpleado = System.Web.HttpUtility.HtmlEncode(NombreEmpleado);
             fcBll = new FormatoCorreoBll(cdgimnasio);
@@ -622,7 +622,7 @@ namespace NorriVo.Core.Helpers
             string link = "";
             string url = System.Web.HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority).ToString() + System.Web.HttpContext.Current.Request.ApplicationPath;
             link = url + "/Empleado/Principal/RestorePassword.aspx";
-            string aHref = "<a href='" + link + "?idUser=" + documento.Trim() + "&id=" + cdgimnasio + "&code=" + IdMail + "'>Recuperar Contraseña</a>";
+            string aHref = "<a href='" + link + "?idUser=" + documento.Trim() + "&id=" + cdgimnasio + "&code=" + IdMail + "&token=" + token + "'>Recuperar Contraseña</a>";
             if (!string.IsNullOrEmpty(CuerpoString))
             {
                 CuerpoString = CuerpoString.Replace("##NombreEmpleado##", NombreEmpleado.Trim()).Replace("##NombreEmpleado##".ToLower(), NombreEmpleado.Trim()).Replace("##NombreEmpleado##".ToUpper(), NombreEmpleado.Trim());

@@ -1,6 +1,7 @@
 using System;
 using Solnotra.NorriVo.AppCode;
 using Solnotra.NorriVo.Cliente.Principal;
+using Solnotra.NorriVo.Empleado.Principal;
 using Xunit;
 
 namespace NorriVo.Tests.Site
@@ -94,6 +95,33 @@ namespace NorriVo.Tests.Site
                 SesionEmpleado.Entrar(null, "/Empleado/Default.aspx?id=1");
                 var error = Assert.Throws<Exception>(() => new RegistrarSesion().registrarInicioSesion_Empleado(1, 1, cedula, ""));
                 Assert.StartsWith("No se encontró el pago de la licencia", error.Message);
+            });
+        }
+
+        [Fact]
+        public void StaffPasswordChangeTakesTheMailedLinkWhole()
+        {
+            Aparte.Correr(() =>
+            {
+                ServiciosExternos.NotificacionesTests.ServidorDelGimnasio();
+                string cedula = "6" + new Random().Next(10000000, 99999999), correo = "e" + cedula + "@example.com";
+                using (var db = new NorriVo.Core.DAL.AbstractEntityDataContext(1))
+                {
+                    db.gim_empleados.InsertOnSubmit(new NorriVo.Core.DAL.gim_empleados { cdgimnasio = 1, emp_identifi = cedula, emp_nombre = "Recepción", emp_primer_apellido = "Prueba",
+                        emp_mail = correo, emp_estado = true, emp_sucursal = 1, emp_modificado = 1, bits_replica = "" });
+                    db.SubmitChanges();
+                }
+                SesionEmpleado.Entrar(null, "/Empleado/Principal/Default.aspx?id=1");
+                Assert.True(Empleado_Principal_Defaultp.restorePwdServer(new Empleado_Principal_Defaultp.credentials { identificacion = cedula, email = correo, cdgimnasio = 1 }));
+                string mensaje = ServiciosExternos.NotificacionesTests.Correo(correo);
+                string cuerpo = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(mensaje.Substring(mensaje.IndexOf("\n\n") + 2)));
+                var enlace = System.Web.HttpUtility.ParseQueryString(System.Text.RegularExpressions.Regex.Match(cuerpo, @"RestorePassword\.aspx\?([^']+)'").Groups[1].Value);
+                var datos = new Empleado_Principal_Defaultp.credentials { identificacion = cedula, cdgimnasio = 1, newPwd = "Nueva123", newPwdConfirm = "Nueva123", code = int.Parse(enlace["code"]) };
+                // The record's id and the identification without the rest of the link are refused; the link as mailed is taken
+                // (the central platform has no user for this employee, so nothing changes there).
+                Assert.StartsWith("Este link ya ha sido utilizado", Assert.Throws<Exception>(() => Empleado_Principal_Defaultp.changePasswordServer(datos)).Message);
+                datos.token = enlace["token"];
+                Assert.False(Empleado_Principal_Defaultp.changePasswordServer(datos));
             });
         }
     }

@@ -310,6 +310,7 @@ namespace Solnotra.NorriVo.Empleado.Principal
                         gmail.cdgimnasio = credentials.cdgimnasio;
                         gmail.cdcliente = credentials.identificacion;
                         gmail.activo = true;
+                        gmail.token = Guid.NewGuid().ToString("N");
                         bllMail.Insert(gmail);
 
                         int lastId = 0;
@@ -318,7 +319,7 @@ namespace Solnotra.NorriVo.Empleado.Principal
                         EnvioMail Email = new EnvioMail();
                         string Cuerpo_Correo = "";
 
-                        Cuerpo_Correo = Email.Cuerpo_Correo_RecuperarPassEmpleado(usuario, credentials.identificacion, lastId, credentials.cdgimnasio);
+                        Cuerpo_Correo = Email.Cuerpo_Correo_RecuperarPassEmpleado(usuario, credentials.identificacion, lastId, credentials.cdgimnasio, gmail.token);
 
                         string titulo = "";
                         GimnasioBll Gimnas = new GimnasioBll();
@@ -377,7 +378,7 @@ namespace Solnotra.NorriVo.Empleado.Principal
 
                 if (envioMail != null)
                 {
-                    if (envioMail.activo == false) throw new Exception("Este link ya ha sido utilizado. Por favor inicia el proceso de recuperar tu password nuevamente desde el comienzo.");
+                    if (envioMail.activo == false || envioMail.token == null || credentials.token != envioMail.token || envioMail.cdgimnasio != credentials.cdgimnasio) throw new Exception("Este link ya ha sido utilizado. Por favor inicia el proceso de recuperar tu password nuevamente desde el comienzo.");
                     if (credentials.identificacion != envioMail.cdcliente) throw new Exception("El documento no corresponde al documento del usuario que realizo la solicitud.");
 
                     // Cambiar estado a false
@@ -1736,6 +1737,7 @@ namespace Solnotra.NorriVo.Empleado.Principal
             public string newPwd { set; get; }
             public string newPwdConfirm { set; get; }
             public int code { set; get; }
+            public string token { set; get; }
         }
 
         public class EntidadPerfilesUsuario
