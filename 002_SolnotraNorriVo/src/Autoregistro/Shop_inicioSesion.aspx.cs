@@ -1072,6 +1072,9 @@ namespace Solnotra.NorriVo.Autoregistro
             bool value = false;
             switch (opt.key)
             {
+                case 1:  // Fecha de Nacimiento
+                    value = (dataClient.cli_fecha_nacimien == null) ? true : false;
+                    break;
                 case 2:  // Teléfono
                     value = dataClient.cli_telefono != null ? dataClient.cli_telefono.Trim() == string.Empty ? true : false : true;
                     break;
@@ -1122,7 +1125,7 @@ namespace Solnotra.NorriVo.Autoregistro
             bool correctResponse = false;
             foreach (var item in opts)
             {
-                correctResponse = validateDataUser(item, objClient);
+                correctResponse = !validateDataEmpty(item, objClient) && validateDataUser(item, objClient);
                 if (correctResponse == false)
                 {
                     throw new Exception("Respuesta incorrecta a la pregunta: " + item.question);

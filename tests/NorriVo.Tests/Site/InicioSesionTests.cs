@@ -1,4 +1,6 @@
 using System;
+using System.Collections.Generic;
+using NorriVo.Core.Entidades;
 using Solnotra.NorriVo.AppCode;
 using Solnotra.NorriVo.Cliente.Principal;
 using Solnotra.NorriVo.Empleado.Principal;
@@ -95,6 +97,21 @@ namespace NorriVo.Tests.Site
                 SesionEmpleado.Entrar(null, "/Empleado/Default.aspx?id=1");
                 var error = Assert.Throws<Exception>(() => new RegistrarSesion().registrarInicioSesion_Empleado(1, 1, cedula, ""));
                 Assert.StartsWith("No se encontró el pago de la licencia", error.Message);
+            });
+        }
+
+        [Fact]
+        public void ABlankAnswerDoesNotMatchABlankStoredValue()
+        {
+            Aparte.Correr(() =>
+            {
+                // A member with no number of children stored, who leaves that answer blank.
+                string id = ServiciosExternos.NotificacionesTests.Cliente(out string correo);
+                var enBlanco = new List<eUserQuestions.options> { new eUserQuestions.options { key = 5, question = "Número de hijos", answer = "" } };
+                Aparte.Pedido("/Cliente/Principal/IniciaSessionp.aspx", "id=1");
+                Assert.Throws<Exception>(() => Cliente_Principal_IniciaSessionp.validateSecurityQuestionsServer(enBlanco, id, 1));
+                Aparte.Pedido("/Autoregistro/Shop_inicioSesion.aspx", "id=1");
+                Assert.Throws<Exception>(() => Solnotra.NorriVo.Autoregistro.ShopIniciodeSesion.validateSecurityQuestionsServer(enBlanco, id, 1));
             });
         }
 

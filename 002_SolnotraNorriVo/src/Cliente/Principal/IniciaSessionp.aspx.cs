@@ -952,6 +952,9 @@ namespace Solnotra.NorriVo.Cliente.Principal
             bool retorno = false;
             switch (opt.key)
             {
+                case 1:
+                    retorno = (dataClient.cli_fecha_nacimien == null) ? true : false;
+                    break;
                 case 2:
                     retorno = (dataClient.cli_telefono == null || dataClient.cli_telefono.Trim() == String.Empty) ? true : false;
                     break;
@@ -1000,7 +1003,7 @@ namespace Solnotra.NorriVo.Cliente.Principal
             bool retorno = false;
             foreach (var opt in opts)
             {
-                retorno = validateDataUser(opt, dataClient);
+                retorno = !validateDataEmpty(opt, dataClient) && validateDataUser(opt, dataClient);
                 if (!retorno)
                 {
                     throw new Exception("Respuesta incorrecta a la pregunta: " + opt.question);
