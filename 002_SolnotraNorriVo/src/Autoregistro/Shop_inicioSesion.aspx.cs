@@ -904,7 +904,7 @@ namespace Solnotra.NorriVo.Autoregistro
             return true;
         }
 
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static List<eUserQuestions.options> getUserQuestionsServer(String identifyUser, int cdgimnasio)
         {
             ShopIniciodeSesion objePagina = new ShopIniciodeSesion();
@@ -1012,6 +1012,7 @@ namespace Solnotra.NorriVo.Autoregistro
                 }
             }
 
+            Session["PreguntasSeguridad" + identifyUser] = certainQuestions.Select(x => x.key).ToList();
             return certainQuestions;
         }
 
@@ -1111,7 +1112,7 @@ namespace Solnotra.NorriVo.Autoregistro
             return value;
         }
 
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static string validateSecurityQuestionsServer(List<eUserQuestions.options> opts, String identifyUser, int cdgimnasio)
         {
             ShopIniciodeSesion objePagina = new ShopIniciodeSesion();
@@ -1121,6 +1122,11 @@ namespace Solnotra.NorriVo.Autoregistro
         {
             global::NorriVo.Core.BLL.ClientesBll ClientesBll = new global::NorriVo.Core.BLL.ClientesBll(cdgimnasio);
             global::NorriVo.Core.DAL.gim_clientes objClient = ClientesBll.GetClienteByIdentificacion(identifyUser, cdgimnasio);
+            List<int> preguntas = (List<int>)Session["PreguntasSeguridad" + identifyUser];
+            if (preguntas == null || preguntas.Any(key => !opts.Any(x => x.key == key)))
+            {
+                throw new Exception("Por favor responda todas las preguntas de seguridad.");
+            }
             
             bool correctResponse = false;
             foreach (var item in opts)

@@ -1,5 +1,6 @@
 using System;
 using System.Collections.Generic;
+using System.Linq;
 using NorriVo.Core.Entidades;
 using Solnotra.NorriVo.AppCode;
 using Solnotra.NorriVo.Cliente.Principal;
@@ -97,6 +98,33 @@ namespace NorriVo.Tests.Site
                 SesionEmpleado.Entrar(null, "/Empleado/Default.aspx?id=1");
                 var error = Assert.Throws<Exception>(() => new RegistrarSesion().registrarInicioSesion_Empleado(1, 1, cedula, ""));
                 Assert.StartsWith("No se encontró el pago de la licencia", error.Message);
+            });
+        }
+
+        [Fact]
+        public void SecurityQuestionsTakeAnswersToAllTheQuestionsAsked()
+        {
+            Aparte.Correr(() =>
+            {
+                // A member with birth date, phone and mobile stored: the questions are those three.
+                string id = ServiciosExternos.NotificacionesTests.Cliente(out string correo);
+                using (var ctx = new NorriVo.Core.DAL.AbstractEntityDataContext())
+                {
+                    var cliente = ctx.gim_clientes.Single(c => c.cdgimnasio == 1 && c.cli_identifi == id);
+                    cliente.cli_fecha_nacimien = new DateTime(1990, 5, 17); cliente.cli_telefono = "6041234"; cliente.cli_celular = "3001234567";
+                    ctx.SubmitChanges();
+                }
+                var fecha = new eUserQuestions.options { key = 1, question = "Fecha de nacimiento", answer = "17/05/1990" };
+                var todas = new List<eUserQuestions.options> { fecha, new eUserQuestions.options { key = 2, question = "Teléfono", answer = "6041234" },
+                    new eUserQuestions.options { key = 3, question = "Celular", answer = "3001234567" } };
+                Aparte.Pedido("/Cliente/Principal/IniciaSessionp.aspx", "id=1");
+                Assert.Equal(new[] { 1, 2, 3 }, Cliente_Principal_IniciaSessionp.getUserQuestionsServer(id, 1).Select(p => p.key).OrderBy(k => k));
+                Assert.Throws<Exception>(() => Cliente_Principal_IniciaSessionp.validateSecurityQuestionsServer(new List<eUserQuestions.options> { fecha }, id, 1));
+                Assert.StartsWith("/Cliente/Principal/RecuperaPasswordCliente.aspx", Cliente_Principal_IniciaSessionp.validateSecurityQuestionsServer(todas, id, 1));
+                Aparte.Pedido("/Autoregistro/Shop_inicioSesion.aspx", "id=1");
+                Solnotra.NorriVo.Autoregistro.ShopIniciodeSesion.getUserQuestionsServer(id, 1);
+                Assert.Throws<Exception>(() => Solnotra.NorriVo.Autoregistro.ShopIniciodeSesion.validateSecurityQuestionsServer(new List<eUserQuestions.options> { fecha }, id, 1));
+                Assert.StartsWith("/Cliente/Principal/RecuperaPasswordCliente.aspx", Solnotra.NorriVo.Autoregistro.ShopIniciodeSesion.validateSecurityQuestionsServer(todas, id, 1));
             });
         }
 

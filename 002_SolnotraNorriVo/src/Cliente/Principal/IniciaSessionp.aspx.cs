@@ -864,7 +864,7 @@ namespace Solnotra.NorriVo.Cliente.Principal
             }
         }
 
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static List<eUserQuestions.options> getUserQuestionsServer(string identifyUser, int cdgimnasio)
         {
             Cliente_Principal_IniciaSessionp page = new Cliente_Principal_IniciaSessionp();
@@ -909,6 +909,7 @@ namespace Solnotra.NorriVo.Cliente.Principal
                     i--;
             }
 
+            Session["PreguntasSeguridad" + identifyUser] = listAll.Select(x => x.key).ToList();
             return listAll;
         }
 
@@ -990,7 +991,7 @@ namespace Solnotra.NorriVo.Cliente.Principal
             return retorno;
         }
 
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static string validateSecurityQuestionsServer(List<eUserQuestions.options> opts, string identifyUser, int cdgimnasio)
         {
             Cliente_Principal_IniciaSessionp page = new Cliente_Principal_IniciaSessionp();
@@ -1000,6 +1001,9 @@ namespace Solnotra.NorriVo.Cliente.Principal
         {
             ClientesBll Cliente = new ClientesBll(cdgimnasio);
             Core.DAL.gim_clientes dataClient = Cliente.GetClienteByIdentificacion(identifyUser, cdgimnasio);
+            List<int> preguntas = (List<int>)Session["PreguntasSeguridad" + identifyUser];
+            if (preguntas == null || preguntas.Any(key => !opts.Any(x => x.key == key)))
+                throw new Exception("Por favor responda todas las preguntas de seguridad.");
             bool retorno = false;
             foreach (var opt in opts)
             {
