@@ -991,6 +991,10 @@ namespace Solnotra.NorriVo.Autoregistro
 
             global::NorriVo.Core.BLL.ClientesBll ClientesBll = new global::NorriVo.Core.BLL.ClientesBll(cdgimnasio);
             global::NorriVo.Core.DAL.gim_clientes objClient = ClientesBll.GetClienteByIdentificacion(identifyUser, cdgimnasio);
+            if (dataList.Count(x => !validateDataEmpty(x, objClient)) < 2)
+            {
+                throw new Exception("No hay datos suficientes registrados para las preguntas de seguridad. Por favor recupere su contraseña por correo electrónico.");
+            }
 
             for (int i = 0; i < 2; i++)
             {

@@ -129,6 +129,22 @@ namespace NorriVo.Tests.Site
         }
 
         [Fact]
+        public void SecurityQuestionsOfAMemberWithLittleDataStoredEndWithAMessage()
+        {
+            Aparte.Correr(() =>
+            {
+                // A member with only name, identification and e-mail stored (as Cliente makes one).
+                string id = ServiciosExternos.NotificacionesTests.Cliente(out string correo);
+                foreach (Func<List<eUserQuestions.options>> preguntas in new Func<List<eUserQuestions.options>>[] { () => Cliente_Principal_IniciaSessionp.getUserQuestionsServer(id, 1),
+                    () => Solnotra.NorriVo.Autoregistro.ShopIniciodeSesion.getUserQuestionsServer(id, 1) })
+                {
+                    var error = Assert.Throws<AggregateException>(() => System.Threading.Tasks.Task.Run(preguntas).Wait(10000));
+                    Assert.StartsWith("No hay datos suficientes", error.InnerException.Message);
+                }
+            });
+        }
+
+        [Fact]
         public void ABlankAnswerDoesNotMatchABlankStoredValue()
         {
             Aparte.Correr(() =>

@@ -893,6 +893,8 @@ namespace Solnotra.NorriVo.Cliente.Principal
                     type = "date", }, };
 
             dataClient = Cliente.GetClienteByIdentificacion(identifyUser, cdgimnasio);
+            if (listAux.Count(x => !validateDataEmpty(x, dataClient)) < 2)
+                throw new Exception("No hay datos suficientes registrados para las preguntas de seguridad. Por favor recupere su contraseña por correo electrónico.");
 
             for (int i = 0; i < 2; i++)
             {
