@@ -50,16 +50,17 @@ namespace NorriVo.Tests.Clases
                 // The print's signature: the professional who attended it.
                 Assert.Equal("1000000001", Empleado_ModuloMedico_Impresion.getSignature(new List<int> { id }).Single().employedID);
 
-                // The member's print page and medical history asked for it by the patient, and by another member of the gym.
+                // The member's print page and medical history asked for it (and the medical history for its signatures) by the patient, and by another member of the gym.
                 string otro = Datos.ClienteConPlan(out cdplusu);
                 Func<string, int> socio = cliente =>
                 {
                     SesionEmpleado.Entrar(null, "/Cliente/HistoriaClinica/impresion.aspx?id=1");
                     System.Web.HttpContext.Current.Session["Cliente"] = new NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdentificacionUsuario = cliente, NombreUsuario = "Ana" };
                     return Solnotra.NorriVo.Cliente.HistoriaClinica.Cliente_HistoriaClinica_Impresion.getConsultationDetail(new List<int> { id }).Count * 10
-                        + Solnotra.NorriVo.Cliente.CitaMedica.Cliente_HistoriaClinica_MyMedicalHistory.getConsultationDetail(new List<int> { id }).Count;
+                        + Solnotra.NorriVo.Cliente.CitaMedica.Cliente_HistoriaClinica_MyMedicalHistory.getConsultationDetail(new List<int> { id }).Count
+                        + Solnotra.NorriVo.Cliente.CitaMedica.Cliente_HistoriaClinica_MyMedicalHistory.getSignature(new List<int> { id }).Count * 100;
                 };
-                Assert.Equal(11, socio(cedula));
+                Assert.Equal(111, socio(cedula));
                 Assert.Equal(0, socio(otro));
             });
         }

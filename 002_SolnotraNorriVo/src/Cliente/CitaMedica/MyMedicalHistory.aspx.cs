@@ -61,6 +61,8 @@ namespace Solnotra.NorriVo.Cliente.CitaMedica
             {
                 throw (new Exception("SessionFailed"));
             }
+            List<eConsultation> propias = getMedicalHistory(new DateTime(1900, 1, 1), DateTime.Today, sessionCliente.IdentificacionUsuario, sessionCliente.cdgimnasio);
+            consultations = consultations.FindAll(id => propias.Exists(c => c.medicalConsultationID == id));
             return getSignature(consultations, sessionCliente.cdgimnasio);
         }
 
