@@ -50,7 +50,7 @@ namespace NorriVo.Tests.Clases
                 // The print's signature: the professional who attended it.
                 Assert.Equal("1000000001", Empleado_ModuloMedico_Impresion.getSignature(new List<int> { id }).Single().employedID);
 
-                // The member's print page and medical history asked for it (and the medical history for its signatures) by the patient, and by another member of the gym.
+                // The member's print page and medical history asked for it (and for its signatures) by the patient, and by another member of the gym.
                 string otro = Datos.ClienteConPlan(out cdplusu);
                 Func<string, int> socio = cliente =>
                 {
@@ -58,9 +58,10 @@ namespace NorriVo.Tests.Clases
                     System.Web.HttpContext.Current.Session["Cliente"] = new NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdentificacionUsuario = cliente, NombreUsuario = "Ana" };
                     return Solnotra.NorriVo.Cliente.HistoriaClinica.Cliente_HistoriaClinica_Impresion.getConsultationDetail(new List<int> { id }).Count * 10
                         + Solnotra.NorriVo.Cliente.CitaMedica.Cliente_HistoriaClinica_MyMedicalHistory.getConsultationDetail(new List<int> { id }).Count
-                        + Solnotra.NorriVo.Cliente.CitaMedica.Cliente_HistoriaClinica_MyMedicalHistory.getSignature(new List<int> { id }).Count * 100;
+                        + Solnotra.NorriVo.Cliente.CitaMedica.Cliente_HistoriaClinica_MyMedicalHistory.getSignature(new List<int> { id }).Count * 100
+                        + Solnotra.NorriVo.Cliente.HistoriaClinica.Cliente_HistoriaClinica_Impresion.getSignature(new List<int> { id }).Count * 1000;
                 };
-                Assert.Equal(111, socio(cedula));
+                Assert.Equal(1111, socio(cedula));
                 Assert.Equal(0, socio(otro));
             });
         }

@@ -120,6 +120,8 @@ namespace Solnotra.NorriVo.Cliente.HistoriaClinica
                 throw new Exception("SessionFailed");
 
             }
+            List<eConsultation> propias = getConsultation(new DateTime(1900, 1, 1), DateTime.Today, 0, session.IdentificacionUsuario, session.cdgimnasio);
+            consultations = consultations.FindAll(id => propias.Exists(c => c.medicalConsultationID == id));
             return getSignature(consultations, session.cdgimnasio);
 
 
