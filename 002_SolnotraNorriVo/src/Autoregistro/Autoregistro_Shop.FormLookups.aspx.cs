@@ -610,7 +610,7 @@ namespace Solnotra.NorriVo.Autoregistro
             }
         }
 
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static int sendCodeValidateSMSServer(int cdgimnasio, int IdSucursal, string identificacioncliente, string celular, string codigopais)
         {
             global::NorriVo.Core.DAL.gim_sucursales sucursal = new global::NorriVo.Core.DAL.gim_sucursales();
@@ -652,6 +652,13 @@ namespace Solnotra.NorriVo.Autoregistro
             Autoregistro_Shop _Autoregistro_Shop = new Autoregistro_Shop();
 
             return _Autoregistro_Shop.sendCodeValidateSMS(cdgimnasio, IdSucursal, identificacioncliente, celular, nombregimnasio);
+        }
+
+        // The code the member typed, checked against the one sent by SMS to that mobile, which the session keeps.
+        [WebMethod(EnableSession = true)]
+        public static bool validateCodeSMSServer(string celular, int code)
+        {
+            return Equals(HttpContext.Current.Session["CodeValidateSMS"], celular + ":" + code);
         }
 
     }

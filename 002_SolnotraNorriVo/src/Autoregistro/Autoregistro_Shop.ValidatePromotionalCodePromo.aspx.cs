@@ -18,9 +18,9 @@ namespace Solnotra.NorriVo.Autoregistro
 
 
         /// <summary>
-        /// Sends a six-digit confirmation code by SMS to the given mobile number and returns that
-        /// code so the caller can compare it with what the client types. Throws when the gym has no
-        /// SMS server configuration or the provider rejects the send.
+        /// Sends a six-digit confirmation code by SMS to the given mobile number, keeps it in the
+        /// session for validateCodeSMSServer to compare with what the client types, and returns 1.
+        /// Throws when the gym has no SMS server configuration or the provider rejects the send.
         /// </summary>
         private int sendCodeValidateSMS(int gymId, int idsucursal, string identificacioncliente, string celular, string nombregym)
         {
@@ -61,12 +61,13 @@ namespace Solnotra.NorriVo.Autoregistro
                 string respuesta = "";
                 respuesta = envioSms.EnviarSMS_Individual(datosEnvio);
                 // The provider reports success only as the exact reply "0"; any other reply,
-                // including an empty one, is thrown as the error text, so the caller never gets a
+                // including an empty one, is thrown as the error text, so the session never keeps a
                 // code that was not sent.
                 if (respuesta != "" && respuesta == "0")
                 {
-
-                    return numero;
+                    // The code stays in the session; the caller learns only that it was sent.
+                    HttpContext.Current.Session["CodeValidateSMS"] = celular + ":" + numero;
+                    return 1;
                 }
                 else
                 {

@@ -416,7 +416,7 @@ namespace Solnotra.NorriVo.Autoregistro
             }
         }
 
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static int sendCodeValidateSMSServer(int cdgimnasio, int IdSucursal, string identificacioncliente, string celular, string codigopais)
         {
             gim_sucursales entidadSede = new gim_sucursales();
@@ -466,6 +466,13 @@ namespace Solnotra.NorriVo.Autoregistro
 
         }
 
+        // The code the member typed, checked against the one sent by SMS to that mobile, which the session keeps.
+        [WebMethod(EnableSession = true)]
+        public static bool validateCodeSMSServer(string celular, int code)
+        {
+            return Equals(System.Web.HttpContext.Current.Session["CodeValidateSMS"], celular + ":" + code);
+        }
+
         private int sendCodeValidateSMS(int gymId, int idsucursal, string identificacioncliente, string celular, string nombregym)
         {
             // GENERACIÓN DE CÓDIGO ALEATORIO
@@ -503,7 +510,9 @@ namespace Solnotra.NorriVo.Autoregistro
 
                 if (resultado != "" && resultado == "0")
                 {
-                    return codevertification;
+                    // The code stays in the session; the caller learns only that it was sent.
+                    System.Web.HttpContext.Current.Session["CodeValidateSMS"] = celular + ":" + codevertification;
+                    return 1;
                 }
                 else
                 {

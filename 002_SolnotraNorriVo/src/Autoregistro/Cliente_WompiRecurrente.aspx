@@ -190,6 +190,11 @@ $(function () {
 <label for="sendCodeValidateSMSServer_codigopais">codigopais</label> <input type="text" id="sendCodeValidateSMSServer_codigopais" data-parametro="codigopais" />
 <input type="button" value="sendCodeValidateSMSServer" onclick="consultarInforme('sendCodeValidateSMSServer', '#m_sendCodeValidateSMSServer')" />
 </fieldset>
+<fieldset id="m_validateCodeSMSServer"><legend>validateCodeSMSServer</legend>
+<label for="validateCodeSMSServer_celular">celular</label> <input type="text" id="validateCodeSMSServer_celular" data-parametro="celular" />
+<label for="validateCodeSMSServer_code">code</label> <input type="number" id="validateCodeSMSServer_code" data-parametro="code" data-tipo="entero" value="0" />
+<input type="button" value="validateCodeSMSServer" onclick="consultarInforme('validateCodeSMSServer', '#m_validateCodeSMSServer')" />
+</fieldset>
 <fieldset id="m_DatosTarjetasDatafastStandAlone"><legend>DatosTarjetasDatafastStandAlone</legend>
 <label for="DatosTarjetasDatafastStandAlone_cdgimnasio">cdgimnasio</label> <input type="number" id="DatosTarjetasDatafastStandAlone_cdgimnasio" data-parametro="cdgimnasio" data-tipo="entero" value="0" />
 <label for="DatosTarjetasDatafastStandAlone_BranchID">BranchID</label> <input type="number" id="DatosTarjetasDatafastStandAlone_BranchID" data-parametro="BranchID" data-tipo="entero" value="0" />

@@ -281,6 +281,11 @@ mostrarInforme = function (datos) {
 <label for="sendCodeValidateSMSServer_codigopais">codigopais</label> <input type="text" id="sendCodeValidateSMSServer_codigopais" data-parametro="codigopais" />
 <input type="button" value="sendCodeValidateSMSServer" onclick="consultarInforme('sendCodeValidateSMSServer', '#m_sendCodeValidateSMSServer')" />
 </fieldset>
+<fieldset id="m_validateCodeSMSServer"><legend>validateCodeSMSServer</legend>
+<label for="validateCodeSMSServer_celular">celular</label> <input type="text" id="validateCodeSMSServer_celular" data-parametro="celular" />
+<label for="validateCodeSMSServer_code">code</label> <input type="number" id="validateCodeSMSServer_code" data-parametro="code" data-tipo="entero" value="0" />
+<input type="button" value="validateCodeSMSServer" onclick="consultarInforme('validateCodeSMSServer', '#m_validateCodeSMSServer')" />
+</fieldset>
 <fieldset id="m_sendMailFirmaVirtual"><legend>sendMailFirmaVirtual</legend>
 <label for="sendMailFirmaVirtual_gymId">gymId</label> <input type="number" id="sendMailFirmaVirtual_gymId" data-parametro="gymId" data-tipo="entero" value="0" />
 <label for="sendMailFirmaVirtual_mail">mail</label> <input type="text" id="sendMailFirmaVirtual_mail" data-parametro="mail" />

@@ -56,6 +56,13 @@ namespace NorriVo.Tests.ServiciosExternos
             return int.Parse(System.Text.RegularExpressions.Regex.Match(cuerpo, @"\d{6}").Value);
         }
 
+        /// <summary>The code of the validation SMS that the SMS stand-in kept for the mobile.</summary>
+        internal static int CodigoDelSms(string celular)
+        {
+            string sms = File.ReadAllLines("/tmp/norrivo/servicios/sms.jsonl").Single(l => l.Contains("\"57" + celular + "\""));
+            return int.Parse(System.Text.RegularExpressions.Regex.Match(sms, @"#: (\d{6})").Groups[1].Value);
+        }
+
         internal static string Cliente(out string correo)
         {
             string id = new Random().Next(60000000, 69999999).ToString();
@@ -149,9 +156,11 @@ namespace NorriVo.Tests.ServiciosExternos
                 Assert.False(Autoregistro_Shop.validateCodeMailServer(correo, codigo + 1));
                 Assert.True(Autoregistro_Shop.validateCodeMailServer(correo, codigo));
 
-                codigo = Autoregistro_Shop.sendCodeValidateSMSServer(1, 1, id, celular, "57");
-                var sms = File.ReadAllLines("/tmp/norrivo/servicios/sms.jsonl").Single(l => l.Contains("\"57" + celular + "\""));
-                Assert.Contains("#: " + codigo, sms);
+                // The SMS code likewise goes only to the mobile, and the code typed back is checked on the server.
+                Assert.Equal(1, Autoregistro_Shop.sendCodeValidateSMSServer(1, 1, id, celular, "57"));
+                codigo = CodigoDelSms(celular);
+                Assert.False(Autoregistro_Shop.validateCodeSMSServer(celular, codigo + 1));
+                Assert.True(Autoregistro_Shop.validateCodeSMSServer(celular, codigo));
                 using (var ctx = new AbstractEntityDataContext())
                     Assert.Equal(1, ctx.ExecuteQuery<int>("SELECT COUNT(*) FROM dbo.gim_registro_envio_sms WHERE celular = {0}", celular).Single());
             });
@@ -167,6 +176,19 @@ namespace NorriVo.Tests.ServiciosExternos
                 Aparte.Pedido("/Autoregistro/Cliente_WompiRecurrente.aspx", "id=1");
                 Assert.Equal(1, Cliente_WompiRecurrente.sendCodeValidateMailServer(1, correo, "Ana"));
                 Assert.True(Cliente_WompiRecurrente.validateCodeMailServer(correo, CodigoDelCorreo(correo)));
+            });
+        }
+
+        [Fact]
+        public void RecurringShopsSmsValidationKeepsTheCodeToTheMobile()
+        {
+            Aparte.Correr(() =>
+            {
+                ServidorDelGimnasio();
+                string id = Cliente(out string correo), celular = "3" + id + "1";
+                Aparte.Pedido("/Autoregistro/Cliente_WompiRecurrente.aspx", "id=1");
+                Assert.Equal(1, Cliente_WompiRecurrente.sendCodeValidateSMSServer(1, 1, id, celular, "57"));
+                Assert.True(Cliente_WompiRecurrente.validateCodeSMSServer(celular, CodigoDelSms(celular)));
             });
         }
 
