@@ -23,7 +23,7 @@ namespace Solnotra.NorriVo.Autoregistro
 {
     public partial class Autoregistro_Shop : System.Web.UI.Page
     {
-        [System.Web.Services.WebMethod]
+        [System.Web.Services.WebMethod(EnableSession = true)]
         public static eCliente GetDataClient(int cdgimnasio, string idcliente, bool renueve)
         {
             gim_clientes client = new gim_clientes();
@@ -79,6 +79,11 @@ namespace Solnotra.NorriVo.Autoregistro
                 cli.contactPhone = client.cli_telefono_emergencia;
                 cli.parentesco = client.cli_Parentesco;
                 cli.rh = client.cli_rh;
+                // The client's data goes only to the signed-in member it belongs to (Mis compras' link to the shop);
+                // any other caller learns only that the identification is a client's.
+                global::NorriVo.Core.Session.ObjSession sesion = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Cliente"];
+                if (sesion == null || sesion.cdgimnasio != cdgimnasio || sesion.IdentificacionUsuario != client.cli_identifi)
+                    return new eCliente { cli_identifi = cli.cli_identifi };
                 return cli;
             }
             else

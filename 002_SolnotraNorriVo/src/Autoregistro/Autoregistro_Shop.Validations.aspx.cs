@@ -433,7 +433,7 @@ namespace Solnotra.NorriVo.Autoregistro
         {
             return validatePromotionalCodePromo(code, cdgimnasio, idBranch, renueve, identifi);
         }
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static eCliente ValidateDataClient(int cdgimnasio, string idcliente)
         {
             gim_clientes cliente = new gim_clientes();
@@ -514,6 +514,11 @@ namespace Solnotra.NorriVo.Autoregistro
                         }
                     }
 
+                    // The client's data goes only to the signed-in member it belongs to (Mis compras' link to the shop);
+                    // any other caller learns only the checks' outcome.
+                    global::NorriVo.Core.Session.ObjSession sesion = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Cliente"];
+                    if (sesion == null || sesion.cdgimnasio != cdgimnasio || sesion.IdentificacionUsuario != cliente.cli_identifi)
+                        return new eCliente { cli_identifi = ecliente.cli_identifi, ifirstTimeGym = ecliente.ifirstTimeGym };
                     return ecliente;
                 }
                 else

@@ -510,7 +510,7 @@ namespace Solnotra.NorriVo.Autoregistro
         /// <param name="idcliente"></param>
         /// <param name="renueve"></param>
         /// <returns></returns>
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static eCliente GetDataClient(int cdgimnasio, string idcliente, bool renueve)
         {
             gim_clientes cliente = new gim_clientes();
@@ -565,6 +565,11 @@ namespace Solnotra.NorriVo.Autoregistro
 
                 cli.itrainingGoals = cliMetod.ConsultarTrainingGoals(cdgimnasio, cliente.cli_identifi);
 
+                // The client's data goes only to the signed-in member it belongs to; any other caller learns only that
+                // the identification is a client's.
+                global::NorriVo.Core.Session.ObjSession sesion = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Cliente"];
+                if (sesion == null || sesion.cdgimnasio != cdgimnasio || sesion.IdentificacionUsuario != cliente.cli_identifi)
+                    return new eCliente { cli_identifi = cli.cli_identifi };
                 return cli;
             }
             else

@@ -383,7 +383,7 @@ namespace Solnotra.NorriVo.Autoregistro
             return validatePromotionalCodePromo(code, cdgimnasio, idBranch, renueve, identifi);
         }
         #endregion
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static Entities.eCliente ValidateDataClient(int cdgimnasio, string idcliente)
         {
             CoreDal.gim_clientes _gimcliente = new CoreDal.gim_clientes();
@@ -442,6 +442,11 @@ namespace Solnotra.NorriVo.Autoregistro
                     }
 
                     respon.ifirstTimeGym = mensaje;
+                    // The client's data goes only to the signed-in member it belongs to; any other caller learns only
+                    // the checks' outcome.
+                    global::NorriVo.Core.Session.ObjSession sesion = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Cliente"];
+                    if (sesion == null || sesion.cdgimnasio != cdgimnasio || sesion.IdentificacionUsuario != _gimcliente.cli_identifi)
+                        return new Entities.eCliente { cli_identifi = respon.cli_identifi, ifirstTimeGym = respon.ifirstTimeGym };
                     return respon;
                 }
                 else

@@ -123,6 +123,27 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void ShopsGiveAClientsDataByIdentificationOnlyToThatSignedInMember()
+        {
+            Aparte.Correr(() =>
+            {
+                string id = NotificacionesTests.Cliente(out string correo);
+                // The client's mail as each shop's look-ups by identification answer it, with no member signed in, another member, or the client.
+                Func<string, string[]> correos = socio =>
+                {
+                    Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                    if (socio != null) HttpContext.Current.Session["Cliente"] = new NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdentificacionUsuario = socio };
+                    return new[] { Autoregistro_Shop.ValidateDataClient(1, id).cli_mail, Autoregistro_Shop.GetDataClient(1, id, true).cli_mail,
+                        Cliente_WompiRecurrente.ValidateDataClient(1, id).cli_mail, Cliente_WompiRecurrente.GetDataClient(1, id, true).cli_mail };
+                };
+                Assert.All(correos(null), Assert.Null);
+                Assert.Equal(id, Autoregistro_Shop.ValidateDataClient(1, id).cli_identifi); // still known as a client
+                Assert.All(correos(NotificacionesTests.Cliente(out string otro)), Assert.Null);
+                Assert.All(correos(id), c => Assert.Equal(correo, c));
+            });
+        }
+
+        [Fact]
         public void ShopsBuyerWhoLeavesTheAdviserAsTheFormOpensIsSavedWithTheGymsDefaultAdviser()
         {
             Aparte.Correr(() =>
