@@ -1,4 +1,6 @@
 using System;
+using System.Linq;
+using NorriVo.Core.DAL;
 using Xunit;
 using Ma = Solnotra.NorriVo.Empleado.Maestros;
 
@@ -22,6 +24,22 @@ namespace NorriVo.Tests.Facturacion
                 return new[] { inactivo + "|" + estado1 + "|" + activo + "|" + estado2, Newtonsoft.Json.JsonConvert.SerializeObject(retiro),
                                retirado + "|" + Ma.Empleado_Maestros_Clientes.cargarEditarClientes(Cliente).cli_bitRetired };
             }
+
+            /// <summary>The masters page's delete of a client of gym 2, sent gym 2, then of the session's own client:
+            /// "deleted|rows of the gym 2 client left|own client deleted".</summary>
+            public string BorrarClientes()
+            {
+                string otro = Cliente + "2";
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    ctx.gim_clientes.InsertOnSubmit(new gim_clientes { cli_identifi = otro, cdgimnasio = 2, cli_nombres = "Eva", cli_primer_apellido = "Gil", cli_tipo_identifi = 1, cli_sexo = 1,
+                        cli_estado = true, bits_replica = "1", TypePersonID = 1, TaxSystemID = 1 });
+                    ctx.SubmitChanges();
+                }
+                bool borrado = Ma.Empleado_Maestros_Clientes.eliminarMaestro(otro, 2);
+                using (var ctx = new AbstractEntityDataContext())
+                    return borrado + "|" + ctx.gim_clientes.Count(c => c.cli_identifi == otro && c.cdgimnasio == 2) + "|" + Ma.Empleado_Maestros_Clientes.eliminarMaestro(Cliente, 1);
+            }
         }
 
         [Fact]
@@ -34,6 +52,14 @@ namespace NorriVo.Tests.Facturacion
             Assert.Contains("\"planId\":" + p.Plan + ",\"planValue\":100000.0", r[1]);
             Assert.Contains("\"quantityInvoices\":1", r[1]);
             Assert.Equal("True|True", r[2]);
+        }
+
+        [Fact]
+        public void TheMastersPageDeletesOnlyAClientOfTheSessionsGym()
+        {
+            var p = Aparte.Crear<PaginaEstado>();
+            p.Entrar();
+            Assert.Equal("False|1|True", p.BorrarClientes());
         }
     }
 }

@@ -1,6 +1,7 @@
 using Solnotra.NorriVo.AppCode;
 using NorriVo.Core.BLL;
 using NorriVo.Core.Entidades;
+using NorriVo.Core.Session;
 using System;
 using System.Collections.Generic;
 using System.Data;
@@ -363,8 +364,12 @@ namespace Solnotra.NorriVo.Empleado.Maestros
         {
             try
             {
+                // The client is the session's gym's, whatever gym the caller names.
+                ObjSession session = (ObjSession)HttpContext.Current.Session["Empleado"];
+                if (session == null)
+                    throw new Exception("DeadSession");
                 ClientesBll clientesBll = new ClientesBll();
-                return clientesBll.UpdateActivarCliente(idMaestro, cdgimnasio);
+                return clientesBll.UpdateActivarCliente(idMaestro, session.cdgimnasio);
             }
             catch (Exception err)
             {
@@ -377,8 +382,12 @@ namespace Solnotra.NorriVo.Empleado.Maestros
         {
             try
             {
+                // The client is the session's gym's, whatever gym the caller names.
+                ObjSession session = (ObjSession)HttpContext.Current.Session["Empleado"];
+                if (session == null)
+                    throw new Exception("DeadSession");
                 ClientesBll clientesBll = new ClientesBll();
-                return clientesBll.UpdateInActivarCliente(idMaestro, cdgimnasio);
+                return clientesBll.UpdateInActivarCliente(idMaestro, session.cdgimnasio);
             }
             catch (Exception err)
             {
@@ -391,8 +400,12 @@ namespace Solnotra.NorriVo.Empleado.Maestros
         {
             try
             {
+                // The client is the session's gym's, whatever gym the caller names.
+                ObjSession session = (ObjSession)HttpContext.Current.Session["Empleado"];
+                if (session == null)
+                    throw new Exception("DeadSession");
                 ClientesBll clientesBll = new ClientesBll();
-                return clientesBll.DeleteByIdentificacionYGym(idMaestro, cdgimnasio);
+                return clientesBll.DeleteByIdentificacionYGym(idMaestro, session.cdgimnasio);
             }
             catch (Exception err)
             {
@@ -424,6 +437,11 @@ namespace Solnotra.NorriVo.Empleado.Maestros
         {
             try
             {
+                // The clients are the session's gym's, whatever gym the caller names.
+                ObjSession session = (ObjSession)HttpContext.Current.Session["Empleado"];
+                if (session == null)
+                    throw new Exception("DeadSession");
+                cdgimnasio = session.cdgimnasio;
                 ClientesBll clientesBll = new ClientesBll();
                 Funciones funciones = new Funciones();
                 List<ClientesConsulta> listClientes = new List<ClientesConsulta>();

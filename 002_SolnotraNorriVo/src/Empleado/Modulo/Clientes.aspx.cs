@@ -352,6 +352,11 @@ namespace Solnotra.NorriVo.Empleado.Modulo
         [System.Web.Services.WebMethod]
         public static List<Empleado_Modulo_Clientes.ClientesConsulta> listCliente(int cdgimnasio, int idsucursal, int tipo, string identificacion, string nombre, string correo, string comercial, string celular)
         {
+            // The clients are the session's gym's, whatever gym the caller names.
+            ObjSession session = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (session == null)
+                throw new Exception("DeadSession");
+            cdgimnasio = session.cdgimnasio;
             ClientesBll clienteGym = new ClientesBll(cdgimnasio);
             var func = new Funciones();
             List<ClientesConsulta> listCliente = new List<ClientesConsulta>();
