@@ -322,16 +322,16 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Loads the row by ID, captures a JSON before-image, overwrites every editable field, and
-        /// records a "U" movement. A missing ID makes the first property access throw
-        /// NullReferenceException.
+        /// Loads the row by ID within the gym, captures a JSON before-image, overwrites every editable
+        /// field, and records a "U" movement. A missing ID, or one of another gym, makes the first
+        /// property access throw NullReferenceException.
         /// </summary>
         public void update(eDataCommerce dataCommerce)
         {
             using (AbstractEntityDataContext dataContext = instanciaOBJCn())
             {
                 DataCommerce entityDataCommerce = new DataCommerce();
-                entityDataCommerce = dataContext.DataCommerce.FirstOrDefault(x => x.DataCommerceID == dataCommerce.dataCommerceID);
+                entityDataCommerce = dataContext.DataCommerce.FirstOrDefault(x => x.DataCommerceID == dataCommerce.dataCommerceID && x.cdgimnasio == dataCommerce.cdgimnasio);
 
                 // Insert Movement //
                 MovementsBll movBll = new MovementsBll(entityDataCommerce.cdgimnasio);
@@ -342,8 +342,7 @@ namespace NorriVo.Core.BLL
 
                 entityDataCommerce.AccountID = dataCommerce.accountID;
                 entityDataCommerce.BranchID = dataCommerce.branchID;
-                // Gym and branch can both be reassigned. The movement is then logged under the new
-                // gym.
+                // The branch can be reassigned; the gym stays the one the row was found in.
                 entityDataCommerce.cdgimnasio = dataCommerce.cdgimnasio;
                 entityDataCommerce.Identifier = dataCommerce.identifier;
                 entityDataCommerce.MaximumValue = Convert.ToDouble(dataCommerce.maximumValue);
@@ -360,15 +359,15 @@ namespace NorriVo.Core.BLL
         }
 
         /// <summary>
-        /// Deletes the row with no audit movement. With an unknown id, DeleteOnSubmit receives
-        /// null, which LINQ to SQL rejects with an ArgumentNullException.
+        /// Deletes the gym's row with no audit movement. With an unknown id, or one of another gym,
+        /// DeleteOnSubmit receives null, which LINQ to SQL rejects with an ArgumentNullException.
         /// </summary>
-        public void delete(int id)
+        public void delete(int id, int cdgimnasio)
         {
             using (AbstractEntityDataContext dataContext = instanciaOBJCn())
             {
                 DataCommerce entityDataCommerce = new DataCommerce();
-                entityDataCommerce = dataContext.DataCommerce.FirstOrDefault(x => x.DataCommerceID == id);
+                entityDataCommerce = dataContext.DataCommerce.FirstOrDefault(x => x.DataCommerceID == id && x.cdgimnasio == cdgimnasio);
                 dataContext.DataCommerce.DeleteOnSubmit(entityDataCommerce);
                 dataContext.SubmitChanges();
             }

@@ -7,7 +7,7 @@ using Xunit;
 
 namespace NorriVo.Tests.Administracion
 {
-    /// <summary>The entries report, the branches a user may enter and the sign-up shop's administration fee.</summary>
+    /// <summary>The entries report, the branches a user may enter, the sign-up shop's administration fee and the gym's merchant data.</summary>
     public class AdministracionTests
     {
         private static void Ejecutar(string sql, params object[] valores)
@@ -97,6 +97,29 @@ namespace NorriVo.Tests.Administracion
             Assert.Equal("7", debe(DateTime.Today.AddYears(-1)));
             DataSet config = bll.GetAdminFeeConfig("GetAdminFeeConfig", cobro, gym);
             Assert.Equal(new object[] { 1, 12, DateTime.Today.Month }, new[] { "pdb_intInitialMonthPeriod", "pdb_intFinalMonthPeriod", "pdb_intCashingMonth" }.Select(c => config.Tables[1].Rows[0][c]));
+        }
+
+        [Fact]
+        public void TheMerchantDataPageDeletesOnlyTheSessionsGymsRecords()
+        {
+            Aparte.Correr(() =>
+            {
+                SesionEmpleado.Entrar(SesionEmpleado.Crear(), "/Empleado/Administracion/Empleado_Administracion_DataCommerce.aspx?id=1");
+                int[] ids = new[] { 2, 1 }.Select(gym =>
+                {
+                    using (var ctx = new AbstractEntityDataContext())
+                    {
+                        var d = new DataCommerce { cdgimnasio = gym, BranchID = 1, PaymentMethodID = 2, Identifier = "comercio", TransactionalKey = "clave", MerchantID = "", AccountID = "", UserCreation = "prueba", DateCreation = DateTime.Today };
+                        ctx.DataCommerce.InsertOnSubmit(d);
+                        ctx.SubmitChanges();
+                        return d.DataCommerceID;
+                    }
+                }).ToArray();
+                Assert.ThrowsAny<Exception>(() => Solnotra.NorriVo.Empleado.Administracion.Empleado_Administracion_DataCommerce.deleteDataCommerce(ids[0]));
+                Solnotra.NorriVo.Empleado.Administracion.Empleado_Administracion_DataCommerce.deleteDataCommerce(ids[1]);
+                using (var ctx = new AbstractEntityDataContext())
+                    Assert.Equal(new[] { 1, 0 }, ids.Select(id => ctx.DataCommerce.Count(d => d.DataCommerceID == id)));
+            });
         }
     }
 }

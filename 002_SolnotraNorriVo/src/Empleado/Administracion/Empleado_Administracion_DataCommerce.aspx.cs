@@ -67,7 +67,7 @@ namespace Solnotra.NorriVo.Empleado.Administracion
         private static void deleteDataCommerce(int dataCommerceID, int cdgimnasio)
         {
             DataCommerceBll BLLDataCommerce = new DataCommerceBll();
-            BLLDataCommerce.delete(dataCommerceID);
+            BLLDataCommerce.delete(dataCommerceID, cdgimnasio);
         }
 
 
