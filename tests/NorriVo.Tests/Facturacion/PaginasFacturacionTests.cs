@@ -315,6 +315,13 @@ namespace NorriVo.Tests.Facturacion
                 var plan = M.Empleado_Modulo_Facturacion.cargarPlanes().Single(p => p.id == Plan);
                 return plan.inclido + "|" + plan.valor + "|" + Math.Round(double.Parse(plan.ivatotal), 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
+            /// <summary>The discount authorization of the invoice page (Informacion) for the manager admin with the password
+            /// given: "type|identification".</summary>
+            public string DescuentoInformacion(string clave)
+            {
+                var d = I.Empleado_Informacion_Facturacion.DescuentosUsuario("admin", clave).Single();
+                return d.tipo + "|" + d.getusuariodescCC;
+            }
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -487,6 +494,12 @@ namespace NorriVo.Tests.Facturacion
         {
             // 119000 with 19 % included: net 100000 and tax 19000 (not 0 and 0).
             Assert.Equal("SI|100000|19000", EnPagina(p => p.PlanDeFacturacionConIvaIncluido()));
+        }
+
+        [Fact]
+        public void TheInvoicePageAuthorizesADiscountOnlyWithTheManagersPassword()
+        {
+            Assert.Equal("NO|#SI|1000000001", EnPagina(p => p.DescuentoInformacion("otra") + "#" + p.DescuentoInformacion("norrivo")));
         }
     }
 }

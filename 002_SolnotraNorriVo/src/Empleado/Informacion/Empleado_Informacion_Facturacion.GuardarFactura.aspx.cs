@@ -46,6 +46,9 @@ namespace Solnotra.NorriVo.Empleado.Informacion
                     {
                         if (dtUsuarios.Rows[i]["strNombreUsuario"].ToString() == usuario)
                         {
+                            // The user's password, checked by the central platform as staff sign-in checks it: a wrong one authorizes nothing.
+                            DataTable dtClave = melleTia.ValidarLogueoUsuarioPorEmpresa(usuario, clave, Convert.ToInt32(gimnasio.IdMelleTia));
+                            if (dtClave.Rows.Count == 0 || !Convert.ToBoolean(dtClave.Rows[0][0])) break;
                             CC = dtUsuarios.Rows[i]["strCedula"].ToString();
                             usuario = dtUsuarios.Rows[i]["strNombreUsuario"].ToString();
                             break;
