@@ -315,11 +315,16 @@ namespace NorriVo.Tests.Facturacion
                 var plan = M.Empleado_Modulo_Facturacion.cargarPlanes().Single(p => p.id == Plan);
                 return plan.inclido + "|" + plan.valor + "|" + Math.Round(double.Parse(plan.ivatotal), 2).ToString(System.Globalization.CultureInfo.InvariantCulture);
             }
-            /// <summary>The discount authorization of the invoice page (Informacion) for the manager admin with the password
-            /// given: "type|identification".</summary>
+            /// <summary>The discount authorization of the invoice page (Informacion) and of the billing page (Modulo) for the
+            /// manager admin with the password given: "type|identification" of each.</summary>
             public string DescuentoInformacion(string clave)
             {
                 var d = I.Empleado_Informacion_Facturacion.DescuentosUsuario("admin", clave).Single();
+                return d.tipo + "|" + d.getusuariodescCC;
+            }
+            public string DescuentoModulo(string clave)
+            {
+                var d = M.Empleado_Modulo_Facturacion.DescuentosUsuario("admin", clave).Single();
                 return d.tipo + "|" + d.getusuariodescCC;
             }
         }
@@ -500,6 +505,12 @@ namespace NorriVo.Tests.Facturacion
         public void TheInvoicePageAuthorizesADiscountOnlyWithTheManagersPassword()
         {
             Assert.Equal("NO|#SI|1000000001", EnPagina(p => p.DescuentoInformacion("otra") + "#" + p.DescuentoInformacion("norrivo")));
+        }
+
+        [Fact]
+        public void TheBillingPageAuthorizesADiscountOnlyWithTheManagersPassword()
+        {
+            Assert.Equal("NO|#SI|1000000001", EnPagina(p => p.DescuentoModulo("otra") + "#" + p.DescuentoModulo("norrivo")));
         }
     }
 }

@@ -86,6 +86,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
                     {
                         if(dtUserMelleTia.Rows[i]["strNombreUsuario"].ToString() == usuario)
                         {
+                            // The user's password, checked by the central platform as staff sign-in checks it: a wrong one authorizes nothing.
+                            DataTable dtClave = MelleTiaCliente.ValidarLogueoUsuarioPorEmpresa(usuario, clave, Convert.ToInt32(gimnasio.IdMelleTia));
+                            if (dtClave.Rows.Count == 0 || !Convert.ToBoolean(dtClave.Rows[0][0])) break;
                             valor = dtUserMelleTia.Rows[i]["strCedula"].ToString();
                             usuario = dtUserMelleTia.Rows[i]["strNombreUsuario"].ToString();
                             break;
