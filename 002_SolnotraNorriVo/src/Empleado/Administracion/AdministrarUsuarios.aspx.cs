@@ -224,9 +224,10 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                     ddlGenero.SelectedValue = "False";
                 }
 
-                string strClaveJS = "$('#txtClave').val('" + HttpUtility.JavaScriptStringEncode(objnEncriptaDesencripta.Desdencriptar(dtUsuario.Rows[0]["strClave"].ToString())) + "');";
+                // The password is never sent to the page: its fields stay empty, and an update that leaves them so keeps it.
+                string strClaveJS = "$('#txtClave').val('');";
                 ClientScript.RegisterStartupScript(typeof(string), "clave", strClaveJS, true);
-                string strConfirmarClaveJS = "$('#txtConfirmarClave').val('" + HttpUtility.JavaScriptStringEncode(objnEncriptaDesencripta.Desdencriptar(dtUsuario.Rows[0]["strClave"].ToString())) + "');";
+                string strConfirmarClaveJS = "$('#txtConfirmarClave').val('');";
                 ClientScript.RegisterStartupScript(typeof(string), "confirmaClave", strConfirmarClaveJS, true);
                 string strCorreoJS = "$('#txtCorreo').val('" + HttpUtility.JavaScriptStringEncode(dtUsuario.Rows[0]["strCorreo"].ToString()) + "');";
                 ClientScript.RegisterStartupScript(typeof(string), "correo", strCorreoJS, true);
@@ -402,6 +403,8 @@ namespace Solnotra.NorriVo.Empleado.Administracion
                 dtValidar = objnUsuarios.Validar(objeUsuarios);
 
                 DataTable dtActual = objnUsuarios.ListarPorId(objeUsuarios);
+                if (Request["txtClave"].ToString().Trim() == "" && dtActual.Rows.Count > 0)
+                    objeUsuarios.Clave = dtActual.Rows[0]["strClave"].ToString();
                 bool booMismoNombre = dtActual.Rows.Count > 0 && string.Equals(dtActual.Rows[0]["strNombreUsuario"].ToString().Trim(), objeUsuarios.NombreUsuario, StringComparison.OrdinalIgnoreCase);
                 if (dtValidar.Rows.Count > 1 || (dtValidar.Rows.Count == 1 && !booMismoNombre))
                 {
