@@ -327,6 +327,19 @@ namespace NorriVo.Tests.Facturacion
                 var d = M.Empleado_Modulo_Facturacion.DescuentosUsuario("admin", clave).Single();
                 return d.tipo + "|" + d.getusuariodescCC;
             }
+            /// <summary>The payment forms the billing page lists when sent gym 2, with one of gym 2 and one of gym 1 saved:
+            /// "gym 2's listed|gym 1's listed".</summary>
+            public string FormasDePagoPedidasDelGimnasio2()
+            {
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    foreach (int gym in new[] { 1, 2 })
+                        ctx.gim_formas_pago.InsertOnSubmit(new gim_formas_pago { pag_codigo = Sucursal, pag_descrip = "TARJETA " + gym + " " + Sucursal, cdgimnasio = gym, bits_replica = "1", pag_estado = true });
+                    ctx.SubmitChanges();
+                }
+                var formas = M.Empleado_Modulo_Facturacion.GetlistFormaPago(2);
+                return formas.Count(f => f.Description == "TARJETA 2 " + Sucursal) + "|" + formas.Count(f => f.Description == "TARJETA 1 " + Sucursal);
+            }
         }
 
         private static T EnPagina<T>(Func<Pagina, T> trabajo)
@@ -511,6 +524,12 @@ namespace NorriVo.Tests.Facturacion
         public void TheBillingPageAuthorizesADiscountOnlyWithTheManagersPassword()
         {
             Assert.Equal("NO|#SI|1000000001", EnPagina(p => p.DescuentoModulo("otra") + "#" + p.DescuentoModulo("norrivo")));
+        }
+
+        [Fact]
+        public void TheBillingPageListsThePaymentFormsOfTheSessionsGym()
+        {
+            Assert.Equal("0|1", EnPagina(p => p.FormasDePagoPedidasDelGimnasio2()));
         }
     }
 }

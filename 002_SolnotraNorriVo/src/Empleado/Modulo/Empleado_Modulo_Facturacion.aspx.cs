@@ -1,3 +1,4 @@
+using System;
 using System.Data;
 using System.Linq;
 using System.Web;
@@ -11,6 +12,7 @@ using System.Collections.Generic;
 using System.Web.Services;
 using NorriVo.Core.Entidades;
 using NorriVo.Core.BLL;
+using NorriVo.Core.Session;
 using System.Data.SqlClient;
 using Solnotra.NorriVo.AppCode;
 
@@ -21,6 +23,10 @@ namespace Solnotra.NorriVo.Empleado.Modulo {
         [ScriptMethod(ResponseFormat=ResponseFormat.Json)]
 		public static List<DropDownInfoEntityString> GetlistFormaPago(int cdgimnasio)
 		{
+            // The payment forms are the session's gym's, whatever gym the caller names.
+            ObjSession session = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (session == null) { throw new Exception("DeadSession"); }
+            cdgimnasio = session.cdgimnasio;
             Funciones Oiden = new Funciones();
             
             List<DropDownInfoEntityString> lstdrop = new List<DropDownInfoEntityString>();
@@ -40,6 +46,10 @@ namespace Solnotra.NorriVo.Empleado.Modulo {
         [ScriptMethod(ResponseFormat = ResponseFormat.Json)]
         public static List<DropDownInfoEntityString> GetlistEmpresasCliente(int cdgimnasio)
         {
+            // The client companies are the session's gym's, whatever gym the caller names.
+            ObjSession session = (ObjSession)HttpContext.Current.Session["Empleado"];
+            if (session == null) { throw new Exception("DeadSession"); }
+            cdgimnasio = session.cdgimnasio;
             Funciones Oiden = new Funciones();
             
             List<DropDownInfoEntityString> lstdrop = new List<DropDownInfoEntityString>();
