@@ -646,7 +646,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             return Response;
         }
 
-        [System.Web.Services.WebMethod]
+        [System.Web.Services.WebMethod(EnableSession = true)]
         public static int sendCodeValidateMailServer(string mail, string clientName)
         {
             ObjSession ObjSesion = new ObjSession();
@@ -654,6 +654,13 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             Empleado_Modulo_ClientesRespaldo obj = new Empleado_Modulo_ClientesRespaldo();
             return obj.sendCodeValidateMail(ObjSesion.cdgimnasio, mail, clientName);
 
+        }
+
+        // The code typed back, checked against the one mailed to that address, which the session keeps.
+        [System.Web.Services.WebMethod(EnableSession = true)]
+        public static bool validateCodeMailServer(string mail, int code)
+        {
+            return Equals(HttpContext.Current.Session["CodeValidateMail"], mail + ":" + code);
         }
 
         private int sendCodeValidateMail(int gymId, string mail, string clientName)
@@ -672,7 +679,11 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 
 
             if (_envioMail.Enviar_Correo_Desde_Gimnasio(gymId, mail, _Gimnasio.gim_nombre_gimnasio + " - Validación de cuenta de email", _envioMail.Body_Mail_ValidateMailClient(clientName, _Gimnasio.gim_nombre_gimnasio, secretCode, gymId)))
-                return secretCode;
+            {
+                // The code stays in the session; the caller learns only that it was sent.
+                HttpContext.Current.Session["CodeValidateMail"] = mail + ":" + secretCode;
+                return 1;
+            }
             else return 0;
 
         }

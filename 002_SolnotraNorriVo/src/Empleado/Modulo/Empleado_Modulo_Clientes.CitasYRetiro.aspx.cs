@@ -624,7 +624,7 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             return retired;
         }
 
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static int sendCodeValidateMailServer(string mail, string clientName)
         {
             ObjSession o = new ObjSession();
@@ -632,6 +632,13 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 
             Empleado_Modulo_Clientes TMP_Clients = new Empleado_Modulo_Clientes();
             return TMP_Clients.sendCodeValidateMail(o.cdgimnasio, mail, clientName);
+        }
+
+        // The code typed back, checked against the one mailed to that address, which the session keeps.
+        [WebMethod(EnableSession = true)]
+        public static bool validateCodeMailServer(string mail, int code)
+        {
+            return Equals(HttpContext.Current.Session["CodeValidateMail"], mail + ":" + code);
         }
 
         private int sendCodeValidateMail(int gymId, string mail, string clientName)
@@ -651,7 +658,9 @@ namespace Solnotra.NorriVo.Empleado.Modulo
 
             if (sendMail.Enviar_Correo_Desde_Gimnasio(gymId, mail, Gym.gim_nombre_gimnasio + " - Validación de cuenta de email", sendMail.Body_Mail_ValidateMailClient(clientName, Gym.gim_nombre_gimnasio, ValidationCode, gymId)))
             {
-                return ValidationCode;
+                // The code stays in the session; the caller learns only that it was sent.
+                HttpContext.Current.Session["CodeValidateMail"] = mail + ":" + ValidationCode;
+                return 1;
             }
             return 0;
         }
