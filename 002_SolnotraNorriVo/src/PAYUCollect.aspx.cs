@@ -61,9 +61,10 @@ public class PaymentGateway_PAYU_PAYUCollect : System.Web.UI.Page
         return sessionPAyu;
     }
 
-    [WebMethod]
+    [WebMethod(EnableSession = true)]
     public static PaymentDataPayU getSessionPAYU(int cdgimnasio, string reference, bool rn)
     {
+        if ((string)HttpContext.Current.Session["ReferenciaPAYU"] != reference) return null;
         return loadPaymentPayU(reference, cdgimnasio,rn);
     }
 

@@ -1272,11 +1272,12 @@ public partial class PaymentGateway_PAYU_PAYUSubscription : System.Web.UI.Page
 
     #region public methods
 
-    [System.Web.Services.WebMethod]
+    [System.Web.Services.WebMethod(EnableSession = true)]
     public static eCliente loadDataClient(string reference, int cdgimnasio)
     {
         try
         {
+            if ((string)HttpContext.Current.Session["ReferenciaPAYU"] != reference) return null;
             return loadECliente(reference, cdgimnasio);
         }
         catch (Exception EX)

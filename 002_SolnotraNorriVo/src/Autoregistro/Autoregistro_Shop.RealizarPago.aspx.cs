@@ -21,7 +21,7 @@ namespace Solnotra.NorriVo.Autoregistro
 {
     public partial class Autoregistro_Shop : System.Web.UI.Page
     {
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static RespuestaRegistro RealizarPago(eDatosRegistro datosRegistro, bool renueve)
         {
             BLL.DataCommerceBll obj_DataCommerceBll = new BLL.DataCommerceBll(datosRegistro.cdgimnasio);

@@ -22,7 +22,7 @@ namespace Solnotra.NorriVo.Autoregistro
 {
     public partial class Cliente_WompiRecurrente : System.Web.UI.Page
     {
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static RespuestaRegistro RealizarPago(eDatosRegistro datosRegistro, bool renueve)
         {
 

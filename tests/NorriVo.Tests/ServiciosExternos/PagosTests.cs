@@ -215,6 +215,22 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void PayUsCheckoutFormGivesTheBuyersDataOnlyToTheSessionThatStartedThePayment()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("02", "payu");
+                string id = NotificacionesTests.Cliente(out string correo);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                var q = HttpUtility.ParseQueryString(new Uri(Autoregistro_Shop.RealizarPago(Datos(id, correo), true).PageRedirect).Query);
+                Assert.Equal(correo, PaymentGateway_PAYU_PAYUCollect.getSessionPAYU(1, q["ref"], true).buyerEmail);
+                // Another visitor (a session of its own) with the same address.
+                Aparte.Pedido("/PaymentGateway/PAYU/PAYUCollect.aspx", "id=1&ref=" + q["ref"]);
+                Assert.Null(PaymentGateway_PAYU_PAYUCollect.getSessionPAYU(1, q["ref"], true));
+            });
+        }
+
+        [Fact]
         public void MembersCardForAutomaticPaymentThroughPayUIsRefusedAndRecordedAsFailed()
         {
             Aparte.Correr(() =>

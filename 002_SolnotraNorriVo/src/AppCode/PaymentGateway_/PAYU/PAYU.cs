@@ -36,6 +36,8 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.PAYU
             {
                 eSessionPay ret = new eSessionPay();
                 string page = "";
+                // The landing page gives this payment's data only to the session that started it.
+                HttpContext.Current.Session["ReferenciaPAYU"] = dp.reference;
 
                 // The debit mode chooses the landing page. Mode 2 opens the subscription page and
                 // passes the start date as yyyy-MM-dd. Mode 1 opens the collection page framed
