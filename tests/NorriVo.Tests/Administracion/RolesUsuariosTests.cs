@@ -2,6 +2,7 @@ using System;
 using System.Data;
 using System.Linq;
 using NorriVo.Core.MelleTiaControler;
+using NorriVo.Core.Session;
 using Solnotra.NorriVo.AppCode;
 using Xunit;
 
@@ -96,6 +97,24 @@ namespace NorriVo.Tests.Administracion
             int id = Solnotra.NorriVo.Empleado.Seguridad.Profiles.SaveRoll("{\"id\":0,\"name\":\"" + nombre + "\",\"description\":\"Caja\",\"idfof\":\"2_puedeIngresar\",\"idnotfor\":\"\"}");
             Solnotra.NorriVo.Empleado.Seguridad.Profiles.SaveRoll("{\"id\":" + id + ",\"name\":\"" + nombre + "\",\"description\":\"Recepcion\",\"idfof\":\"2_puedeIngresar\",\"idnotfor\":\"\"}");
             Assert.Equal("Recepcion", Solnotra.NorriVo.Empleado.Seguridad.Profiles.GetRollById(id).StrDescripcion);
+        }
+
+        [Fact]
+        public void TheUsersPageGivesNoPasswordAndNeitherShowsNorChangesAUserOfAnotherCompany()
+        {
+            ObjSession sesion = SesionEmpleado.Crear();
+            var ajeno = new eUsuariosClientes { IdEmpresa = sesion.MELLETIA_EMPRESA + 1, IdRol = NuevoRol(sesion.MELLETIA_EMPRESA).IdRol, NombreUsuario = "u" + Guid.NewGuid().ToString("N").Substring(0, 10),
+                Cedula = "78" + new Random().Next(1000000, 9999999), Nombres = "Eva", Apellidos = "Sol", Genero = false, Clave = "x", Correo = "eva@norrivo.local", Estado = 17 };
+            Assert.True(new nUsuariosClientes().Guardar(ref ajeno));
+            SesionEmpleado.EntrarConLaConfiguracion(sesion, "/Empleado/Seguridad/Users.aspx?id=1");
+
+            Assert.Equal(0, Solnotra.NorriVo.Empleado.Seguridad.Empleado_Seguridad_Users.GetUser(ajeno.IdUsuario).userId);
+            Assert.False(Solnotra.NorriVo.Empleado.Seguridad.Empleado_Seguridad_Users.ChangeState(ajeno.IdUsuario, 18));
+            Assert.Equal("Activo", new nUsuariosClientes().ListarPorId(ajeno).Rows[0]["strEstado"].ToString());
+            // the session's own user comes, without its stored password
+            var propio = Solnotra.NorriVo.Empleado.Seguridad.Empleado_Seguridad_Users.GetUser(1);
+            Assert.Equal("admin", propio.userName);
+            Assert.Null(propio.password);
         }
 
         [Fact]

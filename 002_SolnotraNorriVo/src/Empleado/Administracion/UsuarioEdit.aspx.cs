@@ -116,13 +116,13 @@ namespace Solnotra.NorriVo.Empleado.Administracion
         }
 
         /// <summary>
-        /// The central platform's user of the query string's cdusuario.
+        /// The central platform's user of the query string's cdusuario, if it is one of the session's company.
         /// </summary>
         private DataRow consultarUsuario()
         {
             var wsCliente = new wsMelleTia.wsMelleTiaSoapClient();
             DataTable usuario = wsCliente.ConsultarDatosClientePorId(Convert.ToInt32(Request.QueryString["cdusuario"]));
-            if (usuario.Rows.Count == 0) throw new Exception("No se encontró el usuario.");
+            if (usuario.Rows.Count == 0 || Convert.ToInt32(usuario.Rows[0]["intfkIdEmpresa"]) != ((ObjSession)Session["Empleado"]).cdgimnasio_MSW) throw new Exception("No se encontró el usuario.");
             return usuario.Rows[0];
         }
 

@@ -65,6 +65,8 @@ namespace Solnotra.NorriVo.Empleado.Seguridad
                     //Actualizar
                     if (entity.userId != 0)
                     {
+                        if (GetUSerInformation(entity.userId).companyId != cdgimnasio_MSW)
+                            return false;
                         List<DropDownInfoEntityString3> listaults = new List<DropDownInfoEntityString3>();
 
                         gim_empleados dtgym = new gim_empleados();
@@ -536,7 +538,11 @@ namespace Solnotra.NorriVo.Empleado.Seguridad
             objSession = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
             if (objSession == null)
                 throw new Exception("DeadSession");
-            return GetUSerInformation(UserId);
+            global::NorriVo.Core.Entidades.User user = GetUSerInformation(UserId);
+            if (user.companyId != objSession.cdgimnasio_MSW)
+                return new global::NorriVo.Core.Entidades.User();
+            user.password = null;
+            return user;
         }
 
         [WebMethod]
@@ -546,6 +552,8 @@ namespace Solnotra.NorriVo.Empleado.Seguridad
             objSession = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
             if (objSession == null)
                 throw new Exception("DedadSession");
+            if (GetUSerInformation(UserId).companyId != objSession.cdgimnasio_MSW)
+                return false;
             return ChangeStateUser(UserId, state);
 
         }
