@@ -427,6 +427,13 @@ namespace Solnotra.NorriVo.Informes
                 throw new Exception("SesionMuerta");
             }
 
+            // Users limited to some branches may only ask for one of the branches CargarSucursales lists for them; 0 (all) is none of them.
+            if (session.intSucursal_Permitida > 0 && new SucursalesIngresoUsrBll(session.cdgimnasio).List_User_Branches_Entry(session.cdgimnasio, session.IdentificacionUsuario).Count > 0
+                && !CargarSucursales("").Any(s => s.Value == idSucursal.ToString()))
+            {
+                throw new Exception("SucursalNoPermitida");
+            }
+
             return ListaInforme(idSucursal, fechaDesde, fechaHasta, consolidado, session.cdgimnasio);
         }
 

@@ -59,5 +59,15 @@ namespace NorriVo.Tests.Tableros
             Assert.Single(JArray.Parse(Pagina.WebRestringido(usuario, ruta, typeof(InfDemograficosObjetivos), "cargarInforme", 1, dia, dia, false, true, false)));
             Assert.Contains("SucursalNoPermitida", Assert.Throws<Exception>(() => Pagina.WebRestringido(usuario, ruta, typeof(InfDemograficosObjetivos), "cargarInforme", 0, dia, dia, true, true, false)).Message);
         }
+
+        [Fact]
+        public void AUserLimitedToOneBranchGetsTheProjectionOfThatBranchAndNotOfAll()
+        {
+            string usuario = Datos.Identificacion(), ruta = "/Informes/InfProyeccionClientes.aspx?id=1";
+            new NorriVo.Core.BLL.SucursalesIngresoUsrBll(1).TablaSucursalIngresoUsuario(1, usuario, "Insert", "", 1, true, 0, 0);
+            var dia = new DateTime(2070, 1, 1);
+            Assert.All(JArray.Parse(Pagina.WebRestringido(usuario, ruta, typeof(InfProyeccionClientes), "cargarInforme", 1, dia, dia, true)), p => Assert.Equal(1, (int)p["idSucursal"]));
+            Assert.Contains("SucursalNoPermitida", Assert.Throws<Exception>(() => Pagina.WebRestringido(usuario, ruta, typeof(InfProyeccionClientes), "cargarInforme", 0, dia, dia, true)).Message);
+        }
     }
 }
