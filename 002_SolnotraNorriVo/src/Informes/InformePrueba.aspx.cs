@@ -402,6 +402,16 @@ namespace Solnotra.NorriVo.Informes
 
         #region Llamados del Servidor
 
+        /// <summary>
+        /// Users limited to some branches may only ask for one of the branches CargarSucursales lists for them; 0 (all) is none of them.
+        /// </summary>
+        private static void validarSucursal(ObjSession sessionObject, int sucursal)
+        {
+            if (sessionObject.intSucursal_Permitida > 0 && new SucursalesIngresoUsrBll(sessionObject.cdgimnasio).List_User_Branches_Entry(sessionObject.cdgimnasio, sessionObject.IdentificacionUsuario).Count > 0
+                && !CargarSucursales("").Any(s => s.Value == sucursal.ToString()))
+                throw new Exception("SucursalNoPermitida");
+        }
+
         [System.Web.Services.WebMethod]
         public static object[] informeAsync()
         {
@@ -424,6 +434,7 @@ namespace Solnotra.NorriVo.Informes
             sessionObject = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
 
             if (sessionObject == null) throw new Exception("SesionMuerta");
+            validarSucursal(sessionObject, sucursal);
 
             try
             {
@@ -458,6 +469,7 @@ namespace Solnotra.NorriVo.Informes
             sessionObject = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
 
             if (sessionObject == null) throw new Exception("SesionMuerta");
+            validarSucursal(sessionObject, sucursal);
 
             return objForm.consultarDatosInformesGenerico(sessionObject.cdgimnasio, informes, sucursal, fDesde, fHasta);
         }
@@ -471,6 +483,7 @@ namespace Solnotra.NorriVo.Informes
 
             if (sessionObject == null)
                 throw new Exception("SesionMuerta");
+            validarSucursal(sessionObject, sucursal);
 
             return objForm.listaInformeDetalle(informes, sessionObject.cdgimnasio, sucursal, idComando, fDesde, fHasta, sexo);
         }
@@ -483,6 +496,7 @@ namespace Solnotra.NorriVo.Informes
             sessionObject = (ObjSession)System.Web.HttpContext.Current.Session["Empleado"];
 
             if (sessionObject == null) throw new Exception("SesionMuerta");
+            validarSucursal(sessionObject, sucursal);
 
             return objForm.consultarDatosInformeSexos(sessionObject.cdgimnasio, informes, sucursal, fDesde, fHasta);
         }

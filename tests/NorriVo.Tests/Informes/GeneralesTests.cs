@@ -103,6 +103,19 @@ namespace NorriVo.Tests.Informes
         }
 
         [Fact]
+        public void TestUsesPageGivesAUserLimitedToOneBranchNoEntriesOfAnother()
+        {
+            int suc = Sucursal();
+            var dia = new DateTime(2091, 1, 1).AddDays(suc % 9000);
+            Entradas(suc, Datos.Cliente(suc, Hoy), dia);
+            string usuario = Datos.Identificacion(), ruta = "/Informes/InformePrueba.aspx?id=1";
+            new NorriVo.Core.BLL.SucursalesIngresoUsrBll(1).TablaSucursalIngresoUsuario(1, usuario, "Insert", "", 1, true, 0, 0);
+            Assert.Empty(JArray.Parse(Pagina.WebRestringido(usuario, ruta, typeof(Formularios_InformePrueba), "consultarDatosInformesGenericoWS", "EntradasPorHora", 1, dia, dia)));
+            Assert.Contains("SucursalNoPermitida", Assert.Throws<Exception>(() => Pagina.WebRestringido(usuario, ruta, typeof(Formularios_InformePrueba), "consultarDatosInformesGenericoWS", "EntradasPorHora", suc, dia, dia)).Message);
+            Assert.Contains("SucursalNoPermitida", Assert.Throws<Exception>(() => Pagina.WebRestringido(usuario, ruta, typeof(Formularios_InformePrueba), "cargarInformeDetalleWS", "EntradasPorHora", "07:00", suc, dia, dia, "")).Message);
+        }
+
+        [Fact]
         public void OperationsReportAddsTheBranchsSalesAndTheAppointmentReportHeadsWithThePatient()
         {
             int suc = Sucursal();
