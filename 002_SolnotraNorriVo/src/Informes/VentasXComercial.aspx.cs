@@ -326,6 +326,13 @@ namespace Solnotra.NorriVo.Informes
                 throw new Exception("SesionMuerta");
             }
 
+            // Users limited to some branches may only ask for one of the branches CargarSucursales1 lists for them; 0 (all) is none of them.
+            if (objSession.intSucursal_Permitida > 0 && new SucursalesIngresoUsrBll(objSession.cdgimnasio).List_User_Branches_Entry(objSession.cdgimnasio, objSession.IdentificacionUsuario).Count > 0
+                && !CargarSucursales1("").Any(s => s.Value == idSucursal.ToString()))
+            {
+                throw new Exception("SucursalNoPermitida");
+            }
+
             // The argument order differs from the parameter order of cargarInforme, so it has to
             // match listaInforme's signature.
             return listaInforme(objSession.cdgimnasio, idAsesor, fechaDesde, fechaHasta, idSucursal, incDetalleFact,nit);

@@ -116,6 +116,17 @@ namespace NorriVo.Tests.Informes
         }
 
         [Fact]
+        public void SalesBySalespersonGiveAUserLimitedToOneBranchNoSalesOfAnother()
+        {
+            int suc = Sucursal();
+            string usuario = Datos.Identificacion(), ruta = "/Informes/VentasXComercial.aspx?id=1";
+            new NorriVo.Core.BLL.SucursalesIngresoUsrBll(1).TablaSucursalIngresoUsuario(1, usuario, "Insert", "", 1, true, 0, 0);
+            JArray.Parse(Pagina.WebRestringido(usuario, ruta, typeof(VentasXComercial), "cargarInforme", 1, Hoy, Hoy, "0", true, ""));
+            foreach (int otra in new[] { suc, 0 })
+                Assert.Contains("SucursalNoPermitida", Assert.Throws<Exception>(() => Pagina.WebRestringido(usuario, ruta, typeof(VentasXComercial), "cargarInforme", otra, Hoy, Hoy, "0", true, "900000001")).Message);
+        }
+
+        [Fact]
         public void OperationsReportAddsTheBranchsSalesAndTheAppointmentReportHeadsWithThePatient()
         {
             int suc = Sucursal();
