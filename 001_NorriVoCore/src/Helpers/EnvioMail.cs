@@ -586,7 +586,7 @@ namespace NorriVo.Core.Helpers
             fcBll = new FormatoCorreoBll(cdgimnasio);
             var CuerpoString = fcBll.GetCuerpoFormato("Recuperar Password", cdgimnasio);
             string link = "";
-            string url = System.Web.HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority).ToString() + System.Web.HttpContext.Current.Request.ApplicationPath;
+            string url = ConfigurationManager.AppSettings["path"];
             link = url + "/Cliente/Principal/RecuperaPasswordCliente.aspx";
             if (cdgimnasio == 20)
             {
@@ -620,7 +620,7 @@ namespace NorriVo.Core.Helpers
             fcBll = new FormatoCorreoBll(cdgimnasio);
             var CuerpoString = fcBll.GetCuerpoFormato("Recuperar contraseña empleado", cdgimnasio);
             string link = "";
-            string url = System.Web.HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority).ToString() + System.Web.HttpContext.Current.Request.ApplicationPath;
+            string url = ConfigurationManager.AppSettings["path"];
             link = url + "/Empleado/Principal/RestorePassword.aspx";
             string aHref = "<a href='" + link + "?idUser=" + documento.Trim() + "&id=" + cdgimnasio + "&code=" + IdMail + "&token=" + token + "'>Recuperar Contraseña</a>";
             if (!string.IsNullOrEmpty(CuerpoString))

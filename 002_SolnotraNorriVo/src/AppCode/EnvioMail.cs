@@ -401,7 +401,7 @@ namespace Solnotra.NorriVo.AppCode
         {
             FormatoCorreoBll fcbll = new FormatoCorreoBll(cdgimnasio);
             var mensaje = fcbll.GetCuerpoFormato("Inicio de creación de cuenta", cdgimnasio);
-            string rutaServidor = HttpContext.Current.Request.Url.Scheme + "://" + HttpContext.Current.Request.Url.Authority + "/" + HttpContext.Current.Request.Url.AbsolutePath.Split('/')[1];            
+            string rutaServidor = ConfigurationManager.AppSettings["path"];
             
             if(mensaje != "")
             {            
@@ -472,7 +472,7 @@ namespace Solnotra.NorriVo.AppCode
             FormatoCorreoBll fcbll = new FormatoCorreoBll(cdgimnasio);
             var mensaje = fcbll.GetCuerpoFormato("Recuperar Password", cdgimnasio);
             string rutaformulario="" ;
-            string rutaServidor = HttpContext.Current.Request.Url.GetLeftPart(System.UriPartial.Authority).ToString() + HttpContext.Current.Request.ApplicationPath;
+            string rutaServidor = ConfigurationManager.AppSettings["path"];
 
             rutaformulario = rutaServidor + "/Cliente/Principal/RecuperaPasswordCliente.aspx";
             if (cdgimnasio == 20)
@@ -501,7 +501,7 @@ namespace Solnotra.NorriVo.AppCode
             FormatoCorreoBll fcbll = new FormatoCorreoBll(cdgimnasio);
             var mensaje = fcbll.GetCuerpoFormato("Recuperar contraseña empleado", cdgimnasio);
             string rutaformulario = "";
-            string rutaServidor = HttpContext.Current.Request.Url.GetLeftPart(System.UriPartial.Authority).ToString() + HttpContext.Current.Request.ApplicationPath;
+            string rutaServidor = ConfigurationManager.AppSettings["path"];
             rutaformulario = rutaServidor + "/Empleado/Principal/RestorePassword.aspx";
 
             string link = "<a href='" + rutaformulario + "?idUser=" + documento.Trim() + "&id=" + cdgimnasio+ "&code="+IdMail + "'>" + "Recuperar Contraseña" + "</a>";

@@ -85,11 +85,12 @@ namespace NorriVo.Tests.ServiciosExternos
             {
                 ServidorDelGimnasio();
                 string id = Cliente(out string correo);
-                Aparte.Pedido("/Cliente/Principal/IniciaSessionp.aspx", "id=1");
+                // Asked of the site under another host name: the mailed link is on the site's configured address all the same.
+                System.Web.HttpContext.Current = new System.Web.HttpContext(new System.Web.HttpRequest("IniciaSession.aspx", "http://otro.example/Cliente/Principal/IniciaSession.aspx", "id=1"), new System.Web.HttpResponse(TextWriter.Null));
                 Assert.StartsWith("Hemos enviado un e-mail", Cliente_Principal_IniciaSessionp.RecuperarContrasena(id, correo, 1));
                 string mensaje = Correo(correo);
                 Assert.Contains("To: " + correo, mensaje);
-                Assert.Contains("RecuperaPasswordCliente.aspx?IdUsuario=" + id, mensaje);
+                Assert.Contains("href='" + System.Configuration.ConfigurationManager.AppSettings["path"] + "/Cliente/Principal/RecuperaPasswordCliente.aspx?IdUsuario=" + id, mensaje);
             });
         }
 

@@ -172,11 +172,13 @@ namespace NorriVo.Tests.Site
                         emp_mail = correo, emp_estado = true, emp_sucursal = 1, emp_modificado = 1, bits_replica = "" });
                     db.SubmitChanges();
                 }
-                SesionEmpleado.Entrar(null, "/Empleado/Principal/Default.aspx?id=1");
+                // Asked of the site under another host name: the mailed link is on the site's configured address all the same.
+                System.Web.HttpContext.Current = new System.Web.HttpContext(new System.Web.HttpRequest("Default.aspx", "http://otro.example/Empleado/Principal/Default.aspx", "id=1"), new System.Web.HttpResponse(System.IO.TextWriter.Null));
                 Assert.True(Empleado_Principal_Defaultp.restorePwdServer(new Empleado_Principal_Defaultp.credentials { identificacion = cedula, email = correo, cdgimnasio = 1 }));
                 string mensaje = ServiciosExternos.NotificacionesTests.Correo(correo);
                 string cuerpo = System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(mensaje.Substring(mensaje.IndexOf("\n\n") + 2)));
                 var enlace = System.Web.HttpUtility.ParseQueryString(System.Text.RegularExpressions.Regex.Match(cuerpo, @"RestorePassword\.aspx\?([^']+)'").Groups[1].Value);
+                Assert.Contains("href='" + System.Configuration.ConfigurationManager.AppSettings["path"] + "/Empleado/Principal/RestorePassword.aspx?", cuerpo);
                 var datos = new Empleado_Principal_Defaultp.credentials { identificacion = cedula, cdgimnasio = 1, newPwd = "Nueva123", newPwdConfirm = "Nueva123", code = int.Parse(enlace["code"]) };
                 // The record's id and the identification without the rest of the link are refused; the link as mailed is taken
                 // (the central platform has no user for this employee, so nothing changes there).
