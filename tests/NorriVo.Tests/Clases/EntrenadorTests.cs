@@ -143,6 +143,22 @@ namespace NorriVo.Tests.Clases
                 var semana = new RegistroEntrenamientoBll(1).ListarEjercicioGrupoMuscular(1, cedula, DateTime.Today.ToString("yyyy/MM/dd") + " 00:00", DateTime.Today.AddDays(1).ToString("yyyy/MM/dd") + " 00:00");
                 Assert.Equal(grupo, semana.Rows.Cast<System.Data.DataRow>().Single()["strDescripcion"]);
                 Assert.Equal(5, Convert.ToInt32(semana.Rows[0]["intDistancia"]));
+
+                // The member's report of them (Cliente/Ejercicios/presentacionInforme.aspx, as "Mi registro de entrenamiento" opens it, naming
+                // gym and client) shows the records of the member signed in only: none to another member or with no member signed in.
+                int Informe(string socio)
+                {
+                    var contexto = Aparte.Pedido("/Cliente/Ejercicios/presentacionInforme.aspx", "cdGimnasio=1&cedula=" + cedula + "&plan=0&fechaDesde=&fechaHasta=&ejercicio=0");
+                    contexto.Session["Cliente"] = socio == null ? null : new NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdentificacionUsuario = socio };
+                    var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.Ejercicios.presentacionInforme>(contexto);
+                    Integraciones.Pagina.Controles(pagina);
+                    Integraciones.Pagina.Pulsar(pagina, "Page_Load");
+                    dynamic visor = pagina.GetType().GetField("rpvMostrarReporte", System.Reflection.BindingFlags.Instance | System.Reflection.BindingFlags.NonPublic).GetValue(pagina);
+                    return visor.LocalReport.DataSources.Count == 0 ? 0 : ((System.Data.DataTable)visor.LocalReport.DataSources[0].Value).Rows.Count;
+                }
+                Assert.Equal(2, Informe(cedula));
+                Assert.Equal(0, Informe("7" + new Random().Next(10000000, 99999999)));
+                Assert.Equal(0, Informe(null));
             });
         }
 

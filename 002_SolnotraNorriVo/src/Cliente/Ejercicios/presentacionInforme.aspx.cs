@@ -1,5 +1,6 @@
 using NorriVo.Core.BLL;
 using NorriVo.Core.DAL;
+using NorriVo.Core.Session;
 using Microsoft.Reporting.WebForms;
 using System;
 using System.Web;
@@ -12,7 +13,11 @@ namespace Solnotra.NorriVo.Cliente.Ejercicios
     {
         protected void Page_Load(object sender, EventArgs e)
         {
-            if (!IsPostBack)
+            if (Session["Cliente"] == null)
+            {
+                Response.Redirect(this.ResolveUrl("~/Cliente/Principal/IniciaSession.aspx?id=" + Request["cdGimnasio"]), false);
+            }
+            else if (!IsPostBack)
             {
                 this.generarReporte();
             }
@@ -20,8 +25,9 @@ namespace Solnotra.NorriVo.Cliente.Ejercicios
 
         private void generarReporte()
         {
-            string cdGimnasio = Request.QueryString.GetValues("cdGimnasio")[0];
-            string cedula = Request.QueryString.GetValues("cedula")[0];
+            ObjSession objSession = (ObjSession)Session["Cliente"];
+            string cdGimnasio = objSession.cdgimnasio.ToString();
+            string cedula = objSession.IdentificacionUsuario;
             string plan = Request.QueryString.GetValues("plan")[0];
             string fechaDesde = Request.QueryString.GetValues("fechaDesde")[0];
             string fechaHasta = Request.QueryString.GetValues("fechaHasta")[0];
