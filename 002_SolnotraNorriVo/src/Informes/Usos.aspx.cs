@@ -295,6 +295,15 @@ namespace Solnotra.NorriVo.Informes
                 if (contexto != null && contexto.Session != null) contexto.Session["Usos.matrizDataTable"] = value;
             }
         }
+        /// <summary>
+        /// Users limited to some branches may only ask for one of the branches CargarSucursales lists for them; 0 (all) is none of them.
+        /// </summary>
+        private static void validarSucursal(ObjSession sessionObject, int sucursal)
+        {
+            if (sessionObject.intSucursal_Permitida > 0 && new SucursalesIngresoUsrBll(sessionObject.cdgimnasio).List_User_Branches_Entry(sessionObject.cdgimnasio, sessionObject.IdentificacionUsuario).Count > 0
+                && !CargarSucursales("").Any(s => s.Value == sucursal.ToString()))
+                throw new Exception("SucursalNoPermitida");
+        }
         [WebMethod]
         public static Object[] informeAsync()
         {
@@ -315,6 +324,7 @@ namespace Solnotra.NorriVo.Informes
             // A missing session throws outside the try, so the client receives an error with
             // "SesionMuerta" rather than a false result.
             if (ObjSession == null) throw new Exception("SesionMuerta");
+            validarSucursal(ObjSession, sucursal);
 
             try
             {
@@ -347,6 +357,7 @@ namespace Solnotra.NorriVo.Informes
             // Every page method checks the session first and uses the gym from the session, not a
             // value sent by the client.
             if (ObjSession == null) throw new Exception("SesionMuerta");
+            validarSucursal(ObjSession, sucursal);
             return usos.consultarDatosInformesGenerico(ObjSession.cdgimnasio, informes, sucursal, fDesde, fHasta);
         }
         [WebMethod]
@@ -356,6 +367,7 @@ namespace Solnotra.NorriVo.Informes
             Formularios_Usos usos = new Formularios_Usos();
             ObjSession = (ObjSession)HttpContext.Current.Session["Empleado"];
             if (ObjSession == null) throw new Exception("SesionMuerta");
+            validarSucursal(ObjSession, sucursal);
             return usos.listaInformeDetalle(informes, ObjSession.cdgimnasio, sucursal, idComando, fDesde, fHasta, sexo);
         }
         [WebMethod]
@@ -365,6 +377,7 @@ namespace Solnotra.NorriVo.Informes
             Formularios_Usos usos = new Formularios_Usos();
             ObjSession = (ObjSession)HttpContext.Current.Session["Empleado"];
             if (ObjSession == null) throw new Exception("SesionMuerta");
+            validarSucursal(ObjSession, sucursal);
             return usos.consultarDatosInformeSexos(ObjSession.cdgimnasio,informes, sucursal, fDesde, fHasta);
         }
         [WebMethod]

@@ -113,6 +113,7 @@ namespace NorriVo.Tests.Informes
             Assert.Empty(JArray.Parse(Pagina.WebRestringido(usuario, ruta, typeof(Formularios_InformePrueba), "consultarDatosInformesGenericoWS", "EntradasPorHora", 1, dia, dia)));
             Assert.Contains("SucursalNoPermitida", Assert.Throws<Exception>(() => Pagina.WebRestringido(usuario, ruta, typeof(Formularios_InformePrueba), "consultarDatosInformesGenericoWS", "EntradasPorHora", suc, dia, dia)).Message);
             Assert.Contains("SucursalNoPermitida", Assert.Throws<Exception>(() => Pagina.WebRestringido(usuario, ruta, typeof(Formularios_InformePrueba), "cargarInformeDetalleWS", "EntradasPorHora", "07:00", suc, dia, dia, "")).Message);
+            Assert.Contains("SucursalNoPermitida", Assert.Throws<Exception>(() => Pagina.WebRestringido(usuario, "/Informes/Usos.aspx?id=1", typeof(Formularios_Usos), "consultarDatosInformesGenericoWS", "EntradasPorHora", suc, dia, dia)).Message);
         }
 
         [Fact]
