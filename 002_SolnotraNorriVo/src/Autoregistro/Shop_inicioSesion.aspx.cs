@@ -432,8 +432,7 @@ namespace Solnotra.NorriVo.Autoregistro
             string urlLink = "";
 
 
-            urlLink = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority)
-              + HttpContext.Current.Request.ApplicationPath + "//Cliente/Principal/IniciaSession.aspx?IdRegistro=" + IdRegistro + "&id=" + cdgimnasio;
+            urlLink = System.Configuration.ConfigurationManager.AppSettings["path"] + "//Cliente/Principal/IniciaSession.aspx?IdRegistro=" + IdRegistro + "&id=" + cdgimnasio;
             if (Mywhere != "")
             {
                 Mywhere = Mywhere.Replace("##NombreCliente##", NombreCliente.Trim()).Replace("##NombreCliente##".ToLower(), NombreCliente.Trim()).Replace("##NombreCliente##".ToUpper(), NombreCliente.Trim());

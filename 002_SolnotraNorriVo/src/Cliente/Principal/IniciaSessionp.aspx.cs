@@ -418,7 +418,7 @@ namespace Solnotra.NorriVo.Cliente.Principal
             FormatoCorreoBll formatoBll = new FormatoCorreoBll(cdgimnasio);
             string cuerpo = formatoBll.GetCuerpoFormato("Inicio de creación de cuenta", cdgimnasio);
             string url = "";
-            url = HttpContext.Current.Request.Url.GetLeftPart(UriPartial.Authority) + HttpContext.Current.Request.ApplicationPath + "//Cliente/Principal/IniciaSession.aspx?IdRegistro=" + IdRegistro + "&id=" + cdgimnasio;
+            url = System.Configuration.ConfigurationManager.AppSettings["path"] + "//Cliente/Principal/IniciaSession.aspx?IdRegistro=" + IdRegistro + "&id=" + cdgimnasio;
 
             if (cuerpo != "")
             {
