@@ -353,6 +353,23 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void DataFastCheckoutCarriesTheBuyersNameWhole()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("04", "datafast");
+                string id = NotificacionesTests.Cliente(out string correo);
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                var datos = Datos(id, correo);
+                datos.nameClient = "Ana & Luis";
+                var envio = Autoregistro_Shop.RealizarPagoDatafast(datos, true);
+                // The checkout as the gateway (its stand-in) read it from the shop's form.
+                string pago = new System.Net.WebClient().DownloadString("http://127.0.0.1:8090/datafast/v1/checkouts/" + envio.CheckoutID + "/payment");
+                Assert.Contains("\"givenName\":\"Ana & Luis\"", pago);
+            });
+        }
+
+        [Fact]
         public void DataFastCardRegistrationOfAnotherMembersCheckoutLeavesTheSubscriptionPending()
         {
             Aparte.Correr(() =>

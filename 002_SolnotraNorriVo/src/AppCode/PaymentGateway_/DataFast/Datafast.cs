@@ -11,6 +11,7 @@ using System.Collections.Generic;
 using System.Linq;
 using System.Net;
 using System.Text;
+using System.Web;
 using System.Web.Script.Serialization;
 using System.IO;
 
@@ -123,34 +124,34 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.DataFast
                              + "&amount=" + totalValue_Format
                              + "&currency=" + dp.currency
                              + "&paymentType=DB"
-                             + "&customer.givenName=" + datosRegistro.customer_givenName
-                             + "&customer.middleName=" + datosRegistro.customer_middleName
-                             + "&customer.surname=" + datosRegistro.customer_surname
-                             + "&customer.ip=" + datosRegistro.customer_ip
-                             + "&customer.merchantCustomerId=" + datosRegistro.customer_merchantCustomerId
-                             + "&merchantTransactionId=" + datosRegistro.merchantTransactionId
-                             + "&customer.email=" + datosRegistro.customer_email
-                             + "&customer.identificationDocType=" + datosRegistro.customer_identificationDocType
-                             + "&customer.identificationDocId=" + datosRegistro.customer_identificationDocId
-                             + "&customer.phone=" + datosRegistro.customer_phone
-                             + "&billing.street1=" + datosRegistro.billing_street1
-                             + "&billing.country=" + datosRegistro.billing_country
+                             + "&customer.givenName=" + HttpUtility.UrlEncode(datosRegistro.customer_givenName)
+                             + "&customer.middleName=" + HttpUtility.UrlEncode(datosRegistro.customer_middleName)
+                             + "&customer.surname=" + HttpUtility.UrlEncode(datosRegistro.customer_surname)
+                             + "&customer.ip=" + HttpUtility.UrlEncode(datosRegistro.customer_ip)
+                             + "&customer.merchantCustomerId=" + HttpUtility.UrlEncode(datosRegistro.customer_merchantCustomerId)
+                             + "&merchantTransactionId=" + HttpUtility.UrlEncode(datosRegistro.merchantTransactionId)
+                             + "&customer.email=" + HttpUtility.UrlEncode(datosRegistro.customer_email)
+                             + "&customer.identificationDocType=" + HttpUtility.UrlEncode(datosRegistro.customer_identificationDocType)
+                             + "&customer.identificationDocId=" + HttpUtility.UrlEncode(datosRegistro.customer_identificationDocId)
+                             + "&customer.phone=" + HttpUtility.UrlEncode(datosRegistro.customer_phone)
+                             + "&billing.street1=" + HttpUtility.UrlEncode(datosRegistro.billing_street1)
+                             + "&billing.country=" + HttpUtility.UrlEncode(datosRegistro.billing_country)
                              + "&billing.postcode=0"
-                             + "&shipping.street1=" + datosRegistro.shipping_street1
-                             + "&shipping.country=" + datosRegistro.shipping_country
-                             + "&risk.parameters[USER_DATA2]=" + datosRegistro.risk_parameters_USER_DATA2
-                             + "&customParameters[SHOPPER_MID]=" + datosRegistro.customParameters_SHOPPER_MID
-                             + "&customParameters[SHOPPER_TID]=" + datosRegistro.customParameters_SHOPPER_TID
-                             + "&customParameters[SHOPPER_ECI]=" + datosRegistro.customParameters_SHOPPER_ECI
-                             + "&customParameters[SHOPPER_PSERV]=" + datosRegistro.customParameters_SHOPPER_PSERV
+                             + "&shipping.street1=" + HttpUtility.UrlEncode(datosRegistro.shipping_street1)
+                             + "&shipping.country=" + HttpUtility.UrlEncode(datosRegistro.shipping_country)
+                             + "&risk.parameters[USER_DATA2]=" + HttpUtility.UrlEncode(datosRegistro.risk_parameters_USER_DATA2)
+                             + "&customParameters[SHOPPER_MID]=" + HttpUtility.UrlEncode(datosRegistro.customParameters_SHOPPER_MID)
+                             + "&customParameters[SHOPPER_TID]=" + HttpUtility.UrlEncode(datosRegistro.customParameters_SHOPPER_TID)
+                             + "&customParameters[SHOPPER_ECI]=" + HttpUtility.UrlEncode(datosRegistro.customParameters_SHOPPER_ECI)
+                             + "&customParameters[SHOPPER_PSERV]=" + HttpUtility.UrlEncode(datosRegistro.customParameters_SHOPPER_PSERV)
                              + "&customParameters[SHOPPER_VAL_BASE0]=" + BaseIva0_Format
                              + "&customParameters[SHOPPER_VAL_BASEIMP]=" + BaseIvaDo12_Format
                              + "&customParameters[SHOPPER_VAL_IVA]=" + Iva12_Format
-                             + "&cart.items[0].name=" + datosRegistro.cart_items_name
-                             + "&cart.items[0].description=" + datosRegistro.cart_items_description
+                             + "&cart.items[0].name=" + HttpUtility.UrlEncode(datosRegistro.cart_items_name)
+                             + "&cart.items[0].description=" + HttpUtility.UrlEncode(datosRegistro.cart_items_description)
                              + "&cart.items[0].price=" + totalValue_Format
-                             + "&cart.items[0].quantity=" + datosRegistro.cart_items_quantity
-                             + "&customParameters[SHOPPER_VERSIONDF]=" + datosRegistro.customParameters_SHOPPER_VERSIONDF;
+                             + "&cart.items[0].quantity=" + HttpUtility.UrlEncode(datosRegistro.cart_items_quantity)
+                             + "&customParameters[SHOPPER_VERSIONDF]=" + HttpUtility.UrlEncode(datosRegistro.customParameters_SHOPPER_VERSIONDF);
 
 
                     if (dp.automaticDebit == 2)
@@ -226,10 +227,10 @@ namespace Solnotra.NorriVo.AppCode.PaymentGateway_.DataFast
                     //Construccion del requerimiento para Datafast
                     string payment_data = "entityId=" + dataComerce.merchantID
                         + "&currency=" + dp.currency
-                        + "&customer.merchantCustomerId=" + datosRegistro.customer_merchantCustomerId
-                        + "&customer.email=" + datosRegistro.customer_email
-                        + "&customer.identificationDocType=" + datosRegistro.customer_identificationDocType
-                        + "&customer.identificationDocId=" + datosRegistro.customer_identificationDocId
+                        + "&customer.merchantCustomerId=" + HttpUtility.UrlEncode(datosRegistro.customer_merchantCustomerId)
+                        + "&customer.email=" + HttpUtility.UrlEncode(datosRegistro.customer_email)
+                        + "&customer.identificationDocType=" + HttpUtility.UrlEncode(datosRegistro.customer_identificationDocType)
+                        + "&customer.identificationDocId=" + HttpUtility.UrlEncode(datosRegistro.customer_identificationDocId)
                         + "&createRegistration=true";
 
                     if (Convert.ToString(PaymenGatewayCode) == "7")
