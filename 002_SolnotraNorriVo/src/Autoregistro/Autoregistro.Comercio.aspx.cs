@@ -406,7 +406,7 @@ namespace Solnotra.NorriVo.Autoregistro
 
         }
 
-        [System.Web.Services.WebMethod()]
+        [System.Web.Services.WebMethod(EnableSession = true)]
         public static gim_clientes GetAcudient(int gymId, string acudientId)
         {
             try
@@ -429,6 +429,11 @@ namespace Solnotra.NorriVo.Autoregistro
                         {
                             acudiente = cliebll.GetClienteByIdentifiString(acudientId, gymId);
                         }
+                        // The guardian's data goes only to the signed-in member it belongs to; any other caller learns only
+                        // that the identification is a client's, which is what the form needs to take it as guardian.
+                        global::NorriVo.Core.Session.ObjSession sesion = (global::NorriVo.Core.Session.ObjSession)HttpContext.Current.Session["Cliente"];
+                        if (acudiente != null && (sesion == null || sesion.cdgimnasio != gymId || sesion.IdentificacionUsuario != acudiente.cli_identifi))
+                            return new gim_clientes { cli_identifi = acudiente.cli_identifi };
                         return acudiente;
                     }
                     return null;

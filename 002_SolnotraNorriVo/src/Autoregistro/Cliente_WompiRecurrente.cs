@@ -379,7 +379,7 @@ namespace Solnotra.NorriVo.Autoregistro
             }
         }
 
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static gim_clientes GetAcudient(int gymId, string acudientId)
         {
             try
@@ -403,6 +403,11 @@ namespace Solnotra.NorriVo.Autoregistro
                             oPar = clientesBLL.GetClienteByIdentifiString(acudientId, gymId);
                         }
 
+                        // The guardian's data goes only to the signed-in member it belongs to; any other caller learns only
+                        // that the identification is a client's, which is what the form needs to take it as guardian.
+                        global::NorriVo.Core.Session.ObjSession sesion = (global::NorriVo.Core.Session.ObjSession)System.Web.HttpContext.Current.Session["Cliente"];
+                        if (oPar != null && (sesion == null || sesion.cdgimnasio != gymId || sesion.IdentificacionUsuario != oPar.cli_identifi))
+                            return new gim_clientes { cli_identifi = oPar.cli_identifi };
                         return oPar;
                     }
                     else

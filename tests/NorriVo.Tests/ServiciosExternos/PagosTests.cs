@@ -134,10 +134,12 @@ namespace NorriVo.Tests.ServiciosExternos
                     Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
                     if (socio != null) HttpContext.Current.Session["Cliente"] = new NorriVo.Core.Session.ObjSession { cdgimnasio = 1, IdentificacionUsuario = socio };
                     return new[] { Autoregistro_Shop.ValidateDataClient(1, id).cli_mail, Autoregistro_Shop.GetDataClient(1, id, true).cli_mail,
-                        Cliente_WompiRecurrente.ValidateDataClient(1, id).cli_mail, Cliente_WompiRecurrente.GetDataClient(1, id, true).cli_mail };
+                        Cliente_WompiRecurrente.ValidateDataClient(1, id).cli_mail, Cliente_WompiRecurrente.GetDataClient(1, id, true).cli_mail,
+                        Autoregistro_Shop.GetAcudient(1, id).cli_mail, Cliente_WompiRecurrente.GetAcudient(1, id).cli_mail };
                 };
                 Assert.All(correos(null), Assert.Null);
                 Assert.Equal(id, Autoregistro_Shop.ValidateDataClient(1, id).cli_identifi); // still known as a client
+                Assert.Equal(id, Cliente_WompiRecurrente.GetAcudient(1, id).cli_identifi); // a guardian the form can take
                 Assert.All(correos(NotificacionesTests.Cliente(out string otro)), Assert.Null);
                 Assert.All(correos(id), c => Assert.Equal(correo, c));
             });
