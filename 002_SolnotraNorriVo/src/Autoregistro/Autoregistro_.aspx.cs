@@ -95,7 +95,7 @@ namespace Solnotra.NorriVo.Autoregistro
         /// <summary>
         /// parametros que me llegan de la pasarela de pagos
         /// </summary>
-        [System.Web.Services.WebMethod]
+        [System.Web.Services.WebMethod(EnableSession = true)]
         public static eRespPago GetDataTransaction(int cdgimnasio, string referencia, int automaticDebit, string dateInit, bool renueve)
         {
             try
@@ -232,7 +232,8 @@ namespace Solnotra.NorriVo.Autoregistro
 
             eDebitAccount debitAccount = new eDebitAccount();
             DebitAccountBll debitAccountBll = new DebitAccountBll(cdgimnasio);
-            debitAccount = debitAccountBll.getByClient(holderID, cdgimnasio);
+            // Only the account that this visit registered (Autoregistro_DebitAccount.saveDebitAccount) is answered or closed.
+            debitAccount = Equals(System.Web.HttpContext.Current.Session["DebitAccountClient"], cdgimnasio + ":" + holderID) ? debitAccountBll.getByClient(holderID, cdgimnasio) : null;
 
             if (debitAccount == null)
                 return getAnswerRejected(clientID, cdgimnasio, planID, branchID, valueTotal, valueWithOutIva, renueve);

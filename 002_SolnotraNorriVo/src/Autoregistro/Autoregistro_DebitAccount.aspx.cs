@@ -109,7 +109,7 @@ namespace Solnotra.NorriVo.Autoregistro
             return configuration;
         }
 
-        [System.Web.Services.WebMethod]
+        [System.Web.Services.WebMethod(EnableSession = true)]
         public static bool saveDebitAccount(eDataDebitAccount debitAccount)
         {
             if (HttpContext.Current.Request.QueryString["id"] == null || HttpContext.Current.Request.QueryString["id"].ToString() == "")
@@ -181,6 +181,8 @@ namespace Solnotra.NorriVo.Autoregistro
             }
 
             debitAccount.clientID = _Id;
+            // The account this visit registers: the payment's answer (processDebitAccount) looks up no other.
+            HttpContext.Current.Session["DebitAccountClient"] = cdgimnasio + ":" + _Id;
             return saveDebitAccount(debitAccount, cdgimnasio, SucId,
                    PlanId, _strCodigoPromoActividad, _strCodigoPromoConvenio, _strCodigoPromoCampana, _ClientIdNoAuto);
         }

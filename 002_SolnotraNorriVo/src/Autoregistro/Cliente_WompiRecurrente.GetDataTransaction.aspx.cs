@@ -582,7 +582,7 @@ namespace Solnotra.NorriVo.Autoregistro
         /// <summary>
         /// Funcion que cuelga del evento del boton pagar del step 3 de la pasarela de pagos
         /// </summary>
-        [WebMethod]
+        [WebMethod(EnableSession = true)]
         public static eRespPago GetDataTransaction(int cdgimnasio, string referencia, int automaticDebit, string dateInit, bool renueve)
         {
             try

@@ -75,7 +75,8 @@ namespace Solnotra.NorriVo.Autoregistro
             //Obtengo cuenta de debito
             global::NorriVo.Core.Entidades.eDebitAccount respuesta = new global::NorriVo.Core.Entidades.eDebitAccount();
             global::NorriVo.Core.BLL.DebitAccountBll bllDebitAccount = new global::NorriVo.Core.BLL.DebitAccountBll(cdgimnasio);
-            respuesta = bllDebitAccount.getByClient(identification, cdgimnasio);
+            // Only the account that this visit registered (Autoregistro_DebitAccount.saveDebitAccount) is answered or closed.
+            respuesta = Equals(HttpContext.Current.Session["DebitAccountClient"], cdgimnasio + ":" + identification) ? bllDebitAccount.getByClient(identification, cdgimnasio) : null;
             if (respuesta == null)
             {
                 //Retorna respuesta del debido a una se rechazo la compra.

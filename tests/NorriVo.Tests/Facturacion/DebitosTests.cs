@@ -74,5 +74,36 @@ namespace NorriVo.Tests.Facturacion
         {
             Assert.Equal(new[] { "True|True", "1" }, Entrar().TiposDeCuenta());
         }
+
+        [Fact]
+        public void ShopsDebitAnswerWithTheFormClosedRejectsOnlyTheAccountThisVisitRegistered()
+        {
+            Aparte.Correr(() =>
+            {
+                // Two buyers register the account to be debited on the sign-up's debit page (the shop's link: gym, branch, plan, client).
+                Action<string> registrar = id =>
+                {
+                    Aparte.Pedido("/Autoregistro/DebitAccount.aspx", "id=1&SucId=1&PlanId=1&clientID=" + id);
+                    Solnotra.NorriVo.Autoregistro.Autoregistro_DebitAccount.saveDebitAccount(new NorriVo.Core.Entidades.eDataDebitAccount { holderIdType = 1, holderID = id,
+                        holderName = "Ana Paz", bankID = 1, accountType = 1, numberAccount = "000123", confirmNumberAccount = "000123" });
+                };
+                string otro = ServiciosExternos.NotificacionesTests.Cliente(out _), propio = ServiciosExternos.NotificacionesTests.Cliente(out _);
+                registrar(otro);
+                registrar(propio);
+                // The second buyer's visit, back on the shop's answer page with the debit form closed, names an account holder.
+                var visita = System.Web.HttpContext.Current.Session;
+                Func<Func<NorriVo.Core.Entidades.eRespPago>, string, string> cerrar = (respuesta, titular) =>
+                {
+                    Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1&ref=&autoDeb=3&initDate=&rn=false&SucId=1&PlanId=1&ClienteId=" + titular +
+                        "&ValuePlan=100&ValuePlanWithOutIva=100&btnClose=true&holderID=" + titular);
+                    foreach (string k in visita.Keys) System.Web.HttpContext.Current.Session[k] = visita[k];
+                    respuesta();
+                    return new NorriVo.Core.BLL.DebitAccountBll(1).getByClient(titular, 1).state;
+                };
+                Assert.NotEqual("REJECTED", cerrar(() => Solnotra.NorriVo.Autoregistro.Autoregistro_Shop.GetDataTransaction(1, "", 3, "", false), otro));
+                Assert.NotEqual("REJECTED", cerrar(() => Solnotra.NorriVo.Autoregistro.Cliente_WompiRecurrente.GetDataTransaction(1, "", 3, "", false), otro));
+                Assert.Equal("REJECTED", cerrar(() => Solnotra.NorriVo.Autoregistro.Autoregistro_Shop.GetDataTransaction(1, "", 3, "", false), propio));
+            });
+        }
     }
 }
