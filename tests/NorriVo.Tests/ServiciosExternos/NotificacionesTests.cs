@@ -63,7 +63,7 @@ namespace NorriVo.Tests.ServiciosExternos
             return int.Parse(System.Text.RegularExpressions.Regex.Match(sms, @"#: (\d{6})").Groups[1].Value);
         }
 
-        internal static string Cliente(out string correo)
+        internal static string Cliente(out string correo, bool conUsuario = true)
         {
             string id = new Random().Next(60000000, 69999999).ToString();
             correo = "socio" + id + "@example.com";
@@ -73,9 +73,30 @@ namespace NorriVo.Tests.ServiciosExternos
                     cli_fecha_ingreso = DateTime.Now, cli_mail = correo, bits_replica = "111111111111111111111111111111" });
                 ctx.SubmitChanges();
             }
-            new UsuariosBll().Insert(new gim_usuarios { usu_documento = id, usu_usuario = correo, usu_contrasena = new CryptoMD5().GetMD5("Clave123"),
-                usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1);
+            if (conUsuario)
+                new UsuariosBll().Insert(new gim_usuarios { usu_documento = id, usu_usuario = correo, usu_contrasena = new CryptoMD5().GetMD5("Clave123"),
+                    usu_perfil = 2, nombre = "Ana", email = correo, estado = "Activo" }, 1);
             return id;
+        }
+
+        [Fact]
+        public void MemberSignUpMailsTheAccountLinkOnTheSitesAddress()
+        {
+            Aparte.Correr(() =>
+            {
+                ServidorDelGimnasio();
+                // A client without an account asks for one on the member's and on the shop's sign-in page, under another host name.
+                foreach (Func<string, string> validar in new Func<string, string>[] { id => Cliente_Principal_IniciaSessionp.ValidarRegistro(id, 1),
+                    id => Solnotra.NorriVo.Autoregistro.ShopIniciodeSesion.ValidarRegistro(id, 1) })
+                {
+                    string id = Cliente(out string correo, false);
+                    System.Web.HttpContext.Current = new System.Web.HttpContext(new System.Web.HttpRequest("IniciaSession.aspx", "http://otro.example/Cliente/Principal/IniciaSession.aspx", "id=1"), new System.Web.HttpResponse(TextWriter.Null));
+                    Assert.StartsWith("Hemos enviado un e-mail", validar(id));
+                    string mensaje = Correo(correo);
+                    Assert.Contains("href='" + System.Configuration.ConfigurationManager.AppSettings["path"] + "//Cliente/Principal/IniciaSession.aspx?IdRegistro=",
+                        System.Text.Encoding.UTF8.GetString(Convert.FromBase64String(mensaje.Substring(mensaje.IndexOf("\n\n") + 2))));
+                }
+            });
         }
 
         [Fact]
