@@ -40,6 +40,24 @@ namespace NorriVo.Tests.Facturacion
                 using (var ctx = new AbstractEntityDataContext())
                     return borrado + "|" + ctx.gim_clientes.Count(c => c.cli_identifi == otro && c.cdgimnasio == 2) + "|" + Ma.Empleado_Maestros_Clientes.eliminarMaestro(Cliente, 1);
             }
+
+            /// <summary>The clients page's change of identification, without a staff session and then with one, the caller
+            /// naming gym 2, branch 0 and another user: "refusal|rows of the new identification in gym 1|branch and user recorded".</summary>
+            public string CambiarIdentificacion()
+            {
+                string nueva = "9" + Cliente.Substring(1), sinSesion;
+                double actual = double.Parse(nueva);
+                var sesion = System.Web.HttpContext.Current.Session["Empleado"];
+                System.Web.HttpContext.Current.Session["Empleado"] = null;
+                sinSesion = Error(() => Solnotra.NorriVo.Empleado.Modulo.Empleado_Modulo_ClientesRespaldo.acciones(1, Sucursal, "1000000001", Cliente, nueva));
+                System.Web.HttpContext.Current.Session["Empleado"] = sesion;
+                Solnotra.NorriVo.Empleado.Modulo.Empleado_Modulo_ClientesRespaldo.acciones(2, 0, "55", Cliente, nueva);
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    var cambio = ctx.gim_cambio_id.Where(c => c.cdgimnasio == 1 && c.cambio_id_actual == actual).ToList().Last();
+                    return sinSesion + "|" + ctx.gim_clientes.Count(c => c.cli_identifi == nueva && c.cdgimnasio == 1) + "|" + cambio.cambio_sucursal + "|" + cambio.cambio_usuario;
+                }
+            }
         }
 
         [Fact]
@@ -60,6 +78,14 @@ namespace NorriVo.Tests.Facturacion
             var p = Aparte.Crear<PaginaEstado>();
             p.Entrar();
             Assert.Equal("False|1|True", p.BorrarClientes());
+        }
+
+        [Fact]
+        public void TheClientsPageChangesAnIdentificationOnlyForAStaffSessionAndInItsGym()
+        {
+            var p = Aparte.Crear<PaginaEstado>();
+            p.Entrar();
+            Assert.Equal("DeadSession|1|" + p.Sucursal + "|1000000001", p.CambiarIdentificacion());
         }
     }
 }

@@ -418,6 +418,13 @@ namespace Solnotra.NorriVo.Empleado.Modulo
             //Este procedimiento actualiza la identificación del cliente
             try
             {
+                // Gym, branch and acting user are the staff session's, whatever the caller names.
+                ObjSession objSession = (ObjSession)HttpContext.Current.Session["Empleado"];
+                if (objSession == null)
+                    throw new Exception("DeadSession");
+                cdgimnasio = objSession.cdgimnasio;
+                idsucursal = objSession.IdSucursal;
+                indentificacionusuario = objSession.IdentificacionUsuario;
                 bool realizado = false;
 
                 using (AbstractEntityDataContext biometricos = new AbstractEntityDataContext())
