@@ -315,6 +315,13 @@ namespace Solnotra.NorriVo.Informes
             if (ses == null)
                 throw new Exception("SesionMuerta");
 
+            // Users limited to some branches may only ask for one of the branches CargarSucursales lists for them; 0 (all) is none of them.
+            if (ses.intSucursal_Permitida > 0 && new SucursalesIngresoUsrBll(ses.cdgimnasio).List_User_Branches_Entry(ses.cdgimnasio, ses.IdentificacionUsuario).Count > 0
+                && !CargarSucursales("").Any(s => s.Value == idSucursal.ToString()))
+            {
+                throw new Exception("SucursalNoPermitida");
+            }
+
             return ListaInforme(idSucursal, fechaDesde, fechaHasta, consolidado, ses.cdgimnasio, onlySelled, nitempresa);
 
         }

@@ -34,5 +34,15 @@ namespace NorriVo.Tests.Tableros
             Assert.Equal(2, (int)linea["cantidad"]);
             Assert.Equal(40000, double.Parse((string)linea["valor"]));
         }
+
+        [Fact]
+        public void AUserLimitedToOneBranchGetsTheReportOfThatBranchAndNotOfAll()
+        {
+            string usuario = Datos.Identificacion(), ruta = "/Informes/InfEntrenamientoPersonalizado.aspx?id=1";
+            new NorriVo.Core.BLL.SucursalesIngresoUsrBll(1).TablaSucursalIngresoUsuario(1, usuario, "Insert", "", 1, true, 0, 0);
+            var dia = new DateTime(2070, 1, 1);
+            Assert.Equal(1, (int)JArray.Parse(Pagina.WebRestringido(usuario, ruta, typeof(InfEntrenamientoPersonalizado), "cargarInforme", 1, dia, dia, false, true, "0")).Single()["idSucursal"]);
+            Assert.Contains("SucursalNoPermitida", Assert.Throws<Exception>(() => Pagina.WebRestringido(usuario, ruta, typeof(InfEntrenamientoPersonalizado), "cargarInforme", 0, dia, dia, true, true, "0")).Message);
+        }
     }
 }
