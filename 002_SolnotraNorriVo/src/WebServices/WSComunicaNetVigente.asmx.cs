@@ -2880,7 +2880,7 @@ namespace Solnotra.NorriVo.WebServices
                 envMail.Insert(envHist);
 
                 Int32 lastId = 0;
-                lastId = envMail.GetLastId();
+                lastId = envHist.send_mailId;
                 return lastId;
             }
             catch (Exception ex)

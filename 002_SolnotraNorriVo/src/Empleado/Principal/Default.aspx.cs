@@ -314,7 +314,7 @@ namespace Solnotra.NorriVo.Empleado.Principal
                         bllMail.Insert(gmail);
 
                         int lastId = 0;
-                        lastId = bllMail.GetLastId();
+                        lastId = gmail.send_mailId;
 
                         EnvioMail Email = new EnvioMail();
                         string Cuerpo_Correo = "";
