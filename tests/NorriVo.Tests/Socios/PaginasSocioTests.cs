@@ -142,6 +142,26 @@ namespace NorriVo.Tests.Socios
                 return contexto;
             }
 
+            /// <summary>The plan page (Cliente/MisCompras/Plan.aspx) opened with the gym, branch and user of the member in its query, as the
+            /// app's link gives them, with no one signed in, then by that member signed in: where each goes, and whether a member is signed in after it.</summary>
+            public string[] PlanDesdeLaApp()
+            {
+                string ruta = "/Cliente/MisCompras/Plan.aspx?id=1&suc=" + Sucursal + "&iden=socio" + Cliente + "@example.com";
+                string Abrir(System.Web.HttpContext contexto)
+                {
+                    var pagina = Integraciones.Pagina.Crear<Solnotra.NorriVo.Cliente.MisCompras.Cliente_MisCompras_Plan>(contexto);
+                    Integraciones.Pagina.Controles(pagina);
+                    Integraciones.Pagina.Pulsar(pagina, "Page_Load");
+                    return contexto.Response.RedirectLocation + "|" + (contexto.Session["Cliente"] != null);
+                }
+                var anonimo = EntrarSocio(ruta);
+                anonimo.Session["Cliente"] = null;
+                string sinSesion = Abrir(anonimo);
+                var propio = SesionEmpleado.Entrar(null, ruta);
+                new Solnotra.NorriVo.AppCode.RegistrarSesion().registrarInicioSesion_Cliente(1, Sucursal, "socio" + Cliente + "@example.com");
+                return new[] { sinSesion, Abrir(propio) };
+            }
+
             /// <summary>"Mi cuenta" of the member signed in (the session the members' sign-in stores) with the plan sold: the status and
             /// the message, as its Page_Load fills them.</summary>
             public string[] MiCuenta()
@@ -376,6 +396,12 @@ namespace NorriVo.Tests.Socios
         {
             var r = EnPagina(p => new[] { p.Cliente }.Concat(p.ContratoDelCorreoDePago()).ToArray());
             Assert.Equal(new[] { r[0] + "@correo.co", "SessionFailed", "SessionFailed" }, r.Skip(1).ToArray());
+        }
+
+        [Fact]
+        public void ThePlanPageOpenedFromTheAppsLinkAsksForTheSignInOfAMemberNotSignedIn()
+        {
+            Assert.Equal(new[] { "/Cliente/Principal/IniciaSession.aspx?id=1|False", "|True" }, EnPagina(p => p.PlanDesdeLaApp()));
         }
 
         [Fact]

@@ -66,8 +66,10 @@ namespace Solnotra.NorriVo.Cliente.MisCompras
             {
                 RegistrarSesion regSesion = new RegistrarSesion();
                 ObjSession session = new ObjSession();
-                // si el usuario viene de la app, se le debe crear la sesion del lado servidor
-                if (Request.QueryString["id"] != null && Request.QueryString["suc"] != null && Request.QueryString["iden"] != null)
+                // si el usuario viene de la app con la sesion de ese mismo socio ya iniciada, se le debe recargar la sesion del lado servidor
+                if (Request.QueryString["id"] != null && Request.QueryString["suc"] != null && Request.QueryString["iden"] != null
+                    && Session["Cliente"] is ObjSession socio && socio.cdgimnasio == Convert.ToInt32(Request.QueryString["id"].ToString())
+                    && string.Equals(socio.Usuario, Request.QueryString["iden"].ToString().Trim(), StringComparison.OrdinalIgnoreCase))
                 {
                     if (regSesion.registrarInicioSesion_Cliente(Convert.ToInt32(Request.QueryString["id"].ToString()), Convert.ToInt32(Request.QueryString["suc"].ToString()), Request.QueryString["iden"].ToString().Trim()))
                     {

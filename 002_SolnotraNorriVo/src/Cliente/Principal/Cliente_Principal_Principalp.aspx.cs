@@ -27,8 +27,10 @@ namespace Solnotra.NorriVo.Cliente.Principal
             {
                 ObjSession Cliente = new ObjSession();
                 RegistrarSesion reg = new RegistrarSesion();
-                //Validar si viene de correo
-                if (Request.QueryString["id"] != null && Request.QueryString["suc"] != null && Request.QueryString["iden"] != null)
+                //Validar si viene de correo, con la sesion de ese mismo socio ya iniciada
+                if (Request.QueryString["id"] != null && Request.QueryString["suc"] != null && Request.QueryString["iden"] != null
+                    && Session["Cliente"] is ObjSession socio && socio.cdgimnasio == Convert.ToInt32(Request.QueryString["id"].ToString())
+                    && string.Equals(socio.Usuario, Request.QueryString["iden"].ToString().Trim(), StringComparison.OrdinalIgnoreCase))
                 {
                     bool valida = reg.registrarInicioSesion_Cliente(Convert.ToInt32(Request.QueryString["id"].ToString()), Convert.ToInt32(Request.QueryString["suc"].ToString()), Request.QueryString["iden"].ToString().Trim());
 
