@@ -55,8 +55,8 @@
   }
   // The page's [WebMethod]s: the gym's settings (ExigeAcudiente: whether a minor needs a guardian and the age of majority;
   // ModoEafit; consultarIdClienteAlfanumerico), whether an identification is already registered (consultarIdCliente), the
-  // next free consecutive identification (Consecutivo), the guardian's record (GetAcudiente) and, in EAFIT mode, the
-  // member's data from the university (DatosClienteEAFIT).
+  // next free consecutive identification (Consecutivo), the guardian's identification and name (GetAcudiente) and, in
+  // EAFIT mode, the member's data from the university (DatosClienteEAFIT).
   var mayoriaEdad = 18, exigeAcudiente = true, modoEafit = false;
   function metodo(nombre, datos, alTerminar) {
     $.ajax({ type: 'POST', url: location.pathname + '/' + nombre, data: JSON.stringify(datos), contentType: 'application/json; charset=utf-8', dataType: 'json' })

@@ -1511,6 +1511,10 @@ namespace Solnotra.NorriVo.Autoregistro
                 acudiente = cliente.GetClienteByIdentifiString(idAcudiente, Empresa.cdgimnasio);
             }
 
+            //Solo se devuelve lo que usa el formulario: la identificación y el nombre del acudiente
+            if (acudiente != null)
+                acudiente = new gim_clientes { cli_identifi = acudiente.cli_identifi, cli_nombres = acudiente.cli_nombres, cli_primer_apellido = acudiente.cli_primer_apellido, cli_segundo_apellido = acudiente.cli_segundo_apellido };
+
             return acudiente;
         }
 

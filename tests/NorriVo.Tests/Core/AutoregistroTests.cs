@@ -52,6 +52,28 @@ namespace NorriVo.Tests.Core
         }
 
         [Fact]
+        public void GuardianLookUpOfTheSignUpsDataPageGivesTheIdentificationAndNameOnly()
+        {
+            Aparte.Correr(() =>
+            {
+                string id = new Random().Next(60000000, 69999999).ToString();
+                using (var ctx = new AbstractEntityDataContext())
+                {
+                    ctx.gim_clientes.InsertOnSubmit(new gim_clientes { cdgimnasio = 1, cli_identifi = id, cli_nombres = "Ana", cli_primer_apellido = "Paz", cli_segundo_apellido = "Gil",
+                        cli_mail = "ana" + id + "@example.com", cli_celular = "3001234567", cli_direccio = "Calle 1", cli_fecha_nacimien = new DateTime(1980, 1, 2), TypePersonID = 1, TaxSystemID = 1,
+                        cli_fecha_ingreso = DateTime.Now, bits_replica = "111111111111111111111111111111" });
+                    ctx.SubmitChanges();
+                }
+                // the gym's session that the sign-up's pages keep (RegistrarSesion.registrarInicioSesion_Empresa)
+                Aparte.Pedido("/Autoregistro/Datos.aspx", "Id=1").Session["Empresa"] = new global::NorriVo.Core.Session.ObjSession { cdgimnasio = 1 };
+                var acudiente = Solnotra.NorriVo.Autoregistro.Datos.GetAcudiente(id);
+                Assert.Equal(id + "|Ana Paz Gil", acudiente.cli_identifi + "|" + acudiente.cli_nombres + " " + acudiente.cli_primer_apellido + " " + acudiente.cli_segundo_apellido);
+                Assert.Equal("|||", acudiente.cli_mail + "|" + acudiente.cli_celular + "|" + acudiente.cli_direccio + "|" + acudiente.cli_fecha_nacimien);
+                Assert.Null(Solnotra.NorriVo.Autoregistro.Datos.GetAcudiente("9" + id));
+            });
+        }
+
+        [Fact]
         public void CompanyWithItsSessionOpensThePaymentPageOfTheChosenPlan()
         {
             Aparte.Correr(() =>
