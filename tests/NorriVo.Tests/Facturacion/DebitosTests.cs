@@ -41,6 +41,12 @@ namespace NorriVo.Tests.Facturacion
                                tarjeta.numeroTarjeta + "|" + tarjeta.state + "|" + tarjeta.estado, string.Join(",", todos), string.Join(",", activos) };
             }
 
+            public string Creado()
+            {
+                int id = Debito(true);
+                return new NorriVo.Core.BLL.DebitAccountBll(1).getActive(id).creationDate + "|" + new NorriVo.Core.BLL.DebitAccountBll(1).get(id).creationDate;
+            }
+
             public string[] TiposDeCuenta()
             {
                 string nombre = "Ahorros " + Sucursal;
@@ -67,6 +73,13 @@ namespace NorriVo.Tests.Facturacion
             Assert.Equal(ids[0] + "|Ana Prueba" + p.Sucursal + "|MES " + p.Plan + "|Sede " + p.Sucursal + "|2|000123" + p.Sucursal + "|Activo|APPROVED", r[1]);
             Assert.Equal(ids[0] + "," + ids[1], r[2]);
             Assert.Equal(ids[0], r[3]);
+        }
+
+        [Fact]
+        public void AccountNeverModifiedShowsItsCreationDate()
+        {
+            string hoy = DateTime.Today.ToString("yyyy/MM/dd", System.Globalization.CultureInfo.InvariantCulture);
+            Assert.Equal(hoy + "|" + hoy, Entrar().Creado());
         }
 
         [Fact]
