@@ -45,11 +45,11 @@ namespace NorriVo.Core.BLL
         /// <returns>IEnumerable con el listado de ingresos</returns>
         public IQueryable GetIngresosByGym(int cdgimnasio)
         {
-            // The query is returned without being enumerated while the context is disposed on
-            // exit, so callers receive a deferred query bound to a disposed context.
+            // Materialized before the context is disposed, since a deferred query would fail
+            // once the using block ends.
             using (AbstractEntityDataContext db = instanciaOBJCn())
             {
-                return db.gim_entradas_usuarios.Where(ingresos => ingresos.cdgimnasio == cdgimnasio);
+                return db.gim_entradas_usuarios.Where(ingresos => ingresos.cdgimnasio == cdgimnasio).ToList().AsQueryable();
             }
         }
 

@@ -29,5 +29,19 @@ namespace NorriVo.Tests.Tableros
             Assert.Equal(new[] { "01:30", "00:45" }, filas.Select(f => (string)f["permanency"]));
             Assert.Equal("02:15:00", (string)filas[0]["totalHours"]);
         }
+
+        [Fact]
+        public void GymsEntriesAreListedWhenEnumerated()
+        {
+            int suc = Datos.Sucursal();
+            string cliente = Datos.Cliente(suc, DateTime.Today);
+            using (var ctx = new AbstractEntityDataContext())
+            {
+                ctx.gim_entradas_usuarios.InsertOnSubmit(new gim_entradas_usuarios { cdgimnasio = 1, enusu_numero = 1, enusu_sucursal = suc, enusu_identifi = cliente,
+                    enusu_fecha_entrada = DateTime.Today.AddHours(8), enusu_hora_entrada = DateTime.Today.AddHours(8), enusu_referenciacodigo = "7", enusu_plan = 0 });
+                ctx.SubmitChanges();
+            }
+            Assert.Single(new NorriVo.Core.BLL.EntradasUsuarioBll(1).GetIngresosByGym(1).Cast<gim_entradas_usuarios>(), e => e.enusu_identifi == cliente);
+        }
     }
 }
