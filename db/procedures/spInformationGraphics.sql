@@ -4,7 +4,8 @@
 -- Empleado_Modulo_ClientesRespaldo.ListaGraficas, Empleado/Informacion/avancesCliente). Callers read row 0 as
 -- the current values, rows 1 and 2 as the two before: strPeso, strPesoGraso, strIMC,
 -- strPorcentajeGrasa and the targets strIdealPeso, strIdealPesoMagro, strIdealIMC,
--- strIdealPorcentajeGrasa, strIdealDias, strIdealHorasSemanales. An exam belongs to the client
+-- strIdealPorcentajeGrasa, strIdealDias, strIdealHorasSemanales, and the API's muscle chart
+-- strProcentajeMasaMuscular (GraficasBll.ListaGraficasAPI). An exam belongs to the client
 -- through its consultation (tblConsulta.strIdentificacionPaciente), both of the gym, as
 -- ExamenFisicoBll.consultarExamenFisico joins them.
 CREATE PROCEDURE dbo.spInformationGraphics
@@ -17,7 +18,7 @@ BEGIN
     SELECT E.intPkExamenFisico, E.datFechaCreacion,
            E.strPeso, E.strPesoGraso, E.strIMC, E.strPorcentajeGrasa,
            E.strIdealPeso, E.strIdealPesoMagro, E.strIdealIMC, E.strIdealPorcentajeGrasa,
-           E.strIdealDias, E.strIdealHorasSemanales
+           E.strIdealDias, E.strIdealHorasSemanales, E.PorcentajeMasaMuscular AS strProcentajeMasaMuscular
     FROM dbo.tblExamenFisico E
     INNER JOIN dbo.tblConsulta C ON E.intFkConsulta = C.intPkConsulta
     WHERE E.intEmpresa = @cdgimnasio

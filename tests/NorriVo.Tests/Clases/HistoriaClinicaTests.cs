@@ -169,6 +169,26 @@ namespace NorriVo.Tests.Clases
         }
 
         [Fact]
+        public void TheAppsMuscleChartShowsTheExamsPercentage()
+        {
+            // A gym of its own whose progress charts are the muscle-mass one, and a member's exam with a muscle percentage.
+            int gym = new Random().Next(500000, 900000);
+            string cedula = "7" + gym;
+            using (var db = new AbstractEntityDataContext(1))
+            {
+                db.tblGraficasEmpresa.InsertOnSubmit(new tblGraficasEmpresa { bitActivo = true, intEmpresa = gym, intFKGrafica = db.tblGraficas.Single(g => g.strDescripcion == "Porcentaje de masa muscular").intPKGrafica, intOrden = 1 });
+                var cita = new tblConsulta { datFechaCita = DateTime.Today, intEmpresa = gym, intFkTipoConsulta = 1, strIdentificacionPaciente = cedula };
+                db.tblConsulta.InsertOnSubmit(cita);
+                db.SubmitChanges();
+                db.tblExamenFisico.InsertOnSubmit(new tblExamenFisico { intFkConsulta = cita.intPkConsulta, intEmpresa = gym, bitActivo = true, strUsuarioCreacion = "prueba", datFechaCreacion = DateTime.Now,
+                    PorcentajeMasaMuscular = "35" });
+                db.SubmitChanges();
+            }
+            var grafica = new GraficasBll(gym).ListaGraficasAPI(gym, cedula).Single();
+            Assert.Equal(35d, grafica.Actual);
+        }
+
+        [Fact]
         public void TheClinicalHistorySavesAntecedentsOfTwoTypesThatItsListsShow()
         {
             Aparte.Correr(() =>
