@@ -36,8 +36,8 @@ namespace NorriVo.Core.BLL
         /// <returns></returns>
         public IQueryable GetPrioridades(int cdgimnasio)
         {
-            // The cdgimnasio argument is not used; every priority row is returned.
-            using (AbstractEntityDataContext db = instanciaOBJCn())
+            // The table has no gym column: the gym's rows are those of the gym's own database.
+            using (AbstractEntityDataContext db = new AbstractEntityDataContext(cdgimnasio))
             {
                 var query = from Prioridades in db.gim_ModCom_prioridades
                             select Prioridades;
@@ -55,9 +55,9 @@ namespace NorriVo.Core.BLL
         /// <returns></returns>
         public List<gim_ModCom_prioridades> GetPrioridadesByGym(int cdgimnasio)
         {
-            using (AbstractEntityDataContext db = instanciaOBJCn())
+            using (AbstractEntityDataContext db = new AbstractEntityDataContext(cdgimnasio))
             {
-                // Also unfiltered by gym despite the name.
+                // The gym's rows are those of the gym's own database, which this context opens.
                 var query = from Prioridades in db.gim_ModCom_prioridades                            
                             select Prioridades;
 
