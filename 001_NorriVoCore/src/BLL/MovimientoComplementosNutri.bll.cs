@@ -68,7 +68,7 @@ namespace NorriVo.Core.BLL
                     // The query runs here, inside the using block; returning it unmaterialised
                     // would execute against a disposed context.
                     dt = fg.LINQToDataTable(query);
-                dt.TableName = "infoMovimientoMedicamento";
+                dt.TableName = "infoMovimientoComplementosNutri";
                 return dt;
             }
         }

@@ -66,9 +66,9 @@ namespace NorriVo.Core.BLL
                 var movimiento = new DataTable();
                 var fg = new FuncionesGenerales();
                 movimiento = fg.LINQToDataTable(movimientosAlimento);
-                // Reports look the table up by this name, which matches the medication table's
-                // name.
-                movimiento.TableName = "infoMovimientoMedicamento";
+                // Named for the meal-time entries, apart from the medication table, so both can
+                // stand in one data set.
+                movimiento.TableName = "infoMovimientoHoraAlimentacion";
 
                 return movimiento;
             }
