@@ -97,6 +97,24 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void PlaceToPaysNoticeToTheGatewaysAnswerPageIsTakenOnlyWhenSigned()
+        {
+            Aparte.Correr(() =>
+            {
+                Pasarela("01", "placetopay");
+                string referencia = Guid.NewGuid().ToString("N");
+                var estado = new Solnotra.NorriVo.AppCode.PaymentGateway_.Entities.PlaceToPay.statusPlaceToPay { status = "APROBADA", reason = "00", message = "Aprobada", date = "2026-01-01" };
+                string firma = new Solnotra.NorriVo.AppCode.Pagos.Autenticacion().getSHA1("7" + estado.status + estado.date + new DataCommerceBll(1).getByGymBranchPaymentMethod(1, 1, 2).transactionalKey);
+                Func<int> avisos = () => { using (var ctx = new AbstractEntityDataContext()) return ctx.LogPostPlaceToPay.Count(l => l.Reference == referencia); };
+                Aparte.Pedido("/PaymentGateway/PlaceToPay/ResponseTransactionPlaceToPay.aspx", "id=1&idBranch=1");
+                PaymentGateway_PlaceToPay_ResponseTransactionPlaceToPay.processTransaction(estado, 7, referencia, "otra");
+                Assert.Equal(0, avisos());
+                PaymentGateway_PlaceToPay_ResponseTransactionPlaceToPay.processTransaction(estado, 7, referencia, firma);
+                Assert.Equal(1, avisos());
+            });
+        }
+
+        [Fact]
         public void FirstTimeBuyersShopPurchaseRegistersThemIsDeclinedAndRecordedAsRejected()
         {
             Aparte.Correr(() =>

@@ -29,6 +29,13 @@ public partial class PaymentGateway_PlaceToPay_ResponseTransactionPlaceToPay : S
             int sucursal = System.Convert.ToInt32(HttpContext.Current.Request.QueryString["idBranch"].ToString());
             string rutaErorres = HttpContext.Current.Server.MapPath("Errores");
 
+            // La firma es el SHA-1 de requestId, estado, fecha y la llave transaccional del comercio (2 metodo de pago); si no corresponde no se procesa nada
+            NorriVo.Core.Entidades.eDataCommerce daco = new DataCommerceBll().getByGymBranchPaymentMethod(cdgimnasio, sucursal, 2);
+            if (daco == null || signature != new Autenticacion().getSHA1(Convert.ToString(requestId) + Convert.ToString(status.status) + Convert.ToString(status.date) + daco.transactionalKey))
+            {
+                return;
+            }
+
             LogPostPlaceToPay log = new LogPostPlaceToPay();
             LogPostPlaceToPayBll logBll = new LogPostPlaceToPayBll();
             log.cdgimnasio = cdgimnasio;
