@@ -501,10 +501,10 @@ namespace Solnotra.NorriVo.Autoregistro
             {
                 Funciones fn = new Funciones();
                 bool dataCommerce = getDataCommerce(datosRegistro.idBranch, datosRegistro.cdgimnasio);
-                ValidateDataRegisterCliente(datosRegistro, datosRegistro.cdgimnasio, dataCommerce);
 
                 if (rn == true)
                 {
+                    ValidateDataRegisterCliente(datosRegistro, datosRegistro.cdgimnasio, dataCommerce);
                     bool validacionCc;
                     validacionCc = fn.IsNumeric3(datosRegistro.identifiClient);
 

@@ -181,6 +181,22 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void ShopsNewMemberMayLeaveOutTheAddressThatTheGymsConfigurationMakesOptional()
+        {
+            Aparte.Correr(() =>
+            {
+                // Gym 1's configuration (db/seed) does not make the address obligatory.
+                string id = new Random().Next(70000000, 79999999).ToString();
+                var datos = Datos(id, "direccion" + id + "@example.com");
+                datos.addres = ""; datos.commercialAdviser = "0"; // as the form opens
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                Autoregistro_Shop.GuardarDatosClienteAutoregistro(1, false, 1, datos);
+                using (var ctx = new AbstractEntityDataContext())
+                    Assert.Equal("Ana", ctx.gim_clientes.Single(c => c.cdgimnasio == 1 && c.cli_identifi == id).cli_nombres);
+            });
+        }
+
+        [Fact]
         public void GiftsPaymentPagesOfferThePaymentFormStaffSavedForThePlan()
         {
             Aparte.Correr(() =>
