@@ -537,7 +537,6 @@ namespace Solnotra.NorriVo.Autoregistro
             List<eListaValoresPlan> strData = new List<eListaValoresPlan>();
             List<eListaValoresPlan> strData_aux = new List<eListaValoresPlan>();
 
-            PlanesBll objPlancesBll = new PlanesBll(Convert.ToInt32(IdGym));
             // Prices are hidden for renewals. This is decided before renueve is overwritten below.
             bool showPrice = !renueve;
 
@@ -550,6 +549,7 @@ namespace Solnotra.NorriVo.Autoregistro
             {
                 return strData;
             }
+            PlanesBll objPlancesBll = new PlanesBll(Convert.ToInt32(IdGym));
 
             if (renueve)
             {

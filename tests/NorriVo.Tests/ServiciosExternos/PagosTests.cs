@@ -197,6 +197,17 @@ namespace NorriVo.Tests.ServiciosExternos
         }
 
         [Fact]
+        public void ShopsPlanListIsEmptyBeforeAGymAndBranchAreChosen()
+        {
+            Aparte.Correr(() =>
+            {
+                // What the shop's script sends while neither is chosen.
+                Aparte.Pedido("/Autoregistro/Shop.aspx", "id=1");
+                Assert.Empty(Autoregistro_Shop.ListPlanData("undefined", "undefined", false, ""));
+            });
+        }
+
+        [Fact]
         public void GiftsPaymentPagesOfferThePaymentFormStaffSavedForThePlan()
         {
             Aparte.Correr(() =>
