@@ -542,6 +542,20 @@ namespace NorriVo.Core.BLL
 
         }
 
+        /// <summary>
+        /// Marks the unused transaction of the reference and gym "EN PROCESO" in one statement, only
+        /// while it is neither "EN PROCESO" nor "FACTURA GENERADA"; true when this call marked it, so
+        /// of two calls at once only one gets true.
+        /// </summary>
+        public bool MarcarEnProceso(string Referencia, int cdgimnasio)
+        {
+            using (AbstractEntityDataContext db = new AbstractEntityDataContext())
+            {
+                return db.ExecuteCommand("UPDATE PEL_Transaccion SET strTransaccionProcesada = 'EN PROCESO' WHERE LTRIM(RTRIM(tran_strReferencia)) = {0} AND cdgimnasio = {1} AND tran_bitUsada = 0" +
+                    " AND (strTransaccionProcesada IS NULL OR UPPER(strTransaccionProcesada) NOT IN ('EN PROCESO', 'FACTURA GENERADA'))", Referencia.Trim(), cdgimnasio) > 0;
+            }
+        }
+
         public bool updateTransactionWompi(PEL_Transaccion tran)
         {
             using (AbstractEntityDataContext db = new AbstractEntityDataContext(tran.cdgimnasio))

@@ -643,9 +643,9 @@ namespace Solnotra.NorriVo.Autoregistro
 
         /// <summary>
         /// Marks the transaction "EN PROCESO" before invoicing so that a concurrent or repeated
-        /// call throws instead of invoicing twice. This is a read-then-write check, not an atomic
-        /// lock. If invoice generation throws, the flag stays set and later attempts keep being
-        /// refused.
+        /// call throws instead of invoicing twice. The mark is set in one conditional update, so
+        /// of two calls at once only one gets it. If invoice generation throws, the flag stays set
+        /// and later attempts keep being refused.
         /// </summary>
         private static bool generateInvoice(string referenceCollect, int cdgimnasio)
         {
@@ -654,7 +654,7 @@ namespace Solnotra.NorriVo.Autoregistro
             PEL_TransaccionesBll tb = new PEL_TransaccionesBll();
             tran = tb.GetTransactionByReferencia(referenceCollect, cdgimnasio);
             tranDet = tb.GetTransactionDetalleByReferencia(referenceCollect, cdgimnasio);
-            if (tran.strTransaccionProcesada == null || (tran.strTransaccionProcesada.ToString().ToUpper() != "EN PROCESO" && tran.strTransaccionProcesada.ToString().ToUpper() != "FACTURA GENERADA"))
+            if (tb.MarcarEnProceso(referenceCollect, cdgimnasio))
             {
                 tran.strTransaccionProcesada = "EN PROCESO";
                 tb.updateTransaction(tran);

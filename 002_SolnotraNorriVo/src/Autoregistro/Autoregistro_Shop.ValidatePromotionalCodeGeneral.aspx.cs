@@ -477,7 +477,7 @@ namespace Solnotra.NorriVo.Autoregistro
             transaccionNow = objPELbll.GetTransactionByReferencia(referenceCollect, cdgimnasio);
             transaccionDetalle = objPELbll.GetTransactionDetalleByReferencia(referenceCollect, cdgimnasio);
 
-            if (transaccionNow.strTransaccionProcesada == null || (transaccionNow.strTransaccionProcesada.ToString().ToUpper() != "EN PROCESO" && transaccionNow.strTransaccionProcesada.ToString().ToUpper() != "FACTURA GENERADA"))
+            if (objPELbll.MarcarEnProceso(referenceCollect, cdgimnasio))
             {
                 transaccionNow.strTransaccionProcesada = "EN PROCESO";
                 objPELbll.updateTransaction(transaccionNow);

@@ -600,15 +600,15 @@ namespace Solnotra.NorriVo.Autoregistro
             global::NorriVo.Core.BLL.PEL_TransaccionesBll transactionBll = new global::NorriVo.Core.BLL.PEL_TransaccionesBll();
             transaction = transactionBll.GetTransactionByReferencia(referenceCollect, cdgimnasio);
             transactionDetail = transactionBll.GetTransactionDetalleByReferencia(referenceCollect, cdgimnasio);
-            // The "EN PROCESO" mark works as a lock: a second call for the same reference while
-            // the first is still running finds it set and throws instead of issuing a second
-            // invoice. "FACTURA GENERADA" is refused the same way, so an invoiced reference is
-            // not invoiced again.
-            if (transaction.strTransaccionProcesada == null || (transaction.strTransaccionProcesada.ToString().ToUpper() != "EN PROCESO" && transaction.strTransaccionProcesada.ToString().ToUpper() != "FACTURA GENERADA"))
+            // The "EN PROCESO" mark works as a lock: it is set in one conditional update, so of
+            // two calls for the same reference at once only one sets it and the other throws
+            // instead of issuing a second invoice. "FACTURA GENERADA" is refused the same way, so
+            // an invoiced reference is not invoiced again.
+            if (transactionBll.MarcarEnProceso(referenceCollect, cdgimnasio))
             {
-                // The status is saved before the invoice is generated so that a concurrent request
-                // sees it. If invoice generation throws, the transaction stays "EN PROCESO" and
-                // every later call for this reference lands in the else branch.
+                // The status is saved before the invoice is generated. If invoice generation
+                // throws, the transaction stays "EN PROCESO" and every later call for this
+                // reference lands in the else branch.
                 transaction.strTransaccionProcesada = "EN PROCESO";
                 transactionBll.updateTransaction(transaction);
                 if (generarFactura(transaction, transactionDetail))
